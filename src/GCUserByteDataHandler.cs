@@ -1,0 +1,22 @@
+using Games.MagicWeaponLogic;
+using Games.Mission;
+using Games.TaskMission;
+using Garrevex;
+using GameUI;
+
+public class GCUserByteDataHandler
+{
+    /// <summary>
+    /// Fills card game data from the byte data message; other message types are ignored.
+    /// </summary>
+    public static void Execute(object msg)
+    {
+        GC_UserByteData MsgUserBaseData = msg as GC_UserByteData;
+        if (MsgUserBaseData == null)
+        {
+            return;
+        }
+        var playerdatapool = GameManager.gameManager.PlayerDataPool;
+        playerdatapool.CardGameData.FillCards(MsgUserBaseData.m_Card);
+    }
+}

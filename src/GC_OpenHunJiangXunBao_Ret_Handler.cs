@@ -1,0 +1,8 @@
+using Garrevex;
+
+public class GC_OpenHunJiangXunBao_Ret_Handler
+{
+	public static void Execute(object msg)
+	{
+	}
+}

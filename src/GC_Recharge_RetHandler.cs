@@ -1,0 +1,14 @@
+using ActionSystem;
+using Garrevex;
+using GameCmd;
+
+
+public class GC_Recharge_RetHandler
+{
+    /// <summary>
+    /// Has an empty body, so this message has no effect on the client.
+    /// </summary>
+    public static void Execute(object msg)
+    {
+    }
+}

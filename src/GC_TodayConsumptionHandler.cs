@@ -1,0 +1,18 @@
+using ActionSystem;
+using Garrevex;
+using UnityEngine;
+using GameCmd;
+public class GC_TodayConsumptionHandler
+{
+    public static void Execute(object msg)
+    {
+        GC_TodayConsumption vMsg = msg as GC_TodayConsumption;
+        if (vMsg == null)
+        {
+            return;
+        }
+
+        // Only stores the value and raises no event.
+        GameManager.gameManager.PlayerDataPool.TodayConsumption = vMsg.TodayConsumption;
+    }
+}

@@ -1,0 +1,14 @@
+using Bel.Client;
+using Interface;
+using Logic;
+using ProtoBuf;
+using UnityEngine;
+
+namespace Garrevex
+{
+	[Message(1630)]
+	[ProtoContract]
+	public class CG_ResetShenShiKuangMaiScenePoint
+	{
+	}
+}

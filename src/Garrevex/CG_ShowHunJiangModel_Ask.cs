@@ -1,0 +1,28 @@
+using global::System;
+using global::System.Collections.Generic;
+using global::System.ComponentModel;
+using global::ProtoBuf;
+
+namespace Garrevex
+{
+    /// <summary>
+    /// Request 1249; no reply type appears for it here.
+    /// </summary>
+    [Message(1249)]
+    [ProtoContract]
+    public class CG_ShowHunJiangModel_Ask
+    {
+        private bool IdHasVal = false;
+        public int _Id = default(int);
+        [ProtoMember(1, IsRequired = true)]
+        public int Id
+        {
+            get => _Id;
+            set { _Id = value; IdHasVal = true; }
+        }
+        public bool IdSpecified
+        {
+            get => IdHasVal;
+        }
+    }
+}

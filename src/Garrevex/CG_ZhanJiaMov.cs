@@ -1,0 +1,20 @@
+using System.Reflection.Emit;
+using BM.NetWork;
+using UnityEngine;
+using System.Runtime.CompilerServices;
+using Garrevex;
+using GameFramework;
+using ProtoBuf;
+namespace Garrevex
+{
+/// <summary>
+/// This message has no fields, so it is sent as id 1443 with an empty body.
+/// </summary>
+[global::MessageAttribute(1443)]
+[global::ProtoBuf.ProtoContract()]
+public  class CG_ZhanJiaMov 
+{
+ 
+}
+
+}

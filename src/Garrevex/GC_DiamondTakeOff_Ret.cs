@@ -1,0 +1,51 @@
+using ProtoBuf;
+
+namespace Garrevex {
+  /// <summary>
+  /// Reply to 208, under id 209. Its layout is the same as GC_DiamondInlay_Ret, with result at tag
+  /// 1, but it is a distinct type.
+  /// </summary>
+  [global::MessageAttribute((ushort)209)]
+  [global::ProtoBuf.ProtoContractAttribute()]
+  public class GC_DiamondTakeOff_Ret {
+    public int _result;
+    private bool resultHasVal;
+    /// <summary>
+    /// Result is required, so a reply without it fails to deserialize instead of reading as zero.
+    /// </summary>
+    [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]
+    public int result {
+      get { return _result; }
+      set { _result = value; resultHasVal = true; }
+    }
+    public bool resultSpecified { get { return result != null && resultHasVal; } }
+
+    public int _equipPoint;
+    private bool equipPointHasVal;
+    [global::ProtoBuf.ProtoMemberAttribute(2, IsRequired = true)]
+    public int equipPoint {
+      get { return _equipPoint; }
+      set { _equipPoint = value; equipPointHasVal = true; }
+    }
+    public bool equipPointSpecified { get { return equipPoint != null && equipPointHasVal; } }
+
+    public int _slotIndex;
+    private bool slotIndexHasVal;
+    [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true)]
+    public int slotIndex {
+      get { return _slotIndex; }
+      set { _slotIndex = value; slotIndexHasVal = true; }
+    }
+    public bool slotIndexSpecified { get { return slotIndex != null && slotIndexHasVal; } }
+
+    public int _diamondId;
+    private bool diamondIdHasVal;
+    [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true)]
+    public int diamondId {
+      get { return _diamondId; }
+      set { _diamondId = value; diamondIdHasVal = true; }
+    }
+    public bool diamondIdSpecified { get { return diamondId != null && diamondIdHasVal; } }
+
+  }
+}

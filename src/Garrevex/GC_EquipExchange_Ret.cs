@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Bel.Client;
+using Interface;
+using Logic;
+using ProtoBuf;
+using UnityEngine;
+
+namespace Garrevex
+{
+	/// <summary>
+	/// Repeated item records; an empty list decodes as an empty collection, not null.
+	/// </summary>
+	[Message(1629)]
+	[ProtoContract]
+	public class GC_EquipExchange_Ret
+	{
+		[ProtoMember(1, TypeName = "Garrevex.WELTATROEquipItem")]
+		public List<WELTATROEquipItem> EquipList = new List<WELTATROEquipItem>();
+	}
+}

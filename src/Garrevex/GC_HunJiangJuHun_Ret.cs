@@ -1,0 +1,24 @@
+using global::System;
+using global::System.Collections.Generic;
+using global::System.ComponentModel;
+using global::ProtoBuf;
+
+namespace Garrevex
+{
+    /// <summary>
+    /// Reply 1256; ItemId and ItemCount pair by position, and EquipItem is a separate list.
+    /// </summary>
+    [Message(1256)]
+    [ProtoContract]
+    public class GC_HunJiangJuHun_Ret
+    {
+        [ProtoMember(1, TypeName = "Garrevex.int")]
+        public List<int> ItemId = new List<int>();
+
+        [ProtoMember(2, TypeName = "Garrevex.int")]
+        public List<int> ItemCount = new List<int>();
+
+        [ProtoMember(3, TypeName = "Garrevex.WELTATROEquipItem")]
+        public List<WELTATROEquipItem> EquipItem = new List<WELTATROEquipItem>();
+    }
+}

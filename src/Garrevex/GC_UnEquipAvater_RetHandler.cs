@@ -1,0 +1,17 @@
+using Net;  
+using Garrevex;
+using UnityEngine;
+using DataTable;
+
+namespace Garrevex
+{
+    public class GC_UnEquipAvater_RetHandler
+    {
+        /// <summary>
+        /// Receives the message but does nothing with it.
+        /// </summary>
+        public static void Execute(object msg)
+        {
+        }
+    }
+}

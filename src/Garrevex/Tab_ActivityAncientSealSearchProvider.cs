@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+	/// <summary>
+	///  IDataInstanceProvider实现类
+	/// </summary>
+	public class Tab_ActivityAncientSealSearchProvider : DataInstance<Tab_ActivityAncientSealSearch>
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+	/// <summary>
+	/// Typed provider for this table; behaviour is inherited from DataInstance.
+	/// </summary>
+	public class Tab_CopySceneCardProvider : DataInstance<Tab_CopySceneCard>
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+/// <summary>
+/// Table holder for pseudo-random cycle rows, built on DataInstance.
+/// </summary>
+public class Tab_DropBoxRandomPseudoProvider : DataInstance<Tab_DropBoxRandomPseudo>
+{
+}
+}

@@ -1,0 +1,12 @@
+using Garrevex;
+
+
+namespace Garrevex{
+	/// <summary>
+    /// @class Tab_GuideTypeProvider
+    /// </summary>
+	public class Tab_GuideTypeProvider : DataInstance<Tab_GuideType>
+	{
+		
+	}
+}

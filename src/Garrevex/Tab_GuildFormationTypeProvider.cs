@@ -1,0 +1,12 @@
+using Garrevex;
+
+
+namespace Garrevex{
+	/// <summary>
+    /// @class Tab_GuildFormationTypeProvider
+    /// </summary>
+	public class Tab_GuildFormationTypeProvider : DataInstance<Tab_GuildFormationType>
+	{
+		
+	}
+}

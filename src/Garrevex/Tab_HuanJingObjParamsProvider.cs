@@ -1,0 +1,12 @@
+using Garrevex;
+
+
+namespace Garrevex{
+	/// <summary>
+    /// @class Tab_HuanJingObjParamsProvider
+    /// </summary>
+	public class Tab_HuanJingObjParamsProvider : DataInstance<Tab_HuanJingObjParams>
+	{
+		
+	}
+}

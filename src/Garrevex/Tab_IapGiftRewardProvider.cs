@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    /// <summary>
+    /// Holds the Tab_IapGiftReward records through DataInstance.
+    /// </summary>
+    public class Tab_IapGiftRewardProvider : DataInstance<Tab_IapGiftReward>
+    {
+    }
+}

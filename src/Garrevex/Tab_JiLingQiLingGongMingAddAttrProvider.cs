@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Garrevex
+{
+	/// <summary>
+	/// Holds the loaded rows of this table; all behaviour comes from DataInstance.
+	/// </summary>
+	public class Tab_JiLingQiLingGongMingAddAttrProvider:DataInstance<Tab_JiLingQiLingGongMingAddAttr>
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    /// <summary>
+    /// Empty subclass that binds the generic table holder to this row type.
+    /// </summary>
+    public class Tab_OldGodItemBaseProvider : DataInstance<Tab_OldGodItemBase>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    /// <summary>
+    /// Adds nothing to DataInstance. It gives this row type its own provider type.
+    /// </summary>
+    public class Tab_SYHXianShiQiangGouProvider : DataInstance<Tab_SYHXianShiQiangGou>
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Garrevex;
+using UnityEngine;
+using Assets.Scripts.Manager;
+using Assets.Scripts.Common;
+
+namespace Garrevex
+{
+    /// <summary>
+    /// Binds the shop content rows to the shared table container. All behaviour comes from
+    /// DataInstance.
+    /// </summary>
+    public class Tab_ShopContentProvider : DataInstance<Tab_ShopContent>
+    {
+    }
+}

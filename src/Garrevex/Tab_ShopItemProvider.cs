@@ -1,0 +1,12 @@
+using DataTable;
+using UnityEngine;
+
+namespace Garrevex
+{
+    /// <summary>
+    /// Tab_ShopItem配置
+    /// </summary>
+    public class Tab_ShopItemProvider : DataInstance<Tab_ShopItem>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using DataTable;
+using UnityEngine;
+
+namespace Garrevex
+{
+    /// <summary>
+    /// Tab_SignInReward配置
+    /// </summary>
+    public class Tab_SignInRewardProvider : DataInstance<Tab_SignInReward>
+    {
+    }
+}

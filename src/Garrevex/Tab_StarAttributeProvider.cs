@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+	/// <summary>
+	/// Serves star attribute rows by ID.
+	/// </summary>
+	public class Tab_StarAttributeProvider : DataInstance<Tab_StarAttribute>  
+	{
+	}
+}

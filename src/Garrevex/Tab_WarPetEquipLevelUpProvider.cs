@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Garrevex
+{
+	/// <summary>
+	/// Declares no members of its own; all behaviour comes from DataInstance.
+	/// </summary>
+	public class Tab_WarPetEquipLevelUpProvider : DataInstance<Tab_WarPetEquipLevelUp>
+	{
+	}
+}

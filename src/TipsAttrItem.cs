@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using Game;
+using UnityEngine;
+using Games.Item;
+using Garrevex;
+using Games.GlobeDefine;
+using Games.GameModes;
+using Games.Operation;
+using Games.AutoFight;
+using Games.LogicObj;
+using GameLogic;
+/// <summary>
+/// One text row in an attribute tip.
+/// </summary>
+public class TipsAttrItem : ComponentBase
+{
+
+    UILabel m_Attr;
+
+    private void InitInspector()
+    {
+        List<UILabel> m_LabelList = GetAttrList().m_lstLabel;
+        m_Attr = m_LabelList[0];
+
+    }
+
+    public override void Awake()
+    {
+        InitInspector();
+
+    }
+
+    public void InitInfo(string Str)
+    {
+        m_Attr.text = Str;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No behaviour beyond the base component.
+/// </summary>
+public class WorldCupHotGameUI : ComponentBase
+{
+}
