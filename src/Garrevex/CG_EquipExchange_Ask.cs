@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Bel.Client;
-using Interface;
-using Logic;
 using ProtoBuf;
 using UnityEngine;
 

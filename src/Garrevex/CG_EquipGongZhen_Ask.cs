@@ -1,6 +1,3 @@
-using Bel.Client;
-using Interface;
-using Logic;
 using ProtoBuf;
 using UnityEngine;
 

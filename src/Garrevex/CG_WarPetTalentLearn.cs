@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection.Emit;
-using BM.NetWork;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using Garrevex;
-using GameFramework;
 using ProtoBuf;
 using System.Runtime.InteropServices;
 namespace Garrevex

@@ -1,9 +1,7 @@
 using System.Reflection.Emit;
-using BM.NetWork;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using Garrevex;
-using GameFramework;
 using ProtoBuf;
 namespace Garrevex
 {

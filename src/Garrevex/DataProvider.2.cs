@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using BinaryReader = Garrevex.BinaryReader;
 using Garrevex;
 using UnityEngine;
 using Debug = UnityEngine.Debug;

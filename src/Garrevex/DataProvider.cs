@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Networking;
 
 namespace Garrevex
 {
@@ -12,10 +11,5 @@ namespace Garrevex
     /// </summary>
     public static Action<Type, int, int> OnInvaildDataEvent = null;
     public static Action<Type> OnCollectDataType = null;
-    public bool IsOnlineLoad;
-    private ReadAllTextDelegate readAllTextHandler;
-    private ReadFinishDelegate readFinishDelegate;
-    public bool HasLoadServerListConfig;
-    public LogDelegate logHandler;
   }
 }

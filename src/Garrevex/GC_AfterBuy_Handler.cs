@@ -1,6 +1,4 @@
-using Net;
 using Garrevex;
-using DataTable;
 using UnityEngine;
 
 namespace Garrevex

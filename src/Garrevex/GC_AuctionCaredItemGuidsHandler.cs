@@ -1,5 +1,3 @@
-using DataTable;
-using Net;
 using Garrevex;
 using UnityEngine;
 

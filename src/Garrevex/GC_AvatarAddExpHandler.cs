@@ -1,4 +1,3 @@
-using Net;
 using Garrevex;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 namespace Garrevex
 {
     using System;
-    using Net;
     using UnityEngine;
 
     public class GC_KingMoBai_Ret_Handler

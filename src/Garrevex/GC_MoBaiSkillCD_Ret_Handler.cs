@@ -1,6 +1,4 @@
 using System;
-using DataTable;
-using Net;
 using Garrevex;
 
 namespace Garrevex

@@ -1,8 +1,6 @@
-using Net;
 using Garrevex;
 using UnityEngine;
 using LitJson;
-using DataTable;
 
 namespace Garrevex
 {

@@ -1,7 +1,4 @@
 using System;
-using Bel.Client;
-using Interface;
-using Logic;
 using ProtoBuf;
 using UnityEngine;
 

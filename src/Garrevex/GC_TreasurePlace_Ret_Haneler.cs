@@ -1,6 +1,4 @@
-using Net;
 using Garrevex;
-using DataTable;
 
 namespace Garrevex
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Reflection.Emit;
-using BM.NetWork;
 using UnityEngine;
 using System.Runtime.CompilerServices;
 using Garrevex;
-using GameFramework;
 using ProtoBuf;
 using System.Runtime.InteropServices;
 namespace Garrevex

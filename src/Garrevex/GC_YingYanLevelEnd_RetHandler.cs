@@ -1,8 +1,6 @@
 using System;
-using Net;
 using Garrevex;
 using UnityEngine;
-using DataTable;
 
 namespace Garrevex
 {

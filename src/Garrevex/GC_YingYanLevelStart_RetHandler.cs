@@ -1,7 +1,5 @@
-using Net;
 using Garrevex;
 using UnityEngine;
-using DataTable;
 
 namespace Garrevex
 {

@@ -1,7 +1,5 @@
 using System;
-using Net;
 using Garrevex;
-using DataTable;
 
 namespace Garrevex
 {

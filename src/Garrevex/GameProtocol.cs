@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using OpenPlayUGC.ugc_mason;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using UnityEngine;

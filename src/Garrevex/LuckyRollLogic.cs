@@ -1,5 +1,4 @@
 using System;
-using DataTable;
 using Games.Item;
 using UnityEngine;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Net;
 using Garrevex;
 
 namespace Garrevex

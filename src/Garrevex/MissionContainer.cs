@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameSvrProto;
 using UnityEngine;
 
 namespace Garrevex

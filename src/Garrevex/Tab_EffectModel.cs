@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using Module.Log;
 using Garrevex;
 
 namespace Garrevex{

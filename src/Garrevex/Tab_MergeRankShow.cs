@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Garrevex.Core;
 
 namespace Garrevex
 {

@@ -1,7 +1,5 @@
 using Garrevex;
 using UnityEngine;
-using Assets.Scripts.Manager;
-using Assets.Scripts.Common;
 
 namespace Garrevex
 {

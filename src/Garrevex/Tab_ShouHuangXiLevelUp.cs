@@ -1,5 +1,4 @@
 using System;
-using DataTable;
 using System.Collections.Generic;
 using UnityEngine;
 

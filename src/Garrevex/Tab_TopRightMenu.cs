@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine.Scripting;
 using Object = UnityEngine.Object;
 
 namespace Garrevex

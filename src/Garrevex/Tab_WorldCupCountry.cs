@@ -1,5 +1,4 @@
 using System;
-using IdGenerator;
 using UnityEngine;
 
 namespace Garrevex

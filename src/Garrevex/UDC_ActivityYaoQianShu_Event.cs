@@ -1,5 +1,4 @@
 using ProtoBuf;
-using SDProtocol;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Net;
 using ProtoBuf;
 using LitJson;
 namespace Garrevex

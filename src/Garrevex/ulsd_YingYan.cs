@@ -1,4 +1,3 @@
-using Net;
 using ProtoBuf;
 using System.Collections.Generic;
 using LitJson;
