@@ -1,0 +1,71 @@
+// Stand-in for the host project's asset loading (LoadTask, ABLoader): a queued load of one resource path that the AssetBundleManager runs.
+using UnityEngine;
+
+public abstract class LoadTask
+{
+    public string m_strPath;
+    public int m_nPriority;
+    public ABLoader m_ABLoader;
+
+    protected LoadTask(string path, int priority)
+    {
+        m_strPath = path;
+        m_nPriority = priority;
+    }
+
+    /// <summary>Runs once when the manager reaches the task on the player loop.</summary>
+    public abstract void Execute();
+
+    /// <summary>Loads the asset at the task's path through Resources (a blank placeholder when it does not exist).</summary>
+    protected Object LoadAsset()
+    {
+        m_ABLoader = new ABLoader(m_strPath);
+        return m_ABLoader.bundleInfo.mainObject;
+    }
+
+    /// <summary>Loads the task's prefab and makes an instance of it under the given parent.</summary>
+    protected GameObject Instantiate(GameObject parent)
+    {
+        GameObject prefab = LoadAsset() as GameObject;
+        if (prefab == null)
+        {
+            return null;
+        }
+        GameObject inst = Object.Instantiate(prefab) as GameObject;
+        if (inst != null && parent != null)
+        {
+            inst.transform.parent = parent.transform;
+        }
+        return inst;
+    }
+}
+
+/// <summary>The loader of one bundle: what it loaded.</summary>
+public class ABLoader
+{
+    public readonly string path;
+    public readonly BundleInfo bundleInfo;
+
+    public ABLoader(string path)
+    {
+        this.path = path;
+        bundleInfo = new BundleInfo(Resources.Load(path));
+    }
+}
+
+public class BundleInfo
+{
+    public readonly Object mainObject;
+
+    public BundleInfo(Object mainObject)
+    {
+        this.mainObject = mainObject;
+    }
+}
+
+public enum ASSETBUNDLE_PRIORITY
+{
+    AP_HIGHEST = 0,
+    AP_NORMAL = 15,
+    AP_LOWEST = 30,
+}
