@@ -15,7 +15,7 @@ public class TransportTests
         new ProtoNetSerialize().Init();
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        var endPoint = (IPEndPoint)listener.LocalEndpoint;
         var helper = NetWorkHelper.Instance;
         var received = new ConcurrentQueue<object>();
         bool connected = false;
@@ -23,7 +23,7 @@ public class TransportTests
         helper.m_ActProcessData = received.Enqueue;
         try
         {
-            helper.ConnectServer("127.0.0.1", port);
+            helper.ConnectServer(endPoint.Address.ToString(), endPoint.Port);
             Assert.True(connected);
             using (TcpClient peer = listener.AcceptTcpClient())
             {
