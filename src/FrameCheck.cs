@@ -12,7 +12,7 @@ public class FrameCheck
     private int m_nFrames;
     private float m_fElapsed;
 
-    public float AverageFps { get; private set; }
+    private float AverageFps;
 
     public void Awake()
     {
