@@ -13,7 +13,6 @@ public class CharModelLoadTask : BaseLoadTask
     /// <summary>Host loader: loads the asset at the path and calls back with it (null if none).</summary>
     public static Action<string, Action<UnityEngine.Object>> _actExecute;
 
-    public string m_strPath;
     public int m_nLayer;
     public GameObject m_Parent;
     public LoadSingleFinish m_delFinish;

@@ -14,7 +14,6 @@ public class EffectLoadTask : BaseLoadTask
 
     public delegate void OnEffectLoad(EffectLoadTask vTask);
 
-    public string m_strPath;
     public GameObject m_OwnerObj;
     public int m_nEffectId;
     public string m_strGroupName;

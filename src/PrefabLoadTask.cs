@@ -9,7 +9,6 @@ public class PrefabLoadTask : BaseLoadTask
 {
     public delegate void OnPrefabLoadDelegate(GameObject instGo, object param1, object param2, object param3);
 
-    public string m_strPath;
     public OnPrefabLoadDelegate m_delPrefabLoad;
     public UILoadTask.OnLoadUIItemDelegate m_delUIItemLoad;
     public GameObject m_Owner;

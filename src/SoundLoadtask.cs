@@ -10,7 +10,6 @@ public class SoundLoadtask : BaseLoadTask
     /// <summary>Host loader: loads the asset at the path and calls back with it (null if none).</summary>
     public static Action<string, Action<UnityEngine.Object>> _actExecute;
 
-    public string m_strPath;
     public Action<AudioClip> m_delLoaded;
 
     public SoundLoadtask(string strPath, Action<AudioClip> delLoaded)

@@ -10,7 +10,6 @@ public class StoryAnimationLoadTask : BaseLoadTask
     /// <summary>Host loader: loads the asset at the path and calls back with it (null if none).</summary>
     public static Action<string, Action<UnityEngine.Object>> _actExecute;
 
-    public string m_strPath;
     public Action<GameObject> m_delLoaded;
 
     public StoryAnimationLoadTask(string strPath, Action<GameObject> delLoaded)

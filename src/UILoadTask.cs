@@ -15,7 +15,6 @@ public class UILoadTask : BaseLoadTask
     /// <summary>Host loader: loads the asset at the path and calls back with it (null if none).</summary>
     public static Action<string, Action<UnityEngine.Object>> _actExecute;
 
-    public string m_strPath;
     public UIPathData m_UIData;
     public OnOpenUIDelegate m_delOpenUI;
     public object[] m_Param;

@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class AssetBundleManager
 {
-    private readonly List<LoadTask> m_Tasks = new List<LoadTask>();
+    private readonly List<BaseLoadTask> m_Tasks = new List<BaseLoadTask>();
     private readonly List<ABLoader> m_Loaders = new List<ABLoader>();
 
     /// <summary>True when loads go through asset bundles; the stand-in loads through Resources either way.</summary>
@@ -16,7 +16,7 @@ public class AssetBundleManager
         get { return m_Tasks.Count > 0; }
     }
 
-    public void AddLoadTask(LoadTask task)
+    public void AddLoadTask(BaseLoadTask task)
     {
         if (task == null)
         {
@@ -32,7 +32,7 @@ public class AssetBundleManager
     }
 
     /// <summary>Loads ahead of use: queued like any other task.</summary>
-    public void PreLoadTask(LoadTask task)
+    public void PreLoadTask(BaseLoadTask task)
     {
         AddLoadTask(task);
     }
@@ -60,8 +60,8 @@ public class AssetBundleManager
             return;
         }
         // Tasks queued while these run wait for the next frame.
-        LoadTask[] tasks = m_Tasks.ToArray();
-        foreach (LoadTask task in tasks)
+        BaseLoadTask[] tasks = m_Tasks.ToArray();
+        foreach (BaseLoadTask task in tasks)
         {
             try
             {

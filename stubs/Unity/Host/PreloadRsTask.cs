@@ -1,5 +1,5 @@
 // Stand-in for the host project's preload (PreloadRsTask): loads an asset ahead of use and keeps it in its loader.
-public class PreloadRsTask : LoadTask
+public class PreloadRsTask : BaseLoadTask
 {
     public readonly int m_nLifeTime;
 

@@ -1,5 +1,5 @@
 // Stand-in for the host project's scene load (SceneLoadTask): loads a scene by name and calls back; the stand-in world has no scene content to load.
-public class SceneLoadTask : LoadTask
+public class SceneLoadTask : BaseLoadTask
 {
     public delegate void OnSceneLoadDelegate(string sceneName);
 

@@ -1,7 +1,7 @@
 // Stand-in for the host project's table pack load (TablesLoadTask): loads the table pack, then runs the hot-fix code's handler for it.
 using System;
 
-public class TablesLoadTask : LoadTask
+public class TablesLoadTask : BaseLoadTask
 {
     /// <summary>The hot-fix code's handler, set before each pack load.</summary>
     public static Action<TablesLoadTask> _actExecute;

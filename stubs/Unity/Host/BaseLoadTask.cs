@@ -1,13 +1,17 @@
-// Stand-in for the host project's asset loading (LoadTask, ABLoader): a queued load of one resource path that the AssetBundleManager runs.
+// Stand-in for the host project's asset loading (BaseLoadTask, ABLoader): a queued load of one resource path that the AssetBundleManager runs.
 using UnityEngine;
 
-public abstract class LoadTask
+public abstract class BaseLoadTask
 {
     public string m_strPath;
     public int m_nPriority;
     public ABLoader m_ABLoader;
 
-    protected LoadTask(string path, int priority)
+    protected BaseLoadTask()
+    {
+    }
+
+    protected BaseLoadTask(string path, int priority)
     {
         m_strPath = path;
         m_nPriority = priority;
