@@ -256,14 +256,14 @@ namespace UnityEngine
                 if (sourceGo == null)
                 {
                     Object copy = (Object)CreateInstance(original.GetType());
-                    Dictionary<object, object> plainMap = new Dictionary<object, object>();
+                    Dictionary<object, object> plainMap = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
                     plainMap[original] = copy;
                     CopyFields(original, copy, plainMap, typeof(Object));
                     copy.name = original.name + "(Clone)";
                     return copy;
                 }
 
-                Dictionary<object, object> map = new Dictionary<object, object>();
+                Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
                 GameObject clone = CopyTree(sourceGo, map);
                 foreach (KeyValuePair<object, object> pair in new List<KeyValuePair<object, object>>(map))
                 {
