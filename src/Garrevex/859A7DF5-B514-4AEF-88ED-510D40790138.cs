@@ -112,7 +112,7 @@ public class GC_Buff_UpdateAttr
 	/// Repeated field: an empty list writes nothing, and a receiver sees an empty list, never null,
 	/// because the field is initialized.
 	/// </summary>
-	[ProtoMember(2, TypeName = "Garrevex.int")]
+	[ProtoMember(2)]
 	public List<int> Attrs = new List<int>();
 	private bool StartTimeHasVal;
 	/// <summary>
@@ -229,7 +229,7 @@ public class GC_RetTitle
 	/// Initialized to an empty list so handlers can iterate without a null check when no entries
 	/// arrive.
 	/// </summary>
-	[ProtoMember(3, TypeName = "Garrevex.WELTATROTitleUnitData")]
+	[ProtoMember(3)]
 	public List<WELTATROTitleUnitData> Data = new List<WELTATROTitleUnitData>();
 }
 
@@ -292,7 +292,7 @@ public class CG_PeishiDecompose_Ask
 	/// <summary>
 	/// Sending an empty list produces a message with no fields at all.
 	/// </summary>
-	[ProtoMember(1, TypeName = "Garrevex.long")]
+	[ProtoMember(1)]
 	public List<long> List = new List<long>();
 }
 
@@ -330,7 +330,7 @@ public class GC_SyncPeiShiData
 	/// Entries are appended during deserialization into this pre-created list, so reusing an
 	/// instance keeps earlier entries.
 	/// </summary>
-	[ProtoMember(3, TypeName = "Garrevex.WELTATROPeiShiUnitData")]
+	[ProtoMember(3)]
 	public List<WELTATROPeiShiUnitData> PeiShiList = new List<WELTATROPeiShiUnitData>();
 }
 
@@ -443,7 +443,7 @@ public class GC_RefreshSkillAddtion
 	/// <summary>
 	/// Each entry pairs a skill base id with an added level.
 	/// </summary>
-	[ProtoMember(1, TypeName = "Garrevex.SkillAddtion")]
+	[ProtoMember(1)]
 	public List<SkillAddtion> SkillAddtions = new List<SkillAddtion>();
 }
 
@@ -1011,7 +1011,7 @@ public class GC_RetTeamerPosits
 	/// <summary>
 	/// One entry per teammate; an empty list means no positions were returned.
 	/// </summary>
-	[ProtoMember(1, TypeName = "Garrevex.TeamerPosits")]
+	[ProtoMember(1)]
 	public List<TeamerPosits> Data = new List<TeamerPosits>();
 }
 

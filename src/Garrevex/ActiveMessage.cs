@@ -421,9 +421,9 @@ namespace Garrevex
 		/// protobuf-net uses the element type given in TypeName together with the generic list type
 		/// to build each item.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROSeasonData")]
+		[ProtoMember(1)]
 		public List<WELTATROSeasonData> BagList = new List<WELTATROSeasonData>();
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROSeasonData")]
+		[ProtoMember(2)]
 		public List<WELTATROSeasonData> EquipedList = new List<WELTATROSeasonData>();
 		private bool CurrGuidHasVal = false;
 		public long _CurrGuid = 0L;
@@ -669,11 +669,11 @@ namespace Garrevex
 		public int _PaintingPayId = 0;
 		private bool WeeklyHasVal = false;
 		public int _Weekly = 0;
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROPaintingRewData")]
+		[ProtoMember(4)]
 		public List<WELTATROPaintingRewData> PaintingRewDataList = new List<WELTATROPaintingRewData>();
-		[ProtoMember(5, TypeName = "Garrevex.int")]
+		[ProtoMember(5)]
 		public List<int> RewardLevelList = new List<int>();
-		[ProtoMember(6, TypeName = "Garrevex.int")]
+		[ProtoMember(6)]
 		public List<int> PayRewardLevelList = new List<int>();
 
 		/// <summary>
@@ -940,11 +940,11 @@ namespace Garrevex
 		public int _SeasonId = 0;
 		private bool IsActivationHasVal = false;
 		public bool _IsActivation = default(bool);
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROShenWangEquip")]
+		[ProtoMember(3)]
 		public List<WELTATROShenWangEquip> EquipList = new List<WELTATROShenWangEquip>();
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROLevelData")]
+		[ProtoMember(4)]
 		public List<WELTATROLevelData> MakeLevelData = new List<WELTATROLevelData>();
-		[ProtoMember(5, TypeName = "Garrevex.WELTATROLevelData")]
+		[ProtoMember(5)]
 		public List<WELTATROLevelData> PracticeLevelData = new List<WELTATROLevelData>();
 
 		[ProtoMember(1, IsRequired = false)]
@@ -1294,9 +1294,9 @@ namespace Garrevex
 		/// The list is always created empty, so a message with no pets still gives a non-null,
 		/// zero-length list.
 		/// </summary>
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROWarPetData")]
+		[ProtoMember(3)]
 		public List<WELTATROWarPetData> WarPetData = new List<WELTATROWarPetData>();
-		[ProtoMember(8, TypeName = "Garrevex.WELTATROWarPetEquipData")]
+		[ProtoMember(8)]
 		public List<WELTATROWarPetEquipData> BagList = new List<WELTATROWarPetEquipData>();
 		private bool CurrIntegralHasVal = false;
 		public long _CurrIntegral = 0L;
@@ -1649,11 +1649,11 @@ namespace Garrevex
 		public int _warPetStarExp = 0;
 		private bool warPetStarLevelHasVal = false;
 		public int _warPetStarLevel = 0;
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROWarPetSkillData")]
+		[ProtoMember(4)]
 		public List<WELTATROWarPetSkillData> WarPetSkillData = new List<WELTATROWarPetSkillData>();
-		[ProtoMember(5, TypeName = "Garrevex.WELTATROWarPetTalentData")]
+		[ProtoMember(5)]
 		public List<WELTATROWarPetTalentData> WarPetTalentData = new List<WELTATROWarPetTalentData>();
-		[ProtoMember(6, TypeName = "Garrevex.WELTATROWarPetEquipData")]
+		[ProtoMember(6)]
 		public List<WELTATROWarPetEquipData> EquipedList = new List<WELTATROWarPetEquipData>();
 
 		[ProtoMember(1, IsRequired = false)]

@@ -49,9 +49,9 @@ namespace Garrevex
 		/// The list is created up front, so it is never null after construction. An empty list puts
 		/// nothing on the wire, and the receiver then sees an empty list as well.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public System.Collections.Generic.List<int> ItemId = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public System.Collections.Generic.List<int> ItemCount = new System.Collections.Generic.List<int>();
 	}
 
@@ -86,9 +86,9 @@ namespace Garrevex
 		}
 		public bool ResultSpecified { get { var x = Result; return ResultHasVal; } }
 
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<int> ItemId = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public System.Collections.Generic.List<int> ItemCount = new System.Collections.Generic.List<int>();
 	}
 
@@ -107,7 +107,7 @@ namespace Garrevex
 		/// Starts as an empty list, never null. A reply that carries no records still deserializes
 		/// to an empty list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATRORewardDrop")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<WELTATRORewardDrop> NiuDanJiBigRecord = new System.Collections.Generic.List<WELTATRORewardDrop>();
 	}
 
@@ -401,7 +401,7 @@ namespace Garrevex
 		/// <summary>
 		/// Never null. Zero activities is sent and received as an empty list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATRORechargeActivityData")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public System.Collections.Generic.List<WELTATRORechargeActivityData> DataList = new System.Collections.Generic.List<WELTATRORechargeActivityData>();
 	}
 	
@@ -553,7 +553,7 @@ namespace Garrevex
 		}
 		public bool ParamSpecified { get { var x = Param; return ParamHasVal; } }
 
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROGoldenBadgeData")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public System.Collections.Generic.List<WELTATROGoldenBadgeData> DataList = new System.Collections.Generic.List<WELTATROGoldenBadgeData>();
 	}
 
@@ -688,7 +688,7 @@ namespace Garrevex
 		/// An empty list sends no entries for tag 4. The receiver then sees an empty list, not
 		/// null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public System.Collections.Generic.List<int> SelectedItems = new System.Collections.Generic.List<int>();
 	}
 
@@ -750,7 +750,7 @@ namespace Garrevex
 		/// </summary>
 		public bool PrizeItemSpecified { get { var x = PrizeItem; return PrizeItemHasVal; } }
 
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROJuBaoFuDaiLotteryRecord")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public System.Collections.Generic.List<WELTATROJuBaoFuDaiLotteryRecord> Records = new System.Collections.Generic.List<WELTATROJuBaoFuDaiLotteryRecord>();
 	}
 
@@ -775,7 +775,7 @@ namespace Garrevex
 	{
 		public GC_BaiWanJiJieItems() {}
 
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<int> BaiWanJiJieItems = new System.Collections.Generic.List<int>();
 	}
 
@@ -800,7 +800,7 @@ namespace Garrevex
 	{
 		public GC_BaiWanJiJieItems2() {}
 
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<int> BaiWanJiJieItems = new System.Collections.Generic.List<int>();
 	}
 

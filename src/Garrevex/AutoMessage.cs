@@ -43,10 +43,10 @@ namespace Garrevex
 		/// Starts as an empty list, never null, so readers can iterate without a null check. An
 		/// empty list puts nothing on the wire.
 		/// </summary>
-		[ProtoMember(3, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(3, IsRequired = false)]
 		public List<int> DestinyTemperList = new List<int>();
 
-		[ProtoMember(4, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(4, IsRequired = false)]
 		public List<int> DestinyCultureList = new List<int>();
 
 		private bool TotalCountHasVal;
@@ -94,7 +94,7 @@ namespace Garrevex
 		/// Each element is serialized as a nested RelicShopData message under tag 2. The field and
 		/// its element type share a name, so inside this class "RelicShopData" refers to the field.
 		/// </summary>
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.RelicShopData")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<RelicShopData> RelicShopData = new List<RelicShopData>();
 
 	
@@ -180,10 +180,10 @@ namespace Garrevex
 		/// A repeated nested message. Each element is serialized as its own
 		/// WELTATROSevenStartLevelUpData.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.WELTATROSevenStartLevelUpData")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<WELTATROSevenStartLevelUpData> SevenStartLevelData = new List<WELTATROSevenStartLevelUpData>();
 
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> SevenStartList = new List<int>();
 
 	}
@@ -237,10 +237,10 @@ namespace Garrevex
 		/// The wire format carries no length, so a sender's empty list and a list that was never
 		/// filled look the same after decoding.
 		/// </summary>
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> RewList = new List<int>();
 
-		[ProtoMember(3, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(3, IsRequired = false)]
 		public List<int> FunIntegralCount = new List<int>();
 
 		private bool RewIndexHasVal;
@@ -252,7 +252,7 @@ namespace Garrevex
 	        set { _RewIndex = value; RewIndexHasVal = true; }
 	    }
 
-		[ProtoMember(5, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(5, IsRequired = false)]
 		public List<int> ProgressList = new List<int>();
 
 		private bool QualityHasVal;
@@ -332,16 +332,16 @@ namespace Garrevex
 	[ProtoContract]
 	public class WELTATROCardActivityData
 	{
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<int> CardXunBaoCountList = new List<int>();
 
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> CardFlopRewardList = new List<int>();
 
-		[ProtoMember(3, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(3, IsRequired = false)]
 		public List<int> CardJiBanRewardList = new List<int>();
 
-		[ProtoMember(4, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(4, IsRequired = false)]
 		public List<int> CardActTabId = new List<int>();
 
 		/// <summary>
@@ -357,13 +357,13 @@ namespace Garrevex
 	        set { _CardRankStatu = value; CardRankStatuHasVal = true; }
 	    }
 
-		[ProtoMember(6, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(6, IsRequired = false)]
 		public List<int> GetItemCardIdList = new List<int>();
 
 		/// <summary>
 		/// Decoded as its own repeated field. No length check ties it to GetItemCardIdList.
 		/// </summary>
-		[ProtoMember(7, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(7, IsRequired = false)]
 		public List<int> GetItemCardNumList = new List<int>();
 
 	
@@ -382,7 +382,7 @@ namespace Garrevex
 		/// The list shares its name with its element type MarryShopData, so inside this class that
 		/// name refers to the field.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.MarryShopData")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<MarryShopData> MarryShopData = new List<MarryShopData>();
 
 		private bool ShopEndTimeHasVal;
@@ -434,7 +434,7 @@ namespace Garrevex
 	[ProtoContract]
 	public class WELTATROExtraField
 	{
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<int> DailyMissIndex = new List<int>();
 
 		/// <summary>
@@ -486,7 +486,7 @@ namespace Garrevex
 	[ProtoContract]
 	public class WELTATROMarryDailyMission
 	{
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.WELTATROMarryMissionUnit")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<WELTATROMarryMissionUnit> MarryMissionUnits = new List<WELTATROMarryMissionUnit>();
 
 	}
@@ -572,7 +572,7 @@ namespace Garrevex
 		/// Tag 1 of this message, declared after tag 2. It keeps its number no matter where it sits
 		/// in the class.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<int> MarryRewardState = new List<int>();
 
 	
@@ -591,7 +591,7 @@ namespace Garrevex
 		/// Each element decodes into a separate WELTATROAncientSealUnit. The scalar members of those
 		/// units are all IsRequired = true.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.WELTATROAncientSealUnit")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<WELTATROAncientSealUnit> AncientSealUnits = new List<WELTATROAncientSealUnit>();
 
 		private bool UserLevelHasVal;
@@ -626,7 +626,7 @@ namespace Garrevex
 		/// The repeated int members here are optional, while every scalar member of this class is
 		/// IsRequired = true.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<int> TreasureLattice = new List<int>();
 
 		private bool TreasureProgressHasVal;
@@ -638,7 +638,7 @@ namespace Garrevex
 	        set { _TreasureProgress = value; TreasureProgressHasVal = true; }
 	    }
 
-		[ProtoMember(3, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(3, IsRequired = false)]
 		public List<int> TreasureRewardState = new List<int>();
 
 		private bool TreasureLevelHasVal;
@@ -650,7 +650,7 @@ namespace Garrevex
 	        set { _TreasureLevel = value; TreasureLevelHasVal = true; }
 	    }
 
-		[ProtoMember(5, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(5, IsRequired = false)]
 		public List<int> TreasureMaxReward = new List<int>();
 
 		private bool UserPointHasVal;
@@ -731,7 +731,7 @@ namespace Garrevex
 		/// The list shares its name with its element type AncientShopData, so inside this class
 		/// that name refers to the field.
 		/// </summary>
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.AncientShopData")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<AncientShopData> AncientShopData = new List<AncientShopData>();
 
 		private bool ShopEndTimeHasVal;
@@ -799,7 +799,7 @@ namespace Garrevex
 	        set { _FustionBaseId = value; FustionBaseIdHasVal = true; }
 	    }
 
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> EquipFusionIdList = new List<int>();
 
 	
@@ -814,13 +814,13 @@ namespace Garrevex
 	[ProtoContract]
 	public class WELTATROChickenFightReward
 	{
-		[ProtoMember(1, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(1, IsRequired = false)]
 		public List<int> ChickenTaskId = new List<int>();
 
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> ChickenRewardState = new List<int>();
 
-		[ProtoMember(3, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(3, IsRequired = false)]
 		public List<int> ChickenProgress = new List<int>();
 
 	}
@@ -842,7 +842,7 @@ namespace Garrevex
 	        set { _MysteryGiftPoint = value; MysteryGiftPointHasVal = true; }
 	    }
 
-		[ProtoMember(2, IsRequired = false, TypeName = "Garrevex.int")]
+		[ProtoMember(2, IsRequired = false)]
 		public List<int> MysteryGiftRewardStatus = new List<int>();
 
 	

@@ -10,7 +10,7 @@ namespace Garrevex
 	{
 		public WELTATROAvatarData() {}
 		
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROAvatarUnit")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<WELTATROAvatarUnit> AvatarUnits = new global::System.Collections.Generic.List<WELTATROAvatarUnit>();
 		
 		
@@ -103,7 +103,7 @@ namespace Garrevex
 		/// Declared before field 2, but protobuf-net orders by the number, so moving declarations
 		/// does not change the encoding.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROAvatarPartUnit")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public global::System.Collections.Generic.List<WELTATROAvatarPartUnit> AvatarPartUnit = new global::System.Collections.Generic.List<WELTATROAvatarPartUnit>();
 		
 		
@@ -200,7 +200,7 @@ namespace Garrevex
 		/// Colours per part. An empty list sends nothing, and decoding appends to the list that
 		/// already exists.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROAvatarPartColor")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public global::System.Collections.Generic.List<WELTATROAvatarPartColor> Colors = new global::System.Collections.Generic.List<WELTATROAvatarPartColor>();
 		
 	}

@@ -142,7 +142,7 @@ namespace Garrevex
         /// List members are created empty, so code that receives or builds this message never needs
         /// a null check. An empty list writes nothing to the stream.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> SortResult = new List<WELTATROComItem>();
 
         /// <summary>
@@ -358,9 +358,9 @@ namespace Garrevex
     [Message(52)]
     public class GC_AddTmpItem
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> ComTmpBagItemList = new List<WELTATROComItem>();
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(2)]
         public List<WELTATROEquipItem> EquipTmpBagItemList = new List<WELTATROEquipItem>();
 
         /// <summary>
@@ -425,23 +425,23 @@ namespace Garrevex
         /// bag, warehouse and the two WELTATROEquipFavUnit lists. The tag numbers are the wire contract
         /// and must match the other end.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> m_lstComItemInBag = new List<WELTATROComItem>();
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(2)]
         public List<WELTATROEquipItem> m_lstEquipItemInBag = new List<WELTATROEquipItem>();
-        [ProtoMember(3, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(3)]
         public List<WELTATROEquipItem> m_lstEquipItemEquiped = new List<WELTATROEquipItem>();
-        [ProtoMember(4, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(4)]
         public List<WELTATROComItem> m_lstComItemInTmpBag = new List<WELTATROComItem>();
-        [ProtoMember(5, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(5)]
         public List<WELTATROEquipItem> m_lstEquipItemInTmpBag = new List<WELTATROEquipItem>();
-        [ProtoMember(6, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(6)]
         public List<WELTATROComItem> m_lstWarehouseComItem = new List<WELTATROComItem>();
-        [ProtoMember(7, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(7)]
         public List<WELTATROEquipItem> m_lstWarehouseEquip = new List<WELTATROEquipItem>();
-        [ProtoMember(8, TypeName = "Garrevex.WELTATROEquipFavUnit")]
+        [ProtoMember(8)]
         public List<WELTATROEquipFavUnit> m_lstEquipItemFaved = new List<WELTATROEquipFavUnit>();
-        [ProtoMember(9, TypeName = "Garrevex.WELTATROEquipFavUnit")]
+        [ProtoMember(9)]
         public List<WELTATROEquipFavUnit> m_lstEquipItemWithIndex = new List<WELTATROEquipFavUnit>();
     }
 
@@ -452,7 +452,7 @@ namespace Garrevex
     [Message(55)]
     public class GC_EquipSopList
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROEquipExAttr")]
+        [ProtoMember(1)]
         public List<WELTATROEquipExAttr> EquipExAttrSopList = new List<WELTATROEquipExAttr>();
 
         /// <summary>
@@ -490,9 +490,9 @@ namespace Garrevex
         /// ownerGuid and dropItemIds are independent lists. Nothing here enforces that they have
         /// equal length or that their entries line up.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> ownerGuid = new List<long>();
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> dropItemIds = new List<int>();
         private bool pos_xHasVal;
         public float _pos_x;
@@ -576,13 +576,13 @@ namespace Garrevex
             set { _objId = value; objIdHasVal = true; }
         }
         public bool objIdSpecified { get { var x = objId; return objIdHasVal; } }
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> ownerList = new List<long>();
         /// <summary>
         /// delIndexs lists positions to remove from the drop. If the receiver removes them one at a
         /// time, removing higher indices first keeps the remaining indices valid.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> delIndexs = new List<int>();
         private bool pickupGuidHasVal;
         public long _pickupGuid;
@@ -650,9 +650,9 @@ namespace Garrevex
         /// Same layout as GC_AddTmpItem but for the main bag: common items in field 1 and equipment
         /// in field 2.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> m_lstComItem = new List<WELTATROComItem>();
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(2)]
         public List<WELTATROEquipItem> m_lstEquip = new List<WELTATROEquipItem>();
 
         /// <summary>
@@ -679,7 +679,7 @@ namespace Garrevex
         /// The equipped list as a standalone message, using the same WELTATROEquipItem type as field 3
         /// of GC_ItemList.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(1)]
         public List<WELTATROEquipItem> m_lstEquip = new List<WELTATROEquipItem>();
     }
     /// <summary>

@@ -153,7 +153,7 @@ namespace Garrevex
 						///<summary>
 			///批量合成原材料的唯一id
 			///</summary>
-			[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(2, IsRequired = false)]
 			public System.Collections.Generic.List<long> GuidList = new System.Collections.Generic.List<long>();
 
 			
@@ -171,7 +171,7 @@ namespace Garrevex
 						///<summary>
 			///合成后的装备id
 			///</summary>
-			[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false)]
 			public System.Collections.Generic.List<long> GuidList = new System.Collections.Generic.List<long>();
 
 			
@@ -249,7 +249,7 @@ namespace Garrevex
 						///<summary>
 			///合成后的装备的guid
 			///</summary>
-			[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false)]
 			public System.Collections.Generic.List<long> GuidList = new System.Collections.Generic.List<long>();
 
 			

@@ -16,7 +16,7 @@ namespace Garrevex
 			/// The list is created at construction, so it is empty rather than null when no gifts
 			/// arrive.
 			/// </summary>
-			[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROFreeGiftUnit", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.WELTATROFreeGiftUnit> GiftList = new System.Collections.Generic.List<global::Garrevex.WELTATROFreeGiftUnit>();
 
 			
@@ -416,7 +416,7 @@ namespace Garrevex
 			/// <summary>
 			/// Records stays an empty list when the server sends no entries.
 			/// </summary>
-			[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROJuBaoPenPrizeRecord", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.WELTATROJuBaoPenPrizeRecord> Records = new System.Collections.Generic.List<global::Garrevex.WELTATROJuBaoPenPrizeRecord>();
 
 			
@@ -579,7 +579,7 @@ namespace Garrevex
 						///<summary>
 			///活动时间信息
 			///</summary>
-			[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.ActivityTimeInfo", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(1, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.ActivityTimeInfo> Data = new System.Collections.Generic.List<global::Garrevex.ActivityTimeInfo>();
 
 			
@@ -729,12 +729,12 @@ namespace Garrevex
 						///<summary>
 			///item id
 			///</summary>
-			[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(4, IsRequired = false)]
 			public System.Collections.Generic.List<int> ItemId = new System.Collections.Generic.List<int>();
 						///<summary>
 			///item 个数
 			///</summary>
-			[global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(5, IsRequired = false)]
 			public System.Collections.Generic.List<int> ItemNum = new System.Collections.Generic.List<int>();
 						
 			/// <summary>
@@ -765,7 +765,7 @@ namespace Garrevex
 						///<summary>
 			///购买商品
 			///</summary>
-			[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROGoodInfo", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(6, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.WELTATROGoodInfo> BuyGoods = new System.Collections.Generic.List<global::Garrevex.WELTATROGoodInfo>();
 
 			
@@ -1088,12 +1088,12 @@ namespace Garrevex
 						///<summary>
 			///月卡周卡剩余时间
 			///</summary>
-			[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROPrivilegeUnit", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(3, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.WELTATROPrivilegeUnit> PrivilegeList = new System.Collections.Generic.List<global::Garrevex.WELTATROPrivilegeUnit>();
 						///<summary>
 			///直购的每日的礼包信息
 			///</summary>
-			[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATRODirectPurchaseDailyGift", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(4, IsRequired = false)]
 			public System.Collections.Generic.List<global::Garrevex.WELTATRODirectPurchaseDailyGift> DailyGift = new System.Collections.Generic.List<global::Garrevex.WELTATRODirectPurchaseDailyGift>();
 
 			
@@ -1347,12 +1347,12 @@ namespace Garrevex
 						///<summary>
 			///获得石君清理包回复物品id
 			///</summary>
-			[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(2, IsRequired = false)]
 			public System.Collections.Generic.List<int> ItemId = new System.Collections.Generic.List<int>();
 						///<summary>
 			///获得石君清理包回复物品数量
 			///</summary>
-			[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int", IsRequired = false)]
+			[global::ProtoBuf.ProtoMember(3, IsRequired = false)]
 			public System.Collections.Generic.List<int> ItemCount = new System.Collections.Generic.List<int>();
 
 			

@@ -177,7 +177,7 @@ namespace Garrevex
         public bool typeSpecified { get { return this.typeHasVal ; } }
         public int _type;
         //分解列表
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> DecomposeList = new List<long>();
         //分解列表
     }
@@ -192,7 +192,7 @@ namespace Garrevex
         /// The list starts empty and is never null, so callers can Add without checking; the
         /// Specified pattern is not used for repeated fields.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> TabId = new List<int>();
     }
     //授灵符自动设置
@@ -205,7 +205,7 @@ namespace Garrevex
         /// <summary>
         /// Repeated field 1; sending an empty list produces a message with no item ids at all.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> ItemIds = new List<int>();
     }
     //授灵符物品绑定模式修改

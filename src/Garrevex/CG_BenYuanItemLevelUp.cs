@@ -27,7 +27,7 @@ namespace Garrevex
         /// The list is never null and may be empty. Its entries are long values sent as a repeated
         /// field, so duplicates are passed on as they are.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> List = new List<long>();
         private bool IsDoubleHasVal = false;
 		public bool _IsDouble;

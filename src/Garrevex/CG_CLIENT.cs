@@ -152,7 +152,7 @@ namespace Garrevex
         }
         
         // Guid
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<long> Guid = new global::System.Collections.Generic.List<long>();
     }
     
@@ -188,7 +188,7 @@ namespace Garrevex
         }
         
         // FriendUnits
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.WELTATROFriendUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROFriendUnit> FriendUnits = new global::System.Collections.Generic.List<WELTATROFriendUnit>();
     }
     
@@ -307,7 +307,7 @@ namespace Garrevex
         public int _SmallTotalLevel;
         
         // 宠物暴击的次数
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName="Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public global::System.Collections.Generic.List<int> CriticalCount = new global::System.Collections.Generic.List<int>();
         
         /// <remarks>Int32</remarks>
@@ -857,7 +857,7 @@ namespace Garrevex
     public class GC_GetNewPetMoutSkill
     {
         // SkillList
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<int> SkillList = new global::System.Collections.Generic.List<int>();
     }
     
@@ -1038,7 +1038,7 @@ namespace Garrevex
         }
         
         // SkillId
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName="Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<int> SkillId = new global::System.Collections.Generic.List<int>();
     }
     
@@ -1671,7 +1671,7 @@ namespace Garrevex
         }
         
         // SearchUnits
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.SearchUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<SearchUnit> SearchUnits = new global::System.Collections.Generic.List<SearchUnit>();
     }
 }

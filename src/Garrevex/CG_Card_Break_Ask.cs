@@ -11,10 +11,10 @@ namespace Garrevex
     [ProtoContract]
     public class CG_Card_Break_Ask
     {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> cardsId = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> cardsAmount = new List<int>();
 
         private bool isCardCompoundHasVal;

@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class CG_Card_LevelUp_Ask
     {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> cardsId = new List<int>();
 
         private bool cardIdHasVal;

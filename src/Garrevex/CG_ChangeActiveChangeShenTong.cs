@@ -10,7 +10,7 @@ namespace Garrevex;
 [global::ProtoBuf.ProtoContractAttribute()]
 public class CG_ChangeActiveChangeShenTong
 {
-	[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROChangeShenTongInfo")]
+	[global::ProtoBuf.ProtoMemberAttribute(2)]
 	public List<WELTATROChangeShenTongInfo> ChangeShenTongInfo = new List<WELTATROChangeShenTongInfo>();
 	private bool ActiveIdHasVal;
 	public int _ActiveId;

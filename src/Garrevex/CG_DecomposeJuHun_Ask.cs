@@ -8,7 +8,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class CG_DecomposeJuHun_Ask
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<long> List = new global::System.Collections.Generic.List<long>();
     }
 }

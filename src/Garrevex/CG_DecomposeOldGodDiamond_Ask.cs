@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class CG_DecomposeOldGodDiamond_Ask
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<long> GuidList = new List<long>() { };
     }
 }

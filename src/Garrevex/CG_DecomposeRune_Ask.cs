@@ -11,7 +11,7 @@ public class CG_DecomposeRune_Ask
   /// <summary>
   /// Starts empty. An empty list puts nothing on the wire.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMemberAttribute(1)]
   public global::System.Collections.Generic.List<long> RuneList = new global::System.Collections.Generic.List<long>();
 }
 }

@@ -13,7 +13,7 @@ namespace Garrevex
 		/// <summary>
 		/// Duplicate ids are not filtered here, so every entry is sent as listed.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.long")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<long>  DecomposeList = new List<long>();
 	}
 
@@ -54,7 +54,7 @@ namespace Garrevex
 		/// <summary>
 		/// Tag 1 is placed last in code. Only the tag fixes its wire position.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.long")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<long>  DecomposeList = new List<long>();
 	}
 }

@@ -13,7 +13,7 @@ namespace Garrevex
         /// <summary>
         /// An empty list sends no entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<long> DecomposeList = new List<long>();
 
     }

@@ -17,7 +17,7 @@ public  class CG_DecomposeWarPetItem
   /// <summary>
   /// Each id in the list is written as its own repeated entry of field 1.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMember(1)]
   public List<long> DecomposeList = new List<long>();
 }
 }

@@ -42,7 +42,7 @@ namespace Garrevex
 		/// <summary>
 		/// Repeated guids at tag 1; an empty list sends nothing.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.long")]
+		[ProtoMember(1)]
 		public List<long> GuidList = new List<long>();
 	}
 }

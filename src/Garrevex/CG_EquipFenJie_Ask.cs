@@ -11,7 +11,7 @@ namespace Garrevex
 	[ProtoContract]
 	public class CG_EquipFenJie_Ask
 	{
-		[ProtoMember(1, TypeName = "Garrevex.long")]
+		[ProtoMember(1)]
 		public List<long> FenJieList = new List<long>();
 	}
 }

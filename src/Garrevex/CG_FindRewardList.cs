@@ -28,7 +28,7 @@ namespace Garrevex
         
         public int _FindType;
         
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.FindRewardUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<FindRewardUnit> FindList = new List<FindRewardUnit>();
     
     }

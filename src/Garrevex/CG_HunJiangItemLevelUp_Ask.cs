@@ -88,7 +88,7 @@ namespace Garrevex
 		/// <summary>
 		/// 材料猎将
 		/// </summary>
-        [ProtoMember(3, TypeName="Garrevex.long", IsRequired = false)]
+        [ProtoMember(3, IsRequired = false)]
 		public List<long> List = new List<long>();
 	}  // public class CG_HunJiangItemLevelUp_Ask
 }  // namespace Garrevex

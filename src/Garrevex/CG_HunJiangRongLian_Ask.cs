@@ -55,13 +55,13 @@ namespace Garrevex
 		/// <summary>
 		/// 所有熔炼道具id
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> ItemIdList = new List<int>();	
 
 		/// <summary>
 		/// 所有道具数量
 		/// </summary>
-        [ProtoMember(3, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(3, IsRequired = false)]
 		public List<int> ItemCountList = new List<int>();
 
 		/// <summary>

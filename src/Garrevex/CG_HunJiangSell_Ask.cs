@@ -20,7 +20,7 @@ namespace Garrevex
 		/// <summary>
 		/// 出售列表
 		/// </summary>
-        [ProtoMember(1, TypeName="Garrevex.long", IsRequired = false)]
+        [ProtoMember(1, IsRequired = false)]
 		public List<long> SellList = new List<long>();
 	}  // public class CG_HunJiangSell_Ask
 }  // namespace Garrevex

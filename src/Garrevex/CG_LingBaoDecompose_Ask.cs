@@ -12,7 +12,7 @@ namespace Garrevex
     [MessageAttribute((MSGTYPE)998)]
     public class CG_LingBaoDecompose_Ask 
     {   
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> DecomposeList = new List<long>();
 
         public CG_LingBaoDecompose_Ask()

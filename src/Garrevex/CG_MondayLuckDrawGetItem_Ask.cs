@@ -12,10 +12,10 @@ namespace Garrevex
     [ProtoContract]
     public class CG_MondayLuckDrawGetItem_Ask
     {
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> ItemIDList = new List<int>();
 
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> ItemCountList = new List<int>();
     }
 }

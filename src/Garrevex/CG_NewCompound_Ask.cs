@@ -30,7 +30,7 @@ public class CG_NewCompound_Ask
   /// A repeated field with no flag. It is initialized empty, so it is never null after
   /// construction, and an empty list writes nothing.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMemberAttribute(4)]
   public global::System.Collections.Generic.List<long> MaterialEquip = new global::System.Collections.Generic.List<long>();
   
   private bool IsAllCompoundHasVal = false;

@@ -41,7 +41,7 @@ namespace Garrevex
 		/// <summary>
 		/// Initialised so that callers can Add without a null check.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.long")]
+		[ProtoMember(2)]
 		public List<long> MaterialList = new List<long>();
 	}
 }

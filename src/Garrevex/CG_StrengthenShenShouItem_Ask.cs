@@ -26,7 +26,7 @@ namespace Garrevex
         {
             get { _ = Guid; return GuidHasVal; }
         }
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<long> List = new global::System.Collections.Generic.List<long>();
 
         [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false)]

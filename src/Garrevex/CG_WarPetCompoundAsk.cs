@@ -32,14 +32,14 @@ namespace Garrevex
         /// Item IDs are paired by position with ItemCountList. For example, IDs [10, 20] with
         /// counts [3, 1] mean three of 10 and one of 20.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> ItemIdList = new List<int>();
 
 
         /// <summary>
         /// Must stay the same length and order as ItemCountList's partner, ItemIdList.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public List<int> ItemCountList = new List<int>();
 
 

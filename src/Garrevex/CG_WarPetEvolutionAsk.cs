@@ -30,7 +30,7 @@ namespace Garrevex
         /// <summary>
         /// Empty by default, so an unfilled request sends no entries rather than failing on null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> TabIdList = new List<int>();
 
     }

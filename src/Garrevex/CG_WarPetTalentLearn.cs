@@ -52,7 +52,7 @@ TalentIdHasVal = true;
   /// <summary>
   /// Repeated ints under field 3; an empty list writes nothing.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement, TypeName = "Garrevex.int")]
+  [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
   public List<int> TalentLockList = new List<int>();
 }
 }

@@ -796,7 +796,7 @@ namespace Garrevex
 		/// null, so readers can iterate it without a null check, and an empty list stands for no
 		/// cooldown entries.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROCoolDownUnit")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<WELTATROCoolDownUnit> m_CdData = new global::System.Collections.Generic.List<WELTATROCoolDownUnit>();
 		private bool AutomaticStatuHasVal; 
 		public int _AutomaticStatu;

@@ -355,7 +355,7 @@ namespace Garrevex
 		/// Field 16 carries this list. Each element is written as its own tagged entry, and an
 		/// empty list writes nothing.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(16, Name=@"AvatarColorInfo", DataFormat = global::ProtoBuf.DataFormat.Default, TypeName = "Garrevex.AvatarColorInfo")]
+		[global::ProtoBuf.ProtoMemberAttribute(16, Name=@"AvatarColorInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public List<Garrevex.AvatarColorInfo> AvatarColorInfo = new List<Garrevex.AvatarColorInfo>();
 	}
 	// proto_code: 394
@@ -507,7 +507,7 @@ namespace Garrevex
 		/// Field 8 is the member list for the joined team. It holds full TeamMemberInfo entries,
 		/// each serialized as a nested message.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(8, Name=@"TeamMemData", DataFormat = global::ProtoBuf.DataFormat.Default, TypeName = "Garrevex.TeamMemberInfo")]
+		[global::ProtoBuf.ProtoMemberAttribute(8, Name=@"TeamMemData", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public List<Garrevex.TeamMemberInfo> TeamMemData = new List<Garrevex.TeamMemberInfo>();
 	}
 	// proto_code: 396
@@ -632,7 +632,7 @@ namespace Garrevex
 		/// Despite its name, this list holds 64-bit guids, not TeamMemberInfo entries. The values
 		/// are varint-encoded, one tagged entry per guid.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, Name=@"TeamMemData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement, TypeName = "Garrevex.long")]
+		[global::ProtoBuf.ProtoMemberAttribute(3, Name=@"TeamMemData", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public List<long> TeamMemData = new List<long>();
 	}
 	// proto_code: 401
@@ -682,7 +682,7 @@ namespace Garrevex
 		/// The list uses field 4 even though it is the only member. The number must match the
 		/// peer's definition exactly, not its position in the class.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(4, Name=@"RequestList", DataFormat = global::ProtoBuf.DataFormat.Default, TypeName = "Garrevex.TeamMemberInfo")]
+		[global::ProtoBuf.ProtoMemberAttribute(4, Name=@"RequestList", DataFormat = global::ProtoBuf.DataFormat.Default)]
 		public List<Garrevex.TeamMemberInfo> RequestList = new List<Garrevex.TeamMemberInfo>();
 	}
 	// proto_code: 403
@@ -1004,7 +1004,7 @@ namespace Garrevex
 		/// A repeated list of guids with one tagged entry per value. An empty list sends nothing,
 		/// and the receiver sees an empty list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(2, Name=@"MemberList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement, TypeName = "Garrevex.long")]
+		[global::ProtoBuf.ProtoMemberAttribute(2, Name=@"MemberList", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
 		public List<long> MemberList = new List<long>();
 	}
 	// proto_code: 410

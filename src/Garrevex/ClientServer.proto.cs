@@ -255,7 +255,7 @@ namespace Garrevex
 		/// The list starts out empty rather than null, so callers can Add straight away. An empty
 		/// list puts no tag-1 entries on the wire.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROZhanJiaPlayerData")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public System.Collections.Generic.List<WELTATROZhanJiaPlayerData> PlayerList = new System.Collections.Generic.List<WELTATROZhanJiaPlayerData>();
 		private bool PlayerGuidHasVal;
 		public long _PlayerGuid;
@@ -498,7 +498,7 @@ namespace Garrevex
 		/// This type has the same layout and tags as LGC_LookZhanJiaRank_Ret. Only the message id
 		/// in MessageAttribute tells the two apart.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROZhanJiaPlayerData")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public System.Collections.Generic.List<WELTATROZhanJiaPlayerData> PlayerList = new System.Collections.Generic.List<WELTATROZhanJiaPlayerData>();
 		private bool PlayerGuidHasVal;
 		public long _PlayerGuid;
@@ -823,7 +823,7 @@ namespace Garrevex
 		/// <summary>
 		/// This collection starts out empty and is never null on a freshly constructed object.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROPaintingRewData")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public System.Collections.Generic.List<WELTATROPaintingRewData> PaintingRewDataList = new System.Collections.Generic.List<WELTATROPaintingRewData>();
 	}
 	//包名:1500  是否能重新相应
@@ -866,17 +866,17 @@ namespace Garrevex
 		/// Tags 4 to 7 are the lists, and tags 1 to 3 are the scalar and nested fields below. Wire
 		/// order follows the tag numbers, not the declaration order.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(4)]
 		public System.Collections.Generic.List<int> RewardLevelList = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(5)]
 		public System.Collections.Generic.List<int> PayRewardLevelList = new System.Collections.Generic.List<int>();
 		/// <summary>
 		/// ItemIdList and ItemNumList are separate lists. Nothing here enforces that they have
 		/// equal length.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(6)]
 		public System.Collections.Generic.List<int> ItemIdList = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(7)]
 		public System.Collections.Generic.List<int> ItemNumList = new System.Collections.Generic.List<int>();
 		private bool PaintingRewDataHasVal;
 		public WELTATROPaintingRewData _PaintingRewData;

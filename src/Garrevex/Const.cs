@@ -190,7 +190,7 @@ namespace Garrevex
 		/// Repeated fields are created empty at construction, so readers can iterate them without a
 		/// null check. An empty list adds nothing to the encoded message.
 		/// </summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROBossAttention")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROBossAttention> BossAttentionInfo = new System.Collections.Generic.List<WELTATROBossAttention>();
 
 		/// <summary>
@@ -198,16 +198,16 @@ namespace Garrevex
 		/// element type under different tags. Only the tag number tells the lists apart on the
 		/// wire.
 		/// </summary>
-		[ProtoBuf.ProtoMember(3, TypeName = "Garrevex.DropItemNotice")]
+		[ProtoBuf.ProtoMember(3)]
 		public System.Collections.Generic.List<DropItemNotice> TopList = new System.Collections.Generic.List<DropItemNotice>();
 
-		[ProtoBuf.ProtoMember(4, TypeName = "Garrevex.DropItemNotice")]
+		[ProtoBuf.ProtoMember(4)]
 		public System.Collections.Generic.List<DropItemNotice> CommonList = new System.Collections.Generic.List<DropItemNotice>();
 
-		[ProtoBuf.ProtoMember(5, TypeName = "Garrevex.ChatShowEquip")]
+		[ProtoBuf.ProtoMember(5)]
 		public System.Collections.Generic.List<ChatShowEquip> EquipList = new System.Collections.Generic.List<ChatShowEquip>();
 
-		[ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROClearPushData")]
+		[ProtoBuf.ProtoMember(6)]
 		public System.Collections.Generic.List<WELTATROClearPushData> ClearPushList = new System.Collections.Generic.List<WELTATROClearPushData>();
 
 		[ProtoBuf.ProtoMember(7, IsRequired = true)]
@@ -241,7 +241,7 @@ namespace Garrevex
 		/// This is a repeated int with a TypeName hint attached. The element type itself comes from
 		/// the generic List&lt;int&gt;.
 		/// </summary>
-		[ProtoBuf.ProtoMember(8, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(8)]
 		public System.Collections.Generic.List<int> m_LevelGiftsNum = new System.Collections.Generic.List<int>();
 
 		[ProtoBuf.ProtoMember(9, IsRequired = true)]
@@ -266,7 +266,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(10, TypeName = "Garrevex.WELTATRORechargeTask")]
+		[ProtoBuf.ProtoMember(10)]
 		public System.Collections.Generic.List<WELTATRORechargeTask> UncompletedRechargeList = new System.Collections.Generic.List<WELTATRORechargeTask>();
 
 		[ProtoBuf.ProtoMember(11, IsRequired = true)]
@@ -291,13 +291,13 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(12, TypeName = "Garrevex.WELTATROTianXingBaoGeRecord")]
+		[ProtoBuf.ProtoMember(12)]
 		public System.Collections.Generic.List<WELTATROTianXingBaoGeRecord> m_TianXingBaoGeRecord = new System.Collections.Generic.List<WELTATROTianXingBaoGeRecord>();
 
-		[ProtoBuf.ProtoMember(13, TypeName = "Garrevex.WELTATROSceneBossInfo")]
+		[ProtoBuf.ProtoMember(13)]
 		public System.Collections.Generic.List<WELTATROSceneBossInfo> SceneBoss = new System.Collections.Generic.List<WELTATROSceneBossInfo>();
 
-		[ProtoBuf.ProtoMember(14, TypeName = "Garrevex.WELTATROUserLadderRecord")]
+		[ProtoBuf.ProtoMember(14)]
 		public System.Collections.Generic.List<WELTATROUserLadderRecord> LadderRecored1v1 = new System.Collections.Generic.List<WELTATROUserLadderRecord>();
 
 		[ProtoBuf.ProtoMember(15, IsRequired = true)]
@@ -372,7 +372,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(18, TypeName = "Garrevex.WELTATROTianDaoShengYuanRank")]
+		[ProtoBuf.ProtoMember(18)]
 		public System.Collections.Generic.List<WELTATROTianDaoShengYuanRank> m_TianDaoShengYuanRank = new System.Collections.Generic.List<WELTATROTianDaoShengYuanRank>();
 
 		[ProtoBuf.ProtoMember(19, IsRequired = false)]
@@ -443,16 +443,16 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(22, TypeName = "Garrevex.DropItemNotice")]
+		[ProtoBuf.ProtoMember(22)]
 		public System.Collections.Generic.List<DropItemNotice> WorldTopList = new System.Collections.Generic.List<DropItemNotice>();
 
-		[ProtoBuf.ProtoMember(23, TypeName = "Garrevex.DropItemNotice")]
+		[ProtoBuf.ProtoMember(23)]
 		public System.Collections.Generic.List<DropItemNotice> WorldCommontList = new System.Collections.Generic.List<DropItemNotice>();
 
-		[ProtoBuf.ProtoMember(24, TypeName = "Garrevex.ChatShowEquip")]
+		[ProtoBuf.ProtoMember(24)]
 		public System.Collections.Generic.List<ChatShowEquip> WorldEquipList = new System.Collections.Generic.List<ChatShowEquip>();
 
-		[ProtoBuf.ProtoMember(25, TypeName = "Garrevex.WELTATROMarryInfo")]
+		[ProtoBuf.ProtoMember(25)]
 		public System.Collections.Generic.List<WELTATROMarryInfo> m_MarryInfo = new System.Collections.Generic.List<WELTATROMarryInfo>();
 
 		[ProtoBuf.ProtoMember(26, IsRequired = false)]
@@ -572,10 +572,10 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(31, TypeName = "Garrevex.WELTATROChiJiRankData")]
+		[ProtoBuf.ProtoMember(31)]
 		public System.Collections.Generic.List<WELTATROChiJiRankData> ChiJiRankData = new System.Collections.Generic.List<WELTATROChiJiRankData>();
 
-		[ProtoBuf.ProtoMember(32, TypeName = "Garrevex.MondayLuckDrawNotice")]
+		[ProtoBuf.ProtoMember(32)]
 		public System.Collections.Generic.List<MondayLuckDrawNotice> GlobalList = new System.Collections.Generic.List<MondayLuckDrawNotice>();
 
 		/// <summary>
@@ -604,7 +604,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(34, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+		[ProtoBuf.ProtoMember(34)]
 		public System.Collections.Generic.List<WELTATROGuildLuckyPacket> GlobalLuckyPackets = new System.Collections.Generic.List<WELTATROGuildLuckyPacket>();
 
 		/// <summary>
@@ -635,14 +635,14 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(36, TypeName = "Garrevex.WELTATROBossFirstKillInfo")]
+		[ProtoBuf.ProtoMember(36)]
 		public System.Collections.Generic.List<WELTATROBossFirstKillInfo> BossFirstKillInfo = new System.Collections.Generic.List<WELTATROBossFirstKillInfo>();
 
 		/// <summary>
 		/// HistoryDuoBaoData and HistoryGmHaoLiData share the WELTATROHistoryDuoBaoData element type.
 		/// Tags 37 and 67 keep them separate.
 		/// </summary>
-		[ProtoBuf.ProtoMember(37, TypeName = "Garrevex.WELTATROHistoryDuoBaoData")]
+		[ProtoBuf.ProtoMember(37)]
 		public System.Collections.Generic.List<WELTATROHistoryDuoBaoData> HistoryDuoBaoData = new System.Collections.Generic.List<WELTATROHistoryDuoBaoData>();
 
 		[ProtoBuf.ProtoMember(38, IsRequired = false)]
@@ -736,10 +736,10 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(42, TypeName = "Garrevex.StarWishNotice")]
+		[ProtoBuf.ProtoMember(42)]
 		public System.Collections.Generic.List<StarWishNotice> GlobalStarWishList = new System.Collections.Generic.List<StarWishNotice>();
 
-		[ProtoBuf.ProtoMember(43, TypeName = "Garrevex.WELTATROBossBanUser")]
+		[ProtoBuf.ProtoMember(43)]
 		public System.Collections.Generic.List<WELTATROBossBanUser> BanOrLiftBanList = new System.Collections.Generic.List<WELTATROBossBanUser>();
 
 		[ProtoBuf.ProtoMember(44, IsRequired = false)]
@@ -810,14 +810,14 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(47, TypeName = "Garrevex.BaoLunDrawNotice")]
+		[ProtoBuf.ProtoMember(47)]
 		public System.Collections.Generic.List<BaoLunDrawNotice> GlobalBaoLunList = new System.Collections.Generic.List<BaoLunDrawNotice>();
 
 		/// <summary>
 		/// QiYuanBaoGeRecord and NiuDanJiRecord both carry WELTATRORewardDrop elements, under tags 48
 		/// and 56.
 		/// </summary>
-		[ProtoBuf.ProtoMember(48, TypeName = "Garrevex.WELTATRORewardDrop")]
+		[ProtoBuf.ProtoMember(48)]
 		public System.Collections.Generic.List<WELTATRORewardDrop> QiYuanBaoGeRecord = new System.Collections.Generic.List<WELTATRORewardDrop>();
 
 		[ProtoBuf.ProtoMember(49, IsRequired = false)]
@@ -866,7 +866,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(51, TypeName = "Garrevex.WELTATROJuBaoPenPrizeRecord")]
+		[ProtoBuf.ProtoMember(51)]
 		public System.Collections.Generic.List<WELTATROJuBaoPenPrizeRecord> JuBaoPenRecords = new System.Collections.Generic.List<WELTATROJuBaoPenPrizeRecord>();
 
 		/// <summary>
@@ -895,7 +895,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(54, TypeName = "Garrevex.WELTATROZaDanRecordData")]
+		[ProtoBuf.ProtoMember(54)]
 		public System.Collections.Generic.List<WELTATROZaDanRecordData> ZaDanRecord = new System.Collections.Generic.List<WELTATROZaDanRecordData>();
 
 		[ProtoBuf.ProtoMember(55, IsRequired = false)]
@@ -921,10 +921,10 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(56, TypeName = "Garrevex.WELTATRORewardDrop")]
+		[ProtoBuf.ProtoMember(56)]
 		public System.Collections.Generic.List<WELTATRORewardDrop> NiuDanJiRecord = new System.Collections.Generic.List<WELTATRORewardDrop>();
 
-		[ProtoBuf.ProtoMember(57, TypeName = "Garrevex.WELTATRORebateActivityData")]
+		[ProtoBuf.ProtoMember(57)]
 		public System.Collections.Generic.List<WELTATRORebateActivityData> RebateList = new System.Collections.Generic.List<WELTATRORebateActivityData>();
 
 		[ProtoBuf.ProtoMember(58, IsRequired = false)]
@@ -972,7 +972,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(60, TypeName = "Garrevex.WELTATROJuBaoFuDaiLotteryRecord")]
+		[ProtoBuf.ProtoMember(60)]
 		public System.Collections.Generic.List<WELTATROJuBaoFuDaiLotteryRecord> JuBaoFuDaiLotteryRecords = new System.Collections.Generic.List<WELTATROJuBaoFuDaiLotteryRecord>();
 
 		[ProtoBuf.ProtoMember(61, IsRequired = false)]
@@ -997,10 +997,10 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(62, TypeName = "Garrevex.WELTATRORoleRechargeInfo")]
+		[ProtoBuf.ProtoMember(62)]
 		public System.Collections.Generic.List<WELTATRORoleRechargeInfo> RechargeRecords = new System.Collections.Generic.List<WELTATRORoleRechargeInfo>();
 
-		[ProtoBuf.ProtoMember(63, TypeName = "Garrevex.WELTATRORoleYueKaInfo")]
+		[ProtoBuf.ProtoMember(63)]
 		public System.Collections.Generic.List<WELTATRORoleYueKaInfo> YueKaRecords = new System.Collections.Generic.List<WELTATRORoleYueKaInfo>();
 
 		[ProtoBuf.ProtoMember(64, IsRequired = false)]
@@ -1026,13 +1026,13 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoBuf.ProtoMember(65, TypeName = "Garrevex.WELTATROStarCraftOccupy")]
+		[ProtoBuf.ProtoMember(65)]
 		public System.Collections.Generic.List<WELTATROStarCraftOccupy> StarCraftOccupyList = new System.Collections.Generic.List<WELTATROStarCraftOccupy>();
 
-		[ProtoBuf.ProtoMember(66, TypeName = "Garrevex.WELTATROBaiWanHaoLiRewardData")]
+		[ProtoBuf.ProtoMember(66)]
 		public System.Collections.Generic.List<WELTATROBaiWanHaoLiRewardData> BaiWanHaoLiRewardList = new System.Collections.Generic.List<WELTATROBaiWanHaoLiRewardData>();
 
-		[ProtoBuf.ProtoMember(67, TypeName = "Garrevex.WELTATROHistoryDuoBaoData")]
+		[ProtoBuf.ProtoMember(67)]
 		public System.Collections.Generic.List<WELTATROHistoryDuoBaoData> HistoryGmHaoLiData = new System.Collections.Generic.List<WELTATROHistoryDuoBaoData>();
 	}
 	/// <summary>
@@ -1047,7 +1047,7 @@ namespace Garrevex
 		/// Initialised empty, so an WELTATROLastActivityData with no entries serializes to an empty
 		/// message rather than failing on null.
 		/// </summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROLastActivity")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<WELTATROLastActivity> LastActivityList = new System.Collections.Generic.List<WELTATROLastActivity>();
 	}
 	/// <summary>
@@ -1233,7 +1233,7 @@ namespace Garrevex
 		/// <summary>
 		/// Per-player rank entries. This list is always non-null after construction.
 		/// </summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATRORankActPlayerData")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<WELTATRORankActPlayerData> ActivityData = new System.Collections.Generic.List<WELTATRORankActPlayerData>();
 
 		[ProtoBuf.ProtoMember(2, IsRequired = false)]

@@ -253,7 +253,7 @@ namespace Garrevex
 		/// protobuf-net deserializes into an existing instance, it appends received items to
 		/// whatever the list already holds.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROMailData")]
+		[ProtoMember(2)]
 		public  List<WELTATROMailData> MailList = new List<WELTATROMailData>();
 	}
 
@@ -383,7 +383,7 @@ namespace Garrevex
 		/// its position among the fields. AttachmentNum is a separate field, and nothing here keeps
 		/// it equal to Attachments.Count.
 		/// </summary>
-		[ProtoMember(8, TypeName = "Garrevex.WELTATROMailAttachment")]
+		[ProtoMember(8)]
 		public  List<WELTATROMailAttachment> Attachments = new List<WELTATROMailAttachment>();
 		/// <summary>
 		/// Attachments has no HasVal flag. An empty list and a list that was never filled look the
@@ -725,11 +725,11 @@ namespace Garrevex
         /// The three lists in this message are independent repeated fields. Nothing in this class
         /// keeps their lengths or orders in step with each other.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.long")]
+        [ProtoMember(5)]
         public List<long> PlayerGuidList = new List<long>();
-        [ProtoMember(6, TypeName = "Garrevex.int")]
+        [ProtoMember(6)]
         public List<int> PlayerLevelList = new List<int>();
-        [ProtoMember(7, TypeName = "Garrevex.int")]
+        [ProtoMember(7)]
         public List<int> PlayerRealmList = new List<int>();
     }
 
@@ -1029,7 +1029,7 @@ namespace Garrevex
         /// tag 3. The tag numbers decide which wire field each member is, so reordering the
         /// declarations is harmless, but renumbering is not.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> PlayerGuidWin = new List<long>();
 
         private bool PlayerNameWinHasVal;
@@ -1055,7 +1055,7 @@ namespace Garrevex
         /// The winner and loser sides each have a guid list and a match-number list. Their lengths
         /// are not tied together by this class.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.long")]
+        [ProtoMember(4)]
         public List<long> PlayerGuidLose = new List<long>();
 
         private bool PlayerNameLoseHasVal;
@@ -1073,9 +1073,9 @@ namespace Garrevex
             get { return PlayerNameLose != null && PlayerNameLoseHasVal; }
         }
 
-        [ProtoMember(5, TypeName = "Garrevex.int")]
+        [ProtoMember(5)]
         public List<int> PlayerMatchNumWin = new List<int>();
-        [ProtoMember(6, TypeName = "Garrevex.int")]
+        [ProtoMember(6)]
         public List<int> PlayerMatchNumLose = new List<int>();
 
         private bool WinningStreakHasVal;

@@ -144,7 +144,7 @@ public class SS_SyncWorldBossRefresh
     /// The TypeName value is metadata on the attribute; the element type actually serialized is the
     /// List element type.
     /// </summary>
-    [ProtoMember(1, TypeName = "Garrevex.WELTATROBossData")]
+    [ProtoMember(1)]
     public List<WELTATROBossData> BossDataList = new List<WELTATROBossData>();
     
     private bool RefreshTimeHasVal;
@@ -173,10 +173,10 @@ public class SS_SyncWorldBossRefresh
     /// These two long lists are independent, and nothing here ties their lengths to BossDataList or
     /// to each other.
     /// </summary>
-    [ProtoMember(4, TypeName = "Garrevex.long")]
+    [ProtoMember(4)]
     public List<long> ShenShiTuTengTime = new List<long>();
     
-    [ProtoMember(5, TypeName = "Garrevex.long")]
+    [ProtoMember(5)]
     public List<long> ShenShiBossTime = new List<long>();
     
 }
@@ -199,7 +199,7 @@ public class CG_LookOtherWorldPlayer
 [Message(1007)][ProtoContract]
 public class GC_FuLiDaTingData
 {
-    [ProtoMember(1, TypeName = "Garrevex.int")]
+    [ProtoMember(1)]
     public List<int> List = new List<int>();
     
 }
@@ -372,7 +372,7 @@ public class CG_WorldServerList_Ask
 [Message(1012)][ProtoContract]
 public class GC_WorldServerList_Ret
 {
-    [ProtoMember(1, TypeName = "Garrevex.WorldServerInfo")]
+    [ProtoMember(1)]
     public List<WorldServerInfo> WorldServerList = new List<WorldServerInfo>();
     
 }
@@ -418,7 +418,7 @@ public class SS_SyncWorldInfo
     }
     public  bool WorldServerTypeSpecified{get{var _ = WorldServerType;return this.WorldServerTypeHasVal;}}
     
-    [ProtoMember(1, TypeName = "Garrevex.WorldServerInfo")]
+    [ProtoMember(1)]
     public List<WorldServerInfo> WorldServerList = new List<WorldServerInfo>();
     
 }

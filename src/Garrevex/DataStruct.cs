@@ -29,7 +29,7 @@ namespace Garrevex
         /// Starts as an empty list, never null, so callers can Add without a null check. When the
         /// list is empty, no element with tag 1 is written.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> warPetArrayList = new List<long>();
         /// <summary>
         /// Assigning any value sets the flag, including 0. There is no way to clear it again except
@@ -90,7 +90,7 @@ namespace Garrevex
     [ProtoContract]
     public class WELTATROCombatPetSceneData
     {
-        [ProtoMember(1, TypeName = "Garrevex.CombatPetUnit")]
+        [ProtoMember(1)]
         public List<CombatPetUnit> CombatPetUnits = new List<CombatPetUnit>();
     }
     /// <summary>
@@ -103,11 +103,11 @@ namespace Garrevex
     {
         private bool IsPassRewardHasVal;
         public bool _IsPassReward;
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> PassListId = new List<int>();
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> StarList = new List<int>();
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> ChapterTreasure = new List<int>();
         /// <summary>
         /// Because the flag follows assignment and not the value, setting false still counts as
@@ -152,7 +152,7 @@ namespace Garrevex
         /// Holds a list of WanGuMissionUnitData under tag 1. Each element keeps its own per-field
         /// flags.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WanGuMissionUnitData")]
+        [ProtoMember(1)]
         public List<WanGuMissionUnitData> MissionData = new List<WanGuMissionUnitData>();
         [ProtoMember(2, IsRequired = true)]
         public int ActStartId
@@ -287,7 +287,7 @@ namespace Garrevex
         /// <summary>
         /// Tag 3 is the list. Reusing 3 for a scalar would collide with it on the wire.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.WanGuPropLevelData")]
+        [ProtoMember(3)]
         public List<WanGuPropLevelData> PropLevelData = new List<WanGuPropLevelData>();
         [ProtoMember(1, IsRequired = true)]
         public int CurExp
@@ -601,9 +601,9 @@ namespace Garrevex
         public WELTATROBattlefieldCampData _RedBattlefieldCampData;
         private bool BlueBattlefieldCampDataHasVal;
         public WELTATROBattlefieldCampData _BlueBattlefieldCampData;
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> RedPlayerGuidList = new List<long>();
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> BluePlayerGuidList = new List<long>();
         /// <summary>
         /// Marked IsRequired = false. Leaving this unset or null means no camp record is written
@@ -684,7 +684,7 @@ namespace Garrevex
             }
         }
         public bool BuildNumSpecified { get { var value = BuildNum; return BuildNumHasVal; } }
-        [ProtoMember(3, TypeName = "Garrevex.WELTATROBattlefieldCampRoleData")]
+        [ProtoMember(3)]
         public List<WELTATROBattlefieldCampRoleData> BattlefieldCampRoleDataList = new List<WELTATROBattlefieldCampRoleData>();
     }
     /// <summary>
@@ -828,7 +828,7 @@ namespace Garrevex
         /// Starts empty and non-null. A message with no soul power units deserializes to an empty
         /// list.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.SoulPowerDataUnit")]
+        [ProtoMember(3)]
         public List<SoulPowerDataUnit> PowerDataUnit = new List<SoulPowerDataUnit>();
     }
     [Message(2095)]
@@ -906,9 +906,9 @@ namespace Garrevex
         public int _XingYunExtraCount;
         private bool IsGuideEventAcceptHasVal;
         public bool _IsGuideEventAccept;
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROXingYunMissionData")]
+        [ProtoMember(1)]
         public List<WELTATROXingYunMissionData> XingYunMissionList = new List<WELTATROXingYunMissionData>();
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROExtractXingYunGuideEventData")]
+        [ProtoMember(2)]
         public List<WELTATROExtractXingYunGuideEventData> ExtraGuideEventData = new List<WELTATROExtractXingYunGuideEventData>();
         /// <summary>
         /// IsRequired = true, yet the Specified property still returns false when the value is null

@@ -125,7 +125,7 @@ namespace Garrevex
         /// A repeated int list with no time field despite the message comment; an empty list means
         /// the server sent no entries.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> TreasureRewardList1 = new List<int>();
     }
     //聚灵陈请求宝箱列表和时间
@@ -263,7 +263,7 @@ namespace Garrevex
         public bool typeSpecified { get { return this.typeHasVal ; } }
         public int _type;
         //分解列表
-        [ProtoMember(2, TypeName = "Garrevex.long")]
+        [ProtoMember(2)]
         public List<long> DecomposeList = new List<long>();
         //分解列表
     }
@@ -298,7 +298,7 @@ namespace Garrevex
         /// <summary>
         /// The reply mirrors the request, a repeated int list under field 1.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> TabId = new List<int>();
     }
     //授灵符自动设置
@@ -311,7 +311,7 @@ namespace Garrevex
         /// <summary>
         /// The reply mirrors the request's repeated ItemIds under the same field number.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> ItemIds = new List<int>();
     }
     //授灵符物品绑定模式修改

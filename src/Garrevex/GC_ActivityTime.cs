@@ -269,16 +269,16 @@ namespace Garrevex
 		/// list writes nothing to the stream, and on decode an absent list stays empty rather than
 		/// null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.FestivalShopItemInfo")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<FestivalShopItemInfo> ItemList = new List<FestivalShopItemInfo>();
 		
 		/// <summary>
 		/// LowRollList and HighRollList share the LuckyRollItem element type. Only their tags, 3
 		/// and 4, tell them apart on the wire.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.LuckyRollItem")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<LuckyRollItem> LowRollList = new List<LuckyRollItem>();
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.LuckyRollItem")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public List<LuckyRollItem> HighRollList = new List<LuckyRollItem>();
 		private bool ShopTypeHasVal = false;
 		public int _ShopType;
@@ -354,7 +354,7 @@ namespace Garrevex
 		/// <summary>
 		/// A scene with no other users arrives as an empty list, never as null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.SameSceneUserInfo")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<SameSceneUserInfo> UserList = new List<SameSceneUserInfo>();
 		
 	}
@@ -571,7 +571,7 @@ namespace Garrevex
         /// <summary>
         /// AnswerNum is a list, so an empty list writes nothing. It has no Specified flag.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(10, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(10)]
         public List<int> AnswerNum = new List<int>();
         private bool IsSynAllHasVal = false;
         public bool _IsSynAll;

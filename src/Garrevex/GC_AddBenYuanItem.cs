@@ -11,7 +11,7 @@ namespace Garrevex
     [MessageAttribute((MSGTYPE)982)]
     public class GC_AddBenYuanItem 
     {   
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROBenYuanItemUnit")]
+        [ProtoMember(1)]
         public List<WELTATROBenYuanItemUnit> EquipList = new List<WELTATROBenYuanItemUnit>();
 
         public GC_AddBenYuanItem()

@@ -44,7 +44,7 @@ namespace Garrevex
         /// A repeated int field. It starts empty, so an update with no entries leaves it with Count
         /// zero.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)2)]
         public List<int> FunIntegralCount = new List<int>();
     }
 }

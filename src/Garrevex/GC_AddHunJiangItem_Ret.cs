@@ -12,7 +12,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_AddHunJiangItem_Ret
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROHunJiangItemUnit")]
+        [ProtoMember(1)]
         public List<WELTATROHunJiangItemUnit> ItemList = new List<WELTATROHunJiangItemUnit>();
     }
 }

@@ -12,7 +12,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_AddHunJiangJiBan_Ret
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROHunJiangJiBanUnit")]
+        [ProtoMember(1)]
         public List<WELTATROHunJiangJiBanUnit> JiBanList = new List<WELTATROHunJiangJiBanUnit>();
     }
 }

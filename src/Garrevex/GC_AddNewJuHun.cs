@@ -11,7 +11,7 @@ public class GC_AddNewJuHun
   /// <summary>
   /// Initialized empty, so the list is never null after construction.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROJuHunDataUnit")]
+  [global::ProtoBuf.ProtoMemberAttribute(1)]
   public global::System.Collections.Generic.List<global::Garrevex.WELTATROJuHunDataUnit> List = new global::System.Collections.Generic.List<global::Garrevex.WELTATROJuHunDataUnit>();
 }
 }

@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_AddOldGodDiamond
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROOldGodDiamondUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<WELTATROOldGodDiamondUnit> ItemList = new List<WELTATROOldGodDiamondUnit>() { };
     }
 }

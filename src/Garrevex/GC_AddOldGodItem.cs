@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_AddOldGodItem
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROOldGodItemUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<WELTATROOldGodItemUnit> ItemList = new List<WELTATROOldGodItemUnit>() { };
     }
 }

@@ -7,7 +7,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class GC_AddShenShouItem
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.WELTATROShenShouItem")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROShenShouItem> List = new global::System.Collections.Generic.List<WELTATROShenShouItem>();
     }
 }

@@ -30,7 +30,7 @@ namespace Garrevex
 		/// The list is created up front, so it is never null; an empty list writes nothing and
 		/// reads back as empty.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"OwnSkills", TypeName = @"Garrevex.WELTATROSkill")]
+		[global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"OwnSkills")]
 		public global::System.Collections.Generic.List<global::Garrevex.WELTATROSkill> OwnSkills = new global::System.Collections.Generic.List<global::Garrevex.WELTATROSkill>();
 		
 		private bool isUseSkillListHasVal;

@@ -464,14 +464,14 @@ namespace Garrevex
 		/// initialiser keeps the list non-null, so serialisation never meets null here. During
 		/// deserialisation protobuf-net adds the received items to this existing list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(16, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(16)]
 		public List<int> AddBindChildren = new List<int>();
 
 		/// <summary>
 		/// This list is independent of AddBindChildren. Nothing in this class stops the same id
 		/// from appearing in both lists, or twice in one list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(17, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(17)]
 		public List<int> DeleteBindChildrean = new List<int>();
 
 		private bool BindTypeHasVal;
@@ -646,7 +646,7 @@ namespace Garrevex
 		/// The element type is a nested message. Each entry is written as a separate
 		/// length-delimited record under tag 24, in list order.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(24, TypeName = "Garrevex.AvatarColorInfo")]
+		[global::ProtoBuf.ProtoMemberAttribute(24)]
 		public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
 
 		private bool BoardTeamShipIdHasVal;
@@ -1753,7 +1753,7 @@ namespace Garrevex
 		/// declaration order, so this placement does not change the encoding. New members must take
 		/// a tag above 64 that no other member uses.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(64, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(64)]
 		public List<int> LingJiang = new List<int>();
 
 		private bool RuleAuraHasVal;

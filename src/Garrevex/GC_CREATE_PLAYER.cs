@@ -318,7 +318,7 @@ namespace Garrevex
 		/// entries. The list is created here so readers never receive null and deserialization can
 		/// add to it.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(16, TypeName = "Garrevex.AvatarColorInfo")]
+		[global::ProtoBuf.ProtoMember(16)]
 		public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
 		[global::ProtoBuf.ProtoMember(17, IsRequired = true)]
 		public int ClothModelID
@@ -358,7 +358,7 @@ namespace Garrevex
 		/// <summary>
 		/// Repeated int list, stored and transmitted alongside the single bindparent value.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(22, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(22)]
 		public List<int> bindchildren = new List<int>();
 		[global::ProtoBuf.ProtoMember(23, IsRequired = true)]
 		public int bindType
@@ -577,7 +577,7 @@ namespace Garrevex
 		/// Repeated int list; like the other lists it is never null and is empty when nothing was
 		/// sent.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(51, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(51)]
 		public List<int> ImpactId = new List<int>();
 		[global::ProtoBuf.ProtoMember(52, IsRequired = false)]
 		public int PkValue
@@ -793,7 +793,7 @@ namespace Garrevex
 		/// Skill entries for the spawned player. The list is created empty and receives entries on
 		/// deserialization.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(81, TypeName = "Garrevex.WELTATROSkill")]
+		[global::ProtoBuf.ProtoMember(81)]
 		public List<WELTATROSkill> OwnSkills = new List<WELTATROSkill>();
 		/// <summary>
 		/// Required flag sent with the skill list. Its value travels independently of whether
@@ -844,7 +844,7 @@ namespace Garrevex
 		/// <summary>
 		/// Repeated int list, created empty so it is never null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(89, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(89)]
 		public List<int> LingJiang = new List<int>();
 		[global::ProtoBuf.ProtoMember(90, IsRequired = false)]
 		public int LongHun

@@ -47,17 +47,17 @@ namespace Garrevex
         /// <summary>
         /// Each list starts empty, so a message that omits one still yields a non-null list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)2)]
         public List<int> CardFlopRewardList = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)3)]
         public List<int> CardJiBanRewardList = new List<int>();
         /// <summary>
         /// The card id and card count lists are separate fields. Nothing here enforces equal
         /// lengths.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)5)]
         public List<int> GetItemCardIdList = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)6, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)6)]
         public List<int> GetItemCardNumList = new List<int>();
     }
 }

@@ -10,6 +10,6 @@ namespace Garrevex;
 [global::ProtoBuf.ProtoContractAttribute()]
 public class GC_ChangeActiveChangeShenTong
 {
-	[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROChangeShenTongInfo")]
+	[global::ProtoBuf.ProtoMemberAttribute(1)]
 	public List<WELTATROChangeShenTongInfo> ChangeShenTongInfo = new List<WELTATROChangeShenTongInfo>();
 }

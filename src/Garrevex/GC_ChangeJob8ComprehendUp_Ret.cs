@@ -29,7 +29,7 @@ namespace Garrevex
         /// <summary>
         /// Repeated field; the list starts empty, never null, so an empty reply gives zero entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> ComprehendList = new List<int>();
     }
 }

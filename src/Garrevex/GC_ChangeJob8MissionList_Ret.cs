@@ -13,7 +13,7 @@ namespace Garrevex
         /// <summary>
         /// Starts empty so readers need no null check.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROChangeJobEightMissionData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<WELTATROChangeJobEightMissionData> ChangeJobMissionList = new List<WELTATROChangeJobEightMissionData>();
     }
 }

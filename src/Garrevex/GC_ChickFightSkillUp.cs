@@ -29,7 +29,7 @@ namespace Garrevex
 		/// The list is created up front, so readers get an empty list rather than null when no
 		/// skills arrive.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.WELTATROSkill")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATROSkill> OwnSkills = new List<WELTATROSkill>();
 	}
 }

@@ -7,10 +7,10 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class GC_ComposeJuHun_Ret
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<long> DeleteList = new global::System.Collections.Generic.List<long>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<long> EquipedDeleteList = new global::System.Collections.Generic.List<long>();
 
         private bool UnitHasVal;

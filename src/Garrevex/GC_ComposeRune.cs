@@ -30,7 +30,7 @@ public class GC_ComposeRune
   /// <summary>
   /// Repeated tag 2. It starts empty.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMemberAttribute(2)]
   public global::System.Collections.Generic.List<long> RemoveList = new global::System.Collections.Generic.List<long>();
   
   private bool ExpHasVal = false;

@@ -31,9 +31,9 @@ namespace Garrevex
         /// ItemId and ItemCount are separate repeated fields. Nothing here ties their lengths
         /// together.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)2)]
         public List<int> ItemId = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember((Int32)3)]
         public List<int> ItemCount = new List<int>();
     }
 }

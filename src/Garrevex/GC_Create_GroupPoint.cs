@@ -129,7 +129,7 @@ get{ var _dummy = ModelId; return ModelIdHasVal;}
 /// <summary>
 /// The list is never null. When no owners are sent it stays empty.
 /// </summary>
-[global::ProtoBuf.ProtoMember(8, TypeName = "Garrevex.int")]
+[global::ProtoBuf.ProtoMember(8)]
  public  List<int> OwnerList = new List<int>();
 /// <summary>
 /// Optional field. When it was absent, LifeTimeSpecified is false and LifeTime reads as 0.

@@ -7,7 +7,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class GC_DecomposeJuHun_Ret
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<long> List = new global::System.Collections.Generic.List<long>();
     }
 }

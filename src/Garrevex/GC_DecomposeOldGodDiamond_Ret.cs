@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_DecomposeOldGodDiamond_Ret
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<long> GuidList = new List<long>() { };
     }
 }

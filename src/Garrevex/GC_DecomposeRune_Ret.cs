@@ -11,7 +11,7 @@ public class GC_DecomposeRune_Ret
   /// <summary>
   /// Repeated tag 1. It is never null after construction and may be empty.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMemberAttribute(1)]
   public global::System.Collections.Generic.List<long> RuneList = new global::System.Collections.Generic.List<long>();
   
   private bool ExpHasVal = false;

@@ -14,7 +14,7 @@ namespace Garrevex
         /// <summary>
         /// Initialised empty, so a reply with no GUIDs yields an empty list rather than null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<long> DecomposeList = new List<long>();
 
 

@@ -12,7 +12,7 @@ namespace Garrevex
     [MessageAttribute((MSGTYPE)983)]
     public class GC_DeleteBenYuanItem 
     {   
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> ItemGuid = new List<long>();
 
         public GC_DeleteBenYuanItem()

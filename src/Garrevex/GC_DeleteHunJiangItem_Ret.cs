@@ -12,7 +12,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_DeleteHunJiangItem_Ret
     {
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> ItemGuid = new List<long>();
     }
 }

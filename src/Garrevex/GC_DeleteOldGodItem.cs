@@ -10,7 +10,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_DeleteOldGodItem
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<long> ItemGuid = new List<long>() { };
     }
 }

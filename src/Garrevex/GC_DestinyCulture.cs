@@ -54,7 +54,7 @@ namespace Garrevex
 		/// <summary>
 		/// 培养随机属性列表
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> DestinyCultureList = new List<int>();
 	}  // public class GC_DestinyCulture
 }  // namespace Garrevex

@@ -53,7 +53,7 @@ namespace Garrevex
 		/// <summary>
 		/// 训练随机属性id
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> DestinyTemperList = new List<int>();	
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Garrevex
 		/// <summary>
 		/// 随机出属性值列表
 		/// </summary>
-        [ProtoMember(4, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(4, IsRequired = false)]
 		public List<int> RandomResultList = new List<int>();
 	}  // public class GC_DestinyTemper
 }  // namespace Garrevex

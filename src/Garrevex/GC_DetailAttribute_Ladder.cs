@@ -420,7 +420,7 @@ namespace Garrevex
         /// 21 and up. Serialization follows the tag numbers, not the order of declaration, so its
         /// position here does not affect the wire format.
         /// </summary>
-        [ProtoMember(25, TypeName = "Garrevex.ChatShowEquip")]
+        [ProtoMember(25)]
         public List<ChatShowEquip> OtherEquipList = new List<ChatShowEquip>();
         /// <summary>
         /// The initializer means the list is never null after construction. When nothing is
@@ -610,7 +610,7 @@ namespace Garrevex
         /// This list uses tag 28 and is declared after field 32. As with tag 25, only the number
         /// matters on the wire.
         /// </summary>
-        [ProtoMember(28, TypeName = "Garrevex.AvatarColorInfo")]
+        [ProtoMember(28)]
         public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
         private bool BigLevelHasVal;
 		public int _BigLevel;

@@ -1109,7 +1109,7 @@ namespace Garrevex
 		/// is written under tag 25. The list is created non-null here. Replacing it with null
 		/// leaves nothing to serialize for this member.
 		/// </summary>
-		[ProtoMember(25, TypeName = "Garrevex.ChatShowEquip")]
+		[ProtoMember(25)]
 		public List<ChatShowEquip> OtherEquipList = new List<ChatShowEquip>();
 
 		/// <summary>
@@ -1170,7 +1170,7 @@ namespace Garrevex
 		/// This repeated member is handled the same way as OtherEquipList: created empty, no
 		/// presence flag, and omitted when the list is empty.
 		/// </summary>
-		[ProtoMember(28, TypeName = "Garrevex.AvatarColorInfo")]
+		[ProtoMember(28)]
 		public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
 
 		[ProtoMember(29, IsRequired = false)]

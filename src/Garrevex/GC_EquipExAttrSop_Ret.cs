@@ -12,7 +12,7 @@ namespace Garrevex {
       /// <summary>
       /// Starts out as an empty list, so an empty result never yields null.
       /// </summary>
-      [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROEquipExAttr")]
+      [global::ProtoBuf.ProtoMemberAttribute(2)]
     public System.Collections.Generic.List<WELTATROEquipExAttr> EquipExAttrList = new System.Collections.Generic.List<WELTATROEquipExAttr>();
     public long _EquipGuidId;
     private bool EquipGuidIdHasVal;

@@ -11,7 +11,7 @@ namespace Garrevex
 	[ProtoContract]
 	public class GC_EquipExchange_Ret
 	{
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROEquipItem")]
+		[ProtoMember(1)]
 		public List<WELTATROEquipItem> EquipList = new List<WELTATROEquipItem>();
 	}
 }

@@ -12,9 +12,9 @@ namespace Garrevex
     [MessageAttribute((MSGTYPE)991)]
     public class GC_EquipPartZhuHun_Ret 
     {   
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> EquipShenBingLevel = new List<int>();
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> EquipBaoShiLevel = new List<int>();
 
         public GC_EquipPartZhuHun_Ret()

@@ -11,13 +11,13 @@ public class GC_GetNewRune
   /// <summary>
   /// Tag 1. It is independent of AllList, and either list may be empty.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATRORuneDataUnit")]
+  [global::ProtoBuf.ProtoMemberAttribute(1)]
   public global::System.Collections.Generic.List<global::Garrevex.WELTATRORuneDataUnit> List = new global::System.Collections.Generic.List<global::Garrevex.WELTATRORuneDataUnit>();
   
   /// <summary>
   /// Tag 2. It is never null after construction.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORuneDataUnit")]
+  [global::ProtoBuf.ProtoMemberAttribute(2)]
   public global::System.Collections.Generic.List<global::Garrevex.WELTATRORuneDataUnit> AllList = new global::System.Collections.Generic.List<global::Garrevex.WELTATRORuneDataUnit>();
   
   private bool IsNoTipHasVal = false;

@@ -49,10 +49,10 @@ namespace Garrevex
         /// Field 3 holds the user ranking and field 4 holds the server ranking. Either list may be
         /// empty, and the numbers must stay fixed for compatibility.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROShenYuUserRankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
             public List<WELTATROShenYuUserRankUnit> UserRankData = new List<WELTATROShenYuUserRankUnit>();
     
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROShenYuServerRankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
             public List<WELTATROShenYuServerRankUnit> ServerRankData = new List<WELTATROShenYuServerRankUnit>();
     
         /// <summary>

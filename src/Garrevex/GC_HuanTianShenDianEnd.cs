@@ -45,9 +45,9 @@ namespace Garrevex
         /// ItemIdList and ItemNumList are separate repeated fields. Nothing here keeps them the
         /// same length, so readers must not assume the indexes pair up.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> ItemIdList = new List<int>();
-        [ProtoMember(4, TypeName = "Garrevex.int")]
+        [ProtoMember(4)]
         public List<int> ItemNumList = new List<int>();
         private bool ExpHasVal = false;
 		public long _Exp;

@@ -55,7 +55,7 @@ namespace Garrevex
 		/// <summary>
 		/// 升级消耗的猎将
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.long", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<long> DeleteList = new List<long>();
 	}  // public class GC_HunJiangItemLevelUp_Ret
 }  // namespace Garrevex

@@ -12,13 +12,13 @@ namespace Garrevex
     [ProtoContract]
     public class GC_HunJiangJuHun_Ret
     {
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> ItemId = new List<int>();
 
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> ItemCount = new List<int>();
 
-        [ProtoMember(3, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(3)]
         public List<WELTATROEquipItem> EquipItem = new List<WELTATROEquipItem>();
     }
 }

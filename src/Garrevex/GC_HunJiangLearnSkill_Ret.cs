@@ -54,7 +54,7 @@ namespace Garrevex
 		/// <summary>
 		/// 猎将技能id
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> SkillList = new List<int>();
 	}  // public class GC_HunJiangLearnSkill_Ret
 }  // namespace Garrevex

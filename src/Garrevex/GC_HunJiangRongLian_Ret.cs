@@ -20,7 +20,7 @@ namespace Garrevex
 		/// <summary>
 		/// 所有熔炼道具id
 		/// </summary>
-        [ProtoMember(1, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(1, IsRequired = false)]
 		public List<int> ItemIdList = new List<int>();	
 	}  // public class GC_HunJiangRongLian_Ret
 }  // namespace Garrevex

@@ -58,13 +58,13 @@ namespace Garrevex
 		/// <summary>
 		/// 道具id
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> ItemId = new List<int>();	
 
 		/// <summary>
 		/// 道具num
 		/// </summary>
-        [ProtoMember(3, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(3, IsRequired = false)]
 		public List<int> ItemCount = new List<int>();
 		
 
@@ -106,7 +106,7 @@ namespace Garrevex
 		/// <summary>
 		/// 战魂
 		/// </summary>
-        [ProtoMember(5, TypeName="Garrevex.WELTATROEquipItem", IsRequired = false)]
+        [ProtoMember(5, IsRequired = false)]
 		public List<WELTATROEquipItem> EquipItem = new List<WELTATROEquipItem>();
 		
 

@@ -13,7 +13,7 @@ public class GC_InitKaiFuPaiHangRankInfo
 {
 	private bool MyRankHasVal;
 	public int _MyRank;
-	[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROKaiFuPaiHangRankData")]
+	[global::ProtoBuf.ProtoMemberAttribute(1)]
 	public List<WELTATROKaiFuPaiHangRankData> RankList = new List<WELTATROKaiFuPaiHangRankData>();
 	/// <summary>
 	/// MyRank is required even when RankList is empty, so it should be set on every message built

@@ -45,7 +45,7 @@ public class GC_JieUpRune_Ret
   /// <summary>
   /// Repeated tag 3. It starts empty and may stay empty.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.long")]
+  [global::ProtoBuf.ProtoMemberAttribute(3)]
   public global::System.Collections.Generic.List<long> DelRuneList = new global::System.Collections.Generic.List<long>();
 }
 }

@@ -11,7 +11,7 @@ namespace Garrevex
 		/// <summary>
 		/// The list starts empty, so an empty list decodes the same as an absent field.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<int>  SpokesmanDataList = new List<int>();
 	}
 }

@@ -17,10 +17,10 @@ namespace Garrevex
         /// <summary>
         /// The lists start empty, never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<int> RewardItemId = new global::System.Collections.Generic.List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public global::System.Collections.Generic.List<int> RewardItemCount = new global::System.Collections.Generic.List<int>();
 
         [global::ProtoBuf.ProtoMemberAttribute(1, IsRequired = true)]

@@ -12,7 +12,7 @@ namespace Garrevex
         /// <summary>
         /// Reply 1229; the list defaults to empty rather than null.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.MondayLuckDrawNotice")]
+        [ProtoMember(1)]
         public List<MondayLuckDrawNotice> GlobalList = new List<MondayLuckDrawNotice>();
     }
 }

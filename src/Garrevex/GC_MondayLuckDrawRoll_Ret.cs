@@ -46,10 +46,10 @@ namespace Garrevex
         /// ItemIDList and ItemCountList are separate lists; entries at the same position are taken
         /// as one item and its count.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> ItemIDList = new List<int>();
 
-        [ProtoMember(4, TypeName = "Garrevex.int")]
+        [ProtoMember(4)]
         public List<int> ItemCountList = new List<int>();
     }
 }

@@ -32,14 +32,14 @@ namespace Garrevex
         /// Parallel to ItemCountList. Index i of each list describes the same item, so both must
         /// keep the same length and order.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<int> ItemIdList = new List<int>();
     
         /// <summary>
         /// Count for the item at the same index in ItemIdList. For example, ids [5, 9] with counts
         /// [1, 3] means one of item 5 and three of item 9.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
             public List<int> ItemCountList = new List<int>();
     
         [global::ProtoBuf.ProtoMemberAttribute(4, IsRequired = true)]

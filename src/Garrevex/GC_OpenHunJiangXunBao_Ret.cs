@@ -20,13 +20,13 @@ namespace Garrevex
 		/// <summary>
 		/// id列表
 		/// </summary>
-        [ProtoMember(1, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(1, IsRequired = false)]
 		public List<int> ItemIdList = new List<int>();	
 
 		/// <summary>
 		/// 道具数量列表
 		/// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int", IsRequired = false)]
+        [ProtoMember(2, IsRequired = false)]
 		public List<int> ItemNumList = new List<int>();
 	}  // public class GC_OpenHunJiangXunBao_Ret
 }  // namespace Garrevex

@@ -12,7 +12,7 @@ namespace Garrevex
         /// <summary>
         /// Reply 1231 uses the same notice type as 1229, but for the player's own list.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.MondayLuckDrawNotice")]
+        [ProtoMember(1)]
         public List<MondayLuckDrawNotice> PersonList = new List<MondayLuckDrawNotice>();
     }
 }

@@ -110,7 +110,7 @@ namespace Garrevex
         /// The list starts empty rather than null, so reading it is always safe even when no
         /// entries arrived. It has no Specified flag.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)6, TypeName = "Garrevex.WELTATROHistoryDuoBaoData")]
+        [global::ProtoBuf.ProtoMember((Int32)6)]
         public List<WELTATROHistoryDuoBaoData> HistoryDuoBaoData = new List<WELTATROHistoryDuoBaoData>();
     }
 }

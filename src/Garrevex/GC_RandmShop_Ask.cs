@@ -37,14 +37,14 @@ namespace Garrevex
         /// The TypeName string is only descriptive; the element type comes from the List
         /// declaration.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATRORandomShopData")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATRORandomShopData> WELTATRORandomShopData = new List<WELTATRORandomShopData>();
 
         /// <summary>
         /// Field 3 shares its element type with field 2 but is a separate list; reordering the
         /// field numbers would break decoding of existing replies.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATRORandomShopData")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<WELTATRORandomShopData> PurchaseInfo = new List<WELTATRORandomShopData>();
 
     }

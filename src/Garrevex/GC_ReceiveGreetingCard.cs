@@ -11,7 +11,7 @@ namespace Garrevex
 		/// <summary>
 		/// This is pre-initialized, so the receiver can enumerate it without a null check.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.WELTATROGreetingCard")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATROGreetingCard>  GreetingCardList = new List<WELTATROGreetingCard>();
 	}
 }

@@ -53,7 +53,7 @@ namespace Garrevex
 		/// <summary>
 		/// 太古神殿列表
 		/// </summary>
-        [ProtoMember(1, TypeName="Garrevex.RelicShopData", IsRequired = false)]
+        [ProtoMember(1, IsRequired = false)]
 		public List<RelicShopData> RelicShopDataList = new List<RelicShopData>();
 	}  // public class GC_RefTaiGuRelicData
 }  // namespace Garrevex

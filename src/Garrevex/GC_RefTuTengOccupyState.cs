@@ -13,7 +13,7 @@ namespace Garrevex
 		/// <summary>
 		/// Each element is a TuTengOccupyStateData, declared below in this file.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.TuTengOccupyStateData")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<TuTengOccupyStateData>  TuTengDataList = new List<TuTengOccupyStateData>();
 	}
 

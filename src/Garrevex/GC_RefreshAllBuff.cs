@@ -15,7 +15,7 @@ namespace Garrevex
         /// <summary>
         /// The list starts empty, so an empty message yields an empty list and never null.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.GC_Buff_Add")]
+        [ProtoMember(1)]
         public List<GC_Buff_Add> BuffList = new List<GC_Buff_Add>();
     }
 }

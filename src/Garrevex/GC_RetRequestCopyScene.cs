@@ -13,21 +13,21 @@ namespace Garrevex {
     /// TypeName is only a name hint for schema output. The list still serializes as repeated 64-bit
     /// integers.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<long> UserViolatePos = new System.Collections.Generic.List<long>();
-    [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(2)]
     public System.Collections.Generic.List<long> UserViolateLvl = new System.Collections.Generic.List<long>();
-    [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(3)]
     public System.Collections.Generic.List<long> UserViolateTimes = new System.Collections.Generic.List<long>();
-    [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(4)]
     public System.Collections.Generic.List<long> UserViolateJQ = new System.Collections.Generic.List<long>();
       /// <summary>
       /// The tags do not follow declaration order. Tags 9 and 10 appear after 7 and 8, and the wire
       /// format is decided only by the tag numbers.
       /// </summary>
-      [global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.long")]
+      [global::ProtoBuf.ProtoMemberAttribute(5)]
     public System.Collections.Generic.List<long> UserViolateJingJie = new System.Collections.Generic.List<long>();
-    [global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(6)]
     public System.Collections.Generic.List<long> UserDead = new System.Collections.Generic.List<long>();
     /// <summary>
     /// Required scalar fields placed between the repeated lists, at tags 7 and 8.
@@ -50,9 +50,9 @@ namespace Garrevex {
     }
     public bool IdObjSpecified { get { return IdObj != null && IdObjHasVal; } }
 
-    [global::ProtoBuf.ProtoMemberAttribute(9, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(9)]
     public System.Collections.Generic.List<long> UserViolateStory = new System.Collections.Generic.List<long>();
-    [global::ProtoBuf.ProtoMemberAttribute(10, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(10)]
     public System.Collections.Generic.List<long> UserViolateFly = new System.Collections.Generic.List<long>();
     /// <summary>
     /// Tags 11 to 13 are optional bools. An unsent value reads as false, so check the Specified

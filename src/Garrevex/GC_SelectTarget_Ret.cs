@@ -49,7 +49,7 @@ namespace Garrevex
     /// Repeated field with no Specified flag; an empty list writes nothing, and it starts out
     /// non-null.
     /// </summary>
-    [ProtoMember(3, TypeName = "Garrevex.WELTATROImpactData")]
+    [ProtoMember(3)]
     public List<WELTATROImpactData> ImpactInfo = new List<WELTATROImpactData>();
     private bool AwardStateHasVal;
     public int _AwardState;

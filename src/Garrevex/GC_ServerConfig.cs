@@ -2837,7 +2837,7 @@ namespace Garrevex
         /// <summary>
         /// 直购活动列表
         /// </summary>
-        [ProtoMember(232, TypeName = "Garrevex.WELTATROActivityTrigger")]
+        [ProtoMember(232)]
         public List<WELTATROActivityTrigger> DirectBuyActivitys = new List<WELTATROActivityTrigger>();
 
         /// <summary>
@@ -3427,7 +3427,7 @@ namespace Garrevex
         /// <summary>
         /// 直购列表
         /// </summary>
-        [ProtoMember(239, TypeName = "Garrevex.WELTATROActivityTrigger")]
+        [ProtoMember(239)]
         public List<WELTATROActivityTrigger> DirectPurchaseActivities = new List<WELTATROActivityTrigger>();
 
         /// <summary>
@@ -3436,7 +3436,7 @@ namespace Garrevex
         /// sent. protobuf-net adds decoded items to the existing list, so deserializing into a
         /// reused instance adds to what is already there.
         /// </summary>
-        [ProtoMember(241, TypeName = "Garrevex.WELTATROActivityTrigger")]
+        [ProtoMember(241)]
         public List<WELTATROActivityTrigger> MergeRankActivitys = new List<WELTATROActivityTrigger>();
         /// <summary>
         /// Tag 240 is declared after tag 241. The order in the file does not matter to the wire
@@ -3460,7 +3460,7 @@ namespace Garrevex
         /// Same as MergeRechargeActivity below: the list uses tag 243 and is declared before tag
         /// 242. The list is never null and fills by appending during deserialization.
         /// </summary>
-        [ProtoMember(243, TypeName = "Garrevex.WELTATROActivityTrigger")]
+        [ProtoMember(243)]
         public List<WELTATROActivityTrigger> RechargeActivitys = new List<WELTATROActivityTrigger>();
         private bool MergeRechargeActivityHasVal = false;
         public WELTATROActivityTrigger _MergeRechargeActivity;
@@ -3480,7 +3480,7 @@ namespace Garrevex
         /// This list fills by appending during deserialization and has no Specified property, so an
         /// empty list is the only way to see that nothing arrived.
         /// </summary>
-        [ProtoMember(244, TypeName = "Garrevex.WELTATROActivityTrigger")]
+        [ProtoMember(244)]
         public List<WELTATROActivityTrigger> ZaDanActivitys = new List<WELTATROActivityTrigger>();
         private bool BaiWanActivityStartTimeHasVal = false;
         public long _BaiWanActivityStartTime;

@@ -32,7 +32,7 @@ namespace Garrevex
 		/// <summary>
 		/// This is pre-initialized and empty, so an absent field yields no items.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName="Garrevex.WELTATROShenWangEquip")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATROShenWangEquip>  ShenWangEquipList = new List<WELTATROShenWangEquip>();
 	}
 

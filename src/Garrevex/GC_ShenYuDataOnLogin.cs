@@ -31,7 +31,7 @@ namespace Garrevex
         /// <summary>
         /// Same content as GC_ShenYuDataRet field 15, but at member number 2 here.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<int> ShenYuFengHaoReward = new List<int>();
     
         /// <summary>

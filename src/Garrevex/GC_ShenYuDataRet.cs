@@ -276,7 +276,7 @@ namespace Garrevex
         /// <summary>
         /// Ids in ShenYuFengHaoReward. GC_ShenYuDataOnLogin carries the same list as field 2.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(15, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(15)]
             public List<int> ShenYuFengHaoReward = new List<int>();
     
         /// <summary>

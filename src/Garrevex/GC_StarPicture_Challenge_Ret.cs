@@ -81,7 +81,7 @@ namespace Garrevex
         /// cardsId is a repeated int list while cardsAmount is a single byte array, so the two are
         /// paired only by whatever format the bytes follow.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<int> cardsId = new List<int>();
 
         private bool cardsAmountHasVal;

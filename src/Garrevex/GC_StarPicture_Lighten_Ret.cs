@@ -57,7 +57,7 @@ namespace Garrevex
         /// Field 3 is the card id list; cardsAmount in field 4 is sent as raw bytes, not as a
         /// parallel int list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> cardsId = new List<int>();
 
         private bool cardsAmountHasVal;

@@ -106,7 +106,7 @@ namespace Garrevex
         /// cardsId is field 5 here, unlike field 3 in message 136; matching names do not share
         /// field numbers across messages.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(5)]
         public List<int> cardsId = new List<int>();
 
         private bool cardsAmountHasVal;

@@ -8,7 +8,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class GC_StrengthenShenShouItem_Ret
     {
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<long> DeleteList = new global::System.Collections.Generic.List<long>();
 
         private bool ItemHasVal;

@@ -10,13 +10,13 @@ namespace Garrevex
     [ProtoContract]
     public class GC_SyncChangeJob8Data_Ret
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<int> BossIdList = new List<int>();
 
         /// <summary>
         /// Nothing here enforces equal length with BossIdList.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> BossStateList = new List<int>();
     }
 }

@@ -11,7 +11,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class GC_SyncShenYuFlagData
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROShenYuFlagData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
             public List<WELTATROShenYuFlagData> FlagData = new List<WELTATROShenYuFlagData>();
     
     }

@@ -27,7 +27,7 @@ namespace Garrevex
         /// The list starts empty and is never null. An empty list sends no entries, so the receiver
         /// gets an empty list rather than null.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROTianDaoShengYuanRank")]
+        [ProtoMember(2)]
         public List<WELTATROTianDaoShengYuanRank> vRank = new List<WELTATROTianDaoShengYuanRank>();
 
         public GC_TianDaoShengYuanRank()

@@ -12,7 +12,7 @@ public class GC_TreasureItem_Ret
   /// ItemId and ItemCount are separate repeated fields, tags 1 and 6. Nothing here enforces that
   /// they have equal length.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+  [global::ProtoBuf.ProtoMemberAttribute(1)]
   public global::System.Collections.Generic.List<int> ItemId = new global::System.Collections.Generic.List<int>();
   
   private bool RetTypeHasVal = false;
@@ -35,7 +35,7 @@ public class GC_TreasureItem_Ret
   /// <summary>
   /// Repeated message field. It starts empty, and an empty list is simply omitted on the wire.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROEquipItem")]
+  [global::ProtoBuf.ProtoMemberAttribute(3)]
   public global::System.Collections.Generic.List<global::Garrevex.WELTATROEquipItem> EquipItem = new global::System.Collections.Generic.List<global::Garrevex.WELTATROEquipItem>();
   
   private bool AddTreasureMoneyHasVal = false;
@@ -76,7 +76,7 @@ public class GC_TreasureItem_Ret
   /// Tag 6 comes after the tag 4 and 5 scalars. The tag numbers, not the declaration order, define
   /// the layout.
   /// </summary>
-  [global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.int")]
+  [global::ProtoBuf.ProtoMemberAttribute(6)]
   public global::System.Collections.Generic.List<int> ItemCount = new global::System.Collections.Generic.List<int>();
   
   private bool TreasureValueHasVal = false;

@@ -38,7 +38,7 @@ CurExpHasVal = true;
   /// CriticalCount is field 3 but is declared before Level, which is field 2; the wire order
   /// follows the field numbers, not the declarations.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement, TypeName = "Garrevex.int")]
+  [global::ProtoBuf.ProtoMember(3, DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
   public List<int> CriticalCount = new List<int>();
   private bool LevelHasVal = false;
   public int _Level = default(int);

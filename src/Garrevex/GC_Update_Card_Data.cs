@@ -10,10 +10,10 @@ namespace Garrevex
     [ProtoContract]
     public class GC_Update_Card_Data
     {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> cardsId = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> cardsAmount = new List<int>();
 
         private bool cardsLevelHasVal;
@@ -186,7 +186,7 @@ namespace Garrevex
         /// decomCardCount and cardsLevelID are repeated fields that start empty, so a sync without
         /// entries leaves them empty rather than null.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(10, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(10)]
         public List<int> decomCardCount = new List<int>();
 
         private bool isQualityHasVal;
@@ -211,7 +211,7 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMember(12, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(12)]
         public List<int> cardsLevelID = new List<int>();
     }
 }

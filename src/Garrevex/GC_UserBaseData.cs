@@ -79,7 +79,7 @@ namespace Garrevex
 		/// empty list writes nothing, so the receiver cannot tell an empty list from an absent one.
 		/// Assigning null to this public field removes the list that the initializer guarantees.
 		/// </summary>
-		[ProtoMember(5, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROStarSoulDataUnit")]
+		[ProtoMember(5, DataFormat = DataFormat.Default)]
 		public List<WELTATROStarSoulDataUnit> StarSoulData = new List<WELTATROStarSoulDataUnit>();
 		private bool TattoolLvlHasVal;
 
@@ -126,9 +126,9 @@ namespace Garrevex
 		private bool FrozenContributeHasVal;
 
 		public int _FrozenContribute;
-		[ProtoMember(11, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROSmeltBody")]
+		[ProtoMember(11, DataFormat = DataFormat.Default)]
 		public List<WELTATROSmeltBody> SmeltBody = new List<WELTATROSmeltBody>();
-		[ProtoMember(12, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROSmeltBodyElement")]
+		[ProtoMember(12, DataFormat = DataFormat.Default)]
 		public List<WELTATROSmeltBodyElement> SmeltBodyElement = new List<WELTATROSmeltBodyElement>();
 		private bool CurHpHasVal;
 
@@ -139,25 +139,25 @@ namespace Garrevex
 		private bool FuTiExpHasVal;
 
 		public int _FuTiExp;
-		[ProtoMember(19, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROGodEquipStr")]
+		[ProtoMember(19, DataFormat = DataFormat.Default)]
 		public List<WELTATROGodEquipStr> GodEquipStrengthen = new List<WELTATROGodEquipStr>();
-		[ProtoMember(20, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROEquipInlayUnit")]
+		[ProtoMember(20, DataFormat = DataFormat.Default)]
 		public List<WELTATROEquipInlayUnit> EquipInlayData = new List<WELTATROEquipInlayUnit>();
-		[ProtoMember(29, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROPetSoulStoneUnit")]
+		[ProtoMember(29, DataFormat = DataFormat.Default)]
 		public List<WELTATROPetSoulStoneUnit> PetSoulStone = new List<WELTATROPetSoulStoneUnit>();
 		/// <summary>
 		/// A repeated int field. The TypeName string is metadata here; the element type comes from
 		/// List&lt;int&gt;. Duplicates and order are kept as written.
 		/// </summary>
-		[ProtoMember(30, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(30, DataFormat = DataFormat.Default)]
 		public List<int> LifeSkillIds = new List<int>();
 		/// <summary>
 		/// Guild ids are written as varint longs, one per entry. An empty list is simply absent
 		/// from the message.
 		/// </summary>
-		[ProtoMember(37, DataFormat = DataFormat.Default, TypeName = "Garrevex.long")]
+		[ProtoMember(37, DataFormat = DataFormat.Default)]
 		public List<long> ApplyGuildId = new List<long>();
-		[ProtoMember(38, DataFormat = DataFormat.Default, TypeName = "Garrevex.long")]
+		[ProtoMember(38, DataFormat = DataFormat.Default)]
 		public List<long> InviteGuildId = new List<long>();
 		private bool SelfZhenFaIdHasVal;
 
@@ -169,15 +169,15 @@ namespace Garrevex
 		/// Repeated nested messages, written in list order. A null element inside the list is not
 		/// handled by this class.
 		/// </summary>
-		[ProtoMember(40, DataFormat = DataFormat.Default, TypeName = "Garrevex.NineStarUnit")]
+		[ProtoMember(40, DataFormat = DataFormat.Default)]
 		public List<NineStarUnit> NineStarData = new List<NineStarUnit>();
-		[ProtoMember(41, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(41, DataFormat = DataFormat.Default)]
 		public List<int> WuMingSkillLevel = new List<int>();
-		[ProtoMember(44, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROMailData")]
+		[ProtoMember(44, DataFormat = DataFormat.Default)]
 		public List<WELTATROMailData> Mails = new List<WELTATROMailData>();
-		[ProtoMember(45, DataFormat = DataFormat.Default, TypeName = "Garrevex.StarSoulIllusionUnit")]
+		[ProtoMember(45, DataFormat = DataFormat.Default)]
 		public List<StarSoulIllusionUnit> StarSoulIllusionData = new List<StarSoulIllusionUnit>();
-		[ProtoMember(46, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROZhenFa")]
+		[ProtoMember(46, DataFormat = DataFormat.Default)]
 		public List<WELTATROZhenFa> ZhenFaData = new List<WELTATROZhenFa>();
 		private bool SelectTeamShipIdHasVal;
 
@@ -188,7 +188,7 @@ namespace Garrevex
 		private bool PvpButtonHasVal;
 
 		public bool _PvpButton;
-		[ProtoMember(49, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROTeamShipUnit")]
+		[ProtoMember(49, DataFormat = DataFormat.Default)]
 		public List<WELTATROTeamShipUnit> TeamShipData = new List<WELTATROTeamShipUnit>();
 		private bool BloodDataHasVal;
 
@@ -203,14 +203,14 @@ namespace Garrevex
 		/// An ordered list of ints. Order is kept through serialization, and nothing here removes
 		/// duplicates.
 		/// </summary>
-		[ProtoMember(56, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(56, DataFormat = DataFormat.Default)]
 		public List<int> Formation = new List<int>();
-		[ProtoMember(57, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROWingUnit")]
+		[ProtoMember(57, DataFormat = DataFormat.Default)]
 		public List<WELTATROWingUnit> WingUnits = new List<WELTATROWingUnit>();
 		private bool LastDeathTimeHasVal;
 
 		public long _LastDeathTime;
-		[ProtoMember(59, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROImpactData")]
+		[ProtoMember(59, DataFormat = DataFormat.Default)]
 		public List<WELTATROImpactData> ImpactData = new List<WELTATROImpactData>();
 		private bool WarehouseDataHasVal;
 
@@ -222,14 +222,14 @@ namespace Garrevex
 		/// EquipStrengthenLvl (62) and EquipStrengthenExp (64) are separate lists. The code does
 		/// not enforce equal lengths or any pairing between their entries.
 		/// </summary>
-		[ProtoMember(62, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(62, DataFormat = DataFormat.Default)]
 		public List<int> EquipStrengthenLvl = new List<int>();
 		private bool GuidHasVal;
 
 		public long _Guid;
-		[ProtoMember(64, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(64, DataFormat = DataFormat.Default)]
 		public List<int> EquipStrengthenExp = new List<int>();
-		[ProtoMember(65, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(65, DataFormat = DataFormat.Default)]
 		public List<int> PassiveSkillList = new List<int>();
 		private bool NextFreeWishTickHasVal;
 
@@ -238,7 +238,7 @@ namespace Garrevex
 		/// A list of longs written one varint per entry. Nothing here groups the entries into pairs
 		/// or checks that the count is even.
 		/// </summary>
-		[ProtoMember(67, DataFormat = DataFormat.Default, TypeName = "Garrevex.long")]
+		[ProtoMember(67, DataFormat = DataFormat.Default)]
 		public List<long> EquipXiLianAttrAndValue = new List<long>();
 		private bool StarSoulLevelHasVal;
 
@@ -250,9 +250,9 @@ namespace Garrevex
 		/// GodEngineryLvl (70) and GodEngineryExp (71) are two independent lists with no length
 		/// check between them.
 		/// </summary>
-		[ProtoMember(70, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(70, DataFormat = DataFormat.Default)]
 		public List<int> GodEngineryLvl = new List<int>();
-		[ProtoMember(71, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(71, DataFormat = DataFormat.Default)]
 		public List<int> GodEngineryExp = new List<int>();
 		private bool ProcessingChangeJobLevelHasVal;
 
@@ -260,12 +260,12 @@ namespace Garrevex
 		private bool ProcessingChangeJobStageHasVal;
 
 		public int _ProcessingChangeJobStage;
-		[ProtoMember(74, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROSuitData")]
+		[ProtoMember(74, DataFormat = DataFormat.Default)]
 		public List<WELTATROSuitData> EquipSuitStoneDat = new List<WELTATROSuitData>();
 		private bool RuneDataHasVal;
 
 		public WELTATRORuneData _RuneData;
-		[ProtoMember(76, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(76, DataFormat = DataFormat.Default)]
 		public List<int> LvlGiftLimit = new List<int>();
 		private bool FreeRunesTreasureTimeHasVal;
 
@@ -276,7 +276,7 @@ namespace Garrevex
 		private bool ScenePointHasVal;
 
 		public int _ScenePoint;
-		[ProtoMember(80, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(80, DataFormat = DataFormat.Default)]
 		public List<int> ActiveShenTongId = new List<int>();
 		private bool YueKaStageHasVal;
 
@@ -308,7 +308,7 @@ namespace Garrevex
 		private bool ShenShouDataHasVal;
 
 		public WELTATROShenShouData _ShenShouData;
-		[ProtoMember(87, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROChangeShenTongInfo")]
+		[ProtoMember(87, DataFormat = DataFormat.Default)]
 		public List<WELTATROChangeShenTongInfo> ChangeShenTongInfo = new List<WELTATROChangeShenTongInfo>();
 		private bool ArtifactDataHasVal;
 
@@ -316,7 +316,7 @@ namespace Garrevex
 		private bool OldVipLvlHasVal;
 
 		public int _OldVipLvl;
-		[ProtoMember(92, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATRORankActPlayerData")]
+		[ProtoMember(92, DataFormat = DataFormat.Default)]
 		public List<WELTATRORankActPlayerData> ActRankData = new List<WELTATRORankActPlayerData>();
 		private bool ExpCSBestRecordHasVal;
 
@@ -333,23 +333,23 @@ namespace Garrevex
 		private bool JieYuanDataHasVal;
 
 		public WELTATROJieYuanData _JieYuanData;
-		[ProtoMember(95, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROJingXiXianGouUnit")]
+		[ProtoMember(95, DataFormat = DataFormat.Default)]
 		public List<WELTATROJingXiXianGouUnit> JingXiXianGouData = new List<WELTATROJingXiXianGouUnit>();
-		[ProtoMember(101, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROJieSoulStoneUnit")]
+		[ProtoMember(101, DataFormat = DataFormat.Default)]
 		public List<WELTATROJieSoulStoneUnit> JieSoulStone = new List<WELTATROJieSoulStoneUnit>();
-		[ProtoMember(102, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROShengLingUnit")]
+		[ProtoMember(102, DataFormat = DataFormat.Default)]
 		public List<WELTATROShengLingUnit> ShengLingDataList = new List<WELTATROShengLingUnit>();
 		/// <summary>
 		/// Fields 103, 104 and 105 all hold WELTATRORandomShopData. Each keeps its own number, so moving
 		/// an entry between lists changes which field it is sent in.
 		/// </summary>
-		[ProtoMember(103, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[ProtoMember(103, DataFormat = DataFormat.Default)]
 		public List<WELTATRORandomShopData> RandomShopInfo = new List<WELTATRORandomShopData>();
-		[ProtoMember(104, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[ProtoMember(104, DataFormat = DataFormat.Default)]
 		public List<WELTATRORandomShopData> PurchaseInfo = new List<WELTATRORandomShopData>();
-		[ProtoMember(105, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[ProtoMember(105, DataFormat = DataFormat.Default)]
 		public List<WELTATRORandomShopData> LimitItemInfo = new List<WELTATRORandomShopData>();
-		[ProtoMember(106, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(106, DataFormat = DataFormat.Default)]
 		public List<int> CurRandomPurchaseInfo = new List<int>();
 		private bool LevelSealdataHasVal;
 
@@ -379,17 +379,17 @@ namespace Garrevex
 		/// Fields 115 and 150 hold the same element type in two separate lists. They are
 		/// independent and are distinguished on the wire only by number.
 		/// </summary>
-		[ProtoMember(115, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROEquipFavActiveUnit")]
+		[ProtoMember(115, DataFormat = DataFormat.Default)]
 		public List<WELTATROEquipFavActiveUnit> EquipActiveData = new List<WELTATROEquipFavActiveUnit>();
 		private bool CurrentEquipIndexHasVal;
 
 		public int _CurrentEquipIndex;
-		[ProtoMember(117, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROZheKouShangDianUnit")]
+		[ProtoMember(117, DataFormat = DataFormat.Default)]
 		public List<WELTATROZheKouShangDianUnit> ZheKouShangDianData = new List<WELTATROZheKouShangDianUnit>();
 		private bool BagSizeDefaultHasVal;
 
 		public int _BagSizeDefault;
-		[ProtoMember(119, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(119, DataFormat = DataFormat.Default)]
 		public List<int> RealmFinishTargets = new List<int>();
 		private bool PartnerKneadfaceDataHasVal;
 
@@ -403,7 +403,7 @@ namespace Garrevex
 		private bool FirstRechargeDateHasVal;
 
 		public long _FirstRechargeDate;
-		[ProtoMember(124, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(124, DataFormat = DataFormat.Default)]
 		public List<int> RealmAddAttributeID = new List<int>();
 		private bool LingGangDataHasVal;
 
@@ -429,18 +429,18 @@ namespace Garrevex
 		private bool MarryXinWuInfoHasVal;
 
 		public WELTATROMarryXinWuInfo _MarryXinWuInfo;
-		[ProtoMember(133, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATRORealmPracticeData")]
+		[ProtoMember(133, DataFormat = DataFormat.Default)]
 		public List<WELTATRORealmPracticeData> RealmPracticeDataList = new List<WELTATRORealmPracticeData>();
-		[ProtoMember(134, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROEquipFusionData")]
+		[ProtoMember(134, DataFormat = DataFormat.Default)]
 		public List<WELTATROEquipFusionData> EquipFusionData = new List<WELTATROEquipFusionData>();
-		[ProtoMember(135, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROStarWishBottleData")]
+		[ProtoMember(135, DataFormat = DataFormat.Default)]
 		public List<WELTATROStarWishBottleData> StarWishBottleData = new List<WELTATROStarWishBottleData>();
-		[ProtoMember(136, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROGreetingCard")]
+		[ProtoMember(136, DataFormat = DataFormat.Default)]
 		public List<WELTATROGreetingCard> GreetingCardList = new List<WELTATROGreetingCard>();
 		private bool XingYunUserDataHasVal;
 
 		public WELTATROXingYunUserData _XingYunUserData;
-		[ProtoMember(138, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROXianYuZhiYiData")]
+		[ProtoMember(138, DataFormat = DataFormat.Default)]
 		public List<WELTATROXianYuZhiYiData> XianYuZhiYiData = new List<WELTATROXianYuZhiYiData>();
 		private bool ChangeJobSixUserDataHasVal;
 
@@ -451,16 +451,16 @@ namespace Garrevex
 		private bool JiLingDataHasVal;
 
 		public WELTATROJiLingData _JiLingData;
-		[ProtoMember(142, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(142, DataFormat = DataFormat.Default)]
 		public List<int> AutoBindData = new List<int>();
 		private bool ShouHuangXiDataHasVal;
 
 		public WELTATROShouHuanXiData _ShouHuangXiData;
-		[ProtoMember(144, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(144, DataFormat = DataFormat.Default)]
 		public List<int> EquipShenBingLevel = new List<int>();
-		[ProtoMember(145, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(145, DataFormat = DataFormat.Default)]
 		public List<int> EquipBaoShiLevel = new List<int>();
-		[ProtoMember(146, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(146, DataFormat = DataFormat.Default)]
 		public List<int> EquipGongZhenLevel = new List<int>();
 		private bool ShenZhuangDataHasVal;
 
@@ -471,7 +471,7 @@ namespace Garrevex
 		private bool ShenZhiJingDataHasVal;
 
 		public WELTATROShenZhiJingData _ShenZhiJingData;
-		[ProtoMember(150, DataFormat = DataFormat.Default, TypeName = "Garrevex.WELTATROEquipFavActiveUnit")]
+		[ProtoMember(150, DataFormat = DataFormat.Default)]
 		public List<WELTATROEquipFavActiveUnit> EquipFavActiveData = new List<WELTATROEquipFavActiveUnit>();
 		private bool CurrentFavIndexHasVal;
 
@@ -499,7 +499,7 @@ namespace Garrevex
 		/// because reusing a gap such as 119's neighbours or a retired number would misread data
 		/// from the other side.
 		/// </summary>
-		[ProtoMember(160, DataFormat = DataFormat.Default, TypeName = "Garrevex.int")]
+		[ProtoMember(160, DataFormat = DataFormat.Default)]
 		public List<int> FittingLevel = new List<int>();
 		private bool QiYuanBaoGeFreeEndTimeHasVal;
 

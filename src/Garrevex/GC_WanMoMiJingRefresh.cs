@@ -30,7 +30,7 @@ namespace Garrevex
         /// <summary>
         /// May be empty. Each entry is one boss id in the scene.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<int> BossId = new List<int>();
     
     }

@@ -69,7 +69,7 @@ namespace Garrevex
         /// <summary>
         /// Empty by default, so readers can iterate it without a null check.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = @"Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public List<long> ArrayList = new List<long>();
 
     }

@@ -14,7 +14,7 @@ namespace Garrevex
         /// Starts as an empty list rather than null, so readers can iterate it even when the
         /// message has no entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<int> ItemIdList = new List<int>();
 
     }

@@ -32,7 +32,7 @@ namespace Garrevex
         /// Empty by default, so the client can iterate it without a null check when no pets were
         /// removed.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = @"Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> DeletePetGuidList = new List<int>();
 
     }

@@ -51,16 +51,16 @@ OtherGuidHasVal = true;
   /// <summary>
   /// Fields 3 and 4 hold talents and fields 5 and 6 hold skills, always Own before Other.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROWarPetTalentData")]
+  [global::ProtoBuf.ProtoMember(3)]
   public List<WELTATROWarPetTalentData> OwnWarPetTalentData = new List<WELTATROWarPetTalentData>();
-  [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROWarPetTalentData")]
+  [global::ProtoBuf.ProtoMember(4)]
   public List<WELTATROWarPetTalentData> OtherWarPetTalentData = new List<WELTATROWarPetTalentData>();
-  [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROWarPetSkillData")]
+  [global::ProtoBuf.ProtoMember(5)]
   public List<WELTATROWarPetSkillData> OwnWarPetSkillData = new List<WELTATROWarPetSkillData>();
   /// <summary>
   /// All four lists start empty instead of null.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROWarPetSkillData")]
+  [global::ProtoBuf.ProtoMember(6)]
   public List<WELTATROWarPetSkillData> OtherWarPetSkillData = new List<WELTATROWarPetSkillData>();
 }
 }

@@ -52,12 +52,12 @@ IndexHasVal = true;
   /// <summary>
   /// Lists are created empty, so they are never null even when the reply holds no entries.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROWarPetTalentData")]
+  [global::ProtoBuf.ProtoMember(3)]
   public List<WELTATROWarPetTalentData> WarPetTalentData = new List<WELTATROWarPetTalentData>();
   /// <summary>
   /// The skill list is field 4 and is independent of the talent list.
   /// </summary>
-  [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROWarPetSkillData")]
+  [global::ProtoBuf.ProtoMember(4)]
   public List<WELTATROWarPetSkillData> WarPetSkillData = new List<WELTATROWarPetSkillData>();
 }
 }

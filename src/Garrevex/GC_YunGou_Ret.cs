@@ -21,9 +21,9 @@ public class GC_YunGou_Ret
 	/// The six list fields start empty, never null, so readers can iterate them without a null
 	/// check.
 	/// </summary>
-	[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.string")]
+	[global::ProtoBuf.ProtoMemberAttribute(4)]
 	public List<string> NameList = new List<string>();
-	[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+	[global::ProtoBuf.ProtoMemberAttribute(5)]
 	public List<WELTATROYunGouPlayerData> BigGiftWinners = new List<WELTATROYunGouPlayerData>();
 	private bool MySelfGiftDataHasVal;
 	public WELTATROYunGouPlayerData _MySelfGiftData;
@@ -37,13 +37,13 @@ public class GC_YunGou_Ret
 	public int _LastYunGouRefreshTime;
 	private bool CurDayIsEndHasVal;
 	public bool _CurDayIsEnd;
-	[global::ProtoBuf.ProtoMemberAttribute(12, TypeName = "Garrevex.int")]
+	[global::ProtoBuf.ProtoMemberAttribute(12)]
 	public List<int> WinColorEggList = new List<int>();
-	[global::ProtoBuf.ProtoMemberAttribute(13, TypeName = "Garrevex.int")]
+	[global::ProtoBuf.ProtoMemberAttribute(13)]
 	public List<int> OwnColorEggList = new List<int>();
-	[global::ProtoBuf.ProtoMemberAttribute(14, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+	[global::ProtoBuf.ProtoMemberAttribute(14)]
 	public List<WELTATROYunGouPlayerData> CcurBuySuperList = new List<WELTATROYunGouPlayerData>();
-	[global::ProtoBuf.ProtoMemberAttribute(15, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+	[global::ProtoBuf.ProtoMemberAttribute(15)]
 	public List<WELTATROYunGouPlayerData> LastBuySuperList = new List<WELTATROYunGouPlayerData>();
 	/// <summary>
 	/// Fields 14 to 16 are declared after the lists, but tag numbers, not declaration order, set

@@ -52,7 +52,7 @@ namespace Garrevex
 				/// The list starts empty, so readers can enumerate it without a null check even
 				/// when the server sends no items.
 				/// </summary>
-				[ProtoMember(1, TypeName = "Garrevex.MarryShopItemData")]
+				[ProtoMember(1)]
 		public List<MarryShopItemData> MarryShopData = new List<MarryShopItemData>();
 
 	}
@@ -442,7 +442,7 @@ namespace Garrevex
 				/// Holds one entry per reward; it is never null, so an empty list means no state
 				/// was sent.
 				/// </summary>
-				[ProtoMember(1, TypeName = "Garrevex.int")]
+				[ProtoMember(1)]
 		public List<int> MarryRewardState = new List<int>();
 
 	}
@@ -820,7 +820,7 @@ namespace Garrevex
 		private bool ShopEndTimeHasVal=false;
 		public long _ShopEndTime = 0;
 
-				[ProtoMember(1, TypeName = "Garrevex.AncientShopItemData")]
+				[ProtoMember(1)]
 		public List<AncientShopItemData> AncientSealShopData = new List<AncientShopItemData>();
 
 	}
@@ -1193,7 +1193,7 @@ namespace Garrevex
 	public class CG_TeamJoinRobot
 	{
 
-				[ProtoMember(1, TypeName = "Garrevex.TeamMemberInfo")]
+				[ProtoMember(1)]
 		public List<TeamMemberInfo> TeamMemDataList = new List<TeamMemberInfo>();
 
 	}

@@ -126,7 +126,7 @@ public  class CG_DecomposeStarSoulItem
 /// The list is created at construction, so it is never null and incoming entries are appended to
 /// it.
 /// </summary>
-[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+[global::ProtoBuf.ProtoMember(1)]
  public  List<long> List = new List<long>();
 public CG_DecomposeStarSoulItem(){
 }

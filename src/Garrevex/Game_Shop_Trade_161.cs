@@ -220,7 +220,7 @@ private bool HandRefreshMoneyTypeHasVal;
 /// <summary>
 /// The list is never null, and an empty list means the shop has no goods.
 /// </summary>
-[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.ShopGoodsInfo")]
+[global::ProtoBuf.ProtoMember(1)]
  public  List<ShopGoodsInfo> GoodsList = new List<ShopGoodsInfo>();
 [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
 public int RefreshTimeType
@@ -508,9 +508,9 @@ get{ var _dummy = Type; return TypeHasVal;}
 /// <summary>
 /// Both lists must have the same length and order, because nothing here pairs them up.
 /// </summary>
-[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+[global::ProtoBuf.ProtoMember(2)]
  public  List<long> ItemGuids = new List<long>();
-[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+[global::ProtoBuf.ProtoMember(3)]
  public  List<int> ItemNums = new List<int>();
 public CG_ShopSell_Ask(){
 }

@@ -163,7 +163,7 @@ namespace Garrevex
 			/// class. Numbers, not declaration order, identify fields on the wire, so declarations
 			/// can be moved but numbers must never change or be reused.
 			/// </summary>
-			[global::ProtoBuf.ProtoMember(17, TypeName="Garrevex.int")]
+			[global::ProtoBuf.ProtoMember(17)]
 			public System.Collections.Generic.List<int> bindchildren = new System.Collections.Generic.List<int>();
 			private bool facedirHasVal;
 			public float _facedir;
@@ -456,7 +456,7 @@ namespace Garrevex
 			/// Number 29 is declared ahead of fields 27 and 28 and 39 ahead of 37; like 17, these
 			/// positions have no effect on encoding.
 			/// </summary>
-			[global::ProtoBuf.ProtoMember(29, TypeName="Garrevex.int")]
+			[global::ProtoBuf.ProtoMember(29)]
 			public System.Collections.Generic.List<int> ImpactId = new System.Collections.Generic.List<int>();
 			private bool SkillExIdHasVal;
 			public int _SkillExId;
@@ -615,7 +615,7 @@ namespace Garrevex
 			{
 				get { return WorldBossAwardObjIdHasVal; }
 			}
-			[global::ProtoBuf.ProtoMember(39, TypeName="Garrevex.WorldBossDamageUnit")]
+			[global::ProtoBuf.ProtoMember(39)]
 			public System.Collections.Generic.List<Garrevex.WorldBossDamageUnit> DamageList = new System.Collections.Generic.List<Garrevex.WorldBossDamageUnit>();
 			private bool ParentRolebaseIdHasVal;
 			public int _ParentRolebaseId;
@@ -870,9 +870,9 @@ namespace Garrevex
 			/// The list lengths are checked against neither poscount nor each other in this class;
 			/// a mismatch travels as is.
 			/// </summary>
-			[global::ProtoBuf.ProtoMember(2, TypeName="Garrevex.float")]
+			[global::ProtoBuf.ProtoMember(2)]
 			public System.Collections.Generic.List<float> posx = new System.Collections.Generic.List<float>();
-			[global::ProtoBuf.ProtoMember(3, TypeName="Garrevex.float")]
+			[global::ProtoBuf.ProtoMember(3)]
 			public System.Collections.Generic.List<float> posz = new System.Collections.Generic.List<float>();
 			private bool SceneIdHasVal;
 			public int _SceneId;

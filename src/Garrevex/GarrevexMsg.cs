@@ -96,9 +96,9 @@ namespace Garrevex
         /// on a new instance. An empty list puts no entries on the wire, so "empty" and "never
         /// filled" look the same to the receiver.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROCoolDownUnit")]
+        [global::ProtoBuf.ProtoMember(2)]
         public global::System.Collections.Generic.List<WELTATROCoolDownUnit> m_CdData = new global::System.Collections.Generic.List<WELTATROCoolDownUnit>();
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROSkill")]
+        [global::ProtoBuf.ProtoMember(3)]
         public global::System.Collections.Generic.List<WELTATROSkill> m_SkillList = new global::System.Collections.Generic.List<WELTATROSkill>();
     }
     [global::MessageAttribute((ushort)1818)]
@@ -185,13 +185,13 @@ namespace Garrevex
         /// <summary>
         /// Tag 1 is taken by this list, so no scalar member of WELTATROCard can reuse it.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public global::System.Collections.Generic.List<int> m_Cards = new global::System.Collections.Generic.List<int>();
         /// <summary>
         /// Tag 9 follows m_CardLevels at 8. Nothing in this class ties the length of m_CardLevelIds
         /// to m_Cards or to any blob, so keep any such pairing at the call sites.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(9, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(9)]
         public global::System.Collections.Generic.List<int> m_CardLevelIds = new global::System.Collections.Generic.List<int>();
     }
     /// <summary>
@@ -319,27 +319,27 @@ namespace Garrevex
     [global::MessageAttribute((ushort)1820)]
     [global::ProtoBuf.ProtoContract()]
     public class WELTATROComItemBag {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [global::ProtoBuf.ProtoMember(1)]
         public global::System.Collections.Generic.List<WELTATROComItem> m_lstComItemInBag = new global::System.Collections.Generic.List<WELTATROComItem>();
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROComItem")]
+        [global::ProtoBuf.ProtoMember(2)]
         public global::System.Collections.Generic.List<WELTATROComItem> m_lstComItemInTmpBag = new global::System.Collections.Generic.List<WELTATROComItem>();
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMember(3)]
         public global::System.Collections.Generic.List<WELTATROEquipItem> m_lstEquipItemInBag = new global::System.Collections.Generic.List<WELTATROEquipItem>();
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMember(4)]
         public global::System.Collections.Generic.List<WELTATROEquipItem> m_lstEquipItemEquiped = new global::System.Collections.Generic.List<WELTATROEquipItem>();
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMember(5)]
         public global::System.Collections.Generic.List<WELTATROEquipItem> m_lstEquipItemInTmpBag = new global::System.Collections.Generic.List<WELTATROEquipItem>();
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROComItem")]
+        [global::ProtoBuf.ProtoMember(6)]
         public global::System.Collections.Generic.List<WELTATROComItem> m_lstWarehouseComItem = new global::System.Collections.Generic.List<WELTATROComItem>();
-        [global::ProtoBuf.ProtoMember(7, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMember(7)]
         public global::System.Collections.Generic.List<WELTATROEquipItem> m_lstWarehouseEquipItem = new global::System.Collections.Generic.List<WELTATROEquipItem>();
         /// <summary>
         /// These two lists share the element type WELTATROEquipFavUnit, so only their tags, 8 and 9,
         /// tell them apart on the wire.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(8, TypeName = "Garrevex.WELTATROEquipFavUnit")]
+        [global::ProtoBuf.ProtoMember(8)]
         public global::System.Collections.Generic.List<WELTATROEquipFavUnit> m_lstEquipItemWithIndex = new global::System.Collections.Generic.List<WELTATROEquipFavUnit>();
-        [global::ProtoBuf.ProtoMember(9, TypeName = "Garrevex.WELTATROEquipFavUnit")]
+        [global::ProtoBuf.ProtoMember(9)]
         public global::System.Collections.Generic.List<WELTATROEquipFavUnit> m_lstEquipItemFaved = new global::System.Collections.Generic.List<WELTATROEquipFavUnit>();
         
     }
@@ -356,7 +356,7 @@ namespace Garrevex
         public bool IndexSpecified {
             get { return IndexHasVal; }
         }
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMember(2)]
         public global::System.Collections.Generic.List<WELTATROEquipItem> EquipList = new global::System.Collections.Generic.List<WELTATROEquipItem>();
         
     }
@@ -672,7 +672,7 @@ namespace Garrevex
         /// This list starts empty and has no Specified flag, so an empty list and an absent one
         /// look the same to the receiver.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROMissionUnit")]
+        [global::ProtoBuf.ProtoMember(5)]
         public global::System.Collections.Generic.List<WELTATROMissionUnit> MissionUnits = new global::System.Collections.Generic.List<WELTATROMissionUnit>();
         
     }
@@ -713,7 +713,7 @@ namespace Garrevex
         /// The number and order of entries in Param are not fixed by this class. Readers must
         /// handle an empty list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public global::System.Collections.Generic.List<int> Param = new global::System.Collections.Generic.List<int>();
         
     }

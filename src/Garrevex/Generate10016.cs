@@ -16,17 +16,17 @@ namespace Garrevex
         /// <summary>
         /// 背包中的特质
         /// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROTeZhiItem")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<WELTATROTeZhiItem> TeZhiBagList = new List<WELTATROTeZhiItem>();
         /// <summary>
         /// 装备栏中的特质
         /// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROTeZhiItem")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<WELTATROTeZhiItem> TeZhiEquipList = new List<WELTATROTeZhiItem>();
         /// <summary>
         /// 强化信息
         /// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROTeZhiStrengthenData")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<WELTATROTeZhiStrengthenData> StrengthenData = new List<WELTATROTeZhiStrengthenData>();
         /// <summary>
         /// TeZhiPoint is the only member with a presence flag. The lists start empty instead of

@@ -243,9 +243,9 @@ namespace Garrevex
 		/// ItemID and ItemNum are separate repeated fields rather than a list of pairs, so entries
 		/// at the same index belong together and both lists must be kept the same length.
 		/// </summary>
-		[ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(4)]
 		public global::System.Collections.Generic.List<int> ItemID = new global::System.Collections.Generic.List<int>();
-		[ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(5)]
 		public global::System.Collections.Generic.List<int> ItemNum = new global::System.Collections.Generic.List<int>();
 		/// <summary>
 		/// Field numbers are not in declaration order here: tags 2 and 3 are declared after 4 and
@@ -310,7 +310,7 @@ namespace Garrevex
 		/// Each element is an WELTATROBenYuanItemUnit and is serialized as a nested message under tag 9;
 		/// an empty list writes nothing.
 		/// </summary>
-		[ProtoBuf.ProtoMemberAttribute(9, TypeName = "Garrevex.WELTATROBenYuanItemUnit")]
+		[ProtoBuf.ProtoMemberAttribute(9)]
 		public global::System.Collections.Generic.List<WELTATROBenYuanItemUnit> BenYuanList = new global::System.Collections.Generic.List<WELTATROBenYuanItemUnit>();
 	}
 }
@@ -624,7 +624,7 @@ namespace Garrevex
 		/// <summary>
 		/// ItemList holds long item identifiers; an empty list is sent as no entries at all.
 		/// </summary>
-		[ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+		[ProtoBuf.ProtoMemberAttribute(1)]
 		public global::System.Collections.Generic.List<long> ItemList = new global::System.Collections.Generic.List<long>();
 		/// <summary>
 		/// AutoCleanCount is optional and may be sent alone or together with ItemList; when it is

@@ -1561,7 +1561,7 @@ namespace Garrevex
         /// reusing an instance for a second read accumulates entries. An empty list writes nothing
         /// for tag 3.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROGuildProposer", IsRequired = false)]
+        [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = false)]
         public System.Collections.Generic.List<WELTATROGuildProposer> Proposers = new System.Collections.Generic.List<WELTATROGuildProposer>();
     }
 }

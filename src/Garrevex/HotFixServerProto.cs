@@ -118,9 +118,9 @@ namespace Garrevex
 		/// Repeated fields start as empty lists rather than null, so a message with no entries on
 		/// the wire still yields a usable, empty list.
 		/// </summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROJuHunDataUnit")]
+		[ProtoBuf.ProtoMember(1)]
 		public List<global::Garrevex.WELTATROJuHunDataUnit> EquipList = new List<global::Garrevex.WELTATROJuHunDataUnit>();
-		[ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROJuHunDataUnit")]
+		[ProtoBuf.ProtoMember(3)]
 		public List<global::Garrevex.WELTATROJuHunDataUnit> JuHunBagList = new List<global::Garrevex.WELTATROJuHunDataUnit>();
 	}
 
@@ -193,13 +193,13 @@ namespace Garrevex
 		/// two lists are independent on the wire, and nothing here ties the integers in the second
 		/// list to the entries in the first.
 		/// </summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROArtifactUnit")]
+		[ProtoBuf.ProtoMember(1)]
 		public List<global::Garrevex.WELTATROArtifactUnit> ArtifactList = new List<global::Garrevex.WELTATROArtifactUnit>();
 		/// <summary>
 		/// The type name given here is only a label in the contract metadata. The element type
 		/// actually used for encoding comes from List&lt;int&gt;.
 		/// </summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(2)]
 		public List<int> SelectList = new List<int>();
 	}
 
@@ -302,7 +302,7 @@ namespace Garrevex
 	[Message(1956)]
 	public class WELTATROSuitData
 	{
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROSuitStone")]
+		[ProtoBuf.ProtoMember(1)]
 		public List<global::Garrevex.WELTATROSuitStone> SuitStoneList = new List<global::Garrevex.WELTATROSuitStone>();
 	}
 
@@ -558,9 +558,9 @@ namespace Garrevex
 		/// The avatar list and the message list are separate repeated fields. Nothing in this type
 		/// ties an avatar entry to a message entry by position.
 		/// </summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROKingAvatarData")]
+		[ProtoBuf.ProtoMember(1)]
 		public List<global::Garrevex.WELTATROKingAvatarData> KingAvatars = new List<global::Garrevex.WELTATROKingAvatarData>();
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROKingMsgData")]
+		[ProtoBuf.ProtoMember(2)]
 		public List<global::Garrevex.WELTATROKingMsgData> Msgs = new List<global::Garrevex.WELTATROKingMsgData>();
 	}
 
@@ -870,7 +870,7 @@ namespace Garrevex
 		}
 		public string _Msgs;
 
-		[ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROKingMsgUnit")]
+		[ProtoBuf.ProtoMember(3)]
 		public List<global::Garrevex.WELTATROKingMsgUnit> KingMsgs = new List<global::Garrevex.WELTATROKingMsgUnit>();
 	}
 
@@ -1049,7 +1049,7 @@ namespace Garrevex
 		/// The type name "Garrevex.long" is only a label. Elements are encoded as 64-bit integers
 		/// because the list is declared as List&lt;long&gt;.
 		/// </summary>
-		[ProtoBuf.ProtoMember(3, TypeName = "Garrevex.long")]
+		[ProtoBuf.ProtoMember(3)]
 		public List<long> MoBaiGuidList = new List<long>();
 	}
 
@@ -1095,7 +1095,7 @@ namespace Garrevex
 		}
 		public int _UnUsePoint;
 
-		[ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROTianFuUnit")]
+		[ProtoBuf.ProtoMember(3)]
 		public List<global::Garrevex.WELTATROTianFuUnit> TianFuUnitList = new List<global::Garrevex.WELTATROTianFuUnit>();
 	}
 
@@ -1163,7 +1163,7 @@ namespace Garrevex
 		}
 		public int _MyRank;
 
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATRORankUnit")]
+		[ProtoBuf.ProtoMember(1)]
 		public List<global::Garrevex.WELTATRORankUnit> RankList = new List<global::Garrevex.WELTATRORankUnit>();
 	}
 
@@ -1192,7 +1192,7 @@ namespace Garrevex
 		/// An empty list on the wire and a message that omits this field both decode to an empty,
 		/// non-null list.
 		/// </summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(2)]
 		public List<int> ActiveSkill = new List<int>();
 	}
 }

@@ -162,7 +162,7 @@ namespace Garrevex
         /// entries, so the receiver cannot tell an empty list from one that was absent. Repeated
         /// members have no Specified switch.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<WELTATROYunGouPlayerData> YunGouPlayerData = new List<WELTATROYunGouPlayerData>();
 
         private bool CheckTimeHasVal;
@@ -193,7 +193,7 @@ namespace Garrevex
         /// This list uses the same element type and pattern as YunGouPlayerData at tag 2. Only the
         /// tag number distinguishes the two lists on the wire.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public List<WELTATROYunGouPlayerData> LastYunGouPlayerData = new List<WELTATROYunGouPlayerData>();
 
         private bool IsSuccessHasVal;
@@ -226,10 +226,10 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(5)]
         public List<WELTATROYunGouPlayerData> BigGiftWinner = new List<WELTATROYunGouPlayerData>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(7)]
         public List<WELTATROYunGouPlayerData> LastBigGiftWinner = new List<WELTATROYunGouPlayerData>();
 
         private bool LastTotalCountHasVal;
@@ -332,10 +332,10 @@ namespace Garrevex
         /// Repeated int members are written as one entry per element in list order. Duplicates are
         /// kept as they are.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(12, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(12)]
         public List<int> TotalColorEggList = new List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(13, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(13)]
         public List<int> WinColorEggList = new List<int>();
 
         /// <summary>
@@ -343,10 +343,10 @@ namespace Garrevex
         /// matched by tag 14 on the wire, so renaming it does not affect serialization but does
         /// break callers in code.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(14, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(14)]
         public List<WELTATROYunGouPlayerData> CcurBuySuperList = new List<WELTATROYunGouPlayerData>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(15, TypeName = "Garrevex.WELTATROYunGouPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(15)]
         public List<WELTATROYunGouPlayerData> LastBuySuperList = new List<WELTATROYunGouPlayerData>();
 
         /// <summary>
@@ -434,13 +434,13 @@ namespace Garrevex
         /// this class. Any pairing by index, such as CurItemId[i] with CurItemCount[i], is a
         /// convention that callers must keep; nothing here checks that the lengths match.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public List<int> BuyIndex = new List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public List<int> CurItemId = new List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(5)]
         public List<int> CurItemCount = new List<int>();
 
         private bool IsGetHasVal;
@@ -591,7 +591,7 @@ namespace Garrevex
         /// The lucky-egg indexes are per player. Their relation to TotalColorEggList and
         /// WinColorEggList in WELTATROYunGouData is not enforced here.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(12, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(12)]
         public List<int> ColorEggIndex = new List<int>();
     }
 
@@ -599,7 +599,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class WELTATROLevelRewardData
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROLvRewardPlayerData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<WELTATROLvRewardPlayerData> LvRewardPlayerData = new List<WELTATROLvRewardPlayerData>();
     }
 
@@ -790,7 +790,7 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROBossKillInfo")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public List<WELTATROBossKillInfo> KillInfo = new List<WELTATROBossKillInfo>();
 
         private bool AttentionInfoHasVal;
@@ -900,7 +900,7 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROBossKillUser")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public List<WELTATROBossKillUser> KillUsers = new List<WELTATROBossKillUser>();
     }
 
@@ -932,7 +932,7 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROBossAttentionUser")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<WELTATROBossAttentionUser> AttentionUser = new List<WELTATROBossAttentionUser>();
     }
 
@@ -1184,7 +1184,7 @@ namespace Garrevex
         /// An empty ItemId list sends nothing, so on the receiving side it reads back as empty
         /// rather than null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<int> ItemId = new List<int>();
 
         private bool OptTimeHasVal;
@@ -1211,7 +1211,7 @@ namespace Garrevex
             }
         }
 
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROEquipItem")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public List<WELTATROEquipItem> EquipItem = new List<WELTATROEquipItem>();
     }
 
@@ -1282,10 +1282,10 @@ namespace Garrevex
         /// The equipped list and the bag list are separate. Nothing here prevents the same rune
         /// Guid from appearing in both lists or more than once in one list.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATRORuneDataUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public List<WELTATRORuneDataUnit> EquipedRuneList = new List<WELTATRORuneDataUnit>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORuneDataUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public List<WELTATRORuneDataUnit> RuneBagList = new List<WELTATRORuneDataUnit>();
 
         private bool RuneExpHasVal;

@@ -57,7 +57,7 @@ namespace Garrevex
 		/// A repeated list of plain ints. It is never null after construction, and an empty list
 		/// sends no field 5.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(5)]
 		public global::System.Collections.Generic.List<int> Attrs = new global::System.Collections.Generic.List<int>();
 		
 	}
@@ -95,7 +95,7 @@ namespace Garrevex
 		}
 		public bool ExpSpecified{get{return this.Exp != null && ExpHasVal;}}
 		
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROBloodMixUnit")]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public global::System.Collections.Generic.List<WELTATROBloodMixUnit> BloodMixList = new global::System.Collections.Generic.List<WELTATROBloodMixUnit>();
 		
 	}

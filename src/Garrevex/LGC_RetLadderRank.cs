@@ -95,20 +95,20 @@ namespace Garrevex
 		/// <summary>
 		/// Lists start out empty, never null, so readers can iterate them without a null check.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.LadderPlayerUnit")]
+		[ProtoMember(2)]
 		public List<LadderPlayerUnit> Rank = new List<LadderPlayerUnit>();
 
 		/// <summary>
 		/// Tag 5 holds rows of another type, named in TypeName; that name must match the type's
 		/// full name.
 		/// </summary>
-		[ProtoMember(5, TypeName = "Garrevex.ZhongShenDianPlayerData")]
+		[ProtoMember(5)]
 		public List<ZhongShenDianPlayerData> ZhongShenDianData = new List<ZhongShenDianPlayerData>();
 
 		/// <summary>
 		/// Tag 6 reuses the row type from tag 2 as a separate ranking list.
 		/// </summary>
-		[ProtoMember(6, TypeName = "Garrevex.LadderPlayerUnit")]
+		[ProtoMember(6)]
 		public List<LadderPlayerUnit> XinRuiRank = new List<LadderPlayerUnit>();
 	}
 }

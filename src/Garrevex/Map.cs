@@ -444,14 +444,14 @@ namespace Garrevex
         /// deserialization, protobuf-net adds received items to the existing list. Reusing an
         /// instance would therefore append to old entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(9, TypeName = "Garrevex.TeamMemberInfo")]
+        [global::ProtoBuf.ProtoMember(9)]
         public global::System.Collections.Generic.List<TeamMemberInfo> TeamMemberList = new global::System.Collections.Generic.List<TeamMemberInfo>();
 
         /// <summary>
         /// The applicant list follows the same rules as the member list: it starts non-null and is
         /// empty when nothing is sent.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(10, TypeName = "Garrevex.TeamMemberInfo")]
+        [global::ProtoBuf.ProtoMember(10)]
         public global::System.Collections.Generic.List<TeamMemberInfo> ApplicantList = new global::System.Collections.Generic.List<TeamMemberInfo>();
 
         public int _TeamShipId;

@@ -97,7 +97,7 @@ namespace Garrevex
 		/// An empty list writes nothing, and a message without this field decodes back to an empty
 		/// list.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<int> LevelLimit = new List<int>();
 	}
 
@@ -136,7 +136,7 @@ namespace Garrevex
 		/// <summary>
 		/// The list is initialized non-null. When nothing is received it stays empty, never null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<int> ItemList = new List<int>();
 		private bool AddTreasureMoneyHasVal;
 		public int _AddTreasureMoney;
@@ -205,9 +205,9 @@ namespace Garrevex
 		/// Tag 1 is declared after tag 2 on purpose. The tag number, not the position in the class,
 		/// identifies the field.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<int> ItemId = new List<int>();
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROEquipItem")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<WELTATROEquipItem> EquipItem = new List<WELTATROEquipItem>();
 		private bool AddTreasureMoneyHasVal;
 		public int _AddTreasureMoney;
@@ -237,7 +237,7 @@ namespace Garrevex
 		/// No check here keeps ItemCount and ItemId the same length; code pairing them by position
 		/// must agree on that itself.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public List<int> ItemCount = new List<int>();
 		private bool TreasureValueHasVal;
 		public int _TreasureValue;
@@ -277,9 +277,9 @@ namespace Garrevex
 		/// No check here keeps AwardItemId, AwardItemCount and AwardItemGuid the same length. Any
 		/// pairing of them by index is left to whoever fills and reads them.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<int> AwardItemId = new List<int>();
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public List<int> AwardItemCount = new List<int>();
 		private bool MoneyNumHasVal;
 		/// <summary>
@@ -309,7 +309,7 @@ namespace Garrevex
 		{
 			get { int tmp = Type; return TypeHasVal;}
 		}
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.long")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public List<long> AwardItemGuid = new List<long>();
 	}
 
@@ -758,9 +758,9 @@ namespace Garrevex
 		/// Each entry is a full DropItemNotice, which is also usable as a standalone message with
 		/// id 804.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.DropItemNotice")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<DropItemNotice> TopList = new List<DropItemNotice>();
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.DropItemNotice")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<DropItemNotice> CommonList = new List<DropItemNotice>();
 	}
 
@@ -834,9 +834,9 @@ namespace Garrevex
 		/// <summary>
 		/// These lists have the same shape as GC_DropNotice_Ret. Only the message id differs.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.DropItemNotice")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<DropItemNotice> TopList = new List<DropItemNotice>();
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.DropItemNotice")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<DropItemNotice> CommonList = new List<DropItemNotice>();
 	}
 
@@ -933,7 +933,7 @@ namespace Garrevex
 		/// <summary>
 		/// The list is initialized empty and never null. An empty list writes no entries.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public List<int> CommonTags = new List<int>();
 		private bool TypeHasVal;
 		public int _Type;
@@ -998,7 +998,7 @@ namespace Garrevex
 		{
 			get { int tmp = EndTime; return EndTimeHasVal;}
 		}
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public List<int> CommonTags = new List<int>();
 	}
 

@@ -526,7 +526,7 @@ namespace Garrevex
         /// The only member uses tag 2, not 1. The tag must match the peer's definition, so leave it
         /// as it is.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROMarryInfo")]
+        [ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROMarryInfo> vInfo = new System.Collections.Generic.List<WELTATROMarryInfo>();
 	}
     [MessageAttribute(1043)]
@@ -698,7 +698,7 @@ namespace Garrevex
 				return HunLiIdHasVal;
 			}
 		}
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROMarryPlayerInfo")]
+        [ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROMarryPlayerInfo> ApplyList = new System.Collections.Generic.List<WELTATROMarryPlayerInfo>();
 		[ProtoMember(3, IsRequired = true)]
 		public int MaxNum
@@ -721,7 +721,7 @@ namespace Garrevex
 				return MaxNumHasVal;
 			}
 		}
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROMarryPlayerInfo")]
+		[ProtoMember(4)]
 		public System.Collections.Generic.List<WELTATROMarryPlayerInfo> BinKeList = new System.Collections.Generic.List<WELTATROMarryPlayerInfo>();
 	}
     [MessageAttribute(1047)]

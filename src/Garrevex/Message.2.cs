@@ -112,7 +112,7 @@ namespace Garrevex
 		/// The list is created with the message, so readers never see null. An empty list puts no
 		/// elements on the wire, since repeated fields have no presence of their own.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.long")]
+		[ProtoMember(2)]
 		public List<long> GuildId = new List<long>();
 	}
 
@@ -183,7 +183,7 @@ namespace Garrevex
 		/// This is repeated, so more than one id can arrive. Check Result before reading it,
 		/// because a failed reply may leave it empty.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.long")]
+		[ProtoMember(2)]
 		public List<long> GuildId = new List<long>();
 		/// <summary>
 		/// This is optional alongside the id list. Treat null, or GuildNameSpecified being false,
@@ -432,7 +432,7 @@ namespace Garrevex
 		/// Each guild arrives as a whole WELTATROGuildData element. The order is the order the elements
 		/// arrive in on the wire.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROGuildData")]
+		[ProtoMember(2)]
 		public List<WELTATROGuildData> GuildData = new List<WELTATROGuildData>();
 	}
 
@@ -641,7 +641,7 @@ namespace Garrevex
 				return ResultHasVal;
 			}
 		}
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROGuildAnnouncement")]
+		[ProtoMember(2)]
 		public List<WELTATROGuildAnnouncement> Announcement = new List<WELTATROGuildAnnouncement>();
 	}
 
@@ -705,7 +705,7 @@ namespace Garrevex
 				return ResultHasVal;
 			}
 		}
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROGuildProposer")]
+		[ProtoMember(2)]
 		public List<WELTATROGuildProposer> Proposers = new List<WELTATROGuildProposer>();
 	}
 
@@ -1685,7 +1685,7 @@ namespace Garrevex
 		/// The mail list is tag 1 and the optional Type is tag 2. That is the reverse of the usual
 		/// Result-first layout, so check tags rather than position.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROMailData")]
+		[ProtoMember(1)]
 		public List<WELTATROMailData> Mails = new List<WELTATROMailData>();
 		private bool TypeHasVal;
 		public int _Type;

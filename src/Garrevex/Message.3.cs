@@ -280,7 +280,7 @@ namespace Garrevex
 
 
 		///<summary>字段 RankList(3) 说明:角色数据,key:名次value：数据信息，3个榜单共有个数据，第一个是玩家自己的数据，数据为空代表没有上榜显示玩家自己的排名（第一个数据）</summary>
-		[ProtoMember(3, TypeName = "Garrevex.WELTATRORankUnit")]
+		[ProtoMember(3)]
 		public List<WELTATRORankUnit> RankList = new List<WELTATRORankUnit>();
 	}
 		///<summary>消息 CG_ActiveSceneBuff(501) 说明:被动触发烛龙圣教-保命buff</summary>
@@ -1157,7 +1157,7 @@ namespace Garrevex
 
 
 		///<summary>字段 TeamMemDataList(2) 说明:队伍成员列表，4人</summary>
-		[ProtoMember(2, TypeName = "Garrevex.TeamMemberInfo")]
+		[ProtoMember(2)]
 		public List<TeamMemberInfo> TeamMemDataList = new List<TeamMemberInfo>();
 	}
 		///<summary>消息 GC_ActiveRewardJudge(515) 说明:激活奇遇判断</summary>

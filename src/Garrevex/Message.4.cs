@@ -346,14 +346,14 @@ namespace Garrevex
         /// When the field is missing from the data, deserialization leaves the list empty and does
         /// not null it.
         /// </summary>
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<int> PlayerObjId = new System.Collections.Generic.List<int>();
         /// <summary>
         /// PlayerObjId and PlayerIdentity are independent repeated fields. Nothing in this class
         /// requires the two lists to have equal length, so pairing items by index depends on the
         /// sender keeping them aligned.
         /// </summary>
-        [ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(2)]
         public System.Collections.Generic.List<int> PlayerIdentity = new System.Collections.Generic.List<int>();
         private bool ChickenMaxHpHasVal;
         public long _ChickenMaxHp;
@@ -428,21 +428,21 @@ namespace Garrevex
         /// The serializer keeps each list's order, but it never checks that the lengths match. A
         /// reader indexing across lists must bound the index by the shortest list.
         /// </summary>
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<long> PlayerGuid = new System.Collections.Generic.List<long>();
-        [ProtoBuf.ProtoMember(2, TypeName = "Garrevex.string")]
+        [ProtoBuf.ProtoMember(2)]
         public System.Collections.Generic.List<string> PlayerName = new System.Collections.Generic.List<string>();
-        [ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(3)]
         public System.Collections.Generic.List<int> PlayerKillNum = new System.Collections.Generic.List<int>();
-        [ProtoBuf.ProtoMember(4, TypeName = "Garrevex.bool")]
+        [ProtoBuf.ProtoMember(4)]
         public System.Collections.Generic.List<bool> PlayerIsDie = new System.Collections.Generic.List<bool>();
-        [ProtoBuf.ProtoMember(5, TypeName = "Garrevex.long")]
+        [ProtoBuf.ProtoMember(5)]
         public System.Collections.Generic.List<long> PlayerLiveTime = new System.Collections.Generic.List<long>();
-        [ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(6)]
         public System.Collections.Generic.List<int> PlayerIntegral = new System.Collections.Generic.List<int>();
-        [ProtoBuf.ProtoMember(7, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(7)]
         public System.Collections.Generic.List<int> PlayerIdentity = new System.Collections.Generic.List<int>();
-        [ProtoBuf.ProtoMember(8, TypeName = "Garrevex.long")]
+        [ProtoBuf.ProtoMember(8)]
         public System.Collections.Generic.List<long> Playerhurt = new System.Collections.Generic.List<long>();
         /// <summary>
         /// ChickenMatchStatus is the only scalar in this message. It is required, yet it is omitted
@@ -686,7 +686,7 @@ namespace Garrevex
     [ProtoBuf.ProtoContract()]
     public class GC_ChickenLittleWatchWar
     {
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<long> PlayerGuid = new System.Collections.Generic.List<long>();
     }
     [global::MessageAttribute((ushort)1385)]
@@ -870,7 +870,7 @@ namespace Garrevex
         /// <summary>
         /// Each element is a full nested message. An empty list is sent as no field at all.
         /// </summary>
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROTianCiHongFuData")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<WELTATROTianCiHongFuData> TianCiHongFuDataList = new System.Collections.Generic.List<WELTATROTianCiHongFuData>();
     }
     [global::MessageAttribute((ushort)1392)]
@@ -1117,9 +1117,9 @@ namespace Garrevex
         /// ItemId and ItemCount are parallel repeated fields with no enforced equal length. Pair
         /// them only up to the shorter count.
         /// </summary>
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<int> ItemId = new System.Collections.Generic.List<int>();
-        [ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoBuf.ProtoMember(2)]
         public System.Collections.Generic.List<int> ItemCount = new System.Collections.Generic.List<int>();
         private bool RetTypeHasVal;
         public int _RetType;
@@ -1150,9 +1150,9 @@ namespace Garrevex
         /// Equipment results and bottle data are separate lists, and either may be empty in a valid
         /// reply.
         /// </summary>
-        [ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoBuf.ProtoMember(4)]
         public System.Collections.Generic.List<WELTATROEquipItem> EquipItem = new System.Collections.Generic.List<WELTATROEquipItem>();
-        [ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROStarWishBottleData")]
+        [ProtoBuf.ProtoMember(5)]
         public System.Collections.Generic.List<WELTATROStarWishBottleData> StarWishBottleData = new System.Collections.Generic.List<WELTATROStarWishBottleData>();
     }
     /// <summary>
@@ -1171,7 +1171,7 @@ namespace Garrevex
         /// The element type is StarWishNotice with no WELTATRO prefix. The TypeName string must match
         /// that type for the schema name to line up.
         /// </summary>
-        [ProtoBuf.ProtoMember(1, TypeName = "Garrevex.StarWishNotice")]
+        [ProtoBuf.ProtoMember(1)]
         public System.Collections.Generic.List<StarWishNotice> GlobalList = new System.Collections.Generic.List<StarWishNotice>();
     }
     [global::MessageAttribute((ushort)1400)]

@@ -223,7 +223,7 @@ namespace Garrevex
 		/// instance can enumerate it without a null check. Items read from the wire are added to
 		/// this list.
 		/// </summary>
-		[ProtoMember(7, TypeName = "Garrevex.WELTATROStarCraftMissionData")]
+		[ProtoMember(7)]
 		public List<WELTATROStarCraftMissionData> MissionList = new List<WELTATROStarCraftMissionData>();
 	}
 
@@ -286,7 +286,7 @@ namespace Garrevex
 		/// <summary>
 		/// This list is initialised empty, like the other repeated members.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public List<int> RewardStageIDs = new List<int>();
 
 		private bool StarCraftMissionIdHasVal;
@@ -305,10 +305,10 @@ namespace Garrevex
 	[ProtoContract]
 	public class WELTATROStarCraftUserReward
 	{
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROStarCraftStarStatus")]
+		[ProtoMember(1)]
 		public List<WELTATROStarCraftStarStatus> StarStatus = new List<WELTATROStarCraftStarStatus>();
 
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public List<int> TicketBonusReward = new List<int>();
 
 		/// <summary>
@@ -681,7 +681,7 @@ namespace Garrevex
 		/// <summary>
 		/// This list is initialised empty, so an instance with no entries still enumerates safely.
 		/// </summary>
-		[ProtoMember(6, TypeName = "Garrevex.int")]
+		[ProtoMember(6)]
 		public List<int> SuccessIDList = new List<int>();
 
 		private bool ServerIDHasVal;
@@ -862,7 +862,7 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoMember(6, TypeName = "Garrevex.int")]
+		[ProtoMember(6)]
 		public List<int> SuccessIDList = new List<int>();
 
 		[ProtoMember(7, IsRequired = false)]
@@ -1060,16 +1060,16 @@ namespace Garrevex
 		/// <summary>
 		/// Each list below is initialised empty and is filled only by items read from the wire.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROStarCraftUserRankUnit")]
+		[ProtoMember(1)]
 		public List<WELTATROStarCraftUserRankUnit> UserRankData = new List<WELTATROStarCraftUserRankUnit>();
 
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROStarCraftServerRankUnit")]
+		[ProtoMember(2)]
 		public List<WELTATROStarCraftServerRankUnit> JingSuRankData = new List<WELTATROStarCraftServerRankUnit>();
 
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROStarCraftServerRankUnit")]
+		[ProtoMember(3)]
 		public List<WELTATROStarCraftServerRankUnit> AllMapRankData = new List<WELTATROStarCraftServerRankUnit>();
 
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROStarCraftStarUnit")]
+		[ProtoMember(4)]
 		public List<WELTATROStarCraftStarUnit> StarUnit = new List<WELTATROStarCraftStarUnit>();
 
 		private bool SeasonStartDateHasVal;
@@ -1393,7 +1393,7 @@ namespace Garrevex
 		/// <summary>
 		/// This is tag 6 of the message, declared after the scalars numbered 7 to 9.
 		/// </summary>
-		[ProtoMember(6, TypeName = "Garrevex.WELTATROStarCraftStarShareData")]
+		[ProtoMember(6)]
 		public List<WELTATROStarCraftStarShareData> ShareData = new List<WELTATROStarCraftStarShareData>();
 
 		private bool StarIDHasVal;
@@ -1673,14 +1673,14 @@ namespace Garrevex
 		/// <summary>
 		/// Tag 6 sits between the scalar tags 5 and 7 on the wire, although it is declared here.
 		/// </summary>
-		[ProtoMember(6, TypeName = "Garrevex.ChatShowEquip")]
+		[ProtoMember(6)]
 		public List<ChatShowEquip> OtherEquipList = new List<ChatShowEquip>();
 
 		/// <summary>
 		/// The list shares its name with its element type, AvatarColorInfo. Inside this class, the
 		/// bare name refers to the member.
 		/// </summary>
-		[ProtoMember(11, TypeName = "Garrevex.AvatarColorInfo")]
+		[ProtoMember(11)]
 		public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
 
 		[ProtoMember(12, IsRequired = false)]

@@ -341,7 +341,7 @@ namespace Garrevex
         /// cannot tell an empty list from one that was never filled. The list starts out empty,
         /// never null.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.UrlData")]
+        [ProtoMember(3)]
         public List<UrlData> UrlData = new List<UrlData>();
         private bool TargetIdHasVal = false;
         [ProtoMember(4, IsRequired = true)]
@@ -399,7 +399,7 @@ namespace Garrevex
         /// This holds the same kind of link entries as CG_ChatSendMsg.UrlData, but under field
         /// number 2 instead of 3.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.UrlData")]
+        [ProtoMember(2)]
         public List<UrlData> UrlData = new List<UrlData>();
     }
     [global::MessageAttribute(197)]
@@ -501,7 +501,7 @@ namespace Garrevex
         /// In this message the link list is named url and uses field number 7. Code that builds it
         /// from a CG_ChatSendMsg has to copy between differently named members.
         /// </summary>
-        [ProtoMember(7, TypeName = "Garrevex.UrlData")]
+        [ProtoMember(7)]
         public List<UrlData> url = new List<UrlData>();
         private bool ResultHasVal = false;
         [ProtoMember(8, IsRequired = true)]
@@ -739,7 +739,7 @@ namespace Garrevex
         /// <summary>
         /// Params has no flag. An empty list is the same as no parameters.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.string")]
+        [ProtoMember(4)]
         public List<string> Params = new List<string>();
         private bool UrlTypeHasVal = false;
         [ProtoMember(1, IsRequired = true)]
@@ -973,7 +973,7 @@ namespace Garrevex
         /// ParamList is field 5 but is declared first. It has no flag, so an empty list sends no
         /// parameters.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.string")]
+        [ProtoMember(5)]
         public List<string> ParamList = new List<string>();
         private bool DicIdHasVal = false;
         [ProtoMember(1, IsRequired = true)]
@@ -1042,7 +1042,7 @@ namespace Garrevex
         /// <summary>
         /// The link list here is named url, as in GC_ChatGetMsg, and uses field number 6.
         /// </summary>
-        [ProtoMember(6, TypeName = "Garrevex.UrlData")]
+        [ProtoMember(6)]
         public List<UrlData> url = new List<UrlData>();
         private bool DicInfoHasVal = false;
         [ProtoMember(7, IsRequired = false)]

@@ -602,11 +602,11 @@ namespace Garrevex
     /// The lists have no HasVal flag. They start empty rather than null, so callers can add items
     /// without a null check, and an empty list contributes nothing to the message.
     /// </summary>
-    [ProtoMember(7, TypeName = "Garrevex.long")]
+    [ProtoMember(7)]
     public List<long> XiLianAttrList = new List<long>();
-    [ProtoMember(8, TypeName = "Garrevex.WELTATROSuitData")]
+    [ProtoMember(8)]
     public List<WELTATROSuitData> EquipSuitDataList = new List<WELTATROSuitData>();
-    [ProtoMember(20, TypeName = "Garrevex.WELTATROEquipFusionData")]
+    [ProtoMember(20)]
     public List<WELTATROEquipFusionData> EquipFusionData = new List<WELTATROEquipFusionData>();
   }
 
@@ -727,7 +727,7 @@ namespace Garrevex
     /// <summary>
     /// The list starts empty and is never null, so an absent list arrives as zero elements.
     /// </summary>
-    [ProtoMember(5, TypeName = "Garrevex.string")]
+    [ProtoMember(5)]
     public List<string> ChannelIdList = new List<string>();
   }
 
@@ -990,7 +990,7 @@ namespace Garrevex
     /// <summary>
     /// The list holds the ids as plain ints. An empty list writes nothing.
     /// </summary>
-    [ProtoMember(2, TypeName = "Garrevex.int")]
+    [ProtoMember(2)]
     public List<int> FunctionIdList = new List<int>();
   }
 
@@ -1550,7 +1550,7 @@ namespace Garrevex
   [ProtoContract]
   public class GC_UnEquipAvater_Ret
   {
-    [ProtoMember(1, TypeName = "Garrevex.int")]
+    [ProtoMember(1)]
     public List<int> Types = new List<int>();
   }
 
@@ -1564,7 +1564,7 @@ namespace Garrevex
   {
     private bool ModelIdHasVal;
     public int _ModelId;
-    [ProtoMember(2, TypeName = "Garrevex.AvatarPart")]
+    [ProtoMember(2)]
     public List<AvatarPart> Part = new List<AvatarPart>();
 
     [ProtoMember(1, IsRequired = true)]
@@ -1742,7 +1742,7 @@ namespace Garrevex
   [ProtoContract]
   public class CG_AvatarDecompose_Ask
   {
-    [ProtoMember(1, TypeName = "Garrevex.long")]
+    [ProtoMember(1)]
     public List<long> List = new List<long>();
   }
 }

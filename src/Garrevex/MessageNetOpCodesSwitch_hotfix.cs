@@ -709,10 +709,10 @@ namespace Garrevex
 	[ProtoContract]
 	public class GC_WorldCupShopData_Ret
 	{
-		[ProtoMember(1, TypeName = "Garrevex.GCWorldCupShopData")]
+		[ProtoMember(1)]
 		public List<GCWorldCupShopData> WorldCupShopData = new List<GCWorldCupShopData>();
 
-		[ProtoMember(2, TypeName = "Garrevex.GCWorldCupRankReward")]
+		[ProtoMember(2)]
 		public List<GCWorldCupRankReward> WorldCupItemUseList = new List<GCWorldCupRankReward>();
 	}
 
@@ -881,10 +881,10 @@ namespace Garrevex
 	[ProtoContract]
 	public class GC_WorldCupRank_Ret
 	{
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROWorldCupRankUnit")]
+		[ProtoMember(1)]
 		public List<WELTATROWorldCupRankUnit> RankList = new List<WELTATROWorldCupRankUnit>();
 
-		[ProtoMember(2, TypeName = "Garrevex.GCWorldCupRankReward")]
+		[ProtoMember(2)]
 		public List<GCWorldCupRankReward> RankRewardList = new List<GCWorldCupRankReward>();
 
 		private bool WorldCupPointHasVal;
@@ -951,10 +951,10 @@ namespace Garrevex
 		/// i of RewardItemList. Nothing here enforces equal lengths, so readers should stop at the
 		/// shorter list.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.int")]
+		[ProtoMember(1)]
 		public List<int> RewardItemList = new List<int>();
 
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public List<int> RewardItemCount = new List<int>();
 	}
 
@@ -1411,7 +1411,7 @@ namespace Garrevex
 		/// GhostList has no Specified flag. Whether it is present is shown only by whether it holds
 		/// any entries.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROEquipFuLingUnit")]
+		[ProtoMember(2)]
 		public List<WELTATROEquipFuLingUnit> GhostList = new List<WELTATROEquipFuLingUnit>();
 
 		//幽灵数据
@@ -1565,10 +1565,10 @@ namespace Garrevex
 		/// ItemIdList_1 pairs with ItemNumList_1 by index, and ItemIdList_2 pairs with
 		/// ItemNumList_2 in the same way. Lengths are not checked here.
 		/// </summary>
-		[ProtoMember(3, TypeName = "Garrevex.int")]
+		[ProtoMember(3)]
 		public List<int> ItemIdList_1 = new List<int>();
 
-		[ProtoMember(4, TypeName = "Garrevex.int")]
+		[ProtoMember(4)]
 		public List<int> ItemNumList_1 = new List<int>();
 
 		[ProtoMember(5, IsRequired = true)]
@@ -1615,10 +1615,10 @@ namespace Garrevex
 			}
 		}
 
-		[ProtoMember(7, TypeName = "Garrevex.int")]
+		[ProtoMember(7)]
 		public List<int> ItemIdList_2 = new List<int>();
 
-		[ProtoMember(8, TypeName = "Garrevex.int")]
+		[ProtoMember(8)]
 		public List<int> ItemNumList_2 = new List<int>();
 
 		[ProtoMember(9, IsRequired = true)]
@@ -1647,10 +1647,10 @@ namespace Garrevex
 		/// BenYuanList1 and BenYuanList2 are separate tags (10 and 11). Merging them into one list
 		/// would change what each tag carries on the wire.
 		/// </summary>
-		[ProtoMember(10, TypeName = "Garrevex.WELTATROBenYuanItemUnit")]
+		[ProtoMember(10)]
 		public List<WELTATROBenYuanItemUnit> BenYuanList1 = new List<WELTATROBenYuanItemUnit>();
 
-		[ProtoMember(11, TypeName = "Garrevex.WELTATROBenYuanItemUnit")]
+		[ProtoMember(11)]
 		public List<WELTATROBenYuanItemUnit> BenYuanList2 = new List<WELTATROBenYuanItemUnit>();
 	}
 

@@ -147,10 +147,10 @@ namespace Garrevex
         /// Lists start non-null, so readers can iterate without a null check; deserialization
         /// appends to the existing list rather than replacing it.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public System.Collections.Generic.List<int> SlotArray = new System.Collections.Generic.List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public System.Collections.Generic.List<int> CuiLianArray = new System.Collections.Generic.List<int>();
     }
 
@@ -197,7 +197,7 @@ namespace Garrevex
 	[global::ProtoBuf.ProtoContractAttribute()]
 	public class WELTATROUserExtraData
 	{
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROSkill")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public System.Collections.Generic.List<WELTATROSkill> m_SkillList = new System.Collections.Generic.List<WELTATROSkill>();
     }
 
@@ -353,20 +353,20 @@ namespace Garrevex
 	[global::ProtoBuf.ProtoContractAttribute()]
 	public class WELTATRORandomShopInfo
 	{
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATRORandomShopData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public System.Collections.Generic.List<WELTATRORandomShopData> PurchaseInfo = new System.Collections.Generic.List<WELTATRORandomShopData>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORandomShopData")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public System.Collections.Generic.List<WELTATRORandomShopData> RandomShopInfo = new System.Collections.Generic.List<WELTATRORandomShopData>();
 
         /// <summary>
         /// Plain ints rather than WELTATRORandomShopData entries; an empty list is what a reader sees
         /// whether the sender wrote nothing or an empty list.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public System.Collections.Generic.List<int> CurRandomPurchaseInfo = new System.Collections.Generic.List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATRORandomShopData")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public System.Collections.Generic.List<WELTATRORandomShopData> LimitItemInfo = new System.Collections.Generic.List<WELTATRORandomShopData>();
     }
 

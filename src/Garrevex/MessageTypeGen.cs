@@ -299,7 +299,7 @@ namespace Garrevex
         /// writes nothing for field 2, and protobuf-net adds decoded elements to whatever the list
         /// already holds.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<Garrevex.WELTATROGuildLuckyPacket> GuildLuckyPacketList = new List<Garrevex.WELTATROGuildLuckyPacket>();
 
     }
@@ -326,7 +326,7 @@ namespace Garrevex
         {
             get { var dummy = this.Result;return ResultHasVal; }
         }
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<Garrevex.WELTATROGuildLuckyPacket> GlobalLuckyPacketList = new List<Garrevex.WELTATROGuildLuckyPacket>();
 
     }
@@ -425,7 +425,7 @@ namespace Garrevex
         {
             get { var dummy = this.Result;return ResultHasVal; }
         }
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<Garrevex.WELTATROGuildLuckyPacket> GuildLuckyPacketList = new List<Garrevex.WELTATROGuildLuckyPacket>();
 
     }
@@ -496,7 +496,7 @@ namespace Garrevex
         {
             get { var dummy = this.Result;return ResultHasVal; }
         }
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<Garrevex.WELTATROGuildLuckyPacket> GuildLuckyPacketList = new List<Garrevex.WELTATROGuildLuckyPacket>();
 
     }
@@ -599,7 +599,7 @@ namespace Garrevex
         /// Field 4 sits between two required scalar fields, and the field numbers alone decide the
         /// wire order.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<Garrevex.WELTATROGuildLuckyPacket> LuckyPacketList = new List<Garrevex.WELTATROGuildLuckyPacket>();
 
         private bool LuckyPacketTypeHasVal;
@@ -1008,10 +1008,10 @@ namespace Garrevex
         /// <summary>
         /// Both lists start empty, and an empty list writes nothing for its field.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> ItemId = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> ItemCount = new List<int>();
 
     }

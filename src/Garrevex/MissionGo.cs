@@ -156,7 +156,7 @@ namespace Garrevex
         /// The list is created up front so it is never null after construction. An empty list
         /// writes nothing, and reading repeated values appends to whatever the list already holds.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(10, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(10)]
         public System.Collections.Generic.List<int> CopySceneParam = new System.Collections.Generic.List<int>();
 
         private bool sceneeffecttypeHasVal;
@@ -261,23 +261,23 @@ namespace Garrevex
         /// their lengths together or keeps entries aligned by index, so consumers must check the
         /// counts before pairing missionID[i] with state[i] and the other lists.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public System.Collections.Generic.List<int> missionID = new System.Collections.Generic.List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public System.Collections.Generic.List<int> state = new System.Collections.Generic.List<int>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public System.Collections.Generic.List<int> nParam = new System.Collections.Generic.List<int>();
 
         /// <summary>
         /// havedoneFlag holds uint rather than int, which keeps the high bit as part of the value
         /// instead of a sign. Values above int.MaxValue come through unchanged.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.uint")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public System.Collections.Generic.List<uint> havedoneFlag = new System.Collections.Generic.List<uint>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(5)]
         public System.Collections.Generic.List<int> qualitytype = new System.Collections.Generic.List<int>();
 
     }

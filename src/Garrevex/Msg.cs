@@ -44,7 +44,7 @@ namespace Garrevex {
 		/// A new instance starts with an empty list, never null. An empty repeated field writes no
 		/// entries, so the receiver sees zero guids rather than a missing field.
 		/// </summary>
-		[ProtoMember(1, TypeName = ("Garrevex.long"))]
+		[ProtoMember(1)]
 		public List<long> MailGuid = new List<long>();
 
 	}
@@ -86,7 +86,7 @@ namespace Garrevex {
 		/// The tag numbers 1, 2 and 3 are the wire identity of these fields and must match the
 		/// peer. Reordering the declarations is harmless, but renumbering the tags is not.
 		/// </summary>
-		[ProtoMember(3, TypeName = ("Garrevex.WELTATROMailAttachment"))]
+		[ProtoMember(3)]
 		public List<WELTATROMailAttachment> MailAttachments = new List<WELTATROMailAttachment>();
 
 	}
@@ -98,7 +98,7 @@ namespace Garrevex {
 		/// The message ids in the Message attributes (312 onward) and the field tags must agree
 		/// with the server. Changing either breaks decoding on the other side.
 		/// </summary>
-		[ProtoMember(1, TypeName = ("Garrevex.long"))]
+		[ProtoMember(1)]
 		public List<long> MailGuid = new List<long>();
 
 	}
@@ -204,7 +204,7 @@ namespace Garrevex {
 		/// Reasons starts empty. A successful reply may carry no reasons, and readers should treat
 		/// an empty list as a normal case.
 		/// </summary>
-		[ProtoMember(2, TypeName = ("Garrevex.WELTATROPvpFailureReason"))]
+		[ProtoMember(2)]
 		public List<WELTATROPvpFailureReason> Reasons = new List<WELTATROPvpFailureReason>();
 
 		public int _PvpType;
@@ -280,10 +280,10 @@ namespace Garrevex {
 		/// The Self and Opponent groups mirror each other at tags 2–4 and 5–7. Each list starts
 		/// empty and may stay empty in a reply.
 		/// </summary>
-		[ProtoMember(3, TypeName = ("Garrevex.int"))]
+		[ProtoMember(3)]
 		public List<int> SelfModelId = new List<int>();
 
-		[ProtoMember(4, TypeName = ("Garrevex.string"))]
+		[ProtoMember(4)]
 		public List<string> SelfName = new List<string>();
 
 		public WELTATROPvpMatchData _OpponentPvpMatchData;
@@ -297,10 +297,10 @@ namespace Garrevex {
 			get { return OpponentPvpMatchData != null && (OpponentPvpMatchDataHasVal); }
 		}
 
-		[ProtoMember(6, TypeName = ("Garrevex.int"))]
+		[ProtoMember(6)]
 		public List<int> OpponentModelId = new List<int>();
 
-		[ProtoMember(7, TypeName = ("Garrevex.string"))]
+		[ProtoMember(7)]
 		public List<string> OpponentName = new List<string>();
 
 	}
@@ -394,10 +394,10 @@ namespace Garrevex {
 			get { return PvpRankData != null && (PvpRankDataHasVal); }
 		}
 
-		[ProtoMember(3, TypeName = ("Garrevex.WELTATROPvpTopPlayer"))]
+		[ProtoMember(3)]
 		public List<WELTATROPvpTopPlayer> PvpTopPlayers = new List<WELTATROPvpTopPlayer>();
 
-		[ProtoMember(4, TypeName = ("Garrevex.WELTATROPvpWinningStreak"))]
+		[ProtoMember(4)]
 		public List<WELTATROPvpWinningStreak> PvpWinningStreak = new List<WELTATROPvpWinningStreak>();
 
 		/// <summary>
@@ -536,10 +536,10 @@ namespace Garrevex {
 		/// RewardItemId and RewardItemCount are two independent lists. Nothing here keeps their
 		/// lengths equal, so readers should not assume they line up.
 		/// </summary>
-		[ProtoMember(7, TypeName = ("Garrevex.int"))]
+		[ProtoMember(7)]
 		public List<int> RewardItemId = new List<int>();
 
-		[ProtoMember(8, TypeName = ("Garrevex.int"))]
+		[ProtoMember(8)]
 		public List<int> RewardItemCount = new List<int>();
 
 	}

@@ -187,13 +187,13 @@ namespace Garrevex
         /// The lists are created empty at construction, so callers can add to them without a null
         /// check. An empty list writes no elements.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.int")]
+        [ProtoMember(3)]
         public List<int> ItemIdList = new List<int>();
         /// <summary>
         /// This list is separate from ItemIdList, and nothing in this class ties their lengths
         /// together. Callers need to keep the two lists in step by index.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.int")]
+        [ProtoMember(4)]
         public List<int> ItemCountList = new List<int>();
         /// <summary>
         /// Message is optional. Both the flag and a non-null value are needed for it to be written.
@@ -527,7 +527,7 @@ namespace Garrevex
         /// The list is filled on deserialization. It starts empty, so an empty reply gives an empty
         /// list rather than null.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROAuctionItem")]
+        [ProtoMember(1)]
         public List<global::Garrevex.WELTATROAuctionItem> AuctionList = new List<global::Garrevex.WELTATROAuctionItem>();
         private bool ReviewCountHasVal = false;
         public int _ReviewCount = default(int);
@@ -557,7 +557,7 @@ namespace Garrevex
         /// <summary>
         /// This list starts empty and stays empty if the reply holds no records.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROAuctionDealRecord")]
+        [ProtoMember(1)]
         public List<global::Garrevex.WELTATROAuctionDealRecord> DealRecord = new List<global::Garrevex.WELTATROAuctionDealRecord>();
 
     }
@@ -726,7 +726,7 @@ namespace Garrevex
         /// <summary>
         /// The list holds only item guids, and no duplicate check is done here.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> CaredItemGuids = new List<long>();
 
     }
@@ -754,7 +754,7 @@ namespace Garrevex
         /// <summary>
         /// The list starts empty, so an empty reply gives an empty list rather than null.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROAuctionItem")]
+        [ProtoMember(1)]
         public List<global::Garrevex.WELTATROAuctionItem> AuctionList = new List<global::Garrevex.WELTATROAuctionItem>();
 
     }
@@ -1151,7 +1151,7 @@ namespace Garrevex
         /// Page fields come alongside the list. An empty list with TotalPage still set is a valid
         /// reply.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROAuctionItem")]
+        [ProtoMember(1)]
         public List<global::Garrevex.WELTATROAuctionItem> AuctionList = new List<global::Garrevex.WELTATROAuctionItem>();
         private bool TotalPageHasVal = false;
         public int _TotalPage = default(int);
@@ -1228,7 +1228,7 @@ namespace Garrevex
         /// The reply pairs a list with a single Price. The list may be empty while Price is still
         /// present.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROAuctionItem")]
+        [ProtoMember(1)]
         public List<global::Garrevex.WELTATROAuctionItem> AuctionList = new List<global::Garrevex.WELTATROAuctionItem>();
         private bool PriceHasVal = false;
         public int _Price = default(int);

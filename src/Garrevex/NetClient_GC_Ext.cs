@@ -234,7 +234,7 @@ namespace Garrevex
 		/// without a check. An empty list writes nothing, and on receipt a missing field leaves the
 		/// list empty.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public global::System.Collections.Generic.List<int> TimeLimitBagData = new global::System.Collections.Generic.List<int>();
 	}
 
@@ -1469,7 +1469,7 @@ namespace Garrevex
 		/// Repeated field 2, declared after the scalar fields. The list starts empty and is never
 		/// null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public global::System.Collections.Generic.List<int> topicList = new global::System.Collections.Generic.List<int>();
 	}
 
@@ -1514,7 +1514,7 @@ namespace Garrevex
 		/// The list holds one entry per ranked player, and its order is kept as received. It starts
 		/// empty, so an empty ranking leaves it with zero entries.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.RankActWitPlayerData")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<global::Garrevex.RankActWitPlayerData> RankActWitData = new global::System.Collections.Generic.List<global::Garrevex.RankActWitPlayerData>();
 
 		private bool ValueHasVal;
@@ -1967,7 +1967,7 @@ namespace Garrevex
 		/// The sole field is a repeated int list, initialized empty. A reply with no entries is
 		/// received as an empty list, not null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<int> BoxRewList = new global::System.Collections.Generic.List<int>();
 	}
 }

@@ -33,7 +33,7 @@ namespace Garrevex
 			set {_ShenZhuangPoint = value; ShenZhuangPointHasVal = true; }
 		}
 		/// <summary>神装等级</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<int> ShenZhuangLevelList = new System.Collections.Generic.List<int>();
 	}
     [Message(2122)][ProtoContract]
@@ -172,10 +172,10 @@ namespace Garrevex
 			set {_MatchTime = value; MatchTimeHasVal = true; }
 		}
 		/// <summary>名次数据</summary>
-		[ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(6)]
 		public System.Collections.Generic.List<int> LastWeekResult = new System.Collections.Generic.List<int>();
 		/// <summary>旗子数据</summary>
-		[ProtoBuf.ProtoMember(8, TypeName = "Garrevex.WELTATROShenYuFlagData")]
+		[ProtoBuf.ProtoMember(8)]
 		public System.Collections.Generic.List<WELTATROShenYuFlagData> FlagData = new System.Collections.Generic.List<WELTATROShenYuFlagData>();
 		/// <summary>阵营</summary>
 		[ProtoBuf.ProtoMember(5, IsRequired = true)]
@@ -464,7 +464,7 @@ namespace Garrevex
 			set {_LastWeekRefreshTime = value; LastWeekRefreshTimeHasVal = true; }
 		}
 		/// <summary>风豪奖励</summary>
-		[ProtoBuf.ProtoMember(12, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(12)]
 		public System.Collections.Generic.List<int> FengHaoReward = new System.Collections.Generic.List<int>();
 		/// <summary>神域币</summary>
 		[ProtoBuf.ProtoMember(13, IsRequired = true)]
@@ -496,10 +496,10 @@ namespace Garrevex
 	public class WELTATROShenYuRankData
 	{
 		/// <summary>个人排行榜</summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROShenYuUserRankData")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<WELTATROShenYuUserRankData> UserRankData = new System.Collections.Generic.List<WELTATROShenYuUserRankData>();
 		/// <summary>服务器排行榜</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROShenYuServerRankData")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROShenYuServerRankData> ServerRankData = new System.Collections.Generic.List<WELTATROShenYuServerRankData>();
 	}
     /// <summary>
@@ -509,7 +509,7 @@ namespace Garrevex
 	public class WELTATROShenYuRankFullUserData
 	{
 		/// <summary>个人排行榜</summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROFullUserData")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<WELTATROFullUserData> RankUserData = new System.Collections.Generic.List<WELTATROFullUserData>();
 	}
     /// <summary>
@@ -534,7 +534,7 @@ namespace Garrevex
 			set {_RankType = value; RankTypeHasVal = true; }
 		}
 		/// <summary>排行信息</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROShenYuUserRankUnit")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROShenYuUserRankUnit> RankUnit = new System.Collections.Generic.List<WELTATROShenYuUserRankUnit>();
 	}
     /// <summary>
@@ -655,7 +655,7 @@ namespace Garrevex
 			set {_RankType = value; RankTypeHasVal = true; }
 		}
 		/// <summary>排行信息</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROShenYuServerRankUnit")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<WELTATROShenYuServerRankUnit> RankUnit = new System.Collections.Generic.List<WELTATROShenYuServerRankUnit>();
 	}
     [Message(2131)][ProtoContract]
@@ -758,10 +758,10 @@ namespace Garrevex
 		/// <summary>成长奖励战斗领取日期</summary>
 		public string _rewardZhandouTakeDate;
 		/// <summary>成长奖励领取状态</summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<int> rewardStatusChengZhang = new System.Collections.Generic.List<int>();
 		/// <summary>战斗奖励领取状态</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<int> rewardStatusZhanDou = new System.Collections.Generic.List<int>();
 		/// <summary>成长奖励额外领取日期</summary>
 		[ProtoBuf.ProtoMember(3, IsRequired = true)]
@@ -866,10 +866,10 @@ namespace Garrevex
 		/// <summary>荣耀战令神王数据</summary>
 		public int _indexDataShenWang;
 		/// <summary>无双奖励领取状态</summary>
-		[ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(1)]
 		public System.Collections.Generic.List<int> rewardStatusWuShuang = new System.Collections.Generic.List<int>();
 		/// <summary>神王奖励领取状态</summary>
-		[ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMember(2)]
 		public System.Collections.Generic.List<int> rewardStatusShenWang = new System.Collections.Generic.List<int>();
 		/// <summary>无双奖励购买日期</summary>
 		[ProtoBuf.ProtoMember(3, IsRequired = true)]

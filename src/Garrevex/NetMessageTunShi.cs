@@ -13,7 +13,7 @@ namespace Garrevex
         /// The list holds item guids of owned equipment to feed. Duplicates and an empty list are
         /// sent as given, with no check here.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public List<long> ItemGuid = new List<long>();
     }
 

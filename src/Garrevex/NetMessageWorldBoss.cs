@@ -60,7 +60,7 @@ namespace Garrevex
         /// Lists have no HasVal flag. An empty list is sent as no entries and reads back as an
         /// empty list, not null.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROBossData")]
+        [ProtoMember(1)]
         public List<WELTATROBossData> BossDataList = new List<WELTATROBossData>();
 
         /// <summary>
@@ -68,10 +68,10 @@ namespace Garrevex
         /// int list under another tag. Keep them distinct when converting one message into the
         /// other.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.long")]
+        [ProtoMember(4)]
         public List<long> ShenShiBossTime = new List<long>();
 
-        [ProtoMember(5, TypeName = "Garrevex.long")]
+        [ProtoMember(5)]
         public List<long> ShenShiTuTengTime = new List<long>();
     }
 
@@ -178,7 +178,7 @@ namespace Garrevex
     [Message(677), ProtoContract]
     public class GC_InitWorldBossData
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROBossData")]
+        [ProtoMember(1)]
         public List<WELTATROBossData> List = new List<WELTATROBossData>();
 
         [ProtoMember(2, IsRequired = true)]
@@ -197,10 +197,10 @@ namespace Garrevex
         /// Tags 4 and 5 here swap against GC_WanMoDaoBossRefresh: ShenShiTuTengTime is 4 and
         /// ShenShiBossTime is 5, stored as int.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.long")]
+        [ProtoMember(4)]
         public List<long> ShenShiTuTengTime = new List<long>();
 
-        [ProtoMember(5, TypeName = "Garrevex.int")]
+        [ProtoMember(5)]
         public List<int> ShenShiBossTime = new List<int>();
     }
 
@@ -216,7 +216,7 @@ namespace Garrevex
         /// <summary>
         /// Each entry is one damage row for the boss named by WorldBossId.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.WorldBossDamageUnit")]
+        [ProtoMember(2)]
         public List<WorldBossDamageUnit> List = new List<WorldBossDamageUnit>();
 
     }

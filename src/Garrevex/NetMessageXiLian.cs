@@ -56,13 +56,13 @@ namespace Garrevex
         /// The list is a flat long list of attribute and value data, read next to IndexList. Both
         /// lists must be decoded by the same layout on client and server.
         /// </summary>
-        [ProtoMember(3, TypeName = "Garrevex.long")]
+        [ProtoMember(3)]
         public List<long> AttrAndValueList = new List<long>();
 
         /// <summary>
         /// IndexList names the stat slots that the result applies to.
         /// </summary>
-        [ProtoMember(4, TypeName = "Garrevex.int")]
+        [ProtoMember(4)]
         public List<int> IndexList = new List<int>();
 
     }
@@ -79,7 +79,7 @@ namespace Garrevex
         /// <summary>
         /// nIndex lists the slots for this reroll. An empty list sends no entries.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> nIndex = new List<int>();
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Garrevex
         /// instance keeps its old entries. TypeName only labels the schema type and does not change
         /// how the ints are encoded.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> CopySceneParam = new List<int>();
 
 
@@ -437,10 +437,10 @@ namespace Garrevex
         /// ItemId and ItemCount are two separate repeated fields, each created empty. An empty list
         /// writes nothing, and both lists are non-null after decoding.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(5)]
         public List<int> ItemId = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<int> ItemCount = new List<int>();
 
 

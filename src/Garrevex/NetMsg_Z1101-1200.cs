@@ -79,7 +79,7 @@ namespace Garrevex {
     /// This repeated field has no HasVal flag. An empty list and an absent field look the same to a
     /// reader, and the list is never null after construction.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMemberAttribute(2)]
     public System.Collections.Generic.List<int> OwnerList =
            new System.Collections.Generic.List<int>();
   }
@@ -145,7 +145,7 @@ namespace Garrevex {
     /// This is a repeated field, so on deserialisation protobuf-net appends the incoming values to
     /// the existing list. Clear it before reusing an instance.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMemberAttribute(3)]
     public System.Collections.Generic.List<int> XingHunUnitList =
            new System.Collections.Generic.List<int>();
 
@@ -169,7 +169,7 @@ namespace Garrevex {
     /// Entries are whole WELTATROZhuanJingUnitData messages. Like the other lists, this one starts empty
     /// rather than null, so an absent field reads as zero entries.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.WELTATROZhuanJingUnitData")]
+    [global::ProtoBuf.ProtoMemberAttribute(5)]
     public System.Collections.Generic.List<WELTATROZhuanJingUnitData> ZhuanJingList =
            new System.Collections.Generic.List<WELTATROZhuanJingUnitData>();
 
@@ -193,13 +193,13 @@ namespace Garrevex {
     /// TeZhiBagList and TeZhiEquipList share the WELTATROTeZhiItem type but use separate tags. An item's
     /// tag, not its content, decides which list it lands in.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.WELTATROTeZhiItem")]
+    [global::ProtoBuf.ProtoMemberAttribute(7)]
     public System.Collections.Generic.List<WELTATROTeZhiItem> TeZhiBagList =
            new System.Collections.Generic.List<WELTATROTeZhiItem>();
-    [global::ProtoBuf.ProtoMemberAttribute(8, TypeName = "Garrevex.WELTATROTeZhiItem")]
+    [global::ProtoBuf.ProtoMemberAttribute(8)]
     public System.Collections.Generic.List<WELTATROTeZhiItem> TeZhiEquipList =
            new System.Collections.Generic.List<WELTATROTeZhiItem>();
-    [global::ProtoBuf.ProtoMemberAttribute(9, TypeName = "Garrevex.WELTATROTeZhiStrengthenData")]
+    [global::ProtoBuf.ProtoMemberAttribute(9)]
     public System.Collections.Generic.List<WELTATROTeZhiStrengthenData> StrengthenData =
            new System.Collections.Generic.List<WELTATROTeZhiStrengthenData>();
 
@@ -224,7 +224,7 @@ namespace Garrevex {
   [global::MessageAttribute((ushort) 1105)]
   [global::ProtoBuf.ProtoContractAttribute()]
   public class GC_Add_TeZhi {
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROTeZhiItem")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<WELTATROTeZhiItem> TeZhiList =
            new System.Collections.Generic.List<WELTATROTeZhiItem>();
   }
@@ -236,7 +236,7 @@ namespace Garrevex {
     /// DelList carries 64-bit item guids, the same width as ItemGuid in CG_TeZhiOpt_Ask. Narrowing
     /// this to int would cut off the values on the wire.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<long> DelList =
            new System.Collections.Generic.List<long>();
   }
@@ -359,7 +359,7 @@ namespace Garrevex {
     /// This list may be empty. Nothing here enforces a minimum count or uniqueness, so duplicate
     /// guids are passed through exactly as given.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<long> ItemGuids =
            new System.Collections.Generic.List<long>();
   }
@@ -367,7 +367,7 @@ namespace Garrevex {
   [global::MessageAttribute((ushort) 1110)]
   [global::ProtoBuf.ProtoContractAttribute()]
   public class CG_ZhuanJingFenJie {
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<long> ItemGuids =
            new System.Collections.Generic.List<long>();
   }
@@ -716,7 +716,7 @@ namespace Garrevex {
     /// The ranking entries use the shared WELTATRORankUnit type. The list may be empty, in which case
     /// MyRank may still be present on its own.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATRORankUnit")]
+    [global::ProtoBuf.ProtoMemberAttribute(4)]
     public System.Collections.Generic.List<pp::WELTATRORankUnit> RankList =
            new System.Collections.Generic.List<pp::WELTATRORankUnit>();
 
@@ -872,14 +872,14 @@ namespace Garrevex {
     /// use tags 3 to 5. Wire identity depends on these tag numbers, not on the order of
     /// declaration, so none of them may be renumbered.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMemberAttribute(1)]
     public System.Collections.Generic.List<int> ItemId =
            new System.Collections.Generic.List<int>();
     /// <summary>
     /// ItemCount is paired with ItemId by index, so both lists must have the same length. Entry i
     /// of this list gives the count for entry i of ItemId.
     /// </summary>
-    [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMemberAttribute(2)]
     public System.Collections.Generic.List<int> ItemCount =
            new System.Collections.Generic.List<int>();
 

@@ -105,7 +105,7 @@ namespace Garrevex
 		/// add to it without a null check. An empty list writes no entries, and decoding appends to
 		/// it.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROPetSkillData")]
+		[global::ProtoBuf.ProtoMember(5)]
 		public global::System.Collections.Generic.List<WELTATROPetSkillData> MountSkill = new global::System.Collections.Generic.List<WELTATROPetSkillData>();
 		
 		
@@ -113,11 +113,11 @@ namespace Garrevex
 		/// Field numbers 5 to 7 sit between 4 and 8. Any field added later needs a number above 9
 		/// or an unused one.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROPetExpireData")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public global::System.Collections.Generic.List<WELTATROPetExpireData> ExpireData = new global::System.Collections.Generic.List<WELTATROPetExpireData>();
 		
 		
-		[global::ProtoBuf.ProtoMember(7, TypeName = "Garrevex.WELTATROPetStarData")]
+		[global::ProtoBuf.ProtoMember(7)]
 		public global::System.Collections.Generic.List<WELTATROPetStarData> PetStarData = new global::System.Collections.Generic.List<WELTATROPetStarData>();
 		
 	}
@@ -248,10 +248,10 @@ namespace Garrevex
 		/// Scenes and rewards are repeated fields, so their order on the wire is the list order. An
 		/// empty hunt simply sends no entries.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.PetTreasureSceneData")]
+		[global::ProtoBuf.ProtoMember(5)]
 		public global::System.Collections.Generic.List<PetTreasureSceneData> SceneList = new global::System.Collections.Generic.List<PetTreasureSceneData>();
 		
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.PetTreasureRewardData")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public global::System.Collections.Generic.List<PetTreasureRewardData> RewardList = new global::System.Collections.Generic.List<PetTreasureRewardData>();
 		
 	}

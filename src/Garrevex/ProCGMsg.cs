@@ -786,7 +786,7 @@ namespace Garrevex
 		/// Field 2 is the repeated list of characters; it starts out as an empty list rather than
 		/// null, so it can be looped over before anything is read in.
 		/// </summary>
-		[ProtoMember(2, TypeName="Garrevex.CharListUnit")]
+		[ProtoMember(2)]
         public System.Collections.Generic.List<CharListUnit> CharLst = new System.Collections.Generic.List<CharListUnit>();
 	}
     #endregion
@@ -865,7 +865,7 @@ namespace Garrevex
         /// Repeated fields start out as empty lists and hold no HasVal flag; being present is shown
         /// only by having items.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(5)]
         public System.Collections.Generic.List<WELTATROEquipItem> Equip = new System.Collections.Generic.List<WELTATROEquipItem>();
         private bool AvatarClothHasVal;
         public Int32 _AvatarCloth;
@@ -899,7 +899,7 @@ namespace Garrevex
 
         }
 
-        [ProtoMember(8, TypeName = "Garrevex.AvatarColorInfo")]
+        [ProtoMember(8)]
         public System.Collections.Generic.List<AvatarColorInfo> AvatarColorInfos =
             new System.Collections.Generic.List<AvatarColorInfo>();
         private bool ShowStarSoulIndexHasVal;

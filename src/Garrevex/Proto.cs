@@ -228,7 +228,7 @@ namespace Garrevex
         /// The list starts empty rather than null. A repeated field with no elements writes
         /// nothing, and the receiver then sees an empty list.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATRORankUnit")]
+        [ProtoMember(1)]
         public List<WELTATRORankUnit> RankData = new List<WELTATRORankUnit>();
     }
  
@@ -563,13 +563,13 @@ namespace Garrevex
         /// FlagHp, FlagPosX and FlagPosZ are independent repeated fields with tags 7, 8 and 9.
         /// Nothing in this class forces them to have equal lengths.
         /// </summary>
-        [ProtoMember(7, TypeName = "Garrevex.int")]
+        [ProtoMember(7)]
         public List<int> FlagHp = new List<int>();
 
-        [ProtoMember(8, TypeName = "Garrevex.float")]
+        [ProtoMember(8)]
         public List<float> FlagPosX = new List<float>();
 
-        [ProtoMember(9, TypeName = "Garrevex.float")]
+        [ProtoMember(9)]
         public List<float> FlagPosZ = new List<float>();
 
         /// <summary>
@@ -825,10 +825,10 @@ namespace Garrevex
     [ProtoContract()]
     public class GC_AddWarehouseItem
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> AddItemList = new List<WELTATROComItem>();
 
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(2)]
         public List<WELTATROEquipItem> AddEquipList = new List<WELTATROEquipItem>();
 
         /// <summary>
@@ -877,10 +877,10 @@ namespace Garrevex
     [ProtoContract()]
     public class GC_DeleteWarehouseItem
     {
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROComItem")]
+        [ProtoMember(1)]
         public List<WELTATROComItem> AddItemList = new List<WELTATROComItem>();
 
-        [ProtoMember(2, TypeName = "Garrevex.WELTATROEquipItem")]
+        [ProtoMember(2)]
         public List<WELTATROEquipItem> AddEquipList = new List<WELTATROEquipItem>();
 
         private bool DeleteItemGuidHasVal;
@@ -977,10 +977,10 @@ namespace Garrevex
         /// ItemId and ItemCount are separate repeated fields. Their lengths are not checked against
         /// each other here.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> ItemId = new List<int>();
 
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> ItemCount = new List<int>();
 
         private bool ExpHasVal;
@@ -1061,10 +1061,10 @@ namespace Garrevex
         /// CardId and CardCount are separate lists, with no length check between them in this
         /// class.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.int")]
+        [ProtoMember(1)]
         public List<int> CardId = new List<int>();
 
-        [ProtoMember(2, TypeName = "Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> CardCount = new List<int>();
     }
  
@@ -1097,13 +1097,13 @@ namespace Garrevex
         /// These repeated fields use tags 5 to 7 although they are declared before the scalar tags
         /// 1 to 4. Wire order is set by the tags, not by declaration order.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.int")]
+        [ProtoMember(5)]
         public List<int> ComponentList = new List<int>();
 
-        [ProtoMember(6, TypeName = "Garrevex.int")]
+        [ProtoMember(6)]
         public List<int> EquipLvlList = new List<int>();
 
-        [ProtoMember(7, TypeName = "Garrevex.int")]
+        [ProtoMember(7)]
         public List<int> EquipExpList = new List<int>();
 
         /// <summary>

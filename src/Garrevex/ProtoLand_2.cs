@@ -11,7 +11,7 @@ namespace Garrevex
         /// The list starts empty rather than null, so callers can add to it or iterate it straight
         /// away; an empty list writes no entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROGuildBattleLeague")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROGuildBattleLeague> LeagueList = new global::System.Collections.Generic.List<WELTATROGuildBattleLeague>();
 
         private bool GuildBattleStateHasVal;
@@ -63,7 +63,7 @@ namespace Garrevex
         /// The guild ids are repeated entries in one league; the list does not stop the same id
         /// from appearing twice.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<long> GuildGuid = new global::System.Collections.Generic.List<long>();
     }
 
@@ -102,7 +102,7 @@ namespace Garrevex
         /// <summary>
         /// Tag 11 is declared before tag 10 here; moving members around does not change their tags.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(11, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(11)]
         public global::System.Collections.Generic.List<int> ItemIdList = new global::System.Collections.Generic.List<int>();
 
         private bool ServerLevelHasVal;

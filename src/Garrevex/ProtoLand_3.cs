@@ -82,7 +82,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContractAttribute()]
     public class WELTATROWarehouseData
     {
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.string")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<string> Name = new global::System.Collections.Generic.List<string>();
     }
 
@@ -185,7 +185,7 @@ namespace Garrevex
         /// <summary>
         /// Repeated field; its length is not tied to CorrectAnswerNum or to any other field here.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(8, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(8)]
         public global::System.Collections.Generic.List<int> AnswerNum = new global::System.Collections.Generic.List<int>();
 
         private bool LevelHasVal;

@@ -79,7 +79,7 @@ namespace Garrevex
         /// <summary>
         /// Entries are kept in the order they arrive; duplicate item ids are not merged.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATRORechargeNumInfo")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public global::System.Collections.Generic.List<WELTATRORechargeNumInfo> RebateItems = new global::System.Collections.Generic.List<WELTATRORechargeNumInfo>();
     }
 
@@ -147,7 +147,7 @@ namespace Garrevex
 
         public bool RechargeSpecified { get { _ = Recharge; return RechargeHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROYueKaInfo")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public global::System.Collections.Generic.List<WELTATROYueKaInfo> RebateItems = new global::System.Collections.Generic.List<WELTATROYueKaInfo>();
     }
 }

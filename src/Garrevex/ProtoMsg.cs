@@ -411,7 +411,7 @@ namespace Garrevex
 		///<summary>
 		///特效id
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<int> EffectIds = new List<int>();
 	}
 }
@@ -432,7 +432,7 @@ namespace Garrevex
 		///<summary>
 		///特效id
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<int> EffectIds = new List<int>();
 	}
 }
@@ -529,13 +529,13 @@ namespace Garrevex
 		///<summary>
 		///奖品ids
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(2)]
 		public List<int> ItemIdList = new List<int>();
 	
 		///<summary>
 		///道具数量
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public List<int> ItemCountList = new List<int>();
 	}
 }
@@ -724,37 +724,37 @@ namespace Garrevex
 		///<summary>
 		///排行信息
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATRORankActPlayerData")]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public List<WELTATRORankActPlayerData> m_RankActData = new List<WELTATRORankActPlayerData>();
 	
 		///<summary>
 		///当前商品
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[global::ProtoBuf.ProtoMemberAttribute(4)]
 		public List<WELTATRORandomShopData> m_ShopInfo = new List<WELTATRORandomShopData>();
 	
 		///<summary>
 		///可购商品
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[global::ProtoBuf.ProtoMemberAttribute(5)]
 		public List<WELTATRORandomShopData> m_PurInfo = new List<WELTATRORandomShopData>();
 	
 		///<summary>
 		///限时库存
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.WELTATRORandomShopData")]
+		[global::ProtoBuf.ProtoMemberAttribute(6)]
 		public List<WELTATRORandomShopData> m_LimitItem = new List<WELTATRORandomShopData>();
 	
 		///<summary>
 		///限时库存
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(7)]
 		public List<int> m_CurLimit = new List<int>();
 	
 		///<summary>
 		///幸运转盘抽奖奖励物品
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(8, TypeName = "Garrevex.LuckyRollItem")]
+		[global::ProtoBuf.ProtoMemberAttribute(8)]
 		public List<LuckyRollItem> m_RollItem = new List<LuckyRollItem>();
 	
 		/// <summary>
@@ -1213,7 +1213,7 @@ namespace Garrevex
 		///<summary>
 		///抽奖记录
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROTianXingBaoGeRecord")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATROTianXingBaoGeRecord> Record = new List<WELTATROTianXingBaoGeRecord>();
 	}
 }
@@ -1347,7 +1347,7 @@ namespace Garrevex
 		///<summary>
 		///大奖池抽奖记录
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATRORewardDrop")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATRORewardDrop> QiYuanBaoGeBigRecord = new List<WELTATRORewardDrop>();
 	}
 }
@@ -1427,13 +1427,13 @@ namespace Garrevex
 		///<summary>
 		///结果
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(2)]
 		public List<int> ItemId = new List<int>();
 	
 		///<summary>
 		///结果
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public List<int> ItemCount = new List<int>();
 	
 		/// <summary>
@@ -1525,7 +1525,7 @@ namespace Garrevex
 		///<summary>
 		///暗殿大乱斗场景内boss怪数据
 		///</summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROSceneBossInfo")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public List<WELTATROSceneBossInfo> BossData = new List<WELTATROSceneBossInfo>();
 	}
 }

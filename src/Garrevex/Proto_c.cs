@@ -182,10 +182,10 @@ namespace Garrevex
         /// Repeated fields have no HasVal flag; an empty list and an absent field look the same on
         /// the wire.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROShenShouItem")]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false)]
         public List<WELTATROShenShouItem> BagList = new List<WELTATROShenShouItem>();
 
-        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROShenShouUnit")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false)]
         public List<WELTATROShenShouUnit> EquipedList = new List<WELTATROShenShouUnit>();
 
         [global::ProtoBuf.ProtoMember(3, IsRequired = true, IsPacked = false)]
@@ -204,7 +204,7 @@ namespace Garrevex
         /// Not packed, so each int is written as its own tagged entry; changing IsPacked alters the
         /// wire layout and must match the other side.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, IsRequired = false, IsPacked = false, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, IsPacked = false)]
         public List<int> SelectList = new List<int>();
 
         [global::ProtoBuf.ProtoMember(5, IsRequired = true, IsPacked = false)]
@@ -240,7 +240,7 @@ namespace Garrevex
         private bool IdHasVal;
         public int _Id;
 
-        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROShenShouItem")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false)]
         public List<WELTATROShenShouItem> Equipment = new List<WELTATROShenShouItem>();
     }
 
@@ -308,7 +308,7 @@ namespace Garrevex
         private bool ExpHasVal;
         public int _Exp;
 
-        [global::ProtoBuf.ProtoMember(6, IsRequired = false, IsPacked = false, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, IsPacked = false)]
         public List<int> AttrAndValue = new List<int>();
     }
     #endregion
@@ -423,7 +423,7 @@ namespace Garrevex
         /// <summary>
         /// 天道任务列表
         /// </summary>
-        [global::ProtoBuf.ProtoMember(6, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROLadderMissionUnit")]
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, IsPacked = false)]
         public List<WELTATROLadderMissionUnit> LadderMission = new List<WELTATROLadderMissionUnit>();
         /// <summary>
         /// 今日天道胜利数量
@@ -442,7 +442,7 @@ namespace Garrevex
         /// <summary>
         /// 近期胜率相关字段（功能：近20场胜率、周榜使用的积分等）
         /// </summary>
-        [global::ProtoBuf.ProtoMember(9, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROMySeasonRankData")]
+        [global::ProtoBuf.ProtoMember(9, IsRequired = false, IsPacked = false)]
         public List<WELTATROMySeasonRankData> MySeasonRankData = new List<WELTATROMySeasonRankData>();
         /// <summary>
         /// 进入天道总次数
@@ -666,7 +666,7 @@ namespace Garrevex
         /// Each unit is one monitored figure; the server-wide uptime and the battlefield monitor
         /// level sit beside the list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROMonitorUnit")]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false)]
         public List<WELTATROMonitorUnit> MonitorList = new List<WELTATROMonitorUnit>();
         /// <summary>
         /// 服务器启动时长，单位分钟
@@ -845,7 +845,7 @@ namespace Garrevex
         private bool LastMatchDataHasVal;
         public WELTATROWorldCupLastMatchData _LastMatchData;
 
-        [global::ProtoBuf.ProtoMember(3, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROWorldCupRankUnit")]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, IsPacked = false)]
         public List<WELTATROWorldCupRankUnit> RankList = new List<WELTATROWorldCupRankUnit>();
     }
 
@@ -857,10 +857,10 @@ namespace Garrevex
         /// Parallel lists: the entry at index i in PlayerName is meant to belong to the guid at the
         /// same index, so both must be built together and kept the same length.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, IsPacked = false)]
         public List<long> PlayerGuid = new List<long>();
 
-        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false, TypeName = "Garrevex.string")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false)]
         public List<string> PlayerName = new List<string>();
     }
 
@@ -884,13 +884,13 @@ namespace Garrevex
         /// Bets are split into three lists by outcome rather than carrying an outcome field in each
         /// bet, so the list a bet sits in is its pick.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROWorldCupBetUnit")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false)]
         public List<WELTATROWorldCupBetUnit> Team1WinList = new List<WELTATROWorldCupBetUnit>();
 
-        [global::ProtoBuf.ProtoMember(3, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROWorldCupBetUnit")]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, IsPacked = false)]
         public List<WELTATROWorldCupBetUnit> Team2WinList = new List<WELTATROWorldCupBetUnit>();
 
-        [global::ProtoBuf.ProtoMember(4, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROWorldCupBetUnit")]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, IsPacked = false)]
         public List<WELTATROWorldCupBetUnit> DrawList = new List<WELTATROWorldCupBetUnit>();
     }
 
@@ -910,7 +910,7 @@ namespace Garrevex
         private bool MatchIdHasVal;
         public int _MatchId;
 
-        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false, TypeName = "Garrevex.WELTATROWorldCupBetLastUnit")]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, IsPacked = false)]
         public List<WELTATROWorldCupBetLastUnit> ResultData = new List<WELTATROWorldCupBetLastUnit>();
     }
 

@@ -14,25 +14,25 @@ namespace Garrevex
         /// The seven lists are parallel, one entry per player at the same index. Nothing here keeps
         /// their lengths equal, so a reader should check counts before indexing across them.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(1)]
         public global::System.Collections.Generic.List<long> PlayerGuid = new global::System.Collections.Generic.List<long>();
     
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.string")]
+        [global::ProtoBuf.ProtoMember(2)]
         public global::System.Collections.Generic.List<string> PlayerName = new global::System.Collections.Generic.List<string>();
     
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(3)]
         public global::System.Collections.Generic.List<long> PlayerCombatPower = new global::System.Collections.Generic.List<long>();
     
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.string")]
+        [global::ProtoBuf.ProtoMember(4)]
         public global::System.Collections.Generic.List<string> PlayerWorldName = new global::System.Collections.Generic.List<string>();
     
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(5)]
         public global::System.Collections.Generic.List<int> PlayerKillNum = new global::System.Collections.Generic.List<int>();
     
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.bool")]
+        [global::ProtoBuf.ProtoMember(6)]
         public global::System.Collections.Generic.List<bool> PlayerIsDie = new global::System.Collections.Generic.List<bool>();
     
-        [global::ProtoBuf.ProtoMember(7, TypeName = "Garrevex.bool")]
+        [global::ProtoBuf.ProtoMember(7)]
         public global::System.Collections.Generic.List<bool> PlayerIsRuMo = new global::System.Collections.Generic.List<bool>();
     
     }
@@ -399,7 +399,7 @@ namespace Garrevex
     public class CG_BenYuanSell_Ask 
     {
     
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(1)]
         public global::System.Collections.Generic.List<long> SellList = new global::System.Collections.Generic.List<long>();
     
     }
@@ -695,7 +695,7 @@ namespace Garrevex
         /// Repeated message members use list element types defined elsewhere in the Garrevex
         /// namespace, named in TypeName.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.ChatShowEquip")]
+        [global::ProtoBuf.ProtoMember(6)]
         public global::System.Collections.Generic.List<ChatShowEquip> OtherEquipList = new global::System.Collections.Generic.List<ChatShowEquip>();
     
         private bool _hasfighting;
@@ -762,7 +762,7 @@ namespace Garrevex
         /// The field and its element type share the name AvatarColorInfo. Inside this class the
         /// bare name refers to the field, so the element type is written in its generic form.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(11, TypeName = "Garrevex.AvatarColorInfo")]
+        [global::ProtoBuf.ProtoMember(11)]
         public global::System.Collections.Generic.List<AvatarColorInfo> AvatarColorInfo = new global::System.Collections.Generic.List<AvatarColorInfo>();
     
         private bool _hasClothModelID;
@@ -848,7 +848,7 @@ namespace Garrevex
         /// Tag 17 is the last one here. New members need numbers above 17 so existing peers ignore
         /// them.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(17, TypeName = "Garrevex.WELTATROMaiDianData")]
+        [global::ProtoBuf.ProtoMember(17)]
         public global::System.Collections.Generic.List<WELTATROMaiDianData> MaiDianList = new global::System.Collections.Generic.List<WELTATROMaiDianData>();
     
     }
@@ -1200,7 +1200,7 @@ namespace Garrevex
         /// An empty itemList writes nothing for tag 2. Arriving elements are appended to the list
         /// that was created here.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(2)]
         public global::System.Collections.Generic.List<long> itemList = new global::System.Collections.Generic.List<long>();
     
         private bool _hasparam;

@@ -14,7 +14,7 @@ namespace Garrevex
 		/// Strings are held as given. Whether the list may contain null entries is not checked
 		/// here.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.string")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<string> PushTags = new global::System.Collections.Generic.List<string>();
 		
 		
@@ -223,7 +223,7 @@ namespace Garrevex
 	{
 		public SMDJPushData() {}
 		
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.GuidJPushPair")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<GuidJPushPair> DataList = new global::System.Collections.Generic.List<GuidJPushPair>();
 		
 		
@@ -231,19 +231,19 @@ namespace Garrevex
 		/// Fields 2 and 3 share the IntPushPair type, so only the field number keeps world-boss
 		/// entries apart from the others.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.IntPushPair")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public global::System.Collections.Generic.List<IntPushPair> WorldBossNoPush = new global::System.Collections.Generic.List<IntPushPair>();
 		
 		
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.IntPushPair")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public global::System.Collections.Generic.List<IntPushPair> OtherNoPush = new global::System.Collections.Generic.List<IntPushPair>();
 		
 		
-		[global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.FriendPushPair")]
+		[global::ProtoBuf.ProtoMember(4)]
 		public global::System.Collections.Generic.List<FriendPushPair> FriendNoPush = new global::System.Collections.Generic.List<FriendPushPair>();
 		
 		
-		[global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.NoPushTimeChar")]
+		[global::ProtoBuf.ProtoMember(5)]
 		public global::System.Collections.Generic.List<NoPushTimeChar> NoPushChars = new global::System.Collections.Generic.List<NoPushTimeChar>();
 		
 	}

@@ -47,7 +47,7 @@ namespace Garrevex
         /// declaration order. The list is created up front, so it is never null, and it stays empty
         /// when the server sends no entries.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROOpenTemporaryIncantationUI")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATROOpenTemporaryIncantationUI> TemporaryIncantationUnit = new List<WELTATROOpenTemporaryIncantationUI>();
 
         private bool _ResultHasValue;
@@ -128,7 +128,7 @@ namespace Garrevex
         /// Same element type and field number as in GC_OpenTemporaryIncantationUI_Ret, so both
         /// replies carry their entries in the same layout.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROOpenTemporaryIncantationUI")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATROOpenTemporaryIncantationUI> TemporaryIncantationUnit = new List<WELTATROOpenTemporaryIncantationUI>();
 
         private bool _ResultHasValue;
@@ -175,7 +175,7 @@ namespace Garrevex
         /// A repeated field with no HasValue flag. An empty list sends no entries for field 1, and
         /// the receiver sees an empty list rather than null.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> ItemId = new List<int>();
     }
     [Message((ushort)552)]
@@ -217,7 +217,7 @@ namespace Garrevex
         /// The list is pre-created, so readers can iterate it without a null check even when the
         /// server sends no members.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROGuildMember")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATROGuildMember> GuildMemberList = new List<WELTATROGuildMember>();
 
         private bool _ResultHasValue;
@@ -258,7 +258,7 @@ namespace Garrevex
         /// The list uses field number 8, between the optional scalars 7 and 9. Any new field here
         /// must avoid numbers 1 to 12.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(8, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(8)]
         public List<int> GroupList = new List<int>();
 
         private bool _RedPointHasValue;
@@ -423,7 +423,7 @@ namespace Garrevex
         /// Field 2 is a list that comes before required fields 1, 3 and 4 in source order.
         /// Numbering, not position, fixes the wire layout.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATRORankUnit")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATRORankUnit> RankData = new List<WELTATRORankUnit>();
 
         private bool _WinGuildGuidHasValue;
@@ -474,13 +474,13 @@ namespace Garrevex
         /// Three repeated fields with numbers 2, 3 and 4, each created empty so it is never null
         /// after deserialization.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<long> GuildList = new List<long>();
 
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.string")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<string> GuildName = new List<string>();
 
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROGuildBattleRound")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<WELTATROGuildBattleRound> RoundList = new List<WELTATROGuildBattleRound>();
 
         private bool _StateHasValue;
@@ -744,10 +744,10 @@ namespace Garrevex
         /// ItemId and ItemCount are separate repeated fields, 5 and 6. Nothing in the contract ties
         /// their lengths together.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(5)]
         public List<int> ItemId = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<int> ItemCount = new List<int>();
 
         private bool _PointHasValue;

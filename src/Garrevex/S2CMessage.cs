@@ -71,7 +71,7 @@ namespace Garrevex
 		/// though it is declared after tags 2 to 10. The list starts empty, never null, so an
 		/// absent field on receipt leaves an empty list.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WorldBossDamageUnit")]
+		[ProtoMember(1)]
 		public System.Collections.Generic.List<WorldBossDamageUnit> RankList = new System.Collections.Generic.List<WorldBossDamageUnit>();
         /// <summary>
         /// WorldBossId takes tag 11 because tags 1 to 10 are already used. Reusing or renumbering
@@ -194,7 +194,7 @@ namespace Garrevex
         /// Each long in the list is a repeated entry under tag 1. Duplicates are kept as separate
         /// entries, and the order is preserved on the wire.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<long> DecomposeIdList = new System.Collections.Generic.List<long>();
     }
  
@@ -277,7 +277,7 @@ namespace Garrevex
         /// The list starts empty. With no elements, nothing is written for tag 5, and the receiver
         /// sees an empty list.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.WELTATROExtractXingYunGuideEventData")]
+        [ProtoMember(5)]
         public System.Collections.Generic.List<WELTATROExtractXingYunGuideEventData> XingYunExtraGuideEventList = new System.Collections.Generic.List<WELTATROExtractXingYunGuideEventData>();
     }
 
@@ -403,7 +403,7 @@ namespace Garrevex
         /// <summary>
         /// The list is never null. An empty list means the reply held no mission entries.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.WELTATROXingYunMissionData")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<WELTATROXingYunMissionData> XingYunMissionList = new System.Collections.Generic.List<WELTATROXingYunMissionData>();
     }
 
@@ -444,14 +444,14 @@ namespace Garrevex
     [ProtoContract]
     public class CG_DecomposeXianYuZhiYi
     {
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<long> DecomposeList = new System.Collections.Generic.List<long>();
     }
     [Message(1555)]
     [ProtoContract]
     public class GC_DecomposeXianYuZhiYi
     {
-        [ProtoMember(1, TypeName = "Garrevex.long")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<long> DecomposeList = new System.Collections.Generic.List<long>();
     }
     //六轉
@@ -513,7 +513,7 @@ namespace Garrevex
         /// addGlobalList and GlobalNoticeList below both use tag 1 with BaoLunDrawNotice elements.
         /// Each starts as an empty list.
         /// </summary>
-        [ProtoMember(1, TypeName = "Garrevex.BaoLunDrawNotice")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<BaoLunDrawNotice> addGlobalList = new System.Collections.Generic.List<BaoLunDrawNotice>();
         private bool BaoLunDataHasVal;
         public WELTATROZhuTianBaoLunData _BaoLunData;
@@ -537,7 +537,7 @@ namespace Garrevex
     [ProtoContract]
     public class GC_GetBaoLunData
     {
-        [ProtoMember(1, TypeName = "Garrevex.BaoLunDrawNotice")]
+        [ProtoMember(1)]
         public System.Collections.Generic.List<BaoLunDrawNotice> GlobalNoticeList = new System.Collections.Generic.List<BaoLunDrawNotice>();
         private bool BaoLunDataHasVal;
         public WELTATROZhuTianBaoLunData _BaoLunData;

@@ -277,10 +277,10 @@ namespace Garrevex
         /// The lists start empty rather than null, so callers can Add without checking. An empty
         /// list encodes as nothing at all on the wire.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<global::System.Int64> ItemGuid = new List<global::System.Int64>();
 
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> ItemCount = new List<int>();
     }
     /// <summary>
@@ -524,13 +524,13 @@ namespace Garrevex
         /// repeated fields. Nothing here enforces equal lengths, so code that indexes across them
         /// should bound the loop by the shortest list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> RewardItemId = new List<int>();
 
         /// <summary>
         /// The list is declared without any size relationship to RewardItemId.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<int> RewardItemCount = new List<int>();
         private bool CombatEvaluateHasVal = false;
         public int _CombatEvaluate = default(int);
@@ -668,7 +668,7 @@ namespace Garrevex
         /// Tag 15 sits after the scalar tags 12 to 14. Tag order only affects layout, not meaning,
         /// so placement in the class can change freely as long as numbers stay.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(15, TypeName = "Garrevex.bool")]
+        [global::ProtoBuf.ProtoMember(15)]
         public List<bool> RewardItemBind = new List<bool>();
         private bool TotalDamageHasVal = false;
         /// <summary>
@@ -857,10 +857,10 @@ namespace Garrevex
     [ProtoContract]
     public class GC_RetTowerData
     {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> TowerData = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> TowerReward = new List<int>();
     }
     [Message(GameMsg.CG_RequestTower)]
@@ -971,7 +971,7 @@ namespace Garrevex
         /// IsRequired = false on a repeated field. Repeated members may have zero elements
         /// regardless.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, IsRequired = false, TypeName = "Garrevex.WELTATROAchievementUnitData")]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public List<WELTATROAchievementUnitData> Data = new List<WELTATROAchievementUnitData>();
     }
     [Message(GameMsg.CG_RequestAchievementAward)]

@@ -12,7 +12,7 @@ namespace Garrevex
         /// GiftId takes tag 2 though declared first; tags, not the order in the file, set wire
         /// identity.
         /// </summary>
-        [ProtoMember(2, TypeName="Garrevex.int")]
+        [ProtoMember(2)]
         public List<int> GiftId = new List<int>();
         private bool TimeHasVal = false;
         public int _Time = default(int);

@@ -30,7 +30,7 @@ namespace Garrevex
         /// <summary>
         /// An empty BossId list is valid. Ids are sent as repeated ints, in order.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<int> BossId = new List<int>();
     
         /// <summary>

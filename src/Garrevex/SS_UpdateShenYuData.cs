@@ -31,17 +31,17 @@ namespace Garrevex
         
         public WELTATROShenYuData _ShenYuData;
         
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROStarCraftUserRankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
             public List<WELTATROStarCraftUserRankUnit> UserRankData = new List<WELTATROStarCraftUserRankUnit>();
     
         /// <summary>
         /// JingSuRankData and AllMapRankData share the same element type. Only the member number
         /// tells them apart, so don't swap fields 3 and 4.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROStarCraftServerRankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
             public List<WELTATROStarCraftServerRankUnit> JingSuRankData = new List<WELTATROStarCraftServerRankUnit>();
     
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROStarCraftServerRankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
             public List<WELTATROStarCraftServerRankUnit> AllMapRankData = new List<WELTATROStarCraftServerRankUnit>();
     
     }

@@ -87,7 +87,7 @@ namespace Garrevex
         /// The declaration order does not follow the wire order. This list uses tag 6 between tags
         /// 1 and 2, and only the tag number counts.
         /// </summary>
-        [ProtoMember(6, TypeName = "Garrevex.AvatarColorInfo")]
+        [ProtoMember(6)]
         public List<AvatarColorInfo> AvatarColorInfo = new List<AvatarColorInfo>();
         bool LevelHasVal = false;
         public int _Level;
@@ -352,7 +352,7 @@ namespace Garrevex
         /// <summary>
         /// These are applicant guids sent with the reply. The list starts empty and is never null.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.long")]
+        [ProtoMember(5)]
         public List<long> ClearApplicent = new List<long>();
     }
     [Message(418)]
@@ -433,9 +433,9 @@ namespace Garrevex
         /// MemPaiList, LevelList and SexList are separate lists. Nothing here checks that they have
         /// the same length or that their entries line up.
         /// </summary>
-        [ProtoMember(6, TypeName = "Garrevex.int")]
+        [ProtoMember(6)]
         public List<int> MemPaiList = new List<int>();
-        [ProtoMember(7, TypeName = "Garrevex.int")]
+        [ProtoMember(7)]
         public List<int> LevelList = new List<int>();
         bool MinLimitHasVal = false;
         public int _MinLimit;
@@ -455,7 +455,7 @@ namespace Garrevex
             set { _MaxLimit = value; MaxLimitHasVal = true; }
         }
         public bool MaxLimitSpecified => this.MaxLimitHasVal;
-        [ProtoMember(10, TypeName = "Garrevex.int")]
+        [ProtoMember(10)]
         public List<int> SexList = new List<int>();
     }
     [Message(420)]
@@ -474,7 +474,7 @@ namespace Garrevex
         /// <summary>
         /// An empty TeamData list goes out as no field at all.
         /// </summary>
-        [ProtoMember(2, TypeName = "Garrevex.TeamInfo")]
+        [ProtoMember(2)]
         public List<TeamInfo> TeamData = new List<TeamInfo>();
     }
     [Message(421)]

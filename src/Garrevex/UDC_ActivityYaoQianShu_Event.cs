@@ -325,7 +325,7 @@ public class GC_AddJieYuanItem
 	/// This is a repeated field. The list starts empty and is never null, so a message carrying no
 	/// items yields an empty list. Decoded items are appended in the order received.
 	/// </summary>
-	[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROJieYuanItemUnit")]
+	[global::ProtoBuf.ProtoMember(1)]
 	public global::System.Collections.Generic.List<WELTATROJieYuanItemUnit> ItemList = new global::System.Collections.Generic.List<WELTATROJieYuanItemUnit>();
 }
 
@@ -337,7 +337,7 @@ public class GC_DeleteJieYuanItem
 	/// The TypeName here only labels the schema and does not change the encoding of the long
 	/// values. Duplicate guids are kept exactly as they arrive.
 	/// </summary>
-	[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+	[global::ProtoBuf.ProtoMember(1)]
 	public global::System.Collections.Generic.List<long> ItemGuid = new global::System.Collections.Generic.List<long>();
 	
 }
@@ -433,7 +433,7 @@ public class CG_DecomposeJieYuan_Ask
 	/// An empty list still sends a valid message that names no items. The server reply below uses
 	/// the same shape of guid list.
 	/// </summary>
-	[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+	[global::ProtoBuf.ProtoMember(1)]
 	public global::System.Collections.Generic.List<long> List = new global::System.Collections.Generic.List<long>();
 }
 
@@ -441,7 +441,7 @@ public class CG_DecomposeJieYuan_Ask
 [global::ProtoBuf.ProtoContract()]
 public class GC_DecomposeJieYuan_Ret
 {
-	[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.long")]
+	[global::ProtoBuf.ProtoMember(1)]
 	public global::System.Collections.Generic.List<long> List = new global::System.Collections.Generic.List<long>();
 }
 
@@ -532,7 +532,7 @@ public class CG_ShengLingCopyScen
 		/// BossList is a repeated int field that starts empty. Add to it before sending, since it
 		/// is never reassigned here.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public global::System.Collections.Generic.List<int> BossList = new global::System.Collections.Generic.List<int>();
 }
 
@@ -573,7 +573,7 @@ public class GC_SyncShengLingData
 		/// The list begins empty on every new instance, so a sync message carrying no units
 		/// produces an empty list rather than null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROShengLingUnit")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public global::System.Collections.Generic.List<WELTATROShengLingUnit> ShengLingDataList = new global::System.Collections.Generic.List<WELTATROShengLingUnit>();
 	
 }
@@ -657,7 +657,7 @@ public class CG_JieYuanCompound_Ask
 	/// GuidList sits next to TargetId under tag 2. An empty list is encoded as no entries at all,
 	/// not as a zero-length marker.
 	/// </summary>
-	[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+	[global::ProtoBuf.ProtoMember(2)]
 	public global::System.Collections.Generic.List<long> GuidList = new global::System.Collections.Generic.List<long>();
 }
 
@@ -680,7 +680,7 @@ public class GC_JieYuanCompound_Ret
 	private bool ItemHasVal;
 	public bool ItemSpecified { get { return Item != null && ItemHasVal; } }
 	
-	[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+	[global::ProtoBuf.ProtoMember(2)]
 	public global::System.Collections.Generic.List<long> GuidList = new global::System.Collections.Generic.List<long>();
 }
 

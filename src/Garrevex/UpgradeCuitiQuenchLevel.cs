@@ -144,7 +144,7 @@ namespace Garrevex
 		/// than null. The TypeName only labels the element type; the element layout comes from
 		/// Garrevex.WELTATROSkill.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROSkill")]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public System.Collections.Generic.List<Garrevex.WELTATROSkill> OwnSkills = new System.Collections.Generic.List<Garrevex.WELTATROSkill>();
 		
 		#region _MenPaiId
@@ -1225,17 +1225,17 @@ namespace Garrevex
 		/// with entry i of the other. Both must have the same length and order. For example, ids
 		/// [5, 8] with amounts [3, 1] means three of id 5 and one of id 8.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public System.Collections.Generic.List<int> sourceDiamodIds = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(4)]
 		public System.Collections.Generic.List<int> sourceDiamodAmounts = new System.Collections.Generic.List<int>();
 		/// <summary>
 		/// shopDiamodIds and shopDiamodAmounts follow the same index pairing as the source lists.
 		/// Both start empty, so a request with no shop items sends empty lists, not null.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(6)]
 		public System.Collections.Generic.List<int> shopDiamodIds = new System.Collections.Generic.List<int>();
-		[global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMemberAttribute(7)]
 		public System.Collections.Generic.List<int> shopDiamodAmounts = new System.Collections.Generic.List<int>();
 		
 		#region _targetDiamondId

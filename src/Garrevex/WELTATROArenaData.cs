@@ -10,10 +10,10 @@ namespace Garrevex
     /// <summary>
     /// Entries are WELTATROArenaRankUnit. An empty list sends no ranks.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROArenaRankUnit")]
+    [global::ProtoBuf.ProtoMember(1)]
     public global::System.Collections.Generic.List<WELTATROArenaRankUnit> RankList = new global::System.Collections.Generic.List<WELTATROArenaRankUnit>();
 
-    [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROArenaRecord")]
+    [global::ProtoBuf.ProtoMember(2)]
     public global::System.Collections.Generic.List<WELTATROArenaRecord> RecordList = new global::System.Collections.Generic.List<WELTATROArenaRecord>();
 
   }

@@ -7,7 +7,7 @@ namespace Garrevex
   [global::ProtoBuf.ProtoContract()]
   public class WELTATROArenaFullUserData
   {
-    [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROFullUserData")]
+    [global::ProtoBuf.ProtoMember(1)]
     public global::System.Collections.Generic.List<WELTATROFullUserData> RankUserData = new global::System.Collections.Generic.List<WELTATROFullUserData>();
 
   }

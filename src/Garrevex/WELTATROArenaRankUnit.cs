@@ -12,7 +12,7 @@ namespace Garrevex
     /// <summary>
     /// The member shares its name with its element type AvatarColorInfo. It is created empty.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(10, TypeName = "Garrevex.AvatarColorInfo")]
+    [global::ProtoBuf.ProtoMember(10)]
     public global::System.Collections.Generic.List<AvatarColorInfo> AvatarColorInfo = new global::System.Collections.Generic.List<AvatarColorInfo>();
 
   private bool RankHasVal = false;

@@ -10,7 +10,7 @@ namespace Garrevex
     /// <summary>
     /// Created empty, so it is never null unless reassigned.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(6)]
     public global::System.Collections.Generic.List<int> Rewards = new global::System.Collections.Generic.List<int>();
 
   private bool RecordHighHasVal = false;

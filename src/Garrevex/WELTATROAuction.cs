@@ -15,14 +15,14 @@ namespace Garrevex
         /// Each GUID is written as its own element of field 1. Duplicates are kept in order and are
         /// not merged.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<long> CaredItemGuids = new global::System.Collections.Generic.List<long>();
 
         /// <summary>
         /// These are nested WELTATROAuctionDealRecord messages under tag 2. Changing this tag breaks
         /// messages already exchanged with the server.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROAuctionDealRecord")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATROAuctionDealRecord> DealRecord = new global::System.Collections.Generic.List<WELTATROAuctionDealRecord>();
     }
     /// <summary>
@@ -202,7 +202,7 @@ namespace Garrevex
         /// The tag jumps from 1 to 4, so tags 2 and 3 are unused in this contract. Reusing them
         /// would clash with any peer that still assigns them.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROTimeIntervalRecord")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public global::System.Collections.Generic.List<WELTATROTimeIntervalRecord> TimeIntervalRecord = new global::System.Collections.Generic.List<WELTATROTimeIntervalRecord>();
     }
     [global::MessageAttribute((ushort)1882)]

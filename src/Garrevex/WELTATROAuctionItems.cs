@@ -15,10 +15,10 @@ namespace Garrevex
         /// <summary>
         /// Each listing is written under tag 1 in list order. An empty list writes nothing.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROAuctionItem")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROAuctionItem> Items = new global::System.Collections.Generic.List<WELTATROAuctionItem>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROAuctionItemRecord")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATROAuctionItemRecord> Records = new global::System.Collections.Generic.List<WELTATROAuctionItemRecord>();
     }
 }

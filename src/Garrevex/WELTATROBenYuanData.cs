@@ -11,9 +11,9 @@ namespace Garrevex
         /// <summary>
         /// Bag and equipped items use the same unit type in two lists under separate tags.
         /// </summary>
-        [ProtoMember(1, TypeName="Garrevex.WELTATROBenYuanItemUnit")]
+        [ProtoMember(1)]
         public List<WELTATROBenYuanItemUnit> BagList = new List<WELTATROBenYuanItemUnit>();
-        [ProtoMember(2, TypeName="Garrevex.WELTATROBenYuanItemUnit")]
+        [ProtoMember(2)]
         public List<WELTATROBenYuanItemUnit> EquipList = new List<WELTATROBenYuanItemUnit>();
     }
 }

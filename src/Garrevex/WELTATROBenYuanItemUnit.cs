@@ -81,7 +81,7 @@ namespace Garrevex
         /// AttrAndValue is a flat list of ints with no count or pairing enforced here; its reader
         /// must agree on the layout.
         /// </summary>
-        [ProtoMember(6, TypeName="Garrevex.int")]
+        [ProtoMember(6)]
         public List<int> AttrAndValue = new List<int>();
         /// <summary>
         /// For bool fields the flag tells an explicit false apart from never assigned.

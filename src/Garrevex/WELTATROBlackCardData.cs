@@ -55,13 +55,13 @@ namespace Garrevex
 		/// TicketBonus uses the shared bonus status type, while FreeBonus, PayBonus and LoginDays
 		/// are plain int lists.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROBonusStatus")]
+		[ProtoMember(4)]
 		public List<WELTATROBonusStatus> TicketBonus = new List<WELTATROBonusStatus>();
-		[ProtoMember(5, TypeName = "Garrevex.int")]
+		[ProtoMember(5)]
 		public List<int> FreeBonus = new List<int>();
-		[ProtoMember(6, TypeName = "Garrevex.int")]
+		[ProtoMember(6)]
 		public List<int> PayBonus = new List<int>();
-		[ProtoMember(7, TypeName = "Garrevex.int")]
+		[ProtoMember(7)]
 		public List<int> LoginDays = new List<int>();
 	private bool TicketEndHasVal = false;
 		public bool _TicketEnd;

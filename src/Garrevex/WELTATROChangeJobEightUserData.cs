@@ -10,9 +10,9 @@ namespace Garrevex
 	[ProtoContract()]
 	public class WELTATROChangeJobEightUserData
 	{
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROChangeJobEightMissionData")]
+		[ProtoMember(2)]
 		public List<WELTATROChangeJobEightMissionData> ChangeJobMissionList = new List<WELTATROChangeJobEightMissionData>();
-		[ProtoMember(1, TypeName = "Garrevex.int")]
+		[ProtoMember(1)]
 		public List<int> ComprehendDataIdList = new List<int>();
 	private bool PlayerCombatPowerHasVal = false;
 		public long _PlayerCombatPower;

@@ -11,7 +11,7 @@ namespace Garrevex
         /// The list is created up front, so it is never null after construction. An empty list
         /// simply writes nothing for tag 1.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROChangeJobSixItemData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROChangeJobSixItemData> ChangeJobItemList = new global::System.Collections.Generic.List<WELTATROChangeJobSixItemData>();
 
     }

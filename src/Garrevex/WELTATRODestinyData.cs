@@ -20,10 +20,10 @@ namespace Garrevex
         /// <summary>
         /// Both lists are never null; decoding adds to them.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATRODestinyLevelUpData")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<WELTATRODestinyLevelUpData> DestinyLevelUpData = new List<WELTATRODestinyLevelUpData>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATRONewBloodData")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATRONewBloodData> NewBloodData = new List<WELTATRONewBloodData>();
 
         /// <summary>

@@ -17,9 +17,9 @@ namespace Garrevex
 		/// read, protobuf-net appends incoming elements to the existing list instead of replacing
 		/// it.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATRODreamlandBase")]
+		[ProtoMember(1)]
 		public List<WELTATRODreamlandBase> Base = new List<WELTATRODreamlandBase>();
-		[ProtoMember(2, TypeName = "Garrevex.WELTATRODreamlandFetter")]
+		[ProtoMember(2)]
 		public List<WELTATRODreamlandFetter> Fetter = new List<WELTATRODreamlandFetter>();
 	}
 
@@ -113,7 +113,7 @@ namespace Garrevex
 		/// Each base entry carries its own list of lock-equip entries. It starts empty, so callers
 		/// can add items without a null check.
 		/// </summary>
-		[ProtoMember(5, TypeName = "Garrevex.WELTATRODreamlandLockEquip")]
+		[ProtoMember(5)]
 		public List<WELTATRODreamlandLockEquip> LockEquip = new List<WELTATRODreamlandLockEquip>();
 	}
 
@@ -819,7 +819,7 @@ namespace Garrevex
 		/// Field 6 follows 4 in this message. Keep the existing numbers as they are and choose any
 		/// new field's number so that it reuses none of them.
 		/// </summary>
-		[ProtoMember(6, TypeName = "Garrevex.WELTATROOfflineItem")]
+		[ProtoMember(6)]
 		public List<WELTATROOfflineItem> RewardItem = new List<WELTATROOfflineItem>();
 		private bool SellEquipCountHasVal = false;
 		public int _SellEquipCount = default(int);
@@ -857,7 +857,7 @@ namespace Garrevex
 		/// Plain list of longs with no Specified flag. An empty list and an absent field look the
 		/// same after a read.
 		/// </summary>
-		[ProtoMember(9, TypeName = "Garrevex.long")]
+		[ProtoMember(9)]
 		public List<long> StarDataList = new List<long>();
 		private bool YuanShenExpHasVal = false;
 		public long _YuanShenExp = default(long);

@@ -15,7 +15,7 @@ namespace Garrevex
         /// <summary>
         /// 已开启表情
         /// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<int> EmotionList = new List<int>();
 
     }

@@ -11,7 +11,7 @@ namespace Garrevex
         /// <summary>
         /// The list starts empty rather than null, so callers can add items without a null check.
         /// </summary>
-        [ProtoMember(1, TypeName="Garrevex.WELTATROEquipFuLingUnit")]
+        [ProtoMember(1)]
         public List<WELTATROEquipFuLingUnit> UnitList = new List<WELTATROEquipFuLingUnit>();
         /// <summary>
         /// Assigning through the property is what marks a level as set; writing the public backing

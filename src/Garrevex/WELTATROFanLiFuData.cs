@@ -12,25 +12,25 @@ namespace Garrevex
     /// Suits and RongYaoSuits share the element type WELTATROWuShuangSuit but use different tags, 1 and
     /// 3.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROWuShuangSuit")]
+    [global::ProtoBuf.ProtoMember(1)]
     public global::System.Collections.Generic.List<WELTATROWuShuangSuit> Suits = new global::System.Collections.Generic.List<WELTATROWuShuangSuit>();
 
-    [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROWuShuangSuit")]
+    [global::ProtoBuf.ProtoMember(3)]
     public global::System.Collections.Generic.List<WELTATROWuShuangSuit> RongYaoSuits = new global::System.Collections.Generic.List<WELTATROWuShuangSuit>();
 
-    [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(4)]
     public global::System.Collections.Generic.List<int> BaiWanJiJieItems = new global::System.Collections.Generic.List<int>();
 
-    [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(5)]
     public global::System.Collections.Generic.List<int> TaoZhuangRecordItems = new global::System.Collections.Generic.List<int>();
 
     /// <summary>
     /// Separate from BaiWanJiJieItems: tag 6 versus tag 4.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(6)]
     public global::System.Collections.Generic.List<int> BaiWanJiJieItems2 = new global::System.Collections.Generic.List<int>();
 
-    [global::ProtoBuf.ProtoMember(7, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(7)]
     public global::System.Collections.Generic.List<int> RewardIndexList = new global::System.Collections.Generic.List<int>();
 
   private bool BloodLongHunIdHasVal = false;

@@ -90,11 +90,11 @@ namespace Garrevex
 		/// The list fields start as empty lists rather than null, so callers can add to them
 		/// without a null check.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROFriendUnit")]
+		[ProtoMember(1)]
 		public List<WELTATROFriendUnit> Friends = new List<WELTATROFriendUnit>();
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROOtherFriendUnit")]
+		[ProtoMember(3)]
 		public List<WELTATROOtherFriendUnit> OtherFirendGuid = new List<WELTATROOtherFriendUnit>();
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROFriendSendItemRecord")]
+		[ProtoMember(4)]
 		public List<WELTATROFriendSendItemRecord> SendItemRecord = new List<WELTATROFriendSendItemRecord>();
 		private bool LastReceiveWeekTimeHasVal;
 		public int _LastReceiveWeekTime;
@@ -188,7 +188,7 @@ namespace Garrevex
 		/// Field 5 comes last in the class but not on the wire; tags, not declaration order, decide
 		/// the encoding, so keep each number unchanged when moving members.
 		/// </summary>
-		[ProtoMember(5, TypeName = "Garrevex.WELTATROFriendMember")]
+		[ProtoMember(5)]
 		public List<WELTATROFriendMember> Recents = new List<WELTATROFriendMember>();
 	}
 }

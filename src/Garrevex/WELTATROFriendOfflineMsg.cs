@@ -178,15 +178,15 @@ namespace Garrevex
 		/// The TypeName strings on these lists are metadata only; the element type used is the
 		/// declared generic type.
 		/// </summary>
-		[ProtoMember(8, TypeName = "Garrevex.UrlData")]
+		[ProtoMember(8)]
 		public List<UrlData> UrlData = new List<UrlData>();
 		/// <summary>
 		/// ItemIdList and ItemCountList are separate parallel lists, so an item's count is read
 		/// from the same index as its id. Nothing here checks that the two lengths match.
 		/// </summary>
-		[ProtoMember(9, TypeName = "Garrevex.int")]
+		[ProtoMember(9)]
 		public List<int> ItemIdList = new List<int>();
-		[ProtoMember(10, TypeName = "Garrevex.int")]
+		[ProtoMember(10)]
 		public List<int> ItemCountList = new List<int>();
 		private bool UnitTypeHasVal;
 		public int _UnitType;
@@ -541,7 +541,7 @@ namespace Garrevex
 	[ProtoContract()]
 	public class WELTATROFriendOfflineMsg
 	{
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROFriendOfflineMsgUnit")]
+		[ProtoMember(1)]
 		public List<WELTATROFriendOfflineMsgUnit> OfflineMsgUnits = new List<WELTATROFriendOfflineMsgUnit>();
 	}
 }

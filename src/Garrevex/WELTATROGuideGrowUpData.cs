@@ -17,13 +17,13 @@ namespace Garrevex
         /// Each element is written separately under tag 1. Order is kept and duplicate Ids are not
         /// merged.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROGuideGrowUpUnitData")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROGuideGrowUpUnitData> GuideGrowUpUnits = new global::System.Collections.Generic.List<WELTATROGuideGrowUpUnitData>();
         
         /// <summary>
         /// Chapter entries use tag 2. They are independent of the unit list under tag 1.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROGuideGrowUpChapterUnitData")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATROGuideGrowUpChapterUnitData> GuideGrowUpChapterUnits = new global::System.Collections.Generic.List<WELTATROGuideGrowUpChapterUnitData>();
 
     }

@@ -72,7 +72,7 @@ namespace Garrevex
 			}
 		}
 		
-		[ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(3)]
 		public  System.Collections.Generic.List<int> GroupList = new System.Collections.Generic.List<int>();
 		
 		private bool WelfareAlertHasVal;

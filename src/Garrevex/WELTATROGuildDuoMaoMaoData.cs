@@ -91,7 +91,7 @@ namespace Garrevex
         /// <summary>
         /// 咕点数据
         /// </summary>
-		[global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATRODuoMaoMaoInfo")]
+		[global::ProtoBuf.ProtoMember(5)]
 		public List<WELTATRODuoMaoMaoInfo> GroupPointList = new List<WELTATRODuoMaoMaoInfo>();
 
     }

@@ -259,16 +259,16 @@ namespace Garrevex
 		/// are separate lists with no link between them in this class; nothing here keeps their
 		/// lengths equal or their orders matched.
 		/// </summary>
-		[ProtoBuf.ProtoMemberAttribute(10, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(10)]
 		public  System.Collections.Generic.List<int> CopyMoneyNum = new System.Collections.Generic.List<int>();
 		
-		[ProtoBuf.ProtoMemberAttribute(11, TypeName = "Garrevex.long")]
+		[ProtoBuf.ProtoMemberAttribute(11)]
 		public  System.Collections.Generic.List<long> CopyReceiverGuid = new System.Collections.Generic.List<long>();
 		
-		[ProtoBuf.ProtoMemberAttribute(12, TypeName = "Garrevex.string")]
+		[ProtoBuf.ProtoMemberAttribute(12)]
 		public  System.Collections.Generic.List<string> CopyReceiverName = new System.Collections.Generic.List<string>();
 		
-		[ProtoBuf.ProtoMemberAttribute(13, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(13)]
 		public  System.Collections.Generic.List<int> CopyReceiverMenPai = new System.Collections.Generic.List<int>();
 		
 		private bool SenderGuidHasVal;
@@ -402,7 +402,7 @@ namespace Garrevex
 		/// Field number 20 sits before field 19 in the source; the wire order follows the numbers,
 		/// not the declaration order, so moving either member changes nothing on the wire.
 		/// </summary>
-		[ProtoBuf.ProtoMemberAttribute(20, TypeName = "Garrevex.int")]
+		[ProtoBuf.ProtoMemberAttribute(20)]
 		public  System.Collections.Generic.List<int> CopyReceiverSex = new System.Collections.Generic.List<int>();
 		
 		private bool SexHasVal;

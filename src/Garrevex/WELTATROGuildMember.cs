@@ -467,14 +467,14 @@ namespace Garrevex
         /// decoded items are added to this existing instance. The lists have no HasVal or Specified
         /// pair, so an empty list and an absent field cannot be told apart.
         /// </summary>
-        [ProtoMember(5, TypeName = "Garrevex.WELTATROGuildMember")]
+        [ProtoMember(5)]
         public List<WELTATROGuildMember> GroupMembers = new List<WELTATROGuildMember>();
 
         /// <summary>
         /// Applicants to the group use the same list rules as GroupMembers: non-null, empty when
         /// nothing arrives, and filled in wire order.
         /// </summary>
-        [ProtoMember(6, TypeName = "Garrevex.WELTATROGuildProposer")]
+        [ProtoMember(6)]
         public List<WELTATROGuildProposer> GroupProposers = new List<WELTATROGuildProposer>();
 
         private bool GroupGuidHasVal = false;
@@ -561,29 +561,29 @@ namespace Garrevex
         /// in this class is initialised to an empty list and is never null, even if the message
         /// omits it.
         /// </summary>
-        [ProtoMember(12, TypeName = "Garrevex.WELTATROGuildMember")]
+        [ProtoMember(12)]
         public List<WELTATROGuildMember> Members = new List<WELTATROGuildMember>();
 
-        [ProtoMember(15, TypeName = "Garrevex.WELTATROGuildProposer")]
+        [ProtoMember(15)]
         public List<WELTATROGuildProposer> Proposers = new List<WELTATROGuildProposer>();
 
         /// <summary>
         /// Each WELTATROGuildGroup carries its own member list, so one member can appear both here in
         /// Members and inside a group. Nothing in this class links or deduplicates the two.
         /// </summary>
-        [ProtoMember(16, TypeName = "Garrevex.WELTATROGuildGroup")]
+        [ProtoMember(16)]
         public List<WELTATROGuildGroup> Groups = new List<WELTATROGuildGroup>();
 
-        [ProtoMember(19, TypeName = "Garrevex.WELTATROGuildAnnouncement")]
+        [ProtoMember(19)]
         public List<WELTATROGuildAnnouncement> Announcement = new List<WELTATROGuildAnnouncement>();
 
-        [ProtoMember(30, TypeName = "Garrevex.int")]
+        [ProtoMember(30)]
         public List<int> WELTATROGuildDonate = new List<int>();
 
-        [ProtoMember(31, TypeName = "Garrevex.WELTATROOpenTemporaryIncantationUI")]
+        [ProtoMember(31)]
         public List<WELTATROOpenTemporaryIncantationUI> TemporaryIncantationList = new List<WELTATROOpenTemporaryIncantationUI>();
 
-        [ProtoMember(39, TypeName = "Garrevex.WELTATROGuildLuckyPacket")]
+        [ProtoMember(39)]
         public List<WELTATROGuildLuckyPacket> GuildLuckyPackets = new List<WELTATROGuildLuckyPacket>();
 
         private bool GuidHasVal = false;

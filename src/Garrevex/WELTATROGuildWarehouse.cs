@@ -48,13 +48,13 @@ namespace Garrevex
 			}
 		}
 		
-		[ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.long")]
+		[ProtoBuf.ProtoMemberAttribute(1)]
 		public  System.Collections.Generic.List<long> DonationPlayerGuid = new System.Collections.Generic.List<long>();
 		
-		[ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROEquipItem")]
+		[ProtoBuf.ProtoMemberAttribute(2)]
 		public  System.Collections.Generic.List<WELTATROEquipItem> EquipItem = new System.Collections.Generic.List<WELTATROEquipItem>();
 		
-		[ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROGuildDonationRecord")]
+		[ProtoBuf.ProtoMemberAttribute(3)]
 		public  System.Collections.Generic.List<WELTATROGuildDonationRecord> GuildDonationRecord = new System.Collections.Generic.List<WELTATROGuildDonationRecord>();
 		
 	}

@@ -27,7 +27,7 @@ namespace Garrevex
 		{
 			get{ bool guildSerialNotNull = GuildSerial != null; return GuildSerialHasVal && guildSerialNotNull; }
 		}
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROGuildData")]
+		[ProtoMember(2)]
 		public List<WELTATROGuildData> GuildList = new List<WELTATROGuildData>();
 		/// <summary>
 		/// GuildBattle is a reference and starts null. GuildBattleSpecified is true only after the
@@ -52,7 +52,7 @@ namespace Garrevex
 		/// <summary>
 		/// One entry per player. Nothing here enforces unique PlayerId values across entries.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.GuildOfflineTemItems")]
+		[ProtoMember(4)]
 		public List<GuildOfflineTemItems> OfflineTemItems = new List<GuildOfflineTemItems>();
 		private bool GuildLuckyPacketSerialHasVal = false;
 		public int _GuildLuckyPacketSerial = default(int);
@@ -222,7 +222,7 @@ namespace Garrevex
 		/// Item ids for one player as a plain int list. It starts empty, has no Specified flag, and
 		/// may hold duplicates.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public List<int> ItemId = new List<int>();
 	}
 

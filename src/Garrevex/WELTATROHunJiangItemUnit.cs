@@ -64,7 +64,7 @@ namespace Garrevex
         /// <summary>
         /// AttrAndValue is a flat int list. Nothing here enforces any pairing or an even length.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<int> AttrAndValue = new List<int>();
 
         [global::ProtoBuf.ProtoMember(5, IsRequired = true)]

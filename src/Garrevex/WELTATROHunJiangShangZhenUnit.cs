@@ -59,7 +59,7 @@ namespace Garrevex
         /// <summary>
         /// This list is never null; decoding adds each equipped item.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROHunJiangItemUnit")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<WELTATROHunJiangItemUnit> EquipList = new List<WELTATROHunJiangItemUnit>();
 
     }

@@ -35,7 +35,7 @@ namespace Garrevex
         /// <summary>
         /// This list is never null; decoded items are added to it.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> RewList = new List<int>();
 
         [global::ProtoBuf.ProtoMember(3, IsRequired = false)]

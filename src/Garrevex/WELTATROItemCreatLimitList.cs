@@ -10,7 +10,7 @@ namespace Garrevex
         /// <summary>
         /// The list is empty by default, never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROItemCreatLimit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROItemCreatLimit> listitem = new global::System.Collections.Generic.List<WELTATROItemCreatLimit>();
 
         /// <summary>

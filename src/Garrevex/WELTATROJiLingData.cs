@@ -49,7 +49,7 @@ namespace Garrevex
         /// Tag 4 sits between scalars. The list is created empty, so readers can enumerate it
         /// without a null check.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public global::System.Collections.Generic.List<int> TreasureRewardList = new global::System.Collections.Generic.List<int>();
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Garrevex
         /// <summary>
         /// Tag 7 holds per-tab level records. The list is empty by default, never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.WELTATROQiLingLevelData")]
+        [global::ProtoBuf.ProtoMemberAttribute(7)]
         public global::System.Collections.Generic.List<WELTATROQiLingLevelData> QiLingDataList = new global::System.Collections.Generic.List<WELTATROQiLingLevelData>();
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Garrevex
         /// Bag contents as id and count pairs. Duplicate ids are not rejected here, so any merging
         /// is left to the caller.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(10, TypeName = "Garrevex.WELTATROJiLingBagUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(10)]
         public global::System.Collections.Generic.List<WELTATROJiLingBagUnit> JiLingBagList = new global::System.Collections.Generic.List<WELTATROJiLingBagUnit>();
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace Garrevex
         /// <summary>
         /// Tag 12 is the last member. Add any new member with a fresh tag number above 12.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(12, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(12)]
         public global::System.Collections.Generic.List<int> PlayList = new global::System.Collections.Generic.List<int>();
 
     }

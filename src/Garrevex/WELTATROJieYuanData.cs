@@ -11,9 +11,9 @@ namespace Garrevex
         /// <summary>
         /// Bag and equipped items share one unit type under two tags; both lists start empty.
         /// </summary>
-        [ProtoMember(1, TypeName="Garrevex.WELTATROJieYuanItemUnit")]
+        [ProtoMember(1)]
         public List<WELTATROJieYuanItemUnit> BagList = new List<WELTATROJieYuanItemUnit>();
-        [ProtoMember(2, TypeName="Garrevex.WELTATROJieYuanItemUnit")]
+        [ProtoMember(2)]
         public List<WELTATROJieYuanItemUnit> EquipList = new List<WELTATROJieYuanItemUnit>();
         private bool JieYuanPointHasVal = false;
         public int _JieYuanPoint = default(int);
@@ -32,9 +32,9 @@ namespace Garrevex
         /// The strengthen levels and exps are parallel int lists; nothing here makes their lengths
         /// match.
         /// </summary>
-        [ProtoMember(4, TypeName="Garrevex.int")]
+        [ProtoMember(4)]
         public List<int> JieYuanStrengthenLevel = new List<int>();
-        [ProtoMember(5, TypeName="Garrevex.int")]
+        [ProtoMember(5)]
         public List<int> JieYuanStrengthenExp = new List<int>();
     }
 }

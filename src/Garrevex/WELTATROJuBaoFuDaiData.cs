@@ -12,7 +12,7 @@ namespace Garrevex
     /// Starts as an empty list so readers need no null check. An empty list puts nothing on the
     /// wire.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROJuBaoFuDaiUnit")]
+    [global::ProtoBuf.ProtoMember(3)]
     public global::System.Collections.Generic.List<WELTATROJuBaoFuDaiUnit> UserList = new global::System.Collections.Generic.List<WELTATROJuBaoFuDaiUnit>();
 
   private bool ActivityIdHasVal = false;
@@ -69,7 +69,7 @@ namespace Garrevex
     /// Tag 5, although it is declared before Draw, which is tag 4. Keep the tag numbers if you
     /// reorder the members.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROJuBaoFuDaiBonus")]
+    [global::ProtoBuf.ProtoMember(5)]
     public global::System.Collections.Generic.List<WELTATROJuBaoFuDaiBonus> BonusList = new global::System.Collections.Generic.List<WELTATROJuBaoFuDaiBonus>();
 
   private bool DrawHasVal = false;

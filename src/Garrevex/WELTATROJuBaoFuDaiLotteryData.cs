@@ -12,16 +12,16 @@ namespace Garrevex
     /// This list and RewardList are created empty, so they are never null unless reassigned. An
     /// empty list sends no entries.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(4)]
     public global::System.Collections.Generic.List<int> PrizePool = new global::System.Collections.Generic.List<int>();
 
-    [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(5)]
     public global::System.Collections.Generic.List<int> RewardList = new global::System.Collections.Generic.List<int>();
 
     /// <summary>
     /// Items are WELTATROLotteryPrizeItem entries, each carrying its own id, count and Bind flag.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROLotteryPrizeItem")]
+    [global::ProtoBuf.ProtoMember(6)]
     public global::System.Collections.Generic.List<WELTATROLotteryPrizeItem> Bag = new global::System.Collections.Generic.List<WELTATROLotteryPrizeItem>();
 
   private bool ActivityIdHasVal = false;

@@ -49,7 +49,7 @@ namespace Garrevex
 			get { object v = this.DrawTimes; return DrawTimesHasVal;}
 		}
 	
-		[ProtoMember(4, TypeName = "Garrevex.WELTATRODrawPrizeRecord")]
+		[ProtoMember(4)]
 		public List<WELTATRODrawPrizeRecord> Records = new List<WELTATRODrawPrizeRecord>();
 	private bool GroupHasVal = false;
 		public int _Group;

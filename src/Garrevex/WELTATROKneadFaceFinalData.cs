@@ -15,17 +15,17 @@ namespace Garrevex
         /// <summary>
         /// 面部网格顶点
         /// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROKneadFaceMeshVector")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<WELTATROKneadFaceMeshVector> MeshVertices = new List<WELTATROKneadFaceMeshVector>();
         /// <summary>
         /// 面部网格法线
         /// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROKneadFaceMeshVector")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<WELTATROKneadFaceMeshVector> MeshNormals = new List<WELTATROKneadFaceMeshVector>();
         /// <summary>
         /// 面部网格骨骼权重
         /// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROKneadFaceMeshBoneWeight")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<WELTATROKneadFaceMeshBoneWeight> MeshBoneWeights = new List<WELTATROKneadFaceMeshBoneWeight>();
         /// <summary>
         /// Unlike the other types, fields 4 to 10 use IsRequired = false. They are written only
@@ -122,7 +122,7 @@ namespace Garrevex
         /// <summary>
         /// 全部数据
         /// </summary>
-		[global::ProtoBuf.ProtoMember(11, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(11)]
 		public List<int> FaceParam = new List<int>();
 
     }

@@ -11,7 +11,7 @@ namespace Garrevex
         /// <summary>
         /// The list starts empty, so an item-less message still has a usable collection.
         /// </summary>
-        [ProtoMember(1, TypeName="Garrevex.WELTATROLingBaoUnit")]
+        [ProtoMember(1)]
         public List<WELTATROLingBaoUnit> LingBaoList = new List<WELTATROLingBaoUnit>();
         /// <summary>
         /// Each colour's point count has its own tag and flag, so adding a colour needs a new tag,

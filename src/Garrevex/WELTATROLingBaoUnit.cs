@@ -41,7 +41,7 @@ namespace Garrevex
         /// <summary>
         /// Each element is a nested WELTATROLingBaoAttrUnit message carried under tag 3.
         /// </summary>
-        [ProtoMember(3, TypeName="Garrevex.WELTATROLingBaoAttrUnit")]
+        [ProtoMember(3)]
         public List<WELTATROLingBaoAttrUnit> AttrList = new List<WELTATROLingBaoAttrUnit>();
     }
 }

@@ -98,7 +98,7 @@ namespace Garrevex
         /// <summary>
         /// This list is never null; each decoded skill entry is added to it.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.WELTATROLingGangSkillData")]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<WELTATROLingGangSkillData> SkillList = new List<WELTATROLingGangSkillData>();
 
         /// <summary>

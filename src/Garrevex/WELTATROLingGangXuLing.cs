@@ -10,7 +10,7 @@ namespace Garrevex
         /// <summary>
         /// The list is initialised to empty and is never null after construction.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<int> XuLingList = new global::System.Collections.Generic.List<int>();
         public int _LingWuCount;
         private bool LingWuCountHasVal;

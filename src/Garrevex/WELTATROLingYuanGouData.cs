@@ -10,7 +10,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContract()]
     public class WELTATROLingYuanGouData
     {
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROLingYuanGou")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<WELTATROLingYuanGou> data = new List<WELTATROLingYuanGou>();
 
     }

@@ -11,9 +11,9 @@ namespace Garrevex
         /// <summary>
         /// BinKeList and ApplyList share the player type under distinct tags and start empty.
         /// </summary>
-        [ProtoMember(1, TypeName="Garrevex.WELTATROMarryPlayerInfo")]
+        [ProtoMember(1)]
         public List<WELTATROMarryPlayerInfo> BinKeList = new List<WELTATROMarryPlayerInfo>();
-        [ProtoMember(2, TypeName="Garrevex.WELTATROMarryPlayerInfo")]
+        [ProtoMember(2)]
         public List<WELTATROMarryPlayerInfo> ApplyList = new List<WELTATROMarryPlayerInfo>();
         /// <summary>
         /// XinRen_1 and XinRen_2 are nested messages, so each counts as specified only when

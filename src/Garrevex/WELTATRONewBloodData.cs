@@ -59,7 +59,7 @@ namespace Garrevex
         /// <summary>
         /// PartLv is a repeated int list, never null; its length is not checked here.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<int> PartLv = new List<int>();
 
     }

@@ -27,14 +27,14 @@ namespace Garrevex
 		/// <summary>
 		/// The bag and the per-god equip list share the item unit type.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROOldGodItemUnit")]
+		[ProtoMember(4)]
 		public List<WELTATROOldGodItemUnit> BagList = new List<WELTATROOldGodItemUnit>();
 		/// <summary>
 		/// The diamond unit type is also the one nested in IndexList entries.
 		/// </summary>
-		[ProtoMember(5, TypeName = "Garrevex.WELTATROOldGodDiamondUnit")]
+		[ProtoMember(5)]
 		public List<WELTATROOldGodDiamondUnit> DiamondList = new List<WELTATROOldGodDiamondUnit>();
-		[ProtoMember(6, TypeName = "Garrevex.WELTATROOldGodUnit")]
+		[ProtoMember(6)]
 		public List<WELTATROOldGodUnit> GodList = new List<WELTATROOldGodUnit>();
 	private bool ItemPointHasVal = false;
 		public int _ItemPoint;

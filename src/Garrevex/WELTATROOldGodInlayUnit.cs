@@ -23,9 +23,9 @@ namespace Garrevex
 			get { object v = this.Component; return ComponentHasVal;}
 		}
 	
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROOldGodIndexUnit")]
+		[ProtoMember(2)]
 		public List<WELTATROOldGodIndexUnit> IndexList = new List<WELTATROOldGodIndexUnit>();
-		[ProtoMember(3, TypeName = "Garrevex.int")]
+		[ProtoMember(3)]
 		public List<int> DiamondLevel = new List<int>();
 	}
 }

@@ -55,7 +55,7 @@ namespace Garrevex
 		/// AttrAndValue is a flat int list. Callers decide how it pairs up, since no structure is
 		/// enforced here.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.int")]
+		[ProtoMember(4)]
 		public List<int> AttrAndValue = new List<int>();
 	}
 }

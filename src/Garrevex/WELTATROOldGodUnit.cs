@@ -23,16 +23,16 @@ namespace Garrevex
 			get { object v = this.Id; return IdHasVal;}
 		}
 	
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROOldGodItemUnit")]
+		[ProtoMember(2)]
 		public List<WELTATROOldGodItemUnit> EquipList = new List<WELTATROOldGodItemUnit>();
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROOldGodInlayUnit")]
+		[ProtoMember(3)]
 		public List<WELTATROOldGodInlayUnit> InlayList = new List<WELTATROOldGodInlayUnit>();
 		/// <summary>
 		/// These two lists are matched by position only, so both must be filled in the same order.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.int")]
+		[ProtoMember(4)]
 		public List<int> StrengthenLevel = new List<int>();
-		[ProtoMember(5, TypeName = "Garrevex.int")]
+		[ProtoMember(5)]
 		public List<int> StrengthenExp = new List<int>();
 	}
 }

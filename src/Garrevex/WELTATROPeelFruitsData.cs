@@ -16,16 +16,16 @@ namespace Garrevex
         /// Nothing here keeps these four lists the same length. Any code that indexes them together
         /// must check each count first.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> CompleteFlag = new List<int>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<long> OpenTime = new List<long>();
 
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.long")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<long> EndTime = new List<long>();
 
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<int> KnifeCount = new List<int>();
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Garrevex
         /// <summary>
         /// The list is created at construction. An empty list writes nothing under tag 3.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROPeiShiUnitData")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public global::System.Collections.Generic.List<WELTATROPeiShiUnitData> PeiShiList = new global::System.Collections.Generic.List<WELTATROPeiShiUnitData>();
     }
     /// <summary>

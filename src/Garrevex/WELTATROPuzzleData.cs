@@ -41,17 +41,17 @@ namespace Garrevex
         /// <summary>
         /// 已完成的组ID
         /// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<int> CompleteFlag = new List<int>();
         /// <summary>
         /// 开启时间
         /// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.long")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<long> OpenTime = new List<long>();
         /// <summary>
         /// 结束时间
         /// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.long")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<long> EndTime = new List<long>();
 
     }

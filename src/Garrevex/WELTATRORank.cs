@@ -17,7 +17,7 @@ namespace Garrevex
         /// The element type name is spelled WELTATRORankConatiner in both the class and the TypeName.
         /// Both must stay identical for the contract to resolve.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATRORankConatiner")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATRORankConatiner> RankContainer = new global::System.Collections.Generic.List<WELTATRORankConatiner>();
 
     }
@@ -28,7 +28,7 @@ namespace Garrevex
         /// <summary>
         /// The only field uses tag 2. Tag 1 is unused in this message.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORankGroup")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATRORankGroup> RankGroup = new global::System.Collections.Generic.List<WELTATRORankGroup>();
     }
 
@@ -57,7 +57,7 @@ namespace Garrevex
         /// Units within a group keep the order they were added. Nothing here sorts them or removes
         /// duplicates.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATRORankUnit> RankList = new global::System.Collections.Generic.List<WELTATRORankUnit>();
 
     }

@@ -38,9 +38,9 @@ namespace Garrevex
 			get { object v = this.PlayerName; return PlayerName != null && PlayerNameHasVal;}
 		}
 	
-		[ProtoMember(3, TypeName = "Garrevex.int")]
+		[ProtoMember(3)]
 		public List<int> ItemIdList = new List<int>();
-		[ProtoMember(4, TypeName = "Garrevex.int")]
+		[ProtoMember(4)]
 		public List<int> ItemCountList = new List<int>();
 	}
 }

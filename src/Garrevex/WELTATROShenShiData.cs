@@ -23,10 +23,10 @@ namespace Garrevex
         /// <summary>
         /// This list and the one at tag 3 are both empty by default and never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROShenShiUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<WELTATROShenShiUnit> ShenShiUnitList = new global::System.Collections.Generic.List<WELTATROShenShiUnit>();
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROShenShiSystemPoint")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
         public global::System.Collections.Generic.List<WELTATROShenShiSystemPoint> ShenShiSystemList = new global::System.Collections.Generic.List<WELTATROShenShiSystemPoint>();
 
     }

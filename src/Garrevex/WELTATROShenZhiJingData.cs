@@ -10,7 +10,7 @@ namespace Garrevex
         /// <summary>
         /// The list is empty by default and never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(1, TypeName = "Garrevex.WELTATROShenZhiJingUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(1)]
         public global::System.Collections.Generic.List<WELTATROShenZhiJingUnit> ShenZhiJingUnitList = new global::System.Collections.Generic.List<WELTATROShenZhiJingUnit>();
 
     }

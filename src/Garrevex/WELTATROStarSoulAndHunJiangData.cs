@@ -26,19 +26,19 @@ namespace Garrevex
         /// <summary>
         /// All four lists are initialised and never null; decoding adds to them.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROStarSoulDataUnit")]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<WELTATROStarSoulDataUnit> StarSoulData = new List<WELTATROStarSoulDataUnit>();
 
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROHunJiangShangZhenUnit")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATROHunJiangShangZhenUnit> HunJiangShangZhenList = new List<WELTATROHunJiangShangZhenUnit>();
 
         /// <summary>
         /// HunJiangBagList uses the same item type as WELTATROHunJiangShangZhenUnit.EquipList.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROHunJiangItemUnit")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<WELTATROHunJiangItemUnit> HunJiangBagList = new List<WELTATROHunJiangItemUnit>();
 
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROHunJiangJiBanUnit")]
+        [global::ProtoBuf.ProtoMember(4)]
         public List<WELTATROHunJiangJiBanUnit> HunJiangJiBanList = new List<WELTATROHunJiangJiBanUnit>();
 
         [global::ProtoBuf.ProtoMember(5, IsRequired = true)]

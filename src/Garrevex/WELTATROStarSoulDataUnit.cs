@@ -41,7 +41,7 @@ namespace Garrevex
         /// <summary>
         /// This list is never null; an empty list means no items were received.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> SkillList = new List<int>();
 
     }

@@ -83,7 +83,7 @@ namespace Garrevex
 		/// Tag 8 is declared ahead of tags 6 and 7. The wire tag, not the order of declaration,
 		/// fixes the field, so a tag must not be renumbered or reused.
 		/// </summary>
-		[ProtoMember(8, TypeName = "Garrevex.int")]
+		[ProtoMember(8)]
 		public List<int> BoxStatus = new List<int>();
 	private bool PrizeItemHasVal = false;
 		public int _PrizeItem;

@@ -27,11 +27,11 @@ namespace Garrevex
 		/// <summary>
 		/// Tags 2 to 4 are lists; each list starts empty rather than null.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.WELTATROBonusStatus")]
+		[ProtoMember(2)]
 		public List<WELTATROBonusStatus> MissionBonus = new List<WELTATROBonusStatus>();
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROShopStatus")]
+		[ProtoMember(3)]
 		public List<WELTATROShopStatus> ShopBonus = new List<WELTATROShopStatus>();
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROBonusStatus")]
+		[ProtoMember(4)]
 		public List<WELTATROBonusStatus> TreasureBonus = new List<WELTATROBonusStatus>();
 	private bool TreasureTimesHasVal = false;
 		public int _TreasureTimes;

@@ -89,28 +89,28 @@ namespace Garrevex
 		/// check. An empty list contributes nothing on the wire, and after decoding an absent field
 		/// still yields an empty list.
 		/// </summary>
-		[ProtoMember(3, TypeName = "Garrevex.WELTATROSmeltBody")]
+		[ProtoMember(3)]
 		public System.Collections.Generic.List<WELTATROSmeltBody> SmeltBodyData = new System.Collections.Generic.List<WELTATROSmeltBody>();
 
-		[ProtoMember(4, TypeName = "Garrevex.WELTATROSmeltBodyElement")]
+		[ProtoMember(4)]
 		public System.Collections.Generic.List<WELTATROSmeltBodyElement> SmeltBodyElemetData = new System.Collections.Generic.List<WELTATROSmeltBodyElement>();
 
-		[ProtoMember(5, TypeName = "Garrevex.WELTATROGodEquipStr")]
+		[ProtoMember(5)]
 		public System.Collections.Generic.List<WELTATROGodEquipStr> GodEquipsStrengthen = new System.Collections.Generic.List<WELTATROGodEquipStr>();
 
-		[ProtoMember(6, TypeName = "Garrevex.WELTATROEquipInlayUnit")]
+		[ProtoMember(6)]
 		public System.Collections.Generic.List<WELTATROEquipInlayUnit> EquipInlayData = new System.Collections.Generic.List<WELTATROEquipInlayUnit>();
 
 		/// <summary>
 		/// TypeName is descriptive metadata only. The element type comes from the List declaration.
 		/// </summary>
-		[ProtoMember(7, TypeName = "Garrevex.long")]
+		[ProtoMember(7)]
 		public System.Collections.Generic.List<long> ApplyGuildId = new System.Collections.Generic.List<long>();
 
-		[ProtoMember(8, TypeName = "Garrevex.long")]
+		[ProtoMember(8)]
 		public System.Collections.Generic.List<long> InviteGuildId = new System.Collections.Generic.List<long>();
 
-		[ProtoMember(9, TypeName = "Garrevex.int")]
+		[ProtoMember(9)]
 		public System.Collections.Generic.List<int> LifeSkillIds = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(10, IsRequired = true)]
@@ -323,19 +323,19 @@ namespace Garrevex
 		private bool PetDataHasVal;
 		public WELTATROPetData _PetData;
 
-		[ProtoMember(18, TypeName = "Garrevex.WELTATROPetSoulStoneUnit")]
+		[ProtoMember(18)]
 		public System.Collections.Generic.List<WELTATROPetSoulStoneUnit> PetSoulStone = new System.Collections.Generic.List<WELTATROPetSoulStoneUnit>();
 
-		[ProtoMember(19, TypeName = "Garrevex.WELTATROGoodInfo")]
+		[ProtoMember(19)]
 		public System.Collections.Generic.List<WELTATROGoodInfo> RandomGoods = new System.Collections.Generic.List<WELTATROGoodInfo>();
 
-		[ProtoMember(20, TypeName = "Garrevex.WELTATROZhenFa")]
+		[ProtoMember(20)]
 		public System.Collections.Generic.List<WELTATROZhenFa> ZhenFaData = new System.Collections.Generic.List<WELTATROZhenFa>();
 
-		[ProtoMember(21, TypeName = "Garrevex.NineStarUnit")]
+		[ProtoMember(21)]
 		public System.Collections.Generic.List<NineStarUnit> NineStarData = new System.Collections.Generic.List<NineStarUnit>();
 
-		[ProtoMember(22, TypeName = "Garrevex.int")]
+		[ProtoMember(22)]
 		public System.Collections.Generic.List<int> WuMingLevelList = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(23, IsRequired = true)]
@@ -389,22 +389,22 @@ namespace Garrevex
 		private bool GuildSceneInstIdHasVal;
 		public int _GuildSceneInstId;
 
-		[ProtoMember(25, TypeName = "Garrevex.int")]
+		[ProtoMember(25)]
 		public System.Collections.Generic.List<int> TowerData = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(26, TypeName = "Garrevex.WELTATROAchievementUnitData")]
+		[ProtoMember(26)]
 		public System.Collections.Generic.List<WELTATROAchievementUnitData> Achievements = new System.Collections.Generic.List<WELTATROAchievementUnitData>();
 
-		[ProtoMember(27, TypeName = "Garrevex.WELTATROMailData")]
+		[ProtoMember(27)]
 		public System.Collections.Generic.List<WELTATROMailData> MailData = new System.Collections.Generic.List<WELTATROMailData>();
 
-		[ProtoMember(28, TypeName = "Garrevex.StarSoulIllusionUnit")]
+		[ProtoMember(28)]
 		public System.Collections.Generic.List<StarSoulIllusionUnit> StarSoulIllusionData = new System.Collections.Generic.List<StarSoulIllusionUnit>();
 
-		[ProtoMember(29, TypeName = "Garrevex.WELTATROTitleUnitData")]
+		[ProtoMember(29)]
 		public System.Collections.Generic.List<WELTATROTitleUnitData> Titles = new System.Collections.Generic.List<WELTATROTitleUnitData>();
 
-		[ProtoMember(30, TypeName = "Garrevex.WELTATROTeamShipUnit")]
+		[ProtoMember(30)]
 		public System.Collections.Generic.List<WELTATROTeamShipUnit> TeamShipData = new System.Collections.Generic.List<WELTATROTeamShipUnit>();
 
 		[ProtoMember(31, IsRequired = true)]
@@ -671,10 +671,10 @@ namespace Garrevex
 		private bool VipLvlHasVal;
 		public int _VipLvl;
 
-		[ProtoMember(41, TypeName = "Garrevex.int")]
+		[ProtoMember(41)]
 		public System.Collections.Generic.List<int> Formation = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(42, TypeName = "Garrevex.WELTATROImpactData")]
+		[ProtoMember(42)]
 		public System.Collections.Generic.List<WELTATROImpactData> ImpactData = new System.Collections.Generic.List<WELTATROImpactData>();
 
 		[ProtoMember(43, IsRequired = true)]
@@ -728,7 +728,7 @@ namespace Garrevex
 		private bool PetPointHasVal;
 		public int _PetPoint;
 
-		[ProtoMember(45, TypeName = "Garrevex.WELTATROWingUnit")]
+		[ProtoMember(45)]
 		public System.Collections.Generic.List<WELTATROWingUnit> WingUnits = new System.Collections.Generic.List<WELTATROWingUnit>();
 
 		[ProtoMember(46, IsRequired = true)]
@@ -886,7 +886,7 @@ namespace Garrevex
 		private bool TeamIdHasVal;
 		public int _TeamId;
 
-		[ProtoMember(52, TypeName = "Garrevex.int")]
+		[ProtoMember(52)]
 		public System.Collections.Generic.List<int> EquipStrengthenLvl = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(53, IsRequired = true)]
@@ -1043,7 +1043,7 @@ namespace Garrevex
 		private bool MarriageDateHasVal;
 		public long _MarriageDate;
 
-		[ProtoMember(59, TypeName = "Garrevex.int")]
+		[ProtoMember(59)]
 		public System.Collections.Generic.List<int> EquipStrengthenExp = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(60, IsRequired = true)]
@@ -1072,7 +1072,7 @@ namespace Garrevex
 		private bool NextFreeWishTimeHasVal;
 		public long _NextFreeWishTime;
 
-		[ProtoMember(61, TypeName = "Garrevex.long")]
+		[ProtoMember(61)]
 		public System.Collections.Generic.List<long> XiLianAttrAndValue = new System.Collections.Generic.List<long>();
 
 		[ProtoMember(62, IsRequired = true)]
@@ -1127,10 +1127,10 @@ namespace Garrevex
 		private bool StarSoulCurExpHasVal;
 		public long _StarSoulCurExp;
 
-		[ProtoMember(64, TypeName = "Garrevex.int")]
+		[ProtoMember(64)]
 		public System.Collections.Generic.List<int> GodEngineryLvl = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(65, TypeName = "Garrevex.int")]
+		[ProtoMember(65)]
 		public System.Collections.Generic.List<int> GodEngineryExp = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(66, IsRequired = true)]
@@ -1185,10 +1185,10 @@ namespace Garrevex
 		private bool ChangeJobStageHasVal;
 		public int _ChangeJobStage;
 
-		[ProtoMember(68, TypeName = "Garrevex.WELTATROTreasureRecord")]
+		[ProtoMember(68)]
 		public System.Collections.Generic.List<WELTATROTreasureRecord> TreasureRecord = new System.Collections.Generic.List<WELTATROTreasureRecord>();
 
-		[ProtoMember(69, TypeName = "Garrevex.WELTATROTreasureWarehouse")]
+		[ProtoMember(69)]
 		public System.Collections.Generic.List<WELTATROTreasureWarehouse> TreasureWarehouse = new System.Collections.Generic.List<WELTATROTreasureWarehouse>();
 
 		[ProtoMember(70, IsRequired = true)]
@@ -1269,7 +1269,7 @@ namespace Garrevex
 		private bool ExpCSBestRecordHasVal;
 		public long _ExpCSBestRecord;
 
-		[ProtoMember(73, TypeName = "Garrevex.WELTATROSuitData")]
+		[ProtoMember(73)]
 		public System.Collections.Generic.List<WELTATROSuitData> EquipSuitDataList = new System.Collections.Generic.List<WELTATROSuitData>();
 
 		[ProtoMember(74, IsRequired = true)]
@@ -1608,7 +1608,7 @@ namespace Garrevex
 		private bool ScenePointHasVal;
 		public int _ScenePoint;
 
-		[ProtoMember(87, TypeName = "Garrevex.int")]
+		[ProtoMember(87)]
 		public System.Collections.Generic.List<int> ActiveShenTongList = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(88, IsRequired = true)]
@@ -1765,7 +1765,7 @@ namespace Garrevex
 		private bool ClearPkValueTimeHasVal;
 		public long _ClearPkValueTime;
 
-		[ProtoMember(94, TypeName = "Garrevex.WELTATROChangeShenTongInfo")]
+		[ProtoMember(94)]
 		public System.Collections.Generic.List<WELTATROChangeShenTongInfo> ChangeShenTongInfo = new System.Collections.Generic.List<WELTATROChangeShenTongInfo>();
 
 		[ProtoMember(95, IsRequired = true)]
@@ -1869,7 +1869,7 @@ namespace Garrevex
 		private bool ShenShouDataHasVal;
 		public WELTATROShenShouData _ShenShouData;
 
-		[ProtoMember(99, TypeName = "Garrevex.WELTATROGoodInfo")]
+		[ProtoMember(99)]
 		public System.Collections.Generic.List<WELTATROGoodInfo> XianGouGoods = new System.Collections.Generic.List<WELTATROGoodInfo>();
 
 		[ProtoMember(100, IsRequired = true)]
@@ -1951,7 +1951,7 @@ namespace Garrevex
 		private bool MonitorDataHasVal;
 		public WELTATROMonitorData _MonitorData;
 
-		[ProtoMember(103, TypeName = "Garrevex.WELTATROJingXiXianGouUnit")]
+		[ProtoMember(103)]
 		public System.Collections.Generic.List<WELTATROJingXiXianGouUnit> JingXiXianGouData = new System.Collections.Generic.List<WELTATROJingXiXianGouUnit>();
 
 		[ProtoMember(104, IsRequired = true)]
@@ -2105,7 +2105,7 @@ namespace Garrevex
 		private bool LockActionPasswordTimeHasVal;
 		public long _LockActionPasswordTime;
 
-		[ProtoMember(110, TypeName = "Garrevex.int")]
+		[ProtoMember(110)]
 		public System.Collections.Generic.List<int> FuLiDaTingData = new System.Collections.Generic.List<int>();
 
 		/// <summary>
@@ -2293,10 +2293,10 @@ namespace Garrevex
 		private bool JieYuanDataHasVal;
 		public WELTATROJieYuanData _JieYuanData;
 
-		[ProtoMember(118, TypeName = "Garrevex.WELTATROJieSoulStoneUnit")]
+		[ProtoMember(118)]
 		public System.Collections.Generic.List<WELTATROJieSoulStoneUnit> JieSoulStone = new System.Collections.Generic.List<WELTATROJieSoulStoneUnit>();
 
-		[ProtoMember(119, TypeName = "Garrevex.WELTATROShengLingUnit")]
+		[ProtoMember(119)]
 		public System.Collections.Generic.List<WELTATROShengLingUnit> ShengLingData = new System.Collections.Generic.List<WELTATROShengLingUnit>();
 
 		[ProtoMember(120, IsRequired = false)]
@@ -2527,10 +2527,10 @@ namespace Garrevex
 		private bool ChiJiPointHasVal;
 		public int _ChiJiPoint;
 
-		[ProtoMember(129, TypeName = "Garrevex.WELTATROLotteryGrnt")]
+		[ProtoMember(129)]
 		public System.Collections.Generic.List<WELTATROLotteryGrnt> LotteryGrntData = new System.Collections.Generic.List<WELTATROLotteryGrnt>();
 
-		[ProtoMember(130, TypeName = "Garrevex.WELTATRODropBoxRefix")]
+		[ProtoMember(130)]
 		public System.Collections.Generic.List<WELTATRODropBoxRefix> DropBoxRefixData = new System.Collections.Generic.List<WELTATRODropBoxRefix>();
 
 		[ProtoMember(131, IsRequired = false)]
@@ -2583,7 +2583,7 @@ namespace Garrevex
 		private bool KneadFaceFinalDataHasVal;
 		public WELTATROKneadFaceFinalData _KneadFaceFinalData;
 
-		[ProtoMember(133, TypeName = "Garrevex.int")]
+		[ProtoMember(133)]
 		public System.Collections.Generic.List<int> RealmFinishTargets = new System.Collections.Generic.List<int>();
 
 		/// <summary>
@@ -2795,10 +2795,10 @@ namespace Garrevex
 		private bool CurrentEquipIndexHasVal;
 		public int _CurrentEquipIndex;
 
-		[ProtoMember(142, TypeName = "Garrevex.WELTATROEquipFavActiveUnit")]
+		[ProtoMember(142)]
 		public System.Collections.Generic.List<WELTATROEquipFavActiveUnit> EquipActiveData = new System.Collections.Generic.List<WELTATROEquipFavActiveUnit>();
 
-		[ProtoMember(143, TypeName = "Garrevex.WELTATROZheKouShangDianUnit")]
+		[ProtoMember(143)]
 		public System.Collections.Generic.List<WELTATROZheKouShangDianUnit> ZheKouShangDianData = new System.Collections.Generic.List<WELTATROZheKouShangDianUnit>();
 
 		[ProtoMember(144, IsRequired = false)]
@@ -2983,10 +2983,10 @@ namespace Garrevex
 		private bool FirstRechargeDateHasVal;
 		public long _FirstRechargeDate;
 
-		[ProtoMember(151, TypeName = "Garrevex.int")]
+		[ProtoMember(151)]
 		public System.Collections.Generic.List<int> TimingBox = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(152, TypeName = "Garrevex.int")]
+		[ProtoMember(152)]
 		public System.Collections.Generic.List<int> MoXiangYaBoss = new System.Collections.Generic.List<int>();
 
 		/// <summary>
@@ -3018,10 +3018,10 @@ namespace Garrevex
 		private bool EquipTreasureValueHasVal;
 		public int _EquipTreasureValue;
 
-		[ProtoMember(154, TypeName = "Garrevex.int")]
+		[ProtoMember(154)]
 		public System.Collections.Generic.List<int> TimeLimitBagData = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(155, TypeName = "Garrevex.int")]
+		[ProtoMember(155)]
 		public System.Collections.Generic.List<int> RealmAddAttributeID = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(156, IsRequired = false)]
@@ -3049,7 +3049,7 @@ namespace Garrevex
 		private bool PeelFruitsDataHasVal;
 		public WELTATROPeelFruitsData _PeelFruitsData;
 
-		[ProtoMember(157, TypeName = "Garrevex.WELTATROFirstRechargeData")]
+		[ProtoMember(157)]
 		public System.Collections.Generic.List<WELTATROFirstRechargeData> FirstRechargeData = new System.Collections.Generic.List<WELTATROFirstRechargeData>();
 
 		[ProtoMember(158, IsRequired = false)]
@@ -3102,7 +3102,7 @@ namespace Garrevex
 		private bool LingYuanGouDataHasVal;
 		public WELTATROLingYuanGouData _LingYuanGouData;
 
-		[ProtoMember(160, TypeName = "Garrevex.MondayLuckDrawNotice")]
+		[ProtoMember(160)]
 		public System.Collections.Generic.List<MondayLuckDrawNotice> PersonMondayLuckDrawNotice = new System.Collections.Generic.List<MondayLuckDrawNotice>();
 
 		[ProtoMember(161, IsRequired = false)]
@@ -3536,7 +3536,7 @@ namespace Garrevex
 		private bool AncientSealDataHasVal;
 		public WELTATROAncientSealData _AncientSealData;
 
-		[ProtoMember(178, TypeName = "Garrevex.WELTATRORealmPracticeData")]
+		[ProtoMember(178)]
 		public System.Collections.Generic.List<WELTATRORealmPracticeData> RealmPracticeDataList = new System.Collections.Generic.List<WELTATRORealmPracticeData>();
 
 		[ProtoMember(179, IsRequired = false)]
@@ -3564,7 +3564,7 @@ namespace Garrevex
 		private bool AncientSealShopDataHasVal;
 		public WELTATROAncientSealShopData _AncientSealShopData;
 
-		[ProtoMember(180, TypeName = "Garrevex.WELTATROEquipFusionData")]
+		[ProtoMember(180)]
 		public System.Collections.Generic.List<WELTATROEquipFusionData> EquipFusionData = new System.Collections.Generic.List<WELTATROEquipFusionData>();
 
 		[ProtoMember(181, IsRequired = true)]
@@ -3668,10 +3668,10 @@ namespace Garrevex
 		private bool ChickenLittleDataHasVal;
 		public WELTATROChickenLittleData _ChickenLittleData;
 
-		[ProtoMember(185, TypeName = "Garrevex.WELTATROTianCiHongFuData")]
+		[ProtoMember(185)]
 		public System.Collections.Generic.List<WELTATROTianCiHongFuData> TianCiHongFuData = new System.Collections.Generic.List<WELTATROTianCiHongFuData>();
 
-		[ProtoMember(186, TypeName = "Garrevex.WELTATROStarWishBottleData")]
+		[ProtoMember(186)]
 		public System.Collections.Generic.List<WELTATROStarWishBottleData> StarWishBottleData = new System.Collections.Generic.List<WELTATROStarWishBottleData>();
 
 		[ProtoMember(187, IsRequired = true)]
@@ -3725,7 +3725,7 @@ namespace Garrevex
 		private bool ExpGlobeHasVal;
 		public WELTATROExpGlobe _ExpGlobe;
 
-		[ProtoMember(189, TypeName = "Garrevex.int")]
+		[ProtoMember(189)]
 		public System.Collections.Generic.List<int> SpokesmanDataList = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(190, IsRequired = false)]
@@ -3780,7 +3780,7 @@ namespace Garrevex
 		private bool GreetingCardSerialHasVal;
 		public int _GreetingCardSerial;
 
-		[ProtoMember(192, TypeName = "Garrevex.WELTATROGreetingCard")]
+		[ProtoMember(192)]
 		public System.Collections.Generic.List<WELTATROGreetingCard> GreetingCardList = new System.Collections.Generic.List<WELTATROGreetingCard>();
 
 		[ProtoMember(193, IsRequired = false)]
@@ -4294,7 +4294,7 @@ namespace Garrevex
 		private bool XianYuZhiYi4HasVal;
 		public int _XianYuZhiYi4;
 
-		[ProtoMember(213, TypeName = "Garrevex.WELTATROXianYuZhiYiData")]
+		[ProtoMember(213)]
 		public System.Collections.Generic.List<WELTATROXianYuZhiYiData> XianYuZhiYiData = new System.Collections.Generic.List<WELTATROXianYuZhiYiData>();
 
 		[ProtoMember(214, IsRequired = false)]
@@ -4554,7 +4554,7 @@ namespace Garrevex
 		private bool JiLingJingJieHasVal;
 		public int _JiLingJingJie;
 
-		[ProtoMember(224, TypeName = "Garrevex.int")]
+		[ProtoMember(224)]
 		public System.Collections.Generic.List<int> AutoBindData = new System.Collections.Generic.List<int>();
 
 		[ProtoMember(225, IsRequired = false)]
@@ -4582,13 +4582,13 @@ namespace Garrevex
 		private bool ShouHuangXiDataHasVal;
 		public WELTATROShouHuanXiData _ShouHuangXiData;
 
-		[ProtoMember(226, TypeName = "Garrevex.int")]
+		[ProtoMember(226)]
 		public System.Collections.Generic.List<int> EquipShenBingLevel = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(227, TypeName = "Garrevex.int")]
+		[ProtoMember(227)]
 		public System.Collections.Generic.List<int> EquipBaoShiLevel = new System.Collections.Generic.List<int>();
 
-		[ProtoMember(228, TypeName = "Garrevex.int")]
+		[ProtoMember(228)]
 		public System.Collections.Generic.List<int> EquipGongZhenLevel = new System.Collections.Generic.List<int>();
 
 		/// <summary>
@@ -4775,7 +4775,7 @@ namespace Garrevex
 		/// <summary>
 		/// Same element type as EquipActiveData (142), kept under its own number.
 		/// </summary>
-		[ProtoMember(236, TypeName = "Garrevex.WELTATROEquipFavActiveUnit")]
+		[ProtoMember(236)]
 		public System.Collections.Generic.List<WELTATROEquipFavActiveUnit> EquipFavActiveData = new System.Collections.Generic.List<WELTATROEquipFavActiveUnit>();
 
 		/// <summary>
@@ -5289,10 +5289,10 @@ namespace Garrevex
 		private bool PrayDataHasVal;
 		public WELTATROPrayData _PrayData;
 
-		[ProtoMember(257, TypeName = "Garrevex.WELTATROPrivilegeUnit")]
+		[ProtoMember(257)]
 		public System.Collections.Generic.List<WELTATROPrivilegeUnit> PrivilegeList = new System.Collections.Generic.List<WELTATROPrivilegeUnit>();
 
-		[ProtoMember(258, TypeName = "Garrevex.WELTATRODirectPurchaseDailyGift")]
+		[ProtoMember(258)]
 		public System.Collections.Generic.List<WELTATRODirectPurchaseDailyGift> DirectPurchaseDailyGift = new System.Collections.Generic.List<WELTATRODirectPurchaseDailyGift>();
 
 		[ProtoMember(259, IsRequired = false)]
@@ -5320,10 +5320,10 @@ namespace Garrevex
 		private bool VipHaoliDataHasVal;
 		public WELTATROVipHaoliData _VipHaoliData;
 
-		[ProtoMember(260, TypeName = "Garrevex.WELTATROMaiDianData")]
+		[ProtoMember(260)]
 		public System.Collections.Generic.List<WELTATROMaiDianData> MaiDianList = new System.Collections.Generic.List<WELTATROMaiDianData>();
 
-		[ProtoMember(261, TypeName = "Garrevex.WELTATRORebateUnit")]
+		[ProtoMember(261)]
 		public System.Collections.Generic.List<WELTATRORebateUnit> RebateList = new System.Collections.Generic.List<WELTATRORebateUnit>();
 
 		[ProtoMember(262, IsRequired = false)]
@@ -5355,13 +5355,13 @@ namespace Garrevex
 		/// Holds the same element type as the single MergeRechargeActivityData (262). The list and
 		/// the single value are separate fields.
 		/// </summary>
-		[ProtoMember(263, TypeName = "Garrevex.WELTATRORechargeActivityData")]
+		[ProtoMember(263)]
 		public System.Collections.Generic.List<WELTATRORechargeActivityData> RechargeActivityList = new System.Collections.Generic.List<WELTATRORechargeActivityData>();
 
-		[ProtoMember(264, TypeName = "Garrevex.WELTATROZaDanData")]
+		[ProtoMember(264)]
 		public System.Collections.Generic.List<WELTATROZaDanData> ZaDanData = new System.Collections.Generic.List<WELTATROZaDanData>();
 
-		[ProtoMember(265, TypeName = "Garrevex.WELTATROGoldenBadgeData")]
+		[ProtoMember(265)]
 		public System.Collections.Generic.List<WELTATROGoldenBadgeData> GoldenBadgeList = new System.Collections.Generic.List<WELTATROGoldenBadgeData>();
 
 		[ProtoMember(266, IsRequired = false)]

@@ -10,7 +10,7 @@ namespace Garrevex
     /// <summary>
     /// Created empty, so it is never null unless reassigned.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROVipHaoliStageData")]
+    [global::ProtoBuf.ProtoMember(2)]
     public global::System.Collections.Generic.List<WELTATROVipHaoliStageData> Data = new global::System.Collections.Generic.List<WELTATROVipHaoliStageData>();
 
   private bool CurrentStageHasVal = false;

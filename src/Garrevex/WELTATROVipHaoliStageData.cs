@@ -10,7 +10,7 @@ namespace Garrevex
     /// <summary>
     /// Created empty, so an empty stage sends no task entries.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.WELTATROVipHaoliTaskUnit")]
+    [global::ProtoBuf.ProtoMember(3)]
     public global::System.Collections.Generic.List<WELTATROVipHaoliTaskUnit> TaskList = new global::System.Collections.Generic.List<WELTATROVipHaoliTaskUnit>();
 
   private bool StageHasVal = false;

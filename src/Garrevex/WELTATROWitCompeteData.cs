@@ -106,7 +106,7 @@ namespace Garrevex
         /// This is a repeated field. It is initialised so it is never null after construction, and
         /// decoding adds received items to whatever the list already holds.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<int> replyList = new List<int>();
 
         [global::ProtoBuf.ProtoMember(7, IsRequired = false)]

@@ -46,7 +46,7 @@ namespace Garrevex
         /// Tag 4 is declared before tag 3; the numbers, not the order in the file, identify the
         /// fields on the wire.
         /// </summary>
-        [ProtoMember(4, TypeName="Garrevex.WELTATROWorldCupShopUnit")]
+        [ProtoMember(4)]
         public List<WELTATROWorldCupShopUnit> ShopList = new List<WELTATROWorldCupShopUnit>();
         private bool CheckTimeHasVal = false;
         public int _CheckTime = default(int);

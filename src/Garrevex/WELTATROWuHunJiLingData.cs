@@ -23,7 +23,7 @@ namespace Garrevex
         /// <summary>
         /// The list is empty by default and never null.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
         public global::System.Collections.Generic.List<int> AttrRateList = new global::System.Collections.Generic.List<int>();
 
     }

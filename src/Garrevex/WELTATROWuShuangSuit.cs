@@ -10,7 +10,7 @@ namespace Garrevex
     /// <summary>
     /// Created empty, so it is never null unless reassigned.
     /// </summary>
-    [global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+    [global::ProtoBuf.ProtoMember(3)]
     public global::System.Collections.Generic.List<int> RecordItems = new global::System.Collections.Generic.List<int>();
 
   private bool BaseIDHasVal = false;

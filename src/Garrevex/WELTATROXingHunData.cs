@@ -58,7 +58,7 @@ namespace Garrevex
         /// <summary>
         /// 星魂列表
         /// </summary>
-		[global::ProtoBuf.ProtoMember(3, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(3)]
 		public List<int> XingHunUnitList = new List<int>();
 
     }

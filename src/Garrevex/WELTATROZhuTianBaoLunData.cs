@@ -46,7 +46,7 @@ namespace Garrevex
         /// The list starts out empty and non-null. Each BaoLunDrawNotice inside it follows its own
         /// set-before-send rule.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.BaoLunDrawNotice")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
         public global::System.Collections.Generic.List<BaoLunDrawNotice> PersonNoticeList = new global::System.Collections.Generic.List<BaoLunDrawNotice>();
 
         /// <summary>

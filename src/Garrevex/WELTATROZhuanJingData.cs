@@ -31,7 +31,7 @@ namespace Garrevex
         /// <summary>
         /// 转晶列表
         /// </summary>
-		[global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROZhuanJingUnitData")]
+		[global::ProtoBuf.ProtoMember(1)]
 		public List<WELTATROZhuanJingUnitData> UnitList = new List<WELTATROZhuanJingUnitData>();
 
     }

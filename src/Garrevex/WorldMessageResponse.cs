@@ -1538,14 +1538,14 @@ namespace Garrevex
 		/// Both lists are created with the instance, so they are never null after construction. An
 		/// empty list puts nothing for its tag on the wire.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.long")]
+		[ProtoMember(1)]
 		public System.Collections.Generic.List<long> ItemGuid = new System.Collections.Generic.List<long>();
 
 		/// <summary>
 		/// ItemCount is a separate list from ItemGuid, and nothing here keeps the two the same
 		/// length. Any pairing between them is up to the sender and receiver.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public System.Collections.Generic.List<int> ItemCount = new System.Collections.Generic.List<int>();
 	}
 }

@@ -172,7 +172,7 @@ namespace Garrevex
 		/// Repeated members are plain lists created at construction, so they are never null on a
 		/// new instance. An empty list is a valid state and means no entries.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public global::System.Collections.Generic.List<int> rewardStatus = new global::System.Collections.Generic.List<int>();
 	}
 	// 战斗礼包
@@ -180,7 +180,7 @@ namespace Garrevex
 	[global::ProtoBuf.ProtoContractAttribute()]
 	public class GC_ZhanDouLibao_Ret
 	{
-		[global::ProtoBuf.ProtoMemberAttribute(1, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(1)]
 		public global::System.Collections.Generic.List<int> rewardStatus = new global::System.Collections.Generic.List<int>();
 	}
 	[global::MessageAttribute((ushort)1668)]
@@ -265,7 +265,7 @@ namespace Garrevex
 		/// Tag 2 is this list, placed after tag 3 in the source. Keep the numbers as they are to
 		/// stay compatible with the other side.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(2)]
 		public global::System.Collections.Generic.List<int> rewardStatus = new global::System.Collections.Generic.List<int>();
 	}
 	[global::MessageAttribute((ushort)1672)]
@@ -301,7 +301,7 @@ namespace Garrevex
 		/// Same layout as GC_WuShuangLibao_Ret: tag 1 is isTakeAdd, tag 2 is the status list, tag 3
 		/// is indexData.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(2)]
 		public global::System.Collections.Generic.List<int> rewardStatus = new global::System.Collections.Generic.List<int>();
 	}
 	[global::MessageAttribute((ushort)1673)]
@@ -457,7 +457,7 @@ namespace Garrevex
 			get { return AllMapRankHasVal; }
 		}
 		// 所有
-		[global::ProtoBuf.ProtoMemberAttribute(9, TypeName = ("Garrevex.WELTATROStarCraftStarUnit"))]
+		[global::ProtoBuf.ProtoMemberAttribute(9)]
 		public global::System.Collections.Generic.List<WELTATROStarCraftStarUnit> StarData = new global::System.Collections.Generic.List<WELTATROStarCraftStarUnit>();
 
 		/// <summary>
@@ -477,7 +477,7 @@ namespace Garrevex
 			get { return JiJieInfo != null && JiJieInfoHasVal; }
 		}
 		// 任务
-		[global::ProtoBuf.ProtoMemberAttribute(11, TypeName = ("Garrevex.WELTATROStarCraftMissionData"))]
+		[global::ProtoBuf.ProtoMemberAttribute(11)]
 		public global::System.Collections.Generic.List<WELTATROStarCraftMissionData> MissionList = new global::System.Collections.Generic.List<WELTATROStarCraftMissionData>();
 		// 奖励
 		[global::ProtoBuf.ProtoMemberAttribute(12, IsRequired = true)]
@@ -565,10 +565,10 @@ namespace Garrevex
 			get { return XingYuRankTypeHasVal; }
 		}
 
-		[global::ProtoBuf.ProtoMemberAttribute(2, TypeName = ("Garrevex.WELTATROStarCraftServerRankUnit"))]
+		[global::ProtoBuf.ProtoMemberAttribute(2)]
 		public global::System.Collections.Generic.List<WELTATROStarCraftServerRankUnit> ServerRankData = new global::System.Collections.Generic.List<WELTATROStarCraftServerRankUnit>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = ("Garrevex.WELTATROStarCraftUserRankUnit"))]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public global::System.Collections.Generic.List<WELTATROStarCraftUserRankUnit> UserRankData = new global::System.Collections.Generic.List<WELTATROStarCraftUserRankUnit>();
 
 		/// <summary>
@@ -707,16 +707,16 @@ namespace Garrevex
 		/// For example, Items [5, 9] with ItemNums [2, 1] gives two of 5 and one of 9. CopyItems
 		/// and CopyItemNums pair the same way. Nothing here enforces equal lengths.
 		/// </summary>
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public global::System.Collections.Generic.List<int> Items = new global::System.Collections.Generic.List<int>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(4)]
 		public global::System.Collections.Generic.List<int> ItemNums = new global::System.Collections.Generic.List<int>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(5)]
 		public global::System.Collections.Generic.List<int> CopyItems = new global::System.Collections.Generic.List<int>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(6, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(6)]
 		public global::System.Collections.Generic.List<int> CopyItemNums = new global::System.Collections.Generic.List<int>();
 	}
 	// 刷新玩家星域数据
@@ -793,7 +793,7 @@ namespace Garrevex
 			get { return LeftScoreHasVal; }
 		}
 		// 任务
-		[global::ProtoBuf.ProtoMemberAttribute(7, TypeName = ("Garrevex.WELTATROStarCraftMissionData"))]
+		[global::ProtoBuf.ProtoMemberAttribute(7)]
 		public global::System.Collections.Generic.List<WELTATROStarCraftMissionData> MissionList = new global::System.Collections.Generic.List<WELTATROStarCraftMissionData>();
 		// 奖励
 		[global::ProtoBuf.ProtoMemberAttribute(6, IsRequired = true)]
@@ -938,13 +938,13 @@ namespace Garrevex
 			get { return GroupPointIdHasVal; }
 		}
 
-		[global::ProtoBuf.ProtoMemberAttribute(3, TypeName = ("Garrevex.int"))]
+		[global::ProtoBuf.ProtoMemberAttribute(3)]
 		public global::System.Collections.Generic.List<int> ObjIdList = new global::System.Collections.Generic.List<int>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(4, TypeName = ("Garrevex.float"))]
+		[global::ProtoBuf.ProtoMemberAttribute(4)]
 		public global::System.Collections.Generic.List<float> ObjXPosList = new global::System.Collections.Generic.List<float>();
 
-		[global::ProtoBuf.ProtoMemberAttribute(5, TypeName = ("Garrevex.float"))]
+		[global::ProtoBuf.ProtoMemberAttribute(5)]
 		public global::System.Collections.Generic.List<float> ObjZPosList = new global::System.Collections.Generic.List<float>();
 
 		/// <summary>

@@ -106,12 +106,12 @@ namespace Garrevex
 		/// Starts as an empty list, so it is never null on a fresh instance. Nothing ties its
 		/// length to ItemCount; a reader pairing them by index must check that both lengths match.
 		/// </summary>
-		[ProtoMember(2, TypeName = "Garrevex.int")]
+		[ProtoMember(2)]
 		public List<int> ItemId = new List<int>();
 		/// <summary>
 		/// A separate repeated field. No code here keeps it the same length as ItemId.
 		/// </summary>
-		[ProtoMember(3, TypeName = "Garrevex.int")]
+		[ProtoMember(3)]
 		public List<int> ItemCount = new List<int>();		
 	}
 	[global::MessageAttribute(819)]
@@ -197,9 +197,9 @@ namespace Garrevex
 		/// <summary>
 		/// Initialized empty, so an absent repeated field decodes to an empty list, not null.
 		/// </summary>
-		[ProtoMember(4, TypeName = "Garrevex.int")]
+		[ProtoMember(4)]
 		public List<int> ItemId = new List<int>();
-		[ProtoMember(5, TypeName = "Garrevex.int")]
+		[ProtoMember(5)]
 		public List<int> ItemCount = new List<int>();		
 	}
 	[global::MessageAttribute(821)]
@@ -403,7 +403,7 @@ namespace Garrevex
 		/// <summary>
 		/// Starts as an empty list. An empty reply means zero entries, not a missing field.
 		/// </summary>
-		[ProtoMember(1, TypeName = "Garrevex.WELTATROKingMsgData")]
+		[ProtoMember(1)]
 		public List<WELTATROKingMsgData> KingMsgList = new List<WELTATROKingMsgData>();		
 	}
 	[global::MessageAttribute(826)]

@@ -119,7 +119,7 @@ public int Points
         /// Repeated field. The list starts empty and non-null, so callers can add without a null
         /// check; an empty list puts nothing on the wire.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROGoodInfo")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
 public List<WELTATROGoodInfo> BuyGoods = new List<WELTATROGoodInfo>();
     }
     /// <summary>
@@ -145,7 +145,7 @@ public List<WELTATROGoodInfo> BuyGoods = new List<WELTATROGoodInfo>();
         }
         public bool ActivityIdSpecified { get { var _ = ActivityId; return ActivityIdHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROPrayRecordUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<WELTATROPrayRecordUnit> RecordList = new List<WELTATROPrayRecordUnit>();
     }
     /// <summary>
@@ -406,7 +406,7 @@ public int Level
         }
         public bool LevelSpecified { get { var _ = Level; return LevelHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROMaiDianPart")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
 public List<WELTATROMaiDianPart> Parts = new List<WELTATROMaiDianPart>();
     }
     /// <summary>
@@ -435,9 +435,9 @@ public List<WELTATROMaiDianPart> Parts = new List<WELTATROMaiDianPart>();
         /// Repeated int field. The list is initialised empty, so a message with nothing added
         /// serialises no entries on tag 2.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<int> ActiveSuit = new List<int>();
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.WELTATROMaiDianSuit")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
 public List<WELTATROMaiDianSuit> Suits = new List<WELTATROMaiDianSuit>();
     }
     /// <summary>
@@ -639,9 +639,9 @@ public int Yuanbao
         }
         public bool YuanbaoSpecified { get { var _ = Yuanbao; return YuanbaoHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
 public List<int> Rewards = new List<int>();
-        [global::ProtoBuf.ProtoMemberAttribute(4, TypeName = "Garrevex.WELTATROOnceRebateData")]
+        [global::ProtoBuf.ProtoMemberAttribute(4)]
 public List<WELTATROOnceRebateData> OnceRewards = new List<WELTATROOnceRebateData>();
     }
     /// <summary>
@@ -674,7 +674,7 @@ public WELTATROActivityTrigger Trigger
         /// </summary>
         public bool TriggerSpecified { get { var _ = Trigger; return Trigger != null && TriggerHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<int> RewardList = new List<int>();
     }
     /// <summary>
@@ -713,7 +713,7 @@ public int YuanBao
         }
         public bool YuanBaoSpecified { get { var _ = YuanBao; return YuanBaoHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(3, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(3)]
 public List<int> Rewards = new List<int>();
     }
     /// <summary>
@@ -738,7 +738,7 @@ public List<int> Rewards = new List<int>();
         }
         public bool ActivityIdSpecified { get { var _ = ActivityId; return ActivityIdHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATRORankUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<WELTATRORankUnit> RankList = new List<WELTATRORankUnit>();
     }
     /// <summary>
@@ -911,9 +911,9 @@ public long LastFreeReset
         /// Tag 2 is declared here rather than with tag 1. Moving the declaration is harmless, but
         /// changing the number is not.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROEggUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<WELTATROEggUnit> EggList = new List<WELTATROEggUnit>();
-        [global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(7)]
 public List<int> Rewards = new List<int>();
     }
     /// <summary>
@@ -1006,7 +1006,7 @@ public int DrawTimes
         /// <summary>
         /// Item ids for the record go on tag 6. The list is empty by default.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(6, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(6)]
 public List<int> ItemList = new List<int>();
     }
     /// <summary>
@@ -1031,7 +1031,7 @@ public List<int> ItemList = new List<int>();
         }
         public bool ActivityIdSpecified { get { var _ = ActivityId; return ActivityIdHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.WELTATROZaDanRecordUnit")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<WELTATROZaDanRecordUnit> RecordList = new List<WELTATROZaDanRecordUnit>();
     }
     /// <summary>
@@ -1109,7 +1109,7 @@ public int Level
         /// Declared between UserGuid and YuanBao to keep tag order. The list starts empty, so
         /// nothing is written on tag 2 until an entry is added.
         /// </summary>
-        [global::ProtoBuf.ProtoMemberAttribute(2, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(2)]
 public List<int> RechargeList = new List<int>();
         [global::ProtoBuf.ProtoMemberAttribute(3, IsRequired = true)]
 public int YuanBao
@@ -1159,7 +1159,7 @@ public int YuanBao
         }
         public bool PrizeSpecified { get { var _ = Prize; return PrizeHasVal; } }
 
-        [global::ProtoBuf.ProtoMemberAttribute(7, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMemberAttribute(7)]
 public List<int> RewardList = new List<int>();
         /// <summary>
         /// UserName is tag 8, the last field. As with the other strings here, a null value is never

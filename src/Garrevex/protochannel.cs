@@ -168,9 +168,9 @@ namespace Garrevex {
         /// do not follow declaration order. Lists have no HasVal flag, and an empty list means no
         /// entries were sent.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(4, TypeName = "Garrevex.WELTATROArenaRankUnit")]
+        [global::ProtoBuf.ProtoMember(4)]
         public  System.Collections.Generic.List<WELTATROArenaRankUnit> RankList=new System.Collections.Generic.List<WELTATROArenaRankUnit>();
-        [global::ProtoBuf.ProtoMember(5, TypeName = "Garrevex.WELTATROArenaRecord")]
+        [global::ProtoBuf.ProtoMember(5)]
         public  System.Collections.Generic.List<WELTATROArenaRecord> RecordList=new System.Collections.Generic.List<WELTATROArenaRecord>();
         public int _Action;
         private bool ActionHasVal = false;
@@ -679,7 +679,7 @@ namespace Garrevex {
         /// This list is empty when nothing is occupied, never null unless a caller assigns null to
         /// it.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.WELTATROStarCraftOccupy")]
+        [global::ProtoBuf.ProtoMember(1)]
         public  System.Collections.Generic.List<WELTATROStarCraftOccupy> StarCraftOccupyList=new System.Collections.Generic.List<WELTATROStarCraftOccupy>();
     }
 
@@ -1065,9 +1065,9 @@ namespace Garrevex {
         /// This is a list of plain ints carrying reward indices. It is empty rather than null when
         /// no indices are returned.
         /// </summary>
-        [global::ProtoBuf.ProtoMember(1, TypeName = "Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(1)]
         public  System.Collections.Generic.List<int> RewardIndexList=new System.Collections.Generic.List<int>();
-        [global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.WELTATROBaiWanHaoLiRewardData")]
+        [global::ProtoBuf.ProtoMember(2)]
         public  System.Collections.Generic.List<WELTATROBaiWanHaoLiRewardData> GlobalRewardRecord=new System.Collections.Generic.List<WELTATROBaiWanHaoLiRewardData>();
     }
 

@@ -295,7 +295,7 @@ namespace Garrevex
 		/// A repeated member with no Specified flag. An empty list sends no entries, and the list
 		/// starts non-null so callers can add items without creating it.
 		/// </summary>
-		[global::ProtoBuf.ProtoMember(2, TypeName = "Garrevex.Struct_ScriptEventItem")]
+		[global::ProtoBuf.ProtoMember(2)]
 		public List<global::Garrevex.Struct_ScriptEventItem> itemList = new List<global::Garrevex.Struct_ScriptEventItem>();
         private bool isMainHasVal;
 		public bool _isMain;
@@ -336,7 +336,7 @@ namespace Garrevex
 		/// OverLayCount is required, so a zero that was assigned is still written.
 		/// </summary>
 		public bool OverLayCountSpecified { get => OverLayCountHasVal; }
-		[global::ProtoBuf.ProtoMember(6, TypeName = "Garrevex.int")]
+		[global::ProtoBuf.ProtoMember(6)]
 		public List<int> Attrs = new List<int>();
     }
 

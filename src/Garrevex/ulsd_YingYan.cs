@@ -57,9 +57,9 @@ namespace Garrevex
         {
             get { bool bRet = JieLevel != null; bRet = JieLevelHasVal; return bRet; }
         }
-        [global::ProtoBuf.ProtoMember(2,TypeName="Garrevex.WELTATROActivateProcess")]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<WELTATROActivateProcess> ProcessInfo = new List<WELTATROActivateProcess>();
-        [global::ProtoBuf.ProtoMember(3,TypeName="Garrevex.int")]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> CollectedId = new List<int>();
     }
     //消息号:2207
@@ -70,7 +70,7 @@ namespace Garrevex
        /// <summary>
        /// One entry per collection unit; an empty list means no collect data was sent.
        /// </summary>
-       [global::ProtoBuf.ProtoMember(1,TypeName="Garrevex.WELTATROCollectUnit")]
+       [global::ProtoBuf.ProtoMember(1)]
         public List<WELTATROCollectUnit> EquipCollectData = new List<WELTATROCollectUnit>();
     }
 }

@@ -1,0 +1,42 @@
+namespace Garrevex
+{
+    /// <summary>
+    /// Wire ids of the messages that name their id as [Message((ushort)MessageType.X)]. They fill the
+    /// free block 1188-1218 between GC_TimingBox (1187) and CG_LingYuanGouGetReward_Ask (1219); the
+    /// LingYuanGou messages come last, next to their reward pair at 1219/1220.
+    /// </summary>
+    public enum MessageType : ushort
+    {
+        GC_LINGGANGSYSTEMOPEN = 1188,
+        GC_ADDLINGGANGEXP = 1189,
+        CG_LINGGANGLEVELUP_ASK = 1190,
+        GC_LINGGANGLEVELUP_RET = 1191,
+        CG_LINGGANGDECOMPOSE_ASK = 1192,
+        GC_LINGGANGDECOMPOSE_RET = 1193,
+        CG_LINGGANGSTEPLEVELUP_ASK = 1194,
+        GC_LINGGANGSTEPLEVELUP_RET = 1195,
+        CG_LINGGANGSKILLLEVELUP_ASK = 1196,
+        GC_LINGGANGSKILLLEVELUP_RET = 1197,
+        GC_ADDLINGGANGSKILLPOINT = 1198,
+        CG_RESETLINGGANGSKILL_ASK = 1199,
+        GC_RESETLINGGANGSKILL_RET = 1200,
+        CG_COMBATUPGETATTRIBUTE_ASK = 1201,
+        GC_COMBATUPGETATTRIBUTE_RET = 1202,
+        CG_FIRSTRECHARGEDATA = 1203,
+        GC_FIRSTRECHARGEDATA = 1204,
+        GC_MOXIANGYABOSSDIE = 1205,
+        ZHONGSHENDIANPLAYERDATA = 1206,
+        CG_GETZHONGSHENDIANRANKDATA_ASK = 1207,
+        GC_GETZHONGSHENDIANRANKDATA_RET = 1208,
+        GLG_GETZHONSHENDIANRANKDATA = 1209,
+        CG_REQUESTXINRUIRANKDATA = 1210,
+        GLG_GETXINRUIRANKDATA = 1211,
+        GC_RETXINRUIRANKDATA = 1212,
+        CG_REWARDSURVEY = 1213,
+        GC_REWARDSURVEY = 1214,
+        CG_LINGYUANGOUINFO_ASK = 1215,
+        GC_LINGYUANGOUINFO_RET = 1216,
+        CG_LINGYUANGOUBUY_ASK = 1217,
+        GC_LINGYUANGOUBUY_RET = 1218,
+    }
+}
