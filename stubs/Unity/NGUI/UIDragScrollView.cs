@@ -1,6 +1,60 @@
-// Stand-in for NGUI (Unity UI plug-in): forwards drags to a scroll view.
+// Stand-in for NGUI (Unity UI plug-in): passes presses and drags on an item to its scroll view and to the callbacks.
 using UnityEngine;
 
-public partial class UIDragScrollView : MonoBehaviour
+public class UIDragScrollView : MonoBehaviour
 {
+    public delegate void Callback<T>(T arg);
+
+    /// <summary>The scroll view to move; the one above the object when not set.</summary>
+    public UIScrollView scrollView;
+
+    public Callback<bool> OnPressCall;
+    public Callback<Vector2> OnDragCall;
+    public Callback<float> OnScrollCall;
+
+    private UIScrollView view
+    {
+        get
+        {
+            if (scrollView == null)
+            {
+                scrollView = NGUITools.FindInParents<UIScrollView>(gameObject);
+            }
+            return scrollView;
+        }
+    }
+
+    private void OnPress(bool pressed)
+    {
+        UIScrollView sv = view;
+        if (enabled && sv != null)
+        {
+            sv.Press(pressed);
+        }
+        if (OnPressCall != null)
+        {
+            OnPressCall(pressed);
+        }
+    }
+
+    private void OnDrag(Vector2 delta)
+    {
+        UIScrollView sv = view;
+        if (enabled && sv != null)
+        {
+            sv.Drag(delta);
+        }
+        if (OnDragCall != null)
+        {
+            OnDragCall(delta);
+        }
+    }
+
+    private void OnScroll(float delta)
+    {
+        if (OnScrollCall != null)
+        {
+            OnScrollCall(delta);
+        }
+    }
 }

@@ -1,6 +1,9 @@
-// Stand-in for NGUI (Unity UI plug-in): plays a sound on an event.
+// Stand-in for NGUI (Unity UI plug-in): the sound a control plays on an event; the stand-in plays no sound.
 using UnityEngine;
 
-public partial class UIPlaySound : MonoBehaviour
+public class UIPlaySound : MonoBehaviour
 {
+    public AudioClip audioClip;
+
+    public float volume = 1f;
 }
