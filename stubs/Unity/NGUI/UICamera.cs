@@ -37,6 +37,7 @@ public class UICamera : MonoBehaviour
     private const float DoubleClickTime = 0.25f;
 
     private static GameObject s_Selected;
+    private static GameObject s_LastClicked;
     private static readonly Dictionary<Type, Dictionary<string, MethodInfo>> s_Handlers = new Dictionary<Type, Dictionary<string, MethodInfo>>();
 
     /// <summary>The camera of the first UI camera.</summary>
@@ -99,7 +100,7 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", false);
 
         float now = RealTime.time;
-        bool isDouble = touch.clickTime > 0f && now - touch.clickTime < DoubleClickTime && touch.current == go && s_LastClicked == go;
+        bool isDouble = touch.clickTime > 0f && now - touch.clickTime < DoubleClickTime && s_LastClicked == go;
         touch.clickTime = now;
         s_LastClicked = go;
         Notify(go, isDouble ? "OnDoubleClick" : "OnClick", null);
@@ -110,8 +111,6 @@ public class UICamera : MonoBehaviour
         }
         return true;
     }
-
-    private static GameObject s_LastClicked;
 
     /// <summary>Sends an event to every script of the object, as Unity's SendMessage does.</summary>
     public static void Notify(GameObject go, string funcName, object obj)
@@ -133,13 +132,14 @@ public class UICamera : MonoBehaviour
             {
                 continue;
             }
-            if (method.GetParameters().Length == 0)
+            try
             {
-                method.Invoke(script, null);
+                method.Invoke(script, method.GetParameters().Length == 0 ? null : new object[] { obj });
             }
-            else
+            catch (TargetInvocationException e)
             {
-                method.Invoke(script, new object[] { obj });
+                // As in Unity, a failing receiver is logged and the others still get the event.
+                Debug.LogError(e.InnerException != null ? e.InnerException.ToString() : e.ToString());
             }
         }
     }

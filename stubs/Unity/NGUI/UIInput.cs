@@ -43,6 +43,23 @@ public class UIInput : MonoBehaviour
         }
     }
 
+    /// <summary>Whether the field has the focus (is UICamera's selected object).</summary>
+    public bool isSelected
+    {
+        get { return UICamera.selectedObject == gameObject; }
+        set
+        {
+            if (value)
+            {
+                UICamera.selectedObject = gameObject;
+            }
+            else if (UICamera.selectedObject == gameObject)
+            {
+                UICamera.selectedObject = null;
+            }
+        }
+    }
+
     /// <summary>Runs onSubmit, as pressing Enter in the field does.</summary>
     public void Submit()
     {
