@@ -88,7 +88,10 @@ public class EventDelegate
         return m_CallbackWithGO != null ? m_CallbackWithGO.GetHashCode() : 0;
     }
 
-    /// <summary>Runs every delegate of the list in order; one-shot delegates leave the list.</summary>
+    /// <summary>
+    /// Runs every delegate of the list in order; one-shot delegates leave the list. A callback that changes the
+    /// list moves the run on to whatever then stands at the current place.
+    /// </summary>
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null)
@@ -98,26 +101,22 @@ public class EventDelegate
         for (int i = 0; i < list.Count;)
         {
             EventDelegate del = list[i];
-            if (del == null)
+            if (del != null)
             {
-                list.RemoveAt(i);
-                continue;
-            }
-            del.Execute();
-            if (i >= list.Count || list[i] != del)
-            {
-                // The callback changed the list; carry on from the same delegate if it is still there.
-                int at = list.IndexOf(del);
-                if (at < 0)
+                del.Execute();
+                if (i >= list.Count)
+                {
+                    break;
+                }
+                if (list[i] != del)
                 {
                     continue;
                 }
-                i = at;
-            }
-            if (del.oneShot)
-            {
-                list.RemoveAt(i);
-                continue;
+                if (del.oneShot)
+                {
+                    list.RemoveAt(i);
+                    continue;
+                }
             }
             ++i;
         }

@@ -120,12 +120,23 @@ public abstract class UITweener : MonoBehaviour
             {
                 UITweener before = current;
                 current = this;
+                // The list runs from a copy: callbacks may set new ones, which wait for the next finish.
+                List<EventDelegate> finished = onFinished;
+                onFinished = new List<EventDelegate>();
                 try
                 {
-                    EventDelegate.Execute(onFinished);
+                    EventDelegate.Execute(finished);
                 }
                 finally
                 {
+                    for (int i = 0; i < finished.Count; ++i)
+                    {
+                        EventDelegate ed = finished[i];
+                        if (ed != null && !ed.oneShot)
+                        {
+                            EventDelegate.Add(onFinished, ed, ed.oneShot);
+                        }
+                    }
                     current = before;
                 }
             }
