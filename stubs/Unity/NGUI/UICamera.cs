@@ -33,8 +33,8 @@ public class UICamera : MonoBehaviour
     /// <summary>Called with the clicked object after the click has been sent to it.</summary>
     public static VoidDelegate onClickAfter;
 
-    /// <summary>Objects clicked twice within this many seconds get OnDoubleClick instead of OnClick.</summary>
-    private const float DoubleClickTime = 0.25f;
+    /// <summary>A second click on an object within this many seconds also sends it OnDoubleClick.</summary>
+    private const float DoubleClickTime = 0.35f;
 
     private static GameObject s_Selected;
     private static GameObject s_LastClicked;
@@ -74,8 +74,8 @@ public class UICamera : MonoBehaviour
     }
 
     /// <summary>
-    /// Clicks the object as a touch would: OnPress(true), selection, OnPress(false), then OnClick (OnDoubleClick
-    /// for a second click within a quarter second), then onClickAfter. False when the object is missing or inactive.
+    /// Clicks the object as a touch would: OnPress(true), selection, OnPress(false), OnClick (and OnDoubleClick
+    /// for a second click within 0.35 s of player-loop time), then onClickAfter. False when the object is missing or inactive.
     /// </summary>
     public static bool Click(GameObject go)
     {
@@ -100,10 +100,14 @@ public class UICamera : MonoBehaviour
         Notify(go, "OnPress", false);
 
         float now = RealTime.time;
-        bool isDouble = touch.clickTime > 0f && now - touch.clickTime < DoubleClickTime && s_LastClicked == go;
+        bool isDouble = s_LastClicked == go && touch.clickTime > 0f && now - touch.clickTime < DoubleClickTime;
         touch.clickTime = now;
         s_LastClicked = go;
-        Notify(go, isDouble ? "OnDoubleClick" : "OnClick", null);
+        Notify(go, "OnClick", null);
+        if (isDouble)
+        {
+            Notify(go, "OnDoubleClick", null);
+        }
         touch.pressed = null;
         if (onClickAfter != null)
         {
