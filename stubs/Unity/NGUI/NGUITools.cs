@@ -27,7 +27,7 @@ public static class NGUITools
     /// <summary>A copy of prefab under parent, at its origin; setLayer puts the whole copy (not only its root) on the parent's layer.</summary>
     public static GameObject AddChild(GameObject parent, GameObject prefab, bool setLayer)
     {
-        GameObject go = Object.Instantiate(prefab);
+        GameObject go = Object.Instantiate(prefab, parent != null ? parent.transform : null, false);
         go.name = prefab.name;
         Attach(parent, go);
         if (setLayer && parent != null)
