@@ -13,7 +13,10 @@ public class UnityInvoke : MonoBehaviour
         {
             if (s_Instance == null)
             {
-                s_Instance = new GameObject("GameManager").AddComponent<UnityInvoke>();
+                GameObject root = new GameObject("GameManager");
+                // The host's root lives through scene loads.
+                DontDestroyOnLoad(root);
+                s_Instance = root.AddComponent<UnityInvoke>();
             }
             return s_Instance;
         }
