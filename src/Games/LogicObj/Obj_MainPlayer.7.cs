@@ -399,7 +399,5 @@ namespace Games.LogicObj
             this.RequestShenYuFlag(this.m_playDataTool.ShenYuData.GotoShenYuFlagIndex);
             yield break;
         }
-
-        private delegate void OnFindNoEnemy();
     }
 }
