@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EAcWGQiBaoMissionAwRetType
+    {
+        Success = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum EAcWGQiBaoPropOpenType
+    {
+        SeniorOpen = 0,
+        LevelReward = 1,
+    }
+}

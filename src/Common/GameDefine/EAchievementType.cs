@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EAchievementType
+    {
+        EAchievementType_CareerPath = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EAutoCombatType
+    {
+        AutomationSettings_Superhuman = 0,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Games.GlobeDefine
+{
+    public enum EBaiWanJiJieState
+    {
+        HasReward = 0,
+        Active = 1,
+        UnFinish = 2,
+    }
+}

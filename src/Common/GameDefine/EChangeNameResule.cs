@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EChangeNameResule
+    {
+        Success = 0,
+    }
+}

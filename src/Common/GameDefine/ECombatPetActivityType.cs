@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ECombatPetActivityType
+    {
+        COMBATPETACTIVITY_COPYSCENE = 0,
+    }
+}

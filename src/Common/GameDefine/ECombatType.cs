@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ECombatType
+    {
+        COMBAT_COPYSCENE = 0,
+    }
+}

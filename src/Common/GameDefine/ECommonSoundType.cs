@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum ECommonSoundType
+    {
+        FetchAchvReward = 0,
+        NewAchievement = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ECopySceneID
+    {
+        ExperienceCS = 0,
+    }
+}

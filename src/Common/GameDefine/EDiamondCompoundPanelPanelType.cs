@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EDiamondCompoundPanelPanelType
+    {
+        DirectlyCompoundType = 0,
+    }
+}

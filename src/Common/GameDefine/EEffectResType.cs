@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum EEffectResType
+    {
+        Res_Null = 0,
+        Res_Default_UI = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EEquipGuardType
+    {
+        EEquipGuard_XuLian = 0,
+    }
+}

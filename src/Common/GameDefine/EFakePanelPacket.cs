@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFakePanelPacket
+    {
+        EPP_QiYuanBaoGe_ExchangePanel = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFestivalShopSort
+    {
+        EFSS_Lottery = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFontTableIDDefine
+    {
+        FT_TestforDev = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFun
+    {
+        WS_SwordSoulCompose = 0,
+    }
+}

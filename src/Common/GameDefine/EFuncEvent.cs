@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFuncEvent
+    {
+        Event_CheckUpdate = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFunctionLabelIndex
+    {
+        OpenLabel_WorldBoss = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EFunctionOpenFlag
+    {
+        FunctionOpenFlag_Diamond = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EGuaJiModelType
+    {
+        EGuaJiModelType_Default = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EKeyBoardType
+    {
+        Type_ChangeToMoney = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum ELogicType
+    {
+        LogicType_Puzzle = 0,
+        LogicType_PuzzleBranch = 1,
+    }
+}

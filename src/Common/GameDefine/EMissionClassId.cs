@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EMissionClassId
+    {
+        RoundMission = 0,
+    }
+}

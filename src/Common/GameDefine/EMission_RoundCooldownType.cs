@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum EMission_RoundCooldownType
+    {
+        CooldownDialy = 0,
+        CooldownWeek = 1,
+    }
+}

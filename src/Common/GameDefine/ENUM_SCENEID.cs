@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ENUM_SCENEID
+    {
+        ENUM_CRAZY_JUMP = 0,
+    }
+}

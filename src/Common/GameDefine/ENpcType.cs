@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ENpcType
+    {
+        ENT_WORLDBOSS = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EPaletteStatus
+    {
+        Status_Recommend = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EPetMountMaxLevel
+    {
+        PetMountMaxLevel = 0,
+    }
+}

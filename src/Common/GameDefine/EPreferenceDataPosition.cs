@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EPreferenceDataPosition
+    {
+        AutoCombatSkillUseDrug_WarPetSkill = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EPrivilegeType
+    {
+        Guanghuan = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EST_UISoundEffect
+    {
+        ButtonClickDefalut = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ESoundDefine
+    {
+        ESD_UI_OtherSure = 0,
+    }
+}

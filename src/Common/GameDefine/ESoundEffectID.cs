@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum ESoundEffectID
+    {
+        ButtonClick = 0,
+        AcceptMission = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum ESpeFunctionIndex
+    {
+        EFI_BuyTime = 0,
+        EFI_FLDTReward = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ETeamShoutTargetType
+    {
+        ETS_TeamShip = 0,
+    }
+}

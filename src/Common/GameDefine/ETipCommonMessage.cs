@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum ETipCommonMessage
+    {
+        ShowGuildCommon = 0,
+        HaveApplication = 1,
+    }
+}

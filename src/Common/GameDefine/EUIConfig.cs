@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public static class EUIConfig
+    {
+        public const int FullOpenDetail = 1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EUIShowAnimation
+    {
+        Fade = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EUIbackFlag
+    {
+        EUIbackF_BingShanMoYu = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EViewType
+    {
+        EVT_BossPanel = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum EWarPetEquipComponent
+    {
+        EWPEC_SKILL = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum LIMIT_FUNCTION_OPEN
+    {
+        MOUNTOPEN = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum OprType
+    {
+        BREAK = 0,
+        USE_PROP = 1,
+    }
+}

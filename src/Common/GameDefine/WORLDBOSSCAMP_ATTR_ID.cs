@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum WORLDBOSSCAMP_ATTR_ID
+    {
+        THREE_CAMP_BOSS = 0,
+    }
+}

@@ -1,0 +1,4 @@
+public enum EBitValue2
+{
+    COMMON_ACTIVITY_PRAY_SYSTEM = 0,
+}

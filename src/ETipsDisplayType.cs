@@ -1,0 +1,4 @@
+public enum ETipsDisplayType
+{
+    ItemGotTips = 0,
+}

@@ -1,0 +1,4 @@
+public enum EWindow
+{
+    eWindow_ChangeJobSkillTip = 0,
+}

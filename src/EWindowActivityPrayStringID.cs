@@ -1,0 +1,5 @@
+public enum EWindowActivityPrayStringID
+{
+    DrawTenTimeBtnTxt = 0,
+    UseCoinPrayOnceTxt = 1,
+}

@@ -1,0 +1,4 @@
+public enum EWindowTitleCommonString
+{
+    ActivityPray = 0,
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EActTreasurePlaceBoxType
+    {
+        ActTreasurePlaceBoxType_GetPointBox = 0,
+    }
+}

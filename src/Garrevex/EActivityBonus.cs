@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EActivityBonus
+    {
+        WishExp = 0,
+    }
+}

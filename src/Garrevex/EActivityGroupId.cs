@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EActivityGroupId
+    {
+        EAGId_LifeShop = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EActivitySoundType
+    {
+        EAST_OnEnter = 0,
+    }
+}

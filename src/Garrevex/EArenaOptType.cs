@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EArenaOptType
+    {
+        SyncHp = 0,
+        StartCountTime = 1,
+    }
+}

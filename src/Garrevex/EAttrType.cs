@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EAttrType
+    {
+        Move = 0,
+    }
+}

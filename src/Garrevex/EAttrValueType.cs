@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public static class EAttrValueType
+    {
+        public const int Int = 1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EAuctionChannel
+    {
+        Channel_OnSell = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EAuctionState
+    {
+        Auction_State_Sold = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EBitNumOfItemShowType
+    {
+        EBit_XianShiQiangGouItem = 0,
+        EBit_ContinuousGiftBags = 1,
+    }
+}

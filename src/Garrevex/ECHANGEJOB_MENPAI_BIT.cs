@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ECHANGEJOB_MENPAI_BIT
+    {
+        ECMB_TYPESTEP = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ECareerType
+    {
+        LanShi = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EChangeSceneType
+    {
+        TELEPORT = 0,
+        OnlyFind = 1,
+    }
+}

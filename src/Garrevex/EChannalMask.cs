@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EChannalMask
+    {
+        EChannelMask_OverSea = 0,
+    }
+}

@@ -1,0 +1,6 @@
+namespace Garrevex
+{
+    public enum EConPurchaseType
+    {
+    }
+}

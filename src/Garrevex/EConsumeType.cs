@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EConsumeType
+    {
+        ECT_Diamond = 0,
+    }
+}

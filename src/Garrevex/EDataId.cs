@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EDataId
+    {
+        iapGiftAll = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EDestinyType
+    {
+        Old_Spirit = 0,
+        Old_Part = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EDirectPurchaseType
+    {
+        Limit_t1 = 0,
+    }
+}

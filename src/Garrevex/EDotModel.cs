@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public static class EDotModel
+    {
+        public const int ExitPveCopy = 1;
+    }
+}

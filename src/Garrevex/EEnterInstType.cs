@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EEnterInstType
+    {
+        IT_TableData = 0,
+    }
+}

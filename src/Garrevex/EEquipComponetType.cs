@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EEquipComponetType
+    {
+        GuanJun = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFUNCTION_OPEN
+    {
+        EFO_AUCTION = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFashionType
+    {
+        Skin = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFittingUpgradeProperty
+    {
+        MaxProperty = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EFittingViewStatus
+    {
+        Dye = 0,
+        Fitting = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFlagButtonType
+    {
+        emOpen = 0,
+    }
+}

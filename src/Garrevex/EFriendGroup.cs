@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFriendGroup
+    {
+        Friend_Group_FriendAll = 0,
+    }
+}

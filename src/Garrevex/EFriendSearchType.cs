@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    public enum EFriendSearchType
+    {
+        Friend_Search_ByGuid = 0,
+        Friend_Search_ByName = 1,
+        Friend_Search_Recommend = 2,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFunctionModuleType
+    {
+        FMT_ExpAddActivity = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFunctionOpenIndex
+    {
+        MoneyBag = 0,
+    }
+}

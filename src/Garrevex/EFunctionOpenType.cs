@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EFunctionOpenType
+    {
+        EF_OpenTeamFlightKey = 0,
+    }
+}

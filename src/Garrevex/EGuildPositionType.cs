@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EGuildPositionType
+    {
+        GroupAssistant = 0,
+        GroupMember = 1,
+    }
+}

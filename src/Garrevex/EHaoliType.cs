@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EHaoliType
+    {
+        Type_Forever = 0,
+    }
+}

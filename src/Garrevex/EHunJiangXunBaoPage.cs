@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EHunJiangXunBaoPage
+    {
+        Type_Normal = 0,
+    }
+}

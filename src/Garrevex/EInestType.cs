@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EInestType
+    {
+        GetReward = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EInvestType
+    {
+        VIPINVEST = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EItemClassID
+    {
+        Equip = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public static class EItemPosInPackage
+    {
+        public const int FashionBp = 1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EJBDataType
+    {
+        EJBT_AchieveOpen = 0,
+    }
+}

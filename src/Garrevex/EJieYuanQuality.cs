@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EJieYuanQuality
+    {
+        JieYuanQuality_Gold = 0,
+        JieYuanQuality_Multi = 1,
+    }
+}

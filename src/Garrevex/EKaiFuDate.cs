@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EKaiFuDate
+    {
+        EKD_Ladder_Other = 0,
+    }
+}

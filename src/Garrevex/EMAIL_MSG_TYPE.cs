@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EMAIL_MSG_TYPE
+    {
+        Temple = 0,
+    }
+}

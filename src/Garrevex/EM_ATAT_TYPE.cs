@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EM_ATAT_TYPE
+    {
+        ATK_TYPE_PHYSIC = 0,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    public enum EMemoryRewardType
+    {
+        Join = 0,
+        Round = 1,
+        End = 2,
+    }
+}

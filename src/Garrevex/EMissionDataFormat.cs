@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EMissionDataFormat
+    {
+        EMD_LV12Data = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EMissionSpecialParamIndex1
+    {
+        MissionSpecial1_Pick_Item = 0,
+        MissionSpecial1_Pick_Item_ID = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EMission_Type
+    {
+        Mission_Main = 0,
+    }
+}

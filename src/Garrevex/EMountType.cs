@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EMountType
+    {
+        EMT_Wing = 0,
+    }
+}

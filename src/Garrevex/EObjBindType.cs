@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EObjBindType
+    {
+        Bind_Invalid = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EOpenFunctionId
+    {
+        ShenYu = 0,
+        AnonymityQuestionnaire = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EOpenFunctionIndex
+    {
+        ShenShi = 0,
+    }
+}

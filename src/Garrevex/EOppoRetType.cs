@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EOppoRetType
+    {
+        Type_Success = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPetActiveType
+    {
+        Item = 0,
+    }
+}

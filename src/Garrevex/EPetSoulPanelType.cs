@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPetSoulPanelType
+    {
+        MOUNT_TYPE = 0,
+    }
+}

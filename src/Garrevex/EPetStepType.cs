@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPetStepType
+    {
+        Step4 = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPlatfromPaymentType
+    {
+        EPlatfromPaymentType_2 = 0,
+    }
+}

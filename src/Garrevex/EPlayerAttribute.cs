@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPlayerAttribute
+    {
+        PLAYER_ATTR_RoleMinAttack = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EPlayerLevel
+    {
+        PL_MaxLevel = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EPropertyIntroType
+    {
+        BaseProperty = 0,
+        AdvanceProperty = 1,
+    }
+}

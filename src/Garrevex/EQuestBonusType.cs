@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EQuestBonusType
+    {
+        QBT_Item = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EQuickChangeType
+    {
+        Type_Equip = 0,
+        Type_Fav = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EQuility
+    {
+        Quility_Orange = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EReputationType
+    {
+        FriendlyUnits = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESceneClassType
+    {
+        EScene_Prison = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESceneTye
+    {
+        DreamIslandScene = 0,
+    }
+}

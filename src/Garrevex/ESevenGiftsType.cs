@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESevenGiftsType
+    {
+        SevenType_Novice = 0,
+    }
+}

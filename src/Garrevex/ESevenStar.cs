@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ESevenStar
+    {
+        Beidou = 0,
+        YaoGuang = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESexFilter
+    {
+        EFS_MALE = 0,
+    }
+}

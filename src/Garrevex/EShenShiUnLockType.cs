@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EShenShiUnLockType
+    {
+        ShenShiSystemPoint = 0,
+        ShenShiFront = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EShenWangEquipConditionType
+    {
+        emEquipConditionIntegral = 0,
+        emEquipConditionItem = 1,
+    }
+}

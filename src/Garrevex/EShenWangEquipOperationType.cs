@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EShenWangEquipOperationType
+    {
+        emEquipTrain = 0,
+        emEquipBag = 1,
+    }
+}

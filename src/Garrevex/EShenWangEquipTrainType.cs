@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EShenWangEquipTrainType
+    {
+        emEquipMake = 0,
+        emEquipPractice = 1,
+    }
+}

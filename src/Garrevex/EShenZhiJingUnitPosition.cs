@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EShenZhiJingUnitPosition
+    {
+        Main = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EShopType
+    {
+        GloryShop = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EShowItemModuleType
+    {
+        EBT_CardExpandDecom = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESoundEffectsId
+    {
+        MusicBuy = 0,
+    }
+}

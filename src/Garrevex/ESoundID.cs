@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESoundID
+    {
+        UIOpenTab = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESoundSEDataId
+    {
+        BTN_Default = 0,
+    }
+}

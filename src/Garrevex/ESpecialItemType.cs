@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESpecialItemType
+    {
+        ZhanJiaExpAddItem = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ET
+    {
+        Tex_Bg = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETREASURE_EXIST_TIME
+    {
+        INFINITY = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETextID
+    {
+        TextID_UIRongYaoAwake = 0,
+    }
+}

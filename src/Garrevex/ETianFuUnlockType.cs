@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ETianFuUnlockType
+    {
+        TianFuType = 0,
+        TianFuFront = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETimerType
+    {
+        ETT_ArtifactResolve = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETriggerActivityype
+    {
+        Type_XinWuExchange = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETypeId
+    {
+        UIType_RongYaoAwake = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EUIIndex
+    {
+        BuyDhCopySceneCountUI = 0,
+        MopUp = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    public enum EUIInfo
+    {
+        AttrDetailsUI = 0,
+        DestinyCommonItemTipsUI = 1,
+        DestinyUI = 2,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EUIJump
+    {
+        ShenZhiJing = 0,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Garrevex
+{
+    public enum EUIModuleAll
+    {
+        UIFestivalActivity = 0,
+        UINewUnitOpenPanel = 1,
+        UINewOpenPanel = 2,
+        UIDecomposePanel = 3,
+    }
+}

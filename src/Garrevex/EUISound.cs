@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EUISound
+    {
+        EUSI_NormalButton = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EUseLogicId
+    {
+        CostumePetFudai = 0,
+        HufuCommon = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EVipLimitType
+    {
+        eVLT_VoucherLimitByTimeLimitPayTodayCount = 0,
+    }
+}

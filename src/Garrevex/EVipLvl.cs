@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EVipLvl
+    {
+        Lvl_1 = 0,
+    }
+}

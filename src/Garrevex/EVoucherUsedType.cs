@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EVoucherUsedType
+    {
+        eVUT_Special = 0,
+        eVUT_VoucherLimitByTime = 1,
+    }
+}

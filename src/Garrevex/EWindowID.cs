@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EWindowID
+    {
+        Wish = 0,
+    }
+}

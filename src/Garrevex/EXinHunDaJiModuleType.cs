@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EXinHunDaJiModuleType
+    {
+        Consulting = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EYuanBaoInvestOptType
+    {
+        Buy = 0,
+    }
+}

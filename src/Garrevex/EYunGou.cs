@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EYunGou
+    {
+        EYG_Details = 0,
+    }
+}

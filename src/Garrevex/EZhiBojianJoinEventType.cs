@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum EZhiBojianJoinEventType
+    {
+        WangLaiWuXu = 0,
+        JoinActivityID = 1,
+    }
+}

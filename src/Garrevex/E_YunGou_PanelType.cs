@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum E_YunGou_PanelType
+    {
+        YGDB_PreAward = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ITEM_BG_STAGE
+    {
+        PURPLE = 0,
+        WHITE = 1,
+    }
+}

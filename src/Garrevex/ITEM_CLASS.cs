@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ITEM_CLASS
+    {
+        ITEM_RUNE = 0,
+    }
+}

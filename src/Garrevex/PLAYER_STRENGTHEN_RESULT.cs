@@ -1,0 +1,10 @@
+namespace Garrevex
+{
+    public enum PLAYER_STRENGTHEN_RESULT
+    {
+        STRENGTHEN_RESULT_SUCCEED = 0,
+        STRENGTHEN_RESULT_FAILD = 1,
+        STRENGTHEN_RESULT_LOWQUALITY = 2,
+        STRENGTHEN_RESULT_FAILD_NOCHANGE = 3,
+    }
+}

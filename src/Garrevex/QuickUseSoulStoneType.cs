@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum QuickUseSoulStoneType
+    {
+        ShenWen = 0,
+        Pet = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eAskType
+    {
+        MissionJump = 0,
+    }
+}

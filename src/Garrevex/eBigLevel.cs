@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eBigLevel
+    {
+        LIAN_TI = 0,
+    }
+}

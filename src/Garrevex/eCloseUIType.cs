@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eCloseUIType
+    {
+        NormalChangeName = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eCoinCopySceneUIName
+    {
+        SpecialMap20 = 0,
+    }
+}

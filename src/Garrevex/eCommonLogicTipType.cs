@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eCommonLogicTipType
+    {
+        Null = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eFittingUnlockType
+    {
+        Item = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eItemShowType
+    {
+        CommonItemTips = 0,
+    }
+}

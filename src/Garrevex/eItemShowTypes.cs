@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum eItemShowTypes
+    {
+        Device = 0,
+        ChangeJobReward = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum eProperty
+    {
+        FirstProperty = 0,
+        SecondProperty = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eSmallLevel
+    {
+        FIRST = 0,
+    }
+}

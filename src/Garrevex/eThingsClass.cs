@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum eThingsClass
+    {
+        EquipRune = 0,
+        JuHun = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Garrevex
+{
+    public static class eUIID
+    {
+        public const int MainPersonProperty = 1;
+        public const int AchvTips = 2;
+        public const int JieYuanMainUI = 3;
+        public const int Override_Guide_Dialog = 4;
+    }
+}

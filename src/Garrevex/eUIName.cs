@@ -1,0 +1,12 @@
+namespace Garrevex
+{
+    public enum eUIName
+    {
+        GetHero = 0,
+        TipGuShen = 1,
+        TipGuShenEquipMount = 2,
+        TipGuShenEquipCompare = 3,
+        MissionComplete = 4,
+        MissionChapter = 5,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eWingBigLevel
+    {
+        INVALID = 0,
+    }
+}

@@ -1,0 +1,5 @@
+public enum KneadFaceDataType
+{
+    Cloth = 0,
+    Hair = 1,
+}

@@ -1,0 +1,7 @@
+public enum MissionType
+{
+    Other = 0,
+    Main = 1,
+    Group = 2,
+    Daily = 3,
+}

@@ -1,0 +1,6 @@
+public enum ShenWangDianCameraShowItemType
+{
+    MainObject = 0,
+    SubObject = 1,
+    OneObject = 2,
+}
