@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using Dialog;
 using Games;
 using Games.GlobeDefine;
 using Games.LogicComponent;
 using Games.LogicObj;
-using GameSystem;
 using Google.Protobuf;
-using MissionModule;
 using Garrevex;
 using UnityEngine;
 

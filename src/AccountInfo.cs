@@ -1,5 +1,3 @@
-using CommonRes;
-using CommonUI;
 using System;
 using System.Collections;
 using System.Collections.Generic;

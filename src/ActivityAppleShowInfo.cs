@@ -1,4 +1,3 @@
-using Module.Log;
 using System.Collections.Generic;
 using UnityEngine;
 

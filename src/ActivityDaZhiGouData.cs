@@ -1,4 +1,3 @@
-using Module.Log;
 using Garrevex;
 using System;
 using System.Collections.Generic;

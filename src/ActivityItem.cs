@@ -1,4 +1,3 @@
-using Decimal;
 using Games.GlobeDefine;
 using Games.GlobeDefine.GameCenterData;
 using Games.LogicObj;

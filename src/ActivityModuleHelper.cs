@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Garrevex;
-using Module.Log;
 
 /// <summary>
 /// The default value of this enum is HuntDone (0), not Lock, so an unset field reads as already

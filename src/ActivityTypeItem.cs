@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Games.GlobeDefine;
-using DataTable;
 
 
 public class ActivityTypeItem : ComponentBase

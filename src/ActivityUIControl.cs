@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
 using Games.GlobeDefine;
-using DataTable;
 
 
 

@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Garrevex;
-using LuaInterface;
 using DG.Tweening;
-using BehaviorDesigner.Runtime;
 
 /// <summary>
 /// Holds the player's draw state for two activities, egg smashing (kind 109) and apple smashing

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using Garrevex;
-using LuaInterface;
 using DG.Tweening;
-using BehaviorDesigner.Runtime;
 using Object = UnityEngine.Object;
 
 

@@ -1,4 +1,3 @@
-using LuaInterface;
 using Garrevex;
 using UnityEngine;
 

@@ -1,8 +1,4 @@
-using CommonRes;
-using GfxUI;
-using anysdk;
 using System;
-using CommonUI;
 using UnityEngine;
 
 public class AndroidVersionAdpt

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using DataCenter;
 using Garrevex;
 using Games.LogicObj;
 using Games;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using SimpleJSON;
 
 /// <summary>
 /// Settings panel: each toggle's checked state is shown by activating or hiding the first child of

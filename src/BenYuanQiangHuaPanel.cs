@@ -3,7 +3,6 @@ using Garrevex;
 using System;
 using System.Collections.Generic;
 using Games.Global;
-using Engine;
 using System.Text;
 
 public class BenYuanQiangHuaPanel : ComponentBase

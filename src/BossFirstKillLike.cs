@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GXPEngine.Core;
 using Garrevex;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Games.FakeObject;
-using GXPEngine.Core;
 using Garrevex;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine;
 using Garrevex;
 using Games.Item;
-using GCGame.Table;
 
 /// <summary>
 /// Gift box purchase panel for RMB row 1800: lists its contents and checks VIP level, player level

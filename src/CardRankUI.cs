@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameBase.PacketMaker;
 using Garrevex;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System.Text;
 using UnityEngine;
-using Framework;
 using Garrevex;
-using ML.Engine.Utility;
 
 /// <summary>
 /// Treasure-draw panel with free draws, blessing progress and costs for one, ten and fifty draws.

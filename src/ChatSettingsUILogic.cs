@@ -1,7 +1,6 @@
 using System;
 using Games;
 using UnityEngine;
-using DaLuan.Assistance;
 
 public class ChatSettingsUILogic : ComponentBase
 {

@@ -6,7 +6,6 @@ using Games.GlobeDefine;
 using System.Collections;
 using Games.LogicObj;
 using System.Collections.Generic;
-using GfxLogicBrige;
 using Games;
 
 public class ChatWindow : ComponentBase

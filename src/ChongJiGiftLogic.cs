@@ -3,7 +3,6 @@ using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
 using Garrevex;
-using Garrevex.MissionData;
 using UnityEngine;
 
 /// <summary>

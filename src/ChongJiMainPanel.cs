@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garrevex;
-using Garrevex.MissionData;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Garrevex;
 using UnityEngine;
-using WCmd;
 
 public class CombatSetLogic : ComponentBase
 {

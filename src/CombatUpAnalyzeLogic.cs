@@ -7,7 +7,6 @@ using Games.Item;
 using Games.RedPoint;
 using Garrevex;
 using UnityEngine;
-using LocalConfig;
 
 /// <summary>
 /// 神王之路

@@ -1,4 +1,3 @@
-using CEvent;
 using Games.GlobeDefine;
 using Garrevex;
 using System.Collections;

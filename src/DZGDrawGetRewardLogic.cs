@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Foundation;
 using System;
 using Games.Item;
 using Garrevex;
-using EventRefactor;
 
 
 public class DZGDrawGetRewardLogic : ComponentBase

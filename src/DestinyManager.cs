@@ -7,7 +7,6 @@ using Games.DataModel;
 using Garrevex;
 using Games.LogicObj;
 using Games.Animation_Modle;
-using ccU3DEngine;
 using System.Collections;
 using Games.GlobeDefine;
 using Google.Protobuf.Collections;

@@ -4,7 +4,6 @@ using System.Text;
 using Games.Item;
 using UnityEngine;
 using Garrevex;
-using strength;
 
 public class DestinyUI_Spirit : ComponentBase
 {

@@ -6,9 +6,7 @@ using Garrevex;
 using Games.Item;
 using Games;
 using Games.Mission;
-using DataContract;
 using UnityEngine;
-using Garrevex.Test;
 using UnityEngine.Playables;
 
 /// <summary>

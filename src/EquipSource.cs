@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.UI;
 using Games.Item;
-using UnityExtension;
 
 /// <summary>
 /// 装备来源界面

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.UI;
 using Games.Item;
-using UnityExtension;
 
 //装备Tag
 public class EquipTag : ComponentBase

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Games.Item;
-using Kite.Core;
 using Garrevex;
 using UnityEngine;
 

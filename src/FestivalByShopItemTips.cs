@@ -1,5 +1,4 @@
 using System;
-using ComponentModel;
 using Games.Item;
 using Garrevex;
 using UnityEngine;

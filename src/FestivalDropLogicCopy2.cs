@@ -6,13 +6,10 @@ using System.Timers;
 using ProtoBuf;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using DataCenter;
 using Lidgren.Network;
 using Games.Mission;
 using Games.Item;
-using Logic.Character;
 using BehaviorCtrl = Logic.BehaviorCtrl;
-using Module.Log;
 
 /// <summary>
 /// Same panel again, for the third config set (ActivityIdDrop3, FestivalDropStart3/End3) and base

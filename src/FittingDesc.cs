@@ -2,14 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DataCenter;
 using Garrevex;
-using Garrevex.FTUtility;
 using Games.LogicObj;
 using Games;
 using Games.GlobeDefine;
 using Games.Item;
-using Slate;
 
 /// <summary>
 /// Detail panel for one outfit: name, time left, description, experience, and the switch between

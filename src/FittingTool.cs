@@ -3,7 +3,6 @@ using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.Physics;
-using GameUI.Model;
 using Garrevex;
 using System;
 using System.Collections.Generic;

@@ -3,26 +3,14 @@ using Games.Global;
 using Games.DBGC;
 using UnityEngine;
 using Games.LogicObj;
-using Telnefen.Code.ConfigTable;
 using Games.GlobeDefine;
 using Games.GameFrame;
 using System.Runtime.CompilerServices;
-using Th;
-using Telnefen.Core.FunnyMap.MapX;
-using Telnefen.Core.Event;
 using LitJson;
 using Games;
 using Games.MapSys;
-using Obnotro.GameCore;
-using Obnotro.Util;
-using ElneTec.Audio;
-using Game.Fsm;
-using ElneTec;
 using Garrevex;
-using Newtonsoft.Json;
-using Telnefen.Plugin.TimerSys;
 using UnityEngine.SceneManagement;
-using Telnefen.Chaos.AbstractClass;
 
 /// <summary>
 /// Flight HUD: speed toggle, land button, held up/down buttons and the wing-power bar; shown while

@@ -1,7 +1,6 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;
-using Telnefen.Core.Event;
 using UnityEngine;
 
 /// <summary>

@@ -5,7 +5,6 @@ using Games.LogicObj;
 using Garrevex;
 using Games.Item;
 using LitJson;
-using Framework.File;
 
 /// <summary>
 /// Floating tip with a countdown to 30 minutes of total online time.

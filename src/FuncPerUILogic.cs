@@ -1,7 +1,5 @@
 using Games;
 using Garrevex;
-using Th;
-using Telnefen.Core.Event;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using log4net;
 using ProtoBuf;
 using UnityEngine;
 using Object = UnityEngine.Object;

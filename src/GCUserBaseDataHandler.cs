@@ -5,7 +5,6 @@ using Games.TaskMission;
 using Garrevex;
 using UnityEngine;
 using Games.ImpactModle;
-using GameUI;
 
 
 public class GCUserBaseDataHandler

@@ -2,7 +2,6 @@ using Games.MagicWeaponLogic;
 using Games.Mission;
 using Games.TaskMission;
 using Garrevex;
-using GameUI;
 
 public class GCUserByteDataHandler
 {

@@ -1,10 +1,7 @@
-using Constants;
-using Framework.Managers;
 using Games.Account;
 using Games.GlobeDefine;
 using Garrevex;
 using System;
-using UI.PayCenter;
 using UnityEngine;
 
 public class GC_ActiveRewardJudgeHandler

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Wormhole;
 using Google.Protobuf;
 using Garrevex;
 

@@ -1,6 +1,4 @@
-using ActionSystem;
 using Garrevex;
-using GameCmd;
 
 public class GC_BagTreasure_RetHandler
 {

@@ -1,5 +1,4 @@
 using Games.UI;
-using GameUI;
 using Garrevex;
 
 

@@ -1,6 +1,5 @@
 using System;
 using Games.UI;
-using GameUI;
 using Garrevex;
 using Object = UnityEngine.Object;
 

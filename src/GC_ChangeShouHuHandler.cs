@@ -1,7 +1,5 @@
-using ActionSystem;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
 
 public class GC_ChangeShouHuHandler
 {

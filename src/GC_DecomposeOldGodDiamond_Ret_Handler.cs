@@ -1,4 +1,3 @@
-using Wormhole;
 using Google.Protobuf;
 using Garrevex;
 

@@ -1,4 +1,3 @@
-using Data.PlayerData;
 using Garrevex;
 
 internal class GC_DiamondTakeOff_RetHandler

@@ -1,8 +1,6 @@
-using GM.Data;
 using UnityEngine;
 using Garrevex;
 using Games.LogicObj;
-using SDK;
 using Games.GlobeDefine;
 using Games.Chat;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Garrevex;
 using Games.LogicObj;
-using SDK;
 using Games.GlobeDefine;
 
 /// <summary>

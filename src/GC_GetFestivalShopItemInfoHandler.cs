@@ -1,10 +1,7 @@
-using ActionSystem;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
 using Games.LogicManager;
-using WeldaNix.ClientClass;
 
 public class GC_GetFestivalShopItemInfoHandler
 {

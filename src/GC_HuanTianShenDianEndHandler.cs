@@ -1,9 +1,7 @@
-using ActionSystem;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
 using Games.LogicManager;
-using GameCmd;
 
 public class GC_HuanTianShenDianEndHandler
 {

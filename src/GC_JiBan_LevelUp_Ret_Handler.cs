@@ -2,7 +2,6 @@ using Games.GlobeDefine;
 using Games.Item;
 using Games.ResourcesManager;
 using Garrevex;
-using GameUI;
 using Games.LogicManager;
 
 public class GC_JiBan_LevelUp_Ret_Handler {

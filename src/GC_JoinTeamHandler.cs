@@ -1,7 +1,6 @@
 using Games;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using SDK;
 using Garrevex;
 using UnityEngine;
 

@@ -1,15 +1,8 @@
-using DataTable;
-using Framework;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
 using Games.Mission;
 using Games.WingData;
-using GCGame;
-using GCGame.Table;
-using HotfixAttribute;
-using MilitaryData;
-using NetWork;
 using Garrevex;
 using System;
 using System.Runtime.CompilerServices;

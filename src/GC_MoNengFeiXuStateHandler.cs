@@ -1,8 +1,6 @@
-using ActionSystem;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
 
 public class GC_MoNengFeiXuStateHandler
 {

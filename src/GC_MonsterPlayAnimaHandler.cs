@@ -1,13 +1,9 @@
 using Garrevex;
 using Games.LogicObj;
-using Data.ObjStateData;
 using Games.SkillState;
 using Games.ObjExtra;
-using GambleSystem.GambleCenter;
-using Game.UI.Snow;
 using Games.MapModule;
 using Games.GlobeDefine;
-using UI.ChessGame.Resource;
 
 public class GC_MonsterPlayAnimaHandler
 {

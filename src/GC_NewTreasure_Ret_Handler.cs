@@ -1,8 +1,6 @@
-using ActionSystem;
 using System.Collections.Generic;
 using Games.Item;
 using Garrevex;
-using GameCmd;
 
 public class GC_NewTreasure_Ret_Handler
 {

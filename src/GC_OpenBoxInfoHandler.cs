@@ -1,6 +1,4 @@
-using ActionSystem;
 using Garrevex;
-using GameCmd;
 using Games.LogicObj;
 using Games.LogicManager;
 

@@ -1,6 +1,4 @@
-using ActionSystem;
 using Garrevex;
-using GameCmd;
 using System.Collections.Generic;
 
 public class GC_OpenLevelGiftPanelHandler

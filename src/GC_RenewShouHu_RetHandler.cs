@@ -1,5 +1,3 @@
-using ActionSystem;
-using Partner;
 using Garrevex;
 
 public class GC_RenewShouHu_RetHandler

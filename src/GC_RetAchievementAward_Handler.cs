@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
 using Games.GlobeDefine;
-using GCGame;
-using GCGame.Manager;
-using GCGame.Table;
 using Garrevex;
 
 using UIInfo = Garrevex.UIInfo;

@@ -5,8 +5,6 @@ using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
 using Games.Mall;
-using GCGame;
-using GCGame.Table;
 using Garrevex;
 
 using UIInfo = Garrevex.UIInfo;

@@ -1,9 +1,7 @@
-using ActionSystem;
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.Item;
 using Garrevex;
-using GameCmd;
 
 public class GC_RunesTreasureHandler
 {

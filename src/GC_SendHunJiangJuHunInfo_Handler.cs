@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
-using SDK;
 using Garrevex;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
-using SDK;
 using Garrevex;
 using UnityEngine;
 

@@ -1,9 +1,6 @@
-using ActionSystem;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
-using WeldaNix.ClientClass;
 public class GC_ShowBloodTipsHandler
 {
     /// <summary>

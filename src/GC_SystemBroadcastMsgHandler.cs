@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
-using Kite;
-using ECS_Decision;
 using System.Linq;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using Garrevex;
-using Data.PlayerData;
 using Games.GlobeDefine;
 using Games.CharacterState;
 using Games.LogicObj;

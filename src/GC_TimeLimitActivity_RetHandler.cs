@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Games.Item;
 using Garrevex;
 using UnityEngine;
-using GameUI;
 
 public class GC_TimeLimitActivity_RetHandler  {
     /// <summary>

@@ -1,7 +1,5 @@
-using ActionSystem;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
 using Games.LogicObj;
 
 public class GC_UpdateKingNpcHandler

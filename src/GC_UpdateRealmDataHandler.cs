@@ -1,4 +1,3 @@
-using Data.PlayerData;
 using Games.Mission;
 using Games.RealmModle;
 using Garrevex;

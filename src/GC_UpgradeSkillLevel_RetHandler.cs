@@ -1,6 +1,5 @@
 using Garrevex;
 using Games.SkillModle;
-using Summer;
 
 
 

@@ -1,7 +1,5 @@
-using ActionSystem;
 using Garrevex;
 using UnityEngine;
-using GameCmd;
 using Games.LogicManager;
 using Games.GlobeDefine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
-using WhiteCat;
 
 /// <summary>
 /// Window that hosts the three tier panels as tabs and keeps their red dots in sync.

@@ -9,7 +9,6 @@ using Games.Logic;
 using Games.Scene;
 using Games.LogicObj;
 using System.Text;
-using GameFramework;
 using Games.Item;
 
 public class GameManager

@@ -6,15 +6,11 @@ using Games.Global;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.Utilities;
-using Libs;
 using LitJson;
-using PS.Adjust;
-using SDKProtocol;
 using Garrevex;
 using Games.MissionSystem;
 using UnityEngine;
 using UnityEngine.AI;
-using WellFired;
 
 
 public class GfxEventHandler

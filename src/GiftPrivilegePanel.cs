@@ -1,4 +1,3 @@
-using GCGame;
 using Games.GlobeDefine;
 using Games.Mission;
 using Garrevex;

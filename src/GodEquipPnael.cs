@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Dream;
-using Framework.Equipments;
 using Games.GlobeDefine;
 using Games.RPCEntity;
 using Games.UI;

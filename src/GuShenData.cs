@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Garrevex;
-using SysUtils;
 
 /// <summary>
 /// Client-side store for artifacts, their equipped items and inlaid gems, and the item and gem

@@ -4,7 +4,6 @@ using Games.Item;
 using UnityEngine;
 using StringBuilder = System.Text.StringBuilder;
 using UnityEngine.Profiling;
-using GameUI;
 using Garrevex;
 using Games;
 

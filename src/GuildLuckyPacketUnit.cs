@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Garrevex.Sync;
 using Garrevex;
 
 /// <summary>

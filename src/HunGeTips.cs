@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Garrevex;
-using ProtoTable;
 using Games.Item;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using SimPframe.EffectSystem;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using DG.Tweening;
 using Microsoft.Win32;
 #else
 #endif
-using SimPframe.DebugSystem;
 public class JiLingTreeUILogic : ComponentBase
 {
     GameObject[] m_RedPointArr = new GameObject[10];

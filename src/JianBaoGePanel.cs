@@ -1,9 +1,7 @@
 using System;
-using Comfort.Unity;
 using Garrevex;
 using UnityEngine;
 using Games.Item;
-using Lemon;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.Scene;

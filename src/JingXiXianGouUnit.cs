@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GameClient;
 using Games.Item;
 using Garrevex;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using Behavior;
 using Games.Item;
 using Games.CameraSystem;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using UI.Item;
 
 public class KaiFuActivityAwardInfo : ComponentBase 
 {

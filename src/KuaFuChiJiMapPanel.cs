@@ -1,7 +1,5 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
-using GameStructs;
-using Zenvalor;
 using Garrevex;
 using System;
 using System.Collections;

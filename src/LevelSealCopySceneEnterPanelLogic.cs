@@ -1,6 +1,5 @@
 using Games.Item;
 using Games.Operation;
-using Intelligence;
 using Garrevex;
 using System;
 using System.Text;

@@ -7,9 +7,7 @@ using UnityEngine;
 using Games.Item;
 using Games.Mission;
 using Games;
-using UnityStandardAssets.ImageEffects;
 using DG.Tweening;
-using EFFECT;
 using Games.Scene;
 
 #endregion

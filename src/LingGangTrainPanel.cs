@@ -3,7 +3,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Garrevex;
-using GameProtocol;
 
 public class LingGangTrainPanel : ComponentBase
 {

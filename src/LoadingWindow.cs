@@ -1,12 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Games.GlobeDefine;
-using GameFramework;
-using GameUtility;
-using Network.Tools;
 using LitJson;
-using Module.Log;
-using ResClass;
 using Garrevex;
 using UnityEngine;
 using UnityEngine.SceneManagement;

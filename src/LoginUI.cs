@@ -5,7 +5,6 @@ using System.Text;
 using LitJson;
 using Garrevex;
 using UnityEngine;
-using CTCHelpers;
 using Debug = UnityEngine.Debug;
 using Games.LogicObj;
 using UnityEngine.Networking;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Games.LogicObj;
 using Garrevex;
-using WelraRo;
 
 public class MainChatUILogic : ComponentBase
 {

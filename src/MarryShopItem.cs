@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.Item;
-using GameMain;
 using System;
 using System.Text;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Games.GlobeDefine;
-using GameMain;
 using System.Collections;
 using System.Text;
 using UnityEngine;

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Games.GlobleDefine;
 using Games.LogicObj;
-using GM.LogicObj;
 using Garrevex;
-using Garrevex.Define;
 using UnityEngine;
 
 public class MiniMapLogic : ComponentBase

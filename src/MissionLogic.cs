@@ -1,4 +1,3 @@
-using DataAPI;
 using Garrevex;
 using UnityEngine;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using Garrevex;
 using UnityEngine;
-using WellFired;
 
 public class MissionShortCut : ComponentBase
 {

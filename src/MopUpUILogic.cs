@@ -1,4 +1,3 @@
-using Better;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using GCGame;
-using GCGame.Table;
 using Garrevex;
 using UnityEngine;
 

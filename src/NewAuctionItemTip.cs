@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DataBuffer;
-using Framework;
 using Games.GlobeDefine;
 using Games.Item;
 using Garrevex;

@@ -6,7 +6,6 @@ using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
-using CyveTix.AudioManager;
 using Garrevex;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LuckCounter;
-using GfxLogicBrige;
 using LitJson;
 using Garrevex;
 using System;

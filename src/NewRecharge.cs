@@ -1,4 +1,3 @@
-using GameMain;
 using Garrevex;
 using System;
 using System.Collections.Generic;

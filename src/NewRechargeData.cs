@@ -1,4 +1,3 @@
-using GameMain;
 using Games.Event;
 using Games.GlobeData;
 using Games.NewWorldArg;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using Hotfix;
 using Games;
 
 /// <summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
-using GfxLogicBrige;
 using Games.Item;
 
 /// <summary>

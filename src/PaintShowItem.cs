@@ -1,5 +1,4 @@
 using Games.Item;
-using Miao;
 using Garrevex;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using Games;
 using Games.Item;
-using Miao;
 using Garrevex;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
-using GfxLogicBrige;
 using Games.Item;
 
 

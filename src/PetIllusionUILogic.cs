@@ -1,13 +1,10 @@
 using System;
-using Server;
 using Garrevex;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.Pet;
 using UnityEngine;
-using UDebug;
-using UIFramework;
 using Object = UnityEngine.Object;
 using System.Text;
 

@@ -4,7 +4,6 @@ using Games.GlobeDefine;
 using Games.Item;
 using Games.SceneScriptEngine;
 using Games.Scene;
-using GreatClannModelDefine;
 using Garrevex;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,3 @@
-using DataTable;
-using Module.Log;
 using UnityEngine;
 
 public class PlacardLeftTableItem : ComponentBase

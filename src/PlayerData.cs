@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
-using ClientDataModule;
 using Games.LogicObj;
 using Games.Chat;
 using Games.SkillModle;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
-using GCGame;
 
 
 /// <summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GCGame;
 using Garrevex;
 
 /// <summary>

@@ -1,8 +1,5 @@
 using System.Security.Cryptography;
 using Games.Item;
-using GCGame.Manager;
-using GCGame.Table;
-using Garrevex.Asset;
 using UnityEngine;
 using Garrevex;
 

@@ -1,7 +1,5 @@
-using Framework.File;
 using Games.GlobeDefine;
 using Games.RelationChainData;
-using Lite.Net;
 using LitJson;
 using Garrevex;
 using System;

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Garrevex;
 using Object = UnityEngine.Object;
-using Coffee.UIEffects;
 
 public class PropertyIntroPanel : ComponentBase
 {

@@ -1,4 +1,3 @@
-using ECS;
 using UnityEngine;
 using Garrevex;
 

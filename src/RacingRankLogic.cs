@@ -1,5 +1,3 @@
-using Logic;
-using MuGame;
 using Garrevex;
 using System.Collections.Generic;
 using UnityEngine;

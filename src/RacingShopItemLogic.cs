@@ -1,4 +1,3 @@
-using MuGame;
 using UnityEngine;
 /// <summary>
 /// One shop entry; the discount badge is shown only when a discount number other than -1 is passed.

@@ -5,7 +5,6 @@ using System.Text;
 using UnityEngine;
 using Garrevex;
 using Games.Item;
-using Game.UI;
 
 /// <summary>
 /// 随机商店

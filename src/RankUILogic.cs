@@ -8,18 +8,13 @@ using Games.GlobeDefine;
 using Games.FakeObject;
 using Games.Login;
 
-using CLProtocol;
 using static CL_WPStdCnst;
-using CustomData;
 
 using static Utils;
-using Function.Character.Constant;
 
-using UI;
 
 using static RankUILogic;
 using static EQDEF_AvatarEquipPosition;
-using Comp.LinearAnim;
 using static LinearAnimData;
 using static CL_LoginStdCnst;
 

@@ -1,4 +1,3 @@
-using FancyScrollView;
 using Garrevex;
 using UnityEngine;
 

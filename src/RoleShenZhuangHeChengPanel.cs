@@ -5,7 +5,6 @@ using System.Text;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
-using GameStructs;
 using Garrevex;
 using UnityEngine;
 

@@ -2,8 +2,6 @@ using Games.FakeObject;
 using Games.Item;
 using Games.Pet;
 using Garrevex;
-using Garrevex.CommonData;
-using Garrevex.CommonData.Subtable;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -5,8 +5,6 @@ using Games.Global;
 using Games.Item;
 using Games.LogicObj;
 using Games.Team;
-using GF.EventListener;
-using GF.ProtobufSerializer.Generated;
 using Garrevex;
 using UnityEngine;
 

@@ -8,8 +8,6 @@ using Games.RoleProp;
 using UnityEngine;
 using Utils = Games.Utils;
 using Garrevex;
-using Garrevex.Hotfix;
-using Assets.Common.Scripts;
 
 /// <summary>
 /// Inventory slot for one mythical-beast equipment item. A slot shows a config-only item

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cfg;
 using Garrevex;
 using UnityEngine;
 

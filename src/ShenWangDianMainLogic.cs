@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Games.GlobeDefine;
-using GfxLogicBrige;
 using UnityEngine;
 
 /// <summary>

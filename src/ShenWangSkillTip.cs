@@ -1,4 +1,3 @@
-using Deploy;
 using Garrevex;
 using UnityEngine;
 

@@ -1,6 +1,4 @@
-using GameClient;
 using Games.GlobeDefine;
-using ScorpionNetLib;
 using Garrevex;
 using UnityEngine;
 

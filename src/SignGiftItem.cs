@@ -3,10 +3,7 @@ using Garrevex;
 using System;
 using UnityEngine;
 using System.Security;
-using Logic;
-using Protocol;
 using UnityEngine.UI;
-using Milerel.Game;
 
 /// <summary>
 /// One slot in the daily sign-in grid, or a plain item icon when set up through InitItem_Common.

@@ -4,10 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Security;
-using Logic;
-using Protocol;
 using UnityEngine.UI;
-using Milerel.Game;
 
 /// <summary>
 /// One tab in the activity list. It shows the tab name, the selected look, a notice dot and a

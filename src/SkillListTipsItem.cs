@@ -1,4 +1,3 @@
-using Game;
 using UnityEngine;
 using Games.Item;
 using Garrevex;

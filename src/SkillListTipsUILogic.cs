@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Game;
 using UnityEngine;
 using Games.Item;
 using Garrevex;

@@ -3,8 +3,6 @@ using UnityEngine;
 using Garrevex;
 using System;
 using System.Text;
-using Battle;
-using Network;
 
 /// <summary>
 /// One chat row that can show a voice clip. It lays out channel, VIP, name, server and time in a

@@ -1,4 +1,3 @@
-using Game;
 using UnityEngine;
 using Games.Item;
 using Garrevex;
@@ -7,7 +6,6 @@ using Games.GameModes;
 using Games.Operation;
 using Games.AutoFight;
 using Games.LogicObj;
-using GameLogic;
 /// <summary>
 /// Shows an equipment piece's passive skill description with a divider underneath.
 /// </summary>

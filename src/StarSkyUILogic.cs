@@ -2,7 +2,6 @@ using System;
 using Garrevex;
 using UnityEngine;
 using Games.LogicObj;
-using GameCmd;
 using Games;
 using Games.GlobeDefine;
 using Games.Mission;

@@ -1,4 +1,3 @@
-using GUIPackage;
 using UnityEngine;
 
 public class StartSoulLevleUpPanel:ComponentBase

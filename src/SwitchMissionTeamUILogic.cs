@@ -7,8 +7,6 @@ using Games.Mission;
 using Games.GlobeDefine;
 using Games.Team;
 using Games.GlobeData;
-using UtilityTool;
-using ClientCommon;
 using LitJson;
 
 public class SwitchMissionTeamUILogic : ComponentBase

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Garrevex;
-using Framework.Core;
 
 /// <summary>
 /// Client copy of the player's talent state: unspent points plus one unit per unlocked talent,

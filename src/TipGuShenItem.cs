@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Framework;
 using UnityEngine;
 using Garrevex;
 

@@ -1,7 +1,6 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.UI;
-using GUIFramework;
 using Garrevex;
 using System.Collections;
 using System.Collections.Generic;

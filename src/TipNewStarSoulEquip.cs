@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CSVFile;
-using Client;
 using Games.Item;
 using Garrevex;
 

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
-using Cfg_Skill;
-using FullSerializer;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.UI;
-using GUIFramework;
-using MissionModle;
 using Garrevex;
 using UnityEngine;
 

@@ -1,12 +1,10 @@
 using System;
 using UnityEngine;
 using Garrevex;
-using GameCmd;
 using System.Collections.Generic;
 using Games.GlobalDefine;
 using Games.Global;
 using Games.LogicObj;
-using Module.Log;
 
 /// <summary>
 /// Camp hand-in panel: camp title, level, build progress and bonus, plus a button that walks to the

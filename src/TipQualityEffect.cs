@@ -1,5 +1,4 @@
 using UnityEngine;
-using UdpLib;
 using Garrevex;
 using Games.Item;
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using CSVFile;
-using Client;
 using Garrevex;
 
 

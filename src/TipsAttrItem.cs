@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Game;
 using UnityEngine;
 using Games.Item;
 using Garrevex;
@@ -8,7 +7,6 @@ using Games.GameModes;
 using Games.Operation;
 using Games.AutoFight;
 using Games.LogicObj;
-using GameLogic;
 /// <summary>
 /// One text row in an attribute tip.
 /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Game;
 using UnityEngine;
 using Games.Item;
 using Garrevex;
@@ -11,7 +10,6 @@ using Games.GameModes;
 using Games.Operation;
 using Games.AutoFight;
 using Games.LogicObj;
-using GameLogic;
 /// <summary>
 /// Attribute tip for characters or bosses; it reuses grid children across calls and closes on
 /// presses outside it.

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Garrevex;
-using Net;
 using Utils = Garrevex.Utils;
 using Games.Item;
-using hotfix.UI;
 
 public partial class TipsBtnItem : ComponentBase
 {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using GCGame;
-using GCGame.Table;
 
 public partial class TipsBtnItem : ComponentBase
 {

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Games.Item;
-using DataCenter;
 using Garrevex;
-using Garrevex.ShowTip;
 using System;
 
 public partial class TipsBtnItem : ComponentBase

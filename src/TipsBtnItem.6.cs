@@ -2,7 +2,6 @@
 
 using System;
 using Games;
-using DataCommon;
 using Games.ActivityList;
 using Games.Fitting;
 using Games.FriendInfo;

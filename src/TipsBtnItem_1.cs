@@ -13,8 +13,6 @@ using Games.Copy;
 using Games.Level;
 using Games.Inchallenge;
 using Games.Eternity;
-using lorbevel.battle;
-using HotfixPublicTool;
 using DG.Tweening;
 
 public partial class TipsBtnItem : ComponentBase

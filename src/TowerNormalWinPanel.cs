@@ -5,7 +5,6 @@ using Games.LogicObj;
 using Games.GlobeDefine;
 using Garrevex;
 using Games.Item;
-using Engine;
 using System.Collections;
 
 

@@ -1,5 +1,4 @@
 using Games.GlobalDefine;
-using Protocol;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.Item;
-using Packet;
 using Garrevex;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Fx;
 using Garrevex;
 using UnityEngine;
 

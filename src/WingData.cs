@@ -1,14 +1,7 @@
 using Garrevex;
-using Garrevex.EventSys;
 using System.Collections.Generic;
 using static FittingManager;
 using System;
-using Framework.Core;
-using Framework.EventSystem;
-using Framework.UI;
-using Framework.Base;
-using Garrevex.CP.Scene;
-using Project.RedPoint;
 
 /// <summary>
 /// Wing progress is held as a big level, a small level and exp, with the matching table row cached

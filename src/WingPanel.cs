@@ -4,29 +4,15 @@ using System.Collections.Generic;
 using System.Text;
 using Garrevex;
 using Games.GlobeDefine;
-using GameLoader.Utils;
 using System;
-using GameLoader.IO;
-using GameLoader.Io.CryptoStuff;
-using GameLoader.IO.FileHandle;
-using GameLoader.Config;
 using Games.Item;
 using Games.Mission;
 using Games.FakeObject;
 using Games.AI;
 using Games.Scene;
 using Games.LogicObj;
-using CrasyDev.PFSM.Demo;
-using CrasyDev.PFSM;
-using Framework.Randoms;
-using GameLoader.Io;
 using Games.SmokEvent.vk;
 using Games.SmokEvent.Calculator;
-using ZyGames.Framework.Common.Log;
-using ZyGames.Framework.Event;
-using ZyGames.Framework.RPC.Sockets;
-using ZyGames.Framework.RPC.IO;
-using ZyGames.Framework.Model;
 
 public class WingPanel : ComponentBase
 {

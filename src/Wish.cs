@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Garrevex;
-using mr.tutorial;
 using UnityEngine;
 using System.Text;
 //祈福界面

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GameRecord;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;

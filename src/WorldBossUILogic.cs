@@ -1,6 +1,4 @@
 using Games.GlobeDefine;
-using GCGame;
-using GCGame.Table;
 using Garrevex;
 using UnityEngine;
 

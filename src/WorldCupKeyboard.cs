@@ -1,5 +1,4 @@
 using UnityEngine;
-using GCGame;
 using System.Collections.Generic;
 using Garrevex;
 

@@ -14,8 +14,6 @@ using Games.LogicObj;
 using Games.Team;
 using Games.Role;
 using Games.Item;
-using OuterGames;
-using Priveza;
 using Games.Platform;
 
 public class XingYuTuStarInfoPanel : ComponentBase

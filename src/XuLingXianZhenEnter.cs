@@ -1,4 +1,3 @@
-using ComponentModel;
 using Games.LogicObj;
 using System;
 using UnityEngine;

@@ -5,7 +5,6 @@ using System.Text;
 
 using Games.LogicObj;
 using Games.Item;
-using GCGame.Table;
 using Games.RoleData;
 using Games.FakeObject;
 using Games.GlobeDefine;

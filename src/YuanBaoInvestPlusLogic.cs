@@ -1,9 +1,7 @@
-using NGUI.Animation.Runtime;
 using Garrevex;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using DalleVio;
 
 /// <summary>
 /// Screen for the investment plan: SelectIndex is the tier being viewed or chosen, while mission

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using Framework;
 using UnityEngine;
 using Garrevex;
 

@@ -1,6 +1,5 @@
 using System.Text;
 using Garrevex;
-using STCommonEvent;
 using UnityEngine;
 
 /// <summary>

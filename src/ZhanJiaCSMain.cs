@@ -1,7 +1,6 @@
 using UnityEngine;
 using Garrevex;
 using System.Collections.Generic;
-using Xml;
 
 public class ZhanJiaCSMain : ComponentBase
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using Xml;
 
 /// <summary>
 /// The follow-up prompt offers a free try at the highest stage. It also passes on the state of the

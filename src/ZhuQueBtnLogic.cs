@@ -1,4 +1,3 @@
-using GF.EventListener;
 using Garrevex;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameCore.Utils;
 using Games.GlobeDefine;
 using Garrevex;
-using Common.ExportExcel;
 
 namespace Games.FakeObject
 {

@@ -1,4 +1,3 @@
-using GfxLibrary;
 using Lidgren.Network;
 using System;
 using System.Collections;
@@ -16,10 +15,8 @@ using Games.LogicObj.Boss;
 using Games.NetWork;
 using Games.Role;
 using Games.SkillModle;
-using GfxLogicBrige;
 using Garrevex;
 using UnityEngine;
-using WorldBoss;
 
 namespace Games.LogicObj
 {

@@ -10,10 +10,8 @@ using Games.LogicObj;
 using Games.Mission;
 using Games.Scene;
 using Games.UISystem;
-using GfxLogicBrige;
 using LitJson;
 using Garrevex;
-using UIClient;
 using UnityEngine;
 
 namespace Games.LogicObj

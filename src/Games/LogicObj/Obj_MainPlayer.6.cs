@@ -3,7 +3,6 @@ using Garrevex;
 using System.Collections.Generic;
 using Games.Item;
 using Games.DropItem;
-using Garrevex.PacketModel.Message;
 
 namespace Games.LogicObj
 {
