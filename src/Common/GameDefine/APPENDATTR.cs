@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum APPENDATTR
+    {
+        EXPPLUSPROP = 0,
+    }
+}

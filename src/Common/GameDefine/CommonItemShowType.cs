@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum CommonItemShowType
+    {
+        ECIST_WorldBoss = 0,
+    }
+}

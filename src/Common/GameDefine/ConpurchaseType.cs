@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum ConpurchaseType
+    {
+        ConpurchaseType_wing = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public static class EventHandlerType
+    {
+        public const int ReLive = 1;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Games.GlobeDefine
+{
+    public enum FunctionDotID
+    {
+        VipBuy = 0,
+        PlayerPortrait = 1,
+        Vip = 2,
+        RealPayVoucherOnClick = 3,
+    }
+}

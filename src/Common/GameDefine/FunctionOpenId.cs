@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum FunctionOpenId
+    {
+        FOI_LEARN_SKILL = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum MAINCITY
+    {
+        CITIZENSHIP = 0,
+    }
+}

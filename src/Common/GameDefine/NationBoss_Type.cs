@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum NationBoss_Type
+    {
+        NBT_Person = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Games.GlobeDefine
+{
+    public enum PlayerSkinType
+    {
+        Body = 0,
+        Hair = 1,
+    }
+}

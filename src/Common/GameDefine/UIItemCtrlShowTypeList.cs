@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum UIItemCtrlShowTypeList
+    {
+        TL_SectionRewardItemList = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Games.GlobeDefine
+{
+    public enum XingYuTuStageType
+    {
+        Star1 = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ActivityMenuType
+    {
+        XunBao = 0,
+        AmuseLuckBox = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ActivityZaDanRecordType
+    {
+        Item = 0,
+        Total = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ActivityZaDanType
+    {
+        Apple = 0,
+        Egg = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum AnimationType
+    {
+        SCALE = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ChatExType
+    {
+        Item = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum GeneralDefine
+    {
+        SOUNDEFFECTOPENMENU = 0,
+    }
+}

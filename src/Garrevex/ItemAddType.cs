@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum ItemAddType
+    {
+        Target = 0,
+        RechargeGift = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Garrevex
+{
+    public enum ItemTipListType
+    {
+        ShenWangEquip = 0,
+        SoulMark = 1,
+        JuHun = 2,
+    }
+}

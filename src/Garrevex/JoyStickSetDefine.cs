@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum JoyStickSetDefine
+    {
+        HIDE = 0,
+        SHOW = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum MoneyType
+    {
+        MoneyType_Silver = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum OpResultType
+    {
+        OPRESULT_SUCC = 0,
+    }
+}

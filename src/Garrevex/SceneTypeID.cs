@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public static class SceneTypeID
+    {
+        public const int TOWER = 1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ScenesType
+    {
+        RealArena = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum SexType
+    {
+        Boy = 0,
+    }
+}

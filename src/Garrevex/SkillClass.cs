@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum SkillClass
+    {
+        Defence = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum SoundDefineId
+    {
+        SelectUI = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum SoundFunction
+    {
+        SoundEffect_EventBtnClick = 0,
+        SoundEffect_CloseUI = 1,
+    }
+}

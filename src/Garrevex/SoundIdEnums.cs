@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum SoundIdEnums
+    {
+        TipButton = 0,
+        OpenInterface = 1,
+    }
+}

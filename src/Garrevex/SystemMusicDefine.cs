@@ -1,0 +1,8 @@
+namespace Garrevex
+{
+    public enum SystemMusicDefine
+    {
+        CLOSE = 0,
+        OPEN = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum VipLimitType
+    {
+        VipLimitType_getVoucherLimit = 0,
+    }
+}

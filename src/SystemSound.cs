@@ -1,0 +1,4 @@
+public enum SystemSound
+{
+    UI_ClickTabToggle = 0,
+}

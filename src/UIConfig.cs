@@ -1,0 +1,25 @@
+/// <summary>
+/// Panel ids (rows of the UI info table), kept apart from the other id holders from 12001 on, in order of first use; UIID numbers the panels that skill tips compare with (13501 on).
+/// </summary>
+public static class UIConfig
+{
+    public const int CardExpandUI_Decompose = 12001;
+    public const int MatchUI = 12002;
+    public const int GetNewModelUI = 12003;
+    public const int UIInfo_LuckyRollShowPanel = 12004;
+    public const int PlacardPanel = 12005;
+    public const int CZkuang = 12006;
+    public const int SHHeChengGetPanel = 12007;
+    public const int EquipAdvSelect = 12008;
+    public const int Skill_EquipHandbook_Detail = 12009;
+    public const int SHRenewPanel = 12010;
+    public const int WorldLevelInfoTips = 12011;
+    public const int RenovateNamePanel = 12012;
+    public const int CharacterInformationPanle = 12013;
+    public const int StarAttribute = 12014;
+
+    public enum UIID
+    {
+        SkillInfoPad = 13501,
+    }
+}

@@ -1,0 +1,4 @@
+public enum VIPInvestOptType
+{
+    InvestType = 0,
+}

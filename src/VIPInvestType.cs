@@ -1,0 +1,4 @@
+public enum VIPInvestType
+{
+    IVP1 = 0,
+}
