@@ -3,7 +3,7 @@ namespace Garrevex
     public enum EBenYuanComponent
     {
         EByc_Head = 0,
-        EByc_MAX = 1,
-        EByc_Belt = 2,
+        EByc_Belt = 1,
+        EByc_MAX = 2,
     }
 }

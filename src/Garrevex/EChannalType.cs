@@ -1,12 +1,18 @@
 namespace Garrevex
 {
+    /// <summary>
+    /// Chat channels; the server's message type of a chat message. ChatManager keeps a buffer for
+    /// channels 1 to 17 except 8 and 9, the two that it handles apart (private and friend-system
+    /// chat), so those two are 8 and 9 and CHANNAL_NUM is 18. The others fill the free numbers in
+    /// order of first use.
+    /// </summary>
     public enum EChannalType
     {
-        WORLD = 0,
-        CURRENT = 1,
-        GUILD = 2,
-        TEAM = 3,
-        INVALID = 4,
+        WORLD = 1,
+        CURRENT = 2,
+        GUILD = 3,
+        TEAM = 4,
+        INVALID = 0,
         MSG = 5,
         SYS = 6,
         SHOUT = 7,
@@ -20,8 +26,8 @@ namespace Garrevex
         SHENYUSHOUT = 15,
         OTHER_WORLD = 16,
         CAMP = 17,
-        SHENYU = 18,
-        CHANNAL_NUM = 19,
+        SHENYU = 19,
         FORMTEAM = 20,
+        CHANNAL_NUM = 18,
     }
 }
