@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EActivitysType
+    {
+        ECLASSIFY_SAODANGCS = 0,
+    }
+}

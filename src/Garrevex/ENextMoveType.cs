@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ENextMoveType
+    {
+        EBuildPos = 0,
+    }
+}

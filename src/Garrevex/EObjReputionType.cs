@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EObjReputionType
+    {
+        Caster = 0,
+    }
+}

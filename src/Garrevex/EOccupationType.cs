@@ -1,0 +1,10 @@
+namespace Garrevex
+{
+    public enum EOccupationType
+    {
+        DuanLang = 0,
+        SongHuai = 1,
+        XueQiong = 2,
+        JinYao = 3,
+    }
+}

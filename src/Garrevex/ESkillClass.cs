@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ESkillClass
+    {
+        Attack = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum ETargetType
+    {
+        NoNeedTarget = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum EUIModuleId
+    {
+        UIM_QitXQ = 0,
+    }
+}

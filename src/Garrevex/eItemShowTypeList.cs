@@ -1,0 +1,7 @@
+namespace Garrevex
+{
+    public enum eItemShowTypeList
+    {
+        AllNo2 = 0,
+    }
+}
