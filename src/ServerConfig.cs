@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using Garrevex;
+
+/// <summary>
+/// The server's configuration as the client reads it: activity time windows, activity and base Ids,
+/// world levels, refresh types, guild battle times and server addresses. GameManager keeps one
+/// (ServerCfg); GCServerConfigHandler fills it from GC_ServerConfig and the activity data classes
+/// (e.g. ActivityZaDanData) set their own entries.
+/// </summary>
+public class ServerConfig
+{
+    // Activity times in server time. They stay DateTime.MinValue until the server config arrives,
+    // so every activity counts as closed before that.
+    #region 活动时间
+    public DateTime AcRedBagEnd = DateTime.MinValue;
+    public DateTime AcRedBagStart = DateTime.MinValue;
+    public DateTime AcWGQiBaoEndTime = DateTime.MinValue;
+    public DateTime AcWGQiBaoStartTime = DateTime.MinValue;
+    public DateTime ActivityAllPeopleEnd = DateTime.MinValue;
+    public DateTime ActivityAllPeopleStart = DateTime.MinValue;
+    public DateTime ActivityAppleEndTime = DateTime.MinValue;
+    public DateTime ActivityAppleStartTime = DateTime.MinValue;
+    public DateTime ActivityEggEndTime = DateTime.MinValue;
+    public DateTime ActivityEggStartTime = DateTime.MinValue;
+    public DateTime ActivityFireWorksEnd = DateTime.MinValue;
+    public DateTime ActivityFireWorksStart = DateTime.MinValue;
+    public DateTime ActivityPrayEndTime = DateTime.MinValue;
+    public DateTime ActivityPrayStartTime = DateTime.MinValue;
+    public DateTime ActivityRankEnd = DateTime.MinValue;
+    public DateTime ActivityRankStart = DateTime.MinValue;
+    public DateTime ActivityRechargeEnd = DateTime.MinValue;
+    public DateTime ActivityRechargeStart = DateTime.MinValue;
+    public DateTime ActivityTreasureHuntEnd = DateTime.MinValue;
+    public DateTime ActivityTreasureHuntStart = DateTime.MinValue;
+    public DateTime BaiWanJiJieEndTime = DateTime.MinValue;
+    public DateTime BaiWanJiJieEndTime2 = DateTime.MinValue;
+    public DateTime BaiWanJiJieStartTime = DateTime.MinValue;
+    public DateTime BaiWanJiJieStartTime2 = DateTime.MinValue;
+    public DateTime BlackCardBonusEndTime = DateTime.MinValue;
+    public DateTime BlackCardBonusStartTime = DateTime.MinValue;
+    public DateTime BlackCardTicketEndTime = DateTime.MinValue;
+    public DateTime BlackCardTicketStartTime = DateTime.MinValue;
+    public DateTime CardJiBanActivityEndTime = DateTime.MinValue;
+    public DateTime CardJiBanActivityStartTime = DateTime.MinValue;
+    public DateTime CardRankActivityContinueTime = DateTime.MinValue;
+    public DateTime CardRankActivityEndTime = DateTime.MinValue;
+    public DateTime CardRankActivityStartTime = DateTime.MinValue;
+    public DateTime CardTreasureHuntEndTime = DateTime.MinValue;
+    public DateTime CardTreasureHuntStartTime = DateTime.MinValue;
+    public DateTime ChickenLittleEndTime = DateTime.MinValue;
+    public DateTime ChickenLittleStartTime = DateTime.MinValue;
+    public DateTime DZGDrawEndTime = DateTime.MinValue;
+    public DateTime DZGDrawStartTime = DateTime.MinValue;
+    public DateTime DailyRechargeEnd = DateTime.MinValue;
+    public DateTime DailyRechargeStart = DateTime.MinValue;
+    public DateTime ExpAddEndTime = DateTime.MinValue;
+    public DateTime ExpAddEndTime2 = DateTime.MinValue;
+    public DateTime ExpAddStartTime = DateTime.MinValue;
+    public DateTime ExpAddStartTime2 = DateTime.MinValue;
+    public DateTime FesCarnivalEndTime = DateTime.MinValue;
+    public DateTime FesCarnivalStartTime = DateTime.MinValue;
+    public DateTime FesRandomShopEndTime = DateTime.MinValue;
+    public DateTime FesRandomShopStartTime = DateTime.MinValue;
+    public DateTime FestivalDropEnd = DateTime.MinValue;
+    public DateTime FestivalDropEnd2 = DateTime.MinValue;
+    public DateTime FestivalDropEnd3 = DateTime.MinValue;
+    public DateTime FestivalDropStart = DateTime.MinValue;
+    public DateTime FestivalDropStart2 = DateTime.MinValue;
+    public DateTime FestivalDropStart3 = DateTime.MinValue;
+    public DateTime FestivalMonsterEnd = DateTime.MinValue;
+    public DateTime FestivalMonsterStart = DateTime.MinValue;
+    public DateTime FestivalShopEnd = DateTime.MinValue;
+    public DateTime FestivalShopEnd2 = DateTime.MinValue;
+    public DateTime FestivalShopEnd3 = DateTime.MinValue;
+    public DateTime FestivalShopStart = DateTime.MinValue;
+    public DateTime FestivalShopStart2 = DateTime.MinValue;
+    public DateTime FestivalShopStart3 = DateTime.MinValue;
+    public DateTime FestivalSignInEnd = DateTime.MinValue;
+    public DateTime FestivalSignInEnd2 = DateTime.MinValue;
+    public DateTime FestivalSignInStart = DateTime.MinValue;
+    public DateTime FestivalSignInStart2 = DateTime.MinValue;
+    public DateTime GreetingCardEndTime = DateTime.MinValue;
+    public DateTime GreetingCardStartTime = DateTime.MinValue;
+    public DateTime IapGiftEndTime = DateTime.MinValue;
+    public DateTime IapGiftStartTime = DateTime.MinValue;
+    public DateTime JianBaoGeEndTime = DateTime.MinValue;
+    public DateTime JianBaoGeStartTime = DateTime.MinValue;
+    public DateTime JuBaoPenEndTime = DateTime.MinValue;
+    public DateTime JuBaoPenStartTime = DateTime.MinValue;
+    public DateTime LevelRewardEnd = DateTime.MinValue;
+    public DateTime LevelRewardStart = DateTime.MinValue;
+    public DateTime LingYuanGouEnd = DateTime.MinValue;
+    public DateTime LingYuanGouStart = DateTime.MinValue;
+    public DateTime LuckyRollEndTime = DateTime.MinValue;
+    public DateTime LuckyRollStartTime = DateTime.MinValue;
+    public DateTime MarryPerfectLoverEnd = DateTime.MinValue;
+    public DateTime MarryPerfectLoverStart = DateTime.MinValue;
+    public DateTime MergeExpAddEndTime = DateTime.MinValue;
+    public DateTime MergeExpAddStartTime = DateTime.MinValue;
+    public DateTime MergeReChargeEndTime = DateTime.MinValue;
+    public DateTime MergeReChargeStartTime = DateTime.MinValue;
+    public DateTime MergeSignInEndTime = DateTime.MinValue;
+    public DateTime MergeSignInStartTime = DateTime.MinValue;
+    public DateTime MergeTotalRechargeEndTime = DateTime.MinValue;
+    public DateTime MergeTotalRechargeStartTime = DateTime.MinValue;
+    public DateTime MergeTouZiEndTime = DateTime.MinValue;
+    public DateTime MergeTouZiStartTime = DateTime.MinValue;
+    public DateTime MergeXianShiQiangGouEndTime = DateTime.MinValue;
+    public DateTime MergeXianShiQiangGouStartTime = DateTime.MinValue;
+    public DateTime MiBaoShopEndTime = DateTime.MinValue;
+    public DateTime MiBaoShopStartTime = DateTime.MinValue;
+    public DateTime MiJuanShopEndTime = DateTime.MinValue;
+    public DateTime MiJuanShopStartTime = DateTime.MinValue;
+    public DateTime NewIapGiftEndTime = DateTime.MinValue;
+    public DateTime NiuDanJiEndTime = DateTime.MinValue;
+    public DateTime NiuDanJiStartTime = DateTime.MinValue;
+    public DateTime OneConsumeEndTime = DateTime.MinValue;
+    public DateTime OneConsumeStartTime = DateTime.MinValue;
+    public DateTime OneRechargeEndTime = DateTime.MinValue;
+    public DateTime OneRechargeStartTime = DateTime.MinValue;
+    public DateTime PetExpCriticalEndTime = DateTime.MinValue;
+    public DateTime PetExpCriticalStartTime = DateTime.MinValue;
+    public DateTime QiYuanBaoGeEndTime = DateTime.MinValue;
+    public DateTime QiYuanBaoGeStartTime = DateTime.MinValue;
+    public DateTime SealEnd = DateTime.MinValue;
+    public DateTime ServerOpenDate = DateTime.MinValue;
+    public DateTime StarCraftEndTime = DateTime.MinValue;
+    public DateTime StarCraftStartTime = DateTime.MinValue;
+    public DateTime StarWishEndTime = DateTime.MinValue;
+    public DateTime StarWishStartTime = DateTime.MinValue;
+    public DateTime TianXingBaoGeEndTime = DateTime.MinValue;
+    public DateTime TianXingBaoGeStartTime = DateTime.MinValue;
+    public DateTime TotalConsumeEndTime = DateTime.MinValue;
+    public DateTime TotalConsumeStartTime = DateTime.MinValue;
+    public DateTime TotalRechargeEndTime = DateTime.MinValue;
+    public DateTime TotalRechargeStartTime = DateTime.MinValue;
+    public DateTime TreasureHuntEndTime = DateTime.MinValue;
+    public DateTime TreasureHuntStartTime = DateTime.MinValue;
+    public DateTime TreasurePlaceEndTime = DateTime.MinValue;
+    public DateTime TreasurePlaceStartTime = DateTime.MinValue;
+    public DateTime WorldCupBeginTime = DateTime.MinValue;
+    public DateTime WorldCupEndTime = DateTime.MinValue;
+    public DateTime WorldCupNotActiveTime = DateTime.MinValue;
+    public DateTime XianShiQiangGouEndTime = DateTime.MinValue;
+    public DateTime XianShiQiangGouOpenTime = DateTime.MinValue;
+    public DateTime XinWuExchangeEndTime = DateTime.MinValue;
+    public DateTime XinWuExchangeStartTime = DateTime.MinValue;
+    public DateTime YunGouEndTime = DateTime.MinValue;
+    public DateTime YunGouStartTime = DateTime.MinValue;
+    public DateTime ZhuTianBaoLunEndTime = DateTime.MinValue;
+    public DateTime ZhuTianBaoLunStartTime = DateTime.MinValue;
+    #endregion
+
+    #region 活动Id、世界等级、刷新类型
+    public int AcRedBagId;
+    public int AcWGQiBaoBaseId;
+    public int ActivityAppleActivityId;
+    public int ActivityAppleBaseId;
+    public int ActivityAppleParam;
+    public int ActivityAppleWorldLevel;
+    public int ActivityEggActivityId;
+    public int ActivityEggBaseId;
+    public int ActivityEggParam;
+    public int ActivityEggWorldLevel;
+    public int ActivityIdDrop;
+    public int ActivityIdDrop2;
+    public int ActivityIdDrop3;
+    public int ActivityIdExpAdd;
+    public int ActivityIdExpAdd2;
+    public int ActivityIdRecharge;
+    public int ActivityPrayActivityId;
+    public int ActivityPrayBaseId;
+    public int ActivityPrayWorldLevel;
+    public int ActivityRankWorldLvl;
+    public int ActivityRechargeAwardIndex;
+    public int ActivityRechargeWorldLvl;
+    public int ActivityTreasureHuntId;
+    public int AllPeopleActivityBaseId;
+    public int BaiWanJiJieRefreshType;
+    public int BaiWanJiJieRefreshType2;
+    public int CardTreasureHuntGroup;
+    public int ChickenLittleId;
+    public int DZGDrawActivityBaseId;
+    public int DZGDrawActivityIndex;
+    public int DailyRechargeActType;
+    public int DailyRechargeWorldLvl;
+    public int ExpAddActivityId;
+    public int ExpAddActivityId2;
+    public int FesCarnicalActBaseId;
+    public int FesDropActivityBaseId;
+    public int FesDropActivityBaseId2;
+    public int FesDropActivityBaseId3;
+    public int FesMonsterActivityBaseId;
+    public int FesRandomShopActivityBaseId;
+    public int FesShopActivityBaseId;
+    public int FesShopActivityBaseId2;
+    public int FesShopActivityBaseId3;
+    public int FestivalShopActivityRefreshType3;
+    public int FireWorkActivityBaseId;
+    public int GreetingCardId;
+    public int GuildBattleEndTwoRoundTime;
+    public int GuildBattleNotBeginTime;
+    public int GuildBattleOneRoundTime;
+    public int GuildBattleReadyTime;
+    public int ISCanShowCDk;
+    public int IapGiftId;
+    public int JianActivityBaseId;
+    public int JiuTianActivityBaseId;
+    public int JuBaoPenId;
+    public int LuckyRollABId;
+    public int LuckyRollRefreshType;
+    public int MarryPerfectActivityType;
+    public int MergeExpAddActivityId;
+    public int NewIapGiftId;
+    public int NiuDanJiActivityBaseId;
+    public int OneConsumeActivityBaseId;
+    public int OneRechargeActivityBaseId;
+    public int PlayMethodBroadcastLimit;
+    public int QiYuanBaoGeFreshType;
+    public int QiYuanBaoGeId;
+    public int RankActivityBaseId;
+    public int RechargeActivityBaseId;
+    public int SealActivityBaseId;
+    public int SignInActivityBaseId;
+    public int SignInActivityBaseId2;
+    public int StarCraftGroup;
+    public int StarWishGroup;
+    public int StarWishId;
+    public int StarWishWorldLevel;
+    public int TianXingActivityBaseId;
+    public int TotalConsumeActivityBaseId;
+    public int TotalRechargeActivityBaseId;
+    public int TreasurePlaceNumOfIndex;
+    public int TreasurePlaceWorldLvl;
+    public int XianShiActivityBaseId;
+    public long LevelSealDoubleRate;
+    public long LevelSealOneHalfRate;
+    #endregion
+
+    #region 开关和地址
+    public bool IsShenYuOpen;
+    public string InternalServerIp = string.Empty;
+    public string WorldServerHost = string.Empty;
+    #endregion
+
+    #region 活动触发数据
+    public WELTATROActivityTrigger ChongJiActivity;
+    public List<WELTATROActivityTrigger> DirectBuyActivitys = new List<WELTATROActivityTrigger>();
+    public List<WELTATROActivityTrigger> DirectPurchaseActivities = new List<WELTATROActivityTrigger>();
+    public List<WELTATROActivityTrigger> MergeConsumeActivitys = new List<WELTATROActivityTrigger>();
+    public List<WELTATROActivityTrigger> NewRechargeActivities = new List<WELTATROActivityTrigger>();
+    #endregion
+
+    /// <summary>
+    /// How many mirrors (parallel copies) the running scene has today. Tab_SceneMirror pairs day
+    /// gaps since the server opened with mirror counts; the count of the last gap that has been
+    /// reached applies. 0 when the scene has no row or no gap has been reached yet.
+    /// </summary>
+    public int GetCurSceneMirrorCount()
+    {
+        Tab_SceneMirror tab = DataInstance<Tab_SceneMirror>.Instance.GetDataById(GameManager.gameManager.RunningScene);
+        if (tab == null)
+        {
+            return 0;
+        }
+        int nDays = (ServerTimeHelper.GetCurDateTime().Date - ServerOpenDate.Date).Days;
+        int nCount = 0;
+        int nCountList = Math.Min(tab.DayGapList.Count, tab.MirrorCountList.Count);
+        for (int i = 0; i < nCountList; i++)
+        {
+            if (nDays >= tab.DayGapList[i])
+            {
+                nCount = tab.MirrorCountList[i];
+            }
+        }
+        return nCount;
+    }
+}
