@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// GameObject helpers for the script-side behaviours: get or add a ComponentBase straight on an
+/// object (not tracked as a child of another behaviour), and parent one object under another.
+/// </summary>
+public static class GameObjectExtension
+{
+    /// <summary>
+    /// The behaviour T on obj, created (and initialised when needInit) if it has none. An existing
+    /// one is only flagged for init, as ComponentBase.CheckAndAddComp does. Null for a missing or
+    /// destroyed object.
+    /// </summary>
+    public static T CheckAndAddComp<T>(this GameObject obj, bool needInit = true, GameObject preObj = null) where T : ComponentBase
+    {
+        if (!(bool)obj)
+        {
+            return null;
+        }
+        ComponentBase comp = ComponentFactory.Inst.GetComponent(obj, typeof(T).Name, preObj);
+        if (comp != null)
+        {
+            if (needInit)
+            {
+                comp.bNeedInit = true;
+            }
+            return (T)comp;
+        }
+        comp = ComponentFactory.Inst.CheckAndCreateComponent(obj, typeof(T), needInit, preObj);
+        comp.bNeedInit = needInit;
+        return (T)comp;
+    }
+
+    /// <summary>Puts obj under parent, keeping its local position, rotation and scale.</summary>
+    public static void SetParent(this GameObject obj, GameObject parent)
+    {
+        if (obj == null)
+        {
+            return;
+        }
+        obj.transform.SetParent(parent != null ? parent.transform : null, false);
+    }
+}
