@@ -1,0 +1,26 @@
+using Garrevex;
+
+/// <summary>
+/// Reply to CG_GetAllGuildMembersData: the player's own guild with its members, sent in stages.
+/// GuildManager keeps it as the member container and sets the guild id, name and position.
+/// </summary>
+public class GC_GetAllGuildMembersData_RetHandler
+{
+    public static void Execute(object msg)
+    {
+        GC_GetAllGuildMembersData_Ret vMsg = msg as GC_GetAllGuildMembersData_Ret;
+        if (vMsg == null)
+        {
+            return;
+        }
+
+        if (vMsg.Result != (int)OpResultType.OPRESULT_SUCC || vMsg.GuildData == null)
+        {
+            return;
+        }
+
+        GuildManager guildManager = GameManager.gameManager.GuildManager;
+        guildManager.SetGuildMemberData(vMsg);
+        guildManager.SetGuildRedPoints();
+    }
+}
