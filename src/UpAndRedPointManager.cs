@@ -5,15 +5,6 @@ using System.Collections.Generic;
 
 public partial class UpAndRedPointManager
 {
-    public enum ESelectType
-    {
-        NONE = 0,
-        INTERACTIVE,
-        KILLMAN,
-        INVALID,
-        PATROL,
-    }
-
     public bool m_bIsChecking;
     public bool m_bHasOtherCalls;
     public List<int> m_UpAndRedPointList;
