@@ -6,7 +6,6 @@ using Games.FakeObject;
 using Games.GlobeDefine;
 using UnityEngine;
 using Debug = UnityEngine.Debug;
-using UILayerType = UIManager.UILayerType;
 
 /// <summary>
 /// Reward screen showing the player model; it closes itself after a 10 second countdown.
