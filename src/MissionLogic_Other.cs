@@ -81,6 +81,7 @@ public class MissionLogic_Other : MissionLogic_Base
             if (unit == null)
             {
                 unit = new MissionUnit(missionId);
+                unit.State = EMission_State.Mission_Invalid;
             }
         }
         m_bAutoSelect = false;
@@ -133,7 +134,10 @@ public class MissionLogic_Other : MissionLogic_Base
         {
             if (FindMission(canAccept[i]) == null && DataInstance<Tab_MissionBase>.Instance.GetDataById(canAccept[i]) != null)
             {
-                m_Missions.Add(new MissionUnit(canAccept[i]));
+                // Not accepted yet.
+                MissionUnit unit = new MissionUnit(canAccept[i]);
+                unit.State = EMission_State.Mission_Invalid;
+                m_Missions.Add(unit);
             }
         }
 
