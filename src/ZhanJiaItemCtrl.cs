@@ -323,7 +323,7 @@ public class ZhanJiaItemCtrl : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
         // Wearing into a taken slot needs room in the armour bag for the piece that comes off.
         if (ZhanJiaData.GetEquipedZhanJiaByComponent(m_nSeasonId, m_Item.Component) != null &&
-            ZhanJiaData.IsShenWangZhanJiaBagFull((int)ZhanJiaData.EBagType.BagType_ShenWangZhanJia_Bag))
+            ZhanJiaData.IsShenWangZhanJiaBagFull(1))
         {
             MessageTipManager.ShowTips(1150054);
             return;
