@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
 
@@ -36,18 +35,18 @@ public class TeZhiItemCtrl : ComponentBase
     private void InitAttribute()
     {
         AttributeList attr = GetAttrList();
-        if (attr == null || attr.m_lstGameObj == null)
+        if (attr == null)
             return;
-        List<GameObject> list = attr.m_lstGameObj;
-        if (list.Count > 0 && list[0] != null)
+        var list = attr.m_lstGameObj;
+        if (list[0] != null)
             m_Atlas = list[0].GetComponent<UIAtlas>();
-        if (list.Count > 1 && list[1] != null)
+        if (list[1] != null)
             m_Icon = list[1].GetComponent<UISprite>();
-        if (list.Count > 2 && list[2] != null)
+        if (list[2] != null)
             m_Quality = list[2].GetComponent<UISprite>();
-        if (list.Count > 3 && list[3] != null)
+        if (list[3] != null)
             m_LevelLabel = list[3].GetComponent<UILabel>();
-        if (list.Count > 4 && list[4] != null)
+        if (list[4] != null)
             m_Select = list[4];
     }
 
