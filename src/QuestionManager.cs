@@ -18,15 +18,8 @@ public class QuestionManager
     public long GainMoney;
     public long GainExp;
 
+    // How many players chose each answer of the current question (answer 1 first).
     private readonly List<int> m_AnswerNumList = new List<int>();
-
-    /// <summary>
-    /// How many players chose each answer of the current question (answer 1 first).
-    /// </summary>
-    public List<int> AnswerNumList
-    {
-        get { return m_AnswerNumList; }
-    }
 
     public void RefreshAnswerNum(List<int> vAnswerNum)
     {
