@@ -15,6 +15,10 @@ public class GC_WanMoDaoBossRefresh_Handler
         WorldBossData bossData = GameManager.gameManager.PlayerDataPool.WorldBossData;
         // A partial list: known bosses are replaced, new ones appended, attention kept in step.
         bossData.RefreshWanMoDaoBoss(vMsg.BossDataList);
+        if (vMsg.RefreshTimeSpecified && vMsg.LifeTimeSpecified)
+        {
+            bossData.SetTuTengTime(vMsg.RefreshTime, vMsg.LifeTime);
+        }
         if (vMsg.ShenShiTuTengTime.Count > 0)
         {
             bossData.SetShenShiTuTengTime(vMsg.ShenShiTuTengTime);
