@@ -1,0 +1,34 @@
+using Games.LogicObj;
+using Garrevex;
+
+/// <summary>
+/// A flying player's speed-up switched on or off. For the main player the wing power that is left
+/// is stored too and the fly buttons show the new state.
+/// </summary>
+public class GCFlySpeedUpRet
+{
+    public static void Execute(object msg)
+    {
+        GC_FlySpeedUpRet packet = msg as GC_FlySpeedUpRet;
+        if (packet == null)
+        {
+            return;
+        }
+
+        Obj_OtherPlayer player = Singleton<ObjManager>.Instance.FindObjCharacterInScene(packet.ObjId) as Obj_OtherPlayer;
+        if (player == null)
+        {
+            return;
+        }
+
+        player.IsSpeedup = packet.IsSpeedUp;
+        if (player is Obj_MainPlayer)
+        {
+            if (packet.WingPowSpecified)
+            {
+                player.CurWingPower = packet.WingPow;
+            }
+            CEventManager.Instance.FireEvent<bool>(EEventType.Event_UpdateFlySpeedup, packet.IsSpeedUp);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Garrevex;
+
+/// <summary>
+/// Stores the server's configuration (open date, activity windows, world levels, direct-purchase
+/// lists ...) on GameManager.ServerCfg, where the activity panels read it, and tells the activity
+/// menu to rebuild from it.
+/// </summary>
+public class GCServerConfigHandler
+{
+    public static void Execute(object msg)
+    {
+        GC_ServerConfig packet = msg as GC_ServerConfig;
+        if (packet == null)
+        {
+            return;
+        }
+
+        GameManager.gameManager.ServerCfg.SetServerConfig(packet);
+        CEventManager.Instance.FireEvent(EEventType.Event_OnGCServerConfigBack);
+    }
+}
