@@ -19,7 +19,7 @@ public class GC_DisbandGuild_RetHandler
             return;
         }
         PlayerData playerData = GameManager.gameManager.PlayerDataPool;
-        if (packet.GuildIdSpecified && packet.GuildId != playerData.GuildId)
+        if (packet.GuildId > 0 && packet.GuildId != playerData.GuildId)
         {
             return;
         }
