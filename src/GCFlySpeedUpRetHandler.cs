@@ -5,7 +5,7 @@ using Garrevex;
 /// A flying player's speed-up switched on or off. For the main player the wing power that is left
 /// is stored too and the fly buttons show the new state.
 /// </summary>
-public class GCFlySpeedUpRet
+public class GCFlySpeedUpRetHandler
 {
     public static void Execute(object msg)
     {
