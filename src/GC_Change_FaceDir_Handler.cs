@@ -1,6 +1,5 @@
 using Games.LogicObj;
 using Garrevex;
-using Utils = Garrevex.Utils;
 
 /// <summary>
 /// The server turned a character: sets its facing from the server direction.
