@@ -1,6 +1,5 @@
 using Games.LogicObj;
 using Garrevex;
-using Utils = Garrevex.Utils;
 
 internal class GC_ResetFlyStateHandler
 {

@@ -5,7 +5,6 @@ using Games.Item;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Color = UnityEngine.Color;
-using Utils = Garrevex.Utils;
 
 public class SVIPLogic : ComponentBase
 {

@@ -6,7 +6,6 @@ using Games.Item;
 using Games.NewFunSetup;
 using Games.RoleProp;
 using UnityEngine;
-using Utils = Games.Utils;
 using Garrevex;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Garrevex;
-using Utils = Garrevex.Utils;
 using Games.Item;
 
 public partial class TipsBtnItem : ComponentBase
