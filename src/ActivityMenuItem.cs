@@ -1,3 +1,4 @@
+using Games.LogicObj;
 using Garrevex;
 using System;
 using System.Collections.Generic;

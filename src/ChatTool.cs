@@ -877,7 +877,7 @@ class ChatTool
     public static void OnClickLink(string url, bool bIsRight = true, bool isKuaFu = false, ChatInfo chatInfo = null)
     {
         var vChatMgr = GameManager.gameManager.ChatManager;
-        var vMainPlayer = Singleton<Games.LogicObj.ObjManager>.Instance.MainPlayer;
+        var vMainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
         var vStr = url;
         string[] strs = vStr.Split('_');
         if (strs.Length < 2)

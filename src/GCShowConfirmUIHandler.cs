@@ -1,3 +1,4 @@
+using Games.ImpactModle;
 using Garrevex;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using Games.LogicObj;
 using UnityEngine;
 using Games.FakeObject;
 using Garrevex;

@@ -1,3 +1,4 @@
+using Games.LogicObj;
 using System;
 using System.Text;
 using Garrevex;

@@ -322,8 +322,8 @@ namespace Games.LogicObj
                 bool bAddPlayer = false;
                 for (var i = 0; i < npclist.Count; i++)
                 {
-                    if (npclist[i].NPCType > GameDefine_Globe.NPC_TYPE.NPCT_NORMAL
-                       && npclist[i].NPCType < GameDefine_Globe.NPC_TYPE.NPCT_NO_TALK)
+                    if ((int)npclist[i].NPCType > (int)GameDefine_Globe.NPC_TYPE.NPCT_NORMAL
+                       && (int)npclist[i].NPCType < (int)GameDefine_Globe.NPC_TYPE.NPCT_NO_TALK)
                     {
                         resultList.Add(npclist[i]);
                     }

@@ -813,7 +813,7 @@ namespace Games.LogicObj
                 {
                     isChanging = false;
                 }
-                else if (!IsFlying && CurFlyState == Obj.FlyState.Idle)
+                else if (!IsFlying && CurFlyState == global::Games.GlobeDefine.GameDefine_Globe.FLY_STATE.STATE_IDLE)
                 {
                     isChanging = false;
                 }

@@ -1,0 +1,260 @@
+using System;
+using System.Collections.Generic;
+using Games.GlobeDefine;
+using Games.Scene;
+using Garrevex;
+using UnityEngine;
+
+namespace Games.LogicObj
+{
+    /// <summary>
+    /// Another player in the scene (and the base of the main player): adds what players have over
+    /// NPCs: flying, speed-up, mount and fly heights of the name board, bound children (a rider
+    /// on a double mount), the player head info and the followers shown with the player.
+    /// </summary>
+    public class Obj_OtherPlayer : Obj_Character
+    {
+        public Obj_OtherPlayer()
+        {
+            m_ObjType = GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER;
+        }
+
+        public PlayerHeadInfo m_playerHeadInfo;
+        public Obj_WarPet m_WarPetObj;
+        public Obj_XingHun XingHunObj;
+        public ComponentBase ShouHuLogic;
+
+        public override bool Init(Obj_Init_Data initData)
+        {
+            if (!base.Init(initData))
+            {
+                return false;
+            }
+            MenPai = initData.m_nMenPai;
+            Sex = initData.m_Sex;
+            SetGuildGuid(initData.m_GuildGuid);
+            ShowStarSoulId = initData.m_nShowStarSoul;
+            if (initData.m_nMaiDianShowStarSoul != null)
+            {
+                ShowMaiDianStarSoulId = new List<int>(initData.m_nMaiDianShowStarSoul);
+            }
+            ShowWarPetId = initData.m_nShowWarPet;
+            XingHunSelectId = initData.m_nXingHunId;
+            m_IsFlying = initData.m_FlyData != null && initData.m_FlyData.IsFlying;
+            InitNameBoard();
+            return true;
+        }
+
+        #region fly
+        private bool m_IsFlying;
+        public bool IsFlying
+        {
+            get { return m_IsFlying; }
+            set
+            {
+                m_IsFlying = value;
+                if (!value)
+                {
+                    m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+                }
+            }
+        }
+
+        private GameDefine_Globe.FLY_STATE m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+        public GameDefine_Globe.FLY_STATE CurFlyState
+        {
+            get { return m_CurFlyState; }
+        }
+
+        /// <summary>True while flying towards a point (FlyToDest), until it is reached.</summary>
+        public bool IsFlyMoving
+        {
+            get { return m_IsFlying && m_CurFlyState == GameDefine_Globe.FLY_STATE.STATE_MOVE; }
+        }
+
+        /// <summary>Height a flier keeps over the ground.</summary>
+        protected const float FLY_HEIGHT = 6f;
+        /// <summary>Extra name board height while flying or mounted.</summary>
+        private const float FLY_NAMEBOARD_HEIGHT = 0.5f;
+        private const float MOUNT_NAMEBOARD_HEIGHT = 0.8f;
+
+        private Vector3 m_FlyDest;
+
+        public bool IsCanFlyOperate
+        {
+            get { return m_IsFlying && !IsDie(); }
+        }
+
+        public bool IsCanFlyStateChange
+        {
+            get { return !IsDie() && !m_IsStun && !m_IsFrozen && !IsImprisoned; }
+        }
+
+        public bool IsCanLand
+        {
+            get { return m_IsFlying && !IsFlyMoving; }
+        }
+
+        /// <summary>The server put the player in the air at pos, standing.</summary>
+        public void GoToFlyIdle(Vector3 pos)
+        {
+            StopMove();
+            m_IsFlying = true;
+            m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+            Vector3 ground = ActiveScene.GetTerrainPosition(new Vector3(pos.x, 0f, pos.z));
+            Position = new Vector3(pos.x, Mathf.Max(pos.y, ground.y + FLY_HEIGHT), pos.z);
+            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_FLY_TOCLOUD, -1, true);
+        }
+
+        /// <summary>The server put the player back on the ground at pos.</summary>
+        public void GoToLand(Vector3 pos)
+        {
+            m_IsFlying = false;
+            m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+            Position = ActiveScene.GetTerrainPosition(new Vector3(pos.x, 0f, pos.z));
+            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_NORMOR, -1, true);
+        }
+
+        /// <summary>Stops a fly move and hovers where the player is (back on the ground when not bKeepFly).</summary>
+        public void ResetToFlyIdle(bool bKeepFly)
+        {
+            m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+            if (!bKeepFly)
+            {
+                GoToLand(Position);
+            }
+        }
+
+        public void FlyToDest(Vector3 dest)
+        {
+            if (!m_IsFlying)
+            {
+                return;
+            }
+            m_FlyDest = dest;
+            m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_MOVE;
+            FaceTo(dest);
+        }
+
+        private void UpdateFlyMove()
+        {
+            if (!IsFlyMoving || m_ObjTransform == null)
+            {
+                return;
+            }
+            Vector3 pos = m_ObjTransform.position;
+            Vector3 flat = new Vector3(m_FlyDest.x - pos.x, 0f, m_FlyDest.z - pos.z);
+            float dist = flat.magnitude;
+            float step = MoveSpeed * Time.deltaTime;
+            if (dist <= step)
+            {
+                m_ObjTransform.position = new Vector3(m_FlyDest.x, pos.y, m_FlyDest.z);
+                m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
+                return;
+            }
+            m_ObjTransform.position = pos + flat / dist * step;
+        }
+
+        public float GetFlyNameBoardHeight()
+        {
+            return m_IsFlying ? FLY_NAMEBOARD_HEIGHT : 0f;
+        }
+
+        public float GetMountNameBoardHeight()
+        {
+            return IsOnMount() ? MOUNT_NAMEBOARD_HEIGHT : 0f;
+        }
+        #endregion
+
+        #region speed up
+        private bool m_IsSpeedup;
+        public bool IsSpeedup
+        {
+            get { return m_IsSpeedup; }
+        }
+
+        public void SetSpeedUp(bool bSpeedUp)
+        {
+            m_IsSpeedup = bSpeedUp;
+        }
+        #endregion
+
+        #region wing
+        private int m_ShownWingId = -1;
+
+        /// <summary>Keeps the wing node under the model in step with the wing id of the attributes.</summary>
+        public void UpdateWingPower()
+        {
+            if (BaseAttr == null || BaseAttr.WingId == m_ShownWingId || m_ObjTransform == null)
+            {
+                return;
+            }
+            m_ShownWingId = BaseAttr.WingId;
+            Transform wing = m_ObjTransform.Find("Wing");
+            if (m_ShownWingId < 0)
+            {
+                if (wing != null)
+                {
+                    UnityEngine.Object.Destroy(wing.gameObject);
+                }
+                return;
+            }
+            if (wing == null)
+            {
+                GameObject wingObj = new GameObject("Wing");
+                wingObj.transform.SetParent(m_ObjTransform, false);
+            }
+        }
+        #endregion
+
+        #region bind
+        /// <summary>Lets every bound child (riders) go, standing where this player stands.</summary>
+        public void UnBindChildren()
+        {
+            for (int i = 0; i < m_BindChildren.Count; i++)
+            {
+                int childId = m_BindChildren[i];
+                if (childId < 0)
+                {
+                    continue;
+                }
+                Obj_Character child = Singleton<ObjManager>.Instance.FindObjCharacterInScene(childId);
+                if (child != null)
+                {
+                    child.OnUnBindOpt(Position);
+                }
+            }
+            m_BindChildren.Clear();
+        }
+        #endregion
+
+        #region name board
+        public override Color GetNameBoardColor()
+        {
+            if (BaseAttr != null && BaseAttr.PkValue > 0)
+            {
+                return Color.red;
+            }
+            return base.GetNameBoardColor();
+        }
+
+        public void SetNameBoardColor()
+        {
+            if (BaseAttr != null && BaseAttr.PkValue > 0)
+            {
+                SetRedNameBoard();
+            }
+            else
+            {
+                SetNormalNameBoard();
+            }
+        }
+        #endregion
+
+        protected override void Update()
+        {
+            base.Update();
+            UpdateFlyMove();
+        }
+    }
+}
