@@ -161,7 +161,9 @@ public class ObjManager : Singleton<ObjManager>
 
     private Obj_Character CreateCharacterObj(GameDefine_Globe.OBJ_TYPE type, Obj_Init_Data initData)
     {
-        GameObject go = new GameObject(type + "_" + initData.m_ServerID);
+        GameObject template = type == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER ? GameManager.OtherPlayerRootPrefab : GameManager.NpcRootPrefab;
+        GameObject go = template != null ? (GameObject)Object.Instantiate(template) : new GameObject();
+        go.name = type + "_" + initData.m_ServerID;
         go.transform.SetParent(ObjRoot, false);
         Obj_Character character;
         if (type == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)

@@ -1,7 +1,9 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
 
+/// <summary>
+/// The scene's helper that GameManager makes beside PhysicHelper and NavHelper; the code asks
+/// nothing of it yet.
+/// </summary>
 public class SceneHelper
 {
 }
