@@ -321,11 +321,16 @@ namespace Games.LogicObj
             }
 
             m_NavAgent = gameObject.GetComponent<NavMeshAgent>();
+            InitEffect();
             if (AnimLogic == null)
             {
                 AnimLogic = CheckAndAddComp<AnimationLogic>(this);
             }
-            InitEffect();
+            if (AnimLogic != null)
+            {
+                Transform model = ModelNode;
+                AnimLogic.InitState(model != null ? model.gameObject : gameObject, this, false);
+            }
             if (initData.EffectList != null)
             {
                 for (int i = 0; i < initData.EffectList.Count; i++)
@@ -621,9 +626,27 @@ namespace Games.LogicObj
                 return;
             }
             m_CurObjAnimState = state;
+            if (nAnimId < 0)
+            {
+                nAnimId = GetStateAnimId(state);
+            }
             if (m_AnimLogic != null && nAnimId >= 0)
             {
                 m_AnimLogic.Play(nAnimId);
+            }
+        }
+
+        /// <summary>The animation a state plays when it is given none (-1: keep the current one).</summary>
+        private int GetStateAnimId(GameDefine_Globe.OBJ_ANIMSTATE state)
+        {
+            switch (state)
+            {
+                case GameDefine_Globe.OBJ_ANIMSTATE.STATE_NORMOR:
+                    return IsOnMount() ? (int)CharacterDefine.CharacterAnimId.RIDE_STAND : (int)CharacterDefine.CharacterAnimId.IDLE;
+                case GameDefine_Globe.OBJ_ANIMSTATE.STATE_FLY_TOCLOUD:
+                    return (int)CharacterDefine.CharacterAnimId.Fly_ToCloud;
+                default:
+                    return -1;
             }
         }
 
