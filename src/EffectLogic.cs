@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using Garrevex;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Effects bound to one object (a scene object, a UI model): each playing effect is a child
-/// GameObject kept by its effect id until it is stopped or the logic is cleared.
+/// Effects bound to one object (a scene object, a UI model): each playing effect is the
+/// Tab_Effect row's resource put under the row's bind point, kept by its effect id until it is
+/// stopped, its duration ends or the logic is cleared.
 /// </summary>
 public class EffectLogic : ComponentBase
 {
@@ -16,6 +18,8 @@ public class EffectLogic : ComponentBase
     public bool bUIModel = false;
     public bool IsChating = false;
     private bool m_bShowEffect = true;
+    /// <summary>Effects that end by themselves (the row's Duration, seconds): when each one ends.</summary>
+    private readonly Dictionary<GameObject, float> m_EndTimes = new Dictionary<GameObject, float>();
 
     public bool IsShowEffect
     {
@@ -66,10 +70,34 @@ public class EffectLogic : ComponentBase
         {
             return;
         }
-        GameObject effectObj = new GameObject("Effect_" + effectID);
-        effectObj.transform.SetParent(root.transform, false);
-        effectObj.transform.localScale = Vector3.one * fScale;
+        Tab_Effect tab = DataInstance<Tab_Effect>.Instance.GetDataById(effectID);
+        if (tab == null)
+        {
+            return;
+        }
+        GameObject effectObj = ResourceManager.InstantiateResource(tab.Path, "Effect_" + effectID) as GameObject;
+        if (effectObj == null)
+        {
+            return;
+        }
+        Transform parent = root.transform;
+        if (!string.IsNullOrEmpty(tab.ParentName))
+        {
+            Transform point = root.transform.Find(tab.ParentName);
+            if (point != null)
+            {
+                parent = point;
+            }
+        }
+        effectObj.transform.SetParent(parent, false);
+        effectObj.transform.localPosition = new Vector3(tab.PosX, tab.PosY, tab.PosZ);
+        effectObj.transform.localEulerAngles = new Vector3(tab.RotationX, tab.RotationY, tab.RotationZ);
+        effectObj.transform.localScale = Vector3.one * (tab.Scale > 0f ? tab.Scale : 1f) * fScale;
         effectObj.SetActive(m_bShowEffect);
+        if (tab.Duration > 0f)
+        {
+            m_EndTimes[effectObj] = Time.time + tab.Duration;
+        }
         List<GameObject> list;
         if (!m_Effects.TryGetValue(effectID, out list))
         {
@@ -97,6 +125,7 @@ public class EffectLogic : ComponentBase
             list.RemoveAt(0);
             if (effectObj != null)
             {
+                m_EndTimes.Remove(effectObj);
                 Object.Destroy(effectObj);
             }
             if (!bStopAll)
@@ -119,13 +148,33 @@ public class EffectLogic : ComponentBase
         }
     }
 
-    /// <summary>Drops effects whose objects were destroyed elsewhere.</summary>
+    /// <summary>Ends the effects whose time is over and drops those destroyed elsewhere.</summary>
     public void MyUpdate()
     {
+        float now = Time.time;
         foreach (List<GameObject> list in m_Effects.Values)
         {
-            list.RemoveAll(go => go == null);
+            for (int i = list.Count - 1; i >= 0; i--)
+            {
+                GameObject go = list[i];
+                float endTime;
+                if (go != null && m_EndTimes.TryGetValue(go, out endTime) && now >= endTime)
+                {
+                    m_EndTimes.Remove(go);
+                    Object.Destroy(go);
+                    go = null;
+                }
+                if (go == null)
+                {
+                    list.RemoveAt(i);
+                }
+            }
         }
+    }
+
+    public override void Update()
+    {
+        MyUpdate();
     }
 
     public override void OnDestroy()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Garrevex;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -62,6 +63,18 @@ public class EffectManager : Singleton<EffectManager>
             onCreated(effectObj);
         }
         return effectObj;
+    }
+
+    /// <summary>The effect of a Tab_Effect row under parent, for the row's duration (seconds).</summary>
+    public GameObject CreateEffect(int nEffectId, GameObject parent)
+    {
+        Tab_Effect tab = DataInstance<Tab_Effect>.Instance.GetDataById(nEffectId);
+        if (tab == null)
+        {
+            return null;
+        }
+        int nLifeTime = tab.Duration > 0f ? (int)(tab.Duration * 1000f) : -1;
+        return CreateEffect(tab.Path, parent, 0, "Effect_" + nEffectId, nLifeTime, null, false);
     }
 
     public void RemoveByGroupName(string strGroup)

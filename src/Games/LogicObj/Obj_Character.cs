@@ -20,6 +20,7 @@ namespace Games.LogicObj
         public Obj_Character()
         {
             m_BaseAttr = new BaseAttr();
+            m_SkillCore = new global::Games.SkillModle.SkillCore();
         }
 
         #region attributes
@@ -205,6 +206,12 @@ namespace Games.LogicObj
         }
 
         public int CurUseSkillId = -1;
+
+        protected global::Games.SkillModle.SkillCore m_SkillCore;
+        public global::Games.SkillModle.SkillCore SkillCore
+        {
+            get { return m_SkillCore; }
+        }
         public bool m_IsStun;
         public bool m_IsFrozen;
         public bool IsImprisoned;
@@ -262,6 +269,17 @@ namespace Games.LogicObj
         {
             get { return m_StarSoulObj; }
         }
+
+        public Obj_WarPet m_WarPetObj;
+        public Obj_WarPet WarPetObj
+        {
+            get { return m_WarPetObj; }
+        }
+
+        public Obj_MaiDianStarSoul MaiDianStarSoulObj;
+        public Obj_MaiDianStarSoul MaiDianStarSoulObj2;
+        /// <summary>The NPC a mission has following this character.</summary>
+        public Obj_Follower NpcMissionObj;
         #endregion
 
         #region init
@@ -296,6 +314,8 @@ namespace Games.LogicObj
                 BaseAttr.WingId = initData.m_wingId;
             }
             ModelID = initData.m_CharModelID;
+            Tab_CharModel charModel = DataInstance<Tab_CharModel>.Instance.GetDataById(ModelID);
+            DeltaHeight = charModel != null ? charModel.HeadInfoHeight : 0f;
             m_ModelVisualID = initData.m_ModelVisualID;
             CurWeaponModelID = initData.m_WeaponModelID;
             CurHairModelID = initData.m_HairModelID;

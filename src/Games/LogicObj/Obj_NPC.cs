@@ -70,6 +70,14 @@ namespace Games.LogicObj
             if (m_RoleBaseData == null || m_RoleBaseData.ShowNameBoard != 0)
             {
                 InitNameBoard();
+                if (HeadInfoBoard != null)
+                {
+                    NPCHeadInfo = CheckAndAddComp<NPCHeadInfo>(this, HeadInfoBoard);
+                    if (NPCHeadInfo != null && NPCHeadInfo.m_LabelName != null)
+                    {
+                        UIManager.SetLabel(NPCHeadInfo.m_LabelName, BaseAttr.RoleName);
+                    }
+                }
             }
             return true;
         }

@@ -20,7 +20,6 @@ namespace Games.LogicObj
         }
 
         public PlayerHeadInfo m_playerHeadInfo;
-        public Obj_WarPet m_WarPetObj;
         public Obj_XingHun XingHunObj;
         public ComponentBase ShouHuLogic;
 
@@ -42,6 +41,14 @@ namespace Games.LogicObj
             XingHunSelectId = initData.m_nXingHunId;
             m_IsFlying = initData.m_FlyData != null && initData.m_FlyData.IsFlying;
             InitNameBoard();
+            if (HeadInfoBoard != null)
+            {
+                m_playerHeadInfo = CheckAndAddComp<PlayerHeadInfo>(this, HeadInfoBoard);
+                if (m_playerHeadInfo != null && m_playerHeadInfo.m_LabelName != null)
+                {
+                    UIManager.SetLabel(m_playerHeadInfo.m_LabelName, BaseAttr.RoleName);
+                }
+            }
             return true;
         }
 
