@@ -130,6 +130,63 @@ namespace Games.LogicObj
             }
         }
 
+        #region wing
+        /// <summary>Effect of the wing shown (Tab_WingTransmog.EffectID), -1 without wing.</summary>
+        protected int m_CurrentWingEffectId = -1;
+        private int m_ExtraWingEffectId = -1;
+
+        /// <summary>Takes the wing's effects from its Tab_WingTransmog row (none for an unknown wing).</summary>
+        public void InitWing(int nWingId)
+        {
+            StopWingEffect();
+            m_CurrentWingEffectId = -1;
+            m_ExtraWingEffectId = -1;
+            Garrevex.Tab_WingTransmog transmog = Garrevex.DataInstance<Garrevex.Tab_WingTransmog>.Instance.GetDataById(nWingId);
+            if (transmog != null)
+            {
+                m_CurrentWingEffectId = transmog.EffectID;
+                if (transmog.HasExtraModel)
+                {
+                    m_ExtraWingEffectId = transmog.ExtraWingEffectId;
+                }
+            }
+        }
+
+        /// <summary>Plays the wing's effects on the model's wing point (restarting them).</summary>
+        public void PlayWingEffect()
+        {
+            if (m_ObjEffectLogic == null || !m_ObjEffectLogic.IsHaveBindPoint("WingPoint"))
+            {
+                return;
+            }
+            StopWingEffect();
+            if (m_CurrentWingEffectId != -1)
+            {
+                m_ObjEffectLogic.PlayEffect(m_CurrentWingEffectId);
+            }
+            if (m_ExtraWingEffectId != -1)
+            {
+                m_ObjEffectLogic.PlayEffect(m_ExtraWingEffectId);
+            }
+        }
+
+        public void StopWingEffect()
+        {
+            if (m_ObjEffectLogic == null)
+            {
+                return;
+            }
+            if (m_CurrentWingEffectId != -1)
+            {
+                m_ObjEffectLogic.StopEffect(m_CurrentWingEffectId, true);
+            }
+            if (m_ExtraWingEffectId != -1)
+            {
+                m_ObjEffectLogic.StopEffect(m_ExtraWingEffectId, true);
+            }
+        }
+        #endregion
+
         /// <summary>Shows or hides the object again by the scene's hide mask (players, NPCs ...).</summary>
         public virtual void ResetVisibal()
         {

@@ -249,6 +249,35 @@ namespace Games.LogicObj
         protected List<int> m_BindChildren = new List<int>();
         protected EObjBindType m_BindType;
 
+        /// <summary>Lets every bound child (riders) go, standing where this player stands.</summary>
+        public void UnBindChildren()
+        {
+            for (int i = 0; i < m_BindChildren.Count; i++)
+            {
+                int childId = m_BindChildren[i];
+                if (childId < 0)
+                {
+                    continue;
+                }
+                Obj_Character child = Singleton<ObjManager>.Instance.FindObjCharacterInScene(childId);
+                if (child != null)
+                {
+                    child.OnUnBindOpt(Position);
+                }
+            }
+            m_BindChildren.Clear();
+        }
+
+        /// <summary>Leaves the bind (parent and children) where the object stands.</summary>
+        public void ClearBind()
+        {
+            UnBindChildren();
+            if (m_bIsInBind || BindParent > 0)
+            {
+                OnUnBindOpt(Position);
+            }
+        }
+
         /// <summary>Called when the object leaves its bind parent and stands at parentPos again.</summary>
         public virtual void OnUnBindOpt(Vector3 parentPos)
         {
@@ -488,6 +517,44 @@ namespace Games.LogicObj
         /// <summary>Speed used when the attributes give none (units a second).</summary>
         private const float DEFAULT_MOVE_SPEED = 5f;
 
+        public void OnMoveSpeedChange(float fSpeed)
+        {
+            if (BaseAttr != null)
+            {
+                BaseAttr.MoveSpeed = fSpeed;
+            }
+            if (m_NavAgent != null)
+            {
+                m_NavAgent.speed = MoveSpeed;
+            }
+        }
+
+        /// <summary>Takes (or adds) the object's NavMeshAgent, at the object's speed.</summary>
+        public void InitNavAgent()
+        {
+            if (gameObject == null)
+            {
+                return;
+            }
+            m_NavAgent = gameObject.GetComponent<NavMeshAgent>();
+            if (m_NavAgent == null)
+            {
+                m_NavAgent = gameObject.AddComponent<NavMeshAgent>();
+            }
+            m_NavAgent.speed = MoveSpeed;
+        }
+
+        /// <summary>The running scene's entry point, on the ground.</summary>
+        public Vector3 DefaultPosition()
+        {
+            Tab_SceneClass scene = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.RunningScene);
+            if (scene == null)
+            {
+                return Position;
+            }
+            return ActiveScene.GetTerrainPosition(new Vector3(scene.Entry_x, 0f, scene.Entry_z));
+        }
+
         public float MoveSpeed
         {
             get
@@ -639,6 +706,21 @@ namespace Games.LogicObj
         /// Enters an animation state; STATE_OTHER plays nAnimId, the other states play the
         /// object's own animation for the state when it has one.
         /// </summary>
+        public void SetAnimState(GameDefine_Globe.OBJ_ANIMSTATE state)
+        {
+            SetObjAnimState(state, -1, true);
+        }
+
+        /// <summary>Shown in the scene: active and not hidden by the scene's hide mask.</summary>
+        public bool IsVisibleChar()
+        {
+            return gameObject != null && gameObject.activeInHierarchy && Singleton<ObjManager>.Instance.CanShowObj(this);
+        }
+
+        /// <summary>When the last recreation (idle fun) animation started and how long it lasts (seconds).</summary>
+        protected float m_RecStartTime;
+        protected float m_RecDuration;
+
         public void SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE state, int nAnimId = -1, bool bForce = false)
         {
             if (!bForce && m_CurObjAnimState == state && state != GameDefine_Globe.OBJ_ANIMSTATE.STATE_OTHER)
@@ -689,7 +771,8 @@ namespace Games.LogicObj
 
         protected virtual bool CanPlayRecreationAnimation()
         {
-            return !IsDie() && !IsMoving && m_CurObjAnimState == GameDefine_Globe.OBJ_ANIMSTATE.STATE_NORMOR;
+            return !IsDie() && !IsMoving && m_CurObjAnimState == GameDefine_Globe.OBJ_ANIMSTATE.STATE_NORMOR
+                && m_RecStartTime + m_RecDuration < Time.time;
         }
 
         public virtual void PlayJumpAnim()
@@ -763,6 +846,15 @@ namespace Games.LogicObj
         public virtual void RideOrUnMount(int nMountID)
         {
             MountID = nMountID;
+            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_NORMOR, -1, true);
+        }
+
+        public void UnMount()
+        {
+            if (IsOnMount())
+            {
+                RideOrUnMount(-1);
+            }
         }
         #endregion
 

@@ -173,6 +173,25 @@ namespace Games.LogicObj
         }
         #endregion
 
+        /// <summary>Knocked into the air by a hit (the skill side sets it).</summary>
+        public bool IsJiFei;
+
+        /// <summary>The running scene lets players fly.</summary>
+        public bool IsCanFly()
+        {
+            Tab_SceneClass scene = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.RunningScene);
+            return scene != null && scene.IsCanFly;
+        }
+
+        /// <summary>Lands where the player is.</summary>
+        public void StopFly()
+        {
+            if (m_IsFlying)
+            {
+                GoToLand(Position);
+            }
+        }
+
         #region speed up
         private bool m_IsSpeedup;
         public bool IsSpeedup
@@ -187,51 +206,59 @@ namespace Games.LogicObj
         #endregion
 
         #region wing
-        private int m_ShownWingId = -1;
+        /// <summary>Seconds between two shows of the wing's effect.</summary>
+        private const float WING_SHOW_INTERVAL = 10f;
+        private int m_LoadedWingId = -1;
+        private float m_fWingEffectDelay;
 
-        /// <summary>Keeps the wing node under the model in step with the wing id of the attributes.</summary>
+        /// <summary>Shows the wing (the attributes' wing when nWingId is -1).</summary>
+        public void LoadWing(int nWingId = -1)
+        {
+            if (nWingId < 0 && BaseAttr != null)
+            {
+                nWingId = BaseAttr.WingId;
+            }
+            m_LoadedWingId = nWingId;
+            InitWing(nWingId);
+            if (CanActiveEffect())
+            {
+                PlayWingEffect();
+            }
+            m_fWingEffectDelay = WING_SHOW_INTERVAL;
+        }
+
+        /// <summary>Shows another wing's effect at once (fitting), not changing the attributes.</summary>
+        public void ChangeWingEffect(int nWingId)
+        {
+            InitWing(nWingId);
+            PlayWingEffect();
+            m_fWingEffectDelay = WING_SHOW_INTERVAL;
+        }
+
+        /// <summary>The next periodic show of the wing's effect waits fDelay seconds.</summary>
+        public void SetWingEffectDelay(float fDelay)
+        {
+            m_fWingEffectDelay = fDelay;
+        }
+
+        /// <summary>Follows a change of the wing id and shows the wing's effect every few seconds.</summary>
         public void UpdateWingPower()
         {
-            if (BaseAttr == null || BaseAttr.WingId == m_ShownWingId || m_ObjTransform == null)
+            if (BaseAttr != null && BaseAttr.WingId != m_LoadedWingId)
+            {
+                LoadWing(BaseAttr.WingId);
+                return;
+            }
+            if (m_CurrentWingEffectId == -1 || !CanActiveEffect())
             {
                 return;
             }
-            m_ShownWingId = BaseAttr.WingId;
-            Transform wing = m_ObjTransform.Find("Wing");
-            if (m_ShownWingId < 0)
+            m_fWingEffectDelay -= Time.deltaTime;
+            if (m_fWingEffectDelay <= 0f)
             {
-                if (wing != null)
-                {
-                    UnityEngine.Object.Destroy(wing.gameObject);
-                }
-                return;
+                PlayWingEffect();
+                m_fWingEffectDelay = WING_SHOW_INTERVAL;
             }
-            if (wing == null)
-            {
-                GameObject wingObj = new GameObject("Wing");
-                wingObj.transform.SetParent(m_ObjTransform, false);
-            }
-        }
-        #endregion
-
-        #region bind
-        /// <summary>Lets every bound child (riders) go, standing where this player stands.</summary>
-        public void UnBindChildren()
-        {
-            for (int i = 0; i < m_BindChildren.Count; i++)
-            {
-                int childId = m_BindChildren[i];
-                if (childId < 0)
-                {
-                    continue;
-                }
-                Obj_Character child = Singleton<ObjManager>.Instance.FindObjCharacterInScene(childId);
-                if (child != null)
-                {
-                    child.OnUnBindOpt(Position);
-                }
-            }
-            m_BindChildren.Clear();
         }
         #endregion
 
