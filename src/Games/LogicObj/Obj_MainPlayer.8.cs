@@ -7,7 +7,7 @@ namespace Games.LogicObj
         /// <summary>In the area of a shared boss (set when the player walks into it, cleared on entering a scene).</summary>
         public bool IsInShareBossArea;
 
-        public ShenYuData ShenYuData
+        public Garrevex.ShenYuData ShenYuData
         {
             get { return GameManager.gameManager.PlayerDataPool.ShenYuData; }
         }
