@@ -38,14 +38,14 @@ namespace Games.LogicObj
             set { m_ObjType = value; }
         }
 
-        private int m_ServerID = -1;
+        protected int m_ServerID = -1;
         public int ServerID
         {
             get { return m_ServerID; }
             set { m_ServerID = value; }
         }
 
-        private int m_ModelID = -1;
+        protected int m_ModelID = -1;
         public int ModelID
         {
             get { return m_ModelID; }

@@ -766,7 +766,7 @@ namespace Games.LogicObj
             {
                 return;
             }
-            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_OTHER, vPoseBase.AnimationId, true);
+            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_OTHER, vPoseBase.AnimationID, true);
         }
 
         protected virtual bool CanPlayRecreationAnimation()
