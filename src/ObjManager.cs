@@ -211,6 +211,10 @@ public class ObjManager : Singleton<ObjManager>
         m_MainPlayer.CurHairModelID = cache.HairModelID;
         m_MainPlayer.BindParent = cache.MainBindParent;
         m_MainPlayer.OnPlayerEnterScene();
+        if (m_MainPlayer.ModelNode == null)
+        {
+            m_MainPlayer.ReloadCharModel();
+        }
         m_MainPlayer.Rotation = Utils.DirServerToClient(cache.FaceDir);
         m_MainPlayer.SetDie(cache.Die);
         AddPoolObj(m_MainPlayer);
@@ -271,6 +275,145 @@ public class ObjManager : Singleton<ObjManager>
             m_ObjPools.Remove(obj.ServerID);
         }
         m_ObjPoolsValues.Remove(obj);
+    }
+    #endregion
+
+    #region model loading
+    /// <summary>
+    /// Loads the model at resPath as the "Model" child of parent (replacing the old one when
+    /// bReplace); delFinish then gets the model with owner, nModelId and param.
+    /// </summary>
+    public static void ReloadModel(GameObject parent, string resPath, object owner, bool bReplace, int nModelId, CharModelLoadTask.LoadSingleFinish delFinish, object param)
+    {
+        if (parent == null || string.IsNullOrEmpty(resPath))
+        {
+            return;
+        }
+        if (bReplace)
+        {
+            Transform old = parent.transform.Find("Model");
+            if (old != null)
+            {
+                old.SetParent(null);
+                Object.Destroy(old.gameObject);
+            }
+        }
+        GfxLogicBrige.Instance.ABManager.AddLoadTask(new CharModelLoadTask(resPath, parent.layer, parent,
+            delegate (string modelName, GameObject resObj, object param1, object param2, object param3)
+            {
+                if (parent == null)
+                {
+                    Object.Destroy(resObj);
+                    return;
+                }
+                resObj.name = "Model";
+                if (delFinish != null)
+                {
+                    delFinish(modelName, resObj, param1, param2, param3);
+                }
+            }, owner, nModelId, param));
+    }
+
+    /// <summary>A group point's model arrived: its animations and effects bind to it.</summary>
+    public static void AsycReloadGroupPointModelOver(string modelName, GameObject resObj, object param1, object param2, object param3)
+    {
+        Obj_GroupPoint groupPoint = param1 as Obj_GroupPoint;
+        if (groupPoint == null || groupPoint.gameObject == null)
+        {
+            Object.Destroy(resObj);
+            return;
+        }
+        Tab_CharModel charModel = DataInstance<Tab_CharModel>.Instance.GetDataById((int)param2);
+        if (charModel != null)
+        {
+            groupPoint.InitAnimation(charModel);
+        }
+        groupPoint.InitEffect();
+    }
+
+    /// <summary>A team member's model in the team view (tParam: the member, its Tab_CharModel row).</summary>
+    public static void ReloadTeamFakeModel(int nPos, string resPath, Games.FakeObject.TeamFakeObject teamFake, List<object> tParam)
+    {
+        if (teamFake == null || nPos < 0 || nPos >= teamFake.FakeObjModel.Length || teamFake.FakeObjModel[nPos] == null)
+        {
+            return;
+        }
+        GameObject root = teamFake.FakeObjModel[nPos];
+        ReloadModel(root, resPath, teamFake, true, nPos,
+            delegate (string modelName, GameObject resObj, object param1, object param2, object param3)
+            {
+                List<object> list = param3 as List<object>;
+                TeamMemberUnit unit = list != null && list.Count > 0 ? list[0] as TeamMemberUnit : null;
+                Tab_CharModel charModel = list != null && list.Count > 1 ? list[1] as Tab_CharModel : null;
+                ObjAnimModel anim = ComponentFactory.Inst.CheckAndCreateComponent<ObjAnimModel>(root);
+                if (anim != null && charModel != null)
+                {
+                    anim.InitAnimation(charModel.Id);
+                }
+                teamFake.ObjAnim[nPos] = anim;
+                if (unit != null)
+                {
+                    if (anim != null)
+                    {
+                        anim.StarCount = unit.StarCount;
+                        anim.InitWing(unit.WingId);
+                    }
+                    teamFake.InitTeamMemberWeaponModel(root, unit, nPos);
+                }
+            }, tParam);
+    }
+
+    /// <summary>
+    /// Loads a weapon part onto root; when param1 is a list whose first entry is a bind point name,
+    /// the weapon goes onto that point of the model. delFinish then gets the weapon.
+    /// </summary>
+    public void ReloadWeapon(GameObject root, string resPath, CharModelLoadTask.LoadSingleFinish delFinish, object param1 = null, object param2 = null)
+    {
+        if (root == null || string.IsNullOrEmpty(resPath))
+        {
+            return;
+        }
+        GfxLogicBrige.Instance.ABManager.AddLoadTask(new CharModelLoadTask(resPath, root.layer, root,
+            delegate (string modelName, GameObject resObj, object p1, object p2, object p3)
+            {
+                if (root == null)
+                {
+                    Object.Destroy(resObj);
+                    return;
+                }
+                List<object> list = p1 as List<object>;
+                string bindPoint = list != null && list.Count > 0 ? list[0] as string : null;
+                Transform point = string.IsNullOrEmpty(bindPoint) ? null : FindChild(root.transform, bindPoint);
+                if (point != null)
+                {
+                    resObj.transform.SetParent(point, false);
+                    resObj.transform.localPosition = Vector3.zero;
+                    resObj.transform.localRotation = Quaternion.identity;
+                }
+                if (delFinish != null)
+                {
+                    delFinish(modelName, resObj, p1, p2, p3);
+                }
+            }, param1, param2));
+    }
+
+    /// <summary>The first descendant of parent with the name (depth first).</summary>
+    public static Transform FindChild(Transform parent, string name)
+    {
+        for (int i = 0; i < parent.childCount; i++)
+        {
+            Transform child = parent.GetChild(i);
+            if (child.name == name)
+            {
+                return child;
+            }
+            Transform found = FindChild(child, name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
     }
     #endregion
 

@@ -402,7 +402,41 @@ namespace Games.LogicObj
             {
                 MoveTo(initData.m_TargetMovePos);
             }
+            ReloadCharModel();
             return true;
+        }
+
+        /// <summary>Loads the character's model (the Tab_CharModel row of ShowModelID) under the object.</summary>
+        public void ReloadCharModel()
+        {
+            Tab_CharModel charModel = DataInstance<Tab_CharModel>.Instance.GetDataById(ShowModelID);
+            if (charModel == null || gameObject == null)
+            {
+                return;
+            }
+            ObjManager.ReloadModel(gameObject, charModel.ResPath, this, true, charModel.Id, OnCharModelLoaded, null);
+        }
+
+        private static void OnCharModelLoaded(string modelName, GameObject resObj, object param1, object param2, object param3)
+        {
+            Obj_Character character = param1 as Obj_Character;
+            if (character == null || character.gameObject == null)
+            {
+                UnityEngine.Object.Destroy(resObj);
+                return;
+            }
+            character.OnModelLoaded(resObj);
+        }
+
+        /// <summary>The model arrived: animations and effects bind to it and the current state plays again.</summary>
+        protected virtual void OnModelLoaded(GameObject model)
+        {
+            if (AnimLogic != null)
+            {
+                AnimLogic.InitState(model, this, false);
+            }
+            InitEffect();
+            SetObjAnimState(m_CurObjAnimState, -1, true);
         }
 
         public bool IsBorning()
