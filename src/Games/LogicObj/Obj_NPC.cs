@@ -58,6 +58,7 @@ namespace Games.LogicObj
                 if (ModelID < 0)
                 {
                     ModelID = m_RoleBaseData.CharModelID;
+                    ReloadCharModel();
                 }
             }
             m_RobotId = initData.m_RobotId;
