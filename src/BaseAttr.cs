@@ -1,4 +1,5 @@
 using System;
+using Garrevex;
 
 /// <summary>
 /// Base attributes of a scene character (and of the main player in PlayerData): role name,
@@ -20,6 +21,9 @@ public class BaseAttr
     public int CharModelID = -1;
     public string ServerName = "";
     public bool IsInOtherWorld;
+    /// <summary>Realm (jing jie) stage and step.</summary>
+    public eBigLevel BigLevel;
+    public eSmallLevel SmallLevel;
 
     public int Force
     {
@@ -31,23 +35,5 @@ public class BaseAttr
     {
         get { return m_nRoleBaseID; }
         set { m_nRoleBaseID = value; }
-    }
-
-    public void CleanUp()
-    {
-        RoleName = "";
-        Level = 0;
-        m_nForce = -1;
-        m_nRoleBaseID = -1;
-        CurHp = 0;
-        HpMax = 0;
-        OldHp = 0;
-        MoveSpeed = 0;
-        PkValue = 0;
-        ChangeJobLevel = 0;
-        WingId = -1;
-        CharModelID = -1;
-        ServerName = "";
-        IsInOtherWorld = false;
     }
 }

@@ -14,7 +14,7 @@ namespace Games.LogicObj
     {
         public GameObject gameObject;
         protected Transform m_ObjTransform;
-        protected GameDefine_Globe.OBJ_TYPE m_ObjType;
+        protected internal GameDefine_Globe.OBJ_TYPE m_ObjType;
         private List<ComponentBase> m_ChildComponents;
         private bool m_bInited;
 

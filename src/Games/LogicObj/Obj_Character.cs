@@ -219,6 +219,8 @@ namespace Games.LogicObj
         public bool IsLightState;
         public bool IsEnteringBlood;
         public bool HasSelected;
+        /// <summary>The server marks this character as an enemy of the main player.</summary>
+        public bool IsEnemyUser;
         public float DisToPlayer;
         public float DeltaHeight;
 
@@ -357,6 +359,7 @@ namespace Games.LogicObj
             m_bInTeamShipNotCanAttacked = initData.m_bInTeamShipNotCanAttaked;
             m_CombatState = initData.CombatState;
             m_BornEndTime = initData.m_fBornEndTime;
+            m_bIsLingGangValueCD = initData.m_bIsLingGangValueCD;
             m_BindType = initData.m_BindType;
             BindParent = initData.m_BindParent;
             m_BindChildren.Clear();
@@ -713,6 +716,10 @@ namespace Games.LogicObj
         protected override void Update()
         {
             StepMove();
+            if (m_DelayedDamageBoards.Count > 0)
+            {
+                UpdateDelayedDamageBoards();
+            }
         }
         #endregion
 
@@ -740,6 +747,12 @@ namespace Games.LogicObj
         /// Enters an animation state; STATE_OTHER plays nAnimId, the other states play the
         /// object's own animation for the state when it has one.
         /// </summary>
+        /// <summary>Enters the state even when already in it (a hit plays again).</summary>
+        public void ForceSetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE state)
+        {
+            SetObjAnimState(state, -1, true);
+        }
+
         public void SetAnimState(GameDefine_Globe.OBJ_ANIMSTATE state)
         {
             SetObjAnimState(state, -1, true);
@@ -994,7 +1007,7 @@ namespace Games.LogicObj
         }
 
         /// <summary>Shows a damage/heal number over the object through the scene's damage boards.</summary>
-        public void ShowDamageBoard(GameDefine_Globe.DAMAGEBOARD_TYPE eType, int nValue, string strName = "", int nParam = 0, int nSkillId = -1, int nImpactId = -1)
+        public void ShowDamageBoard(GameDefine_Globe.DAMAGEBOARD_TYPE eType, long nValue, string strName = "", int nParam = 0, int senderId = -1, int skillId = -1)
         {
             ActiveScene scene = GameManager.gameManager.ActiveScene;
             if (scene == null || scene.DamageBoardManager == null || m_ObjTransform == null)
@@ -1003,6 +1016,42 @@ namespace Games.LogicObj
             }
             string text = string.IsNullOrEmpty(strName) ? nValue.ToString() : strName + " " + nValue;
             scene.DamageBoardManager.ShowDamageBoard((int)eType, text, m_ObjTransform.position + Vector3.up * (2f + DeltaHeight), m_ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER);
+        }
+
+        private class DelayedDamageBoard
+        {
+            public GameDefine_Globe.DAMAGEBOARD_TYPE Type;
+            public long Value;
+            public float ShowTime;
+            public int SenderId;
+            public int SkillId;
+        }
+
+        private readonly List<DelayedDamageBoard> m_DelayedDamageBoards = new List<DelayedDamageBoard>();
+
+        /// <summary>One hit of a multi-hit damage, shown fDelay seconds from now (nIndex is the hit's number).</summary>
+        public void ShowDamageBoardDelay(GameDefine_Globe.DAMAGEBOARD_TYPE eType, long nValue, float fDelay, int nIndex, int senderId, int skillId)
+        {
+            DelayedDamageBoard board = new DelayedDamageBoard();
+            board.Type = eType;
+            board.Value = nValue;
+            board.ShowTime = Time.time + fDelay;
+            board.SenderId = senderId;
+            board.SkillId = skillId;
+            m_DelayedDamageBoards.Add(board);
+        }
+
+        private void UpdateDelayedDamageBoards()
+        {
+            for (int i = m_DelayedDamageBoards.Count - 1; i >= 0; i--)
+            {
+                DelayedDamageBoard board = m_DelayedDamageBoards[i];
+                if (Time.time >= board.ShowTime)
+                {
+                    m_DelayedDamageBoards.RemoveAt(i);
+                    ShowDamageBoard(board.Type, board.Value, "", 0, board.SenderId, board.SkillId);
+                }
+            }
         }
         #endregion
 
@@ -1063,8 +1112,16 @@ namespace Games.LogicObj
             ResetNameBoard();
         }
 
+        private bool m_bIsLingGangValueCD;
+        public bool IsLingGangValueCD
+        {
+            get { return m_bIsLingGangValueCD; }
+        }
+
+        /// <summary>The ling gang value is cooling down (from the create message and its updates).</summary>
         public virtual void SetLingGangValueCDState(bool bState)
         {
+            m_bIsLingGangValueCD = bState;
         }
         #endregion
     }
