@@ -397,6 +397,71 @@ public class ObjManager : Singleton<ObjManager>
             }, param1, param2));
     }
 
+    /// <summary>
+    /// The role model of the select/create-role screen: made once per model id under root and
+    /// kept in models; onFinish runs when it is ready (at once when it is already there). The
+    /// model gets its animation, its effect logic and the weapon nShowWeaponId.
+    /// </summary>
+    public void InitCreateRoleModel(GameObject root, Dictionary<int, GameObject> models, int nIndex, Tab_CreatePlayer createPlayer, int nShowModelId, int nShowWeaponId,
+        bool bSelect, CharListUnit charUnit, bool bBloodAwaken, SelectRoleUILogic owner, Action onFinish)
+    {
+        GameObject model;
+        if (models.TryGetValue(nShowModelId, out model) && model != null)
+        {
+            if (onFinish != null)
+            {
+                onFinish();
+            }
+            return;
+        }
+        Tab_CharModel charModel = DataInstance<Tab_CharModel>.Instance.GetDataById(nShowModelId);
+        if (charModel == null || root == null)
+        {
+            return;
+        }
+        model = GameManager.NpcRootPrefab != null ? (GameObject)Object.Instantiate(GameManager.NpcRootPrefab) : new GameObject();
+        model.name = "RoleModel_" + nShowModelId;
+        model.layer = root.layer;
+        model.transform.SetParent(root.transform, false);
+        model.transform.localPosition = Vector3.zero;
+        model.SetActive(false);
+        models[nShowModelId] = model;
+        GameObject roleModel = model;
+        ReloadModel(model, charModel.ResPath, owner, true, nShowModelId,
+            delegate (string modelName, GameObject resObj, object param1, object param2, object param3)
+            {
+                EffectLogic effectLogic = ComponentFactory.Inst.CheckAndCreateComponent<EffectLogic>(roleModel);
+                if (effectLogic != null)
+                {
+                    effectLogic.InitEffect(roleModel, true);
+                }
+                ObjAnimModel anim = ComponentFactory.Inst.CheckAndCreateComponent<ObjAnimModel>(roleModel);
+                if (anim != null)
+                {
+                    anim.InitAnimation(nShowModelId);
+                }
+                Tab_WeaponModel weapon = DataInstance<Tab_WeaponModel>.Instance.GetDataById(nShowWeaponId);
+                if (weapon != null)
+                {
+                    for (int i = 0; i < weapon.ResPathList.Count; i++)
+                    {
+                        string path = weapon.ResPathList[i];
+                        if (string.IsNullOrEmpty(path) || path.Contains("nil") || path.Contains("Nil"))
+                        {
+                            continue;
+                        }
+                        List<object> weaponParam = new List<object>();
+                        weaponParam.Add(i < weapon.BindPointList.Count ? weapon.BindPointList[i] : null);
+                        ReloadWeapon(roleModel, path, null, weaponParam);
+                    }
+                }
+                if (onFinish != null)
+                {
+                    onFinish();
+                }
+            }, null);
+    }
+
     /// <summary>The first descendant of parent with the name (depth first).</summary>
     public static Transform FindChild(Transform parent, string name)
     {
