@@ -335,7 +335,7 @@ internal class BossFirstKillPanel : ComponentBase
     // up the new model's animation once it exists.
     this.FakeObj = new FakeObject();
     this.AnimaLogic = (Games.Animation_Modle.AnimationLogic) null;
-    this.FakeObj.initFakeObject(dataById1.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, (Dictionary<int, int>) null, (string[]) null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
+    this.FakeObj.initFakeObject(dataById1.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
   }
 
   private void UpdateAnima()
