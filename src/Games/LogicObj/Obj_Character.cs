@@ -339,7 +339,6 @@ namespace Games.LogicObj
                 BaseAttr.OldHp = initData.m_nCurHp;
                 BaseAttr.PkValue = initData.m_nPkValue;
                 BaseAttr.ChangeJobLevel = initData.m_ChangeJobLevel;
-                BaseAttr.CharModelID = initData.m_CharModelID;
                 BaseAttr.ServerName = initData.m_ServerName ?? "";
                 BaseAttr.IsInOtherWorld = initData.IsInOtherWorld;
                 BaseAttr.WingId = initData.m_wingId;
