@@ -21,7 +21,8 @@ namespace Games.LogicObj
 
         public PlayerHeadInfo m_playerHeadInfo;
         public Obj_XingHun XingHunObj;
-        public ComponentBase ShouHuLogic;
+        /// <summary>The guard (shou hu) that walks with the player.</summary>
+        public Obj_Follower ShouHuLogic;
 
         public override bool Init(Obj_Init_Data initData)
         {
