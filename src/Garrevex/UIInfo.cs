@@ -350,5 +350,10 @@ namespace Garrevex
         public const int YuanShenTips = 1339;
         public const int YuanBaoInvestPanel = 1340;
         public const int YueKaPanel = 1341;
+        public const int CommonEquipTips = 1342;
+        public const int TipGuShenEquip = 1343;
+        public const int TipGuShenDiamondEquip = 1344;
+        public const int BulkBuyTip = 1345;
+        public const int EquipSelectListTips = 1346;
     }
 }
