@@ -49,7 +49,7 @@ public class TipsManager : Singleton<TipsManager>
     /// </summary>
     public int GetShenQiQuality(int nLevel)
     {
-        int nMaxQuality = GlobeVar.ItemQualityColor.Length - 1;
+        int nMaxQuality = ColorManager.ItemQualityColor.Length - 1;
         int nQuality = 1 + Mathf.Max(0, nLevel) / 10;
         return Mathf.Min(nQuality, nMaxQuality);
     }
