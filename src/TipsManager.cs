@@ -98,7 +98,7 @@ public class TipsManager : Singleton<TipsManager>
     /// Item tip. getPathItemId other than -1 shows the obtain paths of that item instead of the
     /// shown one's. fromInfo is the cell the tip was opened from (deselected when the tip closes).
     /// </summary>
-    public void ShowCommonItemTips(CItem item, bool isRight, Vector3 pos, bool bNeedBtn = true, bool bShowGetPath = true, int getPathItemId = -1, UIItemCtrl fromInfo = null)
+    public void ShowCommonItemTips(CItem item, bool isRight, Vector3 pos, bool bNeedBtn = false, bool bShowGetPath = true, int getPathItemId = -1, UIItemCtrl fromInfo = null)
     {
         if (item == null)
         {
@@ -150,7 +150,7 @@ public class TipsManager : Singleton<TipsManager>
     /// Equipment tip. bCustomPos keeps the tip at pos instead of the tip's usual place beside the
     /// cell; fromInfo is the cell it was opened from.
     /// </summary>
-    public void ShowCommonEquipTips(Vector3 pos, bool isRight, CItem item, bool bNeedBtn = true, UIItemCtrl fromInfo = null, bool bCustomPos = false)
+    public void ShowCommonEquipTips(Vector3 pos, bool isRight, CItem item, bool bNeedBtn = false, UIItemCtrl fromInfo = null, bool bCustomPos = false)
     {
         ShowCommonEquipTips(pos, isRight, item, bNeedBtn, bCustomPos, fromInfo, false, null);
     }
