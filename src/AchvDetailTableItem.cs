@@ -1,5 +1,6 @@
 using System;
 using Garrevex;
+using Games.Item;
 using UnityEngine;
 
 /// <summary>

@@ -10,6 +10,7 @@ using UnityEngine.Networking;
 using UnityEngine.UI;
 
 using Garrevex;
+using Games.Item;
 using UnityEngine.Profiling;
 
 public class FunctionSetLogic :  ComponentBase

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Garrevex;
+using Games.Item;
 
 /// <summary>
 /// Applies the server's equipment strengthen result to the local strengthen level and experience

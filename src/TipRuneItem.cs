@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Garrevex;
+using Games.Item;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

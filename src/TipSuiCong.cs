@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Games.BitOperation;
 using Garrevex;
+using Games.Item;
 using UnityEngine;
 
 //神兽星魂坠tip

@@ -1,4 +1,5 @@
 using Garrevex;
+using Games.Item;
 using UnityEngine;
 
 /// <summary>
