@@ -1,3 +1,4 @@
+using Games.ImpactModle;
 using Garrevex;
 using Games.Item;
 using System.Collections.Generic;
