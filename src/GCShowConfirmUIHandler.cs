@@ -1,5 +1,6 @@
 using Games.ImpactModle;
 using Garrevex;
+using Games.Item;
 using System.Collections.Generic;
 
 /// <summary>
