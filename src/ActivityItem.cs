@@ -1,5 +1,4 @@
 using Games.GlobeDefine;
-using Games.GlobeDefine.GameCenterData;
 using Games.LogicObj;
 using Games.Pet;
 using LitJson;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Garrevex;
 using Games.GlobeDefine;
-using GameData = Garrevex.GuildWarehouseGet;
 
 public class GuildWarehouseRecord : ComponentBase
 {

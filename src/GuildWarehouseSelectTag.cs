@@ -2,7 +2,6 @@ using UnityEngine;
 using Garrevex;
 using Games.GlobeDefine;
 using Games.Item;
-using GameData = Garrevex.GuildWarehouseGet;
 
 public class GuildWarehouseSelectTag : ComponentBase
 {

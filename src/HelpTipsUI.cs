@@ -5,7 +5,6 @@ using Games.Global;
 using Games.GlobeDefine;
 using Games.MessageCenter;
 using Games.Item;
-using GameData = Garrevex.GuildWarehouseGet;
 #endregion
 #region Class HelpTipsUI
 /// <summary>

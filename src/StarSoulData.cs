@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Games.Item;
 using Garrevex;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Garrevex;
 using Games.Item;
-using GameData = Garrevex.GuildWarehouseGet;
 
 public class TipChangeGuildName : ComponentBase
 {
