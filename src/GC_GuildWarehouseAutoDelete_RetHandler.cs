@@ -2,7 +2,7 @@ using Garrevex;
 
 /// <summary>
 /// 战盟仓库自动清理设置返回: the warehouse (with its auto-delete flag, items and records) replaces the
-/// one in PlayerData, and the warehouse panel, when open, redraws from it.
+/// one in PlayerData, where the warehouse panel reads it.
 /// </summary>
 public class GC_GuildWarehouseAutoDelete_RetHandler
 {
@@ -14,6 +14,5 @@ public class GC_GuildWarehouseAutoDelete_RetHandler
             return;
         }
         GameManager.gameManager.PlayerDataPool.GuildWarehouseData = vMsg.GuildWarehouse;
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateJWarehouseList);
     }
 }

@@ -2,7 +2,7 @@ using Garrevex;
 
 /// <summary>
 /// 打开战盟仓库返回: the warehouse, its size and the player's warehouse points go to PlayerData, and
-/// the warehouse panel opens (or, when open, redraws) on them.
+/// the warehouse panel, unless already open, opens on them.
 /// </summary>
 public class GC_OpenGuildWarehouseHandler
 {
@@ -28,11 +28,7 @@ public class GC_OpenGuildWarehouseHandler
         }
         playerData.GuildWarehouseSize = vMsg.GuildWarehouseSize;
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuildMoney);
-        if (UIManager.GetUIByUIInfo(UIInfo.GuildWarehousePanel) != null)
-        {
-            CEventManager.Instance.FireEvent(EEventType.Event_UpdateJWarehouseList);
-        }
-        else
+        if (UIManager.GetUIByUIInfo(UIInfo.GuildWarehousePanel) == null)
         {
             UIManager.ShowUI(UIInfo.GuildWarehousePanel);
         }
