@@ -113,9 +113,20 @@ public class GfxLogicBrige
         IsDynamicBone = value;
     }
 
-    /// <summary>The types of the hot-fix assembly; the host registers them once loaded.</summary>
+    /// <summary>The types of the hot-fix assembly: the stand-in takes them from the loaded assembly named "Garrevex".</summary>
     public List<Type> GetHotfixTypes()
     {
+        if (m_HotfixTypes.Count == 0)
+        {
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (assembly.GetName().Name == "Garrevex")
+                {
+                    m_HotfixTypes.AddRange(assembly.GetTypes());
+                    break;
+                }
+            }
+        }
         return m_HotfixTypes;
     }
 

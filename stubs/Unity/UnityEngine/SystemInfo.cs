@@ -58,6 +58,37 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Battery charge from 0 to 1, read from the system's first battery; -1 when there is none.</summary>
+        public static float batteryLevel
+        {
+            get
+            {
+                int capacity;
+                string text = ReadFirstLine("/sys/class/power_supply/BAT0/capacity");
+                if (string.IsNullOrEmpty(text) || !int.TryParse(text, out capacity))
+                {
+                    return -1f;
+                }
+                return Math.Clamp(capacity, 0, 100) / 100f;
+            }
+        }
+
+        /// <summary>Whether the system's first battery is charging; Unknown when there is none.</summary>
+        public static BatteryStatus batteryStatus
+        {
+            get
+            {
+                switch (ReadFirstLine("/sys/class/power_supply/BAT0/status"))
+                {
+                    case "Charging": return BatteryStatus.Charging;
+                    case "Discharging": return BatteryStatus.Discharging;
+                    case "Not charging": return BatteryStatus.NotCharging;
+                    case "Full": return BatteryStatus.Full;
+                    default: return BatteryStatus.Unknown;
+                }
+            }
+        }
+
         private static string ReadFirstLine(string path)
         {
             try
@@ -79,5 +110,14 @@ namespace UnityEngine
             }
             return null;
         }
+    }
+
+    public enum BatteryStatus
+    {
+        Unknown,
+        Charging,
+        Discharging,
+        NotCharging,
+        Full,
     }
 }
