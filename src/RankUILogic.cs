@@ -15,7 +15,6 @@ using static Utils;
 
 using static RankUILogic;
 using static EQDEF_AvatarEquipPosition;
-using static LinearAnimData;
 using static CL_LoginStdCnst;
 
 public class RankUILogic : ComponentBase
