@@ -43,6 +43,6 @@ public class TreasureItem : ComponentBase
     public void Reset()
     {
         m_ItemCtrl.ChangeItem(null, m_BitNum);
-        m_ItemCtrl.SetButtonClick(null);
+        m_ItemCtrl.SetButtonClick((UIEventListener.VoidDelegate)null);
     }
 }
