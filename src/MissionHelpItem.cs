@@ -1,0 +1,99 @@
+using Garrevex;
+using UnityEngine;
+
+/// <summary>
+/// Help bubble beside a highlighted row of the mission short-cut list. It shows one of its styles
+/// (by EHelpState) with a guide text and follows the row it was opened for.
+/// </summary>
+public class MissionHelpItem : ComponentBase
+{
+    public enum EHelpState
+    {
+        SubMissionDict = 0,     //任务图鉴
+        SubMissionField = 1,    //主线/野外任务
+        SubMissionJiYuan = 2,   //机缘任务
+        Arrow = 3,              //箭头
+    }
+
+    private GameObject[] m_StateRoots;
+    private UILabel[] m_StateLabels;
+
+    private MissionShortCutItem m_TargetItem;
+    private EHelpState m_State = EHelpState.SubMissionDict;
+    private int m_StrId = -1;
+
+    public override void Awake()
+    {
+        // One root and one label per EHelpState, in the enum's order. The arrow style has no text,
+        // so its label slot may be missing.
+        AttributeList attr = GetAttrList();
+        int count = (int)EHelpState.Arrow + 1;
+        m_StateRoots = new GameObject[count];
+        m_StateLabels = new UILabel[count];
+        for (int i = 0; i < count; i++)
+        {
+            if (i < attr.m_lstGameObj.Count)
+            {
+                m_StateRoots[i] = attr.m_lstGameObj[i];
+            }
+            if (i < attr.m_lstLabel.Count)
+            {
+                m_StateLabels[i] = attr.m_lstLabel[i];
+            }
+        }
+    }
+
+    public void Init(MissionShortCutItem item, EHelpState state, int strId)
+    {
+        m_TargetItem = item;
+        m_State = state;
+        m_StrId = strId;
+
+        for (int i = 0; i < m_StateRoots.Length; i++)
+        {
+            if (m_StateRoots[i] != null)
+            {
+                m_StateRoots[i].SetActive(i == (int)state);
+            }
+        }
+
+        UILabel label = m_StateLabels[(int)state];
+        if (label != null && state != EHelpState.Arrow && strId >= 0)
+        {
+            label.text = StrDictionary.GetClientDictionaryString(strId);
+        }
+
+        Show();
+    }
+
+    public void Show()
+    {
+        // Nothing to point at before Init, or after the row has gone.
+        if (m_TargetItem == null || m_TargetItem.gameObject == null || !m_TargetItem.gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        gameObject.SetActive(true);
+        Reposition();
+    }
+
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// Moves the bubble to the height of its row, which moves when the list scrolls or is laid out
+    /// again.
+    /// </summary>
+    public void Reposition()
+    {
+        if (m_TargetItem == null || m_TargetItem.transform == null)
+        {
+            return;
+        }
+        Vector3 pos = transform.position;
+        pos.y = m_TargetItem.transform.position.y;
+        transform.position = pos;
+    }
+}
