@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Games.LogicObj;
 using Garrevex;
 using UnityEngine;
 
