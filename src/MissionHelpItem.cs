@@ -19,24 +19,19 @@ public class MissionHelpItem : ComponentBase
     private UILabel[] m_StateLabels;
 
     private MissionShortCutItem m_TargetItem;
-    private EHelpState m_State = EHelpState.SubMissionDict;
-    private int m_StrId = -1;
 
     public override void Awake()
     {
-        // One root and one label per EHelpState, in the enum's order. The arrow style has no text,
-        // so its label slot may be missing.
+        // Objects 0 to 3 of the AttributeList are the roots of the styles, in EHelpState order;
+        // labels 0 to 2 are the texts of the three text styles (the arrow has none).
         AttributeList attr = GetAttrList();
         int count = (int)EHelpState.Arrow + 1;
         m_StateRoots = new GameObject[count];
         m_StateLabels = new UILabel[count];
         for (int i = 0; i < count; i++)
         {
-            if (i < attr.m_lstGameObj.Count)
-            {
-                m_StateRoots[i] = attr.m_lstGameObj[i];
-            }
-            if (i < attr.m_lstLabel.Count)
+            m_StateRoots[i] = attr.m_lstGameObj[i];
+            if (i != (int)EHelpState.Arrow)
             {
                 m_StateLabels[i] = attr.m_lstLabel[i];
             }
@@ -46,8 +41,6 @@ public class MissionHelpItem : ComponentBase
     public void Init(MissionShortCutItem item, EHelpState state, int strId)
     {
         m_TargetItem = item;
-        m_State = state;
-        m_StrId = strId;
 
         for (int i = 0; i < m_StateRoots.Length; i++)
         {
