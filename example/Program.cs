@@ -1,0 +1,150 @@
+// The start: does the host's part for the hot-fix assembly. It makes the stand-in world, hands in
+// the host's data (the server list pointing at the server stand-in on this machine, notice text,
+// the table folder), calls HotFixStart.Start() and runs frames. Commands come one a line from
+// stdin or from the file named as first argument:
+//   frames N | dump | click PATH | type PATH TEXT | quit
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public static class Program
+{
+    private const float FrameTime = 1f / 30f;
+
+    public static int Main(string[] args)
+    {
+        // Settings: where the data folder is and the port of the server stand-in (see README).
+        string dataDir = Path.GetFullPath(Environment.GetEnvironmentVariable("GARREVEX_DATA") ?? "data");
+        string port = Environment.GetEnvironmentVariable("GARREVEX_SERVER_PORT") ?? "7100";
+
+        // The table reader reads "<current folder>/Assets/BundleData/Tables/<path>".
+        Directory.SetCurrentDirectory(dataDir);
+
+        // The host's scene: the UI root with its camera.
+        GameObject uiRoot = new GameObject("UI Root");
+        uiRoot.AddComponent<UIRoot>();
+        UnityEngine.Object.DontDestroyOnLoad(uiRoot);
+        GameObject camera = new GameObject("Mian Camera");
+        camera.transform.parent = uiRoot.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+
+        // The host's data: one server, on this machine.
+        GfxLogicBrige.Instance.TxtServerList = string.Join("\t", "1", "Local", "127.0.0.1", port, "0", "1", "1", "1", "1", "") + "\n";
+        GfxLogicBrige.Instance.TxtNoticeList = File.ReadAllText(Path.Combine(dataDir, "Host", "notice.txt"));
+        GfxLogicBrige.Instance.TxtMaintainInfo = File.ReadAllText(Path.Combine(dataDir, "Host", "maintain.txt"));
+
+        HotFixStart.Start();
+
+        TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
+        string line;
+        while ((line = input.ReadLine()) != null && !PlayerLoop.quitRequested)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+            {
+                continue;
+            }
+            string[] parts = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            switch (parts[0])
+            {
+                case "frames":
+                    RunFrames(parts.Length > 1 ? int.Parse(parts[1]) : 1);
+                    break;
+                case "dump":
+                    Console.Write(Dump(uiRoot));
+                    break;
+                case "click":
+                    Console.WriteLine(UICamera.Click(GameObject.Find(parts[1])) ? "clicked " + parts[1] : "no active object " + parts[1]);
+                    RunFrames(3);
+                    break;
+                case "type":
+                    Type(parts[1], parts.Length > 2 ? parts[2] : string.Empty);
+                    RunFrames(1);
+                    break;
+                case "quit":
+                    return 0;
+                default:
+                    Console.WriteLine("unknown command: " + parts[0]);
+                    break;
+            }
+        }
+        return 0;
+    }
+
+    private static void RunFrames(int count)
+    {
+        for (int i = 0; i < count && !PlayerLoop.quitRequested; i++)
+        {
+            PlayerLoop.RunFrame(FrameTime);
+        }
+    }
+
+    private static void Type(string path, string text)
+    {
+        GameObject go = GameObject.Find(path);
+        UIInput field = go != null ? go.GetComponent<UIInput>() : null;
+        if (field == null)
+        {
+            Console.WriteLine("no input at " + path);
+            return;
+        }
+        field.value = text;
+        Console.WriteLine("typed into " + path);
+    }
+
+    /// <summary>The active UI: each active panel and what its widgets show.</summary>
+    private static string Dump(GameObject uiRoot)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (Transform child in uiRoot.transform)
+        {
+            DumpNode(child, child.name, sb);
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>The component if the node has one; unlike GetComponent it makes none on a placeholder.</summary>
+    private static T Peek<T>(Transform node) where T : Component
+    {
+        T[] found = node.gameObject.GetComponents<T>();
+        return found.Length > 0 ? found[0] : null;
+    }
+
+    private static void DumpNode(Transform node, string path, StringBuilder sb)
+    {
+        if (!node.gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        if (Peek<UIPanel>(node) != null)
+        {
+            sb.AppendLine("[panel] " + path);
+        }
+        UILabel label = Peek<UILabel>(node);
+        if (label != null && !string.IsNullOrEmpty(label.text))
+        {
+            sb.AppendLine("  " + path + " label: " + label.text);
+        }
+        UISprite sprite = Peek<UISprite>(node);
+        if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName))
+        {
+            sb.AppendLine("  " + path + " sprite: " + sprite.spriteName);
+        }
+        UIToggle toggle = Peek<UIToggle>(node);
+        if (toggle != null)
+        {
+            sb.AppendLine("  " + path + " toggle: " + toggle.value);
+        }
+        UIInput field = Peek<UIInput>(node);
+        if (field != null)
+        {
+            sb.AppendLine("  " + path + " input: " + field.value);
+        }
+        foreach (Transform child in node)
+        {
+            DumpNode(child, path + "/" + child.name, sb);
+        }
+    }
+}
