@@ -1,4 +1,5 @@
 using Garrevex;
+using Games.GlobeDefine;
 using UnityEngine;
 
 /// <summary>
