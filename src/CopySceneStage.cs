@@ -1,0 +1,53 @@
+using Garrevex;
+using UnityEngine;
+
+/// <summary>
+/// Copy scene tab of the mission/team shortcut: the title and description of the current stage,
+/// from the stage table row CopySceneId * 100 + CopySceneStage, refreshed whenever the stage
+/// data is synced.
+/// </summary>
+public class CopySceneStage : ComponentBase
+{
+    private UILabel m_Title;
+    private UILabel m_Desc;
+
+    public override void Awake()
+    {
+        AttributeList attrList = GetAttrList();
+        m_Title = attrList.m_lstLabel[0];
+        m_Desc = attrList.m_lstLabel[1];
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateStage);
+        UpdateStage();
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateStage);
+    }
+
+    public override void OnDestroy()
+    {
+        OnDisable();
+    }
+
+    private void UpdateStage()
+    {
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        Tab_CopySceneStageDic tabStage = DataInstance<Tab_CopySceneStageDic>.Instance.GetDataById(pool.CopySceneId * 100 + pool.CopySceneStage);
+        if (tabStage == null)
+        {
+            m_Title.text = string.Empty;
+            m_Desc.text = string.Empty;
+            return;
+        }
+        m_Title.text = tabStage.Titils;
+        // The first copy scene parameter fills the description's count, 0 without parameters,
+        // as in the coin copy scene.
+        int nParam = pool.CopySceneParam.Count != 0 ? pool.CopySceneParam[0] : 0;
+        m_Desc.text = StrDictionary.GetClientDictionaryString(tabStage.StageDic, nParam);
+    }
+}
