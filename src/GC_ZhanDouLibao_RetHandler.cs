@@ -13,7 +13,7 @@ public class GC_ZhanDouLibao_RetHandler
         {
             return;
         }
-        List<int> rewardStatus = GameManager.gameManager.PlayerDataPool.ZhanDouLibaoRewardStatus;
+        List<int> rewardStatus = GameManager.gameManager.PlayerDataPool.ZhanDouLiBaoStateList;
         rewardStatus.Clear();
         rewardStatus.AddRange(vMsg.rewardStatus);
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);

@@ -512,6 +512,55 @@ public class GuildManager
         NetworkSystem.Instance.SendMessage(proto);
     }
 
+    /// <summary>
+    /// 公会祝福：冠军信息、冠军帮会与请求结果（服务器应答时填入）
+    /// </summary>
+    public WELTATROGuildBattleChampion BlessChampionInfo;
+    public WELTATROGuildData BlessChampionGuild;
+    public int BlessRetType;
+    /// <summary>
+    /// 冠军帮主形象，没有冠军时为空
+    /// </summary>
+    public WELTATROKingAvatarData ChampionLeaderAvatar;
+    /// <summary>
+    /// 按名字或id搜索帮会的结果
+    /// </summary>
+    public List<GuildMemberUnit> SearchGuildResult = new List<GuildMemberUnit>();
+    public int InvitePlayerGuildResult;
+
+    /// <summary>
+    /// 临时加持：成员的请求列表、捐献记录与最近一次请求结果
+    /// </summary>
+    private List<WELTATROOpenTemporaryIncantationUI> m_TemporaryIncantationList = new List<WELTATROOpenTemporaryIncantationUI>();
+    public List<WELTATROOpenTemporaryIncantationUI> TemporaryIncantationList
+    {
+        get { return m_TemporaryIncantationList; }
+    }
+    private List<WELTATROGuildMember> m_TemporaryIncantationRecord = new List<WELTATROGuildMember>();
+    public List<WELTATROGuildMember> TemporaryIncantationRecord
+    {
+        get { return m_TemporaryIncantationRecord; }
+    }
+    public int TemporaryIncantationResult;
+
+    public void SetTemporaryIncantationList(List<WELTATROOpenTemporaryIncantationUI> list)
+    {
+        m_TemporaryIncantationList.Clear();
+        if (list != null)
+        {
+            m_TemporaryIncantationList.AddRange(list);
+        }
+    }
+
+    public void SetTemporaryIncantationRecord(List<WELTATROGuildMember> list)
+    {
+        m_TemporaryIncantationRecord.Clear();
+        if (list != null)
+        {
+            m_TemporaryIncantationRecord.AddRange(list);
+        }
+    }
+
     public void GetCurGuildDataMsg(long guildId, int stage = 0)
     {
         CG_GetAllGuildMembersData proto = new CG_GetAllGuildMembersData();

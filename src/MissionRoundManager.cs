@@ -211,5 +211,23 @@ public class MissionRoundManager
         return tempCoolFlag;
     }
 
+    //当前答题：服务器推下一题时记下轮次配置和任务，答题结束时清掉
+    public void SetCurPuzzle(int nRoundConfigId, int nMissionId)
+    {
+        m_nCurPuzzleRoundConfigId = nRoundConfigId;
+        m_nCurPuzzleMissionId = nMissionId;
+    }
+
+    public void EndPuzzle(int nRoundConfigId)
+    {
+        if (m_nCurPuzzleRoundConfigId == nRoundConfigId)
+        {
+            m_nCurPuzzleRoundConfigId = -1;
+            m_nCurPuzzleMissionId = -1;
+        }
+    }
+
     private int m_nRoundConfigId = -1;
+    private int m_nCurPuzzleRoundConfigId = -1;
+    private int m_nCurPuzzleMissionId = -1;
 }

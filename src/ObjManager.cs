@@ -249,7 +249,7 @@ public class ObjManager : Singleton<ObjManager>
         return go;
     }
 
-    private void AddPoolObj(Obj obj)
+    public void AddPoolObj(Obj obj)
     {
         if (obj == null)
         {

@@ -428,6 +428,10 @@ public class PlayerData
 
     public List<int> m_MenPaiSkills;
     public OwnSkillData[] m_OwnSkillInfo;
+    public OwnSkillData[] OwnSkillInfo
+    {
+        get { return m_OwnSkillInfo; }
+    }
     private Dictionary<int, OwnSkillData> m_TmpSkillInfo;
     private List<int> m_PassiveSkillList;
     private List<int> m_realmAddAttributeId;
@@ -897,6 +901,53 @@ public class PlayerData
     public bool QiYuanBaoGeBuyNotice;
     public WELTATROJuBaoPenData JuBaoPenData;
     public long JuBaoPenShowMoneyCount;
+    // Answers the server pushes on their own message; each holds the latest one for the panels.
+    public string ServerVersion;
+    public string RechargeOrderId;
+    public int MoneyLimitType;
+    public int FlyShoeRetType;
+    public int FlyShoeBindId;
+    public long GuideCollectionNextTime;
+    public int ArtifactCopySceneId;
+    public int ChampionRewardType;
+    public int KaiFuPaiHangMyRank;
+    public Dictionary<int, int> ShopItemLimitNum;
+    public List<SameSceneUserInfo> SameSceneUserList;
+    public List<WorldServerInfo> WorldServerList;
+    public long EquipSopGuid;
+    public List<WELTATROEquipExAttr> EquipSopList;
+    public List<int> TowerData;
+    public List<int> TowerReward;
+    public XuLingXianZhenData XuLingXianZhenData;
+    public bool ShenWangLibaoTakeAdd;
+    public int ShenWangLibaoIndex;
+    public bool WuShuangLibaoTakeAdd;
+    public int WuShuangLibaoIndex;
+    public int ShenWangYouLeChangTagId;
+    // 天梯与新锐榜
+    public string LadderGuestSession;
+    public int LadderRankSeasonId;
+    public int LadderCompletedSeasonNum;
+    public List<LadderPlayerUnit> LadderRankList;
+    public int XinRuiRankSeasonId;
+    public List<LadderPlayerUnit> XinRuiRankList;
+    // 帮会：仓库、宴会报名、召集、帮会boss
+    public WELTATROGuildWarehouse GuildWarehouseData;
+    public int GuildWarehouseSize;
+    public int GuildDinnerEnrollResult;
+    public GC_GuildZhaoJi_Ret GuildZhaoJiInfo;
+    public bool IsStartGuildBoss;
+    // 结婚：婚礼场景、预约、奖励与各请求的结果
+    public bool MarryBaiTang;
+    public int MarrySceneValue;
+    public long MarryXiTangTime;
+    public WELTATROMarryRewardData MarryRewardData;
+    public List<WELTATROMarryInfo> MarryYuYueList;
+    public int DivorceRetType;
+    public int InviteGuestRetType;
+    public int MyMarryRetType;
+    public int YaoQingBinKeRetType;
+    public int OrderWeddingRetType;
 
     private long m_LoverGUID = -1L;
     private long m_nHpDrugGUID = -1L;
@@ -1391,6 +1442,49 @@ public class PlayerData
         this.CSQingXuanData = new CSQingXuanData();
         MarryAskFubenTime = -1;
         MarryAskGiftBoxTime = -1;
+        ServerVersion = string.Empty;
+        RechargeOrderId = string.Empty;
+        MoneyLimitType = 0;
+        FlyShoeRetType = 0;
+        FlyShoeBindId = -1;
+        GuideCollectionNextTime = 0;
+        ArtifactCopySceneId = -1;
+        ChampionRewardType = 0;
+        KaiFuPaiHangMyRank = -1;
+        ShopItemLimitNum = new Dictionary<int, int>();
+        SameSceneUserList = new List<SameSceneUserInfo>();
+        WorldServerList = new List<WorldServerInfo>();
+        EquipSopGuid = -1;
+        EquipSopList = new List<WELTATROEquipExAttr>();
+        TowerData = new List<int>();
+        TowerReward = new List<int>();
+        XuLingXianZhenData = new XuLingXianZhenData();
+        ShenWangLibaoTakeAdd = false;
+        ShenWangLibaoIndex = 0;
+        WuShuangLibaoTakeAdd = false;
+        WuShuangLibaoIndex = 0;
+        ShenWangYouLeChangTagId = 0;
+        LadderGuestSession = string.Empty;
+        LadderRankSeasonId = 0;
+        LadderCompletedSeasonNum = 0;
+        LadderRankList = new List<LadderPlayerUnit>();
+        XinRuiRankSeasonId = 0;
+        XinRuiRankList = new List<LadderPlayerUnit>();
+        GuildWarehouseData = null;
+        GuildWarehouseSize = 0;
+        GuildDinnerEnrollResult = 0;
+        GuildZhaoJiInfo = null;
+        IsStartGuildBoss = false;
+        MarryBaiTang = false;
+        MarrySceneValue = 0;
+        MarryXiTangTime = 0;
+        MarryRewardData = null;
+        MarryYuYueList = new List<WELTATROMarryInfo>();
+        DivorceRetType = 0;
+        InviteGuestRetType = 0;
+        MyMarryRetType = 0;
+        YaoQingBinKeRetType = 0;
+        OrderWeddingRetType = 0;
 
         m_chickenLittleGiftData = null;
         m_chickenLittleMissionData = null;

@@ -94,6 +94,16 @@ namespace Games.LogicObj
             ResetNameBoard();
         }
 
+        /// <summary>A speech bubble over the NPC's head for fLifeTime seconds (story events).</summary>
+        public void ShowPaoPao(string strText, float fLifeTime)
+        {
+            if (string.IsNullOrEmpty(strText))
+            {
+                return;
+            }
+            CEventManager.Instance.FireEvent<string, float, int, GameObject, float>(EEventType.Event_ShowStoryPaoPao, strText, fLifeTime, ServerID, gameObject, 2f + DeltaHeight, null);
+        }
+
         public override bool IsShowNameBoard()
         {
             if (m_RoleBaseData != null && m_RoleBaseData.ShowNameBoard == 0)
