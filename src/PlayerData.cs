@@ -428,10 +428,6 @@ public class PlayerData
 
     public List<int> m_MenPaiSkills;
     public OwnSkillData[] m_OwnSkillInfo;
-    public OwnSkillData[] OwnSkillInfo
-    {
-        get { return m_OwnSkillInfo; }
-    }
     private Dictionary<int, OwnSkillData> m_TmpSkillInfo;
     private List<int> m_PassiveSkillList;
     private List<int> m_realmAddAttributeId;
