@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Games;
 using Games.GlobeDefine;
-using Games.LogicComponent;
 using Games.LogicObj;
 using Google.Protobuf;
 using Garrevex;

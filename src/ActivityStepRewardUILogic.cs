@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.MessageBoxSystem;
 using Games.Item;
 using Garrevex;
 using System.Collections.Generic;

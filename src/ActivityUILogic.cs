@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using Garrevex;
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
 using Games;
 
 public class ActivityUILogic : ComponentBase

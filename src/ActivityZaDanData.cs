@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Garrevex;
-using DG.Tweening;
 
 /// <summary>
 /// Holds the player's draw state for two activities, egg smashing (kind 109) and apple smashing

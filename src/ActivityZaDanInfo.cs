@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Garrevex;
-using DG.Tweening;
 using Object = UnityEngine.Object;
 
 

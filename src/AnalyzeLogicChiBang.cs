@@ -1,6 +1,5 @@
 using Garrevex;
 using Games.GlobeDefine;
-using Games.HeroModle;
 
 public class AnalyzeLogicChiBang:AnalyzeLogic
 {

@@ -1,7 +1,6 @@
 using Garrevex;
 using System.Text;
 using Games.GlobeDefine;
-using Games.HeroModle;
 
 public class AnalyzeLogicCombat:AnalyzeLogic
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.HeroModle;
 using Games.Item;
 
 public class AnalyzeLogicEquipQualityStep:AnalyzeLogic

@@ -2,7 +2,6 @@ using Garrevex;
 using Games.Item;
 using Games.GlobeDefine;
 using System.Collections.Generic;
-using Games.HeroModle;
 
 public class AnalyzeLogicQiangHua:AnalyzeLogic
 {

@@ -1,7 +1,6 @@
 using Garrevex;
 using Games.GlobeDefine;
 using System.Collections.Generic;
-using Games.HeroModle;
 
 
 /*

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
 using Games.SkillModle;
-using Games.HeroModle;
 
 public class AnalyzeLogicSkill:AnalyzeLogic
 {

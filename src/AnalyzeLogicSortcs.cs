@@ -3,7 +3,6 @@ using System.Text;
 using Garrevex;
 using Games.GlobeDefine;
 using UnityEngine;
-using Games.HeroModle;
 
 public class AnalyzeLogicSortcs:AnalyzeLogic
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.HeroModle;
 
 /*
  * 星魂

@@ -2,7 +2,6 @@ using Garrevex;
 using System.Text;
 using Games.GlobeDefine;
 using UnityEngine;
-using Games.HeroModle;
 
 public class AnalyzeLogicTitle:AnalyzeLogic
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.HeroModle;
 
 public class AnalyzeLogicXiLian:AnalyzeLogic
 {

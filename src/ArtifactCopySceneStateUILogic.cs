@@ -2,7 +2,6 @@ using Games;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.TeamSystem;
 using Garrevex;
 using UnityEngine;
 

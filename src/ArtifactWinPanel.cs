@@ -1,4 +1,3 @@
-using Games.Artifact;
 using Games.FakeObject;
 using Games.Item;
 using Games.LogicObj;

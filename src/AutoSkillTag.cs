@@ -1,7 +1,6 @@
 using System;
 using Garrevex;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// One tag in the auto-skill list. A static field tracks the selected tag, so at most one highlight

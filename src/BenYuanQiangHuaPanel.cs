@@ -2,7 +2,6 @@ using UnityEngine;
 using Garrevex;
 using System;
 using System.Collections.Generic;
-using Games.Global;
 using System.Text;
 
 public class BenYuanQiangHuaPanel : ComponentBase

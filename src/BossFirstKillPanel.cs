@@ -2,8 +2,6 @@ using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.Mission;
-using Games.Mission.Data;
-using Games.Mission.Flag;
 using Games.Scene;
 using Garrevex;
 using System;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Games.GlobeDefine;
-using Games.GUIDriver;
 using Games.LogicObj;
 using Games.Scene;
 using Garrevex;

@@ -1,7 +1,5 @@
 using Games;
 using Games.ImpactModle;
-using Games.MissionModle;
-using Games.SoulModle;
 using Garrevex;
 using System;
 using System.Collections.Generic;

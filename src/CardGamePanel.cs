@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Tabbed card-mode window. Tab indices double as sub-panel indices, except that CardExpand maps to

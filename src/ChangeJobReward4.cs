@@ -1,6 +1,5 @@
 using Games;
 using Games.Item;
-using Games.Task;
 using Garrevex;
 using UnityEngine;
 

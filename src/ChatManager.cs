@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Games.Chat;
 using Games.Item;
 using Garrevex;
 using UnityEngine;

@@ -1,8 +1,5 @@
 using System;
-using Games.Global;
 using Games.Item;
-using Games.Team;
-using Games.Component;
 using Garrevex;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Text;
 using System.Collections.Generic;
 using System;

@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text;
-using Games.Define;
 using Games.Item;
 using Games.FakeObject;
 using Games.GlobeDefine;
-using Games.NoviceGuide;
 using Garrevex;
-using Games.AutoFindPathMoveAction;
 
 public class CombatPetCopySceneEnter : ComponentBase
 {

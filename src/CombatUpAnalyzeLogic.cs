@@ -4,7 +4,6 @@ using System.Linq;
 using Games;
 using Games.GlobeDefine;
 using Games.Item;
-using Games.RedPoint;
 using Garrevex;
 using UnityEngine;
 

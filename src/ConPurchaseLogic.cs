@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Games.Item;
-using Games.Player;
-using Games.UI;
 using Garrevex;
 using UnityEngine;
 /// <summary>

@@ -2,22 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Garrevex;
-using Games.Operate;
 using Games.Item;
 using Games.LogicObj;
 using Games.GlobeDefine;
-using Games.Battle;
-using Games.NumProtect;
-using Games.Events.Mission;
-using Games.AI.Task;
-using Games.AI;
 using Games.FakeObject;
-using Games.Chat;
 using Games.Mission;
-using Games.ScenarioDialog;
-using Games.PkChampionship;
-using Games.Duel;
-using Games.ArenaBattle;
 
 /// <summary>
 /// Check-in screen: builds one item per reward-table entry in the current 30-day cycle, tracks

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System;
 using UnityEngine;
-using Games.DataModel;
 using Garrevex;
 using Games.LogicObj;
 using Games.Animation_Modle;

@@ -7,7 +7,6 @@ using Games.Item;
 using Games;
 using Games.Mission;
 using UnityEngine;
-using UnityEngine.Playables;
 
 /// <summary>
 /// 经验副本入场面板

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Garrevex;
-using Games.UI;
 using Games.Item;
 
 /// <summary>

@@ -5,19 +5,7 @@ using Garrevex;
 using Games.FakeObject;
 using Games.LogicObj;
 using Games.GlobeDefine;
-using Games.GameModule;
-using Games.GameModule.Avata;
-using Games.MissionSystem;
 using Games.Item;
-using Games.Guide;
-using Games.Battle;
-using Games.Chat;
-using Games.ExternalData;
-using Games.Explore;
-using Games.Relive;
-using Games.TeamCopyEctype;
-using Games.Allocation;
-using Games.CrossOperate;
 
 /// <summary>
 /// Screen for the first-recharge rewards. Tab 1 shows one of three daily gifts and tab 2 shows the

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using Games;
-using Games.I18N;
 using Games.LogicObj;
 using Games.FakeObject;
 using Games.GlobeDefine;

@@ -1,14 +1,10 @@
 using System;
-using Games.Global;
-using Games.DBGC;
 using UnityEngine;
 using Games.LogicObj;
 using Games.GlobeDefine;
-using Games.GameFrame;
 using System.Runtime.CompilerServices;
 using LitJson;
 using Games;
-using Games.MapSys;
 using Garrevex;
 using UnityEngine.SceneManagement;
 

@@ -1,5 +1,4 @@
 using System;
-using DG.Tweening;
 
 using System.Collections;
 using System.Collections.Generic;
@@ -7,11 +6,9 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Networking;
-using UnityEngine.UI;
 
 using Garrevex;
 using Games.Item;
-using UnityEngine.Profiling;
 
 public class FunctionSetLogic :  ComponentBase
 {

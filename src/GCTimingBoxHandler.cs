@@ -1,5 +1,3 @@
-using Games.GlobeDefine.Define;
-using Games.SystemSetting;
 using Garrevex;
 
 public class GCTimingBoxHandler

@@ -2,7 +2,6 @@ using Garrevex;
 using Games.LogicObj;
 using Games.GlobeDefine;
 using UnityEngine;
-using Games.MapModule;
 
 /// <summary>
 /// Moves the main player to the server position; ignored while the player is dead.

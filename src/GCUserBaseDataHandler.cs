@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Games.MagicWeaponLogic;
 using Games.Mission;
-using Games.TaskMission;
 using Garrevex;
 using UnityEngine;
 using Games.ImpactModle;

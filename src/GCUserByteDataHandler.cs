@@ -1,6 +1,4 @@
-using Games.MagicWeaponLogic;
 using Games.Mission;
-using Games.TaskMission;
 using Garrevex;
 
 public class GCUserByteDataHandler

@@ -1,4 +1,3 @@
-using Games.Account;
 using Games.GlobeDefine;
 using Garrevex;
 using System;

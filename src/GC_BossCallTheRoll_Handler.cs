@@ -1,4 +1,3 @@
-using Games.UI;
 using Garrevex;
 
 

@@ -1,5 +1,4 @@
 using System;
-using Games.UI;
 using Garrevex;
 using Object = UnityEngine.Object;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using Garrevex;
 using Games.LogicObj;
 using Games.GlobeDefine;
-using Games.Chat;
 
 /// <summary>
 /// Applies an idle-mode absorb result and may post a system chat line about it.

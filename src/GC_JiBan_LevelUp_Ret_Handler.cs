@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.Item;
-using Games.ResourcesManager;
 using Garrevex;
 using Games.LogicManager;
 

@@ -1,6 +1,5 @@
 using Garrevex;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 public class GC_JuBaoFuDai_Ret_Handler
 {

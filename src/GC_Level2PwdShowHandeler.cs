@@ -2,7 +2,6 @@ using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
 using Games.Mission;
-using Games.WingData;
 using Garrevex;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,8 +1,5 @@
 using Garrevex;
 using Games.LogicObj;
-using Games.SkillState;
-using Games.ObjExtra;
-using Games.MapModule;
 using Games.GlobeDefine;
 
 public class GC_MonsterPlayAnimaHandler

@@ -1,6 +1,5 @@
 using Garrevex;
 using Games.GlobeDefine;
-using Games.CharacterState;
 using Games.LogicObj;
 
 public class GC_OpenServerBox_RetHandler

@@ -1,4 +1,3 @@
-using Games.RealmModle;
 using Garrevex;
 
 /// <summary>

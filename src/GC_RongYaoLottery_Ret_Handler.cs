@@ -4,7 +4,6 @@ using UnityEngine;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
-using Games.Mall;
 using Garrevex;
 
 using UIInfo = Garrevex.UIInfo;

@@ -1,5 +1,4 @@
 using Games.Mission;
-using Games.RealmModle;
 using Garrevex;
 using UnityEngine;
 

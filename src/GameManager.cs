@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
 using Games.LogicManager;
-using Games.Logic;
 using Games.Scene;
 using Games.LogicObj;
 using System.Text;

@@ -1,7 +1,5 @@
-using Games.Entity;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.Team;
 using Garrevex;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Games.Artifact;
 using Games.FakeObject;
 using Games.Item;
 using Games.LogicObj;

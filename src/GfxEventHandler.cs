@@ -2,13 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Games.Global;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.Utilities;
 using LitJson;
 using Garrevex;
-using Games.MissionSystem;
 using UnityEngine;
 using UnityEngine.AI;
 

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using Games.GlobeDefine;
-using Games.RPCEntity;
-using Games.UI;
-using Games.UI.God;
 using Garrevex;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Games.Data;
 using Garrevex;
 using System;
 using System.Text;

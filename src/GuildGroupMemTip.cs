@@ -1,7 +1,5 @@
 using Games;
 using System;
-using Games.Global;
-using Games.GlobalDefine;
 using Garrevex;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
 using System.Text;
-using Games.GlobalDefine;
 using Games.Item;
 using UnityEngine;
 using StringBuilder = System.Text.StringBuilder;
-using UnityEngine.Profiling;
 using Garrevex;
 using Games;
 

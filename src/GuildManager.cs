@@ -1,8 +1,6 @@
 using Games;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.Region;
-using Games.SceneLogic;
 using Garrevex;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,9 +1,7 @@
 #region Namespace
 using UnityEngine;
 using Garrevex;
-using Games.Global;
 using Games.GlobeDefine;
-using Games.MessageCenter;
 using Games.Item;
 #endregion
 #region Class HelpTipsUI

@@ -5,7 +5,6 @@ using System.Text;
 using Garrevex;
 using Games.Item;
 using Games.GlobeDefine;
-using Games.ActionSystem;
 using UnityEngine;
 
 /// <summary>

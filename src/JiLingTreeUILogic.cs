@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Garrevex;
 using UnityEngine;
-using DG.Tweening;
 #if !UNITY_ANDROID&& !UNITY_IOS
 using Microsoft.Win32;
 #else

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Garrevex;
 using Games.Item;
-using Games.CameraSystem;
 
 /// <summary>
 /// Lucky-bag main panel: the chosen pool on the left, milestone rewards on the right, the draw

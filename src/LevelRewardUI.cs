@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Garrevex;
 using Games.Item;
-using Games.Data;
-using Games.Robots;
 using Games.Pet;
 using UnityEngine;
 

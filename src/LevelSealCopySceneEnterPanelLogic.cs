@@ -1,5 +1,4 @@
 using Games.Item;
-using Games.Operation;
 using Garrevex;
 using System;
 using System.Text;

@@ -7,7 +7,6 @@ using UnityEngine;
 using Games.Item;
 using Games.Mission;
 using Games;
-using DG.Tweening;
 using Games.Scene;
 
 #endregion

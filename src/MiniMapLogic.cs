@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Games.GlobleDefine;
 using Games.LogicObj;
 using Garrevex;
 using UnityEngine;

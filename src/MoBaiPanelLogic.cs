@@ -1,5 +1,4 @@
 using System;
-using Games.Event;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;

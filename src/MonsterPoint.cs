@@ -1,7 +1,5 @@
 using UnityEngine;
 using Garrevex;
-using DG.Tweening;
-using DG.Tweening.Core;
 
 /// <summary>
 /// 怪物点

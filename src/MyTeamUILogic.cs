@@ -6,7 +6,6 @@ using System.Linq;
 using Garrevex;
 using Games.LogicObj;
 using Games.FakeObject;
-using Games.UI;
 using Games.GlobeDefine;
 
 public class MyTeamUILogic : ComponentBase

@@ -1,8 +1,6 @@
 #pragma warning disable 0219
-using Games.UI;
 using UnityEngine;
 using Garrevex;
-using UnityEngine.UI;
 using System.Collections.Generic;
 using System;
 using Games.Mission;

@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.Item;
-using Games.LuckCounter;
 using LitJson;
 using Garrevex;
 using System;

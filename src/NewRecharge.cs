@@ -2,11 +2,8 @@ using Garrevex;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.Event;
-using Games.GlobeData;
 using Games.Item;
 using Games.FakeObject;
-using Games.Avatar;
 using Games.GlobeDefine;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using Games.Event;
-using Games.GlobeData;
-using Games.NewWorldArg;
 using Garrevex;
 using System;
 using System.Collections.Generic;

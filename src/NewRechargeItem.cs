@@ -1,5 +1,3 @@
-using Games.Event;
-using Games.GlobeData;
 using Games.Item;
 using Garrevex;
 using System;

@@ -3,14 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.Map;
 using Games.Mission;
-using Games.Newbie;
-using Games.Operate;
 using Garrevex;
 using UnityEngine;
 using Games.Item;
-using Games.GameModes;
 
 /// <summary>
 /// Dialog panel for one NPC at a time. It shows either the option list (sections board) or a single

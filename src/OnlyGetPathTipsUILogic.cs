@@ -2,9 +2,6 @@ using UnityEngine;
 using Games.Item;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.GameModes;
-using Games.Operation;
-using Games.AutoFight;
 using Games.LogicObj;
 /// <summary>
 /// Tooltip that shows only the item's obtain paths, placed beside the tapped position and closed by

@@ -1,4 +1,3 @@
-using Games.Battles;
 using UnityEngine;
 
 public class ParabolaLogic : ComponentBase

@@ -3,7 +3,6 @@ using UnityEngine;
 
 using Garrevex;
 using System.Xml.Serialization;
-using Games.GlobeData;
 
 /// <summary>
 /// Voucher payment popup, UI id 862. The static inst lets Buy fill it in once the UI has been

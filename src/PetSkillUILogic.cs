@@ -4,7 +4,6 @@ using UnityEngine;
 using Garrevex;
 using System.Text;
 using Games.Pet;
-using Games.PassiveSkill;
 using Games.Item;
 
 public class PetSkillUILogic : ComponentBase

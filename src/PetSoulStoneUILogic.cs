@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
 using Games.Item;
-using Games.UnityEvent;
 using Games.Pet;
 using Games;
 using System.Collections.Concurrent;

@@ -4,10 +4,7 @@ using Garrevex;
 using Games.Item;
 using Games;
 using Games.GlobeDefine;
-using Games.UnityEvent;
 using Games.Pet;
-using Games.Role;
-using Games.Item2;
 
 /************************************************************************/
 /* 作用: 伙伴面板标签页

@@ -2,7 +2,6 @@ using Games.Animation_Modle;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
-using Games.SceneScriptEngine;
 using Games.Scene;
 using Garrevex;
 using System;

@@ -2,7 +2,6 @@ using Garrevex;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
 
 
 public class PlayMethodMessageUI : ComponentBase

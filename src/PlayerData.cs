@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
 using Games.LogicObj;
-using Games.Chat;
 using Games.SkillModle;
 using Games.Mission;
 using Games.Fellow;
-using Games.ItemModle;
 using Games.ImpactModle;
-using Games.Auction;
 using Games.Pet;
 using Games.Blood;
 using Games.Item;
-using Games.CardGame;
 
 public class PlayerData
 {

@@ -1,5 +1,4 @@
 using Games.GlobeDefine;
-using Games.RelationChainData;
 using LitJson;
 using Garrevex;
 using System;

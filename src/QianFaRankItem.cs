@@ -1,9 +1,7 @@
 using UnityEngine;
 using Games.GlobeDefine;
-using Games.Character;
 using Games.Item;
 using System;
-using Games.PlayerCtrl;
 using Garrevex;
 using System.Text;
 

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
 using Games.FakeObject;
-using Games.Login;
 
 using static CL_WPStdCnst;
 

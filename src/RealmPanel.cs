@@ -6,7 +6,6 @@ using UnityEngine;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Games.FakeObject;
-using Games.SFX;
 
 public class RealmPanel : ComponentBase
 {

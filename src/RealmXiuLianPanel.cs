@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System;
 using Garrevex;
 using UnityEngine;
-using DG.Tweening;
-using Games.UI.Utils;
 using Games.Item;
 
 public class RealmXiuLianPanel : ComponentBase

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Games.Effect;
 using Games.Item;
 using Garrevex;
 using UnityEngine;

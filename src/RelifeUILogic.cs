@@ -1,5 +1,4 @@
 using Games.ImpactModle;
-using Games.MissionModle;
 using Garrevex;
 using System;
 using System.Collections;

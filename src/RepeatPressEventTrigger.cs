@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Fires onPress once the pointer has been held past m_firstPressTimeDelay, then again every

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Games.Global;
 using Games.Item;
 using Games.LogicObj;
-using Games.Team;
 using Garrevex;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System.Text;
 using Games.Item;
 using Garrevex;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// 背包看到的符文预制体

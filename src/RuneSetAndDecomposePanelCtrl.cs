@@ -1,7 +1,6 @@
 using Games.Item;
 using Garrevex;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// 符文组合和分解Panel

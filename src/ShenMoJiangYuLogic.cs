@@ -5,8 +5,6 @@ using Games.Animation_Modle;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Item;
-using Games.SceneItem;
-using Games.WorldMap;
 using LitJson;
 using Garrevex;
 using UnityEngine;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 
 using Games.Item;
-using Games.NewFunSetup;
-using Games.RoleProp;
 using UnityEngine;
 using Garrevex;
 

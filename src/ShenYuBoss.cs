@@ -7,7 +7,6 @@ using Games.Scene;
 using Games.Animation_Modle;
 using Games.FakeObject;
 using Games.GlobeDefine;
-using Games.ProtoType;
 using Games.LogicObj;
 using Games.Item;
 

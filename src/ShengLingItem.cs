@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Games;
-using Games.AssetManage;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;

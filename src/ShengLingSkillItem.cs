@@ -1,4 +1,3 @@
-using Games.AssetManage;
 using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;

@@ -1,5 +1,4 @@
 using Games;
-using Games.Events;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;

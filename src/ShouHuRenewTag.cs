@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.Item;
 using Games.GlobeDefine;
-using Games.Events;
 using Games.LogicObj;
 using Games;
 using UnityEngine;

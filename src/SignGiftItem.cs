@@ -3,7 +3,6 @@ using Garrevex;
 using System;
 using UnityEngine;
 using System.Security;
-using UnityEngine.UI;
 
 /// <summary>
 /// One slot in the daily sign-in grid, or a plain item icon when set up through InitItem_Common.

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Security;
-using UnityEngine.UI;
 
 /// <summary>
 /// One tab in the activity list. It shows the tab name, the selected look, a notice dot and a

@@ -4,7 +4,6 @@ using Garrevex;
 using System.Collections.Generic;
 using System.Text;
 using Games.Item;
-using Games.OpenWindowReward;
 
 public class SingleKindBreakDialog : ComponentBase
 {

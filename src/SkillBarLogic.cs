@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Games.Item;
 using Games.LogicObj;
-using Games.SkillLogic;
 using Games.GlobeDefine;
 using Garrevex;
-using Games.GlobeData;
 
 public class SkillBarLogic : ComponentBase
 {

@@ -2,9 +2,6 @@ using UnityEngine;
 using Games.Item;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.GameModes;
-using Games.Operation;
-using Games.AutoFight;
 using Games.LogicObj;
 /// <summary>
 /// One row in a skill list tip; m_Height reports its pixel height after text is set so the parent

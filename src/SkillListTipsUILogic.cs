@@ -3,9 +3,6 @@ using UnityEngine;
 using Games.Item;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.GameModes;
-using Games.Operation;
-using Games.AutoFight;
 using Games.LogicObj;
 /// <summary>
 /// Fills a grid with skill rows and sums their heights into SkillListHeight, starting at a 19 pixel

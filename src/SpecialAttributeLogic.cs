@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 using Garrevex;
 
 public class SpecialAttributeLogic : ComponentBase

@@ -2,9 +2,6 @@ using UnityEngine;
 using Games.Item;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.GameModes;
-using Games.Operation;
-using Games.AutoFight;
 using Games.LogicObj;
 /// <summary>
 /// Shows an equipment piece's passive skill description with a divider underneath.

@@ -6,13 +6,7 @@ using Games;
 using Games.GlobeDefine;
 using Games.Mission;
 using Games.Item;
-using Games.GlobeData;
-using Games.LowLevelGuide;
-using Games.ArenaBattle;
-using Games.TalkingData;
 using Games.SkillModle;
-using Games.RoleData;
-using Games.Team;
 
 public class StarSkyUILogic : ComponentBase
 {

@@ -5,9 +5,7 @@ using Garrevex;
 using Games.Item;
 using Games.FakeObject;
 using Games.GlobeDefine;
-using Games.PlayerData;
 using Games;
-using Games.UI.BackPack;
 
 public class StartSoulIllusion : ComponentBase
 {

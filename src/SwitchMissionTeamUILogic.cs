@@ -5,8 +5,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Games.Mission;
 using Games.GlobeDefine;
-using Games.Team;
-using Games.GlobeData;
 using LitJson;
 
 public class SwitchMissionTeamUILogic : ComponentBase

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Games.TeamSystem;
 
 //组队地图小地图红色队友标志
 public class TeamerPoint : ComponentBase

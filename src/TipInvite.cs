@@ -1,6 +1,5 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.UI;
 using Garrevex;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Games.GlobeDefine;
 using Games.Item;
-using Games.UI;
 using Garrevex;
 using UnityEngine;
 

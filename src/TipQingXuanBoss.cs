@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Games.Item;
 using Games.LogicObj;
 using Games.LogicManager;
-using Games.Global;
-using Games.GlobalDefine;
 
 /// <summary>
 /// Boss-tab panel that shows the fixed item preview grid and opens the rank and camp reward popups

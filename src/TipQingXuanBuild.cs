@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Games.Item;
-using Games.GlobalDefine;
 
 /// <summary>
 /// Build-tab panel showing daily and limited gathering counts and the collection reward preview.

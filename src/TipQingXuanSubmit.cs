@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using Garrevex;
 using System.Collections.Generic;
-using Games.GlobalDefine;
-using Games.Global;
 using Games.LogicObj;
 
 /// <summary>

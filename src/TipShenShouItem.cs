@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Games.BitOperation;
 using Garrevex;
 using UnityEngine;
 

@@ -3,9 +3,6 @@ using UnityEngine;
 using Games.Item;
 using Garrevex;
 using Games.GlobeDefine;
-using Games.GameModes;
-using Games.Operation;
-using Games.AutoFight;
 using Games.LogicObj;
 /// <summary>
 /// One text row in an attribute tip.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Garrevex;
 using Games.Item;
 

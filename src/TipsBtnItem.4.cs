@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
 using Games.Item;
-using Games.Chat;
 using Games.LogicObj;
 
 public partial class TipsBtnItem : ComponentBase

@@ -2,17 +2,10 @@
 
 using System;
 using Games;
-using Games.ActivityList;
-using Games.Fitting;
-using Games.FriendInfo;
 using Games.GlobeDefine;
 using Games.Item;
 using Games.LogicObj;
-using Games.MainPlayerInfo;
-using Games.TuJianManager;
-using Games.UI;
 using Garrevex;
-using Games.LvExLevel;
 using UnityEngine;
 
 public partial class TipsBtnItem : ComponentBase

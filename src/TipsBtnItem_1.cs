@@ -4,16 +4,6 @@ using UnityEngine;
 using Garrevex;
 using Games.Mission;
 using Games.Item;
-using Games.Slave;
-using Games.PlayerGuild;
-using Games.TradeVolume;
-using Games.Area;
-using Games.Team;
-using Games.Copy;
-using Games.Level;
-using Games.Inchallenge;
-using Games.Eternity;
-using DG.Tweening;
 
 public partial class TipsBtnItem : ComponentBase
 {

@@ -1,4 +1,3 @@
-using Games.GlobeData;
 using Garrevex;
 using System;
 using UnityEngine;

@@ -1,10 +1,8 @@
-using Games.GlobalDefine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using Games.RedDot;
 using Garrevex;
 using LitJson;
 

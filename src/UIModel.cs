@@ -1,4 +1,3 @@
-using Games.EffectLogic;
 using System;
 using Games.GlobeDefine;
 using UnityEngine;

@@ -8,11 +8,8 @@ using System;
 using Games.Item;
 using Games.Mission;
 using Games.FakeObject;
-using Games.AI;
 using Games.Scene;
 using Games.LogicObj;
-using Games.SmokEvent.vk;
-using Games.SmokEvent.Calculator;
 
 public class WingPanel : ComponentBase
 {

@@ -1,20 +1,13 @@
 #define LOG_INFO
 using System;
-using DG.Tweening;
 using UnityEngine;
 using Garrevex;
 using System.Collections.Generic;
 using Games;
-using Games.AI;
-using Games.Avatar;
-using Games.Fx;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.LogicObj;
-using Games.Team;
-using Games.Role;
 using Games.Item;
-using Games.Platform;
 
 public class XingYuTuStarInfoPanel : ComponentBase
 {

@@ -1,5 +1,4 @@
 using Games.Item;
-using Games.Rune;
 using Garrevex;
 using System;
 using System.Collections;

@@ -5,7 +5,6 @@ using System.Text;
 
 using Games.LogicObj;
 using Games.Item;
-using Games.RoleData;
 using Games.FakeObject;
 using Games.GlobeDefine;
 using Games.Animation_Modle;

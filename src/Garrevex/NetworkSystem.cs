@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using Lidgren.Network;
 using LitJson;
-using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Networking;
 

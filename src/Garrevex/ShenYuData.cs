@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Games.GlobeDefine;
-using Games.Module;
 using Games.LogicObj;
 namespace Garrevex
 {

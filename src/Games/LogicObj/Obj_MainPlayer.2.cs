@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using Garrevex;
 using Games.SkillModle;
 using Games.GlobeDefine;
-using Games.GameDefine;
-using Games.AutoCombatSystem;
-using Games.TargetSelectionSystem;
 
 namespace Games.LogicObj
 {

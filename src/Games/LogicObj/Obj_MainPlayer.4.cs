@@ -1,15 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Games.AI;
 using Games.Animation_Modle;
-using Games.AutoSearch;
 using Games.GlobeDefine;
-using Games.GlobeLogic;
 using Games.LogicObj;
 using Games.Mission;
 using Games.Scene;
-using Games.UISystem;
 using LitJson;
 using Garrevex;
 using UnityEngine;

@@ -4,16 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using Games.Mission;
-using Games.NewBillboard;
 using Games.Pet;
 using Garrevex;
 using Games.Item;
 using Games.Scene;
 using Games.GlobeDefine;
-using Games.Npc;
-using Games.Battle;
-using Games.GuardBase;
-using Games.TreasureMap;
 
 
 namespace Games.LogicObj

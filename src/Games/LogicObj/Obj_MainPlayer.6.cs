@@ -2,7 +2,6 @@ using UnityEngine;
 using Garrevex;
 using System.Collections.Generic;
 using Games.Item;
-using Games.DropItem;
 
 namespace Games.LogicObj
 {

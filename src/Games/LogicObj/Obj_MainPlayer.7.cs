@@ -4,9 +4,6 @@ namespace Games.LogicObj
     using System.Collections;
     using System.Collections.Generic;
     using Games.GlobeDefine;
-    using Games.Module;
-    using Games.Network;
-    using Games.UI;
     using UnityEngine;
 
     public partial class Obj_MainPlayer : Obj_OtherPlayer

@@ -1,5 +1,3 @@
-using Games.Friend;
-using Games.Guide;
 using Games.Item;
 using Garrevex;
 using System;
