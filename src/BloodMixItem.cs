@@ -2,7 +2,6 @@ using System.Text;
 using Garrevex;
 using Games.GlobeDefine;
 using UnityEngine;
-using GameState = Details.Details_Define.GameState;
 
 /// <summary>
 /// One of the seven nodes; each setter calls Awake first, so it works even if called before Unity's

@@ -9,7 +9,6 @@ using Games.LogicObj;
 using Lidgren.Network;
 using Games.Mission;
 using Games.Item;
-using BehaviorCtrl = Logic.BehaviorCtrl;
 
 /// <summary>
 /// Panel for one festival drop event: shows its icon, description, date range and a live countdown

@@ -1,6 +1,5 @@
 using Garrevex;
 using UnityEngine;
-using static MuGame.UiSysListener;
 /// <summary>
 /// Task row; OrderNum sorts rows so claimable tasks come first (ID), then unfinished ones (1000000
 /// + ID), then fully claimed ones (2000000 + ID).

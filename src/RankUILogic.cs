@@ -7,14 +7,11 @@ using Garrevex;
 using Games.GlobeDefine;
 using Games.FakeObject;
 
-using static CL_WPStdCnst;
 
 using static Utils;
 
 
 using static RankUILogic;
-using static EQDEF_AvatarEquipPosition;
-using static CL_LoginStdCnst;
 
 public class RankUILogic : ComponentBase
 {

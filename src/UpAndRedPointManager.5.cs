@@ -5,7 +5,6 @@ using Games.Item;
 using Garrevex;
 using UnityEngine;
 using Games.GlobeDefine;
-using static Tablet;
 
 public partial class UpAndRedPointManager
 {
