@@ -9,7 +9,6 @@ using Games.LogicObj;
 using Lidgren.Network;
 using Games.Mission;
 using Games.Item;
-using BehaviorCtrl = Logic.BehaviorCtrl;
 
 /// <summary>
 /// Same panel as FestivalDropLogic, driven by the second set of config fields (ActivityIdDrop2,

@@ -9,7 +9,6 @@ using Games.LogicObj;
 using Lidgren.Network;
 using Games.Mission;
 using Games.Item;
-using BehaviorCtrl = Logic.BehaviorCtrl;
 
 /// <summary>
 /// Same panel again, for the third config set (ActivityIdDrop3, FestivalDropStart3/End3) and base
