@@ -116,15 +116,7 @@ public class MessageBoxLogic : ComponentBase
         string optionText = null, NGUIText.Alignment alignment = NGUIText.Alignment.Center, int nCountDown = -1, int nFontSize = -1,
         string okText = null, string cancelText = null, bool bOptionChecked = false)
     {
-        BoxContent c = NewContent(text, title, alignment, okText, cancelText);
-        c.HasCancel = true;
-        c.OkParam = delOK;
-        c.CancelParam = delCancel;
-        c.CountDown = nCountDown;
-        c.HasOption = true;
-        c.OptionText = optionText;
-        c.OptionChecked = bOptionChecked;
-        Open(c);
+        OpenOptionOkCancelBox(text, title, delOK, delCancel, optionText, alignment, nCountDown, nFontSize, okText, cancelText, bOptionChecked);
     }
 
     public static void CloseBox()
