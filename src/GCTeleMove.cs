@@ -87,7 +87,7 @@ public class GCTeleMove
         }
         if (data.angleSpecified)
         {
-            character.gameObject.transform.rotation = Garrevex.Utils.DirServerToClient(data.angle);
+            character.gameObject.transform.rotation = Utils.DirServerToClient(data.angle);
         }
 
         //先禁用导航体，再重新设置对象的位置，只有这样断线重连后由服务器同步位置才不会出错。

@@ -498,7 +498,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             && (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(MONEYTYPE.MONEYTYPE_BindYuanBao) + GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(MONEYTYPE.MONEYTYPE_YuanBao) < m_cost))
         {
             MessageTipManager.ShowTips(3103);
-            Garrevex.UIManager.ShowUI(UIInfo.BuyYuanbaoUI);
+            UIManager.ShowUI(UIInfo.BuyYuanbaoUI);
             return;
         }
         //请求跳转

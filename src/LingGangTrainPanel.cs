@@ -1158,7 +1158,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
                 timeStr = span.Seconds.ToString() + Utils.Second;
             }
 
-            m_BuyGiftTime.text = Garrevex.StrDictionary.GetClientDictionaryString(3201004, timeStr);
+            m_BuyGiftTime.text = StrDictionary.GetClientDictionaryString(3201004, timeStr);
             m_lastSecond = span.Seconds;
         }
     }

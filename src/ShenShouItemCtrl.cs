@@ -398,7 +398,7 @@ public class ShenShouItemCtrl : ComponentBase
         if (m_ItemName != null && m_EquipData != null)
         {
             m_ItemName.text = m_EquipData.Name;
-            m_ItemName.color = Games.Utils.GetColorByString(null,true, m_EquipData.Quality);
+            m_ItemName.color = Utils.GetColorByString(null,true, m_EquipData.Quality);
         }
     }
 

@@ -41,7 +41,7 @@ public partial class TipsBtnItem : ComponentBase
                         // The hint string ID goes with m_Message. Here the message is the required
                         // level formatted by GetLvlString.
                         m_StrId = 37001;
-                        m_Message = Garrevex.Utils.GetLvlString(m_SelectItem.GetCommonItemTab.MinLevelRequire, true);
+                        m_Message = Utils.GetLvlString(m_SelectItem.GetCommonItemTab.MinLevelRequire, true);
                         SetItemUsedBtn(TipBtnOnClick);
                     }
                     else if (nCurRealmID < m_SelectItem.GetCommonItemTab.MinAdvRequire)

@@ -14,6 +14,34 @@ using LitJson;
 /// </summary>
 public class UIManager
 {
+    /// <summary>
+    /// Panel ids of the UI info table for the tip panels that are opened and closed by these names.
+    /// They take a block of their own after the ids of EUIID (3001 on), in order of first use.
+    /// </summary>
+    public enum EUIID
+    {
+        UI_TipSellItem = 3201,
+        UI_AutoSellSet = 3202,
+        UI_ShenShouItemTip = 3203,
+        UI_TipGoods = 3204,
+    }
+
+    /// <summary>
+    /// The format argument of GetAttrValueTxt (its level argument): NoneFormat is the plain value.
+    /// </summary>
+    public enum AttrFormat
+    {
+        NoneFormat = 0,
+    }
+
+    /// <summary>
+    /// Function ids (Tab_FunctionBase rows, bits of the player's open-function flags) checked by name.
+    /// </summary>
+    public enum FuncOpenID
+    {
+        RINL_CHANGEJOB_TIP = 0,
+    }
+
     #region member
     public Transform BaseUIRoot;
     Transform PopUIRoot;

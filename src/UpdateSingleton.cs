@@ -9,7 +9,9 @@ public enum timerType
 public enum UpdateTimerType
 {
     FRAME,
-    OneThousand
+    OneThousand,
+    /// <summary>No update timer: the state of a component that is registered for none.</summary>
+    NotTimer
 }
 
 /// <summary>

@@ -16,6 +16,22 @@ using UnityEngine.AI;
 /// </summary>
 public class Utils
 {
+	/// <summary>
+	/// Item quality levels compared with a common item's Quality (the values of EItemQuality).
+	/// </summary>
+	public enum ItemQuality
+	{
+		purple = (int)EItemQuality.ITEM_QUALITY_PURPLE,
+	}
+
+	/// <summary>
+	/// Item type prefixes: the leading digits of item ids that are put together from their fields.
+	/// </summary>
+	public enum ENUM_ITEMTYPE
+	{
+		ITEM_TYPE_SZ_EQUIP = 0,
+	}
+
 	private static List<string> externScreenNotLimit;
 
 	private static float nextPayTime;

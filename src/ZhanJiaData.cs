@@ -7,6 +7,16 @@ using Garrevex;
 /// </summary>
 public class ZhanJiaData
 {
+	/// <summary>
+	/// Which list a piece is in, as the list type of GetSeasonDataList: the equipped slots or the bag
+	/// (the values of EShenWangEquipOperationType).
+	/// </summary>
+	public enum EBagType
+	{
+		BagType_ShenWang_Bag = (int)EShenWangEquipOperationType.emEquipTrain,
+		BagType_ShenWangZhanJia_Bag = (int)EShenWangEquipOperationType.emEquipBag,
+	}
+
 	private readonly List<WELTATROSeasonData> m_ZhanJiaBagList = new ();
 
 	private readonly List<WELTATROSeasonData> m_ZhanJiaEquipList = new ();

@@ -204,6 +204,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_PlayerSkinLevelUp : IDataUnit
 	{
+	    public static DataInstance<Tab_PlayerSkinLevelUp> Instance
+	    {
+	        get { return DataInstance<Tab_PlayerSkinLevelUp>.Instance; }
+	    }
+
 		public int GetId()
 		{
 			return ID;
@@ -345,6 +350,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_PlayerSkinPart : IDataUnit
 	{
+	    public static DataInstance<Tab_PlayerSkinPart> Instance
+	    {
+	        get { return DataInstance<Tab_PlayerSkinPart>.Instance; }
+	    }
+
 		public int GetId()
 		{
 			return ID;

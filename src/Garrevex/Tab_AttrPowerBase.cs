@@ -7,6 +7,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_AttrPowerBase : IDataUnit
 	{
+	    public static DataInstance<Tab_AttrPowerBase> Instance
+	    {
+	        get { return DataInstance<Tab_AttrPowerBase>.Instance; }
+	    }
+
 		private int m_ID;
 		private float m_Ratio;
 		private int m_Model;

@@ -6,6 +6,11 @@ namespace Garrevex
 /// </summary>
 public class Tab_BenYuanItemBase : IDataUnit 
 {
+    public static DataInstance<Tab_BenYuanItemBase> Instance
+    {
+        get { return DataInstance<Tab_BenYuanItemBase>.Instance; }
+    }
+
     private int m_Id = default(int);
     public int Id
     {

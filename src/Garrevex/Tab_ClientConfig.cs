@@ -7,6 +7,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_ClientConfig : IDataUnit
 	{
+	    public static DataInstance<Tab_ClientConfig> Instance
+	    {
+	        get { return DataInstance<Tab_ClientConfig>.Instance; }
+	    }
+
 		public  int  Id  // Id
 		{
 			get{ return m_Id; }

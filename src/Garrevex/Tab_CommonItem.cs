@@ -9,6 +9,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_CommonItem : IDataUnit
     {
+        public static DataInstance<Tab_CommonItem> Instance
+        {
+            get { return DataInstance<Tab_CommonItem>.Instance; }
+        }
+
         #region 属性
         /// <summary>
         /// 唯一ID

@@ -8,6 +8,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_DestinyBaseLevelUp : IDataUnit
 	{
+	    public static DataInstance<Tab_DestinyBaseLevelUp> Instance
+	    {
+	        get { return DataInstance<Tab_DestinyBaseLevelUp>.Instance; }
+	    }
+
 		private int m_Id;
 		/// <summary>
 		/// Parallel to CostItemCountList: entry i is item id CostItemIdList[i] needing

@@ -127,6 +127,11 @@ namespace Garrevex{
     
 	public class Tab_CharModel : Garrevex.IDataUnit
     {
+        public static DataInstance<Tab_CharModel> Instance
+        {
+            get { return DataInstance<Tab_CharModel>.Instance; }
+        }
+
         private int m_Id;
         
 		private string m_Name;

@@ -10,6 +10,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_FakeObject : IDataUnit
 	{
+	    public static DataInstance<Tab_FakeObject> Instance
+	    {
+	        get { return DataInstance<Tab_FakeObject>.Instance; }
+	    }
+
 		private int m_Id;
 
 		private int m_CharModelId;

@@ -13,6 +13,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_FittingBase : IDataUnit
     {
+        public static DataInstance<Tab_FittingBase> Instance
+        {
+            get { return DataInstance<Tab_FittingBase>.Instance; }
+        }
+
         #region 变量
         private int m_Id;
         private string m_Name;

@@ -8,6 +8,11 @@ namespace Garrevex {
 /// </summary>
 public class Tab_FunctionBase : IDataUnit
 {
+    public static DataInstance<Tab_FunctionBase> Instance
+    {
+        get { return DataInstance<Tab_FunctionBase>.Instance; }
+    }
+
     #region 成员变量（Property Fields）
     private int m_ID;
     private string m_FunctionName;

@@ -7,6 +7,11 @@ namespace Garrevex
 /// </summary>
 public class Tab_GroupPoint : IDataUnit
 {
+    public static DataInstance<Tab_GroupPoint> Instance
+    {
+        get { return DataInstance<Tab_GroupPoint>.Instance; }
+    }
+
     /// <summary>
     /// Id is parsed eagerly in both load modes, so its getter never triggers Init and stays cheap
     /// for keyed lookups.

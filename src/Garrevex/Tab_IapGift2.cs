@@ -8,6 +8,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_IapGift2 : IDataUnit
     {
+        public static DataInstance<Tab_IapGift2> Instance
+        {
+            get { return DataInstance<Tab_IapGift2>.Instance; }
+        }
+
 
         private int m_Id;
 

@@ -9,6 +9,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_IapGiftReward2 : IDataUnit
 	{
+	    public static DataInstance<Tab_IapGiftReward2> Instance
+	    {
+	        get { return DataInstance<Tab_IapGiftReward2>.Instance; }
+	    }
+
 		private int m_Id;
 		private string m_Des2c;
 		private int m_RefreshType;

@@ -9,6 +9,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_ItemCompoundBase : IDataUnit
 	{
+	    public static DataInstance<Tab_ItemCompoundBase> Instance
+	    {
+	        get { return DataInstance<Tab_ItemCompoundBase>.Instance; }
+	    }
+
 		private int m_ID;
 		private string m_Name;
 		private int m_Type;

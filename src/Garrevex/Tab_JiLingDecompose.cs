@@ -5,6 +5,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_JiLingDecompose : IDataUnit
     {
+        public static DataInstance<Tab_JiLingDecompose> Instance
+        {
+            get { return DataInstance<Tab_JiLingDecompose>.Instance; }
+        }
+
         #region 构造函数
 
        

@@ -9,6 +9,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_PetBase : IDataUnit
     {    
+        public static DataInstance<Tab_PetBase> Instance
+        {
+            get { return DataInstance<Tab_PetBase>.Instance; }
+        }
+
     	private int m_Id;
     	public int Id
     	{

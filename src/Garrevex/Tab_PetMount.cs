@@ -8,6 +8,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_PetMount : IDataUnit
     {    
+        public static DataInstance<Tab_PetMount> Instance
+        {
+            get { return DataInstance<Tab_PetMount>.Instance; }
+        }
+
     	private int m_Id;
     	public int Id
     	{

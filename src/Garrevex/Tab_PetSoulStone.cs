@@ -8,6 +8,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_PetSoulStone : IDataUnit
     {    
+        public static DataInstance<Tab_PetSoulStone> Instance
+        {
+            get { return DataInstance<Tab_PetSoulStone>.Instance; }
+        }
+
     	private int m_Id;
     	public int Id
     	{

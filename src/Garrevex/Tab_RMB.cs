@@ -11,6 +11,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_RMB : IDataUnit
     {
+        public static DataInstance<Tab_RMB> Instance
+        {
+            get { return DataInstance<Tab_RMB>.Instance; }
+        }
+
         #region  Definition
 
         private int m_ID;

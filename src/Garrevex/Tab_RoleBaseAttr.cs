@@ -10,6 +10,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_RoleBaseAttr : IDataUnit
     {
+        public static DataInstance<Tab_RoleBaseAttr> Instance
+        {
+            get { return DataInstance<Tab_RoleBaseAttr>.Instance; }
+        }
+
         /// <summary>
         /// Id is the only field filled in both load modes, so its getter never triggers Init; every
         /// other getter parses the kept row on first read.

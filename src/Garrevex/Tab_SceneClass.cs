@@ -10,6 +10,11 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_SceneClass : IDataUnit
 	{
+	    public static DataInstance<Tab_SceneClass> Instance
+	    {
+	        get { return DataInstance<Tab_SceneClass>.Instance; }
+	    }
+
 		//#	场景ID	A	C
 		private int m_SceneID;
 		public int SceneID

@@ -7,6 +7,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_ShopClass : IDataUnit
     {
+        public static DataInstance<Tab_ShopClass> Instance
+        {
+            get { return DataInstance<Tab_ShopClass>.Instance; }
+        }
+
         /// <summary>
         /// 标签ID
         /// </summary>

@@ -10,6 +10,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_SkillEx : IDataUnit
     {
+        public static DataInstance<Tab_SkillEx> Instance
+        {
+            get { return DataInstance<Tab_SkillEx>.Instance; }
+        }
+
         /// <summary>
         /// False after a delay-load Load until Init runs; every getter except SkillExID checks it
         /// first.

@@ -10,6 +10,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_StarSoulUnitBase : IDataUnit
     {
+        public static DataInstance<Tab_StarSoulUnitBase> Instance
+        {
+            get { return DataInstance<Tab_StarSoulUnitBase>.Instance; }
+        }
+
         private int m_ID;
         private string m_Name;
         private string m_NameIcon;

@@ -9,6 +9,11 @@ namespace Garrevex
 /// </summary>
 public class Tab_TianDaoShengYuan : IDataUnit
 {
+    public static DataInstance<Tab_TianDaoShengYuan> Instance
+    {
+        get { return DataInstance<Tab_TianDaoShengYuan>.Instance; }
+    }
+
 	private int m_ID;
 
 	public int ID

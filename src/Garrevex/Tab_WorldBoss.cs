@@ -7,6 +7,11 @@ namespace Garrevex
     /// </summary>
     public class Tab_WorldBoss : IDataUnit 
     {
+        public static DataInstance<Tab_WorldBoss> Instance
+        {
+            get { return DataInstance<Tab_WorldBoss>.Instance; }
+        }
+
         #region Variables for internal use
         private int m_Id;
         private int m_Type;

@@ -56,5 +56,15 @@ namespace Garrevex
         }
         public bool StepSpecified { get { var val = Step; return StepHasVal; } }
 
+        /// <summary>
+        /// Seal ids (Id): 1 to 3 are the outer ring, 4 and up the inner ring.
+        /// </summary>
+        public enum ShengLingIndex
+        {
+            Index3 = 3,
+            Index4 = 4,
+            Index5 = 5,
+            Index6 = 6,
+        }
     }
 }

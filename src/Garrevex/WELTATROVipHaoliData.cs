@@ -62,5 +62,15 @@ namespace Garrevex
       }
     }
 
+    /// <summary>
+    /// The Status of a WELTATROVipHaoliTaskUnit: not reached yet, reward ready to take, reward taken.
+    /// </summary>
+    public enum TaskStatus
+    {
+      NotReach = 0,
+      CanTake = 1,
+      Finish = 2,
+    }
+
   }
 }

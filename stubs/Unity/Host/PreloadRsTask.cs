@@ -9,8 +9,18 @@ public class PreloadRsTask : BaseLoadTask
         m_nLifeTime = lifeTime;
     }
 
+    /// <summary>True once the manager has run the task and its asset is loaded.</summary>
+    public bool Finished { get; private set; }
+
+    /// <summary>The loader that holds the preloaded asset; null until the task has run.</summary>
+    public ABLoader ABLoader
+    {
+        get { return m_ABLoader; }
+    }
+
     public override void Execute()
     {
         LoadAsset();
+        Finished = true;
     }
 }
