@@ -22,11 +22,12 @@ public class GCFlySpeedUpRetHandler
         }
 
         player.IsSpeedup = packet.IsSpeedUp;
-        if (player is Obj_MainPlayer)
+        Obj_MainPlayer mainPlayer = player as Obj_MainPlayer;
+        if (mainPlayer != null)
         {
             if (packet.WingPowSpecified)
             {
-                player.CurWingPower = packet.WingPow;
+                mainPlayer.CurWingPower = packet.WingPow;
             }
             CEventManager.Instance.FireEvent<bool>(EEventType.Event_UpdateFlySpeedup, packet.IsSpeedUp);
         }

@@ -331,6 +331,24 @@ public class ObjManager : Singleton<ObjManager>
         groupPoint.InitEffect();
     }
 
+    /// <summary>
+    /// Loads an artifact's model onto its stand (parent); when it arrives the stand's control takes
+    /// it as its model and replays its idle animation and its gray state.
+    /// </summary>
+    public static void ReloadArtifactModel(GameObject parent, string resPath, Tab_ArtifactBase artifact, ArtifactMoveControl moveControl)
+    {
+        ReloadModel(parent, resPath, moveControl, true, artifact != null ? artifact.Id : -1,
+            delegate (string modelName, GameObject resObj, object param1, object param2, object param3)
+            {
+                if (moveControl == null)
+                {
+                    return;
+                }
+                moveControl.ModelObj = resObj;
+                moveControl.ChangeAnima();
+            }, artifact);
+    }
+
     /// <summary>A team member's model in the team view (tParam: the member, its Tab_CharModel row).</summary>
     public static void ReloadTeamFakeModel(int nPos, string resPath, Games.FakeObject.TeamFakeObject teamFake, List<object> tParam)
     {

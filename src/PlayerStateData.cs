@@ -22,4 +22,12 @@ public class PlayerStateData
         long lEnd;
         return m_LimitEndTime.TryGetValue(eState, out lEnd) ? lEnd : -1;
     }
+
+    /// <summary>
+    /// Sets when the state ends (server time, ms); -1 ends it now.
+    /// </summary>
+    public void SetLimitEndTime(ELimitState eState, long lEndTime)
+    {
+        m_LimitEndTime[eState] = lEndTime;
+    }
 }

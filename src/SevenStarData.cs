@@ -32,6 +32,25 @@ public class SevenStarData
     }
 
     /// <summary>
+    /// A star activated or levelled: its entry (by Id) is replaced, or added when the star was not
+    /// active yet.
+    /// </summary>
+    public void UpdateSevenStarData(WELTATROSevenStartLevelUpData vData)
+    {
+        if (vData == null)
+            return;
+        for (int i = 0; i < m_SevenDataList.Count; i++)
+        {
+            if (m_SevenDataList[i].Id == vData.Id)
+            {
+                m_SevenDataList[i] = vData;
+                return;
+            }
+        }
+        m_SevenDataList.Add(vData);
+    }
+
+    /// <summary>
     /// The star's server data; null while the star is not active.
     /// </summary>
     public WELTATROSevenStartLevelUpData GetSevenDatabyId(int nId)

@@ -127,7 +127,7 @@ public class ShenWangDetailLogic : ComponentBase
                 m_EquipStateItems.Add(CheckAndAddComp<ShenWangItemFourth>(go));
             }
             UIChecker.SetActive(m_EquipStateItems[i].gameObject, true);
-            m_EquipStateItems[i].UpdateItem(m_HeroId, equips[i].Id);
+            m_EquipStateItems[i].UpdateItem(m_HeroId, equips[i].ID);
         }
         for (int i = count; i < m_EquipStateItems.Count; i++)
         {

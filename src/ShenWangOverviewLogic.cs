@@ -116,7 +116,7 @@ public class ShenWangOverviewLogic : ComponentBase
             for (int j = 0; equips != null && j < equips.Count; j++)
             {
                 ShenWangItemSecondLogic left = GetLeftItem(count);
-                left.InitItem(ShenWangDianCameraShowItemType.SubObject, count, -1, groupId, hero.Id, equips[j].Id);
+                left.InitItem(ShenWangDianCameraShowItemType.SubObject, count, -1, groupId, hero.Id, equips[j].ID);
                 count++;
             }
         }

@@ -80,6 +80,9 @@ public class TeamManager
 
     public bool IsNeedRobotTeamMember { get; set; }
 
+    // The member who last urged the leader to start (for the leader's team panel).
+    public long UrgeMemberGuid { get; set; }
+
     public List<TeamMemberUnit> LstNewApplicant
     {
         get { return m_LstNewApplicant; }

@@ -453,6 +453,23 @@ public class TipsManager : Singleton<TipsManager>
     }
 
     /// <summary>
+    /// Tip of a destiny source slot (its tempering state) in the skill tip panel; from it the slot
+    /// can be unlocked when bCanUnLock.
+    /// </summary>
+    public void ShowDestinyTemperTips(Vector3 pos, int nSelectId, int nIndex, bool bCanUnLock, bool bIsUnLock)
+    {
+        UIManager.ShowUI(SkillTipsUIId, delegate (bool bSuccess, object[] param)
+        {
+            SkillTips tip = bSuccess ? GetOpenUI<SkillTips>(SkillTipsUIId) : null;
+            if (tip == null)
+            {
+                return;
+            }
+            tip.InitDestinyTemper(pos, nSelectId, nIndex, bCanUnLock, bIsUnLock);
+        });
+    }
+
+    /// <summary>
     /// Combat pet skill tip (its own panel, so it can stand beside a skill tip).
     /// </summary>
     public void ShowWarPetSkillTips(SkillTipType eType, Vector3 pos, int nSkillId, int nParam, int nLevel, bool bIsRight, string strDesc)

@@ -5,6 +5,22 @@ using UnityEngine;
 public class UIAnimationUtil
 {
 	/// <summary>
+	/// Pop animation types by name, the nType of AddPopUIAnimation: Fall fades in and slides down.
+	/// </summary>
+	public static class PopUIAnimationType
+	{
+		public const int Fall = 1;
+	}
+
+	/// <summary>
+	/// Pop animation by the UI root a window sits in (its UIPathData.UIType): PopUI, the pop layer.
+	/// </summary>
+	public static class RootType
+	{
+		public const int PopUI = (int)UIPathData.UIType.TYPE_POP;
+	}
+
+	/// <summary>
 	/// nType 0 fades and scales; 1 and 2 fade and slide down by 50; 3 and any other value only show
 	/// the window. With isUseComponBaseSetActive, callback replaces SetActive(true) and must be
 	/// non-null; otherwise the exception is only logged.

@@ -232,6 +232,23 @@ public class WarPetData
         pet.EquipedList.Add(equip);
     }
 
+    /// <summary>The piece equipGuid comes off the pet warPetGuid and goes back to the bag.</summary>
+    public void FallOffWarPetEquip(long warPetGuid, long equipGuid)
+    {
+        WELTATROWarPetData pet = GetWarPetUnitByGuid(warPetGuid);
+        if (pet == null)
+        {
+            return;
+        }
+        int index = FindEquipIndex(pet.EquipedList, equipGuid);
+        if (index < 0)
+        {
+            return;
+        }
+        BagEquipList.Add(pet.EquipedList[index]);
+        pet.EquipedList.RemoveAt(index);
+    }
+
     /// <summary>A strengthened piece: on the pet warPetGuid, or in the bag when the guid is -1.</summary>
     public void UpdateEquipData(long warPetGuid, WELTATROWarPetEquipData equip)
     {

@@ -9,6 +9,15 @@ using System;
 /// </summary>
 public class WingData 
 {
+    /// <summary>
+    /// How a wing look unlocks (the UnlockType column): 0 when the wing reaches the base row UnlockID;
+    /// 1 is a fashion look.
+    /// </summary>
+    public enum eWingUnlockType
+    {
+        CondWingLvlUp = 0,
+    }
+
     #region 属性
     public int Exp;
     public eWingBigLevel WingBigLevel;

@@ -5,6 +5,15 @@ using UnityEngine;
 
 public class XingYuTuPanel : ComponentBase
 {
+    /// <summary>
+    /// The reward a CG_XingYuReward_Ask claims (its RewardType), in order of first use; 4 is the
+    /// card select claim of the XingYu scene.
+    /// </summary>
+    public enum XingYuTuRewardType
+    {
+        Star = 0,
+    }
+
     public Transform StarParent;
     public UIPanel RootPanel;
     public GameObject StarItemObj;

@@ -67,6 +67,16 @@ public class YuanShenData
         return m_BallUnits.TryGetValue(nBallId, out unit) ? unit : null;
     }
 
+    /// <summary>
+    /// A ball levelled up: its unit replaces the one of the same id (or is added).
+    /// </summary>
+    public void UpdateBallUnit(WELTATROShenZhiJingUnit unit)
+    {
+        if (unit == null)
+            return;
+        m_BallUnits[unit.Id] = unit;
+    }
+
     #region 红点
     /// <summary>
     /// The level-up page: a next level exists and the stored exp covers the current level's cost.

@@ -204,10 +204,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_PlayerSkinLevelUp : IDataUnit
 	{
-	    public static DataInstance<Tab_PlayerSkinLevelUp> Instance
-	    {
-	        get { return DataInstance<Tab_PlayerSkinLevelUp>.Instance; }
-	    }
+		public static DataInstance<Tab_PlayerSkinLevelUp> Instance
+		{
+			get { return DataInstance<Tab_PlayerSkinLevelUp>.Instance; }
+		}
 
 		public int GetId()
 		{
@@ -350,10 +350,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_PlayerSkinPart : IDataUnit
 	{
-	    public static DataInstance<Tab_PlayerSkinPart> Instance
-	    {
-	        get { return DataInstance<Tab_PlayerSkinPart>.Instance; }
-	    }
+		public static DataInstance<Tab_PlayerSkinPart> Instance
+		{
+			get { return DataInstance<Tab_PlayerSkinPart>.Instance; }
+		}
 
 		public int GetId()
 		{

@@ -7,10 +7,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_AttrPowerBase : IDataUnit
 	{
-	    public static DataInstance<Tab_AttrPowerBase> Instance
-	    {
-	        get { return DataInstance<Tab_AttrPowerBase>.Instance; }
-	    }
+		public static DataInstance<Tab_AttrPowerBase> Instance
+		{
+			get { return DataInstance<Tab_AttrPowerBase>.Instance; }
+		}
 
 		private int m_ID;
 		private float m_Ratio;

@@ -9,10 +9,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_ChongJiGift : IDataUnit
 	{
-	    public static DataInstance<Tab_ChongJiGift> Instance
-	    {
-	        get { return DataInstance<Tab_ChongJiGift>.Instance; }
-	    }
+		public static DataInstance<Tab_ChongJiGift> Instance
+		{
+			get { return DataInstance<Tab_ChongJiGift>.Instance; }
+		}
 
 		public  int  Id  // 组合礼包ID
 		{

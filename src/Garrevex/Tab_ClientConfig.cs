@@ -7,10 +7,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_ClientConfig : IDataUnit
 	{
-	    public static DataInstance<Tab_ClientConfig> Instance
-	    {
-	        get { return DataInstance<Tab_ClientConfig>.Instance; }
-	    }
+		public static DataInstance<Tab_ClientConfig> Instance
+		{
+			get { return DataInstance<Tab_ClientConfig>.Instance; }
+		}
 
 		public  int  Id  // Id
 		{

@@ -8,10 +8,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_DestinyBaseLevelUp : IDataUnit
 	{
-	    public static DataInstance<Tab_DestinyBaseLevelUp> Instance
-	    {
-	        get { return DataInstance<Tab_DestinyBaseLevelUp>.Instance; }
-	    }
+		public static DataInstance<Tab_DestinyBaseLevelUp> Instance
+		{
+			get { return DataInstance<Tab_DestinyBaseLevelUp>.Instance; }
+		}
 
 		private int m_Id;
 		/// <summary>

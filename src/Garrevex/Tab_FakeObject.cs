@@ -10,10 +10,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_FakeObject : IDataUnit
 	{
-	    public static DataInstance<Tab_FakeObject> Instance
-	    {
-	        get { return DataInstance<Tab_FakeObject>.Instance; }
-	    }
+		public static DataInstance<Tab_FakeObject> Instance
+		{
+			get { return DataInstance<Tab_FakeObject>.Instance; }
+		}
 
 		private int m_Id;
 

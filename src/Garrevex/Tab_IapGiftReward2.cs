@@ -9,10 +9,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_IapGiftReward2 : IDataUnit
 	{
-	    public static DataInstance<Tab_IapGiftReward2> Instance
-	    {
-	        get { return DataInstance<Tab_IapGiftReward2>.Instance; }
-	    }
+		public static DataInstance<Tab_IapGiftReward2> Instance
+		{
+			get { return DataInstance<Tab_IapGiftReward2>.Instance; }
+		}
 
 		private int m_Id;
 		private string m_Des2c;

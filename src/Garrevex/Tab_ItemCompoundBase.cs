@@ -9,10 +9,10 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_ItemCompoundBase : IDataUnit
 	{
-	    public static DataInstance<Tab_ItemCompoundBase> Instance
-	    {
-	        get { return DataInstance<Tab_ItemCompoundBase>.Instance; }
-	    }
+		public static DataInstance<Tab_ItemCompoundBase> Instance
+		{
+			get { return DataInstance<Tab_ItemCompoundBase>.Instance; }
+		}
 
 		private int m_ID;
 		private string m_Name;

@@ -10,10 +10,22 @@ namespace Garrevex
 	/// </summary>
 	public class Tab_SceneClass : IDataUnit
 	{
-	    public static DataInstance<Tab_SceneClass> Instance
-	    {
-	        get { return DataInstance<Tab_SceneClass>.Instance; }
-	    }
+		public static DataInstance<Tab_SceneClass> Instance
+		{
+			get { return DataInstance<Tab_SceneClass>.Instance; }
+		}
+
+		/// <summary>
+		/// Scene kinds (the Type column). 0 is the normal world; 2 (copy scenes), 3 and 9 (global
+		/// scenes) are compared by number elsewhere; Pvp and Shili take the free numbers in order of
+		/// first use.
+		/// </summary>
+		public enum ESceneType
+		{
+			Normal = 0,
+			Pvp = 1,
+			Shili = 4,
+		}
 
 		//#	场景ID	A	C
 		private int m_SceneID;

@@ -32,6 +32,16 @@ namespace Games.LogicObj
             get { return gameObject != null ? gameObject.transform : null; }
         }
 
+        /// <summary>The model under the object (its child "Model"), or null while it is loading.</summary>
+        public GameObject ModelNode
+        {
+            get
+            {
+                Transform model = m_ObjTransform != null ? m_ObjTransform.Find("Model") : null;
+                return model != null ? model.gameObject : null;
+            }
+        }
+
         public GameDefine_Globe.OBJ_TYPE ObjType
         {
             get { return m_ObjType; }

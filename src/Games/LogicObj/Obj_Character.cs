@@ -379,8 +379,8 @@ namespace Games.LogicObj
             }
             if (AnimLogic != null)
             {
-                Transform model = ModelNode;
-                AnimLogic.InitState(model != null ? model.gameObject : gameObject, this, false);
+                GameObject model = ModelNode;
+                AnimLogic.InitState(model != null ? model : gameObject, this, false);
             }
             if (initData.EffectList != null)
             {
@@ -728,12 +728,6 @@ namespace Games.LogicObj
         {
             get { return m_AnimLogic; }
             set { m_AnimLogic = value; }
-        }
-
-        /// <summary>The model's root under the object ("Model"), or null while it is loading.</summary>
-        public Transform ModelNode
-        {
-            get { return m_ObjTransform != null ? m_ObjTransform.Find("Model") : null; }
         }
 
         private GameDefine_Globe.OBJ_ANIMSTATE m_CurObjAnimState = GameDefine_Globe.OBJ_ANIMSTATE.STATE_NONE;

@@ -52,6 +52,43 @@ namespace Games.LogicObj
             }
         }
 
+        /// <summary>
+        /// The server's update: the owners (pickable by the main player when there are none or it
+        /// is one of them) and the positions of the sub items that were picked, which are hidden;
+        /// those picked by the main player (pickupGuid) went into its bag.
+        /// </summary>
+        public void UpdateDropItem(List<long> ownerList, List<int> delIndexs, long pickupGuid)
+        {
+            Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
+            if (ownerList != null)
+            {
+                m_IsCanPick = ownerList.Count == 0 || (mainPlayer != null && ownerList.Contains(mainPlayer.GUID));
+            }
+            if (delIndexs == null || SubDropItems == null)
+            {
+                return;
+            }
+            bool bByMainPlayer = mainPlayer != null && pickupGuid != -1 && pickupGuid == mainPlayer.GUID;
+            for (int i = 0; i < delIndexs.Count; i++)
+            {
+                int nIndex = delIndexs[i];
+                if (nIndex < 0 || nIndex >= SubDropItems.Length || SubDropItems[nIndex] == null)
+                {
+                    continue;
+                }
+                Obj_SubDropItem item = SubDropItems[nIndex];
+                item.IsSendMsg = false;
+                if (bByMainPlayer)
+                {
+                    item.IsEnterBag = true;
+                }
+                if (item.gameObject != null)
+                {
+                    item.gameObject.SetActive(false);
+                }
+            }
+        }
+
         /// <summary>Leaves the pick list and the scene, once the drop may be deleted.</summary>
         public void Delete()
         {

@@ -56,6 +56,12 @@ namespace Games.LogicObj
                 m_fCurWingPower = Mathf.Clamp(m_fCurWingPower, 0f, fMax);
                 return m_fCurWingPower;
             }
+            set
+            {
+                // The server's count: it holds from now on and changes with the time that passes.
+                m_fCurWingPower = Mathf.Clamp(value, 0f, MaxWingPower);
+                m_fWingPowerTime = Time.time;
+            }
         }
 
         /// <summary>The fly button: take off on the ground, land in the air.</summary>

@@ -94,6 +94,40 @@ namespace Games.LogicObj
             ResetNameBoard();
         }
 
+        /// <summary>When the NPC's voice line last played (Time.time); the dialog plays it at most every 8 s.</summary>
+        public float LastTimePlaySound = float.MinValue;
+
+        /// <summary>The NPC's facing before a dialog turned it to the player, restored when it closes.</summary>
+        private Quaternion m_DialogRotation;
+        private bool m_bInDialog;
+
+        /// <summary>A dialog with the NPC opened: it turns to the main player.</summary>
+        public void OnShowDialog()
+        {
+            Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
+            if (mainPlayer == null || m_ObjTransform == null)
+            {
+                return;
+            }
+            if (!m_bInDialog)
+            {
+                m_DialogRotation = Rotation;
+                m_bInDialog = true;
+            }
+            FaceTo(mainPlayer.Position);
+        }
+
+        /// <summary>The dialog closed: the NPC turns back to where it faced before.</summary>
+        public void OnCloseDialog()
+        {
+            if (!m_bInDialog)
+            {
+                return;
+            }
+            m_bInDialog = false;
+            Rotation = m_DialogRotation;
+        }
+
         /// <summary>A speech bubble over the NPC's head for fLifeTime seconds (story events).</summary>
         public void ShowPaoPao(string strText, float fLifeTime)
         {

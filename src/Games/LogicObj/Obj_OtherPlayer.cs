@@ -24,6 +24,23 @@ namespace Games.LogicObj
         /// <summary>The guard (shou hu) that walks with the player.</summary>
         public Obj_Follower ShouHuLogic;
 
+        /// <summary>The guard (escort) effect shown on the player; -1 for none.</summary>
+        private int m_nShouHuEffectId = -1;
+
+        /// <summary>Shows the guard (escort) effect nShouHuId on the player, in place of the last one; 0 or less takes it off.</summary>
+        public void ShowShouHu(int nShouHuId)
+        {
+            if (m_nShouHuEffectId > 0)
+            {
+                StopEffect(m_nShouHuEffectId);
+            }
+            m_nShouHuEffectId = nShouHuId > 0 ? nShouHuId : -1;
+            if (m_nShouHuEffectId > 0)
+            {
+                PlayEffect(m_nShouHuEffectId);
+            }
+        }
+
         public override bool Init(Obj_Init_Data initData)
         {
             if (!base.Init(initData))
@@ -42,6 +59,7 @@ namespace Games.LogicObj
             XingHunSelectId = initData.m_nXingHunId;
             m_IsFlying = initData.m_FlyData != null && initData.m_FlyData.IsFlying;
             InitNameBoard();
+            ShowShouHu(initData.m_nShouHuId);
             if (HeadInfoBoard != null)
             {
                 m_playerHeadInfo = CheckAndAddComp<PlayerHeadInfo>(this, HeadInfoBoard);
@@ -87,6 +105,10 @@ namespace Games.LogicObj
         private const float MOUNT_NAMEBOARD_HEIGHT = 0.8f;
 
         private Vector3 m_FlyDest;
+        /// <summary>Speed of the current fly move; the move speed when not above 0.</summary>
+        private float m_fFlyMoveSpeed = -1f;
+        /// <summary>The current fly move goes to the height of its destination too (FlyMoveTo).</summary>
+        private bool m_bFlyMoveHeight;
 
         public bool IsCanFlyOperate
         {
@@ -140,8 +162,42 @@ namespace Games.LogicObj
                 return;
             }
             m_FlyDest = dest;
+            m_fFlyMoveSpeed = -1f;
+            m_bFlyMoveHeight = false;
             m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_MOVE;
             FaceTo(dest);
+        }
+
+        /// <summary>
+        /// A fly move the server sends for another player: flies to pos (its height too) at fSpeed,
+        /// playing the flight animation nAnimId; with bFaceTo the player turns along horDir. vertDir
+        /// is the climb direction that goes with it; the destination's height already says it.
+        /// </summary>
+        public void FlyMoveTo(Vector3 pos, Vector3 vertDir, Vector3 horDir, float fSpeed, int nAnimId, bool bFaceTo)
+        {
+            if (!m_IsFlying)
+            {
+                return;
+            }
+            m_FlyDest = pos;
+            m_fFlyMoveSpeed = fSpeed;
+            m_bFlyMoveHeight = true;
+            m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_MOVE;
+            if (bFaceTo && horDir.sqrMagnitude > 0f)
+            {
+                FaceTo(Position + horDir);
+            }
+            PlayFlyAnim(nAnimId);
+        }
+
+        /// <summary>Plays a flight animation (climbing, diving, speeding ...) by its animation id.</summary>
+        public void PlayFlyAnim(int nAnimId)
+        {
+            if (nAnimId < 0)
+            {
+                return;
+            }
+            SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_OTHER, nAnimId, true);
         }
 
         private void UpdateFlyMove()
@@ -151,16 +207,17 @@ namespace Games.LogicObj
                 return;
             }
             Vector3 pos = m_ObjTransform.position;
-            Vector3 flat = new Vector3(m_FlyDest.x - pos.x, 0f, m_FlyDest.z - pos.z);
-            float dist = flat.magnitude;
-            float step = MoveSpeed * Time.deltaTime;
+            Vector3 target = m_bFlyMoveHeight ? m_FlyDest : new Vector3(m_FlyDest.x, pos.y, m_FlyDest.z);
+            Vector3 delta = target - pos;
+            float dist = delta.magnitude;
+            float step = (m_fFlyMoveSpeed > 0f ? m_fFlyMoveSpeed : MoveSpeed) * Time.deltaTime;
             if (dist <= step)
             {
-                m_ObjTransform.position = new Vector3(m_FlyDest.x, pos.y, m_FlyDest.z);
+                m_ObjTransform.position = target;
                 m_CurFlyState = GameDefine_Globe.FLY_STATE.STATE_IDLE;
                 return;
             }
-            m_ObjTransform.position = pos + flat / dist * step;
+            m_ObjTransform.position = pos + delta / dist * step;
         }
 
         public float GetFlyNameBoardHeight()

@@ -12,6 +12,8 @@ public static class NGUIText
         Center,
         Right,
         Justified,
+        /// <summary>The same alignment as Center, under the upper-case name some callers use.</summary>
+        CENTER = Center,
     }
 
     public enum SymbolStyle

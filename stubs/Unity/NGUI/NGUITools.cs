@@ -292,7 +292,7 @@ public static class NGUITools
     }
 
     /// <summary>Detaches and destroys every child.</summary>
-    public static void DestroyChildren(Transform t)
+    public static void DestroyChildren(this Transform t)
     {
         if (t == null)
         {
