@@ -31,6 +31,14 @@ public class CharModelLoadTask : BaseLoadTask
         m_Param3 = param3;
     }
 
+    /// <summary>
+    /// A model of an object kind (a UI model, ...): it takes the layer of the parent it goes under.
+    /// </summary>
+    public CharModelLoadTask(string strPath, Games.GlobeDefine.GameDefine_Globe.OBJ_TYPE objType, GameObject parent, LoadSingleFinish delFinish, object param1 = null, object param2 = null, object param3 = null)
+        : this(strPath, parent != null ? parent.layer : 0, parent, delFinish, param1, param2, param3)
+    {
+    }
+
     public string ModelName
     {
         get

@@ -46,6 +46,15 @@ public class EffectLogic : ComponentBase
         bUIModel = isUIModel;
     }
 
+    /// <summary>
+    /// Binds to the object that carries the model nCharModelId (a scene object's model); the bind
+    /// points are looked up under that object, so the id itself changes nothing here.
+    /// </summary>
+    public void InitEffect(GameObject bindObj, int nCharModelId)
+    {
+        InitEffect(bindObj, false);
+    }
+
     public bool IsHaveBindPoint(string pointName)
     {
         GameObject root = BindRoot;
@@ -63,8 +72,12 @@ public class EffectLogic : ComponentBase
         return m_Effects.TryGetValue(effectID, out list) && list.Count > 0;
     }
 
-    public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect = null, object param = null, float fScale = 1f)
+    /// <summary>
+    /// Plays the effect; scale, when it is a float, scales it on top of the row's Scale.
+    /// </summary>
+    public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect = null, object param = null, object scale = null)
     {
+        float fScale = scale is float ? (float)scale : 1f;
         GameObject root = BindRoot;
         if (effectID < 0 || root == null)
         {

@@ -11,6 +11,12 @@ public static class LogModule
         Debug.Log(Format(msg, args));
     }
 
+    /// <summary>A value (a number, a position ...) logged as its text.</summary>
+    public static void DebugLog(object msg)
+    {
+        Debug.Log(msg != null ? msg.ToString() : "Null");
+    }
+
     public static void WarningLog(string msg, params object[] args)
     {
         Debug.LogWarning(Format(msg, args));

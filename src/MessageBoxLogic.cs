@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Games.Item;
 using Garrevex;
 using UnityEngine;
 
@@ -82,17 +84,46 @@ public class MessageBoxLogic : ComponentBase
     public static void OpenOKCancelBox(string text, string title, OnOKClickParam delOK, OnCancelClickParam delCancel = null,
         object param = null, object cancelParam = null, NGUIText.Alignment alignment = NGUIText.Alignment.Center,
         int nCountDown = -1, int nFontSize = -1, string okText = null, string cancelText = null,
-        string optionText = null, OnOKClick delClose = null, object reserved = null, int nDepth = -1)
+        OnOKClick delClose = null, string itemsTitle = null, List<CItem> items = null, int nDepth = -1)
     {
-        BoxContent c = NewContent(text, title, alignment, okText, cancelText);
+        BoxContent c = NewContent(AppendItems(text, itemsTitle, items), title, alignment, okText, cancelText);
         c.HasCancel = true;
         c.OkParam = delOK;
         c.CancelParam = delCancel;
         c.Param = param;
         c.CancelParamValue = cancelParam;
         c.CountDown = nCountDown;
-        SetOption(c, optionText, false);
         Open(c);
+    }
+
+    /// <summary>
+    /// The box text with a line for the items it offers (a reward the choice may bring): their
+    /// heading, then each item's name and count.
+    /// </summary>
+    private static string AppendItems(string text, string itemsTitle, List<CItem> items)
+    {
+        if (items == null || items.Count == 0)
+        {
+            return text;
+        }
+        System.Text.StringBuilder sb = new System.Text.StringBuilder(text ?? string.Empty);
+        sb.Append('\n');
+        if (!string.IsNullOrEmpty(itemsTitle))
+        {
+            sb.Append(itemsTitle);
+        }
+        for (int i = 0; i < items.Count; i++)
+        {
+            if (items[i] == null)
+            {
+                continue;
+            }
+            Tab_CommonItem tab = DataInstance<Tab_CommonItem>.Instance.GetDataById(items[i].ItemId);
+            sb.Append(i > 0 ? ", " : " ");
+            sb.Append(tab != null ? tab.Name : items[i].ItemId.ToString());
+            sb.Append(" x").Append(items[i].ItemCount);
+        }
+        return sb.ToString();
     }
 
     /// <summary>An OK/Cancel box with a check option; OK gets the option's state (bool).</summary>

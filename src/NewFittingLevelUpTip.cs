@@ -180,13 +180,13 @@ public class NewFittingLevelUpTip : ComponentBase
                     temp = nextPanel.Find("NextValue");
                     if (temp != null)
                     {
-                        StringBuilder s = MyStrBuilder.Get();
-                        s.Append("+");
+                        StringBuilder sNext = MyStrBuilder.Get();
+                        sNext.Append("+");
                         // The next-level column shows the gain, not the total; 120 next and 100
                         // now gives "+20".
-                        s.Append((configNext.AttrValueList[i] - config.AttrValueList[i]));
-                        string str = s.ToString();
-                        MyStrBuilder.Recycle(s);
+                        sNext.Append((configNext.AttrValueList[i] - config.AttrValueList[i]));
+                        string str = sNext.ToString();
+                        MyStrBuilder.Recycle(sNext);
 
 
                         UIManager.SetLabel(temp.GetComponent<UILabel>(), str);

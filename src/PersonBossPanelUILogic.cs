@@ -493,7 +493,7 @@ class PersonBossPanelUILogic : ComponentBase
             item.CleanUp();
             item.ItemId = itemId;
             UIItemCtrl ctrl = CheckAndAddComp<UIItemCtrl>(go);
-            List<int> intList = Utils.GetBitNumOfItemShowTypeList((int)CommonItemShowType.ECIST_WorldBoss);
+            int intList = Utils.GetBitNumOfItemShowTypeList((int)CommonItemShowType.ECIST_WorldBoss);
             ctrl.ChangeItem(item, intList);
             ctrl.SetBtnOnClickNoneBtnAndNoneGetPath();
             ctrl.SetShowGetWay(false);

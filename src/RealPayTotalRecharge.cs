@@ -137,7 +137,7 @@ public class RealPayTotalRecharge : ComponentBase
 	private void GetRechargeMsg()
 	{
 		CG_RechargeActivity_Ask cG_RechargeActivity_Ask = new CG_RechargeActivity_Ask();
-		cG_RechargeActivity_Ask.Action = 0L;
+		cG_RechargeActivity_Ask.Action = 0;
 		NetworkSystem.Instance.SendMessage(cG_RechargeActivity_Ask);
 	}
 

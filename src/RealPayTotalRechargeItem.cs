@@ -123,7 +123,7 @@ public class RealPayTotalRechargeItem : ComponentBase
 		cG_RechargeActivity_Ask.ActivityId = ActivityId;
 		// Action 1 claims the tier whose table Id is given in Param; Action 0 is the plain data
 		// request.
-		cG_RechargeActivity_Ask.Action = 1L;
+		cG_RechargeActivity_Ask.Action = 1;
 		cG_RechargeActivity_Ask.Param = m_RealPayTotalRechargeTab.Id;
 		NetworkSystem.Instance.SendMessage(cG_RechargeActivity_Ask);
 	}

@@ -253,6 +253,230 @@ public class ServerConfig
     #endregion
 
     /// <summary>
+    /// Takes the server's configuration: every value the client keeps, under its name here. Times
+    /// come as yyyyMMddHHmm numbers; a time not sent (0) leaves the activity closed.
+    /// </summary>
+    public void SetServerConfig(GC_ServerConfig packet)
+    {
+        if (packet == null)
+        {
+            return;
+        }
+        AcWGQiBaoEndTime = ToServerTime(packet.WnGuQiBaoActEndTime);
+        AcWGQiBaoStartTime = ToServerTime(packet.WnGuQiBaoActStartTime);
+        ActivityAllPeopleEnd = ToServerTime(packet.ActivityAllPeopleEnd);
+        ActivityAllPeopleStart = ToServerTime(packet.ActivityAllPeopleStart);
+        ActivityFireWorksEnd = ToServerTime(packet.ActivityFireWorkEnd);
+        ActivityFireWorksStart = ToServerTime(packet.ActivityFireWorkStart);
+        ActivityRankEnd = ToServerTime(packet.ActivityRankEnd);
+        ActivityRankStart = ToServerTime(packet.ActivityRankStart);
+        ActivityRechargeEnd = ToServerTime(packet.ActivityRechargeEnd);
+        ActivityRechargeStart = ToServerTime(packet.ActivityRechargeStart);
+        BaiWanJiJieEndTime = ToServerTime(packet.BaiWanActivityEndTime);
+        BaiWanJiJieEndTime2 = ToServerTime(packet.BaiWanActivityEndTime2);
+        BaiWanJiJieStartTime = ToServerTime(packet.BaiWanActivityStartTime);
+        BaiWanJiJieStartTime2 = ToServerTime(packet.BaiWanActivityStartTime2);
+        BlackCardBonusEndTime = ToServerTime(packet.BlackCardBonusEndTime);
+        BlackCardBonusStartTime = ToServerTime(packet.BlackCardBonusStartTime);
+        BlackCardTicketEndTime = ToServerTime(packet.BlackCardTicketEndTime);
+        BlackCardTicketStartTime = ToServerTime(packet.BlackCardTicketStartTime);
+        CardJiBanActivityEndTime = ToServerTime(packet.CardJiBanActivityEndTime);
+        CardJiBanActivityStartTime = ToServerTime(packet.CardJiBanActivityStartTime);
+        CardRankActivityContinueTime = ToServerTime(packet.CardRankActivityContinueTime);
+        CardRankActivityEndTime = ToServerTime(packet.CardRankActivityEndTime);
+        CardRankActivityStartTime = ToServerTime(packet.CardRankActivityStartTime);
+        CardTreasureHuntEndTime = ToServerTime(packet.CardXunBaoActivityEndTime);
+        CardTreasureHuntStartTime = ToServerTime(packet.CardXunBaoActivityStartTime);
+        ChickenLittleEndTime = ToServerTime(packet.ChickenLittleStopTime);
+        ChickenLittleStartTime = ToServerTime(packet.ChickenLittleStartTime);
+        DZGDrawEndTime = ToServerTime(packet.RongYaoLotteryEndTime);
+        DZGDrawStartTime = ToServerTime(packet.RongYaoLotteryStartTime);
+        DailyRechargeEnd = ToServerTime(packet.DailyRechargeEnd);
+        DailyRechargeStart = ToServerTime(packet.DailyRechargeStart);
+        ExpAddEndTime = ToServerTime(packet.ExpAddEndTime);
+        ExpAddEndTime2 = ToServerTime(packet.ExpAddEndTime2);
+        ExpAddStartTime = ToServerTime(packet.ExpAddStartTime);
+        ExpAddStartTime2 = ToServerTime(packet.ExpAddStartTime2);
+        FesCarnivalEndTime = ToServerTime(packet.FesCarnivalEndTime);
+        FesCarnivalStartTime = ToServerTime(packet.FesCarnivalStartTime);
+        FesRandomShopEndTime = ToServerTime(packet.FesRandomShopEndTime);
+        FesRandomShopStartTime = ToServerTime(packet.FesRandomShopStartTime);
+        FestivalDropEnd = ToServerTime(packet.FestivalDropEnd);
+        FestivalDropEnd2 = ToServerTime(packet.FestivalDropEnd2);
+        FestivalDropEnd3 = ToServerTime(packet.FestivalDropEnd3);
+        FestivalDropStart = ToServerTime(packet.FestivalDropStart);
+        FestivalDropStart2 = ToServerTime(packet.FestivalDropStart2);
+        FestivalDropStart3 = ToServerTime(packet.FestivalDropStart3);
+        FestivalMonsterEnd = ToServerTime(packet.FestivalMonsterEnd);
+        FestivalMonsterStart = ToServerTime(packet.FestivalMonsterStart);
+        FestivalShopEnd = ToServerTime(packet.FestivalShopEnd);
+        FestivalShopEnd2 = ToServerTime(packet.FestivalShopEnd2);
+        FestivalShopEnd3 = ToServerTime(packet.FestivalShopEnd3);
+        FestivalShopStart = ToServerTime(packet.FestivalShopStart);
+        FestivalShopStart2 = ToServerTime(packet.FestivalShopStart2);
+        FestivalShopStart3 = ToServerTime(packet.FestivalShopStart3);
+        FestivalSignInEnd = ToServerTime(packet.FestivalSignInEnd);
+        FestivalSignInEnd2 = ToServerTime(packet.FestivalSignInEnd2);
+        FestivalSignInStart = ToServerTime(packet.FestivalSignInStart);
+        FestivalSignInStart2 = ToServerTime(packet.FestivalSignInStart2);
+        GreetingCardEndTime = ToServerTime(packet.GreetingCardEndTime);
+        GreetingCardStartTime = ToServerTime(packet.GreetingCardStartTime);
+        IapGiftEndTime = ToServerTime(packet.DirectBuyGiftEndTime);
+        IapGiftStartTime = ToServerTime(packet.DirectBuyGiftStartTime);
+        JianBaoGeEndTime = ToServerTime(packet.JianBaoGeEndTime);
+        JianBaoGeStartTime = ToServerTime(packet.JianBaoGeStartTime);
+        JuBaoPenEndTime = ToServerTime(packet.JuBaoPenEndTime);
+        JuBaoPenStartTime = ToServerTime(packet.JuBaoPenStartTime);
+        LuckyRollEndTime = ToServerTime(packet.SetLuckyRollEndTime);
+        LuckyRollStartTime = ToServerTime(packet.LuckyRollStartTime);
+        MergeExpAddEndTime = ToServerTime(packet.MergeExpAddEndTime);
+        MergeExpAddStartTime = ToServerTime(packet.MergeExpAddStartTime);
+        MergeReChargeEndTime = ToServerTime(packet.MergeReChargeEndTime);
+        MergeReChargeStartTime = ToServerTime(packet.MergeReChargeStartTime);
+        MergeSignInEndTime = ToServerTime(packet.MergeSignInEndTime);
+        MergeSignInStartTime = ToServerTime(packet.MergeSignInStartTime);
+        MergeTotalRechargeEndTime = ToServerTime(packet.MergeTotalRechargeEndTime);
+        MergeTotalRechargeStartTime = ToServerTime(packet.MergeTotalRechargeStartTime);
+        MergeTouZiEndTime = ToServerTime(packet.MergeTouZiEndTime);
+        MergeTouZiStartTime = ToServerTime(packet.MergeTouZiStartTime);
+        MergeXianShiQiangGouEndTime = ToServerTime(packet.MergeXianShiQiangGouEndTime);
+        MergeXianShiQiangGouStartTime = ToServerTime(packet.MergeXianShiQiangGouStartTime);
+        MiBaoShopEndTime = ToServerTime(packet.MiBaoShopEndTime);
+        MiBaoShopStartTime = ToServerTime(packet.MiBaoShopStartTime);
+        MiJuanShopEndTime = ToServerTime(packet.MiJuanShopEndTime);
+        MiJuanShopStartTime = ToServerTime(packet.MiJuanShopStartTime);
+        NewIapGiftEndTime = ToServerTime(packet.NewDirectBuyGiftEndTime);
+        NiuDanJiEndTime = ToServerTime(packet.NiuDanJiEndTime);
+        NiuDanJiStartTime = ToServerTime(packet.NiuDanJiStartTime);
+        OneConsumeEndTime = ToServerTime(packet.OneConsumeEndTime);
+        OneConsumeStartTime = ToServerTime(packet.OneConsumeStartTime);
+        OneRechargeEndTime = ToServerTime(packet.OneRechargeEndTime);
+        OneRechargeStartTime = ToServerTime(packet.OneRechargeStartTime);
+        QiYuanBaoGeEndTime = ToServerTime(packet.QiYuanBaoGeEndTime);
+        QiYuanBaoGeStartTime = ToServerTime(packet.QiYuanBaoGeStartTime);
+        StarCraftEndTime = ToServerTime(packet.StarCraftEndTime);
+        StarCraftStartTime = ToServerTime(packet.StarCraftStartTime);
+        StarWishEndTime = ToServerTime(packet.StarWishEndTime);
+        StarWishStartTime = ToServerTime(packet.StarWishStartTime);
+        TianXingBaoGeEndTime = ToServerTime(packet.TianXingBaoGeEndTime);
+        TianXingBaoGeStartTime = ToServerTime(packet.TianXingBaoGeStartTime);
+        TotalConsumeEndTime = ToServerTime(packet.TotalConsumeEndTime);
+        TotalConsumeStartTime = ToServerTime(packet.TotalConsumeStartTime);
+        TotalRechargeEndTime = ToServerTime(packet.TotalRechargeEndTime);
+        TotalRechargeStartTime = ToServerTime(packet.TotalRechargeStartTime);
+        TreasureHuntEndTime = ToServerTime(packet.TreasureHuntEndTime);
+        TreasureHuntStartTime = ToServerTime(packet.TreasureHuntStartTime);
+        TreasurePlaceEndTime = ToServerTime(packet.TreasurePlaceEndTime);
+        TreasurePlaceStartTime = ToServerTime(packet.TreasurePlaceStartTime);
+        WorldCupBeginTime = ToServerTime(packet.WorldCupBeginTime);
+        WorldCupEndTime = ToServerTime(packet.WorldCupEndTime);
+        WorldCupNotActiveTime = ToServerTime(packet.WorldCupNotActiveTime);
+        XianShiQiangGouEndTime = ToServerTime(packet.XianShiQiangGouEndTime);
+        XianShiQiangGouOpenTime = ToServerTime(packet.XianShiQiangGouStartTime);
+        XinWuExchangeEndTime = ToServerTime(packet.XinWuExchangeEndTime);
+        XinWuExchangeStartTime = ToServerTime(packet.XinWuExchangeStartTime);
+        YunGouEndTime = ToServerTime(packet.YunGouEndTime);
+        YunGouStartTime = ToServerTime(packet.YunGouStartTime);
+        ZhuTianBaoLunEndTime = ToServerTime(packet.ZhuTianBaoLunEndTime);
+        ZhuTianBaoLunStartTime = ToServerTime(packet.ZhuTianBaoLunStartTime);
+        ActivityIdDrop = packet.ActivityIdDrop;
+        ActivityIdDrop2 = packet.ActivityIdDrop2;
+        ActivityIdDrop3 = packet.ActivityIdDrop3;
+        ActivityRankWorldLvl = packet.AActivityRankWorldLvl;
+        ActivityRechargeAwardIndex = packet.ActivityRechargeAwardIndex;
+        ActivityRechargeWorldLvl = packet.ActivityRechargeWorldLvl;
+        AllPeopleActivityBaseId = packet.AllPeopleActivityBaseId;
+        BaiWanJiJieRefreshType = packet.BaiWanJiJieRefreshType;
+        BaiWanJiJieRefreshType2 = packet.BaiWanJiJieRefreshType2;
+        ChickenLittleId = packet.ChickenLittleActId;
+        DZGDrawActivityBaseId = packet.RongYaoLotteryActivityBaseId;
+        DailyRechargeActType = packet.DailyRechargeActType;
+        DailyRechargeWorldLvl = packet.DailyRechargeWorldLvl;
+        ExpAddActivityId = (int)packet.ExpAddActivityId;
+        ExpAddActivityId2 = packet.ExpAddActivityId2;
+        FesCarnicalActBaseId = (int)packet.FesCarnivalActivityBaseId;
+        FesDropActivityBaseId = packet.FesDropActivityBaseId;
+        FesDropActivityBaseId2 = packet.FesDropActivityBaseId2;
+        FesDropActivityBaseId3 = packet.FesDropActivityBaseId3;
+        FesMonsterActivityBaseId = packet.FesMonsterActivityBaseId;
+        FesRandomShopActivityBaseId = (int)packet.FesRandomShopActivityBaseId;
+        FesShopActivityBaseId = packet.FesShopActivityBaseId;
+        FesShopActivityBaseId2 = (int)packet.FesShopActivityBaseId2;
+        FesShopActivityBaseId3 = (int)packet.FesShopActivityBaseId3;
+        FestivalShopActivityRefreshType3 = packet.FesShopActivityRefreshType3;
+        FireWorkActivityBaseId = packet.FireWorkActivityBaseId;
+        GuildBattleEndTwoRoundTime = packet.GuildBattleEndTwoStartTime;
+        GuildBattleNotBeginTime = packet.GuildBattleNotBeginTime;
+        GuildBattleOneRoundTime = packet.GuildBattleOneStartTime;
+        GuildBattleReadyTime = packet.GuildBattleReadyTime;
+        ISCanShowCDk = packet.IsCanShowCDK;
+        IapGiftId = packet.DirectBuyGiftActId;
+        JianActivityBaseId = packet.JianActivityBaseId;
+        JiuTianActivityBaseId = packet.JiuTianActivityBaseId;
+        JuBaoPenId = packet.JuBaoPenActivityBaseId;
+        LuckyRollABId = packet.LuckyRollABId;
+        LuckyRollRefreshType = packet.LuckyRollRefreshType;
+        MarryPerfectActivityType = packet.MarryActivityType;
+        MergeExpAddActivityId = (int)packet.MergeExpAddActivityId;
+        NewIapGiftId = packet.NewDirectBuyGiftActId;
+        NiuDanJiActivityBaseId = packet.NiuDanJiActivityBaseId;
+        OneConsumeActivityBaseId = packet.OneConsumeActivityBaseId;
+        OneRechargeActivityBaseId = packet.OneRechargeActivityBaseId;
+        PlayMethodBroadcastLimit = packet.PlayMethodBroadcastLimit;
+        QiYuanBaoGeFreshType = packet.QiYuanBaoGeRefreshType;
+        QiYuanBaoGeId = packet.QiYuanActivityBaseId;
+        RankActivityBaseId = packet.RankActivityBaseId;
+        RechargeActivityBaseId = packet.RechargeActivityBaseId;
+        SignInActivityBaseId = packet.SignInActivityBaseId;
+        SignInActivityBaseId2 = (int)packet.SignInActivityBaseId2;
+        StarCraftGroup = packet.StarCraftGroup;
+        StarWishGroup = packet.StarWishGroup;
+        StarWishWorldLevel = packet.StarWishWorldLevel;
+        TianXingActivityBaseId = packet.TianXingActivityBaseId;
+        TotalConsumeActivityBaseId = packet.TotalConsumeActivityBaseId;
+        TotalRechargeActivityBaseId = packet.TotalRechargeActivityBaseId;
+        TreasurePlaceNumOfIndex = packet.TreasurePlaceNumOfIndex;
+        TreasurePlaceWorldLvl = packet.TreasurePlaceWorldLvl;
+        XianShiActivityBaseId = packet.XianShiActivityBaseId;
+        LevelSealDoubleRate = packet.LevelSealDoubleRate;
+        LevelSealOneHalfRate = packet.LevelSealOneHalfRate;
+        IsShenYuOpen = packet.IsShenYuOpen;
+        InternalServerIp = packet.InternalServerIp ?? string.Empty;
+        WorldServerHost = packet.WorldServerHost ?? string.Empty;
+        ChongJiActivity = packet.ChongJiGiftActivity;
+        DirectBuyActivitys.Clear();
+        if (packet.DirectBuyActivitys != null)
+        {
+            DirectBuyActivitys.AddRange(packet.DirectBuyActivitys);
+        }
+        DirectPurchaseActivities.Clear();
+        if (packet.DirectPurchaseActivities != null)
+        {
+            DirectPurchaseActivities.AddRange(packet.DirectPurchaseActivities);
+        }
+    }
+
+    /// <summary>
+    /// A server time number yyyyMMddHHmm (202403091430 is 2024-03-09 14:30) as a DateTime;
+    /// DateTime.MinValue for 0 or a number of another form.
+    /// </summary>
+    private static DateTime ToServerTime(long nTime)
+    {
+        if (nTime < 100000000000L || nTime > 999999999999L)
+        {
+            return DateTime.MinValue;
+        }
+        try
+        {
+            return TimeCheckHelp.SetTimeLongToDateTime(nTime);
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            return DateTime.MinValue;
+        }
+    }
+
+    /// <summary>
     /// How many mirrors (parallel copies) the running scene has today. Tab_SceneMirror pairs day
     /// gaps since the server opened with mirror counts; the count of the last gap that has been
     /// reached applies. 0 when the scene has no row or no gap has been reached yet.

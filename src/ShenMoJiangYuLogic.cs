@@ -1073,7 +1073,7 @@ public class ShenMoJiangYuLogic : ComponentBase
 
         var nSMJYLevel = GameManager.gameManager.PlayerDataPool.OtherWorldData.ShenYuLevel;
         GameObject goSelected = null;
-        UIConfig uiInfo = UIManager.GetCacheUIInfo();
+        int uiInfo = UIManager.GetCacheUIInfo();
         var vList = DataInstance<Tab_WorldBoss>.Instance.ListData;
         for (int i = 0; i < vList.Count; i++)
         {

@@ -5,7 +5,6 @@ using Garrevex;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Time = UnityEngine.Time;
-using UIEventListener = UIEventListener;
 
 internal class SoulBossPanelUILogic : ComponentBase
 {

@@ -327,6 +327,12 @@ public class SoundManager
         LoadClip(tab);
     }
 
+    /// <summary>The same, for callers that hold the sound id unsigned.</summary>
+    public void PlaySoundEffect(uint nSoundId, float fVolumeRate = 1f)
+    {
+        PlaySoundEffect((int)nSoundId, fVolumeRate);
+    }
+
     /// <summary>Plays a guide voice; a guide voice still playing stops first.</summary>
     public void PlayGuideSound(int nSoundId)
     {

@@ -121,7 +121,7 @@ class StarWishNoticeItem : ComponentBase
                     ChatTool.GetUrlPositionInLabel(m_NoticeLabel, m_Url2, out myPos, false);
                     myPos = UIRoot.list[0].transform.InverseTransformPoint(m_NoticeLabel.cachedTransform.TransformPoint(myPos));
                     itemId = int.Parse(vUrl[1]);
-                    Tab_CommonItem dataItem = Games.Item.ItemTool.GetItemClass(itemId);
+                    EItemClass dataItem = Games.Item.ItemTool.GetItemClass(itemId);
 
                     // A link on the right half of the screen sets isLefttSide, so the tip opens
                     // toward the middle.

@@ -1,4 +1,7 @@
-public enum SystemSound
+/// <summary>
+/// System sound ids, passed to SoundManager.PlaySoundEffect as ints.
+/// </summary>
+public static class SystemSound
 {
-    UI_ClickTabToggle = 0,
+    public const int UI_ClickTabToggle = 0;
 }

@@ -109,7 +109,7 @@ public class TipSevenStarEffect : ComponentBase
             if (ssLvUpCfg.AttrIdList[i] != -1)
             {
                 go = NGUITools.AddChild(rootBox, rootBoxItem, false);
-                this.CheckAndAddComp<SevenStarAttrDes>(go, true, null).SetAtt(ssLvUpCfg.AttrIdList[i], ssLvUpCfg.AttrValueList[i]);
+                this.CheckAndAddComp<SevenStarAttrDes>(go, true, null).SetAtt(ssLvUpCfg.AttrIdList[i], ssLvUpCfg.AttrValueList[i], false);
             }
         }
 

@@ -98,7 +98,7 @@ public class VIPTaskItem : ComponentBase
                     UIManager.AddCacheUIInfoToUI(uiInfoId, tab);
                 }
 
-                UIManager.ShowUI((EUIID) uiInfoId, delegate (bool bSyncc, object[] vParams)
+                UIManager.ShowUI(uiInfoId, delegate (bool bSyncc, object[] vParams)
                 {
                     CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, tab);
                 });

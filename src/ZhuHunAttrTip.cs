@@ -175,7 +175,7 @@ public class ZhuHunAttrTip : ComponentBase
     {
         int result = 0;
 
-        List<UInt32> lowLevelList = GameManager.gameManager.PlayerDataPool.EquipShenBingLevel;
+        List<int> lowLevelList = GameManager.gameManager.PlayerDataPool.EquipShenBingLevel;
         // A part index outside the list counts as level 0, which leaves its rows hidden.
         if (lowLevelList.Count > vComponent)
         {
@@ -189,7 +189,7 @@ public class ZhuHunAttrTip : ComponentBase
     {
         int result = 0;
 
-        List<UInt32> lowLevelList = GameManager.gameManager.PlayerDataPool.EquipBaoShiLevel;
+        List<int> lowLevelList = GameManager.gameManager.PlayerDataPool.EquipBaoShiLevel;
         if (lowLevelList.Count > vComponent)
         {
             result = (int)lowLevelList[vComponent];

@@ -1,24 +1,27 @@
 namespace Garrevex
 {
-    public enum EActivityType
+    /// <summary>
+    /// Activity kinds and ids, passed as ints (activity type columns, IsCanJoinActivity).
+    /// </summary>
+    public static class EActivityType
     {
-        Type_TimeLimit = 0,
-        Type_Daily = 1,
-        Type_Festival = 2,
-        Type_FindReward = 3,
-        Type_NoOpen = 4,
-        Type_Future = 5,
-        Type_CSQXuan = 6,
-        Type_CopyScene = 7,
-        Type_Exp = 8,
-        Type_Dynamic = 9,
-        Type_EnterFlyUI = 10,
-        Type_CangBaoHui = 11,
-        ACTIVITY_CAMPAIGN = 12,
-        ACTIVITY_FESTIVAL_CAMPAIGN = 13,
-        ACTIVITY_SMALL_CAP = 14,
-        AT_TaskReward = 15,
-        AT_LimitedGift = 16,
-        AT_HotHead = 17,
+        public const int Type_TimeLimit = 0;
+        public const int Type_Daily = 1;
+        public const int Type_Festival = 2;
+        public const int Type_FindReward = 3;
+        public const int Type_NoOpen = 4;
+        public const int Type_Future = 5;
+        public const int Type_CSQXuan = 6;
+        public const int Type_CopyScene = 7;
+        public const int Type_Exp = 8;
+        public const int Type_Dynamic = 9;
+        public const int Type_EnterFlyUI = 10;
+        public const int Type_CangBaoHui = 11;
+        public const int ACTIVITY_CAMPAIGN = 12;
+        public const int ACTIVITY_FESTIVAL_CAMPAIGN = 13;
+        public const int ACTIVITY_SMALL_CAP = 14;
+        public const int AT_TaskReward = 15;
+        public const int AT_LimitedGift = 16;
+        public const int AT_HotHead = 17;
     }
 }

@@ -1,8 +1,11 @@
 namespace Garrevex
 {
-    public enum EChangeSceneType
+    /// <summary>
+    /// How an auto search changes scene on its way (AutoSearchPoint.ChangeSenceType, an int).
+    /// </summary>
+    public static class EChangeSceneType
     {
-        TELEPORT = 0,
-        OnlyFind = 1,
+        public const int TELEPORT = 0;
+        public const int OnlyFind = 1;
     }
 }

@@ -210,6 +210,22 @@ namespace Garrevex
                 BitOperator.SetBitFlag(m_MissionFlag, (int) eMFId, bFlag);
         }
 
+        /// <summary>The same lookups for callers that hold the id as an int.</summary>
+        public int GetMissionDataById(int nMDId)
+        {
+            return GetMissionDataById((EMissionDataId) nMDId);
+        }
+
+        public bool GetMissionFlagById(int nMFId)
+        {
+            return GetMissionFlagById((EMissionFlagId) nMFId);
+        }
+
+        public void SetMissionFlagById(int nMFId, bool bFlag)
+        {
+            SetMissionFlagById((EMissionFlagId) nMFId, bFlag);
+        }
+
         public bool IsMissionCommit(int nMissionId)
         {
             var bFlag = false;

@@ -1,7 +1,10 @@
 namespace Garrevex
 {
-    public enum SoundDefineId
+    /// <summary>
+    /// Sound ids, passed to SoundManager.PlaySoundEffect as ints.
+    /// </summary>
+    public static class SoundDefineId
     {
-        SelectUI = 0,
+        public const int SelectUI = 0;
     }
 }

@@ -1,8 +1,11 @@
 namespace Garrevex
 {
-    public enum SoundFunction
+    /// <summary>
+    /// Sound ids of UI functions, passed to SoundManager.PlaySoundEffect as ints.
+    /// </summary>
+    public static class SoundFunction
     {
-        SoundEffect_EventBtnClick = 0,
-        SoundEffect_CloseUI = 1,
+        public const int SoundEffect_EventBtnClick = 0;
+        public const int SoundEffect_CloseUI = 1;
     }
 }

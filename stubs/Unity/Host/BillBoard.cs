@@ -7,7 +7,8 @@ public class BillBoard : MonoBehaviour
     public GameObject m_BindObj;
     /// <summary>Height of the board above the bound object's position.</summary>
     public float fDeltaHeight;
-    public Camera MainCarmra;
+    /// <summary>The object of the camera the board faces.</summary>
+    public GameObject MainCarmra;
     /// <summary>True for the board of a jump bridge, which takes the main player's heights.</summary>
     public bool IsJumpBridge;
 
@@ -22,7 +23,7 @@ public class BillBoard : MonoBehaviour
     {
         if (MainCarmra == null)
         {
-            MainCarmra = Camera.main;
+            MainCarmra = Camera.main != null ? Camera.main.gameObject : null;
         }
         ResetBillBoardPosition();
     }
