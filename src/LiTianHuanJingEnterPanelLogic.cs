@@ -523,8 +523,8 @@ public class LiTianHuanJingEnterPanelLogic : EnterModelPanelLogic
                 return;
             }
 
-            UIManager.CloseUI(EUIType.CopyScene, _immediately: true);
-            UIManager.CloseUI(EUIType.MopUp, _immediately: true);
+            UIManager.CloseUI(EUIType.CopyScene);
+            UIManager.CloseUI(EUIType.MopUp);
             CG_RequestGoToCopyScene vMsg = new CG_RequestGoToCopyScene();
             vMsg.CopySceneId = m_CopySceneData.Id;
 

@@ -93,7 +93,14 @@ public class PetSoulStoneData
         return -1;
     }
 
-    public bool CanShowRedPoint(int nType)
+    /// <summary>Soul stones of the wing (the wing panel's type).</summary>
+    private const int WingSoulStoneType = 4;
+
+    /// <summary>
+    /// Whether a soul stone of the type can level up; without a type, the wing's soul stones (the
+    /// wing red point asks this way).
+    /// </summary>
+    public bool CanShowRedPoint(int nType = WingSoulStoneType)
     {
         return GetFirstCanLevelUp(nType) != -1;
     }

@@ -42,7 +42,7 @@ public class TipSellItemUILogic : ComponentBase
         m_SellPrice = tAttrList.m_lstGameObj[3].GetComponent<UILabel>();
         m_CommonItemPrefab = tAttrList.m_lstGameObj[4];
         m_title = CheckAndAddComp<UICommonTitle>(tAttrList.m_lstGameObj[5]);
-        m_title.Init((uint)UIManager.EUIID.UI_TipSellItem,true,false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+        m_title.Init((int)UIManager.EUIID.UI_TipSellItem,true,false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         mTweenGoCache = new Queue<GameObject>();
 
         tAttrList.m_lstUIButton[0].onClick.Add(new EventDelegate(SellBtnOnClick)); //出售按钮事件
@@ -228,7 +228,7 @@ public class TipSellItemUILogic : ComponentBase
     /// </summary>
     public void CloseUIBtnOnClick()
     {
-        UIManager.CloseUI((int)UIManager.EUIID.UI_TipSellItem, bImmediately: true);
+        UIManager.CloseUI((int)UIManager.EUIID.UI_TipSellItem);
     }
 
     /// <summary>

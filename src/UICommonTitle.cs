@@ -112,6 +112,15 @@ public class UICommonTitle : ComponentBase
         ProfilerUtil.EndSample();
     }
 
+    /// <summary>
+    /// A title without a UI row (the panel sets its text with SetTitle): only the mask shows.
+    /// </summary>
+    public void Init()
+    {
+        uiInfo = null;
+        mask?.SetActive(true);
+    }
+
     public void ShowMaskBg(bool isShow)
     {
         UIChecker.SetActive(mask, isShow);

@@ -44,6 +44,12 @@ public class TimerManager
             return inst;
         }
     }
+    /// <summary>A timer that ticks until it is removed (endless, in seconds).</summary>
+    public int CreateTimer(float delayStartTime, float delayOnceTime, Timer.ProcessOnceCallBack callback1, object o1 = null)
+    {
+        return CreateTimer(delayStartTime, delayOnceTime, -1, false, callback1, o1);
+    }
+
     /// <summary>
     /// 创建一个计时器
     /// </summary>

@@ -19,6 +19,13 @@ public abstract class UIRect : MonoBehaviour
             this.relative = relative;
         }
 
+        /// <summary>Keeps the target and sets the point on it.</summary>
+        public void Set(float relative, float absolute)
+        {
+            this.relative = relative;
+            this.absolute = Mathf.FloorToInt(absolute + 0.5f);
+        }
+
         public void Set(Transform target, float relative, float absolute)
         {
             this.target = target;
