@@ -57,11 +57,11 @@ public class GiftPrivilegePanel : ComponentBase
         // bought twice.
         if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId) > 0 || m_Gift1.IsBought() || m_Gift2.IsBought() || m_Gift3.IsBought())
         {
-            UIChecker.SetActive(m_BtnBuyAll, isActive: false);
+            UIChecker.SetActive(m_BtnBuyAll, active: false);
         }
         else
         {
-            UIChecker.SetActive(m_BtnBuyAll, isActive: true);
+            UIChecker.SetActive(m_BtnBuyAll, active: true);
         }
         // Registered on every enable and removed on disable and destroy, so exactly one handler
         // stays live while the panel is active.
@@ -86,13 +86,13 @@ public class GiftPrivilegePanel : ComponentBase
         LoginData loginInfo = GameManager.gameManager.LoginInfo;
         Tab_RMB dataById = DataInstance<Tab_RMB>.Instance.GetDataById(m_IapGift.allBuyRmbId);
         int payNum = ((dataById.ShopId > 0) ? 1 : (dataById.Price / 10));
-        Utils.Pay(dataById.Name, dataById.ID, 1, dataById.Price, dataById.Name, playerDataPool.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerDataPool.MainPlayerBaseAttr.Level, playerDataPool.MainPlayerBaseAttr.RoleName, loginInfo.AccData.m_nServerId.ToString(), loginInfo.AccData.m_strServerName, playerDataPool.VipLvl.ToString(), dataById.PlatformProductId, dataById.ShopId, payNum.ToString(), isUnlimited: false);
+        Utils.Pay(dataById.Name, dataById.ID, 1, dataById.Price, dataById.Name, playerDataPool.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerDataPool.MainPlayerBaseAttr.Level, playerDataPool.MainPlayerBaseAttr.RoleName, loginInfo.AccData.m_nServerId.ToString(), loginInfo.AccData.m_strServerName, playerDataPool.VipLvl.ToString(), dataById.PlatformProductId, dataById.ShopId, payNum.ToString(), useeSDK: false);
     }
 
     private void OnEvent_BuyOver(int id)
     {
         // Any purchase report hides buy-all, even for an id that belongs to none of these packs.
-        UIChecker.SetActive(m_BtnBuyAll, isActive: false);
+        UIChecker.SetActive(m_BtnBuyAll, active: false);
         // Buying the bundle marks all three tiles with -1. Otherwise each tile checks the id
         // against its own row.
         if (id == m_IapGift.allBuyRmbId)

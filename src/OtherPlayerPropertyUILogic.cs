@@ -124,7 +124,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		m_EquipDic = new Dictionary<EEquipPoint, UIItemCtrl>();
 		AttributeList attrList = GetAttrList();
 		UICommonTitle uICommonTitle = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[0]);
-		uICommonTitle.Init(68, bQianYinBt: true, bClostTip: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		uICommonTitle.Init(68, needMask: true, needMoney: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 
 		CheckAndAddComp<UICommonRightDiamondTabs>(attrList.m_lstGameObj[1]).InitTabs(uICommonTitle);
 		

@@ -50,7 +50,7 @@ public class TianDaoShengYuanPanel : ComponentBase
         m_NoEnter = attrList.m_lstGameObj[3];
         m_Tag = attrList.m_lstGameObj[4];
         m_ComTitle = this.CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[5]);
-        m_ComTitle.Init(374, bIsCalcTime: true, bIsCalcPower: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+        m_ComTitle.Init(374, needMask: true, needMoney: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         m_Label = attrList.m_lstLabel[0];
         m_CountLabel = attrList.m_lstLabel[1];
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickOpen));
@@ -153,7 +153,7 @@ public class TianDaoShengYuanPanel : ComponentBase
             cComp.Init(tab_TianDaoShengYuan.ID, num2);
         }
         m_Grid.Reposition();
-        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(num - 1).gameObject).SetActiveBg(bActive: true);
+        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(num - 1).gameObject).SetActiveBg(bFlag: true);
         // If no stage is locked, scroll to the last stage.
         if (flag)
         {
@@ -221,9 +221,9 @@ public class TianDaoShengYuanPanel : ComponentBase
     {
         for (int i = 0; i < m_Grid.transform.childCount; i++)
         {
-            this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(i).gameObject).SetActiveBg(bActive: false);
+            this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(i).gameObject).SetActiveBg(bFlag: false);
         }
-        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).SetActiveBg(bActive: true);
+        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).SetActiveBg(bFlag: true);
         m_NoEnter.SetActive(value: false);
         if (nIndex != 1 && (this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).nStage == 5 || this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).nStage == 6))
         {

@@ -45,7 +45,7 @@ internal class TipGotoWorldBossUILogic : ComponentBase
         CSNeedItemDesc = lstGameObj[1].GetComponent<UILabel>();
         CSItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[2], bEnableComp: true);
         CSNeedMoneyDesc = lstGameObj[3].GetComponent<UILabel>();
-        CheckAndAddComp<UICommonTitle>(lstGameObj[4], bEnableComp: true).Init(296, bShowMask: true, bTranslucentMask: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID);
+        CheckAndAddComp<UICommonTitle>(lstGameObj[4], bEnableComp: true).Init(296, needMask: true, needMoney: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID);
         m_OptionLabel = lstGameObj[5];
         m_OptionCheck = lstGameObj[6];
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnEnterCopySceneBtnClick));

@@ -718,6 +718,16 @@ class UITool
         return go;
     }
 
+    /// <summary>
+    /// The same, with the result set active or not as bActive says.
+    /// </summary>
+    public static GameObject GetOrCreateGo(int nIndex, Transform parent, GameObject prefab, bool bActive)
+    {
+        GameObject go = GetOrCreateGo(nIndex, parent, prefab);
+        go.SetActive(bActive);
+        return go;
+    }
+
     public static void SetChildActiveFalse(int nStartIndex, Transform parent)
     {
         for (int i = nStartIndex; i < parent.childCount; ++i)

@@ -51,7 +51,7 @@ public class XiLianFuBenEnterUI : ComponentBase
 		m_Item = attrList.m_lstGameObj[4];
 		m_HelpBtn = attrList.m_lstUIButton[0];
 		m_EnterBtn = attrList.m_lstUIButton[1];
-		m_Title.Init(584, bHasShutDown: true, bHasBack: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		m_Title.Init(584, needMask: true, needMoney: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 		m_HelpBtn.onClick.Add(new EventDelegate(OnClickHelp));
 		m_EnterBtn.onClick.Add(new EventDelegate(OnClickEnter));
 	}

@@ -207,23 +207,23 @@ public class XianShiMiaoSha2:ComponentBase
         int payCur = rmb.ShopId>0 ? 1:(rmb.Price / 100); 
 
         Utils.Pay(
-            Name: rmb.Name,
-            Id: rmb.ID,
-            count: 1,
-            price: rmb.Price / 100,
-            desPription: rmb.Name,
-            yuanBao: _playerData.Money.GetMoney_YuanBao(),
-            uuid: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            roleLev: _playerData.MainPlayerBaseAttr.Level,
+            productName: rmb.Name,
+            nProductId: rmb.ID,
+            nProductCount: 1,
+            nPrice: rmb.Price / 100,
+            productDesc: rmb.Name,
+            nLeftCoinCount: _playerData.Money.GetMoney_YuanBao(),
+            roleId: ObjManager.Instance.MainPlayer.GUID.ToString(),
+            nRoleLevel: _playerData.MainPlayerBaseAttr.Level,
             roleName: _playerData.MainPlayerBaseAttr.RoleName,
             serverId: loginInfo.AccData.m_nServerId.ToString(),
             serverName: loginInfo.AccData.m_strServerName,
-            vipLev: _playerData.VipLvl.ToString(),
+            vipLevel: _playerData.VipLvl.ToString(),
             platformProductId: rmb.PlatformProductId,
-            shopid: rmb.ShopId,
-            payCur: payCur.ToString()
+            shopId: rmb.ShopId,
+            productQuantity: payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,isOpenCommomPay:false
+            ,useeSDK:false
 #endif      
             
             );

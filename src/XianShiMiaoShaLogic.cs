@@ -209,22 +209,22 @@ public class XianShiMiaoShaLogic : ComponentBase
         int payCur = m_RMB.ShopId > 0 ? 1 : (m_RMB.Price / 10);
 
         Utils.Pay(
-            Name: m_RMB.Name,
-            Id: m_RMB.ID, count: 1,
-            price: m_RMB.Price / 100,
-            desPription: m_RMB.Name,
-            yuanBao: _playerData.Money.GetMoney_YuanBao(),
-            uuid: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            roleLev: _playerData.MainPlayerBaseAttr.Level,
+            productName: m_RMB.Name,
+            nProductId: m_RMB.ID, nProductCount: 1,
+            nPrice: m_RMB.Price / 100,
+            productDesc: m_RMB.Name,
+            nLeftCoinCount: _playerData.Money.GetMoney_YuanBao(),
+            roleId: ObjManager.Instance.MainPlayer.GUID.ToString(),
+            nRoleLevel: _playerData.MainPlayerBaseAttr.Level,
             roleName: _playerData.MainPlayerBaseAttr.RoleName,
             serverId: loginInfo.AccData.m_nServerId.ToString(),
             serverName: loginInfo.AccData.m_strServerName,
-            vipLev: _playerData.VipLvl.ToString(),
+            vipLevel: _playerData.VipLvl.ToString(),
             platformProductId: m_RMB.PlatformProductId,
-            shopid: m_RMB.ShopId,
-            payCur: payCur.ToString()
+            shopId: m_RMB.ShopId,
+            productQuantity: payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,isOpenCommomPay:false
+            ,useeSDK:false
 #endif      
             
             );

@@ -136,6 +136,21 @@ namespace Games.LogicObj
             SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_FLY_TOCLOUD, -1, true);
         }
 
+        /// <summary>
+        /// Takes off and hovers at pos with a flight state the server restores: with bFaceTo the
+        /// player turns along horDir, and nAnimId (when not -1) plays instead of the take-off.
+        /// vertDir and fSpeed belong to a move; a hover does not use them.
+        /// </summary>
+        public void GoToFlyIdle(Vector3 pos, Vector3 vertDir, Vector3 horDir, float fSpeed, int nAnimId, bool bFaceTo)
+        {
+            GoToFlyIdle(pos);
+            if (bFaceTo && horDir.sqrMagnitude > 0f)
+            {
+                FaceTo(Position + horDir);
+            }
+            PlayFlyAnim(nAnimId);
+        }
+
         /// <summary>The server put the player back on the ground at pos.</summary>
         public void GoToLand(Vector3 pos)
         {
