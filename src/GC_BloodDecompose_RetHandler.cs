@@ -1,4 +1,5 @@
 using Garrevex;
+using Games.Blood;
 
 /// <summary>
 /// Blood items were decomposed into blood experience: stores the blood level and experience the server reports and refreshes the blood red points.

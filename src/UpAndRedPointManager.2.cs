@@ -217,7 +217,7 @@ public partial class UpAndRedPointManager
         }
         bool bOk = false;
         //钱
-        if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType((int)CMoney.MoneyType.EMT_BindMoney) >= Mathf.Max(1000000, (GameManager.gameManager.PlayerDataPool.AttrData.Level - 50) * 20000))
+        if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BindMoney) >= Mathf.Max(1000000, (GameManager.gameManager.PlayerDataPool.AttrData.Level - 50) * 20000))
         {
             for (int i = 0; i < GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl.Count; i++)
             {

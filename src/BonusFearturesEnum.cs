@@ -1,0 +1,7 @@
+/// <summary>
+/// Tab_SYHYuanBaoInvestType ids with their own tip panel.
+/// </summary>
+public enum BonusFearturesEnum
+{
+    YGJ = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Tab_ClientConfig row ids.
+/// </summary>
+public enum ClientConfigID
+{
+    ClientConfig_YuanShenServerLvlOpen = 0,
+}
