@@ -1000,7 +1000,7 @@ public partial class UpAndRedPointManager
     /// <returns></returns>
     public bool CheckChickenLittleMysteriousGiftRedPoint()
     {
-        ChickenLittleGiftData iData = GameManager.gameManager.PlayerDataPool.ChickenLittleGiftData;
+        WELTATROChickenMysteryGift iData = GameManager.gameManager.PlayerDataPool.ChickenLittleGiftData;
         if (null == iData)
         {
             return false;
