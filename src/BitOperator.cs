@@ -1,11 +1,11 @@
 /// <summary>
 /// Bit flag helpers. Bit n of an integer is (value >> n) & 1; bit n of a byte array is bit n % 8
 /// of byte n / 8 (lowest bit first). An index outside the value or array reads as false and a
-/// write there is ignored.
+/// write there is ignored. GetBitFlag also serves as an extension (flags.GetBitFlag(n)).
 /// </summary>
 public static class BitOperator
 {
-    public static bool GetBitFlag(int value, int index)
+    public static bool GetBitFlag(this int value, int index)
     {
         if (index < 0 || index >= 32)
         {
@@ -14,12 +14,12 @@ public static class BitOperator
         return ((value >> index) & 1) != 0;
     }
 
-    public static bool GetBitFlag(uint value, int index)
+    public static bool GetBitFlag(this uint value, int index)
     {
         return GetBitFlag((int)value, index);
     }
 
-    public static bool GetBitFlag(long value, int index)
+    public static bool GetBitFlag(this long value, int index)
     {
         if (index < 0 || index >= 64)
         {
@@ -28,7 +28,7 @@ public static class BitOperator
         return ((value >> index) & 1L) != 0;
     }
 
-    public static bool GetBitFlag(byte[] flags, int index)
+    public static bool GetBitFlag(this byte[] flags, int index)
     {
         if (flags == null || index < 0 || (index >> 3) >= flags.Length)
         {
@@ -37,7 +37,7 @@ public static class BitOperator
         return (flags[index >> 3] & (1 << (index & 7))) != 0;
     }
 
-    public static bool GetBitFlag(byte[] flags, uint index)
+    public static bool GetBitFlag(this byte[] flags, uint index)
     {
         if (index > int.MaxValue)
         {
