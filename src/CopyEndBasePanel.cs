@@ -12,6 +12,11 @@ public class CopyEndBasePanel : ComponentBase
     protected PveCopyEndUI m_parent;
 
     /// <summary>
+    /// 奖励物品格子的显示设置（Utils.GetBitNumOfItemShowTypeList 的位掩码），分页在 Awake 中设定
+    /// </summary>
+    protected int avg;
+
+    /// <summary>
     /// 用副本结束消息初始化分页
     /// </summary>
     public virtual void Init(PveCopyEndUI vParent, object vObjMsg)

@@ -2102,7 +2102,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		UpdateComabt();
 		SetPreAndNextBtnState();
 		// Stores id * 1000 + 1 so reopening the UI lands on the level-up panel.
-		AddCacheUIInfoToUI(506, CurSelectId * 1000 + 1);
+		UIManager.AddCacheUIInfoToUI(506, CurSelectId * 1000 + 1);
 		openPanelType = OpenPanelType.MingHunPanel;
 		Tab_DestinyBase dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId);
 		if (dataById == null)
@@ -2370,7 +2370,7 @@ public class DestinyUI_Galaxy : ComponentBase
 
 	private void ShowChuiLianSubPanel(bool isFirst = true, bool CuiLianFirst = true)
 	{
-		AddCacheUIInfoToUI(506, CurSelectId * 1000 + 2);
+		UIManager.AddCacheUIInfoToUI(506, CurSelectId * 1000 + 2);
 		Tab_DestinyTemperBase dataById = DataInstance<Tab_DestinyTemperBase>.Instance.GetDataById(CurSelectId);
 		if (dataById == null)
 		{

@@ -448,7 +448,7 @@ public class FittingMainLogic : ComponentBase
             {
                 for (int i = 0; i < vPartUnit.ColorList.Count; i++)
                 {
-                    AvatarPartColor vPartColor = vPartUnit.ColorList[i];
+                    WELTATROAvatarPartColor vPartColor = vPartUnit.ColorList[i];
                     if (vPartColor.Color == vPartUnit.Color)
                     {
                         vPartUnit.SelectIndex = i;
@@ -521,7 +521,7 @@ public class FittingMainLogic : ComponentBase
                             {
                                 for (int i = 0; i < vPartUnit.ColorList.Count; i++)
                                 {
-                                    AvatarPartColor vPartColor = vPartUnit.ColorList[i];
+                                    WELTATROAvatarPartColor vPartColor = vPartUnit.ColorList[i];
                                     if (vPartColor.Color == vPartUnit.Color)
                                     {
                                         vPartUnit.SelectIndex = i;

@@ -371,7 +371,7 @@ public class YueKaPanel : ComponentBase
             MessageTipManager.ShowTips(8521);
             return;
         }
-        BaseUILogic obj = UIManager.GetUIByUIInfo(UIInfo.YuanBaoInvestPanel);
+        GameObject obj = UIManager.GetUIByUIInfo(UIInfo.YuanBaoInvestPanel);
         if (obj == null)
         {
             // When the investment panel is not loaded, it is opened and this panel is cached so it

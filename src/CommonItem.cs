@@ -1,0 +1,7 @@
+/// <summary>
+/// Item ids (Tab_CommonItem) that the client counts in the bag by name.
+/// </summary>
+public enum CommonItem
+{
+    SWInevitablyHit = 0,
+}
