@@ -557,4 +557,16 @@ public class ComponentBase
         GameObject.Destroy(go);
     }
     #endregion
+
+    /// <summary>Copies original (with its whole tree, for a GameObject), as Object.Instantiate.</summary>
+    public static T Instantiate<T>(T original) where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.Instantiate(original);
+    }
+
+    /// <summary>Copies original under parent, keeping its local placement, as Object.Instantiate.</summary>
+    public static T Instantiate<T>(T original, Transform parent) where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.Instantiate(original, parent);
+    }
 }

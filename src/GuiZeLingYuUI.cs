@@ -1,0 +1,7 @@
+/// <summary>
+/// Logic of the window "GuiZeLingYuUI": UIManager binds it to the window by name when the window opens.
+/// Nothing in the code calls into it.
+/// </summary>
+public class GuiZeLingYuUI : ComponentBase
+{
+}
