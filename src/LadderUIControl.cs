@@ -1,6 +1,6 @@
 /// <summary>
-/// Logic of the window "LadderMatchUI": UIManager binds it to the window by name when the window opens.
-/// Nothing in the code calls into it.
+/// Logic of the window "LadderMatchUI"; UIManager binds it to the window by name
+/// when the window opens. Nothing in the code calls into it.
 /// </summary>
 public class LadderUIControl : ComponentBase
 {

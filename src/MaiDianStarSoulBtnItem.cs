@@ -46,11 +46,12 @@ public class MaiDianStarSoulBtnItem : ComponentBase
         bool bRed = false;
         if (Data != null && SuitData != null)
         {
+            MaiDianStarSoulData data = GameManager.gameManager.PlayerDataPool.MaiDianStarSoulPanelData;
             for (int i = 0; i < Data.ItemList.Count && !bRed; i++)
             {
                 if (Data.ItemList[i] > 0)
                 {
-                    bRed = MaiDianStarSoulPanelData.CheckMaiDianPartRedPoint(SuitData.Id, Data.ItemList[i]);
+                    bRed = data.CheckMaiDianPartRedPoint(SuitData.Id, Data.ItemList[i]);
                 }
             }
         }
