@@ -180,7 +180,7 @@ public class TargetInfoBoardLogic_Other : ComponentBase
         {
             // Friendly units get the NPC portrait and every other reputation gets the monster
             // portrait.
-            if (Reputation.GetObjReputionType(objCharacter) == EReputationType.FriendlyUnits)
+            if (Reputation.GetObjReputionType(objCharacter) == Games.GlobeDefine.CharacterDefine.REPUTATION_TYPE.REPUTATION_FRIEND)
             {
                 m_HeadIcon.spriteName = "npc_01";
             }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Garrevex;
 
 public class TipJuHunZhaoHuan : ComponentBase
 {

@@ -9,6 +9,8 @@ namespace Games.GlobeDefine
         {
             REPUTATION_NEUTRAL = 0,
             REPUTATION_HOSTILE = 1,
+            REPUTATION_FRIEND = 2,
+            REPUTATION_CASTER = 3,
         }
 
         public enum CharacterAnimId

@@ -3,5 +3,7 @@ namespace Games.GlobeDefine
     public enum EChangeNameResule
     {
         Success = 0,
+        Empty = 1,
+        InvalidChar = 2,
     }
 }

@@ -106,7 +106,7 @@ namespace Games.LogicObj
             msg.vertDirY = dir.y;
             msg.vertDirZ = dir.z;
             msg.speed = MoveSpeed;
-            NetworkSystem.Instance.SendMessage(msg);
+            Garrevex.NetworkSystem.Instance.SendMessage(msg);
         }
 
         /// <summary>Shows the worn effect of a mai dian suit (its Tab_MaiDianSuit.Wear).</summary>
@@ -178,7 +178,7 @@ namespace Games.LogicObj
             msg.faceZ = face.z;
             msg.targetY = bFly ? pos.y + FLY_HEIGHT : Games.Scene.ActiveScene.GetTerrainPosition(pos).y;
             msg.isDownStop = !bFly;
-            NetworkSystem.Instance.SendMessage(msg);
+            Garrevex.NetworkSystem.Instance.SendMessage(msg);
         }
 
         /// <summary>Joystick while flying: one step towards fAngle (degrees, from the camera's forward).</summary>

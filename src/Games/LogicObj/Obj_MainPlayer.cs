@@ -1214,8 +1214,8 @@ namespace Games.LogicObj
                 // For a valid target that is not the caster, an automatic pick is still made; it
                 // replaces the target only when it is the main player itself, as with self-cast
                 // skills.
-                Garrevex.EObjReputionType ert = Reputation.GetObjReputionType(target);
-                if (ert != Garrevex.EObjReputionType.Caster)
+                CharacterDefine.REPUTATION_TYPE ert = Reputation.GetObjReputionType(target);
+                if (ert != CharacterDefine.REPUTATION_TYPE.REPUTATION_CASTER)
                 {
                     Obj_Character _target = SelectSkillTarget(nSkillId);
                     if (_target != null)
