@@ -8,7 +8,7 @@ internal class GC_DiamondTakeOff_RetHandler
         if (ret == null) return;
         GameManager.gameManager.PlayerDataPool.InlayData.TakeOff(ret);
         // 更新可镶嵌表
-        PlayerInlayManager plm = GameManager.gameManager.PlayerDataPool.InlayData;
+        InlayData plm = GameManager.gameManager.PlayerDataPool.InlayData;
         plm.GetCuiLianList(ret.equipPoint);
         CEventManager.Instance.FireEvent(EEventType.Event_DiamondRedPoint);
     }

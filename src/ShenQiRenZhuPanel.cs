@@ -317,7 +317,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                         // 10203 gives bit 3 and mission 998 + 102 - 1 = 1099.
                         int bitNum = dataById2.ID % 10;
                         int missionid = 998 + (int)(dataById2.ID / 100) - 1;
-                        MissionData vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
+                        int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         // nOpenNum counts only the mission bit, not artifact activation, unlike
                         // GetTagStage.
@@ -352,7 +352,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                         int bitNum = dataById3.ID % 10;
                         int missionid;
                         missionid = 998 + (int)(dataById3.ID / 100) - 1;
-                        MissionData vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
+                        int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
                         {
@@ -385,7 +385,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                         int bitNum = dataById4.ID % 10;
                         int missionid;
                         missionid = 998 + (int)(dataById4.ID / 100) - 1;
-                        MissionData vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
+                        int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
                         {
