@@ -656,7 +656,7 @@ internal class BossFirstKillPanel : ComponentBase
     GameManager.gameManager.SoundManager.PlaySoundEffect(22021U);
     CG_GetBossFirstKillReward_Ask data = new CG_GetBossFirstKillReward_Ask();
     data.BossId = this.CurSelectId;
-    NetworkSystem.Instance.SendMessage((Message) data);
+    NetworkSystem.Instance.SendMessage(data);
   }
 
   private void LeftBtnOnClick()
@@ -715,7 +715,7 @@ internal class BossFirstKillPanel : ComponentBase
       // The link position is converted from label space into the first UIRoot's space and stored
       // for the info popup.
       Position = UIRoot.list[0].transform.InverseTransformPoint(this.m_PlayerListLabel.cachedTransform.TransformPoint(Position));
-      NetworkSystem.Instance.SendMessage((Message) new CG_CheckOtherPlayerInfo()
+      NetworkSystem.Instance.SendMessage(new CG_CheckOtherPlayerInfo()
       {
         Guid = result,
         isRight = false

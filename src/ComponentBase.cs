@@ -30,6 +30,21 @@ public class ComponentBase
     public long InstanceId;
     public GameObject gameObject;
     public Transform transform;
+    /// <summary>
+    /// Name of the GameObject the component sits on, as a MonoBehaviour's name is.
+    /// </summary>
+    public string name
+    {
+        get { return gameObject != null ? gameObject.name : null; }
+        set { if (gameObject != null) gameObject.name = value; }
+    }
+    /// <summary>
+    /// Pop animation kinds of UIAnimationUtil.AddPopUIAnimation; 0 fades and scales up.
+    /// </summary>
+    public static class PopAnimationType
+    {
+        public const int MiddleToBig = 0;
+    }
     private AttributeList attrlistComp = null;
     public bool IsPanel = false;
     public bool IsObj = false;

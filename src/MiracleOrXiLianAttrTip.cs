@@ -701,7 +701,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
         int nAttrValue = 0;
 
         // GuShenData is read into a local but not used in this method.
-        OldGodData GuShenData = GameManager.gameManager.PlayerDataPool.GuShenData;
+        GuShenData GuShenData = GameManager.gameManager.PlayerDataPool.GuShenData;
         m_TitleLabel.text = StrDictionary.GetClientDictionaryString(1662199);
         for (int i = 0; i < m_AttrList.Count; i++)
         {
