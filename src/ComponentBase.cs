@@ -403,6 +403,24 @@ public class ComponentBase
         return str == this.CompName;
     }
 
+    /// <summary>Sets a label's text; a missing label is skipped.</summary>
+    protected void SetLabel(UILabel label, string text)
+    {
+        if (label != null)
+        {
+            label.text = text;
+        }
+    }
+
+    /// <summary>Sets a sprite's sprite name; a missing sprite is skipped.</summary>
+    protected void SetSprite(UISprite sprite, string spriteName)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = spriteName;
+        }
+    }
+
     private string GetRootObjName()
     {
         if (this.gameObject == null)

@@ -874,7 +874,7 @@ public class UIManager
 
         m_dicUILogic_ex.Add("FlyCutterUI", typeof(FlyCutterUI));
 
-        m_dicUILogic_ex.Add("ShengLingCopySceneUI", typeof(ShengLingCopySceneUILogic));
+        m_dicUILogic_ex.Add("ShengLingCopySceneUI", typeof(Games.Pet.ShengLingCopySceneUILogic));
 
         m_dicUILogic_ex.Add("TipShengLingDropBox", typeof(TipShengLingDropBox));
 

@@ -1,8 +1,0 @@
-namespace Games.GlobeDefine
-{
-    public enum PlayerSkinType
-    {
-        Body = 0,
-        Hair = 1,
-    }
-}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Scene class types (Tab_SceneClass.Type) checked by the chat window.
+/// </summary>
+public enum SceneClassType
+{
+    BattleGround = 0,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Bit indexes of small functions in PlayerData.FunctionOpen.
+/// </summary>
+public enum SmallFunctionEnum
+{
+    占星术 = 0,
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Sound ids (Client/Sounds.txt rows) for SoundManager.PlaySoundEffect: 22003 is the button click, 22021 the light button, 22002 the window close, 22000 the received sound.
+/// </summary>
+public static class SoundConfig
+{
+    public const int Button_Ok = 22003;
+    public const int Button_Third = 22021;
+}

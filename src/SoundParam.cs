@@ -1,0 +1,7 @@
+/// <summary>
+/// Volume rates for SoundManager.PlaySoundEffect.
+/// </summary>
+public static class SoundParam
+{
+    public const float s_SoundEffectRateDefault = 1f;
+}

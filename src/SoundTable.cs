@@ -1,0 +1,9 @@
+/// <summary>
+/// Sound ids (Client/Sounds.txt rows) for SoundManager.PlaySoundEffect: 22003 is the button click, 22021 the light button, 22002 the window close, 22000 the received sound.
+/// </summary>
+public static class SoundTable
+{
+    public const int Close = 22002;
+    public const int eST_PageGet = 22003;
+    public const int ID_TaoTaiMenu = 22021;
+}

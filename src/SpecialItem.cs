@@ -1,0 +1,7 @@
+/// <summary>
+/// Ids of Tab_CommonItem rows that stand for non-item rewards.
+/// </summary>
+public enum SpecialItem
+{
+    Exp = 0,
+}

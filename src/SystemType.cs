@@ -1,0 +1,7 @@
+/// <summary>
+/// Title ids (UICommonTitle.Init) of systems named by type.
+/// </summary>
+public enum SystemType
+{
+    SystemType_SHENGLINGCOPYSCENE = 0,
+}
