@@ -1,0 +1,7 @@
+/// <summary>
+/// Logic of the "TeZhiMaxLvlTip" window (te zhi max level), which UIManager binds to the prefab by name. Only the
+/// binding is known from the callers; the window's own behaviour is not written yet.
+/// </summary>
+public class TeZhiMaxLvlTipcs : ComponentBase
+{
+}
