@@ -497,7 +497,7 @@ public class RuneData
         if(nType<0 || nType >= vRuneExp.QualityList.Count)
             return false;
 
-        WELTATROMoney vMoney = GameManager.gameManager.PlayerDataPool.Money;
+        PlayerData.MONEY vMoney = GameManager.gameManager.PlayerDataPool.Money;
         if (vMoney.GetMoney_RuneExp() >= vRuneExp.QualityList[nType])
             return true;
         return false;

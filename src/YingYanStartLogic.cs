@@ -1,3 +1,4 @@
+using Garrevex;
 using UnityEngine;
 
 public class YingYanStartLogic : ComponentBase

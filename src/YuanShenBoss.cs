@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Garrevex;
 using UnityEngine;
 
 public class YuanShenBoss : ComponentBase

@@ -1,0 +1,7 @@
+/// <summary>
+/// Logic of the "TipKneadfaceItem" window. UIManager registers it for that window name; the window's content
+/// lives on its prefab and nothing in the code talks to this class directly.
+/// </summary>
+public class TipKneadfaceItem : ComponentBase
+{
+}
