@@ -3,6 +3,7 @@ using Garrevex;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using UIForm = UnityEngine.GameObject;
 
 /// <summary>
 /// Turns a server end-of-copy-scene message into the matching results UI. Each message type waits a
