@@ -32,7 +32,7 @@ public class CameraAnimation
         {
             return;
         }
-        if (GfxPlayerPrefsData.BigSkillCamAnim >= 1)
+        if (PlayerPreferenceData.BigSkillCamAnim >= 1)
         {
             // 玩家主动关闭摄像机播放动画，设置不播放
             return;

@@ -556,5 +556,27 @@ public class ComponentBase
         }
         GameObject.Destroy(go);
     }
+
+    /// <summary>
+    /// Destroys obj at the end of the frame, as a behaviour script would; a GameObject that this
+    /// behaviour holds as a child object has its behaviours detached first.
+    /// </summary>
+    protected void Destroy(UnityEngine.Object obj)
+    {
+        GameObject go = obj as GameObject;
+        if (go != null && allChildCompoent != null)
+        {
+            RemoveChildObj(go);
+        }
+        UnityEngine.Object.Destroy(obj);
+    }
+
+    /// <summary>
+    /// The older name of Destroy.
+    /// </summary>
+    protected void DestroyObject(UnityEngine.Object obj)
+    {
+        Destroy(obj);
+    }
     #endregion
 }

@@ -140,7 +140,7 @@ public override void Update()
 public void BeginShakeCamera(int nCount, float fShakeInterval, float fPower, CameraLogic.CameraShakeMode eMode, float fRate, float fDelay, int nIdShake = -1)
 {
     //如果摄像机震动开关没开,那么不震动
-    if (GfxPlayerPrefsData.CombatShakeCamera >= 1)
+    if (PlayerPreferenceData.CombatShakeCamera >= 1)
     {
         return;
     }

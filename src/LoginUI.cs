@@ -1283,7 +1283,7 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
     {
         // An empty stored last account takes the weighted random pick. Any stored account returns
         // -1, so the caller falls back to last-server or recommended logic.
-        var IsInApprove = string.IsNullOrEmpty(GfxPlayerPrefsData.LastAccount);
+        var IsInApprove = string.IsNullOrEmpty(PlayerPreferenceData.LastAccount);
         int iIndex = -1;
         if (IsInApprove)
         {

@@ -218,7 +218,7 @@ public class ShowFunctionUI : ComponentBase
     public void BeginShakeCamera(int nCount, float fShakeInterval, float fPower, CameraLogic.CameraShakeMode eMode,
         float fRate, float fDelay, int nIdShake = -1)
     {
-        if (GfxPlayerPrefsData.CombatShakeCamera >= 1)
+        if (PlayerPreferenceData.CombatShakeCamera >= 1)
         {
             return;
         }

@@ -4,6 +4,7 @@ using Garrevex;
 using Games.Item;
 using Games;
 using System;
+using GlobeDefine = Games.GlobeDefine;
 
 public partial class UpAndRedPointManager
 {

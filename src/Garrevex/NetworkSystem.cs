@@ -1636,9 +1636,9 @@ public class NetworkSystem
 		PushNotificationConnector.requestRegistrationID();
 		Instance.SendMessage(cG_SelectChar);
 		PushNotificationConnector.addLocalNotifications();
-		GfxPlayerPrefsData.RoleName = charName;
-		GfxPlayerPrefsData.LastLevel = nRoleLevel;
-		GfxPlayerPrefsData.CurGuid = guid;
+		PlayerPreferenceData.RoleName = charName;
+		PlayerPreferenceData.LastLevel = nRoleLevel;
+		PlayerPreferenceData.CurGuid = guid;
 		ChanConnector.SetUserId(guid.ToString());
 		MissionCache.CACHE_MAX_ROLE_LVL = nRoleLevel;
 		QKDot.Instance.RecordDot("SendSelectRoleMsg");
