@@ -1,4 +1,5 @@
 using UnityEngine;
+using Garrevex;
 
 /// <summary>
 /// Phone binding panel: the region code comes from the area table, and a verification code may be

@@ -264,7 +264,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				CheckUnlock();
 				PlayEnterAni();
 				CEventManager.Instance.FireEvent(EEventType.Event_ShowArtifactUIEffect, false);
-				int cacheUIInfo = GetCacheUIInfo();
+				int cacheUIInfo = UIManager.GetCacheUIInfo();
 				int num = IsMeetCondition();
 				bool galaxyMovOpenState = GameManager.gameManager.TheDestinyManager.GetGalaxyMovOpenState();
 				if (!GameManager.gameManager.TheDestinyManager.Unlocking)
@@ -1154,11 +1154,11 @@ public class DestinyUI_Galaxy : ComponentBase
 					break;
 				}
 			}
-			if (GetUIByUIInfo(327) != null)
+			if (UIManager.GetUIByUIInfo(327) != null)
 			{
 				flag = false;
 			}
-			if (GetUIByUIInfo(470) != null)
+			if (UIManager.GetUIByUIInfo(470) != null)
 			{
 				flag = false;
 			}
@@ -1197,11 +1197,11 @@ public class DestinyUI_Galaxy : ComponentBase
 				break;
 			}
 		}
-		if (GetUIByUIInfo(327) != null)
+		if (UIManager.GetUIByUIInfo(327) != null)
 		{
 			flag2 = false;
 		}
-		if (GetUIByUIInfo(470) != null)
+		if (UIManager.GetUIByUIInfo(470) != null)
 		{
 			flag2 = false;
 		}
@@ -2254,12 +2254,12 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				// With a next level available on an unlocked chart, the label shows the current
 				// value plus the difference. For example, 120 and 150 show "+30".
-				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
-				SetLabel(((Component)transform3.Find("NextRoot/NextValue")).GetComponent<UILabel>(), "+" + GetAttrValueTxt(nextAttrValue[l - 1] - curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
+				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
+				SetLabel(((Component)transform3.Find("NextRoot/NextValue")).GetComponent<UILabel>(), "+" + UIManager.GetAttrValueTxt(nextAttrValue[l - 1] - curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
 			}
 			else
 			{
-				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById2.AttrIdList[l - 1], 0));
+				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById2.AttrIdList[l - 1], 0));
 			}
 			if (flag && nextAttrValue[l - 1] > curAttrValue[l - 1])
 			{
@@ -2443,7 +2443,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					float num2 = num / MaxValue;
 					string strTarget = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(dataById.AttrIdList[k]), "：");
 					SetLabel(((Component)transform.Find("NameLabel")).GetComponent<UILabel>(), FormatResult(num2, strTarget));
-					string attrValueTxt = GetAttrValueTxt((long)(num2 * (float)dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
+					string attrValueTxt = UIManager.GetAttrValueTxt((long)(num2 * (float)dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
 					SetLabel(((Component)transform.Find("CurValue")).GetComponent<UILabel>(), FormatResult(num2, attrValueTxt));
 					StringBuilder stringBuilder = MyStrBuilder.Get();
 					stringBuilder.Append("(");
@@ -2516,7 +2516,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					string strTarget2 = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(dataById.AttrIdList[l]), "：");
 					SetLabel(((Component)transform2.Find("NameLabel")).GetComponent<UILabel>(), FormatResult(0f, strTarget2));
-					string attrValueTxt2 = GetAttrValueTxt(0L, (EPropertyType)dataById.AttrIdList[l], 0);
+					string attrValueTxt2 = UIManager.GetAttrValueTxt(0L, (EPropertyType)dataById.AttrIdList[l], 0);
 					SetLabel(((Component)transform2.Find("CurValue")).GetComponent<UILabel>(), FormatResult(0f, attrValueTxt2));
 					SetLabel(((Component)transform2.Find("NextValue")).GetComponent<UILabel>(), FormatResult(0f, "(0.00%)"));
 					((Component)transform2.Find("StateIcon")).gameObject.SetActive(false);
