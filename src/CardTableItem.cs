@@ -169,7 +169,7 @@ public class CardTableItem : ComponentBase
 			SetCardLabelCount(cardCount);
 			// While the get-path popup is open the no-count mask is left alone; only the count
 			// label is refreshed.
-			if (UIManager.GetUIByUIInfo(FuncUIManager.emUIType.poptip_getpath) == null)
+			if (UIManager.GetUIByUIInfo(Garrevex.UIInfo.OnlyGetPathTipsUI) == null)
 			{
 				ShowNoneCountCardMask(m_cardGameData.GetCardLevel(lci.Id) <= 0);
 			}

@@ -123,7 +123,7 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
         {
 			return;
 		}
-		string reqLevelString = DataCenter.StrDictionary.GetClientDictionaryString(1671031, Array.Empty<object>());
+		string reqLevelString = StrDictionary.GetClientDictionaryString(1671031, Array.Empty<object>());
         this.m_LevelLimit.text = reqLevelString;
         this.m_ComName.text = select_item.Name.ToString();
 		string nameString = Utils.GetItemNameColor(rewardCommItem.Quality);

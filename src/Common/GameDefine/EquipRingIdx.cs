@@ -5,7 +5,6 @@ namespace Games.GlobeDefine
     /// </summary>
     public enum EquipRingIdx
     {
-        RING_IDX0 = 0,
         RING_IDX1 = 1,
     }
 }
