@@ -2770,8 +2770,8 @@ public class UIManager
     private static void LoadPopUIShield(GameObject newWindow)
     {
         // No black backdrop in role selection or on the loading scene.
-        if (GameManager.gameManager.RunningScene == (int)Global.SCENE_TYPE.SELECTROLE ||
-            GameManager.gameManager.RunningScene == (int)Global.SCENE_TYPE.LOADINGSCENE)
+        if (GameManager.gameManager.RunningScene == (int)Games.GlobeDefine.GameDefine_Globe.SCENE_DEFINE.SCENE_SELECT_ROLE_SCENE ||
+            GameManager.gameManager.RunningScene == (int)Games.GlobeDefine.GameDefine_Globe.SCENE_DEFINE.SCENE_LOADINGSCENE)
         {
             return;
         }

@@ -550,7 +550,7 @@ public partial class UpAndRedPointManager
         }
 
         //check gold
-        long gold = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(CurrencyID.CID_BIND_YUANBAO);//元宝
+        long gold = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType((int)MONEYTYPE.MONEYTYPE_BindYuanBao);//元宝
         if (tab_RechargeNew.Cost > gold)
         {
             return false;//元宝不足
