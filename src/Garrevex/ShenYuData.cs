@@ -159,6 +159,12 @@ namespace Garrevex
         }
 
         /// <summary>
+        /// The last rank reply (GC_GetShenYuRankData) for the camp and rank class it echoes; null
+        /// until one arrives.
+        /// </summary>
+        public GC_GetShenYuRankData RankData { get; set; }
+
+        /// <summary>
         /// Both lists are created before CleanUp, since CleanUp clears them and would throw on
         /// null.
         /// </summary>
