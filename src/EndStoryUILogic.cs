@@ -1,0 +1,6 @@
+/// <summary>
+/// Logic of the "EndStory" window (story ending); UIManager attaches it by window name.
+/// </summary>
+public class EndStoryUILogic : ComponentBase
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Logic of the "FirstRechargeTip" window (first-recharge hint); UIManager attaches it by window name.
+/// </summary>
+public class FirstRechargeTip : ComponentBase
+{
+}

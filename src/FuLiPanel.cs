@@ -1,0 +1,6 @@
+/// <summary>
+/// Logic of the "FuLi" window (welfare); UIManager attaches it by window name.
+/// </summary>
+public class FuLiPanel : ComponentBase
+{
+}

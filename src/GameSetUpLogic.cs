@@ -1,0 +1,6 @@
+/// <summary>
+/// Logic of the "GameSetUpUI" window (game settings); UIManager attaches it by window name.
+/// </summary>
+public class GameSetUpLogic : ComponentBase
+{
+}
