@@ -24,7 +24,7 @@ public class ActivityZaDanInfo : ComponentBase
 
     void InitInspector()
     {
-        GarrevexUtility.AttributeList arr = GetAttrList();
+        AttributeList arr = GetAttrList();
         var list = arr.m_lstGameObj;
         // The slot order in the attribute list is fixed: icon, broken sprite, hammer, item parent,
         // item control. Reordering the prefab list breaks this.

@@ -22,7 +22,7 @@ public class ActivityZaDanShowTip : ComponentBase
 
     void InitInspector()
     {
-        GarrevexUtility.AttributeList arr = GetAttrList();
+        AttributeList arr = GetAttrList();
         var ui_obj_list = arr.m_lstGameObj;
         m_ItemGrid = ui_obj_list[0].GetComponent<UIGrid>();
         m_ItemInfo = ui_obj_list[1];

@@ -39,7 +39,7 @@ public class BossShutUILogic : ComponentBase
         }
 
         InitAttr();
-        FakeObjRoot t_FakeObjRoot = GameManager.gameManager.ActiveScene.FakeObjRoot;
+        GameObject t_FakeObjRoot = GameManager.gameManager.ActiveScene.FakeObjRoot;
         // Without a FakeObjRoot, the texture is still shown but keeps whatever mainTexture it
         // already had.
         if (t_FakeObjRoot != null)
