@@ -15,13 +15,6 @@ public class DestinySkill : ComponentBase
     private GameObject m_RedPoint;
     private bool m_bInited;
 
-    /// <summary>
-    /// Slot index within the destiny's skills, the destiny id and the page kind of the last Init.
-    /// </summary>
-    public int SkillIndex { get; private set; }
-    public int DestinyId { get; private set; }
-    public DestinySkillType SkillType { get; private set; }
-
     private void InitInspector()
     {
         if (m_bInited)
@@ -43,17 +36,14 @@ public class DestinySkill : ComponentBase
     }
 
     /// <summary>
-    /// bSelected shows the select frame, nLevel (when not negative) the skill's level, bRedPoint
+    /// nIndex, nDestinyId and eType name the slot (skill nIndex of destiny nDestinyId on the
+    /// eType page); the slot shows only what it is given. bSelected shows the select frame, nLevel (when not negative) the skill's level, bRedPoint
     /// the red point.
     /// </summary>
     public void InitSkill(string strIcon, bool bLock, int nIndex, int nDestinyId, DestinySkillType eType,
         bool bNeedLevel = false, int nUnlockLevel = -1, bool bSelected = false, int nLevel = -1, bool bRedPoint = false)
     {
         InitInspector();
-        SkillIndex = nIndex;
-        DestinyId = nDestinyId;
-        SkillType = eType;
-
         m_Icon.spriteName = strIcon;
         m_Icon.color = bLock ? Color.gray : Color.white;
         m_Lock.SetActive(bLock);
