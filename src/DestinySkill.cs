@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A skill slot on the destiny pages: the passive skill's icon, greyed with a lock while locked,
-/// and (bNeedLevel) the destiny level that unlocks it. Children: Icon, Lock, UnlockLevel, Select,
+/// and (isNeedLevel) the destiny level that unlocks it. Children: Icon, Lock, UnlockLevel, Select,
 /// Level, RedPoint.
 /// </summary>
 public class DestinySkill : ComponentBase
@@ -41,14 +41,14 @@ public class DestinySkill : ComponentBase
     /// the red point.
     /// </summary>
     public void InitSkill(string strIcon, bool bLock, int nIndex, int nDestinyId, DestinySkillType eType,
-        bool bNeedLevel = false, int nUnlockLevel = -1, bool bSelected = false, int nLevel = -1, bool bRedPoint = false)
+        bool isNeedLevel = false, int nUnlockLevel = -1, bool bSelected = false, int nLevel = -1, bool bRedPoint = false)
     {
         InitInspector();
         m_Icon.spriteName = strIcon;
         m_Icon.color = bLock ? Color.gray : Color.white;
         m_Lock.SetActive(bLock);
 
-        bool bShowUnlock = bLock && bNeedLevel && nUnlockLevel >= 0;
+        bool bShowUnlock = bLock && isNeedLevel && nUnlockLevel >= 0;
         m_UnlockLevel.gameObject.SetActive(bShowUnlock);
         if (bShowUnlock)
         {

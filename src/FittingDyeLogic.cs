@@ -1,3 +1,4 @@
+using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
 
