@@ -1,4 +1,6 @@
+using Garrevex;
 using UnityEngine;
+using Garrevex;
 
 /// <summary>
 /// Phone binding panel: the region code comes from the area table, and a verification code may be

@@ -30,6 +30,21 @@ public class ComponentBase
     public long InstanceId;
     public GameObject gameObject;
     public Transform transform;
+    /// <summary>
+    /// Name of the GameObject the component sits on, as a MonoBehaviour's name is.
+    /// </summary>
+    public string name
+    {
+        get { return gameObject != null ? gameObject.name : null; }
+        set { if (gameObject != null) gameObject.name = value; }
+    }
+    /// <summary>
+    /// Pop animation kinds of UIAnimationUtil.AddPopUIAnimation; 0 fades and scales up.
+    /// </summary>
+    public static class PopAnimationType
+    {
+        public const int MiddleToBig = 0;
+    }
     private AttributeList attrlistComp = null;
     public bool IsPanel = false;
     public bool IsObj = false;
@@ -403,6 +418,24 @@ public class ComponentBase
         return str == this.CompName;
     }
 
+    /// <summary>Sets a label's text; a missing label is skipped.</summary>
+    protected void SetLabel(UILabel label, string text)
+    {
+        if (label != null)
+        {
+            label.text = text;
+        }
+    }
+
+    /// <summary>Sets a sprite's sprite name; a missing sprite is skipped.</summary>
+    protected void SetSprite(UISprite sprite, string spriteName)
+    {
+        if (sprite != null)
+        {
+            sprite.spriteName = spriteName;
+        }
+    }
+
     private string GetRootObjName()
     {
         if (this.gameObject == null)
@@ -556,5 +589,39 @@ public class ComponentBase
         }
         GameObject.Destroy(go);
     }
+
+    /// <summary>
+    /// Destroys obj at the end of the frame, as a behaviour script would; a GameObject that this
+    /// behaviour holds as a child object has its behaviours detached first.
+    /// </summary>
+    protected void Destroy(UnityEngine.Object obj)
+    {
+        GameObject go = obj as GameObject;
+        if (go != null && allChildCompoent != null)
+        {
+            RemoveChildObj(go);
+        }
+        UnityEngine.Object.Destroy(obj);
+    }
+
+    /// <summary>
+    /// The older name of Destroy.
+    /// </summary>
+    protected void DestroyObject(UnityEngine.Object obj)
+    {
+        Destroy(obj);
+    }
     #endregion
+
+    /// <summary>Copies original (with its whole tree, for a GameObject), as Object.Instantiate.</summary>
+    public static T Instantiate<T>(T original) where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.Instantiate(original);
+    }
+
+    /// <summary>Copies original under parent, keeping its local placement, as Object.Instantiate.</summary>
+    public static T Instantiate<T>(T original, Transform parent) where T : UnityEngine.Object
+    {
+        return UnityEngine.Object.Instantiate(original, parent);
+    }
 }
