@@ -103,7 +103,7 @@ public class CardExpandDecomposeUI : ComponentBase
         m_ScrollView = attr.m_lstGameObj[0].GetComponent<UIScrollView>();
         m_Grid = attr.m_lstGameObj[1].GetComponent<UIGrid>();
         m_title = CheckAndAddComp<UICommonTitle>(attr.m_lstGameObj[2], true);
-        m_title.Init(UIConfig.CardExpandUI_Decompose, true, hideCallBack: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+        m_title.Init(UIConfig.CardExpandUI_Decompose, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         m_EffectPoint = attr.m_lstGameObj[3];
         m_ItemPrefab = attr.m_lstGameObj[4];
 

@@ -335,18 +335,18 @@ public class ChatManager
 		{
 			string mWavData = (vMsg.SoundDataSpecified ? Convert.ToBase64String(vMsg.SoundData) : null);
 			// When no length is sent, the sound length defaults to 1 second.
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, (EMenpai)vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, vMsg.SendTime, vMsg.SoundDataGuid, vMsg.SoundDataLengthSpecified ? vMsg.SoundDataLength : 1f, mWavData, lastWorldSecondPlayerGuid, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.YuanShenLevel);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, vMsg.SendTime, vMsg.SoundDataGuid, vMsg.SoundDataLengthSpecified ? vMsg.SoundDataLength : 1f, mWavData, lastWorldSecondPlayerGuid, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.YuanShenLevel);
 			chatInfo.SetSexData(vMsg.Sex);
 			AddSoundQueue(chatInfo);
 		}
 		else if (vMsg.EmotionIdSpecified && vMsg.EmotionId > 0)
 		{
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, (EMenpai)vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, lastWorldSecondPlayerGuid, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.EmotionId, vMsg.YuanShenLevel);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, lastWorldSecondPlayerGuid, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, vMsg.EmotionId, vMsg.YuanShenLevel);
 			chatInfo.SetSexData(vMsg.Sex);
 		}
 		else
 		{
-			chatInfo.Init(eChannalType, vMsg.Message, vMsg.url, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, (EMenpai)vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, showSpriteInChat: false, lastWorldSecondPlayerGuid, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, -1, isRobot, vMsg.YuanShenLevel);
+			chatInfo.Init(eChannalType, vMsg.Message, vMsg.url, vMsg.SenderId, vMsg.SenderName, vMsg.Vip, vMsg.MenPai, vMsg.Level, vIsMainPlayerSend, false, lastWorldSecondPlayerGuid, vMsg.SendTime, vMsg.WorldIdSpecified ? vMsg.WorldId : (-1), vMsg.ServerNameSpecified ? vMsg.ServerName : null, vMsg.HeadPeiShiId, vMsg.ChatPeiShiId, -1, isRobot, vMsg.YuanShenLevel);
 			chatInfo.SetSexData(vMsg.Sex);
 		}
 		AddChatInfoToCache(chatInfo);
@@ -360,7 +360,7 @@ public class ChatManager
 			// Shout gets its own copy for the shout queue, so dequeuing it does not affect the
 			// cached entry.
 			ChatInfo chatInfo3 = AllocChatInfo();
-			chatInfo3.Init(chatInfo, isTransSendTime: false);
+			chatInfo3.Init(chatInfo, false);
 			AddShoutMessage(chatInfo3);
 			break;
 		}
@@ -373,7 +373,7 @@ public class ChatManager
 		if (eChannalType != EChannalType.FRIENDSYS && eChannalType != EChannalType.PRIVATE && !string.IsNullOrEmpty(chatInfo.Contents))
 		{
 			ChatInfo chatInfo4 = m_ChatInfoPool.Alloc();
-			chatInfo4.Init(chatInfo, isTransSendTime: false);
+			chatInfo4.Init(chatInfo, false);
 			chatInfo4.IsRobot = isRobot;
 			m_MainChatBuffer.AddChatInfo(chatInfo4);
 		}
@@ -657,10 +657,10 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		// An empty URL list is passed as null, because the pooled list is recycled below and must
 		// not be kept by the ChatInfo.
-		chatInfo.Init(empty, isMainPlayerHandle: true, ((list.Count != 0) ? list : null));
+		chatInfo.Init(empty, true, ((list.Count != 0) ? list : null));
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, isTransSendTime: false);
+		chatInfo2.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
 		MyListPool<UrlData>.Recycle(list);
 	}
@@ -676,7 +676,7 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		// Play-method lines are only sent out as an event here and are not stored in any chat
 		// container.
-		chatInfo.Init(DicInfo, isMainPlayerHandle: false, (List<UrlData>)null);
+		chatInfo.Init(DicInfo, false, (List<UrlData>)null);
 		CEventManager.Instance.FireEvent(EEventType.Event_AddPlayMethodChat, 0, -1, chatInfo);
 	}
 
@@ -694,10 +694,10 @@ public class ChatManager
 			AddSystemShoutCache(empty);
 		}
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
-		chatInfo.Init(empty, isMainPlayerHandle: false, strUrl);
+		chatInfo.Init(empty, false, strUrl);
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, isTransSendTime: false);
+		chatInfo2.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
 	}
 
@@ -755,20 +755,20 @@ public class ChatManager
 			AddSystemShoutCache(empty);
 		}
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
-		chatInfo.Init(empty, isMainPlayerHandle: false, strUrl);
+		chatInfo.Init(empty, false, strUrl);
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, isTransSendTime: false);
+		chatInfo2.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
 	}
 
 	public void AddMianSystemMsgByPlayMothod(ChatInfo chatInfo)
 	{
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
-		chatInfo2.Init(chatInfo, isTransSendTime: false);
+		chatInfo2.Init(chatInfo, false);
 		AddChatInfoToCache(chatInfo2);
 		ChatInfo chatInfo3 = m_ChatInfoPool.Alloc();
-		chatInfo3.Init(chatInfo, isTransSendTime: false);
+		chatInfo3.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo3);
 	}
 
@@ -811,7 +811,7 @@ public class ChatManager
 	public void AddSystemShoutCache(string message)
 	{
 		ChatInfo chatInfo = AllocChatInfo();
-		chatInfo.Init(message, isMainPlayerHandle: false, (List<UrlData>)null);
+		chatInfo.Init(message, false, (List<UrlData>)null);
 		m_SystemShoutBuffer.Enqueue(chatInfo);
 	}
 
@@ -828,7 +828,7 @@ public class ChatManager
 	public void AddSystemNoticeCache(string message)
 	{
 		ChatInfo chatInfo = AllocChatInfo();
-		chatInfo.Init(message, isMainPlayerHandle: false, (List<UrlData>)null);
+		chatInfo.Init(message, false, (List<UrlData>)null);
 		m_SystemNoticeBuffer.Enqueue(chatInfo);
 	}
 

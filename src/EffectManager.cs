@@ -26,12 +26,14 @@ public class EffectManager : Singleton<EffectManager>
     private readonly List<EffectEntry> m_Effects = new List<EffectEntry>();
 
     /// <summary>
-    /// Puts the effect at resPath under parent in group strGroup, for nLifeTime ms (-1: until
+    /// Puts the effect at resPath under parent in group effectName, for nLifeTime ms (-1: until
     /// removed). With bOnlyOne an effect of the same group already under that parent is replaced.
-    /// nDepth is the callers' render-depth offset; nothing renders in this build, so it is not applied.
+    /// nDepth and uiLayer are the callers' render-depth offset and UI layer; nothing renders in this
+    /// build, so they are not applied.
     /// </summary>
-    public GameObject CreateEffect(string resPath, GameObject parent, int nDepth = 0, string strGroup = "", int nLifeTime = -1, OnEffectCreated onCreated = null, bool bOnlyOne = true)
+    public GameObject CreateEffect(string resPath, GameObject parent, int nDepth = 0, string effectName = "", int nLifeTime = -1, OnEffectCreated onCreated = null, bool bOnlyOne = true, int uiLayer = 0)
     {
+        string strGroup = effectName;
         if (string.IsNullOrEmpty(resPath) || parent == null)
         {
             return null;
@@ -63,6 +65,12 @@ public class EffectManager : Singleton<EffectManager>
             onCreated(effectObj);
         }
         return effectObj;
+    }
+
+    /// <summary>CreateEffect for callers that name the kind of effect object (a particle system) instead of a depth.</summary>
+    public GameObject CreateEffect(string resPath, GameObject parent, EffectLoadTask.Type type, string effectName, int nLifeTime, OnEffectCreated onCreated)
+    {
+        return CreateEffect(resPath, parent, 0, effectName, nLifeTime, onCreated);
     }
 
     /// <summary>The effect of a Tab_Effect row under parent, for the row's duration (seconds).</summary>

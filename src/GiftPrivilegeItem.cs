@@ -111,7 +111,7 @@ public class GiftPrivilegeItem : ComponentBase
         // A row with a ShopId always pays a count of one. Otherwise the count is Price / 10, e.g.
         // 3000 gives 300.
         int payNum = ((m_RMB.ShopId > 0) ? 1 : (m_RMB.Price / 10));
-        Utils.Pay(m_RMB.Name, m_RMB.ID, 1, m_RMB.Price, m_RMB.Name, playerDataPool.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerDataPool.MainPlayerBaseAttr.Level, playerDataPool.MainPlayerBaseAttr.RoleName, loginInfo.AccData.m_nServerId.ToString(), loginInfo.AccData.m_strServerName, playerDataPool.VipLvl.ToString(), m_RMB.PlatformProductId, m_RMB.ShopId, payNum.ToString(), isUnlimited: false);
+        Utils.Pay(m_RMB.Name, m_RMB.ID, 1, m_RMB.Price, m_RMB.Name, playerDataPool.Money.GetMoney_YuanBao(), ObjManager.Instance.MainPlayer.GUID.ToString(), playerDataPool.MainPlayerBaseAttr.Level, playerDataPool.MainPlayerBaseAttr.RoleName, loginInfo.AccData.m_nServerId.ToString(), loginInfo.AccData.m_strServerName, playerDataPool.VipLvl.ToString(), m_RMB.PlatformProductId, m_RMB.ShopId, payNum.ToString(), false);
     }
 
     public void OnEvent_BuyOver(int id)

@@ -121,7 +121,7 @@ public class GuShenLevelUpTip : ComponentBase
         // 神器带装备列表
         m_Grid = _goList[0].GetComponent<UIGrid>();
         // 物品部分的Info
-        m_ItemCtrl = this.CheckAndAddComp<GuShenItemCtrl>(_goList[1], bCheckActive: true);
+        m_ItemCtrl = this.CheckAndAddComp<GuShenItemCtrl>(_goList[1], true);
         m_ItemCtrl.SetDefaultButtonClick();
         // 装备品阶
         m_ItemStarLevel = _goList[2].GetComponent<UIGrid>();
@@ -166,7 +166,7 @@ public class GuShenLevelUpTip : ComponentBase
         m_ExpEffectPrefab = _goList[17];
         m_ProgressBarEffect = _goList[18].transform;
         m_GuShenTabList = _goList[19];
-        m_title = this.CheckAndAddComp<UICommonTitle>(_goList[20], bCheckActive: true);
+        m_title = this.CheckAndAddComp<UICommonTitle>(_goList[20], true);
         m_title.Init(661, true, false,
             Garrevex.MONEYTYPE.MONEYTYPE_BindMoney,
             Garrevex.MONEYTYPE.MONEYTYPE_BindYuanBao,
@@ -336,7 +336,7 @@ public class GuShenLevelUpTip : ComponentBase
 
             UIEventListener.Get(_guShenInfo).onClick = OnItemClick;
 
-            GuShenLevelUpInfo guShenUnit = this.CheckAndAddComp<GuShenLevelUpInfo>(_guShenInfo, bCheckActive: true);
+            GuShenLevelUpInfo guShenUnit = this.CheckAndAddComp<GuShenLevelUpInfo>(_guShenInfo, true);
             if (guShenUnit != null)
             {
                 var _itemBase = Garrevex.DataInstance<Garrevex.Tab_OldGodItemBase>.Instance.GetDataById(_unit.Id);

@@ -88,7 +88,7 @@ public class JLQiLingDecomposeLogic : ComponentBase
 		m_Grid = lstGameObj[1].GetComponent<UIGrid>();
 		m_ItemPrefab = lstGameObj[2];
 		m_title = CheckAndAddComp<UICommonTitle>(lstGameObj[3]);
-		m_title.Init(619, isUseMask: true, isMaskCanClick: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		m_title.Init(619, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 		m_effectRoot = lstGameObj[4];
 		// Takes exactly the first three labels, one per currency in UpdateSelectMoney; fewer
 		// labels in the prefab throws.

@@ -87,7 +87,7 @@ public class JLTianMingDecomposeLogic : ComponentBase
 		m_Grid = lstGameObj[1].GetComponent<UIGrid>();
 		m_ItemPrefab = lstGameObj[2];
 		m_title = CheckAndAddComp<UICommonTitle>(lstGameObj[3]);
-		m_title.Init(620, isUseMask: true, isMaskCanClick: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		m_title.Init(620, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 		m_effectRoot = lstGameObj[4];
 		m_MoneyLabels = lstLabel[0];
 		m_DecomposeBtn = lstUIButton[0];

@@ -144,8 +144,8 @@ public class LadderMatchUILogic : ComponentBase
 
 	private void Start()
 	{
-		NGUITools.AddChild(m_EffectRoot1, m_Effect1, tw: false);
-		NGUITools.AddChild(m_EffectRoot2, m_Effect2, tw: false);
+		NGUITools.AddChild(m_EffectRoot1, m_Effect1, false);
+		NGUITools.AddChild(m_EffectRoot2, m_Effect2, false);
 		InitMatchPanel();
 		UpdateLadderRedPoint();
 	}

@@ -404,9 +404,9 @@ public class MissionLogic_Section : MissionLogic_Base
 			}
 			// Icons are added inactive; the grid and the icon component set them up before they
 			// are used.
-			GameObject gameObject = NGUITools.AddChild(m_SectionGrid.gameObject, m_SectionItem, isActive: false);
+			GameObject gameObject = NGUITools.AddChild(m_SectionGrid.gameObject, m_SectionItem, false);
 			gameObject.name = listData[i].ID.ToString();
-			GameObject obj = NGUITools.AddChild(m_EffectGrid.gameObject, m_PrfbEmptyContainer, isActive: false);
+			GameObject obj = NGUITools.AddChild(m_EffectGrid.gameObject, m_PrfbEmptyContainer, false);
 			obj.SetActive(value: true);
 			MissionSectionItem missionSectionItem = CheckAndAddComp<MissionSectionItem>(gameObject);
 			if (missionSectionItem != null)

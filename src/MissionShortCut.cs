@@ -425,7 +425,7 @@ public class MissionShortCut : ComponentBase
 		}
 		if (m_fullEffectPointTr.childCount <= 0)
 		{
-			NGUITools.AddChild(m_fullEffectPoint, m_prfbFullEffect, transform: false);
+			NGUITools.AddChild(m_fullEffectPoint, m_prfbFullEffect, false);
 		}
 	}
 
@@ -452,7 +452,7 @@ public class MissionShortCut : ComponentBase
 		}
 		if (m_growUpEffectPoint.transform.childCount <= 0)
 		{
-			NGUITools.AddChild(m_growUpEffectPoint, m_prfbGrowUpEffect, transform: false);
+			NGUITools.AddChild(m_growUpEffectPoint, m_prfbGrowUpEffect, false);
 			if (!m_growUpEffectPoint.activeSelf)
 			{
 				m_growUpEffectPoint.SetActive(value: true);
@@ -766,7 +766,7 @@ public class MissionShortCut : ComponentBase
 	private void StartFlyEffect()
 	{
 		Vector3 a = Vector3.zero;
-		GameObject gameObject = NGUITools.AddChild(m_flyEffectPoint.gameObject, m_prfbBlueFlyEffect, transform: false);
+		GameObject gameObject = NGUITools.AddChild(m_flyEffectPoint.gameObject, m_prfbBlueFlyEffect, false);
 		// Parks the effect far off-screen until the tween's first frame moves it to its start
 		// point, so it doesn't flash at the origin.
 		gameObject.transform.localPosition = new Vector3(-10000f, 0f, 0f);

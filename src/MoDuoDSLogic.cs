@@ -67,7 +67,7 @@ public class MoDuoDSLogic : ComponentBase
 		m_InfoLabel = attrList.m_lstLabel[4];
 		attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(AutoBtnOnClick));
 		attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(TeamBtnOnClick));
-		CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[3], true, null).Init(301, bShowCallBack: true, bSpecialCloseUI: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[3], true, null).Init(301, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 	}
 
 	public override void OnEnable()

@@ -124,7 +124,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		m_EquipDic = new Dictionary<EEquipPoint, UIItemCtrl>();
 		AttributeList attrList = GetAttrList();
 		UICommonTitle uICommonTitle = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[0]);
-		uICommonTitle.Init(68, bQianYinBt: true, bClostTip: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		uICommonTitle.Init(68, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 
 		CheckAndAddComp<UICommonRightDiamondTabs>(attrList.m_lstGameObj[1]).InitTabs(uICommonTitle);
 		
@@ -516,217 +516,217 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 			if (dataById != null && dataById.AttackType == 0)
 			{
 				sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.EProperty_PAttack);
-				SetPropertyIntroInfo(EPropertyType.EProperty_PAttack, obj, bShowBg: true, sValue, bShowBg);
+				SetPropertyIntroInfo(EPropertyType.EProperty_PAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			}
 			else
 			{
 				sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.EProperty_MAttack);
-				SetPropertyIntroInfo(EPropertyType.EProperty_MAttack, obj, bShowBg: true, sValue, bShowBg);
+				SetPropertyIntroInfo(EPropertyType.EProperty_MAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			}
 			break;
 		}
 		case EPropertyType.EProperty_Hit:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Hit, EPropertyType.EProperty_Hit);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Hit, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Hit, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Miss:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Miss, EPropertyType.EProperty_Miss);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Miss, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Miss, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Critical:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Critical, EPropertyType.EProperty_Critical);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Critical, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Critical, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Penetrate:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Penetrate, EPropertyType.EProperty_Penetrate);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Penetrate, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Penetrate, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Tenacity:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Tenacity, EPropertyType.EProperty_Tenacity);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Tenacity, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Tenacity, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_CritDamInc:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamInc, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamInc, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamInc, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_NormalBattleHealing:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.NormalBattleHealing, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_NormalBattleHealing, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_NormalBattleHealing, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_CritDamDec:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamDec, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamDec, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamDec, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_MoveSpeed:
 			// Move speed is stored as a float and scaled by 20 before display. Example: 6.5 is
 			// shown as 130.
 			sValue = UIManager.GetAttrValueTxt((long)(m_OtherPlayerData.MoveSpeed * 20f), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_MoveSpeed, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_MoveSpeed, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetDamageIncPercent(), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDefence, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDefence, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDamageDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetPMDamageDecPercent(), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_AttackSpeed:
 			// Attack speed is cut to a whole number, so any fractional part is not shown.
 			sValue = UIManager.GetAttrValueTxt((long)m_OtherPlayerData.AttackSpeed, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_AttackSpeed, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_AttackSpeed, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ElemAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ElemAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ElemAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ElemDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ElemDefence, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ElemDefence, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_HuiXinHitRate:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.HuiXinHitRate, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinHitRate, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinHitRate, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_HuiXinDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.HXDamageIncPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinDamageIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageDec:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageDec, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageDec, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageDec, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageInc:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageInc, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageInc, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageInc, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShanBiLv:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShanBiLv, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShanBiLv, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShanBiLv, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageIncPercent7:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageIncPercent7, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent7, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent7, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDamageDecPercent6:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDamageDecPercent6, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent6, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent6, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockIncPerent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockDecPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockDecPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PenetrationPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PenetrationPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PenetrationPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PenetrationPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_SkillDamageDelPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageDelPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageDelPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageDelPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DeCritical:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DeCritical, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DeCritical, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DeCritical, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_AttackRecoverHp:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.AttackRecoverHp, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_AttackRecoverHp, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_AttackRecoverHp, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_SkillDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageIncPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XuanMingAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XuanMingDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingDefence, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingDefence, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ChunYangAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ChunYangDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangDefence, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangDefence, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_WuJiAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_WuJiDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiDefence, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiDefence, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVPDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVPDamageIncPercent, EPropertyType.EProperty_ShenTongPVPDamageIncPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVPDamageIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVPDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVEDamageIncPercent1:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent1, EPropertyType.EProperty_ShenTongPVEDamageIncPercent1);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent1, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent1, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVEDamageIncPercent2:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent2, EPropertyType.EProperty_ShenTongPVEDamageIncPercent2);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent2, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent2, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PVPDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageIncPercent, EPropertyType.EProperty_PVPDamageIncPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageIncPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PVPDamageDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageDecPercent, EPropertyType.EProperty_PVPDamageDecPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageDecPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_RealmSuppressPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmSuppressPercent, EPropertyType.EProperty_RealmSuppressPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_RealmSuppressPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_RealmSuppressPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_RealmResistPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmResistPercent, EPropertyType.EProperty_RealmResistPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_RealmResistPercent, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_RealmResistPercent, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuoAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoAttack, EPropertyType.EProperty_XingHuoAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuoDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoDefense, EPropertyType.EProperty_XingHuoDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoDefense, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoDefense, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuiAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiAttack, EPropertyType.EProperty_XingHuiAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuiDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiDefense, EPropertyType.EProperty_XingHuiDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiDefense, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiDefense, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHunAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunAttack, EPropertyType.EProperty_XingHunAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunAttack, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunAttack, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHunDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunDefense, EPropertyType.EProperty_XingHunDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunDefense, obj, bShowBg: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunDefense, obj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		}
 		return sValue;

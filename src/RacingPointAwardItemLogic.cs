@@ -89,7 +89,7 @@ public class RacingPointAwardItemLogic : ComponentBase
 				}
 				else
 				{
-					gameObject = NGUITools.AddChild(m_Grid_AwardList.gameObject, m_AwardItem, destroyPrevious: false);
+					gameObject = NGUITools.AddChild(m_Grid_AwardList.gameObject, m_AwardItem, false);
 				}
 				num++;
 				if (!gameObject.activeSelf)

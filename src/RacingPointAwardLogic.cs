@@ -55,7 +55,7 @@ public class RacingPointAwardLogic : ComponentBase
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_Grid_RankList.gameObject, m_PointAwardItem, destroyPrevious: false);
+				gameObject = NGUITools.AddChild(m_Grid_RankList.gameObject, m_PointAwardItem, false);
 			}
 			if (!(gameObject != null))
 			{

@@ -170,7 +170,7 @@ public class RechargeAndConsumeTag : ComponentBase
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_ItemList.gameObject, m_ItemObj, transChange: false);
+				gameObject = NGUITools.AddChild(m_ItemList.gameObject, m_ItemObj, false);
 			}
 			cItem.ItemCount = dataById.ItemNumList[i];
 			UIItemCtrl uIItemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject);

@@ -133,7 +133,7 @@ public class ShenShouHuangXiLogic : ComponentBase
         m_SkillGrid = objs[i++].GetComponent<UIGrid>();
         m_SkillPrefab = objs[i++];
 
-        m_ItemCtrl = this.CheckAndAddComp<UIItemCtrl>(objs[i++], isNeedDestroyWhenDisable: true);
+        m_ItemCtrl = this.CheckAndAddComp<UIItemCtrl>(objs[i++], true);
 
         // The skipped indices are slots in the attribute list that this class does not use. Every
         // index below depends on this exact slot order in the prefab.
@@ -172,7 +172,7 @@ public class ShenShouHuangXiLogic : ComponentBase
 
         i++;
         var itemCombat = objs[i++];
-        m_Combat = this.CheckAndAddComp<CombatShow>(itemCombat, isNeedDestroyWhenDisable: true);
+        m_Combat = this.CheckAndAddComp<CombatShow>(itemCombat, true);
 
         i++;
         m_LeftPeiyangEffect = objs[i++];

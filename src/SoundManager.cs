@@ -327,6 +327,12 @@ public class SoundManager
         LoadClip(tab);
     }
 
+    /// <summary>Plays the sound whose id is the value of the sound enum nSoundId (SOUNDID, MEffectID ...).</summary>
+    public void PlaySoundEffect(System.Enum nSoundId, float fVolumeRate = 1f)
+    {
+        PlaySoundEffect(System.Convert.ToInt32(nSoundId), fVolumeRate);
+    }
+
     /// <summary>Plays a guide voice; a guide voice still playing stops first.</summary>
     public void PlayGuideSound(int nSoundId)
     {

@@ -43,9 +43,9 @@ internal class TipGotoWorldBossUILogic : ComponentBase
         List<GameObject> lstGameObj = attrList.m_lstGameObj;
         CSDesc = lstGameObj[0].GetComponent<UILabel>();
         CSNeedItemDesc = lstGameObj[1].GetComponent<UILabel>();
-        CSItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[2], bEnableComp: true);
+        CSItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[2], true);
         CSNeedMoneyDesc = lstGameObj[3].GetComponent<UILabel>();
-        CheckAndAddComp<UICommonTitle>(lstGameObj[4], bEnableComp: true).Init(296, bShowMask: true, bTranslucentMask: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID);
+        CheckAndAddComp<UICommonTitle>(lstGameObj[4], true).Init(296, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID);
         m_OptionLabel = lstGameObj[5];
         m_OptionCheck = lstGameObj[6];
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnEnterCopySceneBtnClick));

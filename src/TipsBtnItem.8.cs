@@ -49,7 +49,7 @@ public partial class TipsBtnItem : ComponentBase
     /// </summary>
     public void TeZhiEnEquipBtnOnClick(GameObject vObj)
     {
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.XingHunData.EquipTeZhiItem(this.m_SelectTeZhiItem.Guid);
     }
 
@@ -58,19 +58,19 @@ public partial class TipsBtnItem : ComponentBase
     /// </summary>
     public void TeZhiUnEquipBtnOnClick(GameObject vObj)
     {
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.XingHunData.UnEquipTeZhiItem(this.m_SelectTeZhiItem.Guid);
     }
 
     public void TeZhiFenJieBtnOnClick(GameObject vObj)
     {
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.ShowUI(UIInfo.TeZhiFenJieUI, null, Array.Empty<object>());
     }
 
     public void TeZhiQHBtnOnClick(GameObject vObj)
     {
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.ShowUI(UIInfo.TeZhiQiangHuaUI, delegate (bool bSync, object[] vParam)
         {
             // The item is sent from the ShowUI callback, so the strengthen panel receives it only
@@ -85,7 +85,7 @@ public partial class TipsBtnItem : ComponentBase
         // this popup. Then all popups close, and this one closes too.
         CEventManager.Instance.FireEvent<int, string>(EEventType.Event_ChatShowItem, this.m_SelectItem.ItemId, this.m_SelectItem.GetName(), null);
         UIManager.Instance().CloseAllPopUI();
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     private void EquipQuickChangePanelBtnOnClick(GameObject vObj)
@@ -100,7 +100,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateEquipQuickChangeItemUnlock, null);
     }
 
@@ -128,7 +128,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // The LingGang buttons differ only in the tab index cached for RongLianPanel. The index is
         // cached before ShowUI so the panel has it when it opens.
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, 21);
@@ -145,7 +145,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, 0);
         UIManager.ShowUI(UIInfo.RongLianPanel, null, Array.Empty<object>());
     }
@@ -160,7 +160,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, 1);
         UIManager.ShowUI(UIInfo.RongLianPanel, null, Array.Empty<object>());
     }
@@ -175,7 +175,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, 32);
         UIManager.ShowUI(UIInfo.RongLianPanel, null, Array.Empty<object>());
     }
@@ -190,7 +190,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, 10);
         UIManager.ShowUI(UIInfo.RongLianPanel, null, Array.Empty<object>());
     }
@@ -212,7 +212,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // The RongLianPanel tab comes from the first parameter of the item's button logic row.
         // UseParamList needs at least one entry.
         UIManager.AddCacheUIInfoToUI(UIInfo.RongLianPanel, dataById.UseParamList[0]);
@@ -259,7 +259,7 @@ public partial class TipsBtnItem : ComponentBase
         // example, destiny 12 gives 12001. The suffix is 1 here, 2 in OnChuiLianItemClick and 3 in
         // OnPeiYuanItemClick.
         selectId = selectId * 1000 + 1;
-        this.ClosePopUI();
+        ClosePopUI();
         // The static jumpId is set before ShowUI, while selectId is cached only inside the ShowUI
         // callback. The order of these two steps is the same in every destiny handler.
         DestinyUI.jumpId = 1;
@@ -304,7 +304,7 @@ public partial class TipsBtnItem : ComponentBase
             selectId = dataById.UseParamList[0];
         }
         selectId = selectId * 1000 + 2;
-        this.ClosePopUI();
+        ClosePopUI();
         DestinyUI.jumpId = 1;
         UIManager.ShowUI(UIInfo.DestinyUI, delegate (bool bSync, object[] vParam)
         {
@@ -330,7 +330,7 @@ public partial class TipsBtnItem : ComponentBase
         int selectId = -1;
         selectId = dataById.UseParamList[0];
         selectId = selectId * 1000 + 3;
-        this.ClosePopUI();
+        ClosePopUI();
         DestinyUI.jumpId = 1;
         UIManager.ShowUI(UIInfo.DestinyUI, delegate (bool bSync, object[] vParam)
         {
@@ -354,7 +354,7 @@ public partial class TipsBtnItem : ComponentBase
             return;
         }
         int selectId = dataById.UseParamList[0] * 1000 + 1;
-        this.ClosePopUI();
+        ClosePopUI();
         DestinyUI.jumpId = 1;
         UIManager.ShowUI(UIInfo.DestinyUI, delegate (bool bSync, object[] vParam)
         {
@@ -378,7 +378,7 @@ public partial class TipsBtnItem : ComponentBase
             return;
         }
         int selectId = dataById.UseParamList[0] * 1000 + 1;
-        this.ClosePopUI();
+        ClosePopUI();
         // The galaxy buttons use jumpId 3. The soul button caches suffix 1 and the
         // OnMingYuanGalaxyItemClick variant caches suffix 3.
         DestinyUI.jumpId = 3;
@@ -404,7 +404,7 @@ public partial class TipsBtnItem : ComponentBase
             return;
         }
         int selectId = dataById.UseParamList[0] * 1000 + 3;
-        this.ClosePopUI();
+        ClosePopUI();
         DestinyUI.jumpId = 3;
         UIManager.ShowUI(UIInfo.DestinyUI, delegate (bool bSync, object[] vParam)
         {
@@ -428,7 +428,7 @@ public partial class TipsBtnItem : ComponentBase
             return;
         }
         int selectId = dataById.UseParamList[0] * 1000 + 1;
-        this.ClosePopUI();
+        ClosePopUI();
         // The spirit buttons use jumpId 4, with suffix 1 here and suffix 3 in
         // OnMingYuanSpiritItemClick.
         DestinyUI.jumpId = 4;
@@ -454,7 +454,7 @@ public partial class TipsBtnItem : ComponentBase
             return;
         }
         int selectId = dataById.UseParamList[0] * 1000 + 3;
-        this.ClosePopUI();
+        ClosePopUI();
         DestinyUI.jumpId = 4;
         UIManager.ShowUI(UIInfo.DestinyUI, delegate (bool bSync, object[] vParam)
         {
@@ -479,7 +479,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void OpenHuanMoUI(GameObject go)
@@ -500,7 +500,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void OpenLingYuUI(GameObject go)
@@ -519,7 +519,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void OpenLongHunUI(GameObject go)
@@ -538,7 +538,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void OpenRongYaoSuitUI(GameObject go)
@@ -557,7 +557,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void OpenHuiJiUI(GameObject go)
@@ -570,7 +570,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void CardTreausreCommonClick(GameObject go)
@@ -582,7 +582,7 @@ public partial class TipsBtnItem : ComponentBase
         // Inside another world, the popup closes with no tip and nothing opens.
         if (Utils.IsInOtherWorld(true, 0))
         {
-            this.ClosePopUI();
+            ClosePopUI();
             return;
         }
         DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
@@ -596,7 +596,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     public void CardShopCommonClick(GameObject go)
@@ -605,7 +605,7 @@ public partial class TipsBtnItem : ComponentBase
         // other-world check and the festival window gate it.
         if (Utils.IsInOtherWorld(true, 0))
         {
-            this.ClosePopUI();
+            ClosePopUI();
             return;
         }
         DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
@@ -620,7 +620,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
         }
-        this.ClosePopUI();
+        ClosePopUI();
     }
 
     private void MarryXinWuBtnOnClick(GameObject vObj)
@@ -629,7 +629,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // Here AllResourcePanel is closed without first checking that it is open.
         UIManager.CloseUI(UIInfo.AllResourcePanel, true, false, null, Array.Empty<object>());
         UIManager.ShowUI(UIInfo.DiamondPanel, delegate (bool bSync, object[] vParam)
@@ -643,7 +643,7 @@ public partial class TipsBtnItem : ComponentBase
     {
         if (Utils.IsInOtherWorld(true, 0))
         {
-            this.ClosePopUI();
+            ClosePopUI();
             return;
         }
         DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
@@ -652,7 +652,7 @@ public partial class TipsBtnItem : ComponentBase
         if (curDateTime < GameManager.gameManager.ServerCfg.AcWGQiBaoStartTime || curDateTime >= GameManager.gameManager.ServerCfg.AcWGQiBaoEndTime)
         {
             MessageTipManager.ShowTips(37017, Array.Empty<object>());
-            this.ClosePopUI();
+            ClosePopUI();
             return;
         }
         if (!this.CheckFunctionOpen())
@@ -667,7 +667,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // A WanGu data refresh is requested before the panel opens on cached tab 2.
         CG_UpdateWanGuDataHandler.Execute();
         UIManager.AddCacheUIInfoToUI(UIInfo.AcWGQiBaoTianFuPanel, 2);
@@ -688,7 +688,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 0);
         UIManager.ShowUI(UIInfo.CombatPetPanel, null, Array.Empty<object>());
     }
@@ -707,7 +707,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 2);
         UIManager.ShowUI(UIInfo.CombatPetPanel, delegate (bool bSync, object[] vParam)
         {
@@ -731,7 +731,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 2);
         UIManager.ShowUI(UIInfo.CombatPetPanel, null, Array.Empty<object>());
     }
@@ -750,7 +750,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 0);
         UIManager.ShowUI(UIInfo.CombatPetPanel, delegate (bool bSync, object[] vParam)
         {
@@ -774,7 +774,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 3);
         UIManager.ShowUI(UIInfo.CombatPetPanel, delegate (bool bSync, object[] vParam)
         {
@@ -795,7 +795,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 5);
         UIManager.ShowUI(UIInfo.CombatPetPanel, delegate (bool bSync, object[] vParam)
         {
@@ -816,7 +816,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // The only difference from the tactical level-up button is this static flag, set before
         // the panel opens on tab 5.
         CombatPetTacticalLogic.ShowLockItemPanel = true;
@@ -832,7 +832,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         // Each compound button stores its own index, 0 to 4, before the panel opens. All of them
         // then select tab 7.
         GameManager.gameManager.PlayerDataPool.WarPetData.CurrentItemId = 0;
@@ -848,7 +848,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.WarPetData.CurrentItemId = 1;
         UIManager.ShowUI(UIInfo.DiamondCompoundPanel, delegate (bool bSync, object[] vPavam)
         {
@@ -862,7 +862,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.WarPetData.CurrentItemId = 2;
         UIManager.ShowUI(UIInfo.DiamondCompoundPanel, delegate (bool bSync, object[] vPavam)
         {
@@ -876,7 +876,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.WarPetData.CurrentItemId = 3;
         UIManager.ShowUI(UIInfo.DiamondCompoundPanel, delegate (bool bSync, object[] vPavam)
         {
@@ -890,7 +890,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         GameManager.gameManager.PlayerDataPool.WarPetData.CurrentItemId = 4;
         UIManager.ShowUI(UIInfo.DiamondCompoundPanel, delegate (bool bSync, object[] vPavam)
         {
@@ -904,7 +904,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.AddCacheUIInfoToUI(UIInfo.CombatPetPanel, 1);
         UIManager.ShowUI(UIInfo.CombatPetPanel, delegate (bool bSync, object[] vParam)
         {
@@ -924,7 +924,7 @@ public partial class TipsBtnItem : ComponentBase
         {
             return;
         }
-        this.ClosePopUI();
+        ClosePopUI();
         UIManager.ShowUI(UIInfo.SoulIllustratedPanel, null, Array.Empty<object>());
         // Two panels are shown one after the other, SoulIllustratedPanel first and SoulPanel
         // second.

@@ -112,6 +112,17 @@ public class UICommonTitle : ComponentBase
         ProfilerUtil.EndSample();
     }
 
+    /// <summary>
+    /// A title bar with no UI row: the caller sets the text with SetTitle. The mask shows and the
+    /// help button hides, since there is no row to take its text from.
+    /// </summary>
+    public void Init()
+    {
+        uiInfo = null;
+        UIChecker.SetActive(moreInfo, false);
+        UIChecker.SetActive(mask, true);
+    }
+
     public void ShowMaskBg(bool isShow)
     {
         UIChecker.SetActive(mask, isShow);

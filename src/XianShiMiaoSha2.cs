@@ -207,23 +207,23 @@ public class XianShiMiaoSha2:ComponentBase
         int payCur = rmb.ShopId>0 ? 1:(rmb.Price / 100); 
 
         Utils.Pay(
-            Name: rmb.Name,
-            Id: rmb.ID,
-            count: 1,
-            price: rmb.Price / 100,
-            desPription: rmb.Name,
-            yuanBao: _playerData.Money.GetMoney_YuanBao(),
-            uuid: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            roleLev: _playerData.MainPlayerBaseAttr.Level,
-            roleName: _playerData.MainPlayerBaseAttr.RoleName,
-            serverId: loginInfo.AccData.m_nServerId.ToString(),
-            serverName: loginInfo.AccData.m_strServerName,
-            vipLev: _playerData.VipLvl.ToString(),
-            platformProductId: rmb.PlatformProductId,
-            shopid: rmb.ShopId,
-            payCur: payCur.ToString()
+            rmb.Name,
+            rmb.ID,
+            1,
+            rmb.Price / 100,
+            rmb.Name,
+            _playerData.Money.GetMoney_YuanBao(),
+            ObjManager.Instance.MainPlayer.GUID.ToString(),
+            _playerData.MainPlayerBaseAttr.Level,
+            _playerData.MainPlayerBaseAttr.RoleName,
+            loginInfo.AccData.m_nServerId.ToString(),
+            loginInfo.AccData.m_strServerName,
+            _playerData.VipLvl.ToString(),
+            rmb.PlatformProductId,
+            rmb.ShopId,
+            payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,isOpenCommomPay:false
+            ,false
 #endif      
             
             );

@@ -209,22 +209,22 @@ public class XianShiMiaoShaLogic : ComponentBase
         int payCur = m_RMB.ShopId > 0 ? 1 : (m_RMB.Price / 10);
 
         Utils.Pay(
-            Name: m_RMB.Name,
-            Id: m_RMB.ID, count: 1,
-            price: m_RMB.Price / 100,
-            desPription: m_RMB.Name,
-            yuanBao: _playerData.Money.GetMoney_YuanBao(),
-            uuid: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            roleLev: _playerData.MainPlayerBaseAttr.Level,
-            roleName: _playerData.MainPlayerBaseAttr.RoleName,
-            serverId: loginInfo.AccData.m_nServerId.ToString(),
-            serverName: loginInfo.AccData.m_strServerName,
-            vipLev: _playerData.VipLvl.ToString(),
-            platformProductId: m_RMB.PlatformProductId,
-            shopid: m_RMB.ShopId,
-            payCur: payCur.ToString()
+            m_RMB.Name,
+            m_RMB.ID, 1,
+            m_RMB.Price / 100,
+            m_RMB.Name,
+            _playerData.Money.GetMoney_YuanBao(),
+            ObjManager.Instance.MainPlayer.GUID.ToString(),
+            _playerData.MainPlayerBaseAttr.Level,
+            _playerData.MainPlayerBaseAttr.RoleName,
+            loginInfo.AccData.m_nServerId.ToString(),
+            loginInfo.AccData.m_strServerName,
+            _playerData.VipLvl.ToString(),
+            m_RMB.PlatformProductId,
+            m_RMB.ShopId,
+            payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,isOpenCommomPay:false
+            ,false
 #endif      
             
             );

@@ -25,6 +25,13 @@ public abstract class UIRect : MonoBehaviour
             this.relative = relative;
             this.absolute = Mathf.FloorToInt(absolute + 0.5f);
         }
+
+        /// <summary>Moves the point on the same target.</summary>
+        public void Set(float relative, float absolute)
+        {
+            this.relative = relative;
+            this.absolute = Mathf.FloorToInt(absolute + 0.5f);
+        }
     }
 
     public AnchorPoint leftAnchor = new AnchorPoint();
