@@ -43,7 +43,7 @@ public class AutoSearch
     /// Starts a search to point, stopping fStopRange short of it; del runs with vParams on arrival.
     /// bUseMount rides the mount on the way, bUseFly lets a flying player keep flying.
     /// </summary>
-    public void BuildPath(AutoSearchPoint point, bool bUseMount, bool bUseFly, float fStopRange, PathSearchDelegate del = null, params object[] vParams)
+    public void BuildPath(AutoSearchPoint point, bool bUseMount = true, bool bUseFly = true, float fStopRange = 2f, PathSearchDelegate del = null, params object[] vParams)
     {
         if (point == null || point.IsEmpty())
         {

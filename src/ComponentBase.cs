@@ -282,6 +282,18 @@ public class ComponentBase
         return this.gameObject.GetComponent<T>();
     }
 
+    /// <summary>The engine component T on this object's GameObject (null when it has none).</summary>
+    public T GetComponent<T>()
+    {
+        return this.gameObject.GetComponent<T>();
+    }
+
+    /// <summary>The host's event bus, so that panels register with it by its name alone.</summary>
+    protected static GfxEventManager GfxEventManager
+    {
+        get { return GfxLogicBrige.GfxEventManager; }
+    }
+
     #region Child
     public T CreateComponent<T>(T cl, GameObject obj) where T : new()
     {

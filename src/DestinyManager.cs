@@ -1392,7 +1392,7 @@ public class DestinyManager
         }
     }
 
-    public void SelectTarget(bool value)
+    public void SelectTarget(bool value = true)
     {
         DestinyCamera.Instance.SelectTarget(value);
     }

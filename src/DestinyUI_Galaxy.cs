@@ -1885,7 +1885,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						{
 							SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160055, GetCombatString(attributeLessId)));
 						}
-						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, value: false);
+						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, false);
 					}
 					else if (dataById.LevelLimit < 350)
 					{
@@ -1949,7 +1949,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						{
 							SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160055, GetCombatString(attributeLessId2)));
 						}
-						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, value: false);
+						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, false);
 					}
 					else if (dataById.LevelLimit < 350)
 					{
@@ -1983,7 +1983,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						{
 							SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160055, GetCombatString(attributeLessId3)));
 						}
-						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, value: false);
+						GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, false);
 					}
 					else
 					{
@@ -2016,7 +2016,7 @@ public class DestinyUI_Galaxy : ComponentBase
 							{
 								SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160055, GetCombatString(attributeLessId4)));
 							}
-							GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, value: false);
+							GameManager.gameManager.TheDestinyManager.SetCombatRedShow(CurSelectId, false);
 						}
 					}
 				}

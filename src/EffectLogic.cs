@@ -111,6 +111,15 @@ public class EffectLogic : ComponentBase
         }
     }
 
+    /// <summary>
+    /// StopEffect for callers that also say whether to destroy the effect object; stopped effects
+    /// are always destroyed here (there is no pool to hide them in), so bDestroy changes nothing.
+    /// </summary>
+    public void StopEffect(int effectID, bool bStopAll, bool bDestroy)
+    {
+        StopEffect(effectID, bStopAll);
+    }
+
     /// <summary>Stops the effect: every instance of it when bStopAll, else the oldest one.</summary>
     public void StopEffect(int effectID, bool bStopAll = true)
     {

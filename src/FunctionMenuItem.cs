@@ -639,7 +639,7 @@ public class FunctionMenuItem : ComponentBase
                 case (int)EMenuId.EMID_Guild:
                     // Guild, marriage and "Dia" do not open while the player is in another world;
                     // IsInOtherWorld shows the tip itself.
-                    if (!Utils.IsInOtherWorld(isShowTips: true))
+                    if (!Utils.IsInOtherWorld(true))
                     {
                         GuildBtnOnClick();
                     }
@@ -676,7 +676,7 @@ public class FunctionMenuItem : ComponentBase
                     ArtifactBtnOnClick();
                     break;
                 case (int)EMenuId.EMID_Marry:
-                    if (!Utils.IsInOtherWorld(isShowTips: true))
+                    if (!Utils.IsInOtherWorld(true))
                     {
                         MarryBtnOnClick();
                     }
@@ -697,7 +697,7 @@ public class FunctionMenuItem : ComponentBase
                     HuaShenBtnOnClick();
                     break;
                 case (int)EMenuId.EMID_Dia:
-                    if (!Utils.IsInOtherWorld(isShowTips: true))
+                    if (!Utils.IsInOtherWorld(true))
                     {
                         DiaBtnOnClick();
                     }

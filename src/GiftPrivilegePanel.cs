@@ -57,11 +57,11 @@ public class GiftPrivilegePanel : ComponentBase
         // bought twice.
         if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId) > 0 || m_Gift1.IsBought() || m_Gift2.IsBought() || m_Gift3.IsBought())
         {
-            UIChecker.SetActive(m_BtnBuyAll, isActive: false);
+            UIChecker.SetActive(m_BtnBuyAll, false);
         }
         else
         {
-            UIChecker.SetActive(m_BtnBuyAll, isActive: true);
+            UIChecker.SetActive(m_BtnBuyAll, true);
         }
         // Registered on every enable and removed on disable and destroy, so exactly one handler
         // stays live while the panel is active.
@@ -92,7 +92,7 @@ public class GiftPrivilegePanel : ComponentBase
     private void OnEvent_BuyOver(int id)
     {
         // Any purchase report hides buy-all, even for an id that belongs to none of these packs.
-        UIChecker.SetActive(m_BtnBuyAll, isActive: false);
+        UIChecker.SetActive(m_BtnBuyAll, false);
         // Buying the bundle marks all three tiles with -1. Otherwise each tile checks the id
         // against its own row.
         if (id == m_IapGift.allBuyRmbId)

@@ -150,7 +150,7 @@ public class JieYuanItemCtrl : ComponentBase
     /// A null item clears the slot and its icon, level, quality and badge. If the id is not in the
     /// table, the method returns early and the earlier binding stays in place.
     /// </summary>
-    public void ChangeItem(WELTATROJieYuanItemUnit vItem, bool bIsBgIcon, bool bIsShowBtn = true)
+    public void ChangeItem(WELTATROJieYuanItemUnit vItem, bool bIsBgIcon = true, bool bIsShowBtn = true)
     {
         m_IsDouble = false;
         if (vItem != null)

@@ -115,7 +115,7 @@ public class JieYuanLevelUpUnit : ComponentBase
 				{
 					m_LevelLabel.text = StrDictionary.GetClientDictionaryString(1663028);
 				}
-				m_ItemCtrl.ChangeItem(vUnit, bShowNum: true, bShowGotPath: false);
+				m_ItemCtrl.ChangeItem(vUnit, true, false);
 				m_ItemCtrl.bIsGetPath = true;
 				m_ItemCtrl.SetNoneBtnOnClick();
 			}

@@ -113,7 +113,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         m_FixedTime = -1f;
     }
     //外部调用的
-    public void InitEnterPanel(Tab_ActivityBase vData, bool bIsCanBuyCount, bool bIsNeedMenPiao)
+    public void InitEnterPanel(Tab_ActivityBase vData, bool bIsCanBuyCount = false, bool bIsNeedMenPiao = false)
     {
         m_bIsEnougth = false;
         m_bCanJoin = false;

@@ -128,7 +128,7 @@ public class MergeYuanBaoTouZi : ComponentBase
         // only once the countdown expires.
         if (timerID < 0)
         {
-            timerID = TimerManager.Inst.CreateTimer(0f, 1f, -1, bCountTime: false, UpdateCoolDown);
+            timerID = TimerManager.Inst.CreateTimer(0f, 1f, -1, false, UpdateCoolDown);
         }
         // One immediate tick fills the label at once instead of after the first one-second
         // interval.

@@ -129,8 +129,8 @@ public class MoneyCopySceneEnter:EnterModelPanelLogic
                 return;
             }
 
-            UIManager.CloseUI(EUIType.CopyScene, _immediately: true);
-            UIManager.CloseUI(EUIType.MopUp, _immediately: true);
+            UIManager.CloseUI(EUIType.CopyScene, true);
+            UIManager.CloseUI(EUIType.MopUp, true);
             CG_RequestGoToCopyScene vMsg = new CG_RequestGoToCopyScene();
             vMsg.CopySceneId = m_CopySceneData.Id;
 

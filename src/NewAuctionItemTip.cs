@@ -238,7 +238,7 @@ public class NewAuctionItemTip : ComponentBase
 				m_ItemCtrl_BenYuan.SetButtonBtnOnClickByAuction();
 				m_ItemName.gameObject.SetActive(value: true);
 				m_ItemName.text = dataById.Name;
-				m_ItemName.color = Utils.GetColorByString(null, isBg: true, dataById.Quality);
+				m_ItemName.color = Utils.GetColorByString(null, true, dataById.Quality);
 			}
 		}
 		else if (GameManager.gameManager.AuctionManager.TipAuctionItemType == EAuctionItemType.JieYuan)
@@ -254,7 +254,7 @@ public class NewAuctionItemTip : ComponentBase
 				m_ItemCtrl_JieYuan.SetBtnOnClick();
 				m_ItemName.gameObject.SetActive(value: true);
 				m_ItemName.text = dataById2.Name;
-				m_ItemName.color = Utils.GetColorByString(null, isBg: true, dataById2.Quality);
+				m_ItemName.color = Utils.GetColorByString(null, true, dataById2.Quality);
 			}
 		}
 		// Even states are plain items and odd states are equipment. 0/1 are listing, 2/3 are on

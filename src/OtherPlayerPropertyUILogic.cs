@@ -272,7 +272,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		// panel closes before the reply arrives.
 		if (m_FakeObject != null)
 		{
-			m_FakeObject.HideFakeObj(bHideImmediately: true);
+			m_FakeObject.HideFakeObj(true);
 		}
 	}
 

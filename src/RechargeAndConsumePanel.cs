@@ -157,7 +157,7 @@ public class RechargeAndConsumePanel : ComponentBase
 		// Reuse a running timer so repeated tag switches never stack several one-second timers.
 		if (timerID < 0)
 		{
-			timerID = TimerManager.Inst.CreateTimer(0f, 1f, -1, useScaleTime: false, UpdateCoolDown);
+			timerID = TimerManager.Inst.CreateTimer(0f, 1f, -1, false, UpdateCoolDown);
 		}
 		UpdateCoolDown(null);
 		UpdatePanel();

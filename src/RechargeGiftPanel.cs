@@ -104,7 +104,7 @@ public class RechargeGiftPanel : ComponentBase
 	private void UpdateModel()
 	{
 		m_FakeObj.initFakeObject(510300, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
-		m_FakeObj.PlayLeisureAnim(isLoop: true);
+		m_FakeObj.PlayLeisureAnim(true);
 	}
 
 	public override void Update()

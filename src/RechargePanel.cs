@@ -171,10 +171,10 @@ public class RechargePanel : ComponentBase
 		// and buys again.
 		if (m_currentSelectItem != null && m_currentSelectItem != productItem)
 		{
-			m_currentSelectItem.SetSelect(isSelect: false);
+			m_currentSelectItem.SetSelect(false);
 		}
 		m_currentSelectItem = productItem;
-		m_currentSelectItem.SetSelect(isSelect: true);
+		m_currentSelectItem.SetSelect(true);
 		BuyProduct(m_currentSelectItem);
 	}
 
@@ -224,13 +224,13 @@ public class RechargePanel : ComponentBase
 	private void SetYuanBao()
 	{
 		int money_YuanBao = GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao();
-		m_yuanBaoLabel.text = Utils.GetHpString(money_YuanBao, bShowPrefix: true);
+		m_yuanBaoLabel.text = Utils.GetHpString(money_YuanBao, true);
 	}
 
 	private void SetBindYuanBao()
 	{
 		int money_BindYuanBao = GameManager.gameManager.PlayerDataPool.Money.GetMoney_BindYuanBao();
-		m_bindYuanBaoLabel.text = Utils.GetHpString(money_BindYuanBao, bShowPrefix: true);
+		m_bindYuanBaoLabel.text = Utils.GetHpString(money_BindYuanBao, true);
 	}
 
 	private void UpdateFirstBuyFlag(int nProductId)

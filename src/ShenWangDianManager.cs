@@ -171,7 +171,7 @@ public class ShenWangDianManager
     /// Affects only OneObject items whose base-table Type matches that of id; the item for id is
     /// always shown, and the others follow otherShow.
     /// </summary>
-    public void SetShowSubOneModel(int id, bool otherShow)
+    public void SetShowSubOneModel(int id, bool otherShow = true)
     {
         Garrevex.Tab_HuanJingBase data = Garrevex.DataInstance<Tab_HuanJingBase>.Instance.GetDataById(id);
         if (data == null)
@@ -249,7 +249,7 @@ public class ShenWangDianManager
         ShenWangDianCamera.Instance.ChangeTarget(position, m_Cam_MainDefaultTrans.rotation, position2, 0, fov);
     }
 
-    public void SetCameraSubDefaultPos(int id, int durationIndex)
+    public void SetCameraSubDefaultPos(int id, int durationIndex = 1)
     {
         if (!m_SubObjIdDic.ContainsKey(id))
             return;

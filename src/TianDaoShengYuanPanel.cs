@@ -153,7 +153,7 @@ public class TianDaoShengYuanPanel : ComponentBase
             cComp.Init(tab_TianDaoShengYuan.ID, num2);
         }
         m_Grid.Reposition();
-        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(num - 1).gameObject).SetActiveBg(bActive: true);
+        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(num - 1).gameObject).SetActiveBg(true);
         // If no stage is locked, scroll to the last stage.
         if (flag)
         {
@@ -221,9 +221,9 @@ public class TianDaoShengYuanPanel : ComponentBase
     {
         for (int i = 0; i < m_Grid.transform.childCount; i++)
         {
-            this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(i).gameObject).SetActiveBg(bActive: false);
+            this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(i).gameObject).SetActiveBg(false);
         }
-        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).SetActiveBg(bActive: true);
+        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).SetActiveBg(true);
         m_NoEnter.SetActive(value: false);
         if (nIndex != 1 && (this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).nStage == 5 || this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(nIndex - 1).gameObject).nStage == 6))
         {
@@ -281,7 +281,7 @@ public class TianDaoShengYuanPanel : ComponentBase
             MessageTipManager.ShowTips(24022);
             return;
         }
-        if (GameManager.gameManager.IsCopySceneCD(dataById2.Id, bIsShowTips: true))
+        if (GameManager.gameManager.IsCopySceneCD(dataById2.Id, true))
         {
             return;
         }

@@ -71,7 +71,7 @@ public class TianJiBoxPanel : ComponentBase
     private void Start()
     {
         m_Money.InitBtn(MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID, MONEYTYPE.MONEYTYPE_INVALID);
-        m_Money.InitBtnAddShow(showBindMoney: false, showBindYuanBao: false, showYuanBao: true, showCoin: false, showStarSoul: false);
+        m_Money.InitBtnAddShow(false, false, true, false, false);
     }
 
     public override void OnEnable()

@@ -3977,7 +3977,7 @@ public class UIManager
     /// <param name="vLabel"></param>
     /// <param name="nOwnedCount"></param>
     /// <param name="nNeedCount"></param>
-    public static void SetItemNumLabelByTowColor(UILabel vLabel, int nOwnedCount, int nNeedCount)
+    public static void SetItemNumLabelByTowColor(UILabel vLabel, int nOwnedCount, int nNeedCount = 1)
     {
         // The label's own colour is reset to white so the inline tags below decide the colours.
         // For example, owned 3 and needed 5 give "<short colour>3[-]<normal colour>/5", and "[-]"
@@ -4699,7 +4699,7 @@ public class UIManager
     /// 默认选中一级web转二级。【nCacheTab】二级界面默认选定页签
     /// </summary>
     /// <param name="nCacheTab"></param>
-    public static void AddCacheUIInfo(int nCacheTab)
+    public static void AddCacheUIInfo(int nCacheTab = 0)
     {
         // Stored under m_CurUIId, so it applies to the last pop opened through ShowUI.
         if (m_instance.m_CacheLastUIInfo.ContainsKey(m_instance.m_CurUIId))
@@ -4717,7 +4717,7 @@ public class UIManager
     /// </summary>
     /// <param name="uiId"></param>
     /// <param name="nCacheTab"></param>
-    public static void AddCacheUIInfoToUI(int uiId, int nCacheTab)
+    public static void AddCacheUIInfoToUI(int uiId, int nCacheTab = 0)
     {
         if (m_instance.m_CacheLastUIInfo.ContainsKey(uiId))
         {

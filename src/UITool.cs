@@ -718,6 +718,14 @@ class UITool
         return go;
     }
 
+    /// <summary>GetOrCreateGo, leaving the object active or inactive as bActive says.</summary>
+    public static GameObject GetOrCreateGo(int nIndex, Transform parent, GameObject prefab, bool bActive)
+    {
+        GameObject go = GetOrCreateGo(nIndex, parent, prefab);
+        go.SetActive(bActive);
+        return go;
+    }
+
     public static void SetChildActiveFalse(int nStartIndex, Transform parent)
     {
         for (int i = nStartIndex; i < parent.childCount; ++i)

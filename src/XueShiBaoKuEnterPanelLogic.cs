@@ -152,11 +152,11 @@ public class XueShiBaoKuEnterPanelLogic : EnterModelPanelLogic
 		// Red when the tier is above the player's level, white otherwise.
 		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < nLevel)
 		{
-			m_LevelLimit.color = Utils.GetColorByString("F93F4C", bAlpha: false, 1);
+			m_LevelLimit.color = Utils.GetColorByString("F93F4C", false, 1);
 		}
 		else
 		{
-			m_LevelLimit.color = Utils.GetColorByString("FBFFFF", bAlpha: false, 1);
+			m_LevelLimit.color = Utils.GetColorByString("FBFFFF", false, 1);
 		}
 		// Levels above 350 show as a prefixed stage number; e.g. 380 shows the prefix text
 		// followed by 30.

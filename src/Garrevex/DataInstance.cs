@@ -72,6 +72,15 @@ namespace Garrevex
         }
 
         /// <summary>
+        /// GetDataById for callers that also name where the lookup comes from; the miss report
+        /// carries the row type and id, which already tell the table and row.
+        /// </summary>
+        public T GetDataById(int id, string strFrom)
+        {
+            return GetDataById(id);
+        }
+
+        /// <summary>
         /// Adds every non-blank line of the text as a row; a later row with the same id replaces
         /// the earlier one.
         /// </summary>

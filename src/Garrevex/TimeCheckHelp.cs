@@ -25,7 +25,7 @@ public class TimeCheckHelp
     /// Returns the stamp of the period the current server time falls in, so callers compare it with
     /// their stored value to detect a refresh. Any type not listed returns the input unchanged.
     /// </summary>
-    public static int CheckRefreshTime(int nLastRefreshTime, ERefreshType eType)
+    public static int CheckRefreshTime(int nLastRefreshTime, ERefreshType eType = ERefreshType.Daily)
     {
         DateTime dateTime = ServerTimeHelper.GetCurDateTime();
 

@@ -120,6 +120,12 @@ namespace Games.FakeObject
             return InitModel(charModel.ResPath, parent, eType, nIdleAnimId, nWingId, nMenPai, nStarCount, nWeaponModelId, delLoadOver, modelBgType, renderMode, rotateType);
         }
 
+        /// <summary>The row's model as it is, with no player look (an NPC or boss model).</summary>
+        public bool initFakeObject(int nFakeObjId, GameObject parent)
+        {
+            return initFakeObject(nFakeObjId, parent, GameDefine_Globe.EFakeObjType.KingNpc);
+        }
+
         /// <summary>The same for a bare model path (no fake-object row: no offset, turn or background).</summary>
         public bool initFakeObject(string resPath, GameObject parent, GameDefine_Globe.EFakeObjType eType, int nIdleAnimId = -1, int nWingId = -1, int nMenPai = -1,
             int nStarCount = -1, int nOldStarCount = -1, int nWeaponModelId = -1, int nActivityAvatarId = -1,

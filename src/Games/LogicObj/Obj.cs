@@ -22,6 +22,12 @@ namespace Games.LogicObj
         {
         }
 
+        /// <summary>The host's event bus, so that objects register with it by its name alone.</summary>
+        protected static GfxEventManager GfxEventManager
+        {
+            get { return GfxLogicBrige.GfxEventManager; }
+        }
+
         public Transform ObjTransform
         {
             get { return m_ObjTransform; }

@@ -861,7 +861,7 @@ namespace Games.LogicObj
             NetworkSystem.Instance.SendMessage(msg);
         }
 
-        public void SellItem(CItem vItem, int nCount, bool bConfirmed)
+        public void SellItem(CItem vItem, int nCount, bool bConfirmed = false)
         {
             if (vItem.ItemCount < 1)
                 return;
