@@ -87,7 +87,7 @@ public class ActivityAppleUILogic : ComponentBase
         // screen until the object was enabled again.
         OnEnable();
         OnInitData();
-        CreateUpdateTimer(ComponentBase.UpdateTimerType.OneThousand);
+        CreateUpdateTimer(UpdateTimerType.OneThousand);
         // Set before the red-point check fires, so that check sees the screen as opened.
         ActivityZaDanData.IsOpenAppleUI = true;
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);

@@ -116,6 +116,19 @@ public class ActivityItem : ComponentBase
     }
 
     /// <summary>
+    /// The nType of InitItem: 0 can join, 1 permanent, 2 join limit (level or realm; also not yet
+    /// open today), 3 done, 4 not open.
+    /// </summary>
+    public enum EItemType
+    {
+        EIT_CAN = 0,
+        EIT_PERMANENT = 1,
+        EIT_TODAY_NO_OPEN = 2,
+        EIT_DONE = 3,
+        EIT_NO_OPEN = 4,
+    }
+
+    /// <summary>
     /// Each value maps to one state button in SetBtnVisible. None hides them all.
     /// </summary>
     enum BtnType
@@ -1097,7 +1110,7 @@ public class ActivityItem : ComponentBase
     }
 
     //nType 0 可参加  1 永久参加 2  参加限制(等级 境界限制) 3完成
-    public void InitItem(Tab_ActivityBase vData, int nType)
+    public void InitItem(Tab_ActivityBase vData, int nType = 0)
     {
         InitInspector();
         SetSelectFalse();

@@ -798,7 +798,7 @@ public class BaseDataTips : ComponentBase
 	/// Base height 40 plus 25 per shown row, with no +3 adjustment and no move of the hidden line.
 	/// The line sits exactly at -height.
 	/// </summary>
-	public void InitGuShenBaseAttr(int nItemId, long nItemGuid, bool nIsBaseAttr, bool nIsEquip)
+	public void InitGuShenBaseAttr(int nItemId, long nItemGuid, bool nIsBaseAttr, bool nIsEquip = true)
 	{
 		this.BaseCombatPower = 0f;
 		this.AddCombatPower = 0f;
@@ -879,7 +879,7 @@ public class BaseDataTips : ComponentBase
 	/// Same layout as InitGuShenBaseAttr, except that the line ends hidden and no bonus is ever
 	/// looked up.
 	/// </summary>
-	public void InitGuShenDiamondBaseAttr(int nItemId, bool nIsBaseAttr, bool nIsEquip)
+	public void InitGuShenDiamondBaseAttr(int nItemId, bool nIsBaseAttr = true, bool nIsEquip = false)
 	{
 		this.BaseCombatPower = 0f;
 		this.AddCombatPower = 0f;

@@ -71,9 +71,9 @@ public class ChatInfo : IPoolAllocatedObject<ChatInfo>
     /// <summary>
     /// Full constructor-style setup for a player message. The list entries are appended to the own
     /// list rather than the caller's list being kept, so the caller may reuse or recycle its list
-    /// afterwards.
+    /// afterwards. Without the two flags it is the main player's own message, typed by hand.
     /// </summary>
-    public void Init(EChannalType type, string contents, List<UrlData> urlData, long lGuid, string name, int vip, int menPai, int nLevel, bool isMainPlayerSend, bool autoSend,
+    public void Init(EChannalType type, string contents, List<UrlData> urlData, long lGuid, string name, int vip, int menPai, int nLevel, bool isMainPlayerSend = true, bool autoSend = false,
         long lRecGuid = -1, long lSendTime = -1, int nWorldId = -1, string strServerName = null,int nHeadId = -1, int nChatId = -1, int nEmotionId = -1,bool isRobot = false,int nHuaShenLevel = -1)
     {
         CleanUp();

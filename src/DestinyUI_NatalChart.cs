@@ -280,7 +280,7 @@ public class DestinyUI_NatalChart : ComponentBase
         });
 
         //创建每帧执行的Update函数
-        CreateUpdateTimer(UpdateTimerType.FRAME, null);
+        CreateUpdateTimer(UpdateTimerType.FRAME);
     }
 
     /// <summary>

@@ -19,6 +19,28 @@ public class EquipItemInfo : ComponentBase
     /// </summary>
     public CItem m_CItem;
 
+    private EquipCompoundPanel m_Panel;
+
+    /// <summary>
+    /// 所在的合成界面（Awake 时向上查找；界面也会自己设置）。设置后空格子的点击交给它
+    /// </summary>
+    public EquipCompoundPanel m_parentPanel
+    {
+        get { return m_Panel; }
+        set
+        {
+            if (m_Panel == value)
+            {
+                return;
+            }
+            m_Panel = value;
+            if (m_Panel != null && m_AddObj != null)
+            {
+                m_Panel.SetBtnClick(m_AddObj);
+            }
+        }
+    }
+
     private EState m_State = EState.Empty;
     private UIItemCtrl m_ItemCtrl;
     private GameObject m_AddObj;
@@ -38,11 +60,7 @@ public class EquipItemInfo : ComponentBase
         m_Breathing = m_AddObj.GetComponent<TweenAlpha>();
         m_ItemBitNum = Utils.GetBitNumOfItemShowTypeList((int)EItemShowType.CountMaxStarTopUp);
 
-        EquipCompoundPanel panel = FindParentPanel();
-        if (panel != null)
-        {
-            panel.SetBtnClick(m_AddObj);
-        }
+        m_parentPanel = FindParentPanel();
         SetSate(EState.Empty);
     }
 

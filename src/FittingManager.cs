@@ -60,7 +60,7 @@ public class FittingManager : Singleton<FittingManager>
     }
     #region 默认试装状态
 
-    public void InitParams(bool bRevert)
+    public void InitParams(bool bRevert = false)
     {
         if (bRevert == false)
         {

@@ -31,6 +31,29 @@ public static class GameObjectExtension
         return (T)comp;
     }
 
+    /// <summary>The engine component T on obj, added when it has none.</summary>
+    public static T GetAndAddComponent<T>(this GameObject obj) where T : Component
+    {
+        T comp = obj.GetComponent<T>();
+        if (comp == null)
+        {
+            comp = obj.AddComponent<T>();
+        }
+        return comp;
+    }
+
+    /// <summary>A copy of prefab under parent (NGUITools.AddChild).</summary>
+    public static GameObject AddChild(this GameObject parent, GameObject prefab)
+    {
+        return NGUITools.AddChild(parent, prefab);
+    }
+
+    /// <summary>A row object under parent, taken from hideRoot's hidden ones or made from prefab (NGUITools.GetChild).</summary>
+    public static GameObject GetChild(this GameObject parent, GameObject hideRoot, GameObject prefab)
+    {
+        return NGUITools.GetChild(parent, hideRoot, prefab);
+    }
+
     /// <summary>Puts obj under parent, keeping its local position, rotation and scale.</summary>
     public static void SetParent(this GameObject obj, GameObject parent)
     {

@@ -83,7 +83,7 @@ public class GetPathItem : ComponentBase
         }
     }
 
-    public void InitItem(Tab_GetPathBase vData, int nItemId, int nIndex, bool isKaiFuPaiHang = false, bool isCardTips = false,
+    public void InitItem(Tab_GetPathBase vData, int nItemId, int nIndex = 0, bool isKaiFuPaiHang = false, bool isCardTips = false,
         bool isSPTips = false, string SPGetPath = "")
     {
         // Index 1 is sticky: once set, m_WantBuyIndex stays 1 for later InitItem calls on this

@@ -56,7 +56,7 @@ public class GuildDuoMaoMao : ComponentBase
         // Awake calls OnEnable itself so labels, event registration and the first refresh happen
         // before the per-second timer starts.
         this.OnEnable();
-        this.CreateUpdateTimer(ComponentBase.UpdateTimerType.OneThousand);
+        this.CreateUpdateTimer(UpdateTimerType.OneThousand);
     }
 
     public override void OnEnable()

@@ -47,7 +47,7 @@ public class GuildGroupMemTip : ComponentBase
         CEventManager.Instance.RegisterEvent<WELTATROGuildMember>(EEventType.Event_OnClickGroupMemItem, this.SetUpdateInfo);
 
         // A per-frame timer is what drives Update, so the outside-click check runs every frame.
-        CreateUpdateTimer(ComponentBase.UpdateTimerType.FRAME);
+        CreateUpdateTimer(UpdateTimerType.FRAME);
     }
 
 

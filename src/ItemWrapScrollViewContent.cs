@@ -27,6 +27,9 @@ public class ItemWrapScrollViewContent : ComponentBase
     private readonly List<Transform> m_Children = new List<Transform>();
     private readonly Vector3[] m_Corners = new Vector3[4];
 
+    /// <summary>While set, the rows stay where they are (the owner lays out the grid itself).</summary>
+    public bool isResetting;
+
     public int MaxCount
     {
         get { return m_MaxCount; }
@@ -37,7 +40,7 @@ public class ItemWrapScrollViewContent : ComponentBase
     /// the number of row objects, startIndex the logical index of the first row object.
     /// </summary>
     public void Init(int itemWidth, int maxCount, int showCount, OnItemPosChange onGotoBack, OnItemPosChange onGotoFront,
-        int itemHeight, bool bHorizontal, int startIndex)
+        int itemHeight, bool bHorizontal = false, int startIndex = 0)
     {
         m_ItemWidth = itemWidth > 0 ? itemWidth : 1;
         m_ItemHeight = itemHeight > 0 ? itemHeight : 1;
@@ -90,7 +93,7 @@ public class ItemWrapScrollViewContent : ComponentBase
 
     public void WrapContent()
     {
-        if (m_Panel == null || m_Children.Count == 0)
+        if (isResetting || m_Panel == null || m_Children.Count == 0)
         {
             return;
         }

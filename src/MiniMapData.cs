@@ -617,9 +617,18 @@ public class MiniMapData
         return null;
     }
 
+    /// <summary>Tab_MiniMap.Type: the kind of point a minimap row marks.</summary>
+    public enum ObjType
+    {
+        Npc = 0,
+        Monster = 1,
+        DirectionPoint = 2,
+    }
+
     public enum eZoneTargetType
     {
         ZIT_NONE = -1,
+        ZTT_INVALID = -1,
         ZTT_NPC = 0,
         ZTT_MONSTER = 1,
         ZTT_TRANSFER = 2,

@@ -97,4 +97,16 @@ public class PetSoulStoneData
     {
         return GetFirstCanLevelUp(nType) != -1;
     }
+
+    /// <summary>True when a soul stone of any type can level up.</summary>
+    public bool CanShowRedPoint()
+    {
+        List<Tab_PetSoulStone> list = DataInstance<Tab_PetSoulStone>.Instance.ListData;
+        for (int i = 0; i < list.Count; i++)
+        {
+            if (CanLevelUp(list[i].Id))
+                return true;
+        }
+        return false;
+    }
 }

@@ -39,7 +39,7 @@ public class PkModeChangeUI : ComponentBase
         // Awake calls OnEnable itself to show the current mode, then starts the per-frame close
         // check.
         OnEnable();
-        CreateUpdateTimer(ComponentBase.UpdateTimerType.FRAME);
+        CreateUpdateTimer(UpdateTimerType.FRAME);
     }
 
     public override void OnEnable()

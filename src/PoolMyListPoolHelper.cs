@@ -48,4 +48,17 @@ class MyStrBuilder
             toRelease = null;
         }
     }
+
+    /// <summary>The parts one after another, built in a pooled builder.</summary>
+    public static string Concat(params object[] parts)
+    {
+        StringBuilder sb = Get();
+        for (int i = 0; i < parts.Length; i++)
+        {
+            sb.Append(parts[i]);
+        }
+        string result = sb.ToString();
+        Recycle(sb);
+        return result;
+    }
 }

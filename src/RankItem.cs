@@ -414,7 +414,7 @@ public class RankItem : ComponentBase
 
         ClickRankBtn( isSelf );
     }
-    public void ClickRankBtn(bool auto)
+    public void ClickRankBtn(bool auto = true)
     {
         if (m_Data == null)
             return;

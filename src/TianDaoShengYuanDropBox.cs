@@ -58,7 +58,7 @@ public class TianDaoShengYuanDropBox : ComponentBase
             m_Grid = list.m_lstGameObj[1].GetComponent<UIGrid>();
             m_Item = list.m_lstGameObj[2];
             m_ComTitle = this.CheckAndAddComp<UICommonTitle>(list.m_lstGameObj[3]);
-            m_ComTitle.Init(376, bIsCalcTime: true, bIsCalcPower: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+            m_ComTitle.Init(376, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         }
     }
 

@@ -50,7 +50,7 @@ public class TianDaoShengYuanPanel : ComponentBase
         m_NoEnter = attrList.m_lstGameObj[3];
         m_Tag = attrList.m_lstGameObj[4];
         m_ComTitle = this.CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[5]);
-        m_ComTitle.Init(374, bIsCalcTime: true, bIsCalcPower: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+        m_ComTitle.Init(374, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         m_Label = attrList.m_lstLabel[0];
         m_CountLabel = attrList.m_lstLabel[1];
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickOpen));

@@ -68,7 +68,7 @@ public class TianDaoShengYuanRank : ComponentBase
             m_GameObjectList.AddRange(list.m_lstGameObj);
             m_MiaoSuLabel = list.m_lstLabel[5];
             m_ComTitle = this.CheckAndAddComp<UICommonTitle>(m_GameObjectList[5]);
-            m_ComTitle.Init(375, bIsCalcTime: true, bIsCalcPower: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+            m_ComTitle.Init(375, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         }
     }
 

@@ -49,7 +49,7 @@ public static class UIChecker
         }
     }
 
-    public static void SetActive(GameObject obj, bool active)
+    public static void SetActive(GameObject obj, bool active = true)
     {
         if (obj == null)
             return;

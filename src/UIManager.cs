@@ -283,7 +283,7 @@ public class UIManager
         }
     }
 
-    public static void SetItemIcon(UISprite sp, string spriteName, int index)
+    public static void SetItemIcon(UISprite sp, string spriteName, int index = 0)
     {
         SetSpriteNameAndAtlas(ATLAS_TYPE.ITEM, sp, spriteName, index);
     }
@@ -293,7 +293,7 @@ public class UIManager
         SetSpriteNameAndAtlas(ATLAS_TYPE.SKILL, sp, spriteName, index);
     }
 
-    public static void SetTitleIcon(UISprite sp, string spriteName, int index)
+    public static void SetTitleIcon(UISprite sp, string spriteName, int index = 0)
     {
         SetSpriteNameAndAtlas(ATLAS_TYPE.TITLE, sp, spriteName, index);
     }

@@ -42,6 +42,12 @@ public class TimerManager
             return inst;
         }
     }
+    /// <summary>A timer that calls callback1 every delayOnceTime seconds until it is removed.</summary>
+    public int CreateTimer(float delayStartTime, float delayOnceTime, Timer.ProcessOnceCallBack callback1)
+    {
+        return CreateTimer(delayStartTime, delayOnceTime, -1, false, callback1);
+    }
+
     /// <summary>
     /// 创建一个计时器
     /// </summary>

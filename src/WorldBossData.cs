@@ -1284,7 +1284,7 @@ public class WorldBossData
 		GotoBossScene(positionData);
 	}
 
-	public void GoToWanMoDao(int nBossId, bool isBoss)
+	public void GoToWanMoDao(int nBossId, bool isBoss = true)
 	{
 		int id = nBossId;
 		Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(id);

@@ -51,7 +51,7 @@ public class XiLianFuBenEnterUI : ComponentBase
 		m_Item = attrList.m_lstGameObj[4];
 		m_HelpBtn = attrList.m_lstUIButton[0];
 		m_EnterBtn = attrList.m_lstUIButton[1];
-		m_Title.Init(584, bHasShutDown: true, bHasBack: false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
+		m_Title.Init(584, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
 		m_HelpBtn.onClick.Add(new EventDelegate(OnClickHelp));
 		m_EnterBtn.onClick.Add(new EventDelegate(OnClickEnter));
 	}
@@ -119,7 +119,7 @@ public class XiLianFuBenEnterUI : ComponentBase
 		{
 			// IsCopySceneCD dereferences m_CopySCData before the null test, so a missing table row
 			// fails there rather than returning.
-			if (GameManager.gameManager.IsCopySceneCD(m_CopySCData.Id, showTips: true) || m_CopySCData == null)
+			if (GameManager.gameManager.IsCopySceneCD(m_CopySCData.Id, true) || m_CopySCData == null)
 			{
 				return;
 			}

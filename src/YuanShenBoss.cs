@@ -93,7 +93,7 @@ public class YuanShenBoss : ComponentBase
         // set up for the boss InitLeftList just selected.
         OnEnable();
         // The one-second timer drives Update, which refreshes the respawn countdowns.
-        CreateUpdateTimer(ComponentBase.UpdateTimerType.OneThousand);
+        CreateUpdateTimer(UpdateTimerType.OneThousand);
     }
 
     void InitInspector()

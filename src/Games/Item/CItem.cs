@@ -7,6 +7,17 @@ namespace Games.Item
 {
 	public class CItem
 	{
+		/// <summary>
+		/// Item kinds by id / 10000000 (ItemTool.Mod_ItenClass) that are kept outside the item bag:
+		/// runes (class 10, EItemClass.EItem_Rune) and the style items of class 16, which reward
+		/// lists show without the lock and background.
+		/// </summary>
+		public enum eItemType
+		{
+			RuneStyle = 10,
+			NewRuneStyle = 16,
+		}
+
 		private bool m_ShowGetPath = true;
 
 		private long m_ActiveTime = -1L;

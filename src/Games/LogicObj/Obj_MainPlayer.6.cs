@@ -415,7 +415,7 @@ namespace Games.LogicObj
         /// <summary>
         /// 检查物品是否可以放入背包，true是满不能放
         /// </summary>
-        public bool BackPackIsFull(int nItemId, bool bShowTips)
+        public bool BackPackIsFull(int nItemId, bool bShowTips = false)
         {
             EItemClass itemClass = ItemTool.GetItemClass(nItemId);
 

@@ -358,7 +358,7 @@ namespace Games.LogicObj
                 {
                     GameManager.gameManager.AutoSearch.ClearData();
                 }
-                this.ShenYuData.GotoShenYuFlagByIndex(nIndex);
+                ShenYuData.GotoShenYuFlagByIndex(nIndex);
                 return;
             }
             bool flag = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();

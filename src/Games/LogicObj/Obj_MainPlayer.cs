@@ -1039,7 +1039,7 @@ namespace Games.LogicObj
         /// <summary>
         /// 使用技能基本流程
         /// </summary>
-        public void UseSkillOpt(int nSkillId, GameObject skillBtn)
+        public void UseSkillOpt(int nSkillId, GameObject skillBtn = null)
         {
             // A button press cancels any pending switch into auto-combat; calls without a button
             // leave it.

@@ -114,6 +114,20 @@ namespace Games.LogicObj
             SetObjAnimState(GameDefine_Globe.OBJ_ANIMSTATE.STATE_FLY_TOCLOUD, -1, true);
         }
 
+        /// <summary>
+        /// GoToFlyIdle with the rest of a fly state: a point to face (zero keeps the facing) and a
+        /// fly move (target, speed, animation, moving flag). The player hovers standing at pos; a
+        /// move in progress is not resumed, the next fly move message starts it again.
+        /// </summary>
+        public void GoToFlyIdle(Vector3 pos, Vector3 faceTo, Vector3 moveTo, float fMoveSpeed, int nAnimId, bool bMoving)
+        {
+            GoToFlyIdle(pos);
+            if (faceTo != Vector3.zero)
+            {
+                FaceTo(faceTo);
+            }
+        }
+
         /// <summary>The server put the player back on the ground at pos.</summary>
         public void GoToLand(Vector3 pos)
         {

@@ -17,7 +17,7 @@ public class CameraEffectManager : MonoBehaviour
     /// <summary>The blur level behind full-screen windows, 0 when there is none.</summary>
     public int BoxBlurLevel { get; private set; }
 
-    public void ShowBoxBlur(int level)
+    public void ShowBoxBlur(int level = 1)
     {
         BoxBlurLevel = level;
     }
