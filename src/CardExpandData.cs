@@ -17,6 +17,12 @@ public class CardExpandData
 
     Dictionary<int, WELTATROXianYuZhiYiData> m_BookDataDic = new Dictionary<int, WELTATROXianYuZhiYiData>();
 
+    /// <summary>Forgets every book entry (a new player's data starts empty).</summary>
+    public void CleanUp()
+    {
+        m_BookDataDic.Clear();
+    }
+
     /// <summary>Login data: replaces every book entry.</summary>
     public void Init(List<WELTATROXianYuZhiYiData> dataList)
     {

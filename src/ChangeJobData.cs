@@ -26,6 +26,18 @@ public class ChangeJobData
     }
 
     /// <summary>
+    /// 一个六转物品的解锁状态变了（服务器通知）
+    /// </summary>
+    public void UpdateChangeJob6Item(WELTATROChangeJobSixItemData vItem)
+    {
+        if (vItem == null)
+        {
+            return;
+        }
+        m_ChangeJob6ItemDic[vItem.ItemId] = vItem.IsUnlock;
+    }
+
+    /// <summary>
     /// 该六转物品是否已解锁
     /// </summary>
     private bool IsChangeJob6ItemUnlock(int nItemId)

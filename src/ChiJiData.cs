@@ -16,4 +16,14 @@ public class ChiJiData
     /// 当前阶段的时间
     /// </summary>
     public long StageTime;
+
+    /// <summary>
+    /// 比赛结束时的结算（排名、奖励），结算界面打开时读取
+    /// </summary>
+    public Garrevex.GC_ShowChiJiEndPanel EndInfo;
+
+    public void SetEndInfo(Garrevex.GC_ShowChiJiEndPanel vMsg)
+    {
+        EndInfo = vMsg;
+    }
 }

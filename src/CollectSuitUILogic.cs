@@ -740,7 +740,7 @@ public class CollectSuitUILogic : ComponentBase
         var data = DataInstance<Tab_PlayerSkinBase>.Instance.GetDataById(nFittingClothId);
         if (data != null)
         {
-            CEventManager.Instance.FireEvent<bool, int,KneadFaceDataType>(Garrevex.EEventType.Event_ChangeClothing, true, data.ModelID, KneadFaceDataType.Cloth);
+            CEventManager.Instance.FireEvent<bool, int,KneadFaceDataType>(EEventType.Event_ChangeClothing, true, data.ModelID, KneadFaceDataType.Cloth);
         }
     }
 
@@ -749,7 +749,7 @@ public class CollectSuitUILogic : ComponentBase
         var data = DataInstance<Tab_PlayerSkinBase>.Instance.GetDataById(nFittingClothId);
         if (data != null)
         {
-            CEventManager.Instance.FireEvent<bool, int,KneadFaceDataType>(Garrevex.EEventType.Event_ChangeClothing, true, data.ModelID, KneadFaceDataType.Hair);
+            CEventManager.Instance.FireEvent<bool, int,KneadFaceDataType>(EEventType.Event_ChangeClothing, true, data.ModelID, KneadFaceDataType.Hair);
         }
     }
 

@@ -18,6 +18,17 @@ public class EmotionData
     }
 
     /// <summary>
+    /// 新开启一个表情分类（服务器通知）
+    /// </summary>
+    public void AddEmotionClass(int nClassId)
+    {
+        if (!m_ActiveClassList.Contains(nClassId))
+        {
+            m_ActiveClassList.Add(nClassId);
+        }
+    }
+
+    /// <summary>
     /// 该表情分类是否已开启
     /// </summary>
     public bool IsEmotionClassActive(int nClassId)

@@ -45,7 +45,7 @@ public class FestivalByShopItemTips : ComponentBase
     {
         m_BitNum = Utils.GetBitNumOfItemShowTypeList(5403);
         m_BitNum2 = Utils.GetBitNumOfItemShowTypeList(9004);
-        Games.GlobeDefine.AttributeList attrList = GetAttrList();
+        AttributeList attrList = GetAttrList();
         var gameObjs = attrList.m_lstGameObj;
         m_itemPrefab = gameObjs[0];
         KeyBoardRoot = gameObjs[1];
@@ -368,7 +368,7 @@ public class FestivalByShopItemTipsCopy : ComponentBase
     {
         m_BitNum = Utils.GetBitNumOfItemShowTypeList(5403);
         m_BitNum2 = Utils.GetBitNumOfItemShowTypeList(9004);
-        Games.GlobeDefine.AttributeList attrList = GetAttrList();
+        AttributeList attrList = GetAttrList();
         var gameObjs = attrList.m_lstGameObj;
         m_itemPrefab = gameObjs[0];
         KeyBoardRoot = gameObjs[1];

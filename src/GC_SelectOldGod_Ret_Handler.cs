@@ -12,7 +12,7 @@ class GC_SelectOldGod_Ret_Handler
         {
             return;
         }
-        GameManager.gameManager.PlayerDataPool.GuShenData.OnSelectGuShenRefresh(vMsg.GodId);
+        GameManager.gameManager.PlayerDataPool.GuShenData.SetZhuZhanGuShenId(vMsg.GodId);
         GameManager.gameManager.UpAndRedPointManager.CheckGuShenRedPoint();
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenPoint);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenTabRedPoint);

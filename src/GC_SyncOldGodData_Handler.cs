@@ -12,7 +12,7 @@ class GC_SyncOldGodData_Handler
         {
             return;
         }
-        GameManager.gameManager.PlayerDataPool.GuShenData.InitOldGodData(vMsg.OldGodData);
+        GameManager.gameManager.PlayerDataPool.GuShenData.FillGuShenData(vMsg.OldGodData);
         GameManager.gameManager.UpAndRedPointManager.CheckGuShenRedPoint();
         CEventManager.Instance.FireEvent(EEventType.Event_DiamondBagUpdate);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenPoint);

@@ -12,8 +12,8 @@ class GC_UnEquipOldGod_Ret_Handler
         {
             return;
         }
-        // The piece leaves god GodId's equipped list (GetEquipListById) and returns to the bag.
-        GameManager.gameManager.PlayerDataPool.GuShenData.OnUnEquipGuShenRefresh(vMsg.GodId, vMsg.Guid);
+        // The piece leaves the equipped list of its god (GetEquipListById) and returns to the bag.
+        GameManager.gameManager.PlayerDataPool.GuShenData.OnUnEquipRefresh(vMsg.Guid);
         GameManager.gameManager.UpAndRedPointManager.CheckGuShenRedPoint();
         CEventManager.Instance.FireEvent(EEventType.Event_DiamondBagUpdate);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenPoint);

@@ -13,7 +13,7 @@ class GC_UnlockOldGod_Ret_Handler
             return;
         }
         // IsUnLockGuShenById answers from the unit list this adds to.
-        GameManager.gameManager.PlayerDataPool.GuShenData.OnUnlockGuShenRefresh(vMsg.GodUnit);
+        GameManager.gameManager.PlayerDataPool.GuShenData.AddWELTATROGuShenUnit(vMsg.GodUnit);
         GameManager.gameManager.UpAndRedPointManager.CheckGuShenRedPoint();
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenPoint);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateGuShenTabRedPoint);

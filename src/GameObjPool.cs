@@ -18,6 +18,12 @@ public class GameObjPool
     private bool m_IsInit = false;
     private List<int> mRemoveList = new List<int>();
 
+    /// <summary>The shared pool (the same one as Singleton&lt;GameObjPool&gt;).</summary>
+    public static GameObjPool Instance
+    {
+        get { return Singleton<GameObjPool>.Instance; }
+    }
+
     public bool IsLoadFinish;
 
     public bool UseGboPool { get; private set; }

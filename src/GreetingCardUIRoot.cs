@@ -49,7 +49,7 @@ internal class GreetingCardUIRoot : PopUIControl
 
     protected void InitInspector()
     {
-        Games.GlobeDefine.AttributeList tabAttrList = GetAttrList();
+        AttributeList tabAttrList = GetAttrList();
 
         UICommonTitle title = this.CheckAndAddComp<UICommonTitle>(tabAttrList.m_lstGameObj[0], true);
 

@@ -10,4 +10,6 @@ public class GuildRefineForceData
     public int MidNum;
     public int HighNum;
     public int PersonScore;
+    // The guilds' refine totals, best first, as the ranking answer lists them.
+    public System.Collections.Generic.List<Garrevex.GuildTotalPointData> RankList = new System.Collections.Generic.List<Garrevex.GuildTotalPointData>();
 }

@@ -193,6 +193,30 @@ public class JiLingData
         return false;
     }
 
+    // The level (type 1 answers) or resonance level (type 2) of a QiLing changed; a QiLing with no
+    // data yet gets it.
+    public void SetQLLevelUpLevel(int type, int level)
+    {
+        GetOrAddQiLingData(type).StrengthenLevel = level;
+    }
+
+    public void SetQLGongMingLevel(int type, int level)
+    {
+        GetOrAddQiLingData(type).ResonanceLevel = level;
+    }
+
+    private WELTATROQiLingLevelData GetOrAddQiLingData(int type)
+    {
+        WELTATROQiLingLevelData data = GetQiLingData(type);
+        if (data == null)
+        {
+            data = new WELTATROQiLingLevelData();
+            data.TabId = type;
+            m_QiLingDataList.Add(data);
+        }
+        return data;
+    }
+
     private WELTATROQiLingLevelData GetQiLingData(int type)
     {
         for (int i = 0; i < m_QiLingDataList.Count; i++)
@@ -437,6 +461,23 @@ public class JiLingData
     }
 
     #endregion
+
+    // The FenShen bag now holds unit.Num of the item unit.Id (0 takes it out).
+    public void UpdateJiLingBagUnit(WELTATROJiLingBagUnit unit)
+    {
+        if (unit == null)
+        {
+            return;
+        }
+        if (unit.Num > 0)
+        {
+            m_FenShenBag[unit.Id] = unit.Num;
+        }
+        else
+        {
+            m_FenShenBag.Remove(unit.Id);
+        }
+    }
 
     public int GetCountInFenShenBag(int itemId)
     {

@@ -8,4 +8,10 @@ public class JuHunCSData
     public bool IsBattle;
     public int MonNum;
     public long Exp;
+    // The last boss stage and whether the boss is summoned automatically.
+    public int LastBossStage;
+    public bool IsAutoBoss;
+    // The kind of the last copy scene request answered and whether it succeeded.
+    public int LastRetType;
+    public bool LastRetSuccess;
 }

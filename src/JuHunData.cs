@@ -86,6 +86,82 @@ public class JuHunData
         }
     }
 
+    /// <summary>
+    /// A composed or levelled soul: it replaces the soul of the same guid where that soul is (bag,
+    /// hole or core hole); a soul not held yet goes to the bag.
+    /// </summary>
+    public void UpdateJuHun(WELTATROJuHunDataUnit unit)
+    {
+        if (unit == null)
+        {
+            return;
+        }
+        int index = FindIndex(EquipList, unit.Guid);
+        if (index >= 0)
+        {
+            EquipList[index] = unit;
+            return;
+        }
+        if (EquipCore != null && EquipCore.Guid == unit.Guid)
+        {
+            EquipCore = unit;
+            return;
+        }
+        index = FindIndex(JuHunBagList, unit.Guid);
+        if (index >= 0)
+        {
+            JuHunBagList[index] = unit;
+        }
+        else
+        {
+            JuHunBagList.Add(unit);
+        }
+    }
+
+    /// <summary>The broken-down souls leave the bag.</summary>
+    public void DeleteJuHunFromBag(List<long> guids)
+    {
+        if (guids == null)
+        {
+            return;
+        }
+        for (int i = 0; i < guids.Count; i++)
+        {
+            int index = FindIndex(JuHunBagList, guids[i]);
+            if (index >= 0)
+            {
+                JuHunBagList.RemoveAt(index);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The soul goes from the bag into a hole: a core soul into the core hole (the core soul there
+    /// before goes back to the bag), any other soul into a normal hole.
+    /// </summary>
+    public void EquipJuHun(long guid)
+    {
+        int index = FindIndex(JuHunBagList, guid);
+        if (index < 0)
+        {
+            return;
+        }
+        WELTATROJuHunDataUnit unit = JuHunBagList[index];
+        JuHunBagList.RemoveAt(index);
+        if (IsCore(DataInstance<Tab_JuHunAttr>.Instance.GetDataById(unit.Id)))
+        {
+            if (EquipCore != null)
+            {
+                JuHunBagList.Add(EquipCore);
+            }
+            EquipCore = unit;
+        }
+        else
+        {
+            EquipList.Add(unit);
+        }
+    }
+
     /// <summary>The number of open normal holes and whether the core hole is open.</summary>
     public void UnLockHole(int normal, bool core)
     {

@@ -18,6 +18,13 @@ public class LadderData
 
     // One entry per round played, at most three.
     public List<int> RoundResultList = new List<int>();
+    // Score and honour that the last round result gave.
+    public int RoundScore;
+    public int RoundHonor;
+    // The round being fought and its start and end server times.
+    public int CurRound;
+    public long RoundStartTime;
+    public long RoundEndTime;
 
     public LadderData(string strTargetServerName, string strTargetName, int nTargetProfession, long lTargetHp, string strTargetPlatformName,
         int nTargetLvl, long lTargetCombatPower, int nTargetHeadPeiShiId, int nTargetSex)

@@ -49,6 +49,19 @@ public class LingGangData
         LastLevelUpId = data.LastLevelUpId;
     }
 
+    /// <summary>
+    /// A skill reset: every point spent on skills is unspent again (nUnUsePoint of them) and no
+    /// skill keeps a level.
+    /// </summary>
+    public void ResetSkill(int nUnUsePoint)
+    {
+        UnUsePoint = nUnUsePoint;
+        for (int i = 0; i < SkillList.Count; i++)
+        {
+            SkillList[i].Level = 0;
+        }
+    }
+
     public void SyncLGXuLingData(WELTATROLingGangXuLing data)
     {
         if (data == null)

@@ -19,7 +19,7 @@ public class LingGangTrainPanel : ComponentBase
     /// </summary>
     private LingGangData PlayerLingGangData
     {
-        get { return Garrevex.GameManager.gameManager.PlayerDataPool.LingGangData; }
+        get { return GameManager.gameManager.PlayerDataPool.LingGangData; }
     }
 
     #region 灵罡属性界面
@@ -574,7 +574,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
             return;
         }
 
-        Garrevex.GameManager.gameManager.SoundManager.PlaySoundEffect(22023, 1.0f);
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22023, 1.0f);
 
         // A rise in level since the last animated frame means the server has already moved to a
         // new level. In that case the bar is not capped at needExp on this pass.
@@ -670,7 +670,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
                 }
             }
         }
-        Garrevex.GameManager.gameManager.SoundManager.PlaySoundEffect(22022, 1.0f);
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22022, 1.0f);
     }
 
     private bool CanLevelUp()
@@ -687,7 +687,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
         // The combat power display delay is set only for manual level-ups, not during auto mode.
         if (!isAuto)
         {
-            Garrevex.GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
+            GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
         }
         IsShowExpEffect = true;
         // ShowExpEffect compares against OldLevel, so it must run before OldLevel is updated
@@ -747,7 +747,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
 
         // NQuaityID must be set by InitCostItem before this runs, since a value of -1 would index
         // out of range.
-        if (Garrevex.GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[NQuaityID]) == 0)
+        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[NQuaityID]) == 0)
         {
             MessageTipManager.ShowTips(2108);
 
@@ -841,7 +841,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
         // downward, skipping the selected slot. The first slot with stock is selected and no
         // request is sent this tick, so the next click or timer tick uses it.
         nCurIndex = NQuaityID;
-        if (Garrevex.GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[nCurIndex]) == 0)
+        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[nCurIndex]) == 0)
         {
             nCurIndex = -1;
             int count = -1;
@@ -854,7 +854,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
                     continue;
                 }
 
-                count = Garrevex.GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[i]);
+                count = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ItemIDList[i]);
 
                 if (count > 0)
                 {
@@ -934,7 +934,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
             ShengBingCostItem xItem = m_ItemList[i];
             int itemId = ItemIDList[i];
 
-            int count = Garrevex.GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(itemId);
+            int count = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(itemId);
 
             if (count > 0)
             {
@@ -977,7 +977,7 @@ Garrevex.DataInstance<Garrevex.Tab_ClientConfig>.Instance.GetDataById(5702).Para
             int itemId = ItemIDList[NQuaityID];
 
             int count =
-                Garrevex.GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(itemId);
+                GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(itemId);
             Games.Item.CItem item = new Games.Item.CItem();
             item.ItemId = itemId;
             item.ItemCount = count;

@@ -140,20 +140,20 @@ public class NewRecharge : ComponentBase
             {
                 if (timeSpan.Days != 0)
                 {
-                    m_TimeLabel.text = timeSpan.Days.ToString() + Games.GlobeData.Utils.Day + timeSpan.Hours.ToString() + Games.GlobeData.Utils.Hour + timeSpan.Minutes.ToString()
-                        + Games.GlobeData.Utils.Minute + timeSpan.Seconds.ToString() + Games.GlobeData.Utils.Second;
+                    m_TimeLabel.text = timeSpan.Days.ToString() + Utils.Day + timeSpan.Hours.ToString() + Utils.Hour + timeSpan.Minutes.ToString()
+                        + Utils.Minute + timeSpan.Seconds.ToString() + Utils.Second;
                 }
                 else if (timeSpan.Hours != 0)
                 {
-                    m_TimeLabel.text = timeSpan.Hours.ToString() + Games.GlobeData.Utils.Hour + timeSpan.Minutes.ToString() + Games.GlobeData.Utils.Minute + timeSpan.Seconds.ToString() + Games.GlobeData.Utils.Second;
+                    m_TimeLabel.text = timeSpan.Hours.ToString() + Utils.Hour + timeSpan.Minutes.ToString() + Utils.Minute + timeSpan.Seconds.ToString() + Utils.Second;
                 }
                 else if (timeSpan.Minutes != 0)
                 {
-                    m_TimeLabel.text = timeSpan.Minutes.ToString() + Games.GlobeData.Utils.Minute + timeSpan.Seconds.ToString() + Games.GlobeData.Utils.Second;
+                    m_TimeLabel.text = timeSpan.Minutes.ToString() + Utils.Minute + timeSpan.Seconds.ToString() + Utils.Second;
                 }
                 else
                 {
-                    m_TimeLabel.text = timeSpan.Seconds.ToString() + Games.GlobeData.Utils.Second;
+                    m_TimeLabel.text = timeSpan.Seconds.ToString() + Utils.Second;
                 }
                 m_lastSecond = timeSpan.Seconds;
             }

@@ -56,11 +56,11 @@ public class ShenTongPlanTab : ComponentBase
         nameLabel.text = info.Name;
         // isActive1 is the feature switch; while it is off, clicks do nothing at all.
         isActive1 = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen,
-            (int) Games.LogicObject.FunctionOpenType.SkillYupei);
+            (int) FunctionOpenType.SkillYupei);
         // Each tab's unlock bit follows the second-page flag plus index, so tabs must map to
         // consecutive flags.
         isActive2 = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen,
-            (int) Games.LogicObject.FunctionOpenType.ShenTongSkillSecondPage + index);
+            (int) FunctionOpenType.ShenTongSkillSecondPage + index);
         unActive.SetActive(!isActive2);
     }
 
@@ -87,8 +87,7 @@ public class ShenTongPlanTab : ComponentBase
         if (!isActive2)
         {
             // Uses the same flag-plus-index ID to find the unlock requirement shown in the tip.
-            var data = DataInstance<Tab_FunctionBase>.Instance.GetDataById((int) Games.LogicObject
-                .FunctionOpenType.ShenTongSkillSecondPage + index);
+            var data = DataInstance<Tab_FunctionBase>.Instance.GetDataById((int) FunctionOpenType.ShenTongSkillSecondPage + index);
             MessageTipManager.ShowTips(1738, data.UnlockParam);
             return;
         }

@@ -86,6 +86,17 @@ namespace Garrevex
 		/// TYPECOUNT is 85, one past the highest value; because of the gaps it is not the number of
 		/// named members.
 		/// </summary>
-		MONEYTYPE_TYPECOUNT
+		MONEYTYPE_TYPECOUNT,
+		/// <summary>
+		/// Other names that callers use for the same currencies: gold is yuanbao, the bound or "safe"
+		/// kind is bound yuanbao, the time-limited voucher is VoucherLimit (83).
+		/// </summary>
+		MONEYTYPE_YuanBao = MONEYTYPE_YUANBAO,
+		MONEYTYPE_GOLD = MONEYTYPE_YUANBAO,
+		MONEYTYPE_CENTTORIT = MONEYTYPE_YUANBAO,
+		MONEYTYPE_BIND_YUANBAO = MONEYTYPE_BindYuanBao,
+		MONEYTYPE_BIND_GOLD = MONEYTYPE_BindYuanBao,
+		MONEYTYPE_SAFE = MONEYTYPE_BindYuanBao,
+		MONEYTYPE_VoucherTimeLimit = MONEYTYPE_VoucherLimit
 	}
 }

@@ -37,6 +37,17 @@ namespace Games.Blood
         }
 
         /// <summary>
+        /// 激活混沌节点（服务器通知），从 1 级开始；已激活的不变
+        /// </summary>
+        public void AddBloodMix(int nId)
+        {
+            if (!m_BloodMixDic.ContainsKey(nId))
+            {
+                m_BloodMixDic[nId] = new BloodMix(nId, 1);
+            }
+        }
+
+        /// <summary>
         /// 已激活的混沌节点，未激活时为 null
         /// </summary>
         public BloodMix GetBloodMixById(int nId)
