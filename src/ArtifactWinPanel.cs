@@ -17,6 +17,9 @@ using UnityEngine;
 /// </summary>
 public class ArtifactWinPanel : CopyEndBasePanel
 {
+	// Item display bits of the reward item (item show type list 3701).
+	private int avg;
+
 	private Obj_MainPlayer vMainPlayer
 	{
 		get

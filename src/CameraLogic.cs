@@ -15,6 +15,10 @@ public class CameraLogic
         eShake_X = 0,
         eShake_Y = 1,
         eShake_XY = 2,
+        // The same modes by the names other callers give them.
+        Horizontal = eShake_X,
+        Vertical = eShake_Y,
+        Random = eShake_XY,
     }
 
     private static CameraLogic s_Instance;

@@ -17,7 +17,11 @@ public class CardGamePanel : PopUIControl
 		StarPictureTab,
 		JiBanTab,
 		JiFenTab,
-		CardExpand
+		CardExpand,
+		// Names that other callers use: the card slots are on the star picture tab, cards are
+		// gained in the points shop.
+		CardSlot = StarPictureTab,
+		CardGain = JiFenTab,
 	}
 
 	/// <summary>

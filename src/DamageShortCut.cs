@@ -24,6 +24,15 @@ public class DamageShortCut : ComponentBase
         m_SelfDamage = attrList.m_lstLabel[1];
     }
 
+    /// <summary>
+    /// The view opens on a boss: the old ranking goes and the boss's ranking is shown.
+    /// </summary>
+    public void Init(int nWorldBossId)
+    {
+        ResetPanle();
+        UpdatePanel(nWorldBossId);
+    }
+
     public void UpdatePanel(int nWorldBossId)
     {
         WorldBossData bossData = GameManager.gameManager.PlayerDataPool.WorldBossData;

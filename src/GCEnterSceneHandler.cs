@@ -117,7 +117,7 @@ public class GCEnterSceneHandler
         }
 
         // The chest count panel stays open only inside PiaoMiao scenes.
-        if (!data.sceneclass.IsInPiaoMiao())
+        if (!Utils.IsInPiaoMiao(data.sceneclass))
         {
             CEventManager.Instance.FireEvent(EEventType.Event_CloseChestCountInfo);
         }

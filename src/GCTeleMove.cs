@@ -125,7 +125,7 @@ public class GCTeleMove
 
         if (character.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_MAIN_PLAYER)
         {
-            if (GameManager.gameManager.AutoSearch.IsAutoSearching && GameManager.gameManager.PlayerDataPool.CurSceneClassId != (int)GameDefine_Globe.SCENE_DEFINE.SCENE_JUEDOUZHIEN && !GameManager.gameManager.PlayerDataPool.CurSceneClassId.IsShenMoPanel())
+            if (GameManager.gameManager.AutoSearch.IsAutoSearching && GameManager.gameManager.PlayerDataPool.CurSceneClassId != (int)GameDefine_Globe.SCENE_DEFINE.SCENE_JUEDOUZHIEN && !Utils.IsShenMoPanel(GameManager.gameManager.PlayerDataPool.CurSceneClassId))
             {
                 GameManager.gameManager.AutoSearch.Stop();
             }

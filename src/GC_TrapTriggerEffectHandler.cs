@@ -19,11 +19,7 @@ public class GC_TrapTriggerEffectHandler
         {
             return;
         }
-        if (vMsg.IsStopAllSpecified && vMsg.IsStopAll)
-        {
-            trap.ClearEffect();
-        }
-        else if (vMsg.StartEffectIdSpecified && vMsg.StartEffectId > 0)
+        if (vMsg.StartEffectIdSpecified && vMsg.StartEffectId > 0)
         {
             // The trap's idle effect makes way for the triggered one.
             trap.StopEffect(vMsg.StartEffectId, true);

@@ -303,7 +303,7 @@ public class ZeroPurchaseUILogic : ComponentBase
         // serverData.buytime is read as milliseconds and turned into ticks; the result counts from
         // DateTime.MinValue, not from the Unix epoch. serverData is dereferenced without a check,
         // so this callback must only run after a server record for this offer has been found.
-        DateTime dtBuy = new DateTime((long)serverData.buytime * DateTime.TicksPerMillisecond);
+        DateTime dtBuy = new DateTime((long)serverData.buytime * TimeSpan.TicksPerMillisecond);
         // The refund period ends RestituteTime whole days after the purchase time.
         DateTime endTime = dtBuy.AddDays(vPurchTab.RestituteTime);
         //当前时间

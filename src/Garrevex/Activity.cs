@@ -562,6 +562,13 @@ namespace Garrevex
 	{
 		public CG_JuBaoFuDai_Ask() {}
 
+		/// <summary>Action: ask for the reward numbers, or claim the reward row Param.</summary>
+		public enum ActionType
+		{
+			REWARD_NUMBER = 0,
+			BUY_REWARD = 1,
+		}
+
 		bool ActionHasVal;
 		public int _Action;
 		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]

@@ -86,6 +86,8 @@ namespace Games.GlobeDefine
             SKILL_DEBUFF = 18,
             KINGMOBAI_FLOWER = 19,
             KINGMOBAI_BOMB = 20,
+            TARGET_MISS = 21,
+            TARGET_MISS_LIMIT = 22,
         }
 
         public enum OBJ_ANIMSTATE

@@ -129,7 +129,7 @@ namespace Games.FakeObject
                 }
             }
             DeleteTeamMemberModel(nPos);
-            m_FakeObjModel[nPos] = GameManager.Instantiate(GameManager.NpcRootPrefab) as GameObject;
+            m_FakeObjModel[nPos] = UnityEngine.Object.Instantiate(GameManager.NpcRootPrefab) as GameObject;
             if (m_FakeObjModel[nPos] == null)
             {
                 return;
@@ -223,7 +223,7 @@ namespace Games.FakeObject
         {
             if (m_FakeObjModel[nPos] != null)
             {
-                GameManager.DestroyImmediate(m_FakeObjModel[nPos]);
+                UnityEngine.Object.DestroyImmediate(m_FakeObjModel[nPos]);
                 m_FakeObjModel[nPos] = null;
                 m_ObjAnim[nPos] = null;
             }

@@ -55,15 +55,36 @@ public class ABLoader
         this.path = path;
         bundleInfo = new BundleInfo(Resources.Load(path));
     }
+
+    /// <summary>True once the owner has let go of the bundle.</summary>
+    public bool released { get; private set; }
+
+    /// <summary>The owner no longer needs the bundle; it may be unloaded once its life time is over.</summary>
+    public void Release()
+    {
+        released = true;
+    }
 }
 
 public class BundleInfo
 {
     public readonly Object mainObject;
 
+    /// <summary>Seconds the bundle stays loaded at least, after its last use.</summary>
+    public float minLifeTime;
+
+    /// <summary>Seconds the bundles this one depends on stay loaded after a preload (0: their own setting).</summary>
+    public float childLifeTime { get; private set; }
+
     public BundleInfo(Object mainObject)
     {
         this.mainObject = mainObject;
+    }
+
+    /// <summary>After a preload the dependent bundles keep only the given life time.</summary>
+    public void ResetChildLifeTimeAfterPreload(float lifeTime = 0f)
+    {
+        childLifeTime = lifeTime;
     }
 }
 

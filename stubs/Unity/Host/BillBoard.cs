@@ -38,6 +38,12 @@ public class BillBoard : MonoBehaviour
         transform.position = new Vector3(pos.x, pos.y + fDeltaHeight, pos.z);
     }
 
+    /// <summary>Gives the board its normal size (scale 1), whatever scale its parent left it with.</summary>
+    public void InitScale()
+    {
+        transform.localScale = Vector3.one;
+    }
+
     /// <summary>Called by its owner once a frame.</summary>
     public void RunUpdate()
     {

@@ -116,6 +116,33 @@ namespace UnityEngine
             m_Aspect = -1f;
         }
 
+        /// <summary>Takes every setting of other, its transform (position, rotation, scale) and its layer.</summary>
+        public void CopyFrom(Camera other)
+        {
+            if (other == null) return;
+            fieldOfView = other.fieldOfView;
+            orthographic = other.orthographic;
+            orthographicSize = other.orthographicSize;
+            nearClipPlane = other.nearClipPlane;
+            farClipPlane = other.farClipPlane;
+            cullingMask = other.cullingMask;
+            eventMask = other.eventMask;
+            depth = other.depth;
+            clearFlags = other.clearFlags;
+            backgroundColor = other.backgroundColor;
+            targetTexture = other.targetTexture;
+            allowHDR = other.allowHDR;
+            allowMSAA = other.allowMSAA;
+            useOcclusionCulling = other.useOcclusionCulling;
+            renderingPath = other.renderingPath;
+            rect = other.rect;
+            m_Aspect = other.m_Aspect;
+            transform.position = other.transform.position;
+            transform.rotation = other.transform.rotation;
+            transform.localScale = other.transform.localScale;
+            gameObject.layer = other.gameObject.layer;
+        }
+
         /// <summary>Nothing to draw into: there is no graphics device.</summary>
         public void Render()
         {

@@ -14,6 +14,9 @@ namespace UnityEngine
 
     public static partial class Debug
     {
+        /// <summary>False: the stand-in player runs as a release build.</summary>
+        public static bool isDebugBuild { get { return false; } }
+
         public static void Log(object message)
         {
             Write(LogType.Log, ToText(message), null);
