@@ -358,7 +358,7 @@ namespace Games.LogicObj
                 {
                     GameManager.gameManager.AutoSearch.ClearData();
                 }
-                ShenYuData.GotoShenYuFlagByIndex(nIndex);
+                Garrevex.ShenYuData.GotoShenYuFlagByIndex(nIndex);
                 return;
             }
             bool flag = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();
