@@ -168,7 +168,7 @@ public class AccountSetLogic : ComponentBase
                 // The prefab loads asynchronously, so a second click can start a second load
                 // before the first finishes; whichever arrives once mUserProlicyUI is set is
                 // destroyed, leaving one agreement UI.
-                if (mUserProlicyUI)
+                if (mUserProlicyUI != null)
                 {
                     Destroy(curItem);
                 }

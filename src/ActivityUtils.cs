@@ -536,7 +536,7 @@ public class ActivityUtils
                             });
                             break;
                         default:
-                            UIManager.ShowUI((EUIType)m_Data.UIID);
+                            UIManager.ShowUI(m_Data.UIID);
                             break;
                     }
                 }
@@ -624,7 +624,7 @@ public class ActivityUtils
                             }
                             break;
                         default:
-                            UIManager.ShowUI((EUIType)m_Data.UIID);
+                            UIManager.ShowUI(m_Data.UIID);
                             break;
                     }
                 }
@@ -639,7 +639,7 @@ public class ActivityUtils
                     {
                         if (m_Data.UIID == (int)EUIType.MutiTeam)
                         {
-                            UIManager.ShowUI((EUIType)m_Data.UIID);
+                            UIManager.ShowUI(m_Data.UIID);
                         }
                     }
                 }

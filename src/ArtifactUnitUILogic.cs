@@ -1840,7 +1840,7 @@ public class ArtifactUnitUILogic : ComponentBase
         if (!isFull)
         {
             // The item shows the amount held against the amount needed through SetNeedCount.
-            int itemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId((uint)curBaseLevelUpTable.CostItemId);
+            int itemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(curBaseLevelUpTable.CostItemId);
 
             //扣除材料
             CItem item = ItemCtrl.Item;
@@ -1850,7 +1850,7 @@ public class ArtifactUnitUILogic : ComponentBase
             }
             item.CleanUp();
 
-            item.ItemId = (uint)curBaseLevelUpTable.CostItemId;
+            item.ItemId = curBaseLevelUpTable.CostItemId;
             item.ItemCount = itemCount;
 
             ItemCtrl.SetNeedCount(curBaseLevelUpTable.CostItemCount, true);

@@ -41,13 +41,14 @@ public class AutoSearch
 
     /// <summary>
     /// Starts a search to point, stopping fStopRange short of it; del runs with vParams on arrival.
-    /// bUseMount rides the mount on the way, bUseFly lets a flying player keep flying.
+    /// bUseMount rides the mount on the way, bUseFly lets a flying player keep flying. False when
+    /// there is no point to go to (nothing starts).
     /// </summary>
-    public void BuildPath(AutoSearchPoint point, bool bUseMount = true, bool bUseFly = true, float fStopRange = 2f, PathSearchDelegate del = null, params object[] vParams)
+    public bool BuildPath(AutoSearchPoint point, bool bUseMount = true, bool bUseFly = true, float fStopRange = 2f, PathSearchDelegate del = null, params object[] vParams)
     {
         if (point == null || point.IsEmpty())
         {
-            return;
+            return false;
         }
         Stop();
         m_EndPoint.CopyFrom(point);
@@ -62,7 +63,7 @@ public class AutoSearch
         {
             SceneCached.Clear();
             MoveToEndPoint();
-            return;
+            return true;
         }
         SceneCached.CopyFrom(m_EndPoint);
         CG_AutoSearchChangeScene msg = new CG_AutoSearchChangeScene();
@@ -71,6 +72,7 @@ public class AutoSearch
         msg.ChangeBindId = m_EndPoint.ChangeBindId;
         msg.UseFlyShoe = m_EndPoint.UseShoe;
         NetworkSystem.Instance.SendMessage(msg);
+        return true;
     }
 
     /// <summary>A search for the team ship: on foot (no mount).</summary>

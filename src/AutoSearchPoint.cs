@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using UnityEngine;
 
@@ -51,6 +52,20 @@ public class AutoSearchPoint
     public void InitMonsterSearch(int nMonsterDataId)
     {
         MonsterDataId = nMonsterDataId;
+    }
+
+    /// <summary>A kill mission's monsters: any of the listed data ids will do, the first one (not -1) is the one searched for.</summary>
+    public void InitMonsterSearch(List<int> monsterDataIds)
+    {
+        MonsterDataId = -1;
+        for (int i = 0; monsterDataIds != null && i < monsterDataIds.Count; i++)
+        {
+            if (monsterDataIds[i] >= 0)
+            {
+                MonsterDataId = monsterDataIds[i];
+                break;
+            }
+        }
     }
 
     public bool IsEmpty()

@@ -647,7 +647,7 @@ internal class BossFirstKillPanel : ComponentBase
   public void OnGotoBtnClick()
   {
     GameManager.gameManager.SoundManager.PlaySoundEffect(22021U);
-    this.BossData.RequestGotoWorldBoss(this.CurSelectId, (Action) null);
+    this.BossData.RequestGotoWorldBoss(this.CurSelectId);
     CEventManager.Instance.FireEvent(EEventType.Event_CloseBottomRightMenuByWorldBoss);
   }
 

@@ -260,7 +260,7 @@ public class DaZhiGouDrawLogic : ComponentBase
         int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(tab.ItemID);
         m_ItemCount.text = num.ToString();
 
-        int yuanbao = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1);
+        int yuanbao = (int)GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(1);
         m_YuanBaoCount.text = Utils.GetMoneyBigCount(MONEYTYPE.MONEYTYPE_YUANBAO);
     }
     /// <summary>

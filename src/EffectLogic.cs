@@ -46,6 +46,16 @@ public class EffectLogic : ComponentBase
         bUIModel = isUIModel;
     }
 
+    /// <summary>The char model (Tab_CharModel id) whose bind points the effects go on; -1 when not given.</summary>
+    public int CharModelId { get; private set; } = -1;
+
+    /// <summary>Binds the effects to bindObj, the model of the given char model row (a scene model, not a UI one).</summary>
+    public void InitEffect(GameObject bindObj, int nCharModelId)
+    {
+        InitEffect(bindObj, false);
+        CharModelId = nCharModelId;
+    }
+
     public bool IsHaveBindPoint(string pointName)
     {
         GameObject root = BindRoot;

@@ -891,7 +891,7 @@ public class FittingManager : Singleton<FittingManager>
     #region Camera
     public void ShowFittingCamera(float fDistance = -1.0f, bool isImmediate = false, float fDown = -0.6f, bool needSetMask = true)
     {
-        if (CameraLogic.Instance)
+        if (CameraLogic.Instance != null)
         {
             // The player's camera mode, distance and angles are stored so that CloseFittingCamera
             // can restore them.

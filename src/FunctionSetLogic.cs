@@ -115,7 +115,7 @@ public class FunctionSetLogic :  ComponentBase
     void CommonUpdateMenuList()
     {
         List<Tab_BottomRightMenu> SortMenuList = MyListPool<Tab_BottomRightMenu>.Get();
-        int functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+        byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
         for (int i = 0; i < m_MenuDataList.Count; i++)
         {
             SortMenuList.Add(m_MenuDataList[i]);

@@ -40,7 +40,7 @@ public class GuildMemberItem : ComponentBase
 		List<GameObject> lstGameObject = attrList.m_lstGameObj;
 		List<UILabel>    lstLabel      = attrList.m_lstLabel;
 		List<UISprite>   lstSprite     = attrList.m_lstSprite;
-		List<Texture>    lstTexture    = attrList.m_lstTexture;
+		List<UITexture> lstTexture    = attrList.m_lstTexture;
 		List<UIButton>   lstUIButton   = attrList.m_lstUIButton;
 
 		// These indexes must match the order of entries in the prefab's AttributeList. Reordering

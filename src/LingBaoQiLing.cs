@@ -230,7 +230,7 @@ public class LingBaoQiLing : ComponentBase
     //设置战力
     void SetCombatPower(int nId)
     {
-        int combatPower = LingBaoData.GetQiLingCombatPower(nId, false);
+        int combatPower = (int)LingBaoData.GetQiLingCombatPower(nId, false);
         m_combatShow.SetCombat(combatPower, false, true, 0);
     }
 

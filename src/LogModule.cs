@@ -11,6 +11,12 @@ public static class LogModule
         Debug.Log(Format(msg, args));
     }
 
+    /// <summary>A value that is not text (a count, a position ...) is logged as its ToString.</summary>
+    public static void DebugLog(object msg)
+    {
+        Debug.Log(msg != null ? msg.ToString() : "Null");
+    }
+
     public static void WarningLog(string msg, params object[] args)
     {
         Debug.LogWarning(Format(msg, args));

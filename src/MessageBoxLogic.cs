@@ -79,10 +79,28 @@ public class MessageBoxLogic : ComponentBase
         Open(c);
     }
 
+    /// <summary>
+    /// The OK/Cancel box with a close callback as well; the box closes only through its buttons, so
+    /// delClose runs after delCancel when Cancel closes it.
+    /// </summary>
+    public static void OpenOKCancelBox(string text, string title, OnOKClick delOK, OnCancelClick delCancel,
+        NGUIText.Alignment alignment, int nCountDown, int nFontSize, string okText, string cancelText, OnCancelClick delClose)
+    {
+        OpenOKCancelBox(text, title, delOK, delCancel + delClose, alignment, nCountDown, nFontSize, okText, cancelText);
+    }
+
+    /// <summary>The OK/Cancel box with its text and title (-1: none) given as dictionary ids.</summary>
+    public static void OpenOKCancelBox(int nTextId, int nTitleId = -1, OnOKClick delOK = null, OnCancelClick delCancel = null,
+        NGUIText.Alignment alignment = NGUIText.Alignment.Center)
+    {
+        string title = nTitleId >= 0 ? StrDictionary.GetClientDictionaryString(nTitleId) : null;
+        OpenOKCancelBox(StrDictionary.GetClientDictionaryString(nTextId), title, delOK, delCancel, alignment);
+    }
+
     public static void OpenOKCancelBox(string text, string title, OnOKClickParam delOK, OnCancelClickParam delCancel = null,
         object param = null, object cancelParam = null, NGUIText.Alignment alignment = NGUIText.Alignment.Center,
         int nCountDown = -1, int nFontSize = -1, string okText = null, string cancelText = null,
-        string optionText = null, OnOKClick delClose = null, object reserved = null, int nDepth = -1)
+        OnOKClick delClose = null, string optionText = null, object reserved = null, int nDepth = -1)
     {
         BoxContent c = NewContent(text, title, alignment, okText, cancelText);
         c.HasCancel = true;

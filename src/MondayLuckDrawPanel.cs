@@ -62,7 +62,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 		this.m_newIcon = attrList.m_lstGameObj[19];
 		this.m_leftTicketLabel = attrList.m_lstLabel[0];
 		this.m_baseCountLabel = attrList.m_lstLabel[1];
-		UIButton[] m_lstUIButton = attrList.m_lstUIButton;
+		List<UIButton> m_lstUIButton = attrList.m_lstUIButton;
 		UIEventListener.Get(m_lstUIButton[0].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
 		UIEventListener.Get(m_lstUIButton[1].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickSelectReward);
 		UIEventListener.Get(m_lstUIButton[2].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickDraw);

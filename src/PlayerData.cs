@@ -359,7 +359,7 @@ public class PlayerData
             }
         }
 
-        long GetMoneyByType(MONEYTYPE nType)
+        public long GetMoneyByType(MONEYTYPE nType)
         {
             if ((int)nType > -1 && (int)nType < 85)
             {

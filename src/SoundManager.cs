@@ -327,6 +327,12 @@ public class SoundManager
         LoadClip(tab);
     }
 
+    /// <summary>The same for callers that hold the sound id as an unsigned number.</summary>
+    public void PlaySoundEffect(uint nSoundId, float fVolumeRate = 1f)
+    {
+        PlaySoundEffect((int)nSoundId, fVolumeRate);
+    }
+
     /// <summary>Plays the sound whose id is the value of the sound enum nSoundId (SOUNDID, MEffectID ...).</summary>
     public void PlaySoundEffect(System.Enum nSoundId, float fVolumeRate = 1f)
     {

@@ -18,6 +18,12 @@ public static class StrDictionary
         return Format(ResolveReferences(GetRowText(nId), 0), args);
     }
 
+    /// <summary>The same for callers that hold the row id as an unsigned number.</summary>
+    public static string GetClientDictionaryString(uint nId, params object[] args)
+    {
+        return GetClientDictionaryString((int)nId, args);
+    }
+
     /// <summary>strKey is a reference such as "#{11006}"; other text is taken as it is.</summary>
     public static string GetClientDictionaryString(string strKey, params object[] args)
     {

@@ -112,6 +112,17 @@ public class UICommonTitle : ComponentBase
         ProfilerUtil.EndSample();
     }
 
+    /// <summary>Init with the money types (up to four, the rest none) given as a list.</summary>
+    public void Init(int uiid, bool needMask, bool needMoney, MONEYTYPE[] moneyTypes)
+    {
+        MONEYTYPE[] types = { MONEYTYPE.MONEYTYPE_INVALID, MONEYTYPE.MONEYTYPE_INVALID, MONEYTYPE.MONEYTYPE_INVALID, MONEYTYPE.MONEYTYPE_INVALID };
+        for (int i = 0; moneyTypes != null && i < moneyTypes.Length && i < types.Length; i++)
+        {
+            types[i] = moneyTypes[i];
+        }
+        Init(uiid, needMask, needMoney, types[0], types[1], types[2], types[3]);
+    }
+
     /// <summary>
     /// A title bar with no UI row: the caller sets the text with SetTitle. The mask shows and the
     /// help button hides, since there is no row to take its text from.

@@ -2296,6 +2296,12 @@ public class Utils
 	/// <summary>
 	/// Bit mask with bit n set for each listed type n; types listed twice add their bit twice.
 	/// </summary>
+	/// <summary>The same for callers that hold the list id as an unsigned number.</summary>
+	public static int GetBitNumOfItemShowTypeList(uint nId)
+	{
+		return GetBitNumOfItemShowTypeList((int)nId);
+	}
+
 	public static int GetBitNumOfItemShowTypeList(int nId)
 	{
 		int num = 0;

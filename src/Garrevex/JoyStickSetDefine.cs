@@ -1,8 +1,9 @@
 namespace Garrevex
 {
-    public enum JoyStickSetDefine
+    /// <summary>Int constants that callers switch on and pass as ints.</summary>
+    public static class JoyStickSetDefine
     {
-        HIDE = 0,
-        SHOW = 1,
+        public const int HIDE = 0;
+        public const int SHOW = 1;
     }
 }

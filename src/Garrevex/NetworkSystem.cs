@@ -1623,6 +1623,12 @@ public class NetworkSystem
 		return true;
 	}
 
+	/// <summary>The same for callers that name the message type.</summary>
+	public bool SendMessage<T>(T msg)
+	{
+		return SendMessage((object)msg);
+	}
+
 	/// <summary>
 	/// Sends the character selection and records the chosen role locally. The role data is stored
 	/// before the server confirms, so it will be out of date if the selection fails.

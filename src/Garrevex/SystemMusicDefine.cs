@@ -1,8 +1,9 @@
 namespace Garrevex
 {
-    public enum SystemMusicDefine
+    /// <summary>Int constants that callers switch on and pass as ints.</summary>
+    public static class SystemMusicDefine
     {
-        CLOSE = 0,
-        OPEN = 1,
+        public const int CLOSE = 0;
+        public const int OPEN = 1;
     }
 }

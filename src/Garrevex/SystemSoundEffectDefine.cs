@@ -1,8 +1,9 @@
 namespace Garrevex
 {
-    public enum SystemSoundEffectDefine
+    /// <summary>Int constants that callers switch on and pass as ints.</summary>
+    public static class SystemSoundEffectDefine
     {
-        CLOSE = 0,
-        OPEN = 1,
+        public const int CLOSE = 0;
+        public const int OPEN = 1;
     }
 }

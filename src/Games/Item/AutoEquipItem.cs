@@ -117,7 +117,7 @@ namespace Games.Item
             {
                 return;
             }
-            if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((int)EMissionFlagId.EMF_VipProbationFlag))
+            if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.EMF_VipProbationFlag))
             {
                 return;
             }

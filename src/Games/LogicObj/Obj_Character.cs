@@ -24,7 +24,7 @@ namespace Games.LogicObj
         }
 
         #region attributes
-        protected BaseAttr m_BaseAttr;
+        public BaseAttr m_BaseAttr;
         public virtual BaseAttr BaseAttr
         {
             get { return m_BaseAttr; }
@@ -525,6 +525,7 @@ namespace Games.LogicObj
         public Vector3 VecTargetPos
         {
             get { return m_VecTargetPos; }
+            set { m_VecTargetPos = value; }
         }
 
         private float m_StopRange;

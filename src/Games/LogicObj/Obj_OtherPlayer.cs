@@ -212,6 +212,7 @@ namespace Games.LogicObj
         public bool IsSpeedup
         {
             get { return m_IsSpeedup; }
+            set { SetSpeedUp(value); }
         }
 
         public void SetSpeedUp(bool bSpeedUp)

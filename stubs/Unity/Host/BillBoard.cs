@@ -7,7 +7,8 @@ public class BillBoard : MonoBehaviour
     public GameObject m_BindObj;
     /// <summary>Height of the board above the bound object's position.</summary>
     public float fDeltaHeight;
-    public Camera MainCarmra;
+    /// <summary>The main camera's object, which the board faces.</summary>
+    public GameObject MainCarmra;
     /// <summary>True for the board of a jump bridge, which takes the main player's heights.</summary>
     public bool IsJumpBridge;
 
@@ -20,9 +21,9 @@ public class BillBoard : MonoBehaviour
     /// <summary>Takes the main camera when none was given.</summary>
     public void InitCameraPos()
     {
-        if (MainCarmra == null)
+        if (MainCarmra == null && Camera.main != null)
         {
-            MainCarmra = Camera.main;
+            MainCarmra = Camera.main.gameObject;
         }
         ResetBillBoardPosition();
     }

@@ -3,7 +3,8 @@ using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
 {
-    public delegate void Callback<T>(T arg);
+    /// <summary>Told of a press, drag or scroll first; false keeps the scroll view from taking it.</summary>
+    public delegate bool Callback<T>(T arg);
 
     /// <summary>The scroll view to move; the one above the object when not set.</summary>
     public UIScrollView scrollView;
@@ -26,27 +27,27 @@ public class UIDragScrollView : MonoBehaviour
 
     private void OnPress(bool pressed)
     {
+        if (OnPressCall != null && !OnPressCall(pressed))
+        {
+            return;
+        }
         UIScrollView sv = view;
         if (enabled && sv != null)
         {
             sv.Press(pressed);
         }
-        if (OnPressCall != null)
-        {
-            OnPressCall(pressed);
-        }
     }
 
     private void OnDrag(Vector2 delta)
     {
+        if (OnDragCall != null && !OnDragCall(delta))
+        {
+            return;
+        }
         UIScrollView sv = view;
         if (enabled && sv != null)
         {
             sv.Drag(delta);
-        }
-        if (OnDragCall != null)
-        {
-            OnDragCall(delta);
         }
     }
 
