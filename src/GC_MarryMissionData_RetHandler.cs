@@ -28,9 +28,5 @@ public class GC_MarryMissionData_RetHandler
             CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
             return;
         }
-        if (MarryMission.Instance != null)
-        {
-            MarryMission.Instance.UpdateRewardList();
-        }
     }
 }

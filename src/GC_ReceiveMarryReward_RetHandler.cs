@@ -26,10 +26,6 @@ public class GC_ReceiveMarryReward_RetHandler
         }
         playerData.MarryRewardData.MarryRewardState.Clear();
         playerData.MarryRewardData.MarryRewardState.AddRange(vMsg.MarryRewardState);
-        if (MarryMission.Instance != null)
-        {
-            MarryMission.Instance.UpdateRewardList();
-        }
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
     }
 }
