@@ -26,7 +26,6 @@ public class GC_MarryMissionData_RetHandler
         if (vMsg.CheckRed)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
-            return;
         }
     }
 }
