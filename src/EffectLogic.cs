@@ -73,6 +73,12 @@ public class EffectLogic : ComponentBase
         return m_Effects.TryGetValue(effectID, out list) && list.Count > 0;
     }
 
+    /// <summary>PlayEffect for callers that pass the scale as an object: a float scales, anything else (null) is scale 1.</summary>
+    public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect, object param, object scale)
+    {
+        PlayEffect(effectID, delPlayEffect, param, scale is float ? (float)scale : 1f);
+    }
+
     public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect = null, object param = null, float fScale = 1f)
     {
         GameObject root = BindRoot;
