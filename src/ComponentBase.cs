@@ -297,6 +297,25 @@ public class ComponentBase
         return this.gameObject.GetComponent<T>();
     }
 
+    /// <summary>The engine component T on this object's GameObject (null when it has none).</summary>
+    public T GetComponent<T>()
+    {
+        return this.gameObject.GetComponent<T>();
+    }
+
+    /// <summary>The nType values of UIAnimationUtil.AddPopUIAnimation.</summary>
+    public static class PopAnimationType
+    {
+        /// <summary>Fades in while growing from the middle.</summary>
+        public const int MiddleToBig = 0;
+    }
+
+    /// <summary>The host's event bus, so that panels register with it by its name alone.</summary>
+    protected static GfxEventManager GfxEventManager
+    {
+        get { return GfxLogicBrige.GfxEventManager; }
+    }
+
     #region Child
     public T CreateComponent<T>(T cl, GameObject obj) where T : new()
     {

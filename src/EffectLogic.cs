@@ -46,6 +46,16 @@ public class EffectLogic : ComponentBase
         bUIModel = isUIModel;
     }
 
+    /// <summary>The char model (Tab_CharModel id) whose bind points the effects go on; -1 when not given.</summary>
+    public int CharModelId { get; private set; } = -1;
+
+    /// <summary>Binds the effects to bindObj, the model of the given char model row (a scene model, not a UI one).</summary>
+    public void InitEffect(GameObject bindObj, int nCharModelId)
+    {
+        InitEffect(bindObj, false);
+        CharModelId = nCharModelId;
+    }
+
     public bool IsHaveBindPoint(string pointName)
     {
         GameObject root = BindRoot;
@@ -61,6 +71,12 @@ public class EffectLogic : ComponentBase
     {
         List<GameObject> list;
         return m_Effects.TryGetValue(effectID, out list) && list.Count > 0;
+    }
+
+    /// <summary>PlayEffect for callers that pass the scale as an object: a float scales, anything else (null) is scale 1.</summary>
+    public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect, object param, object scale)
+    {
+        PlayEffect(effectID, delPlayEffect, param, scale is float ? (float)scale : 1f);
     }
 
     public void PlayEffect(int effectID, PlayEffectDelegate delPlayEffect = null, object param = null, float fScale = 1f)
@@ -109,6 +125,15 @@ public class EffectLogic : ComponentBase
         {
             delPlayEffect(effectObj, param);
         }
+    }
+
+    /// <summary>
+    /// StopEffect for callers that also say whether to destroy the effect object; stopped effects
+    /// are always destroyed here (there is no pool to hide them in), so bDestroy changes nothing.
+    /// </summary>
+    public void StopEffect(int effectID, bool bStopAll, bool bDestroy)
+    {
+        StopEffect(effectID, bStopAll);
     }
 
     /// <summary>Stops the effect: every instance of it when bStopAll, else the oldest one.</summary>

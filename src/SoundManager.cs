@@ -327,6 +327,18 @@ public class SoundManager
         LoadClip(tab);
     }
 
+    /// <summary>The same for callers that hold the sound id as an unsigned number.</summary>
+    public void PlaySoundEffect(uint nSoundId, float fVolumeRate = 1f)
+    {
+        PlaySoundEffect((int)nSoundId, fVolumeRate);
+    }
+
+    /// <summary>Plays the sound whose id is the value of the sound enum nSoundId (SOUNDID, MEffectID ...).</summary>
+    public void PlaySoundEffect(System.Enum nSoundId, float fVolumeRate = 1f)
+    {
+        PlaySoundEffect(System.Convert.ToInt32(nSoundId), fVolumeRate);
+    }
+
     /// <summary>Plays a guide voice; a guide voice still playing stops first.</summary>
     public void PlayGuideSound(int nSoundId)
     {
