@@ -42,9 +42,9 @@ public class AutoSearch
     /// <summary>
     /// Starts a search to point, stopping fStopRange short of it; del runs with vParams on arrival.
     /// bUseMount rides the mount on the way, bUseFly lets a flying player keep flying. False when
-    /// there is no point to go to (nothing starts then).
+    /// there is no point to go to (nothing starts).
     /// </summary>
-    public bool BuildPath(AutoSearchPoint point, bool bUseMount, bool bUseFly, float fStopRange, PathSearchDelegate del = null, params object[] vParams)
+    public bool BuildPath(AutoSearchPoint point, bool bUseMount = true, bool bUseFly = true, float fStopRange = 2f, PathSearchDelegate del = null, params object[] vParams)
     {
         if (point == null || point.IsEmpty())
         {

@@ -11,7 +11,7 @@ public static class LogModule
         Debug.Log(Format(msg, args));
     }
 
-    /// <summary>A value (a number, a position ...) logged as its text.</summary>
+    /// <summary>A value that is not text (a count, a position ...) is logged as its ToString.</summary>
     public static void DebugLog(object msg)
     {
         Debug.Log(msg != null ? msg.ToString() : "Null");

@@ -249,7 +249,7 @@ public class ShenWangDianManager
         ShenWangDianCamera.Instance.ChangeTarget(position, m_Cam_MainDefaultTrans.rotation, position2, 0, fov);
     }
 
-    public void SetCameraSubDefaultPos(int id, int durationIndex = 0)
+    public void SetCameraSubDefaultPos(int id, int durationIndex = 1)
     {
         if (!m_SubObjIdDic.ContainsKey(id))
             return;

@@ -4004,7 +4004,7 @@ public class UIManager
     /// </summary>
     /// <param name="vLabel"></param>
     /// <param name="nOwnedCount"></param>
-    /// <param name="nNeedCount">one when not given (a single item is needed)</param>
+    /// <param name="nNeedCount"></param>
     public static void SetItemNumLabelByTowColor(UILabel vLabel, int nOwnedCount, int nNeedCount = 1)
     {
         // The label's own colour is reset to white so the inline tags below decide the colours.

@@ -718,9 +718,7 @@ class UITool
         return go;
     }
 
-    /// <summary>
-    /// The same, with the result set active or not as bActive says.
-    /// </summary>
+    /// <summary>GetOrCreateGo, leaving the object active or inactive as bActive says.</summary>
     public static GameObject GetOrCreateGo(int nIndex, Transform parent, GameObject prefab, bool bActive)
     {
         GameObject go = GetOrCreateGo(nIndex, parent, prefab);

@@ -44,10 +44,10 @@ public class TimerManager
             return inst;
         }
     }
-    /// <summary>A timer that ticks until it is removed (endless, in seconds).</summary>
-    public int CreateTimer(float delayStartTime, float delayOnceTime, Timer.ProcessOnceCallBack callback1, object o1 = null)
+    /// <summary>A timer that calls callback1 every delayOnceTime seconds until it is removed.</summary>
+    public int CreateTimer(float delayStartTime, float delayOnceTime, Timer.ProcessOnceCallBack callback1)
     {
-        return CreateTimer(delayStartTime, delayOnceTime, -1, false, callback1, o1);
+        return CreateTimer(delayStartTime, delayOnceTime, -1, false, callback1);
     }
 
     /// <summary>

@@ -207,23 +207,23 @@ public class XianShiMiaoSha2:ComponentBase
         int payCur = rmb.ShopId>0 ? 1:(rmb.Price / 100); 
 
         Utils.Pay(
-            productName: rmb.Name,
-            nProductId: rmb.ID,
-            nProductCount: 1,
-            nPrice: rmb.Price / 100,
-            productDesc: rmb.Name,
-            nLeftCoinCount: _playerData.Money.GetMoney_YuanBao(),
-            roleId: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            nRoleLevel: _playerData.MainPlayerBaseAttr.Level,
-            roleName: _playerData.MainPlayerBaseAttr.RoleName,
-            serverId: loginInfo.AccData.m_nServerId.ToString(),
-            serverName: loginInfo.AccData.m_strServerName,
-            vipLevel: _playerData.VipLvl.ToString(),
-            platformProductId: rmb.PlatformProductId,
-            shopId: rmb.ShopId,
-            productQuantity: payCur.ToString()
+            rmb.Name,
+            rmb.ID,
+            1,
+            rmb.Price / 100,
+            rmb.Name,
+            _playerData.Money.GetMoney_YuanBao(),
+            ObjManager.Instance.MainPlayer.GUID.ToString(),
+            _playerData.MainPlayerBaseAttr.Level,
+            _playerData.MainPlayerBaseAttr.RoleName,
+            loginInfo.AccData.m_nServerId.ToString(),
+            loginInfo.AccData.m_strServerName,
+            _playerData.VipLvl.ToString(),
+            rmb.PlatformProductId,
+            rmb.ShopId,
+            payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,useeSDK:false
+            ,false
 #endif      
             
             );

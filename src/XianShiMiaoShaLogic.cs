@@ -209,22 +209,22 @@ public class XianShiMiaoShaLogic : ComponentBase
         int payCur = m_RMB.ShopId > 0 ? 1 : (m_RMB.Price / 10);
 
         Utils.Pay(
-            productName: m_RMB.Name,
-            nProductId: m_RMB.ID, nProductCount: 1,
-            nPrice: m_RMB.Price / 100,
-            productDesc: m_RMB.Name,
-            nLeftCoinCount: _playerData.Money.GetMoney_YuanBao(),
-            roleId: ObjManager.Instance.MainPlayer.GUID.ToString(),
-            nRoleLevel: _playerData.MainPlayerBaseAttr.Level,
-            roleName: _playerData.MainPlayerBaseAttr.RoleName,
-            serverId: loginInfo.AccData.m_nServerId.ToString(),
-            serverName: loginInfo.AccData.m_strServerName,
-            vipLevel: _playerData.VipLvl.ToString(),
-            platformProductId: m_RMB.PlatformProductId,
-            shopId: m_RMB.ShopId,
-            productQuantity: payCur.ToString()
+            m_RMB.Name,
+            m_RMB.ID, 1,
+            m_RMB.Price / 100,
+            m_RMB.Name,
+            _playerData.Money.GetMoney_YuanBao(),
+            ObjManager.Instance.MainPlayer.GUID.ToString(),
+            _playerData.MainPlayerBaseAttr.Level,
+            _playerData.MainPlayerBaseAttr.RoleName,
+            loginInfo.AccData.m_nServerId.ToString(),
+            loginInfo.AccData.m_strServerName,
+            _playerData.VipLvl.ToString(),
+            m_RMB.PlatformProductId,
+            m_RMB.ShopId,
+            payCur.ToString()
 #if !MSDKHYGAME&&!MSDK_WEGAME&&!BELNONEX
-            ,useeSDK:false
+            ,false
 #endif      
             
             );

@@ -137,18 +137,17 @@ namespace Games.LogicObj
         }
 
         /// <summary>
-        /// Takes off and hovers at pos with a flight state the server restores: with bFaceTo the
-        /// player turns along horDir, and nAnimId (when not -1) plays instead of the take-off.
-        /// vertDir and fSpeed belong to a move; a hover does not use them.
+        /// GoToFlyIdle with the rest of a fly state: a point to face (zero keeps the facing) and a
+        /// fly move (target, speed, animation, moving flag). The player hovers standing at pos; a
+        /// move in progress is not resumed, the next fly move message starts it again.
         /// </summary>
-        public void GoToFlyIdle(Vector3 pos, Vector3 vertDir, Vector3 horDir, float fSpeed, int nAnimId, bool bFaceTo)
+        public void GoToFlyIdle(Vector3 pos, Vector3 faceTo, Vector3 moveTo, float fMoveSpeed, int nAnimId, bool bMoving)
         {
             GoToFlyIdle(pos);
-            if (bFaceTo && horDir.sqrMagnitude > 0f)
+            if (faceTo != Vector3.zero)
             {
-                FaceTo(Position + horDir);
+                FaceTo(faceTo);
             }
-            PlayFlyAnim(nAnimId);
         }
 
         /// <summary>The server put the player back on the ground at pos.</summary>
@@ -270,6 +269,7 @@ namespace Games.LogicObj
         public bool IsSpeedup
         {
             get { return m_IsSpeedup; }
+            set { SetSpeedUp(value); }
         }
 
         public void SetSpeedUp(bool bSpeedUp)

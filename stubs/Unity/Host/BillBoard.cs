@@ -7,7 +7,7 @@ public class BillBoard : MonoBehaviour
     public GameObject m_BindObj;
     /// <summary>Height of the board above the bound object's position.</summary>
     public float fDeltaHeight;
-    /// <summary>The object of the camera the board faces.</summary>
+    /// <summary>The main camera's object, which the board faces.</summary>
     public GameObject MainCarmra;
     /// <summary>True for the board of a jump bridge, which takes the main player's heights.</summary>
     public bool IsJumpBridge;
@@ -21,9 +21,9 @@ public class BillBoard : MonoBehaviour
     /// <summary>Takes the main camera when none was given.</summary>
     public void InitCameraPos()
     {
-        if (MainCarmra == null)
+        if (MainCarmra == null && Camera.main != null)
         {
-            MainCarmra = Camera.main != null ? Camera.main.gameObject : null;
+            MainCarmra = Camera.main.gameObject;
         }
         ResetBillBoardPosition();
     }
@@ -37,6 +37,12 @@ public class BillBoard : MonoBehaviour
         }
         Vector3 pos = m_BindObj.transform.position;
         transform.position = new Vector3(pos.x, pos.y + fDeltaHeight, pos.z);
+    }
+
+    /// <summary>Gives the board its normal size (scale 1), whatever scale its parent left it with.</summary>
+    public void InitScale()
+    {
+        transform.localScale = Vector3.one;
     }
 
     /// <summary>Called by its owner once a frame.</summary>
