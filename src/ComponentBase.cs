@@ -303,13 +303,6 @@ public class ComponentBase
         return this.gameObject.GetComponent<T>();
     }
 
-    /// <summary>The nType values of UIAnimationUtil.AddPopUIAnimation.</summary>
-    public static class PopAnimationType
-    {
-        /// <summary>Fades in while growing from the middle.</summary>
-        public const int MiddleToBig = 0;
-    }
-
     /// <summary>The host's event bus, so that panels register with it by its name alone.</summary>
     protected static GfxEventManager GfxEventManager
     {
