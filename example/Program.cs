@@ -20,6 +20,8 @@ public static class Program
 
         // The table reader reads "<current folder>/Assets/BundleData/Tables/<path>".
         Directory.SetCurrentDirectory(dataDir);
+        // The host runs the project as the editor does: tables from that folder, the account typed in.
+        Application.platform = RuntimePlatform.LinuxEditor;
 
         // The host's scene: the UI root with its camera.
         GameObject uiRoot = new GameObject("UI Root");
@@ -78,6 +80,8 @@ public static class Program
         for (int i = 0; i < count && !PlayerLoop.quitRequested; i++)
         {
             PlayerLoop.RunFrame(FrameTime);
+            // Frames run in real time, so the loading threads and the network keep pace with them.
+            System.Threading.Thread.Sleep((int)(FrameTime * 1000));
         }
     }
 

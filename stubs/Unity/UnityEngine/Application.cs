@@ -40,11 +40,16 @@ namespace UnityEngine
         /// <summary>Every message that Debug logs, as in Unity.</summary>
         public static event LogCallback logMessageReceived;
 
-        /// <summary>The desktop player of the machine the stand-in runs on.</summary>
+        /// <summary>The desktop player of the machine the stand-in runs on, unless the host set another
+        /// (the example runs the project as the editor does, reading the table folder).</summary>
         public static RuntimePlatform platform
         {
             get
             {
+                if (s_Platform.HasValue)
+                {
+                    return s_Platform.Value;
+                }
                 if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
                 {
                     return RuntimePlatform.WindowsPlayer;
@@ -55,7 +60,9 @@ namespace UnityEngine
                 }
                 return RuntimePlatform.LinuxPlayer;
             }
+            set { s_Platform = value; }
         }
+        private static RuntimePlatform? s_Platform;
 
         public static bool isPlaying
         {
