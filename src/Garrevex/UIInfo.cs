@@ -3,9 +3,11 @@ namespace Garrevex
     /// <summary>
     /// Ids of the panels, the row ids of the UI info table (Client/UIInfo.txt) that UIManager.ShowUI,
     /// CloseUI and UIPathData.GetUIPathData take. The table row gives each panel its prefab name and
-    /// path, its layer type and its flags. Ids that the code itself fixes elsewhere (the literal ids
-    /// passed to ShowUI, the preload ids) are all below 1000, so these start at 1001, in order of
-    /// first use.
+    /// path, its layer type and its flags. The code also opens panels by their row number (31 the
+    /// login panel, 90 the select-role panel, 32 the loading window, ...). A name that is the same
+    /// panel as such a number (same panel class, or the same call in the same context) has that
+    /// number, so several names may share one row. The names with no such evidence start at 1001,
+    /// in order of first use; every number used literally in the code is below 1000.
     /// </summary>
     public static class UIInfo
     {
@@ -32,22 +34,22 @@ namespace Garrevex
         public const int ActivityZaDanShowTip = 1021;
         public const int VIPPanel = 1022;
         public const int ShenQiRenZhuPanel = 1023;
-        public const int TipEnterCopySceneUI = 1024;
-        public const int PrivilegeUI = 1025;
+        public const int TipEnterCopySceneUI = 249;
+        public const int PrivilegeUI = 824;
         public const int BagUseGiftItemTip = 1026;
-        public const int TeamRootUI = 1027;
+        public const int TeamRootUI = 125;
         public const int LocalCopySceneTabUI = 1028;
         public const int BossCopySceneInfo = 1029;
         public const int BossCopyScene = 1030;
-        public const int MopUpNeedUI = 1031;
+        public const int MopUpNeedUI = 225;
         public const int FriendUI = 1032;
         public const int PersonShare = 1033;
         public const int PlayerDetail = 1034;
-        public const int WorldBossInfoUI = 1035;
+        public const int WorldBossInfoUI = 231;
         public const int WorldServerUI = 1036;
         public const int BossChallengeUI = 1037;
         public const int NewSendRedPack = 1038;
-        public const int FlowerUI = 1039;
+        public const int FlowerUI = 399;
         public const int WorldBossDetailInfoUI = 1040;
         public const int ChongJiMainPanel = 1041;
         public const int ChongJiGiftPanel = 1042;
@@ -87,7 +89,7 @@ namespace Garrevex
         public const int MarryFubenInviteUI = 1076;
         public const int MarryShopUI = 1077;
         public const int BattlePassUI = 1078;
-        public const int FindTwicePanel = 1079;
+        public const int FindTwicePanel = 214;
         public const int FittingUI = 1080;
         public const int FreeViewCameraPanelNew = 1081;
         public const int FriendRecentPanel = 1082;
@@ -109,7 +111,7 @@ namespace Garrevex
         public const int MergerActivityPanel = 1098;
         public const int VIPMainPanel = 1099;
         public const int VipRechargeMainUI = 1100;
-        public const int OfflineIncameUI = 1101;
+        public const int OfflineIncameUI = 234;
         public const int ActivityRewardUI = 1102;
         public const int OpenBox = 1103;
         public const int OfflineTip = 1104;
@@ -136,8 +138,8 @@ namespace Garrevex
         public const int UIPVPMainPanel = 1125;
         public const int UIBigDice = 1126;
         public const int UIBloodDetailPanel = 1127;
-        public const int UIEquipRing = 1128;
-        public const int SpecialFittingPanel = 1129;
+        public const int UIEquipRing = 238;
+        public const int SpecialFittingPanel = 336;
         public const int ItemFreeBag = 1130;
         public const int Connecting = 1131;
         public const int Disconnect = 1132;
@@ -145,14 +147,14 @@ namespace Garrevex
         public const int DisconnectNoRetry = 1134;
         public const int UIWelfareActivityMain = 1135;
         public const int UIPurpleEquipGiftPanel = 1136;
-        public const int GetNewModelUI = 1137;
+        public const int GetNewModelUI = 335;
         public const int GuShenInfo = 1138;
         public const int GuidePanel = 1139;
         public const int SceneUI = 1140;
         public const int MenuPanel = 1141;
         public const int GuildGroupMemTip = 1142;
         public const int GuildHornUI = 1143;
-        public const int TipRecharge = 1144;
+        public const int TipRecharge = 281;
         public const int UIBuyKeyTipPanel = 1145;
         public const int GuildManageFrame = 1146;
         public const int HelpTipsUI = 1147;
@@ -160,39 +162,39 @@ namespace Garrevex
         public const int JieYuanAttrSource = 1149;
         public const int JieYuanDecomposeUI = 1150;
         public const int JingXiXianGou = 1151;
-        public const int ShopUI = 1152;
+        public const int ShopUI = 572;
         public const int BuyCopySceneCount = 1153;
-        public const int JuHunMopUpNeed = 1154;
+        public const int JuHunMopUpNeed = 326;
         public const int TaskMainShow = 1155;
-        public const int RankPanel = 1156;
+        public const int RankPanel = 134;
         public const int JuLingCopySceneRoot = 1157;
         public const int SubActivityPanel = 1158;
         public const int ActivityStartPanel = 1159;
         public const int LevelSealUI = 1160;
-        public const int LevelSealCopySceneEnterPanel = 1161;
+        public const int LevelSealCopySceneEnterPanel = 424;
         public const int BuyYuanbaoUI = 1162;
-        public const int TeamInfoUI = 1163;
-        public const int MissionInfoUI = 1164;
-        public const int CopySceneEnterPanel = 1165;
+        public const int TeamInfoUI = 125;
+        public const int MissionInfoUI = 314;
+        public const int CopySceneEnterPanel = 142;
         public const int BVNlockUI = 1166;
         public const int BvnUI = 1167;
         public const int StrongPopUI = 1168;
-        public const int LoadingMsgUI = 1169;
+        public const int LoadingMsgUI = 32;
         public const int SeldomTipUI = 1170;
         public const int ClientVersionPanel = 1171;
         public const int ShowStoryVideoUI = 1172;
         public const int NewbieVideoUI = 1173;
         public const int ChooseLimitDecomPosUI = 1174;
-        public const int GetNewArtifactUI = 1175;
+        public const int GetNewArtifactUI = 247;
         public const int SelectEnterPanel = 1176;
-        public const int NewWorldBossUI = 1177;
+        public const int NewWorldBossUI = 231;
         public const int DiamondMainUINew = 1178;
         public const int ExShopMainUI = 1179;
         public const int UIGodSeeking = 1180;
         public const int MingGeTips = 1181;
         public const int EnoughMoney = 1182;
         public const int ShiliMapUI = 1183;
-        public const int MiniMapPanel = 1184;
+        public const int MiniMapPanel = 41;
         public const int EquipCollMainUI = 1185;
         public const int VerticalWellFareUI = 1186;
         public const int UIBangdingTencent = 1187;
@@ -224,7 +226,7 @@ namespace Garrevex
         public const int eRuneSetUI = 1213;
         public const int CSResultUI = 1214;
         public const int SelectZhangBu = 1215;
-        public const int ArtifactJuBaoPenTips = 1216;
+        public const int ArtifactJuBaoPenTips = 510;
         public const int TreasureTipsPanel = 1217;
         public const int QiZhenYiMyTreasureTips = 1218;
         public const int GetArtifact = 1219;
@@ -233,7 +235,7 @@ namespace Garrevex
         public const int GetItem = 1222;
         public const int ShopMallTabUIForm = 1223;
         public const int AuctionTabUIForm = 1224;
-        public const int ShouHuangXiSkillTip = 1225;
+        public const int ShouHuangXiSkillTip = 624;
         public const int ActivityLogicUI = 1226;
         public const int StarWishInitBottleRewardPanel = 1227;
         public const int RoleInfoPanel = 1228;
@@ -263,8 +265,8 @@ namespace Garrevex
         public const int TipsAttrUI = 1252;
         public const int BossAttrUI = 1253;
         public const int BuySelectGiftPanel = 1254;
-        public const int BuyGiftPanel = 1255;
-        public const int ArtifactPanel = 1256;
+        public const int BuyGiftPanel = 290;
+        public const int ArtifactPanel = 230;
         public const int RefreTreasurePanel = 1257;
         public const int GetTreasurePanel = 1258;
         public const int WishStarPanel = 1259;
@@ -275,23 +277,23 @@ namespace Garrevex
         public const int FlowerMainUI = 1264;
         public const int BlessingListPanel = 1265;
         public const int FittingCompoundV2Panel = 1266;
-        public const int VipMainPanel = 1267;
+        public const int VipMainPanel = 211;
         public const int MountPanel = 1268;
         public const int ActivateOriginPowerPanel = 1269;
         public const int LingBaoCompoundPanel = 1270;
-        public const int GodWealthPanel = 1271;
+        public const int GodWealthPanel = 627;
         public const int MainMenuPanel = 1272;
         public const int GreatFateMainPanel = 1273;
         public const int GuildChangeNamePanel = 1274;
         public const int GuildCreateOrJoinPanel = 1275;
-        public const int ActivityCalenderPanel = 1276;
+        public const int ActivityCalenderPanel = 142;
         public const int GuildRaidPanel = 1277;
-        public const int StarSoulUI = 1278;
+        public const int StarSoulUI = 86;
         public const int PopBagUI = 1279;
         public const int StarSoulPropSymbol = 1280;
         public const int ShengLingJieUI = 1281;
         public const int BloodLevelUpPanel = 1282;
-        public const int DestinyUI = 1283;
+        public const int DestinyUI = 506;
         public const int ShiZhuangUI = 1284;
         public const int ActivityDescription = 1285;
         public const int UseQuickShowPanel = 1286;
@@ -299,7 +301,7 @@ namespace Garrevex
         public const int ShiZhuangNewUI = 1288;
         public const int MallPanel = 1289;
         public const int LuckyRollPop = 1290;
-        public const int KaiFuJiZi = 1291;
+        public const int KaiFuJiZi = 286;
         public const int FriendsList = 1292;
         public const int RolePanel = 1293;
         public const int RoleZhuanJinSetPanel = 1294;
@@ -307,7 +309,7 @@ namespace Garrevex
         public const int UIBag = 1296;
         public const int UIShouHu = 1297;
         public const int UIQiLingZhuLing = 1298;
-        public const int UIGem = 1299;
+        public const int UIGem = 211;
         public const int UICheckLvel2PwdExist = 1300;
         public const int UIWantSale = 1301;
         public const int UIJieYuanQiangHua = 1302;
@@ -330,14 +332,14 @@ namespace Garrevex
         public const int AcWGQiBaoTianFuPanel = 1319;
         public const int CombatPetPanel = 1320;
         public const int CombatPetJiXingUI = 1321;
-        public const int DiamondCompoundPanel = 1322;
+        public const int DiamondCompoundPanel = 211;
         public const int CombatStarUpgradePanel = 1323;
         public const int SoulIllustratedPanel = 1324;
         public const int SoulPanel = 1325;
         public const int NoYuanBaoUI = 1326;
-        public const int TipGotoWorldBoss = 1327;
+        public const int TipGotoWorldBoss = 296;
         public const int XianShiQiangGouUI = 1328;
-        public const int XianShiTeMaiUI = 1329;
+        public const int XianShiTeMaiUI = 814;
         public const int XingYuSceneLogic = 1330;
         public const int StarWishShowUI = 1331;
         public const int XingYuUI = 1332;
