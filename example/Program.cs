@@ -37,6 +37,9 @@ public static class Program
         GfxLogicBrige.Instance.TxtNoticeList = File.ReadAllText(Path.Combine(dataDir, "Host", "notice.txt"));
         GfxLogicBrige.Instance.TxtMaintainInfo = File.ReadAllText(Path.Combine(dataDir, "Host", "maintain.txt"));
 
+        // The channel SDK signs in with this machine's user; the game account is typed on the login screen.
+        ChanConnector.Account = Environment.UserName;
+
         HotFixStart.Start();
 
         TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
@@ -58,11 +61,11 @@ public static class Program
                     Console.Write(Dump(uiRoot));
                     break;
                 case "click":
-                    Console.WriteLine(UICamera.Click(GameObject.Find(parts[1])) ? "clicked " + parts[1] : "no active object " + parts[1]);
-                    RunFrames(3);
+                    Console.WriteLine(UICamera.Click(Lookup(uiRoot, parts[1])) ? "clicked " + parts[1] : "no active object " + parts[1]);
+                    RunFrames(5);
                     break;
                 case "type":
-                    Type(parts[1], parts.Length > 2 ? parts[2] : string.Empty);
+                    Type(uiRoot, parts[1], parts.Length > 2 ? parts[2] : string.Empty);
                     RunFrames(1);
                     break;
                 case "quit":
@@ -85,9 +88,33 @@ public static class Program
         }
     }
 
-    private static void Type(string path, string text)
+    /// <summary>The object at a path as dump prints it (below the UI root), or null; looks up without filling in.</summary>
+    private static GameObject Lookup(GameObject uiRoot, string path)
     {
-        GameObject go = GameObject.Find(path);
+        Transform node = uiRoot.transform;
+        foreach (string name in path.Split('/'))
+        {
+            Transform next = null;
+            foreach (Transform child in node)
+            {
+                if (child.name == name && child.gameObject.activeInHierarchy)
+                {
+                    next = child;
+                    break;
+                }
+            }
+            if (next == null)
+            {
+                return null;
+            }
+            node = next;
+        }
+        return node.gameObject;
+    }
+
+    private static void Type(GameObject uiRoot, string path, string text)
+    {
+        GameObject go = Lookup(uiRoot, path);
         UIInput field = go != null ? go.GetComponent<UIInput>() : null;
         if (field == null)
         {
@@ -125,6 +152,10 @@ public static class Program
         if (Peek<UIPanel>(node) != null)
         {
             sb.AppendLine("[panel] " + path);
+        }
+        if (Peek<UIButton>(node) != null)
+        {
+            sb.AppendLine("  " + path + " button");
         }
         UILabel label = Peek<UILabel>(node);
         if (label != null && !string.IsNullOrEmpty(label.text))

@@ -30,6 +30,8 @@ public class AttributeList : MonoBehaviour
         if (gameObject != null)
         {
             child.transform.parent = transform;
+            // A blank widget of a placeholder prefab stands for a part of it, so it fills in too.
+            child.m_IsPlaceholder = gameObject.m_IsPlaceholder;
         }
         return child;
     }

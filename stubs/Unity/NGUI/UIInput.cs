@@ -81,9 +81,12 @@ public class UIInput : MonoBehaviour
 
     private void UpdateLabel()
     {
-        if (label != null)
+        // An input set on a label object (no label given) shows its text in that label.
+        UILabel[] own = label == null ? GetComponents<UILabel>() : null;
+        UILabel shown = label != null ? label : (own.Length > 0 ? own[0] : null);
+        if (shown != null)
         {
-            label.text = string.IsNullOrEmpty(m_Value) ? m_DefaultText : m_Value;
+            shown.text = string.IsNullOrEmpty(m_Value) ? m_DefaultText : m_Value;
         }
     }
 

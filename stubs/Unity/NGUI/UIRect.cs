@@ -64,7 +64,9 @@ public abstract class UIRect : MonoBehaviour
                     return rect;
                 }
             }
-            return null;
+            // Under a placeholder prefab the part above stands for the widget it would be.
+            Transform above = transform.parent;
+            return above != null && above.gameObject.m_IsPlaceholder ? above.gameObject.AddComponent<UIWidget>() : null;
         }
     }
 
