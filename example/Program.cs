@@ -18,29 +18,7 @@ public static class Program
         string dataDir = Path.GetFullPath(Environment.GetEnvironmentVariable("GARREVEX_DATA") ?? "data");
         string port = Environment.GetEnvironmentVariable("GARREVEX_SERVER_PORT") ?? "7100";
 
-        // The table reader reads "<current folder>/Assets/BundleData/Tables/<path>".
-        Directory.SetCurrentDirectory(dataDir);
-        // The host runs the project as the editor does: tables from that folder, the account typed in.
-        Application.platform = RuntimePlatform.LinuxEditor;
-
-        // The host's scene: the UI root with its camera.
-        GameObject uiRoot = new GameObject("UI Root");
-        uiRoot.AddComponent<UIRoot>();
-        UnityEngine.Object.DontDestroyOnLoad(uiRoot);
-        GameObject camera = new GameObject("Mian Camera");
-        camera.transform.parent = uiRoot.transform;
-        camera.AddComponent<Camera>();
-        camera.AddComponent<UICamera>();
-
-        // The host's data: one server, on this machine.
-        GfxLogicBrige.Instance.TxtServerList = string.Join("\t", "1", "Local", "127.0.0.1", port, "0", "1", "1", "1", "1", "") + "\n";
-        GfxLogicBrige.Instance.TxtNoticeList = File.ReadAllText(Path.Combine(dataDir, "Host", "notice.txt"));
-        GfxLogicBrige.Instance.TxtMaintainInfo = File.ReadAllText(Path.Combine(dataDir, "Host", "maintain.txt"));
-
-        // The channel SDK signs in with this machine's user; the game account is typed on the login screen.
-        ChanConnector.Account = Environment.UserName;
-
-        HotFixStart.Start();
+        GameObject uiRoot = StartHost(dataDir, port);
 
         TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
         string line;
@@ -78,7 +56,36 @@ public static class Program
         return 0;
     }
 
-    private static void RunFrames(int count)
+    /// <summary>The host's part: the stand-in world, the host's data, then HotFixStart.Start(). Returns the UI root.</summary>
+    public static GameObject StartHost(string dataDir, string port)
+    {
+        // The table reader reads "<current folder>/Assets/BundleData/Tables/<path>".
+        Directory.SetCurrentDirectory(dataDir);
+        // The host runs the project as the editor does: tables from that folder, the account typed in.
+        Application.platform = RuntimePlatform.LinuxEditor;
+
+        // The host's scene: the UI root with its camera.
+        GameObject uiRoot = new GameObject("UI Root");
+        uiRoot.AddComponent<UIRoot>();
+        UnityEngine.Object.DontDestroyOnLoad(uiRoot);
+        GameObject camera = new GameObject("Mian Camera");
+        camera.transform.parent = uiRoot.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<UICamera>();
+
+        // The host's data: one server, on this machine.
+        GfxLogicBrige.Instance.TxtServerList = string.Join("\t", "1", "Local", "127.0.0.1", port, "0", "1", "1", "1", "1", "") + "\n";
+        GfxLogicBrige.Instance.TxtNoticeList = File.ReadAllText(Path.Combine(dataDir, "Host", "notice.txt"));
+        GfxLogicBrige.Instance.TxtMaintainInfo = File.ReadAllText(Path.Combine(dataDir, "Host", "maintain.txt"));
+
+        // The channel SDK signs in with this machine's user; the game account is typed on the login screen.
+        ChanConnector.Account = Environment.UserName;
+
+        HotFixStart.Start();
+        return uiRoot;
+    }
+
+    public static void RunFrames(int count)
     {
         for (int i = 0; i < count && !PlayerLoop.quitRequested; i++)
         {
@@ -89,7 +96,7 @@ public static class Program
     }
 
     /// <summary>The object at a path as dump prints it (below the UI root), or null; looks up without filling in.</summary>
-    private static GameObject Lookup(GameObject uiRoot, string path)
+    public static GameObject Lookup(GameObject uiRoot, string path)
     {
         Transform node = uiRoot.transform;
         foreach (string name in path.Split('/'))
@@ -126,7 +133,7 @@ public static class Program
     }
 
     /// <summary>The active UI: each active panel and what its widgets show.</summary>
-    private static string Dump(GameObject uiRoot)
+    public static string Dump(GameObject uiRoot)
     {
         StringBuilder sb = new StringBuilder();
         foreach (Transform child in uiRoot.transform)

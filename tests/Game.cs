@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The game as the example starts it, once per test run: the server stand-in in this process on a
+/// free port with tests/data/jobs.script, the host's part (example's StartHost with the project's
+/// data folder), HotFixStart.Start(), then frames until the login panel is open.
+/// </summary>
+public static class Game
+{
+    public const int LoginUI = 31;
+    public const int SelectRoleUI = 90;
+
+    private static GameObject s_UIRoot;
+
+    public static string RepoRoot
+    {
+        get
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "data", "Assets")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            return dir;
+        }
+    }
+
+    /// <summary>Starts the game once; every later call finds it on the login screen or beyond.</summary>
+    public static GameObject Start()
+    {
+        if (s_UIRoot != null)
+        {
+            return s_UIRoot;
+        }
+        string root = RepoRoot;
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Thread server = new Thread(() => GameServer.Program.Main(new[] { "--port", port.ToString(), "--script", Path.Combine(root, "tests", "data", "jobs.script") }));
+        server.IsBackground = true;
+        server.Start();
+        s_UIRoot = Program.StartHost(Path.Combine(root, "data"), port.ToString());
+        Assert.True(FramesUntil(() => IsOpen(LoginUI), 600), "the login panel did not open");
+        return s_UIRoot;
+    }
+
+    /// <summary>Whether the panel with this UIInfo id is open (loaded and active).</summary>
+    public static bool IsOpen(int uiId)
+    {
+        GameObject panel = UIManager.GetUIByUIInfo(uiId);
+        return panel != null && panel.activeInHierarchy;
+    }
+
+    /// <summary>Runs frames until the condition holds or max frames have run; returns the condition.</summary>
+    public static bool FramesUntil(Func<bool> done, int max)
+    {
+        for (int i = 0; i < max && !done(); i++)
+        {
+            Program.RunFrames(1);
+        }
+        return done();
+    }
+
+    public static GameObject Find(string path)
+    {
+        return Program.Lookup(Start(), path);
+    }
+
+    public static void Click(string path)
+    {
+        Assert.True(UICamera.Click(Find(path)), "no active object " + path);
+        Program.RunFrames(5);
+    }
+
+    /// <summary>Logs in as the account through the login panel and waits for the role list.</summary>
+    public static void LogIn(string account)
+    {
+        Start();
+        if (IsOpen(SelectRoleUI))
+        {
+            return;
+        }
+        Find("BaseUIRoot/LoginUI/Label2").GetComponent<UIInput>().value = account;
+        Click("BaseUIRoot/LoginUI/Button7");
+        Click("BaseUIRoot/LoginUI/Button19");
+        Assert.True(FramesUntil(() => IsOpen(SelectRoleUI), 300), "the role list did not open");
+    }
+}
