@@ -13,7 +13,7 @@ using Xunit;
 /// free port with tests/data/jobs.script, the host's part (example's StartHost with the project's
 /// data folder), HotFixStart.Start(), then frames until the login panel is open.
 /// </summary>
-public static class Game
+public static partial class Game
 {
     public const int LoginUI = 31;
     public const int SelectRoleUI = 90;
