@@ -14,6 +14,6 @@ public class GC_AttentionWorldBoss_RetHandler
         }
 
         GameManager.gameManager.PlayerDataPool.WorldBossData.AttentionWorldBoss(packet.BossId, packet.Add);
-        CEventManager.Instance.FireEvent<int>(EEventType.Event_UpdateBossState, packet.BossId);
+        CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_UpdateBossAttention, packet.BossId, packet.Add);
     }
 }

@@ -1,0 +1,20 @@
+using Garrevex;
+using Xunit;
+
+// Job 24 as the mount panel sends its request (the same message and fields), answered by
+// tests/data/jobs.script and applied by the game's handler.
+public class Job24CompanionTests
+{
+    [Fact]
+    public void ChoosingAMountToRideStoresTheChosenMount()
+    {
+        Game.LogIn("tester");
+        Games.Pet.PetData pets = GameManager.gameManager.PlayerDataPool.PetData;
+        Assert.NotEqual(2, pets.SelMountIdx);
+        // As PetIllusionUILogic does when the player picks another active mount.
+        CG_PetSetSelMountIdx_Ask ask = new CG_PetSetSelMountIdx_Ask();
+        ask.Index = 2;
+        NetworkSystem.Instance.SendMessage(ask);
+        Assert.True(Game.FramesUntil(() => pets.SelMountIdx == 2, 300), "the chosen mount did not change");
+    }
+}
