@@ -16,6 +16,8 @@ public class GCServerConfigHandler
         }
 
         GameManager.gameManager.ServerCfg.SetServerConfig(packet);
+        // The egg and apple activities keep their triggers (id, base, world level, group, times) there too.
+        GameManager.gameManager.PlayerDataPool.ActivityZaDanData.SetZaDanActivitysByMessage(packet.ZaDanActivitys);
         CEventManager.Instance.FireEvent(EEventType.Event_OnGCServerConfigBack);
     }
 }

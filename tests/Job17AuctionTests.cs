@@ -42,4 +42,29 @@ public class Job17AuctionTests
         Assert.Equal(900, onSale.Price);
         Assert.Equal(1, auction.AuctionData.ReviewCount);
     }
+
+    [Fact]
+    public void AFullStallOfEightPutsNothingOnSale()
+    {
+        Game.LogIn("tester");
+        AuctionManager auction = GameManager.gameManager.AuctionManager;
+        List<WELTATROAuctionItem> full = new List<WELTATROAuctionItem>();
+        for (int i = 0; i < 8; i++)
+        {
+            full.Add(new WELTATROAuctionItem());
+        }
+        auction.OnGetUserStall(full, 0);
+
+        try
+        {
+            // Had the stall-on gone out, the server's stall answer (one item) would replace the list.
+            AuctionItemOperator.StallOn(80002, 1, 100, string.Empty);
+            Program.RunFrames(60);
+            Assert.Same(full, auction.AuctionData.UserStall);
+        }
+        finally
+        {
+            auction.OnGetUserStall(new List<WELTATROAuctionItem>(), 0);
+        }
+    }
 }
