@@ -67,4 +67,18 @@ public class Job17AuctionTests
             auction.OnGetUserStall(new List<WELTATROAuctionItem>(), 0);
         }
     }
+
+    [Fact]
+    public void AShopBuyKeepsTheLimitLeftThatTheServerAnswers()
+    {
+        Game.LogIn("tester");
+        // The treasure shop's buy (TreasureShopPanel.OnBuyClick): one of shop item 501 for treasure points.
+        CG_ShopBuy_Ask ask = new CG_ShopBuy_Ask();
+        ask.moneyType = (int)MONEYTYPE.MONEYTYPE_XunBaoMoney;
+        ask.shopItemId = 501;
+        ask.shopItemNum = 1;
+        NetworkSystem.Instance.SendMessage(ask);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(501), 300), "the buy answer did not arrive");
+        Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
+    }
 }
