@@ -68,10 +68,14 @@ public static class Program
         GameObject uiRoot = new GameObject("UI Root");
         uiRoot.AddComponent<UIRoot>();
         UnityEngine.Object.DontDestroyOnLoad(uiRoot);
-        GameObject camera = new GameObject("Mian Camera");
+        GameObject camera = new GameObject("Camera");
         camera.transform.parent = uiRoot.transform;
         camera.AddComponent<Camera>();
         camera.AddComponent<UICamera>();
+        // The blank camera that stands in for the scene while a full panel is open (UIManager hides it otherwise).
+        GameObject mainCamera = new GameObject("Mian Camera");
+        mainCamera.transform.parent = uiRoot.transform;
+        mainCamera.AddComponent<Camera>();
 
         // The host's data: one server, on this machine.
         GfxLogicBrige.Instance.TxtServerList = string.Join("\t", "1", "Local", "127.0.0.1", port, "0", "1", "1", "1", "1", "") + "\n";

@@ -194,6 +194,8 @@ public class ObjManager : Singleton<ObjManager>
             GameObject go = new GameObject("MainPlayer");
             Object.DontDestroyOnLoad(go);
             m_MainPlayer = ObjFactory.Inst.CheckAndCreateObj<Obj_MainPlayer>(go);
+            // The factory runs no Awake; the main player's hooks it up (events, follow transform).
+            m_MainPlayer.Awake();
         }
         else
         {
