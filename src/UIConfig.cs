@@ -1,13 +1,13 @@
 /// <summary>
-/// Panel ids (rows of the UI info table), kept apart from the other id holders from 12001 on, in order of first use; UIID numbers the panels that skill tips compare with (13501 on).
+/// Panel ids (rows of the UI info table): the placard is the row the account panel opens it by (177), the new-model panel is UIInfo's; the rest from 12001 on, in order of first use; UIID numbers the panels that skill tips compare with (13501 on).
 /// </summary>
 public static class UIConfig
 {
     public const int CardExpandUI_Decompose = 12001;
     public const int MatchUI = 12002;
-    public const int GetNewModelUI = 12003;
+    public const int GetNewModelUI = Garrevex.UIInfo.GetNewModelUI;
     public const int UIInfo_LuckyRollShowPanel = 12004;
-    public const int PlacardPanel = 12005;
+    public const int PlacardPanel = 177;
     public const int CZkuang = 12006;
     public const int SHHeChengGetPanel = 12007;
     public const int EquipAdvSelect = 12008;
