@@ -1,4 +1,5 @@
 using Games.LogicObj;
+using UnityEngine;
 using Xunit;
 
 public class Job05SceneTests
@@ -11,6 +12,26 @@ public class Job05SceneTests
         Assert.Equal(1, player.ServerID);
         Assert.Equal(10001, player.GUID);
         Assert.Equal("Tester", GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.RoleName);
-        Assert.True(GameManager.gameManager.PlayerDataPool.AttrData.Level == 1);
+        Assert.Equal(1, GameManager.gameManager.PlayerDataPool.AttrData.Level);
+    }
+
+    /// <summary>
+    /// Another player is made by the create handler, walks by the move handler and is removed by
+    /// the delete handler (the server stand-in sends them when the main player stops and moves).
+    /// </summary>
+    [Fact]
+    public void AnotherPlayerAppearsWalksAndGoes()
+    {
+        Obj_MainPlayer player = Game.EnterScene();
+        player.RequestStopMove();
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.FindObjCharacterInScene(2) != null, 300), "the other player did not appear");
+        Obj_Character other = ObjManager.Instance.FindObjCharacterInScene(2);
+        Assert.IsType<Obj_OtherPlayer>(other);
+        Assert.Equal("Passer", other.BaseAttr.RoleName);
+        Vector3 start = other.Position;
+        Assert.True(Game.FramesUntil(() => other.Position.x > start.x + 1f, 300), "the other player did not move");
+
+        player.RequestMoveTo(new Vector3(15f, 0f, 15f));
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2), 300), "the other player was not removed");
     }
 }
