@@ -11,7 +11,7 @@ public class Job17AuctionTests
     [Fact]
     public void SearchListsTheServersItemsBuySearchesAgainAndSellPutsTheItemOnTheStall()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         AuctionManager auction = GameManager.gameManager.AuctionManager;
 
         // The filter panel's search (NewSiftItem): the cached conditions, page 1.
@@ -46,7 +46,7 @@ public class Job17AuctionTests
     [Fact]
     public void AFullStallOfEightPutsNothingOnSale()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         AuctionManager auction = GameManager.gameManager.AuctionManager;
         List<WELTATROAuctionItem> full = new List<WELTATROAuctionItem>();
         for (int i = 0; i < 8; i++)
@@ -71,7 +71,7 @@ public class Job17AuctionTests
     [Fact]
     public void AShopBuyKeepsTheLimitLeftThatTheServerAnswers()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         // The treasure shop's buy (TreasureShopPanel.OnBuyClick): one of shop item 501 for treasure points.
         CG_ShopBuy_Ask ask = new CG_ShopBuy_Ask();
         ask.moneyType = (int)MONEYTYPE.MONEYTYPE_XunBaoMoney;
