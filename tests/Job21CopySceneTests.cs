@@ -9,7 +9,7 @@ public class Job21CopySceneTests
     [Fact]
     public void GoingToACopySceneStartsItsStageCountdownWithTheServersStartTimeAndTower()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         GameManager.gameManager.CopySceneStartTime = 0;
         bool countDown = false;
         System.Action onCountDown = delegate { countDown = true; };

@@ -8,7 +8,7 @@ public class Job23PvpTests
     [Fact]
     public void AskingForTheLadderRecordStoresTheServersScoreAndCounts()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         // As ActivityItem does for the ladder activity (LadderType 1).
         CG_LadderData ask = new CG_LadderData();
         ask.LadderType = 1;

@@ -8,7 +8,7 @@ public class Job24CompanionTests
     [Fact]
     public void ChoosingAMountToRideStoresTheChosenMount()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         Games.Pet.PetData pets = GameManager.gameManager.PlayerDataPool.PetData;
         Assert.NotEqual(2, pets.SelMountIdx);
         // As PetIllusionUILogic does when the player picks another active mount.
