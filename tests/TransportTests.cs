@@ -17,6 +17,15 @@ public class TransportTests
         listener.Start();
         var endPoint = (IPEndPoint)listener.LocalEndpoint;
         var helper = NetWorkHelper.Instance;
+        // The helper is the game's one connection (tests share one game): keep the game's side to
+        // hand back, and keep its disconnect handler out while this test owns the helper.
+        Action gameOnConnect = helper.m_ActOnConnect;
+        Action<string> gameOnDisConnect = helper.m_ActOnDisConnect;
+        Action<object> gameProcessData = helper.m_ActProcessData;
+        bool gameConnected = helper.IsConnected;
+        string gameIp = helper.CurrentServerIp;
+        int gamePort = helper.CurrentServerPort;
+        helper.m_ActOnDisConnect = null;
         var received = new ConcurrentQueue<object>();
         bool connected = false;
         helper.m_ActOnConnect = () => connected = true;
@@ -55,6 +64,13 @@ public class TransportTests
         {
             helper.Disconnect();
             listener.Stop();
+            helper.m_ActOnConnect = gameOnConnect;
+            helper.m_ActOnDisConnect = gameOnDisConnect;
+            helper.m_ActProcessData = gameProcessData;
+            if (gameConnected)
+            {
+                helper.ConnectServer(gameIp, gamePort);
+            }
         }
     }
 
