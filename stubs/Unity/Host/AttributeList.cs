@@ -10,7 +10,20 @@ public class AttributeList : MonoBehaviour
     public readonly BlankFillList<UIButton> m_lstUIButton;
     public readonly BlankFillList<UISprite> m_lstSprite;
     public readonly BlankFillList<UITexture> m_lstTexture;
-    public readonly List<Font> m_lstFont = new List<Font>();
+    private readonly List<Font> m_Fonts = new List<Font>();
+
+    /// <summary>The prefab's fonts; a blank placeholder's list holds one dynamic font.</summary>
+    public List<Font> m_lstFont
+    {
+        get
+        {
+            if (m_Fonts.Count == 0 && gameObject != null && gameObject.m_IsPlaceholder)
+            {
+                m_Fonts.Add(new Font("Font0"));
+            }
+            return m_Fonts;
+        }
+    }
     public readonly List<AnimationCurve> m_lstAnimCurve = new List<AnimationCurve>();
     public readonly List<int> m_lstIntValue = new List<int>();
     public readonly List<float> m_lstFloatValue = new List<float>();
