@@ -14,4 +14,13 @@ public class Job06PanelTests
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not close");
     }
+
+    [Fact]
+    public void CloseUIWhileThePanelIsStillLoadingCancelsTheOpen()
+    {
+        Game.LogIn("tester");
+        Assert.True(UIManager.ShowUI(UIDefine.UI_MAIN_PLAYER_PROPERTY));
+        UIManager.CloseUI(UIDefine.UI_MAIN_PLAYER_PROPERTY);
+        Assert.False(Game.FramesUntil(() => UIManager.GetUIByUIInfo(UIDefine.UI_MAIN_PLAYER_PROPERTY) != null, 60), "the panel closed while loading still opened");
+    }
 }
