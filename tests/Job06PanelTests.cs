@@ -6,7 +6,10 @@ public class Job06PanelTests
     [Fact]
     public void ShowUIOpensThePanelWithItsLogicAndCloseUIClosesIt()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
+        // A new role's first scene plays the newbie video, a story window that hides the pop
+        // layer; it closes when the video ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIID.UI_PLAYER_ATTR));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not open");
         Assert.NotNull(ComponentFactory.Inst.GetComponent<PlayerAttrUILogic>(UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR)));
@@ -18,7 +21,7 @@ public class Job06PanelTests
     [Fact]
     public void CloseUIWhileThePanelIsStillLoadingCancelsTheOpen()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         Assert.True(UIManager.ShowUI(UIDefine.UI_MAIN_PLAYER_PROPERTY));
         UIManager.CloseUI(UIDefine.UI_MAIN_PLAYER_PROPERTY);
         Assert.False(Game.FramesUntil(() => UIManager.GetUIByUIInfo(UIDefine.UI_MAIN_PLAYER_PROPERTY) != null, 60), "the panel closed while loading still opened");
