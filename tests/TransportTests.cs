@@ -18,6 +18,11 @@ public class TransportTests
         var endPoint = (IPEndPoint)listener.LocalEndpoint;
         var helper = NetWorkHelper.Instance;
         var received = new ConcurrentQueue<object>();
+        // The game's connection (tests share one started game) is on the same socket: put it back after.
+        Action gameOnConnect = helper.m_ActOnConnect;
+        Action<object> gameProcessData = helper.m_ActProcessData;
+        string gameIp = helper.CurrentServerIp;
+        int gamePort = helper.CurrentServerPort;
         bool connected = false;
         helper.m_ActOnConnect = () => connected = true;
         helper.m_ActProcessData = received.Enqueue;
@@ -55,6 +60,12 @@ public class TransportTests
         {
             helper.Disconnect();
             listener.Stop();
+            helper.m_ActOnConnect = gameOnConnect;
+            helper.m_ActProcessData = gameProcessData;
+            if (!string.IsNullOrEmpty(gameIp))
+            {
+                helper.ConnectServer(gameIp, gamePort);
+            }
         }
     }
 
