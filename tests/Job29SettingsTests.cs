@@ -25,6 +25,7 @@ public class Job29SettingsTests
 
         BaseSetLogic basePage = OpenPage<BaseSetLogic>("BaseSet");
         GameObject sfxButton = basePage.GetAttrList().m_lstGameObj[2];
+        Program.RunFrames(5);
         Assert.True(UICamera.Click(sfxButton));
         Program.RunFrames(5);
         Assert.Equal(0, PlayerPreferenceData.SystemSoundEffect);
@@ -55,6 +56,7 @@ public class Job29SettingsTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UI.s_Level2PwdUnLockUIPath), 100), "the password window did not open");
         AttributeList widgets = UIManager.GetUIByUIInfo(UI.s_Level2PwdUnLockUIPath).GetComponent<AttributeList>();
         widgets.m_lstGameObj[0].GetComponent<UIInput>().value = "135790";
+        Program.RunFrames(5);
         Assert.True(UICamera.Click(widgets.m_lstUIButton[0].gameObject));
         Program.RunFrames(5);
 

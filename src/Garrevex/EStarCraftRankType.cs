@@ -2,8 +2,8 @@ namespace Garrevex
 {
     public enum EStarCraftRankType
     {
-        JingSu = 0,
-        QuanTu = 1,
-        JiFen = 2,
+        JingSu = 1,
+        QuanTu = 2,
+        JiFen = 3,
     }
 }
