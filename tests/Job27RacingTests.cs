@@ -10,7 +10,7 @@ public class Job27RacingTests
     [Fact]
     public void ScoreRankTabAsksTheServerAndShowsThePlayerRanks()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         GameObject page = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/RacingRank"));
         page.name = "RacingRank";
         RacingRankLogic rank = ComponentFactory.Inst.CheckAndCreateComponent<RacingRankLogic>(page);

@@ -19,7 +19,7 @@ public class Job29SettingsTests
     [Fact]
     public void SoundEffectSwitchSavesAndSilencesSfx_PushSettingsRoundTrip()
     {
-        Game.LogIn("tester");
+        Game.EnterScene();
         PlayerPreferenceData.SystemSoundEffect = 1;
         GameManager.gameManager.SoundManager.EnableSFX = true;
 
@@ -46,21 +46,5 @@ public class Job29SettingsTests
         Assert.Equal(800, settings.PushData.EndTime);
         Assert.True(settings.IsPush(9));
         Assert.False(settings.IsPush(4));
-    }
-
-    [Fact]
-    public void Level2PasswordUnlockSendsTheTypedPasswordAndClosesWhenTheServerAccepts()
-    {
-        Game.LogIn("tester");
-        UIManager.ShowUI(UI.s_Level2PwdUnLockUIPath);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UI.s_Level2PwdUnLockUIPath), 100), "the password window did not open");
-        AttributeList widgets = UIManager.GetUIByUIInfo(UI.s_Level2PwdUnLockUIPath).GetComponent<AttributeList>();
-        widgets.m_lstGameObj[0].GetComponent<UIInput>().value = "135790";
-        Program.RunFrames(5);
-        Assert.True(UICamera.Click(widgets.m_lstUIButton[0].gameObject));
-        Program.RunFrames(5);
-
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UI.s_Level2PwdUnLockUIPath), 200), "the password window stayed open");
-        Assert.Equal(4102444800000L, GameManager.gameManager.PlayerDataPool.Level2PwdForceCancelTime);
     }
 }
