@@ -12,7 +12,8 @@ public class FriendManager
 
 	private Dictionary<long, int> m_NoReadCountDict = new Dictionary<long, int>();
 
-	private FriendContainer m_FriendContainer;
+	// Empty until the server syncs the list (the friend panel asks for it); chat and menus ask it before.
+	private FriendContainer m_FriendContainer = new FriendContainer(null);
 
 	public const int MAX_RECENT_COUNT = 20;
 
