@@ -5,11 +5,20 @@ using UnityEngine;
 
 public class AttributeList : MonoBehaviour
 {
-    public readonly BlankFillList<GameObject> m_lstGameObj;
-    public readonly BlankFillList<UILabel> m_lstLabel;
-    public readonly BlankFillList<UIButton> m_lstUIButton;
-    public readonly BlankFillList<UISprite> m_lstSprite;
-    public readonly BlankFillList<UITexture> m_lstTexture;
+    private readonly BlankFillList<GameObject> m_GameObjs;
+    private readonly BlankFillList<UILabel> m_Labels;
+    private readonly BlankFillList<UIButton> m_UIButtons;
+    private readonly BlankFillList<UISprite> m_Sprites;
+    private readonly BlankFillList<UITexture> m_Textures;
+
+    // A blank placeholder's lists hold as many blank widgets as the largest index the panel code
+    // reads from each (m_lstGameObj[91], m_lstLabel[52], m_lstUIButton[24], m_lstSprite[11],
+    // m_lstTexture[3]): code that copies a list into a plain List<T> indexes it without filling in.
+    public BlankFillList<GameObject> m_lstGameObj { get { return Filled(m_GameObjs, 92); } }
+    public BlankFillList<UILabel> m_lstLabel { get { return Filled(m_Labels, 53); } }
+    public BlankFillList<UIButton> m_lstUIButton { get { return Filled(m_UIButtons, 25); } }
+    public BlankFillList<UISprite> m_lstSprite { get { return Filled(m_Sprites, 12); } }
+    public BlankFillList<UITexture> m_lstTexture { get { return Filled(m_Textures, 4); } }
     private readonly List<Font> m_Fonts = new List<Font>();
 
     /// <summary>The prefab's fonts; a blank placeholder's list holds one dynamic font.</summary>
@@ -30,11 +39,20 @@ public class AttributeList : MonoBehaviour
 
     public AttributeList()
     {
-        m_lstGameObj = new BlankFillList<GameObject>(i => NewChild("GameObj" + i));
-        m_lstLabel = new BlankFillList<UILabel>(i => NewChild("Label" + i).AddComponent<UILabel>());
-        m_lstUIButton = new BlankFillList<UIButton>(i => NewChild("Button" + i).AddComponent<UIButton>());
-        m_lstSprite = new BlankFillList<UISprite>(i => NewChild("Sprite" + i).AddComponent<UISprite>());
-        m_lstTexture = new BlankFillList<UITexture>(i => NewChild("Texture" + i).AddComponent<UITexture>());
+        m_GameObjs = new BlankFillList<GameObject>(i => NewChild("GameObj" + i));
+        m_Labels = new BlankFillList<UILabel>(i => NewChild("Label" + i).AddComponent<UILabel>());
+        m_UIButtons = new BlankFillList<UIButton>(i => NewChild("Button" + i).AddComponent<UIButton>());
+        m_Sprites = new BlankFillList<UISprite>(i => NewChild("Sprite" + i).AddComponent<UISprite>());
+        m_Textures = new BlankFillList<UITexture>(i => NewChild("Texture" + i).AddComponent<UITexture>());
+    }
+
+    private BlankFillList<T> Filled<T>(BlankFillList<T> list, int count)
+    {
+        if (list.Count < count && gameObject != null && gameObject.m_IsPlaceholder && !gameObject.m_Destroyed)
+        {
+            list.FillTo(count);
+        }
+        return list;
     }
 
     private GameObject NewChild(string name)
@@ -58,6 +76,14 @@ public class BlankFillList<T> : List<T>
     public BlankFillList(Func<int, T> makeBlank)
     {
         m_MakeBlank = makeBlank;
+    }
+
+    public void FillTo(int count)
+    {
+        while (Count < count)
+        {
+            Add(m_MakeBlank(Count));
+        }
     }
 
     public new T this[int index]

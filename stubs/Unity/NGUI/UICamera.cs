@@ -123,7 +123,7 @@ public class UICamera : MonoBehaviour
         {
             return;
         }
-        MonoBehaviour[] scripts = go.GetComponents<MonoBehaviour>();
+        MonoBehaviour[] scripts = go.FindComponents<MonoBehaviour>();
         for (int i = 0; i < scripts.Length; ++i)
         {
             MonoBehaviour script = scripts[i];

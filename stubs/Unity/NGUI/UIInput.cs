@@ -82,7 +82,7 @@ public class UIInput : MonoBehaviour
     private void UpdateLabel()
     {
         // An input set on a label object (no label given) shows its text in that label.
-        UILabel[] own = label == null ? GetComponents<UILabel>() : null;
+        UILabel[] own = label == null ? gameObject.FindComponents<UILabel>() : null;
         UILabel shown = label != null ? label : (own.Length > 0 ? own[0] : null);
         if (shown != null)
         {

@@ -19,7 +19,7 @@ public class UIPlayTween : MonoBehaviour
     public void Play(bool forward)
     {
         GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-        UITweener[] tweens = includeChildren ? go.GetComponentsInChildren<UITweener>() : go.GetComponents<UITweener>();
+        UITweener[] tweens = includeChildren ? go.GetComponentsInChildren<UITweener>() : go.FindComponents<UITweener>();
         m_Active = 0;
         for (int i = 0; i < tweens.Length; ++i)
         {

@@ -205,7 +205,21 @@ namespace UnityEngine
             return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract;
         }
 
+        /// <summary>The most components of one type the project's code reads by index from GetComponents (tweens[2]).</summary>
+        private const int PlaceholderComponentCount = 3;
+
+        /// <summary>A placeholder gives as many blank components of a concrete type as the code reads by index.</summary>
         public T[] GetComponents<T>()
+        {
+            if (m_IsPlaceholder && !m_Destroyed && CanFillIn(typeof(T)))
+            {
+                return Array.ConvertAll(GetComponents(typeof(T)), c => (T)(object)c);
+            }
+            return FindComponents<T>();
+        }
+
+        /// <summary>The components of type T it has, without filling in.</summary>
+        internal T[] FindComponents<T>()
         {
             List<T> result = new List<T>();
             CollectComponents(result);
@@ -214,6 +228,13 @@ namespace UnityEngine
 
         public Component[] GetComponents(Type type)
         {
+            if (m_IsPlaceholder && !m_Destroyed && CanFillIn(type))
+            {
+                for (int count = CountComponents(type); count < PlaceholderComponentCount; count++)
+                {
+                    AddComponent(type);
+                }
+            }
             List<Component> result = new List<Component>();
             foreach (Component component in m_Components)
             {
@@ -223,6 +244,19 @@ namespace UnityEngine
                 }
             }
             return result.ToArray();
+        }
+
+        private int CountComponents(Type type)
+        {
+            int count = 0;
+            foreach (Component component in m_Components)
+            {
+                if (type.IsInstanceOfType(component) && IsAlive(component))
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         private void CollectComponents<T>(List<T> result)
