@@ -112,10 +112,12 @@ namespace Games.GlobeDefine
             GuideActive_CompleteMission = 2,
         }
 
+        // Obj_MainPlayer.GetCurrentSceneType casts Tab_SceneClass.Type: 0 is an ordinary scene (the
+        // callers treat Type > 0 as copy scenes).
         public enum SCENE_TYPE
         {
-            SCENETYPE_COPYSCENE = 0,
-            SCENETYPE_CLIENT = 1,
+            SCENETYPE_COPYSCENE = 1,
+            SCENETYPE_CLIENT = 0,
         }
 
         public enum OBJ_FORCE
