@@ -147,11 +147,11 @@ public static class Program
         return sb.ToString();
     }
 
-    /// <summary>The component if the node has one; unlike GetComponent it makes none on a placeholder.</summary>
+    /// <summary>The component if the node has one; unlike GetComponent(s) it makes none on a placeholder.</summary>
     private static T Peek<T>(Transform node) where T : Component
     {
-        T[] found = node.gameObject.GetComponents<T>();
-        return found.Length > 0 ? found[0] : null;
+        T found;
+        return node.gameObject.TryGetComponent(out found) ? found : null;
     }
 
     private static void DumpNode(Transform node, string path, StringBuilder sb)

@@ -90,18 +90,12 @@ public class BlankFillList<T> : List<T>
     {
         get
         {
-            while (index >= Count)
-            {
-                Add(m_MakeBlank(Count));
-            }
+            FillTo(index + 1);
             return base[index];
         }
         set
         {
-            while (index >= Count)
-            {
-                Add(m_MakeBlank(Count));
-            }
+            FillTo(index + 1);
             base[index] = value;
         }
     }

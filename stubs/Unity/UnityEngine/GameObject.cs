@@ -228,13 +228,6 @@ namespace UnityEngine
 
         public Component[] GetComponents(Type type)
         {
-            if (m_IsPlaceholder && !m_Destroyed && CanFillIn(type))
-            {
-                for (int count = CountComponents(type); count < PlaceholderComponentCount; count++)
-                {
-                    AddComponent(type);
-                }
-            }
             List<Component> result = new List<Component>();
             foreach (Component component in m_Components)
             {
@@ -243,20 +236,21 @@ namespace UnityEngine
                     result.Add(component);
                 }
             }
+            if (m_IsPlaceholder && !m_Destroyed && CanFillIn(type))
+            {
+                while (result.Count < PlaceholderComponentCount)
+                {
+                    result.Add(AddComponent(type));
+                }
+            }
             return result.ToArray();
         }
 
-        private int CountComponents(Type type)
+        /// <summary>The component of type T it has, if any; a try never fills in a placeholder.</summary>
+        public bool TryGetComponent<T>(out T component)
         {
-            int count = 0;
-            foreach (Component component in m_Components)
-            {
-                if (type.IsInstanceOfType(component) && IsAlive(component))
-                {
-                    count++;
-                }
-            }
-            return count;
+            component = (T)(object)FindComponent(typeof(T));
+            return component != null;
         }
 
         private void CollectComponents<T>(List<T> result)
