@@ -81,6 +81,15 @@ public static partial class Game
         Program.RunFrames(5);
     }
 
+    /// <summary>Clicks an object found another way; the frames before let a click of an earlier test
+    /// pass the buttons' one click per 0.1 s.</summary>
+    public static void Click(GameObject go)
+    {
+        Program.RunFrames(5);
+        Assert.True(UICamera.Click(go), "no active object " + go.name);
+        Program.RunFrames(5);
+    }
+
     /// <summary>Logs in as the account through the login panel and waits for the role list.</summary>
     public static void LogIn(string account)
     {

@@ -15,9 +15,8 @@ public class Job27RacingTests
         page.name = "RacingRank";
         RacingRankLogic rank = ComponentFactory.Inst.CheckAndCreateComponent<RacingRankLogic>(page);
         AttributeList widgets = rank.GetAttrList();
-        // The page asked for the first tab's rank on opening; a button takes one click per 0.1 s.
-        Program.RunFrames(5);
-        Assert.True(UICamera.Click(widgets.m_lstUIButton[2].gameObject));
+        // The page asked for the first tab's rank on opening.
+        Game.Click(widgets.m_lstUIButton[2].gameObject);
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
         Assert.True(Game.FramesUntil(() => racing.AllUserRankUnits != null && racing.AllUserRankUnits.Count > 0, 200), "no player ranks from the server");
         Assert.Equal("Racer", racing.AllUserRankUnits[0].UserName);

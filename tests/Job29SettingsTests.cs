@@ -25,9 +25,7 @@ public class Job29SettingsTests
 
         BaseSetLogic basePage = OpenPage<BaseSetLogic>("BaseSet");
         GameObject sfxButton = basePage.GetAttrList().m_lstGameObj[2];
-        Program.RunFrames(5);
-        Assert.True(UICamera.Click(sfxButton));
-        Program.RunFrames(5);
+        Game.Click(sfxButton);
         Assert.Equal(0, PlayerPreferenceData.SystemSoundEffect);
         Assert.False(GameManager.gameManager.SoundManager.EnableSFX);
         Assert.Equal("0%", basePage.GetAttrList().m_lstLabel[0].text);
