@@ -34,8 +34,12 @@ public class AttributeList : MonoBehaviour
         }
     }
     public readonly List<AnimationCurve> m_lstAnimCurve = new List<AnimationCurve>();
-    public readonly List<int> m_lstIntValue = new List<int>();
-    public readonly List<float> m_lstFloatValue = new List<float>();
+    // A blank placeholder's value lists hold zeros up to the largest index the panel code reads
+    // (m_lstIntValue[2], m_lstFloatValue[0]).
+    private readonly BlankFillList<int> m_IntValues = new BlankFillList<int>(i => 0);
+    private readonly BlankFillList<float> m_FloatValues = new BlankFillList<float>(i => 0f);
+    public BlankFillList<int> m_lstIntValue { get { return Filled(m_IntValues, 3); } }
+    public BlankFillList<float> m_lstFloatValue { get { return Filled(m_FloatValues, 1); } }
 
     public AttributeList()
     {
