@@ -11,6 +11,7 @@ public class PvPContestPanel : ComponentBase
     public override void Awake()
     {
         SetAttributes();
+        m_pvpContestData = GameManager.gameManager.PlayerDataPool.PvPContestData;
 
         m_rankWrapContentHelper = UIWrapContentHelper.Create(m_rankWrapContent);
         m_rankWrapContentHelper.OnRenderEvent = OnRenderRankWrapContent;

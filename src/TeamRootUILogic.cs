@@ -80,6 +80,7 @@ public class TeamRootUILogic : ComponentBase
         s_Instance = this;
         Transform trans = transform.Find("MyTeam");
         m_MyTeamPage = trans != null ? trans.gameObject : null;
+        CheckAndAddComp<MyTeamUILogic>(m_MyTeamPage);
         trans = transform.Find("TeamPlatform");
         m_PlatformPage = trans != null ? trans.gameObject : null;
         if (m_PlatformPage != null)

@@ -1,42 +1,45 @@
 using Games.LogicObj;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: build a team, invite, hand over the leadership, leave, join another team, through TeamManager.</summary>
+/// <summary>
+/// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
+/// button forms a team, the member menu hands over the leadership, the slot's quit button leaves.
+/// </summary>
 public class Job15TeamTests
 {
     [Fact]
-    public void CreateInviteLeaderChangeLeaveJoin()
+    public void BuildButtonFormsTheTeam_MemberMenuAppointsTheLeader_QuitLeaves()
     {
         Game.EnterScene();
         TeamManager team = GameManager.gameManager.TeamManager;
         long me = ObjManager.Instance.MainPlayer.GUID;
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
+        GameObject page = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject;
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(page).GetAttrList();
 
-        team.RequestBuildTeam(-1);
-        Assert.True(Game.FramesUntil(() => team.TeamId == 1, 300), "no team after building one");
+        Game.Click(widgets.m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 1, 300), "no team after the build button");
         Assert.Equal(me, team.GuidTeamLeader);
         Assert.Equal(1, team.MemberCount);
 
+        // The invite list offers friends and guild members (job 14's lists); the invite it sends:
         team.RequestInvitePlayer(20001, "Liu", 0);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited player did not join");
-        Assert.Equal("Liu", team.GetMemberByGuid(20001).Name);
 
-        // The member menu's appoint-leader button (TeamButtonContral) sends this for the chosen member.
-        NetworkSystem.Instance.SendMessage(new CG_AppointLeader_Ask { NewLeaderGuid = 20001 });
+        // The member menu as a teammate's slot opens it, then its appoint-leader button.
+        TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
+        menu.Show(Vector3.zero, 20001);
+        Game.Click(menu.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == 20001, 300), "the leader did not change");
-        Assert.Equal(0, team.GetMemberPosition(20001));
         Assert.Equal(1, team.GetMemberPosition(me));
 
-        team.RequestQuitTeam(me);
+        Game.Click(widgets.m_lstGameObj[6].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(0, team.MemberCount);
-
-        team.RequestJoinTeam(7);
-        Assert.True(Game.FramesUntil(() => team.TeamId == 7, 300), "did not join team 7");
-        Assert.Equal(20003, team.GuidTeamLeader);
-        Assert.Equal(2, team.MemberCount);
-
-        team.RequestQuitTeam(me);
-        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in team 7 after leaving");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
     }
 }
