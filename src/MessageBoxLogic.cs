@@ -235,6 +235,7 @@ public class MessageBoxLogic : ComponentBase
         {
             UIEventListener.Get(m_CancelButton).onClick = OnCancelButton;
         }
+        CEventManager.Instance.RegisterEvent<string>(EEventType.Event_Update_MsgBox_Info, OnUpdateInfo);
         if (s_Pending != null)
         {
             BoxContent c = s_Pending;
@@ -245,6 +246,7 @@ public class MessageBoxLogic : ComponentBase
 
     public override void OnDestroy()
     {
+        CEventManager.Instance.UnRegisterEvent<string>(EEventType.Event_Update_MsgBox_Info, OnUpdateInfo);
         if (s_Instance == this)
         {
             s_Instance = null;
@@ -300,6 +302,12 @@ public class MessageBoxLogic : ComponentBase
             UIManager.SetLabel(m_OptionLabel, c.OptionText ?? string.Empty);
         }
         m_fCloseTime = c.CountDown > 0 ? Time.time + c.CountDown : 0f;
+    }
+
+    /// <summary>New text for the open box (the login queue's later position), keeping its buttons.</summary>
+    private void OnUpdateInfo(string text)
+    {
+        UIManager.SetLabel(m_TextLabel, text);
     }
 
     private void OnOKButton(GameObject go)

@@ -444,6 +444,15 @@ public class ServerConfig
         InternalServerIp = packet.InternalServerIp ?? string.Empty;
         WorldServerHost = packet.WorldServerHost ?? string.Empty;
         ChongJiActivity = packet.ChongJiGiftActivity;
+        if (packet.ActivityPraySpecified)
+        {
+            // The prayer's trigger, as the egg activity's: id, base, world level and its times (ticks).
+            ActivityPrayActivityId = packet.ActivityPray.ActivityId;
+            ActivityPrayBaseId = packet.ActivityPray.BaseId;
+            ActivityPrayWorldLevel = packet.ActivityPray.WorldLv;
+            ActivityPrayStartTime = new DateTime(packet.ActivityPray.StartTime);
+            ActivityPrayEndTime = new DateTime(packet.ActivityPray.EndTime);
+        }
         DirectBuyActivitys.Clear();
         if (packet.DirectBuyActivitys != null)
         {

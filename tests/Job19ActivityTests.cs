@@ -1,9 +1,11 @@
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 19, activities (eggs): the egg activity's trigger comes with the server's configuration, the
-/// egg panel's opening ask brings the eggs and the record, smashing an egg marks it smashed.
+/// Job 19, activities (eggs, prayer): the egg activity's trigger comes with the server's
+/// configuration, the egg panel's opening ask brings the eggs and the record, smashing an egg marks
+/// it smashed; the prayer window asks for the prayer activity the configuration names.
 /// </summary>
 public class Job19ActivityTests
 {
@@ -37,5 +39,21 @@ public class Job19ActivityTests
         Assert.Equal(1, eggs.GetWELTATROEggUnitByIndex(0).State);
         Assert.Equal(20001, eggs.GetWELTATROEggUnitByIndex(0).ItemId);
         Assert.Equal(1, eggs.EggData.DrawTimes);
+    }
+
+    [Fact]
+    public void ThePrayerWindowAsksForTheConfiguredPrayerActivity()
+    {
+        Game.EnterScene();
+        ServerConfig config = GameManager.gameManager.ServerCfg;
+        Assert.True(Game.FramesUntil(() => config.ActivityPrayActivityId == 31003, 300), "the prayer activity's trigger did not arrive");
+        Assert.Equal(3103, config.ActivityPrayBaseId);
+
+        // The prayer window (placeholder prefab, blank widgets) asks for its activity's record on opening.
+        GameObject window = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/ActivityPrayUI"));
+        window.name = "ActivityPrayUI";
+        ComponentFactory.Inst.CheckAndCreateComponent<ActivityPrayUILogic>(window);
+        ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
+        Assert.True(Game.FramesUntil(() => pray.RecordData.ActivityId == 31003, 300), "no record of the configured prayer activity");
     }
 }
