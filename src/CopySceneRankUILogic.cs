@@ -5,7 +5,8 @@ using UnityEngine;
 /// The activity area that replaces the minimap in copy scenes and guild activities. Each Init
 /// shows one page and hides the others: MarryInfo (marriage scene), CSRank (a copy scene, titled
 /// with its name), GBRank (guild battle), BossScene, GuildDefence, GuildRefineForce, GuildDinner.
-/// The pages are the children of those names; a page fills itself from its scene's data.
+/// The pages are the children of those names; a page fills itself from its scene's data, the
+/// GuildRefineForce page through its stage logic (GuildRefineForceStageUILogic).
 /// </summary>
 public class CopySceneRankUILogic : ComponentBase
 {
@@ -83,6 +84,7 @@ public class CopySceneRankUILogic : ComponentBase
     public void InitGuildRefineForceUI()
     {
         ShowPage(m_GuildRefineForce);
+        CheckAndAddComp<GuildRefineForceStageUILogic>(m_GuildRefineForce);
     }
 
     public void InitGuildDinnerUI()
