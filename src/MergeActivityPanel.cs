@@ -3,7 +3,7 @@ using Garrevex;
 
 /// <summary>
 /// Server merge activity window (MergeActivity). Holds the yuan bao investment page, whose selected
-/// investment the level-2 password check reads before buying.
+/// investment the level-2 password check reads before buying, and the recharge page.
 /// </summary>
 public class MergeActivityPanel : ComponentBase
 {
@@ -16,5 +16,6 @@ public class MergeActivityPanel : ComponentBase
         {
             m_MergeTouZiPanel = CheckAndAddComp<MergeYuanBaoTouZi>(touZiTrans.gameObject);
         }
+        CheckAndAddComp<MergeRechargeAndConsumePanel>(transform.Find("MergeRechargeAndConsume").gameObject);
     }
 }
