@@ -933,19 +933,38 @@ namespace Games.LogicObj
             return !Singleton<ObjManager>.Instance.GetHideMask(GameDefine_Globe.HideMask.NameBoard);
         }
 
-        /// <summary>Makes the object's name board: a child that the UI fills with name and title.</summary>
+        /// <summary>
+        /// Loads the object's name board, its head info prefab, from the scene's name board pool;
+        /// the prefab has no UIInfo row (-1), so the pool loads it by name.
+        /// </summary>
         public void InitNameBoard()
         {
-            if (m_ObjTransform == null)
+            ResourceManager.LoadHeadInfoPrefab(-1, gameObject, HeadInfoName, OnLoadNameBoard);
+        }
+
+        /// <summary>The head info prefab that is the object's name board.</summary>
+        protected virtual string HeadInfoName
+        {
+            get { return "HeadInfo"; }
+        }
+
+        private void OnLoadNameBoard(GameObject objNameBoard)
+        {
+            // A board already exists, so a second load result is unloaded to avoid two boards on
+            // one object.
+            if (m_HeadInfoBoard)
             {
+                ResourceManager.UnLoadHeadInfoPrefab(objNameBoard);
                 return;
             }
-            if (m_HeadInfoBoard == null)
-            {
-                m_HeadInfoBoard = new GameObject("HeadInfo");
-                m_HeadInfoBoard.transform.SetParent(m_ObjTransform, false);
-            }
+            m_HeadInfoBoard = objNameBoard;
+            OnNameBoardLoaded();
             ResetNameBoard();
+        }
+
+        /// <summary>The name board has loaded: the object puts its head info on it.</summary>
+        protected virtual void OnNameBoardLoaded()
+        {
         }
 
         public void ResetNameBoard()

@@ -71,16 +71,22 @@ namespace Games.LogicObj
             if (m_RoleBaseData == null || m_RoleBaseData.ShowNameBoard != 0)
             {
                 InitNameBoard();
-                if (HeadInfoBoard != null)
-                {
-                    NPCHeadInfo = CheckAndAddComp<NPCHeadInfo>(this, HeadInfoBoard);
-                    if (NPCHeadInfo != null && NPCHeadInfo.m_LabelName != null)
-                    {
-                        UIManager.SetLabel(NPCHeadInfo.m_LabelName, BaseAttr.RoleName);
-                    }
-                }
             }
             return true;
+        }
+
+        protected override string HeadInfoName
+        {
+            get { return "NPCHeadInfo"; }
+        }
+
+        protected override void OnNameBoardLoaded()
+        {
+            NPCHeadInfo = CheckAndAddComp<NPCHeadInfo>(this, HeadInfoBoard);
+            if (NPCHeadInfo != null && NPCHeadInfo.m_LabelName != null)
+            {
+                UIManager.SetLabel(NPCHeadInfo.m_LabelName, BaseAttr.RoleName);
+            }
         }
 
         /// <summary>The crowned player changed: the statue takes the new look.</summary>

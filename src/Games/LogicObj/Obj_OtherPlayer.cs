@@ -60,15 +60,21 @@ namespace Games.LogicObj
             m_IsFlying = initData.m_FlyData != null && initData.m_FlyData.IsFlying;
             InitNameBoard();
             ShowShouHu(initData.m_nShouHuId);
-            if (HeadInfoBoard != null)
-            {
-                m_playerHeadInfo = CheckAndAddComp<PlayerHeadInfo>(this, HeadInfoBoard);
-                if (m_playerHeadInfo != null && m_playerHeadInfo.m_LabelName != null)
-                {
-                    UIManager.SetLabel(m_playerHeadInfo.m_LabelName, BaseAttr.RoleName);
-                }
-            }
             return true;
+        }
+
+        protected override string HeadInfoName
+        {
+            get { return "PlayerHeadInfo"; }
+        }
+
+        protected override void OnNameBoardLoaded()
+        {
+            m_playerHeadInfo = CheckAndAddComp<PlayerHeadInfo>(this, HeadInfoBoard);
+            if (m_playerHeadInfo != null && m_playerHeadInfo.m_LabelName != null)
+            {
+                UIManager.SetLabel(m_playerHeadInfo.m_LabelName, BaseAttr.RoleName);
+            }
         }
 
         #region fly

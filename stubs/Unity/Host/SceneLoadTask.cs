@@ -1,4 +1,7 @@
-// Stand-in for the host project's scene load (SceneLoadTask): loads a scene by name and calls back; the stand-in world has no scene content to load.
+// Stand-in for the host project's scene load (SceneLoadTask): loads a scene by name and calls back; of the scene's content the stand-in world has only the host's scene script (SceneLogic), which the scene carries once it is activated.
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
 public class SceneLoadTask : BaseLoadTask
 {
     public delegate void OnSceneLoadDelegate(string sceneName);
@@ -16,9 +19,20 @@ public class SceneLoadTask : BaseLoadTask
     public override void Execute()
     {
         m_ABLoader = new ABLoader(m_strPath);
+        SceneManager.sceneLoaded += OnSceneActivated;
         if (m_delLoad != null)
         {
             m_delLoad(m_strSceneName);
         }
+    }
+
+    private void OnSceneActivated(Scene scene, LoadSceneMode mode)
+    {
+        if (scene.name != m_strSceneName)
+        {
+            return;
+        }
+        SceneManager.sceneLoaded -= OnSceneActivated;
+        new GameObject("SceneLogic").AddComponent<SceneLogic>();
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine.SceneManagement): scenes and their loading; a loaded scene starts empty.
 using System.Collections.Generic;
+using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
@@ -53,6 +54,9 @@ namespace UnityEngine.SceneManagement
         }
 
         internal static int ActiveHandle { get; private set; }
+
+        /// <summary>Called when a loaded scene has switched in.</summary>
+        public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene()
         {
@@ -112,6 +116,10 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single)
             {
                 ActiveHandle = handle;
+            }
+            if (sceneLoaded != null)
+            {
+                sceneLoaded(new Scene(handle), mode);
             }
         }
 
