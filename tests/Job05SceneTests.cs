@@ -34,4 +34,16 @@ public class Job05SceneTests
         player.RequestMoveTo(new Vector3(15f, 0f, 15f));
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2), 300), "the other player was not removed");
     }
+
+    /// <summary>
+    /// After entering, the main UI is open (no newbie video over it: the role's first mission is
+    /// done), the main player has its head info, and the base data after the realm level is stored.
+    /// </summary>
+    [Fact]
+    public void TheMainUIOpensAndTheMainPlayerHasItsHeadInfo()
+    {
+        Obj_MainPlayer player = Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(28) && player.m_playerHeadInfo != null, 300), "no main UI or no head info");
+        Assert.Equal(1, GameManager.gameManager.PlayerDataPool.PetData.SelMountIdx);
+    }
 }

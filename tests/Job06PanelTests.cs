@@ -7,9 +7,6 @@ public class Job06PanelTests
     public void ShowUIOpensThePanelWithItsLogicAndCloseUIClosesIt()
     {
         Game.EnterScene();
-        // A new role's first scene plays the newbie video, a story window that hides the pop
-        // layer; it closes when the video ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIID.UI_PLAYER_ATTR));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not open");
         Assert.NotNull(ComponentFactory.Inst.GetComponent<PlayerAttrUILogic>(UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR)));

@@ -26,7 +26,6 @@ public class Job08PlayerDataTests
         Game.EnterScene();
         PlayerData data = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => data.Money.GetMoney_BindMoney() == 2500, 100), "the coins did not arrive");
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIID.UI_PLAYER_ATTR));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not open");
         // PlayerAttrUILogic inits its UICommonTitle with bind money, bind yuanbao and yuanbao; the
