@@ -98,9 +98,9 @@ public static partial class Game
         {
             return;
         }
-        Find("BaseUIRoot/LoginUI/Label2").GetComponent<UIInput>().value = account;
-        Click("BaseUIRoot/LoginUI/Button7");
-        Click("BaseUIRoot/LoginUI/Button19");
+        Find("PopUIRoot/LoginUI/Label2").GetComponent<UIInput>().value = account;
+        Click("PopUIRoot/LoginUI/Button7");
+        Click("PopUIRoot/LoginUI/Button19");
         Assert.True(FramesUntil(() => IsOpen(SelectRoleUI), 300), "the role list did not open");
     }
 }

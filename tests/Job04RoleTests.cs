@@ -10,13 +10,13 @@ public class Job04RoleTests
         Game.LogIn("tester");
         // The first slot shows the role's name (a blank placeholder prefab nests the slot's rows in
         // the slot itself, so hiding the soul-level row's parent hides the slot: look inactive too).
-        UnityEngine.Transform slot = Game.Find("BaseUIRoot/SelectRoleRoot").transform.Find("GameObj3");
+        UnityEngine.Transform slot = Game.Find("PopUIRoot/SelectRoleRoot").transform.Find("GameObj3");
         Assert.Contains(slot.GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
 
         // An empty slot opens the create panel. Its enter button needs the preview model of the
         // class picked by a class button whose prefab name is the CreatePlayer id; placeholder
         // buttons are not named so, so the test sends what the button sends for class row 1.
-        Game.Click("BaseUIRoot/SelectRoleRoot/GameObj4/Button0");
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj4/Button0");
         Assert.True(Game.IsOpen(Game.SelectRoleUI));
         Assert.Equal(EChangeNameResule.Success, MyUtility.CanUseName("Newcomer"));
         GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId = 1;

@@ -37,7 +37,8 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == 20001, 300), "the leader did not change");
         Assert.Equal(1, team.GetMemberPosition(me));
 
-        Game.Click(widgets.m_lstGameObj[6].transform.Find("Quit").gameObject);
+        // The quit button shows on the main player's own slot (slots are objects 6-8), now the second.
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(0, team.MemberCount);
         UIManager.CloseUI(UIInfo.TeamRootUI);
