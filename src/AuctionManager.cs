@@ -273,6 +273,7 @@ public class AuctionManager
         AuctionData.SearchItems = lstItems ?? new List<WELTATROAuctionItem>();
         AuctionData.CurrentPage = nCurrentPage;
         AuctionData.TotalPage = nTotalPage;
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateSearchAuctionItem);
     }
 
     public void OnGetCaredItems(List<WELTATROAuctionItem> lstItems)

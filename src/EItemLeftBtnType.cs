@@ -55,4 +55,6 @@ public enum EItemLeftBtnType
     Type_EquipDisplay = 52,
     Type_ShouHuUnDress = 53,
     Type_EquipStepUpChaiJie = 54,
+    Type_TeZhiEquip = 55,
+    Type_TeZhiUnEquip = 56,
 }

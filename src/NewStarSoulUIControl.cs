@@ -66,6 +66,7 @@ public class NewStarSoulUIControl : ComponentBase
 
         InitLevelUpPanel();
         InitHuanHuaPanel();
+        InitTeZhiPanel();
     }
 
     void InitLevelUpPanel()
@@ -76,6 +77,11 @@ public class NewStarSoulUIControl : ComponentBase
     void InitHuanHuaPanel()
     {
         this.CheckAndAddComp<StartSoulIllusion>(m_HuanHuaPanel);
+    }
+
+    void InitTeZhiPanel()
+    {
+        this.CheckAndAddComp<TeZhiUILogiccs>(m_TeZhiPanel);
     }
 
     public override void Awake()

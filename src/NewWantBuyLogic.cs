@@ -1,10 +1,116 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Garrevex;
 
 /// <summary>
-/// Buy page of the auction window (page 1 of NewAuctionUIControl). The window itself runs the
-/// channel search when the page opens; the page has no members of its own.
+/// Buy page of the auction window (page 1 of NewAuctionUIControl). The window runs the channel
+/// search when the page opens and hands the first-level classes over with Event_UpdateFirstList2;
+/// the page shows them as NewFirstTypeItem rows, a picked class's types (Event_UpdateSecondList) as
+/// NewSecondTypeItem rows, whose click searches, and the search answer's listings
+/// (Event_UpdateSearchAuctionItem) as NewThirdTypeItemcs rows.
+/// AttributeList: objects 0 class grid, 1 class row prefab, 2 type grid, 3 type row prefab,
+/// 4 listing grid, 5 listing row prefab.
 /// </summary>
 public class NewWantBuyLogic : ComponentBase
 {
+    private UIGrid m_FirstGrid;
+    private GameObject m_FirstPrefab;
+    private UIGrid m_SecondGrid;
+    private GameObject m_SecondPrefab;
+    private UIGrid m_ListGrid;
+    private GameObject m_ListPrefab;
+    private GameObject m_ItemRoot;
+
+    public override void Awake()
+    {
+        List<GameObject> objs = GetAttrList().m_lstGameObj;
+        m_FirstGrid = objs[0].GetComponent<UIGrid>();
+        m_FirstPrefab = objs[1];
+        m_SecondGrid = objs[2].GetComponent<UIGrid>();
+        m_SecondPrefab = objs[3];
+        m_ListGrid = objs[4].GetComponent<UIGrid>();
+        m_ListPrefab = objs[5];
+        m_FirstPrefab.SetActive(false);
+        m_SecondPrefab.SetActive(false);
+        m_ListPrefab.SetActive(false);
+        m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
+        OnEnable();
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent<List<Tab_AuctionClass>, int>(EEventType.Event_UpdateFirstList2, UpdateFirstList);
+        CEventManager.Instance.RegisterEvent<Tab_AuctionClass, int, int>(EEventType.Event_UpdateSecondList, UpdateSecondList);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent<List<Tab_AuctionClass>, int>(EEventType.Event_UpdateFirstList2, UpdateFirstList);
+        CEventManager.Instance.UnRegisterEvent<Tab_AuctionClass, int, int>(EEventType.Event_UpdateSecondList, UpdateSecondList);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
+    }
+
+    public override void OnDestroy()
+    {
+        OnDisable();
+    }
+
+    private void UpdateFirstList(List<Tab_AuctionClass> vList, int nSelectId)
+    {
+        NGUITools.HideChildren(m_FirstGrid, m_ItemRoot, 0);
+        for (int i = 0; i < vList.Count; i++)
+        {
+            GameObject go = NGUITools.GetChild(m_FirstGrid, m_ItemRoot, m_FirstPrefab);
+            CheckAndAddComp<NewFirstTypeItem>(go).InitFirstType(vList[i], i);
+        }
+        m_FirstGrid.Reposition();
+    }
+
+    // The class's type ids; -1 ends the list.
+    private void UpdateSecondList(Tab_AuctionClass vFirst, int nIndex, int nSelect)
+    {
+        NGUITools.HideChildren(m_SecondGrid, m_ItemRoot, 0);
+        for (int i = 0; i < vFirst.TypeList.Count && vFirst.TypeList[i] != -1; i++)
+        {
+            GameObject go = NGUITools.GetChild(m_SecondGrid, m_ItemRoot, m_SecondPrefab);
+            NewSecondTypeItem item = CheckAndAddComp<NewSecondTypeItem>(go);
+            item.InitSeconeeType(vFirst.TypeList[i]);
+            item.SetSelectFales();
+        }
+        m_SecondGrid.Reposition();
+    }
+
+    private void SetFirstTypeSelectAllFalse()
+    {
+        for (int i = 0; i < m_FirstGrid.transform.childCount; i++)
+        {
+            CheckAndAddComp<NewFirstTypeItem>(m_FirstGrid.transform.GetChild(i).gameObject).ItemSetUnSelect();
+        }
+    }
+
+    private void SetSecondTypeSelectAllFalse()
+    {
+        for (int i = 0; i < m_SecondGrid.transform.childCount; i++)
+        {
+            CheckAndAddComp<NewSecondTypeItem>(m_SecondGrid.transform.GetChild(i).gameObject).SetSelectFales();
+        }
+    }
+
+    private void UpdateSearchList()
+    {
+        NGUITools.HideChildren(m_ListGrid, m_ItemRoot, 0);
+        NewAuctionUIControl parent = ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI));
+        List<WELTATROAuctionItem> items = GameManager.gameManager.AuctionManager.AuctionData.SearchItems;
+        for (int i = 0; i < items.Count; i++)
+        {
+            GameObject go = NGUITools.GetChild(m_ListGrid, m_ItemRoot, m_ListPrefab);
+            CheckAndAddComp<NewThirdTypeItemcs>(go).InitItem(items[i], parent);
+        }
+        m_ListGrid.Reposition();
+    }
 }

@@ -453,6 +453,18 @@ public partial class TipsBtnItem : ComponentBase
 					UIEventListener.Get(m_Btn.gameObject).onClick = WarPetEquipedStarUpgradeBtnOnClick;
 				}
 				break;
+			case EItemLeftBtnType.Type_TeZhiEquip:
+				{
+					m_Lab.text = StrDictionary.GetClientDictionaryString(1662151);
+					UIEventListener.Get(m_Btn.gameObject).onClick = TeZhiEnEquipBtnOnClick;
+				}
+				break;
+			case EItemLeftBtnType.Type_TeZhiUnEquip:
+				{
+					m_Lab.text = StrDictionary.GetClientDictionaryString(1662137);
+					UIEventListener.Get(m_Btn.gameObject).onClick = TeZhiUnEquipBtnOnClick;
+				}
+				break;
 		}
 	}
 

@@ -48,6 +48,14 @@ public partial class TipsBtnItem : ComponentBase
         }
     }
 
+    public WELTATROTeZhiItem SelectTeZhiItem
+    {
+        set
+        {
+            m_SelectTeZhiItem = value;
+        }
+    }
+
     public WELTATROShenWangEquip SelectZhanJiaItem
     {
         set

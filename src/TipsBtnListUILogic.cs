@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// Button column of the item tips: one TipsBtnItem a possible action for the shown item, built by
-/// the kind of item (common item, equipment, rune, JuHun, war armour, JieYuan) or, for an item
+/// the kind of item (common item, equipment, rune, JuHun, war armour, JieYuan, te zhi) or, for an item
 /// shown from a warehouse, by the warehouse actions the caller lists. Each Init clears the column
 /// first.
 /// AttributeList: objects 0 grid, 1 button prefab (a TipsBtnItem).
@@ -202,6 +202,19 @@ public class TipsBtnListUILogic : ComponentBase
                 btn.m_SelectJieYuanItem = jieYuan;
                 btn.InitItemBtnList(types[i]);
             }
+        }
+        m_Grid.Reposition();
+    }
+
+    /// <summary>A te zhi (trait): take it off when bIsEquip, else put it on.</summary>
+    public void InitTeZhiBtn(WELTATROTeZhiItem teZhi, bool bIsEquip)
+    {
+        Clear();
+        if (teZhi != null)
+        {
+            TipsBtnItem btn = AddBtn();
+            btn.SelectTeZhiItem = teZhi;
+            btn.InitItemBtnList(bIsEquip ? EItemLeftBtnType.Type_TeZhiUnEquip : EItemLeftBtnType.Type_TeZhiEquip);
         }
         m_Grid.Reposition();
     }

@@ -1,11 +1,15 @@
+using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 14: the friend list comes when the friend panel opens, a friend is added and deleted through
-/// FriendManager, and the mail box arrives on entering. The client sends no open-mail or
-/// take-attachment request anywhere (no mail panel in the code), so mail stops at the list.
+/// Job 14: the friend window, opened as the main chat bar's friend button opens it (the list is
+/// asked for first), lists the server's friend; a player added through the add-or-delete panel
+/// (opened as a chat name's add button opens it) joins the list, and a row's delete button, confirmed
+/// in the same panel, takes the friend off. The mail box arrives on entering. The client sends no
+/// open-mail or take-attachment request anywhere (no mail panel in the code), so mail stops at the list.
 /// </summary>
 public class Job14FriendMailTests
 {
@@ -14,23 +18,57 @@ public class Job14FriendMailTests
     {
         Game.EnterScene();
         FriendManager friends = GameManager.gameManager.FriendManager;
-        // The main chat bar's friend button (MainChatUILogic.OpenFriendUI) asks for the list; the
-        // main UI does not open in the scene here yet, so the test sends that request.
+        // MainChatUILogic.OpenFriendUI: the list is asked for, then the window opens.
         NetworkSystem.Instance.SendMessage(new CG_SyncFriends());
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
-        Assert.Equal("Liu", friends.FriendDict[20001].Name);
+        // The newbie video of a new role's first scene hides the pop layer until it ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        UIManager.ShowUI(UIInfo.FriendUI, (bSync, param) => CEventManager.Instance.FireEvent(EEventType.Event_SyncRecnetList));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
+        GameObject grid = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[0];
+        Assert.Equal(new[] { "Liu" }, Names(grid));
 
-        friends.AddFriend(20002);
-        Assert.True(Game.FramesUntil(() => friends.IsFriend(20002), 300), "the added friend is not in the list");
-        Assert.Contains(20002L, friends.FriendGroup[FriendContainer.FRIEND_GROUP]);
+        // ChatTool's add link for a player's name.
+        friends.PreAddOrDelFriend("Wang", 10, 1, 20002, true);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add panel did not open");
+        AttributeList panel = UIManager.GetUIByUIInfo(UIInfo.GuildAddFriendPanel).GetComponent<AttributeList>();
+        Assert.Equal("Wang", panel.m_lstLabel[0].text);
+        Game.Click(panel.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Names(grid).Length == 2, 300), "the added friend is not in the list");
+        Assert.Equal(new[] { "Liu", "Wang" }, Names(grid));
 
-        friends.DelFriend(2, 20002);
+        Game.Click(Row(grid, "Wang").transform.Find("DelBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the delete panel did not open");
+        Game.Click(panel.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !friends.IsFriend(20002), 300), "the deleted friend is still in the list");
-        Assert.True(friends.IsFriend(20001));
+        Assert.Equal(new[] { "Liu" }, Names(grid));
 
         WELTATROMailData mail = GameManager.gameManager.PlayerDataPool.Mails.Find(m => m.MailGuid == 30001);
         Assert.NotNull(mail);
         Assert.Equal("Welcome", mail.Title);
         Assert.Equal(1, mail.AttachmentNum);
+    }
+
+    /// <summary>The names the list's rows show, in their order.</summary>
+    private static string[] Names(GameObject grid)
+    {
+        System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            names.Add(grid.transform.GetChild(i).Find("Name").GetComponent<UILabel>().text);
+        }
+        return names.ToArray();
+    }
+
+    private static GameObject Row(GameObject grid, string name)
+    {
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            if (grid.transform.GetChild(i).Find("Name").GetComponent<UILabel>().text == name)
+            {
+                return grid.transform.GetChild(i).gameObject;
+            }
+        }
+        return null;
     }
 }

@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 17, auction: the search the filter panel sends lists the server's items, a buy from the buy
-/// tip round-trips and searches the page again, an item put on sale lands on the player's stall.
+/// Job 17, auction: the auction window's buy page lists the first-level classes; a class opens its
+/// types, a type's click searches, and the server's listing shows as a row of the page; a buy from
+/// the buy tip round-trips and searches the page again, an item put on sale lands on the player's stall.
 /// </summary>
 public class Job17AuctionTests
 {
@@ -14,10 +16,20 @@ public class Job17AuctionTests
         Game.EnterScene();
         AuctionManager auction = GameManager.gameManager.AuctionManager;
 
-        // The filter panel's search (NewSiftItem): the cached conditions, page 1.
-        auction.SearchItemByItemId(auction.CacheSearchId, 1, auction.CacheSearchChannel, auction.CacheSearchType, auction.CacheSearchMenpai,
-            auction.CacheSearchComponent, auction.CacheSearchQuality, auction.CacheSearchJieLvl, auction.CacheAuctionTypeId,
-            auction.CacheSearchStarCount, auction.CacheSearchAuctionItemType);
+        // The window opens on the buy page (class 1, the player's school / 10), which lists the classes.
+        // The newbie video of a new role's first scene hides the pop layer until it ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        NewWantBuyLogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");
+        AttributeList widgets = page.GetAttrList();
+        GameObject classRow = Row(widgets.m_lstGameObj[0]);
+        Game.Click(classRow.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        GameObject typeRow = Row(widgets.m_lstGameObj[2]);
+        Assert.Equal("Stones", typeRow.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(typeRow.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Row(widgets.m_lstGameObj[4]) != null, 300), "the search answer shows no listing");
+        Assert.Equal("300", Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.True(Game.FramesUntil(() => auction.AuctionData.SearchItems.Count == 1, 300), "the search list did not arrive");
         WELTATROAuctionItem listed = auction.AuctionData.SearchItems[0];
         Assert.Equal(70001, listed.ComItem.ItemGuid);
@@ -41,6 +53,34 @@ public class Job17AuctionTests
         Assert.Equal(2, onSale.ComItem.ItemCount);
         Assert.Equal(900, onSale.Price);
         Assert.Equal(1, auction.AuctionData.ReviewCount);
+    }
+
+    private static NewWantBuyLogic BuyPage()
+    {
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI);
+        Transform pages = window != null ? window.transform.Find("PanelContainer") : null;
+        for (int i = 0; pages != null && i < pages.childCount; i++)
+        {
+            NewWantBuyLogic page = ComponentFactory.Inst.GetComponent<NewWantBuyLogic>(pages.GetChild(i).gameObject);
+            if (page != null)
+            {
+                return page;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>The first shown row of a list grid, null when the list is empty.</summary>
+    private static GameObject Row(GameObject grid)
+    {
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            if (grid.transform.GetChild(i).gameObject.activeSelf)
+            {
+                return grid.transform.GetChild(i).gameObject;
+            }
+        }
+        return null;
     }
 
     [Fact]

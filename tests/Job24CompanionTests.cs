@@ -1,10 +1,23 @@
 using Garrevex;
 using Xunit;
 
-// Job 24 as the mount panel sends its request (the same message and fields), answered by
-// tests/data/jobs.script and applied by the game's handler.
+// Job 24: the war-pet window opens as the function menu's war-pet entry opens it
+// (FunctionMenuItem.WarPetBtnOnClick); the mount choice as the mount panel sends its request (the
+// same message and fields), answered by tests/data/jobs.script and applied by the game's handler.
 public class Job24CompanionTests
 {
+    [Fact]
+    public void TheWarPetWindowOpens()
+    {
+        Game.EnterScene();
+        // The newbie video of a new role's first scene hides the pop layer until it ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        UIManager.ShowUI(EUIID.EUID_WarPetUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_WarPetUI), 100), "the war-pet window did not open");
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<CombatPetUI>(UIManager.GetUIByUIInfo(EUIID.EUID_WarPetUI)));
+        UIManager.CloseUI(EUIID.EUID_WarPetUI);
+    }
+
     [Fact]
     public void ChoosingAMountToRideStoresTheChosenMount()
     {

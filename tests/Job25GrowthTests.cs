@@ -2,33 +2,9 @@ using System.Linq;
 using Garrevex;
 using Xunit;
 
-// Job 25 growth systems, through te zhi (traits): the trait bag arrives on entering the scene, the
-// trait tip's wear button calls XingHunData.EquipTeZhiItem, the server stand-in answers by
-// tests/data/jobs.script and GC_TeZhiOpt_Ret_Handler moves the trait from the bag to the worn list
-// (and back when the take-off button's request is answered).
+// Job 25 growth systems: talents (the te zhi trait test is in Job25TeZhiTests).
 public class Job25GrowthTests
 {
-    private const long TraitGuid = 90001;
-
-    [Fact]
-    public void WearingATraitMovesItToTheWornTraitsAndTakingItOffMovesItBack()
-    {
-        Game.EnterScene();
-        XingHunData traits = GameManager.gameManager.PlayerDataPool.XingHunData;
-        Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait did not come into the bag");
-        Assert.DoesNotContain(traits.TeZhiEquipList, t => t.Guid == TraitGuid);
-
-        // As TipsBtnItem.TeZhiEnEquipBtnOnClick does for the selected trait.
-        traits.EquipTeZhiItem(TraitGuid);
-        Assert.True(Game.FramesUntil(() => traits.TeZhiEquipList.Any(t => t.Guid == TraitGuid), 300), "the trait was not worn");
-        Assert.DoesNotContain(traits.TeZhiBagList, t => t.Guid == TraitGuid);
-
-        // As TipsBtnItem.TeZhiUnEquipBtnOnClick does: the trait goes back to the bag.
-        traits.UnEquipTeZhiItem(TraitGuid);
-        Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait did not come back to the bag");
-        Assert.DoesNotContain(traits.TeZhiEquipList, t => t.Guid == TraitGuid);
-    }
-
     /// <summary>
     /// Talents (TianFuData's rules, which TianFuUI checks before it sends): talent 101 (branch 1,
     /// max level 2, no condition) can be raised while points are left; talent 102 (branch 2) needs

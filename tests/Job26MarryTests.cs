@@ -1,5 +1,6 @@
 using Games.GlobeDefine;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 // Job 26 marriage: the couple reward data arrives on entering the scene; a reward row's claim
@@ -23,6 +24,40 @@ public class Job26MarryTests
         NetworkSystem.Instance.SendMessage(ask);
         Assert.True(Game.FramesUntil(() => player.MarryRewardData.MarryRewardState[0] == 1, 300), "the claimed reward was not stored");
         Assert.Equal(0, player.MarryRewardData.MarryRewardState[1]);
+    }
+
+    /// <summary>
+    /// The function menu's marriage entry (open once the marriage function is) opens the marriage
+    /// window on the spouse page; its tabs show the couple's copy scene, the couple rank and the love
+    /// gift pages.
+    /// </summary>
+    [Fact]
+    public void TheMarriageMenuEntryOpensTheWindowWithItsPages()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
+        // The newbie video of a new role's first scene hides the pop layer until it ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        // The entry as the function menu panel builds it (FunctionSetLogic.UpdateGrid).
+        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
+        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
+        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
+
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        Assert.True(window.m_lstGameObj[0].activeSelf);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryFriendUI>(window.m_lstGameObj[0]));
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryCopySceneUILogic>(window.m_lstGameObj[1]));
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankPanel>(window.m_lstGameObj[2]));
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryLoveGift>(window.m_lstGameObj[3]));
+        Assert.True(window.m_lstGameObj[3].activeSelf);
+        Assert.False(window.m_lstGameObj[0].activeSelf);
+        UIManager.CloseUI(EUIID.EUID_Marry);
     }
 
     /// <summary>

@@ -42,7 +42,7 @@ namespace Garrevex
         public const int BossCopySceneInfo = 1029;
         public const int BossCopyScene = 1030;
         public const int MopUpNeedUI = 225;
-        public const int FriendUI = 1032;
+        public const int FriendUI = 158;
         public const int PersonShare = 1033;
         public const int PlayerDetail = 1034;
         public const int WorldBossInfoUI = 231;

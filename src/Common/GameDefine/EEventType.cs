@@ -1477,5 +1477,6 @@ namespace Games.GlobeDefine
         Event_SelectShutWeatherMgr = 1472,
         Event_SpecialBeginWeatherToMOV = 1473,
         Event_SpecialFinalWeatherToMOV = 1474,
+        Event_UpdateSearchAuctionItem = 1475,
     }
 }

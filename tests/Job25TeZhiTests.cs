@@ -1,0 +1,58 @@
+using System.Linq;
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 25, te zhi (traits): the trait bag arrives on entering the scene; the star soul window opened
+/// on its te zhi page (cached tab 3) shows the trait page, whose bag button opens the trait bag; a
+/// bag trait's row shows the wear button, and its click goes to the server stand-in, whose answer
+/// (tests/data/jobs.script) moves the trait from the bag to the worn traits and off the bag's list.
+/// </summary>
+public class Job25TeZhiTests
+{
+    private const long TraitGuid = 90001;
+    private const int NewStarSoulUI = 429;
+
+    [Fact]
+    public void TheTraitBagsWearButtonWearsTheTrait()
+    {
+        Game.EnterScene();
+        XingHunData traits = GameManager.gameManager.PlayerDataPool.XingHunData;
+        Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait did not come into the bag");
+
+        // The newbie video of a new role's first scene hides the pop layer until it ends.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        UIManager.AddCacheUIInfoToUI(NewStarSoulUI, 3);
+        UIManager.ShowUI(NewStarSoulUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(NewStarSoulUI), 100), "the star soul window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(NewStarSoulUI);
+        GameObject teZhiPage = window.GetComponent<AttributeList>().m_lstGameObj[3];
+        Assert.True(teZhiPage.activeSelf);
+        TeZhiUILogiccs page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(teZhiPage);
+
+        Game.Click(page.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeZhiBagUI), 100), "the trait bag did not open");
+        AttributeList bag = UIManager.GetUIByUIInfo(UIInfo.TeZhiBagUI).GetComponent<AttributeList>();
+        Game.Click(Child(bag.m_lstGameObj[0], TraitGuid.ToString()));
+        GameObject wear = Child(bag.m_lstGameObj[2].GetComponent<AttributeList>().m_lstGameObj[0], "TipsBtnItem");
+        Game.Click(wear.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+
+        Assert.True(Game.FramesUntil(() => traits.TeZhiEquipList.Any(t => t.Guid == TraitGuid), 300), "the trait was not worn");
+        Assert.DoesNotContain(traits.TeZhiBagList, t => t.Guid == TraitGuid);
+        Assert.Null(Child(bag.m_lstGameObj[0], TraitGuid.ToString()));
+    }
+
+    /// <summary>The list row of this name under the grid, null when there is none.</summary>
+    private static GameObject Child(GameObject grid, string name)
+    {
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            if (grid.transform.GetChild(i).name == name)
+            {
+                return grid.transform.GetChild(i).gameObject;
+            }
+        }
+        return null;
+    }
+}
