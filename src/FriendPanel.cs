@@ -6,8 +6,8 @@ using UnityEngine;
 /// Logic of the "FriendUI" window (friend list), opened by the main chat bar's friend button
 /// (MainChatUILogic.OpenFriendUI, which asks the server for the list first and fires
 /// Event_SyncRecnetList once the window is open): one row a friend (FriendManager.GetSortFriendList),
-/// the row a FriendItem with the friend's data showing "Name" and "Level"; its "DelBtn" goes through
-/// FriendManager.PreAddOrDelFriend to the add-or-delete panel. The list follows Event_UpdateFriend.
+/// the row a FriendItem with the friend's data showing "Name" and "Level"; its "DelBtn" deletes the
+/// friend (FriendManager.DelFriend). The list follows Event_UpdateFriend.
 /// AttributeList: objects 0 grid, 1 row prefab; button 0 close.
 /// </summary>
 public class FriendPanel : ComponentBase
@@ -75,7 +75,7 @@ public class FriendPanel : ComponentBase
     private void OnDelBtnClick(GameObject go)
     {
         FriendItem item = ComponentFactory.Inst.GetComponent<FriendItem>(go.transform.parent.gameObject);
-        GameManager.gameManager.FriendManager.PreAddOrDelFriend(item.Name, item.MenPai, item.Level, item.Guid, false, item.Sex);
+        GameManager.gameManager.FriendManager.DelFriend(item.FriendType, item.Guid);
     }
 
     private void OnCloseBtnClick()

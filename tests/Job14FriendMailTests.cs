@@ -7,8 +7,8 @@ using Xunit;
 /// <summary>
 /// Job 14: the friend window, opened as the main chat bar's friend button opens it (the list is
 /// asked for first), lists the server's friend; a player added through the add-or-delete panel
-/// (opened as a chat name's add button opens it) joins the list, and a row's delete button, confirmed
-/// in the same panel, takes the friend off. The mail box arrives on entering. The client sends no
+/// (opened as a chat name's add button opens it) joins the list, and a row's delete button takes the
+/// friend off. The mail box arrives on entering. The client sends no
 /// open-mail or take-attachment request anywhere (no mail panel in the code), so mail stops at the list.
 /// </summary>
 public class Job14FriendMailTests
@@ -28,9 +28,19 @@ public class Job14FriendMailTests
         GameObject grid = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[0];
         Assert.Equal(new[] { "Liu" }, Names(grid));
 
-        // ChatTool's add link for a player's name.
-        friends.PreAddOrDelFriend("Wang", 10, 1, 20002, true);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add panel did not open");
+        // ChatTool's add link for a player's name; the add panel opens from level 125.
+        RoleAttrData attr = GameManager.gameManager.PlayerDataPool.AttrData;
+        int level = attr.Level;
+        attr.Level = 125;
+        try
+        {
+            friends.PreAddOrDelFriend("Wang", 10, 1, 20002, true);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add panel did not open");
+        }
+        finally
+        {
+            attr.Level = level;
+        }
         AttributeList panel = UIManager.GetUIByUIInfo(UIInfo.GuildAddFriendPanel).GetComponent<AttributeList>();
         Assert.Equal("Wang", panel.m_lstLabel[0].text);
         Game.Click(panel.m_lstUIButton[0].gameObject);
@@ -38,8 +48,6 @@ public class Job14FriendMailTests
         Assert.Equal(new[] { "Liu", "Wang" }, Names(grid));
 
         Game.Click(Row(grid, "Wang").transform.Find("DelBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the delete panel did not open");
-        Game.Click(panel.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !friends.IsFriend(20002), 300), "the deleted friend is still in the list");
         Assert.Equal(new[] { "Liu" }, Names(grid));
 

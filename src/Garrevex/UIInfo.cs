@@ -105,7 +105,7 @@ namespace Garrevex
         public const int CombatReward = 1092;
         public const int FuDaiShowPanel = 1093;
         public const int Level2PwdUI = 1094;
-        public const int NewAuctionUI = 1095;
+        public const int NewAuctionUI = 107;
         public const int BagUI = 1096;
         public const int VipXuFeiUI = 1097;
         public const int MergerActivityPanel = 1098;
