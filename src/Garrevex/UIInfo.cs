@@ -42,7 +42,7 @@ namespace Garrevex
         public const int BossCopySceneInfo = 1029;
         public const int BossCopyScene = 1030;
         public const int MopUpNeedUI = 225;
-        public const int FriendUI = 1032;
+        public const int FriendUI = 158;
         public const int PersonShare = 1033;
         public const int PlayerDetail = 1034;
         public const int WorldBossInfoUI = 231;
@@ -105,7 +105,7 @@ namespace Garrevex
         public const int CombatReward = 1092;
         public const int FuDaiShowPanel = 1093;
         public const int Level2PwdUI = 1094;
-        public const int NewAuctionUI = 1095;
+        public const int NewAuctionUI = 107;
         public const int BagUI = 1096;
         public const int VipXuFeiUI = 1097;
         public const int MergerActivityPanel = 1098;
