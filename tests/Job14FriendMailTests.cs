@@ -21,8 +21,6 @@ public class Job14FriendMailTests
         // MainChatUILogic.OpenFriendUI: the list is asked for, then the window opens.
         NetworkSystem.Instance.SendMessage(new CG_SyncFriends());
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
-        // The newbie video of a new role's first scene hides the pop layer until it ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         UIManager.ShowUI(UIInfo.FriendUI, (bSync, param) => CEventManager.Instance.FireEvent(EEventType.Event_SyncRecnetList));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
         GameObject grid = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[0];

@@ -15,7 +15,6 @@ public class Job15TeamTests
         Game.EnterScene();
         TeamManager team = GameManager.gameManager.TeamManager;
         long me = ObjManager.Instance.MainPlayer.GUID;
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject;

@@ -17,8 +17,6 @@ public class Job17AuctionTests
         AuctionManager auction = GameManager.gameManager.AuctionManager;
 
         // The window opens on the buy page (class 1, the player's school / 10), which lists the classes.
-        // The newbie video of a new role's first scene hides the pop layer until it ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         UIManager.ShowUI(UIInfo.NewAuctionUI);
         NewWantBuyLogic page = null;
         Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");

@@ -13,7 +13,6 @@ public class Job20MergeRechargeTests
     public void MergeActivityWindowShowsTheRechargePage()
     {
         Game.EnterScene();
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIInfo.MergerActivityPanel));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the merge activity window did not open");
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("MergeRechargeAndConsume").gameObject;

@@ -10,8 +10,6 @@ public class Job24CompanionTests
     public void TheWarPetWindowOpens()
     {
         Game.EnterScene();
-        // The newbie video of a new role's first scene hides the pop layer until it ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         UIManager.ShowUI(EUIID.EUID_WarPetUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_WarPetUI), 100), "the war-pet window did not open");
         Assert.NotNull(ComponentFactory.Inst.GetComponent<CombatPetUI>(UIManager.GetUIByUIInfo(EUIID.EUID_WarPetUI)));

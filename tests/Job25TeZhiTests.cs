@@ -21,8 +21,6 @@ public class Job25TeZhiTests
         XingHunData traits = GameManager.gameManager.PlayerDataPool.XingHunData;
         Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait did not come into the bag");
 
-        // The newbie video of a new role's first scene hides the pop layer until it ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         UIManager.AddCacheUIInfoToUI(NewStarSoulUI, 3);
         UIManager.ShowUI(NewStarSoulUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(NewStarSoulUI), 100), "the star soul window did not open");

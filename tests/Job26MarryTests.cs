@@ -37,8 +37,6 @@ public class Job26MarryTests
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
-        // The newbie video of a new role's first scene hides the pop layer until it ends.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         // The entry as the function menu panel builds it (FunctionSetLogic.UpdateGrid).
         GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
         FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);

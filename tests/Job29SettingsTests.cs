@@ -18,7 +18,6 @@ public class Job29SettingsTests
     public void TabsShowTheFourPages_SoundEffectSwitchSavesAndSilencesSfx_PushSettingsRoundTrip()
     {
         Game.EnterScene();
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         GameSettingManager settings = GameManager.gameManager.GameSettingManager;
         settings.GetPushSet();
         Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != null, 200), "no push settings from the server");
