@@ -66,6 +66,7 @@ public class IntegralUILogic : ComponentBase
         }
 
         CheckAndAddComp<IntegralItem>(vObj).SetSelectTrue();
+        UIManager.ShowUI(163, OpenUIOnCall_Integral, CheckAndAddComp<IntegralItem>(vObj).IntegralData);
     }
 
     void OpenUIOnCall_Integral(bool bSync, object[] vParam)

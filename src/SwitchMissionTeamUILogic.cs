@@ -124,6 +124,7 @@ public class SwitchMissionTeamUILogic : ComponentBase
 
 
         CopySceneStagePanel = CheckAndAddComp<CopySceneStage>(transform.Find("Panel/MainPanel/CopyScenePanel").gameObject);
+        CheckAndAddComp<TowerStagePanel>(CopySceneStagePanel.gameObject);
         MarrySceneStageUI = CheckAndAddComp<MarryStageUI>(transform.Find("Panel/MainPanel/MarryInfo").gameObject);
         GuildDuoMaoMaoPanel = CheckAndAddComp<GuildDuoMaoMao>(transform.Find("Panel/MainPanel/GuildDuoMaoMaoPanel").gameObject);
 

@@ -635,6 +635,7 @@ public class UIManager
         m_dicUILogic_ex.Add("ItemMissionRoot", typeof(ItemMissionLogic));
 
         m_dicUILogic_ex.Add("TipEquipTunShi", typeof(TipEquipTunShi));
+        m_dicUILogic_ex.Add("TipIntegral", typeof(TipIntegral));
         //星魂
         m_dicUILogic_ex.Add("TipStarSoulMessage", typeof(TipStarSoulMessageLogic));
         m_dicUILogic_ex.Add("StarSoulSelectPanel", typeof(StarSoulSelectPanel));
@@ -1232,6 +1233,7 @@ public class UIManager
 
         //限时抢购界面	
         m_dicUILogic_ex.Add("XianShiQiangGouUI", typeof(XianShiQiangGouUI));
+        m_dicUILogic_ex.Add("WorldCupMainUI", typeof(WorldCupMainUI));
         m_dicUILogic_ex.Add("NewXianYuMainPanel", typeof(NewXianYuMainPanel));
 
 

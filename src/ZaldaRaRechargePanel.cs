@@ -6,7 +6,7 @@ using UnityEngine;
 /// ZaldaRa page of the VIP window: the recharge packs that give ZaldaRa (Tab_RMB rows with ZaldaRa
 /// above 0, listed by the same rules as the recharge page: not a shop item, the channel, a platform
 /// product id, the level and VIP show limits), each bought through Utils.Pay like the recharge page.
-/// AttributeList: objects 0 grid, 1 pack prefab (labels "Num" ZaldaRa amount, "Price").
+/// AttributeList: objects 0 grid, 1 pack prefab; each pack is a ZaldaRaProductItem.
 /// </summary>
 public class ZaldaRaRechargePanel : ComponentBase
 {
@@ -48,11 +48,8 @@ public class ZaldaRaRechargePanel : ComponentBase
         for (int i = 0; i < m_Packs.Count; i++)
         {
             GameObject go = i < gridTr.childCount ? gridTr.GetChild(i).gameObject : NGUITools.AddChild(m_Grid.gameObject, m_PackPrefab);
-            go.name = i.ToString();
             go.SetActive(true);
-            SetLabel(go.transform, "Num", m_Packs[i].ZaldaRa.ToString());
-            // Price is stored in hundredths, so 600 displays as 6.
-            SetLabel(go.transform, "Price", (m_Packs[i].Price / 100.0d).ToString());
+            CheckAndAddComp<ZaldaRaProductItem>(go).OnInitData(m_Packs[i], i);
             UIEventListener.Get(go).onClick = OnPackClick;
         }
         for (int i = m_Packs.Count; i < gridTr.childCount; i++)
@@ -62,24 +59,10 @@ public class ZaldaRaRechargePanel : ComponentBase
         m_Grid.Reposition();
     }
 
-    private static void SetLabel(Transform parent, string path, string text)
-    {
-        Transform child = parent.Find(path);
-        if (child != null)
-        {
-            UIManager.SetLabel(child.GetComponent<UILabel>(), text);
-        }
-    }
-
     private void OnPackClick(GameObject go)
     {
-        int index;
-        if (!int.TryParse(go.name, out index) || index < 0 || index >= m_Packs.Count)
-        {
-            return;
-        }
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        Tab_RMB productData = m_Packs[index];
+        Tab_RMB productData = CheckAndAddComp<ZaldaRaProductItem>(go).m_rmbData;
         PlayerData playerData = GameManager.gameManager.PlayerDataPool;
         LoginData loginInfo = GameManager.gameManager.LoginInfo;
         int price = productData.Price / 10;
