@@ -353,6 +353,10 @@ namespace UnityEngine
                     }
                 }
             }
+            if (m_IsPlaceholder && !m_Destroyed && CanFillIn(typeof(T)))
+            {
+                return (T)(object)AddComponent(typeof(T));
+            }
             return default(T);
         }
 

@@ -1,0 +1,29 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 19, the world cup activity window: opened as the activity menu opens it (UI 362), its shop
+/// tab asks the server for the shop and the points shop page lists the goods of its shop type.
+/// </summary>
+public class Job19WorldCupTests
+{
+    [Fact]
+    public void TheShopTabListsTheServersGoods()
+    {
+        Game.EnterScene();
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        Assert.True(UIManager.ShowUI(362));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
+
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        GameObject shopPage = window.m_lstGameObj[1];
+        Transform grid = shopPage.GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Assert.True(Game.FramesUntil(() => grid.childCount == 1, 300), "the shop page listed no goods");
+        Assert.True(shopPage.activeSelf);
+        Assert.False(window.m_lstGameObj[0].activeSelf);
+        Assert.Equal("30", grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text);
+        UIManager.CloseUI(362);
+    }
+}
