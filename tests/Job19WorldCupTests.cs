@@ -12,7 +12,6 @@ public class Job19WorldCupTests
     public void TheShopTabListsTheServersGoods()
     {
         Game.EnterScene();
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(362));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();

@@ -12,7 +12,6 @@ public class Job20ZeroPurchaseTests
     public void TheWindowOpensOnTheFirstOffer()
     {
         Game.EnterScene();
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
         GameObject page = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).GetComponent<AttributeList>().m_lstGameObj[0];

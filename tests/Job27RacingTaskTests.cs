@@ -18,7 +18,6 @@ public class Job27RacingTaskTests
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
         Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3, 300), "no racing data from the server");
 
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(634));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
         GameObject row = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform.GetChild(0).gameObject;
