@@ -1,8 +1,12 @@
 /// <summary>
-/// Logic of the "BenYuanMainUI" window (本源系统: the origin system).
-/// UIManager attaches it when the window opens; nothing in the client calls into it, so it adds
-/// no behaviour of its own to the window.
+/// Logic of the "BenYuanMainUI" window (本源系统: the origin system). It starts the window's
+/// compound panel (BenYuanCompoundPanel), which does the rest itself.
 /// </summary>
 public class BenYuanMainUI : ComponentBase
 {
+    public override void Awake()
+    {
+        // Slot 0: the compound panel.
+        CheckAndAddComp<BenYuanCompoundPanel>(GetAttrList().m_lstGameObj[0]);
+    }
 }

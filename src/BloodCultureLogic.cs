@@ -1,8 +1,12 @@
 /// <summary>
-/// Logic of the "BloodCulture" window (血脉: blood culture).
-/// UIManager attaches it when the window opens; nothing in the client calls into it, so it adds
-/// no behaviour of its own to the window.
+/// Logic of the "BloodCulture" window (血脉: blood culture). It starts the window's mix panel
+/// (BloodMixPanel, the seven nodes of the player's MenPai), which does the rest itself.
 /// </summary>
 public class BloodCultureLogic : ComponentBase
 {
+    public override void Awake()
+    {
+        // Slot 0: the mix panel.
+        CheckAndAddComp<BloodMixPanel>(GetAttrList().m_lstGameObj[0]);
+    }
 }

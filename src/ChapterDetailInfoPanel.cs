@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Text;
-using Garrevex;
 using UnityEngine;
 
 /// <summary>
@@ -22,24 +20,13 @@ public class ChapterDetailInfoPanel : ComponentBase
     }
 
     /// <summary>
-    /// The star picture cannot be lit or redrawn: a box with the message followed by the names of the
-    /// missing cards.
+    /// The star picture cannot be lit or redrawn: the shortage box (child "CardShortageMessageBox")
+    /// with the message and the names of the missing cards.
     /// </summary>
     public void ShowCardShortageMsgBox(ListStarPictureInfo lspi, string strTitle, string strMessage, List<ListCardInfo> cardInfos)
     {
-        StringBuilder sb = new StringBuilder(strMessage);
-        if (cardInfos != null)
-        {
-            for (int i = 0; i < cardInfos.Count; i++)
-            {
-                Tab_CardBase card = DataInstance<Tab_CardBase>.Instance.GetDataById(cardInfos[i].Id);
-                if (card == null)
-                {
-                    continue;
-                }
-                sb.Append('\n').Append(card.CardName);
-            }
-        }
-        MessageBoxLogic.OpenOKBox(sb.ToString(), strTitle);
+        GameObject box = transform.Find("CardShortageMessageBox").gameObject;
+        UIAnimationUtil.AddPopUIAnimation(2, box, false);
+        CheckAndAddComp<CardShortageMessageBox>(box, true, null).Init(lspi, strTitle, strMessage, cardInfos);
     }
 }

@@ -1225,6 +1225,7 @@ public class NewMianUIControlLogic : ComponentBase
         m_BottomRightRoot = gameObjList[5];
         m_CenterRoot = gameObjList[6];
         m_LeftRoot = gameObjList[7];
+        CheckAndAddComp<BottomLeftRootUILogic>(m_BottomLeftRoot);
 
         m_TopTweenPosition = m_TopRoot.GetComponent<TweenPosition>();
         m_TopRightTweenPosition = m_TopRightRoot.GetComponent<TweenPosition>();
