@@ -302,6 +302,7 @@ public class AuctionManager
     public void OnGetDeadRecord(List<WELTATROAuctionDealRecord> lstRecords)
     {
         AuctionData.DealRecords = lstRecords ?? new List<WELTATROAuctionDealRecord>();
+        UIManager.ShowUI(UIInfo.DealRecordPanel);
     }
 
     /// <summary>

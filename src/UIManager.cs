@@ -752,6 +752,7 @@ public class UIManager
         m_dicUILogic_ex.Add("QianKunDuoBaoUI", typeof(QianKunDuoBaoUI));
         //万抽好礼
         m_dicUILogic_ex.Add("AcTreasureHuntMainPanel", typeof(AcTreasureHuntMainPanel));
+        m_dicUILogic_ex.Add("CollectActivity", typeof(CollectLogic));
 
         //查看奖励
         m_dicUILogic_ex.Add("TipAcTreasPreview", typeof(TipAcTreasPreview));
