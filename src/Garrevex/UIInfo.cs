@@ -358,5 +358,8 @@ namespace Garrevex
         public const int BulkBuyTip = 1345;
         public const int EquipSelectListTips = 1346;
         public const int DealRecordPanel = 1347;
+        public const int BloodCulture = 1348;
+        public const int BenYuanMainUI = 1349;
+        public const int ZhuanZhiUI = 1350;
     }
 }

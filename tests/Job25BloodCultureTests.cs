@@ -1,0 +1,25 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 25, growth systems (blood): the blood culture window starts its mix panel, which lays out the
+/// seven nodes of the player's MenPai, each with its node logic.
+/// </summary>
+public class Job25BloodCultureTests
+{
+    [Fact]
+    public void TheBloodCultureWindowLaysOutTheSevenMixNodes()
+    {
+        Game.EnterScene();
+        // The newbie video of a new role's first scene hides the pop layer.
+        UIManager.CloseUI(UIInfo.NewbieVideoUI);
+        Assert.True(UIManager.ShowUI(UIInfo.BloodCulture));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BloodCulture), 100), "the blood culture window did not open");
+
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.BloodCulture);
+        Assert.Equal(7, System.Array.FindAll(window.GetComponentsInChildren<Transform>(true),
+            t => ComponentFactory.Inst.GetComponent<BloodMixItem>(t.gameObject) != null).Length);
+        UIManager.CloseUI(UIInfo.BloodCulture);
+    }
+}
