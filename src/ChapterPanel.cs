@@ -4,12 +4,13 @@ using UnityEngine;
 
 /// <summary>
 /// Star map chapter page of the card panel: one ChapterTableItem per Tab_StarmapSection row with
-/// name, lit progress, level lock and red dot. Selecting an unlocked chapter marks it; locked ones
-/// show the level tip.
+/// name, lit progress, level lock and red dot. Selecting an unlocked chapter marks it and shows its
+/// cards (CardListPanel); locked ones show the level tip.
 /// </summary>
 public class ChapterPanel : ComponentBase
 {
     private GameObject m_chapterItemPref;
+    private GameObject m_cardList;
     private UIGrid m_grid;
 
     private List<ChapterTableItem> m_itemList = new List<ChapterTableItem>();
@@ -18,10 +19,11 @@ public class ChapterPanel : ComponentBase
 
     public override void Awake()
     {
-        // Slots: 0 chapter item prefab, 1 grid.
+        // Slots: 0 chapter item prefab, 1 grid, 2 the chosen chapter's card list.
         AttributeList attrList = GetAttrList();
         m_chapterItemPref = attrList.m_lstGameObj[0];
         m_grid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+        m_cardList = attrList.m_lstGameObj[2];
         m_CardGameData = GameManager.gameManager.PlayerDataPool.CardGameData;
         InitChapterList();
     }
@@ -100,9 +102,9 @@ public class ChapterPanel : ComponentBase
             MessageTipManager.ShowTips(item.m_ss.UnlockLevel + StrDictionary.GetClientDictionaryString(1667005));
             return;
         }
-        // The chosen chapter is kept; its star map page (ChapterDetailInfoPanel) is not written yet,
-        // so nothing opens from here.
+        // The chosen chapter is kept and its cards show in the card list.
         m_selectItem = item;
+        CheckAndAddComp<CardListPanel>(m_cardList).Init(item.m_ss);
     }
 
     /// <summary>
