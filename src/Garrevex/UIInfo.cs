@@ -361,5 +361,6 @@ namespace Garrevex
         public const int BloodCulture = 1348;
         public const int BenYuanMainUI = 1349;
         public const int ZhuanZhiUI = 1350;
+        public const int ZheKouShopUI = 1351;
     }
 }
