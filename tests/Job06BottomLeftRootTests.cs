@@ -10,8 +10,6 @@ public class Job06BottomLeftRootTests
     public void TheCameraViewButtonSwitchesThe3DMode()
     {
         Game.EnterScene();
-        // The newbie video of a new role's first scene hides the main UI.
-        UIManager.CloseUI(Garrevex.UIInfo.NewbieVideoUI);
         Assert.True(Game.FramesUntil(() => NewMianUIControlLogic.Instance != null, 300), "the main UI did not open");
         AttributeList toolbar = NewMianUIControlLogic.Instance.GetAttrList().m_lstGameObj[4].GetComponent<AttributeList>();
         bool was3D = CameraLogic.Is3DMode;

@@ -12,8 +12,6 @@ public class Job17DealRecordTests
     public void TheDealButtonOpensTheDealRecordWindowWithARowPerRecord()
     {
         Game.EnterScene();
-        // The newbie video of a new role's first scene hides the pop layer.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         GameObject page = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/NewWantSale"));
         NewWantSaleLogic sale = ComponentFactory.Inst.CheckAndCreateComponent<NewWantSaleLogic>(page);
 

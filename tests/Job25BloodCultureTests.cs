@@ -12,8 +12,6 @@ public class Job25BloodCultureTests
     public void TheBloodCultureWindowLaysOutTheSevenMixNodes()
     {
         Game.EnterScene();
-        // The newbie video of a new role's first scene hides the pop layer.
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIInfo.BloodCulture));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BloodCulture), 100), "the blood culture window did not open");
 

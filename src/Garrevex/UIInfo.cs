@@ -359,8 +359,5 @@ namespace Garrevex
         public const int EquipSelectListTips = 1346;
         public const int DealRecordPanel = 1347;
         public const int BloodCulture = 1348;
-        public const int BenYuanMainUI = 1349;
-        public const int ZhuanZhiUI = 1350;
-        public const int ZheKouShopUI = 1351;
     }
 }
