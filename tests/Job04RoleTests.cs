@@ -8,18 +8,22 @@ public class Job04RoleTests
     public void TheRoleListShowsTheServersRoleAndACreatedRoleEntersTheGame()
     {
         Game.LogIn("tester");
-        // The first slot shows the role's name (a blank placeholder prefab nests the slot's rows in
-        // the slot itself, so hiding the soul-level row's parent hides the slot: look inactive too).
         UnityEngine.Transform slot = Game.Find("BaseUIRoot/SelectRoleRoot").transform.Find("GameObj3");
         Assert.Contains(slot.GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
 
-        // An empty slot opens the create panel. Its enter button needs the preview model of the
-        // class picked by a class button whose prefab name is the CreatePlayer id; placeholder
-        // buttons are not named so, so the test sends what the button sends for class row 1.
+        // An empty slot opens the create-role window; its class buttons carry their CreatePlayer
+        // id as name (data/Host/Prefabs/NewUI/SelectRoleRoot.txt). An all-digit name is refused.
         Game.Click("BaseUIRoot/SelectRoleRoot/GameObj4/Button0");
-        Assert.True(Game.IsOpen(Game.SelectRoleUI));
-        Assert.Equal(EChangeNameResule.Success, MyUtility.CanUseName("Newcomer"));
-        GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId = 1;
+        Game.Click("BaseUIRoot/SelectRoleRoot/GameObj0/1");
+        Game.Find("BaseUIRoot/SelectRoleRoot/GameObj0/GameObj20").GetComponent<UIInput>().value = "12345";
+        UnityEngine.GameObject create = Game.Find("BaseUIRoot/SelectRoleRoot/GameObj0/Button0");
+        Program.RunFrames(5);
+        Assert.True(UICamera.Click(create));
+        Assert.Equal("2460", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
+        Assert.Equal(1, GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId);
+
+        // A name the create button accepts still needs the class's preview model (a CharModel row
+        // data/ lacks), so the test sends what the button sends then.
         NetworkSystem.Instance.CreateRole("Newcomer", null);
         Assert.True(Game.FramesUntil(() => PlayerPreferenceData.RoleName == "Newcomer", 300), "the created role was not entered");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene, 600), "the scene did not load");

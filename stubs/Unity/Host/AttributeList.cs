@@ -67,6 +67,7 @@ public class AttributeList : MonoBehaviour
             child.transform.parent = transform;
             // A blank widget of a placeholder prefab stands for a part of it, so it fills in too.
             child.m_IsPlaceholder = gameObject.m_IsPlaceholder;
+            PlaceholderPrefab.Describe(child);
         }
         return child;
     }

@@ -70,7 +70,8 @@ public class UIInput : MonoBehaviour
     {
         if (label == null)
         {
-            label = GetComponentInChildren<UILabel>();
+            // On a placeholder prefab, its description may name the label (NGUI's prefabs set it).
+            label = PlaceholderPrefab.Part<UILabel>(gameObject, "label") ?? GetComponentInChildren<UILabel>();
         }
         if (label != null && string.IsNullOrEmpty(m_DefaultText) && string.IsNullOrEmpty(m_Value))
         {

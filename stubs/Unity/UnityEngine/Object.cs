@@ -313,6 +313,7 @@ namespace UnityEngine
                 GameObject copy = new GameObject(source.name, false);
                 copy.m_ActiveSelf = source.m_ActiveSelf;
                 copy.m_IsPlaceholder = source.m_IsPlaceholder;
+                copy.m_Prefab = source.m_Prefab;
                 copy.layer = source.layer;
                 copy.tag = source.tag;
                 map[source] = copy;

@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine): assets loaded by path; the stand-in has no art, so every load gives a blank placeholder.
+// Stand-in for Unity's engine (UnityEngine): assets loaded by path; the stand-in has no art, so every load gives a blank placeholder (a prefab's with the names and texts its description gives, see PlaceholderPrefab).
 using System;
 using System.Collections.Generic;
 
@@ -58,11 +58,11 @@ namespace UnityEngine
             }
             if (type.IsAssignableFrom(typeof(GameObject)))
             {
-                return MakePlaceholderPrefab(name);
+                return MakePlaceholderPrefab(name, path);
             }
             if (typeof(Component).IsAssignableFrom(type))
             {
-                return type.IsAbstract ? null : MakePlaceholderPrefab(name).GetComponent(type);
+                return type.IsAbstract ? null : MakePlaceholderPrefab(name, path).GetComponent(type);
             }
             if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null)
             {
@@ -73,11 +73,12 @@ namespace UnityEngine
             return blank;
         }
 
-        private static GameObject MakePlaceholderPrefab(string name)
+        private static GameObject MakePlaceholderPrefab(string name, string path)
         {
             GameObject prefab = new GameObject(name, false);
             prefab.m_IsAsset = true;
             prefab.m_IsPlaceholder = true;
+            prefab.m_Prefab = new PlaceholderPrefab(path);
             return prefab;
         }
     }

@@ -238,6 +238,7 @@ namespace UnityEngine
             child.layer = gameObject.layer;
             child.transform.SetParentInternal(this, false);
             child.RefreshTreeState();
+            PlaceholderPrefab.Describe(child);
             return child.transform;
         }
 

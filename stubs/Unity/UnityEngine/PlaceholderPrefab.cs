@@ -1,0 +1,83 @@
+// Stand-in for Unity's engine (UnityEngine): what a blank placeholder prefab cannot know, the names and
+// label texts of its parts that the code reads as data, from a description file of the prefab
+// (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public sealed partial class GameObject
+    {
+        /// <summary>On the root of a placeholder prefab (and its copies): its description.</summary>
+        internal PlaceholderPrefab m_Prefab;
+    }
+
+    /// <summary>
+    /// A placeholder prefab's description: lines `PATH<TAB>KEY<TAB>VALUE` (# starts a comment), PATH
+    /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
+    /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`; an
+    /// input's `label` is the part at the path VALUE.
+    /// </summary>
+    internal sealed class PlaceholderPrefab
+    {
+        private readonly Dictionary<string, string> m_Values = new Dictionary<string, string>();
+
+        internal PlaceholderPrefab(string loadPath)
+        {
+            string file = Path.Combine("Host", "Prefabs", loadPath + ".txt");
+            if (!File.Exists(file))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(file))
+            {
+                string[] parts = line.Split('\t');
+                if (!line.StartsWith("#") && parts.Length == 3)
+                {
+                    m_Values[parts[0] + "\t" + parts[1]] = parts[2];
+                }
+            }
+        }
+
+        /// <summary>Gives a part the placeholder has just made the name or text its prefab's description says.</summary>
+        internal static void Describe(GameObject part)
+        {
+            string text = Value(part, "text");
+            if (text != null)
+            {
+                part.GetComponent<UILabel>().text = text;
+            }
+            part.name = Value(part, "name") ?? part.name;
+        }
+
+        /// <summary>The part of the same prefab that the description names for this part and key, if any.</summary>
+        internal static T Part<T>(GameObject part, string key) where T : Component
+        {
+            string path = Value(part, key);
+            Transform root = part.transform;
+            while (path != null && root.gameObject.m_Prefab == null)
+            {
+                root = root.parent;
+            }
+            return path != null ? root.Find(path).GetComponent<T>() : null;
+        }
+
+        /// <summary>What the description of the prefab above says for this part and key; null when nothing.</summary>
+        private static string Value(GameObject part, string key)
+        {
+            string path = part.name;
+            Transform above = part.transform.parent;
+            while (above != null && above.gameObject.m_Prefab == null)
+            {
+                path = above.name + "/" + path;
+                above = above.parent;
+            }
+            string value = null;
+            if (above != null)
+            {
+                above.gameObject.m_Prefab.m_Values.TryGetValue(path + "\t" + key, out value);
+            }
+            return value;
+        }
+    }
+}
