@@ -15,7 +15,6 @@ public class Job15TeamTests
         Game.EnterScene();
         TeamManager team = GameManager.gameManager.TeamManager;
         long me = ObjManager.Instance.MainPlayer.GUID;
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject;
@@ -37,7 +36,8 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == 20001, 300), "the leader did not change");
         Assert.Equal(1, team.GetMemberPosition(me));
 
-        Game.Click(widgets.m_lstGameObj[6].transform.Find("Quit").gameObject);
+        // The quit button shows on the main player's own slot (slots are objects 6-8), now the second.
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(0, team.MemberCount);
         UIManager.CloseUI(UIInfo.TeamRootUI);
