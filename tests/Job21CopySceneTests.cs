@@ -2,12 +2,14 @@ using Games.GlobeDefine;
 using Garrevex;
 using Xunit;
 
-// Job 21 as the enter panel sends its request (the same message and fields), answered by
-// tests/data/jobs.script and applied by the game's handler.
+// Job 21 as the copy scene's enter button sends its request (MoDuoDSLogic's for copy scene 957),
+// answered by tests/data/jobs.script with the scene change into the copy scene and its start.
 public class Job21CopySceneTests
 {
+    private const int CopyScene = 102;
+
     [Fact]
-    public void GoingToACopySceneStartsItsStageCountdownWithTheServersStartTimeAndTower()
+    public void EnteringACopySceneLoadsItsSceneAndThenStartsItsStageCountdown()
     {
         Game.EnterScene();
         GameManager.gameManager.CopySceneStartTime = 0;
@@ -16,17 +18,23 @@ public class Job21CopySceneTests
         CEventManager.Instance.RegisterEvent(EEventType.Event_CsCountDownOpen, onCountDown);
         try
         {
-            // As MoDuoDSLogic's enter button does for its copy scene.
             CG_RequestGoToCopyScene ask = new CG_RequestGoToCopyScene();
             ask.CopySceneId = 957;
             NetworkSystem.Instance.SendMessage(ask);
-            Assert.True(Game.FramesUntil(() => GameManager.gameManager.CopySceneStartTime > 0, 300), "no copy scene start arrived");
+            // The start waits behind the scene load: messages resume only when the load has ended.
+            Assert.True(Game.FramesUntil(() => GameManager.gameManager.CopySceneStartTime > 0, 600), "the copy scene's load did not end");
         }
         finally
         {
             CEventManager.Instance.UnRegisterEvent(EEventType.Event_CsCountDownOpen, onCountDown);
         }
+        Assert.Equal(CopyScene, GameManager.gameManager.RunningScene);
+        Assert.False(LoadingWindow.IsLoading);
         Assert.Equal(3, GameManager.gameManager.PlayerDataPool.CurTowerId);
         Assert.True(countDown);
+
+        // Leaving, as the end panel's return does, brings the player back to the field.
+        Game.EnterScene().QuitCopyScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 }
