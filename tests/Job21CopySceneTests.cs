@@ -1,40 +1,58 @@
-using Games.GlobeDefine;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
-// Job 21 as the copy scene's enter button sends its request (MoDuoDSLogic's for copy scene 957),
-// answered by tests/data/jobs.script with the scene change into the copy scene and its start.
+// Job 21 through the MoDuo copy scene's window (UI 301, as an activity item opens its activity's window):
+// its team button enters copy scene 957 (scene 102); jobs.script answers the scene change, the start
+// and a won end; the win panel's continue asks for the next floor, answered with a lost end.
 public class Job21CopySceneTests
 {
+    private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
 
     [Fact]
-    public void EnteringACopySceneLoadsItsSceneAndThenStartsItsStageCountdown()
+    public void TheEnterPanelsButtonEntersTheCopySceneWhoseEndsOpenTheWinAndTheLossPanels()
     {
         Game.EnterScene();
-        GameManager.gameManager.CopySceneStartTime = 0;
-        bool countDown = false;
-        System.Action onCountDown = delegate { countDown = true; };
-        CEventManager.Instance.RegisterEvent(EEventType.Event_CsCountDownOpen, onCountDown);
-        try
-        {
-            CG_RequestGoToCopyScene ask = new CG_RequestGoToCopyScene();
-            ask.CopySceneId = 957;
-            NetworkSystem.Instance.SendMessage(ask);
-            // The start waits behind the scene load: messages resume only when the load has ended.
-            Assert.True(Game.FramesUntil(() => GameManager.gameManager.CopySceneStartTime > 0, 600), "the copy scene's load did not end");
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent(EEventType.Event_CsCountDownOpen, onCountDown);
-        }
-        Assert.Equal(CopyScene, GameManager.gameManager.RunningScene);
-        Assert.False(LoadingWindow.IsLoading);
-        Assert.Equal(3, GameManager.gameManager.PlayerDataPool.CurTowerId);
-        Assert.True(countDown);
+        // Only a team leader enters: without a team the button offers to build one, and the built
+        // team's info replaces the window.
+        Game.Click(TeamButton());
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
+        Game.Click(TeamButton());
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == CopyScene && !LoadingWindow.IsLoading, 600), "the copy scene did not load");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CurTowerId == 3, 300), "the copy scene's start was not handled");
 
-        // Leaving, as the end panel's return does, brings the player back to the field.
-        Game.EnterScene().QuitCopyScene();
+        AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => win.m_lstGameObj[8].activeSelf, 300), "the win panel's continue button did not show");
+        Game.Click(win.m_lstGameObj[15]);
+        AttributeList loss = ShownEndPanel<TowerLosePanel>();
+
+        // The loss panel's return leaves the copy scene.
+        Game.Click(loss.m_lstGameObj[3]);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    /// <summary>Opens the copy scene's window and gives its team button.</summary>
+    private static GameObject TeamButton()
+    {
+        Assert.True(UIManager.ShowUI(MoDuoPanel));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
+        return ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList().m_lstUIButton[1].gameObject;
+    }
+
+    /// <summary>Waits until the copy-scene end window shows its child panel of type T.</summary>
+    private static AttributeList ShownEndPanel<T>() where T : CopyEndBasePanel
+    {
+        GameObject panel = null;
+        Assert.True(Game.FramesUntil(() =>
+        {
+            GameObject root = UIManager.GetUIByUIInfo(UIInfo.PveCopyEndUI);
+            panel = root == null ? null : root.transform.Find(typeof(T).Name).gameObject;
+            return panel != null && panel.activeInHierarchy && ComponentFactory.Inst.GetComponent<T>(panel) != null;
+        }, 300), typeof(T).Name + " did not open");
+        return ComponentFactory.Inst.GetComponent<T>(panel).GetAttrList();
     }
 }
