@@ -357,5 +357,6 @@ namespace Garrevex
         public const int TipGuShenDiamondEquip = 1344;
         public const int BulkBuyTip = 1345;
         public const int EquipSelectListTips = 1346;
+        public const int LadderMatchUI = 1355;
     }
 }
