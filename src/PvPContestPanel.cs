@@ -22,6 +22,13 @@ public class PvPContestPanel : ComponentBase
         m_leftShowPosit = m_rankWrapContent.transform.localPosition;
         m_rankWrapContent.transform.localPosition = m_leftHidePosit;
 
+        // The streak reward tips on the right, likewise until the first rank data (FillRightScrollView).
+        m_rewardTipsWrapContentHelper = UIWrapContentHelper.Create(m_rewardTipsWrapContent);
+        m_rewardTipsWrapContentHelper.OnRenderEvent = OnRenderRewardTipsWrapContent;
+        m_rightHidePosit = new Vector3(-10000, -10000, 0);
+        m_rightShowPosit = m_rewardTipsWrapContent.transform.localPosition;
+        m_rewardTipsWrapContent.transform.localPosition = m_rightHidePosit;
+
         Tab_ActivityBase  Single = DataInstance<Tab_ActivityBase>.Instance.GetDataById(8);
         if (null != Single)
         {

@@ -32,4 +32,21 @@ public class Job23PvpTests
         Assert.True(match.m_lstGameObj[28].activeSelf);
         UIManager.CloseUI(UIInfo.LadderMatchUI);
     }
+
+    [Fact]
+    public void PvpRankReplyFillsTheContestPanelsLabels()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(EUIID.UI_pvp1));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 100), "the PvP contest panel did not open");
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
+        // As the activity items ask for the PvP rank (ActivityItem, ActivityMenuItem).
+        NetworkSystem.Instance.SendMessage(new CG_GetPvpRankData());
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[5].text == "7/10", 300), "the rank reply did not fill the panel: " + widgets.m_lstLabel[5].text + "|" + widgets.m_lstLabel[1].text + "|" + GameManager.gameManager.PlayerDataPool.PvPContestData.RankData.WinNum);
+        Assert.Equal("Tester", widgets.m_lstLabel[1].text);
+        Assert.Equal("95", widgets.m_lstLabel[3].text);
+        Assert.Equal("2", widgets.m_lstLabel[7].text);
+        Assert.Equal("10:00", widgets.m_lstLabel[4].text);
+        UIManager.CloseUI(EUIID.UI_pvp1);
+    }
 }
