@@ -1,23 +1,52 @@
+using System;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
-// Job 23 as the activity item sends its request (the same message and fields), answered by
-// tests/data/jobs.script and applied by the game's handler.
+// Job 23 as the activity items send their requests (the same message and fields), answered by
+// tests/data/jobs.script and applied by the game's handlers and windows.
 public class Job23PvpTests
 {
     [Fact]
-    public void AskingForTheLadderRecordStoresTheServersScoreAndCounts()
+    public void TheLadderActivitysAnswerOpensTheLadderWindowWhoseMatchButtonAsksForAMatch()
     {
         Game.EnterScene();
         // As ActivityItem does for the ladder activity (LadderType 1).
         CG_LadderData ask = new CG_LadderData();
         ask.LadderType = 1;
         NetworkSystem.Instance.SendMessage(ask);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderData != null, 300), "no ladder data arrived");
-        WELTATROLadderData data = GameManager.gameManager.PlayerDataPool.LadderData;
-        Assert.Equal(1520, data.Score);
-        Assert.Equal(30, data.Honor);
-        Assert.Equal(6, data.CombatCount);
-        Assert.Equal(4, data.CombatWinCount);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
+        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        AttributeList match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        Assert.Equal("6", match.m_lstGameObj[1].GetComponent<UILabel>().text);
+        Assert.Equal("1520/2000", match.m_lstGameObj[18].GetComponent<UILabel>().text);
+
+        // Matching is open Monday 21:00-22:00 by the server's clock, which a pong sets (for the click
+        // alone, with no frame between in which the heartbeat's pong could set it back).
+        Program.RunFrames(5);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
+        bool clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
+        Assert.True(clicked);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
+        Assert.True(match.m_lstGameObj[28].activeSelf);
+        UIManager.CloseUI(UIInfo.LadderMatchUI);
+    }
+
+    [Fact]
+    public void PvpRankReplyFillsTheContestPanelsLabels()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(EUIID.UI_pvp1));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 100), "the PvP contest panel did not open");
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
+        // As the activity items ask for the PvP rank (ActivityItem, ActivityMenuItem).
+        NetworkSystem.Instance.SendMessage(new CG_GetPvpRankData());
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[5].text == "7/10", 300), "the rank reply did not fill the panel: " + widgets.m_lstLabel[5].text + "|" + widgets.m_lstLabel[1].text + "|" + GameManager.gameManager.PlayerDataPool.PvPContestData.RankData.WinNum);
+        Assert.Equal("Tester", widgets.m_lstLabel[1].text);
+        Assert.Equal("95", widgets.m_lstLabel[3].text);
+        Assert.Equal("2", widgets.m_lstLabel[7].text);
+        Assert.Equal("10:00", widgets.m_lstLabel[4].text);
+        UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }

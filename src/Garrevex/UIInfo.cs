@@ -359,5 +359,6 @@ namespace Garrevex
         public const int EquipSelectListTips = 1346;
         public const int DealRecordPanel = 1347;
         public const int BloodCulture = 1348;
+        public const int LadderMatchUI = 1355;
     }
 }
