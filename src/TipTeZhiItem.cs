@@ -10,8 +10,8 @@ public class TipTeZhiItem : ComponentBase
     //----------------------------固定变量-----------------------------
     public GameObject m_BgIcon;//背景
     /// <summary>
-    /// Trait item tooltip: name, breakdown value and a where-to-obtain line. Fields are assigned in
-    /// the inspector.
+    /// Trait item tooltip: name, breakdown value, a where-to-obtain line and the worn trait's
+    /// take-off button. Fields are read from the AttributeList in Awake.
     /// </summary>
     public UISprite m_QuailtyBg;
     public TeZhiItemCtrl m_EquipCtrl;
@@ -26,8 +26,27 @@ public class TipTeZhiItem : ComponentBase
     Tab_XingHunItemBase m_Data;
 
     private TeZhiItemCtrl m_ItemCtrl;
+    private GameObject m_ButtonObj;//操作按钮栏
 
     //----------------------------固定-----------------------------
+    /// <summary>
+    /// AttributeList: objects 0 background, 1 quality frame, 2 icon (a TeZhiItemCtrl), 3 name,
+    /// 4 decompose block, 5 scale anchor, 6 get-path row, 7 no-path label, 8 button column.
+    /// </summary>
+    public override void Awake()
+    {
+        AttributeList attrs = GetAttrList();
+        m_BgIcon = attrs.m_lstGameObj[0];
+        m_QuailtyBg = attrs.m_lstGameObj[1].GetComponent<UISprite>();
+        m_EquipCtrl = CheckAndAddComp<TeZhiItemCtrl>(attrs.m_lstGameObj[2]);
+        m_TeZhiName = attrs.m_lstGameObj[3].GetComponent<UILabel>();
+        m_FenJieATip = CheckAndAddComp<TeZhiFenJieTip>(attrs.m_lstGameObj[4]);
+        m_AnchorWidget = attrs.m_lstGameObj[5].GetComponent<UIWidget>();
+        m_GetPathObj = attrs.m_lstGameObj[6];
+        m_NoPathLabel = attrs.m_lstGameObj[7].GetComponent<UILabel>();
+        m_ButtonObj = attrs.m_lstGameObj[8];
+    }
+
     //缩放动效
     private void ScaleEffect(bool bIsRight)
     {
@@ -92,7 +111,14 @@ public class TipTeZhiItem : ComponentBase
         InitBaseInfo();
         InitFenJie();
         InitGetPath();
+        ShowBtn();
         UpdateSize(pos, bIsRight);
+    }
+
+    /// <summary>The worn trait's button column (TipsBtnItem.TeZhiUnEquipBtnOnClick takes it off).</summary>
+    private void ShowBtn()
+    {
+        CheckAndAddComp<TipsBtnListUILogic>(m_ButtonObj).InitTeZhiBtn(m_EquipItem, true);
     }
     /// <summary>
     /// Uses the background's own height, so no content-based resizing happens here.

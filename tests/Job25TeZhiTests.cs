@@ -8,6 +8,8 @@ using Xunit;
 /// on its te zhi page (cached tab 3) shows the trait page, whose bag button opens the trait bag; a
 /// bag trait's row shows the wear button, and its click goes to the server stand-in, whose answer
 /// (tests/data/jobs.script) moves the trait from the bag to the worn traits and off the bag's list.
+/// The worn trait's slot on the te zhi page opens its tip (TipTeZhiItem), whose take-off button
+/// puts it back into the bag and empties the slot.
 /// </summary>
 public class Job25TeZhiTests
 {
@@ -15,7 +17,7 @@ public class Job25TeZhiTests
     private const int NewStarSoulUI = 429;
 
     [Fact]
-    public void TheTraitBagsWearButtonWearsTheTrait()
+    public void TheTraitBagsWearButtonWearsTheTraitAndItsTipTakesItOff()
     {
         Game.EnterScene();
         XingHunData traits = GameManager.gameManager.PlayerDataPool.XingHunData;
@@ -28,6 +30,8 @@ public class Job25TeZhiTests
         GameObject teZhiPage = window.GetComponent<AttributeList>().m_lstGameObj[3];
         Assert.True(teZhiPage.activeSelf);
         TeZhiUILogiccs page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(teZhiPage);
+        // The page's first worn slot (component 1, the trait's), as the prefab holds it.
+        GameObject slot = page.GetAttrList().m_lstGameObj[0].transform.Find("TeZhi1").gameObject;
 
         Game.Click(page.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeZhiBagUI), 100), "the trait bag did not open");
@@ -39,6 +43,21 @@ public class Job25TeZhiTests
         Assert.True(Game.FramesUntil(() => traits.TeZhiEquipList.Any(t => t.Guid == TraitGuid), 300), "the trait was not worn");
         Assert.DoesNotContain(traits.TeZhiBagList, t => t.Guid == TraitGuid);
         Assert.Null(Child(bag.m_lstGameObj[0], TraitGuid.ToString()));
+
+        // Closing the bag and opening the star soul window again shows the worn trait in its slot.
+        Game.Click(bag.m_lstUIButton[0].gameObject);
+        UIManager.AddCacheUIInfoToUI(NewStarSoulUI, 3);
+        UIManager.ShowUI(NewStarSoulUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(NewStarSoulUI), 100), "the star soul window did not open again");
+        Assert.False(slot.transform.Find("Empty").gameObject.activeSelf);
+        Game.Click(slot);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipTeZhiItem), 100), "the worn trait's tip did not open");
+        GameObject column = UIManager.GetUIByUIInfo(UIInfo.TipTeZhiItem).GetComponent<AttributeList>().m_lstGameObj[8];
+        Game.Click(Child(column.GetComponent<AttributeList>().m_lstGameObj[0], "TipsBtnItem").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait was not taken off");
+        Assert.Empty(traits.TeZhiEquipList);
+        Assert.False(Game.IsOpen(UIInfo.TipTeZhiItem));
+        Assert.True(slot.transform.Find("Empty").gameObject.activeSelf);
     }
 
     /// <summary>The list row of this name under the grid, null when there is none.</summary>
