@@ -38,6 +38,7 @@ public class MarryRankPanel : ComponentBase
         InitAttr();
         m_RankWrapContentHelp = UIWrapContentHelper.Create(m_RankWarpContent);
         m_RankWrapContentHelp.OnRenderEvent = OnRenderWrapContentRank;
+        OnEnable();
     }
 
     private void InitAttr() 
@@ -177,6 +178,23 @@ public class MarryRankPanel : ComponentBase
         }
     }
 
+    /// <summary>
+    /// The couple boards' answers (RankManager fires Event_UpdateRankList for types 300 and 301)
+    /// fill the list while the panel shows; the player's own row is looked up in the answer.
+    /// </summary>
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent<int, List<WELTATRORankUnit>>(EEventType.Event_UpdateRankList, OnUpdateRankList);
+    }
+
+    private void OnUpdateRankList(int nType, List<WELTATRORankUnit> vList)
+    {
+        if (nType == 300 || nType == 301)
+        {
+            RefreshRank(nType, vList, GetMyRank(vList));
+        }
+    }
+
     private WELTATRORankUnit GetMyRank(List<WELTATRORankUnit> vList)
     {
         WELTATRORankUnit vMyRank = null;
@@ -198,12 +216,18 @@ public class MarryRankPanel : ComponentBase
     /// </summary>
     public override void OnDisable()
     {
+        CEventManager.Instance.UnRegisterEvent<int, List<WELTATRORankUnit>>(EEventType.Event_UpdateRankList, OnUpdateRankList);
         if (MarryRankItem.m_SelectItem != null)
         {
             MarryRankItem.m_SelectItem.SetSelect(false);
             MarryRankItem.m_SelectItem = null;
             MarryRankItem.m_SelectIndex = -1;
         }
+    }
+
+    public override void OnDestroy()
+    {
+        OnDisable();
     }
 
     private void ClosePanelOnClick() 

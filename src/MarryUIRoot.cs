@@ -5,7 +5,8 @@ using Garrevex;
 /// Marriage window root (MarryUIRoot), opened by the function menu's marriage entry
 /// (FunctionMenuItem.MarryBtnOnClick, EUIID.EUID_Marry): its pages, chosen by the tab buttons, are
 /// the spouse page (MarryFriendUI, its models drawn by Init), the couple's copy scene
-/// (MarryCopySceneUILogic), the couple rank (MarryRankPanel) and the love gift (MarryLoveGift);
+/// (MarryCopySceneUILogic), the couple rank (MarryRankPanel, which asks rank board 300) and the
+/// love gift (MarryLoveGift);
 /// each page's logic is attached the first time it shows.
 /// AttributeList: objects 0-3 the pages, 4-7 the tabs' selected marks; buttons 0-3 the tabs, 4 close.
 /// </summary>
@@ -51,6 +52,7 @@ public class MarryUIRoot : ComponentBase
                 break;
             case 2:
                 CheckAndAddComp<MarryRankPanel>(m_Pages[page]);
+                GameManager.gameManager.RankManager.GetRankList(300);
                 break;
             case 3:
                 CheckAndAddComp<MarryLoveGift>(m_Pages[page]);

@@ -28,8 +28,8 @@ public class Job26MarryTests
 
     /// <summary>
     /// The function menu's marriage entry (open once the marriage function is) opens the marriage
-    /// window on the spouse page; its tabs show the couple's copy scene, the couple rank and the love
-    /// gift pages.
+    /// window on the spouse page; its tabs show the couple's copy scene, the couple rank (board 300,
+    /// whose answer fills it) and the love gift pages.
     /// </summary>
     [Fact]
     public void TheMarriageMenuEntryOpensTheWindowWithItsPages()
@@ -51,6 +51,10 @@ public class Job26MarryTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryCopySceneUILogic>(window.m_lstGameObj[1]));
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankPanel>(window.m_lstGameObj[2]));
+        AttributeList rank = window.m_lstGameObj[2].GetComponent<AttributeList>();
+        // The answer's two rows hide the empty hint and fill the player's own strip.
+        Assert.True(Game.FramesUntil(() => !rank.m_lstGameObj[3].activeSelf, 300), "the couple rank answer did not show");
+        Assert.Equal(Game.EnterScene().BaseAttr.RoleName, rank.m_lstLabel[3].text);
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryLoveGift>(window.m_lstGameObj[3]));
         Assert.True(window.m_lstGameObj[3].activeSelf);
