@@ -150,7 +150,7 @@ namespace Garrevex
         public const int GetNewModelUI = 335;
         public const int GuShenInfo = 1138;
         public const int GuidePanel = 1139;
-        public const int SceneUI = 1140;
+        public const int SceneUI = 28;
         public const int MenuPanel = 1141;
         public const int GuildGroupMemTip = 1142;
         public const int GuildHornUI = 1143;

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (Unity UI plug-in): a widget that shows a whole texture; keeps its texture and material.
+// Stand-in for NGUI (Unity UI plug-in): a widget that shows a whole texture; keeps its texture and material (on a blank placeholder, a blank material).
 using UnityEngine;
 
 public class UITexture : UIBasicSprite
@@ -13,10 +13,18 @@ public class UITexture : UIBasicSprite
         set { m_Texture = value; }
     }
 
-    /// <summary>The material set on the widget (null when none).</summary>
+    /// <summary>The material set on the widget (null when none); a texture of a blank placeholder
+    /// prefab has a blank one, standing for the prefab's own.</summary>
     public Material material
     {
-        get { return m_Material; }
+        get
+        {
+            if (m_Material == null && gameObject != null && gameObject.m_IsPlaceholder)
+            {
+                m_Material = new Material((Shader)null);
+            }
+            return m_Material;
+        }
         set { m_Material = value; }
     }
 
