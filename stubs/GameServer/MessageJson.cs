@@ -209,6 +209,12 @@ namespace GameServer
             return type.GetGenericArguments()[0];
         }
 
+        /// <summary>Whether the received message's field name, written out, is value.</summary>
+        public static bool Reads(object received, string name, string value)
+        {
+            return Convert.ToString(Reference(name, received), CultureInfo.InvariantCulture) == value;
+        }
+
         private static object Reference(string name, object received)
         {
             if (name == "now")

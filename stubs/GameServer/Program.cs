@@ -17,8 +17,9 @@ namespace GameServer
     /// Frames are the client's: a 4-byte big-endian length of the rest, the 2-byte big-endian
     /// message id, the protobuf body. Ids and classes are the client's own (ProtoNetSerialize).
     /// A script line "on NAME send NAME {json}" answers each NAME message with one reply; several
-    /// lines for one message answer in file order. Blank lines and lines starting with # are
-    /// skipped.
+    /// lines for one message answer in file order. "on NAME when FIELD=VALUE send NAME {json}"
+    /// answers only a NAME message whose field FIELD reads VALUE. Blank lines and lines starting
+    /// with # are skipped.
     /// </summary>
     public static class Program
     {
@@ -27,10 +28,12 @@ namespace GameServer
             public Type On;
             public Type Send;
             public JsonElement Fields;
+            public string WhenField;
+            public string WhenValue;
             public int Line;
         }
 
-        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)\s+send\s+(\S+)\s*(\{.*\})?\s*$");
+        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)=(\S+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
 
         private static readonly object s_OutLock = new object();
 
@@ -97,19 +100,26 @@ namespace GameServer
                 Match match = s_RuleLine.Match(line);
                 if (!match.Success)
                 {
-                    throw new FormatException(where + "not \"on NAME send NAME {json}\"");
+                    throw new FormatException(where + "not \"on NAME [when FIELD=VALUE] send NAME {json}\"");
                 }
                 Rule rule = new Rule
                 {
                     On = FindType(byName, match.Groups[1].Value, where),
-                    Send = FindType(byName, match.Groups[2].Value, where),
-                    Fields = JsonDocument.Parse(match.Groups[3].Success ? match.Groups[3].Value : "{}").RootElement,
+                    Send = FindType(byName, match.Groups[4].Value, where),
+                    Fields = JsonDocument.Parse(match.Groups[5].Success ? match.Groups[5].Value : "{}").RootElement,
+                    WhenField = match.Groups[2].Success ? match.Groups[2].Value : null,
+                    WhenValue = match.Groups[3].Value,
                     Line = i + 1,
                 };
                 try
                 {
-                    // A trial fill against an empty trigger checks the names and "$field" copies now.
-                    MessageJson.Fill(rule.Send, rule.Fields, Activator.CreateInstance(rule.On));
+                    // A trial fill against an empty trigger checks the names, "$field" copies and the when field now.
+                    object trial = Activator.CreateInstance(rule.On);
+                    MessageJson.Fill(rule.Send, rule.Fields, trial);
+                    if (rule.WhenField != null)
+                    {
+                        MessageJson.Reads(trial, rule.WhenField, rule.WhenValue);
+                    }
                 }
                 catch (Exception ex) when (ex is FormatException || ex is InvalidOperationException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
                 {
@@ -223,7 +233,7 @@ namespace GameServer
         {
             foreach (Rule rule in s_Rules)
             {
-                if (rule.On != received.GetType())
+                if (rule.On != received.GetType() || (rule.WhenField != null && !MessageJson.Reads(received, rule.WhenField, rule.WhenValue)))
                 {
                     continue;
                 }
