@@ -17,8 +17,8 @@ public class Job28GuideTests
         Game.EnterScene();
         GuideManager guides = GameManager.gameManager.GuideManager;
 
-        // Committing a mission: the server's answer opens function 37 anew.
-        GameManager.gameManager.MissionManager.Mission_Submit(21);
+        // Committing mission 22: the server's answer opens function 37 anew.
+        GameManager.gameManager.MissionManager.Mission_Submit(22);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) && guides.ActiveGuide != null, 300), "the guide panel did not open");
         Assert.Equal(31, guides.ActiveGuide.GuideId);
 
