@@ -7,20 +7,18 @@ using Xunit;
 public class Job06LayerTests
 {
     /// <summary>
-    /// After entering the scene, a window of each layer that has window logic (base, pop, tip,
-    /// message, top) opens by its UIInfo row with the logic registered under its name, and
+    /// After entering the scene, a window of each layer that has window logic (pop, tip,
+    /// message, top; the base layer holds the main UI, job 5) opens by its UIInfo row with the logic registered under its name, and
     /// closes; that logic throws nothing on the way.
     /// </summary>
     [Theory]
-    [InlineData(133, typeof(MenuUILogic))]
     [InlineData(107, typeof(NewAuctionUIControl))]
-    [InlineData(470, typeof(CommonItemTipsUILogic))]
+    [InlineData(UIInfo.GuildChangeNamePanel, typeof(TipChangeGuildName))]
     [InlineData(1196, typeof(MessageBoxLogic))]
     [InlineData(UIInfo.GuidePanel, typeof(GuideLogic))]
     public void AWindowOfEachLayerOpensWithItsLogic(int uiId, Type logic)
     {
         Game.EnterScene();
-        UIManager.CloseUI(UIInfo.NewbieVideoUI);
         var thrown = new List<string>();
         Application.LogCallback onLog = (text, stack, type) =>
         {

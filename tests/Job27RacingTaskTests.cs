@@ -26,5 +26,6 @@ public class Job27RacingTaskTests
         Assert.True(widgets.m_lstUIButton[1].gameObject.activeSelf);
         Assert.False(widgets.m_lstUIButton[0].gameObject.activeSelf);
         Game.Click(widgets.m_lstUIButton[1].gameObject);
+        UIManager.CloseUI(634);
     }
 }

@@ -34,12 +34,10 @@ public class AttributeList : MonoBehaviour
         }
     }
     public readonly List<AnimationCurve> m_lstAnimCurve = new List<AnimationCurve>();
-    // A blank placeholder's value lists hold zeros up to the largest index the panel code reads
-    // (m_lstIntValue[2], m_lstFloatValue[0]).
-    private readonly BlankFillList<int> m_IntValues = new BlankFillList<int>(i => 0);
-    private readonly BlankFillList<float> m_FloatValues = new BlankFillList<float>(i => 0f);
-    public BlankFillList<int> m_lstIntValue { get { return Filled(m_IntValues, 3); } }
-    public BlankFillList<float> m_lstFloatValue { get { return Filled(m_FloatValues, 1); } }
+    // The value lists give a zero for an index past their end (UIMoneyOpt reads m_lstIntValue[0..1]);
+    // code that checks their Count first (MyChatLabel's sizes) finds them empty and keeps its defaults.
+    public readonly BlankFillList<int> m_lstIntValue = new BlankFillList<int>(i => 0);
+    public readonly BlankFillList<float> m_lstFloatValue = new BlankFillList<float>(i => 0f);
 
     public AttributeList()
     {
