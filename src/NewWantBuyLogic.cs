@@ -7,9 +7,11 @@ using Garrevex;
 /// search when the page opens and hands the first-level classes over with Event_UpdateFirstList2;
 /// the page shows them as NewFirstTypeItem rows, a picked class's types (Event_UpdateSecondList) as
 /// NewSecondTypeItem rows, whose click searches, and the search answer's listings
-/// (Event_UpdateSearchAuctionItem) as NewThirdTypeItemcs rows.
+/// (Event_UpdateSearchAuctionItem) as NewThirdTypeItemcs rows. A type's filter (Event_UpdateItemSfit:
+/// "all" and the auction items of the type; Event_UpdateEquipSfit: the qualities, grades and star
+/// counts) shows as NewSiftItem rows, whose click searches and closes it (Event_CloseSiftPanel).
 /// AttributeList: objects 0 class grid, 1 class row prefab, 2 type grid, 3 type row prefab,
-/// 4 listing grid, 5 listing row prefab.
+/// 4 listing grid, 5 listing row prefab, 6 filter grid, 7 filter row prefab.
 /// </summary>
 public class NewWantBuyLogic : ComponentBase
 {
@@ -19,6 +21,8 @@ public class NewWantBuyLogic : ComponentBase
     private GameObject m_SecondPrefab;
     private UIGrid m_ListGrid;
     private GameObject m_ListPrefab;
+    private UIGrid m_SiftGrid;
+    private GameObject m_SiftPrefab;
     private GameObject m_ItemRoot;
 
     public override void Awake()
@@ -30,9 +34,12 @@ public class NewWantBuyLogic : ComponentBase
         m_SecondPrefab = objs[3];
         m_ListGrid = objs[4].GetComponent<UIGrid>();
         m_ListPrefab = objs[5];
+        m_SiftGrid = objs[6].GetComponent<UIGrid>();
+        m_SiftPrefab = objs[7];
         m_FirstPrefab.SetActive(false);
         m_SecondPrefab.SetActive(false);
         m_ListPrefab.SetActive(false);
+        m_SiftPrefab.SetActive(false);
         m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
         OnEnable();
     }
@@ -44,6 +51,9 @@ public class NewWantBuyLogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
+        CEventManager.Instance.RegisterEvent<Tab_AuctionType>(EEventType.Event_UpdateItemSfit, UpdateItemSift);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateEquipSfit, UpdateEquipSift);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_CloseSiftPanel, CloseSift);
     }
 
     public override void OnDisable()
@@ -53,6 +63,9 @@ public class NewWantBuyLogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
+        CEventManager.Instance.UnRegisterEvent<Tab_AuctionType>(EEventType.Event_UpdateItemSfit, UpdateItemSift);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateEquipSfit, UpdateEquipSift);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseSiftPanel, CloseSift);
     }
 
     public override void OnDestroy()
@@ -112,5 +125,51 @@ public class NewWantBuyLogic : ComponentBase
             CheckAndAddComp<NewThirdTypeItemcs>(go).InitItem(items[i], parent);
         }
         m_ListGrid.Reposition();
+    }
+
+    // "All" (10), then the type's auction items (0).
+    private void UpdateItemSift(Tab_AuctionType vType)
+    {
+        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
+        AddSiftItem(0, vType, 10);
+        List<Tab_AuctionItem> items = DataInstance<Tab_AuctionItem>.Instance.ListData;
+        for (int i = 0; i < items.Count; i++)
+        {
+            if (items[i].AuctionType == vType.ID)
+            {
+                AddSiftItem(items[i].ID, vType, 0);
+            }
+        }
+        m_SiftGrid.Reposition();
+    }
+
+    // Qualities (1), grades (2) and star counts (3), each from -1, its "all".
+    private void UpdateEquipSift()
+    {
+        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
+        for (int i = -1; i <= (int)EGS_PropertyItemColor.EPIC_Gold; i++)
+        {
+            AddSiftItem(i, null, 1);
+        }
+        for (int i = -1; i <= (int)EGS_ItemClearLevel.EICL_YuanShi; i++)
+        {
+            AddSiftItem(i, null, 2);
+        }
+        for (int i = -1; i <= (int)EGS_StarCountName.ThrStarName; i++)
+        {
+            AddSiftItem(i, null, 3);
+        }
+        m_SiftGrid.Reposition();
+    }
+
+    private void AddSiftItem(int nId, Tab_AuctionType vType, int nType)
+    {
+        GameObject go = NGUITools.GetChild(m_SiftGrid, m_ItemRoot, m_SiftPrefab);
+        CheckAndAddComp<NewSiftItem>(go).InitSiftItem(nId, vType, nType);
+    }
+
+    private void CloseSift()
+    {
+        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
     }
 }

@@ -53,7 +53,7 @@ public class Job17AuctionTests
         Assert.Equal(1, auction.AuctionData.ReviewCount);
     }
 
-    private static NewWantBuyLogic BuyPage()
+    internal static NewWantBuyLogic BuyPage()
     {
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI);
         Transform pages = window != null ? window.transform.Find("PanelContainer") : null;
