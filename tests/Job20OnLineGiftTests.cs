@@ -1,0 +1,34 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 20, the operation activity window (OperationActivityUI; its id comes from the activity
+/// menu's table, row 10101 here): it lists the open activities as tabs and opens on the first, the
+/// online gifts, whose page lists the tiers; the first, a minute online, counts down.
+/// </summary>
+public class Job20OnLineGiftTests
+{
+    private const int OperationActivityUI = 10101;
+
+    [Fact]
+    public void TheOnlineTabShowsTheTiersAndCountsDownTheFirst()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(OperationActivityUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(OperationActivityUI), 100), "the operation activity window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(OperationActivityUI).GetComponent<AttributeList>();
+        GameObject tab = window.m_lstGameObj[0].transform.GetChild(0).gameObject;
+        Assert.Equal("Online Gifts", tab.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(tab);
+
+        GameObject page = window.m_lstGameObj[2];
+        Assert.True(page.activeSelf);
+        Transform tiers = page.GetComponent<AttributeList>().m_lstGameObj[2].transform;
+        Assert.Equal(1, tiers.childCount);
+        AttributeList tier = tiers.GetChild(0).GetComponent<AttributeList>();
+        Assert.True(tier.m_lstGameObj[4].activeSelf, "the first tier does not count down");
+        Assert.Matches("^0[01]:[0-5][0-9]$", tier.m_lstLabel[2].text);
+        UIManager.CloseUI(OperationActivityUI);
+    }
+}
