@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using Garrevex;
 
 namespace GameServer
@@ -18,8 +19,9 @@ namespace GameServer
     /// message id, the protobuf body. Ids and classes are the client's own (ProtoNetSerialize).
     /// A script line "on NAME send NAME {json}" answers each NAME message with one reply; several
     /// lines for one message answer in file order. "on NAME when FIELD=VALUE send NAME {json}"
-    /// answers only a NAME message whose field FIELD reads VALUE. Blank lines and lines starting
-    /// with # are skipped.
+    /// answers only a NAME message whose field FIELD reads VALUE; "after MS" before send sends the
+    /// reply MS milliseconds later, as a server's later news. Blank lines and lines starting with #
+    /// are skipped.
     /// </summary>
     public static class Program
     {
@@ -30,10 +32,11 @@ namespace GameServer
             public JsonElement Fields;
             public string WhenField;
             public string WhenValue;
+            public int After;
             public int Line;
         }
 
-        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)=(\S+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
+        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)=(\S+))?(?:\s+after\s+(\d+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
 
         private static readonly object s_OutLock = new object();
 
@@ -100,15 +103,16 @@ namespace GameServer
                 Match match = s_RuleLine.Match(line);
                 if (!match.Success)
                 {
-                    throw new FormatException(where + "not \"on NAME [when FIELD=VALUE] send NAME {json}\"");
+                    throw new FormatException(where + "not \"on NAME [when FIELD=VALUE] [after MS] send NAME {json}\"");
                 }
                 Rule rule = new Rule
                 {
                     On = FindType(byName, match.Groups[1].Value, where),
-                    Send = FindType(byName, match.Groups[4].Value, where),
-                    Fields = JsonDocument.Parse(match.Groups[5].Success ? match.Groups[5].Value : "{}").RootElement,
+                    Send = FindType(byName, match.Groups[5].Value, where),
+                    Fields = JsonDocument.Parse(match.Groups[6].Success ? match.Groups[6].Value : "{}").RootElement,
                     WhenField = match.Groups[2].Success ? match.Groups[2].Value : null,
                     WhenValue = match.Groups[3].Value,
+                    After = match.Groups[4].Success ? int.Parse(match.Groups[4].Value) : 0,
                     Line = i + 1,
                 };
                 try
@@ -247,6 +251,22 @@ namespace GameServer
                     Print(string.Format("rule on line {0}: {1}", rule.Line, ex.Message));
                     continue;
                 }
+                if (rule.After > 0)
+                {
+                    Task.Delay(rule.After).ContinueWith(_ => Send(stream, rule, reply));
+                }
+                else
+                {
+                    Send(stream, rule, reply);
+                }
+            }
+        }
+
+        /// <summary>Writes one reply frame; a delayed reply may write while the connection's thread answers, so one at a time.</summary>
+        private static void Send(NetworkStream stream, Rule rule, object reply)
+        {
+            lock (stream)
+            {
                 ushort id;
                 byte[] body = ProtoNetSerialize.Serialize(reply, out id);
                 int length = 2 + body.Length;
