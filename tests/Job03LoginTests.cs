@@ -1,0 +1,48 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 3, login queue: back from the role list, the server picked from the login window's list gets
+/// the login of "queued"; the stand-in answers with its place (7th) and two seconds later with the
+/// queue's news (3rd), which the open box shows. OK leaves the queue; "tester" logs in again for the later jobs.
+/// </summary>
+public class Job03LoginTests
+{
+    private const string Box = "MessageUIRoot/MessageBox";
+
+    [Fact]
+    public void APickedServerGetsTheLoginAndTheQueueBoxShowsTheLaterPosition()
+    {
+        Game.LogIn("tester");
+        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
+        Game.Click("PopUIRoot/LoginUI/Button1");
+        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<ServerItemProperty>(Game.Find("PopUIRoot/LoginUI"))
+            .Find(s => s.gameObject.activeInHierarchy && s.ServerName == "Local").gameObject);
+        Assert.Equal("Local", Game.Find("PopUIRoot/LoginUI/GameObj15/Label0").GetComponent<UILabel>().text);
+
+        Enter("queued");
+        Assert.True(Game.FramesUntil(() => BoxText() == "Number 7 in the queue, about 4 min to wait", 300), "no queue box: " + BoxText());
+        Assert.True(Game.FramesUntil(() => BoxText() == "Number 3 in the queue, about 2 min to wait", 300), "the box kept: " + BoxText());
+
+        Game.Click(Box + "/OKButton");
+        Assert.False(NetworkSystem.Instance.IsLogin);
+        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Enter("tester");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
+    }
+
+    private static string BoxText()
+    {
+        return Game.IsOpen(UIInfo.MessageBoxBasic) ? Game.Find(Box + "/Content/Text").GetComponent<UILabel>().text : null;
+    }
+
+    /// <summary>Types the account and presses enter once the window's five seconds between two presses have passed.</summary>
+    private static void Enter(string account)
+    {
+        Program.RunFrames(155);
+        Game.Find("PopUIRoot/LoginUI/Label2").GetComponent<UIInput>().value = account;
+        Game.Click("PopUIRoot/LoginUI/Button19");
+    }
+}
