@@ -22,9 +22,9 @@ public class Job04RoleTests
         Assert.Equal("2460", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId);
 
-        // A name the create button accepts still needs the class's preview model (a CharModel row
-        // data/ lacks), so the test sends what the button sends then.
-        NetworkSystem.Instance.CreateRole("Newcomer", null);
+        // A name it accepts is sent with the picked class (CG_CreateChar; the stand-in answers with the name).
+        Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/GameObj20").GetComponent<UIInput>().value = "Newcomer";
+        Game.Click(create);
         Assert.True(Game.FramesUntil(() => PlayerPreferenceData.RoleName == "Newcomer", 300), "the created role was not entered");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene, 600), "the scene did not load");
         Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer != null, 300), "the main player did not appear");
