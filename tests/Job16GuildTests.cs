@@ -28,3 +28,28 @@ public class Job16GuildTests
         Assert.Equal(2, guild.CurGuild.GuildMemberDataList.Count);
     }
 }
+
+/// <summary>
+/// Job 16 rename (after Job16GuildTests, which reads the first name): the rename window (opened as the rename item's tip button opens it) sends the
+/// typed name in CG_SetGuildName once its OK and the box's OK are clicked; the answer renames the guild.
+/// </summary>
+public class Job16GuildTestsRename
+{
+    [Fact]
+    public void TheRenameWindowSendsTheTypedName()
+    {
+        Game.EnterScene();
+        GuildManager guild = GameManager.gameManager.GuildManager;
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102500062) == 1, 300), "the rename item is not in the bag");
+        guild.GetCurGuildDataMsg(5001, 0);
+        Assert.True(Game.FramesUntil(() => guild.CurGuild != null && guild.GuildMemberDict.ContainsKey(10001), 300), "the guild members did not arrive");
+
+        UIManager.ShowUI(UIInfo.GuildChangeNamePanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildChangeNamePanel), 100), "the rename window did not open");
+        UnityEngine.Transform window = UIManager.GetUIByUIInfo(UIInfo.GuildChangeNamePanel).transform;
+        window.Find("GameObj3").GetComponent<UIInput>().value = "Maple";
+        Game.Click(window.Find("GameObj5").gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => guild.CurGuild.GuildName == "Maple", 300), "the typed name was not sent");
+    }
+}
