@@ -1,0 +1,30 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 19, the shen yu server window (ShenYuServerUI, EUIID.UI_ShenYuMain): it opens on its main
+/// page, which asks the server for the camp data and shows today's merit of the day's cap; its boss and
+/// notice tabs show their pages.
+/// </summary>
+public class Job19ShenYuTests
+{
+    [Fact]
+    public void TheMainPageShowsTodaysFiguresAndTheTabsSwitchPages()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(EUIID.UI_ShenYuMain));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => main.m_lstLabel[0].text == "[f9d50f]120[-]/300", 300), "the main page showed no merit");
+
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(window.m_lstGameObj[1].activeSelf);
+        Assert.False(window.m_lstGameObj[0].activeSelf);
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.True(window.m_lstGameObj[2].activeSelf);
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.False(Game.IsOpen(EUIID.UI_ShenYuMain));
+    }
+}
