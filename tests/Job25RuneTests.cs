@@ -1,0 +1,28 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 25, runes: the rune window (RuneUI, UIInfo.eRuneSetUI) opens on its set and decompose page;
+/// its compose tab shows the compose page, which with no recipe chosen hides its compose button.
+/// </summary>
+public class Job25RuneTests
+{
+    [Fact]
+    public void TheComposeTabShowsTheComposePage()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UIInfo.eRuneSetUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.eRuneSetUI), 100), "the rune window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.eRuneSetUI).GetComponent<AttributeList>();
+        Assert.True(window.m_lstGameObj[0].activeSelf);
+
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        GameObject compose = window.m_lstGameObj[1];
+        Assert.True(compose.activeSelf);
+        Assert.False(window.m_lstGameObj[0].activeSelf);
+        Assert.False(compose.GetComponent<AttributeList>().m_lstGameObj[12].activeSelf);
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.False(Game.IsOpen(UIInfo.eRuneSetUI));
+    }
+}
