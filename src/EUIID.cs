@@ -132,7 +132,7 @@ public static class EUIID
     public const int UI_Fairyace_Zhuque = 3117;
     public const int UI_GIFT_SINGLE_SLAVE = 3118;
     public const int UIID_ModelLoadUI = 3119;
-    public const int UI_ShenYuBoss = 3120;
+    public const int UI_ShenYuBoss = UI_ShenYuMain;
     public const int UI_WorldMap = 3121;
     public const int UI_Shop = UIInfo.ShopUI;
     public const int UI_SpecialFittingPanel = UIInfo.SpecialFittingPanel;

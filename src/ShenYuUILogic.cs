@@ -6,7 +6,8 @@ using UnityEngine;
 /// to the prefab by name. Its pages, chosen by the tab buttons, are the main page (ShenYuMainPanel:
 /// camp ranks, today's figures, salary; it caches tab 0 when it leaves for the points shop), the
 /// boss list (ShenYuBoss) and the drop notices (ShenYuNotice); each page's logic is attached the
-/// first time it shows. The window opens on the cached tab, else the main page.
+/// first time it shows. The window opens on the cached tab, else the main page; the boss page
+/// closes it by EUIID.UI_ShenYuBoss when it sends the player to a boss.
 /// AttributeList: objects 0-2 the pages; buttons 0-2 the tabs, 3 close.
 /// </summary>
 public class ShenYuUILogic : ComponentBase

@@ -4,8 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Job 19, the shen yu server window (ShenYuServerUI, EUIID.UI_ShenYuMain): it opens on its main
-/// page, which asks the server for the camp data and shows today's merit of the day's cap; its boss and
-/// notice tabs show their pages.
+/// page, which asks the server for the camp data and shows today's merit of the day's cap; its notice
+/// and boss tabs show their pages, and the boss page's go button closes the window.
 /// </summary>
 public class Job19ShenYuTests
 {
@@ -19,12 +19,15 @@ public class Job19ShenYuTests
         AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => main.m_lstLabel[0].text == "[f9d50f]120[-]/300", 300), "the main page showed no merit");
 
-        Game.Click(window.m_lstUIButton[1].gameObject);
-        Assert.True(window.m_lstGameObj[1].activeSelf);
-        Assert.False(window.m_lstGameObj[0].activeSelf);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(window.m_lstGameObj[2].activeSelf);
-        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.False(window.m_lstGameObj[0].activeSelf);
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(window.m_lstGameObj[1].activeSelf);
+        Assert.False(window.m_lstGameObj[2].activeSelf);
+
+        // The boss page's go button asks to enter and closes the window (EUIID.UI_ShenYuBoss).
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(EUIID.UI_ShenYuMain));
     }
 }
