@@ -1235,6 +1235,7 @@ public class UIManager
         //限时抢购界面	
         m_dicUILogic_ex.Add("XianShiQiangGouUI", typeof(XianShiQiangGouUI));
         m_dicUILogic_ex.Add("WorldCupMainUI", typeof(WorldCupMainUI));
+        m_dicUILogic_ex.Add("TipExchangeItem", typeof(TipExchangeItem));
         m_dicUILogic_ex.Add("NewXianYuMainPanel", typeof(NewXianYuMainPanel));
 
 

@@ -3,8 +3,8 @@ using Garrevex;
 
 /// <summary>
 /// One goods row of the world cup credit shop: the item, its price in world cup points and the
-/// purchases left, with a buy button that asks the server for one. The purchase answer
-/// (GC_BuyWorldCupShopItem_Ret) updates the count and refreshes the shop.
+/// purchases left, with a buy button that opens the exchange tip (TipExchangeItem) for it. The
+/// purchase answer (GC_BuyWorldCupShopItem_Ret) updates the count and refreshes the shop.
 /// AttributeList: objects 0 item slot; labels 0 item name, 1 price, 2 purchases left; button 0 buy.
 /// </summary>
 public class WorldCupShopItem : ComponentBase
@@ -49,10 +49,13 @@ public class WorldCupShopItem : ComponentBase
             return;
         }
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-        // The server checks the points and the limit and answers the purchase.
-        CG_BuyWorldCupShopItem ask = new CG_BuyWorldCupShopItem();
-        ask.Id = m_Data.Id;
-        ask.Count = 1;
-        NetworkSystem.Instance.SendMessage(ask);
+        // The exchange tip (UI 365) picks the count and asks the server for the purchase; it is
+        // filled by Event_InitFIFAExchange once open. Goods without a limit have no count cap.
+        GCWorldCupShopData data = m_Data;
+        UIManager.ShowUI(365, (bSync, vParam) =>
+        {
+            CEventManager.Instance.FireEvent<int, int, int, int>(EEventType.Event_InitFIFAExchange, data.Id, data.ItemId,
+                data.Limit > 0 ? data.Limit - data.BuyCount : int.MaxValue, data.MoneyCost);
+        });
     }
 }

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 19, the world cup points shop: a goods row's buy button opens the exchange tip (UI 365),
+/// which shows the row's item, a count of one and its price.
+/// </summary>
+public class Job19WorldCupExchangeTests
+{
+    [Fact]
+    public void TheRowsBuyButtonOpensTheExchangeTip()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(362));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Transform grid = window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Assert.True(Game.FramesUntil(() => grid.childCount == 1, 300), "the shop page listed no goods");
+
+        Game.Click(grid.GetChild(0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(365), 100), "the exchange tip did not open");
+        List<GameObject> tip = UIManager.GetUIByUIInfo(365).GetComponent<AttributeList>().m_lstGameObj;
+        Assert.Equal("Spirit Stone", tip[2].GetComponent<UILabel>().text);
+        Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
+        Assert.Equal("30", tip[8].GetComponent<UILabel>().text);
+        UIManager.CloseUI(365);
+        UIManager.CloseUI(362);
+    }
+}
