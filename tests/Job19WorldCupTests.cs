@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Job 19, the world cup activity window: opened as the activity menu opens it (UI 362), its shop
-/// tab asks the server for the shop and the points shop page lists the goods of its shop type.
+/// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
+/// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price.
 /// </summary>
 public class Job19WorldCupTests
 {
@@ -23,6 +25,14 @@ public class Job19WorldCupTests
         Assert.True(shopPage.activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
         Assert.Equal("30", grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text);
+
+        Game.Click(grid.GetChild(0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(365), 100), "the exchange tip did not open");
+        List<GameObject> tip = UIManager.GetUIByUIInfo(365).GetComponent<AttributeList>().m_lstGameObj;
+        Assert.Equal("Spirit Stone", tip[2].GetComponent<UILabel>().text);
+        Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
+        Assert.Equal("30", tip[8].GetComponent<UILabel>().text);
+        UIManager.CloseUI(365);
         UIManager.CloseUI(362);
     }
 }
