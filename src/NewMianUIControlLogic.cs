@@ -675,6 +675,7 @@ public class NewMianUIControlLogic : ComponentBase
                     instGo.SetActive(Instance.defaultVisible);
                     Instance.ResetObjName(instGo);
                     Instance.CheckAndAddComp<MiniMapControlLogic>(instGo);
+                    Instance.CheckAndAddComp<MiniMapTip>(instGo);
                     Instance.m_TopRightDict.Add(207, instGo);
                     Instance.InvokeLoadCallBack(207, instGo);
                 }, Instance.m_TopRightRoot);
