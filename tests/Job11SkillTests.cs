@@ -1,4 +1,5 @@
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 public class Job11SkillTests
@@ -6,19 +7,33 @@ public class Job11SkillTests
     private const int SkillId = 1001;
 
     /// <summary>
-    /// The skill list and a running cooldown (the skill's CDTimeId in SkillEx) arrive on entering
-    /// the scene; the level-up request is the one the skill panel sends (no panel in src/ sends it,
-    /// so the test sends it as that panel would).
+    /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 11):
+    /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
+    /// mask shown and filled by the time left, its label counting the seconds. The level-up request is
+    /// the one the skill panel sends (no panel in src/ sends it, so the test sends it as that panel would).
     /// </summary>
     [Fact]
-    public void SkillListAndCooldownArriveAndLevelUpAppliesTheServersLevel()
+    public void UsingASkillFromTheBarShowsItsRunningCooldownAndLevelUpAppliesTheServersLevel()
     {
         Game.EnterScene();
-        PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => player.OwnSkillInfo[0].SkillId == SkillId, 200), "the skill list did not arrive");
-        Assert.Equal(1, player.OwnSkillInfo[0].SkillLevel);
-        Assert.True(Game.FramesUntil(() => player.OwnSkillInfo[0].CDTime > 0, 200), "the skill's running cooldown did not arrive");
+        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
+        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
+        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        GameObject button = bar.m_lstGameObj[10];
+        UISprite mask = bar.m_lstGameObj[1].GetComponent<UISprite>();
+        UILabel seconds = bar.m_lstGameObj[5].GetComponent<UILabel>();
+        Assert.True(Game.FramesUntil(() => button.transform.Find("SkillId").GetComponent<UILabel>().text == SkillId.ToString(), 300), "the skill bar did not show the skill");
+        Assert.False(mask.gameObject.activeSelf);
 
+        Game.Click(button);
+        Assert.True(Game.FramesUntil(() => mask.gameObject.activeSelf, 300), "the bar shows no cooldown");
+        float fill = mask.fillAmount;
+        Assert.InRange(fill, 0.5f, 1f);
+        Assert.InRange(int.Parse(seconds.text), 16, 30);
+        Program.RunFrames(30);
+        Assert.True(mask.fillAmount < fill, "the cooldown does not run");
+
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
         CG_UpgradeSkillLevel_Ask ask = new CG_UpgradeSkillLevel_Ask();
         ask.SkillId = SkillId;
         NetworkSystem.Instance.SendMessage(ask);
