@@ -31,9 +31,8 @@ public class Job21CopySceneTests
         // The loss panel's return leaves the copy scene.
         Game.Click(loss.m_lstGameObj[3]);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
-        // Open fault: the tower end's rune-unlock window (UnLockNewFuWenPanel) hid the main UI, and back
-        // in scene 101 nothing shows it again; the later tests need it, so it is shown here.
-        UIManager.ShowUI(UIInfo.SceneUI);
+        // The scene changes leave the main UI open.
+        Assert.True(Game.IsOpen(UIInfo.SceneUI), "the main UI is not open back in the first scene");
         GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }

@@ -56,7 +56,9 @@ namespace Garrevex
         public const int UI_MENU = UIInfo.MenuPanel;
         public const int UI_CONFIRM = 2044;
         public const int UI_SCENE_DETAIL = 2045;
-        public const int UI_SCENE = UIInfo.SceneUI;
+        // Closed by UIManager.OnChangeScene on every scene change, so not the main UI (UIInfo.SceneUI, 28):
+        // the same-scene path there slides the main UI back in, and Obj_MainPlayer.Start finds it up.
+        public const int UI_SCENE = 2049;
         public const int UI_LOADING = 32;
         public const int INPUT_INVITATION_CODE = 2046;
         public const int JuBaoPenUI = 2047;
