@@ -1,10 +1,10 @@
 /// <summary>
-/// Panel ids (rows of the UI info table): the placard is the row the account panel opens it by (177), the new-model panel is UIInfo's; the rest from 12001 on, in order of first use; UIID numbers the panels that skill tips compare with (13501 on).
+/// Panel ids (rows of the UI info table): the placard is the row the account panel opens it by (177), the new-model panel is UIInfo's, the match window is the team window (its open callback fires the shout that the team window's MyTeamUILogic answers); the rest from 12001 on, in order of first use; UIID numbers the panels that skill tips compare with (13501 on).
 /// </summary>
 public static class UIConfig
 {
     public const int CardExpandUI_Decompose = 12001;
-    public const int MatchUI = 12002;
+    public const int MatchUI = Garrevex.UIInfo.TeamRootUI;
     public const int GetNewModelUI = Garrevex.UIInfo.GetNewModelUI;
     public const int UIInfo_LuckyRollShowPanel = 12004;
     public const int PlacardPanel = 177;

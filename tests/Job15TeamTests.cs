@@ -24,10 +24,7 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => team.TeamId == 1, 300), "no team after the build button");
         Assert.Equal(me, team.GuidTeamLeader);
         Assert.Equal(1, team.MemberCount);
-        // A new team with no target opens the team match window (UIConfig.MatchUI) over it; back to the team window.
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.MatchUI), 100), "the match window did not open");
-        UIManager.ShowUI(UIInfo.TeamRootUI);
-        Program.RunFrames(5);
+        Assert.False(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 30), "another window replaced the team window after the build");
 
         // The invite list offers friends and guild members (job 14's lists); the invite it sends:
         team.RequestInvitePlayer(20001, "Liu", 0);

@@ -15,10 +15,10 @@ public class Job21CopySceneTests
     {
         Game.EnterScene();
         // Only a team leader enters: without a team the button offers to build one; the new team
-        // with no target opens the team match window (GC_JoinTeamHandler), which replaces the window.
+        // opens the team window (Event_GotoTeamInfo), which replaces the window.
         Game.Click(TeamButton());
         Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIConfig.MatchUI), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
         Game.Click(TeamButton());
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == CopyScene && !LoadingWindow.IsLoading, 600), "the copy scene did not load");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CurTowerId == 3, 300), "the copy scene's start was not handled");
