@@ -85,6 +85,14 @@ public static class Program
         // The channel SDK signs in with this machine's user; the game account is typed on the login screen.
         ChanConnector.Account = Environment.UserName;
 
+        // The prefabs' button wiring: a described button calls its window script's method by name.
+        PlaceholderPrefab.CallScript = (root, call) =>
+        {
+            string[] names = call.Split('.');
+            ComponentBase script = ComponentFactory.Inst.GetComponent(root, names[0]);
+            script.GetType().GetMethod(names[1]).Invoke(script, null);
+        };
+
         HotFixStart.Start();
         return uiRoot;
     }

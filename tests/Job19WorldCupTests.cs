@@ -6,7 +6,8 @@ using Xunit;
 /// <summary>
 /// Job 19, the world cup activity window: opened as the activity menu opens it (UI 362), its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
-/// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price.
+/// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price,
+/// whose buy button buys it.
 /// </summary>
 public class Job19WorldCupTests
 {
@@ -32,7 +33,9 @@ public class Job19WorldCupTests
         Assert.Equal("Spirit Stone", tip[2].GetComponent<UILabel>().text);
         Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
         Assert.Equal("30", tip[8].GetComponent<UILabel>().text);
-        UIManager.CloseUI(365);
+
+        Game.Click(tip[9]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
         UIManager.CloseUI(362);
     }
 }

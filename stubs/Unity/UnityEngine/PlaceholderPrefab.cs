@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine (UnityEngine): what a blank placeholder prefab cannot know, the names and
-// label texts of its parts that the code reads as data, from a description file of the prefab
-// (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
+// label texts of its parts that the code reads as data, and the script methods its buttons call, from a
+// description file of the prefab (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
+using System;
 using System.Collections.Generic;
 using System.IO;
 
@@ -16,10 +17,14 @@ namespace UnityEngine
     /// A placeholder prefab's description: lines `PATH<TAB>KEY<TAB>VALUE` (# starts a comment), PATH
     /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
     /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`; an
-    /// input's `label` is the part at the path VALUE.
+    /// input's `label` is the part at the path VALUE; a button's `onClick` calls the script method VALUE
+    /// (Class.Method) on the prefab's root, as the prefab's button wiring does.
     /// </summary>
-    internal sealed class PlaceholderPrefab
+    public sealed class PlaceholderPrefab
     {
+        /// <summary>Set by the host: calls a script method (Class.Method) on a prefab's root object.</summary>
+        public static Action<GameObject, string> CallScript;
+
         private readonly Dictionary<string, string> m_Values = new Dictionary<string, string>();
 
         internal PlaceholderPrefab(string loadPath)
@@ -48,18 +53,29 @@ namespace UnityEngine
                 part.GetComponent<UILabel>().text = text;
             }
             part.name = Value(part, "name") ?? part.name;
+            string call = Value(part, "onClick");
+            if (call != null)
+            {
+                part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => CallScript(Root(part).gameObject, call)));
+            }
+        }
+
+        /// <summary>The root of the placeholder prefab (or copy) that the part belongs to.</summary>
+        private static Transform Root(GameObject part)
+        {
+            Transform root = part.transform;
+            while (root != null && root.gameObject.m_Prefab == null)
+            {
+                root = root.parent;
+            }
+            return root;
         }
 
         /// <summary>The part of the same prefab that the description names for this part and key, if any.</summary>
         internal static T Part<T>(GameObject part, string key) where T : Component
         {
             string path = Value(part, key);
-            Transform root = part.transform;
-            while (path != null && root.gameObject.m_Prefab == null)
-            {
-                root = root.parent;
-            }
-            return path != null ? root.Find(path).GetComponent<T>() : null;
+            return path != null ? Root(part).Find(path).GetComponent<T>() : null;
         }
 
         /// <summary>What the description of the prefab above says for this part and key; null when nothing.</summary>
