@@ -34,7 +34,7 @@ public class TemporaryDonateTipPanel : ComponentBase
 
     public override void OnDestroy()
     {
-        CEventManager.Instance.RegisterEvent<int, long, string>(EEventType.Event_GuildTemporaryAttrItemsTip, ShowCanDonateItems);
+        CEventManager.Instance.UnRegisterEvent<int, long, string>(EEventType.Event_GuildTemporaryAttrItemsTip, ShowCanDonateItems);
     }
 
     /// <summary>

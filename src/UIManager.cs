@@ -578,6 +578,7 @@ public class UIManager
         m_dicUILogic_ex.Add("GuildChooseUI", typeof(GuildChooseTabUI));
         m_dicUILogic_ex.Add("GuildUI", typeof(GuildListPanel));
         m_dicUILogic_ex.Add("DonationPanel", typeof(DonationPanel));
+        m_dicUILogic_ex.Add("TemporaryDonateTipPanel", typeof(TemporaryDonateTipPanel));
         // 公会战结束界面
         m_dicUILogic_ex.Add("GuildBattleEndUI", typeof(GuildBattleEndUILogic));
         // 公会战UI
@@ -655,6 +656,7 @@ public class UIManager
         m_dicUILogic_ex.Add("TipResetZhuanJing", typeof(TipResetZhuanJing));
         m_dicUILogic_ex.Add("TipTeZhiItem", typeof(TipTeZhiItem));
         m_dicUILogic_ex.Add("TipTeZhiSkillItem", typeof(TipTeZhiSkillItem));
+        m_dicUILogic_ex.Add("TipTeZhiEquipCompare", typeof(TipTeZhiEquipCompare));
         m_dicUILogic_ex.Add("ZhuanJingBagUI", typeof(ZhuanJingFenJieBagLogic));
 
         //守护系统
@@ -1082,6 +1084,7 @@ public class UIManager
         m_dicUILogic_ex.Add("IapGiftPanel", typeof(IapGiftUILogic));
         m_dicUILogic_ex.Add("BuyGiftBox", typeof(BuyShenBingBoxUILogic));
         m_dicUILogic_ex.Add("OpenShenQiRenZhuTip", typeof(OpenShenQiRenZhuTip));
+        m_dicUILogic_ex.Add("ShenQiRenZhuPanel", typeof(ShenQiRenZhuPanel));
         m_dicUILogic_ex.Add("OpenKaiFuActivityTip", typeof(OpenKaiFuActivityTip));
         //card
 
