@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EFittingUpgradeProperty
     {
-        MaxProperty = 0,
+        MaxProperty = 3,
     }
 }

@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum SignalLevelType
     {
-        Full = 0,
-        Good = 1,
-        Mid = 2,
-        Low = 3,
+        Full = 1,
+        Good = 2,
+        Mid = 3,
+        Low = 4,
     }
 }

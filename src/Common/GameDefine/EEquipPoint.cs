@@ -2,17 +2,17 @@ namespace Games.GlobeDefine
 {
     public enum EEquipPoint
     {
-        Fu = 0,
-        EEquip_Weapon = 1,
-        EEquip_Clothes = 2,
-        EEquip_Necklace = 3,
-        EEquip_ViceWeapon = 4,
-        EEquip_Glove = 5,
-        EEquip_HuTui = 6,
-        EEquip_YaoDai = 7,
-        EEquip_Shoe = 8,
-        EEquip_JieZhiFrist = 9,
-        EEquip_JieZhiSec = 10,
-        EEquip_ShouHu = 11,
+        EEquip_Weapon = 0,
+        EEquip_Clothes = 1,
+        EEquip_Necklace = 2,
+        EEquip_ViceWeapon = 3,
+        EEquip_Glove = 4,
+        EEquip_HuTui = 5,
+        EEquip_YaoDai = 6,
+        EEquip_Shoe = 7,
+        EEquip_JieZhiFrist = 8,
+        EEquip_JieZhiSec = 9,
+        EEquip_ShouHu = 10,
+        Fu = 11,
     }
 }
