@@ -29,6 +29,7 @@ public class YingYanStartLogic : ComponentBase
 
     public override void Awake()
     {
+        InitAttr();
         // When the activity row is missing, the previously selected activity stays in place.
         var curActivity = Garrevex.DataInstance<Garrevex.Tab_ActivityBase>.Instance.GetDataById(35);
         if (curActivity != null)

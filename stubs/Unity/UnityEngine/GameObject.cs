@@ -238,9 +238,13 @@ namespace UnityEngine
             }
             if (m_IsPlaceholder && !m_Destroyed && CanFillIn(type))
             {
-                while (result.Count < PlaceholderComponentCount)
+                // A prefab's tweens of one type are told apart by group (0 to 3): a blank tween takes its place's group.
+                bool tweens = typeof(UITweener).IsAssignableFrom(type);
+                while (result.Count < (tweens ? 4 : PlaceholderComponentCount))
                 {
-                    result.Add(AddComponent(type));
+                    Component blank = AddComponent(type);
+                    if (tweens) ((UITweener)blank).tweenGroup = result.Count;
+                    result.Add(blank);
                 }
             }
             return result.ToArray();

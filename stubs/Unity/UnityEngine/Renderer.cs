@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine (UnityEngine): renderers keep their materials, property block and sorting; nothing is drawn.
+// Stand-in for Unity's engine (UnityEngine): renderers keep their materials (one blank material on a placeholder prefab), property block and sorting; nothing is drawn.
 namespace UnityEngine
 {
     public class Renderer : Component
@@ -23,7 +23,12 @@ namespace UnityEngine
 
         public Material sharedMaterial
         {
-            get { return m_SharedMaterials.Length > 0 ? m_SharedMaterials[0] : null; }
+            get
+            {
+                // A renderer of a placeholder prefab (missing art) carries one blank material.
+                if (m_SharedMaterials.Length == 0 && gameObject != null && gameObject.m_IsPlaceholder) m_SharedMaterials = new[] { new Material((Shader)null) };
+                return m_SharedMaterials.Length > 0 ? m_SharedMaterials[0] : null;
+            }
             set
             {
                 if (m_SharedMaterials.Length == 0) m_SharedMaterials = new Material[1];
