@@ -1,7 +1,8 @@
 using Garrevex;
 
 /// <summary>
-/// Replaces the whole friend data (friends, groups, recent contacts) with the server's copy.
+/// Replaces the whole friend data (friends, groups, recent contacts) with the server's copy; the
+/// friend lists that opened while it was asked for (friend window, team invite) redraw.
 /// </summary>
 public class GCSyncFriendsHandler
 {
@@ -14,5 +15,6 @@ public class GCSyncFriendsHandler
         }
 
         GameManager.gameManager.FriendManager.SyncFriendsResponse(packet.Friends);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateFriend);
     }
 }

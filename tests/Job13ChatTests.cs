@@ -3,13 +3,15 @@ using Garrevex;
 using Xunit;
 
 /// <summary>
-/// Job 13: a world line goes to the server and comes back into the world channel. The chat window
-/// sits on the main UI, whose placeholder has no send button to click, so the test sends the message
-/// its send button (ChatWindow.OnSendMsgBtnClick) builds, after the same ChatManager check. The main
-/// chat panel takes the lines of the main-chat queue each frame, so the tests read the channel's list.
+/// Job 13: a world line typed into the chat window (opened from the main chat bar) goes to the
+/// server from the window's send button and comes back into the world channel. The main chat panel
+/// takes the lines of the main-chat queue each frame, so the tests read the channel's list.
 /// </summary>
 public class Job13ChatTests
 {
+    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+    private const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+
     private static bool HasLine(List<ChatInfo> list, string text)
     {
         return list != null && list.Exists(c => c.Contents == text);
@@ -20,15 +22,18 @@ public class Job13ChatTests
     {
         Game.EnterScene();
         ChatManager chat = GameManager.gameManager.ChatManager;
-        Assert.True(chat.CanSendChatMessage(EChannalType.WORLD));
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
 
-        CG_ChatSendMsg msg = new CG_ChatSendMsg();
-        msg.Message = "hello world";
-        msg.MsgType = (int)EChannalType.WORLD;
-        NetworkSystem.Instance.SendMessage(msg);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        UIInput input = room.m_lstGameObj[5].GetComponent<UIInput>();
+        input.value = "hello world";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.Equal("", input.value);
 
         Assert.True(Game.FramesUntil(() => HasLine(chat.GetChatInfoCacheLst(EChannalType.WORLD), "hello world"), 300), "the line did not come back");
         Assert.False(HasLine(chat.GetChatInfoCacheLst(EChannalType.GUILD), "hello world"));
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     [Fact]

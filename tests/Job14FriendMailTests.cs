@@ -1,12 +1,11 @@
-using Games.GlobeDefine;
 using Games.LogicObj;
 using Garrevex;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 14: the friend window, opened as the main chat bar's friend button opens it (the list is
-/// asked for first), lists the server's friend; a player added through the add-or-delete panel
+/// Job 14: the friend window, opened from the main chat bar's friend button (which asks for the
+/// list first), lists the server's friend; a player added through the add-or-delete panel
 /// (opened as a chat name's add button opens it) joins the list, and a row's delete button takes the
 /// friend off. The mail box arrives on entering. The client sends no
 /// open-mail or take-attachment request anywhere (no mail panel in the code), so mail stops at the list.
@@ -18,10 +17,11 @@ public class Job14FriendMailTests
     {
         Game.EnterScene();
         FriendManager friends = GameManager.gameManager.FriendManager;
-        // MainChatUILogic.OpenFriendUI: the list is asked for, then the window opens.
-        NetworkSystem.Instance.SendMessage(new CG_SyncFriends());
+        // The main chat bar's friend button (MainChatUILogic.OpenFriendUI) asks for the list and opens the window.
+        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
-        UIManager.ShowUI(UIInfo.FriendUI, (bSync, param) => CEventManager.Instance.FireEvent(EEventType.Event_SyncRecnetList));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
         GameObject grid = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[0];
         Assert.Equal(new[] { "Liu" }, Names(grid));
