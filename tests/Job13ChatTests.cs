@@ -1,11 +1,14 @@
 using System.Collections.Generic;
+using System.Linq;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Job 13: a world line typed into the chat window (opened from the main chat bar) goes to the
-/// server from the window's send button and comes back into the world channel. The main chat panel
-/// takes the lines of the main-chat queue each frame, so the tests read the channel's list.
+/// server from the window's send button and comes back into the window's world channel. The main
+/// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
+/// read from the channel's list.
 /// </summary>
 public class Job13ChatTests
 {
@@ -31,7 +34,8 @@ public class Job13ChatTests
         Game.Click(room.m_lstUIButton[15].gameObject);
         Assert.Equal("", input.value);
 
-        Assert.True(Game.FramesUntil(() => HasLine(chat.GetChatInfoCacheLst(EChannalType.WORLD), "hello world"), 300), "the line did not come back");
+        GameObject lines = room.m_lstGameObj[0];
+        Assert.True(Game.FramesUntil(() => lines.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("hello world")), 300), "the world channel does not show the line");
         Assert.False(HasLine(chat.GetChatInfoCacheLst(EChannalType.GUILD), "hello world"));
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
