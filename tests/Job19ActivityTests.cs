@@ -9,6 +9,8 @@ using Xunit;
 /// </summary>
 public class Job19ActivityTests
 {
+    private const int ActivityZaDanUI = 836;
+
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()
     {
@@ -19,26 +21,29 @@ public class Job19ActivityTests
         Assert.Equal(1, config.ActivityEggParam);
         Assert.Equal(1, config.ActivityEggWorldLevel);
 
-        // The egg panel's opening ask (ActivityZaDanUILogic.InitVar).
-        CG_ActivityZaDan_Ask open = new CG_ActivityZaDan_Ask();
-        open.Action = 0;
-        open.ActivityId = config.ActivityEggActivityId;
-        NetworkSystem.Instance.SendMessage(open);
-        Assert.True(Game.FramesUntil(() => eggs.EggData.EggList.Count == 3, 300), "the eggs did not arrive");
+        // The activity menu's egg item opens its window by the row's UI id (ActivityMenuItem.ItemBtnOnClick);
+        // the window asks for the eggs as it wakes and lays them out.
+        Assert.True(UIManager.ShowUI(ActivityZaDanUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
+        AttributeList window = ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
         Assert.Equal(3, eggs.GetEggRemianCount());
         Assert.Equal(0, eggs.EggData.DrawTimes);
         Assert.Equal("Other", eggs.EggRecordData.RecordList[0].UserName);
+        GameObject egg = window.m_lstGameObj[3].transform.GetChild(0).gameObject;
+        AttributeList card = ComponentFactory.Inst.GetComponent<ActivityZaDanInfo>(egg).GetAttrList();
 
-        // Smash egg 0 (OnOptionOkClick: action 1, the egg's index in Param).
-        CG_ActivityZaDan_Ask smash = new CG_ActivityZaDan_Ask();
-        smash.Action = 1;
-        smash.ActivityId = config.ActivityEggActivityId;
-        smash.Param = 0;
-        NetworkSystem.Instance.SendMessage(smash);
+        // Smash egg 0: its click asks once for a confirmation, whose OK sends the smash; the egg's card
+        // then shows it broken.
+        Game.Click(egg);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => eggs.GetEggRemianCount() == 2, 300), "the smashed egg was not marked");
         Assert.Equal(1, eggs.GetWELTATROEggUnitByIndex(0).State);
         Assert.Equal(20001, eggs.GetWELTATROEggUnitByIndex(0).ItemId);
         Assert.Equal(1, eggs.EggData.DrawTimes);
+        Assert.True(card.m_lstGameObj[1].activeSelf);
+        Assert.False(card.m_lstGameObj[0].activeSelf);
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(ActivityZaDanUI));
     }
 
     [Fact]
