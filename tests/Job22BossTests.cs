@@ -1,11 +1,15 @@
 using Games.GlobeDefine;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
-// Job 22 as the boss panel sends its request (the same message and fields), answered by
-// tests/data/jobs.script and applied by the game's handler.
+// Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
+// on its world boss page, which selects its first boss (101); its follow button asks the server,
+// answered by tests/data/jobs.script and applied by the game's handler.
 public class Job22BossTests
 {
+    private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
+
     [Fact]
     public void FollowingAWorldBossMarksItFollowedAndTellsTheBossPanels()
     {
@@ -19,12 +23,15 @@ public class Job22BossTests
         CEventManager.Instance.RegisterEvent<int, bool>(EEventType.Event_UpdateBossAttention, onAttention);
         try
         {
-            // As WorldBossPanelUILogic.OnAttentionBtnClick does for a boss not yet followed.
-            CG_AttentionWorldBoss_Ask ask = new CG_AttentionWorldBoss_Ask();
-            ask.BossId = 101;
-            ask.Add = !bosses.IsAttentioned(101);
-            NetworkSystem.Instance.SendMessage(ask);
+            Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+            Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
+            Transform page = Game.Find(Page).transform;
+            Assert.Equal("101", page.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+            GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
+            Assert.False(followed.activeSelf);
+            Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
             Assert.True(Game.FramesUntil(() => bosses.IsAttentioned(101), 300), "the boss is not followed");
+            Assert.True(followed.activeSelf);
         }
         finally
         {
@@ -32,5 +39,6 @@ public class Job22BossTests
         }
         Assert.Equal(101, shownBoss);
         Assert.True(shownAdd);
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
     }
 }
