@@ -3,22 +3,24 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 27, racing tasks: the racing data from the server carries a task whose first stage (5) is just
-/// reached; the task window (UI 634, as the racing main window's task button opens it) lists it
-/// as a RacingTaskItemLogic row with its claim button, and the claim is sent.
+/// Job 27, racing tasks: the racing window (MoYuUI, UI 859, as the racing map's notice button opens
+/// it) asks the server for the racing data on opening and its racing page shows the tickets; the
+/// data carries a task whose first stage (5) is just reached; the page's task button opens the task
+/// window (UI 634), which lists it as a RacingTaskItemLogic row with its claim button, and the claim is sent.
 /// </summary>
 public class Job27RacingTaskTests
 {
     [Fact]
-    public void TheTaskWindowListsAReachedTaskWithItsClaimButton()
+    public void TheRacingWindowAsksForItsDataAndItsTaskButtonListsAReachedTask()
     {
         Game.EnterScene();
-        // As MoYuUILogic asks for the racing data.
-        NetworkSystem.Instance.SendMessage(new CG_XingYuData_Ask());
+        Assert.True(UIManager.ShowUI(RacingWindow));
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
-        Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3, 300), "no racing data from the server");
+        Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3 && Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "no racing data from the server");
+        AttributeList page = Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>();
+        Assert.Equal("Tickets: 3", page.m_lstLabel[6].text);
 
-        Assert.True(UIManager.ShowUI(634));
+        Game.Click(page.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
         GameObject row = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform.GetChild(0).gameObject;
         AttributeList widgets = row.GetComponent<AttributeList>();
@@ -27,5 +29,8 @@ public class Job27RacingTaskTests
         Assert.False(widgets.m_lstUIButton[0].gameObject.activeSelf);
         Game.Click(widgets.m_lstUIButton[1].gameObject);
         UIManager.CloseUI(634);
+        UIManager.CloseUI(RacingWindow);
     }
+
+    private const int RacingWindow = 859;
 }
