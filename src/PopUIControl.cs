@@ -44,10 +44,19 @@ public class PopUIControl : ComponentBase
         RegisterEvent();
     }
 
+    /// <summary>
+    /// UIManager disposes the window's logic as it closes (a cached window keeps its object), before
+    /// the close button's RemoveAllTab runs: the loaded pages go with it, or the next opening would
+    /// load a second set beside the stale ones.
+    /// </summary>
     public override void OnDestroy()
     {
         UnRegisterEvent();
         m_RedPointFuncs.Clear();
+        foreach (GameObject go in m_SubPanels.Values)
+        {
+            GameObject.Destroy(go);
+        }
         m_SubPanels.Clear();
         m_LoadingPanels.Clear();
         m_ComponentBaseList.Clear();

@@ -13,7 +13,8 @@ public class Job25GrowthTests
     /// talent, 101 (max level 2, no condition); its level-up button raises it and the window redraws
     /// with the server's answer (level 1, 2 points left, 1 point in branch 1). TianFuData's rules:
     /// talent 102 (branch 2) needs 2 points spent in branch 1; after 101's second level it is at its
-    /// maximum and 102 unlocks; with no points left nothing can be raised.
+    /// maximum and 102 unlocks; in the reopened window (its pages loaded afresh) branch 2's button
+    /// selects 102 and its level-up spends the last point, after which nothing can be raised.
     /// </summary>
     [Fact]
     public void TheTalentWindowRaisesATalentAndRedrawsAndPointsAreSpentUntilItsMaxAndUnlockTheTalentThatNeedsItsBranch()
@@ -23,9 +24,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => talents.UnusePoint == 3, 300), "the talent points did not arrive");
         Assert.False(talents.CanLevelUp(102));
 
-        UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, TalentTab));
-        Assert.True(Game.FramesUntil(() => TalentPage() != null, 300), "the talent page did not open");
-        AttributeList page = TalentPage();
+        AttributeList page = OpenTalentPage();
         UILabel level = page.m_lstGameObj[43].GetComponent<UILabel>();
         UILabel points = page.m_lstGameObj[53].GetComponent<UILabel>();
         Assert.Equal("Talent101", page.m_lstGameObj[42].GetComponent<UILabel>().text);
@@ -38,22 +37,40 @@ public class Job25GrowthTests
         Assert.Equal("(1)", page.m_lstGameObj[0].GetComponent<UILabel>().text);
         Assert.Equal("1/2", page.m_lstGameObj[11].transform.Find("Level").GetComponent<UILabel>().text);
         Assert.False(talents.CanLevelUp(102));
-        Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
-        Assert.False(Game.IsOpen(SkillWindow));
+        CloseSkillWindow();
 
-        // The server's answer to the second raise.
+        // The server's answer to a second raise of 101 (the stand-in answers every raise of 101 alike).
         GC_LevelUpTianFu_RetHandler.Execute(LevelUp(101, 2, 1));
         Assert.False(talents.CanLevelUp(101));
         Assert.True(talents.CanLevelUp(102));
 
-        GC_LevelUpTianFu_RetHandler.Execute(LevelUp(102, 1, 0));
+        page = OpenTalentPage();
+        Game.Click(page.m_lstGameObj[3].transform.GetChild(1).gameObject);
+        Assert.Equal("Talent102", page.m_lstGameObj[42].GetComponent<UILabel>().text);
+        Game.Click(page.m_lstGameObj[54]);
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[53].GetComponent<UILabel>().text == "0", 300), "the last point was not spent");
         Assert.Equal(3, talents.GetTypePoint(1) + talents.GetTypePoint(2));
         Assert.False(talents.CanLevelUp(102));
         Assert.False(talents.CanAnyLevelUp());
+        CloseSkillWindow();
     }
 
     private const int SkillWindow = 17;
     private const int TalentTab = 5;
+
+    /// <summary>Opens the skill window on its talent tab as the mission link does.</summary>
+    private static AttributeList OpenTalentPage()
+    {
+        UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, TalentTab));
+        Assert.True(Game.FramesUntil(() => TalentPage() != null, 300), "the talent page did not open");
+        return TalentPage();
+    }
+
+    private static void CloseSkillWindow()
+    {
+        Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(SkillWindow));
+    }
 
     /// <summary>The talent page once loaded and shown (looked up without filling in a blank part).</summary>
     private static AttributeList TalentPage()
