@@ -1,12 +1,14 @@
 using System.Collections.Generic;
+using System.Linq;
 using Games.GlobeDefine;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Job 18, ranks, achievements and titles: the rank panel's first board request brings the board to
-/// the rank view, the achievement list arrives and a claimed reward marks the achievement drawn, the
-/// title list arrives with the worn title.
+/// the rank view, the role window's achievement page lists the achievement and its claim button
+/// marks it drawn, the title list arrives with the worn title.
 /// </summary>
 public class Job18HonorTests
 {
@@ -32,25 +34,41 @@ public class Job18HonorTests
         Assert.Equal(10001, board[0].Guid);
         Assert.Equal(30, board[0].Level);
 
-        // Achievements: the list, then the reward of the one achieved but not drawn.
+        // Achievements: the role window opens on its achievement tab (as a link to the player's own
+        // entry opens it on a tab); the list arrives and the one achieved but not drawn is a row of
+        // the recent list. Clicking the row opens it, its claim button claims the reward.
         HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
-        honor.RequestAchievementList();
-        Assert.True(Game.FramesUntil(() => honor.GetAchvWELTATRODataById(10101) != null, 300), "the achievement list did not arrive");
-        Assert.Equal((int)HonorData.eAchvState.ACHIEVED_BUT_NOT_DRAW, honor.GetAchvWELTATRODataById(10101).Status);
+        UIManager.AddCacheUIInfoToUI(UIID.UI_PLAYER_ATTR, AchievementTab);
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        AchvDetailTableItem row = null;
+        Assert.True(Game.FramesUntil(() => (row = AchievementRow()) != null && honor.GetAchvWELTATRODataById(10101) != null, 300), "the achievement page shows no row");
+        Assert.Equal(10101, row.m_ab.ID);
         Assert.Single(honor.GetAchvedButNotDrawList());
-
-        // The claim the achievement row's button sends (AchvDetailTableItem).
-        CG_RequestAchievementAward claim = new CG_RequestAchievementAward();
-        claim.Id = 10101;
-        NetworkSystem.Instance.SendMessage(claim);
+        Game.Click(row.gameObject);
+        GameObject claim = row.GetAttrList().m_lstGameObj[10];
+        Game.Click(claim);
         Assert.True(Game.FramesUntil(() => honor.GetAchvWELTATRODataById(10101).Status == (int)HonorData.eAchvState.ACHIEVED_AND_DRAWN, 300),
             "the claimed reward was not marked drawn");
         Assert.Empty(honor.GetAchvedButNotDrawList());
+        Assert.False(claim.activeSelf);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
 
         // Titles: the whole list with the worn title.
         honor.RequestTitleList();
         Assert.True(Game.FramesUntil(() => honor.TitleList != null && honor.TitleList.Count == 1, 300), "the title list did not arrive");
         Assert.Equal(130000002, honor.CurrentTitleId);
         Assert.Equal(130000002, honor.GetTitleWELTATROData(130000002).Id);
+    }
+
+    /// <summary>The role window's tab cache value for the achievement page (PlayerAttrUILogic's achTab).</summary>
+    private const int AchievementTab = 1;
+
+    private static AchvDetailTableItem AchievementRow()
+    {
+        GameObject window = UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR);
+        return window == null ? null : window.GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<AchvDetailTableItem>(t.gameObject))
+            .FirstOrDefault(c => c != null && c.m_ab != null);
     }
 }

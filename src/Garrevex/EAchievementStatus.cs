@@ -2,8 +2,8 @@ namespace Garrevex
 {
     public enum EAchievementStatus
     {
-        EAS_Acheived = 0,
-        EAS_Awarded = 1,
-        EAS_NotAcheived = 2,
+        EAS_NotAcheived = 0,
+        EAS_Acheived = 1,
+        EAS_Awarded = 2,
     }
 }
