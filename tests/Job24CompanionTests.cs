@@ -1,4 +1,5 @@
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 // Job 24: the war-pet window opens as the function menu's war-pet entry opens it
@@ -22,10 +23,19 @@ public class Job24CompanionTests
         Game.EnterScene();
         Games.Pet.PetData pets = GameManager.gameManager.PlayerDataPool.PetData;
         Assert.NotEqual(2, pets.SelMountIdx);
-        // As PetIllusionUILogic does when the player picks another active mount.
-        CG_PetSetSelMountIdx_Ask ask = new CG_PetSetSelMountIdx_Ask();
-        ask.Index = 2;
-        NetworkSystem.Instance.SendMessage(ask);
+        UIManager.ShowUI(EUIID.EUID_Pet);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
+        PetIllusionUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
+        AttributeList mounts = page.GetAttrList();
+        Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
+        Game.Click(mounts.m_lstUIButton[6].gameObject);
         Assert.True(Game.FramesUntil(() => pets.SelMountIdx == 2, 300), "the chosen mount did not change");
+        Assert.True(mounts.m_lstGameObj[1].transform.Find("2/Mount").gameObject.activeSelf);
+        Assert.False(mounts.m_lstGameObj[15].GetComponent<UIButton>().isEnabled);
+        UIManager.CloseUI(EUIID.EUID_Pet);
     }
 }
