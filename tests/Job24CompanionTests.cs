@@ -3,8 +3,9 @@ using UnityEngine;
 using Xunit;
 
 // Job 24: the war-pet window opens as the function menu's war-pet entry opens it
-// (FunctionMenuItem.WarPetBtnOnClick); the mount choice as the mount panel sends its request (the
-// same message and fields), answered by tests/data/jobs.script and applied by the game's handler.
+// (FunctionMenuItem.WarPetBtnOnClick); a mount is chosen to ride in the pet window (opened by its id as
+// the function menu's mount entry and GC_OpenPetSystemHandler open it) on its mount tab (tab 2): the
+// mount's row, then the page's ride button; tests/data/jobs.script answers the request.
 public class Job24CompanionTests
 {
     [Fact]
@@ -32,6 +33,7 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
         AttributeList mounts = page.GetAttrList();
         Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
+        Assert.Equal("Red Steed", mounts.m_lstGameObj[33].GetComponent<UILabel>().text);
         Game.Click(mounts.m_lstUIButton[6].gameObject);
         Assert.True(Game.FramesUntil(() => pets.SelMountIdx == 2, 300), "the chosen mount did not change");
         Assert.True(mounts.m_lstGameObj[1].transform.Find("2/Mount").gameObject.activeSelf);
