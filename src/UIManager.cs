@@ -570,6 +570,8 @@ public class UIManager
         m_dicUILogic_ex.Add("BenYuanMainUI", typeof(BenYuanMainUI));
         m_dicUILogic_ex.Add("BenYuanStepUpUI", typeof(BenYuanStepUpUI));
         m_dicUILogic_ex.Add("BenYuanLevelUpUI", typeof(BenYuanQiangHuaPanel));
+        m_dicUILogic_ex.Add("TipBenYuanEquip", typeof(TipBenYuanEquip));
+        m_dicUILogic_ex.Add("TipBenYuanItem", typeof(TipBenYuanItem));
         // 本源回收
         m_dicUILogic_ex.Add("BenYuanSellUI", typeof(BenYuanSellUI));
 
@@ -774,6 +776,8 @@ public class UIManager
         //世界Boss
         m_dicUILogic_ex.Add("WorldBossUI", typeof(WorldBossUILogic));
         m_dicUILogic_ex.Add("TipGotoWorldBoss", typeof(TipGotoWorldBossUILogic));
+        m_dicUILogic_ex.Add("ManMoDaoUILogic", typeof(ManMoDaoUILogic));
+        m_dicUILogic_ex.Add("ShenMoJiangYuLogic", typeof(ShenMoJiangYuLogic));
 
 
         m_dicUILogic_ex.Add("TreasureUI", typeof(TreasureUI));
