@@ -6,7 +6,7 @@ namespace Garrevex
         TipGuShen = 1,
         TipGuShenEquipMount = 2,
         TipGuShenEquipCompare = 3,
-        MissionComplete = 4,
-        MissionChapter = 5,
+        MissionComplete = 71,
+        MissionChapter = 72,
     }
 }
