@@ -1,0 +1,24 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 22, the ShenMo realm boss window (UI 628, as the activity list opens it for activity 700, ActivityItem):
+/// it lists the bosses of the realm's first floor (class 1801) and its go button sends the trip and closes it.
+/// </summary>
+public class Job22ShenMoJiangYuTests
+{
+    private const int ShenMoJiangYuUI = 628;
+
+    [Fact]
+    public void TheWindowListsTheFloorsBossesAndItsGoButtonClosesIt()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(ShenMoJiangYuUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
+        Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
+        Assert.False(Game.IsOpen(ShenMoJiangYuUI));
+    }
+}

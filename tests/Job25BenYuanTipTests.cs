@@ -1,0 +1,37 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 25, ben yuan: a bag cell, as the level-up window's bag builds it (BenYuanQiangHuaPanel.OnRenderWrapContent),
+/// opens by its click the ben yuan equipment tip (UI 368) with the item's name and its buttons, and for an
+/// item of part 0 the ben yuan item tip (UI 372).
+/// </summary>
+public class Job25BenYuanTipTests
+{
+    [Fact]
+    public void ABagCellsClickOpensTheTipOfItsPart()
+    {
+        Game.EnterScene();
+        Game.Click(Cell(new WELTATROBenYuanItemUnit { Id = 10100001, Guid = 90001, Level = 1 }));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(368), 100), "the equipment tip did not open");
+        GameObject tip = UIManager.GetUIByUIInfo(368);
+        Assert.Equal("Origin Blade", tip.GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
+        Assert.True(tip.transform.Find("Container/MainPanel/Button").gameObject.activeSelf);
+        UIManager.CloseUI(368);
+
+        Game.Click(Cell(new WELTATROBenYuanItemUnit { Id = 10000001, Guid = 90002, Level = 1 }));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(372), 100), "the item tip did not open");
+        Assert.Equal("Origin Stone", UIManager.GetUIByUIInfo(372).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
+        UIManager.CloseUI(372);
+    }
+
+    private static GameObject Cell(WELTATROBenYuanItemUnit unit)
+    {
+        GameObject cell = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/BenYuanItem"));
+        BenYuanItemCtrl ctrl = ComponentFactory.Inst.CheckAndCreateComponent<BenYuanItemCtrl>(cell);
+        ctrl.ChangeItem(unit);
+        ctrl.IsShowBtn(true);
+        return cell;
+    }
+}
