@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -55,11 +56,17 @@ public class Job17AuctionTests
 
     internal static NewWantBuyLogic BuyPage()
     {
-        GameObject window = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI);
+        return Page<NewWantBuyLogic>(UIInfo.NewAuctionUI);
+    }
+
+    /// <summary>The window's loaded page of logic T, null while it is not loaded.</summary>
+    private static T Page<T>(int uiId) where T : ComponentBase
+    {
+        GameObject window = UIManager.GetUIByUIInfo(uiId);
         Transform pages = window != null ? window.transform.Find("PanelContainer") : null;
         for (int i = 0; pages != null && i < pages.childCount; i++)
         {
-            NewWantBuyLogic page = ComponentFactory.Inst.GetComponent<NewWantBuyLogic>(pages.GetChild(i).gameObject);
+            T page = ComponentFactory.Inst.GetComponent<T>(pages.GetChild(i).gameObject);
             if (page != null)
             {
                 return page;
@@ -110,13 +117,23 @@ public class Job17AuctionTests
     public void AShopBuyKeepsTheLimitLeftThatTheServerAnswers()
     {
         Game.EnterScene();
-        // The treasure shop's buy (TreasureShopPanel.OnBuyClick): one of shop item 501 for treasure points.
-        CG_ShopBuy_Ask ask = new CG_ShopBuy_Ask();
-        ask.moneyType = (int)MONEYTYPE.MONEYTYPE_XunBaoMoney;
-        ask.shopItemId = 501;
-        ask.shopItemNum = 1;
-        NetworkSystem.Instance.SendMessage(ask);
+        // The treasure window opens as the tips' treasure buttons open it, caching the shop tab (9);
+        // shop item 501's row buys one for treasure points.
+        UIManager.ShowUI(UIInfo.GetTreasurePanel, (bool bSync, object[] vParam) => {
+            UIManager.AddCacheUIInfo(9);
+            CEventManager.Instance.FireEvent(EEventType.Event_SwitchPanel);
+        });
+        TreasureShopPanel shop = null;
+        Assert.True(Game.FramesUntil(() => (shop = Page<TreasureShopPanel>(UIInfo.GetTreasurePanel)) != null, 300), "the shop page did not open");
+        Transform grid = shop.GetAttrList().m_lstGameObj[1].transform;
+        Transform row = null;
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            row = grid.GetChild(i).name == "501" ? grid.GetChild(i) : row;
+        }
+        Game.Click(row.Find("BuyBtn").gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(501), 300), "the buy answer did not arrive");
         Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
+        UIManager.CloseUI(UIInfo.GetTreasurePanel);
     }
 }

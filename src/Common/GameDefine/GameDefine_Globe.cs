@@ -194,17 +194,17 @@ namespace Games.GlobeDefine
 
         public enum TreasureUITag
         {
-            InvalidTab = 0,
+            InvalidTab = -1,
+            TreasureTag = 0,
             RunesTreasure = 1,
-            WarehouseTag = 2,
+            EquipTreasure = 2,
             ShenPuTreasure = 3,
             ChaoFanTreasure = 4,
-            HuaShenTreasure = 5,
-            LingBaoTreasure = 6,
-            ZhanHunTreasure = 7,
-            TreasureTag = 8,
-            EquipTreasure = 9,
-            ShopTag = 10,
+            LingBaoTreasure = 5,
+            ZhanHunTreasure = 6,
+            HuaShenTreasure = 7,
+            WarehouseTag = 8,
+            ShopTag = 9,
         }
     }
 }
