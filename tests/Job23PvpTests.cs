@@ -11,10 +11,13 @@ public class Job23PvpTests
     public void TheLadderActivitysAnswerOpensTheLadderWindowWhoseMatchButtonAsksForAMatch()
     {
         Game.EnterScene();
-        // As ActivityItem does for the ladder activity (LadderType 1).
-        CG_LadderData ask = new CG_LadderData();
-        ask.LadderType = 1;
-        NetworkSystem.Instance.SendMessage(ask);
+        // The activity window lists the ladder among the daily activities; the go button of its item
+        // asks for the ladder data (ActivityItem, LadderType 1), whose answer opens the ladder window.
+        Assert.True(UIManager.ShowUI(UIInfo.ActivityUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not open");
+        ActivityItem ladder = null;
+        Assert.True(Game.FramesUntil(() => (ladder = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 49)) != null, 100), "the ladder is not listed");
+        Game.Click(ladder.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
         GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
         AttributeList match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
