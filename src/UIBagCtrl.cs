@@ -1,10 +1,79 @@
+using System.Collections.Generic;
 using Games.Item;
+using UnityEngine;
 
 /// <summary>
-/// Logic of the bag window ("UIBag"). An item action that needs the second password first parks
-/// the chosen item here; once the password step is passed the handlers take it back from here.
+/// Logic of the bag window ("UIBag"): one BagItem slot for each item of the bag, refreshed when the
+/// items change; a slot's click opens the item's tip with its buttons. An item action that needs
+/// the second password first parks the chosen item here; once the password step is passed the
+/// handlers take it back from here.
 /// </summary>
 public class UIBagCtrl : ComponentBase
 {
     public CItem m_curSelectCitemForLevel2PwdUnLock;
+
+    //背包格子
+    private GameObject m_BagItemPrefab;
+    //背包格子列表
+    private UIGrid m_BagItemGrid;
+
+    public override void Awake()
+    {
+        AttributeList attrList = GetAttrList();
+        m_BagItemPrefab = attrList.m_lstGameObj[0];
+        m_BagItemGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
+        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseBtnClick));
+        OnEnable();
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
+        UpdateBagItem();
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
+    }
+
+    /// <summary>
+    /// Fills the slots with the bag's items: slots are reused, added as needed, the rest hidden.
+    /// </summary>
+    private void UpdateBagItem()
+    {
+        List<CItem> items = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
+        Transform grid = m_BagItemGrid.transform;
+        for (int i = 0; i < items.Count; i++)
+        {
+            GameObject go;
+            if (i < grid.childCount)
+            {
+                go = grid.GetChild(i).gameObject;
+                go.SetActive(true);
+            }
+            else
+            {
+                go = GameObject.Instantiate(m_BagItemPrefab) as GameObject;
+                go.transform.parent = grid;
+                go.transform.localPosition = Vector3.zero;
+                go.transform.localScale = Vector3.one;
+            }
+            go.name = i.ToString();
+            BagItem bagItem = CheckAndAddComp<BagItem>(go);
+            bagItem.InitItem();
+            bagItem.m_ItemId = items[i].ItemId;
+            bagItem.m_ItemCtrl.ChangeItem(items[i]);
+        }
+        for (int i = items.Count; i < grid.childCount; i++)
+        {
+            grid.GetChild(i).gameObject.SetActive(false);
+        }
+        m_BagItemGrid.Reposition();
+    }
+
+    private void OnCloseBtnClick()
+    {
+        UIManager.CloseUI(77);
+    }
 }

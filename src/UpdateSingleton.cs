@@ -201,10 +201,6 @@ public class TimerManager
 
     public void RemoveUpdateTimer(UpdateTimerType type, ComponentBase componentBase)
     {
-        if (type == UpdateTimerType.FRAME)
-        {
-        }
-        else
         {
             ComponentBase temp = null;
             switch (type)

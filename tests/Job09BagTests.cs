@@ -1,20 +1,82 @@
+using System.Collections.Generic;
 using Games.Item;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Job 9, bag: the main UI's bag button opens the bag window (77), whose BagItem slots show the two
+/// items of the entering data; a slot's click opens the item tip. The tip's use button sends
+/// CG_USE_ITEM; its sell button goes through the level-2 password step (no password set) and the
+/// count window to CG_ShopSell_Ask. Each answer (tests/data/jobs.script) takes one item out, and
+/// the slot shows the new count.
+/// </summary>
 public class Job09BagTests
 {
-    [Fact]
-    public void TheItemListFillsTheBagAndSellingSendsTheSaleWhoseAnswerTakesTheItemOut()
-    {
-        Games.LogicObj.Obj_MainPlayer player = Game.EnterScene();
-        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
-        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70001) != null, 100), "the item list did not fill the bag");
-        CItem item = bag.GetItemByGuid(70001);
-        Assert.Equal(102000001, item.ItemId);
-        Assert.Equal(5, item.ItemCount);
+    private const int BagUI = 77;
+    private const string BagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4";
 
-        player.SellItem(item, 1);
-        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70001).ItemCount == 4, 100), "the sale did not take one item out");
+    [Fact]
+    public void TheBagButtonShowsTheItemsAndTheTipsUseAndSellButtonsTakeOneOutEach()
+    {
+        Game.EnterScene();
+        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70001) != null && bag.GetItemByGuid(70002) != null, 600), "the item list did not fill the bag");
+
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+        List<BagItem> slots = Slots(window.m_lstGameObj[1]);
+        Assert.Equal(2, slots.Count);
+        Assert.Equal(70001, slots[0].m_ItemCtrl.Item.ItemGuid);
+        Assert.Equal(70002, slots[1].m_ItemCtrl.Item.ItemGuid);
+        Assert.Equal("5", slots[0].m_ItemCtrl.m_ItemCount.text);
+
+        Game.Click(slots[0].m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662147));
+        Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "4", 100), "the use did not take one item out");
+
+        Game.Click(slots[0].m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662127));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(2990), 100), "the sale's count window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(2990).transform.Find("OkBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "3", 100), "the sale did not take one item out");
+        Assert.Equal(3, bag.GetItemByGuid(70001).ItemCount);
+        Assert.Equal(2, Slots(window.m_lstGameObj[1]).Count);
+
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(BagUI));
+    }
+
+    /// <summary>The shown slots of the bag's grid.</summary>
+    private static List<BagItem> Slots(GameObject grid)
+    {
+        List<BagItem> slots = new List<BagItem>();
+        for (int i = 0; i < grid.transform.childCount; i++)
+        {
+            GameObject slot = grid.transform.GetChild(i).gameObject;
+            if (slot.activeSelf)
+            {
+                slots.Add(ComponentFactory.Inst.GetComponent<BagItem>(slot));
+            }
+        }
+        return slots;
+    }
+
+    /// <summary>The button of the open item tip whose label shows this string.</summary>
+    private static GameObject TipButton(int labelId)
+    {
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        Transform tip = UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).transform;
+        foreach (Transform btn in tip.GetComponentsInChildren<Transform>())
+        {
+            AttributeList widgets = btn.name == "TipsBtnItem" && btn.gameObject.activeInHierarchy ? btn.GetComponent<AttributeList>() : null;
+            if (widgets != null && widgets.m_lstLabel[0].text == StrDictionary.GetClientDictionaryString(labelId))
+            {
+                return widgets.m_lstUIButton[0].gameObject;
+            }
+        }
+        Assert.Fail("the item tip shows no button " + labelId);
+        return null;
     }
 }
