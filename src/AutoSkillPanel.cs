@@ -2,7 +2,9 @@ using Garrevex;
 using UnityEngine;
 
 /// <summary>
-/// Lists the current class's auto-combat skills and shows details for the selected one.
+/// Skill page of the skill window (tab 0): lists the class's skills, shows the selected one's
+/// details and level, and levels it up from its button (CG_UpgradeSkillLevel_Ask); the answer's
+/// Event_UpdateSkillLevelUpItem redraws the level.
 /// </summary>
 public class AutoSkillPanel : ComponentBase
 { 
@@ -12,6 +14,8 @@ public class AutoSkillPanel : ComponentBase
     public UISprite m_SkillIcon;
     public GameObject m_SkillLock;
     public GameObject m_SkillItem;
+    public UILabel m_SkillLevel;
+    private int m_CurSkillId = -1;
         
     public override void Awake()
     {
@@ -22,8 +26,45 @@ public class AutoSkillPanel : ComponentBase
         m_SkillDes = vAttrList.m_lstGameObj[3].GetComponent<UILabel>();
         m_SkillIcon = vAttrList.m_lstGameObj[4].GetComponent<UISprite>();
         m_SkillItem = vAttrList.m_lstGameObj[5];
+        UIEventListener.Get(vAttrList.m_lstGameObj[6]).onClick = OnLevelUpBtnClick;
+        m_SkillLevel = vAttrList.m_lstGameObj[7].GetComponent<UILabel>();
         
         Init();
+        OnEnable();
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdateSkillLevelUpItem, OnSkillLevelUp);
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateSkillLevelUpItem, OnSkillLevelUp);
+    }
+
+    public override void OnDestroy()
+    {
+        OnDisable();
+    }
+
+    private void OnLevelUpBtnClick(GameObject go)
+    {
+        if (m_CurSkillId < 0)
+        {
+            return;
+        }
+        CG_UpgradeSkillLevel_Ask ask = new CG_UpgradeSkillLevel_Ask();
+        ask.SkillId = m_CurSkillId;
+        NetworkSystem.Instance.SendMessage(ask);
+    }
+
+    private void OnSkillLevelUp(int skillId)
+    {
+        if (skillId == m_CurSkillId)
+        {
+            m_SkillLevel.text = GameManager.gameManager.PlayerDataPool.GetSkillLevel(skillId).ToString();
+        }
     }
         
     public void Init()
@@ -88,7 +129,9 @@ public class AutoSkillPanel : ComponentBase
             return;
         }
            
+        m_CurSkillId = skillId;
         m_SkillName.text = skillInfo.Name;
+        m_SkillLevel.text = GameManager.gameManager.PlayerDataPool.GetSkillLevel(skillId).ToString();
         m_SkillLock.SetActive(!lockState);
         UIManager.SetSkillIcon(m_SkillIcon, skillInfo.Icon, 0);
         m_SkillDes.text = skillInfo.SkillDesc;

@@ -1,3 +1,4 @@
+using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -9,11 +10,11 @@ public class Job11SkillTests
     /// <summary>
     /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 11):
     /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
-    /// mask shown and filled by the time left, its label counting the seconds. The level-up request is
-    /// the one the skill panel sends (no panel in src/ sends it, so the test sends it as that panel would).
+    /// mask shown and filled by the time left, its label counting the seconds. The skill window's skill
+    /// page levels the skill from its button and shows the server's new level.
     /// </summary>
     [Fact]
-    public void UsingASkillFromTheBarShowsItsRunningCooldownAndLevelUpAppliesTheServersLevel()
+    public void UsingASkillFromTheBarShowsItsRunningCooldownAndTheSkillPageLevelsItUp()
     {
         Game.EnterScene();
         const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
@@ -33,11 +34,29 @@ public class Job11SkillTests
         Program.RunFrames(30);
         Assert.True(mask.fillAmount < fill, "the cooldown does not run");
 
+        // The skill window (17) opens on its skill page (tab 0) as the mission link opens it; the
+        // page selects the class's skill, and its level-up button levels it.
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        CG_UpgradeSkillLevel_Ask ask = new CG_UpgradeSkillLevel_Ask();
-        ask.SkillId = SkillId;
-        NetworkSystem.Instance.SendMessage(ask);
-        Assert.True(Game.FramesUntil(() => player.OwnSkillInfo[0].SkillLevel == 2, 200), "the new skill level was not applied");
+        UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 0));
+        AutoSkillPanel page = null;
+        Assert.True(Game.FramesUntil(() => (page = SkillPage()) != null, 300), "the skill page did not open");
+        AttributeList widgets = page.GetAttrList();
+        Assert.Equal("Skill1001", page.m_SkillName.text);
+        Assert.Equal("1", page.m_SkillLevel.text);
+        Game.Click(widgets.m_lstGameObj[6]);
+        Assert.True(Game.FramesUntil(() => page.m_SkillLevel.text == "2", 200), "the page did not show the new level");
+        Assert.Equal(2, player.OwnSkillInfo[0].SkillLevel);
+        Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(SkillWindow));
+    }
+
+    private const int SkillWindow = 17;
+
+    private static AutoSkillPanel SkillPage()
+    {
+        GameObject window = UIManager.GetUIByUIInfo(SkillWindow);
+        SkillTabCtrlLogic logic = window != null ? ComponentFactory.Inst.GetComponent<SkillTabCtrlLogic>(window) : null;
+        return logic != null && logic.m_SkillPanel != null && logic.m_SkillPanel.gameObject.activeInHierarchy ? logic.m_SkillPanel : null;
     }
 
     /// <summary>
