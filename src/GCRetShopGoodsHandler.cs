@@ -2,8 +2,8 @@ using Garrevex;
 
 /// <summary>
 /// Answers a shop's goods request: stores the shop's refresh settings (refresh type and time,
-/// whether and for what price the player may refresh by hand) where the shop views read them.
-/// Nothing on this side reads the goods entries themselves.
+/// whether and for what price the player may refresh by hand) where the shop views read them, and
+/// hands the goods to the open shop (the racing shop, 637, lists them).
 /// </summary>
 public class GCRetShopGoodsHandler
 {
@@ -21,5 +21,6 @@ public class GCRetShopGoodsHandler
         playerData.ShopCanRefreshByHand = packet.CanRefreshByHand;
         playerData.ShopRefreshByHandMoneyType = packet.HandRefreshMoneyType;
         playerData.ShopRefreshByHandMoneyNum = packet.HandRefreshMoneyNum;
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateShopGoods, packet.GoodsList);
     }
 }

@@ -1,3 +1,5 @@
+using Games.Item;
+using Garrevex;
 using UnityEngine;
 /// <summary>
 /// One shop entry; the discount badge is shown only when a discount number other than -1 is passed.
@@ -36,9 +38,16 @@ public class RacingShopItemLogic : ComponentBase
         m_PriceIcon = _list.m_lstSprite[0];
     }
 
-    public void InitInfo()
+    public void InitInfo(ShopGoodsInfo info)
     {
-        SetDiscount();
+        CItem item = new CItem();
+        item.ItemId = info.ItemId;
+        item.ItemCount = info.Count;
+        m_Item.ChangeItem(item);
+        Tab_CommonItem itemInfo = DataInstance<Tab_CommonItem>.Instance.GetDataById(info.ItemId);
+        m_ItemName.text = itemInfo != null ? itemInfo.Name : string.Empty;
+        m_ItemPrice.text = info.Price.ToString();
+        SetDiscount(info.DiscountSpecified ? info.Discount : -1);
     }
 
     private void SetDiscount(int number = -1)

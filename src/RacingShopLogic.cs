@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using Garrevex;
 using UnityEngine;
 /// <summary>
-/// Shop panel; the close button closes UI 637.
+/// Shop panel; the close button closes UI 637. On opening it asks for the racing shop's goods
+/// (CG_RequestShopGoods); the answer (GC_RetShopGoods) fills its rows.
 /// </summary>
 public class RacingShopLogic : ComponentBase
 {
@@ -18,16 +20,27 @@ public class RacingShopLogic : ComponentBase
     private UILabel m_RefreshHint;
     private UILabel m_BuyNum;
     private List<RacingShopItemLogic> racingShopItemLogics;
+    /// <summary>The racing shop's type, the page the racing map's shop button opens in the exchange shop (2, 106).</summary>
+    private const int RacingShopId = 106;
     public override void Awake()
     {
         InitInspector();
+        OnEnable();
     }
     public override void OnEnable()
     {
-
+        CEventManager.Instance.RegisterEvent<List<ShopGoodsInfo>>(EEventType.Event_UpdateShopGoods, UpdateShopItemInfo);
+        CG_RequestShopGoods ask = new CG_RequestShopGoods();
+        ask.ShopId = RacingShopId;
+        NetworkSystem.Instance.SendMessage(ask);
     }
     public override void OnDisable()
     {
+        CEventManager.Instance.UnRegisterEvent<List<ShopGoodsInfo>>(EEventType.Event_UpdateShopGoods, UpdateShopItemInfo);
+    }
+    public override void OnDestroy()
+    {
+        OnDisable();
     }
     private void InitInspector()
     {
@@ -61,7 +74,7 @@ public class RacingShopLogic : ComponentBase
     /// Item logics are collected from the commodity root's children on the first call and reused
     /// afterwards.
     /// </summary>
-    private void UpdateShopItemInfo(List<RacingShopItemLogic> ShopItemLogics)
+    private void UpdateShopItemInfo(List<ShopGoodsInfo> ShopItemLogics)
     {
         if(racingShopItemLogics == null)
         {
@@ -87,7 +100,7 @@ public class RacingShopLogic : ComponentBase
                 continue;
             }
             racingShopItemLogics[i].SetRootObjActive(true);
-            racingShopItemLogics[i].InitInfo();
+            racingShopItemLogics[i].InitInfo(ShopItemLogics[i]);
         }
 
     }

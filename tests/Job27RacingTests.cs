@@ -1,3 +1,5 @@
+using Games.GlobeDefine;
+using Garrevex;
 using UnityEngine;
 using Xunit;
 
@@ -23,5 +25,90 @@ public class Job27RacingTests
         Assert.Equal(880, racing.MyRankUnit.Score);
         Assert.True(widgets.m_lstGameObj[0].activeSelf);
         Assert.False(widgets.m_lstLabel[0].gameObject.activeSelf);
+    }
+
+    /// <summary>
+    /// The racing map (RacingMapUINew, UI 872, opened by its UI id as the top-right activity menu's
+    /// racing item opens it) reads the privilege list sent on entering; its shop button opens the
+    /// exchange shop (UI 18) on the racing page (shop class 2, shop type 106), which lists the page's
+    /// goods (shop content 10601: shop items 10601 and 10602); a row's buy button sends CG_ShopBuy_Ask
+    /// and the answer's limit left is kept.
+    /// </summary>
+    [Fact]
+    public void TheRacingMapsShopButtonOpensTheExchangeShopOnItsPageAndARowBuys()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PrivilegeUnitList != null, 300), "no privilege list on entering");
+        Assert.True(UIManager.ShowUI(RacingMap));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
+        AttributeList map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
+
+        Game.Click(map.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ExchangeShop) && UIManager.GetUIByUIInfo(ExchangeShop).GetComponent<AttributeList>().m_lstGameObj[0].transform.childCount > 0, 300), "the exchange shop did not show its goods");
+        AttributeList shop = UIManager.GetUIByUIInfo(ExchangeShop).GetComponent<AttributeList>();
+        Transform grid = shop.m_lstGameObj[0].transform;
+        Assert.Equal("10601", grid.GetChild(0).name);
+        Assert.Equal("Item", grid.GetChild(0).Find("Name").GetComponent<UILabel>().text);
+        Assert.Equal("50", grid.GetChild(0).Find("Price").GetComponent<UILabel>().text);
+        Assert.Equal("Spirit Stone", grid.GetChild(1).Find("Name").GetComponent<UILabel>().text);
+
+        Game.Click(grid.GetChild(1).Find("BuyBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(10602), 300), "the buy answer did not arrive");
+        Game.Click(shop.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(ExchangeShop));
+        // The map's close button is hidden for a new character (RacingMapUINew.InitInspector).
+        UIManager.CloseUI(RacingMap);
+    }
+
+    private const int RacingMap = 872;
+    private const int ExchangeShop = 18;
+
+    /// <summary>
+    /// The racing shop (RacingShopLogic, UI 637; nothing in the game opens it yet, so by its UI id)
+    /// asks for its goods on opening; the answer (GC_RetShopGoods, two goods) fills the first two of
+    /// its goods rows (item name, price, the second's discount badge) and hides the others.
+    /// </summary>
+    [Fact]
+    public void TheRacingShopShowsTheGoodsOfItsAnswer()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(RacingShop));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingShop), 300), "the racing shop did not open");
+        Transform rows = UIManager.GetUIByUIInfo(RacingShop).GetComponent<AttributeList>().m_lstGameObj[4].transform;
+        Assert.True(Game.FramesUntil(() => !rows.GetChild(2).gameObject.activeSelf, 300), "the racing shop did not show its goods");
+        AttributeList first = rows.GetChild(0).GetComponent<AttributeList>();
+        AttributeList second = rows.GetChild(1).GetComponent<AttributeList>();
+        Assert.True(rows.GetChild(0).gameObject.activeSelf);
+        Assert.Equal("Spirit Stone", first.m_lstLabel[0].text);
+        Assert.Equal("30", first.m_lstLabel[2].text);
+        Assert.False(first.m_lstGameObj[1].activeSelf);
+        Assert.Equal("Item", second.m_lstLabel[0].text);
+        Assert.Equal("80", second.m_lstLabel[2].text);
+        Assert.True(second.m_lstGameObj[1].activeSelf);
+        Game.Click(UIManager.GetUIByUIInfo(RacingShop).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(RacingShop));
+    }
+
+    private const int RacingShop = 637;
+
+    /// <summary>
+    /// The racing window (MoYuUI, UI 859) opened on its notice tab as the racing map's notice button
+    /// opens it: the notice page (UI row 20001 + 1) asks for the capture notices and lists the answer's one.
+    /// </summary>
+    [Fact]
+    public void TheRacingWindowsNoticeTabListsTheCaptureNotices()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(RacingWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)MoYuUILogic.TabType.Notice));
+        Assert.True(Game.FramesUntil(() => NoticePage() != null && NoticePage().m_lstGameObj[1].transform.childCount == 1, 300), "the notice page did not list the notice");
+        UIManager.CloseUI(RacingWindow);
+    }
+
+    private const int RacingWindow = 859;
+
+    private static AttributeList NoticePage()
+    {
+        GameObject page = Game.Find("PopUIRoot/MoYuUI/MainPanel/MoYuNoticePanel(Clone)");
+        return page != null && page.activeInHierarchy ? page.GetComponent<AttributeList>() : null;
     }
 }

@@ -1478,5 +1478,6 @@ namespace Games.GlobeDefine
         Event_SpecialBeginWeatherToMOV = 1473,
         Event_SpecialFinalWeatherToMOV = 1474,
         Event_UpdateSearchAuctionItem = 1475,
+        Event_UpdateShopGoods = 1476,
     }
 }

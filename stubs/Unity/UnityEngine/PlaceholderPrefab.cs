@@ -16,7 +16,8 @@ namespace UnityEngine
     /// <summary>
     /// A placeholder prefab's description: lines `PATH<TAB>KEY<TAB>VALUE` (# starts a comment), PATH
     /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
-    /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`; an
+    /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`, or it
+    /// has its `children` (that many blank children, the prefab's fixed rows); an
     /// input's `label` is the part at the path VALUE; a button's `onClick` calls the script method VALUE
     /// (Class.Method) on the prefab's root, as the prefab's button wiring does.
     /// </summary>
@@ -53,6 +54,12 @@ namespace UnityEngine
                 part.GetComponent<UILabel>().text = text;
             }
             part.name = Value(part, "name") ?? part.name;
+            string children = Value(part, "children");
+            if (children != null)
+            {
+                // A part that the prefab lays out with a fixed number of children (rows) has them at once.
+                part.transform.GetChild(int.Parse(children) - 1);
+            }
             string call = Value(part, "onClick");
             if (call != null)
             {
