@@ -20,24 +20,48 @@ public class Job08PlayerDataTests
         Assert.Equal(30, data.Money.GetMoney_YuanBao());
     }
 
+    /// <summary>
+    /// The role window as the main UI's portrait opens it (PlayerInfoBoardLogic.OnClick), for a role
+    /// the server has levelled to 20: the attribute page's labels (StandardAttributeLogic) show the
+    /// level's experience limit (LevelExp 10020) and the attributes; the title shows the coins.
+    /// </summary>
     [Fact]
-    public void TheAttributePanelsTitleShowsTheCoinsInPlayerData()
+    public void TheRoleWindowOfALevel20RoleShowsItsAttributesAndCoins()
     {
         Game.EnterScene();
         PlayerData data = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => data.Money.GetMoney_BindMoney() == 2500, 100), "the coins did not arrive");
-        Assert.True(UIManager.ShowUI(UIID.UI_PLAYER_ATTR));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not open");
-        // PlayerAttrUILogic inits its UICommonTitle with bind money, bind yuanbao and yuanbao; the
-        // title's money display (UIMoneyOpt) writes each balance into its slot's label.
-        GameObject panel = UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR);
-        GameObject money = panel.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject)
-            .FirstOrDefault(go => ComponentFactory.Inst.GetComponent<UIMoneyOpt>(go) != null);
-        Assert.NotNull(money);
-        string[] shown = money.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
-        Assert.Contains("2500", shown);
-        Assert.Contains("30", shown);
-        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not close");
+        Assert.True(Game.FramesUntil(() => data.Money.GetMoney_BindMoney() == 2500 && data.AttrData.CombatValue == 12345, 300), "the coins and attributes did not arrive");
+        GCUserLevelUpHandler.Execute(new GC_UserLevelUp { ObjId = 1, Level = 20 });
+        try
+        {
+            Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+            StandardAttributeLogic page = null;
+            Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null, 300), "the role window's attribute page did not open");
+            string[] labels = page.GetAttrList().m_lstLabel.Take(12).Select(l => l.text).ToArray();
+            Assert.Equal(Utils.GetExpString(DataInstance<Tab_LevelExp>.Instance.GetDataById(10020).Exp), labels[4]);
+            Assert.Equal("5000", labels[5]);
+            Assert.Equal("77", labels[9]);
+
+            GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
+            GameObject money = window.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject)
+                .First(go => ComponentFactory.Inst.GetComponent<UIMoneyOpt>(go) != null);
+            string[] shown = money.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
+            Assert.Contains("2500", shown);
+            Assert.Contains("30", shown);
+            Game.Click("PopUIRoot/PlayerAttrUI/GameObj4/GameObj2");
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RoleCheck), 100), "the role window did not close");
+        }
+        finally
+        {
+            GCUserLevelUpHandler.Execute(new GC_UserLevelUp { ObjId = 1, Level = 1 });
+        }
+    }
+
+    private static StandardAttributeLogic AttributePage()
+    {
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
+        return window == null ? null : window.GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<StandardAttributeLogic>(t.gameObject))
+            .FirstOrDefault(c => c != null);
     }
 }
