@@ -3,7 +3,7 @@ namespace Garrevex
     public static class EUI
     {
         public const int FunctionSetUI = 1;
-        public const int GameSetUI = 2;
+        public const int GameSetUI = 73;
         public const int GiftsNumTip = 3;
         public const int GiftsSelectPanel = 4;
         public const int GiftsResultTip = 5;
