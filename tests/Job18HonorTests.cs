@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Job 18, ranks, achievements and titles: the rank panel's first board request brings the board to
 /// the rank view, the role window's achievement page lists the achievement and its claim button
-/// marks it drawn, the title list arrives with the worn title.
+/// marks it drawn, the title page wears a chosen title through its change-title panel.
 /// </summary>
 public class Job18HonorTests
 {
@@ -54,11 +54,35 @@ public class Job18HonorTests
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
 
-        // Titles: the whole list with the worn title.
+        // Titles: the role window's title page; its change button opens the change-title panel with
+        // the owned titles, the chosen one is worn through the panel's wear button.
         honor.RequestTitleList();
-        Assert.True(Game.FramesUntil(() => honor.TitleList != null && honor.TitleList.Count == 1, 300), "the title list did not arrive");
+        Assert.True(Game.FramesUntil(() => honor.TitleList != null && honor.TitleList.Count == 2, 300), "the title list did not arrive");
         Assert.Equal(130000002, honor.CurrentTitleId);
-        Assert.Equal(130000002, honor.GetTitleWELTATROData(130000002).Id);
+        UIManager.AddCacheUIInfoToUI(UIID.UI_PLAYER_ATTR, TitleTab);
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        TitlePanel titles = null;
+        Assert.True(Game.FramesUntil(() => (titles = Page<TitlePanel>()) != null, 300), "the title page did not open");
+        Game.Click(titles.GetAttrList().m_lstGameObj[8]);
+        TitleWarePanel ware = null;
+        Assert.True(Game.FramesUntil(() => (ware = Page<TitleWarePanel>()) != null, 300), "the change-title panel did not open");
+        Game.Click(ware.transform.Find("GameObj0/130000003").gameObject);
+        Game.Click(ware.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => honor.CurrentTitleId == 130000003, 300), "the chosen title was not worn");
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
+    /// <summary>The role window's tab cache value for the title page (PlayerAttrUILogic's titTab).</summary>
+    private const int TitleTab = 2;
+
+    /// <summary>The role window's page or panel of type T, once it is shown.</summary>
+    private static T Page<T>() where T : ComponentBase
+    {
+        GameObject window = UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR);
+        return window == null ? null : window.GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<T>(t.gameObject))
+            .FirstOrDefault(c => c != null);
     }
 
     /// <summary>The role window's tab cache value for the achievement page (PlayerAttrUILogic's achTab).</summary>
