@@ -47,18 +47,25 @@ public class Job19ActivityTests
     }
 
     [Fact]
-    public void ThePrayerWindowAsksForTheConfiguredPrayerActivity()
+    public void ThePrayerWindowDrawsOnceForItsConfiguredActivity()
     {
         Game.EnterScene();
         ServerConfig config = GameManager.gameManager.ServerCfg;
         Assert.True(Game.FramesUntil(() => config.ActivityPrayActivityId == 31003, 300), "the prayer activity's trigger did not arrive");
         Assert.Equal(3103, config.ActivityPrayBaseId);
 
-        // The prayer window (placeholder prefab, blank widgets) asks for its activity's record on opening.
-        GameObject window = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/ActivityPrayUI"));
-        window.name = "ActivityPrayUI";
-        ComponentFactory.Inst.CheckAndCreateComponent<ActivityPrayUILogic>(window);
+        // The prayer window (806) asks for its activity's record on opening; its one-draw button
+        // (the cost item of the ActivityPray row is in the bag) draws, and the drawn item comes
+        // back in the record.
+        Assert.True(UIManager.ShowUI(ActivityPrayUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
         Assert.True(Game.FramesUntil(() => pray.RecordData.ActivityId == 31003, 300), "no record of the configured prayer activity");
+        Game.Click(UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
+        Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
+        UIManager.CloseUI(ActivityPrayUI);
     }
+
+    private const int ActivityPrayUI = 806;
 }
