@@ -41,3 +41,28 @@ public class Job24CompanionTests
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 }
+
+// Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
+// the entering data; its practise button spends the item and the answer raises the wing's level.
+public class Job24WingTests
+{
+    [Fact]
+    public void TheWingWindowShowsTheWingAndPractiseRaisesItsLevel()
+    {
+        Game.EnterScene();
+        WingData wing = GameManager.gameManager.PlayerDataPool.WingData;
+        Assert.Equal(1, wing.WinBaseData.ID);
+        UIManager.ShowUI(WingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(WingUI).GetComponent<AttributeList>();
+        Assert.Equal("Wing2", window.m_lstGameObj[23].GetComponent<UILabel>().text);
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(wing.WinBaseData.PayItemID) >= 1, 600), "the practise item is not in the bag");
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => (int)wing.WingSmallLevel == 2, 300), "the practise did not raise the wing");
+        Assert.Equal(2, wing.WinBaseData.ID);
+        UIManager.CloseUI(WingUI);
+    }
+
+    private const int WingUI = 48;
+}
