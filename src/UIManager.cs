@@ -781,6 +781,7 @@ public class UIManager
 
 
         m_dicUILogic_ex.Add("TreasureUI", typeof(TreasureUI));
+        m_dicUILogic_ex.Add("RefreTreasurePanel", typeof(RefreTreasurePanel));
         m_dicUILogic_ex.Add("MoDuoPanel", typeof(MoDuoDSLogic));
 
 

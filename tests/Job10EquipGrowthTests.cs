@@ -1,26 +1,65 @@
+using System.Collections.Generic;
+using Games.Item;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 public class Job10EquipGrowthTests
 {
-    private const int Weapon = 0;
-
     /// <summary>
-    /// Strengthen: the request of the strengthen panel (no panel in src/ sends it, so the test
-    /// sends it as that panel would); the server's result lands in the slot's level and exp.
+    /// Strengthen as a user does: the worn sword's item tip, its strengthen button (window 1257 on
+    /// its strengthen tab, the sword's slot chosen), the page's strengthen button; the server's
+    /// answer shows as the slot's level on the page and lands in the slot's level and exp.
     /// </summary>
     [Fact]
-    public void StrengthenResultSetsTheSlotsLevelAndExp()
+    public void TheTipsStrengthenButtonOpensTheStrengthenPageWhoseButtonStrengthensTheChosenSlot()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => player.EquipStrengthenLvl.Count > Weapon, 200), "no strengthen levels from the server");
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+        CItem sword = player.EquipPack.GetItemByGuid(80001);
 
-        CG_StrengthenEquipQH_Ask ask = new CG_StrengthenEquipQH_Ask();
-        ask.EquipComponent = Weapon;
-        NetworkSystem.Instance.SendMessage(ask);
-        Assert.True(Game.FramesUntil(() => player.EquipStrengthenLvl[Weapon] == 1, 200), "the strengthen result was not applied");
+        Singleton<TipsManager>.Instance.ShowCommonItemTips(sword, false, Vector3.zero, true);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
+
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null, 100), "the strengthen page did not load");
+        AttributeList attr = page.GetComponent<AttributeList>();
+        Assert.Equal("Sword", attr.m_lstLabel[0].text);
+        Assert.Equal("0", attr.m_lstLabel[1].text);
+
+        Game.Click(attr.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "1", 200), "the strengthen answer did not show");
+        Assert.Equal(1, player.EquipStrengthenLvl[Weapon]);
         Assert.Equal(30, player.EquipStrengthenExp[Weapon]);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+    }
+
+    private const int Weapon = 0;
+
+    /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
+    private static GameObject TipButton(GameObject tip, string method)
+    {
+        foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
+        {
+            GameObject btn = item.GetAttrList().m_lstUIButton[0].gameObject;
+            UIEventListener.VoidDelegate click = UIEventListener.Get(btn).onClick;
+            if (click != null && click.Method.Name == method)
+            {
+                return btn;
+            }
+        }
+        Assert.Fail("no tip button " + method);
+        return null;
+    }
+
+    /// <summary>The window's strengthen page once loaded.</summary>
+    private static GameObject Page(GameObject window)
+    {
+        List<EquipStrengthenPanel> pages = ComponentFactory.Inst.GetComponentsInChildren<EquipStrengthenPanel>(window);
+        return pages.Count > 0 ? pages[0].gameObject : null;
     }
 
     /// <summary>
