@@ -1,6 +1,57 @@
+using System.Collections.Generic;
+using Games.Item;
+using Garrevex;
+using UnityEngine;
+
 /// <summary>
-/// Logic of the "DiamondMainPanel" window (diamond inlay main screen); UIManager attaches it by window name.
+/// Logic of the "DiamondMainPanel" window (gems, UIInfo 1178): a gem row (DiamondTableItem) for each
+/// gem inlaid in the worn equipment (InlayData, by equipment point and slot); a row's click opens
+/// the gem level-up page (DiamondLevelUpPanel) on that gem.
+/// AttributeList: objects 0 grid, 1 gem row prefab, 2 level-up page.
 /// </summary>
 public class DiamondMainPanel : ComponentBase
 {
+    private UIGrid m_Grid;
+    private GameObject m_RowPrefab;
+    private DiamondLevelUpPanel m_LevelUpPanel;
+
+    public override void Awake()
+    {
+        List<GameObject> lstGameObj = GetAttrList().m_lstGameObj;
+        m_Grid = lstGameObj[0].GetComponent<UIGrid>();
+        m_RowPrefab = lstGameObj[1];
+        m_RowPrefab.SetActive(false);
+        m_LevelUpPanel = CheckAndAddComp<DiamondLevelUpPanel>(lstGameObj[2]);
+        m_LevelUpPanel.gameObject.SetActive(false);
+        InitRows();
+    }
+
+    private void InitRows()
+    {
+        InlayData inlayData = GameManager.gameManager.PlayerDataPool.InlayData;
+        List<CItem> equips = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
+        for (int i = 0; i < equips.Count; i++)
+        {
+            WELTATROEquipInlayUnit unit = inlayData.m_Data[inlayData.AdjustEquipPoint(equips[i])];
+            for (int nSlot = 0; nSlot < unit.SlotArray.Count; nSlot++)
+            {
+                if (unit.SlotArray[nSlot] > 0)
+                {
+                    GameObject go = NGUITools.AddChild(m_Grid.gameObject, m_RowPrefab);
+                    go.SetActive(true);
+                    DiamondTableItem row = CheckAndAddComp<DiamondTableItem>(go);
+                    row.Init(unit.SlotArray[nSlot], 1, false, equips[i], nSlot, unit.CuiLianArray[nSlot]);
+                    UIEventListener.Get(go).onClick = OnRowClick;
+                }
+            }
+        }
+        m_Grid.Reposition();
+    }
+
+    private void OnRowClick(GameObject go)
+    {
+        DiamondTableItem row = ComponentFactory.Inst.GetComponent<DiamondTableItem>(go);
+        m_LevelUpPanel.gameObject.SetActive(true);
+        m_LevelUpPanel.Init(row.m_equipInfo, GameManager.gameManager.PlayerDataPool.InlayData.AdjustEquipPoint(row.m_equipInfo), row.SlotIndex, row.DiamondId);
+    }
 }

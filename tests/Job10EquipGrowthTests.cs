@@ -37,6 +37,37 @@ public class Job10EquipGrowthTests
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
     }
 
+    /// <summary>
+    /// Gems: window 1178, opened as the marriage missions open it, lists the ruby inlaid in the worn
+    /// sword's first slot; the row's click opens the level-up page on that gem with its cost, whose
+    /// level-up button raises the gem to the next level as the server answers.
+    /// </summary>
+    [Fact]
+    public void TheGemWindowListsTheInlaidGemWhoseRowOpensItsLevelUpPage()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+
+        UIManager.ShowUI(UIInfo.DiamondMainUINew, null);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window did not open");
+        AttributeList attr = UIManager.GetUIByUIInfo(UIInfo.DiamondMainUINew).GetComponent<AttributeList>();
+        List<DiamondTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(attr.m_lstGameObj[0]);
+        Assert.Single(rows);
+        Assert.Equal("Ruby", rows[0].m_levelUpLabel.text);
+
+        Game.Click(rows[0].gameObject);
+        DiamondLevelUpPanel page = ComponentFactory.Inst.GetComponent<DiamondLevelUpPanel>(attr.m_lstGameObj[2]);
+        Assert.True(page.gameObject.activeSelf, "the level-up page did not open");
+        Assert.Equal(109000001, page.DiamondId);
+        Assert.Equal("20", page.m_goldNumLabel.text);
+
+        Game.Click(page.m_levelUpBtn);
+        Assert.True(Game.FramesUntil(() => page.DiamondId == 109000002, 200), "the level-up answer did not show");
+        Assert.Equal(109000002, GameManager.gameManager.PlayerDataPool.InlayData.m_Data[0].SlotArray[0]);
+        UIManager.CloseUI(UIInfo.DiamondMainUINew);
+    }
+
     private const int Weapon = 0;
 
     /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
