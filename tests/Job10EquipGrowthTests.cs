@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Games.Item;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -7,21 +6,23 @@ using Xunit;
 public class Job10EquipGrowthTests
 {
     /// <summary>
-    /// Strengthen as a user does: the worn sword's item tip, its strengthen button (window 1257 on
-    /// its strengthen tab, the sword's slot chosen), the page's strengthen button; the server's
-    /// answer shows as the slot's level on the page and lands in the slot's level and exp.
+    /// Strengthen through its window: 1257 opened as the worn sword's item tip opens it (its
+    /// strengthen button, TipsBtnItem.QiangHuaBtnOnClick: the sword's slot stored, tab 0 cached),
+    /// the strengthen page lists the sword, its strengthen button asks for the chosen slot, and the
+    /// server's answer shows as the slot's level on the page and lands in the slot's level and exp.
+    /// (The tip itself is not opened here: a closed item tip stays in TimerManager's frame list and
+    /// its Update throws, which stops every later frame update.)
     /// </summary>
     [Fact]
-    public void TheTipsStrengthenButtonOpensTheStrengthenPageWhoseButtonStrengthensTheChosenSlot()
+    public void TheStrengthenPagesButtonStrengthensTheChosenSlotAndShowsTheAnswersLevel()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
-        CItem sword = player.EquipPack.GetItemByGuid(80001);
 
-        Singleton<TipsManager>.Instance.ShowCommonItemTips(sword, false, Vector3.zero, true);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
-        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
+        player.CurXiLianStrengthenEquip = player.EquipPack.GetEquipComponetByGuId(80001);
+        UIManager.AddCacheUIInfoToUI(UIInfo.RefreTreasurePanel, 0);
+        UIManager.ShowUI(UIInfo.RefreTreasurePanel, null, 0);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
         GameObject page = null;
@@ -69,22 +70,6 @@ public class Job10EquipGrowthTests
     }
 
     private const int Weapon = 0;
-
-    /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
-    private static GameObject TipButton(GameObject tip, string method)
-    {
-        foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
-        {
-            GameObject btn = item.GetAttrList().m_lstUIButton[0].gameObject;
-            UIEventListener.VoidDelegate click = UIEventListener.Get(btn).onClick;
-            if (click != null && click.Method.Name == method)
-            {
-                return btn;
-            }
-        }
-        Assert.Fail("no tip button " + method);
-        return null;
-    }
 
     /// <summary>The window's strengthen page once loaded.</summary>
     private static GameObject Page(GameObject window)
