@@ -1,26 +1,81 @@
+using System.Collections.Generic;
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
 public class Job10EquipGrowthTests
 {
-    private const int Weapon = 0;
-
     /// <summary>
-    /// Strengthen: the request of the strengthen panel (no panel in src/ sends it, so the test
-    /// sends it as that panel would); the server's result lands in the slot's level and exp.
+    /// Strengthen through its window: 1257 opened as the worn sword's item tip opens it (its
+    /// strengthen button, TipsBtnItem.QiangHuaBtnOnClick: the sword's slot stored, tab 0 cached),
+    /// the strengthen page lists the sword, its strengthen button asks for the chosen slot, and the
+    /// server's answer shows as the slot's level on the page and lands in the slot's level and exp.
+    /// (The tip itself is not opened here: a closed item tip stays in TimerManager's frame list and
+    /// its Update throws, which stops every later frame update.)
     /// </summary>
     [Fact]
-    public void StrengthenResultSetsTheSlotsLevelAndExp()
+    public void TheStrengthenPagesButtonStrengthensTheChosenSlotAndShowsTheAnswersLevel()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => player.EquipStrengthenLvl.Count > Weapon, 200), "no strengthen levels from the server");
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
 
-        CG_StrengthenEquipQH_Ask ask = new CG_StrengthenEquipQH_Ask();
-        ask.EquipComponent = Weapon;
-        NetworkSystem.Instance.SendMessage(ask);
-        Assert.True(Game.FramesUntil(() => player.EquipStrengthenLvl[Weapon] == 1, 200), "the strengthen result was not applied");
+        player.CurXiLianStrengthenEquip = player.EquipPack.GetEquipComponetByGuId(80001);
+        UIManager.AddCacheUIInfoToUI(UIInfo.RefreTreasurePanel, 0);
+        UIManager.ShowUI(UIInfo.RefreTreasurePanel, null, 0);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
+
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null, 100), "the strengthen page did not load");
+        AttributeList attr = page.GetComponent<AttributeList>();
+        Assert.Equal("Sword", attr.m_lstLabel[0].text);
+        Assert.Equal("0", attr.m_lstLabel[1].text);
+
+        Game.Click(attr.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "1", 200), "the strengthen answer did not show");
+        Assert.Equal(1, player.EquipStrengthenLvl[Weapon]);
         Assert.Equal(30, player.EquipStrengthenExp[Weapon]);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+    }
+
+    /// <summary>
+    /// Gems: window 1178, opened as the marriage missions open it, lists the ruby inlaid in the worn
+    /// sword's first slot; the row's click opens the level-up page on that gem with its cost, whose
+    /// level-up button raises the gem to the next level as the server answers.
+    /// </summary>
+    [Fact]
+    public void TheGemWindowListsTheInlaidGemWhoseRowOpensItsLevelUpPage()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+
+        UIManager.ShowUI(UIInfo.DiamondMainUINew, null);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window did not open");
+        AttributeList attr = UIManager.GetUIByUIInfo(UIInfo.DiamondMainUINew).GetComponent<AttributeList>();
+        List<DiamondTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(attr.m_lstGameObj[0]);
+        Assert.Single(rows);
+        Assert.Equal("Ruby", rows[0].m_levelUpLabel.text);
+
+        Game.Click(rows[0].gameObject);
+        DiamondLevelUpPanel page = ComponentFactory.Inst.GetComponent<DiamondLevelUpPanel>(attr.m_lstGameObj[2]);
+        Assert.True(page.gameObject.activeSelf, "the level-up page did not open");
+        Assert.Equal(109000001, page.DiamondId);
+        Assert.Equal("20", page.m_goldNumLabel.text);
+
+        Game.Click(page.m_levelUpBtn);
+        Assert.True(Game.FramesUntil(() => page.DiamondId == 109000002, 200), "the level-up answer did not show");
+        Assert.Equal(109000002, GameManager.gameManager.PlayerDataPool.InlayData.m_Data[0].SlotArray[0]);
+        UIManager.CloseUI(UIInfo.DiamondMainUINew);
+    }
+
+    private const int Weapon = 0;
+
+    /// <summary>The window's strengthen page once loaded.</summary>
+    private static GameObject Page(GameObject window)
+    {
+        List<EquipStrengthenPanel> pages = ComponentFactory.Inst.GetComponentsInChildren<EquipStrengthenPanel>(window);
+        return pages.Count > 0 ? pages[0].gameObject : null;
     }
 
     /// <summary>
