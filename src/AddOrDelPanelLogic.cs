@@ -19,8 +19,8 @@ public class AddOrDelPanelLogic : ComponentBase
         AttributeList attrList = GetAttrList();
         m_NameLabel = attrList.m_lstLabel[0];
         m_LevelLabel = attrList.m_lstLabel[1];
-        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnConfirmBtnClick));
-        attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnCloseBtnClick));
+        EventDelegate.Set(attrList.m_lstUIButton[0].onClick, OnConfirmBtnClick);
+        EventDelegate.Set(attrList.m_lstUIButton[1].onClick, OnCloseBtnClick);
         OnEnable();
     }
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
@@ -8,7 +9,12 @@ using UnityEngine;
 /// Event_SyncRecnetList once the window is open): one row a friend (FriendManager.GetSortFriendList),
 /// the row a FriendItem with the friend's data showing "Name" and "Level"; its "DelBtn" deletes the
 /// friend (FriendManager.DelFriend). The list follows Event_UpdateFriend.
-/// AttributeList: objects 0 grid, 1 row prefab; button 0 close.
+/// Its mail tab (tab 1, which the chat bar's mail button caches in its open callback, after Awake)
+/// lists the mails of PlayerData.Mails, one row a mail showing "Title" and "Sender" (the mail's
+/// Desc), its attachments as MailAttachmentMember cells in the row's "Attachments" grid; the list
+/// follows the mailbox syncs (Event_RefreshChatMailPoint).
+/// AttributeList: objects 0 grid, 1 row prefab, 2 friend page, 3 mail page, 4 mail grid, 5 mail row
+/// prefab, 6 attachment cell prefab; buttons 0 close, 1 friend tab, 2 mail tab.
 /// </summary>
 public class FriendPanel : ComponentBase
 {
@@ -16,15 +22,37 @@ public class FriendPanel : ComponentBase
     private GameObject m_ItemPrefab;
     private GameObject m_ItemRoot;
 
+    private const int MailTab = 1;
+    private GameObject m_FriendPage;
+    private GameObject m_MailPage;
+    private UIGrid m_MailGrid;
+    private GameObject m_MailPrefab;
+    private GameObject m_CellPrefab;
+    private GameObject m_MailRoot;
+    private GameObject m_CellRoot;
+
     public override void Awake()
     {
         AttributeList attrList = GetAttrList();
         m_Grid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
         m_ItemPrefab = attrList.m_lstGameObj[1];
         m_ItemPrefab.SetActive(false);
-        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseBtnClick));
+        m_FriendPage = attrList.m_lstGameObj[2];
+        m_MailPage = attrList.m_lstGameObj[3];
+        m_MailGrid = attrList.m_lstGameObj[4].GetComponent<UIGrid>();
+        m_MailPrefab = attrList.m_lstGameObj[5];
+        m_MailPrefab.SetActive(false);
+        m_CellPrefab = attrList.m_lstGameObj[6];
+        m_CellPrefab.SetActive(false);
+        EventDelegate.Set(attrList.m_lstUIButton[0].onClick, OnCloseBtnClick);
+        EventDelegate.Set(attrList.m_lstUIButton[1].onClick, () => ShowTab(0));
+        EventDelegate.Set(attrList.m_lstUIButton[2].onClick, () => ShowTab(MailTab));
         m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
+        m_MailRoot = UIManager.CreateEmptyNode(gameObject);
+        m_CellRoot = UIManager.CreateEmptyNode(gameObject);
+        ShowTab(0);
         OnEnable();
+        AddAndProcessCoroutine(ShowCachedTab());
     }
 
     public override void OnEnable()
@@ -32,12 +60,58 @@ public class FriendPanel : ComponentBase
         UpdateList();
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateFriend, UpdateList);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SyncRecnetList, UpdateList);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_RefreshChatMailPoint, UpdateMailList);
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateFriend, UpdateList);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SyncRecnetList, UpdateList);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_RefreshChatMailPoint, UpdateMailList);
+    }
+
+    /// <summary>The tab an opener caches in its open callback, which runs after Awake.</summary>
+    private IEnumerator ShowCachedTab()
+    {
+        yield return null;
+        if (UIManager.GetCacheUIInfo() == MailTab)
+        {
+            ShowTab(MailTab);
+        }
+    }
+
+    private void ShowTab(int nTab)
+    {
+        m_FriendPage.SetActive(nTab != MailTab);
+        m_MailPage.SetActive(nTab == MailTab);
+        if (nTab == MailTab)
+        {
+            UpdateMailList();
+        }
+    }
+
+    private void UpdateMailList()
+    {
+        for (int i = 0; i < m_MailGrid.transform.childCount; i++)
+        {
+            NGUITools.HideChildren(m_MailGrid.transform.GetChild(i).Find("Attachments"), m_CellRoot, 0);
+        }
+        NGUITools.HideChildren(m_MailGrid, m_MailRoot, 0);
+        List<WELTATROMailData> mails = GameManager.gameManager.PlayerDataPool.Mails;
+        for (int i = 0; i < mails.Count; i++)
+        {
+            GameObject go = NGUITools.GetChild(m_MailGrid, m_MailRoot, m_MailPrefab);
+            UIManager.SetLabel(go.transform.Find("Title").GetComponent<UILabel>(), mails[i].Title);
+            UIManager.SetLabel(go.transform.Find("Sender").GetComponent<UILabel>(), mails[i].Desc);
+            UIGrid cells = go.transform.Find("Attachments").GetComponent<UIGrid>();
+            for (int j = 0; j < mails[i].Attachments.Count; j++)
+            {
+                GameObject cell = NGUITools.GetChild(cells, m_CellRoot, m_CellPrefab);
+                CheckAndAddComp<MailAttachmentMember>(cell).SetMailAttachment(mails[i].Attachments[j], i, j);
+            }
+            cells.Reposition();
+        }
+        m_MailGrid.Reposition();
     }
 
     public override void OnDestroy()

@@ -5,54 +5,100 @@ using Xunit;
 
 /// <summary>
 /// Job 14: the friend window, opened from the main chat bar's friend button (which asks for the
-/// list first), lists the server's friend; a player added through the add-or-delete panel
-/// (opened as a chat name's add button opens it) joins the list, and a row's delete button takes the
-/// friend off. The mail box arrives on entering. The client sends no
-/// open-mail or take-attachment request anywhere (no mail panel in the code), so mail stops at the list.
+/// list first), lists the server's friend; players added one after the other through the add box
+/// (opened as a chat line's add link opens it) join the list, each with its own guid, and a row's
+/// delete button takes the friend off. The chat bar's mail button opens the same window on its mail
+/// tab, which lists the mails that came on entering with their attachment cells.
 /// </summary>
 public class Job14FriendMailTests
 {
+    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+
     [Fact]
-    public void FriendListAddDeleteAndTheMailBox()
+    public void FriendListAddTwiceDeleteAndTheMailTab()
     {
         Game.EnterScene();
         FriendManager friends = GameManager.gameManager.FriendManager;
         // The main chat bar's friend button (MainChatUILogic.OpenFriendUI) asks for the list and opens the window.
-        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        Game.Click(bar.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
-        GameObject grid = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[0];
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        GameObject grid = window.m_lstGameObj[0];
         Assert.Equal(new[] { "Liu" }, Names(grid));
 
-        // ChatTool's add link for a player's name; the add panel opens from level 125.
+        // Wang is added and deleted, then Zhao is added through the add box again: only Zhao comes.
+        AddThroughTheAddBox(20002, "Wang");
+        Assert.True(Game.FramesUntil(() => Names(grid).Length == 2, 300), "Wang is not in the list");
+        Assert.Equal(new[] { "Liu", "Wang" }, Names(grid));
+        Game.Click(Row(grid, "Wang").transform.Find("DelBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => !friends.IsFriend(20002), 300), "the deleted friend is still in the list");
+        AddThroughTheAddBox(20003, "Zhao");
+        Assert.True(Game.FramesUntil(() => friends.IsFriend(20003), 300), "Zhao is not in the list");
+        Assert.False(Game.FramesUntil(() => friends.IsFriend(20002), 30), "the second add sent the first friend's guid again");
+        Assert.Equal(new[] { "Liu", "Zhao" }, Names(grid));
+        Game.Click(Row(grid, "Zhao").transform.Find("DelBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => !friends.IsFriend(20003), 300), "the deleted friend is still in the list");
+        Assert.Equal(new[] { "Liu" }, Names(grid));
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+
+        // The chat bar's mail button: the window on its mail tab, a row a mail with its attachment cells.
+        Game.Click(bar.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the mail button opened no window");
+        window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => window.m_lstGameObj[3].activeSelf, 30), "the window is not on its mail tab");
+        Assert.False(window.m_lstGameObj[2].activeSelf);
+        Transform mails = window.m_lstGameObj[4].transform;
+        Assert.Equal(2, mails.childCount);
+        Assert.Equal("Welcome", mails.GetChild(0).Find("Title").GetComponent<UILabel>().text);
+        Assert.Equal("System", mails.GetChild(0).Find("Sender").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { 20001 }, Attachments(mails.GetChild(0)));
+        Assert.Equal("Arena reward", mails.GetChild(1).Find("Title").GetComponent<UILabel>().text);
+        Assert.Equal(new[] { 102000001, 20001 }, Attachments(mails.GetChild(1)));
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+    }
+
+    /// <summary>
+    /// The add box as a chat line's add link opens it (ChatTool.OnClickLink, internal, calls
+    /// FriendManager.PreAddOrDelFriend), then its confirm button; the add box opens from level 125.
+    /// </summary>
+    private static void AddThroughTheAddBox(long guid, string name)
+    {
         RoleAttrData attr = GameManager.gameManager.PlayerDataPool.AttrData;
         int level = attr.Level;
         attr.Level = 125;
         try
         {
-            friends.PreAddOrDelFriend("Wang", 10, 1, 20002, true);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add panel did not open");
+            GameManager.gameManager.FriendManager.PreAddOrDelFriend(name, 10, 10, guid, true);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add box did not open");
         }
         finally
         {
             attr.Level = level;
         }
         AttributeList panel = UIManager.GetUIByUIInfo(UIInfo.GuildAddFriendPanel).GetComponent<AttributeList>();
-        Assert.Equal("Wang", panel.m_lstLabel[0].text);
+        Assert.True(Game.FramesUntil(() => panel.m_lstLabel[0].text == name, 30), "the add box does not show " + name);
         Game.Click(panel.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Names(grid).Length == 2, 300), "the added friend is not in the list");
-        Assert.Equal(new[] { "Liu", "Wang" }, Names(grid));
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add box did not close");
+    }
 
-        Game.Click(Row(grid, "Wang").transform.Find("DelBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => !friends.IsFriend(20002), 300), "the deleted friend is still in the list");
-        Assert.Equal(new[] { "Liu" }, Names(grid));
-
-        WELTATROMailData mail = GameManager.gameManager.PlayerDataPool.Mails.Find(m => m.MailGuid == 30001);
-        Assert.NotNull(mail);
-        Assert.Equal("Welcome", mail.Title);
-        Assert.Equal(1, mail.AttachmentNum);
+    /// <summary>The item ids of a mail row's shown attachment cells.</summary>
+    private static int[] Attachments(Transform row)
+    {
+        System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+        Transform cells = row.Find("Attachments");
+        for (int i = 0; i < cells.childCount; i++)
+        {
+            if (cells.GetChild(i).gameObject.activeSelf)
+            {
+                ids.Add(ComponentFactory.Inst.GetComponent<MailAttachmentMember>(cells.GetChild(i).gameObject).GetMailAttachment().ComItem.ItemId);
+            }
+        }
+        return ids.ToArray();
     }
 
     /// <summary>The names the list's rows show, in their order.</summary>
