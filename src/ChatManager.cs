@@ -306,11 +306,15 @@ public class ChatManager
 		// Two separate pooled entries are allocated because the channel cache and the main buffer
 		// each keep their own instance. The same holds in the other add methods that build a copy
 		// with Init(chatInfo, ...).
+		// A local line is sent now: the server time in ticks, as the chat labels read SendTime.
+		long lSendTime = ServerTimeHelper.CurServerTime * 10000;
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		chatInfo.Init(vType, contents, name, url);
+		chatInfo.SendTime = lSendTime;
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
 		chatInfo2.Init(vType, contents, name, url);
+		chatInfo2.SendTime = lSendTime;
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
 	}
 

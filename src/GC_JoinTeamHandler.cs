@@ -62,6 +62,8 @@ class GC_JoinTeamHandler
             teamManager.RequestChangeTeamTarget(teamManager.AutoMatchTargetId, teamManager.MinLimit, teamManager.MaxLimit, !teamManager.AutoMatch);
             teamManager.AutoMatch = false;
         }
+        // The team pages and the pending team invites follow the new team.
+        CEventManager.Instance.FireEvent(EEventType.Event_JointTeam);
         // Join tips show only when no move speed was sent, so they are skipped when the team is
         // already set up.
         if (!packet.MoveSpeedSpecified)

@@ -89,11 +89,8 @@ public class TeamRootUILogic : ComponentBase
             if (list != null)
             {
                 m_TeamGrid = list.GetComponent<UIGrid>();
-                if (list.childCount > 0)
-                {
-                    m_TeamTemplate = list.GetChild(0).gameObject;
-                    m_TeamTemplate.SetActive(false);
-                }
+                m_TeamTemplate = list.GetChild(0).gameObject;
+                m_TeamTemplate.SetActive(false);
             }
             trans = m_PlatformPage.transform.Find("TargetName");
             m_TargetName = trans != null ? trans.GetComponent<UILabel>() : null;
@@ -101,6 +98,7 @@ public class TeamRootUILogic : ComponentBase
             SetClick(m_PlatformPage.transform, "AutoMatchBtn", OnAutoMatchClick);
         }
         SetClick(transform, "CloseBtn", OnCloseClick);
+        OnEnable();
     }
 
     public override void OnEnable()

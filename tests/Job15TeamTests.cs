@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Games.LogicObj;
 using Garrevex;
 using UnityEngine;
@@ -5,19 +7,26 @@ using Xunit;
 
 /// <summary>
 /// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
-/// button forms a team, the member menu hands over the leadership, the slot's quit button leaves.
+/// button forms a team and the page shows the leader's slot, the team info line shows in the chat
+/// window's team channel with its time, the member menu hands over the leadership, the slot's quit
+/// button leaves; the quick join button shows the platform page with the server's teams, and a
+/// row's join button joins one.
 /// </summary>
 public class Job15TeamTests
 {
+    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+    private const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+
     [Fact]
-    public void BuildButtonFormsTheTeam_MemberMenuAppointsTheLeader_QuitLeaves()
+    public void BuildButtonFormsTheTeam_MemberMenuAppointsTheLeader_QuitLeaves_PlatformJoins()
     {
         Game.EnterScene();
         TeamManager team = GameManager.gameManager.TeamManager;
         long me = ObjManager.Instance.MainPlayer.GUID;
         Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
-        GameObject page = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject;
+        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
+        GameObject page = root.Find("MyTeam").gameObject;
         AttributeList widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(page).GetAttrList();
 
         Game.Click(widgets.m_lstUIButton[7].gameObject);
@@ -25,6 +34,21 @@ public class Job15TeamTests
         Assert.Equal(me, team.GuidTeamLeader);
         Assert.Equal(1, team.MemberCount);
         Assert.False(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 30), "another window replaced the team window after the build");
+        // The page leaves the build panel for the team panel, the leader in the first slot.
+        Assert.False(widgets.m_lstGameObj[0].activeSelf, "the build panel still shows");
+        Assert.True(widgets.m_lstGameObj[5].activeSelf, "the team panel does not show");
+        Assert.Equal("Tester", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
+
+        // The team info line of the build, in the chat window's team channel, with the time it was made.
+        ChatInfo line = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last();
+        Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new DateTime(line.SendTime).Date);
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[5].gameObject);
+        string time = new DateTime(line.SendTime).ToString("HH:mm");
+        Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text == time), 100), "the team line shows no time " + time);
+        Game.Click(room.m_lstUIButton[0].gameObject);
 
         // The invite list offers friends and guild members (job 14's lists); the invite it sends:
         team.RequestInvitePlayer(20001, "Liu", 0);
@@ -41,6 +65,36 @@ public class Job15TeamTests
         Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(0, team.MemberCount);
+
+        // The quick join button: the platform page asks the teams and lists them; Zhao's row joins his team.
+        Game.Click(widgets.m_lstUIButton[8].gameObject);
+        Transform platform = root.Find("TeamPlatform");
+        Assert.True(platform.gameObject.activeSelf, "the platform page does not show");
+        Assert.False(page.activeSelf);
+        Transform list = platform.Find("TeamList");
+        Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
+        Assert.Equal(new[] { "Zhao", "Chen" }, Leaders(list));
+        Game.Click(list.Find("2/JoinBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 2, 300), "the join button joined no team");
+        Assert.Equal(20003, team.GuidTeamLeader);
+        Assert.True(Game.FramesUntil(() => page.activeSelf, 30), "the own-team page does not show after joining");
+        Assert.Equal("Zhao", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         UIManager.CloseUI(UIInfo.TeamRootUI);
+    }
+
+    /// <summary>The leader names of the platform's shown team rows.</summary>
+    private static string[] Leaders(Transform list)
+    {
+        System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+        for (int i = 0; i < list.childCount; i++)
+        {
+            if (list.GetChild(i).gameObject.activeSelf)
+            {
+                names.Add(list.GetChild(i).Find("LeaderName").GetComponent<UILabel>().text);
+            }
+        }
+        return names.ToArray();
     }
 }
