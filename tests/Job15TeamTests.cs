@@ -70,7 +70,7 @@ public class Job15TeamTests
         Game.Click(widgets.m_lstUIButton[8].gameObject);
         Transform platform = root.Find("TeamPlatform");
         Assert.True(platform.gameObject.activeSelf, "the platform page does not show");
-        Assert.False(page.activeSelf);
+        Assert.False(page.activeSelf, "the own-team page still shows");
         Transform list = platform.Find("TeamList");
         Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
         Assert.Equal(new[] { "Zhao", "Chen" }, Leaders(list));
