@@ -17,22 +17,18 @@ public class Job18HonorTests
     {
         Game.EnterScene();
 
-        // Ranks: the rank panel asks for board 0 on open; the board goes to the rank view's event.
-        List<WELTATRORankUnit> board = null;
-        System.Action<int, List<WELTATRORankUnit>> onBoard = (type, list) => { if (type == 0) board = list; };
-        CEventManager.Instance.RegisterEvent<int, List<WELTATRORankUnit>>(EEventType.Event_UpdateRankList, onBoard);
-        try
-        {
-            GameManager.gameManager.RankManager.GetRankList(0, 0);
-            Assert.True(Game.FramesUntil(() => board != null, 300), "the rank board did not reach the rank view");
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent<int, List<WELTATRORankUnit>>(EEventType.Event_UpdateRankList, onBoard);
-        }
-        Assert.Equal(2, board.Count);
-        Assert.Equal(10001, board[0].Guid);
-        Assert.Equal(30, board[0].Level);
+        // Ranks: the rank window (as the mini map's rank button opens it) asks for board 0 on
+        // opening and shows its rows; the second rank type's click shows the ladder board.
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
+        UIManager.ShowUI(UIInfo.RankingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankingUI), 100), "the rank window did not open");
+        AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankingUI).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "CombatPower", 300), "the rank window shows no board");
+        Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
+        Game.Click(rank.m_lstGameObj[1].transform.GetChild(1).gameObject);
+        Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the second rank type shows no board");
+        Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
+        UIManager.CloseUI(UIInfo.RankingUI);
 
         // Achievements: the role window opens on its achievement tab (as a link to the player's own
         // entry opens it on a tab); the list arrives and the one achieved but not drawn is a row of
@@ -71,6 +67,15 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => honor.CurrentTitleId == 130000003, 300), "the chosen title was not worn");
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
+    /// <summary>The names the rank window's shown rows carry.</summary>
+    private static string[] RankRows(AttributeList rank)
+    {
+        return rank.m_lstGameObj[11].GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<RankItem>(t.gameObject))
+            .Where(r => r != null && r.gameObject.activeSelf)
+            .Select(r => r.m_NameLabel.text).ToArray();
     }
 
     /// <summary>The role window's tab cache value for the title page (PlayerAttrUILogic's titTab).</summary>

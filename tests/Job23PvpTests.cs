@@ -33,6 +33,13 @@ public class Job23PvpTests
         Assert.True(clicked);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
         Assert.True(match.m_lstGameObj[28].activeSelf);
+
+        // The ladder window's rank button opens the rank window on the ladder board (24).
+        Game.Click(match.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankPanel), 100), "the rank window did not open");
+        AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankPanel).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the rank window shows no ladder board");
+        UIManager.CloseUI(UIInfo.RankPanel);
         UIManager.CloseUI(UIInfo.LadderMatchUI);
     }
 
