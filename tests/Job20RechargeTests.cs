@@ -3,28 +3,38 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 20, recharge: buying a currency pack goes to the channel's billing (the stand-in answers
-/// unpaid) with the pack's product, and nothing is granted.
+/// Job 20, VIP and recharge: the main UI's VIP button opens the VIP window (UI 1022); with its
+/// recharge tab cached (as the artifact window's VIP button leaves it) the window shows the recharge
+/// page, which lists the currency packs. A pack's buy goes to the channel's billing with the pack's product; the
+/// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
+/// reach the billing.
 /// </summary>
 public class Job20RechargeTests
 {
+    private const string VipButton = "BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button0";
+
     [Fact]
-    public void BuyingAPackGoesToTheBillingWhichAnswersUnpaidAndNothingIsGranted()
+    public void TheVipButtonOpensTheRechargePageWhosePackBuyReachesTheBillingAndComesBackUnpaid()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        LoginData login = GameManager.gameManager.LoginInfo;
         int yuanBao = player.Money.GetMoney_YuanBao();
         int vip = player.VipLvl;
-        Tab_RMB pack = DataInstance<Tab_RMB>.Instance.GetDataById(1);
-        Assert.NotNull(pack);
 
-        // The recharge page's buy (RechargePanel.BuyProduct) for the pack.
-        int price = pack.ShopId > 0 ? 1 : pack.Price / 10;
-        Utils.Pay(pack.Name, pack.ID, 1, pack.Price, pack.Name, yuanBao, Singleton<ObjManager>.Instance.MainPlayer.GUID.ToString(),
-            player.MainPlayerBaseAttr.Level, player.MainPlayerBaseAttr.RoleName, login.AccData.m_nServerId.ToString(), login.AccData.m_strServerName,
-            vip.ToString(), pack.PlatformProductId, pack.ShopId, price.ToString());
+        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
+        // The artifact window's VIP button leaves the recharge tab (1) cached for the VIP window.
+        UIManager.AddCacheUIInfoToUI(UIInfo.VIPPanel, 1);
+        Game.Click(VipButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
+        VIPMainPanel window = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        RechargePanel recharge = null;
+        Assert.True(Game.FramesUntil(() => (recharge = FindRechargePage(window)) != null, 100), "the recharge page was not made");
+        Assert.Equal("Recharge", window.m_Title.spriteName);
+        Assert.Equal(1, recharge.m_grid.transform.childCount);
+        GameObject pack = recharge.m_grid.transform.GetChild(0).gameObject;
+        Assert.Equal(1, ComponentFactory.Inst.GetComponent<ProductItem>(pack).m_rmbData.ID);
 
+        Game.Click(pack);
         LitJson.JsonData request = ChanConnector.LastPayRequest;
         Assert.NotNull(request);
         Assert.Equal("1", (string)request["productId"]);
@@ -32,9 +42,7 @@ public class Job20RechargeTests
         Assert.Equal(6, (int)request["price"]);
 
         // A second tap within two seconds does not reach the billing.
-        Utils.Pay(pack.Name, pack.ID, 1, pack.Price, pack.Name, yuanBao, Singleton<ObjManager>.Instance.MainPlayer.GUID.ToString(),
-            player.MainPlayerBaseAttr.Level, player.MainPlayerBaseAttr.RoleName, login.AccData.m_nServerId.ToString(), login.AccData.m_strServerName,
-            vip.ToString(), pack.PlatformProductId, pack.ShopId, price.ToString());
+        Game.Click(pack);
         Assert.Same(request, ChanConnector.LastPayRequest);
 
         // Unpaid: no money, no VIP, no settled order.
@@ -42,5 +50,21 @@ public class Job20RechargeTests
         Assert.Equal(yuanBao, player.Money.GetMoney_YuanBao());
         Assert.Equal(vip, player.VipLvl);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        Game.Click(window.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    private static RechargePanel FindRechargePage(VIPMainPanel window)
+    {
+        Transform pages = window.transform.Find("PanelContainer");
+        for (int i = 0; i < pages.childCount; i++)
+        {
+            RechargePanel page = ComponentFactory.Inst.GetComponent<RechargePanel>(pages.GetChild(i).gameObject);
+            if (page != null && pages.GetChild(i).gameObject.activeSelf)
+            {
+                return page;
+            }
+        }
+        return null;
     }
 }

@@ -66,6 +66,15 @@ public class AttributeList : MonoBehaviour
             // A blank widget of a placeholder prefab stands for a part of it, so it fills in too.
             child.m_IsPlaceholder = gameObject.m_IsPlaceholder;
             PlaceholderPrefab.Describe(child);
+            // The description can say that the list's entry is a part found elsewhere in the prefab
+            // (`GameObj1<TAB>same<TAB>Right/TabBtns/RightTabBtns`), as a prefab's list holds its parts.
+            Transform same = PlaceholderPrefab.Part<Transform>(child, "same");
+            if (same != null)
+            {
+                child.transform.parent = null;
+                GameObject.Destroy(child);
+                return same.gameObject;
+            }
         }
         return child;
     }
