@@ -5,7 +5,7 @@
 public static class UI
 {
     public const int God = 4001;
-    public const int s_Level2PwdUnLockUIPath = 4002;
+    public const int s_Level2PwdUnLockUIPath = Garrevex.UIInfo.Level2PwdUI;
     public const int s_GuildWarehousePanelUIPath = 4003;
     public const int s_NewAuctionUIControlUIPath = 4004;
     public const int s_UIBagCtrlUIPath = 4005;

@@ -1,0 +1,38 @@
+using Games.GlobeDefine;
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 29, level-2 password: a protected step (the VIP window's yuanbao invest top-up) asks the
+/// server, which asks for the password; the password window (UI 1094) opens, the typed password goes
+/// to the server from its confirm button, and the window closes on the server's answer.
+/// </summary>
+public class Job29Level2PwdTests
+{
+    private const string VipButton = "BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button0";
+
+    [Fact]
+    public void ThePasswordTypedInItsWindowGoesToTheServerAndTheWindowClosesOnTheAnswer()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
+        // The VIP window opens on the tab it showed last (SetActiveContentTab caches it): here the yuanbao invest tab.
+        UIManager.AddCacheUIInfoToUI(UIInfo.VIPPanel, (int)EVIPPanelTag.YuanBaoInvestTag);
+        Game.Click(VipButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
+        VIPMainPanel vip = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        Assert.True(Game.FramesUntil(() => vip.m_YuanBaoInvestPanel != null, 100), "the yuanbao invest page was not made");
+        Game.Click(vip.m_YuanBaoInvestPanel.GetAttrList().m_lstGameObj[9].transform.Find("Sprite").gameObject);
+
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open");
+        AttributeList widgets = UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>();
+        widgets.m_lstGameObj[0].GetComponent<UIInput>().value = "135790";
+        Game.Click(widgets.m_lstUIButton[0].gameObject);
+
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open");
+        Assert.Equal(4102444800000L, GameManager.gameManager.PlayerDataPool.Level2PwdForceCancelTime);
+        Game.Click(vip.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+}
