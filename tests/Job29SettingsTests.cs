@@ -5,14 +5,17 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 29, settings: the settings window (UI 73) opens on the combat page as the offline reward
-/// window opens it and shows its four pages by their tabs; the base page's sound switch saves in
-/// the player's preferences and silences the effects; the push settings go to the server and come
-/// back into GameSettingManager.
+/// Job 29, settings: the settings window (UI 73) opens on the combat page from the offline reward
+/// window that the main UI's top-right menu opens; the combat page's search range saves in the
+/// player's preferences; the window shows its four pages by their tabs; the base page's sound
+/// switch saves in the player's preferences and silences the effects; the push settings go to the
+/// server and come back into GameSettingManager.
 /// </summary>
 public class Job29SettingsTests
 {
     private const int GameSetUpUI = 73;
+    private const int OfflineRewardUI = 234;
+    private const string OfflineEntry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/OffLineReward";
 
     [Fact]
     public void TabsShowTheFourPages_SoundEffectSwitchSavesAndSilencesSfx_PushSettingsRoundTrip()
@@ -23,11 +26,26 @@ public class Job29SettingsTests
         Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != null, 200), "no push settings from the server");
         PlayerPreferenceData.SystemSoundEffect = 1;
         GameManager.gameManager.SoundManager.EnableSFX = true;
-        Assert.True(UIManager.ShowUI(GameSetUpUI, (bSync, param) => CEventManager.Instance.FireEvent(EEventType.Event_GotoCombatSetPanel)));
+        // The top-right menu's offline reward entry opens the offline reward window, whose settings
+        // button opens the settings window on the combat page.
+        Assert.True(Game.FramesUntil(() => Game.Find(OfflineEntry) != null, 300), "the top-right menu has no offline reward entry");
+        Game.Click(OfflineEntry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(OfflineRewardUI), 100), "the offline reward window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(OfflineRewardUI).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "the settings window did not open");
         AttributeList tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
-        Assert.NotNull(ComponentFactory.Inst.GetComponent<CombatSetLogic>(tabs.m_lstGameObj[1]));
+        CombatSetLogic combat = ComponentFactory.Inst.GetComponent<CombatSetLogic>(tabs.m_lstGameObj[1]);
+        Assert.NotNull(combat);
         Assert.True(tabs.m_lstGameObj[1].activeSelf);
+
+        // The combat page's search range: the low button saves the range of ClientConfig's low row.
+        GameObject low = combat.GetAttrList().m_lstGameObj[4];
+        Game.Click(low);
+        Assert.Equal(10, PlayerPreferenceData.AutoCombatRange);
+        Assert.True(low.transform.GetChild(0).gameObject.activeSelf);
+        Game.Click(combat.GetAttrList().m_lstGameObj[2]);
+        Assert.Equal(20, PlayerPreferenceData.AutoCombatRange);
+        Assert.False(low.transform.GetChild(0).gameObject.activeSelf);
 
         // The VIP page's switches: do-not-disturb and the world boss push.
         Game.Click(tabs.m_lstUIButton[2].gameObject);
@@ -50,6 +68,7 @@ public class Job29SettingsTests
 
         // Closing the window disposes the VIP page, which sends its switches.
         UIManager.CloseUI(GameSetUpUI);
+        UIManager.CloseUI(OfflineRewardUI);
         Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != local, 200), "the pushed settings did not come back");
         Assert.True(settings.IsNoPush());
         Assert.Equal(800, settings.PushData.EndTime);
