@@ -119,7 +119,7 @@ public static class EUIID
     public const int UI_NoneTip = 3107;
     public const int UI_Vip = UIInfo.VIPPanel;
     public const int UI_LevelSeal = UIInfo.LevelSealUI;
-    public const int UI_RealPayVoucher = 3108;
+    public const int UI_RealPayVoucher = 898;
     public const int EUIID_PropertyDetailInfoDlg = 3109;
     public const int UI_pvp1 = 3110;
     public const int MainUI = 3111;

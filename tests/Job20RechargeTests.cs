@@ -7,11 +7,13 @@ using Xunit;
 /// recharge tab cached (as the artifact window's VIP button leaves it) the window shows the recharge
 /// page, which lists the currency packs. A pack's buy goes to the channel's billing with the pack's product; the
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
-/// reach the billing.
+/// reach the billing. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
+/// title's close button closes it.
 /// </summary>
 public class Job20RechargeTests
 {
     private const string VipButton = "BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button0";
+    private const string VoucherButton = "BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button4";
 
     [Fact]
     public void TheVipButtonOpensTheRechargePageWhosePackBuyReachesTheBillingAndComesBackUnpaid()
@@ -52,6 +54,18 @@ public class Job20RechargeTests
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    [Fact]
+    public void TheVoucherButtonOpensTheVoucherWindowWhoseTitleClosesIt()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(VoucherButton) != null, 300), "the main UI did not open");
+        Game.Click(VoucherButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_RealPayVoucher), 100), "the voucher window did not open");
+        GameObject title = UIManager.GetUIByUIInfo(EUIID.UI_RealPayVoucher).GetComponent<AttributeList>().m_lstGameObj[0];
+        Game.Click(title.GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RealPayVoucher), 100), "the voucher window stayed open");
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)
