@@ -36,13 +36,19 @@ public class Job17AuctionTests
         Assert.Equal(1, auction.AuctionData.CurrentPage);
         Assert.Equal(1, auction.AuctionData.TotalPage);
 
-        // Buy: the third-level item caches the pick, the buy tip sends the buy; the answer clears
-        // the pick and searches the current page again (the list comes back).
-        auction.CachaBuyItem = listed;
+        // Buy: the listing's buy button asks the second-password check (type 2); unlocked, the row
+        // caches the pick and opens the buy tip on it, whose buy button sends the buy; the answer
+        // clears the pick and searches the current page again (the list comes back).
+        Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        NewAuctionBuyTip buyTip = null;
+        Assert.True(Game.FramesUntil(() => (buyTip = Tip<NewAuctionBuyTip>(EUIID.UI_NewAuction_BuyTip)) != null, 300), "the buy tip did not open");
+        Assert.Same(listed, auction.CachaBuyItem);
+        Assert.Equal("300", buyTip.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
         auction.AuctionData.SearchItems = new List<WELTATROAuctionItem>();
-        AuctionItemOperator.BuyItem(listed.ComItem.ItemGuid, 1, string.Empty);
+        Game.Click(buyTip.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => auction.CachaBuyItem == null && auction.AuctionData.SearchItems.Count == 1, 300),
             "the buy answer did not clear the pick and search again");
+        Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
 
         // Sell: put a bag item on sale; the server answers with the stall.
         AuctionItemOperator.StallOn(80001, 2, 900, string.Empty);
@@ -57,6 +63,13 @@ public class Job17AuctionTests
     internal static NewWantBuyLogic BuyPage()
     {
         return Page<NewWantBuyLogic>(UIInfo.NewAuctionUI);
+    }
+
+    /// <summary>The open tip's logic T, null while it is not open.</summary>
+    private static T Tip<T>(int uiId) where T : ComponentBase
+    {
+        GameObject tip = UIManager.GetUIByUIInfo(uiId);
+        return tip != null && tip.activeSelf ? ComponentFactory.Inst.GetComponent<T>(tip) : null;
     }
 
     /// <summary>The window's loaded page of logic T, null while it is not loaded.</summary>
