@@ -51,6 +51,7 @@ public class Job17AuctionTests
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
 
         // Sell: put a bag item on sale; the server answers with the stall.
+        // Called directly: the sell page's bag list (UICustomWrapContent) has no rows in the stand-in yet, so no bag cell shows to click.
         AuctionItemOperator.StallOn(80001, 2, 900, string.Empty);
         Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
         WELTATROAuctionItem onSale = auction.AuctionData.UserStall[0];
