@@ -1,8 +1,9 @@
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// Reply to CG_GetAllGuildData: the list of all guilds, kept by GuildManager for the guild list
-/// and search.
+/// and search, and shown by the guild window that asked it.
 /// </summary>
 public class GC_GetAllGuildData_RetHandler
 {
@@ -20,5 +21,10 @@ public class GC_GetAllGuildData_RetHandler
         }
 
         GameManager.gameManager.GuildManager.SetGuildsData(vMsg.GuildData);
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_GuildListPanel);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuildList();
+        }
     }
 }

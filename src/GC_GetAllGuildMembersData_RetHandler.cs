@@ -1,8 +1,11 @@
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// Reply to CG_GetAllGuildMembersData: the player's own guild with its members, sent in stages.
-/// GuildManager keeps it as the member container and sets the guild id, name and position.
+/// GuildManager keeps it as the member container and sets the guild id, name and position; the last
+/// stage (or a single answer, stage 0) opens the guild window (the guild buttons leave it to this
+/// reply) or shows the members in it.
 /// </summary>
 public class GC_GetAllGuildMembersData_RetHandler
 {
@@ -22,5 +25,17 @@ public class GC_GetAllGuildMembersData_RetHandler
         GuildManager guildManager = GameManager.gameManager.GuildManager;
         guildManager.SetGuildMemberData(vMsg);
         guildManager.SetGuildRedPoints();
+        if (vMsg.Stage != 1)
+        {
+            GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
+            if (window == null)
+            {
+                UIManager.ShowUI((int)EUIID.EUID_Guild);
+            }
+            else
+            {
+                ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
+            }
+        }
     }
 }

@@ -1,14 +1,122 @@
+using System.Collections.Generic;
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
-/// Logic of the guild list window "GuildUI", which the guild button opens for a player without a
-/// guild. Opening it asks the server for the list of all guilds (GC_GetAllGuildData_Ret keeps it in
-/// GuildManager, where applying and searching look guilds up).
+/// Logic of the guild window "GuildUI" (EUIID.EUID_Guild, and EUID_GuildListPanel, which the guild
+/// button opens for a player without a guild). Opening it asks the server for the list of all
+/// guilds (GC_GetAllGuildData_Ret keeps it in GuildManager, where applying and searching look guilds
+/// up, and shows it here: one row a guild, whose button applies). Once the player's own guild has
+/// come (GC_GetAllGuildMembersData_Ret, which opens this window) it shows its info and one
+/// GuildMemberItem row a member.
+/// AttributeList: labels 0-3 the guild's name, level, member count and notice; objects 0-1 the
+/// member grid and row, 2-3 the guild list grid and row (its labels 0-1 name and level, button 0
+/// apply); button 0 close.
 /// </summary>
 public class GuildListPanel : ComponentBase
 {
+    private UILabel m_NameLabel;
+    private UILabel m_LevelLabel;
+    private UILabel m_MemberCountLabel;
+    private UILabel m_DescLabel;
+    private GameObject m_MemberGrid;
+    private GameObject m_MemberItem;
+    private GameObject m_GuildGrid;
+    private GameObject m_GuildItem;
+
     public override void Awake()
     {
+        AttributeList attr = GetAttrList();
+        m_NameLabel = attr.m_lstLabel[0];
+        m_LevelLabel = attr.m_lstLabel[1];
+        m_MemberCountLabel = attr.m_lstLabel[2];
+        m_DescLabel = attr.m_lstLabel[3];
+        m_MemberGrid = attr.m_lstGameObj[0];
+        m_MemberItem = attr.m_lstGameObj[1];
+        m_GuildGrid = attr.m_lstGameObj[2];
+        m_GuildItem = attr.m_lstGameObj[3];
+        m_MemberItem.SetActive(false);
+        m_GuildItem.SetActive(false);
+        attr.m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseClick));
+
+        ShowGuild();
         NetworkSystem.Instance.SendMessage(new CG_GetAllGuildData());
+    }
+
+    /// <summary>
+    /// The player's guild: its info and its members (none before the members have come).
+    /// </summary>
+    public void ShowGuild()
+    {
+        GuildMemberUnit guild = GameManager.gameManager.GuildManager.CurGuild;
+        List<WELTATROGuildMember> members = guild != null ? guild.GuildMemberDataList : new List<WELTATROGuildMember>();
+        if (guild != null)
+        {
+            m_NameLabel.text = guild.GuildName;
+            m_LevelLabel.text = guild.GuildLevel.ToString();
+            m_MemberCountLabel.text = members.Count.ToString();
+            m_DescLabel.text = guild.GuildDesc;
+        }
+        for (int i = 0; i < members.Count; i++)
+        {
+            GameObject row = GetRow(m_MemberGrid, m_MemberItem, i);
+            // GuildMemberItem's click reads the member's guid from the row's name and its index
+            // from the row's "Idx" label.
+            row.name = members[i].CharGuid.ToString();
+            row.transform.Find("Idx").GetComponent<UILabel>().text = i.ToString();
+            CheckAndAddComp<GuildMemberItem>(row).SetGuildListItem(members[i]);
+        }
+        HideRows(m_MemberGrid, members.Count);
+        m_MemberGrid.GetComponent<UIGrid>().Reposition();
+    }
+
+    /// <summary>
+    /// The guilds of GC_GetAllGuildData_Ret.
+    /// </summary>
+    public void ShowGuildList()
+    {
+        List<GuildMemberUnit> guilds = GameManager.gameManager.GuildManager.GetGuilds();
+        for (int i = 0; i < guilds.Count; i++)
+        {
+            GameObject row = GetRow(m_GuildGrid, m_GuildItem, i);
+            AttributeList attr = row.GetComponent<AttributeList>();
+            attr.m_lstLabel[0].text = guilds[i].GuildName;
+            attr.m_lstLabel[1].text = guilds[i].GuildLevel.ToString();
+            long guildId = guilds[i].GuildGuidId;
+            UIEventListener.Get(attr.m_lstUIButton[0].gameObject).onClick = delegate(GameObject go) { Apply(guildId); };
+        }
+        HideRows(m_GuildGrid, guilds.Count);
+        m_GuildGrid.GetComponent<UIGrid>().Reposition();
+    }
+
+    /// <summary>
+    /// The grid's row at index, made from the row template the first time.
+    /// </summary>
+    private GameObject GetRow(GameObject grid, GameObject item, int index)
+    {
+        GameObject row = index < grid.transform.childCount ? grid.transform.GetChild(index).gameObject : NGUITools.AddChild(grid, item);
+        row.SetActive(true);
+        return row;
+    }
+
+    private void HideRows(GameObject grid, int count)
+    {
+        for (int i = count; i < grid.transform.childCount; i++)
+        {
+            grid.transform.GetChild(i).gameObject.SetActive(false);
+        }
+    }
+
+    private void Apply(long guildId)
+    {
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        CG_ApplyPlayerGuild ask = new CG_ApplyPlayerGuild();
+        ask.GuildId = guildId;
+        NetworkSystem.Instance.SendMessage(ask);
+    }
+
+    private void OnCloseClick()
+    {
+        UIManager.CloseUI((int)EUIID.EUID_Guild);
     }
 }

@@ -16,7 +16,7 @@ public class GuildManager
     public const int MAX_NEEDACCEPT_COUNT = 10;
     //帮会小队成员数量10
     public const int Max_GUILDTEAMMEMBER_COUNT = 10;
-    GuildContainer m_GuildContainerForGuild;
+    GuildContainer m_GuildContainerForGuild = new GuildContainer();
     public GuildContainer m_GuildContainerForMem;
     public Dictionary<long, GuildMemberUnit> GuildDict
     {

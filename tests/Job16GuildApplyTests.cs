@@ -19,7 +19,7 @@ public class Job16GuildApplyTests
         // open (FunctionEnum.Guild, which the link checks), then a guild's recruiting line whose link (EChatUrlType.GuildApply, guild 5002) shows in the main UI's chat.
         UILabel link = null;
         Assert.True(Game.FramesUntil(() => (link = Game.Start().GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("[url=17_5002]"))) != null, 300), "the recruiting line does not show");
-        Assert.Single(guild.GetGuilds());
+        Assert.Equal(2, guild.GetGuilds().Count);
         Assert.Equal("Oaks", guild.GuildDict[5002].GuildName);
 
         // A click on the link applies (ChatTool.OnClickLink).

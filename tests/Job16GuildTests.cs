@@ -2,30 +2,56 @@ using Garrevex;
 using Xunit;
 
 /// <summary>
-/// Job 16: entering tells the player's guild; the guild button (MenuUILogic) asks GuildManager for
-/// the guild's members, which come in two stages; agreeing an applicant adds the member.
+/// Job 16: entering tells the player's guild; the menu's guild button asks GuildManager for the
+/// guild's members, which come in two stages, and the last stage opens the guild window with the
+/// guild's info and one member row a member; the window also lists the guilds it asked for.
+/// Agreeing an applicant adds the member.
 /// </summary>
 public class Job16GuildTests
 {
     [Fact]
-    public void GuildInfoMembersAndAgreeingAnApplicant()
+    public void TheGuildButtonOpensTheGuildWindowWithItsMembers()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         GuildManager guild = GameManager.gameManager.GuildManager;
         Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
 
-        guild.GetCurGuildDataMsg(player.GuildId, 0);
-        Assert.True(Game.FramesUntil(() => guild.CurGuild != null && guild.GuildMemberDict.ContainsKey(10001), 300), "the guild members did not arrive");
-        Assert.Equal("Pines", guild.CurGuild.GuildName);
-        Assert.Equal("Pines", player.GuildName);
+        UIManager.CloseUI(EUIID.EUID_Guild);
+        UIManager.ShowUI(UIInfo.MenuPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
+        UIManager.CloseUI(UIInfo.MenuPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
+        AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>();
+        Assert.Equal("Pines", attr.m_lstLabel[0].text);
+        Assert.Equal("1", attr.m_lstLabel[2].text);
+        UnityEngine.Transform memberGrid = attr.m_lstGameObj[0].transform;
+        Assert.Equal(1, ActiveRows(memberGrid));
+        GuildMemberItem member = ComponentFactory.Inst.GetComponent<GuildMemberItem>(memberGrid.GetChild(0).gameObject);
+        Assert.Equal("10001", member.gameObject.name);
+        Assert.EndsWith("Tester", member.GetAttrList().m_lstLabel[0].text);
         Assert.Equal(1, player.GuildPosition);
-        Assert.Single(guild.CurGuild.GuildMemberDataList);
+        // The guild list it asked for: two guilds, one row each.
+        UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
+        Assert.True(Game.FramesUntil(() => ActiveRows(guildGrid) == 2, 300), "the guild list did not show");
+        Assert.Equal("Elms", guildGrid.GetChild(1).GetComponent<AttributeList>().m_lstLabel[0].text);
 
         guild.SendAgreeJoinGuildMsg(5001, 20001, true);
         Assert.True(Game.FramesUntil(() => guild.GuildMemberDict.ContainsKey(20001), 300), "the agreed applicant is not a member");
         Assert.Equal("Liu", guild.GetGuildMemberData(20001).CharName);
         Assert.Equal(2, guild.CurGuild.GuildMemberDataList.Count);
+        UIManager.CloseUI(EUIID.EUID_Guild);
+    }
+
+    private static int ActiveRows(UnityEngine.Transform grid)
+    {
+        int count = 0;
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            count += grid.GetChild(i).gameObject.activeSelf ? 1 : 0;
+        }
+        return count;
     }
 }
 
@@ -51,5 +77,6 @@ public class Job16GuildTestsRename
         Game.Click(window.Find("GameObj5").gameObject);
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => guild.CurGuild.GuildName == "Maple", 300), "the typed name was not sent");
+        UIManager.CloseUI(EUIID.EUID_Guild);
     }
 }
