@@ -3,8 +3,10 @@ using UnityEngine;
 
 /// <summary>
 /// The event bar of the main UI: one EventItem icon per pending prompt in
-/// FuncEventManager.CurEventList, in list order. It rebuilds when a prompt is added or updated
-/// (Event_UpdateCurEvent) and removes a prompt when asked for its type (Event_FindEventUnit).
+/// FuncEventManager.CurEventList, in list order. Each frame it moves the prompts queued in
+/// FuncEventManager's cache (AddCacheEventQueue) on into the current list. It rebuilds when a
+/// prompt is added or updated (Event_UpdateCurEvent) and removes a prompt when asked for its type
+/// (Event_FindEventUnit).
 /// </summary>
 public class EventQueueUILogic : ComponentBase
 {
@@ -25,6 +27,18 @@ public class EventQueueUILogic : ComponentBase
         }
         OnEnable();
         Refresh();
+        CreateUpdateTimer(UpdateTimerType.FRAME);
+    }
+
+    public override void Update()
+    {
+        FuncEventManager events = GameManager.gameManager.FuncEventManager;
+        while (events.CacheEventQueue.Count > 0)
+        {
+            EventUnit unit = events.CacheEventQueue.Dequeue();
+            events.CurEventList.Add(unit);
+            CEventManager.Instance.FireEvent(EEventType.Event_UpdateCurEvent, unit);
+        }
     }
 
     public override void OnEnable()

@@ -5,14 +5,14 @@ using Garrevex;
 /// Marriage window root (MarryUIRoot), opened by the function menu's marriage entry
 /// (FunctionMenuItem.MarryBtnOnClick, EUIID.EUID_Marry): its pages, chosen by the tab buttons, are
 /// the spouse page (MarryFriendUI, its models drawn by Init), the couple's copy scene
-/// (MarryCopySceneUILogic), the couple rank (MarryRankPanel, which asks rank board 300) and the
-/// love gift (MarryLoveGift);
+/// (MarryCopySceneUILogic), the couple rank (MarryRankPanel, which asks rank board 300), the
+/// love gift (MarryLoveGift) and the 完美情人 missions and rewards (MarryLoverActivityPanel);
 /// each page's logic is attached the first time it shows.
-/// AttributeList: objects 0-3 the pages, 4-7 the tabs' selected marks; buttons 0-3 the tabs, 4 close.
+/// AttributeList: objects 0-4 the pages, 5-9 the tabs' selected marks; buttons 0-4 the tabs, 5 close.
 /// </summary>
 public class MarryUIRoot : ComponentBase
 {
-    private const int PageCount = 4;
+    private const int PageCount = 5;
 
     private readonly GameObject[] m_Pages = new GameObject[PageCount];
     private readonly GameObject[] m_TabBtns = new GameObject[PageCount];
@@ -56,6 +56,9 @@ public class MarryUIRoot : ComponentBase
                 break;
             case 3:
                 CheckAndAddComp<MarryLoveGift>(m_Pages[page]);
+                break;
+            case 4:
+                CheckAndAddComp<MarryLoverActivityPanel>(m_Pages[page]).Init();
                 break;
         }
     }

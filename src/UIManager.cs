@@ -1100,6 +1100,8 @@ public class UIManager
         m_dicUILogic_ex.Add("MarryTitleUI", typeof(MarryTitlePanel));
         m_dicUILogic_ex.Add("MarryTestUI", typeof(MarryTestUI));
         m_dicUILogic_ex.Add("MarryLoverActivityPanel", typeof(MarryLoverActivityPanel));
+        m_dicUILogic_ex.Add("MarryFubenInviteUI", typeof(MarryFubenInviteUI));
+        m_dicUILogic_ex.Add("MarryShopUI", typeof(MarryShopUI));
 
         //队伍机器人
         m_dicUILogic_ex.Add("RobotTeamMemberUI", typeof(TeamRobotMemberUI));

@@ -3,52 +3,55 @@ using Garrevex;
 using UnityEngine;
 using Xunit;
 
-// Job 26 marriage: the couple reward data arrives on entering the scene; a reward row's claim
-// (MarryMissionRankItem.RewardOnClick's request) is answered by tests/data/jobs.script and
-// GC_ReceiveMarryReward_RetHandler stores the claimed state the reward rows read.
+// Job 26 marriage, through the marriage window (opened as the function menu's marriage entry opens
+// it), the event bar's proposal icon and the marriage shop window.
 public class Job26MarryTests
 {
+    /// <summary>
+    /// The marriage window's 完美情人 tab lists the missions and the love point rewards (the couple
+    /// reward data arrives on entering); the claimable row's button claims it (CG_ReceiveMarryReward,
+    /// answered by tests/data/jobs.script) and the row shows it claimed.
+    /// </summary>
     [Fact]
-    public void ClaimingACoupleRewardMarksItsRowClaimed()
+    public void ClaimingACoupleRewardThroughItsRow()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => player.MarryRewardData != null && player.MarryRewardData.MarryRewardState.Count == 2, 300), "the couple reward data did not arrive");
-        Assert.Equal(120, player.MarryRewardData.MarryLovePoints);
-        Assert.Same(player.MarryRewardData, player.MarryBaseData.RewardData);
-        Assert.Equal(0, player.MarryRewardData.MarryRewardState[0]);
-
-        // As MarryMissionRankItem.RewardOnClick does for a claimable row (table id 1).
-        CG_ReceiveMarryReward ask = new CG_ReceiveMarryReward();
-        ask.RewardType = 1;
-        NetworkSystem.Instance.SendMessage(ask);
-        Assert.True(Game.FramesUntil(() => player.MarryRewardData.MarryRewardState[0] == 1, 300), "the claimed reward was not stored");
-        Assert.Equal(0, player.MarryRewardData.MarryRewardState[1]);
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        AttributeList page = window.m_lstGameObj[4].GetComponent<AttributeList>();
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryLoverActivityPanel>(window.m_lstGameObj[4]));
+        Assert.Equal("120", page.m_lstLabel[0].text);
+        // The mission row (mission 1, done once, as the page's ask is answered).
+        MarryMissionTargetItem target = ComponentFactory.Inst.GetComponent<MarryMissionTargetItem>(page.m_lstGameObj[0].transform.GetChild(0).gameObject);
+        Assert.True(Game.FramesUntil(() => target.GetAttrList().m_lstGameObj[2].activeSelf, 300), "the mission row does not show it done");
+        // Reward 1 (100 points) can be claimed, reward 2 (200 points) is not reached.
+        Transform rewards = page.m_lstGameObj[2].transform;
+        AttributeList row1 = rewards.GetChild(0).GetComponent<AttributeList>();
+        Assert.True(row1.m_lstGameObj[3].activeSelf);
+        Assert.True(rewards.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[1].activeSelf);
+        Game.Click(row1.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => row1.m_lstGameObj[2].activeSelf, 300), "the claimed reward does not show claimed");
+        Assert.Equal(1, player.MarryRewardData.MarryRewardState[0]);
+        UIManager.CloseUI(EUIID.EUID_Marry);
     }
 
     /// <summary>
     /// The function menu's marriage entry (open once the marriage function is) opens the marriage
-    /// window on the spouse page; its tabs show the couple's copy scene, the couple rank (board 300,
-    /// whose answer fills it) and the love gift pages.
+    /// window on the spouse page; its tabs show the couple's copy scene (its buttons bound), the
+    /// couple rank (board 300, whose answer fills it) and the love gift pages.
     /// </summary>
     [Fact]
     public void TheMarriageMenuEntryOpensTheWindowWithItsPages()
     {
         Game.EnterScene();
-        PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
-        // The entry as the function menu panel builds it (FunctionSetLogic.UpdateGrid).
-        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
-        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
-        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
-        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
-
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        AttributeList window = OpenMarryWindow();
         Assert.True(window.m_lstGameObj[0].activeSelf);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryFriendUI>(window.m_lstGameObj[0]));
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryCopySceneUILogic>(window.m_lstGameObj[1]));
+        Assert.Equal(1, window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[5].onClick.Count);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankPanel>(window.m_lstGameObj[2]));
         AttributeList rank = window.m_lstGameObj[2].GetComponent<AttributeList>();
@@ -57,55 +60,94 @@ public class Job26MarryTests
         Assert.Equal(Game.EnterScene().BaseAttr.RoleName, rank.m_lstLabel[3].text);
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryLoveGift>(window.m_lstGameObj[3]));
+        Assert.Equal(1, window.m_lstGameObj[3].GetComponent<AttributeList>().m_lstUIButton[0].onClick.Count);
         Assert.True(window.m_lstGameObj[3].activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
         UIManager.CloseUI(EUIID.EUID_Marry);
     }
 
     /// <summary>
-    /// A proposal (arriving twice) keeps the proposer and puts the invite into the event bar's
-    /// queue; the wedding then stores the partner (school read through MarryManager for the
-    /// spouse panel), clears the open proposal and closes the proposal picker.
+    /// A proposal (the server's news while the 完美情人 page is open) shows its icon in the event bar;
+    /// the icon opens the invite window with the proposer, whose agree answers CG_RequestMarry_Ret;
+    /// the wedding then stores the partner and clears the proposal.
     /// </summary>
     [Fact]
-    public void AProposalQueuesAnInviteAndTheWeddingStoresThePartner()
+    public void AProposalIconOpensTheInviteWindowWhoseAgreeIsAnswered()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        FuncEventManager events = GameManager.gameManager.FuncEventManager;
-        int invite = (int)EventType.FriendMarryInviteFuben;
-
-        GC_RequestMarry_Ask proposal = new GC_RequestMarry_Ask();
-        proposal.RequestUserName = "Suitor";
-        proposal.RequestUserGuid = 10005;
-        proposal.RequestMarryType = 2;
-        GC_RequestMarryHandler.Execute(proposal);
-        GC_RequestMarryHandler.Execute(proposal);
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        EventItem icon = null;
+        Assert.True(Game.FramesUntil(() => (icon = FindIcon((int)EventType.FriendMarryInviteFuben)) != null, 300), "the proposal icon does not show");
+        UIManager.CloseUI(EUIID.EUID_Marry);
         Assert.Equal("Suitor", player.MemMarryName);
-        Assert.Equal(2, player.MemMarryType);
-        Assert.True(player.MemMarryTime > 0);
-        Assert.True(events.IsContainsCurList(invite) || events.IsContainsWaitList(invite), "the invite is not in the event bar");
 
-        bool closed = false;
-        System.Action<bool> onClose = delegate(bool show) { closed = true; };
-        CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_CloseMarryPlayer, onClose);
-        try
-        {
-            GC_MarrySuccess wedding = new GC_MarrySuccess();
-            wedding.PartnerName = "Suitor";
-            wedding.PartnerGuid = 10005;
-            wedding.PartnerMenPai = 20;
-            wedding.PartnerHair = 3;
-            GC_MarrySuccessHandler.Execute(wedding);
-        }
-        finally
-        {
-            CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_CloseMarryPlayer, onClose);
-        }
-        Assert.True(closed);
-        Assert.Equal(-1, player.MemMarryType);
+        Game.Click(icon.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryFubenInviteUI), 100), "the invite window did not open");
+        AttributeList invite = UIManager.GetUIByUIInfo(UIInfo.MarryFubenInviteUI).GetComponent<AttributeList>();
+        Assert.Equal("Suitor", invite.m_lstLabel[0].text);
+        Game.Click(invite.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => player.PartnerGuid == 10005, 300), "the agree was not answered");
         Assert.Equal("Suitor", player.PartnerName);
-        Assert.Equal(10005, player.PartnerGuid);
+        Assert.Equal(-1, player.MemMarryType);
         Assert.Equal(20, GameManager.gameManager.MarryManager.GetParnetMenPai());
+        Assert.False(Game.IsOpen(UIInfo.MarryFubenInviteUI));
+        Assert.Null(FindIcon((int)EventType.FriendMarryInviteFuben));
+    }
+
+    /// <summary>
+    /// The marriage shop window (as the gift box icon opens it) starts the wedding shop, whose row
+    /// buys (CG_BuyMarryShop, answered sold out); its gift box tab buys the box
+    /// (CG_BuyOrSignMarryGift_Ask type 0).
+    /// </summary>
+    [Fact]
+    public void TheMarriageShopBuysAndItsGiftTabBuysTheBox()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.MarryBaseData.ShopDataList.Count == 1, 300), "the shop goods did not arrive");
+        UIManager.ShowUI(UIInfo.MarryShopUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryShopUI), 100), "the shop window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.MarryShopUI).GetComponent<AttributeList>();
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryShop>(window.m_lstGameObj[0]));
+        Transform grid = window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        AttributeList row = grid.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("[34BA45]1/1", row.m_lstLabel[4].text);
+        Game.Click(row.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => row.m_lstLabel[4].text == "[F93F4C]0/1", 300), "the buy was not answered");
+
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(window.m_lstGameObj[1].activeSelf);
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => player.MarryBaseData.MyGiftInfo != null && player.MarryBaseData.MyGiftInfo.ActiveStatus, 300), "the gift box was not bought");
+        UIManager.CloseUI(UIInfo.MarryShopUI);
+    }
+
+    // The entry as the function menu panel builds it (FunctionSetLogic.UpdateGrid), clicked.
+    private static AttributeList OpenMarryWindow()
+    {
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
+        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
+        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
+        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
+        return UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+    }
+
+    // The event bar's icon of a prompt type, null while none shows.
+    private static EventItem FindIcon(int type)
+    {
+        foreach (Transform t in Game.Start().GetComponentsInChildren<Transform>(true))
+        {
+            EventItem item = ComponentFactory.Inst.GetComponent<EventItem>(t.gameObject);
+            if (item != null && item.gameObject.activeSelf && item.EventData != null && item.EventData.EventType == type)
+            {
+                return item;
+            }
+        }
+        return null;
     }
 }
