@@ -79,6 +79,7 @@ public class GuildListPanel : ComponentBase
         for (int i = 0; i < guilds.Count; i++)
         {
             GameObject row = GetRow(m_GuildGrid, m_GuildItem, i);
+            row.name = guilds[i].GuildGuidId.ToString();
             AttributeList attr = row.GetComponent<AttributeList>();
             attr.m_lstLabel[0].text = guilds[i].GuildName;
             attr.m_lstLabel[1].text = guilds[i].GuildLevel.ToString();

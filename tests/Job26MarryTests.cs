@@ -98,11 +98,11 @@ public class Job26MarryTests
 
     /// <summary>
     /// The marriage shop window (as the gift box icon opens it) starts the wedding shop, whose row
-    /// buys (CG_BuyMarryShop, answered sold out); its gift box tab buys the box
-    /// (CG_BuyOrSignMarryGift_Ask type 0).
+    /// buys (CG_BuyMarryShop, answered sold out); its gift box tab buys the box and signs for
+    /// today's gift (CG_BuyOrSignMarryGift_Ask type 0, then 1).
     /// </summary>
     [Fact]
-    public void TheMarriageShopBuysAndItsGiftTabBuysTheBox()
+    public void TheMarriageShopBuysAndItsGiftTabBuysAndSignsTheBox()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
@@ -121,6 +121,8 @@ public class Job26MarryTests
         Assert.True(window.m_lstGameObj[1].activeSelf);
         Game.Click(window.m_lstUIButton[4].gameObject);
         Assert.True(Game.FramesUntil(() => player.MarryBaseData.MyGiftInfo != null && player.MarryBaseData.MyGiftInfo.ActiveStatus, 300), "the gift box was not bought");
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => player.MarryBaseData.MyGiftInfo.AwardDayStatus, 300), "today's gift was not signed for");
         UIManager.CloseUI(UIInfo.MarryShopUI);
     }
 
