@@ -2,7 +2,7 @@ using Garrevex;
 
 /// <summary>
 /// The player's PvP record, the top players and the reward states; stored on PvPContestData and
-/// handed to PvPContestPanel, which fills its lists from the message.
+/// handed to PvPContestPanel, which the answer opens and which fills its lists from the message.
 /// </summary>
 public class GC_GetPvpRankData_RetHandler
 {
@@ -32,9 +32,13 @@ public class GC_GetPvpRankData_RetHandler
         pvpData.FirstWinReward = vMsg.FirstWinGift;
         pvpData.FiveBattleReward = vMsg.FiveBattleGift;
 
-        CEventManager.Instance.FireEvent<GC_GetPvpRankData_Ret>(EEventType.Event_UpdatePvpContestPanelByRequestMsg, vMsg);
-        // Reward type 0 is the first win, 1 the five-win streak (as in CG_GetPvpReward).
-        CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SetPvpRewardState, 0, vMsg.FirstWinGift);
-        CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SetPvpRewardState, 1, vMsg.FiveBattleGift);
+        // The activity entries ask for the rank to open the contest panel; once open it takes the message.
+        UIManager.ShowUI(EUIID.UI_pvp1, (bSuccess, param) =>
+        {
+            CEventManager.Instance.FireEvent<GC_GetPvpRankData_Ret>(EEventType.Event_UpdatePvpContestPanelByRequestMsg, vMsg);
+            // Reward type 0 is the first win, 1 the five-win streak (as in CG_GetPvpReward).
+            CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SetPvpRewardState, 0, vMsg.FirstWinGift);
+            CEventManager.Instance.FireEvent<int, int>(EEventType.Event_SetPvpRewardState, 1, vMsg.FiveBattleGift);
+        });
     }
 }

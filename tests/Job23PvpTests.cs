@@ -40,16 +40,20 @@ public class Job23PvpTests
     public void PvpRankReplyFillsTheContestPanelsLabels()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(EUIID.UI_pvp1));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 100), "the PvP contest panel did not open");
+        // The activity window lists the PvP contest among the daily activities; the go button of its
+        // item asks for the PvP rank (ActivityItem, UIID 135), whose answer opens the contest panel.
+        Assert.True(UIManager.ShowUI(UIInfo.ActivityUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not open");
+        ActivityItem pvp = null;
+        Assert.True(Game.FramesUntil(() => (pvp = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 8)) != null, 100), "the PvP contest is not listed");
+        Game.Click(pvp.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open");
         AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
-        // As the activity items ask for the PvP rank (ActivityItem, ActivityMenuItem).
-        NetworkSystem.Instance.SendMessage(new CG_GetPvpRankData());
-        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[5].text == "7/10", 300), "the rank reply did not fill the panel: " + widgets.m_lstLabel[5].text + "|" + widgets.m_lstLabel[1].text + "|" + GameManager.gameManager.PlayerDataPool.PvPContestData.RankData.WinNum);
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[4].text == "10:00", 300), "the rank reply did not reach the panel: " + widgets.m_lstLabel[4].text);
+        Assert.Equal("7/10", widgets.m_lstLabel[5].text);
         Assert.Equal("Tester", widgets.m_lstLabel[1].text);
         Assert.Equal("95", widgets.m_lstLabel[3].text);
         Assert.Equal("2", widgets.m_lstLabel[7].text);
-        Assert.Equal("10:00", widgets.m_lstLabel[4].text);
         UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }
