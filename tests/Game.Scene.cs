@@ -17,7 +17,7 @@ public static partial class Game
 
     /// <summary>
     /// Logs in, clicks "enter game" on the role list (the first role is selected), and waits until
-    /// the scene has loaded and the main player exists. Later calls return at once.
+    /// the scene has loaded, the main player exists and the loading window is done. Later calls return at once.
     /// </summary>
     public static Obj_MainPlayer EnterScene()
     {
@@ -27,6 +27,8 @@ public static partial class Game
             Click("PopUIRoot/SelectRoleRoot/Button1");
             Assert.True(FramesUntil(() => GameManager.gameManager.RunningScene == FirstScene, 600), "the scene did not load");
             Assert.True(FramesUntil(() => ObjManager.Instance.MainPlayer != null, 300), "the main player did not appear");
+            // Messages wait in the queue until the loading window lets them through.
+            Assert.True(FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
         }
         return ObjManager.Instance.MainPlayer;
     }
