@@ -27,3 +27,71 @@ public class Job02NetworkTests
         Assert.InRange(ServerTimeHelper.CurServerTime - ServerTimeHelper.CurLocalTime, -5000, 5000);
     }
 }
+
+/// <summary>
+/// What the server stand-in (in this process) prints that it received: its "recv NAME" lines, read
+/// from the console it writes to.
+/// </summary>
+public static class ServerLog
+{
+    private static Tee s_Tee;
+
+    /// <summary>How many NAME messages the server has received since the log started.</summary>
+    public static int Count(string name)
+    {
+        lock (typeof(ServerLog))
+        {
+            if (s_Tee == null)
+            {
+                s_Tee = new Tee(Console.Out);
+                Console.SetOut(s_Tee);
+            }
+        }
+        System.Threading.Thread.Sleep(100);
+        string all;
+        lock (s_Tee.All)
+        {
+            all = s_Tee.All.ToString();
+        }
+        int count = 0;
+        for (int i = all.IndexOf("recv " + name + " "); i >= 0; i = all.IndexOf("recv " + name + " ", i + 1))
+        {
+            count++;
+        }
+        return count;
+    }
+
+    private sealed class Tee : System.IO.TextWriter
+    {
+        public readonly System.Text.StringBuilder All = new System.Text.StringBuilder();
+        private readonly System.IO.TextWriter m_Out;
+
+        public Tee(System.IO.TextWriter output)
+        {
+            m_Out = output;
+        }
+
+        public override System.Text.Encoding Encoding
+        {
+            get { return m_Out.Encoding; }
+        }
+
+        public override void Write(char value)
+        {
+            lock (All)
+            {
+                All.Append(value);
+            }
+            m_Out.Write(value);
+        }
+
+        public override void Write(string value)
+        {
+            lock (All)
+            {
+                All.Append(value);
+            }
+            m_Out.Write(value);
+        }
+    }
+}

@@ -19,8 +19,11 @@ public class Job21CopySceneTests
         Game.Click(TeamButton());
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
+        // The window opens a second time; its team button acts once: one request goes out.
+        int sent = ServerLog.Count("CG_RequestGoToCopyScene");
         Game.Click(TeamButton());
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == CopyScene && !LoadingWindow.IsLoading, 600), "the copy scene did not load");
+        Assert.Equal(sent + 1, ServerLog.Count("CG_RequestGoToCopyScene"));
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CurTowerId == 3, 300), "the copy scene's start was not handled");
 
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
