@@ -203,6 +203,7 @@ public class TimerManager
     {
         if (type == UpdateTimerType.FRAME)
         {
+            timerList_Frame.Remove(componentBase);
         }
         else
         {

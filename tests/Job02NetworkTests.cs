@@ -26,6 +26,23 @@ public class Job02NetworkTests
         }
         Assert.InRange(ServerTimeHelper.CurServerTime - ServerTimeHelper.CurLocalTime, -5000, 5000);
     }
+
+    [Fact]
+    public void TheDisconnectDialogsRetryResumesTheSessionWithoutASecondLogin()
+    {
+        Game.LogIn("tester");
+        int logins = ServerLog.Count("Msg_CS_Ask_Login");
+        // The stream breaks; the dialog's first button reconnects with the kept session. The login
+        // window closed under the role list sends no fresh login on the new connection.
+        NetWorkHelper.Instance.Disconnect();
+        NetWorkHelper.Instance.m_ActOnDisConnect(NettyWorkHelper.ReasonBadFrame);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Disconnect), 100), "the disconnect dialog did not open");
+        Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
+        Assert.True(Game.FramesUntil(() => NetworkSystem.Instance.IsLogin, 300), "the session was not resumed");
+        Program.RunFrames(30);
+        Assert.Equal(1, ServerLog.Count("CG_ReconnectWithSession"));
+        Assert.Equal(logins, ServerLog.Count("Msg_CS_Ask_Login"));
+    }
 }
 
 /// <summary>
