@@ -136,4 +136,31 @@ public class Job17AuctionTests
         Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
         UIManager.CloseUI(UIInfo.GetTreasurePanel);
     }
+    [Fact]
+    public void TheSellPageShowsTheBagsAuctionItemsInItsCells()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
+        // The window's second tab is the sell page; its wrap list shows the bag's auction items, three a row.
+        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        Assert.True(Game.FramesUntil(() => BuyPage() != null, 200), "the auction window did not open");
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        NewWantSaleLogic sale = null;
+        Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
+        Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
+        List<GameObject> cells = new List<GameObject>();
+        for (int i = 0; i < rows.childCount; i++)
+        {
+            for (int j = 0; rows.GetChild(i).gameObject.activeSelf && j < rows.GetChild(i).childCount; j++)
+            {
+                if (rows.GetChild(i).GetChild(j).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<AuctionSaleItem>(rows.GetChild(i).GetChild(j).gameObject) != null)
+                {
+                    cells.Add(rows.GetChild(i).GetChild(j).gameObject);
+                }
+            }
+        }
+        Assert.Equal(2, cells.Count);
+        UIManager.CloseUI(UIInfo.NewAuctionUI);
+    }
 }

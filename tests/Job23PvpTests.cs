@@ -50,6 +50,10 @@ public class Job23PvpTests
         Assert.Equal("95", widgets.m_lstLabel[3].text);
         Assert.Equal("2", widgets.m_lstLabel[7].text);
         Assert.Equal("10:00", widgets.m_lstLabel[4].text);
+        // The contest list (a wrap list) shows the top players, a row each.
+        Transform rows = widgets.m_lstGameObj[1].transform;
+        Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
+        Assert.False(rows.GetChild(1).gameObject.activeSelf);
         UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }

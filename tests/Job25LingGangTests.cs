@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Job 25, ling gang: the ling gang window (its id comes from the menu's table, row 10102 here)
-/// lists the xu ling types of the entering data with their levels, the first selected.
+/// lists the xu ling types of the entering data with their levels, the first selected; selecting
+/// another row unselects it.
 /// </summary>
 public class Job25LingGangTests
 {
@@ -23,6 +24,10 @@ public class Job25LingGangTests
         Assert.Equal(StrDictionary.GetClientDictionaryString(2110006, 3), first.m_lstLabel[1].text);
         Assert.True(first.m_lstGameObj[0].GetComponent<UIToggle>().value);
         Assert.False(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UIToggle>().value);
+        // Selecting the second row unselects the first (the rows' toggles are one group).
+        Game.Click(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.True(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UIToggle>().value);
+        Assert.False(first.m_lstGameObj[0].GetComponent<UIToggle>().value);
         UIManager.CloseUI(LingGangMainUI);
     }
 }

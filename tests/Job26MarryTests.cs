@@ -108,4 +108,27 @@ public class Job26MarryTests
         Assert.Equal(10005, player.PartnerGuid);
         Assert.Equal(20, GameManager.gameManager.MarryManager.GetParnetMenPai());
     }
+    /// <summary>The couple rank page's wrap list shows a row per entry of the rank answer (two).</summary>
+    [Fact]
+    public void TheCoupleRankPageShowsItsRows()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
+        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
+        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
+        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        AttributeList rank = window.m_lstGameObj[2].GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => !rank.m_lstGameObj[3].activeSelf, 300), "the couple rank answer did not show");
+        Transform rows = rank.m_lstGameObj[2].transform;
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankItem>(rows.GetChild(0).gameObject));
+        Assert.True(rows.GetChild(1).gameObject.activeSelf);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankItem>(rows.GetChild(1).gameObject));
+        Assert.False(rows.GetChild(2).gameObject.activeSelf);
+        UIManager.CloseUI(EUIID.EUID_Marry);
+    }
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI (Unity UI plug-in): lays out a few children itemSize apart in a scroll view and reports which data index each shows.
+// Stand-in for NGUI (Unity UI plug-in): lays out a few children itemSize apart in a scroll view and reports which data index each shows; on a blank placeholder prefab it holds PlaceholderRows blank rows, as a prefab's list holds its row objects.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -18,10 +18,23 @@ public class UIWrapContent : MonoBehaviour
 
     public OnInitializeItem onInitializeItem;
 
+    /// <summary>The rows a wrap list on a blank placeholder holds (a view's worth and one more).</summary>
+    public const int PlaceholderRows = 6;
+
     private readonly List<Transform> m_Children = new List<Transform>();
     private UIScrollView m_Scroll;
     private UIPanel m_Panel;
     private bool m_Horizontal;
+
+    internal override void OnStateChanged()
+    {
+        // A placeholder's rows are blank children "0".."5", made the first time the list is live.
+        if (gameObject != null && gameObject.m_IsPlaceholder && !gameObject.m_Destroyed && transform.childCount == 0)
+        {
+            transform.GetChild(PlaceholderRows - 1);
+        }
+        base.OnStateChanged();
+    }
 
     private void Start()
     {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine (UnityEngine): what a blank placeholder prefab cannot know, the names and
-// label texts of its parts that the code reads as data, and the script methods its buttons call, from a
+// label texts of its parts that the code reads as data, the script methods its buttons call and its toggles' groups, from a
 // description file of the prefab (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,8 @@ namespace UnityEngine
     /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
     /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`; an
     /// input's `label` is the part at the path VALUE; a button's `onClick` calls the script method VALUE
-    /// (Class.Method) on the prefab's root, as the prefab's button wiring does.
+    /// (Class.Method) on the prefab's root, as the prefab's button wiring does; a toggle's `group` is the
+    /// radio group VALUE that the prefab's toggles of one list share.
     /// </summary>
     public sealed class PlaceholderPrefab
     {
@@ -53,6 +54,11 @@ namespace UnityEngine
                 part.GetComponent<UILabel>().text = text;
             }
             part.name = Value(part, "name") ?? part.name;
+            string group = Value(part, "group");
+            if (group != null)
+            {
+                part.GetComponent<UIToggle>().group = int.Parse(group);
+            }
             string call = Value(part, "onClick");
             if (call != null)
             {
