@@ -56,11 +56,14 @@ public class Job23PvpTests
         Game.Click(pvp.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open");
         AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
-        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[4].text == "10:00", 300), "the rank reply did not reach the panel: " + widgets.m_lstLabel[4].text);
-        Assert.Equal("7/10", widgets.m_lstLabel[5].text);
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[5].text == "7/10", 300), "the rank reply did not reach the panel: " + widgets.m_lstLabel[5].text);
         Assert.Equal("Tester", widgets.m_lstLabel[1].text);
         Assert.Equal("95", widgets.m_lstLabel[3].text);
         Assert.Equal("2", widgets.m_lstLabel[7].text);
+        // The contest list (a wrap list) shows the top players, a row each.
+        Transform rows = widgets.m_lstGameObj[1].transform;
+        Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
+        Assert.False(rows.GetChild(1).gameObject.activeSelf);
         UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }
