@@ -7,12 +7,13 @@ using Xunit;
 /// <summary>
 /// Job 17, auction: the auction window's buy page lists the first-level classes; a class opens its
 /// types, a type's click searches, and the server's listing shows as a row of the page; a buy from
-/// the buy tip round-trips and searches the page again, an item put on sale lands on the player's stall.
+/// the buy tip round-trips and searches the page again; the sell page's bag cell, its tip's total
+/// price box and stall-on button put the item on the player's stall.
 /// </summary>
 public class Job17AuctionTests
 {
     [Fact]
-    public void SearchListsTheServersItemsBuySearchesAgainAndSellPutsTheItemOnTheStall()
+    public void SearchListsTheServersItemsAndBuySearchesAgain()
     {
         Game.EnterScene();
         AuctionManager auction = GameManager.gameManager.AuctionManager;
@@ -49,16 +50,6 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => auction.CachaBuyItem == null && auction.AuctionData.SearchItems.Count == 1, 300),
             "the buy answer did not clear the pick and search again");
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
-
-        // Sell: put a bag item on sale; the server answers with the stall.
-        // Called directly: the sell page's bag list (UICustomWrapContent) has no rows in the stand-in yet, so no bag cell shows to click.
-        AuctionItemOperator.StallOn(80001, 2, 900, string.Empty);
-        Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
-        WELTATROAuctionItem onSale = auction.AuctionData.UserStall[0];
-        Assert.Equal(80001, onSale.ComItem.ItemGuid);
-        Assert.Equal(2, onSale.ComItem.ItemCount);
-        Assert.Equal(900, onSale.Price);
-        Assert.Equal(1, auction.AuctionData.ReviewCount);
     }
 
     internal static NewWantBuyLogic BuyPage()
@@ -151,7 +142,7 @@ public class Job17AuctionTests
         UIManager.CloseUI(UIInfo.GetTreasurePanel);
     }
     [Fact]
-    public void TheSellPageShowsTheBagsAuctionItemsInItsCells()
+    public void TheSellPagesCellPutsTheBagItemOnTheStall()
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
@@ -175,6 +166,26 @@ public class Job17AuctionTests
             }
         }
         Assert.Equal(2, cells.Count);
+
+        // Sell: a cell opens the sell tip (260); the total price box takes 900 from its keypad, the
+        // stall-on button puts the cell's item on sale and the server answers with the stall.
+        Games.Item.CItem item = GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001);
+        Game.Click(cells[0].GetComponent<AttributeList>().m_lstGameObj[0]);
+        NewAuctionItemTip tip = null;
+        Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the sell tip did not open");
+        Game.Click(tip.GetAttrList().m_lstUIButton[4].gameObject);
+        AttributeList keys = tip.GetAttrList().m_lstGameObj[11].GetComponent<AttributeList>();
+        Game.Click(keys.m_lstUIButton[8].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
+        Game.Click(tip.GetAttrList().m_lstUIButton[8].gameObject);
+        AuctionManager auction = GameManager.gameManager.AuctionManager;
+        Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
+        WELTATROAuctionItem onSale = auction.AuctionData.UserStall[0];
+        Assert.Equal(70001, onSale.ComItem.ItemGuid);
+        Assert.Equal(item.ItemCount, onSale.ComItem.ItemCount);
+        Assert.Equal(900, onSale.Price);
+        Assert.Equal(1, auction.AuctionData.ReviewCount);
         UIManager.CloseUI(UIInfo.NewAuctionUI);
     }
 }
