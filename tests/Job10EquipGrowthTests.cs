@@ -6,23 +6,23 @@ using Xunit;
 public class Job10EquipGrowthTests
 {
     /// <summary>
-    /// Strengthen through its window: 1257 opened as the worn sword's item tip opens it (its
-    /// strengthen button, TipsBtnItem.QiangHuaBtnOnClick: the sword's slot stored, tab 0 cached),
-    /// the strengthen page lists the sword, its strengthen button asks for the chosen slot, and the
-    /// server's answer shows as the slot's level on the page and lands in the slot's level and exp.
-    /// (The tip itself is not opened here: a closed item tip stays in TimerManager's frame list and
-    /// its Update throws, which stops every later frame update.)
+    /// Strengthen as a user does: the role window's weapon slot opens the worn sword's item tip, its
+    /// strengthen button (TipsBtnItem.QiangHuaBtnOnClick) opens 1257 on its strengthen tab with the
+    /// sword's slot chosen, the page's strengthen button asks for the slot; the server's answer shows
+    /// as the slot's level on the page and lands in the slot's level and exp.
     /// </summary>
     [Fact]
-    public void TheStrengthenPagesButtonStrengthensTheChosenSlotAndShowsTheAnswersLevel()
+    public void TheSwordsTipOpensTheStrengthenPageWhoseButtonStrengthensTheChosenSlot()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
 
-        player.CurXiLianStrengthenEquip = player.EquipPack.GetEquipComponetByGuId(80001);
-        UIManager.AddCacheUIInfoToUI(UIInfo.RefreTreasurePanel, 0);
-        UIManager.ShowUI(UIInfo.RefreTreasurePanel, null, 0);
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
+        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
         GameObject page = null;
@@ -36,6 +36,23 @@ public class Job10EquipGrowthTests
         Assert.Equal(1, player.EquipStrengthenLvl[Weapon]);
         Assert.Equal(30, player.EquipStrengthenExp[Weapon]);
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
+    /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
+    private static GameObject TipButton(GameObject tip, string method)
+    {
+        foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
+        {
+            GameObject btn = item.GetAttrList().m_lstUIButton[0].gameObject;
+            UIEventListener.VoidDelegate click = UIEventListener.Get(btn).onClick;
+            if (click != null && click.Method.Name == method)
+            {
+                return btn;
+            }
+        }
+        Assert.Fail("no tip button " + method);
+        return null;
     }
 
     /// <summary>
