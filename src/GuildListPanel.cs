@@ -59,14 +59,14 @@ public class GuildListPanel : ComponentBase
         }
         for (int i = 0; i < members.Count; i++)
         {
-            GameObject row = GetRow(m_MemberGrid, m_MemberItem, i);
+            GameObject row = UITool.GetOrCreateGo(i, m_MemberGrid.transform, m_MemberItem);
             // GuildMemberItem's click reads the member's guid from the row's name and its index
             // from the row's "Idx" label.
             row.name = members[i].CharGuid.ToString();
             row.transform.Find("Idx").GetComponent<UILabel>().text = i.ToString();
             CheckAndAddComp<GuildMemberItem>(row).SetGuildListItem(members[i]);
         }
-        HideRows(m_MemberGrid, members.Count);
+        UITool.SetChildActiveFalse(members.Count, m_MemberGrid.transform);
         m_MemberGrid.GetComponent<UIGrid>().Reposition();
     }
 
@@ -78,7 +78,7 @@ public class GuildListPanel : ComponentBase
         List<GuildMemberUnit> guilds = GameManager.gameManager.GuildManager.GetGuilds();
         for (int i = 0; i < guilds.Count; i++)
         {
-            GameObject row = GetRow(m_GuildGrid, m_GuildItem, i);
+            GameObject row = UITool.GetOrCreateGo(i, m_GuildGrid.transform, m_GuildItem);
             row.name = guilds[i].GuildGuidId.ToString();
             AttributeList attr = row.GetComponent<AttributeList>();
             attr.m_lstLabel[0].text = guilds[i].GuildName;
@@ -86,27 +86,10 @@ public class GuildListPanel : ComponentBase
             long guildId = guilds[i].GuildGuidId;
             UIEventListener.Get(attr.m_lstUIButton[0].gameObject).onClick = delegate(GameObject go) { Apply(guildId); };
         }
-        HideRows(m_GuildGrid, guilds.Count);
+        UITool.SetChildActiveFalse(guilds.Count, m_GuildGrid.transform);
         m_GuildGrid.GetComponent<UIGrid>().Reposition();
     }
 
-    /// <summary>
-    /// The grid's row at index, made from the row template the first time.
-    /// </summary>
-    private GameObject GetRow(GameObject grid, GameObject item, int index)
-    {
-        GameObject row = index < grid.transform.childCount ? grid.transform.GetChild(index).gameObject : NGUITools.AddChild(grid, item);
-        row.SetActive(true);
-        return row;
-    }
-
-    private void HideRows(GameObject grid, int count)
-    {
-        for (int i = count; i < grid.transform.childCount; i++)
-        {
-            grid.transform.GetChild(i).gameObject.SetActive(false);
-        }
-    }
 
     private void Apply(long guildId)
     {

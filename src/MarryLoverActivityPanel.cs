@@ -70,9 +70,9 @@ public class MarryLoverActivityPanel : ComponentBase
                 }
             }
             target.nState = target.nCompTimes >= missions[i].limitTimes ? 1 : 0;
-            CheckAndAddComp<MarryMissionTargetItem>(GetRow(m_TargetGrid, m_TargetItem, count++)).InitItem(target);
+            CheckAndAddComp<MarryMissionTargetItem>(UITool.GetOrCreateGo(count++, m_TargetGrid.transform, m_TargetItem)).InitItem(target);
         }
-        HideRows(m_TargetGrid, count);
+        UITool.SetChildActiveFalse(count, m_TargetGrid.transform);
 
         WELTATROMarryRewardData rewardData = GameManager.gameManager.PlayerDataPool.MarryRewardData;
         int lovePoints = rewardData != null ? rewardData.MarryLovePoints : 0;
@@ -92,26 +92,8 @@ public class MarryLoverActivityPanel : ComponentBase
             {
                 reward.nState = rewardData.MarryRewardState[index];
             }
-            CheckAndAddComp<MarryMissionRankItem>(GetRow(m_RewardGrid, m_RewardItem, count++)).InitItem(reward, lovePoints);
+            CheckAndAddComp<MarryMissionRankItem>(UITool.GetOrCreateGo(count++, m_RewardGrid.transform, m_RewardItem)).InitItem(reward, lovePoints);
         }
-        HideRows(m_RewardGrid, count);
-    }
-
-    /// <summary>
-    /// The grid's row at index, made from the row template the first time.
-    /// </summary>
-    private GameObject GetRow(GameObject grid, GameObject item, int index)
-    {
-        GameObject row = index < grid.transform.childCount ? grid.transform.GetChild(index).gameObject : NGUITools.AddChild(grid, item);
-        row.SetActive(true);
-        return row;
-    }
-
-    private void HideRows(GameObject grid, int count)
-    {
-        for (int i = count; i < grid.transform.childCount; i++)
-        {
-            grid.transform.GetChild(i).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(count, m_RewardGrid.transform);
     }
 }

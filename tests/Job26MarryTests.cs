@@ -126,15 +126,12 @@ public class Job26MarryTests
         UIManager.CloseUI(UIInfo.MarryShopUI);
     }
 
-    // The entry as the function menu panel builds it (FunctionSetLogic.UpdateGrid), clicked.
+    // The marriage entry of the function menu (as the mini map's menu button opens it), clicked.
     private static AttributeList OpenMarryWindow()
     {
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
-        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
-        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
-        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
-        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Marry).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
         return UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
     }
@@ -152,19 +149,13 @@ public class Job26MarryTests
         }
         return null;
     }
+
     /// <summary>The couple rank page's wrap list shows a row per entry of the rank answer (two).</summary>
     [Fact]
     public void TheCoupleRankPageShowsItsRows()
     {
         Game.EnterScene();
-        PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(player.FunctionOpen, (int)EFunctionOpen.FOT_Marry), 300), "the marriage function did not open");
-        GameObject entry = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/FunctionMenuItem"));
-        FunctionMenuItem item = ComponentFactory.Inst.CheckAndCreateComponent<FunctionMenuItem>(entry);
-        item.InitItem(DataInstance<Tab_BottomRightMenu>.Instance.GetDataById((int)EMenuId.EMID_Marry), 0, 0, 1);
-        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        AttributeList window = OpenMarryWindow();
         Game.Click(window.m_lstUIButton[2].gameObject);
         AttributeList rank = window.m_lstGameObj[2].GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => !rank.m_lstGameObj[3].activeSelf, 300), "the couple rank answer did not show");
