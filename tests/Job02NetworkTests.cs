@@ -32,6 +32,7 @@ public class Job02NetworkTests
     {
         Game.LogIn("tester");
         int logins = ServerLog.Count("Msg_CS_Ask_Login");
+        int reconnects = ServerLog.Count("CG_ReconnectWithSession");
         // The stream breaks; the dialog's first button reconnects with the kept session. The login
         // window closed under the role list sends no fresh login on the new connection.
         NetWorkHelper.Instance.Disconnect();
@@ -40,8 +41,30 @@ public class Job02NetworkTests
         Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
         Assert.True(Game.FramesUntil(() => NetworkSystem.Instance.IsLogin, 300), "the session was not resumed");
         Program.RunFrames(30);
-        Assert.Equal(1, ServerLog.Count("CG_ReconnectWithSession"));
+        Assert.Equal(reconnects + 1, ServerLog.Count("CG_ReconnectWithSession"));
         Assert.Equal(logins, ServerLog.Count("Msg_CS_Ask_Login"));
+    }
+
+    [Fact]
+    public void TheRefusedReconnectBoxsOkGoesBackToTheLoginWindow()
+    {
+        Game.EnterScene();
+        // The server no longer knows the session: the retry is refused and the offline box opens;
+        // its OK goes back to the login scene, whose loading end opens the login window.
+        NetWorkHelper.Instance.Session = "stub-session-gone";
+        NetWorkHelper.Instance.Disconnect();
+        NetWorkHelper.Instance.m_ActOnDisConnect(NettyWorkHelper.ReasonBadFrame);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Disconnect), 100), "the disconnect dialog did not open");
+        Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.OfflineTip), 300), "the refused-reconnect box did not open");
+        int exceptions = ServerLog.Printed("Exception");
+        Game.Click("MessageUIRoot/OfflineUI/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI) && !LoadingWindow.IsLoading, 600), "the login window did not open");
+        Assert.Equal((int)GameDefine_Globe.SCENE_DEFINE.SCENE_LOGIN, GameManager.gameManager.RunningScene);
+        Assert.Null(ObjManager.Instance.MainPlayer);
+        Program.RunFrames(60);
+        Assert.Equal(exceptions, ServerLog.Printed("Exception"));
+        // The next classes log in and enter again from here.
     }
 }
 
@@ -55,6 +78,12 @@ public static class ServerLog
 
     /// <summary>How many NAME messages the server has received since the log started.</summary>
     public static int Count(string name)
+    {
+        return Printed("recv " + name + " ");
+    }
+
+    /// <summary>How many times the text has been printed since the log started.</summary>
+    public static int Printed(string text)
     {
         lock (typeof(ServerLog))
         {
@@ -71,7 +100,7 @@ public static class ServerLog
             all = s_Tee.All.ToString();
         }
         int count = 0;
-        for (int i = all.IndexOf("recv " + name + " "); i >= 0; i = all.IndexOf("recv " + name + " ", i + 1))
+        for (int i = all.IndexOf(text); i >= 0; i = all.IndexOf(text, i + 1))
         {
             count++;
         }

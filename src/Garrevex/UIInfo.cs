@@ -181,7 +181,7 @@ namespace Garrevex
         public const int StrongPopUI = 1168;
         public const int LoadingMsgUI = 32;
         public const int SeldomTipUI = 1170;
-        public const int ClientVersionPanel = 1171;
+        public const int ClientVersionPanel = 31;
         public const int ShowStoryVideoUI = 1172;
         public const int NewbieVideoUI = 1173;
         public const int ChooseLimitDecomPosUI = 1174;

@@ -58,9 +58,9 @@ namespace Games.GlobeDefine
             SCENE_SHOP_EQUIP = 2,
             SCENE_JUEDOUZHIEN = 3,
             SCENE_DUNHUANGZHANGJIAO = 4,
-            SCENE_LOGIN = 5,
+            SCENE_LOGIN = 0,
             SCENE_LOADINGSCENE = 6,
-            SCENE_SELECT_ROLE_SCENE = 7,
+            SCENE_SELECT_ROLE_SCENE = 0,
         }
 
         public enum DAMAGEBOARD_TYPE
