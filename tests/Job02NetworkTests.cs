@@ -64,7 +64,11 @@ public class Job02NetworkTests
         Assert.Null(ObjManager.Instance.MainPlayer);
         Program.RunFrames(60);
         Assert.Equal(exceptions, ServerLog.Printed("Exception"));
-        // The next classes log in and enter again from here.
+        // Logs in again to the role list the next classes start from (the agreement stays ticked,
+        // so only the account and the enter button).
+        Game.Find("PopUIRoot/LoginUI/Label2").GetComponent<UIInput>().value = "tester";
+        Game.Click("PopUIRoot/LoginUI/Button19");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
     }
 }
 
