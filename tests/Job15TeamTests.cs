@@ -79,8 +79,17 @@ public class Job15TeamTests
         Assert.Equal(20003, team.GuidTeamLeader);
         Assert.True(Game.FramesUntil(() => page.activeSelf, 30), "the own-team page does not show after joining");
         Assert.Equal("Zhao", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
+
+        // The window opened again: one Quit click sends one quit.
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open again");
+        widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
+        int quits = ServerLog.Count("CG_QuitTeam_Ask");
         Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
+        Assert.Equal(quits + 1, ServerLog.Count("CG_QuitTeam_Ask"));
         UIManager.CloseUI(UIInfo.TeamRootUI);
     }
 
