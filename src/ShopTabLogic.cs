@@ -64,11 +64,9 @@ public class ShopTabLogic : ComponentBase
             }
         }
 
-        Transform grid = m_Grid.transform;
         for (int i = 0; i < goods.Count; i++)
         {
-            GameObject row = i < grid.childCount ? grid.GetChild(i).gameObject : NGUITools.AddChild(m_Grid.gameObject, m_ItemObj);
-            row.SetActive(true);
+            GameObject row = UITool.GetOrCreateGo(i, m_Grid.transform, m_ItemObj);
             row.name = goods[i].ID.ToString();
             // Row prefab: "Name" and "Price" (labels) and "BuyBtn" (button).
             Tab_CommonItem item = DataInstance<Tab_CommonItem>.Instance.GetDataById(goods[i].ItemID);
@@ -77,10 +75,7 @@ public class ShopTabLogic : ComponentBase
             int nShopItemId = goods[i].ID;
             UIEventListener.Get(row.transform.Find("BuyBtn").gameObject).onClick = (go) => OnBuyClick(nShopItemId);
         }
-        for (int i = goods.Count; i < grid.childCount; i++)
-        {
-            grid.GetChild(i).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(goods.Count, m_Grid.transform);
         m_Grid.Reposition();
     }
 

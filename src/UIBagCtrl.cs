@@ -43,32 +43,16 @@ public class UIBagCtrl : ComponentBase
     private void UpdateBagItem()
     {
         List<CItem> items = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
-        Transform grid = m_BagItemGrid.transform;
         for (int i = 0; i < items.Count; i++)
         {
-            GameObject go;
-            if (i < grid.childCount)
-            {
-                go = grid.GetChild(i).gameObject;
-                go.SetActive(true);
-            }
-            else
-            {
-                go = GameObject.Instantiate(m_BagItemPrefab) as GameObject;
-                go.transform.parent = grid;
-                go.transform.localPosition = Vector3.zero;
-                go.transform.localScale = Vector3.one;
-            }
+            GameObject go = UITool.GetOrCreateGo(i, m_BagItemGrid.transform, m_BagItemPrefab);
             go.name = i.ToString();
             BagItem bagItem = CheckAndAddComp<BagItem>(go);
             bagItem.InitItem();
             bagItem.m_ItemId = items[i].ItemId;
             bagItem.m_ItemCtrl.ChangeItem(items[i]);
         }
-        for (int i = items.Count; i < grid.childCount; i++)
-        {
-            grid.GetChild(i).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(items.Count, m_BagItemGrid.transform);
         m_BagItemGrid.Reposition();
     }
 
