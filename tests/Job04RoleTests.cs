@@ -5,16 +5,27 @@ using Xunit;
 public class Job04RoleTests
 {
     [Fact]
-    public void TheRoleListShowsTheServersRoleAndACreatedRoleEntersTheGame()
+    public void TheRoleListShowsTheServersRolesAndACreatedRoleEntersTheGame()
     {
         Game.LogIn("tester");
-        UnityEngine.Transform slot = Game.Find("PopUIRoot/SelectRoleRoot").transform.Find("GameObj3");
-        Assert.Contains(slot.GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
+        UnityEngine.Transform list = Game.Find("PopUIRoot/SelectRoleRoot").transform;
+        Assert.Contains(list.Find("GameObj3").GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
+        Assert.Contains(list.Find("GameObj4").GetComponentsInChildren<UILabel>(true), l => l.text == "Second");
+
+        // The second role (sex 0, no soul level: its soul-level row hides, the slot stays) is chosen, then the first again.
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj4/Button0");
+        Assert.Equal(1, GameManager.gameManager.SelectRoleNum);
+        Assert.False(list.Find("GameObj4/HSRow").gameObject.activeSelf);
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj3/Button0");
+        Assert.Equal(0, GameManager.gameManager.SelectRoleNum);
 
         // An empty slot opens the create-role window; its class buttons carry their CreatePlayer
-        // id as name (data/Host/Prefabs/NewUI/SelectRoleRoot.txt). An all-digit name is refused.
-        Game.Click("PopUIRoot/SelectRoleRoot/GameObj4/Button0");
+        // id as name (data/Host/Prefabs/NewUI/SelectRoleRoot.txt); class 10 has both sexes (ids 1, 2),
+        // the male button picks id 1. An all-digit name is refused.
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj5/Button0");
         Game.Click("PopUIRoot/SelectRoleRoot/GameObj0/1");
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj0/Button1");
+        Assert.True(Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button1/Selected").activeSelf);
         Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/GameObj20").GetComponent<UIInput>().value = "12345";
         UnityEngine.GameObject create = Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button0");
         Program.RunFrames(5);
