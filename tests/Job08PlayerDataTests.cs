@@ -23,7 +23,8 @@ public class Job08PlayerDataTests
     /// <summary>
     /// The role window as the main UI's portrait opens it (PlayerInfoBoardLogic.OnClick), for a role
     /// the server has levelled to 20: the attribute page's labels (StandardAttributeLogic) show the
-    /// level's experience limit (LevelExp 10020) and the attributes; the title shows the coins.
+    /// level's experience limit (LevelExp 10020, 20000: StrDictionary 2003285's ten-thousands format) and the
+    /// attributes; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
     /// </summary>
     [Fact]
     public void TheRoleWindowOfALevel20RoleShowsItsAttributesAndCoins()
@@ -38,11 +39,12 @@ public class Job08PlayerDataTests
             StandardAttributeLogic page = null;
             Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null, 300), "the role window's attribute page did not open");
             string[] labels = page.GetAttrList().m_lstLabel.Take(12).Select(l => l.text).ToArray();
-            Assert.Equal(Utils.GetExpString(DataInstance<Tab_LevelExp>.Instance.GetDataById(10020).Exp), labels[4]);
+            Assert.Equal("2.00W", labels[4]);
             Assert.Equal("5000", labels[5]);
             Assert.Equal("77", labels[9]);
 
             GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
+            Assert.Equal(3, window.GetComponentsInChildren<Transform>().Count(t => ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabItem>(t.gameObject) != null));
             GameObject money = window.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject)
                 .First(go => ComponentFactory.Inst.GetComponent<UIMoneyOpt>(go) != null);
             string[] shown = money.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
