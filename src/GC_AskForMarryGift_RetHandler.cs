@@ -2,15 +2,12 @@ using Garrevex;
 
 /// <summary>
 /// The partner asks this player for marriage help. Type 2 comes from the marriage copy scene
-/// panel: the player is asked (in a box naming the partner) to buy the copy scene's extra times,
-/// the same purchase the panel's buy button sends; it needs 50 of either yuan bao, as there.
-/// Other request types have no box on this side and are only logged.
+/// panel (MarryCopySceneUILogic.BuyNumForPartnerOnClick): it goes into the event bar as
+/// EventType.CoupleFuben, whose icon asks (2030433) and opens the marriage shop's copy scene page
+/// to buy the times. Other request types have no sender in the code and are only logged.
 /// </summary>
 public class GC_AskForMarryGift_RetHandler
 {
-    // The marriage copy scene (the one MarryCopySceneUILogic shows and buys times for).
-    private const int MARRY_COPYSCENE_ID = 1200;
-
     public static void Execute(object msg)
     {
         GC_AskForMarryGift vMsg = msg as GC_AskForMarryGift;
@@ -18,26 +15,16 @@ public class GC_AskForMarryGift_RetHandler
         {
             return;
         }
-
         if (vMsg.type != 2)
         {
             LogModule.DebugLog("GC_AskForMarryGift: " + vMsg.type);
             return;
         }
-        MessageBoxLogic.OpenOKCancelBox(GameManager.gameManager.PlayerDataPool.PartnerName, null, AgreeBuyFubenTime, null);
-    }
-
-    private static void AgreeBuyFubenTime()
-    {
-        PlayerData playerData = GameManager.gameManager.PlayerDataPool;
-        if (playerData.Money.GetMoney_BindYuanBao() < 50 && playerData.Money.GetMoney_YuanBao() < 50)
+        int nType = (int)EventType.CoupleFuben;
+        FuncEventManager funcEventManager = GameManager.gameManager.FuncEventManager;
+        if (!funcEventManager.IsContainsCurList(nType) && !funcEventManager.IsContainsWaitList(nType))
         {
-            //余额不足
-            MessageTipManager.ShowTips(3103);
-            return;
+            funcEventManager.AddCacheEventQueue(nType);
         }
-        CG_BuyCopySceneCout_Ask vNetMsg = new CG_BuyCopySceneCout_Ask();
-        vNetMsg.CopySceneId = MARRY_COPYSCENE_ID;
-        NetworkSystem.Instance.SendMessage(vNetMsg);
     }
 }

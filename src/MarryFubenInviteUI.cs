@@ -13,8 +13,8 @@ public class MarryFubenInviteUI : ComponentBase
     {
         AttributeList attr = GetAttrList();
         attr.m_lstLabel[0].text = GameManager.gameManager.PlayerDataPool.MemMarryName;
-        attr.m_lstUIButton[0].onClick.Add(new EventDelegate(OnAgreeClick));
-        attr.m_lstUIButton[1].onClick.Add(new EventDelegate(OnRefuseClick));
+        EventDelegate.Set(attr.m_lstUIButton[0].onClick, OnAgreeClick);
+        EventDelegate.Set(attr.m_lstUIButton[1].onClick, OnRefuseClick);
     }
 
     private void OnAgreeClick()

@@ -30,9 +30,9 @@ public class MarryShopUI : ComponentBase
             m_TabBtns[i] = attr.m_lstUIButton[i].gameObject;
             UIEventListener.Get(m_TabBtns[i]).onClick = OnTabClick;
         }
-        attr.m_lstUIButton[PageCount].onClick.Add(new EventDelegate(OnCloseClick));
-        attr.m_lstUIButton[PageCount + 1].onClick.Add(new EventDelegate(OnGiftBuyClick));
-        attr.m_lstUIButton[PageCount + 2].onClick.Add(new EventDelegate(OnGiftSignClick));
+        EventDelegate.Set(attr.m_lstUIButton[PageCount].onClick, OnCloseClick);
+        EventDelegate.Set(attr.m_lstUIButton[PageCount + 1].onClick, OnGiftBuyClick);
+        EventDelegate.Set(attr.m_lstUIButton[PageCount + 2].onClick, OnGiftSignClick);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OnDiamondTabSelect, ShowPage);
         ShowPage(0);
     }

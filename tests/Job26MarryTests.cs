@@ -68,27 +68,32 @@ public class Job26MarryTests
 
     /// <summary>
     /// A proposal (the server's news while the 完美情人 page is open) shows its icon in the event bar;
-    /// the icon opens the invite window with the proposer, whose agree answers CG_RequestMarry_Ret;
-    /// the wedding then stores the partner and clears the proposal.
+    /// the icon opens the invite window with the proposer, whose refuse answers CG_RequestMarry_Ret
+    /// once and clears it. A second proposal opens the window again, whose agree is answered once
+    /// more (one message a click); the wedding then stores the partner and clears the proposal.
     /// </summary>
     [Fact]
     public void AProposalIconOpensTheInviteWindowWhoseAgreeIsAnswered()
     {
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        AttributeList window = OpenMarryWindow();
-        Game.Click(window.m_lstUIButton[4].gameObject);
-        EventItem icon = null;
-        Assert.True(Game.FramesUntil(() => (icon = FindIcon((int)EventType.FriendMarryInviteFuben)) != null, 300), "the proposal icon does not show");
-        UIManager.CloseUI(EUIID.EUID_Marry);
-        Assert.Equal("Suitor", player.MemMarryName);
+        int answers = ServerLog.Count("CG_RequestMarry_Ret");
+        EventItem icon = WaitForProposal();
+        Game.Click(icon.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryFubenInviteUI), 100), "the invite window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MarryFubenInviteUI).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.False(Game.IsOpen(UIInfo.MarryFubenInviteUI));
+        Assert.Equal(answers + 1, ServerLog.Count("CG_RequestMarry_Ret"));
 
+        icon = WaitForProposal();
+        Assert.Equal("Suitor", player.MemMarryName);
         Game.Click(icon.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryFubenInviteUI), 100), "the invite window did not open");
         AttributeList invite = UIManager.GetUIByUIInfo(UIInfo.MarryFubenInviteUI).GetComponent<AttributeList>();
         Assert.Equal("Suitor", invite.m_lstLabel[0].text);
         Game.Click(invite.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => player.PartnerGuid == 10005, 300), "the agree was not answered");
+        Assert.Equal(answers + 2, ServerLog.Count("CG_RequestMarry_Ret"));
         Assert.Equal("Suitor", player.PartnerName);
         Assert.Equal(-1, player.MemMarryType);
         Assert.Equal(20, GameManager.gameManager.MarryManager.GetParnetMenPai());
@@ -123,7 +128,33 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => player.MarryBaseData.MyGiftInfo != null && player.MarryBaseData.MyGiftInfo.ActiveStatus, 300), "the gift box was not bought");
         Game.Click(window.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => player.MarryBaseData.MyGiftInfo.AwardDayStatus, 300), "today's gift was not signed for");
-        UIManager.CloseUI(UIInfo.MarryShopUI);
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.False(Game.IsOpen(UIInfo.MarryShopUI));
+
+        // Opened a second time, the gift box's buy and sign send one ask a click.
+        int asks = ServerLog.Count("CG_BuyOrSignMarryGift_Ask");
+        UIManager.ShowUI(UIInfo.MarryShopUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryShopUI), 100), "the shop window did not open again");
+        window = UIManager.GetUIByUIInfo(UIInfo.MarryShopUI).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        Program.RunFrames(30);
+        Assert.Equal(asks + 2, ServerLog.Count("CG_BuyOrSignMarryGift_Ask"));
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.False(Game.IsOpen(UIInfo.MarryShopUI));
+    }
+
+    // The 完美情人 page opened from the marriage window (its mission ask brings a proposal), closed
+    // again once the proposal's icon shows.
+    private static EventItem WaitForProposal()
+    {
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        EventItem icon = null;
+        Assert.True(Game.FramesUntil(() => (icon = FindIcon((int)EventType.FriendMarryInviteFuben)) != null, 300), "the proposal icon does not show");
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        return icon;
     }
 
     // The marriage entry of the function menu (as the mini map's menu button opens it), clicked.
