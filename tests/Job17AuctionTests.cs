@@ -37,7 +37,7 @@ public class Job17AuctionTests
         Assert.Equal(1, auction.AuctionData.CurrentPage);
         Assert.Equal(1, auction.AuctionData.TotalPage);
 
-        // Buy: the listing's buy button asks the second-password check (type 2); unlocked, the row
+        // Buy: the listing's buy button asks the second-password check (type 3); unlocked, the row
         // caches the pick and opens the buy tip on it, whose buy button sends the buy; the answer
         // clears the pick and searches the current page again (the list comes back).
         Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);

@@ -4,9 +4,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 29, level-2 password: a protected step (the VIP window's yuanbao invest top-up) asks the
-/// server, which asks for the password; the password window (UI 1094) opens, the typed password goes
-/// to the server from its confirm button, and the window closes on the server's answer.
+/// Job 29, level-2 password: a protected step (the VIP window's yuanbao invest top-up, unlock type
+/// UI_YuanBaoAddInvest) asks the server, which asks for the password; the password window (UI 1094)
+/// opens, the typed password goes to the server from its confirm button, and the window closes on
+/// the server's answer.
 /// </summary>
 public class Job29Level2PwdTests
 {
@@ -23,9 +24,12 @@ public class Job29Level2PwdTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
         VIPMainPanel vip = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
         Assert.True(Game.FramesUntil(() => vip.m_YuanBaoInvestPanel != null, 100), "the yuanbao invest page was not made");
+        int asks = ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YuanBaoAddInvest + "}");
         Game.Click(vip.m_YuanBaoInvestPanel.GetAttrList().m_lstGameObj[9].transform.Find("Sprite").gameObject);
 
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open");
+        // The top-up asks with the unlock type the password window carries back for it.
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YuanBaoAddInvest + "}"));
         AttributeList widgets = UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>();
         widgets.m_lstGameObj[0].GetComponent<UIInput>().value = "135790";
         Game.Click(widgets.m_lstUIButton[0].gameObject);

@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public static class EUI
     {
-        public const int FunctionSetUI = 1;
+        public const int FunctionSetUI = 860;
         public const int GameSetUI = 73;
         public const int GiftsNumTip = 3;
         public const int GiftsSelectPanel = 4;

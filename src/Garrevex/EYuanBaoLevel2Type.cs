@@ -1,7 +1,9 @@
+using Games.GlobeDefine;
+
 namespace Garrevex
 {
     public enum EYuanBaoLevel2Type
     {
-        YuanBaoLevel2_Bouns = 0,
+        YuanBaoLevel2_Bouns = (int)ELevel2PwdUnLockType.UI_YuanBaoAddInvest,
     }
 }

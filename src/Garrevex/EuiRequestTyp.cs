@@ -1,9 +1,11 @@
+using Games.GlobeDefine;
+
 namespace Garrevex
 {
     public enum EuiRequestTyp
     {
-        StarWishOne = 0,
-        StarWishTen = 1,
-        StarWishFifty = 2,
+        StarWishOne = (int)ELevel2PwdUnLockType.UI_StarWishOne,
+        StarWishTen = (int)ELevel2PwdUnLockType.UI_StarWishTen,
+        StarWishFifty = (int)ELevel2PwdUnLockType.UI_StarWishFifty,
     }
 }

@@ -1,7 +1,9 @@
+using Games.GlobeDefine;
+
 namespace Garrevex
 {
     public enum eAskType
     {
-        MissionJump = 0,
+        MissionJump = (int)ELevel2PwdUnLockType.UI_SkipMission,
     }
 }
