@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the tabbed pop-up windows. A window names its tab buttons (RightTabButtons, tab n is
-/// child n-1) and the container its pages go into (MainPanel). Page n is the UI item
-/// SubPanelBaseId + n: it loads the first time its tab is shown, is put under MainPanel and handed
+/// child n-1) and the container its pages go into (MainPanel). Page n is the sub panel
+/// SubPanelBaseId + n (a UISubPanelPath row): it loads the first time its tab is shown, is put under MainPanel and handed
 /// to InitPage (tabs that carry a UIPageControl) or InitPageOfCommond (windows with the common tab
 /// style), then shown while the others are hidden. The page behaviours a window adds with
 /// AddCompentList are disposed with the window. Tabs can carry a red point (a child "RedPoint")
@@ -25,7 +25,7 @@ public class PopUIControl : ComponentBase
     private readonly HashSet<int> m_LoadingPanels = new HashSet<int>();
     private readonly Dictionary<int, Func<bool>> m_RedPointFuncs = new Dictionary<int, Func<bool>>();
 
-    /// <summary>UI id of page 0; page n is SubPanelBaseId + n.</summary>
+    /// <summary>Sub panel id of page 0; page n is SubPanelBaseId + n.</summary>
     protected virtual int SubPanelBaseId
     {
         get { return 0; }
@@ -151,7 +151,7 @@ public class PopUIControl : ComponentBase
             return;
         }
         m_LoadingPanels.Add(nIndex);
-        UIManager.LoadItem(SubPanelBaseId + nIndex, (GameObject resItem, object param) =>
+        UIManager.LoadUISubPanel(SubPanelBaseId + nIndex, (GameObject resItem, object param) =>
         {
             m_LoadingPanels.Remove(nIndex);
             // The window may have been closed while the page loaded.

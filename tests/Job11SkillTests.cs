@@ -40,6 +40,8 @@ public class Job11SkillTests
         UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 0));
         AutoSkillPanel page = null;
         Assert.True(Game.FramesUntil(() => (page = SkillPage()) != null, 300), "the skill page did not open");
+        // The page is its own sub panel (UISubPanelPath 301), not the MoDuo window 301.
+        Assert.Equal("SkillPanel(Clone)", page.gameObject.name);
         AttributeList widgets = page.GetAttrList();
         Assert.Equal("Skill1001", page.m_SkillName.text);
         Assert.Equal("1", page.m_SkillLevel.text);

@@ -153,6 +153,8 @@ public class Job17AuctionTests
         Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
         NewWantSaleLogic sale = null;
         Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
+        // The page is its own sub panel (UISubPanelPath 502), not the lucky draw's window 502.
+        Assert.Equal("NewWantSale(Clone)", sale.gameObject.name);
         Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
         List<GameObject> cells = new List<GameObject>();
         for (int i = 0; i < rows.childCount; i++)

@@ -32,6 +32,8 @@ public class Job20RechargeTests
         RechargePanel recharge = null;
         Assert.True(Game.FramesUntil(() => (recharge = FindRechargePage(window)) != null, 100), "the recharge page was not made");
         Assert.Equal("Recharge", window.m_Title.spriteName);
+        // The page is the sub panel 201 of UISubPanelPath (the window's pages are not windows).
+        Assert.Equal("RechargePanel(Clone)", recharge.gameObject.name);
         Assert.Equal(1, recharge.m_grid.transform.childCount);
         GameObject pack = recharge.m_grid.transform.GetChild(0).gameObject;
         Assert.Equal(1, ComponentFactory.Inst.GetComponent<ProductItem>(pack).m_rmbData.ID);

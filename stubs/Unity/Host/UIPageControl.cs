@@ -44,10 +44,15 @@ public class UIPageControl : MonoBehaviour
         }
         if (bActive)
         {
-            UIAttributePage group = NGUITools.FindInParents<UIAttributePage>(gameObject);
-            if (group != null)
+            // The group the prefab holds above its tabs; on a placeholder, GetComponent would fill a blank one in on the tab itself.
+            UIAttributePage group;
+            for (Transform t = transform; t != null; t = t.parent)
             {
-                group.curActivePage = this;
+                if (t.gameObject.TryGetComponent(out group))
+                {
+                    group.curActivePage = this;
+                    break;
+                }
             }
         }
         if (m_Page != null)
