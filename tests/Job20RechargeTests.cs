@@ -7,7 +7,7 @@ using Xunit;
 /// recharge tab cached (as the artifact window's VIP button leaves it) the window shows the recharge
 /// page, which lists the currency packs. A pack's buy goes to the channel's billing with the pack's product; the
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
-/// reach the billing. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
+/// reach the billing; the window's tabs switch its pages. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
 /// title's close button closes it.
 /// </summary>
 public class Job20RechargeTests
@@ -54,6 +54,10 @@ public class Job20RechargeTests
         Assert.Equal(yuanBao, player.Money.GetMoney_YuanBao());
         Assert.Equal(vip, player.VipLvl);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+
+        // The window's tabs switch pages: the yuan bao invest tab (the recharge tab itself is hidden on opening).
+        Game.Click(window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject);
+        Assert.Equal("YuanBaoInvest", window.m_Title.spriteName);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }

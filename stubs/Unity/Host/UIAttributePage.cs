@@ -1,4 +1,4 @@
-// Stand-in for the host project's tab group (UIAttributePage): holds the tab page controls below it and which one is active.
+// Stand-in for the host project's tab group (UIAttributePage): remembers which of its column's tabs (page controls) is active; it sits on one of the tabs or above them.
 using UnityEngine;
 
 public class UIAttributePage : MonoBehaviour

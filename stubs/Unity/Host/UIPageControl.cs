@@ -1,4 +1,4 @@
-// Stand-in for the host project's tab page control (UIPageControl): one tab with an active and an inactive look, bound to the page it shows; the group (UIAttributePage) above it remembers the active tab.
+// Stand-in for the host project's tab page control (UIPageControl): one tab with an active and an inactive look, bound to the page it shows; its group (UIAttributePage, on a tab of its column or above it) remembers the active tab.
 using UnityEngine;
 
 public class UIPageControl : MonoBehaviour
@@ -44,15 +44,10 @@ public class UIPageControl : MonoBehaviour
         }
         if (bActive)
         {
-            // The group the prefab holds above its tabs; on a placeholder, GetComponent would fill a blank one in on the tab itself.
-            UIAttributePage group;
-            for (Transform t = transform; t != null; t = t.parent)
+            UIAttributePage group = FindGroup();
+            if (group != null)
             {
-                if (t.gameObject.TryGetComponent(out group))
-                {
-                    group.curActivePage = this;
-                    break;
-                }
+                group.curActivePage = this;
             }
         }
         if (m_Page != null)
@@ -78,5 +73,29 @@ public class UIPageControl : MonoBehaviour
         {
             m_OnHide.Execute();
         }
+    }
+
+    /// <summary>
+    /// The tabs' group: on one of the column's tabs (a prefab puts it on its first tab) or above the column. Looked up
+    /// without GetComponent, which on a placeholder would fill a blank group in on this tab.
+    /// </summary>
+    private UIAttributePage FindGroup()
+    {
+        UIAttributePage group;
+        for (int i = 0; transform.parent != null && i < transform.parent.childCount; i++)
+        {
+            if (transform.parent.GetChild(i).gameObject.TryGetComponent(out group))
+            {
+                return group;
+            }
+        }
+        for (Transform t = transform.parent; t != null; t = t.parent)
+        {
+            if (t.gameObject.TryGetComponent(out group))
+            {
+                return group;
+            }
+        }
+        return null;
     }
 }
