@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// Job 12, NPC dialogue: the village elder the server places on entering (RoleBaseAttr 2001) is
-/// approached as the game walks to an NPC (AutoSearch to its position, then OnSelectNPC on arrival);
+/// selected through the activity window's go button (ActivityBase 3, SearchType 1: a walk to the NPC,
+/// then Obj_MainPlayer.OnSelectTarget, as the mission tracker's NPC link selects its NPC);
 /// its dialogue window (UIInfo 2, NpcDialogRoot) shows its name and its text (NpcDialog 2001), and
 /// the window's close button closes it.
 /// </summary>
@@ -17,8 +18,14 @@ public class Job12NpcDialogTests
         Obj_MainPlayer player = Game.EnterScene();
         Obj_Character elder = null;
         Assert.True(Game.FramesUntil(() => (elder = ObjManager.Instance.FindObjCharacterInSceneByRoleBaseId(2001, true)) != null, 300), "the elder did not appear");
-        AutoSearch search = GameManager.gameManager.AutoSearch;
-        search.BuildPath(new AutoSearchPoint(GameManager.gameManager.RunningScene, elder.Position.x, elder.Position.z), true, true, 2f, search.OnSelectNPC, 2001);
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
+        Assert.True(UIManager.ShowUI(UIInfo.ActivityUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not open");
+        ActivityItem visit = null;
+        Assert.True(Game.FramesUntil(() => (visit = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 3)) != null, 100), "the elder's activity is not listed");
+        Game.Click(visit.GetAttrList().m_lstUIButton[0].gameObject);
+        // Closed while walking: an open window holds the dialogue back (DialogCore queues it).
+        UIManager.CloseUI(UIInfo.ActivityUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
         Assert.True(Vector3.Distance(player.Position, elder.Position) <= 3f);
 

@@ -567,9 +567,9 @@ namespace Games.LogicObj
 				num2 = 14f;
 			}
 			this.SelectTarget = targetObj;
-			// Only enemy targets that are not other players trigger the approach; SelectTarget is
-			// already set either way.
-			if (isMoveAgainSelect && Reputation.GetObjReputionType(this.SelectTarget, -1, -1, -1) == CharacterDefine.REPUTATION_TYPE.REPUTATION_HOSTILE && this.SelectTarget.ObjType != GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
+			// Only friendly targets that are not other players (talkable NPCs) trigger the approach;
+			// SelectTarget is already set either way.
+			if (isMoveAgainSelect && Reputation.GetObjReputionType(this.SelectTarget, -1, -1, -1) == CharacterDefine.REPUTATION_TYPE.REPUTATION_FRIEND && this.SelectTarget.ObjType != GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
 			{
 				if (!this.IsFlying && MyUtility.GetDistance2D(this.ObjTransform.position, targetObj.ObjTransform.position) > num)
 				{
