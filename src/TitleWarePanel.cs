@@ -37,6 +37,7 @@ public class TitleWarePanel : ComponentBase
         attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(OnCloseBtnClick));
         m_DescLabel = attrList.m_lstLabel[0];
         m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
+        OnEnable();
     }
 
     public override void OnEnable()

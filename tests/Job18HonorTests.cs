@@ -65,6 +65,8 @@ public class Job18HonorTests
         Game.Click(ware.transform.Find("GameObj0/130000003").gameObject);
         Game.Click(ware.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => honor.CurrentTitleId == 130000003, 300), "the chosen title was not worn");
+        Assert.True(Game.FramesUntil(() => ware.transform.Find("GameObj0/130000003/Worn").gameObject.activeSelf, 100), "the list does not mark the worn title");
+        Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
