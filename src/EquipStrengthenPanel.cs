@@ -64,6 +64,10 @@ public class EquipStrengthenPanel : ComponentBase
             EquipTag tag = CheckAndAddComp<EquipTag>(go);
             m_Tags.Add(tag);
             tag.Init(equips[i], i, m_CurEquipType == -1, i);
+            if (tag.nEquipType != m_CurEquipType)
+            {
+                tag.SetInActiveBtn();
+            }
         }
         m_Grid.Reposition();
     }

@@ -8,7 +8,7 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// Strengthen as a user does: the role window's weapon slot opens the worn sword's item tip, its
     /// strengthen button (TipsBtnItem.QiangHuaBtnOnClick) opens 1257 on its strengthen tab with the
-    /// sword's slot chosen, the page's strengthen button asks for the slot; the server's answer shows
+    /// sword's slot chosen (its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
     /// as the slot's level on the page and lands in the slot's level and exp.
     /// </summary>
     [Fact]
@@ -30,6 +30,10 @@ public class Job10EquipGrowthTests
         AttributeList attr = page.GetComponent<AttributeList>();
         Assert.Equal("Sword", attr.m_lstLabel[0].text);
         Assert.Equal("0", attr.m_lstLabel[1].text);
+        // One tag a worn piece (the sword and the ring); only the chosen sword's is highlighted.
+        List<EquipTag> tags = ComponentFactory.Inst.GetComponentsInChildren<EquipTag>(page);
+        Assert.Equal(2, tags.Count);
+        Assert.Equal(new[] { true, false }, tags.ConvertAll(t => t.ActivityBg.activeSelf).ToArray());
 
         Game.Click(attr.m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "1", 200), "the strengthen answer did not show");
