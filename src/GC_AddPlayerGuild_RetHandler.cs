@@ -1,10 +1,12 @@
 using Games.LogicObj;
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// A player joined a guild (result 0). When it is the main player, the guild's data becomes the
 /// player's guild data (id, name, position, title); otherwise the new member is added to the
-/// guild's member list, or the guild data is replaced when the server sends it whole.
+/// guild's member list, or the guild data is replaced when the server sends it whole; the open
+/// guild window redraws its members.
 /// </summary>
 public class GC_AddPlayerGuild_RetHandler
 {
@@ -23,6 +25,11 @@ public class GC_AddPlayerGuild_RetHandler
 
         Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
         GameManager.gameManager.GuildManager.SetGuildMemberData(packet.GuildData);
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
+        }
         if (mainPlayer != null && packet.AddedPlayerId == mainPlayer.GUID)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_ShowRedPointOnGuildBtn);

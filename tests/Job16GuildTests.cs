@@ -5,7 +5,7 @@ using Xunit;
 /// Job 16: entering tells the player's guild; the menu's guild button asks GuildManager for the
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
 /// guild's info and one member row a member; the window also lists the guilds it asked for.
-/// Agreeing an applicant adds the member.
+/// Agreeing an applicant adds the member, and the open window shows its row.
 /// </summary>
 public class Job16GuildTests
 {
@@ -41,6 +41,9 @@ public class Job16GuildTests
         Assert.True(Game.FramesUntil(() => guild.GuildMemberDict.ContainsKey(20001), 300), "the agreed applicant is not a member");
         Assert.Equal("Liu", guild.GetGuildMemberData(20001).CharName);
         Assert.Equal(2, guild.CurGuild.GuildMemberDataList.Count);
+        Assert.True(Game.FramesUntil(() => ActiveRows(memberGrid) == 2, 100), "the guild window does not show the new member");
+        Assert.Equal("20001", memberGrid.GetChild(1).name);
+        Assert.Equal("2", attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_Guild);
     }
 
