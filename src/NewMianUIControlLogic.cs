@@ -843,6 +843,29 @@ public class NewMianUIControlLogic : ComponentBase
             }
         },
         {
+            195, delfunc =>
+            {
+                if (Instance.AddCallBackFunc(195, delfunc))
+                {
+                    return;
+                }
+                // The chat's action panel (MainChatUILogic.Pose): hidden until its action button opens it.
+                UIManager.LoadUIPrefab("NewUI/MainUIControl/Center/Pose", (GameObject instGo, System.Object b, System.Object c, System.Object d) =>
+                {
+                    Transform trans = instGo.transform;
+                    trans.parent = Instance.m_CenterRoot.transform;
+                    trans.localPosition = Vector3.zero;
+                    trans.localRotation = Quaternion.identity;
+                    trans.localScale = Vector3.one;
+                    instGo.SetActive(false);
+                    instGo.transform.Find("CloseBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(() => instGo.SetActive(false)));
+                    Instance.ResetObjName(instGo);
+                    Instance.m_CenterDict.Add(195, instGo);
+                    Instance.InvokeLoadCallBack(195, instGo);
+                }, Instance.m_CenterRoot);
+            }
+        },
+        {
             453, delfunc =>
             {
                 if (Instance.AddCallBackFunc(453, delfunc))

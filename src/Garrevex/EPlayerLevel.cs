@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EPlayerLevel
     {
-        PL_MaxLevel = 0,
+        PL_MaxLevel = 600,
     }
 }

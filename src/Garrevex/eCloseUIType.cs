@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum eCloseUIType
     {
-        NormalChangeName = 0,
+        NormalChangeName = 12012,
     }
 }

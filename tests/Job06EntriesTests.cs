@@ -1,0 +1,94 @@
+using System.Linq;
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 6, main UI entries: the main UI's buttons open their window or part, and each closes by its
+/// own button; the role rename window takes a typed name.
+/// </summary>
+public class Job06EntriesTests
+{
+    private const string MainUI = "BaseUIRoot/NewMainUI/";
+
+    /// <summary>
+    /// The flash-sale entry opens XianShiMiaoSha2 (853), whose close button closes it; the top-right
+    /// menu's fold button (Menu1) folds the menu and unfolds it; the chat's action button shows the
+    /// action panel (main UI part 195), whose close button hides it; the skill bar's guardian button,
+    /// with no guardian to use, opens the guardian change window (379, ShouHuChange).
+    /// </summary>
+    [Fact]
+    public void TheMainUIEntriesOpenTheirWindowsAndPartsAndCloseByTheirButtons()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(MainUI + "GameObj7/XianShiMiaoSha2UI") != null && Game.Find(MainUI + "GameObj4/ChatUI") != null, 300), "the main UI parts did not open");
+
+        Game.Click(MainUI + "GameObj7/XianShiMiaoSha2UI/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(853), 100), "the flash sale did not open");
+        Game.Click(UIManager.GetUIByUIInfo(853).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(853), 100), "the flash sale did not close");
+
+        const string Menu = MainUI + "GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/Menu1";
+        Transform arrow = Game.Find(Menu).transform.GetChild(0).GetChild(0);
+        // The fold button takes one click per 0.2 s.
+        Program.RunFrames(6);
+        Game.Click(Menu);
+        Assert.Equal(180, arrow.eulerAngles.z, 1);
+        Program.RunFrames(6);
+        Game.Click(Menu);
+        Assert.Equal(0, arrow.eulerAngles.z, 1);
+
+        Game.Click(MainUI + "GameObj4/ChatUI/Button15");
+        GameObject pose = NewMianUIControlLogic.Instance.GetObjByAnchor(Games.GlobeDefine.EMainUIAchorType.Type_Center, 195);
+        Assert.True(pose != null && pose.activeSelf, "the action panel did not show");
+        Game.Click(pose.transform.Find("CloseBtn").gameObject);
+        Assert.False(pose.activeSelf);
+
+        Game.Click(MainUI + "GameObj5/SkillRoot/Button5");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(379), 100), "the guardian change window did not open");
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<ShouHuChange>(UIManager.GetUIByUIInfo(379)));
+        // ShouHuChange has no behaviour yet, so no close button of its own.
+        UIManager.CloseUI(379);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(379), 100), "the guardian change window did not close");
+    }
+
+    /// <summary>
+    /// The role window's rename button opens TipChangeName; a typed name makes its OK button
+    /// clickable (a rename is free below the top level), OK asks to confirm with the name, and the
+    /// title's close button closes the window.
+    /// </summary>
+    [Fact]
+    public void TheRenameWindowTakesATypedNameAndClosesByItsButton()
+    {
+        Game.EnterScene();
+        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button3");
+        StandardAttributeLogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null, 300), "the role window's attribute page did not open");
+        Game.Click(page.GetAttrList().m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIConfig.RenovateNamePanel).GetComponent<AttributeList>();
+        Assert.False(window.m_lstGameObj[5].activeInHierarchy);
+
+        window.m_lstGameObj[3].GetComponent<UIInput>().value = "Renamed";
+        Game.Click(window.m_lstGameObj[5]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "OK asked nothing");
+        Assert.Contains("Renamed", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+
+        Game.Click(window.m_lstGameObj[8].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not close");
+        if (Game.IsOpen(EUIID.UI_RoleCheck))
+        {
+            Game.Click("PopUIRoot/PlayerAttrUI/GameObj4/GameObj2");
+        }
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RoleCheck), 100), "the role window did not close");
+    }
+
+    private static StandardAttributeLogic AttributePage()
+    {
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
+        return window == null ? null : window.GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<StandardAttributeLogic>(t.gameObject))
+            .FirstOrDefault(c => c != null);
+    }
+}
