@@ -20,13 +20,15 @@ public class UIPageControl : MonoBehaviour
         get { return m_IsActive; }
     }
 
-    /// <summary>Binds the page this tab shows, with what runs when it is shown, after that, and when it is hidden.</summary>
+    /// <summary>Binds the page this tab shows (not shown yet), with what runs when it is shown, after that, and when it is hidden.</summary>
     public void InitControl(GameObject page, EventDelegate onShow = null, EventDelegate onShowFinished = null, EventDelegate onHide = null)
     {
         m_Page = page;
         m_OnShow = onShow;
         m_OnShowFinished = onShowFinished;
         m_OnHide = onHide;
+        // A newly bound page has not been shown yet: the next SetActive(true) shows it (a kept window's tab may still be on).
+        m_IsActive = false;
     }
 
     /// <summary>Turns the tab (and its page) on or off; turning it on makes it its group's active page.</summary>
