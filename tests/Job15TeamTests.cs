@@ -54,9 +54,10 @@ public class Job15TeamTests
         team.RequestInvitePlayer(20001, "Liu", 0);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited player did not join");
 
-        // The member menu as a teammate's slot opens it, then its appoint-leader button.
+        // The teammate's slot (the second) opens the member menu, then its appoint-leader button.
         TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
-        menu.Show(Vector3.zero, 20001);
+        Game.Click(widgets.m_lstGameObj[7]);
+        Assert.True(menu.gameObject.activeSelf, "the member's slot opened no menu");
         Game.Click(menu.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == 20001, 300), "the leader did not change");
         Assert.Equal(1, team.GetMemberPosition(me));

@@ -64,6 +64,10 @@ public class Job23PvpTests
         Transform rows = widgets.m_lstGameObj[1].transform;
         Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
         Assert.False(rows.GetChild(1).gameObject.activeSelf);
+        // Entries are left (ActivityBase row 8's Rounds), so the match button sends the match ask.
+        int asks = ServerLog.Count("CG_PvpMatch");
+        Game.Click(widgets.m_lstUIButton[1].gameObject);
+        Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
         UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }

@@ -28,8 +28,8 @@ public class Job27RacingTests
     }
 
     /// <summary>
-    /// The racing map (RacingMapUINew, UI 872, opened by its UI id as the top-right activity menu's
-    /// racing item opens it) reads the privilege list sent on entering; its shop button opens the
+    /// The top-right activity menu lists the racing item (ActivityBase 3309), whose click opens the
+    /// racing map (RacingMapUINew, UI 872) by the row's UI id; the map reads the privilege list sent on entering; its shop button opens the
     /// exchange shop (UI 18) on the racing page (shop class 2, shop type 106), which lists the page's
     /// goods (shop content 10601: shop items 10601 and 10602); a row's buy button sends CG_ShopBuy_Ask
     /// and the answer's limit left is kept.
@@ -39,7 +39,9 @@ public class Job27RacingTests
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PrivilegeUnitList != null, 300), "no privilege list on entering");
-        Assert.True(UIManager.ShowUI(RacingMap));
+        ActivityMenuItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
+        Game.Click(item.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
         AttributeList map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
 
@@ -93,7 +95,7 @@ public class Job27RacingTests
 
     /// <summary>
     /// The racing window (MoYuUI, UI 859) opened on its notice tab as the racing map's notice button
-    /// opens it: the notice page (UI row 20001 + 1) asks for the capture notices and lists the answer's one.
+    /// opens it: the notice page (UI row 20001 + 1) asks for the capture notices and lists the answer's one, in the notice format (StrDictionary 1662964).
     /// </summary>
     [Fact]
     public void TheRacingWindowsNoticeTabListsTheCaptureNotices()
@@ -101,6 +103,7 @@ public class Job27RacingTests
         Game.EnterScene();
         UIManager.ShowUI(RacingWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)MoYuUILogic.TabType.Notice));
         Assert.True(Game.FramesUntil(() => NoticePage() != null && NoticePage().m_lstGameObj[1].transform.childCount == 1, 300), "the notice page did not list the notice");
+        Assert.Equal("[FBFFFF]Racer of S1 captured Boss", NoticePage().m_lstGameObj[1].transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
         UIManager.CloseUI(RacingWindow);
     }
 
