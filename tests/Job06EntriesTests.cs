@@ -15,7 +15,8 @@ public class Job06EntriesTests
     /// The flash-sale entry opens XianShiMiaoSha2 (853), whose close button closes it; the top-right
     /// menu's fold button (Menu1) folds the menu and unfolds it; the chat's action button shows the
     /// action panel (main UI part 195), whose close button hides it; the skill bar's guardian button,
-    /// with no guardian to use, opens the guardian change window (379, ShouHuChange).
+    /// with no guardian to use, opens the guardian change window (379), whose two guardian rows offer
+    /// their shop buttons, and whose close button closes it.
     /// </summary>
     [Fact]
     public void TheMainUIEntriesOpenTheirWindowsAndPartsAndCloseByTheirButtons()
@@ -46,9 +47,13 @@ public class Job06EntriesTests
 
         Game.Click(MainUI + "GameObj5/SkillRoot/Button5");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(379), 100), "the guardian change window did not open");
-        Assert.NotNull(ComponentFactory.Inst.GetComponent<ShouHuChange>(UIManager.GetUIByUIInfo(379)));
-        // ShouHuChange has no behaviour yet, so no close button of its own.
-        UIManager.CloseUI(379);
+        AttributeList window = UIManager.GetUIByUIInfo(379).GetComponent<AttributeList>();
+        AttributeList ying = window.m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.Equal("500", ying.m_lstLabel[0].text);
+        Assert.Equal("Exp guardian: more experience from monsters, lasts 7 days", ying.m_lstLabel[2].text);
+        Assert.True(ying.m_lstGameObj[0].activeSelf && !ying.m_lstGameObj[2].activeSelf, "the guardian not owned does not offer its buy buttons");
+        Assert.Equal("300", window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstLabel[1].text);
+        Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(379), 100), "the guardian change window did not close");
     }
 
