@@ -52,7 +52,7 @@ public class ShouHuChange : ComponentBase
         m_YingTag = this.CheckAndAddComp<ShouHuChangeTag>(attrList.m_lstGameObj[0]);
         m_RenTag = this.CheckAndAddComp<ShouHuChangeTag>(attrList.m_lstGameObj[1]);
 
-        attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
+        EventDelegate.Set(attrList.m_lstUIButton[0].onClick, OnClickClose);
     }
 
     private void Init()
