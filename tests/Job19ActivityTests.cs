@@ -3,13 +3,29 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 19, activities (eggs, prayer): the egg activity's trigger comes with the server's
-/// configuration, the egg panel's opening ask brings the eggs and the record, smashing an egg marks
-/// it smashed; the prayer window asks for the prayer activity the configuration names.
+/// Job 19, activities (activity menu, eggs, prayer): the activity menu's activity button opens the
+/// activity window; the egg activity's trigger comes with the server's configuration, the egg panel's
+/// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
+/// asks for the prayer activity the configuration names.
 /// </summary>
 public class Job19ActivityTests
 {
     private const int ActivityZaDanUI = 836;
+
+    [Fact]
+    public void TheActivityMenusActivityButtonOpensTheActivityWindow()
+    {
+        Game.EnterScene();
+        // The top-right activity menu lists activity 1000 (ACTIVITYBASE_TIME_LIMIT) once function 45 is
+        // open; its button opens the activity window (3004).
+        const string button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(button) != null, 300), "the activity menu showed no activity button");
+        Game.Click(button);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
+        UIManager.CloseUI(ActivityWindowUI);
+    }
+
+    private const int ActivityWindowUI = 3004;
 
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()
