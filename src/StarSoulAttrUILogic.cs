@@ -78,7 +78,7 @@ public class StarSoulAttrUILogic : ComponentBase
     [System.Obsolete]
     const string EFFECT_NAME_ZhanDouli = "BG_ui_zhandouli_01_pop";
 
-    public Games.FakeObject.FakeObject FakeObj;
+    public Games.FakeObject.FakeObject FakeObj = new Games.FakeObject.FakeObject();
 
     #endregion
 
