@@ -40,6 +40,28 @@ public class Job24CompanionTests
         Assert.False(mounts.m_lstGameObj[15].GetComponent<UIButton>().isEnabled);
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
+
+    // Divine beasts: the ShenShou window (opened on its beast tab as the function menu's entry opens
+    // it) lists the beast of ShenShouBase; the page's fight button sends it to fight and, clicked
+    // again, to rest (tests/data/jobs.script answers both).
+    [Fact]
+    public void TheDivineBeastPagesFightButtonSendsTheBeastToFightAndBack()
+    {
+        Game.EnterScene();
+        ShenShouData beasts = GameManager.gameManager.PlayerDataPool.ShenShouData;
+        UIManager.ShowUI(EUIID.EUID_ShenShouUI, (bSync, param) => CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_OnDiamondTabSelect, 0));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_ShenShouUI), 100), "the ShenShou window did not open");
+        ShenShouUnitUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI))) != null, 100), "the beast page did not open");
+        AttributeList attr = page.GetAttrList();
+        Assert.Equal("Qilin", attr.m_lstLabel[0].text);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => beasts.IsSelect(1), 300), "the beast did not go to fight");
+        Assert.True(attr.m_lstGameObj[5].activeSelf);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !beasts.IsSelect(1), 300), "the beast did not rest");
+        UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+    }
 }
 
 // Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
