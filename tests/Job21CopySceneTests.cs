@@ -25,6 +25,11 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == CopyScene && !LoadingWindow.IsLoading, 600), "the copy scene did not load");
         Assert.Equal(sent + 1, ServerLog.Count("CG_RequestGoToCopyScene"));
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CurTowerId == 3, 300), "the copy scene's start was not handled");
+        // The main UI's stage panel names the next floor (tower 1) and its goal, the floor's first
+        // monster, met once the won end arrives.
+        AttributeList stage = ComponentFactory.Inst.GetComponentInChildren<TowerStagePanel>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), true).GetAttrList();
+        Assert.True(Game.FramesUntil(() => stage.m_lstLabel[1].text == "Defeat Tower Guard: 1/1", 300), "the stage panel shows no goal: " + stage.m_lstLabel[1].text);
+        Assert.Equal("[Tower 1Tower 1]", stage.m_lstLabel[0].text);
 
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[8].activeSelf, 300), "the win panel's continue button did not show");
