@@ -40,6 +40,11 @@ public class Job23PvpTests
         AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankPanel).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the rank window shows no ladder board");
         UIManager.CloseUI(UIInfo.RankPanel);
+        // The match is then found and the fight's first round is won: the round result panel shows
+        // it, then closes itself (the match is not yet decided).
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not open");
+        Assert.Equal("Win", UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Small_Result).GetComponent<AttributeList>().m_lstLabel[1].text);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not close");
         UIManager.CloseUI(UIInfo.LadderMatchUI);
     }
 
