@@ -10,8 +10,8 @@ public class Job11SkillTests
     /// <summary>
     /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 11):
     /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
-    /// mask shown and filled by the time left, its label counting the seconds. The skill window's skill
-    /// page levels the skill from its button and shows the server's new level.
+    /// mask shown and filled by the time left, its label counting the seconds. The skill window, opened
+    /// from the function menu, levels the skill on its skill page's button and shows the server's new level.
     /// </summary>
     [Fact]
     public void UsingASkillFromTheBarShowsItsRunningCooldownAndTheSkillPageLevelsItUp()
@@ -34,10 +34,11 @@ public class Job11SkillTests
         Program.RunFrames(30);
         Assert.True(mask.fillAmount < fill, "the cooldown does not run");
 
-        // The skill window (17) opens on its skill page (tab 0) as the mission link opens it; the
-        // page selects the class's skill, and its level-up button levels it.
+        // The function menu's skill entry opens the skill window (3053) on its skill page (tab 0);
+        // the page selects the class's skill, and its level-up button levels it.
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 0));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Skill).m_lstUIButton[0].gameObject);
+        UIManager.CloseUI(FunctionMenu);
         AutoSkillPanel page = null;
         Assert.True(Game.FramesUntil(() => (page = SkillPage()) != null, 300), "the skill page did not open");
         // The page is its own sub panel (UISubPanelPath 301), not the MoDuo window 301.
@@ -52,7 +53,9 @@ public class Job11SkillTests
         Assert.False(Game.IsOpen(SkillWindow));
     }
 
-    private const int SkillWindow = 17;
+    private const int SkillWindow = EUIID.EUID_PlayerAttribute;
+
+    private const int FunctionMenu = 860;
 
     private static AutoSkillPanel SkillPage()
     {
