@@ -39,6 +39,9 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankPanel), 100), "the rank window did not open");
         AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankPanel).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the rank window shows no ladder board");
+        // Its first row is viewed: the answer shows that player's combat power.
+        CombatShow power = ComponentFactory.Inst.GetComponentsInChildren<CombatShow>(UIManager.GetUIByUIInfo(UIInfo.RankPanel), true)[0];
+        Assert.True(Game.FramesUntil(() => power.Combat == 12345, 300), "the viewed player's combat power is not shown");
         UIManager.CloseUI(UIInfo.RankPanel);
         // The match is then found and the fight's first round is won: the round result panel shows
         // it, then closes itself (the match is not yet decided).
@@ -73,6 +76,8 @@ public class Job23PvpTests
         int asks = ServerLog.Count("CG_PvpMatch");
         Game.Click(widgets.m_lstUIButton[1].gameObject);
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
+        // The answer puts the player in the queue: the window shows the matching label.
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
         UIManager.CloseUI(EUIID.UI_pvp1);
     }
 }
