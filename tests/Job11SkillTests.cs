@@ -11,7 +11,8 @@ public class Job11SkillTests
     /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 11):
     /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
     /// mask shown and filled by the time left, its label counting the seconds. The skill window, opened
-    /// from the function menu, levels the skill on its skill page's button and shows the server's new level.
+    /// from the function menu, levels the skill on its skill page's button and shows the server's new level;
+    /// its passive tab's button switches to the passive page.
     /// </summary>
     [Fact]
     public void UsingASkillFromTheBarShowsItsRunningCooldownAndTheSkillPageLevelsItUp()
@@ -49,6 +50,12 @@ public class Job11SkillTests
         Game.Click(widgets.m_lstGameObj[6]);
         Assert.True(Game.FramesUntil(() => page.m_SkillLevel.text == "2", 200), "the page did not show the new level");
         Assert.Equal(2, player.OwnSkillInfo[0].SkillLevel);
+        // The tab bar (UIInfo row 17) shows the window's tabs; one click of the passive tab (3)
+        // shows the passive page (UISubPanelPath 304).
+        SkillTabCtrlLogic logic = ComponentFactory.Inst.GetComponent<SkillTabCtrlLogic>(UIManager.GetUIByUIInfo(SkillWindow));
+        Game.Click(logic.commonTab.tabParent.transform.Find("3").gameObject);
+        Assert.True(Game.FramesUntil(() => logic.m_PassiveSkillPanel != null && logic.m_PassiveSkillPanel.gameObject.activeInHierarchy, 300), "the passive page did not open");
+        Assert.False(page.gameObject.activeInHierarchy);
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
     }
