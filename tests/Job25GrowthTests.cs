@@ -4,7 +4,7 @@ using Garrevex;
 using UnityEngine;
 using Xunit;
 
-// Job 25 growth systems: talents (the te zhi trait test is in Job25TeZhiTests).
+// Job 25 growth systems: talents and destiny (the te zhi trait test is in Job25TeZhiTests).
 public class Job25GrowthTests
 {
     /// <summary>
@@ -54,6 +54,33 @@ public class Job25GrowthTests
         Assert.False(talents.CanAnyLevelUp());
         CloseSkillWindow();
     }
+
+    /// <summary>
+    /// The destiny window (DestinyUI, UI 506), opened by the function menu's destiny entry (minimap
+    /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
+    /// switches to the fate chart page: its models shown and the title that follows the camera's turn
+    /// to the page; its star map tab, while the star map's unlock movie is due, hides the models, and
+    /// its fate chart tab switches back to them.
+    /// </summary>
+    [Fact]
+    public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/Button2");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/FunctionSetUI/GameObj1/35/Button0") != null, 100), "the function menu did not open");
+        Game.Click("PopUIRoot/FunctionSetUI/GameObj1/35/Button0");
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
+
+        Game.Click("PopUIRoot/DestinyUI/Button4");
+        Assert.Null(GameObject.Find(FateChartModels));
+        Game.Click("PopUIRoot/DestinyUI/Button1");
+        Assert.NotNull(GameObject.Find(FateChartModels));
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Assert.False(Game.IsOpen(506));
+    }
+
+    private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
 
     private const int SkillWindow = 17;
     private const int TalentTab = 5;

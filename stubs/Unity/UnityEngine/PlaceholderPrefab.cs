@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine (UnityEngine): what a blank placeholder prefab cannot know, the names and
-// label texts of its parts that the code reads as data, the script methods its buttons call and its toggles' groups, from a
-// description file of the prefab (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
+// label texts of its parts that the code reads as data, the script methods its buttons call, its toggles' groups and the
+// host scripts its parts carry (made with the prefab, so that their Awake runs in each copy), from a description file
+// of the prefab (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +21,8 @@ namespace UnityEngine
     /// has its `children` (that many blank children, the prefab's fixed rows); an
     /// input's `label` is the part at the path VALUE; a button's `onClick` calls the script method VALUE
     /// (Class.Method) on the prefab's root, as the prefab's button wiring does; a toggle's `group` is the
-    /// radio group VALUE that the prefab's toggles of one list share.
+    /// radio group VALUE that the prefab's toggles of one list share; a part with a `script` is made with
+    /// the prefab and carries the host script VALUE (a class of the host's), as the prefab's part does.
     /// </summary>
     public sealed class PlaceholderPrefab
     {
@@ -70,6 +72,23 @@ namespace UnityEngine
             if (call != null)
             {
                 part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => CallScript(Root(part).gameObject, call)));
+            }
+            string script = Value(part, "script");
+            if (script != null)
+            {
+                part.AddComponent(Type.GetType(script));
+            }
+        }
+
+        /// <summary>Makes on the new placeholder prefab the parts that carry a host script, as the prefab holds them.</summary>
+        internal void MakeScriptParts(GameObject prefab)
+        {
+            foreach (string key in m_Values.Keys)
+            {
+                if (key.EndsWith("\tscript"))
+                {
+                    prefab.transform.Find(key.Substring(0, key.IndexOf('\t')));
+                }
             }
         }
 

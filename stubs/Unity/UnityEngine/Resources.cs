@@ -79,6 +79,7 @@ namespace UnityEngine
             prefab.m_IsAsset = true;
             prefab.m_IsPlaceholder = true;
             prefab.m_Prefab = new PlaceholderPrefab(path);
+            prefab.m_Prefab.MakeScriptParts(prefab);
             return prefab;
         }
     }
