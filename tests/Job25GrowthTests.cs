@@ -66,9 +66,7 @@ public class Job25GrowthTests
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
     {
         Game.EnterScene();
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/Button2");
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/FunctionSetUI/GameObj1/35/Button0") != null, 100), "the function menu did not open");
-        Game.Click("PopUIRoot/FunctionSetUI/GameObj1/35/Button0");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
 
