@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Logic of the "DiamondMainPanel" window (gems, UIInfo 1178): a gem row (DiamondTableItem) for each
 /// gem inlaid in the worn equipment (InlayData, by equipment point and slot); a row's click opens
-/// the gem level-up page (DiamondLevelUpPanel) on that gem.
+/// the gem level-up page (DiamondLevelUpPanel) on that gem. As the inlay page of the equipment
+/// window (RefreTreasurePanel tab 1) it lists only the gems of the equipment whose tip opened it.
 /// AttributeList: objects 0 grid, 1 gem row prefab, 2 level-up page.
 /// </summary>
 public class DiamondMainPanel : ComponentBase
@@ -14,6 +15,9 @@ public class DiamondMainPanel : ComponentBase
     private UIGrid m_Grid;
     private GameObject m_RowPrefab;
     private DiamondLevelUpPanel m_LevelUpPanel;
+
+    /// <summary>Set before Awake by the equipment window: the only equipment whose gems are listed; null lists all.</summary>
+    public CItem m_InlayEquip;
 
     public override void Awake()
     {
@@ -32,6 +36,10 @@ public class DiamondMainPanel : ComponentBase
         List<CItem> equips = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
         for (int i = 0; i < equips.Count; i++)
         {
+            if (m_InlayEquip != null && equips[i].ItemGuid != m_InlayEquip.ItemGuid)
+            {
+                continue;
+            }
             WELTATROEquipInlayUnit unit = inlayData.m_Data[inlayData.AdjustEquipPoint(equips[i])];
             for (int nSlot = 0; nSlot < unit.SlotArray.Count; nSlot++)
             {

@@ -62,7 +62,7 @@ public static class EUIID
     public const int EUID_PlayerAttribute = 3053;
     public const int EUID_Pet = 3054;
     public const int EUID_Artifact = UIInfo.ArtifactPanel;
-    public const int EUID_Equip = 3055;
+    public const int EUID_Equip = UIInfo.RefreTreasurePanel;
     public const int EUID_Realm = 3056;
     public const int EUID_Card = 3057;
     public const int EUID_GuildListPanel = 3058;

@@ -1,9 +1,12 @@
+using Games.Item;
 using UnityEngine;
 
 /// <summary>
 /// Logic of window 1257 "RefreTreasurePanel" (equipment strengthen, inlay and refine), opened by the
-/// item tips' buttons with the tab cached: 0 strengthen, 1 inlay, 4 refine. Page n is the UI item
-/// SubPanelBaseId + n; the strengthen page (EquipStrengthenPanel) is the one page the code has.
+/// item tips' buttons with the tab cached: 0 strengthen, 1 inlay, 4 refine, and by the function
+/// menu's equipment entry (EUIID.EUID_Equip), which picks its tab through Event_OnDiamondTabSelect.
+/// Page n is the UI item SubPanelBaseId + n: the strengthen page (EquipStrengthenPanel) and the gem
+/// page (DiamondMainPanel, on the equipment whose tip's inlay button fired Event_InlayEquip).
 /// </summary>
 public class RefreTreasurePanel : PopUIControl
 {
@@ -11,10 +14,31 @@ public class RefreTreasurePanel : PopUIControl
 
     protected override int SubPanelBaseId => 12570;
 
+    /// <summary>The equipment of the tip whose inlay button opened the window; the gem page shows its gems.</summary>
+    private CItem m_InlayEquip;
+
     protected override void GetTabBtns()
     {
         MainPanel = transform.Find("PanelContainer");
         SetActiveContentTab(UIManager.GetCacheUIInfo());
+    }
+
+    protected override void RegisterEvent()
+    {
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_OnDiamondTabSelect, SetActiveContentTab);
+        CEventManager.Instance.RegisterEvent<CItem>(EEventType.Event_InlayEquip, OnInlayEquip);
+    }
+
+    protected override void UnRegisterEvent()
+    {
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_OnDiamondTabSelect, SetActiveContentTab);
+        CEventManager.Instance.UnRegisterEvent<CItem>(EEventType.Event_InlayEquip, OnInlayEquip);
+    }
+
+    /// <summary>The tip fires this as the window opens, before the gem page has loaded.</summary>
+    void OnInlayEquip(CItem vEquip)
+    {
+        m_InlayEquip = vEquip;
     }
 
     void SetActiveContentTab(int nTab)
@@ -22,7 +46,8 @@ public class RefreTreasurePanel : PopUIControl
         switch (nTab)
         {
             case 0:
-                SetPanelActiveOfCommond(0);
+            case 1:
+                SetPanelActiveOfCommond(nTab);
                 break;
         }
     }
@@ -31,6 +56,13 @@ public class RefreTreasurePanel : PopUIControl
     {
         switch (nIndex)
         {
+            //镶嵌
+            case 1:
+                DiamondMainPanel inlay = CheckAndAddComp<DiamondMainPanel>(go);
+                inlay.m_InlayEquip = m_InlayEquip;
+                inlay.ProcessInit(null);
+                AddCompentList(inlay);
+                break;
             //强化
             case 0:
                 EquipStrengthenPanel strengthen = CheckAndAddComp<EquipStrengthenPanel>(go);

@@ -14,14 +14,8 @@ public class Job10EquipGrowthTests
     [Fact]
     public void TheSwordsTipOpensTheStrengthenPageWhoseButtonStrengthensTheChosenSlot()
     {
-        Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
-
-        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
-        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
+        OpenSwordsTip();
         Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
@@ -41,6 +35,56 @@ public class Job10EquipGrowthTests
         Assert.Equal(30, player.EquipStrengthenExp[Weapon]);
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
+    /// <summary>
+    /// Inlay as a user does: the sword's tip's inlay button (TipsBtnItem.XiangQianBtnOnClick) opens 1257
+    /// on its inlay tab, whose gem page (DiamondMainPanel) lists the gems of the tip's equipment
+    /// (Event_InlayEquip): the ruby in the sword's first slot.
+    /// </summary>
+    [Fact]
+    public void TheSwordsTipsInlayButtonOpensTheGemPageOnTheSword()
+    {
+        OpenSwordsTip();
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiangQianBtnOnClick"));
+        DiamondMainPanel page = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = ComponentFactory.Inst.GetComponentsInChildren<DiamondMainPanel>(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel)).Find(p => p.gameObject.activeSelf)) != null, 100), "the inlay button did not show the gem page");
+        DiamondTableItem row = Assert.Single(ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(page.gameObject));
+        Assert.Equal(80001, row.m_equipInfo.ItemGuid);
+        Assert.Equal(0, row.SlotIndex);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
+    /// <summary>
+    /// The function menu's equipment entry (FunctionMenuItem.EquipBtnOnClick) opens the same window,
+    /// 1257, on the tab it picks (Event_OnDiamondTabSelect): with no tab reporting something to do,
+    /// strengthen, its page listing the worn pieces.
+    /// </summary>
+    [Fact]
+    public void TheFunctionMenusEquipmentEntryOpensTheEquipmentWindowOnItsStrengthenTab()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Equip).m_lstUIButton[0].gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null && page.activeSelf, 100), "the equipment entry did not show the strengthen page");
+        Assert.Equal(2, ComponentFactory.Inst.GetComponentsInChildren<EquipTag>(page).Count);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(FunctionMenu);
+    }
+
+    private const int FunctionMenu = 860;
+
+    /// <summary>The role window's weapon slot opens the worn sword's item tip.</summary>
+    private static void OpenSwordsTip()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
+        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
     }
 
     /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
