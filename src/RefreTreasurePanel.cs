@@ -24,6 +24,9 @@ public class RefreTreasurePanel : PopUIControl
             case 0:
                 SetPanelActiveOfCommond(0);
                 break;
+            case 4:
+                SetPanelActiveOfCommond(4);
+                break;
         }
     }
 
@@ -36,6 +39,12 @@ public class RefreTreasurePanel : PopUIControl
                 EquipStrengthenPanel strengthen = CheckAndAddComp<EquipStrengthenPanel>(go);
                 strengthen.ProcessInit(null);
                 AddCompentList(strengthen);
+                break;
+            //洗练
+            case 4:
+                EquipXiLianPanel xiLian = CheckAndAddComp<EquipXiLianPanel>(go);
+                xiLian.ProcessInit(null);
+                AddCompentList(xiLian);
                 break;
         }
     }

@@ -108,8 +108,8 @@ public class TipsBtnListUILogic : ComponentBase
     }
 
     /// <summary>
-    /// Equipment: the put-on button first, then strengthen and inlay, auction, sale and discard
-    /// when the item allows them.
+    /// Equipment: the put-on button first, then strengthen and inlay, refine for worn equipment,
+    /// auction, sale and discard when the item allows them.
     /// </summary>
     public void InitEquip(CItem item, bool bWarehouse = false, List<WarehouseBtnType> warehouseList = null)
     {
@@ -119,6 +119,10 @@ public class TipsBtnListUILogic : ComponentBase
             AddBtn().InitFirstEquipBtn(item);
             AddEquipBtn(item, EItemLeftBtnType.Type_QianHua);
             AddEquipBtn(item, EItemLeftBtnType.Type_XiangQian);
+            if (GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(item.ItemGuid) != null)
+            {
+                AddEquipBtn(item, EItemLeftBtnType.Type_XiLian);
+            }
             if (item.IsCanAuction())
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_Auction);

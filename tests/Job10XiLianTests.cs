@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+public class Job10XiLianTests
+{
+    /// <summary>
+    /// Refine as a user does: the role window's weapon slot opens the worn sword's item tip, its
+    /// refine button (TipsBtnItem.XiLianBtnOnClick) opens 1257 on its refine tab, whose page lists a
+    /// row a worn piece with the sword's chosen; the sword's row opens its slot
+    /// (CG_OpenEquipXiLian_Ask), which shows its first refine line, and the page's refine button's
+    /// answer changes that line.
+    /// </summary>
+    [Fact]
+    public void TheSwordsTipOpensTheRefinePageWhoseRowOpensTheSlotAndRefineChangesItsLine()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
+        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiLianBtnOnClick"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the equipment window did not open");
+
+        EquipXiLianPanel page = null;
+        Assert.True(Game.FramesUntil(() => (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null, 100), "the refine page did not load");
+        AttributeList attr = page.gameObject.GetComponent<AttributeList>();
+        List<XiLianEquipTag> tags = ComponentFactory.Inst.GetComponentsInChildren<XiLianEquipTag>(page.gameObject);
+        Assert.Equal(2, tags.Count);
+        Assert.Equal(Weapon, tags[0].EquipPoint);
+        UILabel line = attr.m_lstLabel[0];
+        Assert.False(line.gameObject.activeSelf, "the sword's first line shows before its slot is open");
+
+        int opens = ServerLog.Count("CG_OpenEquipXiLian_Ask");
+        Game.Click(tags[0].GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => line.gameObject.activeSelf, 200), "the opened slot's line did not show");
+        Assert.Equal(opens + 1, ServerLog.Count("CG_OpenEquipXiLian_Ask"));
+        Assert.Equal("0", line.text);
+
+        Game.Click(attr.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => line.text == "10010", 200), "the refine answer did not show");
+        Assert.Equal(10010, player.EquipXiLianAttrAndValue[Weapon]);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
+    private const int Weapon = 0;
+
+    private static EquipXiLianPanel Page(GameObject window)
+    {
+        List<EquipXiLianPanel> pages = ComponentFactory.Inst.GetComponentsInChildren<EquipXiLianPanel>(window);
+        return pages.Count > 0 ? pages[0] : null;
+    }
+
+    /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
+    private static GameObject TipButton(GameObject tip, string method)
+    {
+        foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
+        {
+            GameObject btn = item.GetAttrList().m_lstUIButton[0].gameObject;
+            UIEventListener.VoidDelegate click = UIEventListener.Get(btn).onClick;
+            if (click != null && click.Method.Name == method)
+            {
+                return btn;
+            }
+        }
+        Assert.Fail("no tip button " + method);
+        return null;
+    }
+}
