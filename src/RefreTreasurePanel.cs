@@ -49,6 +49,9 @@ public class RefreTreasurePanel : PopUIControl
             case 1:
                 SetPanelActiveOfCommond(nTab);
                 break;
+            case 4:
+                SetPanelActiveOfCommond(4);
+                break;
         }
     }
 
@@ -68,6 +71,12 @@ public class RefreTreasurePanel : PopUIControl
                 EquipStrengthenPanel strengthen = CheckAndAddComp<EquipStrengthenPanel>(go);
                 strengthen.ProcessInit(null);
                 AddCompentList(strengthen);
+                break;
+            //洗练
+            case 4:
+                EquipXiLianPanel xiLian = CheckAndAddComp<EquipXiLianPanel>(go);
+                xiLian.ProcessInit(null);
+                AddCompentList(xiLian);
                 break;
         }
     }
