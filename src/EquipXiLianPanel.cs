@@ -6,8 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Refine (xilian) page of RefreTreasurePanel (tab 4): one XiLianEquipTag a worn piece of equipment.
 /// A tag's click opens its slot (CG_OpenEquipXiLian_Ask) or chooses it (Event_UpdateXiLianEquip);
-/// the page shows the chosen slot's four refine lines (EquipXiLianAttrAndValue, line i of slot s at
-/// i * 11 + s, -1 not open) and its refine button asks the server to refine that slot's open lines
+/// the page shows the chosen slot's four refine lines (PlayerData.GetXiLianAttr, -1 not open) and
+/// its refine button asks the server to refine that slot's open lines
 /// (CG_XiLianAttr_Ask). The answers (GC_OpenEquipXiLianHandler's Event_UpdateXiLianList,
 /// GC_XiLianAttrHandler's Event_UpdateXiLianEquip and Event_PlayXiLianEffect) redraw tags and lines.
 /// IsClickKaiQi is set while an opening request of the page waits for the server and cleared when
@@ -126,10 +126,10 @@ public class EquipXiLianPanel : ComponentBase
         {
             return;
         }
-        List<long> values = GameManager.gameManager.PlayerDataPool.EquipXiLianAttrAndValue;
+        List<long> values = GameManager.gameManager.PlayerDataPool.GetXiLianAttr(m_CurEquipPoint);
         for (int i = 0; i < LineCount; i++)
         {
-            long value = values[i * 11 + m_CurEquipPoint];
+            long value = values[i];
             m_LineLabels[i].gameObject.SetActive(value != -1);
             m_LineLabels[i].text = value.ToString();
         }
@@ -145,10 +145,10 @@ public class EquipXiLianPanel : ComponentBase
         CG_XiLianAttr_Ask ask = new CG_XiLianAttr_Ask();
         ask.Component = m_CurEquipPoint;
         ask.XiLianType = 0;
-        List<long> values = GameManager.gameManager.PlayerDataPool.EquipXiLianAttrAndValue;
+        List<long> values = GameManager.gameManager.PlayerDataPool.GetXiLianAttr(m_CurEquipPoint);
         for (int i = 0; i < LineCount; i++)
         {
-            if (values[i * 11 + m_CurEquipPoint] != -1)
+            if (values[i] != -1)
             {
                 ask.nIndex.Add(i);
             }

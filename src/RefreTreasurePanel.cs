@@ -6,7 +6,8 @@ using UnityEngine;
 /// item tips' buttons with the tab cached: 0 strengthen, 1 inlay, 4 refine, and by the function
 /// menu's equipment entry (EUIID.EUID_Equip), which picks its tab through Event_OnDiamondTabSelect.
 /// Page n is the UI item SubPanelBaseId + n: the strengthen page (EquipStrengthenPanel) and the gem
-/// page (DiamondMainPanel, on the equipment whose tip's inlay button fired Event_InlayEquip).
+/// page (DiamondMainPanel, on the equipment whose tip's inlay button fired Event_InlayEquip) and the
+/// refine page (EquipXiLianPanel).
 /// </summary>
 public class RefreTreasurePanel : PopUIControl
 {
@@ -47,10 +48,8 @@ public class RefreTreasurePanel : PopUIControl
         {
             case 0:
             case 1:
-                SetPanelActiveOfCommond(nTab);
-                break;
             case 4:
-                SetPanelActiveOfCommond(4);
+                SetPanelActiveOfCommond(nTab);
                 break;
         }
     }

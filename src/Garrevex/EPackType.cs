@@ -3,6 +3,6 @@ namespace Garrevex
     public enum EPackType
     {
         OTHERUSE_END = 0,
-        VALUEEQT_END = 1,
+        VALUEEQT_END = 11,
     }
 }
