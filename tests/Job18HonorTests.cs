@@ -17,10 +17,11 @@ public class Job18HonorTests
     {
         Game.EnterScene();
 
-        // Ranks: the rank window (as the mini map's rank button opens it) asks for board 0 on
-        // opening and shows its rows; the second rank type's click shows the ladder board.
+        // Ranks: the mini map's rank button (wired by the prefab to MiniMapLogic.RankBtnOnClick) opens
+        // the rank window, which asks for board 0 on opening and shows its rows; the second rank
+        // type's click shows the ladder board.
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
-        UIManager.ShowUI(UIInfo.RankingUI);
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/RankBtn");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankingUI), 100), "the rank window did not open");
         AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankingUI).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "CombatPower", 300), "the rank window shows no board");

@@ -70,9 +70,9 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
 
-        Game.Click("PopUIRoot/DestinyUI/Button4");
+        Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.Null(GameObject.Find(FateChartModels));
-        Game.Click("PopUIRoot/DestinyUI/Button1");
+        Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));

@@ -2,8 +2,8 @@ namespace Garrevex
 {
     public enum EFuncType
     {
-        EC_EquipCollect = 0,
+        EC_EquipCollect = 631,
         MapDestiny = 1,
-        OfflineReward = 2,
+        OfflineReward = 155,
     }
 }

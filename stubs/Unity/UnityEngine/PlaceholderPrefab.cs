@@ -19,8 +19,8 @@ namespace UnityEngine
     /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
     /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`, or it
     /// has its `children` (that many blank children, the prefab's fixed rows); an
-    /// input's `label` is the part at the path VALUE; a button's `onClick` calls the script method VALUE
-    /// (Class.Method) on the prefab's root, as the prefab's button wiring does; a toggle's `group` is the
+    /// input's `label` is the part at the path VALUE; a button's `onClick` (made with the prefab) calls the script method VALUE
+    /// (Class.Method) on the prefab's root, or (PATH/Class.Method) on its part at PATH, as the prefab's button wiring does; a toggle's `group` is the
     /// radio group VALUE that the prefab's toggles of one list share; a part with a `script` is made with
     /// the prefab and carries the host script VALUE (a class of the host's), as the prefab's part does.
     /// </summary>
@@ -71,7 +71,14 @@ namespace UnityEngine
             string call = Value(part, "onClick");
             if (call != null)
             {
-                part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => CallScript(Root(part).gameObject, call)));
+                // The button of the prefab's copy that is clicked calls on that copy: on its root, or (VALUE
+                // PATH/Class.Method) on its part at PATH that carries the script, as the prefab's wiring names its target.
+                int slash = call.LastIndexOf('/');
+                part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() =>
+                {
+                    Transform root = Root(UIButton.current.gameObject);
+                    CallScript((slash < 0 ? root : root.Find(call.Substring(0, slash))).gameObject, call.Substring(slash + 1));
+                }));
             }
             string script = Value(part, "script");
             if (script != null)
@@ -80,12 +87,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Makes on the new placeholder prefab the parts that carry a host script, as the prefab holds them.</summary>
+        /// <summary>Makes on the new placeholder prefab the parts that carry a host script or a wired click, as the prefab holds them.</summary>
         internal void MakeScriptParts(GameObject prefab)
         {
             foreach (string key in m_Values.Keys)
             {
-                if (key.EndsWith("\tscript"))
+                if (key.EndsWith("\tscript") || key.EndsWith("\tonClick"))
                 {
                     prefab.transform.Find(key.Substring(0, key.IndexOf('\t')));
                 }

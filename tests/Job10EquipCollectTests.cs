@@ -1,0 +1,28 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+public class Job10EquipCollectTests
+{
+    /// <summary>
+    /// The mini map's collect button (shown with function EC_EquipCollect open on entering) opens the
+    /// equipment collection (EquipCollectMainUILogic, 1185) on its collect page: the tier, its suit,
+    /// the suit's bonus and its progress over the suit's two pieces.
+    /// </summary>
+    [Fact]
+    public void TheMiniMapsCollectButtonOpensTheCollectionListingItsRows()
+    {
+        Game.EnterScene();
+        const string Button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Button3";
+        Assert.True(Game.FramesUntil(() => Game.Find(Button) != null && Game.Find(Button).activeInHierarchy, 600), "the collect button is not shown");
+        Game.Click(Button);
+        const string Page = "PopUIRoot/EquipCollectSuitMainUI/MainPanel/EquipCollectSuitPanel(Clone)/";
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.EquipCollMainUI) && Game.Find(Page + "Label1") != null, 200), "the collection did not open");
+        Assert.Equal("Tier 1", Game.Find(Page + "GameObj1/1/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("Sword and Ring", Game.Find(Page + "GameObj3/1/Label0").GetComponent<UILabel>().text);
+        Assert.EndsWith("1-piece bonus", Game.Find(Page + "GameObj14/1--1/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("0/2", Game.Find(Page + "Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.EquipCollMainUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.EquipCollMainUI), 100), "the collection did not close");
+    }
+}
