@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// One row of the invite tip: a team invite (who invites) or a guild invite (guild name and
-/// level), with accept and refuse buttons; an answer goes to the server and hides the row.
+/// level), with accept and refuse buttons; an answer goes to the server, leaves the event's list
+/// and hides the row.
 /// </summary>
 public class InviteItem : ComponentBase
 {
@@ -64,12 +65,30 @@ public class InviteItem : ComponentBase
         {
             GameManager.gameManager.GuildManager.SendAgreeJoinGuildMsg(m_GuildInvite.GuildId, m_GuildInvite.PlayerId, true);
         }
-        gameObject.SetActive(false);
+        Answered();
     }
 
     private void OnRefuseBtnClick(GameObject go)
     {
         RefuseInvite();
+        Answered();
+    }
+
+    /// <summary>
+    /// The answered invite leaves its event (FuncEventManager.UpdateCurList_*, which removes the
+    /// icon with the last invite); the row hides and the tip closes once no row shows.
+    /// </summary>
+    private void Answered()
+    {
+        if (m_EventType == FuncEventType.Team && m_TeamInvite != null)
+        {
+            GameManager.gameManager.FuncEventManager.UpdateCurList_Team(m_TeamInvite);
+        }
+        else if (m_EventType == FuncEventType.Guild && m_GuildInvite != null)
+        {
+            GameManager.gameManager.FuncEventManager.UpdateCurList_Guild(m_GuildInvite);
+        }
         gameObject.SetActive(false);
+        CEventManager.Instance.FireEvent(EEventType.Event_CheckTipInvite);
     }
 }

@@ -10,7 +10,8 @@ using Xunit;
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
 /// window's team channel with its time, the member menu hands over the leadership, the slot's quit
 /// button leaves; the quick join button shows the platform page with the server's teams, and a
-/// row's join button joins one.
+/// row's join button joins one; the platform's auto-match brings an invite, accepted through its
+/// icon and the invite tip.
 /// </summary>
 public class Job15TeamTests
 {
@@ -91,7 +92,45 @@ public class Job15TeamTests
         Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(quits + 1, ServerLog.Count("CG_QuitTeam_Ask"));
+
+        // The platform's auto-match brings Sun's invite; its icon opens the invite tip, whose row
+        // accepts: the player is in Sun's team (4).
+        Game.Click(widgets.m_lstUIButton[8].gameObject);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
         UIManager.CloseUI(UIInfo.TeamRootUI);
+        EventItem icon = null;
+        Assert.True(Game.FramesUntil(() => (icon = InviteIcon()) != null && icon.gameObject.activeInHierarchy, 300), "the invite shows no icon");
+        Game.Click(icon.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
+        Transform grid = UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstGameObj[3].transform;
+        Assert.Equal("Sun", grid.GetChild(0).Find("Name").GetComponent<UILabel>().text);
+        int answers = ServerLog.Count("CG_InviteJoinTeam_Ret");
+        Game.Click(grid.GetChild(0).Find("AcceptBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 4, 300), "the accepted invite joined no team");
+        Assert.Equal(answers + 1, ServerLog.Count("CG_InviteJoinTeam_Ret"));
+        Assert.Equal(20004, team.GuidTeamLeader);
+        Assert.False(Game.IsOpen(UIInfo.UITipInvite), "the invite tip stays open after joining");
+        Assert.True(Game.FramesUntil(() => InviteIcon() == null, 30), "the invite's icon stays after joining");
+        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open again");
+        widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in Sun's team after leaving");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+    }
+
+    /// <summary>The event bar's shown team invite icon, null while none shows.</summary>
+    private static EventItem InviteIcon()
+    {
+        foreach (Transform t in Game.Start().GetComponentsInChildren<Transform>(true))
+        {
+            EventItem item = ComponentFactory.Inst.GetComponent<EventItem>(t.gameObject);
+            if (item != null && item.gameObject.activeSelf && item.EventData != null && item.EventData.EventType == (int)EventType.TeamInvite)
+            {
+                return item;
+            }
+        }
+        return null;
     }
 
     /// <summary>The leader names of the platform's shown team rows.</summary>

@@ -84,7 +84,8 @@ namespace Garrevex
         public const int MainMenu = 1071;
         public const int BackPackUI = 1072;
         public const int ItemAwards = 1073;
-        public const int GameTeamTipView = 1074;
+        // The invite tip that EventItem opens with CacheEventUnitData: TipInvite, UITipInvite's window.
+        public const int GameTeamTipView = 1241;
         public const int HYShopUI = 1075;
         public const int MarryFubenInviteUI = 1076;
         public const int MarryShopUI = 1077;
