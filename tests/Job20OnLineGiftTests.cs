@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// Job 20, the operation activity window (OperationActivityUI; its id comes from the activity
 /// menu's table, row 10101 here): it lists the open activities as tabs and opens on the first, the
-/// online gifts, whose page lists the tiers; the first, a minute online, counts down.
+/// online gifts, whose page lists the tiers; the first, ten minutes online, counts down.
 /// </summary>
 public class Job20OnLineGiftTests
 {
@@ -28,7 +28,7 @@ public class Job20OnLineGiftTests
         Assert.Equal(1, tiers.childCount);
         AttributeList tier = tiers.GetChild(0).GetComponent<AttributeList>();
         Assert.True(tier.m_lstGameObj[4].activeSelf, "the first tier does not count down");
-        Assert.Matches("^0[01]:[0-5][0-9]$", tier.m_lstLabel[2].text);
+        Assert.Matches("^0[0-9]:[0-5][0-9]$", tier.m_lstLabel[2].text);
         UIManager.CloseUI(OperationActivityUI);
     }
 }
