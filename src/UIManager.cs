@@ -791,6 +791,7 @@ public class UIManager
 
         //充值弹框
         m_dicUILogic_ex.Add("TipRecharge", typeof(TipRecharge));
+        m_dicUILogic_ex.Add("CZkuang", typeof(RechargeTipsUILogic));
 
         m_dicUILogic_ex.Add("VipRenew", typeof(VipRenew));
 
@@ -1069,6 +1070,7 @@ public class UIManager
         //ladder match
         m_dicUILogic_ex.Add("LadderMatchUI", typeof(LadderUIControl));
         m_dicUILogic_ex.Add("LadderSmallResUI", typeof(LadderSmallResUILogic));
+        m_dicUILogic_ex.Add("UI_TianTi_Result", typeof(LadderResUILogic));
 
         //神器
         m_dicUILogic_ex.Add("TipShenQi", typeof(TipShenQi));
@@ -1343,6 +1345,7 @@ public class UIManager
         m_dicUILogic_ex.Add("OfflineCompetitionRankRewardShowPanel", typeof(OfflineCompetitionRankRewardShowPanel));
         m_dicUILogic_ex.Add("BuyOfflineCompetitionCountUI", typeof(BuyOfflineCompetitionCountUI));
         m_dicUILogic_ex.Add("OfflineCompetitionCopySceneEndPanel", typeof(OfflineCompetitionCopySceneEndPanel));
+        m_dicUILogic_ex.Add("OfflineCompetitionResultPanel", typeof(OfflineCompetitionResultPanel));
         m_dicUILogic_ex.Add("OfflineCompetitionRecordPanel", typeof(OfflineCompetitionRecordPanel));
 
 

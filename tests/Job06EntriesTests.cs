@@ -16,7 +16,8 @@ public class Job06EntriesTests
     /// menu's fold button (Menu1) folds the menu and unfolds it; the chat's action button shows the
     /// action panel (main UI part 195), whose close button hides it; the skill bar's guardian button,
     /// with no guardian to use, opens the guardian change window (379), whose two guardian rows offer
-    /// their shop buttons, and whose close button closes it.
+    /// their shop buttons, and whose close button closes it; reopened, a price the money is short of
+    /// opens the recharge prompt (UIConfig.CZkuang), whose close button closes it.
     /// </summary>
     [Fact]
     public void TheMainUIEntriesOpenTheirWindowsAndPartsAndCloseByTheirButtons()
@@ -55,6 +56,18 @@ public class Job06EntriesTests
         Assert.Equal("300", window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstLabel[1].text);
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(379), 100), "the guardian change window did not close");
+
+        // Reopened, its exp guardian's bound buy button, the player's bound yuan bao short of the
+        // price, opens the recharge prompt over it, which names the money and closes by its button.
+        Game.Click(MainUI + "GameObj5/SkillRoot/Button5");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(379), 100), "the guardian change window did not reopen");
+        Game.Click(UIManager.GetUIByUIInfo(379).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not open");
+        AttributeList prompt = UIManager.GetUIByUIInfo(UIConfig.CZkuang).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => prompt.m_lstLabel[0].text == "Bound yuan bao", 100), "the recharge prompt names no money");
+        Game.Click(prompt.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not close");
+        UIManager.CloseUI(379);
     }
 
     /// <summary>
