@@ -3,7 +3,9 @@
 // the table folder), calls HotFixStart.Start() and runs frames. Commands come one a line from
 // stdin or from the file named as first argument:
 //   frames N | dump | click PATH | type PATH TEXT | quit
+// (a name repeated among a node's active children: the first as it is, the next Row#2, Row#3 ...)
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
@@ -107,16 +109,28 @@ public static class Program
         }
     }
 
-    /// <summary>The object at a path as dump prints it (below the UI root), or null; looks up without filling in.</summary>
+    /// <summary>The object at a path as dump prints it (below the UI root), or null; looks up without filling in.
+    /// A name repeated among active siblings takes its place after the first, as dump prints it: Row, Row#2, Row#3 ...</summary>
     public static GameObject Lookup(GameObject uiRoot, string path)
     {
         Transform node = uiRoot.transform;
-        foreach (string name in path.Split('/'))
+        foreach (string part in path.Split('/'))
         {
+            string name = part;
+            int place = 1;
+            int mark = part.LastIndexOf('#');
+            if (mark > 0 && int.TryParse(part.Substring(mark + 1), out place))
+            {
+                name = part.Substring(0, mark);
+            }
+            else
+            {
+                place = 1;
+            }
             Transform next = null;
             foreach (Transform child in node)
             {
-                if (child.name == name && child.gameObject.activeInHierarchy)
+                if (child.name == name && child.gameObject.activeInHierarchy && --place == 0)
                 {
                     next = child;
                     break;
@@ -148,10 +162,7 @@ public static class Program
     public static string Dump(GameObject uiRoot)
     {
         StringBuilder sb = new StringBuilder();
-        foreach (Transform child in uiRoot.transform)
-        {
-            DumpNode(child, child.name, sb);
-        }
+        DumpChildren(uiRoot.transform, string.Empty, sb);
         return sb.ToString();
     }
 
@@ -196,9 +207,23 @@ public static class Program
         {
             sb.AppendLine("  " + path + " input: " + field.value);
         }
+        DumpChildren(node, path + "/", sb);
+    }
+
+    /// <summary>The active children, a name repeated among them marked with its place after the first (Row, Row#2 ...).</summary>
+    private static void DumpChildren(Transform node, string prefix, StringBuilder sb)
+    {
+        Dictionary<string, int> seen = new Dictionary<string, int>();
         foreach (Transform child in node)
         {
-            DumpNode(child, path + "/" + child.name, sb);
+            if (!child.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            int place;
+            seen.TryGetValue(child.name, out place);
+            seen[child.name] = ++place;
+            DumpNode(child, prefix + (place > 1 ? child.name + "#" + place : child.name), sb);
         }
     }
 }
