@@ -28,7 +28,8 @@ public class Job27RacingTests
     }
 
     /// <summary>
-    /// The top-right activity menu lists the racing item (ActivityBase 3309), whose click opens the
+    /// The top-right activity menu lists the racing item (ActivityBase 3309) within seconds of entering (its first pass
+    /// reads the season settings, which come at login; the next pass is a minute later), whose click opens the
     /// racing map (RacingMapUINew, UI 872) by the row's UI id; the map reads the privilege list sent on entering; its shop button opens the
     /// exchange shop (UI 18) on the racing page (shop class 2, shop type 106), which lists the page's
     /// goods (shop content 10601: shop items 10601 and 10602); a row's buy button sends CG_ShopBuy_Ask
