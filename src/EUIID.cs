@@ -91,7 +91,7 @@ public static class EUIID
     public const int EUID_LongHun = 3079;
     public const int UI_BagGift = 3080;
     public const int UI_GiftTip = 3081;
-    public const int UI_MemberView = 3082;
+    public const int UI_MemberView = UIConfig.CZkuang;
     public const int UI_BOSS_TIPS = 3083;
     public const int UI_TaoFaDati = 3084;
     public const int UI_NewTreasureShow = 3085;
