@@ -201,10 +201,8 @@ public class PopUIControl : ComponentBase
             {
                 otherPage.SetActive(false);
             }
-            else
-            {
-                pair.Value.SetActive(false);
-            }
+            // A tab's page control may have no page bound (VIPMainPanel.InitPage binds none for pages 1 and 2).
+            pair.Value.SetActive(false);
         }
         UIPageControl page = GetPageControl(nIndex);
         if (page != null)

@@ -59,6 +59,39 @@ public class Job08PlayerDataTests
         }
     }
 
+    /// <summary>
+    /// The role window's rename: a typed name, OK and the box's OK ask the server (CG_ChangeName_Ask,
+    /// answered by tests/data/jobs.script with the name); the answer renames the player and closes the
+    /// rename window (TipChangeName, the id the answer's handler closes).
+    /// </summary>
+    [Fact]
+    public void TheRenameAnswerRenamesThePlayerAndClosesTheRenameWindow()
+    {
+        Game.EnterScene();
+        PlayerData data = GameManager.gameManager.PlayerDataPool;
+        string name = data.MainPlayerBaseAttr.RoleName;
+        try
+        {
+            Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+            StandardAttributeLogic page = null;
+            Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null, 300), "the role window's attribute page did not open");
+            Game.Click(page.GetAttrList().m_lstGameObj[16]);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not open");
+            AttributeList window = UIManager.GetUIByUIInfo(UIConfig.RenovateNamePanel).GetComponent<AttributeList>();
+            window.m_lstGameObj[3].GetComponent<UIInput>().value = "Renamed";
+            Game.Click(window.m_lstGameObj[5]);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "OK asked nothing");
+            Game.Click("MessageUIRoot/MessageBox/OKButton");
+            Assert.True(Game.FramesUntil(() => data.MainPlayerBaseAttr.RoleName == "Renamed", 300), "the rename was not answered");
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not close on its answer");
+        }
+        finally
+        {
+            GC_ChangeName_RetHandler.Execute(new GC_ChangeName_Ret { Name = name });
+            UIManager.CloseUI(EUIID.UI_RoleCheck);
+        }
+    }
+
     private static StandardAttributeLogic AttributePage()
     {
         GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);

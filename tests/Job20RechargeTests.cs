@@ -7,7 +7,7 @@ using Xunit;
 /// recharge tab cached (as the artifact window's VIP button leaves it) the window shows the recharge
 /// page, which lists the currency packs. A pack's buy goes to the channel's billing with the pack's product; the
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
-/// reach the billing; the window's tabs switch its pages. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
+/// reach the billing; the window's tabs switch its pages, one page shown at a time. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
 /// title's close button closes it.
 /// </summary>
 public class Job20RechargeTests
@@ -58,6 +58,15 @@ public class Job20RechargeTests
         // The window's tabs switch pages: the yuan bao invest tab (the recharge tab itself is hidden on opening).
         Game.Click(window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject);
         Assert.Equal("YuanBaoInvest", window.m_Title.spriteName);
+        // Its page replaces the recharge page: one page shows.
+        Transform pages = window.transform.Find("PanelContainer");
+        Assert.True(Game.FramesUntil(() => !recharge.gameObject.activeSelf, 100), "the recharge page stayed shown under another tab");
+        int shown = 0;
+        for (int i = 0; i < pages.childCount; i++)
+        {
+            shown += pages.GetChild(i).gameObject.activeSelf ? 1 : 0;
+        }
+        Assert.Equal(1, shown);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }

@@ -39,7 +39,8 @@ public class Job26MarryTests
 
     /// <summary>
     /// The function menu's marriage entry (open once the marriage function is) opens the marriage
-    /// window on the spouse page; its tabs show the couple's copy scene (its buttons bound), the
+    /// window on the spouse page; its tabs show the couple's copy scene (its buttons bound once, also
+    /// when the window opens again), the
     /// couple rank (board 300, whose answer fills it) and the love gift pages.
     /// </summary>
     [Fact]
@@ -63,6 +64,12 @@ public class Job26MarryTests
         Assert.Equal(1, window.m_lstGameObj[3].GetComponent<AttributeList>().m_lstUIButton[0].onClick.Count);
         Assert.True(window.m_lstGameObj[3].activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
+        UIManager.CloseUI(EUIID.EUID_Marry);
+
+        // Opened again, the copy page binds its buttons once.
+        window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.Equal(1, window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[5].onClick.Count);
         UIManager.CloseUI(EUIID.EUID_Marry);
     }
 
@@ -102,8 +109,8 @@ public class Job26MarryTests
     }
 
     /// <summary>
-    /// The marriage shop window (as the gift box icon opens it) starts the wedding shop, whose row
-    /// buys (CG_BuyMarryShop, answered sold out); its gift box tab buys the box and signs for
+    /// The marriage shop window (as the gift box icon opens it) starts the wedding shop, whose row,
+    /// the window opened a second time, buys once a click (CG_BuyMarryShop, answered sold out); its gift box tab buys the box and signs for
     /// today's gift (CG_BuyOrSignMarryGift_Ask type 0, then 1).
     /// </summary>
     [Fact]
@@ -115,12 +122,19 @@ public class Job26MarryTests
         UIManager.ShowUI(UIInfo.MarryShopUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryShopUI), 100), "the shop window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.MarryShopUI).GetComponent<AttributeList>();
+        // Closed and opened again, the row's buy sends one CG_BuyMarryShop a click.
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        UIManager.ShowUI(UIInfo.MarryShopUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryShopUI), 100), "the shop window did not open again");
+        window = UIManager.GetUIByUIInfo(UIInfo.MarryShopUI).GetComponent<AttributeList>();
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryShop>(window.m_lstGameObj[0]));
         Transform grid = window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].transform;
         AttributeList row = grid.GetChild(0).GetComponent<AttributeList>();
         Assert.Equal("[34BA45]1/1", row.m_lstLabel[4].text);
+        int buys = ServerLog.Count("CG_BuyMarryShop");
         Game.Click(row.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => row.m_lstLabel[4].text == "[F93F4C]0/1", 300), "the buy was not answered");
+        Assert.Equal(buys + 1, ServerLog.Count("CG_BuyMarryShop"));
 
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.True(window.m_lstGameObj[1].activeSelf);

@@ -74,5 +74,20 @@ public class Job29SettingsTests
         Assert.Equal(800, settings.PushData.EndTime);
         Assert.True(settings.IsPush(9));
         Assert.False(settings.IsPush(4));
+
+        // Opened a second time, the combat page's shake switch toggles once a click.
+        Game.Click(OfflineEntry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(OfflineRewardUI), 100), "the offline reward window did not open again");
+        Game.Click(UIManager.GetUIByUIInfo(OfflineRewardUI).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "the settings window did not open again");
+        tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
+        combat = ComponentFactory.Inst.GetComponent<CombatSetLogic>(tabs.m_lstGameObj[1]);
+        int shake = PlayerPreferenceData.CombatShakeCamera > 0 ? 1 : 0;
+        Game.Click(combat.GetAttrList().m_lstGameObj[27]);
+        Assert.Equal(1 - shake, PlayerPreferenceData.CombatShakeCamera);
+        Game.Click(combat.GetAttrList().m_lstGameObj[27]);
+        Assert.Equal(shake, PlayerPreferenceData.CombatShakeCamera);
+        UIManager.CloseUI(GameSetUpUI);
+        UIManager.CloseUI(OfflineRewardUI);
     }
 }

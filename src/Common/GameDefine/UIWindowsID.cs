@@ -2,7 +2,7 @@ namespace Games.GlobeDefine
 {
     /// <summary>
     /// Panel ids (rows of the UI info table); kept apart from the other id holders, from 5001 on, in order
-    /// of first use.
+    /// of first use; the rename window is the one the role window opens as UIConfig.RenovateNamePanel.
     /// </summary>
     public static class UIWindowsID
     {
@@ -10,7 +10,7 @@ namespace Games.GlobeDefine
         public const int UIWINDOWS_CHARACTERPANEL = 5002;
         public const int UIWINDOWS_POP_UP_CHANGE_MENPAI = 5003;
         public const int UIWINDOWS_SHENSHOU_ADDSELECTCOUNT = 5004;
-        public const int UIWINDOWS_POP_CHANGE_NAME = 5005;
+        public const int UIWINDOWS_POP_CHANGE_NAME = UIConfig.RenovateNamePanel;
         public const int UIWINDOWS_PWS_CLOTHING_DECOMPOSE = 5006;
         public const int UIWINDOWS_WARPET_EQUIP_PANEL = 5007;
         public const int UIWINDOWS_WEAREHOUSE = 5008;
