@@ -41,6 +41,27 @@ public class Job24CompanionTests
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
+    // Holy spirits: the pet window's holy spirit tab (tab 1) shows a card for the spirit of ShengLingBase;
+    // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level.
+    [Fact]
+    public void TheHolySpiritPageActivatesTheSpirit()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(EUIID.EUID_Pet);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        PetShengLingUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetShengLingUILogic>(window)) != null, 100), "the holy spirit page did not open");
+        AttributeList attr = page.GetAttrList();
+        Assert.Equal("Seal", attr.m_lstLabel[0].text);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
+        Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
+        UIManager.CloseUI(EUIID.EUID_Pet);
+    }
+
     // Divine beasts: the ShenShou window (opened on its beast tab as the function menu's entry opens
     // it) lists the beast of ShenShouBase; the page's fight button sends it to fight and, clicked
     // again, to rest (tests/data/jobs.script answers both).
