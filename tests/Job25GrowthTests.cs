@@ -78,6 +78,21 @@ public class Job25GrowthTests
         Assert.False(Game.IsOpen(506));
     }
 
+    /// <summary>
+    /// The soul power window (SoulPowerPanel, UI 3067), opened by the function menu's soul power entry
+    /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1.
+    /// </summary>
+    [Fact]
+    public void TheSoulPowerWindowFromTheMenuShowsItsFirstNodesLevel()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
+        UILabel level = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>().m_lstLabel[19];
+        Assert.True(Game.FramesUntil(() => level.text == "1", 100), "the soul power window did not show its node's level");
+        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+    }
+
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
 
     private const int SkillWindow = 17;
