@@ -5,6 +5,7 @@ using Xunit;
 // Job 21 through the MoDuo copy scene's window (UI 301, as an activity item opens its activity's window):
 // its team button enters copy scene 957 (scene 102); jobs.script answers the scene change, the start
 // and a won end; the win panel's continue asks for the next floor, answered with a lost end.
+// In between, the offline competition's end window (1062) shows its scene's end and closes.
 public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
@@ -34,6 +35,15 @@ public class Job21CopySceneTests
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[8].activeSelf, 300), "the win panel's continue button did not show");
         Game.Click(win.m_lstGameObj[15]);
+        // Before the next floor's end: the offline competition (copy scene 57) has its own end
+        // window (1062); nothing in the client enters it, so its lost end comes here as the
+        // server's news to the handler.
+        GCCopySceneEndHandler.Execute(new GC_CopySceneEnd { IsSuccess = false, CopySceneId = 57 });
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.OfflineCompetitionPanel), 300), "the offline competition's end window did not open");
+        AttributeList end = UIManager.GetUIByUIInfo(UIInfo.OfflineCompetitionPanel).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => end.m_lstLabel[0].text == "Lose", 100), "the offline competition's end window shows no result");
+        Game.Click(end.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(UIInfo.OfflineCompetitionPanel), "the offline competition's end window did not close");
         AttributeList loss = ShownEndPanel<TowerLosePanel>();
 
         // The loss panel's return leaves the copy scene.
