@@ -9,7 +9,7 @@ using Xunit;
 /// items of the entering data; a slot's click opens the item tip. The tip's use button sends
 /// CG_USE_ITEM; its sell button goes through the level-2 password step (no password set) and the
 /// count window to CG_ShopSell_Ask. Each answer (tests/data/jobs.script) takes one item out, and
-/// the slot shows the new count.
+/// the slot shows the new count. The split button goes through the count window to CG_SplitItem_Ask.
 /// </summary>
 public class Job09BagTests
 {
@@ -43,6 +43,14 @@ public class Job09BagTests
         Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "3", 100), "the sale did not take one item out");
         Assert.Equal(3, bag.GetItemByGuid(70001).ItemCount);
         Assert.Equal(2, Slots(window.m_lstGameObj[1]).Count);
+
+        // The split button needs a free bag slot: the bag's size comes with the base data.
+        int splits = ServerLog.Count("CG_SplitItem_Ask");
+        Game.Click(slots[0].m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662128));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(2990), 100), "the split's count window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(2990).transform.Find("OkBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_SplitItem_Ask") == splits + 1, 100), "the split sent nothing");
 
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(BagUI));
