@@ -31,6 +31,7 @@ public class Job09BagTests
         Assert.Equal(70001, slots[0].m_ItemCtrl.Item.ItemGuid);
         Assert.Equal(70002, slots[1].m_ItemCtrl.Item.ItemGuid);
         Assert.Equal("5", slots[0].m_ItemCtrl.m_ItemCount.text);
+        Assert.False(slots[0].m_ItemCtrl.m_TmpTime.gameObject.activeSelf, "an item without time limit shows a time");
 
         Game.Click(slots[0].m_ItemCtrl.gameObject);
         Game.Click(TipButton(1662147));
