@@ -3,5 +3,7 @@
 /// </summary>
 public enum SceneType
 {
-    CS_QINGXUAN = 0,
+    // Type 0 is the normal world (NewMianUIControlLogic), 2 copy scenes, 3 and 9 global scenes,
+    // 1 and 4 Tab_SceneClass.ESceneType's, 5 SceneClassType.BattleGround: a free number.
+    CS_QINGXUAN = 6,
 }

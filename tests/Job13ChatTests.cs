@@ -8,7 +8,7 @@ using Xunit;
 /// Job 13: a world line typed into the chat window (opened from the main chat bar) goes to the
 /// server from the window's send button and comes back into the window's world channel. The main
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
-/// read from the channel's list.
+/// read from the channel's list. The window's position button sends the player's place.
 /// </summary>
 public class Job13ChatTests
 {
@@ -37,6 +37,11 @@ public class Job13ChatTests
         GameObject lines = room.m_lstGameObj[0];
         Assert.True(Game.FramesUntil(() => lines.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("hello world")), 300), "the world channel does not show the line");
         Assert.False(HasLine(chat.GetChatInfoCacheLst(EChannalType.GUILD), "hello world"));
+
+        // The position button sends the player's place in the field (scene type 0) to the channel.
+        int sent = ServerLog.Count("CG_ChatSendMsg");
+        Game.Click(room.m_lstUIButton[16].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") == sent + 1, 100), "the position button sent nothing");
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
