@@ -8,7 +8,8 @@ using Xunit;
 /// page, which lists the currency packs. A pack's buy goes to the channel's billing with the pack's product; the
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
 /// reach the billing; the window's tabs switch its pages, one page shown at a time. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
-/// title's close button closes it.
+/// title's close button closes it. The recharge prompt's (CZkuang) recharge button opens the recharge window (881),
+/// whose pack reaches the billing.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -81,6 +82,29 @@ public class Job20RechargeTests
         GameObject title = UIManager.GetUIByUIInfo(EUIID.UI_RealPayVoucher).GetComponent<AttributeList>().m_lstGameObj[0];
         Game.Click(title.GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RealPayVoucher), 100), "the voucher window stayed open");
+    }
+
+    [Fact]
+    public void TheRechargePromptsButtonOpensTheRechargeWindowWhosePackReachesTheBilling()
+    {
+        Game.EnterScene();
+        // The prompt as the guardian window's short-money buy opens it; its recharge button opens
+        // the recharge window (881), whose pack (RMB row 1, no purchase limit) goes to the billing.
+        Assert.True(UIManager.ShowUI(UIConfig.CZkuang));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not open");
+        Game.Click(UIManager.GetUIByUIInfo(UIConfig.CZkuang).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        const string pack = "PopUIRoot/RMBRechargeMainPanel/MainPanel/RMBPanel(Clone)/GameObj1/GameObj2";
+        Assert.True(Game.FramesUntil(() => Game.Find(pack) != null, 100), "the recharge window showed no pack");
+        Assert.False(Game.IsOpen(UIConfig.CZkuang));
+        // Past the billing's two-second guard of an earlier buy.
+        Program.RunFrames(70);
+        LitJson.JsonData before = ChanConnector.LastPayRequest;
+        Game.Click(pack);
+        Assert.NotSame(before, ChanConnector.LastPayRequest);
+        Assert.Equal("1", (string)ChanConnector.LastPayRequest["productId"]);
+        Program.RunFrames(30);
+        Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        UIManager.CloseUI(881);
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)
