@@ -102,7 +102,8 @@ public class Job20RechargeTests
         Game.Click(pack);
         Assert.NotSame(before, ChanConnector.LastPayRequest);
         Assert.Equal("1", (string)ChanConnector.LastPayRequest["productId"]);
-        Program.RunFrames(30);
+        // Unpaid; the frames also run out the guard for the next test's buy.
+        Program.RunFrames(70);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
         UIManager.CloseUI(881);
     }
