@@ -24,7 +24,7 @@ public class Job08PlayerDataTests
     /// The role window as the main UI's portrait opens it (PlayerInfoBoardLogic.OnClick), for a role
     /// the server has levelled to 20: the attribute page's labels (StandardAttributeLogic) show the
     /// level's experience limit (LevelExp 10020, 20000: StrDictionary 2003285's ten-thousands format) and the
-    /// attributes; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
+    /// attributes, each label a value; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
     /// </summary>
     [Fact]
     public void TheRoleWindowOfALevel20RoleShowsItsAttributesAndCoins()
@@ -42,6 +42,8 @@ public class Job08PlayerDataTests
             Assert.Equal("2.00W", labels[4]);
             Assert.Equal("5000", labels[5]);
             Assert.Equal("77", labels[9]);
+            // Every label of the page shows its value (the page has one a StandardLabelType; SetLabelNum fills them all).
+            Assert.All(page.GetAttrList().m_lstLabel, l => Assert.False(string.IsNullOrEmpty(l.text), "a label of the attribute page shows nothing"));
 
             GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
             Assert.Equal(3, window.GetComponentsInChildren<Transform>().Count(t => ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabItem>(t.gameObject) != null));

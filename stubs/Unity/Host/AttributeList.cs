@@ -15,7 +15,7 @@ public class AttributeList : MonoBehaviour
     // reads from each (m_lstGameObj[91], m_lstLabel[52], m_lstUIButton[24], m_lstSprite[11],
     // m_lstTexture[3]): code that copies a list into a plain List<T> indexes it without filling in.
     public BlankFillList<GameObject> m_lstGameObj { get { return Filled(m_GameObjs, 92); } }
-    public BlankFillList<UILabel> m_lstLabel { get { return Filled(m_Labels, 53); } }
+    public BlankFillList<UILabel> m_lstLabel { get { return Filled(m_Labels, Described("labels", 53)); } }
     public BlankFillList<UIButton> m_lstUIButton { get { return Filled(m_UIButtons, 25); } }
     public BlankFillList<UISprite> m_lstSprite { get { return Filled(m_Sprites, 12); } }
     public BlankFillList<UITexture> m_lstTexture { get { return Filled(m_Textures, 4); } }
@@ -55,6 +55,13 @@ public class AttributeList : MonoBehaviour
             list.FillTo(count);
         }
         return list;
+    }
+
+    /// <summary>A list's length that the prefab's description gives for this part (`GameObj4<TAB>labels<TAB>12`), as the prefab's list holds it; else the count.</summary>
+    private int Described(string key, int count)
+    {
+        string described = gameObject != null ? PlaceholderPrefab.Value(gameObject, key) : null;
+        return described != null ? int.Parse(described) : count;
     }
 
     private GameObject NewChild(string name)

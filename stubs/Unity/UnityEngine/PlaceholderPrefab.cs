@@ -118,7 +118,7 @@ namespace UnityEngine
         }
 
         /// <summary>What the description of the prefab above says for this part and key; null when nothing.</summary>
-        private static string Value(GameObject part, string key)
+        internal static string Value(GameObject part, string key)
         {
             string path = part.name;
             Transform above = part.transform.parent;
