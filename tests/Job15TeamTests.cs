@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
-/// window's team channel with its time, the member menu hands over the leadership, the slot's quit
+/// window's team channel with its time, an empty slot's invite list invites a friend, the member menu hands over the leadership, the slot's quit
 /// button leaves; the quick join button shows the platform page with the server's teams, and a
 /// row's join button joins one; the platform's auto-match brings an invite, accepted through its
 /// icon and the invite tip.
@@ -51,8 +51,9 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text == time), 100), "the team line shows no time " + time);
         Game.Click(room.m_lstUIButton[0].gameObject);
 
-        // The invite list offers friends and guild members (job 14's lists); the invite it sends:
-        team.RequestInvitePlayer(20001, "Liu", 0);
+        // The empty slot's add button opens the invite list, which offers the online friends (job 14's list); Liu's invite button invites him.
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("AddMember").gameObject);
+        Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited player did not join");
 
         // The teammate's slot (the second) opens the member menu, then its appoint-leader button.
