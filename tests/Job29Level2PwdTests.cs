@@ -36,6 +36,13 @@ public class Job29Level2PwdTests
 
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open");
         Assert.Equal(4102444800000L, GameManager.gameManager.PlayerDataPool.Level2PwdForceCancelTime);
+        // Opened a second time, its confirm button sends once (a kept window bound it again in Awake).
+        int sets = ServerLog.Count("CG_SetLevel2Pwd_Ask");
+        Game.Click(vip.m_YuanBaoInvestPanel.GetAttrList().m_lstGameObj[9].transform.Find("Sprite").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open again");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open again");
+        Assert.Equal(sets + 1, ServerLog.Count("CG_SetLevel2Pwd_Ask"));
         Game.Click(vip.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
