@@ -5,7 +5,8 @@ using Xunit;
 
 // Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
 // on its world boss page, which selects its first boss (101); its follow button asks the server,
-// answered by tests/data/jobs.script and applied by the game's handler.
+// answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
+// fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301).
 public class Job22BossTests
 {
     private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
@@ -39,6 +40,12 @@ public class Job22BossTests
         }
         Assert.Equal(101, shownBoss);
         Assert.True(shownAdd);
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(tabs.GetChild(3).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
+        Transform person = Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").transform;
+        Assert.Equal("301", person.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+        Assert.Null(Game.Find(Page));
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
     }
 }
