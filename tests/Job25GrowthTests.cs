@@ -93,7 +93,23 @@ public class Job25GrowthTests
         UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
     }
 
+    /// <summary>
+    /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
+    /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter.
+    /// </summary>
+    [Fact]
+    public void TheCardWindowFromTheMenuShowsItsChapterPage()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Card).m_lstUIButton[0].gameObject);
+        GameObject chapter = null;
+        Assert.True(Game.FramesUntil(() => (chapter = Game.Find(CardChapterPage)) != null && chapter.activeInHierarchy, 100), "the card window did not show its chapter page");
+        Assert.NotNull(ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1));
+        UIManager.CloseUI(EUIID.EUID_Card);
+    }
+
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
+    private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
 
     private const int SkillWindow = 17;
     private const int TalentTab = 5;
