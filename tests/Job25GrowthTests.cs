@@ -59,7 +59,8 @@ public class Job25GrowthTests
     /// The destiny window (DestinyUI, UI 506), opened by the function menu's destiny entry (minimap
     /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
-    /// to the page; its star map tab, while the star map's unlock movie is due, hides the models, and
+    /// to the page; its star map tab, while the star map's unlock movie is due, hides the models, and once
+    /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy);
     /// its fate chart tab switches back to them.
     /// </summary>
     [Fact]
@@ -72,6 +73,8 @@ public class Job25GrowthTests
 
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.Null(GameObject.Find(FateChartModels));
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
