@@ -33,7 +33,8 @@ public class AttributeList : MonoBehaviour
             return m_Fonts;
         }
     }
-    public readonly List<AnimationCurve> m_lstAnimCurve = new List<AnimationCurve>();
+    // The curve list gives a flat curve for an index past its end (the destiny pages read m_lstAnimCurve[0]).
+    public readonly BlankFillList<AnimationCurve> m_lstAnimCurve = new BlankFillList<AnimationCurve>(i => new AnimationCurve());
     // The value lists give a zero for an index past their end (UIMoneyOpt reads m_lstIntValue[0..1]);
     // code that checks their Count first (MyChatLabel's sizes) finds them empty and keeps its defaults.
     public readonly BlankFillList<int> m_lstIntValue = new BlankFillList<int>(i => 0);
