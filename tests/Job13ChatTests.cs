@@ -8,7 +8,8 @@ using Xunit;
 /// Job 13: a world line typed into the chat window (opened from the main chat bar) goes to the
 /// server from the window's send button and comes back into the window's world channel. The main
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
-/// read from the channel's list. The window's position button sends the player's place.
+/// read from the channel's list. The window's position button sends the player's place; a server
+/// broadcast shows under the window's system tab.
 /// </summary>
 public class Job13ChatTests
 {
@@ -42,6 +43,13 @@ public class Job13ChatTests
         int sent = ServerLog.Count("CG_ChatSendMsg");
         Game.Click(room.m_lstUIButton[16].gameObject);
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") == sent + 1, 100), "the position button sent nothing");
+
+        // A broadcast (the server's answer to the line "broadcast") shows under the system tab.
+        input.value = "broadcast";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[8].gameObject);
+        GameObject system = room.m_lstGameObj[1];
+        Assert.True(Game.FramesUntil(() => system.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("the boss has come")), 300), "the system tab does not show the broadcast");
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 

@@ -13,8 +13,10 @@ namespace Garrevex
         EFO_NewVip = 8,
         EFO_ItemShowDiamondCuiLian = 9,
         EFO_EquipFavQuickchange = 23,
-        EFO_GJ = 11,
-        EFO_WQ = 12,
+        // Skill buttons 1 and 2 are functions 140 and 42 (AutoSkillTag.HasOpenSkill, the sync handler's
+        // get-skill slots); 11 is the wing level-up check.
+        EFO_GJ = 140,
+        EFO_WQ = 42,
         EFO_MF = 43,
         EFO_FF = 14,
         EFO_ADCH = 15,
@@ -40,7 +42,8 @@ namespace Garrevex
         FOT_ShenZhuangEquip = 50,
         FOT_LingGang = 206,
         FOT_Marry = 37,
-        FOT_WarPet = 38,
+        // 38 is the ride: the sync handler's case 38 updates the main UI's ride button. A free number.
+        FOT_WarPet = 49,
         FOT_Wish = 141,
     }
 }
