@@ -8,7 +8,7 @@ public class Job11SkillTests
     private const int SkillId = 1001;
 
     /// <summary>
-    /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 11):
+    /// The skill bar's first cooldown skill (its button with AtkNum 1, skill 1001, open by function 140):
     /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
     /// mask shown and filled by the time left, its label counting the seconds. The skill window, opened
     /// from the function menu, levels the skill on its skill page's button and shows the server's new level;
