@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EChannalMask
     {
-        EChannelMask_OverSea = 0,
+        EChannelMask_OverSea = 11,
     }
 }
