@@ -108,11 +108,19 @@ public class Job25GrowthTests
         GameObject chapter = null;
         Assert.True(Game.FramesUntil(() => (chapter = Game.Find(CardChapterPage)) != null && chapter.activeInHierarchy, 100), "the card window did not show its chapter page");
         Assert.NotNull(ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1));
+        // Its second tab (UIInfo 45's tab columns) shows the bond page (sub panel 2002).
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabs>(Game.Find("PopUIRoot/CardGamePanelRoot"))[0];
+        Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiBanTab].obj);
+        GameObject jiBan = null;
+        Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
+        // The page picked its default quality filter, which closes the filter list.
+        Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
         UIManager.CloseUI(EUIID.EUID_Card);
     }
 
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
+    private const string CardJiBanPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiBanPanel(Clone)";
 
     private const int SkillWindow = 17;
     private const int TalentTab = 5;
