@@ -59,7 +59,7 @@ public class Job25GrowthTests
     /// The destiny window (DestinyUI, UI 506), opened by the function menu's destiny entry (minimap
     /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
-    /// to the page; its star map tab, while the star map's unlock movie is due, hides the models, and once
+    /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy);
     /// its fate chart tab switches back to them.
     /// </summary>
@@ -70,6 +70,7 @@ public class Job25GrowthTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
+        Assert.Equal("Chart", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1/GameObj0").GetComponent<UILabel>().text);
 
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.Null(GameObject.Find(FateChartModels));
