@@ -77,7 +77,7 @@ public class Job10EquipGrowthTests
     private const int FunctionMenu = 860;
 
     /// <summary>The role window's weapon slot opens the worn sword's item tip.</summary>
-    private static void OpenSwordsTip()
+    internal static void OpenSwordsTip()
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
@@ -88,7 +88,7 @@ public class Job10EquipGrowthTests
     }
 
     /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
-    private static GameObject TipButton(GameObject tip, string method)
+    internal static GameObject TipButton(GameObject tip, string method)
     {
         foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
         {

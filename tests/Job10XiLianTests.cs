@@ -15,15 +15,9 @@ public class Job10XiLianTests
     [Fact]
     public void TheSwordsTipOpensTheRefinePageWhoseRowOpensTheSlotAndRefineChangesItsLine()
     {
-        Game.EnterScene();
+        Job10EquipGrowthTests.OpenSwordsTip();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
-
-        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
-        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
-        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiLianBtnOnClick"));
+        Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiLianBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the equipment window did not open");
 
         EquipXiLianPanel page = null;
@@ -54,21 +48,5 @@ public class Job10XiLianTests
     {
         List<EquipXiLianPanel> pages = ComponentFactory.Inst.GetComponentsInChildren<EquipXiLianPanel>(window);
         return pages.Count > 0 ? pages[0] : null;
-    }
-
-    /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
-    private static GameObject TipButton(GameObject tip, string method)
-    {
-        foreach (TipsBtnItem item in ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(tip))
-        {
-            GameObject btn = item.GetAttrList().m_lstUIButton[0].gameObject;
-            UIEventListener.VoidDelegate click = UIEventListener.Get(btn).onClick;
-            if (click != null && click.Method.Name == method)
-            {
-                return btn;
-            }
-        }
-        Assert.Fail("no tip button " + method);
-        return null;
     }
 }
