@@ -117,7 +117,7 @@ public static class Program
         foreach (string part in path.Split('/'))
         {
             string name = part;
-            int place = 1;
+            int place;
             int mark = part.LastIndexOf('#');
             if (mark > 0 && int.TryParse(part.Substring(mark + 1), out place))
             {
