@@ -60,7 +60,7 @@ public class RefreTreasurePanel : PopUIControl
         {
             //镶嵌
             case 1:
-                DiamondMainPanel inlay = CheckAndAddComp<DiamondMainPanel>(go);
+                DiamondMainPanel inlay = CheckAndAddComp<DiamondMainPanel>(go, false);
                 inlay.m_InlayEquip = m_InlayEquip;
                 inlay.ProcessInit(null);
                 AddCompentList(inlay);

@@ -40,20 +40,34 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// Inlay as a user does: the sword's tip's inlay button (TipsBtnItem.XiangQianBtnOnClick) opens 1257
     /// on its inlay tab, whose gem page (DiamondMainPanel) lists the gems of the tip's equipment
-    /// (Event_InlayEquip): the ruby in the sword's first slot.
+    /// (Event_InlayEquip) only: the ruby in the sword's first slot, not the ring's; the ring's tip then
+    /// lists the ring's gem only.
     /// </summary>
     [Fact]
     public void TheSwordsTipsInlayButtonOpensTheGemPageOnTheSword()
     {
         OpenSwordsTip();
-        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiangQianBtnOnClick"));
-        DiamondMainPanel page = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = ComponentFactory.Inst.GetComponentsInChildren<DiamondMainPanel>(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel)).Find(p => p.gameObject.activeSelf)) != null, 100), "the inlay button did not show the gem page");
-        DiamondTableItem row = Assert.Single(ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(page.gameObject));
+        DiamondTableItem row = Assert.Single(InlayPageRows());
         Assert.Equal(80001, row.m_equipInfo.ItemGuid);
         Assert.Equal(0, row.SlotIndex);
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+
+        OpenTip("GameObj5");
+        row = Assert.Single(InlayPageRows());
+        Assert.Equal(80002, row.m_equipInfo.ItemGuid);
+        Assert.Equal(109000002, row.DiamondId);
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
+    /// <summary>The open tip's inlay button shows the gem page; its rows.</summary>
+    private static List<DiamondTableItem> InlayPageRows()
+    {
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiangQianBtnOnClick"));
+        DiamondMainPanel page = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = ComponentFactory.Inst.GetComponentsInChildren<DiamondMainPanel>(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel)).Find(p => p.gameObject.activeSelf)) != null, 100), "the inlay button did not show the gem page");
+        return ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(page.gameObject);
     }
 
     /// <summary>
@@ -79,12 +93,18 @@ public class Job10EquipGrowthTests
     /// <summary>The role window's weapon slot opens the worn sword's item tip.</summary>
     internal static void OpenSwordsTip()
     {
+        OpenTip("GameObj4");
+    }
+
+    /// <summary>The role window's slot object (GameObj4 the weapon, GameObj5 the vice weapon: the ring) opens its worn piece's item tip.</summary>
+    private static void OpenTip(string slot)
+    {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
         UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4") != null, 200), "the role window did not open");
-        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's tip did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot) != null, 200), "the role window did not open");
+        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the piece's tip did not open");
     }
 
     /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>
@@ -104,9 +124,10 @@ public class Job10EquipGrowthTests
     }
 
     /// <summary>
-    /// Gems: window 1178, opened as the marriage missions open it, lists the ruby inlaid in the worn
-    /// sword's first slot; the row's click opens the level-up page on that gem with its cost, whose
-    /// level-up button raises the gem to the next level as the server answers.
+    /// Gems: window 1178, opened as the marriage missions open it, lists the gems of every worn piece:
+    /// the ruby inlaid in the sword's first slot, then the ring's; the ruby's row's click opens the
+    /// level-up page on that gem with its cost, whose level-up button raises the gem to the next level
+    /// as the server answers.
     /// </summary>
     [Fact]
     public void TheGemWindowListsTheInlaidGemWhoseRowOpensItsLevelUpPage()
@@ -119,7 +140,7 @@ public class Job10EquipGrowthTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window did not open");
         AttributeList attr = UIManager.GetUIByUIInfo(UIInfo.DiamondMainUINew).GetComponent<AttributeList>();
         List<DiamondTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(attr.m_lstGameObj[0]);
-        Assert.Single(rows);
+        Assert.Equal(new long[] { 80001, 80002 }, rows.ConvertAll(r => r.m_equipInfo.ItemGuid).ToArray());
         Assert.Equal("Ruby", rows[0].m_levelUpLabel.text);
 
         Game.Click(rows[0].gameObject);
