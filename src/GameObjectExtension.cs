@@ -1,8 +1,11 @@
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
 /// GameObject helpers for the script-side behaviours: get or add a ComponentBase straight on an
-/// object (not tracked as a child of another behaviour), and parent one object under another.
+/// object (tracked as a child of the nearest parent object's behaviour), and parent one object
+/// under another.
 /// </summary>
 public static class GameObjectExtension
 {
@@ -28,6 +31,17 @@ public static class GameObjectExtension
         }
         comp = ComponentFactory.Inst.CheckAndCreateComponent(obj, typeof(T), needInit, preObj);
         comp.bNeedInit = needInit;
+        // Handed as a child to the (first) behaviour of the nearest parent object that has one, as
+        // ComponentBase.CheckAndAddComp does, so it is disposed with it and so with its window.
+        for (Transform parent = obj.transform.parent; parent != null; parent = parent.parent)
+        {
+            Dictionary<string, ComponentBase> comps;
+            if (ComponentFactory.allShowComponents.TryGetValue(parent.gameObject.GetInstanceID(), out comps))
+            {
+                comps.Values.First().AddComp2Comp(comp);
+                break;
+            }
+        }
         return (T)comp;
     }
 

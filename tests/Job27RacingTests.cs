@@ -110,6 +110,35 @@ public class Job27RacingTests
 
     private const int RacingWindow = 859;
 
+    /// <summary>
+    /// The top-right menu's MoYu entry opens the racing window, which asks for its data; its title's
+    /// close button closes (and destroys) it; the entry opens it again, and its answer reaches the
+    /// new racing page (tickets) with no exception from the page the first window held.
+    /// </summary>
+    [Fact]
+    public void TheRacingWindowClosedByItsButtonReopensFromTheMenuAndTakesItsData()
+    {
+        Game.EnterScene();
+        const string Entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu";
+        int asks = ServerLog.Count("CG_XingYuData_Ask");
+        Game.Click(Entry);
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "no racing data from the server");
+        Game.Click("PopUIRoot/MoYuUI/GameObj0/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(RacingWindow), 100), "the racing window did not close");
+        int exceptions = ServerLog.Printed("Exception");
+        Game.Click(Entry);
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the reopened window shows no racing data");
+        Assert.Equal(asks + 2, ServerLog.Count("CG_XingYuData_Ask"));
+        Assert.Equal(exceptions, ServerLog.Printed("Exception"));
+        Game.Click("PopUIRoot/MoYuUI/GameObj0/GameObj2");
+    }
+
+    private static string Tickets()
+    {
+        GameObject page = Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)");
+        return page != null && page.activeInHierarchy ? page.GetComponent<AttributeList>().m_lstLabel[6].text : null;
+    }
+
     private static AttributeList NoticePage()
     {
         GameObject page = Game.Find("PopUIRoot/MoYuUI/MainPanel/MoYuNoticePanel(Clone)");
