@@ -71,6 +71,20 @@ public class Job06EntriesTests
     }
 
     /// <summary>
+    /// The server's activity announcement after entering (jobs.script, LimitActivityBroadcast row 3)
+    /// shows the limit-activity part, whose close button hides it.
+    /// </summary>
+    [Fact]
+    public void AnActivityAnnouncementShowsTheLimitActivityPartWhichClosesByItsButton()
+    {
+        Game.EnterScene();
+        const string Part = MainUI + "GameObj3/LimitActivityRoot/Activity";
+        Assert.True(Game.FramesUntil(() => Game.Find(Part) != null, 600), "the announcement did not show the limit-activity part");
+        Game.Click(Part + "/Padding/TweenRoot/CloseBtn");
+        Assert.True(Game.FramesUntil(() => Game.Find(Part) == null, 100), "the limit-activity part did not close");
+    }
+
+    /// <summary>
     /// The role window's rename button opens TipChangeName; a typed name makes its OK button
     /// clickable (a rename is free below the top level), OK asks to confirm with the name, and the
     /// title's close button closes the window.
