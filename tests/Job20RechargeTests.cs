@@ -108,6 +108,25 @@ public class Job20RechargeTests
         UIManager.CloseUI(881);
     }
 
+    [Fact]
+    public void TheTopRightMenusFirstRechargeEntryOpensTheFirstRechargeWindowOnDayOne()
+    {
+        Game.EnterScene();
+        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/FirstRecharge";
+        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no first-recharge entry");
+        // The window's recharge button on a day page leaves the daily tab (1) cached for its return.
+        UIManager.AddCacheUIInfoToUI(UIInfo.UItbFirstRecharge, 1);
+        Game.Click(entry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.UItbFirstRecharge).GetComponent<AttributeList>();
+        // Day 1's button shows its selected label, days 2 and 3 their plain ones.
+        Assert.True(window.m_lstLabel[4].gameObject.activeSelf);
+        Assert.False(window.m_lstLabel[1].gameObject.activeSelf);
+        Assert.True(window.m_lstLabel[2].gameObject.activeSelf && window.m_lstLabel[3].gameObject.activeSelf);
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window stayed open");
+    }
+
     private static RechargePanel FindRechargePage(VIPMainPanel window)
     {
         Transform pages = window.transform.Find("PanelContainer");

@@ -3,7 +3,7 @@ namespace Garrevex
     public enum EM_FunctionID
     {
         EM_RecharGel = 0,
-        EM_FirstRecharge = 1,
+        EM_FirstRecharge = 19,
         EM_NewFirstRecharge = 57,
         BossGaobaoButton = 62,
         EM_ZhanJiaCS = 51,

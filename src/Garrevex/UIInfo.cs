@@ -127,7 +127,7 @@ namespace Garrevex
         public const int UIShenQiRenZhuCuiLongYuAndBuTianStep = 1113;
         public const int UItbSevenOperatPanel = 1114;
         public const int UItbRechargeActivityPanel = 1115;
-        public const int UItbFirstRecharge = 1116;
+        public const int UItbFirstRecharge = 319;
         public const int UIStrikePanel = 1117;
         public const int UIZhanQian3_Strong = 1118;
         public const int UIWelcomTongTianTa = 1119;
