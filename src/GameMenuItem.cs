@@ -969,11 +969,19 @@ public class GameMenuItem : ComponentBase
 							UIManager.ShowUI(m_Data.UIInfo);
 						} else if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalRechargeMoney) == 0)
 						{
-							UIManager.ShowUI(UIInfo.UItbFirstRecharge);
+							UIManager.ShowUI(UIInfo.UItbFirstRecharge, (_, param) =>
+							{
+								UIManager.AddCacheUIInfo(1);
+								CEventManager.Instance.FireEvent(EEventType.Event_SwitchPanel);
+							});
 						}
 						else if (!GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.EMF_OpenFirstPunch_2))
 						{
-							UIManager.ShowUI(UIInfo.UItbFirstRecharge);
+							UIManager.ShowUI(UIInfo.UItbFirstRecharge, (_, param) =>
+							{
+								UIManager.AddCacheUIInfo(2);
+								CEventManager.Instance.FireEvent(EEventType.Event_SwitchPanel);
+							});
 						}
 						else
 						{

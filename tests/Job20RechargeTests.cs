@@ -114,8 +114,6 @@ public class Job20RechargeTests
         Game.EnterScene();
         const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/FirstRecharge";
         Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no first-recharge entry");
-        // The window's recharge button on a day page leaves the daily tab (1) cached for its return.
-        UIManager.AddCacheUIInfoToUI(UIInfo.UItbFirstRecharge, 1);
         Game.Click(entry);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.UItbFirstRecharge).GetComponent<AttributeList>();
@@ -123,6 +121,9 @@ public class Job20RechargeTests
         Assert.True(window.m_lstLabel[4].gameObject.activeSelf);
         Assert.False(window.m_lstLabel[1].gameObject.activeSelf);
         Assert.True(window.m_lstLabel[2].gameObject.activeSelf && window.m_lstLabel[3].gameObject.activeSelf);
+        // Day 2's button shows day 2.
+        Game.Click(window.m_lstGameObj[15]);
+        Assert.True(window.m_lstLabel[5].gameObject.activeSelf && window.m_lstLabel[1].gameObject.activeSelf);
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window stayed open");
     }
