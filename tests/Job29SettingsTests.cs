@@ -22,8 +22,7 @@ public class Job29SettingsTests
     {
         Game.EnterScene();
         GameSettingManager settings = GameManager.gameManager.GameSettingManager;
-        settings.GetPushSet();
-        Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != null, 200), "no push settings from the server");
+        Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != null, 200), "no push settings from the server on entering");
         PlayerPreferenceData.SystemSoundEffect = 1;
         GameManager.gameManager.SoundManager.EnableSFX = true;
         // The top-right menu's offline reward entry opens the offline reward window, whose settings
