@@ -62,6 +62,12 @@ public class WorldCupRankListUI : ComponentBase {
         m_RankUnitPref = objs[3];
         m_Grid = objs[4].GetComponent<UIGrid>();
         m_ScrollView = objs[5].GetComponent<UIScrollView>();
+        // The own reward preview's item slots, objects 6-8 (three, as a rank row's).
+        m_Ctrls = new UIItemCtrl[3];
+        for (int i = 0; i < m_Ctrls.Length; i++)
+        {
+            m_Ctrls[i] = CheckAndAddComp<UIItemCtrl>(objs[6 + i]);
+        }
     }
 
     public override void OnEnable()

@@ -7,10 +7,12 @@ using Xunit;
 /// Job 19, the world cup activity window: opened as the activity menu opens it (UI 362), its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
 /// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price,
-/// whose buy button buys it.
+/// whose buy button buys it. Its rank tab lists the server's ranking.
 /// </summary>
 public class Job19WorldCupTests
 {
+    private const string FirstRankName = "PopUIRoot/WorldCupMainUI/GameObj2/GameObj4/GameObj3/Label1";
+
     [Fact]
     public void TheShopTabListsTheServersGoods()
     {
@@ -36,6 +38,23 @@ public class Job19WorldCupTests
 
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
+        UIManager.CloseUI(362);
+    }
+
+    [Fact]
+    public void TheRankTabListsTheServersRanking()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(362));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
+
+        // The rank tab asks for the ranking (Type 3); its answer fills the own row and the list.
+        int asks = ServerLog.Count("CG_RequestWorldCupData");
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.Equal(asks + 1, ServerLog.Count("CG_RequestWorldCupData"));
+        Assert.True(Game.FramesUntil(() => Game.Find(FirstRankName) != null, 300), "the rank page listed no rows");
+        Assert.Equal("Liu", Game.Find(FirstRankName).GetComponent<UILabel>().text);
         UIManager.CloseUI(362);
     }
 }
