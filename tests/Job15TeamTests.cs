@@ -77,9 +77,12 @@ public class Job15TeamTests
         Transform list = platform.Find("TeamList");
         Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
         Assert.Equal(new[] { "Zhao", "Chen" }, Leaders(list));
+        int targets = ServerLog.Count("CG_ChangeTeamTarget_Ask");
         Game.Click(list.Find("2/JoinBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == 2, 300), "the join button joined no team");
         Assert.Equal(20003, team.GuidTeamLeader);
+        // A two-member team without a target (0) keeps its auto-match: only the master-apprentice target (5) turns it off.
+        Assert.False(Game.FramesUntil(() => ServerLog.Count("CG_ChangeTeamTarget_Ask") > targets, 30), "joining Zhao's team switched its auto-match");
         Assert.True(Game.FramesUntil(() => page.activeSelf, 30), "the own-team page does not show after joining");
         Assert.Equal("Zhao", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
 

@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum ETeamShoutTargetType
     {
-        ETS_TeamShip = 0,
+        ETS_TeamShip = 5,
     }
 }
