@@ -21,7 +21,6 @@ public class Job16GuildTests
         UIManager.ShowUI(UIInfo.MenuPanel);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
-        UIManager.CloseUI(UIInfo.MenuPanel);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
         AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>();
         Assert.Equal("Pines", attr.m_lstLabel[0].text);
@@ -45,6 +44,10 @@ public class Job16GuildTests
         Assert.Equal("20001", memberGrid.GetChild(1).name);
         Assert.Equal("2", attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_Guild);
+        // The menu the guild window covered comes back (UIManager's reopen stack); its close button closes it.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not close");
     }
 
     private static int ActiveRows(UnityEngine.Transform grid)

@@ -50,6 +50,15 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => auction.CachaBuyItem == null && auction.AuctionData.SearchItems.Count == 1, 300),
             "the buy answer did not clear the pick and search again");
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
+        CloseByTitle();
+    }
+
+    /// <summary>The window's title close button closes it.</summary>
+    private static void CloseByTitle()
+    {
+        GameObject title = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[0];
+        Game.Click(title.GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewAuctionUI), 100), "the auction window did not close");
     }
 
     internal static NewWantBuyLogic BuyPage()
@@ -146,10 +155,21 @@ public class Job17AuctionTests
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
-        // The window's second tab is the sell page; its wrap list shows the bag's auction items, three a row.
+        // The window's second tab is the sell page, also once the window is opened again (two tabs,
+        // not two more a reopening); its wrap list shows the bag's auction items, three a row.
         UIManager.ShowUI(UIInfo.NewAuctionUI);
         Assert.True(Game.FramesUntil(() => BuyPage() != null, 200), "the auction window did not open");
+        CloseByTitle();
+        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        Assert.True(Game.FramesUntil(() => BuyPage() != null, 200), "the auction window did not open again");
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
+        Transform tabGrid = tabs.GetAttrList().m_lstGameObj[1].transform;
+        int shownTabs = 0;
+        for (int i = 0; i < tabGrid.childCount; i++)
+        {
+            shownTabs += tabGrid.GetChild(i).gameObject.activeSelf ? 1 : 0;
+        }
+        Assert.Equal(2, shownTabs);
         Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
         NewWantSaleLogic sale = null;
         Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
@@ -188,6 +208,6 @@ public class Job17AuctionTests
         Assert.Equal(item.ItemCount, onSale.ComItem.ItemCount);
         Assert.Equal(900, onSale.Price);
         Assert.Equal(1, auction.AuctionData.ReviewCount);
-        UIManager.CloseUI(UIInfo.NewAuctionUI);
+        CloseByTitle();
     }
 }

@@ -95,15 +95,22 @@ public class Job24WingTests
         Game.EnterScene();
         WingData wing = GameManager.gameManager.PlayerDataPool.WingData;
         Assert.Equal(1, wing.WinBaseData.ID);
+        // Opened, closed by its title's close button and opened again: its practise button acts once.
         UIManager.ShowUI(WingUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(WingUI).GetComponent<AttributeList>().m_lstGameObj[30].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(WingUI), 100), "the wing window did not close");
+        UIManager.ShowUI(WingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open again");
         AttributeList window = UIManager.GetUIByUIInfo(WingUI).GetComponent<AttributeList>();
         Assert.Equal("Wing2", window.m_lstGameObj[23].GetComponent<UILabel>().text);
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(wing.WinBaseData.PayItemID) >= 1, 600), "the practise item is not in the bag");
+        int asks = ServerLog.Count("CG_WingPractise_Ask");
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => (int)wing.WingSmallLevel == 2, 300), "the practise did not raise the wing");
         Assert.Equal(2, wing.WinBaseData.ID);
+        Assert.Equal(asks + 1, ServerLog.Count("CG_WingPractise_Ask"));
         UIManager.CloseUI(WingUI);
     }
 
