@@ -71,10 +71,8 @@ public class Job10EquipGrowthTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null && page.activeSelf, 100), "the equipment entry did not show the strengthen page");
         Assert.Equal(2, ComponentFactory.Inst.GetComponentsInChildren<EquipTag>(page).Count);
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
-        UIManager.CloseUI(FunctionMenu);
+        Job28FunctionOpenTests.CloseMenu();
     }
-
-    private const int FunctionMenu = 860;
 
     /// <summary>The role window's weapon slot opens the worn sword's item tip.</summary>
     internal static void OpenSwordsTip()

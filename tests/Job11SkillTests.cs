@@ -39,7 +39,6 @@ public class Job11SkillTests
         // the page selects the class's skill, and its level-up button levels it.
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Skill).m_lstUIButton[0].gameObject);
-        UIManager.CloseUI(FunctionMenu);
         AutoSkillPanel page = null;
         Assert.True(Game.FramesUntil(() => (page = SkillPage()) != null, 300), "the skill page did not open");
         // The page is its own sub panel (UISubPanelPath 301), not the MoDuo window 301.
@@ -58,11 +57,10 @@ public class Job11SkillTests
         Assert.False(page.gameObject.activeInHierarchy);
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private const int SkillWindow = EUIID.EUID_PlayerAttribute;
-
-    private const int FunctionMenu = 860;
 
     private static AutoSkillPanel SkillPage()
     {

@@ -80,6 +80,7 @@ public class Job25GrowthTests
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
@@ -95,6 +96,7 @@ public class Job25GrowthTests
         UILabel level = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>().m_lstLabel[19];
         Assert.True(Game.FramesUntil(() => level.text == "1", 100), "the soul power window did not show its node's level");
         UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
@@ -117,6 +119,7 @@ public class Job25GrowthTests
         // The page picked its default quality filter, which closes the filter list.
         Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
         UIManager.CloseUI(EUIID.EUID_Card);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";

@@ -35,6 +35,7 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => row1.m_lstGameObj[2].activeSelf, 300), "the claimed reward does not show claimed");
         Assert.Equal(1, player.MarryRewardData.MarryRewardState[0]);
         UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
@@ -65,12 +66,14 @@ public class Job26MarryTests
         Assert.True(window.m_lstGameObj[3].activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
         UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
 
         // Opened again, the copy page binds its buttons once.
         window = OpenMarryWindow();
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.Equal(1, window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[5].onClick.Count);
         UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
@@ -168,6 +171,7 @@ public class Job26MarryTests
         EventItem icon = null;
         Assert.True(Game.FramesUntil(() => (icon = FindIcon((int)EventType.FriendMarryInviteFuben)) != null, 300), "the proposal icon does not show");
         UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
         return icon;
     }
 
@@ -210,5 +214,6 @@ public class Job26MarryTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankItem>(rows.GetChild(1).gameObject));
         Assert.False(rows.GetChild(2).gameObject.activeSelf);
         UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
