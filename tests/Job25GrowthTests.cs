@@ -119,6 +119,32 @@ public class Job25GrowthTests
         UIManager.CloseUI(EUIID.EUID_Card);
     }
 
+    /// <summary>
+    /// The function menu's realm practice entry (13) opens the realm window (UI 3051) on its chapter tab
+    /// (page 1102, CombatUpAnalyzeLogic), which lists the StrengthenSubClass chapters and selects chapter 1:
+    /// its claim button asks for chapter 1's reward; the window's third tab shows the practice page
+    /// (1103, RealmXiuLianPanel) on mentor 1, its spars green.
+    /// </summary>
+    [Fact]
+    public void TheRealmPracticeEntryShowsTheChapterPageWhoseClaimAsksAndItsPracticeTab()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_RealmPractice).m_lstUIButton[0].gameObject);
+        GameObject chapter = null;
+        Assert.True(Game.FramesUntil(() => (chapter = Game.Find("PopUIRoot/RealmUI/MainPanel/CombatUpAnalyzeLogic(Clone)")) != null && chapter.activeInHierarchy, 100), "the realm window did not show its chapter page");
+        Assert.Equal("LianTi", chapter.transform.Find("GameObj1/1/Name").GetComponent<UILabel>().text);
+        int asks = ServerLog.Printed("recv CG_CombatUpGetReward_Ask {\"CurSectionID\":1}");
+        Game.Click(chapter.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_CombatUpGetReward_Ask {\"CurSectionID\":1}"));
+
+        Game.Click("PopUIRoot/RealmUI/GameObj1/GameObj1/GameObj0(Clone)#3");
+        GameObject practice = null;
+        Assert.True(Game.FramesUntil(() => (practice = Game.Find("PopUIRoot/RealmUI/MainPanel/RealmXiuLianPanel(Clone)")) != null && practice.activeInHierarchy, 100), "the practice tab did not show its page");
+        Assert.Equal("XiuLian_Spar_Green", practice.transform.Find("GameObj3/0/0").GetComponent<UISprite>().spriteName);
+        Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
+        Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
+    }
+
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
     private const string CardJiBanPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiBanPanel(Clone)";
