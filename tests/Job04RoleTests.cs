@@ -33,6 +33,10 @@ public class Job04RoleTests
         Assert.Equal("2460", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId);
 
+        // The random-name button fills the field from the name table (Client/RoleName.txt).
+        Game.Click(Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button3"));
+        Assert.Contains(Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/GameObj20").GetComponent<UIInput>().value, new[] { "LinFeng", "LinTao", "LinYun", "ShenFeng", "ShenTao", "ShenYun", "QiaoFeng", "QiaoTao", "QiaoYun" });
+
         // A name it accepts is sent with the picked class (CG_CreateChar; the stand-in answers with the name).
         Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/GameObj20").GetComponent<UIInput>().value = "Newcomer";
         Game.Click(create);
