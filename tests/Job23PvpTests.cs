@@ -48,7 +48,11 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not open");
         Assert.Equal("Win", UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Small_Result).GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not close");
+        // Its closing brings back the ladder window, then the ladder window's closing the activity window
+        // (the reopen stack); both are closed once back.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
         UIManager.CloseUI(UIInfo.LadderMatchUI);
+        CloseActivityWindow();
         // The second round is won too: its panel, on closing, opens the final result, which shows the
         // win and closes by its button.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Result), 600), "the final result window did not open");
@@ -86,5 +90,14 @@ public class Job23PvpTests
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
         UIManager.CloseUI(EUIID.UI_pvp1);
+        CloseActivityWindow();
+    }
+
+    /// <summary>The activity window, which the reopen stack brings back as the window over it closes, closes by its title's close button.</summary>
+    private static void CloseActivityWindow()
+    {
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.ActivityUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(UIInfo.ActivityUI));
     }
 }
