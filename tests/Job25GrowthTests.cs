@@ -146,6 +146,7 @@ public class Job25GrowthTests
         Assert.Equal("XiuLian_Spar_Green", practice.transform.Find("GameObj3/0/0").GetComponent<UISprite>().spriteName);
         Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
         Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
