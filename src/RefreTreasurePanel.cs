@@ -7,7 +7,8 @@ using UnityEngine;
 /// menu's equipment entry (EUIID.EUID_Equip), which picks its tab through Event_OnDiamondTabSelect.
 /// Page n is the UI item SubPanelBaseId + n: the strengthen page (EquipStrengthenPanel) and the gem
 /// page (DiamondMainPanel, on the equipment whose tip's inlay button fired Event_InlayEquip) and the
-/// refine page (EquipXiLianPanel).
+/// refine page (EquipXiLianPanel). Its title (UICommonTitle) closes it; its tab column (UICommonRightDiamondTabs,
+/// the UIInfo row's tabs) shows the tabs that have a page.
 /// </summary>
 public class RefreTreasurePanel : PopUIControl
 {
@@ -18,10 +19,24 @@ public class RefreTreasurePanel : PopUIControl
     /// <summary>The equipment of the tip whose inlay button opened the window; the gem page shows its gems.</summary>
     private CItem m_InlayEquip;
 
+    private UICommonTitle m_Title;
+    private UICommonRightDiamondTabs m_Tab;
+
     protected override void GetTabBtns()
     {
         MainPanel = transform.Find("PanelContainer");
+        m_Title = CheckAndAddComp<UICommonTitle>(GetAttrList().m_lstGameObj[0]);
+        m_Title.Init(1257);
+        m_Tab = CheckAndAddComp<UICommonRightDiamondTabs>(GetAttrList().m_lstGameObj[1]);
+        // Only the tabs that have a page get a tab button.
+        m_Tab.functionOpenCallBack = IsOpenTab;
+        m_Tab.InitTabs(m_Title);
         SetActiveContentTab(UIManager.GetCacheUIInfo());
+    }
+
+    bool IsOpenTab(int nTab)
+    {
+        return nTab == 0 || nTab == 1 || nTab == 4;
     }
 
     protected override void RegisterEvent()
@@ -49,6 +64,7 @@ public class RefreTreasurePanel : PopUIControl
             case 0:
             case 1:
             case 4:
+                m_Tab.SwitchTab(nTab);
                 SetPanelActiveOfCommond(nTab);
                 break;
         }

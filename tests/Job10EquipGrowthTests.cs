@@ -73,7 +73,8 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// The function menu's equipment entry (FunctionMenuItem.EquipBtnOnClick) opens the same window,
     /// 1257, on the tab it picks (Event_OnDiamondTabSelect): with no tab reporting something to do,
-    /// strengthen, its page listing the worn pieces.
+    /// strengthen, its page listing the worn pieces. Its tab column holds the tabs that have a page
+    /// (strengthen, inlay, refine): the refine tab shows the refine page; the title's close button closes the window.
     /// </summary>
     [Fact]
     public void TheFunctionMenusEquipmentEntryOpensTheEquipmentWindowOnItsStrengthenTab()
@@ -84,7 +85,13 @@ public class Job10EquipGrowthTests
         GameObject page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = Page(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel))) != null && page.activeSelf, 100), "the equipment entry did not show the strengthen page");
         Assert.Equal(2, ComponentFactory.Inst.GetComponentsInChildren<EquipTag>(page).Count);
-        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel);
+        List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
+        Assert.Equal(new[] { 0, 1, 4 }, tabs.ConvertAll(t => t.tabId).ToArray());
+        Game.Click(tabs[2].obj);
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<EquipXiLianPanel>(window).Exists(p => p.gameObject.activeSelf) && !page.activeSelf, 100), "the refine tab did not show the refine page");
+        Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the title's close button did not close the window");
         UIManager.CloseUI(FunctionMenu);
     }
 
