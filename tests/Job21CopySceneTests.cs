@@ -67,6 +67,7 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 47)) != null, 100), "the activity window lists no MoDuo item");
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
+        UIManager.CloseUI(ActivityWindowUI);
         return ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList().m_lstUIButton[1].gameObject;
     }
 
