@@ -24,8 +24,9 @@ public class Job12NpcDialogTests
         ActivityItem visit = null;
         Assert.True(Game.FramesUntil(() => (visit = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 3)) != null, 100), "the elder's activity is not listed");
         Game.Click(visit.GetAttrList().m_lstUIButton[0].gameObject);
-        // Closed while walking: an open window holds the dialogue back (DialogCore queues it).
-        UIManager.CloseUI(UIInfo.ActivityUI);
+        // The go button closes the activity window (142) before the walk: an open window would hold
+        // the dialogue back (DialogCore queues it).
+        Assert.False(Game.IsOpen(UIInfo.ActivityUI), "the go button did not close the activity window");
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
         Assert.True(Vector3.Distance(player.Position, elder.Position) <= 3f);
 

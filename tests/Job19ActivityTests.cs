@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Job 19, activities (activity menu, eggs, prayer): the activity menu's activity button opens the
-/// activity window; the egg activity's trigger comes with the server's configuration, the egg panel's
+/// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
 /// asks for the prayer activity the configuration names.
 /// </summary>
@@ -22,6 +22,13 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.Find(button) != null, 300), "the activity menu showed no activity button");
         Game.Click(button);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
+        // Its tabs are its title row's (142): activity, find, treasure, resources; the find tab shows its page.
+        GameObject window = UIManager.GetUIByUIInfo(ActivityWindowUI);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Assert.Equal(4, tabs.m_diamonTabs.Count);
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        FindRewardPanel find = null;
+        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
         UIManager.CloseUI(ActivityWindowUI);
     }
 
