@@ -155,6 +155,26 @@ public class Job25GrowthTests
     private const int SkillWindow = 17;
     private const int TalentTab = 5;
 
+    /// <summary>
+    /// The star soul window (StarSoulUIRoot, UI 86), opened by the function menu's star soul entry (17),
+    /// shows its attribute page, whose swallow button opens the swallow window (TipEquipTunShi, 15001)
+    /// over it; the star soul window stays open.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulWindowsSwallowButtonOpensTheSwallowWindowOverIt()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/GameObj0/Button3");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI), 100), "the swallow window did not open");
+        Assert.Equal("TipEquipTunShi", UIManager.GetUIByUIInfo((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI).name);
+        Assert.True(Game.IsOpen(UIInfo.StarSoulUI));
+        UIManager.CloseUI((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI);
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     /// <summary>Opens the skill window on its talent tab as the mission link does.</summary>
     private static AttributeList OpenTalentPage()
     {

@@ -3,7 +3,7 @@ namespace Games.GlobeDefine
     public enum EUpAndRedPointType
     {
         Type_ChangeEquip = 0,
-        Type_Diamond = 1,
+        Type_Diamond = 53,
         Type_EquipQH = 2,
         Type_ShenTong = 3,
         Type_TianFu = 4,
@@ -55,7 +55,7 @@ namespace Games.GlobeDefine
         Type_ShenPuShenPo = 50,
         Type_RealmLevelUp = 51,
         Type_ShenBing = 52,
-        Type_EquipTunShi = 53,
+        Type_EquipTunShi = 1,
         Type_XiLian = 54,
     }
 }
