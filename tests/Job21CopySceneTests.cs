@@ -45,6 +45,10 @@ public class Job21CopySceneTests
         Game.Click(end.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(UIInfo.OfflineCompetitionPanel), "the offline competition's end window did not close");
         AttributeList loss = ShownEndPanel<TowerLosePanel>();
+        // The continue closed the window with its win panel: the reopened window shows the loss alone.
+        Transform endRoot = UIManager.GetUIByUIInfo(UIInfo.PveCopyEndUI).transform;
+        for (int i = 0; i < endRoot.childCount; i++)
+            Assert.False(endRoot.GetChild(i).name == nameof(TowerNormalWinPanel) && endRoot.GetChild(i).gameObject.activeSelf, "the win panel is still shown next to the loss panel");
 
         // The loss panel's return leaves the copy scene.
         Game.Click(loss.m_lstGameObj[3]);
