@@ -59,14 +59,10 @@ public class RefreTreasurePanel : PopUIControl
 
     void SetActiveContentTab(int nTab)
     {
-        switch (nTab)
+        if (IsOpenTab(nTab))
         {
-            case 0:
-            case 1:
-            case 4:
-                m_Tab.SwitchTab(nTab);
-                SetPanelActiveOfCommond(nTab);
-                break;
+            m_Tab.SwitchTab(nTab);
+            SetPanelActiveOfCommond(nTab);
         }
     }
 
