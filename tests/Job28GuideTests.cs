@@ -3,27 +3,30 @@ using Xunit;
 
 /// <summary>
 /// Job 28, guides: a function the server reports as newly opened triggers the guide waiting on it
-/// (guide type 3, trigger kind "function", parameter function 37). The guide panel shows its first
-/// step on the main window (step 31, the menu button), and clicking the button it points at moves
-/// the guide to its next step (32).
+/// (guide type 3, trigger kind "function", parameter function 37, marriage). The guide panel shows its
+/// step (31) on the main window, pointing at the mini map's menu button; clicking that button opens the
+/// function menu, where the marriage entry is, and ends the guide, which the server is told of.
 /// </summary>
 public class Job28GuideTests
 {
-    private const string Menu = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/Menu1";
+    private const string MenuButton = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/Button2";
 
     [Fact]
-    public void ANewlyOpenedFunctionShowsItsGuideAndTheGuidesClickAdvancesIt()
+    public void ANewlyOpenedFunctionShowsItsGuideAndTheGuidesClickOpensTheFunctionMenu()
     {
         Game.EnterScene();
         GuideManager guides = GameManager.gameManager.GuideManager;
 
         // Committing mission 22: the server's answer opens function 37 anew.
+        int completed = ServerLog.Count("CG_GuideCompleted");
         GameManager.gameManager.MissionManager.Mission_Submit(22);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) && guides.ActiveGuide != null, 300), "the guide panel did not open");
         Assert.Equal(31, guides.ActiveGuide.GuideId);
 
-        Game.Click(Menu);
-        Assert.True(Game.FramesUntil(() => guides.ActiveGuide != null && guides.ActiveGuide.GuideId == 32, 60), "the click did not move the guide on");
-        Assert.True(Game.IsOpen(UIInfo.GuidePanel));
+        Game.Click(MenuButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(860), 100), "the guide's button did not open the function menu");
+        Assert.True(Game.FramesUntil(() => guides.ActiveGuide == null && !Game.IsOpen(UIInfo.GuidePanel), 60), "the guide did not end");
+        Assert.True(ServerLog.Printed("recv CG_GuideCompleted {\"nGuideId\":3}") > completed, "the server was not told the guide is done");
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
