@@ -33,6 +33,23 @@ public class Job03LoginTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
     }
 
+    [Fact]
+    public void AClosedServersLoginShowsTheClosingNoticeWhoseOkLeavesTheLogin()
+    {
+        Game.LogIn("tester");
+        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
+        Enter("closed");
+        Assert.True(Game.FramesUntil(() => BoxText() == "The server is closed for maintenance, please come back later", 300), "no closing notice: " + BoxText());
+        Assert.Equal("OK", Game.Find(Box + "/OKButton/Label").GetComponent<UILabel>().text);
+
+        Game.Click(Box + "/OKButton");
+        Assert.False(NetworkSystem.Instance.IsLogin);
+        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Enter("tester");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
+    }
+
     private static string BoxText()
     {
         return Game.IsOpen(UIInfo.MessageBoxBasic) ? Game.Find(Box + "/Content/Text").GetComponent<UILabel>().text : null;

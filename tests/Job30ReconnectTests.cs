@@ -10,10 +10,9 @@ public class Job30ReconnectTests
     {
         Game.EnterScene();
 
-        // The stream breaks (the transport closes the socket and reports the reason): the session
-        // is kept and the disconnect dialog opens.
-        NetWorkHelper.Instance.Disconnect();
-        NetWorkHelper.Instance.m_ActOnDisConnect(NettyWorkHelper.ReasonBadFrame);
+        // The server closes the connection (the stand-in does so on an impossible frame length):
+        // the session is kept and the disconnect dialog opens.
+        NettyWorkHelper.Instance.tcpClient.Client.Send(new byte[4]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Disconnect), 100), "the disconnect dialog did not open");
         Assert.False(NetworkSystem.Instance.IsLogin);
         Assert.True(NetworkSystem.Instance.hasSession());

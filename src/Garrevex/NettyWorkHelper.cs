@@ -24,12 +24,10 @@ public class NettyWorkHelper
 	public const int MaxFrameLength = 16 * 1024 * 1024;
 
 	/// <summary>
-	/// Reason given when the stream cannot be read any further; NetworkSystem keeps the session and
-	/// shows the disconnect dialog for it.
+	/// Reason given when the stream cannot be read any further, or the connection is closed or
+	/// reset by the other side; NetworkSystem keeps the session and shows the disconnect dialog for it.
 	/// </summary>
 	public const string ReasonBadFrame = "Client_Exception";
-
-	public const string ReasonRemoteClosed = "Remote_Closed";
 
 	private static NettyWorkHelper s_Instance = new NettyWorkHelper();
 
@@ -244,12 +242,8 @@ public class NettyWorkHelper
 			m_RecvCount = 0;
 		}
 		client.Close();
-		SocketException se = ex as SocketException;
-		if (se != null)
-		{
-			return "Socket_" + se.SocketErrorCode;
-		}
-		return ex == null ? ReasonRemoteClosed : ex.GetType().Name;
+		Debug.Log("NettyWorkHelper: connection lost: " + (ex == null ? "closed by the other side" : ex.Message));
+		return ReasonBadFrame;
 	}
 }
 }
