@@ -2,7 +2,7 @@ using Garrevex;
 using UnityEngine;
 using Xunit;
 
-// Job 21 through the MoDuo copy scene's window (UI 301, as an activity item opens its activity's window):
+// Job 21 through the MoDuo copy scene's window (UI 301, opened by the activity window's MoDuo item):
 // its team button enters copy scene 957 (scene 102); jobs.script answers the scene change, the start
 // and a won end; the win panel's continue asks for the next floor, answered with a lost end.
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
@@ -10,16 +10,18 @@ public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
+    private const int ActivityWindowUI = 3004;
 
     [Fact]
     public void TheEnterPanelsButtonEntersTheCopySceneWhoseEndsOpenTheWinAndTheLossPanels()
     {
         Game.EnterScene();
         // Only a team leader enters: without a team the button offers to build one; the new team
-        // opens the team window (Event_GotoTeamInfo), which replaces the window.
+        // opens the team window (Event_GotoTeamInfo) and closes the window, which brings back the
+        // activity window it was opened from.
         Game.Click(TeamButton());
         Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(ActivityWindowUI), 300), "no team was built");
         // The window opens a second time; its team button acts once: one request goes out.
         int sent = ServerLog.Count("CG_RequestGoToCopyScene");
         Game.Click(TeamButton());
@@ -59,10 +61,16 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }
 
-    /// <summary>Opens the copy scene's window and gives its team button.</summary>
+    /// <summary>
+    /// Opens the copy scene's window as a user does, by the activity window's MoDuo item (activity 47,
+    /// listed with the activities of type 1), and gives its team button.
+    /// </summary>
     private static GameObject TeamButton()
     {
-        Assert.True(UIManager.ShowUI(MoDuoPanel));
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
+        ActivityItem item = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 47)) != null, 100), "the activity window lists no MoDuo item");
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
         return ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList().m_lstUIButton[1].gameObject;
     }
