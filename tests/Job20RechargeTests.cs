@@ -9,7 +9,8 @@ using Xunit;
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
 /// reach the billing; the window's tabs switch its pages, one page shown at a time. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
 /// title's close button closes it. The recharge prompt's (CZkuang) recharge button opens the recharge window (881),
-/// whose pack reaches the billing.
+/// whose pack reaches the billing. The month card, investment and gift pack pages each show one product whose buy
+/// reaches the billing.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -126,6 +127,43 @@ public class Job20RechargeTests
         Assert.True(window.m_lstLabel[5].gameObject.activeSelf && window.m_lstLabel[1].gameObject.activeSelf);
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window stayed open");
+    }
+
+    [Fact]
+    public void TheMonthCardInvestmentAndGiftPagesEachShowAProductWhoseBuyReachesTheBilling()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
+        Game.Click(VipButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
+        VIPMainPanel window = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
+        // Month card (RMB row 3 through ClientConfig 3450): its row's buy box.
+        Program.RunFrames(70);
+        Game.Click(window.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(pages + "YueKaPanel(Clone)/GameObj4/GameObj6") != null, 100), "the month card page shows no row");
+        Game.Click(pages + "YueKaPanel(Clone)/GameObj4/GameObj6/GameObj1");
+        Assert.True(Game.FramesUntil(() => Game.Find("MessageUIRoot/MessageBox/OKButton") != null, 100), "no buy box");
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.Equal("3", (string)ChanConnector.LastPayRequest["productId"]);
+        // Investment (tier 1, a real-pay tier of RMB row 2): its buy.
+        Program.RunFrames(70);
+        Game.Click(window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(pages + "YuanBaoInvestPanel(Clone)/GameObj0/GameObj2") != null, 100), "the investment page shows no row");
+        Game.Click(pages + "YuanBaoInvestPanel(Clone)/GameObj8/Sprite");
+        Assert.Equal("2", (string)ChanConnector.LastPayRequest["productId"]);
+        // Gift packs (RMB row 4, shop 2): the pack opens its buy panel, whose buy pays.
+        Program.RunFrames(70);
+        Game.Click(window.RightTabBtns.transform.Find("RMBGift/InactiveBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(pages + "RMBGiftPanel(Clone)/GameObj2/4") != null, 100), "the gift page shows no pack");
+        Game.Click(pages + "RMBGiftPanel(Clone)/GameObj2/4");
+        Game.Click(pages + "RMBGiftPanel(Clone)/GameObj3/BuyBtn");
+        Assert.Equal("4", (string)ChanConnector.LastPayRequest["productId"]);
+        // Unpaid; the frames also run out the guard for the next buy.
+        Program.RunFrames(70);
+        Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        Game.Click(window.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)

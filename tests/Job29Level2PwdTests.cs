@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 29, level-2 password: a protected step (the VIP window's yuanbao invest top-up, unlock type
-/// UI_YuanBaoAddInvest) asks the server, which asks for the password; the password window (UI 1094)
+/// Job 29, level-2 password: a protected step (the VIP window's month card activate button, unlock type
+/// UI_YueKaTouZi) asks the server, which asks for the password; the password window (UI 1094)
 /// opens, the typed password goes to the server from its confirm button, and the window closes on
 /// the server's answer.
 /// </summary>
@@ -18,18 +18,19 @@ public class Job29Level2PwdTests
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
-        // The VIP window opens on the tab it showed last (SetActiveContentTab caches it): here the yuanbao invest tab.
-        UIManager.AddCacheUIInfoToUI(UIInfo.VIPPanel, (int)EVIPPanelTag.YuanBaoInvestTag);
+        // The VIP window opens on the tab it showed last (SetActiveContentTab caches it): here the month card tab.
+        UIManager.AddCacheUIInfoToUI(UIInfo.VIPPanel, (int)EVIPPanelTag.YueKaTag);
         Game.Click(VipButton);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
         VIPMainPanel vip = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
-        Assert.True(Game.FramesUntil(() => vip.m_YuanBaoInvestPanel != null, 100), "the yuanbao invest page was not made");
-        int asks = ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YuanBaoAddInvest + "}");
-        Game.Click(vip.m_YuanBaoInvestPanel.GetAttrList().m_lstGameObj[9].transform.Find("Sprite").gameObject);
+        const string activate = "PopUIRoot/VIPMainPanel/PanelContainer/YueKaPanel(Clone)/GameObj0/Bg";
+        Assert.True(Game.FramesUntil(() => Game.Find(activate) != null, 100), "the month card page was not made");
+        int asks = ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YueKaTouZi + "}");
+        Game.Click(activate);
 
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open");
-        // The top-up asks with the unlock type the password window carries back for it.
-        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YuanBaoAddInvest + "}"));
+        // The activate button asks with the unlock type the password window carries back for it.
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YueKaTouZi + "}"));
         AttributeList widgets = UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>();
         widgets.m_lstGameObj[0].GetComponent<UIInput>().value = "135790";
         Game.Click(widgets.m_lstUIButton[0].gameObject);
@@ -38,7 +39,7 @@ public class Job29Level2PwdTests
         Assert.Equal(4102444800000L, GameManager.gameManager.PlayerDataPool.Level2PwdForceCancelTime);
         // Opened a second time, its confirm button sends once (a kept window bound it again in Awake).
         int sets = ServerLog.Count("CG_SetLevel2Pwd_Ask");
-        Game.Click(vip.m_YuanBaoInvestPanel.GetAttrList().m_lstGameObj[9].transform.Find("Sprite").gameObject);
+        Game.Click(activate);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open again");
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open again");
