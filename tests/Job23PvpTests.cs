@@ -34,6 +34,12 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
         Assert.True(match.m_lstGameObj[28].activeSelf);
 
+        // Its mission button opens the ladder missions (353) as a tip over the window, which stays open.
+        Game.Click(match.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
+        Assert.True(Game.IsOpen(UIInfo.LadderMatchUI), "the ladder missions closed the ladder window");
+        UIManager.CloseUI(LadderMissionTipUI);
+
         // The ladder window's rank button opens the rank window on the ladder board (24).
         Game.Click(match.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankPanel), 100), "the rank window did not open");
@@ -79,6 +85,8 @@ public class Job23PvpTests
         Assert.Equal("Tester", widgets.m_lstLabel[1].text);
         Assert.Equal("95", widgets.m_lstLabel[3].text);
         Assert.Equal("2", widgets.m_lstLabel[7].text);
+        // The player's rank (5) is below the one-row list: the rank label says so.
+        Assert.Equal("Not ranked", widgets.m_lstLabel[0].text);
         // The contest list (a wrap list) shows the top players, a row each.
         Transform rows = widgets.m_lstGameObj[1].transform;
         Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
@@ -89,9 +97,16 @@ public class Job23PvpTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
+        // The first-win reward button asks for the reward; the answer marks it taken.
+        int rewardAsks = ServerLog.Count("CG_GetPvpReward");
+        Game.Click(widgets.m_lstUIButton[2].gameObject);
+        Assert.Equal(rewardAsks + 1, ServerLog.Count("CG_GetPvpReward"));
+        Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[15].activeSelf, 300), "the reward answer did not mark the first win taken");
         UIManager.CloseUI(EUIID.UI_pvp1);
         CloseActivityWindow();
     }
+
+    private const int LadderMissionTipUI = 353;
 
     /// <summary>The activity window, which the reopen stack brings back as the window over it closes, closes by its title's close button.</summary>
     private static void CloseActivityWindow()

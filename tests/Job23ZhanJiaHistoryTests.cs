@@ -5,7 +5,8 @@ using Xunit;
 
 // Job 23 (issue 24): no id in the code opens the battle-armour window (the top-left menu opens it from
 // table data), so it is bound here as UIManager binds it; the season tip's history button fires
-// Event_ShowZhanJiaHistroyPanel, and the window shows its history page.
+// Event_ShowZhanJiaHistroyPanel, and the window shows its history page. The season window (592) opens
+// from the top-right menu.
 public class Job23ZhanJiaHistoryTests
 {
     [Fact]
@@ -21,4 +22,25 @@ public class Job23ZhanJiaHistoryTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent<ZhanJiaHistroyPanel>(page));
         logic.OnDestroy();
     }
+
+    [Fact]
+    public void TheTopRightMenusZhanJiaEntryOpensTheSeasonWindowWhichAsksForTheRank()
+    {
+        Game.EnterScene();
+        // The top-right menu's battle-armour entry (EM_ZhanJiaCS, TopRightMenu row 51) opens the season
+        // window (592), which asks for the world rank as it builds its tabs.
+        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
+        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
+        int asks = ServerLog.Count("CG_LookZhanJiaRankAsk");
+        Game.Click(entry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_LookZhanJiaRankAsk"));
+        // Its tabs are its row's: main, rank and reward (the painting tab opens from season 2).
+        GameObject window = UIManager.GetUIByUIInfo(ZhanJiaSeasonUI);
+        Assert.Equal(3, ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window).m_diamonTabs.Count);
+        Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
+    }
+
+    private const int ZhanJiaSeasonUI = 592;
 }
