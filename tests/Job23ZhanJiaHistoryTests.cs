@@ -28,7 +28,7 @@ public class Job23ZhanJiaHistoryTests
     {
         Game.EnterScene();
         // The top-right menu's battle-armour entry (EM_ZhanJiaCS, TopRightMenu row 51) opens the season
-        // window (592), which asks for the world rank as it builds its tabs.
+        // window (592), which asks for the world rank as it builds its tabs; its rank tab shows the answer.
         const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
         Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
         int asks = ServerLog.Count("CG_LookZhanJiaRankAsk");
@@ -37,7 +37,11 @@ public class Job23ZhanJiaHistoryTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_LookZhanJiaRankAsk"));
         // Its tabs are its row's: main, rank and reward (the painting tab opens from season 2).
         GameObject window = UIManager.GetUIByUIInfo(ZhanJiaSeasonUI);
-        Assert.Equal(3, ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window).m_diamonTabs.Count);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Assert.Equal(3, tabs.m_diamonTabs.Count);
+        // The rank tab lists the answer's player, a row each.
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaRankItem>(window).Exists(i => i.GetAttrList().m_lstLabel[2].text == "Liu"), 100), "the rank tab lists no player");
         Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
     }
