@@ -30,6 +30,8 @@ public class Job16GuildTests
         GuildMemberItem member = ComponentFactory.Inst.GetComponent<GuildMemberItem>(memberGrid.GetChild(0).gameObject);
         Assert.Equal("10001", member.gameObject.name);
         Assert.EndsWith("Tester", member.GetAttrList().m_lstLabel[0].text);
+        // The chief's position (1) shows its name alone: only the group positions get the group number in front.
+        Assert.Equal("[FBFFFF]Chief", member.GetAttrList().m_lstLabel[4].text);
         Assert.Equal(1, player.GuildPosition);
         // The guild list it asked for: two guilds, one row each.
         UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;

@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EGuildPositionType
     {
-        GroupAssistant = 0,
-        GroupMember = 1,
+        GroupAssistant = 5,
+        GroupMember = 4,
     }
 }
