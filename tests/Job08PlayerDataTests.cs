@@ -46,6 +46,7 @@ public class Job08PlayerDataTests
             Assert.All(page.GetAttrList().m_lstLabel, l => Assert.False(string.IsNullOrEmpty(l.text), "a label of the attribute page shows nothing"));
 
             GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
+            Assert.Equal("Attributes", window.transform.Find("GameObj1").GetComponent<UILabel>().text);
             Assert.Equal(3, window.GetComponentsInChildren<Transform>().Count(t => ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabItem>(t.gameObject) != null));
             GameObject money = window.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject)
                 .First(go => ComponentFactory.Inst.GetComponent<UIMoneyOpt>(go) != null);

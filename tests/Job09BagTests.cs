@@ -34,7 +34,10 @@ public class Job09BagTests
         Assert.False(slots[0].m_ItemCtrl.m_TmpTime.gameObject.activeSelf, "an item without time limit shows a time");
 
         Game.Click(slots[0].m_ItemCtrl.gameObject);
-        Game.Click(TipButton(1662147));
+        GameObject use = TipButton(1662147);
+        // The tip's captions are words from StrDictionary, not their ids.
+        Assert.DoesNotContain(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<UILabel>(), l => l.text.Length > 5 && int.TryParse(l.text, out _));
+        Game.Click(use);
         Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "4", 100), "the use did not take one item out");
 
         Game.Click(slots[0].m_ItemCtrl.gameObject);
