@@ -46,7 +46,9 @@ public class Job19ActivityTests
 
         // The activity menu's egg item opens its window by the row's UI id (ActivityMenuItem.ItemBtnOnClick);
         // the window asks for the eggs as it wakes and lays them out.
-        Assert.True(UIManager.ShowUI(ActivityZaDanUI));
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ZaDanBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no egg item");
+        Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
         AttributeList window = ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
         Assert.Equal(3, eggs.GetEggRemianCount());
