@@ -79,10 +79,12 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => config.ActivityPrayActivityId == 31003, 300), "the prayer activity's trigger did not arrive");
         Assert.Equal(3103, config.ActivityPrayBaseId);
 
-        // The prayer window (806) asks for its activity's record on opening; its one-draw button
-        // (the cost item of the ActivityPray row is in the bag) draws, and the drawn item comes
-        // back in the record.
-        Assert.True(UIManager.ShowUI(ActivityPrayUI));
+        // The activity menu's prayer item opens the prayer window (806), which asks for its activity's
+        // record on opening; its one-draw button (the cost item of the ActivityPray row is in the bag)
+        // draws, and the drawn item comes back in the record.
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
+        Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
         Assert.True(Game.FramesUntil(() => pray.RecordData.ActivityId == 31003, 300), "no record of the configured prayer activity");
