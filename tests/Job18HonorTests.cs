@@ -26,6 +26,8 @@ public class Job18HonorTests
         AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankingUI).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "CombatPower", 300), "the rank window shows no board");
         Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
+        // Board 0's value is the row's combat power (LongParam1).
+        Assert.Equal("12345", rank.m_lstGameObj[11].GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<RankItem>(t.gameObject)).First(r => r != null && r.m_NameLabel.text == "Tester").m_OtherLabel.text);
         Game.Click(rank.m_lstGameObj[1].transform.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the second rank type shows no board");
         Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
