@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
-// on its world boss page, which selects its first boss (101); its follow button asks the server,
+// on its world boss page, which selects its first boss (101) and tells it has no first killer; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
 // fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301).
 public class Job22BossTests
@@ -28,6 +28,7 @@ public class Job22BossTests
             Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
             Transform page = Game.Find(Page).transform;
             Assert.Equal("101", page.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+            Assert.Equal("No first kill yet", page.Find("FirstKillTip").GetComponent<UILabel>().text);
             GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
             Assert.False(followed.activeSelf);
             Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
