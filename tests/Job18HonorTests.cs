@@ -27,7 +27,7 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "CombatPower", 300), "the rank window shows no board");
         Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
         // Board 0's value is the row's combat power (LongParam1).
-        Assert.Equal("12345", rank.m_lstGameObj[11].GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<RankItem>(t.gameObject)).First(r => r != null && r.m_NameLabel.text == "Tester").m_OtherLabel.text);
+        Assert.Equal("12345", RankItems(rank).First(r => r.m_NameLabel.text == "Tester").m_OtherLabel.text);
         Game.Click(rank.m_lstGameObj[1].transform.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the second rank type shows no board");
         Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
@@ -77,10 +77,15 @@ public class Job18HonorTests
     /// <summary>The names the rank window's shown rows carry.</summary>
     private static string[] RankRows(AttributeList rank)
     {
+        return RankItems(rank).Select(r => r.m_NameLabel.text).ToArray();
+    }
+
+    /// <summary>The rank window's shown rows.</summary>
+    private static IEnumerable<RankItem> RankItems(AttributeList rank)
+    {
         return rank.m_lstGameObj[11].GetComponentsInChildren<Transform>()
             .Select(t => ComponentFactory.Inst.GetComponent<RankItem>(t.gameObject))
-            .Where(r => r != null && r.gameObject.activeSelf)
-            .Select(r => r.m_NameLabel.text).ToArray();
+            .Where(r => r != null && r.gameObject.activeSelf);
     }
 
     /// <summary>The role window's tab cache value for the title page (PlayerAttrUILogic's titTab).</summary>
