@@ -175,7 +175,7 @@ public class NettyWorkHelper
 				m_RecvCount += read;
 				if (!CutFrames(onFrame))
 				{
-					lostReason = Lost(client, null) == null ? null : ReasonBadFrame;
+					lostReason = Lost(client, null);
 				}
 			}
 		}
@@ -242,7 +242,7 @@ public class NettyWorkHelper
 			m_RecvCount = 0;
 		}
 		client.Close();
-		Debug.Log("NettyWorkHelper: connection lost: " + (ex == null ? "closed by the other side" : ex.Message));
+		Debug.Log("NettyWorkHelper: connection lost" + (ex == null ? string.Empty : ": " + ex.Message));
 		return ReasonBadFrame;
 	}
 }
