@@ -438,6 +438,17 @@ namespace UnityEngine
                     }
                     return list;
                 }
+                IList own = fresh as IList;
+                if (own != null && fresh.GetType() == type)
+                {
+                    // A list the copy makes itself (a widget list ...) takes the copied entries, pointed into the copy.
+                    map[value] = own;
+                    foreach (object item in (IList)value)
+                    {
+                        own.Add(CopyValue(item, null, map));
+                    }
+                    return own;
+                }
                 if (type.IsDefined(typeof(SerializableAttribute), false) && !(value is IEnumerable) && type.GetConstructor(Type.EmptyTypes) != null)
                 {
                     object copy = Activator.CreateInstance(type);
