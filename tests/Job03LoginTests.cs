@@ -26,9 +26,9 @@ public class Job03LoginTests
         Assert.True(Game.FramesUntil(() => BoxText() == "Number 7 in the queue, about 4 min to wait", 300), "no queue box: " + BoxText());
         Assert.True(Game.FramesUntil(() => BoxText() == "Number 3 in the queue, about 2 min to wait", 300), "the box kept: " + BoxText());
 
+        Assert.False(Game.IsOpen(Game.SelectRoleUI), "the role list opened behind the box");
         Game.Click(Box + "/OKButton");
         Assert.False(NetworkSystem.Instance.IsLogin);
-        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
         Enter("tester");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
     }
@@ -43,9 +43,9 @@ public class Job03LoginTests
         Assert.True(Game.FramesUntil(() => BoxText() == "The server is closed for maintenance, please come back later", 300), "no closing notice: " + BoxText());
         Assert.Equal("OK", Game.Find(Box + "/OKButton/Label").GetComponent<UILabel>().text);
 
+        Assert.False(Game.IsOpen(Game.SelectRoleUI), "the role list opened behind the box");
         Game.Click(Box + "/OKButton");
         Assert.False(NetworkSystem.Instance.IsLogin);
-        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
         Enter("tester");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
     }

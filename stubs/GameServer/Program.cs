@@ -19,7 +19,8 @@ namespace GameServer
     /// message id, the protobuf body. Ids and classes are the client's own (ProtoNetSerialize).
     /// A script line "on NAME send NAME {json}" answers each NAME message with one reply; several
     /// lines for one message answer in file order. "on NAME when FIELD=VALUE send NAME {json}"
-    /// answers only a NAME message whose field FIELD reads VALUE; "after MS" before send sends the
+    /// answers only a NAME message whose field FIELD reads VALUE (or one of VALUE's comma-separated values),
+    /// "when FIELD!=VALUE" only one whose field reads none of them; "after MS" before send sends the
     /// reply MS milliseconds later, as a server's later news. Blank lines and lines starting with #
     /// are skipped.
     /// </summary>
@@ -32,11 +33,12 @@ namespace GameServer
             public JsonElement Fields;
             public string WhenField;
             public string WhenValue;
+            public bool WhenNot;
             public int After;
             public int Line;
         }
 
-        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)=(\S+))?(?:\s+after\s+(\d+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
+        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)(!?)=(\S+))?(?:\s+after\s+(\d+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
 
         private static readonly object s_OutLock = new object();
 
@@ -103,16 +105,17 @@ namespace GameServer
                 Match match = s_RuleLine.Match(line);
                 if (!match.Success)
                 {
-                    throw new FormatException(where + "not \"on NAME [when FIELD=VALUE] [after MS] send NAME {json}\"");
+                    throw new FormatException(where + "not \"on NAME [when FIELD[!]=VALUE] [after MS] send NAME {json}\"");
                 }
                 Rule rule = new Rule
                 {
                     On = FindType(byName, match.Groups[1].Value, where),
-                    Send = FindType(byName, match.Groups[5].Value, where),
-                    Fields = JsonDocument.Parse(match.Groups[6].Success ? match.Groups[6].Value : "{}").RootElement,
+                    Send = FindType(byName, match.Groups[6].Value, where),
+                    Fields = JsonDocument.Parse(match.Groups[7].Success ? match.Groups[7].Value : "{}").RootElement,
                     WhenField = match.Groups[2].Success ? match.Groups[2].Value : null,
-                    WhenValue = match.Groups[3].Value,
-                    After = match.Groups[4].Success ? int.Parse(match.Groups[4].Value) : 0,
+                    WhenValue = match.Groups[4].Value,
+                    WhenNot = match.Groups[3].Value == "!",
+                    After = match.Groups[5].Success ? int.Parse(match.Groups[5].Value) : 0,
                     Line = i + 1,
                 };
                 try
@@ -237,7 +240,7 @@ namespace GameServer
         {
             foreach (Rule rule in s_Rules)
             {
-                if (rule.On != received.GetType() || (rule.WhenField != null && !MessageJson.Reads(received, rule.WhenField, rule.WhenValue)))
+                if (rule.On != received.GetType() || (rule.WhenField != null && Array.Exists(rule.WhenValue.Split(','), v => MessageJson.Reads(received, rule.WhenField, v)) == rule.WhenNot))
                 {
                     continue;
                 }
