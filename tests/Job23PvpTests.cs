@@ -24,16 +24,6 @@ public class Job23PvpTests
         Assert.Equal("6", match.m_lstGameObj[1].GetComponent<UILabel>().text);
         Assert.Equal("1520/2000", match.m_lstGameObj[18].GetComponent<UILabel>().text);
 
-        // Matching is open Monday 21:00-22:00 by the server's clock, which a pong sets (for the click
-        // alone, with no frame between in which the heartbeat's pong could set it back).
-        Program.RunFrames(5);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
-        bool clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
-        Assert.True(clicked);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
-        Assert.True(match.m_lstGameObj[28].activeSelf);
-
         // Its mission button opens the ladder missions (353) as a tip over the window, which stays open.
         Game.Click(match.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
@@ -49,16 +39,27 @@ public class Job23PvpTests
         CombatShow power = ComponentFactory.Inst.GetComponentsInChildren<CombatShow>(UIManager.GetUIByUIInfo(UIInfo.RankPanel), true)[0];
         Assert.True(Game.FramesUntil(() => power.Combat == 12345, 300), "the viewed player's combat power is not shown");
         UIManager.CloseUI(UIInfo.RankPanel);
+        // Its closing brings back the ladder window (the reopen stack), whose match button, clicked
+        // once, sends one ask. Matching is open Monday 21:00-22:00 by the server's clock, which a pong
+        // sets (for the click alone, with no frame between in which the heartbeat's pong could set it back).
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
+        page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        int asks = ServerLog.Count("CG_ApplySoloMatch");
+        Program.RunFrames(5);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
+        bool clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
+        Assert.True(clicked);
+        Assert.Equal(asks + 1, ServerLog.Count("CG_ApplySoloMatch"));
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
+        Assert.True(match.m_lstGameObj[28].activeSelf);
         // The match is then found and the fight's first round is won: the round result panel shows
-        // it, then closes itself (the match is not yet decided).
+        // it over the ladder window, then closes itself (the match is not yet decided).
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not open");
         Assert.Equal("Win", UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Small_Result).GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not close");
-        // Its closing brings back the ladder window, then the ladder window's closing the activity window
-        // (the reopen stack); both are closed once back.
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
-        UIManager.CloseUI(UIInfo.LadderMatchUI);
-        CloseActivityWindow();
+        Assert.True(Game.IsOpen(UIInfo.LadderMatchUI), "the round result panel closed the ladder window");
         // The second round is won too: its panel, on closing, opens the final result, which shows the
         // win and closes by its button.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Result), 600), "the final result window did not open");
@@ -66,6 +67,10 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => result.m_lstLabel[0].text == "Win", 100), "the final result window shows no result");
         Game.Click(result.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Result), 100), "the final result window did not close");
+        // Its closing brings back the ladder window, then the ladder window's closing the activity window.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
+        UIManager.CloseUI(UIInfo.LadderMatchUI);
+        CloseActivityWindow();
     }
 
     [Fact]
