@@ -5,7 +5,7 @@ using Xunit;
 /// Job 28, guides: a function the server reports as newly opened triggers the guide waiting on it
 /// (guide type 3, trigger kind "function", parameter function 37, marriage). The guide panel shows its
 /// step (31) on the main window, pointing at the mini map's menu button; clicking that button opens the
-/// function menu, where the marriage entry is, and ends the guide, which the server is told of.
+/// function menu, where the marriage entry is, and ends the guide, which the server is told of once.
 /// </summary>
 public class Job28GuideTests
 {
@@ -22,11 +22,17 @@ public class Job28GuideTests
         GameManager.gameManager.MissionManager.Mission_Submit(22);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) && guides.ActiveGuide != null, 300), "the guide panel did not open");
         Assert.Equal(31, guides.ActiveGuide.GuideId);
+        // Told of the guide as it starts, the server answers with the guide's mission flag (GC_Sync_MF).
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(3), 60), "the guide's mission flag was not set");
 
         Game.Click(MenuButton);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(860), 100), "the guide's button did not open the function menu");
         Assert.True(Game.FramesUntil(() => guides.ActiveGuide == null && !Game.IsOpen(UIInfo.GuidePanel), 60), "the guide did not end");
         Assert.True(ServerLog.Printed("recv CG_GuideCompleted {\"nGuideId\":3}") > completed, "the server was not told the guide is done");
         Job28FunctionOpenTests.CloseMenu();
+
+        // With its flag set, the server is told once and the finished guide does not start again.
+        Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) || guides.ActiveGuide != null, 60), "the finished guide started again");
+        Assert.Equal(completed + 1, ServerLog.Count("CG_GuideCompleted"));
     }
 }
