@@ -38,7 +38,7 @@ public class Job02NetworkTests
         NetWorkHelper.Instance.Disconnect();
         NetWorkHelper.Instance.m_ActOnDisConnect(NettyWorkHelper.ReasonBadFrame);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Disconnect), 100), "the disconnect dialog did not open");
-        Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
+        Game.Click("TipUIRoot/OfflineMessageBox/Button0");
         Assert.True(Game.FramesUntil(() => NetworkSystem.Instance.IsLogin, 300), "the session was not resumed");
         Program.RunFrames(30);
         Assert.Equal(reconnects + 1, ServerLog.Count("CG_ReconnectWithSession"));
@@ -55,7 +55,7 @@ public class Job02NetworkTests
         NetWorkHelper.Instance.Disconnect();
         NetWorkHelper.Instance.m_ActOnDisConnect(NettyWorkHelper.ReasonBadFrame);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Disconnect), 100), "the disconnect dialog did not open");
-        Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
+        Game.Click("TipUIRoot/OfflineMessageBox/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.OfflineTip), 300), "the refused-reconnect box did not open");
         int exceptions = ServerLog.Printed("Exception");
         Game.Click("MessageUIRoot/OfflineUI/Button0");

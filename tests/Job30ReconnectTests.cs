@@ -19,7 +19,7 @@ public class Job30ReconnectTests
 
         // Its first button reconnects; the connection resumes with CG_ReconnectWithSession and the
         // stand-in's answer logs the client in again, leaving the game connected.
-        Game.Click("MessageUIRoot/OfflineMessageBox/Button0");
+        Game.Click("TipUIRoot/OfflineMessageBox/Button0");
         Assert.True(Game.FramesUntil(() => NetworkSystem.Instance.IsLogin, 300), "the session was not resumed");
         Assert.True(NetWorkHelper.Instance.IsConnected);
         Assert.False(Game.IsOpen(UIInfo.Disconnect));
