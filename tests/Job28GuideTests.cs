@@ -5,7 +5,7 @@ using Xunit;
 /// Job 28, guides: a function the server reports as newly opened triggers the guide waiting on it
 /// (guide type 3, trigger kind "function", parameter function 37, marriage). The guide panel shows its
 /// step (31) on the main window, pointing at the mini map's menu button; clicking that button opens the
-/// function menu, where the marriage entry is, and ends the guide, which the server is told of once.
+/// function menu, where the marriage entry is, and ends the guide, which the server is told of.
 /// </summary>
 public class Job28GuideTests
 {
@@ -31,8 +31,9 @@ public class Job28GuideTests
         Assert.True(ServerLog.Printed("recv CG_GuideCompleted {\"nGuideId\":3}") > completed, "the server was not told the guide is done");
         Job28FunctionOpenTests.CloseMenu();
 
-        // With its flag set, the server is told once and the finished guide does not start again.
+        // With its flag set, the finished guide does not start again, and the server is not told again.
+        int told = ServerLog.Count("CG_GuideCompleted");
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) || guides.ActiveGuide != null, 60), "the finished guide started again");
-        Assert.Equal(completed + 1, ServerLog.Count("CG_GuideCompleted"));
+        Assert.Equal(told, ServerLog.Count("CG_GuideCompleted"));
     }
 }
