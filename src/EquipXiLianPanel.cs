@@ -83,7 +83,7 @@ public class EquipXiLianPanel : ComponentBase
         player.CurXiLianStrengthenEquip = -1;
     }
 
-    /// <summary>A slot opened: its tag takes its new state.</summary>
+    /// <summary>A slot opened: its tag takes its new state and is chosen.</summary>
     private void OnUpdateXiLianList(int nEquipPoint)
     {
         for (int i = 0; i < m_Tags.Count; i++)
@@ -91,6 +91,7 @@ public class EquipXiLianPanel : ComponentBase
             if (m_Tags[i].EquipPoint == nEquipPoint)
             {
                 m_Tags[i].Init(m_Tags[i].vEquipItem, nEquipPoint, m_Tags[i].nStarNum, m_Tags[i].nIndex);
+                m_Tags[i].SelectEquip();
             }
         }
         ShowLines();

@@ -6,7 +6,7 @@ public class Job10EquipCollectTests
 {
     /// <summary>
     /// The mini map's collect button (shown with function EC_EquipCollect open on entering) opens the
-    /// equipment collection (EquipCollectMainUILogic, 1185) on its collect page: the tier, its suit,
+    /// equipment collection (EquipCollectMainUILogic, 1185) on its collect page (its one tab named): the tier, its suit,
     /// the suit's bonus and its progress over the suit's two pieces.
     /// </summary>
     [Fact]
@@ -22,6 +22,7 @@ public class Job10EquipCollectTests
         Assert.Equal("Sword and Ring", Game.Find(Page + "GameObj3/1/Label0").GetComponent<UILabel>().text);
         Assert.EndsWith("1-piece bonus", Game.Find(Page + "GameObj14/1--1/Label0").GetComponent<UILabel>().text);
         Assert.Equal("0/2", Game.Find(Page + "Label1").GetComponent<UILabel>().text);
+        Assert.EndsWith("Collect", Game.Find("PopUIRoot/EquipCollectSuitMainUI/GameObj1/GameObj1/GameObj0(Clone)/GameObj2").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.EquipCollMainUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.EquipCollMainUI), 100), "the collection did not close");
     }

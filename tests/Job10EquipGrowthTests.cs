@@ -8,7 +8,7 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// Strengthen as a user does: the role window's weapon slot opens the worn sword's item tip, its
     /// strengthen button (TipsBtnItem.QiangHuaBtnOnClick) opens 1257 on its strengthen tab with the
-    /// sword's slot chosen (its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
+    /// sword's slot chosen (its tip's buttons named, its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
     /// as the slot's level on the page and lands in the slot's level and exp.
     /// </summary>
     [Fact]
@@ -16,6 +16,8 @@ public class Job10EquipGrowthTests
     {
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         OpenSwordsTip();
+        List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel));
+        Assert.Equal(new[] { "Equip", "Strengthen", "Inlay", "Refine", "Sell" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
         Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
@@ -131,7 +133,7 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// Gems: window 1178, opened as the marriage missions open it, lists the gems of every worn piece:
     /// the ruby inlaid in the sword's first slot, then the ring's; the ruby's row's click opens the
-    /// level-up page on that gem with its cost, whose level-up button raises the gem to the next level
+    /// level-up page on that gem with its cost (no time limit), whose level-up button raises the gem to the next level
     /// as the server answers.
     /// </summary>
     [Fact]
@@ -153,6 +155,7 @@ public class Job10EquipGrowthTests
         Assert.True(page.gameObject.activeSelf, "the level-up page did not open");
         Assert.Equal(109000001, page.DiamondId);
         Assert.Equal("20", page.m_goldNumLabel.text);
+        Assert.False(page.m_leftItemCtrl.m_TmpTime.gameObject.activeSelf, "the gem shows a time limit");
 
         Game.Click(page.m_levelUpBtn);
         Assert.True(Game.FramesUntil(() => page.DiamondId == 109000002, 200), "the level-up answer did not show");

@@ -10,7 +10,7 @@ public class Job10XiLianTests
     /// refine button (TipsBtnItem.XiLianBtnOnClick) opens 1257 on its refine tab, whose page lists a
     /// row a worn piece with the sword's chosen; the sword's row opens its slot
     /// (CG_OpenEquipXiLian_Ask), which shows its first refine line, and the page's refine button's
-    /// answer changes that line.
+    /// answer changes that line; the ring's row opens the ring's slot and chooses it.
     /// </summary>
     [Fact]
     public void TheSwordsTipOpensTheRefinePageWhoseRowOpensTheSlotAndRefineChangesItsLine()
@@ -38,11 +38,18 @@ public class Job10XiLianTests
         Game.Click(attr.m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => line.text == "10010", 200), "the refine answer did not show");
         Assert.Equal(10010, player.EquipXiLianAttrAndValue[Weapon]);
+
+        // The ring's row opens the ring's slot, which is then the chosen one: its line shows and refine asks for it.
+        Game.Click(tags[1].GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => line.text == "0", 200), "the opened ring's line did not show");
+        Game.Click(attr.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 10010, 200), "the refine did not ask for the ring");
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
     }
 
     private const int Weapon = 0;
+    private const int Ring = 3;
 
     private static EquipXiLianPanel Page(GameObject window)
     {

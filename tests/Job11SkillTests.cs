@@ -12,7 +12,7 @@ public class Job11SkillTests
     /// pressing it sends CG_SKILL_USE, and the cooldown the server answers (30 s) runs on the bar, its
     /// mask shown and filled by the time left, its label counting the seconds. The skill window, opened
     /// from the function menu, levels the skill on its skill page's button and shows the server's new level;
-    /// its passive tab's button switches to the passive page.
+    /// its passive tab's button switches to the passive page, which shows the passive skill (locked).
     /// </summary>
     [Fact]
     public void UsingASkillFromTheBarShowsItsRunningCooldownAndTheSkillPageLevelsItUp()
@@ -55,6 +55,9 @@ public class Job11SkillTests
         Game.Click(logic.commonTab.tabParent.transform.Find("3").gameObject);
         Assert.True(Game.FramesUntil(() => logic.m_PassiveSkillPanel != null && logic.m_PassiveSkillPanel.gameObject.activeInHierarchy, 300), "the passive page did not open");
         Assert.False(page.gameObject.activeInHierarchy);
+        // It selects its first row: the passive skill's name, not yet owned (locked).
+        Assert.Equal("Iron Body", logic.m_PassiveSkillPanel.SkillName.text);
+        Assert.True(logic.m_PassiveSkillPanel.SkillLock.activeSelf);
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
         Job28FunctionOpenTests.CloseMenu();

@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum ETREASURE_EXIST_TIME
     {
-        INFINITY = 0,
+        INFINITY = -1,
     }
 }
