@@ -7,7 +7,7 @@ public class Job10EquipCollectTests
     /// <summary>
     /// The mini map's collect button (shown with function EC_EquipCollect open on entering) opens the
     /// equipment collection (EquipCollectMainUILogic, 1185) on its collect page (its one tab named): the tier, its suit,
-    /// the suit's bonus and its progress over the suit's two pieces.
+    /// the suit's bonus and its progress over the suit's two pieces, which its activate button raises.
     /// </summary>
     [Fact]
     public void TheMiniMapsCollectButtonOpensTheCollectionListingItsRows()
@@ -23,6 +23,9 @@ public class Job10EquipCollectTests
         Assert.EndsWith("1-piece bonus", Game.Find(Page + "GameObj14/1--1/Label0").GetComponent<UILabel>().text);
         Assert.Equal("0/2", Game.Find(Page + "Label1").GetComponent<UILabel>().text);
         Assert.EndsWith("Collect", Game.Find("PopUIRoot/EquipCollectSuitMainUI/GameObj1/GameObj1/GameObj0(Clone)/GameObj2").GetComponent<UILabel>().text);
+        // The activate button asks for the suit (the sword collected, the server's data on entering); the answer's first step shows.
+        Game.Click(Page + "Button2");
+        Assert.True(Game.FramesUntil(() => Game.Find(Page + "Label1").GetComponent<UILabel>().text == "1/2", 200), "the activation did not show");
         UIManager.CloseUI(UIInfo.EquipCollMainUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.EquipCollMainUI), 100), "the collection did not close");
     }
