@@ -20,6 +20,7 @@ public class Job17AuctionSiftTests
         Game.Click(Shown(widgets.m_lstGameObj[2], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
 
         GameObject sift = widgets.m_lstGameObj[6];
+        Assert.Equal("All", Shown(sift, 0).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         GameObject item = Shown(sift, 1);
         Assert.Equal("Spirit Stone", item.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(item);

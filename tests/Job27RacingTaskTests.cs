@@ -19,6 +19,7 @@ public class Job27RacingTaskTests
         Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3 && Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "no racing data from the server");
         AttributeList page = Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>();
         Assert.Equal("Tickets: 3", page.m_lstLabel[6].text);
+        Assert.Equal("Racing rank: Not ranked", page.m_lstLabel[3].text);
 
         Game.Click(page.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");

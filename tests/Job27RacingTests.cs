@@ -45,6 +45,8 @@ public class Job27RacingTests
         Game.Click(item.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
         AttributeList map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
+        // The map asks for nothing: it shows the racing data sent on entering.
+        Assert.Equal("Tickets: 3", map.m_lstLabel[6].text);
 
         Game.Click(map.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ExchangeShop) && UIManager.GetUIByUIInfo(ExchangeShop).GetComponent<AttributeList>().m_lstGameObj[0].transform.childCount > 0, 300), "the exchange shop did not show its goods");
