@@ -1,4 +1,3 @@
-using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -97,14 +96,16 @@ public class Job27RacingTests
     private const int RacingShop = 637;
 
     /// <summary>
-    /// The racing window (MoYuUI, UI 859) opened on its notice tab as the racing map's notice button
-    /// opens it: the notice page (UI row 20001 + 1) asks for the capture notices and lists the answer's one, in the notice format (StrDictionary 1662964).
+    /// The racing window (MoYuUI, UI 859, from the top-right menu's MoYu entry) has two tabs, racing and notice:
+    /// the notice tab's page (UI row 20001 + 1) asks for the capture notices and lists the answer's one, in the notice format (StrDictionary 1662964).
     /// </summary>
     [Fact]
     public void TheRacingWindowsNoticeTabListsTheCaptureNotices()
     {
         Game.EnterScene();
-        UIManager.ShowUI(RacingWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)MoYuUILogic.TabType.Notice));
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not open");
+        Game.Click("PopUIRoot/MoYuUI/GameObj1/GameObj1/GameObj0(Clone)#2");
         Assert.True(Game.FramesUntil(() => NoticePage() != null && NoticePage().m_lstGameObj[1].transform.childCount == 1, 300), "the notice page did not list the notice");
         Assert.Equal("[FBFFFF]Racer of S1 captured Boss", NoticePage().m_lstGameObj[1].transform.GetChild(0).Find("Label").GetComponent<UILabel>().text);
         UIManager.CloseUI(RacingWindow);
