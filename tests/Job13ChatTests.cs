@@ -39,10 +39,11 @@ public class Job13ChatTests
         Assert.True(Game.FramesUntil(() => lines.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("hello world")), 300), "the world channel does not show the line");
         Assert.False(HasLine(chat.GetChatInfoCacheLst(EChannalType.GUILD), "hello world"));
 
-        // The position button sends the player's place in the field (scene type 0) to the channel.
+        // The position button sends the player's place in the field (scene type 0) to the channel; it comes back as a link.
         int sent = ServerLog.Count("CG_ChatSendMsg");
         Game.Click(room.m_lstUIButton[16].gameObject);
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") == sent + 1, 100), "the position button sent nothing");
+        Assert.True(Game.FramesUntil(() => lines.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("I'm [url=" + (int)EChatUrlType.POSITION + "_")), 300), "the position line shows no link");
 
         // A broadcast (the server's answer to the line "broadcast") shows under the system tab.
         input.value = "broadcast";
@@ -64,5 +65,7 @@ public class Job13ChatTests
         ChatInfo line = chat.GetChatInfoCacheLst(EChannalType.WORLD).Find(c => c.Contents == "anyone for the boss?");
         Assert.NotNull(line);
         Assert.Equal("Liu", line.Name);
+        // The line's send time is read as DateTime ticks (the window shows it as HH:mm): today's.
+        Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new System.DateTime(line.SendTime).Date);
     }
 }

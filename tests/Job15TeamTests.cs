@@ -42,6 +42,7 @@ public class Job15TeamTests
 
         // The team info line of the build, in the chat window's team channel, with the time it was made.
         ChatInfo line = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last();
+        Assert.Equal("You have built a team", line.Contents);
         Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new DateTime(line.SendTime).Date);
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);

@@ -95,7 +95,8 @@ namespace GameServer
         /// <summary>
         /// A new object of type with the JSON object's fields set. A string "$name" takes the
         /// value of the field name of the received message, "$now" the server's clock in the
-        /// client's time base (milliseconds of DateTime.Now.Ticks).
+        /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
+        /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks).
         /// </summary>
         public static object Fill(Type type, JsonElement json, object received)
         {
@@ -220,6 +221,10 @@ namespace GameServer
             if (name == "now")
             {
                 return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            }
+            if (name == "ticks")
+            {
+                return DateTime.Now.Ticks;
             }
             Type type = received.GetType();
             PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
