@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
-/// window's team channel with its time, an empty slot's invite list invites a friend, the member menu hands over the leadership, the slot's quit
+/// window's team channel with its time, an empty slot's invite list invites a friend, the member menu removes him and hands over the leadership, the slot's quit
 /// button leaves; the quick join button shows the platform page with the server's teams, and a
 /// row's join button joins one; the platform's auto-match brings an invite, accepted through its
 /// icon and the invite tip.
@@ -57,8 +57,17 @@ public class Job15TeamTests
         Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited player did not join");
 
-        // The teammate's slot (the second) opens the member menu, then its appoint-leader button.
+        // The teammate's slot (the second) opens the member menu; its kick button removes him, and he is invited again.
         TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
+        Game.Click(widgets.m_lstGameObj[7]);
+        Game.Click(menu.GetAttrList().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => team.MemberCount == 1, 300), "the kicked member is still in the team");
+        Assert.Equal("Liu was removed from the team", GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last().Contents);
+        Game.Click(widgets.m_lstGameObj[7].transform.Find("AddMember").gameObject);
+        Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited player did not join again");
+
+        // Then the menu's appoint-leader button.
         Game.Click(widgets.m_lstGameObj[7]);
         Assert.True(menu.gameObject.activeSelf, "the member's slot opened no menu");
         Game.Click(menu.GetAttrList().m_lstUIButton[0].gameObject);
