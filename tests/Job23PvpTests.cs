@@ -28,6 +28,9 @@ public class Job23PvpTests
         Game.Click(match.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
         Assert.True(Game.IsOpen(UIInfo.LadderMatchUI), "the ladder missions closed the ladder window");
+        // It lists the ladder data's two missions, each row with its progress.
+        var rows = ComponentFactory.Inst.GetComponentsInChildren<LadderMissionItem>(UIManager.GetUIByUIInfo(LadderMissionTipUI));
+        Assert.Equal(new[] { "4/5", "6/10" }, rows.ConvertAll(r => r.GetAttrList().m_lstGameObj[4].GetComponent<UILabel>().text).ToArray());
         UIManager.CloseUI(LadderMissionTipUI);
 
         // The ladder window's rank button opens the rank window on the ladder board (24).
@@ -69,27 +72,6 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Result), 100), "the final result window did not close");
         // Its closing brings back the ladder window, then the ladder window's closing the activity window.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
-        UIManager.CloseUI(UIInfo.LadderMatchUI);
-        CloseActivityWindow();
-    }
-
-    [Fact]
-    public void TheLadderWindowsMissionButtonListsTheLaddersTwoMissions()
-    {
-        Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.ActivityUI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not open");
-        ActivityItem ladder = null;
-        Assert.True(Game.FramesUntil(() => (ladder = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 49)) != null, 100), "the ladder is not listed");
-        Game.Click(ladder.GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
-        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        // The mission button's tip shows a row a mission of the ladder data, with its progress.
-        Game.Click(ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
-        var rows = ComponentFactory.Inst.GetComponentsInChildren<LadderMissionItem>(UIManager.GetUIByUIInfo(LadderMissionTipUI));
-        Assert.Equal(new[] { "4/5", "6/10" }, rows.ConvertAll(r => r.GetAttrList().m_lstGameObj[4].GetComponent<UILabel>().text).ToArray());
-        UIManager.CloseUI(LadderMissionTipUI);
         UIManager.CloseUI(UIInfo.LadderMatchUI);
         CloseActivityWindow();
     }
