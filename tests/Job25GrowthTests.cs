@@ -149,6 +149,33 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The function menu's ji ling entry (24) opens the ji ling window (UI 3069) on its explore map, which
+    /// shows a point for each JiLingMapBase map; a point's click opens the map's tip (622), whose explore
+    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen.
+    /// </summary>
+    [Fact]
+    public void TheJiLingMapsTipChoosesItsMapToExplore()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JiLing).m_lstUIButton[0].gameObject);
+        GameObject point = null;
+        Assert.True(Game.FramesUntil(() => (point = Game.Find("PopUIRoot/JiLingPanel/MainPanel/JiLingExploreMap(Clone)/GameObj1/1/1")) != null && point.activeInHierarchy, 100), "the explore map did not show its map");
+        Game.Click(point);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(JiLingMapTips), 100), "the map's tip did not open");
+        AttributeList tip = UIManager.GetUIByUIInfo(JiLingMapTips).GetComponent<AttributeList>();
+        Assert.Equal("Explore", tip.m_lstLabel[2].text);
+        Game.Click(tip.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.JiLingData.NextTreasureSceneId == 1, 300), "the map was not chosen");
+        Assert.Equal("Chosen", tip.m_lstLabel[2].text);
+        Game.Click(tip.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(JiLingMapTips));
+        UIManager.CloseUI(JiLingWindow);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const int JiLingWindow = 3069;
+    private const int JiLingMapTips = 622;
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
     private const string CardJiBanPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiBanPanel(Clone)";
