@@ -40,7 +40,7 @@ public class Job26MarryTests
 
     /// <summary>
     /// The function menu's marriage entry (open once the marriage function is) opens the marriage
-    /// window on the spouse page; its tabs show the couple's copy scene (its buttons bound once, also
+    /// window on the spouse page (its wedding flow and anniversary buttons open those windows); its tabs show the couple's copy scene (its buttons bound once, also
     /// when the window opens again), the
     /// couple rank (board 300, whose answer fills it) and the love gift pages.
     /// </summary>
@@ -72,6 +72,23 @@ public class Job26MarryTests
         window = OpenMarryWindow();
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.Equal(1, window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[5].onClick.Count);
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
+
+        // The spouse page's wedding flow and anniversary buttons open those windows (not the role and skill
+        // windows); each closed, the marriage window comes back.
+        window = OpenMarryWindow();
+        Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.UIPopWedding), 100), "the wedding flow window did not open");
+        Assert.Equal("JieHunLiuCheng", UIManager.GetUIByUIInfo(EUIType.UIPopWedding).name);
+        UIManager.CloseUI(EUIType.UIPopWedding);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.UIMarriageAnniversary), 100), "the anniversary window did not open");
+        Assert.Equal("MarryJiNianRi", UIManager.GetUIByUIInfo(EUIType.UIMarriageAnniversary).name);
+        UIManager.CloseUI(EUIType.UIMarriageAnniversary);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
     }

@@ -17,8 +17,8 @@ namespace Garrevex
         public const int MopUp = 13;
         public const int UIMarryCopyScene = 14;
         public const int UIPartnerTeamUIPanel = 15;
-        public const int UIPopWedding = 16;
-        public const int UIMarriageAnniversary = 17;
+        public const int UIPopWedding = 1357;
+        public const int UIMarriageAnniversary = 1358;
         public const int UI_ShiLianBossMain = 18;
         public const int UI_ActivityJump = 19;
         public const int UI_MissonTipFrame = 20;
