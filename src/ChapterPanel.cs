@@ -26,6 +26,7 @@ public class ChapterPanel : ComponentBase
         m_cardList = attrList.m_lstGameObj[2];
         m_CardGameData = GameManager.gameManager.PlayerDataPool.CardGameData;
         InitChapterList();
+        OnEnable();
     }
 
     public override void OnEnable()
@@ -92,7 +93,7 @@ public class ChapterPanel : ComponentBase
 
     private void OnChapterClick(GameObject go)
     {
-        ChapterTableItem item = go.GetComponent<ChapterTableItem>();
+        ChapterTableItem item = ComponentFactory.Inst.GetComponent<ChapterTableItem>(go);
         if (item == null)
         {
             return;

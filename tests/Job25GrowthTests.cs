@@ -101,7 +101,8 @@ public class Job25GrowthTests
 
     /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
-    /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter.
+    /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
+    /// whose click shows the chapter's cards.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -110,7 +111,12 @@ public class Job25GrowthTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Card).m_lstUIButton[0].gameObject);
         GameObject chapter = null;
         Assert.True(Game.FramesUntil(() => (chapter = Game.Find(CardChapterPage)) != null && chapter.activeInHierarchy, 100), "the card window did not show its chapter page");
-        Assert.NotNull(ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1));
+        // Chapter 1 (its one ChapterCardBase card, none lit) is open at the player's level; its row shows its card list.
+        ChapterTableItem row = ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1);
+        Assert.True(row.IsUnLock);
+        Game.Click(row.gameObject);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<CardListPanel>(chapter.GetComponent<AttributeList>().m_lstGameObj[2]));
+        Assert.Equal("[34BA45]Azure Dragon", Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0/NameLabel").GetComponent<UILabel>().text);
         // Its second tab (UIInfo 45's tab columns) shows the bond page (sub panel 2002).
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabs>(Game.Find("PopUIRoot/CardGamePanelRoot"))[0];
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiBanTab].obj);
