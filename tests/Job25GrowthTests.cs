@@ -101,7 +101,8 @@ public class Job25GrowthTests
 
     /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
-    /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter.
+    /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
+    /// whose click shows the chapter's cards.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -110,7 +111,12 @@ public class Job25GrowthTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Card).m_lstUIButton[0].gameObject);
         GameObject chapter = null;
         Assert.True(Game.FramesUntil(() => (chapter = Game.Find(CardChapterPage)) != null && chapter.activeInHierarchy, 100), "the card window did not show its chapter page");
-        Assert.NotNull(ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1));
+        // Chapter 1 (its one ChapterCardBase card, none lit) is open at the player's level; its row shows its card list.
+        ChapterTableItem row = ComponentFactory.Inst.GetComponentsInChildren<ChapterTableItem>(chapter).Find(i => i.Id == 1);
+        Assert.True(row.IsUnLock);
+        Game.Click(row.gameObject);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<CardListPanel>(chapter.GetComponent<AttributeList>().m_lstGameObj[2]));
+        Assert.Equal("[34BA45]Azure Dragon", Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0/NameLabel").GetComponent<UILabel>().text);
         // Its second tab (UIInfo 45's tab columns) shows the bond page (sub panel 2002).
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabs>(Game.Find("PopUIRoot/CardGamePanelRoot"))[0];
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiBanTab].obj);
@@ -149,6 +155,33 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The function menu's ji ling entry (24) opens the ji ling window (UI 3069) on its explore map, which
+    /// shows a point for each JiLingMapBase map; a point's click opens the map's tip (622), whose explore
+    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen.
+    /// </summary>
+    [Fact]
+    public void TheJiLingMapsTipChoosesItsMapToExplore()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JiLing).m_lstUIButton[0].gameObject);
+        GameObject point = null;
+        Assert.True(Game.FramesUntil(() => (point = Game.Find("PopUIRoot/JiLingPanel/MainPanel/JiLingExploreMap(Clone)/GameObj1/1/1")) != null && point.activeInHierarchy, 100), "the explore map did not show its map");
+        Game.Click(point);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(JiLingMapTips), 100), "the map's tip did not open");
+        AttributeList tip = UIManager.GetUIByUIInfo(JiLingMapTips).GetComponent<AttributeList>();
+        Assert.Equal("Explore", tip.m_lstLabel[2].text);
+        Game.Click(tip.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.JiLingData.NextTreasureSceneId == 1, 300), "the map was not chosen");
+        Assert.Equal("Chosen", tip.m_lstLabel[2].text);
+        Game.Click(tip.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(JiLingMapTips));
+        UIManager.CloseUI(JiLingWindow);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const int JiLingWindow = 3069;
+    private const int JiLingMapTips = 622;
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
     private const string CardJiBanPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiBanPanel(Clone)";
