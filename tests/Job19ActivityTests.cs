@@ -54,6 +54,9 @@ public class Job19ActivityTests
         Assert.Equal(3, eggs.GetEggRemianCount());
         Assert.Equal(0, eggs.EggData.DrawTimes);
         Assert.Equal("Other", eggs.EggRecordData.RecordList[0].UserName);
+        // Its labels show their texts, not the dictionary ids.
+        Assert.StartsWith("Each smash costs ", window.m_lstLabel[4].text);
+        Assert.Equal("No free refresh left today", window.m_lstLabel[1].text);
         GameObject egg = window.m_lstGameObj[3].transform.GetChild(0).gameObject;
         AttributeList card = ComponentFactory.Inst.GetComponent<ActivityZaDanInfo>(egg).GetAttrList();
 
@@ -88,7 +91,10 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
         Assert.True(Game.FramesUntil(() => pray.RecordData.ActivityId == 31003, 300), "no record of the configured prayer activity");
-        Game.Click(UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList window = UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>();
+        Assert.Equal("Pray once", window.m_lstLabel[4].text);
+        Assert.Equal("Pray 10 times", window.m_lstLabel[5].text);
+        Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
         Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
         UIManager.CloseUI(ActivityPrayUI);
