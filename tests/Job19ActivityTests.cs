@@ -55,7 +55,7 @@ public class Job19ActivityTests
         Assert.Equal(0, eggs.EggData.DrawTimes);
         Assert.Equal("Other", eggs.EggRecordData.RecordList[0].UserName);
         // Its labels show their texts, not the dictionary ids.
-        Assert.StartsWith("Each smash costs ", window.m_lstLabel[4].text);
+        Assert.Equal("Each smash costs 20", window.m_lstLabel[4].text);
         Assert.Equal("No free refresh left today", window.m_lstLabel[1].text);
         GameObject egg = window.m_lstGameObj[3].transform.GetChild(0).gameObject;
         AttributeList card = ComponentFactory.Inst.GetComponent<ActivityZaDanInfo>(egg).GetAttrList();
