@@ -57,6 +57,11 @@ public class Job19ActivityTests
         // Its labels show their texts, not the dictionary ids.
         Assert.Equal("Each smash costs 20", window.m_lstLabel[4].text);
         Assert.Equal("No free refresh left today", window.m_lstLabel[1].text);
+        // The prize button's tip (837) shows the prize of the egg config's show row.
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(837), 100), "the prize tip did not open");
+        Assert.Equal(1, UIManager.GetUIByUIInfo(837).GetComponent<AttributeList>().m_lstGameObj[0].transform.childCount);
+        UIManager.CloseUI(837);
         GameObject egg = window.m_lstGameObj[3].transform.GetChild(0).gameObject;
         AttributeList card = ComponentFactory.Inst.GetComponent<ActivityZaDanInfo>(egg).GetAttrList();
 
