@@ -18,6 +18,7 @@ public class Job19ShenYuTests
         AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
         AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => main.m_lstLabel[0].text == "[f9d50f]120[-]/300", 300), "the main page showed no merit");
+        Assert.StartsWith("Flags taken: ", main.m_lstLabel[1].text);
 
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(window.m_lstGameObj[2].activeSelf);
