@@ -1,9 +1,16 @@
 using Garrevex;
+using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Job 12 missions: an accepted mission (MissionBase 21, take it to the village elder) is added and
+/// its state tracked; the side bar lists it, its click walks to the elder, whose dialogue shows the
+/// mission's done text, and the dialogue's click submits it.
+/// </summary>
 public class Job12MissionTests
 {
     private const int MissionId = 21;
+    private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
     [Fact]
     public void AcceptedMissionIsAddedTrackedAndFinishedThroughTheServer()
@@ -16,7 +23,15 @@ public class Job12MissionTests
         Assert.True(Game.FramesUntil(() => missions.GetMissionState(MissionId) == EMission_State.Mission_Completed, 200),
             "the state the server sets was not tracked");
 
-        missions.Mission_Submit(MissionId);
+        // The side bar lists it; its click walks to the elder, whose dialogue submits it.
+        MissionShortCutItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == MissionId)) != null, 100), "the side bar does not list the mission");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
+        AttributeList dialogue = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG).GetComponent<AttributeList>();
+        Assert.Equal("You came at last, traveller. Welcome.", dialogue.m_lstLabel[1].text);
+        Game.Click(dialogue.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(MissionId), 200), "the submitted mission was not removed");
         Assert.True(Game.FramesUntil(() => missions.IsMissionHaveDone(MissionId), 200), "the submitted mission is not marked done");
     }
