@@ -24,7 +24,7 @@ public class Job08PlayerDataTests
     /// The role window as the main UI's portrait opens it (PlayerInfoBoardLogic.OnClick), for a role
     /// the server has levelled to 20: the attribute page's labels (StandardAttributeLogic) show the
     /// level's experience limit (LevelExp 10020, 20000: StrDictionary 2003285's ten-thousands format) and the
-    /// attributes, each label a value; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
+    /// attributes, each label a value, and its world level button the world level tip; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
     /// </summary>
     [Fact]
     public void TheRoleWindowOfALevel20RoleShowsItsAttributesAndCoins()
@@ -44,6 +44,15 @@ public class Job08PlayerDataTests
             Assert.Equal("77", labels[9]);
             // Every label of the page shows its value (the page has one a StandardLabelType; SetLabelNum fills them all).
             Assert.All(page.GetAttrList().m_lstLabel, l => Assert.False(string.IsNullOrEmpty(l.text), "a label of the attribute page shows nothing"));
+            Assert.Equal("Equipped", Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj12/Label0").GetComponent<UILabel>().text);
+
+            // The world level button loads the page's world level tip (sub panel 611), whose close button hides it.
+            const string Tip = "PopUIRoot/PlayerAttrUI/AtrBagPanel/WorldLevelInfoTips(Clone)/";
+            Game.Click(page.GetAttrList().m_lstGameObj[17]);
+            Assert.True(Game.FramesUntil(() => Game.Find(Tip + "UICommonTitle4/Name") != null, 100), "the world level tip did not open");
+            Assert.Equal("World level", Game.Find(Tip + "UICommonTitle4/Name").GetComponent<UILabel>().text);
+            Game.Click(Tip + "UICommonTitle4/Close");
+            Assert.True(Game.FramesUntil(() => Game.Find(Tip + "UICommonTitle4/Name") == null, 100), "the world level tip did not close");
 
             GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
             Assert.Equal("Attributes", window.transform.Find("GameObj1").GetComponent<UILabel>().text);
