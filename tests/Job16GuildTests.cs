@@ -32,6 +32,7 @@ public class Job16GuildTests
         Assert.EndsWith("Tester", member.GetAttrList().m_lstLabel[0].text);
         // The chief's position (1) shows its name alone: only the group positions get the group number in front.
         Assert.Equal("[FBFFFF]Chief", member.GetAttrList().m_lstLabel[4].text);
+        Assert.Equal("[FBFFFF]Online", member.GetAttrList().m_lstLabel[9].text);
         Assert.Equal(1, player.GuildPosition);
         // The guild list it asked for: two guilds, one row each.
         UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;

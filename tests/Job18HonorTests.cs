@@ -42,6 +42,7 @@ public class Job18HonorTests
         AchvDetailTableItem row = null;
         Assert.True(Game.FramesUntil(() => (row = AchievementRow()) != null && honor.GetAchvWELTATRODataById(10101) != null, 300), "the achievement page shows no row");
         Assert.Equal(10101, row.m_ab.ID);
+        Assert.Equal("Completed", row.GetAttrList().m_lstGameObj[22].GetComponent<UILabel>().text);
         Assert.Single(honor.GetAchvedButNotDrawList());
         Game.Click(row.gameObject);
         GameObject claim = row.GetAttrList().m_lstGameObj[10];
