@@ -4,8 +4,8 @@ using UnityEngine;
 /// <summary>
 /// Logic of the "GameSetUpUI" window (game settings, UI 73); UIManager attaches it by window name.
 /// Its pages are the AttributeList objects 0-3 (base, combat, VIP push, account settings), shown
-/// by the tab buttons 0-3; each page's logic starts the first time its page shows. The window
-/// opens on the base page; openers that fire Event_GotoCombatSetPanel get the combat page.
+/// by the tab buttons 0-3; each page's logic starts the first time its page shows; button 4 closes
+/// the window. The window opens on the base page; openers that fire Event_GotoCombatSetPanel get the combat page.
 /// </summary>
 public class GameSetUpLogic : ComponentBase
 {
@@ -20,6 +20,7 @@ public class GameSetUpLogic : ComponentBase
             int nPage = i;
             attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => ShowPage(nPage)));
         }
+        attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(() => UIManager.CloseUI(73)));
         OnEnable();
         ShowPage(0);
     }

@@ -65,8 +65,9 @@ public class Job29SettingsTests
         Assert.False(GameManager.gameManager.SoundManager.EnableSFX);
         Assert.Equal("0%", basePage.GetAttrList().m_lstLabel[0].text);
 
-        // Closing the window disposes the VIP page, which sends its switches.
-        UIManager.CloseUI(GameSetUpUI);
+        // Closing the window (its close button) disposes the VIP page, which sends its switches.
+        Game.Click(tabs.m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(GameSetUpUI), 100), "the close button did not close the settings window");
         UIManager.CloseUI(OfflineRewardUI);
         Assert.True(Game.FramesUntil(() => settings.PushData.CommonPushList != local, 200), "the pushed settings did not come back");
         Assert.True(settings.IsNoPush());
