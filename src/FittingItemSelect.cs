@@ -76,6 +76,8 @@ public class FittingItemSelect : ComponentBase
             m_Items[i].SetSelect(m_Items[i] == clicked);
         }
         FittingManager.Instance.CurrentFittingNode = node;
+        // The detail panel beside the list (name, time left, wear button) shows the chosen outfit.
+        ComponentFactory.Inst.GetComponent<FittingDesc>(transform.parent.Find("FittingDesc").gameObject).Init(node);
         FittingManager.Instance.SetTryId(FittingManager.Instance.CurrentFittingType, node.Id);
         FittingManager.Instance.ReloadFittingModel(FittingManager.Instance.CurrentFittingType, node.Id);
     }

@@ -83,6 +83,28 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => !beasts.IsSelect(1), 300), "the beast did not rest");
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
     }
+
+    // Fashion: the wardrobe (opened by its id, as the function menu's fashion entry opens it through
+    // FittingManager.ShowFittingUI once function 7 is open) lists the owned cloth of the
+    // entering data; its row shows the cloth in the detail panel, whose wear button asks to wear it
+    // (tests/data/jobs.script answers) and the cloth is worn.
+    [Fact]
+    public void TheWardrobesWearButtonWearsTheChosenCloth()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(UIInfo.FittingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        Transform panel = UIManager.GetUIByUIInfo(UIInfo.FittingUI).transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
+        NewFittingRightItem row = null;
+        Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
+        Game.Click(row.gameObject);
+        AttributeList desc = panel.Find("FittingDesc").GetComponent<AttributeList>();
+        Assert.Equal("Cloth", desc.m_lstLabel[0].text);
+        Game.Click(desc.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AvatarData.EquipClothId == 1, 300), "the cloth was not worn");
+        Assert.True(row.FittingNode.IsEquip);
+        UIManager.CloseUI(UIInfo.FittingUI);
+    }
 }
 
 // Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of

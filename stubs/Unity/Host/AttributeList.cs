@@ -44,7 +44,8 @@ public class AttributeList : MonoBehaviour
     {
         m_GameObjs = new BlankFillList<GameObject>(i => NewChild("GameObj" + i));
         m_Labels = new BlankFillList<UILabel>(i => NewChild("Label" + i).AddComponent<UILabel>());
-        m_UIButtons = new BlankFillList<UIButton>(i => NewChild("Button" + i).AddComponent<UIButton>());
+        // A list entry that the description makes another part (`same`) keeps that part's button, as the prefab's one button.
+        m_UIButtons = new BlankFillList<UIButton>(i => { GameObject part = NewChild("Button" + i); return part.GetComponent<UIButton>() ?? part.AddComponent<UIButton>(); });
         m_Sprites = new BlankFillList<UISprite>(i => NewChild("Sprite" + i).AddComponent<UISprite>());
         m_Textures = new BlankFillList<UITexture>(i => NewChild("Texture" + i).AddComponent<UITexture>());
     }
