@@ -32,10 +32,11 @@ public class Job21CopySceneTests
         // monster, met once the won end arrives.
         AttributeList stage = ComponentFactory.Inst.GetComponentInChildren<TowerStagePanel>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), true).GetAttrList();
         Assert.True(Game.FramesUntil(() => stage.m_lstLabel[1].text == "Defeat Tower Guard: 1/1", 300), "the stage panel shows no goal: " + stage.m_lstLabel[1].text);
-        Assert.Equal("[Tower 1Tower 1]", stage.m_lstLabel[0].text);
+        Assert.Equal("[MoDuo Tower 1]", stage.m_lstLabel[0].text);
 
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[8].activeSelf, 300), "the win panel's continue button did not show");
+        Assert.True(Game.FramesUntil(() => win.m_lstGameObj[5].GetComponent<UILabel>().text.StartsWith("Continue("), 60), "the continue button's caption: " + win.m_lstGameObj[5].GetComponent<UILabel>().text);
         Game.Click(win.m_lstGameObj[15]);
         // Before the next floor's end: the offline competition (copy scene 57) has its own end
         // window (1062); nothing in the client enters it, so its lost end comes here as the
