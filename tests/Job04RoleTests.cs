@@ -30,7 +30,7 @@ public class Job04RoleTests
         UnityEngine.GameObject create = Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button0");
         Program.RunFrames(5);
         Assert.True(UICamera.Click(create));
-        Assert.Equal("2460", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
+        Assert.Equal("A name cannot be only digits", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId);
 
         // The random-name button fills the field from the name table (Client/RoleName.txt).
