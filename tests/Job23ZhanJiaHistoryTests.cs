@@ -39,6 +39,10 @@ public class Job23ZhanJiaHistoryTests
         GameObject window = UIManager.GetUIByUIInfo(ZhanJiaSeasonUI);
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
         Assert.Equal(3, tabs.m_diamonTabs.Count);
+        // The main tab heads the first stage's chapter and lists its required power.
+        AttributeList main = ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(window).GetAttrList();
+        Assert.Equal("Chapter 1·The Iron Gate", main.m_lstLabel[0].text);
+        Assert.Equal("[B8D7FF]1000[-]", main.m_lstLabel[2].text);
         // The rank tab lists the answer's player, a row each.
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaRankItem>(window).Exists(i => i.GetAttrList().m_lstLabel[2].text == "Liu"), 100), "the rank tab lists no player");
