@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Garrevex;
 using UnityEngine;
 
 /// <summary>
@@ -20,7 +21,7 @@ public class GameSetUpLogic : ComponentBase
             int nPage = i;
             attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => ShowPage(nPage)));
         }
-        attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(() => UIManager.CloseUI(73)));
+        attrList.m_lstUIButton[4].onClick.Add(new EventDelegate(() => UIManager.CloseUI(EUI.GameSetUI)));
         OnEnable();
         ShowPage(0);
     }

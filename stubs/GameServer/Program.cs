@@ -32,7 +32,7 @@ namespace GameServer
             public Type Send;
             public JsonElement Fields;
             public string WhenField;
-            public string WhenValue;
+            public string[] WhenValues;
             public bool WhenNot;
             public int After;
             public int Line;
@@ -113,7 +113,7 @@ namespace GameServer
                     Send = FindType(byName, match.Groups[6].Value, where),
                     Fields = JsonDocument.Parse(match.Groups[7].Success ? match.Groups[7].Value : "{}").RootElement,
                     WhenField = match.Groups[2].Success ? match.Groups[2].Value : null,
-                    WhenValue = match.Groups[4].Value,
+                    WhenValues = match.Groups[4].Value.Split(','),
                     WhenNot = match.Groups[3].Value == "!",
                     After = match.Groups[5].Success ? int.Parse(match.Groups[5].Value) : 0,
                     Line = i + 1,
@@ -125,7 +125,7 @@ namespace GameServer
                     MessageJson.Fill(rule.Send, rule.Fields, trial);
                     if (rule.WhenField != null)
                     {
-                        MessageJson.Reads(trial, rule.WhenField, rule.WhenValue);
+                        Array.ForEach(rule.WhenValues, v => MessageJson.Reads(trial, rule.WhenField, v));
                     }
                 }
                 catch (Exception ex) when (ex is FormatException || ex is InvalidOperationException || ex is InvalidCastException || ex is OverflowException || ex is ArgumentException)
@@ -240,7 +240,7 @@ namespace GameServer
         {
             foreach (Rule rule in s_Rules)
             {
-                if (rule.On != received.GetType() || (rule.WhenField != null && Array.Exists(rule.WhenValue.Split(','), v => MessageJson.Reads(received, rule.WhenField, v)) == rule.WhenNot))
+                if (rule.On != received.GetType() || (rule.WhenField != null && Array.Exists(rule.WhenValues, v => MessageJson.Reads(received, rule.WhenField, v)) == rule.WhenNot))
                 {
                     continue;
                 }

@@ -428,26 +428,19 @@ namespace UnityEngine
                     }
                     return copy;
                 }
-                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                bool plainList = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+                IList own = fresh as IList;
+                if (plainList || (own != null && fresh.GetType() == type))
                 {
-                    IList list = (IList)Activator.CreateInstance(type);
+                    // A plain list is copied anew; a list the copy makes itself (a widget list ...) takes the
+                    // copied entries, pointed into the copy.
+                    IList list = plainList ? (IList)Activator.CreateInstance(type) : own;
                     map[value] = list;
                     foreach (object item in (IList)value)
                     {
                         list.Add(CopyValue(item, null, map));
                     }
                     return list;
-                }
-                IList own = fresh as IList;
-                if (own != null && fresh.GetType() == type)
-                {
-                    // A list the copy makes itself (a widget list ...) takes the copied entries, pointed into the copy.
-                    map[value] = own;
-                    foreach (object item in (IList)value)
-                    {
-                        own.Add(CopyValue(item, null, map));
-                    }
-                    return own;
                 }
                 if (type.IsDefined(typeof(SerializableAttribute), false) && !(value is IEnumerable) && type.GetConstructor(Type.EmptyTypes) != null)
                 {
