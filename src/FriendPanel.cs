@@ -107,7 +107,9 @@ public class FriendPanel : ComponentBase
             for (int j = 0; j < mails[i].Attachments.Count; j++)
             {
                 GameObject cell = NGUITools.GetChild(cells, m_CellRoot, m_CellPrefab);
-                CheckAndAddComp<MailAttachmentMember>(cell).SetMailAttachment(mails[i].Attachments[j], i, j);
+                MailAttachmentMember member = CheckAndAddComp<MailAttachmentMember>(cell);
+                member.SetMailAttachment(mails[i].Attachments[j], i, j);
+                member.SetYiLingQu(mails[i].Attachments[j].IsReceived);
             }
             cells.Reposition();
         }

@@ -278,7 +278,8 @@ public class GuideManager
 
     /// <summary>
     /// A guide already past the invalid state is not restarted while the guide panel is visible. If
-    /// its UI is gone, a UI change event is raised so the check runs again.
+    /// its UI is gone, a UI change event is raised so the check runs again; if that event ended the
+    /// guide, it stays ended.
     /// </summary>
     public void ActiveGuideNode(ActiveGuide vGuide)
     {
@@ -296,6 +297,8 @@ public class GuideManager
                     !m_CurrentActiveUILayer[vGuide.GuideBase.UIName].activeInHierarchy)
                     CEventManager.Instance.FireEvent(EEventType.Event_UIChangeNotify);
             }
+            if (m_CurrentActiveGuide == null)
+                return;
 
             if (UIManager.GetUIByUIInfo(UIInfo.GuidePanel) && UIManager.GetUIByUIInfo(UIInfo.GuidePanel).activeInHierarchy)
                 return;

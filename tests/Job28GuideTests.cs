@@ -25,15 +25,22 @@ public class Job28GuideTests
         // Told of the guide as it starts, the server answers with the guide's mission flag (GC_Sync_MF).
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(3), 60), "the guide's mission flag was not set");
 
-        Game.Click(MenuButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(860), 100), "the guide's button did not open the function menu");
+        // A box on the message layer over the showing guide ends the guide once, and the game goes on.
+        int disposed = ServerLog.Printed("dispose guide");
+        MessageBoxLogic.OpenOKBox("A box over the guide");
         Assert.True(Game.FramesUntil(() => guides.ActiveGuide == null && !Game.IsOpen(UIInfo.GuidePanel), 60), "the guide did not end");
         Assert.True(ServerLog.Printed("recv CG_GuideCompleted {\"nGuideId\":3}") > completed, "the server was not told the guide is done");
-        Job28FunctionOpenTests.CloseMenu();
+        Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) || guides.ActiveGuide != null, 10), "the guide started again under the box");
+        Assert.Equal(disposed + 1, ServerLog.Printed("dispose guide"));
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
 
-        // With its flag set, the finished guide does not start again, and the server is not told again.
+        // With its flag set, the finished guide does not start again, and the server is not told again;
+        // the menu button opens the function menu.
         int told = ServerLog.Count("CG_GuideCompleted");
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) || guides.ActiveGuide != null, 60), "the finished guide started again");
         Assert.Equal(told, ServerLog.Count("CG_GuideCompleted"));
+        Game.Click(MenuButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(860), 100), "the menu button did not open the function menu");
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
