@@ -34,6 +34,9 @@ public class Job22BossTests
             Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
             Assert.True(Game.FramesUntil(() => bosses.IsAttentioned(101), 300), "the boss is not followed");
             Assert.True(followed.activeSelf);
+            // A box tells the player so; its OK closes it.
+            Assert.Equal("Followed: you will be told when this boss appears", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+            Game.Click("MessageUIRoot/MessageBox/OKButton");
         }
         finally
         {

@@ -111,6 +111,15 @@ public class Job23PvpTests
         Assert.Equal(rewardAsks + 1, ServerLog.Count("CG_GetPvpReward"));
         Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[15].activeSelf, 300), "the reward answer did not mark the first win taken");
         UIManager.CloseUI(EUIID.UI_pvp1);
+
+        // Opened again by the go button, the panel's match button sends one ask a click.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI) && (pvp = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(UIInfo.ActivityUI)).Find(i => i.ItemData.ID == 8)) != null, 100), "the activity window did not come back");
+        Game.Click(pvp.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open again");
+        asks = ServerLog.Count("CG_PvpMatch");
+        Game.Click(ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
+        UIManager.CloseUI(EUIID.UI_pvp1);
         CloseActivityWindow();
     }
 

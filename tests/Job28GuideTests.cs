@@ -4,15 +4,15 @@ using Xunit;
 /// <summary>
 /// Job 28, guides: a function the server reports as newly opened triggers the guide waiting on it
 /// (guide type 3, trigger kind "function", parameter function 37, marriage). The guide panel shows its
-/// step (31) on the main window, pointing at the mini map's menu button; clicking that button opens the
-/// function menu, where the marriage entry is, and ends the guide, which the server is told of.
+/// step (31) on the main window, pointing at the mini map's menu button; a box opened over it ends the
+/// guide once, which the server is told of, and the game goes on.
 /// </summary>
 public class Job28GuideTests
 {
     private const string MenuButton = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/Button2";
 
     [Fact]
-    public void ANewlyOpenedFunctionShowsItsGuideAndTheGuidesClickOpensTheFunctionMenu()
+    public void ANewlyOpenedFunctionShowsItsGuideWhichABoxOverItEndsOnce()
     {
         Game.EnterScene();
         GuideManager guides = GameManager.gameManager.GuideManager;
