@@ -16,11 +16,12 @@ public class Job05SceneTests
     }
 
     /// <summary>
-    /// Another player is made by the create handler, walks by the move handler and is removed by
-    /// the delete handler (the server stand-in sends them when the main player stops and moves).
+    /// Another player is made by the create handler, walks by the move handler, is stopped and
+    /// teleported by theirs, and is removed by the delete handler (the server stand-in sends them when
+    /// the main player stops and moves).
     /// </summary>
     [Fact]
-    public void AnotherPlayerAppearsWalksAndGoes()
+    public void AnotherPlayerAppearsWalksStopsTeleportsAndGoes()
     {
         Obj_MainPlayer player = Game.EnterScene();
         player.RequestStopMove();
@@ -30,6 +31,10 @@ public class Job05SceneTests
         Assert.Equal("Passer", other.BaseAttr.RoleName);
         Vector3 start = other.Position;
         Assert.True(Game.FramesUntil(() => other.Position.x > start.x + 1f, 300), "the other player did not move");
+        // The stop handler puts it at the server's stop point; the teleport handler moves it at once.
+        Assert.True(Game.FramesUntil(() => !other.IsMoving && Mathf.Approximately(other.Position.x, 25f), 300), "the other player did not stop");
+        Assert.True(Game.FramesUntil(() => Mathf.Approximately(other.Position.z, 40f), 300), "the other player was not teleported");
+        Assert.Equal(40f, other.Position.x, 3);
 
         player.RequestMoveTo(new Vector3(15f, 0f, 15f));
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2), 300), "the other player was not removed");
