@@ -41,6 +41,7 @@ public class Job08PlayerDataTests
             string[] labels = page.GetAttrList().m_lstLabel.Take(12).Select(l => l.text).ToArray();
             Assert.Equal("2.00W", labels[4]);
             Assert.Equal("5000", labels[5]);
+            Assert.Equal("321", labels[6]);
             Assert.Equal("77", labels[9]);
             // Every label of the page shows its value (the page has one a StandardLabelType; SetLabelNum fills them all).
             Assert.All(page.GetAttrList().m_lstLabel, l => Assert.False(string.IsNullOrEmpty(l.text), "a label of the attribute page shows nothing"));
