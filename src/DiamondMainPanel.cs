@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Logic of the "DiamondMainPanel" window (gems, UIInfo 1178): a gem row (DiamondTableItem) for each
 /// gem inlaid in the worn equipment (InlayData, by equipment point and slot); a row's click opens
-/// the gem level-up page (DiamondLevelUpPanel) on that gem. As the inlay page of the equipment
+/// the gem level-up page (DiamondLevelUpPanel) on that gem; a level-up's answer (Event_DiamondLevelUp)
+/// shows the new gem in its row. As the inlay page of the equipment
 /// window (RefreTreasurePanel tab 1) it lists only the gems of the equipment whose tip opened it.
 /// AttributeList: objects 0 grid, 1 gem row prefab, 2 level-up page.
 /// </summary>
@@ -28,6 +29,7 @@ public class DiamondMainPanel : ComponentBase
         m_LevelUpPanel = CheckAndAddComp<DiamondLevelUpPanel>(lstGameObj[2]);
         m_LevelUpPanel.gameObject.SetActive(false);
         InitRows();
+        OnEnable();
     }
 
     private void InitRows()
@@ -54,6 +56,34 @@ public class DiamondMainPanel : ComponentBase
             }
         }
         m_Grid.Reposition();
+    }
+
+    public override void OnEnable()
+    {
+        CEventManager.Instance.RegisterEvent<GC_DiamondLevelUp_Ret>(EEventType.Event_DiamondLevelUp, OnDiamondLevelUp);
+    }
+
+    public override void OnDisable()
+    {
+        CEventManager.Instance.UnRegisterEvent<GC_DiamondLevelUp_Ret>(EEventType.Event_DiamondLevelUp, OnDiamondLevelUp);
+    }
+
+    public override void OnDestroy()
+    {
+        OnDisable();
+    }
+
+    /// <summary>The levelled gem's row shows the gem the server answers.</summary>
+    private void OnDiamondLevelUp(GC_DiamondLevelUp_Ret vMsg)
+    {
+        InlayData inlayData = GameManager.gameManager.PlayerDataPool.InlayData;
+        foreach (DiamondTableItem row in ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(m_Grid.gameObject))
+        {
+            if (inlayData.AdjustEquipPoint(row.m_equipInfo) == vMsg.equipPoint && row.SlotIndex == vMsg.slotIndex)
+            {
+                row.Init(vMsg.curDiamondId, 1, false, row.m_equipInfo, row.SlotIndex, inlayData.m_Data[vMsg.equipPoint].CuiLianArray[row.SlotIndex]);
+            }
+        }
     }
 
     private void OnRowClick(GameObject go)
