@@ -51,6 +51,13 @@ public class Job13ChatTests
         Game.Click(room.m_lstUIButton[8].gameObject);
         GameObject system = room.m_lstGameObj[1];
         Assert.True(Game.FramesUntil(() => system.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("the boss has come")), 300), "the system tab does not show the broadcast");
+
+        // Without a team the team channel refuses a line (ChatLimit row 4): nothing is sent.
+        Game.Click(room.m_lstUIButton[5].gameObject);
+        int before = ServerLog.Count("CG_ChatSendMsg");
+        input.value = "team hello";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.False(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") > before, 30), "the team line went out without a team");
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
