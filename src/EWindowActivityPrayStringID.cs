@@ -1,5 +1,5 @@
 public enum EWindowActivityPrayStringID
 {
-    DrawTenTimeBtnTxt = 0,
-    UseCoinPrayOnceTxt = 1,
+    DrawTenTimeBtnTxt = 30211014,
+    UseCoinPrayOnceTxt = 30211003,
 }

@@ -102,6 +102,11 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
         Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
+        // The ten draw opens the draw's result panel, which offers the ten draw under the same label.
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
+        Assert.Equal("Pray 10 times", UIManager.GetUIByUIInfo((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>().m_lstLabel[2].text);
+        UIManager.CloseUI((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
         UIManager.CloseUI(ActivityPrayUI);
     }
 
