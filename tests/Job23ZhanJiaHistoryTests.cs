@@ -46,6 +46,9 @@ public class Job23ZhanJiaHistoryTests
         // The rank tab lists the answer's player, a row each.
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaRankItem>(window).Exists(i => i.GetAttrList().m_lstLabel[2].text == "Liu"), 100), "the rank tab lists no player");
+        // The reward tab lists the season's (entering's season 1) rank rewards, a row each.
+        Game.Click(tabs.m_diamonTabs[2].gameObject);
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaCSRewardItem>(window).Count == 2, 100), "the reward tab lists no rewards");
         Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
     }
