@@ -27,9 +27,10 @@ public static partial class Game
             Click("PopUIRoot/SelectRoleRoot/Button1");
             Assert.True(FramesUntil(() => GameManager.gameManager.RunningScene == FirstScene, 600), "the scene did not load");
             Assert.True(FramesUntil(() => ObjManager.Instance.MainPlayer != null, 300), "the main player did not appear");
-            // Messages wait in the queue until the loading window lets them through.
-            Assert.True(FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
         }
+        // Messages wait in the queue until the loading window lets them through (also after a test
+        // that entered the scene itself).
+        Assert.True(FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
         return ObjManager.Instance.MainPlayer;
     }
 }
