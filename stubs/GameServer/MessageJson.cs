@@ -94,7 +94,7 @@ namespace GameServer
 
         /// <summary>
         /// A new object of type with the JSON object's fields set. A string "$name" takes the
-        /// value of the field name of the received message, "$now" the server's clock in the
+        /// value of the field name of the received message ("$name[i]" its list's entry i), "$now" the server's clock in the
         /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
         /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks).
         /// </summary>
@@ -225,6 +225,14 @@ namespace GameServer
             if (name == "ticks")
             {
                 return DateTime.Now.Ticks;
+            }
+            int bracket = name.IndexOf('[');
+            if (bracket > 0)
+            {
+                // "$list[i]": the list field's entry i (none in a shorter list, as in the trial fill).
+                IList list = (IList)Reference(name.Substring(0, bracket), received);
+                int index = int.Parse(name.Substring(bracket + 1, name.Length - bracket - 2));
+                return index < list.Count ? list[index] : null;
             }
             Type type = received.GetType();
             PropertyInfo property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
