@@ -108,7 +108,7 @@ public class Job24CompanionTests
 }
 
 // Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
-// the entering data; its practise button spends the item and the answer raises the wing's level.
+// the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells.
 public class Job24WingTests
 {
     [Fact]
@@ -129,8 +129,11 @@ public class Job24WingTests
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(wing.WinBaseData.PayItemID) >= 1, 600), "the practise item is not in the bag");
         int asks = ServerLog.Count("CG_WingPractise_Ask");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => (int)wing.WingSmallLevel == 2, 300), "the practise did not raise the wing");
+        Assert.Equal("Wing level up", tips.DequeueTips().Message);
         Assert.Equal(2, wing.WinBaseData.ID);
         Assert.Equal(asks + 1, ServerLog.Count("CG_WingPractise_Ask"));
         UIManager.CloseUI(WingUI);

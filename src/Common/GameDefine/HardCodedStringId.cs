@@ -2,10 +2,10 @@ namespace Games.GlobeDefine
 {
     public enum HardCodedStringId
     {
-        MissionPopTitle = 0,
-        MissionPrompt = 1,
-        MissionPossibleGet = 2,
-        MissionNotEnough = 3,
-        AutoCommitText = 4,
+        MissionPopTitle = 2090000,
+        MissionPrompt = 2090001,
+        MissionPossibleGet = 2090002,
+        MissionNotEnough = 2090003,
+        AutoCommitText = 2090004,
     }
 }
