@@ -160,6 +160,10 @@ public class PvPContestPanel : ComponentBase
         // The played total is capped at Rounds, so 7 wins and 5 losses with 10 Rounds shows
         // "7/10".
         m_mySuccRateLabel.text = d.WinNum.ToString() + "/" + Math.Min(d.WinNum + d.LoseNum, (int)Single.Rounds).ToString();//战绩 参与最大局数 
+        // The record and streak as FillLabelTextInfos shows them, from the stored rank answer, for a
+        // panel opened again without one (the reopen stack).
+        m_successRateLabel.text = d.WinNum.ToString() + "/" + (d.LoseNum + d.WinNum).ToString();
+        m_comboSuccessLabel.text = d.WinningStreak.ToString();
         if (Player.VipLvl > 0)
         {
             m_myVipLevel.text = "V" + Player.VipLvl.ToString();//VIP等级
