@@ -110,11 +110,11 @@ public class Job23PvpTests
         Game.Click(widgets.m_lstUIButton[2].gameObject);
         Assert.Equal(rewardAsks + 1, ServerLog.Count("CG_GetPvpReward"));
         Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[15].activeSelf, 300), "the reward answer did not mark the first win taken");
-        // The arena fight's end (GC_ArenaPKEnd_Ret) opens the result window (1090) over the panel, which is destroyed; its
-        // close button brings the panel back (the reopen stack), which shows the stored record without a rank answer.
-        GC_ArenaPKEnd_RetHandler.Execute(new GC_ArenaPKEnd_Ret());
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.OfflineCompetitionResultPanel), 300), "the result window did not open");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.OfflineCompetitionResultPanel).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        // The rank window (the mini map's rank button) opens over the panel, which is destroyed; its close button
+        // brings the panel back (the reopen stack), which shows the stored record without a rank answer.
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/RankBtn");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankingUI), 100), "the rank window did not open");
+        Game.Click("PopUIRoot/RankUI/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 100), "the PvP contest panel did not come back");
         Assert.Equal("7/10", ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList().m_lstLabel[5].text);
         UIManager.CloseUI(EUIID.UI_pvp1);
