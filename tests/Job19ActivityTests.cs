@@ -6,7 +6,8 @@ using Xunit;
 /// Job 19, activities (activity menu, eggs, prayer): the activity menu's activity button opens the
 /// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
-/// asks for the prayer activity the configuration names.
+/// asks for the prayer activity the configuration names; the lucky roll window shows its wheel and its one draw
+/// spins it.
 /// </summary>
 public class Job19ActivityTests
 {
@@ -111,4 +112,27 @@ public class Job19ActivityTests
     }
 
     private const int ActivityPrayUI = 806;
+    [Fact]
+    public void TheLuckyRollWindowShowsItsWheelAndItsOneDrawSpinsIt()
+    {
+        Game.EnterScene();
+        // The activity menu lists the lucky roll (2002) within the configuration's lucky roll times; its item opens
+        // the lucky roll window (3013), whose wheel shows the items that came on entering.
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/LuckyRollBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no lucky roll item");
+        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(LuckyRollUI), 100), "the lucky roll window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(LuckyRollUI).GetComponent<AttributeList>();
+        Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(window.m_lstGameObj[0]).Item.ItemId);
+        Assert.Equal("5/1", window.m_lstLabel[4].text);
+        Assert.Equal("Draw 10 times", window.m_lstLabel[10].text);
+        // The one draw (a ticket, item 102000001, is in the bag) asks the server; its answer starts the wheel, which
+        // hides the draw button while it turns and shows it again when it stops.
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => !window.m_lstGameObj[16].activeSelf, 300), "the draw's answer did not start the wheel");
+        Assert.True(Game.FramesUntil(() => window.m_lstGameObj[16].activeSelf, 300), "the wheel did not stop");
+        UIManager.CloseUI(LuckyRollUI);
+    }
+
+    private const int LuckyRollUI = 3013;
 }
