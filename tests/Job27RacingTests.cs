@@ -46,6 +46,14 @@ public class Job27RacingTests
         AttributeList map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
         // The map asks for nothing: it shows the racing data sent on entering.
         Assert.Equal("Tickets: 3", map.m_lstLabel[6].text);
+        // Its centre star opens the star's panel (UI 633) with the star's score from that data.
+        Game.Click("PopUIRoot/RacingMapUINew/GameObj0/GameObj0/10000/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(633), 300), "the star panel did not open");
+        Assert.Equal("30/100", UIManager.GetUIByUIInfo(633).GetComponent<AttributeList>().m_lstLabel[1].text);
+        Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj0/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(633) && Game.IsOpen(RacingMap), 100), "the star panel did not close back to the map");
+        // The map was destroyed under the panel and came back anew.
+        map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
 
         Game.Click(map.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ExchangeShop) && UIManager.GetUIByUIInfo(ExchangeShop).GetComponent<AttributeList>().m_lstGameObj[0].transform.childCount > 0, 300), "the exchange shop did not show its goods");
@@ -134,6 +142,36 @@ public class Job27RacingTests
         Assert.Equal(asks + 2, ServerLog.Count("CG_XingYuData_Ask"));
         Assert.Equal(exceptions, ServerLog.Printed("Exception"));
         Game.Click("PopUIRoot/MoYuUI/GameObj0/GameObj2");
+    }
+
+    /// <summary>
+    /// The racing page's rank button opens the rank window (UI 635) on its racing tab, which lists the
+    /// servers of the rank answer (the first took the centre star, in a time; the other shows its centre
+    /// score) and the player's server as second; the star map tab lists them by their map score.
+    /// </summary>
+    [Fact]
+    public void TheRacingPagesRankButtonListsTheServerRanks()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not open");
+        Game.Click("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(635) && ServerRow(1) != null, 300), "the rank window listed no server ranks");
+        AttributeList rank = UIManager.GetUIByUIInfo(635).GetComponent<AttributeList>();
+        Assert.Equal("S2", ServerRow(0).m_lstLabel[1].text);
+        Assert.Equal("1d 2h 3min 4s", ServerRow(0).m_lstLabel[3].text);
+        Assert.Equal("30/100", ServerRow(1).m_lstLabel[3].text);
+        Assert.Equal("2", rank.m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>().m_lstLabel[0].text);
+        Game.Click(rank.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerRow(1).m_lstLabel[3].text == "40/100", 300), "the star map tab did not list the servers");
+        UIManager.CloseUI(635);
+        UIManager.CloseUI(RacingWindow);
+    }
+
+    private static AttributeList ServerRow(int index)
+    {
+        Transform grid = UIManager.GetUIByUIInfo(635).GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        return grid.childCount > index && grid.GetChild(index).gameObject.activeSelf ? grid.GetChild(index).GetComponent<AttributeList>() : null;
     }
 
     private static string Tickets()
