@@ -38,10 +38,10 @@ public class CopySceneStage : ComponentBase
     {
         PlayerData pool = GameManager.gameManager.PlayerDataPool;
         Tab_CopySceneStageDic tabStage = DataInstance<Tab_CopySceneStageDic>.Instance.GetDataById(pool.CopySceneId * 100 + pool.CopySceneStage);
+        // Without a stage row the labels keep what the tab's other stage panel wrote: the tower's
+        // TowerStagePanel shares them and fills them only when the copy scene starts.
         if (tabStage == null)
         {
-            m_Title.text = string.Empty;
-            m_Desc.text = string.Empty;
             return;
         }
         m_Title.text = tabStage.Titils;

@@ -33,6 +33,12 @@ public class Job21CopySceneTests
         AttributeList stage = ComponentFactory.Inst.GetComponentInChildren<TowerStagePanel>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), true).GetAttrList();
         Assert.True(Game.FramesUntil(() => stage.m_lstLabel[1].text == "Defeat Tower Guard: 1/1", 300), "the stage panel shows no goal: " + stage.m_lstLabel[1].text);
         Assert.Equal("[MoDuo Tower 1]", stage.m_lstLabel[0].text);
+        // The side bar's team tab and its copy-scene tab again: the floor and its goal stay.
+        AttributeList bar = ComponentFactory.Inst.GetComponentInChildren<SwitchMissionTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), true).GetAttrList();
+        Game.Click(bar.m_lstUIButton[2].gameObject);
+        Game.Click(bar.m_lstUIButton[8].gameObject);
+        Assert.Equal("[MoDuo Tower 1]", stage.m_lstLabel[0].text);
+        Assert.Equal("Defeat Tower Guard: 1/1", stage.m_lstLabel[1].text);
 
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[8].activeSelf, 300), "the win panel's continue button did not show");
