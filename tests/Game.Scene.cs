@@ -13,7 +13,7 @@ using Xunit.Abstractions;
 public static partial class Game
 {
     /// <summary>Scene the server stand-in's jobs.script sends on CG_SelectChar.</summary>
-    public const int FirstScene = 101;
+    public const int FirstScene = 10;
 
     /// <summary>
     /// Logs in, clicks "enter game" on the role list (the first role is selected), and waits until

@@ -1,4 +1,5 @@
 using Games.GlobeDefine;
+using Games.LogicObj;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -6,7 +7,8 @@ using Xunit;
 // Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
 // on its world boss page, which selects its first boss (101) and tells it has no first killer; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
-// fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301).
+// fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301); back on the world tab,
+// its go button closes the window and walks the player to the boss in the start scene (WorldBoss 101 at 10, 20).
 public class Job22BossTests
 {
     private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
@@ -50,6 +52,11 @@ public class Job22BossTests
         Transform person = Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").transform;
         Assert.Equal("301", person.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
         Assert.Null(Game.Find(Page));
-        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Game.Click(tabs.GetChild(1).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the world boss page did not come back");
+        Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the go button did not close the boss window");
+        Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
+        Assert.True(Game.FramesUntil(() => !player.IsMoving && Vector3.Distance(player.Position, new Vector3(10f, player.Position.y, 20f)) <= 4.6f, 300), "the player did not walk to the boss");
     }
 }
