@@ -18,6 +18,8 @@ public class GCServerConfigHandler
         GameManager.gameManager.ServerCfg.SetServerConfig(packet);
         // The egg and apple activities keep their triggers (id, base, world level, group, times) there too.
         GameManager.gameManager.PlayerDataPool.ActivityZaDanData.SetZaDanActivitysByMessage(packet.ZaDanActivitys);
+        // The red bag's schedule rows (Tab_TianCiHongFuBase) are those of the configuration's red bag type.
+        GameManager.gameManager.PlayerDataPool.AcRedBagData.SetAcRedBagType(packet.TianCiHongFuactType);
         CEventManager.Instance.FireEvent(EEventType.Event_OnGCServerConfigBack);
     }
 }

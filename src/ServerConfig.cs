@@ -262,6 +262,8 @@ public class ServerConfig
         {
             return;
         }
+        AcRedBagEnd = ToServerTime(packet.TianCiHongFuEndTime);
+        AcRedBagStart = ToServerTime(packet.TianCiHongFuStartTime);
         AcWGQiBaoEndTime = ToServerTime(packet.WnGuQiBaoActEndTime);
         AcWGQiBaoStartTime = ToServerTime(packet.WnGuQiBaoActStartTime);
         ActivityAllPeopleEnd = ToServerTime(packet.ActivityAllPeopleEnd);
@@ -379,6 +381,7 @@ public class ServerConfig
         YunGouStartTime = ToServerTime(packet.YunGouStartTime);
         ZhuTianBaoLunEndTime = ToServerTime(packet.ZhuTianBaoLunEndTime);
         ZhuTianBaoLunStartTime = ToServerTime(packet.ZhuTianBaoLunStartTime);
+        AcRedBagId = packet.TianCiHongFuEffActivityBaseId;
         ActivityIdDrop = packet.ActivityIdDrop;
         ActivityIdDrop2 = packet.ActivityIdDrop2;
         ActivityIdDrop3 = packet.ActivityIdDrop3;

@@ -7,7 +7,7 @@ using Xunit;
 /// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
 /// asks for the prayer activity the configuration names; the lucky roll window shows its wheel and its one draw
-/// spins it.
+/// spins it; the red bag window shows the configuration's red bag dates.
 /// </summary>
 public class Job19ActivityTests
 {
@@ -135,4 +135,20 @@ public class Job19ActivityTests
     }
 
     private const int LuckyRollUI = 3013;
+
+    [Fact]
+    public void TheRedBagWindowShowsTheConfiguredDates()
+    {
+        Game.EnterScene();
+        // The activity menu lists the red bag (the configuration's TianCiHongFu* fields: activity 1500, 2020-01-01 to
+        // 2099-12-31); its item opens the red bag window (1002), which shows the event's days (its last one before the end).
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/RedBagBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no red bag item");
+        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the red bag window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.AcRedBagRoot).GetComponent<AttributeList>();
+        Assert.Equal("Event dates: 1/1 - 12/30", window.m_lstLabel[1].text);
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the close button left the red bag window open");
+    }
 }
