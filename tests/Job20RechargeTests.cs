@@ -10,7 +10,8 @@ using Xunit;
 /// reach the billing; the window's tabs switch its pages, one page shown at a time. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
 /// title's close button closes it. The recharge prompt's (CZkuang) recharge button opens the recharge window (881),
 /// whose pack reaches the billing. The month card, investment and gift pack pages each show one product whose buy
-/// reaches the billing.
+/// reaches the billing. The gift privilege page shows its three packs, whose buy and buy-all reach the billing, and the
+/// real-pay investment page its seven days, whose buy reaches the billing.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -160,6 +161,40 @@ public class Job20RechargeTests
         Game.Click(pages + "RMBGiftPanel(Clone)/GameObj3/BuyBtn");
         Assert.Equal("4", (string)ChanConnector.LastPayRequest["productId"]);
         // Unpaid; the frames also run out the guard for the next buy.
+        Program.RunFrames(70);
+        Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        Game.Click(window.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    [Fact]
+    public void TheGiftPrivilegeAndRealPayInvestPagesShowTheirPacksAndDaysWhoseBuysReachTheBilling()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
+        Game.Click(VipButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
+        VIPMainPanel window = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
+        // Gift privilege (IapGift2 row of type 12): three packs (RMB rows 5-7) and the three together (8).
+        Program.RunFrames(70);
+        Game.Click(window.RightTabBtns.transform.Find("GiftPrivilegeTag/InactiveBtn").gameObject);
+        const string gifts = pages + "GiftPrivilegePanel(Clone)/";
+        Assert.True(Game.FramesUntil(() => Game.Find(gifts + "GameObj1/Label1") != null, 100), "the gift privilege page shows no pack");
+        Assert.Equal("30 yuan", Game.Find(gifts + "GameObj1/Label1").GetComponent<UILabel>().text);
+        Game.Click(gifts + "GameObj1/Button0");
+        Assert.Equal("6", (string)ChanConnector.LastPayRequest["productId"]);
+        Program.RunFrames(70);
+        Game.Click(gifts + "GameObj3");
+        Assert.Equal("8", (string)ChanConnector.LastPayRequest["productId"]);
+        // Real-pay investment (page 13, its tab the column's thirteenth): seven days, its buy (RMB row 13004).
+        Program.RunFrames(70);
+        Game.Click(window.RightTabBtns.transform.Find("RealPayInvestTag/InactiveBtn").gameObject);
+        const string invest = pages + "RealPayInvestPanel(Clone)/";
+        Assert.True(Game.FramesUntil(() => Game.Find(invest + "GameObj4/GameObj5#7/GameObj9") != null, 100), "the investment page shows no days");
+        Assert.Equal("Day 7", Game.Find(invest + "GameObj4/GameObj5#7/GameObj9").GetComponent<UILabel>().text);
+        Game.Click(invest + "GameObj0");
+        Assert.Equal("13004", (string)ChanConnector.LastPayRequest["productId"]);
         Program.RunFrames(70);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
         Game.Click(window.m_CloseBtn);
