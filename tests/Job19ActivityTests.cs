@@ -112,6 +112,7 @@ public class Job19ActivityTests
     }
 
     private const int ActivityPrayUI = 806;
+
     [Fact]
     public void TheLuckyRollWindowShowsItsWheelAndItsOneDrawSpinsIt()
     {
@@ -124,7 +125,7 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(LuckyRollUI), 100), "the lucky roll window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(LuckyRollUI).GetComponent<AttributeList>();
         Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(window.m_lstGameObj[0]).Item.ItemId);
-        Assert.Equal("5/1", window.m_lstLabel[4].text);
+        Assert.Equal(GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102000001) + "/1", window.m_lstLabel[4].text);
         Assert.Equal("Draw 10 times", window.m_lstLabel[10].text);
         // The one draw (a ticket, item 102000001, is in the bag) asks the server; its answer starts the wheel, which
         // hides the draw button while it turns and shows it again when it stops.
