@@ -6,11 +6,14 @@ using Xunit;
 // its team button enters copy scene 957 (scene 102); jobs.script answers the scene change, the start
 // and a won end; the win panel's continue asks for the next floor, answered with a lost end.
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
+// The activity window's Exp item opens the copy-scene enter window (UI 314) on its Exp page, whose
+// team enter asks for copy scene 702.
 public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
     private const int ActivityWindowUI = 3004;
+    private const int CopySceneEnterUI = 314;
 
     [Fact]
     public void TheEnterPanelsButtonEntersTheCopySceneWhoseEndsOpenTheWinAndTheLossPanels()
@@ -66,6 +69,36 @@ public class Job21CopySceneTests
         Assert.True(Game.IsOpen(UIInfo.SceneUI), "the main UI is not open back in the first scene");
         GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    [Fact]
+    public void TheExpItemOpensTheEnterWindowWhoseTeamEnterAsksForItsCopyScene()
+    {
+        Game.EnterScene();
+        // Without a team the page's team enter offers to build one; the new team closes the window.
+        Game.Click(ExpTeamEnterButton());
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && !Game.IsOpen(CopySceneEnterUI), 300), "no team was built");
+        int sent = ServerLog.Printed("recv CG_RequestGoToCopyScene {\"CopySceneId\":702,");
+        Game.Click(ExpTeamEnterButton());
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_RequestGoToCopyScene {\"CopySceneId\":702,") == sent + 1, 100), "the team enter sent no enter ask");
+        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    /// <summary>
+    /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
+    /// gives its Exp page's team enter button.
+    /// </summary>
+    private static GameObject ExpTeamEnterButton()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
+        ActivityItem item = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 37)) != null, 100), "the activity window lists no Exp item");
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+        ExpEnterPanelLogic page = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
+        return page.GetAttrList().m_lstUIButton[2].gameObject;
     }
 
     /// <summary>
