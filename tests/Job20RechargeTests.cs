@@ -11,7 +11,8 @@ using Xunit;
 /// title's close button closes it. The recharge prompt's (CZkuang) recharge button opens the recharge window (881),
 /// whose pack reaches the billing. The month card, investment and gift pack pages each show one product whose buy
 /// reaches the billing. The gift privilege page shows its three packs, whose buy and buy-all reach the billing, and the
-/// real-pay investment page its seven days, whose buy reaches the billing.
+/// real-pay investment page its seven days, whose buy reaches the billing; the VIP investment page its seven days, whose
+/// buy and day buttons give their tips below VIP 4.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -197,6 +198,19 @@ public class Job20RechargeTests
         Assert.Equal("13004", (string)ChanConnector.LastPayRequest["productId"]);
         Program.RunFrames(70);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        // VIP investment (VIPInvestReward rows): seven days; below VIP 4 its buy (through the level-2 password step) and a
+        // later day's button give their tips.
+        Game.Click(window.RightTabBtns.transform.Find("VIPInvestTag/InactiveBtn").gameObject);
+        const string vipInvest = pages + "VIPInvestPanel(Clone)/";
+        Assert.True(Game.FramesUntil(() => Game.Find(vipInvest + "GameObj4/GameObj5#7/GameObj9") != null, 100), "the VIP investment page shows no days");
+        Assert.Equal("Day 7", Game.Find(vipInvest + "GameObj4/GameObj5#7/GameObj9").GetComponent<UILabel>().text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(vipInvest + "GameObj0");
+        Assert.True(Game.FramesUntil(() => tips.ContainCachedTips(), 100), "the VIP investment's buy gave no tip");
+        Assert.Equal("The VIP investment needs VIP 4", tips.DequeueTips().Message);
+        Game.Click(vipInvest + "GameObj4/GameObj5#3/GameObj3");
+        Assert.Equal("Buy the investment first", tips.DequeueTips().Message);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
