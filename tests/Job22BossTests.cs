@@ -9,6 +9,8 @@ using Xunit;
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
 // fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301); back on the world tab,
 // its go button closes the window and walks the player to the boss in the start scene (WorldBoss 101 at 10, 20).
+// Reopened, the personal page's enter takes the player into the boss scene (301, copy scene 301), whose won end
+// shows the win panel; its return leads back to the start scene.
 public class Job22BossTests
 {
     private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
@@ -58,5 +60,21 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the go button did not close the boss window");
         Obj_MainPlayer player = ObjManager.Instance.MainPlayer;
         Assert.True(Game.FramesUntil(() => !player.IsMoving && Vector3.Distance(player.Position, new Vector3(10f, player.Position.y, 20f)) <= 4.6f, 300), "the player did not walk to the boss");
+
+        // The personal boss page's enter (challenge) takes the player into the boss's scene (301), whose won end
+        // shows the copy-scene end window's win panel; its return leads back to the start scene.
+        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window did not open again");
+        tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(tabs.GetChild(3).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open again");
+        Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the boss scene did not load");
+        GameObject win = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.PveCopyEndUI) && (win = Game.Find("PopUIRoot/PveCopyEndUI/TowerNormalWinPanel")) != null && win.activeInHierarchy, 300), "the won end did not show");
+        AttributeList end = ComponentFactory.Inst.GetComponent<TowerNormalWinPanel>(win).GetAttrList();
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(end.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 }
