@@ -52,6 +52,9 @@ public class Job08PlayerDataTests
             Game.Click(page.GetAttrList().m_lstGameObj[17]);
             Assert.True(Game.FramesUntil(() => Game.Find(Tip + "UICommonTitle4/Name") != null, 100), "the world level tip did not open");
             Assert.Equal("World level", Game.Find(Tip + "UICommonTitle4/Name").GetComponent<UILabel>().text);
+            // The world level the server sent on entering (GC_SyncAttr's ServerLevel 30); below 150 no exp bonus.
+            Assert.Equal("30 lv", Game.Find(Tip + "MessageBg/Tips3/Label").GetComponent<UILabel>().text);
+            Assert.Equal("0%", Game.Find(Tip + "MessageBg/Tips4/Label").GetComponent<UILabel>().text);
             Game.Click(Tip + "UICommonTitle4/Close");
             Assert.True(Game.FramesUntil(() => Game.Find(Tip + "UICommonTitle4/Name") == null, 100), "the world level tip did not close");
 

@@ -44,6 +44,10 @@ public class Job18HonorTests
         Assert.Equal(10101, row.m_ab.ID);
         Assert.Equal("Completed", row.GetAttrList().m_lstGameObj[22].GetComponent<UILabel>().text);
         Assert.Single(honor.GetAchvedButNotDrawList());
+        // The overview and the class's bar count its points against its class's (AchievementClass 1, 5 points).
+        AttributeList page = Page<AchievementPanel>().GetAttrList();
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[9].GetComponent<UILabel>().text == "5/5", 100), "the overview does not count the class's points");
+        Assert.Equal("5", page.m_lstGameObj[18].transform.GetChild(0).Find("TotalValueLabel").GetComponent<UILabel>().text);
         Game.Click(row.gameObject);
         GameObject claim = row.GetAttrList().m_lstGameObj[10];
         Game.Click(claim);
@@ -51,6 +55,15 @@ public class Job18HonorTests
             "the claimed reward was not marked drawn");
         Assert.Empty(honor.GetAchvedButNotDrawList());
         Assert.False(claim.activeSelf);
+        // The class's button opens its subclass (AchievementSubClass 1), which lists the achievement, drawn.
+        Game.Click(page.m_lstGameObj[1].GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<AchvMainTypeTableItemBtn>(t.gameObject)).First(b => b != null && b.m_ac != null).gameObject);
+        AchvDetailTableItem listed = null;
+        Assert.True(Game.FramesUntil(() => (listed = page.m_lstGameObj[14].GetComponentsInChildren<Transform>()
+            .Select(t => ComponentFactory.Inst.GetComponent<AchvDetailTableItem>(t.gameObject)).FirstOrDefault(c => c != null && c.m_ab != null)) != null, 100), "the class lists no achievement");
+        Assert.Equal(10101, listed.m_ab.ID);
+        Assert.Equal("5", page.m_lstGameObj[27].GetComponent<UILabel>().text);
+        Assert.False(listed.GetAttrList().m_lstGameObj[10].activeSelf);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
 
