@@ -5,11 +5,13 @@ using Xunit;
 /// <summary>
 /// Job 12 missions: an accepted mission (MissionBase 21, take it to the village elder) is added and
 /// its state tracked; the side bar lists it, its click walks to the elder, whose dialogue shows the
-/// mission's done text, and the dialogue's click submits it.
+/// mission's done text, and the dialogue's click submits it. The dialogue then offers the elder's next
+/// mission (MissionBase 23), which its click accepts and, once the side bar's click brings it back, hands in.
 /// </summary>
 public class Job12MissionTests
 {
     private const int MissionId = 21;
+    private const int NextMissionId = 23;
     private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
     [Fact]
@@ -34,6 +36,17 @@ public class Job12MissionTests
         Game.Click(dialogue.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(MissionId), 200), "the submitted mission was not removed");
         Assert.True(Game.FramesUntil(() => missions.IsMissionHaveDone(MissionId), 200), "the submitted mission is not marked done");
+
+        // The dialogue comes back with the elder's next mission (NpcDialog 2001's mission list), whose click accepts it;
+        // the side bar lists it and its click brings the dialogue back to hand it in.
+        Assert.True(Game.FramesUntil(() => (dialogue = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG)?.GetComponent<AttributeList>())?.m_lstLabel[1].text == "Will you lend the village a hand, traveller?", 200), "the elder offers no next mission");
+        Game.Click(dialogue.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => missions.GetMissionState(NextMissionId) == EMission_State.Mission_Completed, 200), "the accepted mission was not added");
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit == missions.GetMissionUnit(NextMissionId))) != null, 100), "the side bar does not list the accepted mission");
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(Game.FramesUntil(() => (dialogue = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG)?.GetComponent<AttributeList>())?.m_lstLabel[1].text == "Well done, traveller. The village thanks you.", 200), "the dialogue does not take the mission back");
+        Game.Click(dialogue.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => missions.IsMissionHaveDone(NextMissionId), 200), "the second mission is not marked done");
     }
 
     /// <summary>Abandoning takes the mission off the list without marking it done.</summary>

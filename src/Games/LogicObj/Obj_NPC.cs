@@ -60,6 +60,13 @@ namespace Games.LogicObj
                     ModelID = m_RoleBaseData.CharModelID;
                     ReloadCharModel();
                 }
+                // The missions it offers: its dialog row's mission list (-1 an empty slot).
+                m_listMissionID.Clear();
+                Tab_NpcDialog dialog = DataInstance<Tab_NpcDialog>.Instance.GetDataById(m_RoleBaseData.DialogID);
+                if (dialog != null)
+                {
+                    m_listMissionID.AddRange(dialog.MissionIDList.FindAll(id => id != -1));
+                }
             }
             m_RobotId = initData.m_RobotId;
             m_KingAvatarData = initData.m_KingData;
