@@ -4,8 +4,8 @@ namespace Garrevex
     {
         public const int MissionType_Item = 1;
         public const int MissionType_Special = 2;
-        public const int Main = 3;
-        public const int Branch = 4;
+        public const int Main = 0;
+        public const int Branch = 1;
         public const int Loop = 5;
         public const int MissionType_MainCity = 6;
     }
