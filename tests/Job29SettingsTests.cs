@@ -7,9 +7,9 @@ using Xunit;
 /// <summary>
 /// Job 29, settings: the settings window (UI 73) opens on the combat page from the offline reward
 /// window that the main UI's top-right menu opens; the combat page's search range saves in the
-/// player's preferences; the window shows its four pages by their tabs; the base page's sound
-/// switch saves in the player's preferences and silences the effects; the push settings go to the
-/// server and come back into GameSettingManager.
+/// player's preferences, its auto-sell switch on the server; the window shows its four pages by
+/// their tabs; the base page's sound switch saves in the player's preferences and silences the
+/// effects; the push settings go to the server and come back into GameSettingManager.
 /// </summary>
 public class Job29SettingsTests
 {
@@ -45,6 +45,15 @@ public class Job29SettingsTests
         Game.Click(combat.GetAttrList().m_lstGameObj[2]);
         Assert.Equal(20, PlayerPreferenceData.AutoCombatRange);
         Assert.False(low.transform.GetChild(0).gameObject.activeSelf);
+
+        // The auto-sell switch is kept by the server (mission data 72, bit 7): its open and close parts.
+        Transform sell = combat.GetAttrList().m_lstGameObj[16].transform;
+        Game.Click(sell.GetChild(0).gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoSale), 100), "auto-sell was not kept");
+        Assert.True(sell.Find("Open").gameObject.activeSelf);
+        Game.Click(sell.GetChild(1).gameObject);
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoSale), 100), "auto-sell stayed on");
+        Assert.False(sell.Find("Open").gameObject.activeSelf);
 
         // The VIP page's switches: do-not-disturb and the world boss push.
         Game.Click(tabs.m_lstUIButton[2].gameObject);
