@@ -4,7 +4,10 @@ using UnityEngine;
 /// <summary>
 /// Copy scene tab of the mission/team shortcut: the title and description of the current stage,
 /// from the stage table row CopySceneId * 100 + CopySceneStage, refreshed whenever the stage
-/// data is synced.
+/// data is synced. It also holds the stage panels of copy scenes that have their own: the stage change
+/// (Event_ConversionsCsStage, from GC_ExpCSUI type 1 or GC_SynCsData_Ask) shows or hides the Exp copy
+/// scene's (702) ExpCopySceneStageUILogic, which fills its stage, kills and exp from the synced
+/// ExpCSData each time it is shown.
 /// </summary>
 public class CopySceneStage : ComponentBase
 {
@@ -21,12 +24,14 @@ public class CopySceneStage : ComponentBase
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateStage);
+        CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_ConversionsCsStage, ConversionsStage);
         UpdateStage();
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateStage);
+        CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_ConversionsCsStage, ConversionsStage);
     }
 
     public override void OnDestroy()
@@ -49,5 +54,16 @@ public class CopySceneStage : ComponentBase
         // as in the coin copy scene.
         int nParam = pool.CopySceneParam.Count != 0 ? pool.CopySceneParam[0] : 0;
         m_Desc.text = StrDictionary.GetClientDictionaryString(tabStage.StageDic, nParam);
+    }
+
+    private void ConversionsStage(bool bShow)
+    {
+        if (GameManager.gameManager.PlayerDataPool.CopySceneId != 702)
+        {
+            return;
+        }
+        GameObject expStage = transform.Find("ExpCopySceneStage").gameObject;
+        CheckAndAddComp<ExpCopySceneStageUILogic>(expStage);
+        expStage.SetActive(bShow);
     }
 }

@@ -7,13 +7,15 @@ using Xunit;
 // and a won end; the win panel's continue asks for the next floor, answered with a lost end.
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
 // The activity window's Exp item opens the copy-scene enter window (UI 314) on its Exp page, whose
-// team enter asks for copy scene 702.
+// solo enter moves the player into copy scene 702 (scene 702): the copy-scene tab shows the Exp stage
+// panel with the synced stage, kills and exp; the end window's return leads back.
 public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
     private const int ActivityWindowUI = 3004;
     private const int CopySceneEnterUI = 314;
+    private const int ExpCopyScene = 702;
 
     [Fact]
     public void TheEnterPanelsButtonEntersTheCopySceneWhoseEndsOpenTheWinAndTheLossPanels()
@@ -72,25 +74,29 @@ public class Job21CopySceneTests
     }
 
     [Fact]
-    public void TheExpItemOpensTheEnterWindowWhoseTeamEnterAsksForItsCopyScene()
+    public void TheExpItemsSoloEnterLeadsIntoItsCopySceneWhoseStagePanelShowsItsProgress()
     {
         Game.EnterScene();
-        // Without a team the page's team enter offers to build one; the new team closes the window.
-        Game.Click(ExpTeamEnterButton());
-        Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && !Game.IsOpen(CopySceneEnterUI), 300), "no team was built");
-        int sent = ServerLog.Printed("recv CG_RequestGoToCopyScene {\"CopySceneId\":702,");
-        Game.Click(ExpTeamEnterButton());
-        Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_RequestGoToCopyScene {\"CopySceneId\":702,") == sent + 1, 100), "the team enter sent no enter ask");
-        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
-        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+        Game.Click(ExpSoloEnterButton());
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == ExpCopyScene && !LoadingWindow.IsLoading, 600), "the Exp copy scene did not load");
+        // GC_ExpCSUI type 1 turns on the copy-scene tab's Exp stage panel, filled from GC_SyncExpCSData.
+        ExpCopySceneStageUILogic stage = null;
+        Assert.True(Game.FramesUntil(() => (stage = ComponentFactory.Inst.GetComponentInChildren<ExpCopySceneStageUILogic>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), false)) != null, 300), "the Exp stage panel did not show");
+        Assert.Equal("Exp", stage.m_Title.text);
+        Assert.Equal("Stage: 1/3", stage.ExpCSStage.text);
+        Assert.Equal("Kills: 12", stage.ExpCSKill.text);
+        Assert.Equal("Exp: 5000", stage.ExpCSExp.text);
+        AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => win.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(win.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
-    /// gives its Exp page's team enter button.
+    /// gives its Exp page's solo enter button.
     /// </summary>
-    private static GameObject ExpTeamEnterButton()
+    private static GameObject ExpSoloEnterButton()
     {
         Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
         ActivityItem item = null;
@@ -98,7 +104,7 @@ public class Job21CopySceneTests
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
-        return page.GetAttrList().m_lstUIButton[2].gameObject;
+        return page.GetAttrList().m_lstUIButton[3].gameObject;
     }
 
     /// <summary>
