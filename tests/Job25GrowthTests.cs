@@ -100,6 +100,25 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
+    /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows.
+    /// </summary>
+    [Fact]
+    public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_HuaShen).m_lstUIButton[0].gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenLevel(Clone)")) != null && page.activeInHierarchy, 100), "the yuan shen window did not show its level page");
+        UILabel level = page.GetComponent<AttributeList>().m_lstLabel[4];
+        Assert.Equal("0", level.text);
+        Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
+        UIManager.CloseUI(EUIID.EUID_Transformation);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
     /// whose click shows the chapter's cards.
