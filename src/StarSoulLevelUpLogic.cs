@@ -25,7 +25,7 @@ public class StarSoulLevelUpLogic : ComponentBase
     UILabel Name;
     CombatShow CombatList;
     UITexture FakeTexture;
-    public FakeObject FakeObj = null;
+    public FakeObject FakeObj = new FakeObject();
     GameObject MaxLevel;
 
     UILabel CurLevel;

@@ -228,6 +228,28 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The star soul window's level-up tab (StarSoulLevelUpLogic) shows unit 1, owned at level 1 on entering;
+    /// its level-up button asks the server, whose answer (level 2, the unit's maximum) hides the button.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulLevelUpTabRaisesTheUnitToItsMaximum()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
+        AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
+        Assert.Equal("Level 1", page.m_lstGameObj[11].GetComponent<UILabel>().text);
+        GameObject levelUp = page.m_lstUIButton[10].gameObject;
+        Assert.True(levelUp.activeSelf);
+        Game.Click(levelUp);
+        Assert.True(Game.FramesUntil(() => !levelUp.activeSelf, 300), "the level-up button stayed after the answer");
+        Assert.Equal(2, GameManager.gameManager.PlayerDataPool.StarSoulData.GetStarSoulLevel(1));
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     /// <summary>Opens the skill window on its talent tab as the mission link does.</summary>
     private static AttributeList OpenTalentPage()
     {
