@@ -250,6 +250,32 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The star soul window's illusion tab (StartSoulIllusion) lists xing hun form 1 (XingHunUnitBase), active on entering
+    /// but not shown; selected, its equip button asks the server, whose answer makes it the shown form: its row is marked
+    /// and the page shows it equipped.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulIllusionTabEquipsAnActiveXingHunForm()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button2");
+        AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj2").GetComponent<AttributeList>();
+        Transform row = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj2/GameObj2/GameObj3").transform;
+        Assert.Equal("XingHun1", row.Find("Name").GetComponent<UILabel>().text);
+        Assert.False(row.Find("Battle").gameObject.activeSelf);
+        Game.Click(row.gameObject);
+        Assert.True(page.m_lstGameObj[8].activeSelf);
+        Game.Click(page.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[9].activeSelf, 300), "the form was not shown as equipped");
+        Assert.False(page.m_lstGameObj[8].activeSelf);
+        Assert.True(row.Find("Battle").gameObject.activeSelf);
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     /// <summary>Opens the skill window on its talent tab as the mission link does.</summary>
     private static AttributeList OpenTalentPage()
     {
