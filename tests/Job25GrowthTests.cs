@@ -121,7 +121,7 @@ public class Job25GrowthTests
     /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
-    /// whose click shows the chapter's cards.
+    /// whose click shows the chapter's cards; a card's train window activates it.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -143,6 +143,19 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
         // The page picked its default quality filter, which closes the filter list.
         Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
+        // Back on the first tab, the card's click opens its train window (487), whose activate button asks the server:
+        // its answer (level 1, the card's last ChapterCardLevelUp row) names the card +0 and hides the button.
+        Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.StarPictureTab].obj);
+        Game.Click(Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(CardTrainWindow), 100), "the card train window did not open");
+        AttributeList train = UIManager.GetUIByUIInfo(CardTrainWindow).GetComponent<AttributeList>();
+        Assert.Equal("Activate", train.m_lstLabel[4].text);
+        Game.Click(train.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CardGameData.GetCardLevel(1) == 1, 300), "the card was not activated");
+        Assert.Equal("[34BA45]Azure Dragon+0", train.m_lstLabel[0].text);
+        Assert.False(train.m_lstGameObj[8].activeSelf);
+        UIManager.CloseUI(CardTrainWindow);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Card), 100), "the card window did not come back");
         UIManager.CloseUI(EUIID.EUID_Card);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -200,6 +213,7 @@ public class Job25GrowthTests
     }
 
     private const int JiLingWindow = 3069;
+    private const int CardTrainWindow = 487;
     private const int JiLingMapTips = 622;
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
