@@ -100,9 +100,28 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
+    /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows.
+    /// </summary>
+    [Fact]
+    public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_HuaShen).m_lstUIButton[0].gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenLevel(Clone)")) != null && page.activeInHierarchy, 100), "the yuan shen window did not show its level page");
+        UILabel level = page.GetComponent<AttributeList>().m_lstLabel[4];
+        Assert.Equal("0", level.text);
+        Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
+        UIManager.CloseUI(EUIID.EUID_Transformation);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
-    /// whose click shows the chapter's cards.
+    /// whose click shows the chapter's cards; a card's train window activates it.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -124,6 +143,19 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
         // The page picked its default quality filter, which closes the filter list.
         Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
+        // Back on the first tab, the card's click opens its train window (487), whose activate button asks the server:
+        // its answer (level 1, the card's last ChapterCardLevelUp row) names the card +0 and hides the button.
+        Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.StarPictureTab].obj);
+        Game.Click(Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(CardTrainWindow), 100), "the card train window did not open");
+        AttributeList train = UIManager.GetUIByUIInfo(CardTrainWindow).GetComponent<AttributeList>();
+        Assert.Equal("Activate", train.m_lstLabel[4].text);
+        Game.Click(train.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CardGameData.GetCardLevel(1) == 1, 300), "the card was not activated");
+        Assert.Equal("[34BA45]Azure Dragon+0", train.m_lstLabel[0].text);
+        Assert.False(train.m_lstGameObj[8].activeSelf);
+        UIManager.CloseUI(CardTrainWindow);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Card), 100), "the card window did not come back");
         UIManager.CloseUI(EUIID.EUID_Card);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -181,6 +213,7 @@ public class Job25GrowthTests
     }
 
     private const int JiLingWindow = 3069;
+    private const int CardTrainWindow = 487;
     private const int JiLingMapTips = 622;
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
@@ -205,6 +238,54 @@ public class Job25GrowthTests
         Assert.Equal("TipEquipTunShi", UIManager.GetUIByUIInfo((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI).name);
         Assert.True(Game.IsOpen(UIInfo.StarSoulUI));
         UIManager.CloseUI((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI);
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// The star soul window's level-up tab (StarSoulLevelUpLogic) shows unit 1, owned at level 1 on entering;
+    /// its level-up button asks the server, whose answer (level 2, the unit's maximum) hides the button.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulLevelUpTabRaisesTheUnitToItsMaximum()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
+        AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
+        Assert.Equal("Level 1", page.m_lstGameObj[11].GetComponent<UILabel>().text);
+        GameObject levelUp = page.m_lstUIButton[10].gameObject;
+        Assert.True(levelUp.activeSelf);
+        Game.Click(levelUp);
+        Assert.True(Game.FramesUntil(() => !levelUp.activeSelf, 300), "the level-up button stayed after the answer");
+        Assert.Equal(2, GameManager.gameManager.PlayerDataPool.StarSoulData.GetStarSoulLevel(1));
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// The star soul window's illusion tab (StartSoulIllusion) lists xing hun form 1 (XingHunUnitBase), active on entering
+    /// but not shown; selected, its equip button asks the server, whose answer makes it the shown form: its row is marked
+    /// and the page shows it equipped.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulIllusionTabEquipsAnActiveXingHunForm()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button2");
+        AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj2").GetComponent<AttributeList>();
+        Transform row = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj2/GameObj2/GameObj3").transform;
+        Assert.Equal("XingHun1", row.Find("Name").GetComponent<UILabel>().text);
+        Assert.False(row.Find("Battle").gameObject.activeSelf);
+        Game.Click(row.gameObject);
+        Assert.True(page.m_lstGameObj[8].activeSelf);
+        Game.Click(page.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[9].activeSelf, 300), "the form was not shown as equipped");
+        Assert.False(page.m_lstGameObj[8].activeSelf);
+        Assert.True(row.Find("Battle").gameObject.activeSelf);
         Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
         Job28FunctionOpenTests.CloseMenu();
     }
