@@ -134,11 +134,7 @@ public class Job20RechargeTests
     [Fact]
     public void TheMonthCardInvestmentAndGiftPagesEachShowAProductWhoseBuyReachesTheBilling()
     {
-        Game.EnterScene();
-        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
-        Game.Click(VipButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
-        VIPMainPanel window = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        VIPMainPanel window = OpenVipWindow();
         const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
         // Month card (RMB row 3 through ClientConfig 3450): its row's buy box.
         Program.RunFrames(70);
@@ -171,11 +167,7 @@ public class Job20RechargeTests
     [Fact]
     public void TheGiftPrivilegeAndRealPayInvestPagesShowTheirPacksAndDaysWhoseBuysReachTheBilling()
     {
-        Game.EnterScene();
-        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
-        Game.Click(VipButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
-        VIPMainPanel window = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        VIPMainPanel window = OpenVipWindow();
         const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
         // Gift privilege (IapGift2 row of type 12): three packs (RMB rows 5-7) and the three together (8).
         Program.RunFrames(70);
@@ -227,5 +219,15 @@ public class Job20RechargeTests
             }
         }
         return null;
+    }
+
+    /// <summary>Enters the scene and opens the VIP window by the main UI's VIP button.</summary>
+    private static VIPMainPanel OpenVipWindow()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
+        Game.Click(VipButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
+        return ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
     }
 }
