@@ -160,10 +160,9 @@ public class PvPContestPanel : ComponentBase
         // The played total is capped at Rounds, so 7 wins and 5 losses with 10 Rounds shows
         // "7/10".
         m_mySuccRateLabel.text = d.WinNum.ToString() + "/" + Math.Min(d.WinNum + d.LoseNum, (int)Single.Rounds).ToString();//战绩 参与最大局数 
-        // The record and streak as FillLabelTextInfos shows them, from the stored rank answer, for a
-        // panel opened again without one (the reopen stack).
-        m_successRateLabel.text = d.WinNum.ToString() + "/" + (d.LoseNum + d.WinNum).ToString();
-        m_comboSuccessLabel.text = d.WinningStreak.ToString();
+        // The record and streak from the stored rank answer, for a panel opened again without one (the
+        // reopen stack).
+        FillRecordLabels(d);
         if (Player.VipLvl > 0)
         {
             m_myVipLevel.text = "V" + Player.VipLvl.ToString();//VIP等级
@@ -535,8 +534,13 @@ public class PvPContestPanel : ComponentBase
     {
         m_toggleBtn.value = m_pvpContestData.IsOnlyShowMine;
         m_leftTimeLabel.text = StrDictionary.GetClientDictionaryString(1667052);
-        m_successRateLabel.text = msg.PvpRankData.WinNum.ToString() + "/" + (msg.PvpRankData.LoseNum + msg.PvpRankData.WinNum).ToString();
-        m_comboSuccessLabel.text = (msg.PvpRankData.WinningStreak.ToString() != null) ? msg.PvpRankData.WinningStreak.ToString() : "";
+        FillRecordLabels(msg.PvpRankData);
+    }
+
+    private void FillRecordLabels(WELTATROPvpRankData data)
+    {
+        m_successRateLabel.text = data.WinNum.ToString() + "/" + (data.LoseNum + data.WinNum).ToString();
+        m_comboSuccessLabel.text = data.WinningStreak.ToString();
     }
 
     private void FillLeftScrollView(GC_GetPvpRankData_Ret msg)

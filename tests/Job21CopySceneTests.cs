@@ -122,7 +122,7 @@ public class Job21CopySceneTests
     }
 
     /// <summary>Waits until the copy-scene end window shows its child panel of type T.</summary>
-    private static AttributeList ShownEndPanel<T>() where T : CopyEndBasePanel
+    internal static AttributeList ShownEndPanel<T>() where T : CopyEndBasePanel
     {
         GameObject panel = null;
         Assert.True(Game.FramesUntil(() =>

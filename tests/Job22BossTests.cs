@@ -70,9 +70,7 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open again");
         Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the boss scene did not load");
-        GameObject win = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.PveCopyEndUI) && (win = Game.Find("PopUIRoot/PveCopyEndUI/TowerNormalWinPanel")) != null && win.activeInHierarchy, 300), "the won end did not show");
-        AttributeList end = ComponentFactory.Inst.GetComponent<TowerNormalWinPanel>(win).GetAttrList();
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(end.m_lstGameObj[16]);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
