@@ -49,6 +49,44 @@ public class Job12MissionTests
         Assert.True(Game.FramesUntil(() => missions.IsMissionHaveDone(NextMissionId), 200), "the second mission is not marked done");
     }
 
+    /// <summary>
+    /// The side bar's chapter button opens the mission window (82) on its other-missions page; its tab
+    /// column (UIInfo row 82, a tab a MissionType) switches pages, and the main tab's page shows the
+    /// player's chapter (MissionSectionReward row 1, the section progress the player starts at: 1000).
+    /// </summary>
+    [Fact]
+    public void TheMissionWindowsTabsSwitchPagesAndTheMainPageShowsTheChapter()
+    {
+        Game.EnterScene();
+        Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(MissionWindow), 100), "the chapter button did not open the mission window");
+        GameObject window = UIManager.GetUIByUIInfo(MissionWindow);
+        AttributeList pages = window.GetComponent<AttributeList>();
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]);
+        Assert.Equal(4, tabs.m_diamonTabs.Count);
+        Assert.True(pages.m_lstGameObj[1].activeSelf && !pages.m_lstGameObj[0].activeSelf, "the window did not open on the other-missions page");
+
+        Game.Click(tabs.m_diamonTabs[(int)MissionType.Main].gameObject);
+        GameObject main = pages.m_lstGameObj[0];
+        Assert.True(main.activeSelf && !pages.m_lstGameObj[1].activeSelf, "the main tab did not show the main-mission page");
+        AttributeList chapter = main.GetComponent<AttributeList>();
+        Transform grid = chapter.m_lstGameObj[2].transform;
+        Assert.Equal(1, grid.childCount);
+        Assert.Equal("1", grid.GetChild(0).name);
+        Assert.Equal("Chapter 1", chapter.m_lstLabel[2].text);
+        Assert.Equal("The Village", chapter.m_lstLabel[1].text);
+        Assert.Equal("Greet the village elder and lend the village a hand.", chapter.m_lstLabel[0].text);
+        Assert.Equal("0%", chapter.m_lstLabel[4].text);
+
+        Game.Click(tabs.m_diamonTabs[(int)MissionType.Daily].gameObject);
+        Assert.True(pages.m_lstGameObj[2].activeSelf && !main.activeSelf, "the daily tab did not show the daily page");
+        Game.Click(tabs.m_diamonTabs[(int)MissionType.Other].gameObject);
+        Assert.True(pages.m_lstGameObj[1].activeSelf && !pages.m_lstGameObj[2].activeSelf, "the other tab did not bring its page back");
+        UIManager.CloseUI(MissionWindow);
+    }
+
+    private const int MissionWindow = 82;
+
     /// <summary>Abandoning takes the mission off the list without marking it done.</summary>
     [Fact]
     public void AbandonedMissionIsRemovedAndNotDone()
