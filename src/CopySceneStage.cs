@@ -7,7 +7,7 @@ using UnityEngine;
 /// data is synced. It also holds the stage panels of copy scenes that have their own: the stage change
 /// (Event_ConversionsCsStage, from GC_ExpCSUI type 1 or GC_SynCsData_Ask) shows or hides the Exp copy
 /// scene's (702) ExpCopySceneStageUILogic, which fills its stage, kills and exp from the synced
-/// ExpCSData each time it is shown.
+/// ExpCSData when it is shown and after each sync while it shows.
 /// </summary>
 public class CopySceneStage : ComponentBase
 {

@@ -81,6 +81,7 @@ public class ExpCopySceneStageUILogic : ComponentBase
 	{
 		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateShouHuInfo, UpdateExpShouhu);
 		CEventManager.Instance.RegisterEvent(EEventType.Event_ChangeExpBar, SetHuaShenExpShow);
+		CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateCopySceneStage);
 		UpdateCopySceneStage();
 		UpdateExpShouhu();
 	}
@@ -89,6 +90,7 @@ public class ExpCopySceneStageUILogic : ComponentBase
 	{
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateShouHuInfo, UpdateExpShouhu);
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_ChangeExpBar, SetHuaShenExpShow);
+		CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateCopySceneStage, UpdateCopySceneStage);
 	}
 
 	private void UpdateExpShouhu()

@@ -86,6 +86,10 @@ public class Job21CopySceneTests
         Assert.Equal("Stage: 1/3", stage.ExpCSStage.text);
         Assert.Equal("Kills: 12", stage.ExpCSKill.text);
         Assert.Equal("Exp: 5000", stage.ExpCSExp.text);
+        // A second sync (stage 2, 27 kills, 8100 exp) comes while the panel shows: the panel follows it.
+        Assert.True(Game.FramesUntil(() => stage.ExpCSStage.text == "Stage: 2/3", 300), "the Exp stage panel did not follow the second sync: " + stage.ExpCSStage.text);
+        Assert.Equal("Kills: 27", stage.ExpCSKill.text);
+        Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(win.m_lstGameObj[16]);
