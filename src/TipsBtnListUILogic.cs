@@ -81,7 +81,9 @@ public class TipsBtnListUILogic : ComponentBase
             Tab_ItemButtonLogic logic = DataInstance<Tab_ItemButtonLogic>.Instance.GetDataById(tab.ItemButtonID);
             if (logic != null && logic.Id != (int)eCommonLogicTipType.Null)
             {
-                AddBtn().Init(logic, item);
+                TipsBtnItem btn = AddBtn();
+                btn.SelectItem = item;
+                btn.Init(logic, item);
             }
             if (tab.IsCanBatchUse)
             {

@@ -65,7 +65,7 @@ public class Job16GuildTests
 }
 
 /// <summary>
-/// Job 16 rename (after Job16GuildTests, which reads the first name): the rename window (opened as the rename item's tip button opens it) sends the
+/// Job 16 rename (after Job16GuildTests, which reads the first name): the rename window (opened from the bag: the rename item's tip's use button) sends the
 /// typed name in CG_SetGuildName once its OK and the box's OK are clicked; the answer renames the guild.
 /// </summary>
 public class Job16GuildTestsRename
@@ -79,7 +79,14 @@ public class Job16GuildTestsRename
         guild.GetCurGuildDataMsg(5001, 0);
         Assert.True(Game.FramesUntil(() => guild.CurGuild != null && guild.GuildMemberDict.ContainsKey(10001), 300), "the guild members did not arrive");
 
-        UIManager.ShowUI(UIInfo.GuildChangeNamePanel);
+        // The bag (the main UI's bag button), the rename item's slot, its tip's use button.
+        Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
+        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002);
+        Assert.NotNull(slot);
+        Game.Click(slot.m_ItemCtrl.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the rename item's tip did not open");
+        Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "OnBtnChangeGuildName"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildChangeNamePanel), 100), "the rename window did not open");
         UnityEngine.Transform window = UIManager.GetUIByUIInfo(UIInfo.GuildChangeNamePanel).transform;
         window.Find("GameObj3").GetComponent<UIInput>().value = "Maple";
@@ -87,5 +94,6 @@ public class Job16GuildTestsRename
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => guild.CurGuild.GuildName == "Maple", 300), "the typed name was not sent");
         UIManager.CloseUI(EUIID.EUID_Guild);
+        UIManager.CloseUI(77);
     }
 }
