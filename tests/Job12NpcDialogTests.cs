@@ -7,8 +7,10 @@ using Xunit;
 /// Job 12, NPC dialogue: the village elder the server places on entering (RoleBaseAttr 2001) is
 /// selected through the activity window's go button (ActivityBase 3, SearchType 1: a walk to the NPC,
 /// then Obj_MainPlayer.OnSelectTarget, as the mission tracker's NPC link selects its NPC);
-/// its dialogue window (UIInfo 2, NpcDialogRoot) shows its name and its text (NpcDialog 2001), and
-/// the window's close button closes it.
+/// it is a script NPC (NpcDialog 2001's ScriptId): its dialogue window (UIInfo 2, NpcDialogRoot) shows
+/// its name, the text and the options of the server's answer (GC_DispatchEventList), and the window's
+/// close button closes it. Its round mission option (MissionRoundConfig 1) asks to take the mission,
+/// and the prompt's OK sends the round's accept.
 /// </summary>
 public class Job12NpcDialogTests
 {
@@ -18,6 +20,29 @@ public class Job12NpcDialogTests
         Obj_MainPlayer player = Game.EnterScene();
         Obj_Character elder = null;
         Assert.True(Game.FramesUntil(() => (elder = ObjManager.Instance.FindObjCharacterInSceneByRoleBaseId(2001, true)) != null, 300), "the elder did not appear");
+        AttributeList window = OpenTheEldersDialogue();
+        Assert.True(Vector3.Distance(player.Position, elder.Position) <= 3f);
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the dialogue did not close");
+
+        // The options fill the prefab's option rows (m_lstGameObj[6]); the round mission's asks to take it.
+        window = OpenTheEldersDialogue();
+        Transform rows = window.m_lstGameObj[6].transform;
+        Assert.True(Game.FramesUntil(() => rows.gameObject.activeInHierarchy && rows.GetChild(0).gameObject.activeSelf, 100), "the dialogue lists no options");
+        Assert.Equal("Village Errands", rows.GetChild(0).GetComponentInChildren<UILabel>().text);
+        Assert.Equal("Farewell", rows.GetChild(1).GetComponentInChildren<UILabel>().text);
+        Game.Click(rows.GetChild(0).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the round mission's option asked nothing");
+        Assert.Equal("Take Village Errands for 10 Yuan bao?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text.Split('\n')[0]);
+        int accepts = ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":1,");
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the OK did not close the dialogue");
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":1,") == accepts + 1, 100), "the OK sent no accept of round 1");
+    }
+
+    /// <summary>The activity window's go button walks to the elder and opens its dialogue with its greeting.</summary>
+    private static AttributeList OpenTheEldersDialogue()
+    {
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
         Assert.True(UIManager.ShowUI(UIInfo.ActivityUI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityUI), 100), "the activity window did not open");
@@ -28,11 +53,8 @@ public class Job12NpcDialogTests
         // the dialogue back (DialogCore queues it).
         Assert.False(Game.IsOpen(UIInfo.ActivityUI), "the go button did not close the activity window");
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
-        Assert.True(Vector3.Distance(player.Position, elder.Position) <= 3f);
-
         AttributeList window = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => window.m_lstLabel[1].text == "Welcome to the village, traveller.", 100), "the dialogue shows no text");
-        Game.Click(window.m_lstUIButton[3].gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the dialogue did not close");
+        return window;
     }
 }
