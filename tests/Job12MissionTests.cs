@@ -52,7 +52,8 @@ public class Job12MissionTests
     /// <summary>
     /// The side bar's chapter button opens the mission window (82) on its other-missions page; its tab
     /// column (UIInfo row 82, a tab a MissionType) switches pages, and the main tab's page shows the
-    /// player's chapter (MissionSectionReward row 1, the section progress the player starts at: 1000).
+    /// player's chapter (MissionSectionReward row 1, the section progress the player starts at: 1000);
+    /// the guild and daily tabs' pages tell their round's state.
     /// </summary>
     [Fact]
     public void TheMissionWindowsTabsSwitchPagesAndTheMainPageShowsTheChapter()
@@ -78,8 +79,18 @@ public class Job12MissionTests
         Assert.Equal("Greet the village elder and lend the village a hand.", chapter.m_lstLabel[0].text);
         Assert.Equal("0%", chapter.m_lstLabel[4].text);
 
+        // The guild and daily pages, holding no round mission, tell their round's state (MissionRoundConfig
+        // rows 1 and 0 by ERound_Id): the guild round needs level 30 (the player is 20), the daily one can be taken.
+        Game.Click(tabs.m_diamonTabs[(int)MissionType.Group].gameObject);
+        Assert.True(pages.m_lstGameObj[3].activeSelf && !main.activeSelf, "the guild tab did not show the guild page");
+        AttributeList guild = pages.m_lstGameObj[3].transform.Find("Right").GetComponent<AttributeList>();
+        Assert.Equal("Reach level 30 to take this round.", guild.m_lstLabel[0].text);
+        Assert.False(guild.m_lstUIButton[4].gameObject.activeSelf, "the guild round offers its accept under its level");
         Game.Click(tabs.m_diamonTabs[(int)MissionType.Daily].gameObject);
-        Assert.True(pages.m_lstGameObj[2].activeSelf && !main.activeSelf, "the daily tab did not show the daily page");
+        Assert.True(pages.m_lstGameObj[2].activeSelf && !pages.m_lstGameObj[3].activeSelf, "the daily tab did not show the daily page");
+        AttributeList daily = pages.m_lstGameObj[2].transform.Find("Right").GetComponent<AttributeList>();
+        Assert.Equal("Village Errands can be taken now.", daily.m_lstLabel[0].text);
+        Assert.True(daily.m_lstUIButton[4].gameObject.activeSelf, "the daily round offers no accept");
         Game.Click(tabs.m_diamonTabs[(int)MissionType.Other].gameObject);
         Assert.True(pages.m_lstGameObj[1].activeSelf && !pages.m_lstGameObj[2].activeSelf, "the other tab did not bring its page back");
         UIManager.CloseUI(MissionWindow);
