@@ -51,6 +51,7 @@ public class Job14FriendMailTests
         window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => window.m_lstGameObj[3].activeSelf, 30), "the window is not on its mail tab");
         Assert.False(window.m_lstGameObj[2].activeSelf);
+        Assert.False(window.m_lstGameObj[0].activeInHierarchy, "the friend list shows on the mail tab");
         Transform mails = window.m_lstGameObj[4].transform;
         Assert.Equal(2, mails.childCount);
         Assert.Equal("Welcome", mails.GetChild(0).Find("Title").GetComponent<UILabel>().text);

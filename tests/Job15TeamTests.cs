@@ -9,7 +9,7 @@ using Xunit;
 /// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
 /// window's team channel with its time, an empty slot's invite list invites a friend, the member menu removes him and hands over the leadership, the slot's quit
-/// button leaves; the quick join button shows the platform page with the server's teams, and a
+/// button leaves, the dismiss button disbands; the quick join button shows the platform page with the server's teams, and a
 /// row's join button joins one; the platform's auto-match brings an invite, accepted through its
 /// icon and the invite tip.
 /// </summary>
@@ -130,6 +130,13 @@ public class Job15TeamTests
         widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
         Game.Click(widgets.m_lstGameObj[7].transform.Find("Quit").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in Sun's team after leaving");
+
+        // The leader's dismiss button disbands the team that the build button made.
+        Game.Click(widgets.m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 1, 300), "no team after the build button");
+        Game.Click(widgets.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "the dismissed team is still there");
+        Assert.Equal("The team was disbanded", GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last().Contents);
         UIManager.CloseUI(UIInfo.TeamRootUI);
     }
 
