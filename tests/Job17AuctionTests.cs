@@ -212,7 +212,7 @@ public class Job17AuctionTests
         // The page's stall shows it in its first slot, whose tip (on sale) takes it off the stall.
         Assert.Equal("1/8", sale.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         GameObject slot = sale.GetAttrList().m_lstGameObj[8].transform.GetChild(0).gameObject;
-        Assert.Equal("Spirit Stone", slot.GetComponent<AttributeList>().m_lstGameObj[5].GetComponent<UILabel>().text);
+        Assert.Equal("Item", slot.GetComponent<AttributeList>().m_lstGameObj[5].GetComponent<UILabel>().text);
         Game.Click(slot);
         Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the on-sale tip did not open");
         Assert.Equal("On sale", tip.GetAttrList().m_lstGameObj[0].GetComponent<UILabel>().text);

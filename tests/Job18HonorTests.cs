@@ -43,6 +43,7 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => (row = AchievementRow()) != null && honor.GetAchvWELTATRODataById(10101) != null, 300), "the achievement page shows no row");
         Assert.Equal(10101, row.m_ab.ID);
         Assert.Equal("Completed", row.GetAttrList().m_lstGameObj[22].GetComponent<UILabel>().text);
+        Assert.Equal("achievement_10101", row.GetAttrList().m_lstGameObj[3].GetComponent<UISprite>().spriteName);
         Assert.Single(honor.GetAchvedButNotDrawList());
         // The overview and the class's bar count its points against its class's (AchievementClass 1, 5 points).
         AttributeList page = Page<AchievementPanel>().GetAttrList();
