@@ -27,6 +27,14 @@ public class Job24CompanionTests
         UIManager.ShowUI(EUIID.EUID_Pet);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
+        PetTrainUILogic train = null;
+        Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null, 100), "the train page did not open");
+        Game.Click(train.GetAttrList().m_lstUIButton[0].gameObject);
+        PetSkillUILogic skills = null;
+        Assert.True(Game.FramesUntil(() => (skills = ComponentFactory.Inst.GetComponentInChildren<PetSkillUILogic>(window)) != null, 100), "the skill panel did not open");
+        Assert.Equal("[FFFFFF]0/0[-]", skills.GetAttrList().m_lstGameObj[4].GetComponent<UILabel>().text);
+        Game.Click(skills.GetAttrList().m_lstUIButton[0].gameObject);
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
         Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
         PetIllusionUILogic page = null;
@@ -100,6 +108,7 @@ public class Job24CompanionTests
         Game.Click(row.gameObject);
         AttributeList desc = panel.Find("FittingDesc").GetComponent<AttributeList>();
         Assert.Equal("Cloth", desc.m_lstLabel[0].text);
+        Assert.Equal("A plain everyday cloth.", desc.m_lstLabel[5].text);
         Game.Click(desc.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AvatarData.EquipClothId == 1, 300), "the cloth was not worn");
         Assert.True(row.FittingNode.IsEquip);

@@ -53,6 +53,7 @@ public class Job26MarryTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryFriendUI>(window.m_lstGameObj[0]));
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryCopySceneUILogic>(window.m_lstGameObj[1]));
+        Assert.Equal("Attempts left: [34BA45]1", window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.Equal(1, window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[5].onClick.Count);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryRankPanel>(window.m_lstGameObj[2]));
