@@ -83,10 +83,8 @@ public class Job21CopySceneTests
         ExpCopySceneStageUILogic stage = null;
         Assert.True(Game.FramesUntil(() => (stage = ComponentFactory.Inst.GetComponentInChildren<ExpCopySceneStageUILogic>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), false)) != null, 300), "the Exp stage panel did not show");
         Assert.Equal("Exp", stage.m_Title.text);
-        Assert.Equal("Stage: 1/3", stage.ExpCSStage.text);
-        Assert.Equal("Kills: 12", stage.ExpCSKill.text);
-        Assert.Equal("Exp: 5000", stage.ExpCSExp.text);
-        // A second sync (stage 2, 27 kills, 8100 exp) comes while the panel shows: the panel follows it.
+        // A second sync (stage 2, 27 kills, 8100 exp) comes after the panel was turned on (both may wait for the
+        // scene's loading and come in one frame, in order): the panel follows it.
         Assert.True(Game.FramesUntil(() => stage.ExpCSStage.text == "Stage: 2/3", 300), "the Exp stage panel did not follow the second sync: " + stage.ExpCSStage.text);
         Assert.Equal("Kills: 27", stage.ExpCSKill.text);
         Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
