@@ -69,6 +69,9 @@ public class Job29SettingsTests
         Assert.False(tabs.m_lstGameObj[3].activeSelf);
 
         BaseSetLogic basePage = ComponentFactory.Inst.GetComponent<BaseSetLogic>(tabs.m_lstGameObj[0]);
+        // Shown the first time, the base page's music volume label shows its slider's value.
+        UISlider music = basePage.GetAttrList().m_lstGameObj[1].GetComponent<UISlider>();
+        Assert.True(Game.FramesUntil(() => basePage.GetAttrList().m_lstLabel[1].text == (int)(music.value * 100) + "%", 10), "the base page shows no music volume");
         Game.Click(basePage.GetAttrList().m_lstGameObj[2]);
         Assert.Equal(0, PlayerPreferenceData.SystemSoundEffect);
         Assert.False(GameManager.gameManager.SoundManager.EnableSFX);

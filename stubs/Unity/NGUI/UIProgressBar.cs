@@ -1,4 +1,4 @@
-// Stand-in for NGUI (Unity UI plug-in): a bar with a value from 0 to 1 shown by its foreground widget; changes run onChange.
+// Stand-in for NGUI (Unity UI plug-in): a bar with a value from 0 to 1 shown by its foreground widget; changes, and its start, run onChange.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -31,6 +31,23 @@ public class UIProgressBar : UIWidgetContainer
             return m_Value;
         }
         set { Set(value); }
+    }
+
+    /// <summary>On starting, runs onChange once (unless another bar's is running), as NGUI does, so that what shows the value fills.</summary>
+    private void Start()
+    {
+        if (current == null)
+        {
+            current = this;
+            try
+            {
+                EventDelegate.Execute(onChange);
+            }
+            finally
+            {
+                current = null;
+            }
+        }
     }
 
     /// <summary>Sets the value; notify runs onChange when it changed.</summary>
