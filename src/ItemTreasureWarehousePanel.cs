@@ -6,7 +6,7 @@ using UnityEngine;
 /// <summary>
 /// Warehouse tab of the treasure window: asks the server for the warehouse on show and, when
 /// Event_UpdateTreasureWarehouse arrives, lists the stored items (TreasureWarehouseData) and the
-/// draw log. Taking an item out goes through the item tip.
+/// draw log. A stored item's click opens its tip with the take-out button.
 /// </summary>
 public class ItemTreasureWarehousePanel : ComponentBase
 {
@@ -74,6 +74,7 @@ public class ItemTreasureWarehousePanel : ComponentBase
             {
                 GameObject vObj = NGUITools.AddChild(m_ItemGrid.gameObject, m_ItemTemplate);
                 m_ItemCtrlList.Add(this.CheckAndAddComp<UIItemCtrl>(vObj));
+                m_ItemCtrlList[i].SetButtonClick(ItemOnClick);
             }
             m_ItemCtrlList[i].gameObject.SetActive(true);
             m_ItemCtrlList[i].ChangeItem(vItemList[i]);
@@ -83,6 +84,16 @@ public class ItemTreasureWarehousePanel : ComponentBase
             m_ItemCtrlList[i].gameObject.SetActive(false);
         }
         m_ItemGrid.Reposition();
+    }
+
+    /// <summary>
+    /// A stored item's tip offers only the take-out button (TipsBtnListUILogic.InitWarehouse).
+    /// </summary>
+    private void ItemOnClick(GameObject vObj)
+    {
+        UIItemCtrl vCtrl = ComponentFactory.Inst.GetComponent<UIItemCtrl>(vObj);
+        Vector3 vPos = UIRoot.list[0].transform.InverseTransformPoint(vObj.transform.position);
+        Singleton<TipsManager>.Instance.ShowCommonItemTips(vCtrl.Item, vPos.x <= 0, vPos, true, new List<WarehouseBtnType> { WarehouseBtnType.ID_Warehouse_GetOut });
     }
 
     /// <summary>
