@@ -151,6 +151,39 @@ public class Job17AuctionTests
         UIManager.CloseUI(UIInfo.GetTreasurePanel);
     }
     [Fact]
+    public void TheBagItemTipsAuctionButtonOpensTheSellPageOnTheItem()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
+        // The bag's first slot's tip: its Auction button (open function EFO_AUCTION) asks the level-2
+        // password step (type 4), which goes on to the auction window's sell page and the item's sell tip.
+        Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BagUI), 100), "the bag did not open");
+        Game.Click("PopUIRoot/UIBag/GameObj1/0/GameObj0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        GameObject auctionBtn = null;
+        foreach (Transform t in UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<Transform>())
+        {
+            AttributeList widgets = t.name == "TipsBtnItem" && t.gameObject.activeInHierarchy ? t.GetComponent<AttributeList>() : null;
+            if (widgets != null && widgets.m_lstLabel[0].text == StrDictionary.GetClientDictionaryString(1662129))
+            {
+                auctionBtn = widgets.m_lstUIButton[0].gameObject;
+            }
+        }
+        Assert.NotNull(auctionBtn);
+        Game.Click(auctionBtn);
+        for (var tip = GameManager.gameManager.MessagtTipManager.DequeueTips(); tip != null; tip = GameManager.gameManager.MessagtTipManager.DequeueTips())
+        {
+            Assert.NotEqual(StrDictionary.GetClientDictionaryString(1662159), tip.Message);
+        }
+        Assert.True(Game.FramesUntil(() => Page<NewWantSaleLogic>(UIInfo.NewAuctionUI) != null, 300), "the sell page did not open");
+        Assert.True(Game.FramesUntil(() => Tip<NewAuctionItemTip>(260) != null, 300), "the item's sell tip did not open");
+        UIManager.CloseUI(260);
+        CloseByTitle();
+        UIManager.CloseUI(UIInfo.BagUI);
+    }
+
+    [Fact]
     public void TheSellPagesCellPutsTheBagItemOnTheStall()
     {
         Game.EnterScene();
