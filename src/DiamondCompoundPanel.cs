@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Games.GlobeDefine;
+using Garrevex;
 using UnityEngine;
 
 /// <summary>
@@ -42,6 +43,7 @@ public class DiamondCompoundPanel : ComponentBase
             UIEventListener.Get(m_TabBtns[i]).onClick = delegate (GameObject go) { SwitchFirstType(nIndex); };
         }
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_SetDiamondCompoundPanelActiveTab, SwitchFirstType);
+        Start();
     }
 
     public override void OnDestroy()
@@ -107,6 +109,7 @@ public class DiamondCompoundPanel : ComponentBase
         {
             NormalCompoundPanel normal = CheckAndAddComp<NormalCompoundPanel>(m_Pages[nIndex]);
             normal.ParentPanel = this;
+            normal.Init(DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == NormalTabIndex));
         }
         SwitchSecondType(nIndex, 0);
     }
