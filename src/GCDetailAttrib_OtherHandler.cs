@@ -1,7 +1,7 @@
 using Garrevex;
 
 /// <summary>
-/// Stores another player's attribute sheet, looks and equipment (the answer to viewing that player) on GameManager.OtherPlayerData, where the other-player property and equipment views read it.
+/// Stores another player's attribute sheet, looks and equipment (the answer to viewing that player) on GameManager.OtherPlayerData, where the other-player property and equipment views read it, and opens the other player's profile window.
 /// </summary>
 public class GCDetailAttrib_OtherHandler
 {
@@ -82,5 +82,7 @@ public class GCDetailAttrib_OtherHandler
         data.ShowEquipList.Clear();
         data.ShowEquipList.AddRange(packet.OtherEquipList);
         data.IsOtherTips = true;
+        // The other player's profile window (OtherPlayerPropertUI, 68: its title bar is Init(68)).
+        UIManager.ShowUI(68);
     }
 }

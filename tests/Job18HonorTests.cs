@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// Job 18, ranks, achievements and titles: the rank panel's first board request brings the board to
-/// the rank view, the role window's achievement page lists the achievement and its claim button
+/// the rank view, a player's row opens his profile, the role window's achievement page lists the achievement and its claim button
 /// marks it drawn, the title page wears a chosen title through its change-title panel.
 /// </summary>
 public class Job18HonorTests
@@ -31,6 +31,18 @@ public class Job18HonorTests
         Game.Click(rank.m_lstGameObj[1].transform.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "Ladder", 300), "the second rank type shows no board");
         Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
+        // A player's row asks for his profile: the answer opens the other player's profile window
+        // (68) with his name, level and worn sword, whose slot opens the sword's tip.
+        Game.Click(RankItems(rank).First(r => r.m_NameLabel.text == "Liu").GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the player's profile did not open");
+        AttributeList profile = UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>();
+        Assert.Equal("Liu", profile.m_lstLabel[0].text);
+        Assert.Equal("Lv.25", profile.m_lstLabel[2].text);
+        Game.Click(profile.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's slot opened no tip");
+        Assert.Equal("Sword", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        UIManager.CloseUI(68);
         UIManager.CloseUI(UIInfo.RankingUI);
 
         // Achievements: the role window opens on its achievement tab (as a link to the player's own
