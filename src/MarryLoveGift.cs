@@ -12,6 +12,7 @@ public class MarryLoveGift : ComponentBase
     public override void Awake()
     {
         this.InitAttr();
+        this.InitItemList();
     }
 
     private void InitAttr()

@@ -30,6 +30,11 @@ public class Job24CompanionTests
         // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
         PetTrainUILogic train = null;
         Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null, 100), "the train page did not open");
+        // The train page's single train (the feed item, PetBase 1's 102000001, in the bag) sends one ask, and the page shows the exp it brought (50 of 100).
+        int feeds = ServerLog.Count("CG_PetAddExp_Ask");
+        Game.Click(train.GetAttrList().m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_PetAddExp_Ask") == feeds + 1, 300), "the single train sent nothing");
+        Assert.True(Game.FramesUntil(() => train.GetAttrList().m_lstLabel[2].text == "[FBFFFF]50/[B8D7FF]100", 300), "the train page shows no exp: " + train.GetAttrList().m_lstLabel[2].text);
         Game.Click(train.GetAttrList().m_lstUIButton[0].gameObject);
         PetSkillUILogic skills = null;
         Assert.True(Game.FramesUntil(() => (skills = ComponentFactory.Inst.GetComponentInChildren<PetSkillUILogic>(window)) != null, 100), "the skill panel did not open");
@@ -72,7 +77,7 @@ public class Job24CompanionTests
 
     // Divine beasts: the ShenShou window (opened on its beast tab as the function menu's entry opens
     // it) lists the beast of ShenShouBase; the page's fight button sends it to fight and, clicked
-    // again, to rest (tests/data/jobs.script answers both).
+    // again, to rest, and its add button adds a fighting place (tests/data/jobs.script answers them).
     [Fact]
     public void TheDivineBeastPagesFightButtonSendsTheBeastToFightAndBack()
     {
@@ -89,6 +94,9 @@ public class Job24CompanionTests
         Assert.True(attr.m_lstGameObj[5].activeSelf);
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !beasts.IsSelect(1), 300), "the beast did not rest");
+        // The add button asks for a fighting place; the page shows the answer's count.
+        Game.Click(attr.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[2].text == "0/1", 300), "the added fighting place does not show: " + attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
     }
 

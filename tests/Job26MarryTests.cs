@@ -1,3 +1,4 @@
+using Games.LogicObj;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
@@ -65,6 +66,12 @@ public class Job26MarryTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MarryLoveGift>(window.m_lstGameObj[3]));
         Assert.Equal(1, window.m_lstGameObj[3].GetComponent<AttributeList>().m_lstUIButton[0].onClick.Count);
         Assert.True(window.m_lstGameObj[3].activeSelf);
+        // The love gift page lists the gift's items (MarryShowItem row 5: 10 Spirit Stones and item 102000001).
+        Transform gifts = window.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).Item.ItemId);
+        Assert.Equal(10, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).Item.ItemCount);
+        Assert.Equal(102000001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(1).gameObject).Item.ItemId);
+        Assert.True(gifts.GetChild(1).gameObject.activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
@@ -178,6 +185,35 @@ public class Job26MarryTests
         Assert.Equal(asks + 2, ServerLog.Count("CG_BuyOrSignMarryGift_Ask"));
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.False(Game.IsOpen(UIInfo.MarryShopUI));
+    }
+
+    /// <summary>
+    /// The couple copy page's challenge: without a team it offers to build one (the new team opens the
+    /// team window); the window opened again, the leader's challenge enters copy scene 1200 (scene 1200),
+    /// whose won end shows the end window's win panel; its return leads back to the first scene.
+    /// </summary>
+    [Fact]
+    public void TheCoupleCopyPagesChallengeEntersItsCopySceneAndComesBack()
+    {
+        Game.EnterScene();
+        Assert.False(ObjManager.Instance.MainPlayer.IsInTeam());
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader(), 300), "no team was built");
+        int sent = ServerLog.Count("CG_RequestGoToCopyScene");
+        window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 1200 && !LoadingWindow.IsLoading, 600), "the couple copy scene did not load");
+        Assert.Equal(sent + 1, ServerLog.Count("CG_RequestGoToCopyScene"));
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(end.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }
 
     // The 完美情人 page opened from the marriage window (its mission ask brings a proposal), closed
