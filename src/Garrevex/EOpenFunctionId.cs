@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EOpenFunctionId
     {
-        ShenYu = 0,
+        ShenYu = 582,
         AnonymityQuestionnaire = 1,
     }
 }
