@@ -3,6 +3,6 @@ namespace Garrevex
     public enum EOpenFunctionId
     {
         ShenYu = 582,
-        AnonymityQuestionnaire = 1,
+        AnonymityQuestionnaire = 508,
     }
 }
