@@ -41,6 +41,10 @@ public class Job22BossTests
             // A box tells the player so; its OK closes it.
             Assert.Equal("Followed: you will be told when this boss appears", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
             Game.Click("MessageUIRoot/MessageBox/OKButton");
+            // The kill record button opens the kill list, which tells that no one has killed the boss yet.
+            Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+            Assert.Equal("No kill records yet", page.Find("LeftRoot/KillInfoPanel/Notice").GetComponent<UILabel>().text);
+            Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         }
         finally
         {
