@@ -48,10 +48,20 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
         page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
         match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        // Out of the ladder's hours (a Tuesday night by the server's clock) its buy-count button tells so.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        bool clicked;
+        while (tips.DequeueTips() != null) { }
+        Program.RunFrames(5);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 6, 2, 0, 0).Ticks / TimeSpan.TicksPerMillisecond);
+        clicked = UICamera.Click(match.m_lstUIButton[4].gameObject);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
+        Assert.True(clicked);
+        Assert.Equal("The ladder is not open now", tips.DequeueTips().Message);
         int asks = ServerLog.Count("CG_ApplySoloMatch");
         Program.RunFrames(5);
         NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
-        bool clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
+        clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
         NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
         Assert.True(clicked);
         Assert.Equal(asks + 1, ServerLog.Count("CG_ApplySoloMatch"));
@@ -110,6 +120,10 @@ public class Job23PvpTests
         Game.Click(widgets.m_lstUIButton[2].gameObject);
         Assert.Equal(rewardAsks + 1, ServerLog.Count("CG_GetPvpReward"));
         Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[15].activeSelf, 300), "the reward answer did not mark the first win taken");
+        // The five-battle reward button asks for that reward (type 1); the answer marks it taken.
+        Game.Click(widgets.m_lstUIButton[3].gameObject);
+        Assert.Equal(rewardAsks + 2, ServerLog.Count("CG_GetPvpReward"));
+        Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[16].activeSelf, 300), "the reward answer did not mark the five battles' reward taken");
         // The rank window (the mini map's rank button) opens over the panel, which is destroyed; its close button
         // brings the panel back (the reopen stack), which shows the stored record without a rank answer.
         Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/RankBtn");

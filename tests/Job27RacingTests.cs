@@ -165,6 +165,14 @@ public class Job27RacingTests
         Game.Click(rank.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => ServerRow(1).m_lstLabel[3].text == "40/100", 300), "the star map tab did not list the servers");
         UIManager.CloseUI(635);
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not come back");
+        // The racing page's point award button opens the star rewards (UI 636), a row for each star grade with its rewards.
+        Game.Click("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(636), 300), "the star rewards did not open");
+        var grades = ComponentFactory.Inst.GetComponentsInChildren<RacingPointAwardItemLogic>(UIManager.GetUIByUIInfo(636));
+        Assert.Equal(new[] { "Six-star ", "Five-star ", "Four-star ", "Three-star ", "Two-star " }, grades.ConvertAll(g => g.GetAttrList().m_lstLabel[0].text).ToArray());
+        Assert.True(grades[0].GetAttrList().m_lstGameObj[2].transform.GetChild(0).gameObject.activeSelf, "the six-star row shows no reward");
+        UIManager.CloseUI(636);
         UIManager.CloseUI(RacingWindow);
     }
 
