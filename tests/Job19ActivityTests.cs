@@ -30,6 +30,11 @@ public class Job19ActivityTests
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         FindRewardPanel find = null;
         Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        // The treasure tab's page shows the treasure score with its unit, not the unit's dictionary id.
+        Game.Click(tabs.m_diamonTabs[2].gameObject);
+        EternalTreasureUILogic treasure = null;
+        Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
+        Assert.Equal("0 pcs", treasure.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         UIManager.CloseUI(ActivityWindowUI);
     }
 
@@ -76,6 +81,12 @@ public class Job19ActivityTests
         Assert.Equal(1, eggs.EggData.DrawTimes);
         Assert.True(card.m_lstGameObj[1].activeSelf);
         Assert.False(card.m_lstGameObj[0].activeSelf);
+        // Smash the silver egg (5): it is marked broken, with its quality.
+        Game.Click(window.m_lstGameObj[3].transform.Find("5").gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => eggs.GetWELTATROEggUnitByIndex(5).State == 1, 300), "the silver egg was not marked");
+        Assert.Equal(2, eggs.GetWELTATROEggUnitByIndex(5).Quality);
+        Assert.Equal(3, eggs.EggData.EggList.Count);
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(ActivityZaDanUI));
     }
@@ -100,6 +111,12 @@ public class Job19ActivityTests
         AttributeList window = UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>();
         Assert.Equal("Pray once", window.m_lstLabel[4].text);
         Assert.Equal("Pray 10 times", window.m_lstLabel[5].text);
+        // The larger draw shows its count (VIPLimit 35) and, below its VIP level, refuses with a tip.
+        Assert.Equal("Pray 50 times", window.m_lstLabel[7].text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstUIButton[6].gameObject);
+        Assert.Equal("Your VIP level is too low for this draw", tips.DequeueTips().Message);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
         Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
