@@ -149,6 +149,18 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[4].gameObject);
         Assert.True(Game.FramesUntil(() => !window.m_lstGameObj[16].activeSelf, 300), "the draw's answer did not start the wheel");
         Assert.True(Game.FramesUntil(() => window.m_lstGameObj[16].activeSelf, 300), "the wheel did not stop");
+        // The ten draw (short of tickets, it first asks to pay for the rest) turns the wheel and then shows
+        // the ten items in the result panel (509), which offers the ten draw again.
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        if (Game.Find("MessageUIRoot/MessageBox/OKButton") != null)
+        {
+            Game.Click("MessageUIRoot/MessageBox/OKButton");
+        }
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(509), 600), "the ten draw showed no result panel");
+        Transform shown = Game.Find("PopUIRoot/LuckyRollShowPanel/GameObj0").transform;
+        Assert.True(Game.FramesUntil(() => shown.childCount == 10, 100), "the result panel did not show the ten items");
+        Assert.Equal("Draw 10 times", Game.Find("PopUIRoot/LuckyRollShowPanel/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(509);
         UIManager.CloseUI(LuckyRollUI);
     }
 
