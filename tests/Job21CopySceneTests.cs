@@ -96,7 +96,7 @@ public class Job21CopySceneTests
 
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
-    /// gives its Exp page's solo enter button.
+    /// gives its Exp page's solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
     /// </summary>
     private static GameObject ExpSoloEnterButton()
     {
@@ -106,6 +106,7 @@ public class Job21CopySceneTests
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
+        Assert.Equal("Defeat the monsters of its three stages for experience.", page.GetAttrList().m_lstLabel[4].text);
         return page.GetAttrList().m_lstUIButton[3].gameObject;
     }
 
