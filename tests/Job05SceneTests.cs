@@ -18,7 +18,7 @@ public class Job05SceneTests
     /// <summary>
     /// Another player is made by the create handler, walks by the move handler, is stopped and
     /// teleported by theirs, and is removed by the delete handler (the server stand-in sends them when
-    /// the main player stops and moves).
+    /// the main player stops and moves); a monster (an NPC of another force) appears, walks and goes too.
     /// </summary>
     [Fact]
     public void AnotherPlayerAppearsWalksStopsTeleportsAndGoes()
@@ -35,9 +35,15 @@ public class Job05SceneTests
         Assert.True(Game.FramesUntil(() => !other.IsMoving && Mathf.Approximately(other.Position.x, 25f), 300), "the other player did not stop");
         Assert.True(Game.FramesUntil(() => Mathf.Approximately(other.Position.z, 40f), 300), "the other player was not teleported");
         Assert.Equal(40f, other.Position.x, 3);
+        Obj_Character monster = ObjManager.Instance.FindObjCharacterInScene(60);
+        Assert.IsType<Obj_NPC>(monster);
+        Assert.Equal("Wild Wolf", monster.BaseAttr.RoleName);
+        Assert.True(Reputation.IsEnemy(monster));
+        Assert.True(Game.FramesUntil(() => monster.Position.x > 41f, 300), "the monster did not move");
 
         player.RequestMoveTo(new Vector3(15f, 0f, 15f));
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2), 300), "the other player was not removed");
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(60), 300), "the monster was not removed");
     }
 
     /// <summary>
