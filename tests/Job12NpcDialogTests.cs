@@ -10,7 +10,7 @@ using Xunit;
 /// it is a script NPC (NpcDialog 2001's ScriptId): its dialogue window (UIInfo 2, NpcDialogRoot) shows
 /// its name, the text and the options of the server's answer (GC_DispatchEventList), and the window's
 /// close button closes it. Its round mission option (MissionRoundConfig 0, the daily round) asks to take the mission,
-/// and the prompt's OK sends the round's accept.
+/// and the prompt's OK sends the round's accept, which adds the round's first mission.
 /// </summary>
 public class Job12NpcDialogTests
 {
@@ -38,7 +38,25 @@ public class Job12NpcDialogTests
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the OK did not close the dialogue");
         Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":0,") == accepts + 1, 100), "the OK sent no accept of round 0");
+
+        // The server adds the round's first mission (MissionBase 24, SubId 0): the side bar lists it with its round,
+        // and the mission window's daily page shows it instead of the round's accept.
+        MissionShortCutItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId)) != null, 200), "the side bar does not list the round mission");
+        Assert.Contains("Village Errands[-][90D4FF] (round 1 of 20)", item.GetAttrList().m_lstLabel[0].text);
+        Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(82), 100), "the chapter button did not open the mission window");
+        AttributeList pages = UIManager.GetUIByUIInfo(82).GetComponent<AttributeList>();
+        Game.Click(ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]).m_diamonTabs[(int)MissionType.Daily].gameObject);
+        AttributeList daily = pages.m_lstGameObj[2].transform.Find("Right").GetComponent<AttributeList>();
+        Assert.Equal("Round 1 of 20", daily.m_lstLabel[1].text);
+        Assert.True(daily.m_lstGameObj[0].activeSelf && !daily.m_lstGameObj[1].activeSelf, "the daily page still shows the round's accept state");
+        Assert.True(daily.m_lstUIButton[1].gameObject.activeSelf, "the daily page offers no go button for the round mission");
+        UIManager.CloseUI(82);
     }
+
+    private const int RoundMissionId = 24;
+    private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
     /// <summary>The activity window's go button walks to the elder and opens its dialogue with its greeting.</summary>
     private static AttributeList OpenTheEldersDialogue()
