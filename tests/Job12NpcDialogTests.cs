@@ -50,7 +50,7 @@ public class Job12NpcDialogTests
         Game.Click(ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]).m_diamonTabs[(int)MissionType.Daily].gameObject);
         AttributeList daily = pages.m_lstGameObj[2].transform.Find("Right").GetComponent<AttributeList>();
         Assert.Equal("Round 1 of 20", daily.m_lstLabel[1].text);
-        Assert.True(daily.m_lstGameObj[0].activeSelf && !daily.m_lstGameObj[1].activeSelf, "the daily page still shows the round's accept state");
+        Assert.False(daily.m_lstLabel[0].gameObject.activeInHierarchy || daily.m_lstUIButton[4].gameObject.activeInHierarchy, "the daily page still offers the round's accept");
         Assert.True(daily.m_lstUIButton[1].gameObject.activeSelf, "the daily page offers no go button for the round mission");
         UIManager.CloseUI(82);
     }
