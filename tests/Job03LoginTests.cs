@@ -21,6 +21,8 @@ public class Job03LoginTests
         Game.Click(ComponentFactory.Inst.GetComponentsInChildren<ServerItemProperty>(Game.Find("PopUIRoot/LoginUI"))
             .Find(s => s.gameObject.activeInHierarchy && s.ServerName == "Local").gameObject);
         Assert.Equal("Local", Game.Find("PopUIRoot/LoginUI/GameObj15/Label0").GetComponent<UILabel>().text);
+        Assert.True(Game.FramesUntil(() => !ComponentFactory.Inst.GetComponentsInChildren<ServerItemProperty>(Game.Find("PopUIRoot/LoginUI"))
+            .Exists(s => s.gameObject.activeInHierarchy), 60), "the server list stayed on screen");
 
         Enter("queued");
         Assert.True(Game.FramesUntil(() => BoxText() == "Number 7 in the queue, about 4 min to wait", 300), "no queue box: " + BoxText());
