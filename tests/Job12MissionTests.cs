@@ -80,7 +80,7 @@ public class Job12MissionTests
         Assert.Equal("0%", chapter.m_lstLabel[4].text);
 
         // The guild and daily pages, holding no round mission, tell their round's state (MissionRoundConfig
-        // rows 1 and 0 by ERound_Id): the guild round needs level 30 (the player is 20), the daily one can be taken.
+        // rows 11 and 19 by ERound_Id): the guild round needs level 30 (the player is 20), the daily one can be taken.
         Game.Click(tabs.m_diamonTabs[(int)MissionType.Group].gameObject);
         Assert.True(pages.m_lstGameObj[3].activeSelf && !main.activeSelf, "the guild tab did not show the guild page");
         AttributeList guild = pages.m_lstGameObj[3].transform.Find("Right").GetComponent<AttributeList>();

@@ -9,7 +9,7 @@ using Xunit;
 /// then Obj_MainPlayer.OnSelectTarget, as the mission tracker's NPC link selects its NPC);
 /// it is a script NPC (NpcDialog 2001's ScriptId): its dialogue window (UIInfo 2, NpcDialogRoot) shows
 /// its name, the text and the options of the server's answer (GC_DispatchEventList), and the window's
-/// close button closes it. Its round mission option (MissionRoundConfig 0, the daily round) asks to take the mission,
+/// close button closes it. Its round mission option (MissionRoundConfig 19, the daily round) asks to take the mission,
 /// and the prompt's OK sends the round's accept, which adds the round's first mission.
 /// </summary>
 public class Job12NpcDialogTests
@@ -34,10 +34,10 @@ public class Job12NpcDialogTests
         Game.Click(rows.GetChild(0).gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the round mission's option asked nothing");
         Assert.Equal("Take Village Errands for 10 Yuan bao?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text.Split('\n')[0]);
-        int accepts = ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":0,");
+        int accepts = ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":19,");
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the OK did not close the dialogue");
-        Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":0,") == accepts + 1, 100), "the OK sent no accept of round 0");
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":19,") == accepts + 1, 100), "the OK sent no accept of round 19");
 
         // The server adds the round's first mission (MissionBase 24, SubId 0): the side bar lists it with its round,
         // and the mission window's daily page shows it instead of the round's accept.

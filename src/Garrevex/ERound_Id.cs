@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum ERound_Id
     {
-        Daily = 0,
-        Guild = 1,
+        Daily = 19,
+        Guild = 11,
     }
 }
