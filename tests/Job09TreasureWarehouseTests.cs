@@ -16,13 +16,19 @@ public class Job09TreasureWarehouseTests
     private const string WarehouseTab = "PopUIRoot/TreasureUI/GameObj1/GameObj1/GameObj0(Clone)#8";
     private const string StoredItem = "PopUIRoot/TreasureUI/PanelContainer/ItemTreasureWarehousePanel(Clone)/GameObj0/GameObj1";
 
-    [Fact]
-    public void TheWarehouseTabShowsTheStoredItemAndItsTipTakesItOut()
+    /// <summary>Opens the treasure window by the top-right menu's Treasure entry.</summary>
+    internal static void OpenTheTreasureWindow()
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => Game.Find(TreasureEntry) != null && Game.Find(TreasureEntry).activeInHierarchy, 300), "the main UI shows no treasure entry");
         Game.Click(TreasureEntry);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(TreasureUI), 100), "the treasure window did not open");
+    }
+
+    [Fact]
+    public void TheWarehouseTabShowsTheStoredItemAndItsTipTakesItOut()
+    {
+        OpenTheTreasureWindow();
         Game.Click(WarehouseTab);
         GameObject cell = null;
         Assert.True(Game.FramesUntil(() => (cell = Game.Find(StoredItem)) != null && cell.activeInHierarchy, 300), "the warehouse shows no stored item");

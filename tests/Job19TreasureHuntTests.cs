@@ -11,16 +11,12 @@ using Xunit;
 public class Job19TreasureHuntTests
 {
     private const int TreasureUI = 250;
-    private const string TreasureEntry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/Treasure";
     private const string Page = "PopUIRoot/TreasureUI/PanelContainer/ItemTreasurePanel(Clone)";
 
     [Fact]
     public void TheHuntPageShowsItsValueAndItsDrawPutsTheWonStackInTheWarehouse()
     {
-        Game.EnterScene();
-        Assert.True(Game.FramesUntil(() => Game.Find(TreasureEntry) != null && Game.Find(TreasureEntry).activeInHierarchy, 300), "the main UI shows no treasure entry");
-        Game.Click(TreasureEntry);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(TreasureUI), 100), "the treasure window did not open");
+        Job09TreasureWarehouseTests.OpenTheTreasureWindow();
         Assert.True(Game.FramesUntil(() => Game.Find(Page + "/Label1")?.GetComponent<UILabel>().text == "300/1000", 100), "the hunt page shows no treasure value");
 
         int draws = ServerLog.Count("CG_TreasureItem_Ask");
