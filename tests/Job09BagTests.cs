@@ -77,7 +77,7 @@ public class Job09BagTests
     }
 
     /// <summary>The button of the open item tip whose label shows this string.</summary>
-    private static GameObject TipButton(int labelId)
+    internal static GameObject TipButton(int labelId)
     {
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
         Transform tip = UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).transform;

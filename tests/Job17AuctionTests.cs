@@ -160,18 +160,7 @@ public class Job17AuctionTests
         Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BagUI), 100), "the bag did not open");
         Game.Click("PopUIRoot/UIBag/GameObj1/0/GameObj0");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
-        GameObject auctionBtn = null;
-        foreach (Transform t in UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<Transform>())
-        {
-            AttributeList widgets = t.name == "TipsBtnItem" && t.gameObject.activeInHierarchy ? t.GetComponent<AttributeList>() : null;
-            if (widgets != null && widgets.m_lstLabel[0].text == StrDictionary.GetClientDictionaryString(1662129))
-            {
-                auctionBtn = widgets.m_lstUIButton[0].gameObject;
-            }
-        }
-        Assert.NotNull(auctionBtn);
-        Game.Click(auctionBtn);
+        Game.Click(Job09BagTests.TipButton(1662129));
         for (var tip = GameManager.gameManager.MessagtTipManager.DequeueTips(); tip != null; tip = GameManager.gameManager.MessagtTipManager.DequeueTips())
         {
             Assert.NotEqual(StrDictionary.GetClientDictionaryString(1662159), tip.Message);

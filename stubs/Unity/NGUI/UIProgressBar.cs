@@ -38,15 +38,7 @@ public class UIProgressBar : UIWidgetContainer
     {
         if (current == null)
         {
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onChange);
-            }
-            finally
-            {
-                current = null;
-            }
+            RunOnChange();
         }
     }
 
@@ -63,16 +55,22 @@ public class UIProgressBar : UIWidgetContainer
         ForceUpdate();
         if (notify && before != this.value)
         {
-            UIProgressBar previous = current;
-            current = this;
-            try
-            {
-                EventDelegate.Execute(onChange);
-            }
-            finally
-            {
-                current = previous;
-            }
+            RunOnChange();
+        }
+    }
+
+    /// <summary>Runs onChange with this bar as the current one, then gives the previous one back.</summary>
+    private void RunOnChange()
+    {
+        UIProgressBar previous = current;
+        current = this;
+        try
+        {
+            EventDelegate.Execute(onChange);
+        }
+        finally
+        {
+            current = previous;
         }
     }
 
