@@ -59,10 +59,7 @@ public class Job12MissionTests
     public void TheMissionWindowsTabsSwitchPagesAndTheMainPageShowsTheChapter()
     {
         Game.EnterScene();
-        Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(MissionWindow), 100), "the chapter button did not open the mission window");
-        GameObject window = UIManager.GetUIByUIInfo(MissionWindow);
-        AttributeList pages = window.GetComponent<AttributeList>();
+        AttributeList pages = OpenTheMissionWindow();
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]);
         Assert.Equal(4, tabs.m_diamonTabs.Count);
         Assert.True(pages.m_lstGameObj[1].activeSelf && !pages.m_lstGameObj[0].activeSelf, "the window did not open on the other-missions page");
@@ -97,6 +94,14 @@ public class Job12MissionTests
     }
 
     private const int MissionWindow = 82;
+
+    /// <summary>Opens the mission window by the side bar's chapter button; its pages' list.</summary>
+    internal static AttributeList OpenTheMissionWindow()
+    {
+        Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(MissionWindow), 100), "the chapter button did not open the mission window");
+        return UIManager.GetUIByUIInfo(MissionWindow).GetComponent<AttributeList>();
+    }
 
     /// <summary>Abandoning takes the mission off the list without marking it done.</summary>
     [Fact]

@@ -44,9 +44,7 @@ public class Job12NpcDialogTests
         MissionShortCutItem item = null;
         Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId)) != null, 200), "the side bar does not list the round mission");
         Assert.Contains("Village Errands[-][90D4FF] (round 1 of 20)", item.GetAttrList().m_lstLabel[0].text);
-        Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(82), 100), "the chapter button did not open the mission window");
-        AttributeList pages = UIManager.GetUIByUIInfo(82).GetComponent<AttributeList>();
+        AttributeList pages = Job12MissionTests.OpenTheMissionWindow();
         Game.Click(ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]).m_diamonTabs[(int)MissionType.Daily].gameObject);
         AttributeList daily = pages.m_lstGameObj[2].transform.Find("Right").GetComponent<AttributeList>();
         Assert.Equal("Round 1 of 20", daily.m_lstLabel[1].text);
