@@ -9,7 +9,8 @@ namespace Garrevex
 /// The TCP socket under NetWorkHelper. It connects, writes whole frames and cuts whole frames out
 /// of what it reads. A frame is a 4-byte big-endian length of the rest, the 2-byte big-endian
 /// message id, then the protobuf body.
-/// Connect and Close run on the main thread; Send and Receive run on the receive loop. A socket
+/// Connect and Close run on the main thread; Send and Receive run on the receive loop (a second
+/// Receive beside it, as a test's pass, reads only what is still there). A socket
 /// that fails after it was closed or replaced on purpose is not reported as lost.
 /// </summary>
 public class NettyWorkHelper
@@ -158,7 +159,9 @@ public class NettyWorkHelper
 			}
 			lock (m_Lock)
 			{
-				if (client != tcpClient)
+				// Polled again under the lock: another pass may have read the data meanwhile, and
+				// the read below must not block while holding the lock.
+				if (client != tcpClient || !socket.Poll(0, SelectMode.SelectRead))
 				{
 					return 0;
 				}
