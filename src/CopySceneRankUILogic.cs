@@ -6,7 +6,8 @@ using UnityEngine;
 /// shows one page and hides the others: MarryInfo (marriage scene), CSRank (a copy scene, titled
 /// with its name), GBRank (guild battle), BossScene, GuildDefence, GuildRefineForce, GuildDinner.
 /// The pages are the children of those names; a page fills itself from its scene's data, the
-/// GuildRefineForce page through its stage logic (GuildRefineForceStageUILogic).
+/// GuildRefineForce page through its stage logic (GuildRefineForceStageUILogic), the GuildDefence
+/// page through its battle logic (GuildDefenceBattleLogic).
 /// </summary>
 public class CopySceneRankUILogic : ComponentBase
 {
@@ -79,6 +80,7 @@ public class CopySceneRankUILogic : ComponentBase
     public void InitGuildDefenceUI()
     {
         ShowPage(m_GuildDefence);
+        CheckAndAddComp<GuildDefenceBattleLogic>(m_GuildDefence);
     }
 
     public void InitGuildRefineForceUI()

@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// Job 16, guild gas refining: the activity's state opens the mini map's refine page, whose stage
-/// logic shows the collected counts and the personal score.
+/// logic shows the collected counts and the personal score. The guild defence state (the server's
+/// answer to the chat line "defence") opens the mini map's defence page with its stage, kills and exp.
 /// </summary>
 public class Job16GuildRefineTests
 {
@@ -17,7 +18,7 @@ public class Job16GuildRefineTests
         collect.CollectType = 1;
         NetworkSystem.Instance.SendMessage(collect);
         ComponentBase stage = null;
-        Assert.True(Game.FramesUntil(() => (stage = FindStage()) != null && GameManager.gameManager.GuildManager.GuildRefineForce.PersonScore == 40, 300), "the refine page did not open");
+        Assert.True(Game.FramesUntil(() => (stage = FindPage("GuildRefineForceStageUILogic")) != null && GameManager.gameManager.GuildManager.GuildRefineForce.PersonScore == 40, 300), "the refine page did not open");
         Assert.True(stage.gameObject.activeSelf);
         string[] shown = stage.GetAttrList().m_lstLabel.Select(l => l.text).ToArray();
         Assert.Equal("3/7", shown[0]);
@@ -26,10 +27,32 @@ public class Job16GuildRefineTests
         Assert.Equal("40", shown[3]);
     }
 
-    private static ComponentBase FindStage()
+    [Fact]
+    public void DefenceStateOpensTheDefencePageWithItsStageKillsAndExp()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "defence";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        ComponentBase page = null;
+        Assert.True(Game.FramesUntil(() => (page = FindPage("GuildDefenceBattleLogic")) != null, 300), "the defence page did not open");
+        Assert.True(page.gameObject.activeInHierarchy);
+        string[] shown = page.GetAttrList().m_lstLabel.Select(l => l.text).ToArray();
+        Assert.Equal("Stage 2", shown[0]);
+        Assert.Equal("15", shown[1]);
+        Assert.Equal("3000", shown[2]);
+        Assert.Equal("Defend the guild", shown[4]);
+    }
+
+    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+    private const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+
+    private static ComponentBase FindPage(string logic)
     {
         return Game.Start().GetComponentsInChildren<Transform>(true)
-            .Select(t => ComponentFactory.Inst.GetComponent(t.gameObject, "GuildRefineForceStageUILogic"))
+            .Select(t => ComponentFactory.Inst.GetComponent(t.gameObject, logic))
             .FirstOrDefault(c => c != null);
     }
 }
