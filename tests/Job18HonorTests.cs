@@ -7,7 +7,7 @@ using Xunit;
 
 /// <summary>
 /// Job 18, ranks, achievements and titles: the rank panel's first board request brings the board to
-/// the rank view, a player's row opens his profile, the role window's achievement page lists the achievement and its claim button
+/// the rank view, a player's row (a class-20 player's too) opens his profile, the role window's achievement page lists the achievement and its claim button
 /// marks it drawn, the title page wears a chosen title through its change-title panel.
 /// </summary>
 public class Job18HonorTests
@@ -25,7 +25,7 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankingUI), 100), "the rank window did not open");
         AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankingUI).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => rank.m_lstGameObj[12].GetComponent<UILabel>().text == "CombatPower", 300), "the rank window shows no board");
-        Assert.Equal(new[] { "Tester", "Liu" }, RankRows(rank));
+        Assert.Equal(new[] { "Tester", "Liu", "Zhou" }, RankRows(rank));
         // Board 0's value is the row's combat power (LongParam1).
         Assert.Equal("12345", RankItems(rank).First(r => r.m_NameLabel.text == "Tester").m_OtherLabel.text);
         Game.Click(rank.m_lstGameObj[1].transform.GetChild(1).gameObject);
@@ -99,6 +99,27 @@ public class Job18HonorTests
         Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
+    [Fact]
+    public void AClassTwentyPlayersRowOpensHisProfile()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/RankBtn");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RankingUI), 100), "the rank window did not open");
+        AttributeList rank = UIManager.GetUIByUIInfo(UIInfo.RankingUI).GetComponent<AttributeList>();
+        // Board 0 (the first rank type, which the window may not be on after an earlier visit) holds the class-20 row.
+        Game.Click(rank.m_lstGameObj[1].transform.GetChild(0).gameObject);
+        RankItem zhou = null;
+        Assert.True(Game.FramesUntil(() => (zhou = RankItems(rank).FirstOrDefault(r => r.m_NameLabel.text == "Zhou")) != null, 300), "the board shows no class-20 row");
+        Game.Click(zhou.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the class-20 player's profile did not open");
+        AttributeList profile = UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>();
+        Assert.Equal("Zhou", profile.m_lstLabel[0].text);
+        Assert.Equal("School20", profile.m_lstLabel[3].text);
+        UIManager.CloseUI(68);
+        UIManager.CloseUI(UIInfo.RankingUI);
     }
 
     /// <summary>The names the rank window's shown rows carry.</summary>
