@@ -34,6 +34,8 @@ public class Job16GuildRefineTests
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        // The line goes out on the world channel (the window keeps the channel of an earlier visit).
+        Game.Click(room.m_lstUIButton[1].gameObject);
         room.m_lstGameObj[5].GetComponent<UIInput>().value = "defence";
         Game.Click(room.m_lstUIButton[15].gameObject);
         ComponentBase page = null;
@@ -44,6 +46,7 @@ public class Job16GuildRefineTests
         Assert.Equal("15", shown[1]);
         Assert.Equal("3000", shown[2]);
         Assert.Equal("Defend the guild", shown[4]);
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
