@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 9, bag: the main UI's bag button opens the bag window (77), whose BagItem slots show the three
+/// Job 9, bag: the main UI's bag button opens the bag window (77), whose BagItem slots show the four
 /// items of the entering data; a slot's click opens the item tip. The tip's use button sends
 /// CG_USE_ITEM; its sell button goes through the level-2 password step (no password set) and the
 /// count window to CG_ShopSell_Ask. Each answer (tests/data/jobs.script) takes one item out, and
@@ -27,7 +27,7 @@ public class Job09BagTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
         AttributeList window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
         List<BagItem> slots = Slots(window.m_lstGameObj[1]);
-        Assert.Equal(3, slots.Count);
+        Assert.Equal(4, slots.Count);
         Assert.Equal(70001, slots[0].m_ItemCtrl.Item.ItemGuid);
         Assert.Equal(70002, slots[1].m_ItemCtrl.Item.ItemGuid);
         Assert.Equal(70003, slots[2].m_ItemCtrl.Item.ItemGuid);
@@ -47,7 +47,7 @@ public class Job09BagTests
         Game.Click(UIManager.GetUIByUIInfo(2990).transform.Find("OkBtn").gameObject);
         Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "3", 100), "the sale did not take one item out");
         Assert.Equal(3, bag.GetItemByGuid(70001).ItemCount);
-        Assert.Equal(3, Slots(window.m_lstGameObj[1]).Count);
+        Assert.Equal(4, Slots(window.m_lstGameObj[1]).Count);
 
         // The split button needs a free bag slot: the bag's size comes with the base data.
         int splits = ServerLog.Count("CG_SplitItem_Ask");

@@ -3,22 +3,56 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 25, ling gang: the ling gang window (its id comes from the menu's table, row 10102 here)
-/// lists the xu ling types of the entering data with their levels, the first selected; selecting
-/// another row unselects it.
+/// Job 25, ling gang: the function menu's ling gang entry (18) opens the ling gang window (3063), a
+/// tabbed window: its train page levels up, its step-up page steps up, and its accumulate page lists
+/// the xu ling types of the entering data with their levels, the first selected; selecting another
+/// row unselects it.
 /// </summary>
 public class Job25LingGangTests
 {
-    private const int LingGangMainUI = 10102;
+    private static UICommonRightDiamondTabs OpenTheWindow()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_LingGang).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_LingGang), 100), "the ling gang window did not open");
+        return ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(EUIID.EUID_LingGang));
+    }
+
+    private static T Page<T>() where T : ComponentBase
+    {
+        T page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<T>(UIManager.GetUIByUIInfo(EUIID.EUID_LingGang))) != null && page.gameObject.activeSelf, 100), typeof(T).Name + " did not show");
+        return page;
+    }
 
     [Fact]
-    public void TheWindowListsTheXuLingTypesWithTheirLevels()
+    public void TheTrainAndStepUpPagesLevelUpAndStepUp()
+    {
+        UICommonRightDiamondTabs tabs = OpenTheWindow();
+        Assert.Equal(3, tabs.m_diamonTabs.Count);
+        AttributeList train = Page<LingGangTrainPanel>().GetAttrList();
+        Assert.Equal("Lv.1", train.m_lstLabel[0].text);
+        Game.Click(train.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => train.m_lstLabel[0].text == "Lv.2", 100), "the level-up did not show level 2");
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        AttributeList stepUp = Page<LingGangStepUpUI>().GetAttrList();
+        Assert.Equal("50", stepUp.m_lstLabel[4].text);
+        Game.Click(stepUp.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => stepUp.m_lstLabel[4].text == "80", 100), "the step-up did not show step 2's attribute");
+        UIManager.CloseUI(EUIID.EUID_LingGang);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    [Fact]
+    public void TheAccumulatePageListsTheXuLingTypesWithTheirLevels()
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LingGangData.XuLingList.Count == 2, 600), "the xu ling data did not arrive");
-        Assert.True(UIManager.ShowUI(LingGangMainUI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(LingGangMainUI), 100), "the ling gang window did not open");
-        Transform grid = UIManager.GetUIByUIInfo(LingGangMainUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        UICommonRightDiamondTabs tabs = OpenTheWindow();
+        Game.Click(tabs.m_diamonTabs[2].gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/LingGangMainUI/GameObj2/LingGangAccumlatePanel(Clone)")) != null && page.activeSelf, 100), "the accumulate page did not show");
+        Transform grid = page.GetComponent<AttributeList>().m_lstGameObj[0].transform;
         Assert.Equal(2, grid.childCount);
         AttributeList first = grid.GetChild(0).GetComponent<AttributeList>();
         Assert.Equal(StrDictionary.GetClientDictionaryString(2110006, 3), first.m_lstLabel[1].text);
@@ -28,6 +62,7 @@ public class Job25LingGangTests
         Game.Click(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0]);
         Assert.True(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UIToggle>().value);
         Assert.False(first.m_lstGameObj[0].GetComponent<UIToggle>().value);
-        UIManager.CloseUI(LingGangMainUI);
+        UIManager.CloseUI(EUIID.EUID_LingGang);
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
