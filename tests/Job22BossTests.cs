@@ -5,7 +5,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
-// on its world boss page, which selects its first boss (101) and tells it has no first killer; its follow button asks the server,
+// on its world boss page, which selects its first boss (101) and tells it has no first killer; its boss info button opens the
+// boss attribute tip (1253), the boss's HP, attack, defense, hit and dodge as plain values; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
 // fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301); back on the world tab,
 // its go button closes the window and walks the player to the boss in the start scene (WorldBoss 101 at 10, 20).
@@ -78,5 +79,26 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(end.m_lstGameObj[16]);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
+    [Fact]
+    public void TheBossInfoButtonsTipListsTheBossesFiveStatsAsPlainValues()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
+        Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
+        // WorldBoss 101's HP, attack, defense, hit and dodge, each under its name as a plain number.
+        Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        string[] lines = new string[grid.childCount];
+        for (int i = 0; i < lines.Length; i++)
+        {
+            lines[i] = grid.GetChild(i).GetComponent<AttributeList>().m_lstLabel[0].text;
+        }
+        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]500000", "[ffeac5]Attack  [FBFFFF]1200", "[ffeac5]Defense  [FBFFFF]800", "[ffeac5]Hit  [FBFFFF]300", "[ffeac5]Dodge  [FBFFFF]150" }, lines);
+        UIManager.CloseUI(UIInfo.BossAttrUI);
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
     }
 }
