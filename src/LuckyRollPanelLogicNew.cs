@@ -21,11 +21,11 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		// m_BitNum is computed once and passed to every ChangeItem call for the wheel slots.
 		this.m_BitNum = Utils.GetBitNumOfItemShowTypeList(7601);
 		this.InitInspector();
-		// OnEnable is called here by hand after InitInspector has bound the labels and effect
-		// anchors, so the ticket counts and effects exist on first open. Unity also calls OnEnable
-		// itself, so the handlers in OnEnable can be registered twice.
-		this.OnEnable();
 		this.SetRollItemInfo(ELuckyRollType.Type_Low);
+		// OnEnable is called here by hand after InitInspector has bound the labels and effect
+		// anchors and SetRollItemInfo has set the draw counts, so the ticket counts and effects exist
+		// on first open. Unity also calls OnEnable itself, so the handlers in OnEnable can be registered twice.
+		this.OnEnable();
 		this.InitRightPanel();
 		this.CheckFreeRedPoint();
 		this.CreateUpdateTimer(UpdateTimerType.OneThousand);
@@ -221,8 +221,8 @@ public class LuckyRollPanelLogicNew : ComponentBase
 
 	private void InitNum()
 	{
-		// InitNum runs first from OnEnable, inside Awake, before InitInspector assigns the labels
-		// on the very first call; this guard covers a call that comes before the labels exist.
+		// InitNum runs first from OnEnable, inside Awake, after InitInspector assigns the labels and
+		// SetRollItemInfo sets the draw counts; this guard covers a call that comes before the labels exist.
 		if (this.m_LowOneNum == null)
 		{
 			return;

@@ -142,8 +142,13 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(LuckyRollUI), 100), "the lucky roll window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(LuckyRollUI).GetComponent<AttributeList>();
         Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(window.m_lstGameObj[0]).Item.ItemId);
-        Assert.Equal(GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102000001) + "/1", window.m_lstLabel[4].text);
+        int tickets = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102000001);
+        Assert.Equal(tickets + "/1", window.m_lstLabel[4].text);
         Assert.Equal("Draw 10 times", window.m_lstLabel[10].text);
+        // The ten and larger draws' counts read the draw counts their buttons show.
+        Assert.Equal(tickets + "/10", window.m_lstLabel[5].text);
+        Assert.Equal("Draw 50 times", window.m_lstLabel[11].text);
+        Assert.Equal(tickets + "/50", window.m_lstLabel[9].text);
         // The one draw (a ticket, item 102000001, is in the bag) asks the server; its answer starts the wheel, which
         // hides the draw button while it turns and shows it again when it stops.
         Game.Click(window.m_lstUIButton[4].gameObject);
