@@ -3,7 +3,7 @@ using Garrevex;
 
 /// <summary>
 /// Server merge activity window (MergeActivity). Holds the yuan bao investment page, whose selected
-/// investment the level-2 password check reads before buying, and the recharge page.
+/// investment the level-2 password check reads before buying, the recharge page and the sign-in page.
 /// </summary>
 public class MergeActivityPanel : ComponentBase
 {
@@ -17,5 +17,6 @@ public class MergeActivityPanel : ComponentBase
             m_MergeTouZiPanel = CheckAndAddComp<MergeYuanBaoTouZi>(touZiTrans.gameObject);
         }
         CheckAndAddComp<MergeRechargeAndConsumePanel>(transform.Find("MergeRechargeAndConsume").gameObject);
+        CheckAndAddComp<MergeSignIn>(transform.Find("MergeSignIn").gameObject);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Garrevex;
 using UnityEngine;
@@ -5,7 +6,8 @@ using Xunit;
 
 /// <summary>
 /// Job 20, the server-merge activity window: opened as the activity menu opens it, its recharge
-/// page shows the player's merge recharge total from the mission data.
+/// page shows the player's merge recharge total from the mission data, and its sign-in page's claim
+/// marks the day claimed.
 /// </summary>
 public class Job20MergeRechargeTests
 {
@@ -18,6 +20,28 @@ public class Job20MergeRechargeTests
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("MergeRechargeAndConsume").gameObject;
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MergeRechargeAndConsumePanel>(page));
         Assert.Equal("0", page.GetComponent<AttributeList>().m_lstLabel[1].text);
+        UIManager.CloseUI(UIInfo.MergerActivityPanel);
+    }
+
+    [Fact]
+    public void MergeWindowsSignInPageClaimsTheDay()
+    {
+        Game.EnterScene();
+        // The activity menu lists the merge activity (1013) within the configuration's merge sign-in times; its item
+        // opens the merge window, whose sign-in page lists days 1 to 3: day 3, the day on entering, still to claim.
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/MergeBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no merge item");
+        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the merge activity window did not open");
+        GameObject page = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("MergeSignIn").gameObject;
+        Transform rows = page.GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Func<AttributeList> day3 = () => Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>())
+            .First(row => row.m_lstGameObj[1].GetComponent<UILabel>().text == "Day 3");
+        Assert.True(day3().m_lstUIButton[0].gameObject.activeSelf, "day 3 showed no claim button");
+        // The claim asks the server, whose answer marks day 3 claimed; the page lists its rows again.
+        Game.Click(day3().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => day3().m_lstGameObj[4].activeSelf, 100), "the claim did not mark day 3 claimed");
+        Assert.False(day3().m_lstUIButton[0].gameObject.activeSelf);
         UIManager.CloseUI(UIInfo.MergerActivityPanel);
     }
 }
