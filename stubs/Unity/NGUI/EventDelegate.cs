@@ -36,6 +36,19 @@ public class EventDelegate
         get { return m_Callback != null || m_CallbackWithGO != null; }
     }
 
+    /// <summary>
+    /// Whether a copy (Instantiate) keeps the callback: NGUI serializes a delegate only as a host script's method
+    /// (the prefab's wiring), so a callback of the game's own code is not copied and the copy holds an empty delegate.
+    /// </summary>
+    public bool isSerialized
+    {
+        get
+        {
+            System.Delegate call = m_Callback != null ? (System.Delegate)m_Callback : m_CallbackWithGO;
+            return call == null || call.Method.Module.Assembly == typeof(EventDelegate).Assembly;
+        }
+    }
+
     /// <summary>Runs the callback; false when there is none.</summary>
     public bool Execute()
     {

@@ -412,6 +412,11 @@ namespace UnityEngine
                     // Unity does not copy delegates; the copy keeps what its own initialisers gave it.
                     return fresh;
                 }
+                EventDelegate eventDelegate = value as EventDelegate;
+                if (eventDelegate != null && !eventDelegate.isSerialized)
+                {
+                    return new EventDelegate();
+                }
                 object done;
                 if (map.TryGetValue(value, out done))
                 {
