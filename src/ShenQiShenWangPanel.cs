@@ -59,8 +59,7 @@ public class ShenQiShenWangPanel : ComponentBase
 
     /// <summary>
     /// Binds fields from the inspector attribute list by position, so reordering the list in the
-    /// prefab silently rebinds every field below the moved entry. The tag fields such as m_LevelTag
-    /// are never assigned here.
+    /// prefab silently rebinds every field below the moved entry.
     /// </summary>
     private void InitInspector()
     {
@@ -79,6 +78,15 @@ public class ShenQiShenWangPanel : ComponentBase
         m_RenZhuButton_2            = lstGameObj[10];
         m_RenZhuButton_3            = lstGameObj[11];
         m_RenZhuButton_4            = lstGameObj[12];
+        m_LevelTag                  = lstGameObj[13];
+        m_ShenQiRenZhuTag           = lstGameObj[14];
+        m_ShenWangLiLianTag         = lstGameObj[15];
+        m_OppoTag                   = lstGameObj[16];
+        m_KaiFuJiZiTag              = lstGameObj[17];
+        m_OnLineTag                 = lstGameObj[18];
+        m_CDKTag                    = lstGameObj[19];
+        m_ShenQiRenZhuPanelScript   = CheckAndAddComp<ShenQiRenZhuPanel>(m_ShenQiRenZhuObj);
+        CheckAndAddComp<ShenWangLiLian>(m_ShenWangLiLianObj);
         
         m_closeButton               = vAttrList.m_lstUIButton[0];
         

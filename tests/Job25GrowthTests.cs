@@ -233,8 +233,6 @@ public class Job25GrowthTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
-        // The star soul function (bit 1) is open; the chat's survey entry (function 508) stays hidden.
-        Assert.False(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponent<AttributeList>().m_lstUIButton[21].gameObject.activeSelf);
         Game.Click("PopUIRoot/StarSoulUIRoot/GameObj0/Button3");
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI), 100), "the swallow window did not open");
         Assert.Equal("TipEquipTunShi", UIManager.GetUIByUIInfo((int)UIFuctionDefine.UIFUNCTION_STARSOUL_TUNSHI).name);

@@ -1,0 +1,36 @@
+using Garrevex;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 25, shen qi shen wang: the chat bar's survey button (function 508, open on entering) opens window 286
+/// (ShenQiShenWangPanel) on its RenZhu page (function 145, ShenQiRenZhuPanel): goal 101 (ShenQiRenZhuType) of group 1
+/// is claimable, and its claim comes back as the goal's mission bit, which counts it ([1/2]). The trial tab (function 187)
+/// shows the trial page (ShenWangLiLian): goal 1's claim sends one ask, and the answer's mission bit counts it ([1/2]).
+/// </summary>
+public class Job25ShenQiShenWangTests
+{
+    private const int ShenQiShenWang = 286;
+    private const string Window = "PopUIRoot/ShenQiShenWang/";
+
+    [Fact]
+    public void TheSurveyButtonOpensTheRenZhuAndTrialPagesWhoseClaimsComeBack()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button21");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenQiShenWang), 100), "window 286 did not open");
+        UILabel renZhuCount = Game.Find(Window + "GameObj3/Label2").GetComponent<UILabel>();
+        Assert.Equal("[0/2]", renZhuCount.text);
+        Game.Click(Window + "GameObj3/GameObj1/GameObj2/Button0");
+        Assert.True(Game.FramesUntil(() => renZhuCount.text == "[1/2]", 100), "the RenZhu claim did not come back");
+
+        Game.Click(Window + "GameObj8/UnActive");
+        UILabel trialCount = Game.Find(Window + "GameObj7/DownItem/Label3").GetComponent<UILabel>();
+        Assert.Equal("[FF0A0A][0/2]", trialCount.text);
+        int asks = ServerLog.Count("CG_OpenShenWangShiLian");
+        Game.Click(Window + "GameObj7/TagList/ScrollView/Table/ShenWangLiLian/Button0");
+        Assert.True(Game.FramesUntil(() => trialCount.text == "[FF0A0A][1/2]", 100), "the trial claim did not come back");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_OpenShenWangShiLian"));
+        UIManager.CloseUI(ShenQiShenWang);
+    }
+}
