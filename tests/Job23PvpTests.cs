@@ -115,6 +115,7 @@ public class Job23PvpTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
+        Assert.Equal("Matching", widgets.m_lstLabel[8].text);
         // The first-win reward button asks for the reward; the answer marks it taken.
         int rewardAsks = ServerLog.Count("CG_GetPvpReward");
         Game.Click(widgets.m_lstUIButton[2].gameObject);

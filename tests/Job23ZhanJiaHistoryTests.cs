@@ -53,5 +53,34 @@ public class Job23ZhanJiaHistoryTests
         Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
     }
 
+    [Fact]
+    public void TheSeasonWindowsLimitedShopShowsItsOfferAndTellsOfTooFewDiamonds()
+    {
+        Game.EnterScene();
+        // The season window's main tab's limited shop button (season 1, no shop mark) opens the offer (595):
+        // armour piece 250001094 at 1280 diamonds, more than the role's 30, so its buy button tells so.
+        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
+        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
+        Game.Click(entry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
+        Game.Click(ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI)).GetAttrList().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaItemShopUI), 100), "the limited shop did not open");
+        AttributeList shop = UIManager.GetUIByUIInfo(ZhanJiaItemShopUI).GetComponent<AttributeList>();
+        Assert.Equal("Season Armour", shop.m_lstLabel[0].text);
+        Assert.Equal("1280", shop.m_lstLabel[1].text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(shop.m_lstUIButton[1].gameObject);
+        Assert.Equal("Not enough diamonds", tips.DequeueTips().Message);
+        Game.Click(shop.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(ZhanJiaItemShopUI));
+        // Its closing brings back the season window, which closes by its title's close button.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
+    }
+
+    private const int ZhanJiaItemShopUI = 595;
+
     private const int ZhanJiaSeasonUI = 592;
 }
