@@ -19,6 +19,9 @@ public class DiamondCompoundPanel : ComponentBase
     public const int SoulTabIndex = 8;
     // The first-level tab that holds the normal-compound page.
     private const int NormalTabIndex = 2;
+    // The first-level tabs of the equipment compound page (EquipCompoundPanel) and the shen zhuang page.
+    private const int EquipTabIndex = 3;
+    private const int ShenZhuangTabIndex = 9;
 
     private readonly List<GameObject> m_TabBtns = new List<GameObject>();
     private readonly List<GameObject> m_Pages = new List<GameObject>();
@@ -111,6 +114,10 @@ public class DiamondCompoundPanel : ComponentBase
             normal.ParentPanel = this;
             normal.Init(DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == NormalTabIndex));
         }
+        else if (nIndex == EquipTabIndex)
+            CheckAndAddComp<EquipCompoundPanel>(m_Pages[nIndex]).Init(DataInstance<Tab_EquipCompoundType>.Instance.ListData, DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == EquipTabIndex));
+        else if (nIndex == ShenZhuangTabIndex)
+            CheckAndAddComp<RoleShenZhuangHeChengPanel>(m_Pages[nIndex]).Init(DataInstance<Tab_EquipCompoundTypeShenZhuang>.Instance.ListData, DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == ShenZhuangTabIndex));
         SwitchSecondType(nIndex, 0);
     }
 

@@ -51,4 +51,34 @@ public class Job10CompoundTests
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
         Job28FunctionOpenTests.CloseMenu();
     }
+    /// <summary>
+    /// The compound window's equipment tab (3) shows the equipment compound page (EquipCompoundPanel),
+    /// which at level 20 tells that it opens at level 100, and its shen zhuang tab (9) the shen zhuang
+    /// page (RoleShenZhuangHeChengPanel) with its class filter named.
+    /// </summary>
+    [Fact]
+    public void TheCompoundWindowsEquipmentAndShenZhuangTabsShowTheirPages()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+
+        Game.Click(window.Find("Tabs").GetChild(3).gameObject);
+        GameObject equipPage = window.Find("Pages").GetChild(3).gameObject;
+        Assert.True(equipPage.activeSelf);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<EquipCompoundPanel>(equipPage));
+        Assert.Equal("Equipment compound opens at level 100", tips.DequeueTips().Message);
+
+        Game.Click(window.Find("Tabs").GetChild(9).gameObject);
+        GameObject shenZhuangPage = window.Find("Pages").GetChild(9).gameObject;
+        Assert.True(shenZhuangPage.activeSelf && !equipPage.activeSelf);
+        RoleShenZhuangHeChengPanel page = ComponentFactory.Inst.GetComponent<RoleShenZhuangHeChengPanel>(shenZhuangPage);
+        Assert.Equal("My class only", page.GetAttrList().m_lstGameObj[43].GetComponent<UILabel>().text);
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        Job28FunctionOpenTests.CloseMenu();
+    }
 }
