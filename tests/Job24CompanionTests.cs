@@ -72,6 +72,12 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
         Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
+        // Its card names the spirit's step; the enhancement tab's action raises its level.
+        UILabel step = attr.m_lstGameObj[0].transform.GetChild(0).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<UILabel>();
+        Assert.True(Game.FramesUntil(() => step.text == "Step 1", 300), "the card names no step: " + step.text);
+        Game.Click(attr.m_lstUIButton[1].gameObject);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
