@@ -51,6 +51,9 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => pets.SelMountIdx == 2, 300), "the chosen mount did not change");
         Assert.True(mounts.m_lstGameObj[1].transform.Find("2/Mount").gameObject.activeSelf);
         Assert.False(mounts.m_lstGameObj[15].GetComponent<UIButton>().isEnabled);
+        // The page's description button shows the chosen mount's description.
+        Game.Click(mounts.m_lstUIButton[5].gameObject);
+        Assert.Equal("A swift red steed.", mounts.m_lstGameObj[23].GetComponent<UILabel>().text);
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
