@@ -162,6 +162,9 @@ public class Job24WingTests
         Assert.Equal("Wing level up", tips.DequeueTips().Message);
         Assert.Equal(2, wing.WinBaseData.ID);
         Assert.Equal(asks + 1, ServerLog.Count("CG_WingPractise_Ask"));
+        // Below full stars its break button only tells what a break needs.
+        Game.Click(window.m_lstGameObj[33]);
+        Assert.Equal("Raise the wing to full stars to break through", tips.DequeueTips().Message);
         UIManager.CloseUI(WingUI);
     }
 
