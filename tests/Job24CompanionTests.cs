@@ -131,6 +131,24 @@ public class Job24CompanionTests
         Assert.True(row.FittingNode.IsEquip);
         UIManager.CloseUI(UIInfo.FittingUI);
     }
+
+    // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
+    // decompose in the bag, tells so.
+    [Fact]
+    public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(UIInfo.FittingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[13].gameObject);
+        Assert.Equal("Avatar Level Up", ComponentFactory.Inst.GetComponent<UICommonTitle>(window.m_lstGameObj[12]).nameLabel.text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
+        UIManager.CloseUI(UIInfo.FittingUI);
+    }
 }
 
 // Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
