@@ -51,6 +51,9 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => pets.SelMountIdx == 2, 300), "the chosen mount did not change");
         Assert.True(mounts.m_lstGameObj[1].transform.Find("2/Mount").gameObject.activeSelf);
         Assert.False(mounts.m_lstGameObj[15].GetComponent<UIButton>().isEnabled);
+        // The page's description button shows the chosen mount's description.
+        Game.Click(mounts.m_lstUIButton[5].gameObject);
+        Assert.Equal("A swift red steed.", mounts.m_lstGameObj[23].GetComponent<UILabel>().text);
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
@@ -72,6 +75,12 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
         Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
+        // Its card names the spirit's step; the enhancement tab's action raises its level.
+        UILabel step = attr.m_lstGameObj[0].transform.GetChild(0).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<UILabel>();
+        Assert.True(Game.FramesUntil(() => step.text == "Step 1", 300), "the card names no step: " + step.text);
+        Game.Click(attr.m_lstUIButton[1].gameObject);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
@@ -122,6 +131,24 @@ public class Job24CompanionTests
         Assert.True(row.FittingNode.IsEquip);
         UIManager.CloseUI(UIInfo.FittingUI);
     }
+
+    // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
+    // decompose in the bag, tells so.
+    [Fact]
+    public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(UIInfo.FittingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[13].gameObject);
+        Assert.Equal("Avatar Level Up", ComponentFactory.Inst.GetComponent<UICommonTitle>(window.m_lstGameObj[12]).nameLabel.text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
+        UIManager.CloseUI(UIInfo.FittingUI);
+    }
 }
 
 // Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
@@ -153,6 +180,9 @@ public class Job24WingTests
         Assert.Equal("Wing level up", tips.DequeueTips().Message);
         Assert.Equal(2, wing.WinBaseData.ID);
         Assert.Equal(asks + 1, ServerLog.Count("CG_WingPractise_Ask"));
+        // Below full stars its break button only tells what a break needs.
+        Game.Click(window.m_lstGameObj[33]);
+        Assert.Equal("Raise the wing to full stars to break through", tips.DequeueTips().Message);
         UIManager.CloseUI(WingUI);
     }
 
