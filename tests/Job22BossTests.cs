@@ -8,7 +8,8 @@ using Xunit;
 // on its world boss page, which selects its first boss (101) and tells it has no first killer; its boss info button opens the
 // boss attribute tip (1253), the boss's HP, attack, defense, hit and dodge as plain values; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
-// fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301); back on the world tab,
+// fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301), whose boss info button opens the
+// same tip with that boss's five stats; back on the world tab,
 // its go button closes the window and walks the player to the boss in the start scene (WorldBoss 101 at 10, 20).
 // Reopened, the personal page's enter takes the player into the boss scene (301, copy scene 301), whose won end
 // shows the win panel; its return leads back to the start scene.
@@ -100,5 +101,28 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
+    }
+
+    [Fact]
+    public void ThePersonalBossPagesInfoButtonListsItsBossesFiveStats()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
+        Game.Click(Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform.GetChild(3).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
+        Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
+        // WorldBoss 301's HP, attack, defense, hit and dodge, under the same names as the world boss page's.
+        Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        string[] lines = new string[5];
+        for (int i = 0; i < lines.Length; i++)
+        {
+            lines[i] = grid.GetChild(i).GetComponent<AttributeList>().m_lstLabel[0].text;
+        }
+        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]200000", "[ffeac5]Attack  [FBFFFF]600", "[ffeac5]Defense  [FBFFFF]400", "[ffeac5]Hit  [FBFFFF]200", "[ffeac5]Dodge  [FBFFFF]100" }, lines);
+        UIManager.CloseUI(UIInfo.BossAttrUI);
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
     }
 }
