@@ -33,4 +33,26 @@ public class Job25ShenQiShenWangTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_OpenShenWangShiLian"));
         UIManager.CloseUI(ShenQiShenWang);
     }
+    /// <summary>
+    /// The function menu's artifact entry opens the artifact window (230) on its class-2 row, the Dragon Sword (ArtifactBase 201);
+    /// its unit button shows the sword's description, whose get-path text opens window 1023 (ShenQiRenZhuPanel alone) on the
+    /// RenZhu group whose reward is the sword (group 1, its two goals).
+    /// </summary>
+    [Fact]
+    public void TheArtifactWindowsGetPathOpensTheRenZhuWindowOnTheSwordsGroup()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Artifact).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not open");
+        Assert.Equal("Dragon Sword", Game.Find("PopUIRoot/ArtifactUI/Label7").GetComponent<UILabel>().text);
+        Game.Click("PopUIRoot/ArtifactUI/Button12");
+        Game.Click("PopUIRoot/ArtifactUI/GameObj28/Label5");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(1023), 100), "window 1023 did not open");
+        Assert.Equal("Dragon Sword!", Game.Find("PopUIRoot/ShenQiRenZhuPanel/Label1").GetComponent<UILabel>().text);
+        Assert.EndsWith("/2]", Game.Find("PopUIRoot/ShenQiRenZhuPanel/Label2").GetComponent<UILabel>().text);
+        UIManager.CloseUI(1023);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not come back");
+        Game.Click("PopUIRoot/ArtifactUI/Button4");
+        Job28FunctionOpenTests.CloseMenu();
+    }
 }
