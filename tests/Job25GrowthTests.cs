@@ -84,6 +84,24 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The destiny window's fate chart node (DestinyBase 1) opens by its click the node's detail: its five temper slots
+    /// (the page's temper root) and its destiny skill (DestinySkill 1, passive 5001) with the combat requirement it meets.
+    /// </summary>
+    [Fact]
+    public void TheFateChartsNodeShowsItsSkillAndCombatRequirement()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1");
+        Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label8").GetComponent<UILabel>().text);
+        Assert.Equal("Combat power 0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label4").GetComponent<UILabel>().text);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Assert.False(Game.IsOpen(506));
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The soul power window (SoulPowerPanel, UI 3067), opened by the function menu's soul power entry
     /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1.
     /// </summary>
