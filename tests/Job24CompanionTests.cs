@@ -109,6 +109,31 @@ public class Job24CompanionTests
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
     }
 
+    // The divine beast window (opened on its beast tab as the function menu's entry opens it) has its
+    // two tabs; the Strengthen tab shows the strengthen page on the beast's worn Beast Claw (+1), whose
+    // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2
+    // (tests/data/jobs.script answers).
+    [Fact]
+    public void TheDivineBeastWindowsStrengthenTabStrengthensTheWornPiece()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(EUIID.EUID_ShenShouUI, (bSync, param) => CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_OnDiamondTabSelect, 0));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_ShenShouUI), 100), "the ShenShou window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI);
+        System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
+        Assert.Equal(2, tabs.Count);
+        Game.Click(tabs[1].obj);
+        ShenShouEquipUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouEquipUILogic>(window)) != null && page.gameObject.activeSelf, 100), "the Strengthen tab did not show the strengthen page");
+        AttributeList attr = page.GetAttrList();
+        Assert.Equal("1", attr.m_lstLabel[0].text);
+        Game.Click(attr.m_lstUIButton[1].gameObject);
+        Assert.Equal("1 > 2", attr.m_lstLabel[0].text);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "2", 300), "the strengthen did not raise the piece: " + attr.m_lstLabel[0].text);
+        UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+    }
+
     // Fashion: the wardrobe (opened by its id, as the function menu's fashion entry opens it through
     // FittingManager.ShowFittingUI once function 7 is open) lists the owned cloth of the
     // entering data; its row shows the cloth in the detail panel, whose wear button asks to wear it
