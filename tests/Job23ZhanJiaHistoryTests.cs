@@ -80,6 +80,24 @@ public class Job23ZhanJiaHistoryTests
         Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
     }
 
+    [Fact]
+    public void TheSeasonWindowsEnterEntersTheStagesCopySceneAndComesBack()
+    {
+        Game.EnterScene();
+        // The main tab's Enter (stage 101001, copy scene 1600, none of today's one try used) asks first, the
+        // role's armour being below the stage's; agreed, it enters scene 1600, and the scene's close leads back.
+        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
+        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
+        Game.Click(entry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
+        AttributeList main = ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI)).GetAttrList();
+        Assert.Equal("Challenges today: [34BA45]0[-]/1", main.m_lstLabel[5].text);
+        Game.Click(main.m_lstUIButton[0].gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 1600 && !LoadingWindow.IsLoading, 600), "the stage's copy scene did not load");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
     private const int ZhanJiaItemShopUI = 595;
 
     private const int ZhanJiaSeasonUI = 592;
