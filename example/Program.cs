@@ -92,7 +92,9 @@ public static class Program
         {
             string[] names = call.Split('.');
             ComponentBase script = ComponentFactory.Inst.GetComponent(root, names[0]);
-            script.GetType().GetMethod(names[1]).Invoke(script, null);
+            // A method that takes an argument (the tab handlers' GameObject) gets none, as a wiring that names no object passes.
+            System.Reflection.MethodInfo method = script.GetType().GetMethod(names[1]);
+            method.Invoke(script, new object[method.GetParameters().Length]);
         };
 
         HotFixStart.Start();

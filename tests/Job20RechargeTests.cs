@@ -207,6 +207,18 @@ public class Job20RechargeTests
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
 
+    [Fact]
+    public void TheVipTabShowsTheVipPage()
+    {
+        VIPMainPanel window = OpenVipWindow();
+        // The VIP tab's button, wired by the prefab to SwitchVIPPanel, shows page 12 (VipPanel).
+        Game.Click(window.RightTabBtns.transform.Find("VipTag/InactiveBtn").gameObject);
+        Assert.Equal("VIP", window.m_Title.spriteName);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/VIPMainPanel/PanelContainer/VipPanel(Clone)/Label0") != null, 100), "the VIP tab showed no VIP page");
+        Game.Click(window.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
     private static RechargePanel FindRechargePage(VIPMainPanel window)
     {
         Transform pages = window.transform.Find("PanelContainer");
