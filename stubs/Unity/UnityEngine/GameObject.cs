@@ -182,7 +182,7 @@ namespace UnityEngine
             Component found = FindComponent(type);
             if (found == null && m_IsPlaceholder && !m_Destroyed && CanFillIn(type))
             {
-                found = AddComponent(type);
+                found = FillIn(type);
             }
             return found;
         }
@@ -203,6 +203,17 @@ namespace UnityEngine
         private static bool CanFillIn(Type type)
         {
             return typeof(Component).IsAssignableFrom(type) && !type.IsAbstract;
+        }
+
+        /// <summary>A placeholder's blank component; a blank tween waits to be played, as a prefab's code-driven tweens do.</summary>
+        private Component FillIn(Type type)
+        {
+            Component blank = AddComponent(type);
+            if (blank is UITweener)
+            {
+                ((UITweener)blank).enabled = false;
+            }
+            return blank;
         }
 
         /// <summary>The most components of one type the project's code reads by index from GetComponents (tweens[2]).</summary>
@@ -242,7 +253,7 @@ namespace UnityEngine
                 bool tweens = typeof(UITweener).IsAssignableFrom(type);
                 while (result.Count < (tweens ? 4 : PlaceholderComponentCount))
                 {
-                    Component blank = AddComponent(type);
+                    Component blank = FillIn(type);
                     if (tweens) ((UITweener)blank).tweenGroup = result.Count;
                     result.Add(blank);
                 }
@@ -278,7 +289,7 @@ namespace UnityEngine
             T found = FindInChildren<T>(includeInactive);
             if (found == null && m_IsPlaceholder && !m_Destroyed && CanFillIn(typeof(T)))
             {
-                found = (T)(object)AddComponent(typeof(T));
+                found = (T)(object)FillIn(typeof(T));
             }
             return found;
         }
@@ -359,7 +370,7 @@ namespace UnityEngine
             }
             if (m_IsPlaceholder && !m_Destroyed && CanFillIn(typeof(T)))
             {
-                return (T)(object)AddComponent(typeof(T));
+                return (T)(object)FillIn(typeof(T));
             }
             return default(T);
         }
