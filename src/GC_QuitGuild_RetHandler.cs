@@ -2,7 +2,8 @@ using Garrevex;
 
 /// <summary>
 /// Reply to leaving the guild: on success the player has no guild any more (guild id -1, as the
-/// readers test), its lucky packets are dropped and the guild red dot is re-checked.
+/// readers test), its guild and members are dropped (the guild window shows none), its lucky packets
+/// are dropped and the guild red dot is re-checked.
 /// </summary>
 public class GC_QuitGuild_RetHandler
 {
@@ -23,6 +24,7 @@ public class GC_QuitGuild_RetHandler
         playerData.GuildId = -1;
         playerData.GuildName = string.Empty;
         playerData.GuildPosition = 0;
+        GameManager.gameManager.GuildManager.m_GuildContainerForMem = new GuildContainer();
         playerData.GuildLuckyPacketList.Clear();
         GameManager.gameManager.UpAndRedPointManager.CheckGuild();
     }
