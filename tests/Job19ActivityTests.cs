@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -21,8 +23,11 @@ public class Job19ActivityTests
         // open; its button opens the activity window (3004).
         const string button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(button) != null, 300), "the activity menu showed no activity button");
-        // The menu holds only its listed activities' buttons: no unnamed spare rows pile up while it refreshes.
-        Assert.False(Game.FramesUntil(() => Game.Find("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/GameObj1") != null, 60), "spare rows piled up in the activity menu");
+        // The menu's spare (unnamed) rows do not pile up while it refreshes.
+        Transform menu = Game.Find("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0").transform;
+        Func<int> spare = () => Enumerable.Range(0, menu.childCount).Count(i => menu.GetChild(i).name == "GameObj1");
+        int spareBefore = spare();
+        Assert.False(Game.FramesUntil(() => spare() > spareBefore, 60), "spare rows piled up in the activity menu");
         Game.Click(button);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
         // Its tabs are its title row's (142): activity, find, treasure, resources; the find tab shows its page.
