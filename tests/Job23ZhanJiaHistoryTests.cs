@@ -59,11 +59,7 @@ public class Job23ZhanJiaHistoryTests
         Game.EnterScene();
         // The season window's main tab's limited shop button (season 1, no shop mark) opens the offer (595):
         // armour piece 250001094 at 1280 diamonds, more than the role's 30, so its buy button tells so.
-        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
-        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
-        Game.Click(entry);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
-        Game.Click(ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI)).GetAttrList().m_lstUIButton[3].gameObject);
+        Game.Click(OpenTheSeasonWindow().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaItemShopUI), 100), "the limited shop did not open");
         AttributeList shop = UIManager.GetUIByUIInfo(ZhanJiaItemShopUI).GetComponent<AttributeList>();
         Assert.Equal("Season Armour", shop.m_lstLabel[0].text);
@@ -86,16 +82,22 @@ public class Job23ZhanJiaHistoryTests
         Game.EnterScene();
         // The main tab's Enter (stage 101001, copy scene 1600, none of today's one try used) asks first, the
         // role's armour being below the stage's; agreed, it enters scene 1600, and the scene's close leads back.
-        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
-        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
-        Game.Click(entry);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
-        AttributeList main = ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI)).GetAttrList();
+        AttributeList main = OpenTheSeasonWindow();
         Assert.Equal("Challenges today: [34BA45]0[-]/1", main.m_lstLabel[5].text);
         Game.Click(main.m_lstUIButton[0].gameObject);
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 1600 && !LoadingWindow.IsLoading, 600), "the stage's copy scene did not load");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
+    /// <summary>Opens the season window from the top-right menu's battle-armour entry; gives its main tab's list.</summary>
+    private static AttributeList OpenTheSeasonWindow()
+    {
+        const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ZhanJiaCS";
+        Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no battle-armour entry");
+        Game.Click(entry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not open");
+        return ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI)).GetAttrList();
     }
 
     private const int ZhanJiaItemShopUI = 595;
