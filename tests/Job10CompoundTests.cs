@@ -51,6 +51,7 @@ public class Job10CompoundTests
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
         Job28FunctionOpenTests.CloseMenu();
     }
+
     /// <summary>
     /// The compound window's equipment tab (3) shows the equipment compound page (EquipCompoundPanel),
     /// which at level 20 tells that it opens at level 100, and its shen zhuang tab (9) the shen zhuang
