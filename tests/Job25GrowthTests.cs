@@ -206,6 +206,32 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The function menu's realm practice entry (13; the realm entry, 9, needs function 69) opens the realm window (UI 3051),
+    /// whose first tab shows its realm page (1101, NewChangeJob),
+    /// which shows the change-job row MenPai + the processing level entering reports (10 + 1): from School10 to
+    /// School11 with its description and passive caption; row 10, the chain start, hides the left arrow.
+    /// </summary>
+    [Fact]
+    public void TheRealmEntryShowsTheChangeJobStageInProgress()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_RealmPractice).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_RealmPractice), 100), "the realm window did not open");
+        Game.Click("PopUIRoot/RealmUI/GameObj1/GameObj1/GameObj0(Clone)");
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/RealmUI/MainPanel/NewChangeJob(Clone)")) != null && page.activeInHierarchy, 100), "the realm window did not show its realm page");
+        AttributeList widgets = page.GetComponent<AttributeList>();
+        Assert.Equal("School10", widgets.m_lstLabel[0].text);
+        Assert.Equal("School11", widgets.m_lstLabel[1].text);
+        Assert.Equal("First advancement", widgets.m_lstLabel[3].text);
+        Assert.Equal("Passive Skill", widgets.m_lstGameObj[9].GetComponent<AttributeList>().m_lstLabel[1].text);
+        Assert.False(widgets.m_lstGameObj[5].activeSelf);
+        Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
+        Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The function menu's ji ling entry (24) opens the ji ling window (UI 3069) on its explore map, which
     /// shows a point for each JiLingMapBase map; a point's click opens the map's tip (622), whose explore
     /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen.
