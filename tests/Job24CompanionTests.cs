@@ -84,15 +84,15 @@ public class Job24CompanionTests
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
-    // Divine beasts: the ShenShou window (opened on its beast tab as the function menu's entry opens
-    // it) lists the beast of ShenShouBase; the page's fight button sends it to fight and, clicked
+    // Divine beasts: the ShenShou window (opened by the function menu's entry, function 163, on its beast
+    // tab) lists the beast of ShenShouBase; the page's fight button sends it to fight and, clicked
     // again, to rest, and its add button adds a fighting place (tests/data/jobs.script answers them).
     [Fact]
     public void TheDivineBeastPagesFightButtonSendsTheBeastToFightAndBack()
     {
         Game.EnterScene();
         ShenShouData beasts = GameManager.gameManager.PlayerDataPool.ShenShouData;
-        UIManager.ShowUI(EUIID.EUID_ShenShouUI, (bSync, param) => CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_OnDiamondTabSelect, 0));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenShou).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_ShenShouUI), 100), "the ShenShou window did not open");
         ShenShouUnitUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI))) != null, 100), "the beast page did not open");
@@ -107,9 +107,10 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[2].text == "0/1", 300), "the added fighting place does not show: " + attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The divine beast window (opened on its beast tab as the function menu's entry opens it) has its
+    // The divine beast window (opened by the function menu's entry, on its beast tab) has its
     // two tabs; the Strengthen tab shows the strengthen page on the beast's worn Beast Claw (+1), whose
     // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2
     // (tests/data/jobs.script answers).
@@ -117,7 +118,7 @@ public class Job24CompanionTests
     public void TheDivineBeastWindowsStrengthenTabStrengthensTheWornPiece()
     {
         Game.EnterScene();
-        UIManager.ShowUI(EUIID.EUID_ShenShouUI, (bSync, param) => CEventManager.Instance.FireEvent(Games.GlobeDefine.EEventType.Event_OnDiamondTabSelect, 0));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenShou).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_ShenShouUI), 100), "the ShenShou window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI);
         System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
@@ -132,6 +133,7 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "2", 300), "the strengthen did not raise the piece: " + attr.m_lstLabel[0].text);
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // Fashion: the wardrobe (opened by its id, as the function menu's fashion entry opens it through
