@@ -31,7 +31,7 @@ public class GCLoginRetHandler
 			// Shows at least 1 minute when the estimate rounds down to 0.
 			string connectQueue = StrDictionary.GetClientDictionaryString(30621, loginRet.QueuePos,(nWaitMinute > 0) ? nWaitMinute : 1);
             string title = StrDictionary.GetClientDictionaryString(11153);
-            MessageBoxLogic.OpenOKBox(connectQueue, null, CloseMsgBox, NGUIText.Alignment.Center);
+            MessageBoxLogic.OpenOKBox(connectQueue, null, CloseMsgBox, NGUIText.Alignment.Center, title);
         }
     }
 

@@ -26,6 +26,7 @@ public class Job03LoginTests
 
         Enter("queued");
         Assert.True(Game.FramesUntil(() => BoxText() == "Number 7 in the queue, about 4 min to wait", 300), "no queue box: " + BoxText());
+        Assert.Equal("OK", Game.Find(Box + "/OKButton/Label").GetComponent<UILabel>().text);
         Assert.True(Game.FramesUntil(() => BoxText() == "Number 3 in the queue, about 2 min to wait", 300), "the box kept: " + BoxText());
 
         Assert.False(Game.IsOpen(Game.SelectRoleUI), "the role list opened behind the box");
