@@ -122,6 +122,29 @@ public class Job18HonorTests
         UIManager.CloseUI(UIInfo.RankingUI);
     }
 
+    [Fact]
+    public void TheTitlePageListsTheTitleClassAndAnOwnedTitleOffersToEquip()
+    {
+        Game.EnterScene();
+        HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
+        honor.RequestTitleList();
+        Assert.True(Game.FramesUntil(() => honor.TitleList != null && honor.TitleList.Count == 2, 300), "the title list did not arrive");
+        UIManager.AddCacheUIInfoToUI(UIID.UI_PLAYER_ATTR, TitleTab);
+        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        TitlePanel titles = null;
+        Assert.True(Game.FramesUntil(() => (titles = Page<TitlePanel>()) != null, 300), "the title page did not open");
+        MainTitleTableItemBtn cls = null;
+        Assert.True(Game.FramesUntil(() => (cls = titles.gameObject.GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<MainTitleTableItemBtn>(t.gameObject)).FirstOrDefault(b => b != null && b.m_tc != null)) != null, 100), "the title page lists no class");
+        Assert.Equal("General", cls.m_tc.Name);
+        Game.Click(cls.gameObject);
+        SubTitleTableItemBtn hero = null;
+        Assert.True(Game.FramesUntil(() => (hero = titles.gameObject.GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<SubTitleTableItemBtn>(t.gameObject)).FirstOrDefault(b => b != null && b.m_tb != null && b.m_tb.ID == 130000002)) != null, 100), "the class lists no title");
+        Game.Click(hero.gameObject);
+        Assert.Equal("Equip", titles.GetAttrList().m_lstGameObj[14].GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
     /// <summary>The names the rank window's shown rows carry.</summary>
     private static string[] RankRows(AttributeList rank)
     {
