@@ -141,6 +141,8 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => (hero = titles.gameObject.GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<SubTitleTableItemBtn>(t.gameObject)).FirstOrDefault(b => b != null && b.m_tb != null && b.m_tb.ID == 130000002)) != null, 100), "the class lists no title");
         Game.Click(hero.gameObject);
         Assert.Equal("Equip", titles.GetAttrList().m_lstGameObj[14].GetComponent<UILabel>().text);
+        // The right panel tells where the title comes from (TitleBase's get-way text).
+        Assert.Equal("Reward of the achievement FirstSteps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[1].text);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
