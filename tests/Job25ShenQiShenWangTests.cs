@@ -34,9 +34,9 @@ public class Job25ShenQiShenWangTests
         UIManager.CloseUI(ShenQiShenWang);
     }
     /// <summary>
-    /// The function menu's artifact entry opens the artifact window (230) on its class-2 row, the Dragon Sword (ArtifactBase 201);
-    /// its unit button shows the sword's description, whose get-path text opens window 1023 (ShenQiRenZhuPanel alone) on the
-    /// RenZhu group whose reward is the sword (group 1, its two goals).
+    /// The function menu's artifact entry opens the artifact window (230) on its class-2 (ShenBing) row; its first tab, class 1
+    /// (ShenQi), shows the Dragon Sword (ArtifactBase 201); its unit button shows the sword's description, whose get-path text
+    /// opens window 1023 (ShenQiRenZhuPanel alone) on the RenZhu group whose reward is the sword (group 1, its two goals).
     /// </summary>
     [Fact]
     public void TheArtifactWindowsGetPathOpensTheRenZhuWindowOnTheSwordsGroup()
@@ -44,6 +44,7 @@ public class Job25ShenQiShenWangTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Artifact).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not open");
+        Game.Click("PopUIRoot/ArtifactUI/1");
         Assert.Equal("Dragon Sword", Game.Find("PopUIRoot/ArtifactUI/Label7").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/ArtifactUI/Button12");
         Game.Click("PopUIRoot/ArtifactUI/GameObj28/Label5");

@@ -2,10 +2,10 @@ namespace Garrevex
 {
     public enum EArtifactClass
     {
-        ShenBing = 0,
-        MoShu = 1,
-        ZhaoMo = 2,
-        ChangGe = 3,
-        ShenQi = 4,
+        ShenBing = 2,
+        MoShu = 3,
+        ZhaoMo = 5,
+        ChangGe = 4,
+        ShenQi = 1,
     }
 }

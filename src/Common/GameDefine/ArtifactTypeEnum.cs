@@ -2,10 +2,10 @@ namespace Games.GlobeDefine
 {
     public enum ArtifactTypeEnum
     {
-        ShenBing = 0,
-        ZhuShen = 1,
-        WangQuan = 2,
-        WangZhe = 3,
-        ShenQi = 4,
+        ShenBing = 2,
+        ZhuShen = 5,
+        WangQuan = 3,
+        WangZhe = 4,
+        ShenQi = 1,
     }
 }
