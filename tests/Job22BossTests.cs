@@ -17,6 +17,19 @@ public class Job22BossTests
 {
     private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
 
+    /// <summary>Waits for the boss attribute tip (1253); the text of each of its stat lines.</summary>
+    private static string[] BossTipLines()
+    {
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
+        Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        string[] lines = new string[grid.childCount];
+        for (int i = 0; i < lines.Length; i++)
+        {
+            lines[i] = grid.GetChild(i).GetComponent<AttributeList>().m_lstLabel[0].text;
+        }
+        return lines;
+    }
+
     [Fact]
     public void FollowingAWorldBossMarksItFollowedAndTellsTheBossPanels()
     {
@@ -89,15 +102,8 @@ public class Job22BossTests
         Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
         Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
         Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
         // WorldBoss 101's HP, attack, defense, hit and dodge, each under its name as a plain number.
-        Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
-        string[] lines = new string[grid.childCount];
-        for (int i = 0; i < lines.Length; i++)
-        {
-            lines[i] = grid.GetChild(i).GetComponent<AttributeList>().m_lstLabel[0].text;
-        }
-        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]500000", "[ffeac5]Attack  [FBFFFF]1200", "[ffeac5]Defense  [FBFFFF]800", "[ffeac5]Hit  [FBFFFF]300", "[ffeac5]Dodge  [FBFFFF]150" }, lines);
+        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]500000", "[ffeac5]Attack  [FBFFFF]1200", "[ffeac5]Defense  [FBFFFF]800", "[ffeac5]Hit  [FBFFFF]300", "[ffeac5]Dodge  [FBFFFF]150" }, BossTipLines());
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
@@ -112,15 +118,8 @@ public class Job22BossTests
         Game.Click(Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform.GetChild(3).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
         Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
         // WorldBoss 301's HP, attack, defense, hit and dodge, under the same names as the world boss page's.
-        Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;
-        string[] lines = new string[5];
-        for (int i = 0; i < lines.Length; i++)
-        {
-            lines[i] = grid.GetChild(i).GetComponent<AttributeList>().m_lstLabel[0].text;
-        }
-        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]200000", "[ffeac5]Attack  [FBFFFF]600", "[ffeac5]Defense  [FBFFFF]400", "[ffeac5]Hit  [FBFFFF]200", "[ffeac5]Dodge  [FBFFFF]100" }, lines);
+        Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]200000", "[ffeac5]Attack  [FBFFFF]600", "[ffeac5]Defense  [FBFFFF]400", "[ffeac5]Hit  [FBFFFF]200", "[ffeac5]Dodge  [FBFFFF]100" }, BossTipLines());
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
