@@ -205,7 +205,7 @@ public class ShenQiShenWangPanel : ComponentBase
 
     public void OnClickClose(GameObject vObj)
     {
-        
+        UIManager.CloseUI(286);
     }
 
     void ShowKaiFuJizi()

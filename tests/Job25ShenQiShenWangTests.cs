@@ -7,6 +7,7 @@ using Xunit;
 /// (ShenQiShenWangPanel) on its RenZhu page (function 145, ShenQiRenZhuPanel): goal 101 (ShenQiRenZhuType) of group 1
 /// is claimable, and its claim comes back as the goal's mission bit, which counts it ([1/2]). The trial tab (function 187)
 /// shows the trial page (ShenWangLiLian): goal 1's claim sends one ask, and the answer's mission bit counts it ([1/2]).
+/// The window's close button closes it, and opened again each claim click still sends one ask.
 /// </summary>
 public class Job25ShenQiShenWangTests
 {
@@ -19,10 +20,16 @@ public class Job25ShenQiShenWangTests
         Game.EnterScene();
         Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button21");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenQiShenWang), 100), "window 286 did not open");
+        Game.Click(Window + "Button0");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(ShenQiShenWang), 100), "the close button did not close window 286");
+        Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button21");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenQiShenWang), 100), "window 286 did not open again");
         UILabel renZhuCount = Game.Find(Window + "GameObj3/Label2").GetComponent<UILabel>();
         Assert.Equal("[0/2]", renZhuCount.text);
+        int claims = ServerLog.Count("CG_ShenQiRenZhu_Ask");
         Game.Click(Window + "GameObj3/GameObj1/GameObj2/Button0");
         Assert.True(Game.FramesUntil(() => renZhuCount.text == "[1/2]", 100), "the RenZhu claim did not come back");
+        Assert.Equal(claims + 1, ServerLog.Count("CG_ShenQiRenZhu_Ask"));
 
         Game.Click(Window + "GameObj8/UnActive");
         UILabel trialCount = Game.Find(Window + "GameObj7/DownItem/Label3").GetComponent<UILabel>();
