@@ -209,7 +209,8 @@ public class Job25GrowthTests
     /// The function menu's realm practice entry (13; the realm entry, 9, needs function 69) opens the realm window (UI 3051),
     /// whose first tab shows its realm page (1101, NewChangeJob),
     /// which shows the change-job row MenPai + the processing level entering reports (10 + 1): from School10 to
-    /// School11 with its description and passive caption; row 10, the chain start, hides the left arrow.
+    /// School11 with its description and passive caption; row 10, the chain start, hides the left arrow. Its stage's
+    /// achievement met, Finish asks for the next stage, and the page shows the stage finished.
     /// </summary>
     [Fact]
     public void TheRealmEntryShowsTheChangeJobStageInProgress()
@@ -226,6 +227,40 @@ public class Job25GrowthTests
         Assert.Equal("First advancement", widgets.m_lstLabel[3].text);
         Assert.Equal("Passive Skill", widgets.m_lstGameObj[9].GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.False(widgets.m_lstGameObj[5].activeSelf);
+
+        // Its stage (ChangeJobPhase 0, the row's FinalPhase) asks achievement 10101, the mission row. Until the
+        // achievement list has come (run alone), Finish is off and the row's go button opens the achievement page,
+        // which fetches it; the role window's close brings the realm page back.
+        Assert.Equal("Tempering", widgets.m_lstLabel[4].text);
+        GameObject goTo = widgets.m_lstGameObj[11].transform.Find("0/GoToBtn").gameObject;
+        UIButton finish = widgets.m_lstGameObj[3].GetComponent<UIButton>();
+        if (goTo.activeSelf)
+        {
+            Assert.False(finish.isEnabled);
+            Game.Click(goTo);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && GameManager.gameManager.PlayerDataPool.HonorData.GetAchvWELTATRODataById(10101) != null, 300), "the go button did not fetch the achievement");
+            Game.Click("PopUIRoot/PlayerAttrUI/GameObj4/GameObj2");
+            Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/RealmUI/MainPanel/NewChangeJob(Clone)")) != null && page.activeInHierarchy, 100), "the realm page did not come back");
+            widgets = page.GetComponent<AttributeList>();
+            finish = widgets.m_lstGameObj[3].GetComponent<UIButton>();
+        }
+        Assert.StartsWith(NewChangeJob.m_GreenColor, widgets.m_lstGameObj[11].transform.Find("0/chat").GetComponent<UILabel>().text);
+        Assert.True(finish.isEnabled);
+
+        // Finish asks for the next stage and closes the window; the answer takes the stage past phase 0: opened
+        // again, the page shows it finished.
+        int asks = ServerLog.Printed("recv CG_NextChangeJobStage_Ask {\"MissionId\":11}");
+        Game.Click(finish.gameObject);
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_NextChangeJobStage_Ask {\"MissionId\":11}"));
+        Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_RealmPractice).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_RealmPractice), 100), "the realm window did not open again");
+        Game.Click("PopUIRoot/RealmUI/GameObj1/GameObj1/GameObj0(Clone)");
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/RealmUI/MainPanel/NewChangeJob(Clone)")) != null && page.activeInHierarchy, 100), "the realm page did not show again");
+        widgets = page.GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[13].activeSelf, 100), "the stage does not show finished");
+        Assert.False(widgets.m_lstGameObj[14].activeSelf);
+        Assert.Equal("Tempering", widgets.m_lstLabel[5].text);
         Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
         Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
         Job28FunctionOpenTests.CloseMenu();
