@@ -43,6 +43,10 @@ public class CommonEquipTipsUILogic : ComponentBase
         List<int> attrTypeList = GetAttrTypeList(item);
         tip.Init(attrTypeList, item, false, bIsOther, otherItem);
         Utils.RejectDefaultRecycleList(attrTypeList);
+        if (bNeedBtn)
+        {
+            CheckAndAddComp<TipsBtnListUILogic>(m_BtnBarObj).InitEquip(item);
+        }
     }
 
     /// <summary>The equipment clicked and the one worn in the same slot, side by side.</summary>

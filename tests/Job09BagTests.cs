@@ -61,6 +61,39 @@ public class Job09BagTests
         Assert.False(Game.IsOpen(BagUI));
     }
 
+    /// <summary>
+    /// Item classes: a plain item of the bag (class 1) has the plain tip, its level line the
+    /// required level and no ju hun part; the worn sword (class 4, with its EquipAttr row) opens
+    /// the equipment tip from the role window's weapon slot.
+    /// </summary>
+    [Fact]
+    public void APlainItemsTipHasThePlainLayoutAndTheWornSwordsTipIsAnEquipmentTip()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+        Game.Click(Slots(window.m_lstGameObj[1])[0].m_ItemCtrl.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        AttributeList tip = UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>();
+        Assert.Equal("Required level", tip.m_lstLabel[3].text);
+        Assert.False(tip.m_lstGameObj[26].activeSelf, "a plain item's tip shows the ju hun part");
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        Game.Click(window.m_lstUIButton[0].gameObject);
+
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+        const string Weapon = "PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4";
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find(Weapon) != null, 300), "the role window did not open");
+        Game.Click(Weapon);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the sword's slot opened no equipment tip");
+        Assert.False(Game.IsOpen(UIInfo.CommonItemTipPanel));
+        Assert.Equal("[34BA45]Sword[-]", UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
+        Game.Click("PopUIRoot/PlayerAttrUI/GameObj4/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
     /// <summary>The shown slots of the bag's grid.</summary>
     private static List<BagItem> Slots(GameObject grid)
     {

@@ -6,7 +6,7 @@ using Xunit;
 public class Job10EquipGrowthTests
 {
     /// <summary>
-    /// Strengthen as a user does: the role window's weapon slot opens the worn sword's item tip, its
+    /// Strengthen as a user does: the role window's weapon slot opens the worn sword's equipment tip, its
     /// strengthen button (TipsBtnItem.QiangHuaBtnOnClick) opens 1257 on its strengthen tab with the
     /// sword's slot chosen (its tip's buttons named, its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
     /// as the slot's level on the page and lands in the slot's level and exp.
@@ -16,9 +16,9 @@ public class Job10EquipGrowthTests
     {
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         OpenSwordsTip();
-        List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel));
+        List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips));
         Assert.Equal(new[] { "Equip", "Strengthen", "Inlay", "Refine", "Sell" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
-        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "QiangHuaBtnOnClick"));
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
         GameObject page = null;
@@ -66,7 +66,7 @@ public class Job10EquipGrowthTests
     /// <summary>The open tip's inlay button shows the gem page; its rows.</summary>
     private static List<DiamondTableItem> InlayPageRows()
     {
-        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiangQianBtnOnClick"));
+        Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "XiangQianBtnOnClick"));
         DiamondMainPanel page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel) && (page = ComponentFactory.Inst.GetComponentsInChildren<DiamondMainPanel>(UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel)).Find(p => p.gameObject.activeSelf)) != null, 100), "the inlay button did not show the gem page");
         return ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(page.gameObject);
@@ -97,13 +97,13 @@ public class Job10EquipGrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    /// <summary>The role window's weapon slot opens the worn sword's item tip.</summary>
+    /// <summary>The role window's weapon slot opens the worn sword's equipment tip.</summary>
     internal static void OpenSwordsTip()
     {
         OpenTip("GameObj4");
     }
 
-    /// <summary>The role window's slot object (GameObj4 the weapon, GameObj5 the vice weapon: the ring) opens its worn piece's item tip.</summary>
+    /// <summary>The role window's slot object (GameObj4 the weapon, GameObj5 the vice weapon: the ring) opens its worn piece's equipment tip.</summary>
     private static void OpenTip(string slot)
     {
         Game.EnterScene();
@@ -111,7 +111,7 @@ public class Job10EquipGrowthTests
         UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot) != null, 200), "the role window did not open");
         Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the piece's tip did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the piece's tip did not open");
     }
 
     /// <summary>The tip's button whose click is the named TipsBtnItem method.</summary>

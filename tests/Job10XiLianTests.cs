@@ -17,7 +17,7 @@ public class Job10XiLianTests
     {
         Job10EquipGrowthTests.OpenSwordsTip();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
-        Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "XiLianBtnOnClick"));
+        Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "XiLianBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the equipment window did not open");
 
         EquipXiLianPanel page = null;

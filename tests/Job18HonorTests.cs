@@ -39,9 +39,9 @@ public class Job18HonorTests
         Assert.Equal("Liu", profile.m_lstLabel[0].text);
         Assert.Equal("Lv.25", profile.m_lstLabel[2].text);
         Game.Click(profile.m_lstGameObj[16]);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the sword's slot opened no tip");
-        Assert.Equal("Sword", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
-        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the sword's slot opened no equipment tip");
+        Assert.Equal("[34BA45]Sword[-]", UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
         UIManager.CloseUI(68);
         UIManager.CloseUI(UIInfo.RankingUI);
 

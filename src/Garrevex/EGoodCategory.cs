@@ -3,10 +3,10 @@ namespace Garrevex
     public enum EGoodCategory
     {
         STAR_SOUL = 0,
-        BATTLE_PET = 1,
+        BATTLE_PET = 8,
         SHENWANGDIAN_FETTER_ITEM = 2,
-        EquipRune = 3,
-        JuHun = 4,
+        EquipRune = 0,
+        JuHun = 3,
         MoneyBagChest = 5,
     }
 }

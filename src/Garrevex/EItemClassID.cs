@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EItemClassID
     {
-        Equip = 0,
+        Equip = 4,
     }
 }

@@ -3,6 +3,6 @@ namespace Garrevex
     public enum eThingsClass
     {
         EquipRune = 0,
-        JuHun = 1,
+        JuHun = 3,
     }
 }
