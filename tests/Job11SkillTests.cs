@@ -63,6 +63,39 @@ public class Job11SkillTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The skill window's star sky tab (4) lists the star sky skins of SkillSkinBase, each by its star sky
+    /// skill (SkillEx 5001, locked); the unlock button unlocks it (CG_UpgradeShenTongLevel_Ask), its
+    /// use button makes it the chosen star sky and the in-use button clears it (CG_SelectStarSkyIndex_Ask).
+    /// </summary>
+    [Fact]
+    public void TheStarSkyTabUnlocksASkillAndChoosesIt()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Skill).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(SkillWindow), 300), "the skill window did not open");
+        SkillTabCtrlLogic logic = ComponentFactory.Inst.GetComponent<SkillTabCtrlLogic>(UIManager.GetUIByUIInfo(SkillWindow));
+        Game.Click(logic.commonTab.tabParent.transform.Find("4").gameObject);
+        Assert.True(Game.FramesUntil(() => logic.m_StarSkySkillPanel != null && logic.m_StarSkySkillPanel.gameObject.activeInHierarchy, 300), "the star sky page did not open");
+        AttributeList page = logic.m_StarSkySkillPanel.GetAttrList();
+        Transform row = page.m_lstGameObj[1].transform.GetChild(0);
+        Assert.Equal("Lock_001", row.name);
+        Assert.Equal("Star Sky Blade", row.Find("Name").GetComponent<UILabel>().text);
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => row.name == "Active_001", 300), "the skill was not unlocked");
+        Assert.Equal("1/1", row.Find("Level").GetComponent<UILabel>().text);
+        Game.Click(page.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstUIButton[0].gameObject.activeSelf, 300), "the skill was not chosen");
+        Assert.Equal(1, player.SelStarSkyIndex);
+        Game.Click(page.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstUIButton[1].gameObject.activeSelf, 300), "the choice was not cleared");
+        Assert.Equal(-1, player.SelStarSkyIndex);
+        Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(SkillWindow));
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     private const int SkillWindow = EUIID.EUID_PlayerAttribute;
 
     private static AutoSkillPanel SkillPage()

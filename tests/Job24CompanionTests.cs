@@ -57,6 +57,33 @@ public class Job24CompanionTests
         UIManager.CloseUI(EUIID.EUID_Pet);
     }
 
+    // Mount soul stones: the train page's soul stone button opens the soul stone panel, a row a mount
+    // stone of PetSoulStone (its item in the bag); the row's use button raises the stone's level
+    // (CG_AddPetSoulStone_Ask, answered by the scripts) and the row shows it with its attribute.
+    [Fact]
+    public void TheTrainPagesSoulStonesRaiseAStone()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(EUIID.EUID_Pet);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(0).gameObject);
+        PetTrainUILogic train = null;
+        Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
+        Game.Click(train.GetAttrList().m_lstUIButton[1].gameObject);
+        PetSoulStoneUILogic stones = null;
+        Assert.True(Game.FramesUntil(() => (stones = ComponentFactory.Inst.GetComponentInChildren<PetSoulStoneUILogic>(window)) != null, 100), "the soul stone panel did not open");
+        Transform row = stones.GetAttrList().m_lstGameObj[1].transform.GetChild(0);
+        Assert.Equal("1", row.name);
+        UILabel level = row.Find("ExpBg/Level").GetComponent<UILabel>();
+        Assert.Equal("0/10", level.text);
+        Game.Click(row.Find("UseBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => level.text == "1/10", 300), "the stone did not rise: " + level.text);
+        Assert.Equal("[98d5ea]HP[-][34BA45] +50[-]", row.Find("AtrBg/0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(EUIID.EUID_Pet);
+    }
+
     // Holy spirits: the pet window's holy spirit tab (tab 1) shows a card for the spirit of ShengLingBase;
     // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level.
     [Fact]
