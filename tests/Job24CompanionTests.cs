@@ -1,3 +1,4 @@
+using System.Linq;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -156,6 +157,36 @@ public class Job24CompanionTests
         Game.Click(desc.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AvatarData.EquipClothId == 1, 300), "the cloth was not worn");
         Assert.True(row.FittingNode.IsEquip);
+        UIManager.CloseUI(UIInfo.FittingUI);
+    }
+
+    // The wardrobe's dye button shows the chosen cloth's dye panel: its part (PlayerSkinPart 1) lists its recommended
+    // colours (PlayerSkinColor 1-3) and its empty saved slot; a colour's click dyes the part, and the save-colour
+    // button asks to keep it (tests/data/jobs.script answers with the part), which fills the saved slot.
+    [Fact]
+    public void TheWardrobesDyePanelSavesAPickedColour()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(UIInfo.FittingUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.FittingUI);
+        Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
+        NewFittingRightItem row = null;
+        Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
+        Game.Click(row.gameObject);
+        Game.Click(panel.Find("FittingDesc").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Transform dye = window.transform.Find("FitPanel/Right/UE/RightPanel/DyePanel");
+        Assert.True(dye.gameObject.activeInHierarchy, "the dye button did not show the dye panel");
+        Transform swatches = dye.Find("Recommend/Grid");
+        Assert.Equal(new[] { true, true, true, false, false, false }, Enumerable.Range(0, 6).Select(i => swatches.GetChild(i).gameObject.activeSelf));
+        Assert.Equal(new Color(0f, 1f, 0f), swatches.GetChild(1).Find("Sprite").GetComponent<UISprite>().color);
+        Transform saved = dye.Find("SavedGrid").GetChild(0);
+        Assert.False(saved.Find("Sprite").gameObject.activeSelf);
+        Game.Click(swatches.GetChild(1).gameObject);
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => saved.Find("Sprite").gameObject.activeSelf, 300), "the saved slot did not take the colour");
+        Assert.Equal(new Color(0f, 1f, 0f), saved.Find("Sprite").GetComponent<UISprite>().color);
+        Assert.True(saved.Find("Select").gameObject.activeSelf);
         UIManager.CloseUI(UIInfo.FittingUI);
     }
 

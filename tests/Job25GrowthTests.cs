@@ -102,6 +102,39 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The function menu's blood entry (33, function 519) opens the destiny window on its blood page (1002, DestinyUI_Blood),
+    /// which lists its blood (DestinyBloodBase 1) locked; the row's detail unlocks it and then levels it up (DestinyBloodLevelUp
+    /// 10001, 10002), each answered by the server stand-in, up to its last level.
+    /// </summary>
+    [Fact]
+    public void TheBloodPageUnlocksAndLevelsUpItsBlood()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BloodUI).m_lstUIButton[0].gameObject);
+        DestinyUI_Blood page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Blood>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 100), "the blood entry did not show the blood page");
+        AttributeList attr = page.GetAttrList();
+        Transform grid = attr.m_lstGameObj[1].transform;
+        Assert.True(Game.FramesUntil(() => grid.childCount > 0, 100), "the blood page lists no blood");
+        Transform row = grid.GetChild(0);
+        Assert.Equal("1", row.name);
+        Assert.Equal("Dr", row.Find("NormalName").GetComponent<UILabel>().text);
+        Assert.Equal("Not activated", row.Find("LvDes").GetComponent<UILabel>().text);
+        Game.Click(row.gameObject);
+        Assert.Equal("Dragon Blood", attr.m_lstGameObj[36].GetComponent<UILabel>().text);
+        Assert.Equal("Unlock", attr.m_lstGameObj[28].GetComponent<UILabel>().text);
+        Game.Click(attr.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => row.Find("LvDes").GetComponent<UILabel>().text == "Level 1", 300), "the blood was not unlocked");
+        Assert.Equal("Level Up", attr.m_lstGameObj[28].GetComponent<UILabel>().text);
+        Game.Click(attr.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => row.Find("LvDes").GetComponent<UILabel>().text == "Level 2", 300), "the blood did not level up");
+        Assert.True(attr.m_lstGameObj[23].activeSelf);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Assert.False(Game.IsOpen(506));
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The soul power window (SoulPowerPanel, UI 3067), opened by the function menu's soul power entry
     /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1.
     /// </summary>
