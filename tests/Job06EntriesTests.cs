@@ -10,6 +10,7 @@ using Xunit;
 public class Job06EntriesTests
 {
     private const string MainUI = "BaseUIRoot/NewMainUI/";
+    private const string ChatBar = MainUI + "GameObj4/ChatUI";
 
     /// <summary>
     /// The flash-sale entry opens XianShiMiaoSha2 (853), whose close button closes it; the top-right
@@ -71,15 +72,24 @@ public class Job06EntriesTests
     }
 
     /// <summary>
-    /// The server's activity announcement after entering (jobs.script, LimitActivityBroadcast row 3)
-    /// shows the limit-activity part, whose close button hides it.
+    /// The limit-activity part is hidden (the prefab holds it so) until the server's activity announcement
+    /// (jobs.script: the answer to the chat line "racing", LimitActivityBroadcast row 3) shows it; its close
+    /// button hides it.
     /// </summary>
     [Fact]
     public void AnActivityAnnouncementShowsTheLimitActivityPartWhichClosesByItsButton()
     {
         Game.EnterScene();
         const string Part = MainUI + "GameObj3/LimitActivityRoot/Activity";
-        Assert.True(Game.FramesUntil(() => Game.Find(Part) != null, 600), "the announcement did not show the limit-activity part");
+        Assert.True(Game.FramesUntil(() => Game.Find(MainUI + "GameObj3/LimitActivityRoot") != null && Game.Find(ChatBar) != null, 300), "the limit-activity root did not load");
+        Assert.Null(Game.Find(Part));
+
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(MainUI + "GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "racing";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(Part) != null, 300), "the announcement did not show the limit-activity part");
         Game.Click(Part + "/Padding/TweenRoot/CloseBtn");
         Assert.True(Game.FramesUntil(() => Game.Find(Part) == null, 100), "the limit-activity part did not close");
     }

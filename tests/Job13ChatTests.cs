@@ -68,9 +68,11 @@ public class Job13ChatTests
         // first is still checked against the black list and must land.
         Game.EnterScene();
         ChatManager chat = GameManager.gameManager.ChatManager;
-        Assert.True(Game.FramesUntil(() => HasLine(chat.GetChatInfoCacheLst(EChannalType.WORLD), "anyone for the boss?"), 300), "the line from Liu did not arrive");
-        ChatInfo line = chat.GetChatInfoCacheLst(EChannalType.WORLD).Find(c => c.Contents == "anyone for the boss?");
-        Assert.NotNull(line);
+        // It waits in the world channel's cache, or (the chat window having shown the channel, as job 6's line
+        // "racing" does) in its shown list.
+        ChatInfo line = null;
+        Assert.True(Game.FramesUntil(() => (line = chat.GetChatInfoCacheLst(EChannalType.WORLD).Concat(chat.GetChatInfoListByStep(EChannalType.WORLD, 0) ?? new List<ChatInfo>())
+            .FirstOrDefault(c => c.Contents == "anyone for the boss?")) != null, 300), "the line from Liu did not arrive");
         Assert.Equal("Liu", line.Name);
         // The line's send time is read as DateTime ticks (the window shows it as HH:mm): today's.
         Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new System.DateTime(line.SendTime).Date);

@@ -97,3 +97,36 @@ public class Job16GuildTestsRename
         UIManager.CloseUI(77);
     }
 }
+
+/// <summary>
+/// Job 16, put out of the guild (after the rename, the last that needs the guild): with the guild window
+/// open, the server's GC_QuitGuild_Ret (jobs.script: the answer to the chat line "putout") closes it, so
+/// that it shows the old guild no more.
+/// </summary>
+public class Job16GuildTestsWhenPutOut
+{
+    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+
+    [Fact]
+    public void PutOutOfTheGuildTheOpenGuildWindowCloses()
+    {
+        Game.EnterScene();
+        UIManager.ShowUI(UIInfo.MenuPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
+        Assert.Equal("Pines", UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstLabel[0].text);
+
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find("BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 300), "the player was not put out");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_Guild), 100), "the guild window still shows the old guild");
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not close");
+    }
+}

@@ -238,6 +238,8 @@ namespace GameServer
 
         private static void Answer(NetworkStream stream, object received)
         {
+            // The delayed replies of this ask, the last of each delay: one of the same delay goes out after it, in file order.
+            Dictionary<int, Task> later = new Dictionary<int, Task>();
             foreach (Rule rule in s_Rules)
             {
                 if (rule.On != received.GetType() || (rule.WhenField != null && Array.Exists(rule.WhenValues, v => MessageJson.Reads(received, rule.WhenField, v)) == rule.WhenNot))
@@ -256,7 +258,8 @@ namespace GameServer
                 }
                 if (rule.After > 0)
                 {
-                    Task.Delay(rule.After).ContinueWith(_ => Send(stream, rule, reply));
+                    Task before;
+                    later[rule.After] = (later.TryGetValue(rule.After, out before) ? before : Task.Delay(rule.After)).ContinueWith(_ => Send(stream, rule, reply));
                 }
                 else
                 {

@@ -18,7 +18,7 @@ namespace UnityEngine
     /// A placeholder prefab's description: lines `PATH<TAB>KEY<TAB>VALUE` (# starts a comment), PATH
     /// being a part's path below the prefab as the placeholder makes it (the blank names dump shows).
     /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`, or it
-    /// has its `children` (that many blank children, the prefab's fixed rows); an
+    /// has its `children` (that many blank children, the prefab's fixed rows), or (`active` false) starts hidden; an
     /// input's `label` is the part at the path VALUE; a button's `onClick` (made with the prefab) calls the script method VALUE
     /// (Class.Method) on the prefab's root, or (PATH/Class.Method) on its part at PATH, as the prefab's button wiring does; a toggle's `group` is the
     /// radio group VALUE that the prefab's toggles of one list share; a part with a `script` is made with
@@ -57,6 +57,11 @@ namespace UnityEngine
                 part.GetComponent<UILabel>().text = text;
             }
             part.name = Value(part, "name") ?? part.name;
+            if (Value(part, "active") == "false")
+            {
+                // A part that the prefab holds hidden starts inactive.
+                part.SetActive(false);
+            }
             string children = Value(part, "children");
             if (children != null)
             {
