@@ -7,7 +7,8 @@ using UnityEngine;
 /// 属性镶嵌 / 合成 sheet ("DiamondCompoundUI"). Its first-level tabs are the children of "Tabs", each
 /// with a page of the same index under "Pages"; a page may hold second-level tabs (children of its
 /// "SubTabs"). Event_SetDiamondCompoundPanelActiveTab selects a first-level tab by index
-/// (EDiamondCompoundPanelPanelType.DirectlyCompoundType is 0). The normal-compound page gets a
+/// (EDiamondCompoundPanelPanelType.DirectlyCompoundType is 0), Event_SelectSecondCompoundType a
+/// second-level tab (first-level index, second-level index: a page's item jump). The normal-compound page gets a
 /// NormalCompoundPanel whose ParentPanel is this sheet. A delegate set with SetNormalOnStartDelegate
 /// runs once the sheet has started (callers use it to give the normal page its target).
 /// </summary>
@@ -46,12 +47,14 @@ public class DiamondCompoundPanel : ComponentBase
             UIEventListener.Get(m_TabBtns[i]).onClick = delegate (GameObject go) { SwitchFirstType(nIndex); };
         }
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_SetDiamondCompoundPanelActiveTab, SwitchFirstType);
+        CEventManager.Instance.RegisterEvent<int, int>(EEventType.Event_SelectSecondCompoundType, SwitchSecondType);
         Start();
     }
 
     public override void OnDestroy()
     {
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_SetDiamondCompoundPanelActiveTab, SwitchFirstType);
+        CEventManager.Instance.UnRegisterEvent<int, int>(EEventType.Event_SelectSecondCompoundType, SwitchSecondType);
         base.OnDestroy();
     }
 
@@ -108,6 +111,8 @@ public class DiamondCompoundPanel : ComponentBase
             if (select != null)
                 select.gameObject.SetActive(i == nIndex);
         }
+        // The page's first second-level tab; a page's item jump (Event_SelectSecondCompoundType) picks its row's tab after it.
+        SwitchSecondType(nIndex, 0);
         if (nIndex == NormalTabIndex)
         {
             NormalCompoundPanel normal = CheckAndAddComp<NormalCompoundPanel>(m_Pages[nIndex]);
@@ -118,7 +123,6 @@ public class DiamondCompoundPanel : ComponentBase
             CheckAndAddComp<EquipCompoundPanel>(m_Pages[nIndex]).Init(DataInstance<Tab_EquipCompoundType>.Instance.ListData, DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == EquipTabIndex));
         else if (nIndex == ShenZhuangTabIndex)
             CheckAndAddComp<RoleShenZhuangHeChengPanel>(m_Pages[nIndex]).Init(DataInstance<Tab_EquipCompoundTypeShenZhuang>.Instance.ListData, DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.FirstPage == ShenZhuangTabIndex));
-        SwitchSecondType(nIndex, 0);
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using Games.Item;
 using Garrevex;
 using UnityEngine;
@@ -81,5 +82,94 @@ public class Job10CompoundTests
 
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const int ShenRobe = 1002015;
+    private const int DivineRobe = 101000212;
+
+    /// <summary>
+    /// The shen zhuang page (tab 9) lists its rows: the class's Shen Robes (EquipCompoundTypeShenZhuang) and the
+    /// Divine Step-up (ItemCompoundType page 20), whose Divine Robe (ItemStepUpBase 9101) is made of three Shen
+    /// Robes (the chat line "shenzhuang" brings them): the one-key button puts them in, the compound button sends
+    /// CG_ShenZhuangCompound_Ask, and the answer takes them out and brings the Divine Robe.
+    /// </summary>
+    [Fact]
+    public void TheShenZhuangPageStepsThreeShenRobesUpIntoADivineRobe()
+    {
+        Game.EnterScene();
+        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        ChatLine("shenzhuang");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(ShenRobe) == 3, 300), "the chat line brought no Shen Robes");
+
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        Game.Click(window.Find("Tabs").GetChild(9).gameObject);
+        AttributeList page = ComponentFactory.Inst.GetComponent<RoleShenZhuangHeChengPanel>(window.Find("Pages").GetChild(9).gameObject).GetAttrList();
+        Transform rows = page.m_lstGameObj[23].transform;
+        string[] names = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i)).Where(r => r.gameObject.activeSelf)
+            .Select(r => r.GetComponent<AttributeList>().m_lstLabel[0].text).ToArray();
+        Assert.Equal(new[] { "Shen Robes", "Divine Step-up" }, names);
+
+        Game.Click(rows.GetChild(1).gameObject);
+        GameObject stepUp = page.m_lstGameObj[24].transform.GetChild(0).gameObject;
+        Assert.Equal("Divine Robe", stepUp.GetComponent<AttributeList>().m_lstLabel[0].text);
+        Game.Click(stepUp);
+        GameObject target = page.m_lstGameObj[16].transform.GetChild(0).gameObject;
+        Game.Click(target);
+        Assert.Equal("[e9852e]Divine Robe", page.m_lstGameObj[29].GetComponent<UILabel>().text);
+
+        int asks = ServerLog.Count("CG_ShenZhuangCompound_Ask");
+        Game.Click(page.m_lstGameObj[27]);
+        Game.Click(page.m_lstGameObj[25]);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(DivineRobe) == 1, 200), "the compound's answer brought no Divine Robe");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_ShenZhuangCompound_Ask"));
+        Assert.Equal(0, bag.GetItemCountByDataId(ShenRobe));
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// Job 10, an item's compound jump: the Divine Robe Drawing's tip button (ItemButtonID 42) opens the compound
+    /// window on the shen zhuang page, whose item jump asks the sheet (Event_SelectSecondCompoundType) for the
+    /// Divine Robe row's second-level tab, its ItemCompoundType's SecondPage 1.
+    /// </summary>
+    [Fact]
+    public void AnItemsCompoundJumpSelectsItsRowsTab()
+    {
+        Game.EnterScene();
+        ChatLine("shenzhuang");
+        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70204) != null, 300), "the chat line brought no drawing");
+
+        Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
+        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(b => b.m_ItemCtrl.Item != null && b.m_ItemCtrl.Item.ItemGuid == 70204);
+        Game.Click(slot.m_ItemCtrl.gameObject);
+        Game.Click(Job09BagTests.TipButton(1662147));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        Assert.True(window.Find("Pages").GetChild(9).gameObject.activeSelf, "the jump did not open the shen zhuang page");
+        Transform subTabs = window.Find("Pages").GetChild(9).Find("SubTabs");
+        Assert.True(subTabs.GetChild(1).Find("Select").gameObject.activeSelf, "the jump did not select its row's tab");
+        Assert.False(subTabs.GetChild(0).Find("Select").gameObject.activeSelf);
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        UIManager.CloseUI(77);
+    }
+
+    /// <summary>Sends a line on the chat room's world channel, as the player types it.</summary>
+    private static void ChatLine(string line)
+    {
+        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 }
