@@ -130,6 +130,50 @@ public class Job10CompoundTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    private const int OrangeRing = 111003064;
+    private const int OrangeRobe = 111002064;
+
+    /// <summary>
+    /// The equipment page (tab 3) opens at level 100 (the chat line "level100" brings the player there): it lists the
+    /// class's Orange Robes (EquipCompoundType) on its tier 6, whose robe (EquipAttr tier 6, as the chat line "orange"'s
+    /// two Orange Rings) the one-key button fills with the rings; the compound button sends CG_NewCompound_Ask for the
+    /// equipment, and the answer takes the rings out and brings the Orange Robe. "level20" takes the player back.
+    /// </summary>
+    [Fact]
+    public void TheEquipmentPageAtLevel100CompoundsTwoOrangeRingsIntoAnOrangeRobe()
+    {
+        Game.EnterScene();
+        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        ChatLine("level100");
+        ChatLine("orange");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 100 && bag.GetItemCountByDataId(OrangeRing) == 2, 300), "the chat lines brought no level 100 and rings");
+
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        Game.Click(window.Find("Tabs").GetChild(3).gameObject);
+        AttributeList page = ComponentFactory.Inst.GetComponent<EquipCompoundPanel>(window.Find("Pages").GetChild(3).gameObject).GetAttrList();
+        Transform rows = page.m_lstGameObj[23].transform;
+        Assert.Equal(new[] { "Orange Robes" }, Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i)).Where(r => r.gameObject.activeSelf)
+            .Select(r => r.GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text).ToArray());
+        GameObject robe = page.m_lstGameObj[16].transform.GetChild(0).gameObject;
+        Assert.True(robe.activeSelf, "the page shows no equipment to make");
+        Game.Click(robe);
+        Assert.Equal("[e9852e]Orange Robe", page.m_lstGameObj[29].GetComponent<UILabel>().text);
+
+        int asks = ServerLog.Count("CG_NewCompound_Ask");
+        Game.Click(page.m_lstGameObj[27]);
+        Game.Click(page.m_lstGameObj[25]);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(OrangeRobe) == 1, 200), "the compound's answer brought no Orange Robe");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_NewCompound_Ask"));
+        Assert.Equal(0, bag.GetItemCountByDataId(OrangeRing));
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        Job28FunctionOpenTests.CloseMenu();
+        ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 20, 300), "the player did not go back to level 20");
+    }
+
     /// <summary>
     /// Job 10, an item's compound jump: the Divine Robe Drawing's tip button (ItemButtonID 42) opens the compound
     /// window on the shen zhuang page, whose item jump asks the sheet (Event_SelectSecondCompoundType) for the
@@ -159,7 +203,7 @@ public class Job10CompoundTests
         UIManager.CloseUI(77);
     }
 
-    /// <summary>Sends a line on the chat room's world channel, as the player types it.</summary>
+    /// <summary>Sends a line on the chat room's guild channel (the world channel keeps the other players' lines), as the player types it.</summary>
     private static void ChatLine(string line)
     {
         const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
@@ -167,7 +211,7 @@ public class Job10CompoundTests
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[1].gameObject);
+        Game.Click(room.m_lstUIButton[3].gameObject);
         room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
         Game.Click(room.m_lstUIButton[15].gameObject);
         Game.Click(room.m_lstUIButton[0].gameObject);

@@ -68,8 +68,10 @@ public class Job13ChatTests
         // first is still checked against the black list and must land.
         Game.EnterScene();
         ChatManager chat = GameManager.gameManager.ChatManager;
-        Assert.True(Game.FramesUntil(() => HasLine(chat.GetChatInfoCacheLst(EChannalType.WORLD), "anyone for the boss?"), 300), "the line from Liu did not arrive");
-        ChatInfo line = chat.GetChatInfoCacheLst(EChannalType.WORLD).Find(c => c.Contents == "anyone for the boss?");
+        // The channel's lines wait in its cache until a chat room opened on it (an earlier job's chat line) takes them.
+        List<ChatInfo> world = new List<ChatInfo>();
+        Assert.True(Game.FramesUntil(() => HasLine(world = chat.GetChatInfoCacheLst(EChannalType.WORLD).Concat(chat.GetChatInfoListByStep(EChannalType.WORLD, 0) ?? new List<ChatInfo>()).ToList(), "anyone for the boss?"), 300), "the line from Liu did not arrive");
+        ChatInfo line = world.Find(c => c.Contents == "anyone for the boss?");
         Assert.NotNull(line);
         Assert.Equal("Liu", line.Name);
         // The line's send time is read as DateTime ticks (the window shows it as HH:mm): today's.
