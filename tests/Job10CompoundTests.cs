@@ -110,6 +110,7 @@ public class Job10CompoundTests
         string[] names = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i)).Where(r => r.gameObject.activeSelf)
             .Select(r => r.GetComponent<AttributeList>().m_lstLabel[0].text).ToArray();
         Assert.Equal(new[] { "Shen Robes", "Divine Step-up" }, names);
+        Assert.Equal("Tier 1 equipment", page.m_lstGameObj[24].transform.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text);
 
         Game.Click(rows.GetChild(1).gameObject);
         GameObject stepUp = page.m_lstGameObj[24].transform.GetChild(0).gameObject;
@@ -121,6 +122,7 @@ public class Job10CompoundTests
 
         int asks = ServerLog.Count("CG_ShenZhuangCompound_Ask");
         Game.Click(page.m_lstGameObj[27]);
+        Assert.Equal("Success rate: 100%", page.m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(page.m_lstGameObj[25]);
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(DivineRobe) == 1, 200), "the compound's answer brought no Divine Robe");
         Assert.Equal(asks + 1, ServerLog.Count("CG_ShenZhuangCompound_Ask"));
@@ -160,6 +162,9 @@ public class Job10CompoundTests
         Assert.True(robe.activeSelf, "the page shows no equipment to make");
         Game.Click(robe);
         Assert.Equal("[e9852e]Orange Robe", page.m_lstGameObj[29].GetComponent<UILabel>().text);
+        AttributeList preview = page.m_lstGameObj[28].GetComponent<AttributeList>();
+        Assert.Equal("6-tier armour", preview.m_lstLabel[6].text);
+        Assert.Equal("Unknown", preview.m_lstLabel[2].text);
 
         int asks = ServerLog.Count("CG_NewCompound_Ask");
         Game.Click(page.m_lstGameObj[27]);

@@ -214,6 +214,16 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => saved.Find("Sprite").gameObject.activeSelf, 300), "the saved slot did not take the colour");
         Assert.Equal(new Color(0f, 1f, 0f), saved.Find("Sprite").GetComponent<UISprite>().color);
         Assert.True(saved.Find("Select").gameObject.activeSelf);
+        // Another colour's save finds the slot taken: the prompt names the part and its slot's save keeps the new colour.
+        Game.Click(swatches.GetChild(2).gameObject);
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        AttributeList prompt = window.GetComponent<AttributeList>().m_lstGameObj[15].GetComponent<AttributeList>();
+        Assert.Equal("The colour slots of Cloth are full: choose a saved colour to replace", prompt.transform.Find("MsgContentTxt").GetComponent<UILabel>().text);
+        Transform slot = prompt.transform.Find("Colors/Grid").GetChild(0);
+        Assert.Equal(new Color(0f, 1f, 0f), slot.Find("Sprite").GetComponent<UISprite>().color);
+        Game.Click(slot.gameObject);
+        Game.Click(prompt.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => saved.Find("Sprite").GetComponent<UISprite>().color == new Color(0f, 0f, 1f), 300), "the saved slot did not take the second colour");
         UIManager.CloseUI(UIInfo.FittingUI);
     }
 

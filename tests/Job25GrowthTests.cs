@@ -129,6 +129,7 @@ public class Job25GrowthTests
         Game.Click(attr.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => row.Find("LvDes").GetComponent<UILabel>().text == "Level 2", 300), "the blood did not level up");
         Assert.True(attr.m_lstGameObj[23].activeSelf);
+        Assert.False(attr.m_lstUIButton[5].gameObject.activeInHierarchy, "the last level left the level button to click");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
