@@ -294,6 +294,7 @@ public class Job25GrowthTests
         widgets = page.GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[13].activeSelf, 100), "the stage does not show finished");
         Assert.False(widgets.m_lstGameObj[14].activeSelf);
+        Assert.False(widgets.m_lstGameObj[3].activeInHierarchy, "the finished stage still offers Finish");
         Assert.Equal("Tempering", widgets.m_lstLabel[5].text);
         Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
         Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
