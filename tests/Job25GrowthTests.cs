@@ -129,6 +129,7 @@ public class Job25GrowthTests
         Game.Click(attr.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => row.Find("LvDes").GetComponent<UILabel>().text == "Level 2", 300), "the blood did not level up");
         Assert.True(attr.m_lstGameObj[23].activeSelf);
+        Assert.False(attr.m_lstUIButton[5].gameObject.activeInHierarchy, "the last level left the level button to click");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
@@ -293,6 +294,7 @@ public class Job25GrowthTests
         widgets = page.GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => widgets.m_lstGameObj[13].activeSelf, 100), "the stage does not show finished");
         Assert.False(widgets.m_lstGameObj[14].activeSelf);
+        Assert.False(widgets.m_lstGameObj[3].activeInHierarchy, "the finished stage still offers Finish");
         Assert.Equal("Tempering", widgets.m_lstLabel[5].text);
         Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
         Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
