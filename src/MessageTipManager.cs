@@ -8,15 +8,15 @@ using Games.Item;
 /// </summary>
 public class MessageTipManager
 {
-    /// <summary>Named tips of the honour panel, in the order of their first use.</summary>
+    /// <summary>Named tips of the honour panel; each value is its text's StrDictionary id (ShowTips reads it as one).</summary>
     public enum TIPS_ID
     {
-        ID_GOT_ACHV_REWARD_FAILED,
-        ID_GOT_ACHV_TITLE,
-        ID_GOT_ACHV_POSE,
-        ID_ID_0_SHOW_NO_TITLE,
-        ID_SHOW_CHANGED_TITLE,
-        ID_CHANGE_TITLE_FAILED,
+        ID_GOT_ACHV_REWARD_FAILED = 2010250,
+        ID_GOT_ACHV_TITLE = 2010251,
+        ID_GOT_ACHV_POSE = 2010252,
+        ID_ID_0_SHOW_NO_TITLE = 2010253,
+        ID_SHOW_CHANGED_TITLE = 2010254,
+        ID_CHANGE_TITLE_FAILED = 2010255,
     }
 
     /// <summary>The queue holds at most this many tips; the oldest give way to new ones.</summary>

@@ -92,9 +92,13 @@ public class Job18HonorTests
         Game.Click(titles.GetAttrList().m_lstGameObj[8]);
         TitleWarePanel ware = null;
         Assert.True(Game.FramesUntil(() => (ware = Page<TitleWarePanel>()) != null, 300), "the change-title panel did not open");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
         Game.Click(ware.transform.Find("GameObj0/130000003").gameObject);
         Game.Click(ware.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => honor.CurrentTitleId == 130000003, 300), "the chosen title was not worn");
+        // The answer's tip names the worn title (MessageTipManager.TIPS_ID's values are StrDictionary ids).
+        Assert.Equal("Title worn: Racer", tips.DequeueTips().Message);
         Assert.True(Game.FramesUntil(() => ware.transform.Find("GameObj0/130000003/Worn").gameObject.activeSelf, 100), "the list does not mark the worn title");
         Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
