@@ -38,6 +38,7 @@ public class Job15TeamTests
         // The page leaves the build panel for the team panel, the leader in the first slot.
         Assert.False(widgets.m_lstGameObj[0].activeSelf, "the build panel still shows");
         Assert.True(widgets.m_lstGameObj[5].activeSelf, "the team panel does not show");
+        Assert.False(widgets.m_lstLabel[0].gameObject.activeInHierarchy, "the no-team line still shows beside the team");
         Assert.Equal("Tester", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
 
         // The team info line of the build, in the chat window's team channel, with the time it was made.
