@@ -57,6 +57,10 @@ public class Job14FriendMailTests
         Assert.Equal("Welcome", mails.GetChild(0).Find("Title").GetComponent<UILabel>().text);
         Assert.Equal("System", mails.GetChild(0).Find("Sender").GetComponent<UILabel>().text);
         Assert.Equal(new[] { 20001 }, Attachments(mails.GetChild(0)));
+        // The cell shows its count (3 Spirit Stones) and the item's quality frame.
+        UIItemCtrl cell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(mails.GetChild(0).Find("Attachments").GetChild(0).GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.Equal("3", cell.m_ItemCount.text);
+        Assert.Equal("public_quality_1", cell.m_QualityIcon.spriteName);
         Assert.Equal("Arena reward", mails.GetChild(1).Find("Title").GetComponent<UILabel>().text);
         Assert.Equal(new[] { 102000001, 20001 }, Attachments(mails.GetChild(1)));
         Game.Click(window.m_lstUIButton[0].gameObject);
