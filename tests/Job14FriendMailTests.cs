@@ -22,6 +22,14 @@ public class Job14FriendMailTests
         // The main chat bar's friend button (MainChatUILogic.OpenFriendUI) asks for the list and opens the window.
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null, 300), "the chat bar did not open");
         AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        // The window opened by the mail button, then its friend tab: the list that came on entering.
+        Game.Click(bar.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the mail button opened no window");
+        AttributeList first = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        Game.Click(first.m_lstUIButton[1].gameObject);
+        Assert.Equal(new[] { "Liu" }, Names(first.m_lstGameObj[0]));
+        Game.Click(first.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
         Game.Click(bar.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
