@@ -22,6 +22,14 @@ public class Job14FriendMailTests
         // The main chat bar's friend button (MainChatUILogic.OpenFriendUI) asks for the list and opens the window.
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null, 300), "the chat bar did not open");
         AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        // The window opened by the mail button, then its friend tab: the list that came on entering.
+        Game.Click(bar.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the mail button opened no window");
+        AttributeList first = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        Game.Click(first.m_lstUIButton[1].gameObject);
+        Assert.Equal(new[] { "Liu" }, Names(first.m_lstGameObj[0]));
+        Game.Click(first.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
         Game.Click(bar.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => friends.IsFriend(20001), 300), "the friend list did not arrive");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
@@ -57,6 +65,10 @@ public class Job14FriendMailTests
         Assert.Equal("Welcome", mails.GetChild(0).Find("Title").GetComponent<UILabel>().text);
         Assert.Equal("System", mails.GetChild(0).Find("Sender").GetComponent<UILabel>().text);
         Assert.Equal(new[] { 20001 }, Attachments(mails.GetChild(0)));
+        // The cell shows its count (3 Spirit Stones) and the item's quality frame.
+        UIItemCtrl cell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(mails.GetChild(0).Find("Attachments").GetChild(0).GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.Equal("3", cell.m_ItemCount.text);
+        Assert.Equal("public_quality_1", cell.m_QualityIcon.spriteName);
         Assert.Equal("Arena reward", mails.GetChild(1).Find("Title").GetComponent<UILabel>().text);
         Assert.Equal(new[] { 102000001, 20001 }, Attachments(mails.GetChild(1)));
         Game.Click(window.m_lstUIButton[0].gameObject);
