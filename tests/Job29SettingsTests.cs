@@ -63,6 +63,8 @@ public class Job29SettingsTests
         List<int> local = settings.PushData.CommonPushList;
         Game.Click(tabs.m_lstUIButton[3].gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<AccountSetLogic>(tabs.m_lstGameObj[3]));
+        // The account page's user center prompt reads as words (StrDictionary 2002094), not its id.
+        Assert.Equal("Switch accounts with the switch account button", tabs.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[8].GetComponent<UILabel>().text);
         Assert.False(tabs.m_lstGameObj[2].activeSelf);
         Game.Click(tabs.m_lstUIButton[0].gameObject);
         Assert.True(tabs.m_lstGameObj[0].activeSelf);
