@@ -240,6 +240,7 @@ public class Job17AuctionTests
         Assert.Equal("On sale", tip.GetAttrList().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(tip.GetAttrList().m_lstUIButton[6].gameObject);
         Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 0, 300), "the stall-off answer did not empty the stall");
+        Assert.False(slot.GetComponent<AttributeList>().m_lstGameObj[5].activeInHierarchy, "the emptied slot still shows the item's name");
         CloseByTitle();
     }
 }
