@@ -9,8 +9,8 @@ using Xunit;
 public class Job26MarryTests
 {
     /// <summary>
-    /// The marriage window's 完美情人 tab lists the missions and the love point rewards (the couple
-    /// reward data arrives on entering); the claimable row's button claims it (CG_ReceiveMarryReward,
+    /// The marriage window's 完美情人 tab lists the missions and the love point rewards, each row with its
+    /// text (the couple reward data arrives on entering); the claimable row's button claims it (CG_ReceiveMarryReward,
     /// answered by tests/data/jobs.script) and the row shows it claimed.
     /// </summary>
     [Fact]
@@ -27,9 +27,11 @@ public class Job26MarryTests
         // The mission row (mission 1, done once, as the page's ask is answered).
         MarryMissionTargetItem target = ComponentFactory.Inst.GetComponent<MarryMissionTargetItem>(page.m_lstGameObj[0].transform.GetChild(0).gameObject);
         Assert.True(Game.FramesUntil(() => target.GetAttrList().m_lstGameObj[2].activeSelf, 300), "the mission row does not show it done");
+        Assert.Equal("Give your partner flowers (1/1)", target.GetAttrList().m_lstLabel[0].text);
         // Reward 1 (100 points) can be claimed, reward 2 (200 points) is not reached.
         Transform rewards = page.m_lstGameObj[2].transform;
         AttributeList row1 = rewards.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("Reach 100 love points", row1.m_lstLabel[0].text);
         Assert.True(row1.m_lstGameObj[3].activeSelf);
         Assert.True(rewards.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[1].activeSelf);
         Game.Click(row1.m_lstUIButton[0].gameObject);
