@@ -32,6 +32,14 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
         // Its tabs are its title row's (142): activity, find, treasure, resources; the find tab shows its page.
         GameObject window = UIManager.GetUIByUIInfo(ActivityWindowUI);
+        // A row's click opens the activity's detail tip on that row; its close button closes it.
+        const string row = "PopUIRoot/NewActivityUI/ActivityPage(Clone)/GameObj4/GameObj5#3";
+        Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the activity page listed no third row");
+        Game.Click(row);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the row opened no detail tip");
+        Assert.Equal(Game.Find(row + "/GameObj1").GetComponent<UILabel>().text, Game.Find("TipUIRoot/TipActivity/GameObj0").GetComponent<UILabel>().text);
+        Game.Click("TipUIRoot/TipActivity/Button0");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the detail tip stayed open");
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
         Assert.Equal(4, tabs.m_diamonTabs.Count);
         Game.Click(tabs.m_diamonTabs[1].gameObject);
