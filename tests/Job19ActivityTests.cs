@@ -35,6 +35,7 @@ public class Job19ActivityTests
         // A row's click opens the activity's detail tip on that row; its close button closes it.
         const string row = "PopUIRoot/NewActivityUI/ActivityPage(Clone)/GameObj4/GameObj5#3";
         Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the activity page listed no third row");
+        Assert.Equal("Offline time", Game.Find("PopUIRoot/NewActivityUI/ActivityPage(Clone)/Label2").GetComponent<UILabel>().text);
         Game.Click(row);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the row opened no detail tip");
         Assert.Equal(Game.Find(row + "/GameObj1").GetComponent<UILabel>().text, Game.Find("TipUIRoot/TipActivity/GameObj0").GetComponent<UILabel>().text);

@@ -154,6 +154,7 @@ public class Job20RechargeTests
         Program.RunFrames(70);
         Game.Click(window.RightTabBtns.transform.Find("RMBGift/InactiveBtn").gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find(pages + "RMBGiftPanel(Clone)/GameObj2/4") != null, 100), "the gift page shows no pack");
+        Assert.Equal("Gift packs on sale", Game.Find(pages + "RMBGiftPanel(Clone)/GameObj1").GetComponent<UILabel>().text);
         Game.Click(pages + "RMBGiftPanel(Clone)/GameObj2/4");
         Game.Click(pages + "RMBGiftPanel(Clone)/GameObj3/BuyBtn");
         Assert.Equal("4", (string)ChanConnector.LastPayRequest["productId"]);
