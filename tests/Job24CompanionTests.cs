@@ -200,6 +200,8 @@ public class Job24CompanionTests
         Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
         NewFittingRightItem row = null;
         Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
+        // The save-colour prompt stays hidden until a save finds the part's slots full.
+        Assert.False(window.GetComponent<AttributeList>().m_lstGameObj[15].activeSelf, "the save-colour prompt shows on opening");
         Game.Click(row.gameObject);
         Game.Click(panel.Find("FittingDesc").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Transform dye = window.transform.Find("FitPanel/Right/UE/RightPanel/DyePanel");
@@ -218,6 +220,7 @@ public class Job24CompanionTests
         Game.Click(swatches.GetChild(2).gameObject);
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         AttributeList prompt = window.GetComponent<AttributeList>().m_lstGameObj[15].GetComponent<AttributeList>();
+        Assert.True(prompt.gameObject.activeSelf, "the save-colour prompt did not show");
         Assert.Equal("The colour slots of Cloth are full: choose a saved colour to replace", prompt.transform.Find("MsgContentTxt").GetComponent<UILabel>().text);
         Transform slot = prompt.transform.Find("Colors/Grid").GetChild(0);
         Assert.Equal(new Color(0f, 1f, 0f), slot.Find("Sprite").GetComponent<UISprite>().color);
