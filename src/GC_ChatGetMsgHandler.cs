@@ -31,5 +31,7 @@ public class GC_ChatGetMsgHandler
         }
 
         GameManager.gameManager.ChatManager.AddChatMessageToCache(packet, isMainPlayerSend);
+        // The chat bar's and the chat window's guild and team red points follow the channels' unread lines.
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateChatRedPoint);
     }
 }

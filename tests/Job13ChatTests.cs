@@ -52,6 +52,17 @@ public class Job13ChatTests
         GameObject system = room.m_lstGameObj[1];
         Assert.True(Game.FramesUntil(() => system.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("the boss has come")), 300), "the system tab does not show the broadcast");
 
+        // A guild line from another player (the answer to "guildcall") lights the chat bar's guild red point
+        // while the window shows another channel; the guild tab, once seen, clears it.
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        input.value = "guildcall";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        GameObject guildRedPoint = Game.Find(ChatBar).transform.Find("MainPanel/MainChat/Btn/ShiLiBtn/GuildBtn/RedPoint").gameObject;
+        Assert.True(Game.FramesUntil(() => guildRedPoint.activeSelf, 300), "no guild red point for the guild line");
+        Game.Click(room.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !guildRedPoint.activeSelf, 30), "the guild red point stayed with the guild channel shown");
+        Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("guild boss at eight")), 300), "the guild channel does not show the line");
+
         // Without a team the team channel refuses a line (ChatLimit row 4): nothing is sent.
         Game.Click(room.m_lstUIButton[5].gameObject);
         int before = ServerLog.Count("CG_ChatSendMsg");
