@@ -121,7 +121,11 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 47)) != null, 100), "the activity window lists no MoDuo item");
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
-        return ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList().m_lstUIButton[1].gameObject;
+        AttributeList window = ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList();
+        // The window's type and time lines come from the activity's row (ActivityTxtType, TxtTips).
+        Assert.Equal("Team", window.m_lstLabel[1].text);
+        Assert.Equal("All day", window.m_lstLabel[2].text);
+        return window.m_lstUIButton[1].gameObject;
     }
 
     /// <summary>Waits until the copy-scene end window shows its child panel of type T.</summary>
