@@ -107,6 +107,9 @@ public class Job21CopySceneTests
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
         Assert.Equal("Defeat the monsters of its three stages for experience.", page.GetAttrList().m_lstLabel[4].text);
+        // The page's time and type lines come from the activity's row (TimeDesc, ActivityTxtType).
+        Assert.Equal("All day", page.GetAttrList().m_lstLabel[0].text);
+        Assert.Equal("Solo or team", page.GetAttrList().m_lstLabel[2].text);
         return page.GetAttrList().m_lstUIButton[3].gameObject;
     }
 
