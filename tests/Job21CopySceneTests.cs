@@ -88,6 +88,7 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => stage.ExpCSStage.text == "Stage: 2/3", 300), "the Exp stage panel did not follow the second sync: " + stage.ExpCSStage.text);
         Assert.Equal("Kills: 27", stage.ExpCSKill.text);
         Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
+        Assert.Equal("Team up for more exp", stage.ExpCSTeam.text);
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(win.m_lstGameObj[16]);
