@@ -172,6 +172,10 @@ public class Job27RacingTests
         var grades = ComponentFactory.Inst.GetComponentsInChildren<RacingPointAwardItemLogic>(UIManager.GetUIByUIInfo(636));
         Assert.Equal(new[] { "Six-star ", "Five-star ", "Four-star ", "Three-star ", "Two-star " }, grades.ConvertAll(g => g.GetAttrList().m_lstLabel[0].text).ToArray());
         Assert.True(grades[0].GetAttrList().m_lstGameObj[2].transform.GetChild(0).gameObject.activeSelf, "the six-star row shows no reward");
+        // The reward cell shows its count (50 Spirit Stones) and the item's quality frame.
+        UIItemCtrl cell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(grades[0].GetAttrList().m_lstGameObj[2].transform.GetChild(0).gameObject);
+        Assert.Equal("50", cell.m_ItemCount.text);
+        Assert.Equal("public_quality_1", cell.m_QualityIcon.spriteName);
         UIManager.CloseUI(636);
         UIManager.CloseUI(RacingWindow);
     }
