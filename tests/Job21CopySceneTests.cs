@@ -88,6 +88,7 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => stage.ExpCSStage.text == "Stage: 2/3", 300), "the Exp stage panel did not follow the second sync: " + stage.ExpCSStage.text);
         Assert.Equal("Kills: 27", stage.ExpCSKill.text);
         Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
+        Assert.Equal("Team up for more exp", stage.ExpCSTeam.text);
         AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => win.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(win.m_lstGameObj[16]);
@@ -107,6 +108,9 @@ public class Job21CopySceneTests
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
         Assert.Equal("Defeat the monsters of its three stages for experience.", page.GetAttrList().m_lstLabel[4].text);
+        // The page's time and type lines come from the activity's row (TimeDesc, ActivityTxtType).
+        Assert.Equal("All day", page.GetAttrList().m_lstLabel[0].text);
+        Assert.Equal("Solo or team", page.GetAttrList().m_lstLabel[2].text);
         return page.GetAttrList().m_lstUIButton[3].gameObject;
     }
 
@@ -121,7 +125,11 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 47)) != null, 100), "the activity window lists no MoDuo item");
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
-        return ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList().m_lstUIButton[1].gameObject;
+        AttributeList window = ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList();
+        // The window's type and time lines come from the activity's row (ActivityTxtType, TxtTips).
+        Assert.Equal("Team", window.m_lstLabel[1].text);
+        Assert.Equal("All day", window.m_lstLabel[2].text);
+        return window.m_lstUIButton[1].gameObject;
     }
 
     /// <summary>Waits until the copy-scene end window shows its child panel of type T.</summary>
