@@ -235,12 +235,14 @@ public class Job17AuctionTests
         Assert.Equal("1/8", sale.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         GameObject slot = sale.GetAttrList().m_lstGameObj[8].transform.GetChild(0).gameObject;
         Assert.Equal("Item", slot.GetComponent<AttributeList>().m_lstGameObj[5].GetComponent<UILabel>().text);
+        Assert.True(slot.GetComponent<AttributeList>().m_lstGameObj[2].activeInHierarchy, "the listed slot does not show the item's cell");
         Game.Click(slot);
         Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the on-sale tip did not open");
         Assert.Equal("On sale", tip.GetAttrList().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(tip.GetAttrList().m_lstUIButton[6].gameObject);
         Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 0, 300), "the stall-off answer did not empty the stall");
         Assert.False(slot.GetComponent<AttributeList>().m_lstGameObj[5].activeInHierarchy, "the emptied slot still shows the item's name");
+        Assert.False(slot.GetComponent<AttributeList>().m_lstGameObj[2].activeInHierarchy, "the emptied slot still shows the item's cell");
         CloseByTitle();
     }
 }
