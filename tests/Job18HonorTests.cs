@@ -63,9 +63,15 @@ public class Job18HonorTests
         Assert.Equal("5", page.m_lstGameObj[18].transform.GetChild(0).Find("TotalValueLabel").GetComponent<UILabel>().text);
         Game.Click(row.gameObject);
         GameObject claim = row.GetAttrList().m_lstGameObj[10];
+        MessageTipManager claimTips = GameManager.gameManager.MessagtTipManager;
+        while (claimTips.DequeueTips() != null) { }
         Game.Click(claim);
         Assert.True(Game.FramesUntil(() => honor.GetAchvWELTATRODataById(10101).Status == (int)HonorData.eAchvState.ACHIEVED_AND_DRAWN, 300),
             "the claimed reward was not marked drawn");
+        // The reward is title 130000002 (class 13 by id / 10000000, EItemClass.EItem_Title): the claim tips its name.
+        List<string> shown = new List<string>();
+        for (CacheTipInfo tip = claimTips.DequeueTips(); tip != null; tip = claimTips.DequeueTips()) { shown.Add(tip.Message); }
+        Assert.Contains("Title gained: Hero", shown);
         Assert.Empty(honor.GetAchvedButNotDrawList());
         Assert.False(claim.activeSelf);
         // The class's button opens its subclass (AchievementSubClass 1), which lists the achievement, drawn.

@@ -13,9 +13,9 @@ namespace Garrevex
         EItem_XingHun = 8,
         EItem_JuHun = 9,
         EItem_Rune = 10,
-        EItem_Title = 11,
+        EItem_Title = 13,
         EItem_Pose = 12,
-        EItem_CommonItem = 13,
+        EItem_CommonItem = 11,
         EItem_Equip = 14,
         EItem_Card = 15,
     }
