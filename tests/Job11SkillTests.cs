@@ -26,6 +26,8 @@ public class Job11SkillTests
         UILabel seconds = bar.m_lstGameObj[5].GetComponent<UILabel>();
         Assert.True(Game.FramesUntil(() => button.transform.Find("SkillId").GetComponent<UILabel>().text == SkillId.ToString(), 300), "the skill bar did not show the skill");
         Assert.False(mask.gameObject.activeSelf);
+        // No player has hit the main player: the focus head (its icon entry 23) stays hidden.
+        Assert.False(bar.m_lstGameObj[23].activeInHierarchy);
 
         Game.Click(button);
         Assert.True(Game.FramesUntil(() => mask.gameObject.activeSelf, 300), "the bar shows no cooldown");
@@ -44,7 +46,8 @@ public class Job11SkillTests
         // The page is its own sub panel (UISubPanelPath 301), not the MoDuo window 301.
         Assert.Equal("SkillPanel(Clone)", page.gameObject.name);
         AttributeList widgets = page.GetAttrList();
-        Assert.Equal("Skill1001", page.m_SkillName.text);
+        Assert.Equal("Sword Strike", page.m_SkillName.text);
+        Assert.Equal("A sweeping sword strike that hits the enemies in front.", page.m_SkillDes.text);
         Assert.Equal("1", page.m_SkillLevel.text);
         Game.Click(widgets.m_lstGameObj[6]);
         Assert.True(Game.FramesUntil(() => page.m_SkillLevel.text == "2", 200), "the page did not show the new level");
@@ -58,6 +61,11 @@ public class Job11SkillTests
         // It selects its first row: the passive skill's name, not yet owned (locked).
         Assert.Equal("Iron Body", logic.m_PassiveSkillPanel.SkillName.text);
         Assert.True(logic.m_PassiveSkillPanel.SkillLock.activeSelf);
+        // The talents tab (5) shows the talent page with its rule line (StrDictionary 4100).
+        Game.Click(logic.commonTab.tabParent.transform.Find("5").gameObject);
+        GameObject talents = null;
+        Assert.True(Game.FramesUntil(() => (talents = Game.Find("PopUIRoot/SkillLevelUpRoot/MainPanelInfo/TianFuPanel(Clone)")) != null && talents.activeInHierarchy, 300), "the talent page did not open");
+        Assert.StartsWith("Spend talent points", talents.GetComponent<AttributeList>().m_lstGameObj[40].GetComponent<UILabel>().text);
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
         Job28FunctionOpenTests.CloseMenu();
