@@ -104,6 +104,8 @@ public class Job21CopySceneTests
         Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
         ActivityItem item = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 37)) != null, 100), "the activity window lists no Exp item");
+        // The activity page's top title (StrDictionary 2040411).
+        Assert.Equal("Activities", ComponentFactory.Inst.GetComponentInChildren<ActivityUILogic>(UIManager.GetUIByUIInfo(ActivityWindowUI), false).GetAttrList().m_lstLabel[3].text);
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
