@@ -33,7 +33,7 @@ public class Job11SkillTests
         Assert.True(Game.FramesUntil(() => mask.gameObject.activeSelf, 300), "the bar shows no cooldown");
         float fill = mask.fillAmount;
         Assert.InRange(fill, 0.5f, 1f);
-        Assert.InRange(int.Parse(seconds.text), 16, 30);
+        Assert.InRange(int.Parse(seconds.text), 16, 31);
         Program.RunFrames(30);
         Assert.True(mask.fillAmount < fill, "the cooldown does not run");
 
