@@ -10,6 +10,7 @@ using Xunit;
 /// CG_USE_ITEM; its sell button goes through the level-2 password step (no password set) and the
 /// count window to CG_ShopSell_Ask. Each answer (tests/data/jobs.script) takes one item out, and
 /// the slot shows the new count. The split button goes through the count window to CG_SplitItem_Ask.
+/// The worn Sword and Ring, taken off into the bag, have equipment tips whose Equip button sends CG_EQUIP_ITEM.
 /// </summary>
 public class Job09BagTests
 {
@@ -59,6 +60,24 @@ public class Job09BagTests
 
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(BagUI));
+
+        // The worn Sword and Ring, taken off into the bag (the chat line "unequip"), go back on through their
+        // bag tips' Equip buttons: the class-10 player may wear them (MenPaiRequire -1, levels 0-999).
+        ChatLine("unequip");
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(80001) != null && bag.GetItemByGuid(80002) != null, 300), "the Sword and Ring did not come into the bag");
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        foreach (long guid in new long[] { 80001, 80002 })
+        {
+            window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+            Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == guid).m_ItemCtrl.gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the equipment's bag tip did not open");
+            int equips = ServerLog.Count("CG_EQUIP_ITEM");
+            Game.Click(EquipTipButton(1662151));
+            Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_EQUIP_ITEM") == equips + 1, 100), "the Equip button sent nothing");
+            Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(guid) != null, 100), "the equipment did not go back on");
+        }
+        Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
     }
 
     /// <summary>
@@ -107,6 +126,35 @@ public class Job09BagTests
             }
         }
         return slots;
+    }
+
+    /// <summary>The button of the open equipment tip whose label shows this string.</summary>
+    private static GameObject EquipTipButton(int labelId)
+    {
+        foreach (Transform btn in UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips).GetComponentsInChildren<Transform>())
+        {
+            AttributeList widgets = btn.name == "TipsBtnItem" && btn.gameObject.activeInHierarchy ? btn.GetComponent<AttributeList>() : null;
+            if (widgets != null && widgets.m_lstLabel[0].text == StrDictionary.GetClientDictionaryString(labelId))
+            {
+                return widgets.m_lstUIButton[0].gameObject;
+            }
+        }
+        Assert.Fail("the equipment tip shows no button " + labelId);
+        return null;
+    }
+
+    /// <summary>Sends a line in the chat room, as the chat bar's button opens it.</summary>
+    private static void ChatLine(string line)
+    {
+        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
+        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[3].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     /// <summary>The button of the open item tip whose label shows this string.</summary>

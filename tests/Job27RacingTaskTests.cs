@@ -6,7 +6,7 @@ using Xunit;
 /// Job 27, racing tasks: the racing window (MoYuUI, UI 859, as the racing map's notice button opens
 /// it) asks the server for the racing data on opening and its racing page shows the tickets; the
 /// data carries a task whose first stage (5) is just reached; the page's task button opens the task
-/// window (UI 634), which lists it as a RacingTaskItemLogic row with its claim button, and the claim is sent.
+/// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button, and the claim is sent.
 /// </summary>
 public class Job27RacingTaskTests
 {
@@ -28,6 +28,15 @@ public class Job27RacingTaskTests
         Assert.Equal("Kill monsters 5/5", widgets.m_lstLabel[0].text);
         Assert.True(widgets.m_lstUIButton[1].gameObject.activeSelf);
         Assert.False(widgets.m_lstUIButton[0].gameObject.activeSelf);
+        // The row's award cell shows the stage's ticket (item 160400001): 10 at rate 100, its quality frame,
+        // and its click opens the item tip with the ticket's name.
+        UIItemCtrl cell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(widgets.m_lstGameObj[0]);
+        Assert.Equal("10", cell.m_ItemCount.text);
+        Assert.Equal("public_quality_1", cell.m_QualityIcon.spriteName);
+        Game.Click(cell.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the ticket's tip did not open");
+        Assert.Equal("Racing Ticket", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         Game.Click(widgets.m_lstUIButton[1].gameObject);
         UIManager.CloseUI(634);
         UIManager.CloseUI(RacingWindow);
