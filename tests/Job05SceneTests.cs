@@ -56,5 +56,11 @@ public class Job05SceneTests
         Obj_MainPlayer player = Game.EnterScene();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(28) && player.m_playerHeadInfo != null, 300), "no main UI or no head info");
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.PetData.SelMountIdx);
+        // On the first entering no guild, team or private line has come: the chat bar's red points are hidden.
+        Transform bar = null;
+        Assert.True(Game.FramesUntil(() => (bar = Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI")?.transform) != null, 300), "the chat bar did not open");
+        Assert.False(bar.Find("MainPanel/MainChat/Btn/ShiLiBtn/GuildBtn/RedPoint").gameObject.activeSelf, "the guild red point shows with no guild line");
+        Assert.False(bar.Find("MainPanel/MainChat/Btn/TeamBtn/TeamBtn/RedPoint").gameObject.activeSelf, "the team red point shows with no team line");
+        Assert.False(bar.Find("MainPanel/MainChat/Btn/haoyouBtn/haoyouBtn/RedPoint").gameObject.activeSelf, "the friend red point shows with no unread line");
     }
 }

@@ -27,12 +27,6 @@ public class Job13ChatTests
         Game.EnterScene();
         ChatManager chat = GameManager.gameManager.ChatManager;
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        // Before any guild, team or private line the chat bar's guild, team and friend red points are hidden.
-        Transform bar = Game.Find(ChatBar).transform;
-        GameObject guildRedPoint = bar.Find("MainPanel/MainChat/Btn/ShiLiBtn/GuildBtn/RedPoint").gameObject;
-        Assert.False(guildRedPoint.activeSelf, "the guild red point shows with no guild line");
-        Assert.False(bar.Find("MainPanel/MainChat/Btn/TeamBtn/TeamBtn/RedPoint").gameObject.activeSelf, "the team red point shows with no team line");
-        Assert.False(bar.Find("MainPanel/MainChat/Btn/haoyouBtn/haoyouBtn/RedPoint").gameObject.activeSelf, "the friend red point shows with no unread line");
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
 
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
@@ -63,6 +57,7 @@ public class Job13ChatTests
         Game.Click(room.m_lstUIButton[1].gameObject);
         input.value = "guildcall";
         Game.Click(room.m_lstUIButton[15].gameObject);
+        GameObject guildRedPoint = Game.Find(ChatBar).transform.Find("MainPanel/MainChat/Btn/ShiLiBtn/GuildBtn/RedPoint").gameObject;
         Assert.True(Game.FramesUntil(() => guildRedPoint.activeSelf, 300), "no guild red point for the guild line");
         Game.Click(room.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !guildRedPoint.activeSelf, 30), "the guild red point stayed with the guild channel shown");
