@@ -43,6 +43,10 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the detail tip stayed open");
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
         Assert.Equal(4, tabs.m_diamonTabs.Count);
+        // The tabs read their captions (UIInfo 142's tab labels), not the tab constants' names.
+        string[] captions = { "Activity", "Find Rewards", "Eternal Treasure", "Resources" };
+        for (int i = 0; i < 4; i++)
+            Assert.EndsWith("]" + captions[i], Game.Find("PopUIRoot/NewActivityUI/GameObj4/GameObj1/GameObj0(Clone)" + (i == 0 ? "" : "#" + (i + 1)) + "/GameObj2").GetComponent<UILabel>().text);
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         FindRewardPanel find = null;
         Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");

@@ -117,6 +117,8 @@ public class Job20RechargeTests
         Game.EnterScene();
         const string entry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/FirstRecharge";
         Assert.True(Game.FramesUntil(() => Game.Find(entry) != null, 300), "the top-right menu has no first-recharge entry");
+        // The entry reads its caption (TopRightMenu row 19's name label), not the row's button name.
+        Assert.Equal("First Recharge", Game.Find(entry + "/Label0").GetComponent<UILabel>().text);
         Game.Click(entry);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.UItbFirstRecharge).GetComponent<AttributeList>();
