@@ -105,6 +105,10 @@ public class Job23PvpTests
         Assert.Equal("2", widgets.m_lstLabel[7].text);
         // The player's rank (5) is below the one-row list: the rank label says so.
         Assert.Equal("Not ranked", widgets.m_lstLabel[0].text);
+        // Its time (ActivityBase row 8), level and description (CopySceneLimit row 50) lines.
+        Assert.Equal("Daily", widgets.m_lstLabel[11].text);
+        Assert.Equal("1", widgets.m_lstLabel[14].text);
+        Assert.Equal("One-on-one matches with players of a like score: each win raises your score.", widgets.m_lstLabel[15].text);
         // The contest list (a wrap list) shows the top players, a row each.
         Transform rows = widgets.m_lstGameObj[1].transform;
         Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
