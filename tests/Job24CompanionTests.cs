@@ -268,6 +268,12 @@ public class Job24WingTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open again");
         AttributeList window = UIManager.GetUIByUIInfo(WingUI).GetComponent<AttributeList>();
         Assert.Equal("Wing2", window.m_lstGameObj[23].GetComponent<UILabel>().text);
+        // Its attribute grid's six rows: the wing's HP, attack and defense with the next level's gain, its fly speeds and power.
+        Transform grid = window.m_lstGameObj[2].transform;
+        Assert.Equal(6, grid.childCount);
+        Assert.Equal(new[] { "HP", "100", "+20" }, new[] { "Name", "Value", "Inc" }.Select(n => grid.GetChild(0).Find(n).GetComponent<UILabel>().text));
+        Assert.Equal("Defense", grid.GetChild(2).Find("Name").GetComponent<UILabel>().text);
+        Assert.Equal("Wing power", grid.GetChild(5).Find("Name").GetComponent<UILabel>().text);
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(wing.WinBaseData.PayItemID) >= 1, 600), "the practise item is not in the bag");
         int asks = ServerLog.Count("CG_WingPractise_Ask");
