@@ -47,6 +47,8 @@ public class Job22BossTests
             Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
             Transform page = Game.Find(Page).transform;
             Assert.Equal("101", page.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+            // The row names the boss (its RoleBaseAttr row, 1101) and its level.
+            Assert.Equal("Demon LordLv.1", page.Find("LeftRoot/LeftList/Scroll View/List/101/Alive/Name").GetComponent<UILabel>().text);
             Assert.Equal("No first kill yet", page.Find("FirstKillTip").GetComponent<UILabel>().text);
             GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
             Assert.False(followed.activeSelf);
