@@ -79,6 +79,14 @@ public class Job29SettingsTests
         Assert.False(GameManager.gameManager.SoundManager.EnableSFX);
         Assert.Equal("0%", basePage.GetAttrList().m_lstLabel[0].text);
 
+        // The unstuck button: after its box's OK the server moves the stuck player free, to the entry point.
+        Transform player = Singleton<ObjManager>.Instance.MainPlayer.ObjTransform;
+        player.position = new Vector3(30, 0, 30);
+        Game.Click(basePage.GetAttrList().m_lstGameObj[14]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the unstuck button asked nothing");
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => player.position.x == 10 && player.position.z == 10, 100), "the unstuck ask was not answered");
+
         // Closing the window (its close button) disposes the VIP page, which sends its switches.
         Game.Click(tabs.m_lstUIButton[4].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(GameSetUpUI), 100), "the close button did not close the settings window");
