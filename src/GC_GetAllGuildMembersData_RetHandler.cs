@@ -20,6 +20,7 @@ public class GC_GetAllGuildMembersData_RetHandler
 
         if (vMsg.Result != (int)OpResultType.OPRESULT_SUCC || vMsg.GuildData == null)
         {
+            GameManager.gameManager.GuildManager.OpenMark = false;
             return;
         }
 

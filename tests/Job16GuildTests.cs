@@ -128,5 +128,29 @@ public class Job16GuildTestsWhenPutOut
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not close");
+
+        // Guildless, the team window asks for the guild's members (GuildId -1); joined to Pines again
+        // afterwards, the menu's guild button still opens the guild window.
+        int asks = ServerLog.Count("CG_GetAllGuildMembersData");
+        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_GetAllGuildMembersData") > asks, 100), "the team window asked for no guild members");
+        Game.FramesUntil(() => false, 10);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        GameManager.gameManager.GuildManager.SendAgreeJoinGuildMsg(5001, 10001, true);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == 5001, 300), "the player did not join Pines again");
+        UIManager.ShowUI(UIInfo.MenuPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild button opened no guild window after the team window's ask");
+        Assert.Equal("Pines", UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(EUIID.EUID_Guild);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
+        // Put out again, as the later jobs find the player.
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 300), "the player was not put out again");
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 }
