@@ -93,6 +93,8 @@ public class Job25GrowthTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Assert.Equal("Acquired", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/0/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
+        Assert.Equal("Chaos", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/4/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1");
         Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label8").GetComponent<UILabel>().text);
         Assert.Equal("Combat power 0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label4").GetComponent<UILabel>().text);
@@ -164,6 +166,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenLevel(Clone)")) != null && page.activeInHierarchy, 100), "the yuan shen window did not show its level page");
         UILabel level = page.GetComponent<AttributeList>().m_lstLabel[4];
         Assert.Equal("0", level.text);
+        Assert.Equal("Show yuan shen exp gained", page.GetComponent<AttributeList>().m_lstLabel[0].text);
         Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
         UIManager.CloseUI(EUIID.EUID_Transformation);
@@ -369,6 +372,10 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
         AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
         Assert.Equal("Level 1", page.m_lstGameObj[11].GetComponent<UILabel>().text);
+        Assert.Equal("Owned: 1/1", page.m_lstLabel[1].text);
+        Assert.Equal("Stage 1", page.m_lstLabel[2].text);
+        Assert.Equal("Current attributes", page.m_lstLabel[3].text);
+        Assert.Equal("Level it up to raise its attributes (max level 2)", page.m_lstGameObj[16].GetComponent<UILabel>().text);
         GameObject levelUp = page.m_lstUIButton[10].gameObject;
         Assert.True(levelUp.activeSelf);
         Game.Click(levelUp);
