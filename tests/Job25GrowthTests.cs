@@ -60,8 +60,8 @@ public class Job25GrowthTests
     /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
-    /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy);
-    /// its fate chart tab switches back to them.
+    /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
+    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit); its fate chart tab switches back to them.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -76,6 +76,13 @@ public class Job25GrowthTests
         Assert.Null(GameObject.Find(FateChartModels));
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.Equal("Spirit", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3/GameObj0").GetComponent<UILabel>().text);
+        GameObject spiritSkill = Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj5");
+        Assert.NotNull(spiritSkill);
+        Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");

@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EDestinyType
     {
-        Old_Spirit = 0,
-        Old_Part = 1,
+        Old_Spirit = 3,
+        Old_Part = 2,
     }
 }
