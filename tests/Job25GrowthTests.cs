@@ -60,8 +60,8 @@ public class Job25GrowthTests
     /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
-    /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy);
-    /// its fate chart tab switches back to them.
+    /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
+    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit); its fate chart tab switches back to them.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -76,6 +76,13 @@ public class Job25GrowthTests
         Assert.Null(GameObject.Find(FateChartModels));
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.Equal("Spirit", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3/GameObj0").GetComponent<UILabel>().text);
+        GameObject spiritSkill = Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj5");
+        Assert.NotNull(spiritSkill);
+        Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
@@ -93,6 +100,8 @@ public class Job25GrowthTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Assert.Equal("Acquired", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/0/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
+        Assert.Equal("Chaos", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/4/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1");
         Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label8").GetComponent<UILabel>().text);
         Assert.Equal("Combat power 0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label4").GetComponent<UILabel>().text);
@@ -164,6 +173,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenLevel(Clone)")) != null && page.activeInHierarchy, 100), "the yuan shen window did not show its level page");
         UILabel level = page.GetComponent<AttributeList>().m_lstLabel[4];
         Assert.Equal("0", level.text);
+        Assert.Equal("Show yuan shen exp gained", page.GetComponent<AttributeList>().m_lstLabel[0].text);
         Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
         UIManager.CloseUI(EUIID.EUID_Transformation);
@@ -369,6 +379,10 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
         AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
         Assert.Equal("Level 1", page.m_lstGameObj[11].GetComponent<UILabel>().text);
+        Assert.Equal("Owned: 1/1", page.m_lstLabel[1].text);
+        Assert.Equal("Stage 1", page.m_lstLabel[2].text);
+        Assert.Equal("Current attributes", page.m_lstLabel[3].text);
+        Assert.Equal("Level it up to raise its attributes (max level 2)", page.m_lstGameObj[16].GetComponent<UILabel>().text);
         GameObject levelUp = page.m_lstUIButton[10].gameObject;
         Assert.True(levelUp.activeSelf);
         Game.Click(levelUp);
