@@ -12,12 +12,14 @@ public class KaiFuActivityUI : ComponentBase
     UIGrid m_AwardGrid;
     GameObject m_AwardItem;
     GameObject itemRoot01;
+    GameObject m_FirstKillPage;
 
     public override void Awake()
     {
         AttributeList AttrList = GetAttrList();
         m_AwardGrid = AttrList.m_lstGameObj[0].GetComponent<UIGrid>();
         m_AwardItem = AttrList.m_lstGameObj[1];
+        m_FirstKillPage = AttrList.m_lstGameObj[2];
         itemRoot01 = UIManager.CreateEmptyNode(gameObject);
         for (int i = 0; i < (int)KaiFuActivityData.EKaiFuPaiHang_Type.EType_Max; ++i)
         {
@@ -29,6 +31,15 @@ public class KaiFuActivityUI : ComponentBase
 
     void ShowAward(int nType)
     {
+        // The boss-kill tab (KaiFuActivityData.EType_BossKill, its red point the first-kill rewards') shows the first-kill page.
+        bool bBossKill = nType == (int)KaiFuActivityData.EKaiFuPaiHang_Type.EType_BossKill;
+        m_FirstKillPage.SetActive(bBossKill);
+        m_AwardGrid.gameObject.SetActive(!bBossKill);
+        if (bBossKill)
+        {
+            CheckAndAddComp<BossFirstKillPanel>(m_FirstKillPage);
+            return;
+        }
         Tab_KaiFuPaiHang tabData = DataInstance<Tab_KaiFuPaiHang>.Instance.GetDataById(nType);
         if (null == tabData)
             return;

@@ -126,4 +126,25 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
     }
+    [Fact]
+    public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()
+    {
+        // The opening-period ranking window (UIDef.KaiFuPaiHang2, its tab 0 KaiFuActivityData's boss-kill tab) shows on that
+        // tab the first-kill page (BossFirstKillPanel), whose time line tells that the event (ClientConfig 8001: 7 days
+        // from the opening day) has ended; the level tab hides it again.
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UIDef.KaiFuPaiHang2));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the ranking window did not open");
+        AttributeList attrs = UIManager.GetUIByUIInfo(UIDef.KaiFuPaiHang2).GetComponent<AttributeList>();
+        Game.Click(attrs.m_lstUIButton[0].gameObject);
+        GameObject page = attrs.m_lstGameObj[2];
+        Assert.True(page.activeSelf, "the boss-kill tab shows no first-kill page");
+        Assert.NotNull(ComponentFactory.Inst.GetComponent(page, "BossFirstKillPanel"));
+        Assert.False(attrs.m_lstGameObj[0].activeSelf);
+        Assert.True(Game.FramesUntil(() => page.GetComponent<AttributeList>().m_lstLabel[2].text == "The event has ended", 100), "the first-kill page's time line is blank");
+        Game.Click(attrs.m_lstUIButton[1].gameObject);
+        Assert.False(page.activeSelf);
+        Assert.True(attrs.m_lstGameObj[0].activeSelf);
+        UIManager.CloseUI(UIDef.KaiFuPaiHang2);
+    }
 }
