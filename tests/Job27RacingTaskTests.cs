@@ -6,7 +6,7 @@ using Xunit;
 /// Job 27, racing tasks: the racing window (MoYuUI, UI 859, as the racing map's notice button opens
 /// it) asks the server for the racing data on opening and its racing page shows the tickets; the
 /// data carries a task whose first stage (5) is just reached; the page's task button opens the task
-/// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button, and the claim is sent.
+/// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button; the claim is answered and the row moves to the next stage.
 /// </summary>
 public class Job27RacingTaskTests
 {
@@ -37,8 +37,18 @@ public class Job27RacingTaskTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the ticket's tip did not open");
         Assert.Equal("Racing Ticket", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        // The claim is answered with the stage claimed and its tickets added: the row moves on to the next stage (10 kills, 20 tickets) with its go-to button.
         Game.Click(widgets.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[0].text == "Kill monsters 5/10", 300), "the claim was not answered");
+        Assert.Equal(13, racing.MenPiaoNum);
+        Assert.Equal("20", cell.m_ItemCount.text);
+        Assert.False(widgets.m_lstUIButton[1].gameObject.activeSelf);
+        Assert.True(widgets.m_lstUIButton[0].gameObject.activeSelf);
         UIManager.CloseUI(634);
+        UIManager.CloseUI(RacingWindow);
+        // Reopened, the window takes the server's racing data again (3 tickets, as the other racing tests read it).
+        Assert.True(UIManager.ShowUI(RacingWindow));
+        Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3, 300), "no racing data on reopening");
         UIManager.CloseUI(RacingWindow);
     }
 
