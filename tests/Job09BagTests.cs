@@ -77,6 +77,24 @@ public class Job09BagTests
             Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_EQUIP_ITEM") == equips + 1, 100), "the Equip button sent nothing");
             Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(guid) != null, 100), "the equipment did not go back on");
         }
+
+        // An Orange Ring (the chat line "orange") put on by its tip's Equip button takes the worn Ring (same
+        // off-hand slot) off into the bag; the Ring's Equip button puts it back and the Orange Ring comes off.
+        Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        ChatLine("orange");
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70211) != null, 300), "no Orange Ring in the bag");
+        CItemContainer worn = GameManager.gameManager.PlayerDataPool.EquipPack;
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        foreach (long[] swap in new[] { new long[] { 70211, 80002 }, new long[] { 80002, 70211 } })
+        {
+            window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+            Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == swap[0]).m_ItemCtrl.gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the equipment's bag tip did not open");
+            Game.Click(EquipTipButton(1662151));
+            Assert.True(Game.FramesUntil(() => worn.GetItemByGuid(swap[0]) != null && bag.GetItemByGuid(swap[1]) != null, 100), "the piece in the same slot did not come off into the bag");
+            Assert.Null(worn.GetItemByGuid(swap[1]));
+        }
         Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
     }
 
