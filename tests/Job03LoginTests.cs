@@ -17,7 +17,10 @@ public class Job03LoginTests
         Game.LogIn("tester");
         Game.Click("PopUIRoot/SelectRoleRoot/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
+        // The server list (m_lstGameObj[1]) stays hidden until the server button opens it.
+        Assert.False(Game.Find("PopUIRoot/LoginUI").GetComponent<AttributeList>().m_lstGameObj[1].activeInHierarchy, "the server list showed before the server button");
         Game.Click("PopUIRoot/LoginUI/Button1");
+        Assert.True(Game.Find("PopUIRoot/LoginUI").GetComponent<AttributeList>().m_lstGameObj[1].activeInHierarchy, "the server button did not open the server list");
         Game.Click(ComponentFactory.Inst.GetComponentsInChildren<ServerItemProperty>(Game.Find("PopUIRoot/LoginUI"))
             .Find(s => s.gameObject.activeInHierarchy && s.ServerName == "Local").gameObject);
         Assert.Equal("Local", Game.Find("PopUIRoot/LoginUI/GameObj15/Label0").GetComponent<UILabel>().text);
