@@ -6,7 +6,7 @@ using Xunit;
 /// Job 27, racing tasks: the racing window (MoYuUI, UI 859, as the racing map's notice button opens
 /// it) asks the server for the racing data on opening and its racing page shows the tickets; the
 /// data carries a task whose first stage (5) is just reached; the page's task button opens the task
-/// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button; the claim is answered and the row moves to the next stage.
+/// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button; the claim is answered and the row moves to the next stage; below, the daily ticket bonus strip turns claimable with the claimed tickets and its claim is answered.
 /// </summary>
 public class Job27RacingTaskTests
 {
@@ -37,6 +37,13 @@ public class Job27RacingTaskTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the ticket's tip did not open");
         Assert.Equal("Racing Ticket", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        // The daily ticket bonus strip (XingYuTicketBonus row 1, as RacingTaskAwardItem) shows the day's gained tickets
+        // against its limit of 10 with its reward (5 Spirit Stones); not reached yet, its grey button shows.
+        AttributeList bonus = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("Tickets gained today 0/10", bonus.m_lstLabel[0].text);
+        Assert.Equal("5", ComponentFactory.Inst.GetComponent<UIItemCtrl>(bonus.m_lstGameObj[0].transform.GetChild(0).gameObject).m_ItemCount.text);
+        Assert.True(bonus.m_lstGameObj[4].activeSelf);
+        Assert.False(bonus.m_lstUIButton[0].gameObject.activeSelf);
         // The claim is answered with the stage claimed and its tickets added: the row moves on to the next stage (10 kills, 20 tickets) with its go-to button.
         Game.Click(widgets.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[0].text == "Kill monsters 5/10", 300), "the claim was not answered");
@@ -44,6 +51,14 @@ public class Job27RacingTaskTests
         Assert.Equal("20", cell.m_ItemCount.text);
         Assert.False(widgets.m_lstUIButton[1].gameObject.activeSelf);
         Assert.True(widgets.m_lstUIButton[0].gameObject.activeSelf);
+        // The claim's 10 tickets reach the strip's limit: its claim button shows; its claim is answered and it shows as claimed.
+        Assert.Equal("Tickets gained today 10/10", bonus.m_lstLabel[0].text);
+        Assert.True(bonus.m_lstUIButton[0].gameObject.activeSelf);
+        Assert.False(bonus.m_lstGameObj[4].activeSelf);
+        Game.Click(bonus.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => bonus.m_lstGameObj[3].activeSelf, 300), "the ticket bonus claim was not answered");
+        Assert.False(bonus.m_lstUIButton[0].gameObject.activeSelf);
+        Assert.False(bonus.m_lstGameObj[4].activeSelf);
         UIManager.CloseUI(634);
         UIManager.CloseUI(RacingWindow);
         // Reopened, the window takes the server's racing data again (3 tickets, as the other racing tests read it).
