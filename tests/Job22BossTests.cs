@@ -142,6 +142,16 @@ public class Job22BossTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent(page, "BossFirstKillPanel"));
         Assert.False(attrs.m_lstGameObj[0].activeSelf);
         Assert.True(Game.FramesUntil(() => page.GetComponent<AttributeList>().m_lstLabel[2].text == "The event has ended", 100), "the first-kill page's time line is blank");
+        // It lists its first-kill boss (WorldBoss 101, shown on that page), selected with its name and its first-kill
+        // reward (Spirit Stone x50); unclaimed after the claim days it is missed. Its claim is answered: claimed.
+        AttributeList kill = page.GetComponent<AttributeList>();
+        Assert.Equal("101", kill.m_lstGameObj[2].transform.GetChild(0).name);
+        Assert.Equal("Demon Lord", kill.m_lstLabel[0].text);
+        Assert.Equal("50", ComponentFactory.Inst.GetComponent<UIItemCtrl>(kill.m_lstGameObj[6].transform.GetChild(0).Find("SquareItemBig").gameObject).m_ItemCount.text);
+        Assert.True(kill.m_lstGameObj[13].activeSelf);
+        Game.Click(kill.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => kill.m_lstGameObj[12].activeSelf, 300), "the first-kill claim was not answered");
+        Assert.False(kill.m_lstGameObj[13].activeSelf);
         Game.Click(attrs.m_lstUIButton[1].gameObject);
         Assert.False(page.activeSelf);
         Assert.True(attrs.m_lstGameObj[0].activeSelf);
