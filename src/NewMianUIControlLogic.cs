@@ -2129,6 +2129,7 @@ public class NewMianUIControlLogic : ComponentBase
     #region TopLeft区域
     private void InitTopLeft()
     {
+        CheckAndAddComp<TopLeftMenuUILogic>(m_TopLeftRoot);
     }
     #endregion
 

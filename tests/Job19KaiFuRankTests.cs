@@ -8,11 +8,15 @@ using Xunit;
 /// </summary>
 public class Job19KaiFuRankTests
 {
+    private const string RankEntry = "BaseUIRoot/NewMainUI/GameObj2/GameObj0/KaiFuPaiHang";
+
     [Fact]
     public void AnEndedRankingWithoutTheOwnEntryShowsItsRewardMissed()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIDef.KaiFuPaiHang2));
+        // The top-left menu's ranking entry (TopLeftMenu row 2) opens the window.
+        Assert.True(Game.FramesUntil(() => Game.Find(RankEntry) != null && Game.Find(RankEntry).activeInHierarchy, 300), "the main UI shows no ranking entry");
+        Game.Click(RankEntry);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the ranking window did not open");
         AttributeList attrs = UIManager.GetUIByUIInfo(UIDef.KaiFuPaiHang2).GetComponent<AttributeList>();
         // Ranking 1 (level) ended on the open day; no rank list holds the player.

@@ -129,11 +129,11 @@ public class Job22BossTests
     [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()
     {
-        // The opening-period ranking window (UIDef.KaiFuPaiHang2, its tab 0 KaiFuActivityData's boss-kill tab) shows on that
+        // The opening-period ranking window (UIDef.KaiFuPaiHang2, the top-left menu's ranking entry, its tab 0 KaiFuActivityData's boss-kill tab) shows on that
         // tab the first-kill page (BossFirstKillPanel), whose time line tells that the event (ClientConfig 8001: 7 days
         // from the opening day) has ended; the level tab hides it again.
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIDef.KaiFuPaiHang2));
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/GameObj0/KaiFuPaiHang");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the ranking window did not open");
         AttributeList attrs = UIManager.GetUIByUIInfo(UIDef.KaiFuPaiHang2).GetComponent<AttributeList>();
         Game.Click(attrs.m_lstUIButton[0].gameObject);
