@@ -1,3 +1,4 @@
+using System.Linq;
 using Games.LogicObj;
 using Garrevex;
 using UnityEngine;
@@ -6,9 +7,10 @@ using Xunit;
 /// <summary>
 /// Job 14: the friend window, opened from the main chat bar's friend button (which asks for the
 /// list first), lists the server's friend; players added one after the other through the add box
-/// (opened as a chat line's add link opens it) join the list, each with its own guid, and a row's
-/// delete button takes the friend off. The chat bar's mail button opens the same window on its mail
-/// tab, which lists the mails that came on entering with their attachment cells.
+/// (opened by their chat lines' add links in the chat bar, from level 125) join the list, each with
+/// its own guid, and a row's delete button takes the friend off. The chat bar's mail button opens
+/// the same window on its mail tab, which lists the mails that came on entering with their
+/// attachment cells.
 /// </summary>
 public class Job14FriendMailTests
 {
@@ -36,6 +38,11 @@ public class Job14FriendMailTests
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
         GameObject grid = window.m_lstGameObj[0];
         Assert.Equal(new[] { "Liu" }, Names(grid));
+        // Below level 125 an add link opens no add box; the chat line "level125" brings the player there.
+        Game.Click(AddLink(20002, "Wang"));
+        Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 30), "the add box opened below level 125");
+        ChatLine("level125");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 125, 300), "the player is not at level 125");
 
         // Wang is added and deleted, then Zhao is added through the add box again: only Zhao comes.
         AddThroughTheAddBox(20002, "Wang");
@@ -52,6 +59,8 @@ public class Job14FriendMailTests
         Assert.Equal(new[] { "Liu" }, Names(grid));
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+        ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 20, 300), "the player is not back at level 20");
 
         // The chat bar's mail button: the window on its mail tab, a row a mail with its attachment cells.
         Game.Click(bar.m_lstUIButton[11].gameObject);
@@ -76,27 +85,39 @@ public class Job14FriendMailTests
     }
 
     /// <summary>
-    /// The add box as a chat line's add link opens it (ChatTool.OnClickLink, internal, calls
-    /// FriendManager.PreAddOrDelFriend), then its confirm button; the add box opens from level 125.
+    /// The add box as the player's chat line in the chat bar opens it: its add link
+    /// (EChatUrlType.AddByNotFriend: guid, name, level, menpai, sex; ChatTool.OnClickLink calls
+    /// FriendManager.PreAddOrDelFriend), then the box's confirm button.
     /// </summary>
     private static void AddThroughTheAddBox(long guid, string name)
     {
-        RoleAttrData attr = GameManager.gameManager.PlayerDataPool.AttrData;
-        int level = attr.Level;
-        attr.Level = 125;
-        try
-        {
-            GameManager.gameManager.FriendManager.PreAddOrDelFriend(name, 10, 10, guid, true);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add box did not open");
-        }
-        finally
-        {
-            attr.Level = level;
-        }
+        Game.Click(AddLink(guid, name));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add box did not open");
         AttributeList panel = UIManager.GetUIByUIInfo(UIInfo.GuildAddFriendPanel).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => panel.m_lstLabel[0].text == name, 30), "the add box does not show " + name);
         Game.Click(panel.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the add box did not close");
+    }
+
+    /// <summary>The chat bar's line that carries the player's add link (sent with the friend list's answer).</summary>
+    private static GameObject AddLink(long guid, string name)
+    {
+        UILabel link = null;
+        Assert.True(Game.FramesUntil(() => (link = Game.Find(ChatBar).GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("[url=12_" + guid + "_" + name + "_"))) != null, 300), "no chat line with " + name + "'s add link");
+        return link.gameObject;
+    }
+
+    /// <summary>A chat line sent as the chat bar's chat room sends it (as Job 10 sends its level lines).</summary>
+    private static void ChatLine(string line)
+    {
+        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatRoom) != null, 300), "the chat room did not open");
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[3].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     /// <summary>The item ids of a mail row's shown attachment cells.</summary>
