@@ -12,7 +12,7 @@ public class Job17AuctionSiftTests
     public void ATypesFilterListsItsItemsAndAPickSearchesForIt()
     {
         Game.EnterScene();
-        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        Job17AuctionTests.OpenByMiniMap();
         NewWantBuyLogic page = null;
         Assert.True(Game.FramesUntil(() => (page = Job17AuctionTests.BuyPage()) != null, 200), "the buy page did not open");
         AttributeList widgets = page.GetAttrList();

@@ -19,7 +19,7 @@ public class Job17AuctionTests
         AuctionManager auction = GameManager.gameManager.AuctionManager;
 
         // The window opens on the buy page (class 1, the player's school / 10), which lists the classes.
-        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        OpenByMiniMap();
         NewWantBuyLogic page = null;
         Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");
         AttributeList widgets = page.GetAttrList();
@@ -51,6 +51,12 @@ public class Job17AuctionTests
             "the buy answer did not clear the pick and search again");
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
         CloseByTitle();
+    }
+
+    /// <summary>The mini map's auction button (MiniMapLogic.AuctionBtnonClick) opens the auction window.</summary>
+    internal static void OpenByMiniMap()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/AuctionBtn");
     }
 
     /// <summary>The window's title close button closes it.</summary>
@@ -131,14 +137,12 @@ public class Job17AuctionTests
     public void AShopBuyKeepsTheLimitLeftThatTheServerAnswers()
     {
         Game.EnterScene();
-        // The treasure window opens as the tips' treasure buttons open it, caching the shop tab (9);
-        // shop item 501's row buys one for treasure points.
-        UIManager.ShowUI(UIInfo.GetTreasurePanel, (bool bSync, object[] vParam) => {
-            UIManager.AddCacheUIInfo(9);
-            CEventManager.Instance.FireEvent(EEventType.Event_SwitchPanel);
-        });
+        // The top-right menu's Treasure entry opens the treasure window; its Shop tab (its last)
+        // shows the shop, whose item 501's row buys one for treasure points.
+        Job09TreasureWarehouseTests.OpenTheTreasureWindow();
+        Game.Click("PopUIRoot/TreasureUI/GameObj1/GameObj1/GameObj0(Clone)#9");
         TreasureShopPanel shop = null;
-        Assert.True(Game.FramesUntil(() => (shop = Page<TreasureShopPanel>(UIInfo.GetTreasurePanel)) != null, 300), "the shop page did not open");
+        Assert.True(Game.FramesUntil(() => (shop = Page<TreasureShopPanel>(250)) != null, 300), "the shop page did not open");
         Transform grid = shop.GetAttrList().m_lstGameObj[1].transform;
         Transform row = null;
         for (int i = 0; i < grid.childCount; i++)
@@ -148,7 +152,7 @@ public class Job17AuctionTests
         Game.Click(row.Find("BuyBtn").gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(501), 300), "the buy answer did not arrive");
         Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
-        UIManager.CloseUI(UIInfo.GetTreasurePanel);
+        UIManager.CloseUI(250);
     }
     [Fact]
     public void TheBagItemTipsAuctionButtonOpensTheSellPageOnTheItem()
@@ -179,7 +183,7 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
         // The window's second tab is the sell page, also once the window is opened again (two tabs,
         // not two more a reopening); its wrap list shows the bag's auction items, three a row.
-        UIManager.ShowUI(UIInfo.NewAuctionUI);
+        OpenByMiniMap();
         Assert.True(Game.FramesUntil(() => BuyPage() != null, 200), "the auction window did not open");
         CloseByTitle();
         UIManager.ShowUI(UIInfo.NewAuctionUI);

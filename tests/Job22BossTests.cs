@@ -4,7 +4,7 @@ using Garrevex;
 using UnityEngine;
 using Xunit;
 
-// Job 22 through the boss window (UI 231, opened by id as the mission links open it, MarryMissionTargetItem)
+// Job 22 through the boss window (UI 231, opened by the activity window's World Boss row, activity 231)
 // on its world boss page, which selects its first boss (101) and tells it has no first killer; its boss info button opens the
 // boss attribute tip (1253), the boss's HP, attack, defense, hit and dodge as plain values; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
@@ -30,6 +30,24 @@ public class Job22BossTests
         return lines;
     }
 
+    /// <summary>Opens the boss window by the activity window's World Boss row (activity 231), as the main UI's activity button opens that window.</summary>
+    private static void OpenByActivityWindow()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
+        ActivityItem item = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 231)) != null, 100), "the activity window lists no World Boss row");
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+    }
+
+    /// <summary>The activity window comes back when the boss window closes; closes it.</summary>
+    private static void CloseActivityWindow()
+    {
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not come back");
+        UIManager.CloseUI(ActivityWindowUI);
+    }
+
+    private const int ActivityWindowUI = 3004;
+
     [Fact]
     public void FollowingAWorldBossMarksItFollowedAndTellsTheBossPanels()
     {
@@ -43,7 +61,7 @@ public class Job22BossTests
         CEventManager.Instance.RegisterEvent<int, bool>(EEventType.Event_UpdateBossAttention, onAttention);
         try
         {
-            Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+            OpenByActivityWindow();
             Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
             Transform page = Game.Find(Page).transform;
             Assert.Equal("101", page.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
@@ -101,7 +119,7 @@ public class Job22BossTests
     public void TheBossInfoButtonsTipListsTheBossesFiveStatsAsPlainValues()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
         Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         // WorldBoss 101's HP, attack, defense, hit and dodge, each under its name as a plain number.
@@ -109,13 +127,14 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
+        CloseActivityWindow();
     }
 
     [Fact]
     public void ThePersonalBossPagesInfoButtonListsItsBossesFiveStats()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
         Game.Click(Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform.GetChild(3).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
@@ -125,6 +144,7 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        CloseActivityWindow();
     }
     [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()

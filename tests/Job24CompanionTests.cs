@@ -249,7 +249,7 @@ public class Job24CompanionTests
     }
 }
 
-// Job 24, wings: the wing window (48, as the function menu's wing entry opens it) shows the wing of
+// Job 24, wings: the wing window (48, opened by the function menu's wing entry) shows the wing of
 // the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells.
 public class Job24WingTests
 {
@@ -259,8 +259,8 @@ public class Job24WingTests
         Game.EnterScene();
         WingData wing = GameManager.gameManager.PlayerDataPool.WingData;
         Assert.Equal(1, wing.WinBaseData.ID);
-        // Opened, closed by its title's close button and opened again: its practise button acts once.
-        UIManager.ShowUI(WingUI);
+        // Opened by the function menu's wing entry, closed by its title's close button and opened again: its practise button acts once.
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Wing).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
         Game.Click(UIManager.GetUIByUIInfo(WingUI).GetComponent<AttributeList>().m_lstGameObj[30].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(WingUI), 100), "the wing window did not close");
@@ -288,6 +288,7 @@ public class Job24WingTests
         Game.Click(window.m_lstGameObj[33]);
         Assert.Equal("Raise the wing to full stars to break through", tips.DequeueTips().Message);
         UIManager.CloseUI(WingUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private const int WingUI = 48;
