@@ -14,9 +14,7 @@ public class Job20MergeRechargeTests
     [Fact]
     public void MergeActivityWindowShowsTheRechargePage()
     {
-        Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.MergerActivityPanel));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the merge activity window did not open");
+        OpenMergeWindow();
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("MergeRechargeAndConsume").gameObject;
         Assert.NotNull(ComponentFactory.Inst.GetComponent<MergeRechargeAndConsumePanel>(page));
         Assert.Equal("0", page.GetComponent<AttributeList>().m_lstLabel[1].text);
@@ -26,13 +24,8 @@ public class Job20MergeRechargeTests
     [Fact]
     public void MergeWindowsSignInPageClaimsTheDay()
     {
-        Game.EnterScene();
-        // The activity menu lists the merge activity (1013) within the configuration's merge sign-in times; its item
-        // opens the merge window, whose sign-in page lists days 1 to 3: day 3, the day on entering, still to claim.
-        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/MergeBtn";
-        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no merge item");
-        Game.Click(item);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the merge activity window did not open");
+        // The merge window's sign-in page lists days 1 to 3: day 3, the day on entering, still to claim.
+        OpenMergeWindow();
         GameObject page = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("MergeSignIn").gameObject;
         Transform rows = page.GetComponent<AttributeList>().m_lstGameObj[1].transform;
         Func<AttributeList> day3 = () => Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>())
@@ -43,5 +36,16 @@ public class Job20MergeRechargeTests
         Assert.True(Game.FramesUntil(() => day3().m_lstGameObj[4].activeSelf, 100), "the claim did not mark day 3 claimed");
         Assert.False(day3().m_lstUIButton[0].gameObject.activeSelf);
         UIManager.CloseUI(UIInfo.MergerActivityPanel);
+    }
+
+    /// <summary>The activity menu lists the merge activity (1013) within the configuration's merge sign-in times; its item
+    /// opens the merge window.</summary>
+    private static void OpenMergeWindow()
+    {
+        Game.EnterScene();
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/MergeBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no merge item");
+        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the merge activity window did not open");
     }
 }

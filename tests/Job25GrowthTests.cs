@@ -9,7 +9,7 @@ public class Job25GrowthTests
 {
     /// <summary>
     /// Talents in the talent window (TianFuUI, page 6 of the skill window SkillLevelUpRoot, UI 17,
-    /// opened on its talent tab as the main UI's mission link opens it): it shows branch 1's first
+    /// opened by the function menu's skill entry, its talent tab clicked): it shows branch 1's first
     /// talent, 101 (max level 2, no condition); its level-up button raises it and the window redraws
     /// with the server's answer (level 1, 2 points left, 1 point in branch 1). TianFuData's rules:
     /// talent 102 (branch 2) needs 2 points spent in branch 1; after 101's second level it is at its
@@ -418,10 +418,12 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    /// <summary>Opens the skill window on its talent tab as the mission link does.</summary>
+    /// <summary>Opens the skill window by the function menu's skill entry and clicks its talent tab.</summary>
     private static AttributeList OpenTalentPage()
     {
-        UIManager.ShowUI(SkillWindow, (bSync, vParam) => CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, TalentTab));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Skill).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(SkillWindow), 100), "the skill window did not open");
+        Game.Click("PopUIRoot/SkillLevelUpRoot/GameObj0/GameObj1/" + TalentTab);
         Assert.True(Game.FramesUntil(() => TalentPage() != null, 300), "the talent page did not open");
         return TalentPage();
     }
@@ -430,6 +432,7 @@ public class Job25GrowthTests
     {
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>The talent page once loaded and shown (looked up without filling in a blank part).</summary>
