@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 24: the war-pet window opens as the function menu's war-pet entry opens it
-// (FunctionMenuItem.WarPetBtnOnClick); a mount is chosen to ride in the pet window (opened by its id as
-// the function menu's mount entry and GC_OpenPetSystemHandler open it) on its mount tab (tab 2): the
+// (FunctionMenuItem.WarPetBtnOnClick); a mount is chosen to ride in the pet window (opened by the
+// function menu's pet entry, function 17) on its mount tab (tab 2): the
 // mount's row, then the page's ride button; tests/data/jobs.script answers the request.
 public class Job24CompanionTests
 {
@@ -25,12 +25,15 @@ public class Job24CompanionTests
         Game.EnterScene();
         Games.Pet.PetData pets = GameManager.gameManager.PlayerDataPool.PetData;
         Assert.NotEqual(2, pets.SelMountIdx);
-        UIManager.ShowUI(EUIID.EUID_Pet);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        // The train tab (tab 0; the entry opens the window on another tab while the holy spirit has its red point).
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(0).gameObject);
         // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
         PetTrainUILogic train = null;
-        Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null, 100), "the train page did not open");
+        Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
         // The train page's single train (the feed item, PetBase 1's 102000001, in the bag) sends one ask, and the page shows the exp it brought (50 of 100).
         int feeds = ServerLog.Count("CG_PetAddExp_Ask");
         Game.Click(train.GetAttrList().m_lstUIButton[5].gameObject);
@@ -41,7 +44,6 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => (skills = ComponentFactory.Inst.GetComponentInChildren<PetSkillUILogic>(window)) != null, 100), "the skill panel did not open");
         Assert.Equal("[FFFFFF]0/0[-]", skills.GetAttrList().m_lstGameObj[4].GetComponent<UILabel>().text);
         Game.Click(skills.GetAttrList().m_lstUIButton[0].gameObject);
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
         Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
         PetIllusionUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
@@ -56,6 +58,7 @@ public class Job24CompanionTests
         Game.Click(mounts.m_lstUIButton[5].gameObject);
         Assert.Equal("A swift red steed.", mounts.m_lstGameObj[23].GetComponent<UILabel>().text);
         UIManager.CloseUI(EUIID.EUID_Pet);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // Mount soul stones: the train page's soul stone button opens the soul stone panel, a row a mount
@@ -65,7 +68,7 @@ public class Job24CompanionTests
     public void TheTrainPagesSoulStonesRaiseAStone()
     {
         Game.EnterScene();
-        UIManager.ShowUI(EUIID.EUID_Pet);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
@@ -83,6 +86,7 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => level.text == "1/10", 300), "the stone did not rise: " + level.text);
         Assert.Equal("[98d5ea]HP[-][34BA45] +50[-]", row.Find("AtrBg/0").GetComponent<UILabel>().text);
         UIManager.CloseUI(EUIID.EUID_Pet);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // Holy spirits: the pet window's holy spirit tab (tab 1) shows a card for the spirit of ShengLingBase;
@@ -91,7 +95,7 @@ public class Job24CompanionTests
     public void TheHolySpiritPageActivatesTheSpirit()
     {
         Game.EnterScene();
-        UIManager.ShowUI(EUIID.EUID_Pet);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
@@ -110,6 +114,7 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // Divine beasts: the ShenShou window (opened by the function menu's entry, function 163, on its beast
@@ -164,15 +169,15 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // Fashion: the wardrobe (opened by its id, as the function menu's fashion entry opens it through
-    // FittingManager.ShowFittingUI once function 7 is open) lists the owned cloth of the
+    // Fashion: the wardrobe (opened by the function menu's fashion entry, function 7, through
+    // FittingManager.ShowFittingUI) lists the owned cloth of the
     // entering data; its row shows the cloth in the detail panel, whose wear button asks to wear it
     // (tests/data/jobs.script answers) and the cloth is worn.
     [Fact]
     public void TheWardrobesWearButtonWearsTheChosenCloth()
     {
         Game.EnterScene();
-        UIManager.ShowUI(UIInfo.FittingUI);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
         Transform panel = UIManager.GetUIByUIInfo(UIInfo.FittingUI).transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
         NewFittingRightItem row = null;
@@ -185,6 +190,7 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AvatarData.EquipClothId == 1, 300), "the cloth was not worn");
         Assert.True(row.FittingNode.IsEquip);
         UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // The wardrobe's dye button shows the chosen cloth's dye panel: its part (PlayerSkinPart 1) lists its recommended
@@ -194,7 +200,7 @@ public class Job24CompanionTests
     public void TheWardrobesDyePanelSavesAPickedColour()
     {
         Game.EnterScene();
-        UIManager.ShowUI(UIInfo.FittingUI);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.FittingUI);
         Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
@@ -228,6 +234,7 @@ public class Job24CompanionTests
         Game.Click(prompt.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => saved.Find("Sprite").GetComponent<UISprite>().color == new Color(0f, 0f, 1f), 300), "the saved slot did not take the second colour");
         UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
@@ -236,7 +243,7 @@ public class Job24CompanionTests
     public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
     {
         Game.EnterScene();
-        UIManager.ShowUI(UIInfo.FittingUI);
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
         Game.Click(window.m_lstUIButton[13].gameObject);
@@ -246,6 +253,7 @@ public class Job24CompanionTests
         Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
         UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
 
