@@ -870,7 +870,7 @@ public class FunctionMenuItem : ComponentBase
 
     /// <summary>
     /// Training, soul stone or unlockable mounts lead to tab 0; otherwise ShengLing red points lead
-    /// to tab 2.
+    /// to the ShengLing tab.
     /// </summary>
     void ZuoJiBtnOnClick()
     {
@@ -883,7 +883,7 @@ public class FunctionMenuItem : ComponentBase
         }
         else if (GameManager.gameManager.PlayerDataPool.PetData.CheckShengLingRedPoint())
         {
-            showTab = 2;
+            showTab = (int)PetTabCtrlLogic.PetTabType.ShengLing;
         }
         
         UIManager.ShowUI((int) EUIID.EUID_Pet, delegate(bool bSync, object[] param)

@@ -98,10 +98,9 @@ public class Job24CompanionTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        // The spirit can be activated (its red point): the entry opens the window on the holy spirit page.
         PetShengLingUILogic page = null;
-        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetShengLingUILogic>(window)) != null, 100), "the holy spirit page did not open");
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetShengLingUILogic>(window)) != null && page.gameObject.activeInHierarchy, 100), "the holy spirit page did not open");
         AttributeList attr = page.GetAttrList();
         Assert.Equal("Seal", attr.m_lstLabel[0].text);
         Game.Click(attr.m_lstUIButton[0].gameObject);

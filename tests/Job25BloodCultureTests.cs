@@ -13,7 +13,7 @@ public class Job25BloodCultureTests
     public void TheBloodCultureWindowLaysOutTheSevenMixNodes()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.BloodCulture));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Blood).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BloodCulture), 100), "the blood culture window did not open");
 
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.BloodCulture);
@@ -22,5 +22,6 @@ public class Job25BloodCultureTests
         Game.Click("PopUIRoot/BloodCulture/GameObj0/Button0");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BloodData.GetBloodMixById(1) != null, 300), "the node was not activated");
         UIManager.CloseUI(UIInfo.BloodCulture);
+        Job28FunctionOpenTests.CloseMenu();
     }
 }

@@ -12,7 +12,7 @@ public class Job25RuneTests
     public void TheComposeTabShowsTheComposePage()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UIInfo.eRuneSetUI));
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenWen).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.eRuneSetUI), 100), "the rune window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.eRuneSetUI).GetComponent<AttributeList>();
         Assert.True(window.m_lstGameObj[0].activeSelf);
@@ -24,5 +24,6 @@ public class Job25RuneTests
         Assert.False(compose.GetComponent<AttributeList>().m_lstGameObj[12].activeSelf);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.False(Game.IsOpen(UIInfo.eRuneSetUI));
+        Job28FunctionOpenTests.CloseMenu();
     }
 }
