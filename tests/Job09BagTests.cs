@@ -63,7 +63,7 @@ public class Job09BagTests
 
         // The worn Sword and Ring, taken off into the bag (the chat line "unequip"), go back on through their
         // bag tips' Equip buttons: the class-10 player may wear them (MenPaiRequire -1, levels 0-999).
-        ChatLine("unequip");
+        Game.ChatLine("unequip");
         Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(80001) != null && bag.GetItemByGuid(80002) != null, 300), "the Sword and Ring did not come into the bag");
         Game.Click(BagButton);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
@@ -81,7 +81,7 @@ public class Job09BagTests
         // An Orange Ring (the chat line "orange") put on by its tip's Equip button takes the worn Ring (same
         // off-hand slot) off into the bag; the Ring's Equip button puts it back and the Orange Ring comes off.
         Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        ChatLine("orange");
+        Game.ChatLine("orange");
         Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70211) != null, 300), "no Orange Ring in the bag");
         CItemContainer worn = GameManager.gameManager.PlayerDataPool.EquipPack;
         Game.Click(BagButton);
@@ -159,20 +159,6 @@ public class Job09BagTests
         }
         Assert.Fail("the equipment tip shows no button " + labelId);
         return null;
-    }
-
-    /// <summary>Sends a line in the chat room, as the chat bar's button opens it.</summary>
-    private static void ChatLine(string line)
-    {
-        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
-        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[3].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
-        Game.Click(room.m_lstUIButton[15].gameObject);
-        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     /// <summary>The button of the open item tip whose label shows this string.</summary>

@@ -98,7 +98,7 @@ public class Job10CompoundTests
     {
         Game.EnterScene();
         CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
-        ChatLine("shenzhuang");
+        Game.ChatLine("shenzhuang");
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(ShenRobe) == 3, 300), "the chat line brought no Shen Robes");
 
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
@@ -146,8 +146,8 @@ public class Job10CompoundTests
     {
         Game.EnterScene();
         CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
-        ChatLine("level100");
-        ChatLine("orange");
+        Game.ChatLine("level100");
+        Game.ChatLine("orange");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 100 && bag.GetItemCountByDataId(OrangeRing) == 2, 300), "the chat lines brought no level 100 and rings");
 
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
@@ -175,7 +175,7 @@ public class Job10CompoundTests
 
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
         Job28FunctionOpenTests.CloseMenu();
-        ChatLine("level20");
+        Game.ChatLine("level20");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 20, 300), "the player did not go back to level 20");
     }
 
@@ -188,7 +188,7 @@ public class Job10CompoundTests
     public void AnItemsCompoundJumpSelectsItsRowsTab()
     {
         Game.EnterScene();
-        ChatLine("shenzhuang");
+        Game.ChatLine("shenzhuang");
         CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70204) != null, 300), "the chat line brought no drawing");
 
@@ -206,19 +206,5 @@ public class Job10CompoundTests
 
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
         UIManager.CloseUI(77);
-    }
-
-    /// <summary>Sends a line on the chat room's guild channel (the world channel keeps the other players' lines), as the player types it.</summary>
-    private static void ChatLine(string line)
-    {
-        const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
-        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[3].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
-        Game.Click(room.m_lstUIButton[15].gameObject);
-        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 }

@@ -41,7 +41,7 @@ public class Job14FriendMailTests
         // Below level 125 an add link opens no add box; the chat line "level125" brings the player there.
         Game.Click(AddLink(20002, "Wang"));
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 30), "the add box opened below level 125");
-        ChatLine("level125");
+        Game.ChatLine("level125");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 125, 300), "the player is not at level 125");
 
         // Wang is added and deleted, then Zhao is added through the add box again: only Zhao comes.
@@ -59,7 +59,7 @@ public class Job14FriendMailTests
         Assert.Equal(new[] { "Liu" }, Names(grid));
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
-        ChatLine("level20");
+        Game.ChatLine("level20");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 20, 300), "the player is not back at level 20");
 
         // The chat bar's mail button: the window on its mail tab, a row a mail with its attachment cells.
@@ -105,19 +105,6 @@ public class Job14FriendMailTests
         UILabel link = null;
         Assert.True(Game.FramesUntil(() => (link = Game.Find(ChatBar).GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("[url=12_" + guid + "_" + name + "_"))) != null, 300), "no chat line with " + name + "'s add link");
         return link.gameObject;
-    }
-
-    /// <summary>A chat line sent as the chat bar's chat room sends it (as Job 10 sends its level lines).</summary>
-    private static void ChatLine(string line)
-    {
-        const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatRoom) != null, 300), "the chat room did not open");
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[3].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
-        Game.Click(room.m_lstUIButton[15].gameObject);
-        Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
     /// <summary>The item ids of a mail row's shown attachment cells.</summary>
