@@ -45,12 +45,11 @@ public class Job18HonorTests
         UIManager.CloseUI(68);
         UIManager.CloseUI(UIInfo.RankingUI);
 
-        // Achievements: the role window opens on its achievement tab (as a link to the player's own
-        // entry opens it on a tab); the list arrives and the one achieved but not drawn is a row of
+        // Achievements: the main UI's portrait opens the role window, its achievement tab the page;
+        // the list arrives and the one achieved but not drawn is a row of
         // the recent list. Clicking the row opens it, its claim button claims the reward.
         HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
-        UIManager.AddCacheUIInfoToUI(UIID.UI_PLAYER_ATTR, AchievementTab);
-        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        OpenRoleWindowTab(AchievementTab);
         AchvDetailTableItem row = null;
         Assert.True(Game.FramesUntil(() => (row = AchievementRow()) != null && honor.GetAchvWELTATRODataById(10101) != null, 300), "the achievement page shows no row");
         Assert.Equal(10101, row.m_ab.ID);
@@ -139,8 +138,7 @@ public class Job18HonorTests
         HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
         honor.RequestTitleList();
         Assert.True(Game.FramesUntil(() => honor.TitleList != null && honor.TitleList.Count == 2, 300), "the title list did not arrive");
-        UIManager.AddCacheUIInfoToUI(UIID.UI_PLAYER_ATTR, TitleTab);
-        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        OpenRoleWindowTab(TitleTab);
         TitlePanel titles = null;
         Assert.True(Game.FramesUntil(() => (titles = Page<TitlePanel>()) != null, 300), "the title page did not open");
         MainTitleTableItemBtn cls = null;
@@ -169,6 +167,15 @@ public class Job18HonorTests
         return rank.m_lstGameObj[11].GetComponentsInChildren<Transform>()
             .Select(t => ComponentFactory.Inst.GetComponent<RankItem>(t.gameObject))
             .Where(r => r != null && r.gameObject.activeSelf);
+    }
+
+    /// <summary>The main UI's portrait (PlayerInfoBoardLogic.OnClick) opens the role window; its tab (0 attributes, 1 achievements, 2 titles) shows the page.</summary>
+    private static void OpenRoleWindowTab(int tab)
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+        string button = "PopUIRoot/PlayerAttrUI/GameObj3/GameObj1/GameObj0(Clone)#" + (tab + 1);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find(button) != null, 300), "the role window did not open");
+        Game.Click(button);
     }
 
     /// <summary>The role window's tab cache value for the title page (PlayerAttrUILogic's titTab).</summary>

@@ -13,7 +13,8 @@ public class Job19ShenYuTests
     public void TheMainPageShowsTodaysFiguresAndTheTabsSwitchPages()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(EUIID.UI_ShenYuMain));
+        // The top-right menu's ShenYu entry opens the window.
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
         AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();

@@ -4,20 +4,37 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 19, the world cup activity window: opened as the activity menu opens it (UI 362), its shop
+/// Job 19, the world cup activity window (UI 362), opened by the activity window's World Cup row: its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
 /// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price,
 /// whose buy button buys it. Its rank tab lists the server's ranking.
 /// </summary>
 public class Job19WorldCupTests
 {
+    /// <summary>Opens the world cup window by the activity window's World Cup row (activity 362), as the activity menu's activity button opens that window.</summary>
+    private static void OpenByActivityWindow()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
+        ActivityItem item = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 362)) != null, 100), "the activity window lists no World Cup row");
+        Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
+    }
+
+    /// <summary>The activity window comes back when the world cup window closes; closes it.</summary>
+    private static void CloseActivityWindow()
+    {
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not come back");
+        UIManager.CloseUI(ActivityWindowUI);
+    }
+
+    private const int ActivityWindowUI = 3004;
     private const string FirstRankName = "PopUIRoot/WorldCupMainUI/GameObj2/GameObj4/GameObj3/Label1";
 
     [Fact]
     public void TheShopTabListsTheServersGoods()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(362));
+        OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
 
@@ -39,13 +56,14 @@ public class Job19WorldCupTests
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
         UIManager.CloseUI(362);
+        CloseActivityWindow();
     }
 
     [Fact]
     public void TheRankTabListsTheServersRanking()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(362));
+        OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
 
@@ -56,5 +74,6 @@ public class Job19WorldCupTests
         Assert.True(Game.FramesUntil(() => Game.Find(FirstRankName) != null, 300), "the rank page listed no rows");
         Assert.Equal("Liu", Game.Find(FirstRankName).GetComponent<UILabel>().text);
         UIManager.CloseUI(362);
+        CloseActivityWindow();
     }
 }

@@ -3,8 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 27, racing tasks: the racing window (MoYuUI, UI 859, as the racing map's notice button opens
-/// it) asks the server for the racing data on opening and its racing page shows the tickets; the
+/// Job 27, racing tasks: the racing window (MoYuUI, UI 859, opened by the top-right menu's MoYu entry) asks the server for the racing data on opening and its racing page shows the tickets; the
 /// data carries a task whose first stage (5) is just reached; the page's task button opens the task
 /// window (UI 634), which lists it as a RacingTaskItemLogic row with its ticket award and claim button; the claim is answered and the row moves to the next stage; below, the daily ticket bonus strip turns claimable with the claimed tickets and its claim is answered.
 /// </summary>
@@ -14,7 +13,7 @@ public class Job27RacingTaskTests
     public void TheRacingWindowAsksForItsDataAndItsTaskButtonListsAReachedTask()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(RacingWindow));
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
         Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3 && Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "no racing data from the server");
         AttributeList page = Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>();

@@ -12,10 +12,12 @@ public class Job27RacingTests
     public void ScoreRankTabAsksTheServerAndShowsThePlayerRanks()
     {
         Game.EnterScene();
-        GameObject page = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/RacingRank"));
-        page.name = "RacingRank";
-        RacingRankLogic rank = ComponentFactory.Inst.CheckAndCreateComponent<RacingRankLogic>(page);
-        AttributeList widgets = rank.GetAttrList();
+        // The rank window (UI 635), as the racing window's (the top-right menu's MoYu entry) racing page's rank button opens it.
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not open");
+        Game.Click("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(635), 300), "the rank window did not open");
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<RacingRankLogic>(UIManager.GetUIByUIInfo(635)).GetAttrList();
         // The page asked for the first tab's rank on opening.
         Game.Click(widgets.m_lstUIButton[2].gameObject);
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
@@ -24,6 +26,9 @@ public class Job27RacingTests
         Assert.Equal(880, racing.MyRankUnit.Score);
         Assert.True(widgets.m_lstGameObj[0].activeSelf);
         Assert.False(widgets.m_lstLabel[0].gameObject.activeSelf);
+        UIManager.CloseUI(635);
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not come back");
+        UIManager.CloseUI(RacingWindow);
     }
 
     /// <summary>
