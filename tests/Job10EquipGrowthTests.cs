@@ -14,8 +14,8 @@ public class Job10EquipGrowthTests
     [Fact]
     public void TheSwordsTipOpensTheStrengthenPageWhoseButtonStrengthensTheChosenSlot()
     {
-        PlayerData player = GameManager.gameManager.PlayerDataPool;
         OpenSwordsTip();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
         List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips));
         Assert.Equal(new[] { "Equip", "Strengthen", "Inlay", "Refine", "Sell" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
         Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "QiangHuaBtnOnClick"));
@@ -103,12 +103,12 @@ public class Job10EquipGrowthTests
         OpenTip("GameObj4");
     }
 
-    /// <summary>The role window's slot object (GameObj4 the weapon, GameObj5 the vice weapon: the ring) opens its worn piece's equipment tip.</summary>
+    /// <summary>The role window (the main UI's portrait opens it) and its slot object (GameObj4 the weapon, GameObj5 the vice weapon: the ring), which opens its worn piece's equipment tip.</summary>
     private static void OpenTip(string slot)
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
-        UIManager.ShowUI(UIID.UI_PLAYER_ATTR);
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot) != null, 200), "the role window did not open");
         Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/" + slot);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the piece's tip did not open");
@@ -131,7 +131,7 @@ public class Job10EquipGrowthTests
     }
 
     /// <summary>
-    /// Gems: window 1178, opened as the marriage missions open it, lists the gems of every worn piece:
+    /// Gems: window 1178, opened as the marriage missions open it (MarryMissionTargetItem; no entry of the main UI opens it), lists the gems of every worn piece:
     /// the ruby inlaid in the sword's first slot, then the ring's; the ruby's row's click opens the
     /// level-up page on that gem with its cost (no time limit), whose level-up button raises the gem to the next level
     /// as the server answers, in its row too.

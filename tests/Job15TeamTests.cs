@@ -24,8 +24,7 @@ public class Job15TeamTests
         Game.EnterScene();
         TeamManager team = GameManager.gameManager.TeamManager;
         long me = ObjManager.Instance.MainPlayer.GUID;
-        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
+        OpenTheTeamWindow();
         Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
         GameObject page = root.Find("MyTeam").gameObject;
         AttributeList widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(page).GetAttrList();
@@ -139,6 +138,22 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "the dismissed team is still there");
         Assert.Equal("The team was disbanded", GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last().Contents);
         UIManager.CloseUI(UIInfo.TeamRootUI);
+    }
+
+    /// <summary>
+    /// The team window as the mission side bar's team tab opens it (SwitchMissionTeamUILogic.OnTeamBtnClick):
+    /// a click shows the team tab, a click on the shown tab opens the window (1051, the same "Team" window as 125).
+    /// </summary>
+    internal static void OpenTheTeamWindow()
+    {
+        const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
+        Assert.True(Game.FramesUntil(() => Game.Find(SideBar + "/Button2") != null, 300), "the side bar shows no team tab");
+        if (Game.Find(SideBar + "/Panel/MainPanel/TeamRoot") == null)
+        {
+            Game.Click(Game.Find(SideBar + "/Button2"));
+        }
+        Game.Click(Game.Find(SideBar + "/Button2"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the side bar's team tab opened no team window");
     }
 
     /// <summary>The event bar's shown team invite icon, null while none shows.</summary>

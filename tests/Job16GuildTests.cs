@@ -132,7 +132,7 @@ public class Job16GuildTestsWhenPutOut
         // Guildless, the team window asks for the guild's members (GuildId -1); joined to Pines again
         // afterwards, the menu's guild button still opens the guild window.
         int asks = ServerLog.Count("CG_GetAllGuildMembersData");
-        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Job15TeamTests.OpenTheTeamWindow();
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_GetAllGuildMembersData") > asks, 100), "the team window asked for no guild members");
         Game.FramesUntil(() => false, 10);
         UIManager.CloseUI(UIInfo.TeamRootUI);
