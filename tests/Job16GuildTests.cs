@@ -2,7 +2,7 @@ using Garrevex;
 using Xunit;
 
 /// <summary>
-/// Job 16: entering tells the player's guild; the menu's guild button asks GuildManager for the
+/// Job 16: entering tells the player's guild; the function menu's guild entry asks GuildManager for the
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
 /// guild's info and one member row a member; the window also lists the guilds it asked for.
 /// Agreeing an applicant adds the member, and the open window shows its row.
@@ -18,9 +18,8 @@ public class Job16GuildTests
         Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
 
         UIManager.CloseUI(EUIID.EUID_Guild);
-        UIManager.ShowUI(UIInfo.MenuPanel);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
+        // The function menu's guild entry (function 35, open), as the mini map's menu button shows it.
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
         AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>();
         Assert.Equal("Pines", attr.m_lstLabel[0].text);
@@ -47,10 +46,8 @@ public class Job16GuildTests
         Assert.Equal("20001", memberGrid.GetChild(1).name);
         Assert.Equal("2", attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_Guild);
-        // The menu the guild window covered comes back (UIManager's reopen stack); its close button closes it.
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not close");
+        // The function menu the guild window covered comes back; its close button closes it.
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private static int ActiveRows(UnityEngine.Transform grid)
@@ -111,9 +108,8 @@ public class Job16GuildTestsWhenPutOut
     public void PutOutOfTheGuildTheOpenGuildWindowCloses()
     {
         Game.EnterScene();
-        UIManager.ShowUI(UIInfo.MenuPanel);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
+        // The function menu's guild entry (function 35, open), as the mini map's menu button shows it.
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
         Assert.Equal("Pines", UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstLabel[0].text);
 
@@ -125,12 +121,16 @@ public class Job16GuildTestsWhenPutOut
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 300), "the player was not put out");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_Guild), 100), "the guild window still shows the old guild");
         Game.Click(room.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not close");
+        // Guildless, the same guild entry opens the guild list (3058, the same GuildUI) without asking for members.
+        int memberAsks = ServerLog.Count("CG_GetAllGuildMembersData");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_GuildListPanel), 100), "the guild entry opened no guild list for a player without a guild");
+        Assert.Equal(memberAsks, ServerLog.Count("CG_GetAllGuildMembersData"));
+        UIManager.CloseUI(EUIID.EUID_GuildListPanel);
+        Job28FunctionOpenTests.CloseMenu();
 
         // Guildless, the team window asks for the guild's members (GuildId -1); joined to Pines again
-        // afterwards, the menu's guild button still opens the guild window.
+        // afterwards, the function menu's guild entry still opens the guild window.
         int asks = ServerLog.Count("CG_GetAllGuildMembersData");
         Job15TeamTests.OpenTheTeamWindow();
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_GetAllGuildMembersData") > asks, 100), "the team window asked for no guild members");
@@ -138,14 +138,11 @@ public class Job16GuildTestsWhenPutOut
         UIManager.CloseUI(UIInfo.TeamRootUI);
         GameManager.gameManager.GuildManager.SendAgreeJoinGuildMsg(5001, 10001, true);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == 5001, 300), "the player did not join Pines again");
-        UIManager.ShowUI(UIInfo.MenuPanel);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not open");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("Bottom/Bottom/DownBtns/GangBtn/Sprite").gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild button opened no guild window after the team window's ask");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild entry opened no guild window after the team window's ask");
         Assert.Equal("Pines", UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(EUIID.EUID_Guild);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MenuPanel), 100), "the menu did not come back");
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.MenuPanel).transform.Find("TopRight/TopRight/CloseBtn").gameObject);
+        Job28FunctionOpenTests.CloseMenu();
         // Put out again, as the later jobs find the player.
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
