@@ -74,6 +74,8 @@ public class Job19ActivityTests
         // the window asks for the eggs as it wakes and lays them out.
         const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ZaDanBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no egg item");
+        // Its countdown reads the days left to the configured end (not an overflowed "24855d").
+        AssertDaysLeft(item, config.ActivityEggEndTime);
         Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
         AttributeList window = ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
@@ -124,6 +126,7 @@ public class Job19ActivityTests
         // draws, and the drawn item comes back in the record.
         const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
+        AssertDaysLeft(item, config.ActivityPrayEndTime);
         Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
@@ -149,6 +152,15 @@ public class Job19ActivityTests
     }
 
     private const int ActivityPrayUI = 806;
+
+    // A menu item's countdown label (GameObj1) shows whole days left until the end, e.g. "2938d".
+    private static void AssertDaysLeft(string item, DateTime end)
+    {
+        UILabel label = Game.Find(item + "/GameObj1").GetComponent<UILabel>();
+        Assert.True(Game.FramesUntil(() => label.text.EndsWith("d"), 100), "the countdown showed no days");
+        double left = (end - ServerTimeHelper.GetCurDateTime()).TotalDays;
+        Assert.InRange(int.Parse(label.text.TrimEnd('d')), left - 1, left);
+    }
 
     [Fact]
     public void TheLuckyRollWindowShowsItsWheelAndItsOneDrawSpinsIt()
