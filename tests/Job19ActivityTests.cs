@@ -208,9 +208,10 @@ public class Job19ActivityTests
     {
         Game.EnterScene();
         // The activity menu lists the red bag (the configuration's TianCiHongFu* fields: activity 1500, 2020-01-01 to
-        // 2099-12-31); its item opens the red bag window (1002), which shows the event's days (its last one before the end).
+        // 2035-12-31); its item opens the red bag window (1002), which shows the event's days (its last one before the end).
         const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/RedBagBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no red bag item");
+        AssertDaysLeft(item, GameManager.gameManager.ServerCfg.AcRedBagEnd);
         Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the red bag window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.AcRedBagRoot).GetComponent<AttributeList>();
