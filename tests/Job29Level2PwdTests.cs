@@ -18,11 +18,11 @@ public class Job29Level2PwdTests
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => Game.Find(VipButton) != null, 300), "the main UI did not open");
-        // The VIP window opens on the tab it showed last (SetActiveContentTab caches it): here the month card tab.
-        UIManager.AddCacheUIInfoToUI(UIInfo.VIPPanel, (int)EVIPPanelTag.YueKaTag);
         Game.Click(VipButton);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.VIPPanel), 100), "the VIP window did not open");
         VIPMainPanel vip = ComponentFactory.Inst.GetComponent<VIPMainPanel>(UIManager.GetUIByUIInfo(UIInfo.VIPPanel));
+        // The month card tab of the window's tab column shows the month card page.
+        Game.Click(vip.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
         const string activate = "PopUIRoot/VIPMainPanel/PanelContainer/YueKaPanel(Clone)/GameObj0/Bg";
         Assert.True(Game.FramesUntil(() => Game.Find(activate) != null, 100), "the month card page was not made");
         int asks = ServerLog.Printed("recv CG_Level2PwdShow {\"type\":" + (int)ELevel2PwdUnLockType.UI_YueKaTouZi + "}");
