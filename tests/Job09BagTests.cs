@@ -73,7 +73,7 @@ public class Job09BagTests
             Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == guid).m_ItemCtrl.gameObject);
             Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the equipment's bag tip did not open");
             int equips = ServerLog.Count("CG_EQUIP_ITEM");
-            Game.Click(EquipTipButton(1662151));
+            Game.Click(TipButton(1662151, UIInfo.CommonEquipTips));
             Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_EQUIP_ITEM") == equips + 1, 100), "the Equip button sent nothing");
             Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(guid) != null, 100), "the equipment did not go back on");
         }
@@ -91,7 +91,7 @@ public class Job09BagTests
             window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
             Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == swap[0]).m_ItemCtrl.gameObject);
             Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the equipment's bag tip did not open");
-            Game.Click(EquipTipButton(1662151));
+            Game.Click(TipButton(1662151, UIInfo.CommonEquipTips));
             Assert.True(Game.FramesUntil(() => worn.GetItemByGuid(swap[0]) != null && bag.GetItemByGuid(swap[1]) != null, 100), "the piece in the same slot did not come off into the bag");
             Assert.Null(worn.GetItemByGuid(swap[1]));
         }
@@ -146,26 +146,11 @@ public class Job09BagTests
         return slots;
     }
 
-    /// <summary>The button of the open equipment tip whose label shows this string.</summary>
-    private static GameObject EquipTipButton(int labelId)
+    /// <summary>The button of the open item tip (or equipment tip) whose label shows this string.</summary>
+    internal static GameObject TipButton(int labelId, int tipUI = UIInfo.CommonItemTipPanel)
     {
-        foreach (Transform btn in UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips).GetComponentsInChildren<Transform>())
-        {
-            AttributeList widgets = btn.name == "TipsBtnItem" && btn.gameObject.activeInHierarchy ? btn.GetComponent<AttributeList>() : null;
-            if (widgets != null && widgets.m_lstLabel[0].text == StrDictionary.GetClientDictionaryString(labelId))
-            {
-                return widgets.m_lstUIButton[0].gameObject;
-            }
-        }
-        Assert.Fail("the equipment tip shows no button " + labelId);
-        return null;
-    }
-
-    /// <summary>The button of the open item tip whose label shows this string.</summary>
-    internal static GameObject TipButton(int labelId)
-    {
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
-        Transform tip = UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).transform;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(tipUI), 100), "the tip did not open");
+        Transform tip = UIManager.GetUIByUIInfo(tipUI).transform;
         foreach (Transform btn in tip.GetComponentsInChildren<Transform>())
         {
             AttributeList widgets = btn.name == "TipsBtnItem" && btn.gameObject.activeInHierarchy ? btn.GetComponent<AttributeList>() : null;
@@ -174,7 +159,7 @@ public class Job09BagTests
                 return widgets.m_lstUIButton[0].gameObject;
             }
         }
-        Assert.Fail("the item tip shows no button " + labelId);
+        Assert.Fail("the tip shows no button " + labelId);
         return null;
     }
 }

@@ -55,22 +55,16 @@ public class Job12NpcDialogTests
 
     private const int RoundMissionId = 24;
     private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
-    private const string ActivityButton = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
-    private const int ActivityWindowUI = 3004;
 
     /// <summary>The activity window (the top-right activity menu's activity button opens it, 3004) and its go button, which walks to the elder and opens its dialogue with its greeting.</summary>
     private static AttributeList OpenTheEldersDialogue()
     {
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
-        Assert.True(Game.FramesUntil(() => Game.Find(ActivityButton) != null, 300), "the activity menu showed no activity button");
-        Game.Click(ActivityButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
-        ActivityItem visit = null;
-        Assert.True(Game.FramesUntil(() => (visit = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 3)) != null, 100), "the elder's activity is not listed");
+        ActivityItem visit = Game.ActivityRow(3);
         Game.Click(visit.GetAttrList().m_lstUIButton[0].gameObject);
         // The go button closes the activity window (142) before the walk: an open window would hold
         // the dialogue back (DialogCore queues it).
-        Assert.False(Game.IsOpen(ActivityWindowUI), "the go button did not close the activity window");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the go button did not close the activity window");
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
         AttributeList window = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => window.m_lstLabel[1].text == "Welcome to the village, traveller.", 100), "the dialogue shows no text");

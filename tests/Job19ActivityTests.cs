@@ -29,9 +29,9 @@ public class Job19ActivityTests
         int spareBefore = spare();
         Assert.False(Game.FramesUntil(() => spare() > spareBefore, 60), "spare rows piled up in the activity menu");
         Game.Click(button);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 100), "the activity window did not open");
         // Its tabs are its title row's (142): activity, find, treasure, resources; the find tab shows its page.
-        GameObject window = UIManager.GetUIByUIInfo(ActivityWindowUI);
+        GameObject window = UIManager.GetUIByUIInfo(Game.ActivityWindowUI);
         // A row's click opens the activity's detail tip on that row; its close button closes it.
         const string row = "PopUIRoot/NewActivityUI/ActivityPage(Clone)/GameObj4/GameObj5#3";
         Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the activity page listed no third row");
@@ -55,10 +55,9 @@ public class Job19ActivityTests
         EternalTreasureUILogic treasure = null;
         Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
         Assert.Equal("0 pcs", treasure.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
-        UIManager.CloseUI(ActivityWindowUI);
+        UIManager.CloseUI(Game.ActivityWindowUI);
     }
 
-    private const int ActivityWindowUI = 3004;
 
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()

@@ -14,20 +14,10 @@ public class Job19WorldCupTests
     /// <summary>Opens the world cup window by the activity window's World Cup row (activity 362), as the activity menu's activity button opens that window.</summary>
     private static void OpenByActivityWindow()
     {
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
-        ActivityItem item = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 362)) != null, 100), "the activity window lists no World Cup row");
+        ActivityItem item = Game.ActivityRow(362);
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
     }
 
-    /// <summary>The activity window comes back when the world cup window closes; closes it.</summary>
-    private static void CloseActivityWindow()
-    {
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not come back");
-        UIManager.CloseUI(ActivityWindowUI);
-    }
-
-    private const int ActivityWindowUI = 3004;
     private const string FirstRankName = "PopUIRoot/WorldCupMainUI/GameObj2/GameObj4/GameObj3/Label1";
 
     [Fact]
@@ -56,7 +46,7 @@ public class Job19WorldCupTests
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
         UIManager.CloseUI(362);
-        CloseActivityWindow();
+        Game.CloseActivityWindow();
     }
 
     [Fact]
@@ -74,6 +64,6 @@ public class Job19WorldCupTests
         Assert.True(Game.FramesUntil(() => Game.Find(FirstRankName) != null, 300), "the rank page listed no rows");
         Assert.Equal("Liu", Game.Find(FirstRankName).GetComponent<UILabel>().text);
         UIManager.CloseUI(362);
-        CloseActivityWindow();
+        Game.CloseActivityWindow();
     }
 }

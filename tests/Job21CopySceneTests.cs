@@ -13,7 +13,6 @@ public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
-    private const int ActivityWindowUI = 3004;
     private const int CopySceneEnterUI = 314;
     private const int ExpCopyScene = 702;
 
@@ -26,7 +25,7 @@ public class Job21CopySceneTests
         // activity window it was opened from.
         Game.Click(TeamButton());
         Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(ActivityWindowUI), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(Game.ActivityWindowUI), 300), "no team was built");
         // The window opens a second time; its team button acts once: one request goes out.
         int sent = ServerLog.Count("CG_RequestGoToCopyScene");
         Game.Click(TeamButton());
@@ -101,11 +100,9 @@ public class Job21CopySceneTests
     /// </summary>
     private static GameObject ExpSoloEnterButton()
     {
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
-        ActivityItem item = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 37)) != null, 100), "the activity window lists no Exp item");
+        ActivityItem item = Game.ActivityRow(37);
         // The activity page's top title (StrDictionary 2040411).
-        Assert.Equal("Activities", ComponentFactory.Inst.GetComponentInChildren<ActivityUILogic>(UIManager.GetUIByUIInfo(ActivityWindowUI), false).GetAttrList().m_lstLabel[3].text);
+        Assert.Equal("Activities", ComponentFactory.Inst.GetComponentInChildren<ActivityUILogic>(UIManager.GetUIByUIInfo(Game.ActivityWindowUI), false).GetAttrList().m_lstLabel[3].text);
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         ExpEnterPanelLogic page = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) && (page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false)) != null, 100), "the enter window shows no Exp page");
@@ -122,9 +119,7 @@ public class Job21CopySceneTests
     /// </summary>
     private static GameObject TeamButton()
     {
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
-        ActivityItem item = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 47)) != null, 100), "the activity window lists no MoDuo item");
+        ActivityItem item = Game.ActivityRow(47);
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MoDuoPanel), 100), "the copy scene's window did not open");
         AttributeList window = ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(MoDuoPanel)).GetAttrList();

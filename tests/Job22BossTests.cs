@@ -33,20 +33,10 @@ public class Job22BossTests
     /// <summary>Opens the boss window by the activity window's World Boss row (activity 231), as the main UI's activity button opens that window.</summary>
     private static void OpenByActivityWindow()
     {
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
-        ActivityItem item = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 231)) != null, 100), "the activity window lists no World Boss row");
+        ActivityItem item = Game.ActivityRow(231);
         Game.Click(item.GetAttrList().m_lstUIButton[0].gameObject);
     }
 
-    /// <summary>The activity window comes back when the boss window closes; closes it.</summary>
-    private static void CloseActivityWindow()
-    {
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not come back");
-        UIManager.CloseUI(ActivityWindowUI);
-    }
-
-    private const int ActivityWindowUI = 3004;
 
     [Fact]
     public void FollowingAWorldBossMarksItFollowedAndTellsTheBossPanels()
@@ -127,7 +117,7 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
-        CloseActivityWindow();
+        Game.CloseActivityWindow();
     }
 
     [Fact]
@@ -144,7 +134,7 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.BossAttrUI);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
-        CloseActivityWindow();
+        Game.CloseActivityWindow();
     }
     [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()

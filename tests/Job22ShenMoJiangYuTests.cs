@@ -9,25 +9,22 @@ using Xunit;
 public class Job22ShenMoJiangYuTests
 {
     private const int ShenMoJiangYuUI = 628;
-    private const int ActivityWindowUI = 3004;
 
     [Fact]
     public void TheWindowListsTheFloorsBossesAndItsGoButtonClosesIt()
     {
         Game.EnterScene();
         // The activity window's row for activity 700 opens it by its copy-scene button.
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn");
-        ActivityItem item = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 700)) != null, 100), "the activity window lists no ShenMo realm row");
+        ActivityItem item = Game.ActivityRow(700);
         Game.Click(item.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
         Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(ShenMoJiangYuUI));
-        if (Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 30))
+        if (Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30))
         {
-            UIManager.CloseUI(ActivityWindowUI);
+            UIManager.CloseUI(Game.ActivityWindowUI);
         }
     }
 }

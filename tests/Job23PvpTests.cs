@@ -13,10 +13,7 @@ public class Job23PvpTests
         Game.EnterScene();
         // The activity window (the activity menu's activity button) lists the ladder among the daily activities; the go button of its item
         // asks for the ladder data (ActivityItem, LadderType 1), whose answer opens the ladder window.
-        Game.Click(ActivityButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
-        ActivityItem ladder = null;
-        Assert.True(Game.FramesUntil(() => (ladder = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 49)) != null, 100), "the ladder is not listed");
+        ActivityItem ladder = Game.ActivityRow(49);
         Game.Click(ladder.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
         GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
@@ -92,10 +89,7 @@ public class Job23PvpTests
         Game.EnterScene();
         // The activity window (the activity menu's activity button) lists the PvP contest among the daily activities; the go button of its
         // item asks for the PvP rank (ActivityItem, UIID 135), whose answer opens the contest panel.
-        Game.Click(ActivityButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not open");
-        ActivityItem pvp = null;
-        Assert.True(Game.FramesUntil(() => (pvp = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 8)) != null, 100), "the PvP contest is not listed");
+        ActivityItem pvp = Game.ActivityRow(8);
         Game.Click(pvp.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open");
         AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
@@ -139,7 +133,7 @@ public class Job23PvpTests
         UIManager.CloseUI(EUIID.UI_pvp1);
 
         // Opened again by the go button, the panel's match button sends one ask a click.
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI) && (pvp = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == 8)) != null, 100), "the activity window did not come back");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI) && (pvp = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(Game.ActivityWindowUI)).Find(i => i.ItemData.ID == 8)) != null, 100), "the activity window did not come back");
         Game.Click(pvp.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open again");
         asks = ServerLog.Count("CG_PvpMatch");
@@ -151,14 +145,12 @@ public class Job23PvpTests
 
     private const int LadderMissionTipUI = 353;
     /// <summary>The top-right activity menu's activity button (ActivityMenuItem, activity 1000), which opens the activity window (3004).</summary>
-    private const string ActivityButton = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
-    private const int ActivityWindowUI = 3004;
 
     /// <summary>The activity window, which the reopen stack brings back as the window over it closes, closes by its title's close button.</summary>
     private static void CloseActivityWindow()
     {
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityWindowUI), 100), "the activity window did not come back");
-        Game.Click(UIManager.GetUIByUIInfo(ActivityWindowUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
-        Assert.False(Game.IsOpen(ActivityWindowUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 100), "the activity window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(Game.ActivityWindowUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI));
     }
 }
