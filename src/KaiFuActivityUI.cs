@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Logic of the window "KaiFuPaiHangUI" (UIDef.KaiFuPaiHang2, opened from the top-left menu); UIManager
 /// binds it to the window by name when the window opens. Tab button i shows the rewards of ranking i,
-/// one KaiFuActivityAwardInfo row per reward, the level ranking first.
+/// one KaiFuActivityAwardInfo row per reward, the level ranking first; the button after the tabs closes the window.
 /// </summary>
 public class KaiFuActivityUI : ComponentBase
 {
@@ -26,6 +26,7 @@ public class KaiFuActivityUI : ComponentBase
             int nType = i;
             AttrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => ShowAward(nType)));
         }
+        AttrList.m_lstUIButton[(int)KaiFuActivityData.EKaiFuPaiHang_Type.EType_Max].onClick.Add(new EventDelegate(OnCloseBtnClick));
         ShowAward((int)KaiFuActivityData.EKaiFuPaiHang_Type.EType_Level);
     }
 
@@ -40,10 +41,10 @@ public class KaiFuActivityUI : ComponentBase
             CheckAndAddComp<BossFirstKillPanel>(m_FirstKillPage);
             return;
         }
+        NGUITools.HideChildren(m_AwardGrid, itemRoot01);
         Tab_KaiFuPaiHang tabData = DataInstance<Tab_KaiFuPaiHang>.Instance.GetDataById(nType);
         if (null == tabData)
             return;
-        NGUITools.HideChildren(m_AwardGrid, itemRoot01);
         int nStage = GameManager.gameManager.PlayerDataPool.KaiFuActivityData.GetCommonTagStage(nType);
         for (int i = 0; i < tabData.TypeList.Count; ++i)
         {
@@ -56,6 +57,11 @@ public class KaiFuActivityUI : ComponentBase
             }
         }
         m_AwardGrid.Reposition();
+    }
+
+    void OnCloseBtnClick()
+    {
+        UIManager.CloseUI(UIDef.KaiFuPaiHang2);
     }
 
     // After the ranking's end, as KaiFuActivityData.CheckTabRedPoint: a taken reward is opened, the

@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Job 19, opening-period ranking: the ranking window (UIDef.KaiFuPaiHang2, which the top-left menu
-/// opens) shows, on a ranking's tab, one reward row per reward with the stage KaiFuActivityData gives it.
+/// opens) shows, on a ranking's tab, one reward row per reward with the stage KaiFuActivityData gives it
+/// (none on a tab without a KaiFuPaiHang row); its button after the tabs closes it.
 /// </summary>
 public class Job19KaiFuRankTests
 {
@@ -27,6 +28,11 @@ public class Job19KaiFuRankTests
         Assert.Equal("Level 1", row.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Assert.True(row.Find("Stage/NoDaCheng").gameObject.activeSelf);
         Assert.False(row.Find("Stage/CanOpen").gameObject.activeSelf);
-        UIManager.CloseUI(UIDef.KaiFuPaiHang2);
+        // Ranking 2 (star soul) has no KaiFuPaiHang row: its tab shows no row, not the level tab's.
+        Game.Click(attrs.m_lstUIButton[2].gameObject);
+        Assert.Equal(0, grid.childCount);
+        // The button after the twelve tabs closes the window.
+        Game.Click(attrs.m_lstUIButton[12].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the close button did not close the ranking window");
     }
 }
