@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 22 through the boss window (UI 231, opened by the activity window's World Boss row, activity 231)
-// on its world boss page, which selects its first boss (101) and tells it has no first killer; its boss info button opens the
+// on its world boss page, which selects its first boss (101) and names its first killer (Liu); its boss info button opens the
 // boss attribute tip (1253), the boss's HP, attack, defense, hit and dodge as plain values; its follow button asks the server,
 // answered by tests/data/jobs.script and applied by the game's handler; its person tab (UIInfo row 231's
 // fourth tab) shows the personal boss page (UISubPanelPath 804) listing its boss (WorldBoss 301), whose boss info button opens the
@@ -57,7 +57,7 @@ public class Job22BossTests
             Assert.Equal("101", page.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
             // The row names the boss (its RoleBaseAttr row, 1101) and its level.
             Assert.Equal("Demon LordLv.1", page.Find("LeftRoot/LeftList/Scroll View/List/101/Alive/Name").GetComponent<UILabel>().text);
-            Assert.Equal("No first kill yet", page.Find("FirstKillTip").GetComponent<UILabel>().text);
+            Assert.Equal("First kill: [url=0_9001][u]Liu[/u][/url]", page.Find("FirstKillTip").GetComponent<UILabel>().text);
             GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
             Assert.False(followed.activeSelf);
             Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
@@ -152,6 +152,7 @@ public class Job22BossTests
         Assert.NotNull(ComponentFactory.Inst.GetComponent(page, "BossFirstKillPanel"));
         Assert.False(attrs.m_lstGameObj[0].activeSelf);
         Assert.True(Game.FramesUntil(() => page.GetComponent<AttributeList>().m_lstLabel[2].text == "The event has ended", 100), "the first-kill page's time line is blank");
+        Assert.Equal("First kill time: 2025/01/02 10:00:00", page.GetComponent<AttributeList>().m_lstLabel[3].text);
         // It lists its first-kill boss (WorldBoss 101, shown on that page), selected with its name and its first-kill
         // reward (Spirit Stone x50); unclaimed after the claim days it is missed. Its claim is answered: claimed.
         AttributeList kill = page.GetComponent<AttributeList>();
