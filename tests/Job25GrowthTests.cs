@@ -61,7 +61,8 @@ public class Job25GrowthTests
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
-    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit); its fate chart tab switches back to them.
+    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
+    /// five temper slots, its skill, DestinySkill 1, and its gold attack requirements); its fate chart tab switches back to them.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -83,6 +84,9 @@ public class Job25GrowthTests
         GameObject spiritSkill = Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj5");
         Assert.NotNull(spiritSkill);
         Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3");
+        Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label8").GetComponent<UILabel>().text);
+        Assert.Equal("Ice attack 0/0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label11").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
