@@ -28,6 +28,8 @@ public class Job26MarryTests
         MarryMissionTargetItem target = ComponentFactory.Inst.GetComponent<MarryMissionTargetItem>(page.m_lstGameObj[0].transform.GetChild(0).gameObject);
         Assert.True(Game.FramesUntil(() => target.GetAttrList().m_lstGameObj[2].activeSelf, 300), "the mission row does not show it done");
         Assert.Equal("Give your partner flowers (1/1)", target.GetAttrList().m_lstLabel[0].text);
+        // Its cell (CommonItemParamTypeList row 4) shows the item's quality frame.
+        Assert.Equal("public_quality_1", ComponentFactory.Inst.GetComponent<UIItemCtrl>(target.GetAttrList().m_lstGameObj[0]).m_QualityIcon.spriteName);
         // Reward 1 (100 points) can be claimed, reward 2 (200 points) is not reached.
         Transform rewards = page.m_lstGameObj[2].transform;
         AttributeList row1 = rewards.GetChild(0).GetComponent<AttributeList>();
@@ -72,6 +74,9 @@ public class Job26MarryTests
         Transform gifts = window.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[0].transform;
         Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).Item.ItemId);
         Assert.Equal(10, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).Item.ItemCount);
+        // The cells (CommonItemParamTypeList row 9) show the count and the quality frame.
+        Assert.Equal("10", ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).m_ItemCount.text);
+        Assert.Equal("public_quality_1", ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(0).gameObject).m_QualityIcon.spriteName);
         Assert.Equal(102000001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(gifts.GetChild(1).gameObject).Item.ItemId);
         Assert.True(gifts.GetChild(1).gameObject.activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
