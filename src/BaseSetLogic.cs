@@ -657,7 +657,7 @@ public class BaseSetLogic : ComponentBase
 	}
 
 	/// <summary>
-	/// A player in a team gets tip 60007 and no request is sent; otherwise a confirm box is shown
+	/// A player aboard the team ship gets tip 60007 and no request is sent; otherwise a confirm box is shown
 	/// and the request goes out only on OK.
 	/// </summary>
 	public void FleeBtnOnClick()
