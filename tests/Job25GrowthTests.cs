@@ -62,13 +62,17 @@ public class Job25GrowthTests
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
     /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
-    /// five temper slots, its skill, DestinySkill 1, and its gold attack requirements); its fate chart tab switches back to them.
+    /// five temper slots, its skill, DestinySkill 1, and its gold attack requirements), its MingYuan button telling that
+    /// function 2 is not open (FunctionBase 2's locked tip), its MingHun button showing the level-up label (160017); the menu entry
+    /// reads Destiny; its fate chart tab switches back to them.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        AttributeList entry = Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI);
+        Assert.Equal("Destiny", entry.m_lstLabel[0].text);
+        Game.Click(entry.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
         Assert.Equal("Chart", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1/GameObj0").GetComponent<UILabel>().text);
@@ -87,6 +91,12 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3");
         Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label8").GetComponent<UILabel>().text);
         Assert.Equal("Ice attack 0/0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label11").GetComponent<UILabel>().text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Button2");
+        Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Button1");
+        Assert.Equal("Level Up", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label6").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
