@@ -147,6 +147,8 @@ public class Job18HonorTests
         Game.Click(cls.gameObject);
         SubTitleTableItemBtn hero = null;
         Assert.True(Game.FramesUntil(() => (hero = titles.gameObject.GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<SubTitleTableItemBtn>(t.gameObject)).FirstOrDefault(b => b != null && b.m_tb != null && b.m_tb.ID == 130000002)) != null, 100), "the class lists no title");
+        // A text title (TitleBase type 0, no icon art) shows its name in its row.
+        Assert.Contains("Hero", new[] { hero.m_ownedNormalNameLabel, hero.m_ownedSelectedNameLabel }.Where(l => l.gameObject.activeSelf).Select(l => l.text));
         Game.Click(hero.gameObject);
         Assert.Equal("Equip", titles.GetAttrList().m_lstGameObj[14].GetComponent<UILabel>().text);
         // The right panel tells where the title comes from (TitleBase's get-way text).
