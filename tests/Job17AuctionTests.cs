@@ -60,7 +60,7 @@ public class Job17AuctionTests
     }
 
     /// <summary>The window's title close button closes it.</summary>
-    private static void CloseByTitle()
+    internal static void CloseByTitle()
     {
         GameObject title = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[0];
         Game.Click(title.GetComponent<AttributeList>().m_lstGameObj[2]);
@@ -80,7 +80,7 @@ public class Job17AuctionTests
     }
 
     /// <summary>The window's loaded page of logic T, null while it is not loaded.</summary>
-    private static T Page<T>(int uiId) where T : ComponentBase
+    internal static T Page<T>(int uiId) where T : ComponentBase
     {
         GameObject window = UIManager.GetUIByUIInfo(uiId);
         Transform pages = window != null ? window.transform.Find("PanelContainer") : null;

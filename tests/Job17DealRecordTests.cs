@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 17, auction deal records: the sale page's deal button asks for the records, their answer
+/// Job 17, auction deal records: the auction window's sell page's deal button asks for the records, their answer
 /// opens the deal record window with one row per record.
 /// </summary>
 public class Job17DealRecordTests
@@ -12,14 +12,20 @@ public class Job17DealRecordTests
     public void TheDealButtonOpensTheDealRecordWindowWithARowPerRecord()
     {
         Game.EnterScene();
-        GameObject page = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/NewWantSale"));
-        NewWantSaleLogic sale = ComponentFactory.Inst.CheckAndCreateComponent<NewWantSaleLogic>(page);
+        Job17AuctionTests.OpenByMiniMap();
+        Assert.True(Game.FramesUntil(() => Job17AuctionTests.BuyPage() != null, 200), "the auction window did not open");
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        NewWantSaleLogic sale = null;
+        Assert.True(Game.FramesUntil(() => (sale = Job17AuctionTests.Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
 
         Game.Click(sale.GetAttrList().m_lstGameObj[9]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DealRecordPanel), 300), "the deal record window did not open");
 
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.DealRecordPanel);
         Assert.Single(window.GetComponentsInChildren<Transform>(true), t => ComponentFactory.Inst.GetComponent<DealItem>(t.gameObject) != null);
-        UIManager.CloseUI(UIInfo.DealRecordPanel);
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DealRecordPanel), 100), "the deal record window did not close");
+        Job17AuctionTests.CloseByTitle();
     }
 }
