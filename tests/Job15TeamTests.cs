@@ -40,6 +40,20 @@ public class Job15TeamTests
         Assert.False(widgets.m_lstLabel[0].gameObject.activeInHierarchy, "the no-team line still shows beside the team");
         Assert.Equal("Tester", widgets.m_lstGameObj[6].transform.Find("Name").GetComponent<UILabel>().text);
 
+        // The leader's set-target button opens the target panel: with no target any time, and the team EXP bonus row
+        // (one member: 0%). Its close button closes it, and the page stays usable (the slots' add buttons below).
+        GameObject targetPanel = widgets.m_lstGameObj[18];
+        Game.Click(widgets.m_lstUIButton[0].gameObject);
+        Assert.True(targetPanel.activeInHierarchy, "the set-target button shows no target panel");
+        Assert.Equal("Any time", widgets.m_lstLabel[6].text);
+        Assert.Equal("Team EXP bonus:", widgets.m_lstLabel[7].transform.parent.GetComponent<UILabel>().text);
+        Assert.Equal("0%", widgets.m_lstLabel[7].text);
+        Game.Click(widgets.m_lstUIButton[10].gameObject);
+        Assert.False(targetPanel.activeSelf, "the target panel's close button did not close it");
+        Assert.False(widgets.m_lstLabel[6].gameObject.activeInHierarchy, "the target panel's time line shows after it closed");
+        Assert.False(widgets.m_lstLabel[7].transform.parent.gameObject.activeInHierarchy, "the target panel's EXP bonus row shows after it closed");
+        Assert.True(page.activeInHierarchy, "the own-team page hides after the target panel");
+
         // The team info line of the build, in the chat window's team channel, with the time it was made.
         ChatInfo line = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last();
         Assert.Equal("You have built a team", line.Contents);
