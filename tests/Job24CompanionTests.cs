@@ -164,6 +164,15 @@ public class Job24CompanionTests
         Assert.Equal("1 > 2", attr.m_lstLabel[0].text);
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "2", 300), "the strengthen did not raise the piece: " + attr.m_lstLabel[0].text);
+        // Back on the beast tab, its unequip-all button takes the claw off into the beast bag, which lists it.
+        Game.Click(tabs[0].obj);
+        ShenShouUnitUILogic beast = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(window);
+        Transform bag = beast.GetAttrList().m_lstGameObj[4].transform;
+        System.Func<bool> listed = () => Enumerable.Range(0, bag.childCount).Any(i => bag.GetChild(i).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(bag.GetChild(i).gameObject).Item.Id == 101);
+        Assert.False(listed());
+        Game.Click(beast.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(listed, 300), "the unequip-all left the claw on the beast");
+        Assert.Empty(GameManager.gameManager.PlayerDataPool.ShenShouData.GetShenShouUnitById(1).Equipment);
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
         Job28FunctionOpenTests.CloseMenu();
     }
