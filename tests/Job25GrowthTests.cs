@@ -240,7 +240,7 @@ public class Job25GrowthTests
     /// The function menu's realm practice entry (13) opens the realm window (UI 3051) on its chapter tab
     /// (page 1102, CombatUpAnalyzeLogic), which lists the StrengthenSubClass chapters and selects chapter 1:
     /// its claim button asks for chapter 1's reward; the window's third tab shows the practice page
-    /// (1103, RealmXiuLianPanel) on mentor 1, its spars green.
+    /// (1103, RealmXiuLianPanel) on mentor 1, its spars green; its level-up comes back as level 1 (CG_RealmPractice).
     /// </summary>
     [Fact]
     public void TheRealmPracticeEntryShowsTheChapterPageWhoseClaimAsksAndItsPracticeTab()
@@ -258,6 +258,17 @@ public class Job25GrowthTests
         GameObject practice = null;
         Assert.True(Game.FramesUntil(() => (practice = Game.Find("PopUIRoot/RealmUI/MainPanel/RealmXiuLianPanel(Clone)")) != null && practice.activeInHierarchy, 100), "the practice tab did not show its page");
         Assert.Equal("XiuLian_Spar_Green", practice.transform.Find("GameObj3/0/0").GetComponent<UISprite>().spriteName);
+        // Mentor 1, not yet practised (RealmPracticeLevelUp 11000, MenPai 10), shows level 1's attributes and its cost;
+        // its level-up asks the server, whose answer (level 1) shows level 1 with the next level's gain.
+        AttributeList widgets = practice.GetComponent<AttributeList>();
+        Assert.Equal("Level-up cost", widgets.m_lstLabel[0].text);
+        Assert.Equal("1", widgets.m_lstLabel[6].text);
+        Assert.Equal("100", widgets.m_lstLabel[7].text);
+        Game.Click(widgets.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[11].text == "2", 300), "the practice page did not show the raised level");
+        Assert.Equal("+100", widgets.m_lstLabel[12].text);
+        Assert.True(practice.activeInHierarchy, "the practice page hid itself");
+        Assert.False(widgets.m_lstLabel[4].transform.parent.gameObject.activeSelf);
         Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
         Assert.False(Game.IsOpen(EUIID.EUID_RealmPractice));
         Job28FunctionOpenTests.CloseMenu();
