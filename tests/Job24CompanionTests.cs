@@ -246,7 +246,7 @@ public class Job24CompanionTests
     }
 
     // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
-    // decompose in the bag, tells so.
+    // decompose in the bag, tells so; its photo button goes into photo mode, whose return comes back.
     [Fact]
     public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
     {
@@ -260,6 +260,19 @@ public class Job24CompanionTests
         while (tips.DequeueTips() != null) { }
         Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
+        // The return button is the photo panel's, hidden with it; the photo button slides the window's right panel out
+        // for the photo panel and narrows the zoom range; its return brings the panel back and widens the range again.
+        GameObject back = window.m_lstUIButton[2].gameObject;
+        Assert.False(back.activeInHierarchy, "the photo mode's return button shows outside photo mode");
+        Transform right = window.transform.Find("FitPanel/Right/UE");
+        Vector3 rightAt = right.localPosition;
+        Game.Click(window.m_lstUIButton[4].gameObject);
+        Assert.True(back.activeInHierarchy, "the photo button did not show the photo panel's return button");
+        Assert.Equal(5f, CameraLogic.Instance.MAX_3DFit_DISTANCE);
+        Assert.True(Game.FramesUntil(() => right.localPosition.x == 360f, 100), "the photo button did not slide the right panel out");
+        Game.Click(back);
+        Assert.Equal(19f, CameraLogic.Instance.MAX_3DFit_DISTANCE);
+        Assert.True(Game.FramesUntil(() => right.localPosition == rightAt, 100), "the return did not bring the right panel back");
         UIManager.CloseUI(UIInfo.FittingUI);
         Job28FunctionOpenTests.CloseMenu();
     }
