@@ -36,6 +36,9 @@ public class Job19ActivityTests
         const string row = "PopUIRoot/NewActivityUI/ActivityPage(Clone)/GameObj4/GameObj5#3";
         Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the activity page listed no third row");
         Assert.Equal("Offline time", Game.Find("PopUIRoot/NewActivityUI/ActivityPage(Clone)/Label2").GetComponent<UILabel>().text);
+        // A row's join button (its part 15, shown while the activity can be joined) reads its caption, not the text's id.
+        ActivityItem shenMo = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(window).Find(i => i.ItemData.ID == 700);
+        Assert.Equal("Join", shenMo.GetAttrList().m_lstGameObj[15].transform.Find("Label").GetComponent<UILabel>().text);
         Game.Click(row);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the row opened no detail tip");
         Assert.Equal(Game.Find(row + "/GameObj1").GetComponent<UILabel>().text, Game.Find("TipUIRoot/TipActivity/GameObj0").GetComponent<UILabel>().text);
