@@ -145,6 +145,15 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
         Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
+        // The drawn item comes into the chat bar as a line naming it (text 2214), not as the text's id.
+        Transform bar = Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/GameObj14").transform;
+        Assert.True(Game.FramesUntil(() => bar.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("You got ") && l.text.Contains("Spirit Stone")), 100), "the chat bar shows no line for the drawn item");
+        // The help button shows the prayer's odds under its title (ActivityPray's ProbailityDisplay, text 30211013).
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Prayer Odds", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Each prayer draws one reward", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The ten draw opens the draw's result panel, which offers the ten draw under the same label.
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
