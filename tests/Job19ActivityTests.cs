@@ -192,6 +192,12 @@ public class Job19ActivityTests
         Assert.Equal(tickets + "/10", window.m_lstLabel[5].text);
         Assert.Equal("Draw 50 times", window.m_lstLabel[11].text);
         Assert.Equal(tickets + "/50", window.m_lstLabel[9].text);
+        // The help button shows the wheel's rules under their title (texts 139010, 139009).
+        Game.Click(window.m_lstUIButton[9].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Lucky Roll Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Each draw uses a ticket", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The one draw (a ticket, item 102000001, is in the bag) asks the server; its answer starts the wheel, which
         // hides the draw button while it turns and shows it again when it stops.
         Game.Click(window.m_lstUIButton[4].gameObject);
