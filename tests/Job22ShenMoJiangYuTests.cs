@@ -20,6 +20,17 @@ public class Job22ShenMoJiangYuTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
         Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
+        // Its boss info names the two requirements (texts 101, 102) with the boss's values (none on the first floor).
+        Assert.Equal("Penetration", window.transform.Find("BossInfoPanel/AttrList/Attr2").GetComponent<UILabel>().text);
+        Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr2/Value").GetComponent<UILabel>().text);
+        Assert.Equal("Tenacity", window.transform.Find("BossInfoPanel/AttrList/Attr4").GetComponent<UILabel>().text);
+        Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr4/Value").GetComponent<UILabel>().text);
+        // Its help button shows the realm's rules under their title (texts 25601, 25600).
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Boss Realm", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Bosses here drop their rewards", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(ShenMoJiangYuUI));
         if (Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30))
