@@ -36,6 +36,9 @@ public class Job19ActivityTests
         const string row = "PopUIRoot/NewActivityUI/ActivityPage(Clone)/GameObj4/GameObj5#3";
         Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the activity page listed no third row");
         Assert.Equal("Offline time", Game.Find("PopUIRoot/NewActivityUI/ActivityPage(Clone)/Label2").GetComponent<UILabel>().text);
+        // A row's join button (its part 15, shown while the activity can be joined) reads its caption, not the text's id.
+        ActivityItem shenMo = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(window).Find(i => i.ItemData.ID == 700);
+        Assert.Equal("Join", shenMo.GetAttrList().m_lstGameObj[15].transform.Find("Label").GetComponent<UILabel>().text);
         Game.Click(row);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the row opened no detail tip");
         Assert.Equal(Game.Find(row + "/GameObj1").GetComponent<UILabel>().text, Game.Find("TipUIRoot/TipActivity/GameObj0").GetComponent<UILabel>().text);
@@ -142,6 +145,15 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => pray.RecordData.RecordList.Count == 1, 300), "the draw brought nothing back");
         Assert.Equal(20001, pray.RecordData.RecordList[0].ItemId);
+        // The drawn item comes into the chat bar as a line naming it (text 2214), not as the text's id.
+        Transform bar = Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/GameObj14").transform;
+        Assert.True(Game.FramesUntil(() => bar.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("You got ") && l.text.Contains("Spirit Stone")), 100), "the chat bar shows no line for the drawn item");
+        // The help button shows the prayer's odds under its title (ActivityPray's ProbailityDisplay, text 30211013).
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Prayer Odds", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Each prayer draws one reward", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The ten draw opens the draw's result panel, which offers the ten draw under the same label.
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
@@ -180,6 +192,12 @@ public class Job19ActivityTests
         Assert.Equal(tickets + "/10", window.m_lstLabel[5].text);
         Assert.Equal("Draw 50 times", window.m_lstLabel[11].text);
         Assert.Equal(tickets + "/50", window.m_lstLabel[9].text);
+        // The help button shows the wheel's rules under their title (texts 139010, 139009).
+        Game.Click(window.m_lstUIButton[9].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Lucky Roll Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Each draw uses a ticket", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The one draw (a ticket, item 102000001, is in the bag) asks the server; its answer starts the wheel, which
         // hides the draw button while it turns and shows it again when it stops.
         Game.Click(window.m_lstUIButton[4].gameObject);
