@@ -39,6 +39,8 @@ public class Job09BagTests
         GameObject use = TipButton(1662147);
         // The tip's captions are words from StrDictionary, not their ids.
         Assert.DoesNotContain(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<UILabel>(), l => l.text.Length > 5 && int.TryParse(l.text, out _));
+        // Its type line shows the item's kind (CommonItem's TipsType).
+        Assert.Equal("Consumable", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[1].text);
         Game.Click(use);
         Assert.True(Game.FramesUntil(() => slots[0].m_ItemCtrl.m_ItemCount.text == "4", 100), "the use did not take one item out");
 
