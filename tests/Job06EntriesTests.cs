@@ -69,6 +69,18 @@ public class Job06EntriesTests
         Game.Click(prompt.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not close");
         UIManager.CloseUI(379);
+
+        // The top-right menu's Offline button opens the offline reward window (234): the offline time
+        // left (jobs.script: 125 minutes) as hours and minutes, the exp a minute (OfflineReward row 1),
+        // and its close button closes it.
+        Game.Click(MainUI + "GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/OffLineReward");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(234), 100), "the offline reward window did not open");
+        AttributeList offline = UIManager.GetUIByUIInfo(234).GetComponent<AttributeList>();
+        Assert.Equal("02", offline.m_lstLabel[6].text);
+        Assert.Equal("05", offline.m_lstLabel[7].text);
+        Assert.Matches(@"^[1-9][0-9,]*/min$", offline.m_lstLabel[8].text);
+        Game.Click(offline.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
     }
 
     /// <summary>
