@@ -81,6 +81,14 @@ public class Job06EntriesTests
         Assert.Matches(@"^[1-9][0-9,]*/min$", offline.m_lstLabel[8].text);
         Game.Click(offline.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
+
+        // The role board's level seal button opens the level seal window, titled in words, which its
+        // close button closes.
+        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
+        Assert.Equal("Level Seal", Game.Find("PopUIRoot/LevelSeal/GameObj0/GameObj0").GetComponent<UILabel>().text);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not close");
     }
 
     /// <summary>
