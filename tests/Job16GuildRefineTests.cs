@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 16, guild gas refining: the activity's state opens the mini map's refine page, whose stage
+/// Job 16, guild gas refining: the activity's state (the server's answer to the chat line "refine") opens the mini map's refine page, whose stage
 /// logic shows the collected counts and the personal score. The guild defence state (the server's
 /// answer to the chat line "defence") opens the mini map's defence page with its stage, kills and exp.
 /// </summary>
@@ -14,9 +14,14 @@ public class Job16GuildRefineTests
     public void RefiningStateOpensTheRefinePageWithTheCollectedCounts()
     {
         Game.EnterScene();
-        CG_GuideCollection collect = new CG_GuideCollection();
-        collect.CollectType = 1;
-        NetworkSystem.Instance.SendMessage(collect);
+        // The chat line "refine" (the server's activity state and collected counts), typed in the chat window.
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "refine";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
         ComponentBase stage = null;
         Assert.True(Game.FramesUntil(() => (stage = FindPage("GuildRefineForceStageUILogic")) != null && GameManager.gameManager.GuildManager.GuildRefineForce.PersonScore == 40, 300), "the refine page did not open");
         Assert.True(stage.gameObject.activeSelf);
