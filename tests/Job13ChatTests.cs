@@ -9,7 +9,7 @@ using Xunit;
 /// server from the window's send button and comes back into the window's world channel. The main
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
 /// read from the channel's list. The window's position button sends the player's place; a server
-/// broadcast shows under the window's system tab.
+/// broadcast shows under the window's system tab; its emotion button opens the emotion panel.
 /// </summary>
 public class Job13ChatTests
 {
@@ -69,6 +69,12 @@ public class Job13ChatTests
         input.value = "team hello";
         Game.Click(room.m_lstUIButton[15].gameObject);
         Assert.False(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") > before, 30), "the team line went out without a team");
+
+        // The emotion button opens the emotion panel, hidden until then (shown, the button does nothing).
+        GameObject emotions = room.m_lstGameObj[4];
+        Assert.False(emotions.activeSelf, "the emotion panel shows before its button is clicked");
+        Game.Click(room.m_lstUIButton[14].gameObject);
+        Assert.True(emotions.activeSelf, "the emotion button did not open the emotion panel");
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
