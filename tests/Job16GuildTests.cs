@@ -98,7 +98,7 @@ public class Job16GuildTestsRename
 /// <summary>
 /// Job 16, put out of the guild (after the rename, the last that needs the guild): with the guild window
 /// open, the server's GC_QuitGuild_Ret (jobs.script: the answer to the chat line "putout") closes it, so
-/// that it shows the old guild no more.
+/// that it shows the old guild no more; the chat bar's guild call button then tips that it needs a guild.
 /// </summary>
 public class Job16GuildTestsWhenPutOut
 {
@@ -121,6 +121,11 @@ public class Job16GuildTestsWhenPutOut
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == -1, 300), "the player was not put out");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_Guild), 100), "the guild window still shows the old guild");
         Game.Click(room.m_lstUIButton[0].gameObject);
+        // Guildless, the chat bar's guild call button refuses with its tip (StrDictionary 1127).
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+        Assert.Equal("A guild call needs a guild", tips.DequeueTips().Message);
         // Guildless, the same guild entry opens the guild list (3058, the same GuildUI) without asking for members.
         int memberAsks = ServerLog.Count("CG_GetAllGuildMembersData");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
