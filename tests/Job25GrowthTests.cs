@@ -176,7 +176,8 @@ public class Job25GrowthTests
 
     /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
-    /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows.
+    /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
+/// its four tabs show their pages, back to the level page.
     /// </summary>
     [Fact]
     public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
@@ -190,6 +191,20 @@ public class Job25GrowthTests
         Assert.Equal("Show yuan shen exp gained", page.GetComponent<AttributeList>().m_lstLabel[0].text);
         Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
+        // Its tab column (UIInfo 701's tabs): level, shen zhi jing, boss, shen shi, each showing its page (11000 + tab).
+        Transform tabs = Game.Find("PopUIRoot/YuanShenMainUI/GameObj1/GameObj1").transform;
+        Assert.Equal(4, tabs.childCount);
+        Game.Click(tabs.GetChild(1).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenZhiJingPanel(Clone)") != null, 100), "the shen zhi jing tab did not show its page");
+        Game.Click(tabs.GetChild(2).gameObject);
+        GameObject boss = null;
+        Assert.True(Game.FramesUntil(() => (boss = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenBoss(Clone)")) != null && boss.activeInHierarchy, 100), "the boss tab did not show its page");
+        Assert.Equal("Floor 1", boss.transform.Find("Button0/Label").GetComponent<UILabel>().text);
+        Assert.Equal("Guaranteed drop", boss.transform.Find("Label0").GetComponent<UILabel>().text);
+        Game.Click(tabs.GetChild(3).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenShiPanel(Clone)") != null, 100), "the shen shi tab did not show its page");
+        Game.Click(tabs.GetChild(0).gameObject);
+        Assert.True(page.activeInHierarchy);
         UIManager.CloseUI(EUIID.EUID_Transformation);
         Job28FunctionOpenTests.CloseMenu();
     }
