@@ -39,6 +39,10 @@ public class Job19ActivityTests
         // A row's join button (its part 15, shown while the activity can be joined) reads its caption, not the text's id.
         ActivityItem shenMo = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(window).Find(i => i.ItemData.ID == 700);
         Assert.Equal("Join", shenMo.GetAttrList().m_lstGameObj[15].transform.Find("Label").GetComponent<UILabel>().text);
+        // A listed row (the world boss, open all day) shows its one state, the join button with its caption, not every state button at once.
+        ActivityItem boss = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(window).Find(i => i.ItemData.ID == 231);
+        Assert.Equal(new[] { 15 }, new[] { 6, 7, 8, 15, 16, 17, 18 }.Where(k => boss.GetAttrList().m_lstGameObj[k].activeSelf));
+        Assert.Equal("Join", boss.GetAttrList().m_lstGameObj[15].transform.Find("Label").GetComponent<UILabel>().text);
         Game.Click(row);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityDetailUI), 100), "the row opened no detail tip");
         Assert.Equal(Game.Find(row + "/GameObj1").GetComponent<UILabel>().text, Game.Find("TipUIRoot/TipActivity/GameObj0").GetComponent<UILabel>().text);

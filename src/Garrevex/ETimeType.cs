@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum ETimeType
     {
-        EFixedTime = 0,
+        EEveryDay = 0,
         EEveryWeek = 1,
-        EEveryDay = 2,
+        EFixedTime = 2,
         ETxtTips = 3,
         EDayOfWeek = 4,
         ESeverOpenedDay = 5,
