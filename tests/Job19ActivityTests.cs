@@ -9,7 +9,7 @@ using Xunit;
 /// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
 /// asks for the prayer activity the configuration names; the lucky roll window shows its wheel and its one draw
-/// spins it; the red bag window shows the configuration's red bag dates.
+/// spins it; the red bag window shows the configuration's red bag dates and its next red bag time.
 /// </summary>
 public class Job19ActivityTests
 {
@@ -224,15 +224,19 @@ public class Job19ActivityTests
     public void TheRedBagWindowShowsTheConfiguredDates()
     {
         Game.EnterScene();
-        // The activity menu lists the red bag (the configuration's TianCiHongFu* fields: activity 1500, 2020-01-01 to
-        // 2035-12-31); its item opens the red bag window (1002), which shows the event's days (its last one before the end).
+        // The activity menu lists the red bag (the configuration's TianCiHongFu* fields: activity 1500, type 1, from today
+        // to 2035-12-31); its item opens the red bag window (1002), which shows the event's days (its last one before the
+        // end) and the next red bag time of today's TianCiHongFuBase row (type 1, day 1: 11), 20:00.
         const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/RedBagBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no red bag item");
         AssertDaysLeft(item, GameManager.gameManager.ServerCfg.AcRedBagEnd);
         Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the red bag window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.AcRedBagRoot).GetComponent<AttributeList>();
-        Assert.Equal("Event dates: 1/1 - 12/30", window.m_lstLabel[1].text);
+        DateTime start = GameManager.gameManager.ServerCfg.AcRedBagStart;
+        Assert.Equal("Event dates: " + start.Month + "/" + start.Day + " - 12/30", window.m_lstLabel[1].text);
+        Assert.Equal("Next red bag at 20:00", window.m_lstLabel[2].text);
+        Assert.True(window.m_lstGameObj[0].activeSelf, "the next red bag time's title is hidden");
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the close button left the red bag window open");
     }

@@ -96,7 +96,8 @@ namespace GameServer
         /// A new object of type with the JSON object's fields set. A string "$name" takes the
         /// value of the field name of the received message ("$name[i]" its list's entry i), "$now" the server's clock in the
         /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
-        /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks).
+        /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks), "$today" the
+        /// clock's day at 00:00 as a yyyyMMddHHmm number (the configuration's activity times).
         /// </summary>
         public static object Fill(Type type, JsonElement json, object received)
         {
@@ -225,6 +226,10 @@ namespace GameServer
             if (name == "ticks")
             {
                 return DateTime.Now.Ticks;
+            }
+            if (name == "today")
+            {
+                return long.Parse(DateTime.Now.ToString("yyyyMMdd0000", CultureInfo.InvariantCulture));
             }
             int bracket = name.IndexOf('[');
             if (bracket > 0)
