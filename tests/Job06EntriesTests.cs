@@ -82,11 +82,13 @@ public class Job06EntriesTests
         Game.Click(offline.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
 
-        // The role board's level seal button opens the level seal window, titled in words, which its
-        // close button closes.
+        // The role board's level seal button opens the level seal window, titled in words, which shows
+        // the world level's seal (LevelSealBase row 1, the last: no seal in force) and its close button closes.
         Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button2");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
         Assert.Equal("Level Seal", Game.Find("PopUIRoot/LevelSeal/GameObj0/GameObj0").GetComponent<UILabel>().text);
+        Assert.Equal("The world level has reached its last seal", Game.Find("PopUIRoot/LevelSeal/Tips/Tips1").GetComponent<UILabel>().text);
+        Assert.Equal("No level seal in force", Game.Find("PopUIRoot/LevelSeal/Time/Label").GetComponent<UILabel>().text);
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not close");
     }

@@ -75,6 +75,13 @@ public class Job13ChatTests
         Assert.False(emotions.activeSelf, "the emotion panel shows before its button is clicked");
         Game.Click(room.m_lstUIButton[14].gameObject);
         Assert.True(emotions.activeSelf, "the emotion button did not open the emotion panel");
+        // It lists the chat emotions (ChatExpression rows 0-3); a click on one puts its code into the input.
+        Transform grid = emotions.GetComponent<AttributeList>().m_lstGameObj[2].transform;
+        Assert.Equal(4, grid.childCount);
+        input.value = "hi";
+        Game.Click(grid.Find("1").gameObject);
+        Assert.Equal("hi[:1]", input.value);
+        input.value = "";
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
