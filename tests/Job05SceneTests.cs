@@ -18,7 +18,8 @@ public class Job05SceneTests
     /// <summary>
     /// Another player is made by the create handler, walks by the move handler, is stopped and
     /// teleported by theirs, and is removed by the delete handler (the server stand-in sends them when
-    /// the main player stops and moves); a monster (an NPC of another force) appears, walks and goes too.
+    /// the main player stops and moves); a monster (an NPC of another force) appears with its name
+    /// board, walks, shows in the target board when chosen, and goes too.
     /// </summary>
     [Fact]
     public void AnotherPlayerAppearsWalksStopsTeleportsAndGoes()
@@ -40,6 +41,13 @@ public class Job05SceneTests
         Assert.Equal("Wild Wolf", monster.BaseAttr.RoleName);
         Assert.True(Reputation.IsEnemy(monster));
         Assert.True(Game.FramesUntil(() => monster.Position.x > 41f, 300), "the monster did not move");
+        // The monster carries its name board (its RoleBaseAttr row's board type 1); chosen as the
+        // target, the server's answer (GC_SelectTarget_Ret) shows the main UI's target board with its hp.
+        Assert.Equal("Wild Wolf", ((Obj_NPC)monster).NPCHeadInfo.m_LabelName.text);
+        player.OnSelectTarget(monster, false);
+        const string Target = "BaseUIRoot/NewMainUI/GameObj0/Target_Player/";
+        Assert.True(Game.FramesUntil(() => Game.Find(Target + "GameObj6")?.GetComponent<UILabel>().text == "600/800", 100), "the target board did not show the monster");
+        Assert.Equal("Wild Wolf", Game.Find(Target + "GameObj1").GetComponent<UILabel>().text);
 
         player.RequestMoveTo(new Vector3(15f, 0f, 15f));
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2), 300), "the other player was not removed");
