@@ -15,12 +15,7 @@ public class Job16GuildRefineTests
     {
         Game.EnterScene();
         // The chat line "refine" (the server's activity state and collected counts), typed in the chat window.
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[1].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = "refine";
-        Game.Click(room.m_lstUIButton[15].gameObject);
+        AttributeList room = WorldLine("refine");
         Game.Click(room.m_lstUIButton[0].gameObject);
         ComponentBase stage = null;
         Assert.True(Game.FramesUntil(() => (stage = FindPage("GuildRefineForceStageUILogic")) != null && GameManager.gameManager.GuildManager.GuildRefineForce.PersonScore == 40, 300), "the refine page did not open");
@@ -36,13 +31,7 @@ public class Job16GuildRefineTests
     public void DefenceStateOpensTheDefencePageWithItsStageKillsAndExp()
     {
         Game.EnterScene();
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        // The line goes out on the world channel (the window keeps the channel of an earlier visit).
-        Game.Click(room.m_lstUIButton[1].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = "defence";
-        Game.Click(room.m_lstUIButton[15].gameObject);
+        AttributeList room = WorldLine("defence");
         ComponentBase page = null;
         Assert.True(Game.FramesUntil(() => (page = FindPage("GuildDefenceBattleLogic")) != null, 300), "the defence page did not open");
         Assert.True(page.gameObject.activeInHierarchy);
@@ -62,5 +51,17 @@ public class Job16GuildRefineTests
         return Game.Start().GetComponentsInChildren<Transform>(true)
             .Select(t => ComponentFactory.Inst.GetComponent(t.gameObject, logic))
             .FirstOrDefault(c => c != null);
+    }
+
+    /// <summary>Types a chat line in the chat window on the world channel (the window keeps the channel of an earlier visit).</summary>
+    private static AttributeList WorldLine(string line)
+    {
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        return room;
     }
 }
