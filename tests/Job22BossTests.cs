@@ -82,7 +82,27 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
         Transform person = Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").transform;
         Assert.Equal("301", person.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+        // The row tells the level the boss asks for (its LevelLimit).
+        Assert.Equal("Lv.1", person.Find("LeftRoot/LeftList/Scroll View/List/301/BossLevel").GetComponent<UILabel>().text);
         Assert.Null(Game.Find(Page));
+        // The home tab (first) lists its floor-1 home boss (WorldBoss 201, class 201) under its floor's name.
+        Game.Click(tabs.GetChild(0).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/HomeBossPanel(Clone)") != null, 300), "the home boss page did not open");
+        Transform home = Game.Find("PopUIRoot/WorldBossUI/MainPanel/HomeBossPanel(Clone)").transform;
+        Assert.Equal("201", home.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+        Assert.Equal("Demon LordLv.1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Alive/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Floor 1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Floor").GetComponent<UILabel>().text);
+        Assert.Equal("Floor 1 is open to every player", home.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
+        // The third tab, captioned Free Boss, lists its free boss (WorldBoss 11001, class group 110) and tells the
+        // day's free challenges and the extra ones.
+        Assert.EndsWith("Free Boss", tabs.GetChild(2).GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text);
+        Game.Click(tabs.GetChild(2).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)") != null, 300), "the free boss page did not open");
+        Transform free = Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)").transform;
+        Assert.Equal("11001", free.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
+        Assert.Equal("Lv.1", free.Find("LeftRoot/LeftList/Scroll View/List/11001/BossLevel").GetComponent<UILabel>().text);
+        Assert.Equal("Free challenges left today: [34BA45]3[-]", free.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
+        Assert.Equal("Extra challenges: [34BA45]2[34BA45]/2[-][-]", free.GetComponent<AttributeList>().m_lstLabel[1].text);
         Game.Click(tabs.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the world boss page did not come back");
         Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[5].gameObject);

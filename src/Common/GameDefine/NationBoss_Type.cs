@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum NationBoss_Type
     {
-        NBT_Person = 0,
+        NBT_Person = 110,
     }
 }
