@@ -1,4 +1,5 @@
 using Garrevex;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,8 @@ public class Job22ShenMoJiangYuTests
         Game.EnterScene();
         // The activity window's row for activity 700 opens it by its copy-scene button.
         ActivityItem item = Game.ActivityRow(700);
+        // Open all day, as its time text says, the row shows its one state: its join button, not its not-open part.
+        Assert.Equal(new[] { 15 }, new[] { 6, 7, 8, 15, 16, 17, 18 }.Where(k => item.GetAttrList().m_lstGameObj[k].activeSelf));
         Game.Click(item.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
