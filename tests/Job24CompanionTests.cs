@@ -246,7 +246,8 @@ public class Job24CompanionTests
     }
 
     // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
-    // decompose in the bag, tells so; its photo button goes into photo mode, whose return comes back.
+    // decompose in the bag, tells so, as do its decompose panel's decompose button with none chosen and its
+    // knead-face button without the card; its photo button goes into photo mode, whose return comes back.
     [Fact]
     public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
     {
@@ -260,6 +261,9 @@ public class Job24CompanionTests
         while (tips.DequeueTips() != null) { }
         Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
+        // The decompose panel's decompose button with no outfit chosen tells so.
+        Game.Click(window.m_lstUIButton[11].gameObject);
+        Assert.Equal("Choose the outfits to decompose", tips.DequeueTips().Message);
         // The return button is the photo panel's, hidden with it; the photo button slides the window's right panel out
         // for the photo panel and narrows the zoom range; its return brings the panel back and widens the range again.
         GameObject back = window.m_lstUIButton[2].gameObject;
@@ -273,6 +277,12 @@ public class Job24CompanionTests
         Game.Click(back);
         Assert.Equal(19f, CameraLogic.Instance.MAX_3DFit_DISTANCE);
         Assert.True(Game.FramesUntil(() => right.localPosition == rightAt, 100), "the return did not bring the right panel back");
+        // The knead-face button without the card tells so and opens the knead-face window all the same.
+        Game.Click(window.m_lstUIButton[14].gameObject);
+        Assert.Equal("You have no Knead Face Card", tips.DequeueTips().Message);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(468), 100), "the knead-face window did not open");
+        UIManager.CloseUI(468);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not come back");
         UIManager.CloseUI(UIInfo.FittingUI);
         Job28FunctionOpenTests.CloseMenu();
     }
