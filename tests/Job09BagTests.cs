@@ -9,7 +9,8 @@ using Xunit;
 /// items of the entering data; a slot's click opens the item tip. The tip's use button sends
 /// CG_USE_ITEM; its sell button goes through the level-2 password step (no password set) and the
 /// count window to CG_ShopSell_Ask. Each answer (tests/data/jobs.script) takes one item out, and
-/// the slot shows the new count. The split button goes through the count window to CG_SplitItem_Ask.
+/// the slot shows the new count. The split button goes through the count window to CG_SplitItem_Ask; a Hui Ling Dan split
+/// comes back as a second stack.
 /// The worn Sword and Ring, taken off into the bag, have equipment tips whose Equip button sends CG_EQUIP_ITEM.
 /// </summary>
 public class Job09BagTests
@@ -59,6 +60,14 @@ public class Job09BagTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(2990), 100), "the split's count window did not open");
         Game.Click(UIManager.GetUIByUIInfo(2990).transform.Find("OkBtn").gameObject);
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_SplitItem_Ask") == splits + 1, 100), "the split sent nothing");
+
+        // The Hui Ling Dan's split (one of five) comes back as a second stack in the bag.
+        Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70005).m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662128));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(2990), 100), "the split's count window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(2990).transform.Find("OkBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Slots(window.m_lstGameObj[1]).FindAll(s => s.m_ItemCtrl.Item.ItemId == 20011).Count == 2, 100), "the Hui Ling Dan's split gave no new stack");
+        Assert.Equal(5, bag.GetItemCountByDataId(20011));
 
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(BagUI));
