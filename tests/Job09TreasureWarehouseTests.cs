@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Job 9, warehouse: the top-right menu's Treasure entry opens the treasure window (250), whose
-/// warehouse tab asks for the warehouse and shows the stored Spirit Stone stack; the stack's tip
+/// warehouse tab asks for the warehouse and shows the stored Spirit Stone stack and its draw log; the stack's tip
 /// has the take-out button alone, whose click sends CG_OutTreasureWarehouse_Ask: the stack comes
 /// into the bag and the warehouse answers empty.
 /// </summary>
@@ -33,6 +33,10 @@ public class Job09TreasureWarehouseTests
         GameObject cell = null;
         Assert.True(Game.FramesUntil(() => (cell = Game.Find(StoredItem)) != null && cell.activeInHierarchy, 300), "the warehouse shows no stored item");
         Assert.Equal(90001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(cell).Item.ItemGuid);
+        // The draw log lists the draw that gave the stored stack.
+        TreasureWarehouseRecord record = ComponentFactory.Inst.GetComponentsInChildren<TreasureWarehouseRecord>(UIManager.GetUIByUIInfo(TreasureUI)).Find(r => r.gameObject.activeInHierarchy);
+        Assert.NotNull(record);
+        Assert.EndsWith("Spirit Stone", record.m_RecocdLabel.text);
 
         int takeOuts = ServerLog.Count("CG_OutTreasureWarehouse_Ask");
         Game.Click(cell);
