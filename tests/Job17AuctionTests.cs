@@ -149,9 +149,18 @@ public class Job17AuctionTests
         {
             row = grid.GetChild(i).name == "501" ? grid.GetChild(i) : row;
         }
+        // The row's icon is the goods' item (CommonItem 103100002), whose click tips it.
+        Game.Click(row.Find("Item").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the goods' icon opened no item tip");
+        Assert.Equal("Treasure Chest", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        UILabel points = shop.GetAttrList().m_lstLabel[0];
+        Assert.True(Game.FramesUntil(() => points.text == "100", 300), "the shop shows no treasure points");
         Game.Click(row.Find("BuyBtn").gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(501), 300), "the buy answer did not arrive");
         Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
+        // The 100 points it cost are gone from the page's points.
+        Assert.True(Game.FramesUntil(() => points.text == "0", 300), "the points did not drop after the buy");
         UIManager.CloseUI(250);
     }
     [Fact]

@@ -82,6 +82,14 @@ public class Job18HonorTests
         Assert.Equal(10101, listed.m_ab.ID);
         Assert.Equal("5", page.m_lstGameObj[27].GetComponent<UILabel>().text);
         Assert.False(listed.GetAttrList().m_lstGameObj[10].activeSelf);
+        // The filter's Not achieved row (its drop list's second) empties the list and tips why (StrDictionary 7002).
+        Game.Click(page.m_lstGameObj[22]);
+        Transform dropRows = page.m_lstGameObj[21].transform.Find("Grid");
+        Assert.True(Game.FramesUntil(() => dropRows.childCount == 3, 100), "the filter opened no drop list");
+        while (claimTips.DequeueTips() != null) { }
+        Game.Click(dropRows.GetChild(1).gameObject);
+        Assert.Equal("Not achieved", page.m_lstGameObj[19].GetComponent<UILabel>().text);
+        Assert.Equal("No achievement of this kind is left to achieve", claimTips.DequeueTips().Message);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
 
