@@ -45,11 +45,19 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => (buyTip = Tip<NewAuctionBuyTip>(EUIID.UI_NewAuction_BuyTip)) != null, 300), "the buy tip did not open");
         Assert.Same(listed, auction.CachaBuyItem);
         Assert.Equal("300", buyTip.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
+        // The tip shows the player's silver.
+        Assert.Equal("1500", buyTip.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         auction.AuctionData.SearchItems = new List<WELTATROAuctionItem>();
         Game.Click(buyTip.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => auction.CachaBuyItem == null && auction.AuctionData.SearchItems.Count == 1, 300),
             "the buy answer did not clear the pick and search again");
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
+        // The 300 it cost are gone: the row's buy tip, opened again, shows the silver left.
+        Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => (buyTip = Tip<NewAuctionBuyTip>(EUIID.UI_NewAuction_BuyTip)) != null, 300), "the buy tip did not open again");
+        Assert.Equal("1200", buyTip.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
+        Game.Click(buyTip.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_NewAuction_BuyTip), 100), "the buy tip's cancel did not close it");
         CloseByTitle();
     }
 
