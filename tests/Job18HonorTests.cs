@@ -90,6 +90,10 @@ public class Job18HonorTests
         Game.Click(dropRows.GetChild(1).gameObject);
         Assert.Equal("Not achieved", page.m_lstGameObj[19].GetComponent<UILabel>().text);
         Assert.Equal("No achievement of this kind is left to achieve", claimTips.DequeueTips().Message);
+        // The near button lists the achievements near completion: none is, and its empty label says so.
+        Game.Click(page.m_lstGameObj[25]);
+        Assert.True(page.m_lstGameObj[26].activeSelf);
+        Assert.Equal("No achievement is near completion", page.m_lstGameObj[26].GetComponent<UILabel>().text);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
 
