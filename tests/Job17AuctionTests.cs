@@ -45,11 +45,19 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => (buyTip = Tip<NewAuctionBuyTip>(EUIID.UI_NewAuction_BuyTip)) != null, 300), "the buy tip did not open");
         Assert.Same(listed, auction.CachaBuyItem);
         Assert.Equal("300", buyTip.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
+        // The tip shows the player's silver.
+        Assert.Equal("1500", buyTip.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         auction.AuctionData.SearchItems = new List<WELTATROAuctionItem>();
         Game.Click(buyTip.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => auction.CachaBuyItem == null && auction.AuctionData.SearchItems.Count == 1, 300),
             "the buy answer did not clear the pick and search again");
         Assert.False(Game.IsOpen(EUIID.UI_NewAuction_BuyTip));
+        // The 300 it cost are gone: the row's buy tip, opened again, shows the silver left.
+        Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => (buyTip = Tip<NewAuctionBuyTip>(EUIID.UI_NewAuction_BuyTip)) != null, 300), "the buy tip did not open again");
+        Assert.Equal("1200", buyTip.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
+        Game.Click(buyTip.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_NewAuction_BuyTip), 100), "the buy tip's cancel did not close it");
         CloseByTitle();
     }
 
@@ -149,9 +157,18 @@ public class Job17AuctionTests
         {
             row = grid.GetChild(i).name == "501" ? grid.GetChild(i) : row;
         }
+        // The row's icon is the goods' item (CommonItem 103100002), whose click tips it.
+        Game.Click(row.Find("Item").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the goods' icon opened no item tip");
+        Assert.Equal("Treasure Chest", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        UILabel points = shop.GetAttrList().m_lstLabel[0];
+        Assert.True(Game.FramesUntil(() => points.text == "100", 300), "the shop shows no treasure points");
         Game.Click(row.Find("BuyBtn").gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(501), 300), "the buy answer did not arrive");
         Assert.Equal(4, GameManager.gameManager.PlayerDataPool.ShopItemLimitNum[501]);
+        // The 100 points it cost are gone from the page's points.
+        Assert.True(Game.FramesUntil(() => points.text == "0", 300), "the points did not drop after the buy");
         UIManager.CloseUI(250);
     }
     [Fact]
