@@ -245,9 +245,10 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The wardrobe's level-up button titles its level-up panel; its decompose button, with no outfit to
-    // decompose in the bag, tells so, as do its decompose panel's decompose button with none chosen and its
-    // knead-face button without the card; its photo button goes into photo mode, whose return comes back.
+    // The wardrobe's level-up button titles its level-up panel, which shows the level's exp and attributes; its
+    // decompose button, with no outfit to decompose in the bag, tells so, as do its decompose panel's decompose
+    // button with none chosen and its knead-face button without the card; its photo button goes into photo mode,
+    // whose return comes back.
     [Fact]
     public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
     {
@@ -257,6 +258,10 @@ public class Job24CompanionTests
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
         Game.Click(window.m_lstUIButton[13].gameObject);
         Assert.Equal("Avatar Level Up", ComponentFactory.Inst.GetComponent<UICommonTitle>(window.m_lstGameObj[12]).nameLabel.text);
+        // The level-up panel shows level 0's exp out of its table row, its first attribute and what level 1 adds to it.
+        Assert.Equal("0/[B8D7FF]100", window.transform.Find("FitPanel/Center/LevelPanel/Bg/AvatarLevel/Exp/ExpLabel").GetComponent<UILabel>().text);
+        Assert.Equal("HP", window.m_lstGameObj[1].transform.Find("AttrId").GetComponent<UILabel>().text);
+        Assert.Equal("+50", window.m_lstGameObj[5].transform.Find("NextValue").GetComponent<UILabel>().text);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
         Game.Click(window.m_lstUIButton[8].gameObject);
