@@ -177,7 +177,7 @@ public class Job25GrowthTests
     /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
     /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
-/// its four tabs show their pages, back to the level page.
+/// its four tabs show their pages (the shen zhi jing page its first ball), back to the level page.
     /// </summary>
     [Fact]
     public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
@@ -189,13 +189,28 @@ public class Job25GrowthTests
         UILabel level = page.GetComponent<AttributeList>().m_lstLabel[4];
         Assert.Equal("0", level.text);
         Assert.Equal("Show yuan shen exp gained", page.GetComponent<AttributeList>().m_lstLabel[0].text);
+        // The levels left to the next tier (YuanShenBase row 0's next tier level 1).
+        UILabel hint = page.GetComponent<AttributeList>().m_lstLabel[2];
+        Assert.True(hint.gameObject.activeSelf, "the level page hid its next tier hint");
+        Assert.Equal("1 more level(s) to the next tier", hint.text);
         Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => level.text == "1", 300), "the level page did not show the raised level");
+        // Level 1 is not the last (row 2): its exp line shows the level's cost (row 1's 100) and its tier.
+        UILabel exp = page.GetComponent<AttributeList>().m_lstLabel[1];
+        Assert.True(exp.gameObject.activeSelf, "the level page hid its exp line at level 1");
+        Assert.Equal("0/100", exp.text);
+        Assert.Equal("Tier 1", page.GetComponent<AttributeList>().m_lstLabel[3].text);
         // Its tab column (UIInfo 701's tabs): level, shen zhi jing, boss, shen shi, each showing its page (11000 + tab).
         Transform tabs = Game.Find("PopUIRoot/YuanShenMainUI/GameObj1/GameObj1").transform;
         Assert.Equal(4, tabs.childCount);
         Game.Click(tabs.GetChild(1).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenZhiJingPanel(Clone)") != null, 100), "the shen zhi jing tab did not show its page");
+        GameObject shenZhiJing = null;
+        Assert.True(Game.FramesUntil(() => (shenZhiJing = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenZhiJingPanel(Clone)")) != null, 100), "the shen zhi jing tab did not show its page");
+        // Its first ball (ShenZhiJingBase 1000) is selected: its name, level-up title and cost (level-up rows 1000, 1001).
+        AttributeList sheet = shenZhiJing.GetComponent<AttributeList>();
+        Assert.Equal("Primal Heart", sheet.m_lstGameObj[3].GetComponent<UILabel>().text);
+        Assert.Equal("Activation cost", sheet.m_lstGameObj[6].GetComponent<UILabel>().text);
+        Assert.True(sheet.m_lstGameObj[17].activeSelf, "the shen zhi jing page did not show its ball's cost");
         Game.Click(tabs.GetChild(2).gameObject);
         GameObject boss = null;
         Assert.True(Game.FramesUntil(() => (boss = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenBoss(Clone)")) != null && boss.activeInHierarchy, 100), "the boss tab did not show its page");
