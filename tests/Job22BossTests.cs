@@ -78,17 +78,13 @@ public class Job22BossTests
         Assert.Equal(101, shownBoss);
         Assert.True(shownAdd);
         Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
-        Game.Click(tabs.GetChild(3).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
-        Transform person = Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").transform;
+        Transform person = TabPage(tabs, 3, "PersonBossPanel");
         Assert.Equal("301", person.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
         // The row tells the level the boss asks for (its LevelLimit).
         Assert.Equal("Lv.1", person.Find("LeftRoot/LeftList/Scroll View/List/301/BossLevel").GetComponent<UILabel>().text);
         Assert.Null(Game.Find(Page));
         // The home tab (first) lists its floor-1 home boss (WorldBoss 201, class 201) under its floor's name.
-        Game.Click(tabs.GetChild(0).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/HomeBossPanel(Clone)") != null, 300), "the home boss page did not open");
-        Transform home = Game.Find("PopUIRoot/WorldBossUI/MainPanel/HomeBossPanel(Clone)").transform;
+        Transform home = TabPage(tabs, 0, "HomeBossPanel");
         Assert.Equal("201", home.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
         Assert.Equal("Demon LordLv.1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Alive/Name").GetComponent<UILabel>().text);
         Assert.Equal("Floor 1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Floor").GetComponent<UILabel>().text);
@@ -96,9 +92,7 @@ public class Job22BossTests
         // The third tab, captioned Free Boss, lists its free boss (WorldBoss 11001, class group 110) and tells the
         // day's free challenges and the extra ones.
         Assert.EndsWith("Free Boss", tabs.GetChild(2).GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text);
-        Game.Click(tabs.GetChild(2).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)") != null, 300), "the free boss page did not open");
-        Transform free = Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)").transform;
+        Transform free = TabPage(tabs, 2, "FreeBossPanel");
         Assert.Equal("11001", free.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
         Assert.Equal("Lv.1", free.Find("LeftRoot/LeftList/Scroll View/List/11001/BossLevel").GetComponent<UILabel>().text);
         Assert.Equal("Free challenges left today: [34BA45]3[-]", free.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
@@ -115,9 +109,7 @@ public class Job22BossTests
         Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
         Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window did not open again");
         tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
-        Game.Click(tabs.GetChild(3).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open again");
-        Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Game.Click(TabPage(tabs, 3, "PersonBossPanel").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the boss scene did not load");
         AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
@@ -146,9 +138,8 @@ public class Job22BossTests
         Game.EnterScene();
         OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
-        Game.Click(Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform.GetChild(3).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 300), "the personal boss page did not open");
-        Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(TabPage(tabs, 3, "PersonBossPanel").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         // WorldBoss 301's HP, attack, defense, hit and dodge, under the same names as the world boss page's.
         Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]200000", "[ffeac5]Attack  [FBFFFF]600", "[ffeac5]Defense  [FBFFFF]400", "[ffeac5]Hit  [FBFFFF]200", "[ffeac5]Dodge  [FBFFFF]100" }, BossTipLines());
         UIManager.CloseUI(UIInfo.BossAttrUI);
@@ -187,5 +178,14 @@ public class Job22BossTests
         Assert.False(page.activeSelf);
         Assert.True(attrs.m_lstGameObj[0].activeSelf);
         UIManager.CloseUI(UIDef.KaiFuPaiHang2);
+    }
+
+    /// <summary>Clicks the boss window's tab and waits for its page.</summary>
+    private static Transform TabPage(Transform tabs, int tab, string page)
+    {
+        string path = "PopUIRoot/WorldBossUI/MainPanel/" + page + "(Clone)";
+        Game.Click(tabs.GetChild(tab).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(path) != null, 300), "the tab's page " + page + " did not open");
+        return Game.Find(path).transform;
     }
 }
