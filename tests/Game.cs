@@ -70,16 +70,19 @@ public static partial class Game
         return done();
     }
 
-    /// <summary>Sends a line on the chat room's guild channel (the world channel keeps the other players' lines), as the
-    /// player opens the room from the chat bar and types it; the room closes again.</summary>
-    public static void ChatLine(string line)
+    /// <summary>The chat room's world channel button (the guild channel's echo lights the guild red point).</summary>
+    public const int WorldChannel = 1;
+
+    /// <summary>Sends a line on the chat room's guild channel (the world channel keeps the other players' lines), or on the
+    /// channel of the button given, as the player opens the room from the chat bar and types it; the room closes again.</summary>
+    public static void ChatLine(string line, int channelButton = 3)
     {
         const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
         const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
         Assert.True(FramesUntil(() => Find(ChatBar) != null && Find(ChatRoom) != null, 300), "the chat bar did not open");
         Click(Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Find(ChatRoom).GetComponent<AttributeList>();
-        Click(room.m_lstUIButton[3].gameObject);
+        Click(room.m_lstUIButton[channelButton].gameObject);
         room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
         Click(room.m_lstUIButton[15].gameObject);
         Click(room.m_lstUIButton[0].gameObject);

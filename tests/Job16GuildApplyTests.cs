@@ -17,13 +17,8 @@ public class Job16GuildApplyTests
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         // Put out of Pines first (the chat line "putout"), so that the player has no guild.
         Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find("BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[1].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
-        Game.Click(room.m_lstUIButton[15].gameObject);
+        Game.ChatLine("putout", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => player.GuildId == -1, 300), "the player was not put out");
-        Game.Click(room.m_lstUIButton[0].gameObject);
 
         // The function menu's guild entry opens the guild list for a player without a guild.
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
@@ -44,6 +39,4 @@ public class Job16GuildApplyTests
         guild.SendAgreeJoinGuildMsg(5001, 10001, true);
         Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player did not join Pines again");
     }
-
-    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
 }

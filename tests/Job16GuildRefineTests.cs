@@ -15,8 +15,7 @@ public class Job16GuildRefineTests
     {
         Game.EnterScene();
         // The chat line "refine" (the server's activity state and collected counts), typed in the chat window.
-        AttributeList room = WorldLine("refine");
-        Game.Click(room.m_lstUIButton[0].gameObject);
+        Game.ChatLine("refine", Game.WorldChannel);
         ComponentBase stage = null;
         Assert.True(Game.FramesUntil(() => (stage = FindPage("GuildRefineForceStageUILogic")) != null && GameManager.gameManager.GuildManager.GuildRefineForce.PersonScore == 40, 300), "the refine page did not open");
         Assert.True(stage.gameObject.activeSelf);
@@ -31,7 +30,7 @@ public class Job16GuildRefineTests
     public void DefenceStateOpensTheDefencePageWithItsStageKillsAndExp()
     {
         Game.EnterScene();
-        AttributeList room = WorldLine("defence");
+        Game.ChatLine("defence", Game.WorldChannel);
         ComponentBase page = null;
         Assert.True(Game.FramesUntil(() => (page = FindPage("GuildDefenceBattleLogic")) != null, 300), "the defence page did not open");
         Assert.True(page.gameObject.activeInHierarchy);
@@ -40,28 +39,12 @@ public class Job16GuildRefineTests
         Assert.Equal("15", shown[1]);
         Assert.Equal("3000", shown[2]);
         Assert.Equal("Defend the guild", shown[4]);
-        Game.Click(room.m_lstUIButton[0].gameObject);
     }
-
-    private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
-    private const string ChatRoom = "BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom";
 
     private static ComponentBase FindPage(string logic)
     {
         return Game.Start().GetComponentsInChildren<Transform>(true)
             .Select(t => ComponentFactory.Inst.GetComponent(t.gameObject, logic))
             .FirstOrDefault(c => c != null);
-    }
-
-    /// <summary>Types a chat line in the chat window on the world channel (the window keeps the channel of an earlier visit).</summary>
-    private static AttributeList WorldLine(string line)
-    {
-        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[1].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = line;
-        Game.Click(room.m_lstUIButton[15].gameObject);
-        return room;
     }
 }
