@@ -62,7 +62,7 @@ public class Job25GrowthTests
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
     /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
-    /// five temper slots, its skill, DestinySkill 1, and its gold attack requirements), its MingYuan button telling that
+    /// five temper slots, its skill, DestinySkill 1, and its ice attack requirement), its MingYuan button telling that
     /// function 2 is not open (FunctionBase 2's locked tip), its MingHun button showing the level-up label (160017); the menu entry
     /// reads Destiny; its fate chart tab switches back to them.
     /// </summary>
@@ -84,19 +84,20 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
-        Assert.Equal("Spirit", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3/GameObj0").GetComponent<UILabel>().text);
-        GameObject spiritSkill = Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj5");
+        const string Spirit = "PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/";
+        Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/3/GameObj0").GetComponent<UILabel>().text);
+        GameObject spiritSkill = Game.Find(Spirit + "GameObj5");
         Assert.NotNull(spiritSkill);
         Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
-        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/GameObj26/3");
-        Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label8").GetComponent<UILabel>().text);
-        Assert.Equal("Ice attack 0/0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label11").GetComponent<UILabel>().text);
+        Game.Click(Spirit + "GameObj26/3");
+        Assert.Equal("Iron Body", Game.Find(Spirit + "Label8").GetComponent<UILabel>().text);
+        Assert.Equal("Ice attack 0/0 reached", Game.Find(Spirit + "Label11").GetComponent<UILabel>().text);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
-        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Button2");
+        Game.Click(Spirit + "Button2");
         Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
-        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Button1");
-        Assert.Equal("Level Up", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/Label6").GetComponent<UILabel>().text);
+        Game.Click(Spirit + "Button1");
+        Assert.Equal("Level Up", Game.Find(Spirit + "Label6").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
