@@ -63,7 +63,8 @@ public class Job25GrowthTests
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
     /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
     /// five temper slots, its skill, DestinySkill 1, and its ice attack requirement), its MingYuan button telling that
-    /// function 2 is not open (FunctionBase 2's locked tip), its MingHun button showing the level-up label (160017); the menu entry
+    /// function 2 is not open (FunctionBase 2's locked tip), its temper and level-up buttons on the locked node naming the node's
+    /// copy scene (CopySceneLimit 998, Spirit Trial) in their tips (160032, 160020), its MingHun button showing the level-up label (160017); the menu entry
     /// reads Destiny; its fate chart tab switches back to them.
     /// </summary>
     [Fact]
@@ -96,6 +97,10 @@ public class Job25GrowthTests
         while (tips.DequeueTips() != null) { }
         Game.Click(Spirit + "Button2");
         Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
+        Game.Click(Spirit + "Button12");
+        Assert.Equal("Clear Spirit Trial first to temper", tips.DequeueTips().Message);
+        Game.Click(Spirit + "Button9");
+        Assert.Equal("Clear Spirit Trial first to level up", tips.DequeueTips().Message);
         Game.Click(Spirit + "Button1");
         Assert.Equal("Level Up", Game.Find(Spirit + "Label6").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
