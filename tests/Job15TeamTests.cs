@@ -48,6 +48,21 @@ public class Job15TeamTests
         Assert.Equal("Any time", widgets.m_lstLabel[6].text);
         Assert.Equal("Team EXP bonus:", widgets.m_lstLabel[7].transform.parent.GetComponent<UILabel>().text);
         Assert.Equal("0%", widgets.m_lstLabel[7].text);
+        // The target list (m_lstGameObj[20]) names the targets; the MoDuo Tower's entry shows its time, the team EXP row
+        // (one member: 100%) and the monster HP row, the Demon Lord's its own time and the EXP bonus row without the HP row.
+        Transform targetList = widgets.m_lstGameObj[20].transform;
+        Assert.Equal("MoDuo Tower", targetList.Find("1/Name").GetComponent<UILabel>().text);
+        Game.Click(targetList.Find("1").gameObject);
+        Assert.Equal("All day", widgets.m_lstLabel[6].text);
+        Assert.Equal("Team EXP:", widgets.m_lstLabel[7].transform.parent.GetComponent<UILabel>().text);
+        Assert.Equal("100%", widgets.m_lstLabel[7].text);
+        Assert.True(widgets.m_lstLabel[8].gameObject.activeInHierarchy, "the MoDuo Tower shows no monster HP row");
+        Assert.Equal("100%", widgets.m_lstLabel[8].text);
+        Assert.Equal("Demon Lord", targetList.Find("2/Name").GetComponent<UILabel>().text);
+        Game.Click(targetList.Find("2").gameObject);
+        Assert.Equal("While the boss lives", widgets.m_lstLabel[6].text);
+        Assert.Equal("Team EXP bonus:", widgets.m_lstLabel[7].transform.parent.GetComponent<UILabel>().text);
+        Assert.False(widgets.m_lstLabel[8].gameObject.activeInHierarchy, "the Demon Lord shows the monster HP row");
         Game.Click(widgets.m_lstUIButton[10].gameObject);
         Assert.False(targetPanel.activeSelf, "the target panel's close button did not close it");
         Assert.False(widgets.m_lstLabel[6].gameObject.activeInHierarchy, "the target panel's time line shows after it closed");
