@@ -67,6 +67,15 @@ public class Job15TeamTests
         Assert.False(targetPanel.activeSelf, "the target panel's close button did not close it");
         Assert.False(widgets.m_lstLabel[6].gameObject.activeInHierarchy, "the target panel's time line shows after it closed");
         Assert.False(widgets.m_lstLabel[7].transform.parent.gameObject.activeInHierarchy, "the target panel's EXP bonus row shows after it closed");
+        Assert.False(targetList.gameObject.activeInHierarchy, "the target list shows after the target panel closed");
+        // The panel again: the Demon Lord and the OK button set the team's target, which the page's target line (m_lstGameObj[11]) names.
+        UILabel targetLine = widgets.m_lstGameObj[11].transform.Find("Desc").GetComponent<UILabel>();
+        Assert.Equal("No target", targetLine.text);
+        Game.Click(widgets.m_lstUIButton[0].gameObject);
+        Game.Click(targetList.Find("2").gameObject);
+        Game.Click(widgets.m_lstUIButton[13].gameObject);
+        Assert.True(Game.FramesUntil(() => targetLine.text == "Demon Lord", 300), "the team's target line shows " + targetLine.text + " after the OK button");
+        Assert.False(targetPanel.activeSelf, "the target panel's OK button did not close it");
         Assert.True(page.activeInHierarchy, "the own-team page hides after the target panel");
 
         // The team info line of the build, in the chat window's team channel, with the time it was made.
