@@ -1,7 +1,7 @@
 using Garrevex;
 
 /// <summary>
-/// The guild gas-refining activity is on: NeedOpenUI asks the mini map to switch to its panel.
+/// The guild gas-refining activity is on (its countdown runs): NeedOpenUI asks the mini map to switch to its panel.
 /// </summary>
 public class GC_GuildGasRefiningStateHandler
 {
@@ -12,6 +12,7 @@ public class GC_GuildGasRefiningStateHandler
         {
             return;
         }
+        GameManager.gameManager.GuildManager.GuildRefineForce.IsOpen = true;
 
         if (vMsg.NeedOpenUI)
         {

@@ -12,6 +12,6 @@ public class GC_RefreshGuideCollectionHandler
         {
             return;
         }
-        GameManager.gameManager.PlayerDataPool.GuideCollectionNextTime = vMsg.NextTime;
+        GameManager.gameManager.GuildManager.GuildRefineForce.NextTime = vMsg.NextTime;
     }
 }

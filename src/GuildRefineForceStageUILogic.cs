@@ -185,8 +185,9 @@ internal class GuildRefineForceStageUILogic : ComponentBase
             stringBuilder.Append("0");
         }
         stringBuilder.Append(num3);
+        string text = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
-        return stringBuilder.ToString();
+        return text;
     }
 
     private UIItemCtrl vItemCtrl1;

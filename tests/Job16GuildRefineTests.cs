@@ -1,11 +1,12 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Garrevex;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Job 16, guild gas refining: the activity's state (the server's answer to the chat line "refine") opens the mini map's refine page, whose stage
-/// logic shows the collected counts and the personal score. The guild defence state (the server's
+/// logic shows the collected counts, the personal score and the time to the next round, counting down. The guild defence state (the server's
 /// answer to the chat line "defence") opens the mini map's defence page with its stage, kills and exp.
 /// </summary>
 public class Job16GuildRefineTests
@@ -24,6 +25,15 @@ public class Job16GuildRefineTests
         Assert.Equal("2/5", shown[1]);
         Assert.Equal("1/2", shown[2]);
         Assert.Equal("40", shown[3]);
+        // The time to the next round (minutes, then seconds, as the page writes them): with no next time sent, a 45 s round
+        // counted from the activity's open time (ActivityBase 31); it counts down.
+        UILabel timeLeft = stage.GetAttrList().m_lstLabel[4];
+        int first = 0;
+        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, @"^0\d+$") && (first = int.Parse(timeLeft.text)) >= 3, 200), "no time left: '" + timeLeft.text + "'");
+        Assert.True(Game.FramesUntil(() => int.Parse(timeLeft.text) < first, 90), "the time left did not count down from " + first);
+        // The server's next round time, 2 min 30 s ahead, is the one shown then.
+        GC_RefreshGuideCollectionHandler.Execute(new GC_RefreshGuideCollection { NextTime = (ServerTimeHelper.CurServerTime + 150500) * 10000 });
+        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, "^22[89]$|^230$"), 60), "the next round's time is not shown: '" + timeLeft.text + "'");
     }
 
     [Fact]
