@@ -79,6 +79,13 @@ public class Job06EntriesTests
         Assert.Equal("02", offline.m_lstLabel[6].text);
         Assert.Equal("05", offline.m_lstLabel[7].text);
         Assert.Matches(@"^[1-9][0-9,]*/min$", offline.m_lstLabel[8].text);
+        // Its reward tab's page shows the entering data's last offline reward (jobs.script) in words,
+        // and each reward cell its count.
+        Game.Click(offline.m_lstUIButton[2].gameObject);
+        Assert.Equal("Items gained: 8   Equipment sold: 2   Devoured: 1", offline.m_lstLabel[9].text);
+        Assert.Equal("Star soul levels gained: 2", offline.m_lstLabel[12].text);
+        Transform cells = offline.m_lstGameObj[0].transform;
+        Assert.Equal(new[] { "3", "5" }, Enumerable.Range(0, cells.childCount).Select(i => cells.GetChild(i).Find("ItemCountTxt/label").GetComponent<UILabel>().text).OrderBy(t => t));
         Game.Click(offline.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
 

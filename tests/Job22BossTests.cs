@@ -18,7 +18,7 @@ public class Job22BossTests
     private const string Page = "PopUIRoot/WorldBossUI/MainPanel/WorldBossPanel(Clone)";
 
     /// <summary>Waits for the boss attribute tip (1253); the text of each of its stat lines.</summary>
-    private static string[] BossTipLines()
+    internal static string[] BossTipLines()
     {
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BossAttrUI), 100), "the boss attribute tip did not open");
         Transform grid = UIManager.GetUIByUIInfo(UIInfo.BossAttrUI).GetComponent<AttributeList>().m_lstGameObj[0].transform;

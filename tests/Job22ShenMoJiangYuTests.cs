@@ -28,6 +28,13 @@ public class Job22ShenMoJiangYuTests
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr2/Value").GetComponent<UILabel>().text);
         Assert.Equal("Tenacity", window.transform.Find("BossInfoPanel/AttrList/Attr4").GetComponent<UILabel>().text);
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr4/Value").GetComponent<UILabel>().text);
+        // Its boss info button opens the boss attribute tip, the boss's five stats each under its name; its
+        // defence, hit and dodge lines are its own (attribute types 252, 254, 256: percentages), no earlier tip's.
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+        string[] lines = Job22BossTests.BossTipLines();
+        Assert.Equal(new[] { "HP", "Attack", "Defense", "Hit", "Dodge" }, lines.Select(l => l.Substring(8, l.IndexOf("  ") - 8)));
+        Assert.All(lines.Skip(2), l => Assert.EndsWith("%", l));
+        UIManager.CloseUI(UIInfo.BossAttrUI);
         // Its help button shows the realm's rules under their title (texts 25601, 25600).
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");

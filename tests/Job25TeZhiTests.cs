@@ -30,6 +30,8 @@ public class Job25TeZhiTests
         GameObject teZhiPage = window.GetComponent<AttributeList>().m_lstGameObj[3];
         Assert.True(teZhiPage.activeSelf);
         TeZhiUILogiccs page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(teZhiPage);
+        // With no trait worn yet, its attribute part tells so.
+        Assert.Equal("No trait worn", page.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
         // The page's first worn slot (component 1, the trait's), as the prefab holds it.
         GameObject slot = page.GetAttrList().m_lstGameObj[0].transform.Find("TeZhi1").gameObject;
 
