@@ -90,14 +90,40 @@ public class Job06EntriesTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
 
         // The role board's level seal button opens the level seal window, titled in words, which shows
-        // the world level's seal (LevelSealBase row 1, the last: no seal in force) and its close button closes.
+        // the world level's next seal (LevelSealBase row 1; no seal in force) and its close button closes.
         Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button2");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
         Assert.Equal("Level Seal", Game.Find("PopUIRoot/LevelSeal/GameObj0/GameObj0").GetComponent<UILabel>().text);
-        Assert.Equal("The world level has reached its last seal", Game.Find("PopUIRoot/LevelSeal/Tips/Tips1").GetComponent<UILabel>().text);
+        Assert.Equal("Next seal: level 120", Game.Find("PopUIRoot/LevelSeal/Tips/Tips1").GetComponent<UILabel>().text);
+        Assert.Equal("While a seal is in force, players below its level gain extra experience", Game.Find("PopUIRoot/LevelSeal/Tips/Tips2").GetComponent<UILabel>().text);
         Assert.Equal("No level seal in force", Game.Find("PopUIRoot/LevelSeal/Time/Label").GetComponent<UILabel>().text);
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not close");
+
+        // A chat line "seal" (jobs.script: that seal in force, to 2035) puts the window, opened again, in its
+        // sealed state, in words with its countdown; its Join opens the seal trial's enter window (424): its copy
+        // scene, entries and levels.
+        Game.ChatLine("seal", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Seal, 300), "the seal did not come");
+        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
+        Assert.Equal("The world level is sealed at level 120. Players of level 70 and over may challenge the seal trial", Game.Find("PopUIRoot/LevelSeal/Tips/Tips").GetComponent<UILabel>().text);
+        Assert.Equal("The seal lifts in", Game.Find("PopUIRoot/LevelSeal/Time/Label").GetComponent<UILabel>().text);
+        Assert.Matches(@"^[1-9][0-9]*d [0-9]+h [0-9]+min [0-9]+s$", Game.Find("PopUIRoot/LevelSeal/Time/SealTime").GetComponent<UILabel>().text);
+
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel) && !Game.IsOpen(UIInfo.LevelSealUI), 100), "Join did not open the seal trial's enter window");
+        GameObject enter = UIManager.GetUIByUIInfo(UIInfo.LevelSealCopySceneEnterPanel);
+        AttributeList parts = enter.GetComponent<AttributeList>();
+        Assert.Equal("Seal Trial", parts.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("3/3", parts.m_lstGameObj[2].GetComponent<UILabel>().text);
+        Assert.Equal("70 lv", parts.m_lstGameObj[5].GetComponent<UILabel>().text);
+        Assert.Equal("Defeat the seal's guardians while the world level is sealed", parts.m_lstGameObj[6].GetComponent<UILabel>().text);
+        Assert.Equal("Lv 120", enter.transform.Find("SealInfo/chuanshuo/Label").GetComponent<UILabel>().text);
+        Assert.Equal("Lv 70-119", enter.transform.Find("SealInfo/shishi/Label").GetComponent<UILabel>().text);
+        Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
+        Game.Click(parts.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
     }
 
     /// <summary>
@@ -161,37 +187,5 @@ public class Job06EntriesTests
         return window == null ? null : window.GetComponentsInChildren<Transform>()
             .Select(t => ComponentFactory.Inst.GetComponent<StandardAttributeLogic>(t.gameObject))
             .FirstOrDefault(c => c != null);
-    }
-
-    /// <summary>
-    /// A chat line "seal" (jobs.script: the world level's seal in force, LevelSealBase row 1, to 2035) puts the
-    /// level seal window, as the role board's level seal button opens it, in its sealed state, in words with
-    /// its countdown; its Join opens the seal trial's enter window (424): its copy scene, entries and levels.
-    /// </summary>
-    [Fact]
-    public void TheSealLineShowsTheSealedWindowAndJoinOpensTheTrialEnterWindow()
-    {
-        Game.EnterScene();
-        Game.ChatLine("seal", Game.WorldChannel);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Seal, 300), "the seal did not come");
-        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/Button2");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
-        Assert.Equal("The world level is sealed at level 120. Players of level 70 and over may challenge the seal trial", Game.Find("PopUIRoot/LevelSeal/Tips/Tips").GetComponent<UILabel>().text);
-        Assert.Equal("The seal lifts in", Game.Find("PopUIRoot/LevelSeal/Time/Label").GetComponent<UILabel>().text);
-        Assert.Matches(@"^[1-9][0-9]*d [0-9]+h [0-9]+min [0-9]+s$", Game.Find("PopUIRoot/LevelSeal/Time/SealTime").GetComponent<UILabel>().text);
-
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel) && !Game.IsOpen(UIInfo.LevelSealUI), 100), "Join did not open the seal trial's enter window");
-        GameObject enter = UIManager.GetUIByUIInfo(UIInfo.LevelSealCopySceneEnterPanel);
-        AttributeList parts = enter.GetComponent<AttributeList>();
-        Assert.Equal("Seal Trial", parts.m_lstGameObj[0].GetComponent<UILabel>().text);
-        Assert.Equal("3/3", parts.m_lstGameObj[2].GetComponent<UILabel>().text);
-        Assert.Equal("70 lv", parts.m_lstGameObj[5].GetComponent<UILabel>().text);
-        Assert.Equal("Defeat the seal's guardians while the world level is sealed", parts.m_lstGameObj[6].GetComponent<UILabel>().text);
-        Assert.Equal("Lv 120", enter.transform.Find("SealInfo/chuanshuo/Label").GetComponent<UILabel>().text);
-        Assert.Equal("Lv 70-119", enter.transform.Find("SealInfo/shishi/Label").GetComponent<UILabel>().text);
-        Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
-        Game.Click(parts.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
     }
 }
