@@ -96,7 +96,7 @@ public class Job21CopySceneTests
 
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
-    /// gives its Exp page's solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
+    /// gives its Exp page's captioned solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
     /// </summary>
     private static GameObject ExpSoloEnterButton()
     {
@@ -110,7 +110,12 @@ public class Job21CopySceneTests
         // The page's time and type lines come from the activity's row (TimeDesc, ActivityTxtType).
         Assert.Equal("All day", page.GetAttrList().m_lstLabel[0].text);
         Assert.Equal("Solo or team", page.GetAttrList().m_lstLabel[2].text);
-        return page.GetAttrList().m_lstUIButton[3].gameObject;
+        // The level line shows the activity's JoinLimit, the copy scene's minimum level (CopySceneLimit 702).
+        Assert.Equal("1 lv", page.GetAttrList().m_lstLabel[3].text);
+        // The user clicks the captioned Enter Alone button (object 11), the page's solo button (button 3).
+        GameObject solo = page.GetAttrList().m_lstGameObj[11];
+        Assert.Equal("Enter Alone", solo.transform.GetChild(0).GetComponent<UILabel>().text);
+        return solo;
     }
 
     /// <summary>
