@@ -97,6 +97,21 @@ public class Job10EquipGrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The worn sword's tip shows its sections (its TipsEquipList row): the gem section lists its sockets, the ruby in
+    /// the first, the open ones after it named empty.
+    /// </summary>
+    [Fact]
+    public void TheSwordsTipListsItsGemSockets()
+    {
+        OpenSwordsTip();
+        DiamondInlayedTips gems = Assert.Single(ComponentFactory.Inst.GetComponentsInChildren<DiamondInlayedTips>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips)));
+        Assert.Equal("Ruby", gems.m_Diamond1.transform.Find("Grid").GetChild(0).GetComponent<UILabel>().text);
+        Assert.Equal("Not inlaid", gems.m_Diamond2.transform.Find("Grid").GetChild(0).GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+    }
+
     /// <summary>The role window's weapon slot opens the worn sword's equipment tip.</summary>
     internal static void OpenSwordsTip()
     {
