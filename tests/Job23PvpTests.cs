@@ -114,6 +114,8 @@ public class Job23PvpTests
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
         Assert.Equal("Matching", widgets.m_lstLabel[8].text);
+        // Its tip line shows one of the matching tips (StrDictionary 12002-12010), in words.
+        Assert.StartsWith("Tip: ", widgets.m_lstLabel[10].text);
         // The first-win reward button asks for the reward; the answer marks it taken.
         int rewardAsks = ServerLog.Count("CG_GetPvpReward");
         Game.Click(widgets.m_lstUIButton[2].gameObject);
