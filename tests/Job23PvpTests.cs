@@ -141,7 +141,13 @@ public class Job23PvpTests
         asks = ServerLog.Count("CG_PvpMatch");
         Game.Click(ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList().m_lstUIButton[1].gameObject);
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
-        UIManager.CloseUI(EUIID.UI_pvp1);
+        // A rank answer with one second of the contest left: as its countdown ends the panel closes
+        // and tells that the contest is not open.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        GC_GetPvpRankData_RetHandler.Execute(new GC_GetPvpRankData_Ret { Result = 0, PvpRankData = GameManager.gameManager.PlayerDataPool.PvPContestData.RankData, Time = 1, PvpType = 1 });
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_pvp1), 200), "the PvP contest panel did not close at its time's end");
+        Assert.Equal("The PvP contest is not open now", tips.DequeueTips().Message);
         CloseActivityWindow();
     }
 
