@@ -49,6 +49,9 @@ public class Job23ZhanJiaHistoryTests
         // The reward tab lists the season's (entering's season 1) rank rewards, a row each.
         Game.Click(tabs.m_diamonTabs[2].gameObject);
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaCSRewardItem>(window).Count == 2, 100), "the reward tab lists no rewards");
+        // The first rank's row shows its one reward (ShenWangZhanJiaCsReward row 1, item 20001) in its slots.
+        Transform slots = ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaCSRewardItem>(window)[0].GetAttrList().m_lstGameObj[2].transform;
+        Assert.Equal(1, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(slots.gameObject).Count);
         Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
     }
