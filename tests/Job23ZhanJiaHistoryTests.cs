@@ -43,6 +43,14 @@ public class Job23ZhanJiaHistoryTests
         AttributeList main = ComponentFactory.Inst.GetComponentInChildren<ZhanJiaCSMain>(window).GetAttrList();
         Assert.Equal("Chapter 1·The Iron Gate", main.m_lstLabel[0].text);
         Assert.Equal("[B8D7FF]1000[-]", main.m_lstLabel[2].text);
+        // Its stage strip shows the chapter's forty stage points; a locked one's click tells so.
+        Transform points = main.m_lstGameObj[2].transform;
+        Assert.Equal(40, points.childCount);
+        Assert.Equal("Stage 1", points.Find("101001/Sprite/Label").GetComponent<UILabel>().text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(points.Find("101002").gameObject);
+        Assert.Equal("This stage is not open yet: clear the stages before it first", tips.DequeueTips().Message);
         // The rank tab lists the answer's player, a row each.
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<ZhanJiaRankItem>(window).Exists(i => i.GetAttrList().m_lstLabel[2].text == "Liu"), 100), "the rank tab lists no player");
