@@ -114,6 +114,8 @@ public class Job23PvpTests
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
         Assert.Equal("Matching", widgets.m_lstLabel[8].text);
+        // Its tip line shows one of the matching tips (StrDictionary 12002-12010), in words.
+        Assert.StartsWith("Tip: ", widgets.m_lstLabel[10].text);
         // The first-win reward button asks for the reward; the answer marks it taken.
         int rewardAsks = ServerLog.Count("CG_GetPvpReward");
         Game.Click(widgets.m_lstUIButton[2].gameObject);
@@ -139,7 +141,13 @@ public class Job23PvpTests
         asks = ServerLog.Count("CG_PvpMatch");
         Game.Click(ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList().m_lstUIButton[1].gameObject);
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
-        UIManager.CloseUI(EUIID.UI_pvp1);
+        // A rank answer with one second of the contest left: as its countdown ends the panel closes
+        // and tells that the contest is not open.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        GC_GetPvpRankData_RetHandler.Execute(new GC_GetPvpRankData_Ret { Result = 0, PvpRankData = GameManager.gameManager.PlayerDataPool.PvPContestData.RankData, Time = 1, PvpType = 1 });
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_pvp1), 200), "the PvP contest panel did not close at its time's end");
+        Assert.Equal("The PvP contest is not open now", tips.DequeueTips().Message);
         CloseActivityWindow();
     }
 
