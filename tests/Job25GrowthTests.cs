@@ -112,7 +112,8 @@ public class Job25GrowthTests
 
     /// <summary>
     /// The destiny window's fate chart node (DestinyBase 1) opens by its click the node's detail: its five temper slots
-    /// (the page's temper root) and its destiny skill (DestinySkill 1, passive 5001) with the combat requirement it meets.
+    /// (the page's temper root) and its destiny skill (DestinySkill 1, passive 5001) with the combat requirement it meets;
+    /// its temper button (Button2) tells that function 6 (EBFO_Destiny_2) is not open (FunctionBase 6's locked tip).
     /// </summary>
     [Fact]
     public void TheFateChartsNodeShowsItsSkillAndCombatRequirement()
@@ -125,6 +126,10 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1");
         Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label8").GetComponent<UILabel>().text);
         Assert.Equal("Combat power 0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label4").GetComponent<UILabel>().text);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Button2");
+        Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
