@@ -34,6 +34,8 @@ public class Job22ShenMoJiangYuTests
         string[] lines = Job22BossTests.BossTipLines();
         Assert.Equal(new[] { "HP", "Attack", "Defense", "Hit", "Dodge" }, lines.Select(l => l.Substring(8, l.IndexOf("  ") - 8)));
         Assert.All(lines.Skip(2), l => Assert.EndsWith("%", l));
+        // WorldBoss 8001's own values: HP and attack plain, the percentages (hundredths) as percentages.
+        Assert.Equal(new[] { "1000000", "2000", "10%", "5%", "2%" }, lines.Select(l => l.Substring(l.IndexOf("[FBFFFF]") + 8)));
         UIManager.CloseUI(UIInfo.BossAttrUI);
         // Its help button shows the realm's rules under their title (texts 25601, 25600).
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
