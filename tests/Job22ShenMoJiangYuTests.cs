@@ -28,6 +28,8 @@ public class Job22ShenMoJiangYuTests
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr2/Value").GetComponent<UILabel>().text);
         Assert.Equal("Tenacity", window.transform.Find("BossInfoPanel/AttrList/Attr4").GetComponent<UILabel>().text);
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr4/Value").GetComponent<UILabel>().text);
+        // Its tries line counts the realm's kill tries (WorldBoss 8001's Tired 12): none bought today, none left.
+        Assert.Equal("[FBFFFF][F93F4C]0[-]/0[-]", window.transform.Find("Tire").GetComponent<UILabel>().text);
         // Its boss info button opens the boss attribute tip, the boss's five stats each under its name; its
         // defence, hit and dodge lines are its own (attribute types 252, 254, 256: percentages), no earlier tip's.
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
