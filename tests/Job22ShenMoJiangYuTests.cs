@@ -28,12 +28,16 @@ public class Job22ShenMoJiangYuTests
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr2/Value").GetComponent<UILabel>().text);
         Assert.Equal("Tenacity", window.transform.Find("BossInfoPanel/AttrList/Attr4").GetComponent<UILabel>().text);
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr4/Value").GetComponent<UILabel>().text);
+        // Its tries line counts the realm's kill tries (WorldBoss 8001's Tired 12): none bought today, none left.
+        Assert.Equal("[FBFFFF][F93F4C]0[-]/0[-]", window.transform.Find("Tire").GetComponent<UILabel>().text);
         // Its boss info button opens the boss attribute tip, the boss's five stats each under its name; its
         // defence, hit and dodge lines are its own (attribute types 252, 254, 256: percentages), no earlier tip's.
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
         string[] lines = Job22BossTests.BossTipLines();
         Assert.Equal(new[] { "HP", "Attack", "Defense", "Hit", "Dodge" }, lines.Select(l => l.Substring(8, l.IndexOf("  ") - 8)));
         Assert.All(lines.Skip(2), l => Assert.EndsWith("%", l));
+        // WorldBoss 8001's own values: HP and attack plain, the percentages (hundredths) as percentages.
+        Assert.Equal(new[] { "1000000", "2000", "10%", "5%", "2%" }, lines.Select(l => l.Substring(l.IndexOf("[FBFFFF]") + 8)));
         UIManager.CloseUI(UIInfo.BossAttrUI);
         // Its help button shows the realm's rules under their title (texts 25601, 25600).
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
