@@ -10,7 +10,8 @@ public class Job10XiLianTests
     /// refine button (TipsBtnItem.XiLianBtnOnClick) opens 1257 on its refine tab, whose page lists a
     /// row a worn piece with the sword's chosen; the sword's row opens its slot
     /// (CG_OpenEquipXiLian_Ask), which shows its first refine line, and the page's refine button's
-    /// answer changes that line; the ring's row opens the ring's slot and chooses it.
+    /// answer changes that line; the ring's row opens the ring's slot and chooses it. The sword's tip,
+    /// opened again, lists the refined line in its refine section.
     /// </summary>
     [Fact]
     public void TheSwordsTipOpensTheRefinePageWhoseRowOpensTheSlotAndRefineChangesItsLine()
@@ -45,6 +46,15 @@ public class Job10XiLianTests
         Game.Click(attr.m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 10010, 200), "the refine did not ask for the ring");
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
+
+        // The sword's tip, opened again from the role window's weapon slot, shows its refine section with the refined line (attribute 1, Attack).
+        Job10EquipGrowthTests.OpenSwordsTip();
+        LegendOrXiLianTips refine = ComponentFactory.Inst.GetComponentsInChildren<LegendOrXiLianTips>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips)).Find(t => t.gameObject.activeSelf);
+        Assert.NotNull(refine);
+        Assert.Equal("Refine attributes", refine.GetAttrList().m_lstLabel[0].text);
+        Assert.Equal("Attack+0", refine.GetAttrList().m_lstGameObj[0].transform.GetChild(0).Find("value").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
     }
 

@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum ItemPos
     {
-        ShenLingJia = 0,
-        Xing_Huan = 1,
-        Hu_Fu = 2,
-        Hu_Shou = 3,
+        ShenLingJia = 12,
+        Xing_Huan = 13,
+        Hu_Fu = 14,
+        Hu_Shou = 15,
     }
 }
