@@ -63,6 +63,12 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
         Assert.Equal("0 pcs", treasure.GetAttrList().m_lstGameObj[6].GetComponent<UILabel>().text);
         UIManager.CloseUI(Game.ActivityWindowUI);
+        // A row's visible join button (its part 15, the one the user sees) is that row's go button: the World Boss row's
+        // (not the list's first row, Ladder) opens the boss window.
+        Game.Click(Game.ActivityRow(231).GetAttrList().m_lstGameObj[15]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the World Boss row's Join opened no boss window");
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Game.CloseActivityWindow();
     }
 
 

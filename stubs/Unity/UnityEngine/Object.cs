@@ -265,6 +265,7 @@ namespace UnityEngine
 
                 Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
                 GameObject clone = CopyTree(sourceGo, map);
+                PlaceholderPrefab.Copied(sourceGo, clone);
                 foreach (KeyValuePair<object, object> pair in new List<KeyValuePair<object, object>>(map))
                 {
                     Component from = pair.Key as Component;
@@ -314,6 +315,7 @@ namespace UnityEngine
                 copy.m_ActiveSelf = source.m_ActiveSelf;
                 copy.m_IsPlaceholder = source.m_IsPlaceholder;
                 copy.m_Prefab = source.m_Prefab;
+                copy.m_PrefabPart = source.m_PrefabPart;
                 copy.layer = source.layer;
                 copy.tag = source.tag;
                 map[source] = copy;

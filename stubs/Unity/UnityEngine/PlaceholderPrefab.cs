@@ -10,8 +10,10 @@ namespace UnityEngine
 {
     public sealed partial class GameObject
     {
-        /// <summary>On the root of a placeholder prefab (and its copies): its description.</summary>
+        /// <summary>On the root of a placeholder prefab (and its copies, and copies of its parts): its description.</summary>
         internal PlaceholderPrefab m_Prefab;
+        /// <summary>On a copy of a prefab's part (a row copied from its template): that part's path below the prefab, with a slash.</summary>
+        internal string m_PrefabPart = "";
     }
 
     /// <summary>
@@ -119,7 +121,25 @@ namespace UnityEngine
         internal static T Part<T>(GameObject part, string key) where T : Component
         {
             string path = Value(part, key);
-            return path != null ? Root(part).Find(path).GetComponent<T>() : null;
+            Transform root = Root(part);
+            return path != null ? root.Find(path.Substring(root.gameObject.m_PrefabPart.Length)).GetComponent<T>() : null;
+        }
+
+        /// <summary>A copy of a prefab's part (Instantiate of a row template) reads that part's description, and the parts it names are
+        /// the copy's own, as Instantiate points references within the copied tree at the copies.</summary>
+        internal static void Copied(GameObject source, GameObject copy)
+        {
+            string path = "";
+            Transform above = source.transform;
+            for (; above != null && above.gameObject.m_Prefab == null; above = above.parent)
+            {
+                path = above.name + "/" + path;
+            }
+            if (above != null)
+            {
+                copy.m_Prefab = above.gameObject.m_Prefab;
+                copy.m_PrefabPart = above.gameObject.m_PrefabPart + path;
+            }
         }
 
         /// <summary>What the description of the prefab above says for this part and key; null when nothing.</summary>
@@ -135,7 +155,7 @@ namespace UnityEngine
             string value = null;
             if (above != null)
             {
-                above.gameObject.m_Prefab.m_Values.TryGetValue(path + "\t" + key, out value);
+                above.gameObject.m_Prefab.m_Values.TryGetValue(above.gameObject.m_PrefabPart + path + "\t" + key, out value);
             }
             return value;
         }
