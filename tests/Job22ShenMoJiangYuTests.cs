@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// Job 22, the ShenMo realm boss window (UI 628, as the activity list opens it for activity 700, ActivityItem):
-/// it lists the bosses of the realm's first floor (class 1801) and its go button sends the trip and closes it.
+/// it lists the bosses of the realm's first floor (class 1801), its floor buttons each floor's, its kill record button the
+/// boss's kill record, its add-tries button the buy-tries tip, and its go button sends the trip and closes it.
 /// </summary>
 public class Job22ShenMoJiangYuTests
 {
@@ -23,6 +24,20 @@ public class Job22ShenMoJiangYuTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
         Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
+        // The boss is named (its FakeObject's CharModel) in its list entry, with its level, and over its model.
+        Assert.Equal("Demon LordLv.1", window.transform.Find("LeftList/Scroll View/List/8001/Normal/Alive/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Demon Lord", window.transform.Find("MonsterPanel/Name").GetComponent<UILabel>().text);
+        // The floor buttons (buttons 1-3, named by their floor) list their floor's bosses: floor 2 (class 1802) its boss 8101,
+        // floor 1 its 8001 again.
+        AttributeList buttons = window.GetComponent<AttributeList>();
+        Game.Click(buttons.m_lstUIButton[2].gameObject);
+        Assert.Equal("8101", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
+        Game.Click(buttons.m_lstUIButton[1].gameObject);
+        Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
+        // The kill record button (8) opens the record panel on the boss's kill, as the server's ShenMo refresh names it.
+        Game.Click(buttons.m_lstUIButton[8].gameObject);
+        Assert.Equal("Killed by [S1]Liu", window.transform.Find("LeftList/KillInfoPanel/InfoList/Desc1").GetComponent<UILabel>().text);
+        Assert.Equal("20:30:15", window.transform.Find("LeftList/KillInfoPanel/InfoList/Desc1/Time").GetComponent<UILabel>().text);
         // Its boss info names the two requirements (texts 101, 102) with the boss's values (none on the first floor).
         Assert.Equal("Penetration", window.transform.Find("BossInfoPanel/AttrList/Attr2").GetComponent<UILabel>().text);
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr2/Value").GetComponent<UILabel>().text);
@@ -30,6 +45,12 @@ public class Job22ShenMoJiangYuTests
         Assert.Equal("0", window.transform.Find("BossInfoPanel/AttrList/Attr4/Value").GetComponent<UILabel>().text);
         // Its tries line counts the realm's kill tries (WorldBoss 8001's Tired 12): none bought today, none left.
         Assert.Equal("[FBFFFF][F93F4C]0[-]/0[-]", window.transform.Find("Tire").GetComponent<UILabel>().text);
+        // Its add-tries button opens the buy-tries tip (228) on the realm's VIP allowance (VIPLimit 32): none at VIP 0, one from SVIP1.
+        Game.Click(window.transform.Find("Tire/AttBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(228), 100), "the add-tries button opened no tip");
+        Assert.Equal("Reach SVIP1 to buy more tries", Game.Find("TipUIRoot/TipBuyCopySceneCount/GameObj0").GetComponent<UILabel>().text);
+        Assert.Equal("Tries to buy: [34BA45]1 a day", Game.Find("TipUIRoot/TipBuyCopySceneCount/GameObj9").GetComponent<UILabel>().text);
+        UIManager.CloseUI(228);
         // Its boss info button opens the boss attribute tip, the boss's five stats each under its name; its
         // defence, hit and dodge lines are its own (attribute types 252, 254, 256: percentages), no earlier tip's.
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
