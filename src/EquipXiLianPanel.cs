@@ -120,7 +120,11 @@ public class EquipXiLianPanel : ComponentBase
         ShowLines();
     }
 
-    /// <summary>The chosen slot's refine lines; a line not open (-1) is hidden.</summary>
+    /// <summary>
+    /// The chosen slot's refine lines, read as the equipment tip reads them (LegendOrXiLianTips.InitXiLianAttr:
+    /// attribute (v % 1000) / 10, value GetAttrValueTxtByAttrAndValue(v / 10)); a line not open (-1) or open
+    /// but not refined yet (0) is hidden, as the tip lists only lines above 0 (EquipUtils.IsHaveXiLianAttr).
+    /// </summary>
     private void ShowLines()
     {
         if (m_CurEquipPoint == -1)
@@ -131,8 +135,9 @@ public class EquipXiLianPanel : ComponentBase
         for (int i = 0; i < LineCount; i++)
         {
             long value = values[i];
-            m_LineLabels[i].gameObject.SetActive(value != -1);
-            m_LineLabels[i].text = value.ToString();
+            m_LineLabels[i].gameObject.SetActive(value > 0);
+            int attrId = (int)(value % 1000 / 10);
+            m_LineLabels[i].text = StrDictionary.GetClientDictionaryString(attrId) + (attrId == (int)EPropertyType.MoveSpeedRateAdd ? "-" : "+") + UIManager.GetAttrValueTxtByAttrAndValue(value / 10);
         }
     }
 

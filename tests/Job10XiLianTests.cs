@@ -9,9 +9,10 @@ public class Job10XiLianTests
     /// Refine as a user does: the role window's weapon slot opens the worn sword's item tip, its
     /// refine button (TipsBtnItem.XiLianBtnOnClick) opens 1257 on its refine tab, whose page lists a
     /// row a worn piece with the sword's chosen; the sword's row opens its slot
-    /// (CG_OpenEquipXiLian_Ask), which shows its first refine line, and the page's refine button's
-    /// answer changes that line; the ring's row opens the ring's slot and chooses it. The sword's tip,
-    /// opened again, lists the refined line in its refine section.
+    /// (CG_OpenEquipXiLian_Ask), whose first refine line, open but not refined yet (0), stays hidden as
+    /// the tip hides it, and the page's refine button's answer (5000050: attribute 5, Hit, value 50) shows
+    /// that line in words as the tip reads it; the ring's row opens the ring's slot and chooses it. The
+    /// sword's tip, opened again, lists the refined line in its refine section.
     /// </summary>
     [Fact]
     public void TheSwordsTipOpensTheRefinePageWhoseRowOpensTheSlotAndRefineChangesItsLine()
@@ -32,28 +33,29 @@ public class Job10XiLianTests
 
         int opens = ServerLog.Count("CG_OpenEquipXiLian_Ask");
         Game.Click(tags[0].GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => line.gameObject.activeSelf, 200), "the opened slot's line did not show");
+        Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Weapon] == 0, 200), "the slot did not open");
         Assert.Equal(opens + 1, ServerLog.Count("CG_OpenEquipXiLian_Ask"));
-        Assert.Equal("0", line.text);
+        Assert.False(line.gameObject.activeSelf, "the opened slot's line shows its raw 0 before any refine");
 
         Game.Click(attr.m_lstGameObj[2]);
-        Assert.True(Game.FramesUntil(() => line.text == "10010", 200), "the refine answer did not show");
-        Assert.Equal(10010, player.EquipXiLianAttrAndValue[Weapon]);
+        Assert.True(Game.FramesUntil(() => line.gameObject.activeSelf, 200), "the refine answer did not show");
+        Assert.Equal("Hit+50", line.text);
+        Assert.Equal(5000050, player.EquipXiLianAttrAndValue[Weapon]);
 
         // The ring's row opens the ring's slot, which is then the chosen one: its line shows and refine asks for it.
         Game.Click(tags[1].GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => line.text == "0", 200), "the opened ring's line did not show");
+        Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 0 && !line.gameObject.activeSelf, 200), "the opened ring was not chosen");
         Game.Click(attr.m_lstGameObj[2]);
-        Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 10010, 200), "the refine did not ask for the ring");
+        Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 5000050 && line.text == "Hit+50", 200), "the refine did not ask for the ring");
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
 
-        // The sword's tip, opened again from the role window's weapon slot, shows its refine section with the refined line (attribute 1, Attack).
+        // The sword's tip, opened again from the role window's weapon slot, shows its refine section with the refined line (attribute 5, Hit).
         Job10EquipGrowthTests.OpenSwordsTip();
         LegendOrXiLianTips refine = ComponentFactory.Inst.GetComponentsInChildren<LegendOrXiLianTips>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips)).Find(t => t.gameObject.activeSelf);
         Assert.NotNull(refine);
         Assert.Equal("Refine attributes", refine.GetAttrList().m_lstLabel[0].text);
-        Assert.Equal("Attack+0", refine.GetAttrList().m_lstGameObj[0].transform.GetChild(0).Find("value").GetComponent<UILabel>().text);
+        Assert.Equal("Hit+50", refine.GetAttrList().m_lstGameObj[0].transform.GetChild(0).Find("value").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.CommonEquipTips);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
     }
