@@ -73,7 +73,7 @@ public class Job11SkillTests
 
     /// <summary>
     /// The skill window's star sky tab (4) lists the star sky skins of SkillSkinBase, each by its star sky
-    /// skill (SkillEx 5001, locked); the unlock button unlocks it (CG_UpgradeShenTongLevel_Ask), its
+    /// skill (SkillEx 5001, locked); the unlock button unlocks it (CG_UpgradeShenTongLevel_Ask) to its last level, whose panel describes it, its
     /// use button makes it the chosen star sky and the in-use button clears it (CG_SelectStarSkyIndex_Ask).
     /// </summary>
     [Fact]
@@ -93,6 +93,9 @@ public class Job11SkillTests
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => row.name == "Active_001", 300), "the skill was not unlocked");
         Assert.Equal("1/1", row.Find("Level").GetComponent<UILabel>().text);
+        // At its last level the max-level panel tells what it does (SkillCalculate 5001: 120 + 10 a level).
+        Assert.True(page.m_lstGameObj[9].activeSelf, "the max-level panel is not shown");
+        Assert.Equal("A blade of starlight strikes for 130% of attack.", page.m_lstGameObj[10].transform.Find("Desc").GetComponent<UILabel>().text);
         Game.Click(page.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => page.m_lstUIButton[0].gameObject.activeSelf, 300), "the skill was not chosen");
         Assert.Equal(1, player.SelStarSkyIndex);
