@@ -31,6 +31,10 @@ public class Job13ChatTests
 
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
         UIInput input = room.m_lstGameObj[5].GetComponent<UIInput>();
+        // At level 20 the cross-server channel (from level 351) and the two shen yu channels (function 582) are not offered.
+        Assert.False(room.m_lstUIButton[9].gameObject.activeInHierarchy, "the cross-server channel shows at level 20");
+        Assert.False(room.m_lstUIButton[21].gameObject.activeInHierarchy, "the shen yu channel shows without its function");
+        Assert.False(room.m_lstUIButton[22].gameObject.activeInHierarchy, "the shen yu camp channel shows without its function");
         input.value = "hello world";
         Game.Click(room.m_lstUIButton[15].gameObject);
         Assert.Equal("", input.value);
@@ -51,6 +55,9 @@ public class Job13ChatTests
         Game.Click(room.m_lstUIButton[8].gameObject);
         GameObject system = room.m_lstGameObj[1];
         Assert.True(Game.FramesUntil(() => system.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("the boss has come")), 300), "the system tab does not show the broadcast");
+        // Nobody types in the system channel: its note shows in place of the input and the send button.
+        Assert.False(input.gameObject.activeInHierarchy, "the system channel shows the input");
+        Assert.False(room.m_lstUIButton[15].gameObject.activeInHierarchy, "the system channel shows the send button");
 
         // A guild line from another player (the answer to "guildcall") lights the chat bar's guild red point
         // while the window shows another channel; the guild tab, once seen, clears it.
@@ -62,6 +69,19 @@ public class Job13ChatTests
         Game.Click(room.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !guildRedPoint.activeSelf, 30), "the guild red point stayed with the guild channel shown");
         Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("guild boss at eight")), 300), "the guild channel does not show the line");
+
+        // On the world channel a line over 50 characters is refused with its tip; the shout panel's send, with nothing typed, asks for a line.
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        input.value = new string('a', 51);
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.Equal("The message is too long", tips.DequeueTips().Message);
+        input.value = "";
+        Game.Click(room.m_lstUIButton[17].gameObject);
+        Game.Click(room.m_lstUIButton[20].gameObject);
+        Assert.Equal("Type what to shout first", tips.DequeueTips().Message);
+        Game.Click(room.m_lstUIButton[18].gameObject);
 
         // Without a team the team channel refuses a line (ChatLimit row 4): nothing is sent.
         Game.Click(room.m_lstUIButton[5].gameObject);
