@@ -4,7 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 22, the ShenMo realm boss window (UI 628, as the activity list opens it for activity 700, ActivityItem):
+/// Job 22, the ShenMo realm boss window (UI 628, as the racing task window's (634) go button opens it for the ShenMo boss task,
+/// XingYuTicketMission 9002):
 /// it lists the bosses of the realm's first floor (class 1801), its floor buttons each floor's, its kill record button the
 /// boss's kill record, its add-tries button the buy-tries tip, and its go button sends the trip and closes it.
 /// </summary>
@@ -16,11 +17,16 @@ public class Job22ShenMoJiangYuTests
     public void TheWindowListsTheFloorsBossesAndItsGoButtonClosesIt()
     {
         Game.EnterScene();
-        // The activity window's row for activity 700 opens it by its copy-scene button.
-        ActivityItem item = Game.ActivityRow(700);
-        // Open all day, as its time text says, the row shows its one state: its join button, not its not-open part.
-        Assert.Equal(new[] { 15 }, new[] { 6, 7, 8, 15, 16, 17, 18 }.Where(k => item.GetAttrList().m_lstGameObj[k].activeSelf));
-        Game.Click(item.GetAttrList().m_lstUIButton[1].gameObject);
+        // The racing window's (the top-right menu's MoYu entry) task button opens the task window, which lists the
+        // racing data's ShenMo boss task (9002, 0 of its first 5 kills) with its go button, which opens the window.
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "the racing window did not open");
+        Game.Click(Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
+        Transform rows = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        AttributeList task = null;
+        Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
+        Game.Click(task.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
         Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
@@ -68,9 +74,7 @@ public class Job22ShenMoJiangYuTests
         UIManager.CloseUI(UIInfo.HelpTipsUI);
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(ShenMoJiangYuUI));
-        if (Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30))
-        {
-            UIManager.CloseUI(Game.ActivityWindowUI);
-        }
+        // The racing window (859) stays open under it.
+        UIManager.CloseUI(859);
     }
 }
