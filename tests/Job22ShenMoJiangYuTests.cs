@@ -19,11 +19,7 @@ public class Job22ShenMoJiangYuTests
         Game.EnterScene();
         // The racing window's (the top-right menu's MoYu entry) task button opens the task window, which lists the
         // racing data's ShenMo boss task (9002, 0 of its first 5 kills) with its go button, which opens the window.
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
-        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "the racing window did not open");
-        Game.Click(Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
-        Transform rows = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Transform rows = Job27RacingTaskTests.OpenTheTaskWindow(Job27RacingTaskTests.RacingPage());
         AttributeList task = null;
         Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
         Game.Click(task.m_lstUIButton[0].gameObject);

@@ -13,16 +13,13 @@ public class Job27RacingTaskTests
     public void TheRacingWindowAsksForItsDataAndItsTaskButtonListsAReachedTask()
     {
         Game.EnterScene();
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        AttributeList page = RacingPage();
         XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
-        Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3 && Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "no racing data from the server");
-        AttributeList page = Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => racing.MenPiaoNum == 3, 300), "no racing data from the server");
         Assert.Equal("Tickets: 3", page.m_lstLabel[6].text);
         Assert.Equal("Racing rank: Not ranked", page.m_lstLabel[3].text);
 
-        Game.Click(page.m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
-        GameObject row = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform.GetChild(0).gameObject;
+        GameObject row = OpenTheTaskWindow(page).GetChild(0).gameObject;
         AttributeList widgets = row.GetComponent<AttributeList>();
         Assert.Equal("Kill monsters 5/5", widgets.m_lstLabel[0].text);
         Assert.True(widgets.m_lstUIButton[1].gameObject.activeSelf);
@@ -74,4 +71,20 @@ public class Job27RacingTaskTests
     }
 
     private const int RacingWindow = 859;
+
+    /// <summary>The top-right menu's MoYu entry opens the racing window on its racing page.</summary>
+    internal static AttributeList RacingPage()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)") != null, 300), "the racing window did not open");
+        return Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)").GetComponent<AttributeList>();
+    }
+
+    /// <summary>The racing page's task button opens the task window (634); its task rows.</summary>
+    internal static Transform OpenTheTaskWindow(AttributeList page)
+    {
+        Game.Click(page.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(634), 300), "the task window did not open");
+        return UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+    }
 }
