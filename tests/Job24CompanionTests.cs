@@ -34,6 +34,10 @@ public class Job24CompanionTests
         // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
         PetTrainUILogic train = null;
         Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
+        // Its attribute grid lists the mount's HP of PetBase 1.
+        Transform attrRow = train.GetAttrList().m_lstGameObj[0].transform.GetChild(0);
+        Assert.True(attrRow.gameObject.activeSelf, "the train page lists no attribute");
+        Assert.Equal("100", attrRow.Find("AttrValue").GetComponent<UILabel>().text);
         // The train page's single train (the feed item, PetBase 1's 102000001, in the bag) sends one ask, and the page shows the exp it brought (50 of 100).
         int feeds = ServerLog.Count("CG_PetAddExp_Ask");
         Game.Click(train.GetAttrList().m_lstUIButton[5].gameObject);
@@ -106,12 +110,14 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
         Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
+        Assert.Equal("HP +50", attr.m_lstLabel[3].text);
         // Its card names the spirit's step; the enhancement tab's action raises its level.
         UILabel step = attr.m_lstGameObj[0].transform.GetChild(0).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<UILabel>();
         Assert.True(Game.FramesUntil(() => step.text == "Step 1", 300), "the card names no step: " + step.text);
         Game.Click(attr.m_lstUIButton[1].gameObject);
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
+        Assert.Equal("HP +100", attr.m_lstLabel[3].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }
