@@ -300,7 +300,8 @@ public class Job24CompanionTests
 }
 
 // Job 24, wings: the wing window (48, opened by the function menu's wing entry) shows the wing of
-// the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells.
+// the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells;
+// its Fantasy tab (UIInfo 13001, the title's row) shows the looks' page.
 public class Job24WingTests
 {
     [Fact]
@@ -337,6 +338,14 @@ public class Job24WingTests
         // Below full stars its break button only tells what a break needs.
         Game.Click(window.m_lstGameObj[33]);
         Assert.Equal("Raise the wing to full stars to break through", tips.DequeueTips().Message);
+        // Its Fantasy tab shows the looks' page on the first look, Wing1 (wing level 0), with its attributes.
+        System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window.gameObject);
+        Assert.Equal(2, tabs.Count);
+        Game.Click(tabs[1].obj);
+        WingFantasyPanel looks = null;
+        Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window.gameObject)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        Transform hp = looks.GetAttrList().m_lstGameObj[22].transform.GetChild(0);
+        Assert.Equal(new[] { "HP", "80" }, new[] { "Name", "Value" }.Select(n => hp.Find(n).GetComponent<UILabel>().text));
         UIManager.CloseUI(WingUI);
         Job28FunctionOpenTests.CloseMenu();
     }
