@@ -94,7 +94,8 @@ public class Job24CompanionTests
     }
 
     // Holy spirits: the pet window's holy spirit tab (tab 1) shows a card for the spirit of ShengLingBase;
-    // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level.
+    // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level, its
+// enhancement's attributes and its step.
     [Fact]
     public void TheHolySpiritPageActivatesTheSpirit()
     {
@@ -118,6 +119,10 @@ public class Job24CompanionTests
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
         Assert.Equal("HP +100", attr.m_lstLabel[3].text);
+        // The step tab's action raises the spirit's step (ShengLingLevelUp 201000), which the page names.
+        Game.Click(attr.m_lstUIButton[2].gameObject);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[2].text == "Tier 1", 300), "the step-up did not raise the spirit: " + attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }
