@@ -61,6 +61,16 @@ public class Job24CompanionTests
         // The page's description button shows the chosen mount's description.
         Game.Click(mounts.m_lstUIButton[5].gameObject);
         Assert.Equal("A swift red steed.", mounts.m_lstGameObj[23].GetComponent<UILabel>().text);
+        // The type filter starts on All; its button shows the type buttons, and a chosen type names itself and hides them.
+        Assert.Equal("All", mounts.m_lstGameObj[38].GetComponent<UILabel>().text);
+        Assert.False(mounts.m_lstGameObj[34].activeSelf, "the type filter's panel shows on opening");
+        Game.Click(mounts.m_lstUIButton[2].gameObject);
+        Assert.True(mounts.m_lstGameObj[34].activeSelf, "the filter button did not show the type buttons");
+        Transform special = mounts.m_lstGameObj[40].transform.Find("2");
+        Assert.Equal("Special mounts", special.Find("Label").GetComponent<UILabel>().text);
+        Game.Click(special.gameObject);
+        Assert.Equal("Special mounts", mounts.m_lstGameObj[38].GetComponent<UILabel>().text);
+        Assert.False(special.gameObject.activeInHierarchy, "the chosen type left the type buttons shown");
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }
