@@ -361,6 +361,9 @@ public class Job24WingTests
         Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window.gameObject)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
         Transform hp = looks.GetAttrList().m_lstGameObj[22].transform.GetChild(0);
         Assert.Equal(new[] { "HP", "80" }, new[] { "Name", "Value" }.Select(n => hp.Find(n).GetComponent<UILabel>().text));
+        // Its description button tells the chosen look's description.
+        Game.Click(looks.GetAttrList().m_lstUIButton[2].gameObject);
+        Assert.Equal("The first wings: plain feathers that carry you over the fields.", looks.GetAttrList().m_lstLabel[1].text);
         UIManager.CloseUI(WingUI);
         Job28FunctionOpenTests.CloseMenu();
     }
