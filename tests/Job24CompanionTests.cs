@@ -118,6 +118,8 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetShengLingUILogic>(window)) != null && page.gameObject.activeInHierarchy, 100), "the holy spirit page did not open");
         AttributeList attr = page.GetAttrList();
         Assert.Equal("Seal", attr.m_lstLabel[0].text);
+        // Its tab is named in words.
+        Assert.Contains(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window), t => t.label.text.EndsWith("]Holy Spirit"));
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
         Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
