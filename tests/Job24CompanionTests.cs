@@ -34,6 +34,10 @@ public class Job24CompanionTests
         // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
         PetTrainUILogic train = null;
         Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
+        // Its attribute grid lists the mount's HP of PetBase 1.
+        Transform attrRow = train.GetAttrList().m_lstGameObj[0].transform.GetChild(0);
+        Assert.True(attrRow.gameObject.activeSelf, "the train page lists no attribute");
+        Assert.Equal("100", attrRow.Find("AttrValue").GetComponent<UILabel>().text);
         // The train page's single train (the feed item, PetBase 1's 102000001, in the bag) sends one ask, and the page shows the exp it brought (50 of 100).
         int feeds = ServerLog.Count("CG_PetAddExp_Ask");
         Game.Click(train.GetAttrList().m_lstUIButton[5].gameObject);
@@ -57,6 +61,16 @@ public class Job24CompanionTests
         // The page's description button shows the chosen mount's description.
         Game.Click(mounts.m_lstUIButton[5].gameObject);
         Assert.Equal("A swift red steed.", mounts.m_lstGameObj[23].GetComponent<UILabel>().text);
+        // The type filter starts on All; its button shows the type buttons, and a chosen type names itself and hides them.
+        Assert.Equal("All", mounts.m_lstGameObj[38].GetComponent<UILabel>().text);
+        Assert.False(mounts.m_lstGameObj[34].activeSelf, "the type filter's panel shows on opening");
+        Game.Click(mounts.m_lstUIButton[2].gameObject);
+        Assert.True(mounts.m_lstGameObj[34].activeSelf, "the filter button did not show the type buttons");
+        Transform special = mounts.m_lstGameObj[40].transform.Find("2");
+        Assert.Equal("Special mounts", special.Find("Label").GetComponent<UILabel>().text);
+        Game.Click(special.gameObject);
+        Assert.Equal("Special mounts", mounts.m_lstGameObj[38].GetComponent<UILabel>().text);
+        Assert.False(special.gameObject.activeInHierarchy, "the chosen type left the type buttons shown");
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -90,7 +104,8 @@ public class Job24CompanionTests
     }
 
     // Holy spirits: the pet window's holy spirit tab (tab 1) shows a card for the spirit of ShengLingBase;
-    // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level.
+    // its action button activates the spirit (tests/data/jobs.script answers) and the page shows its level, its
+// enhancement's attributes and its step.
     [Fact]
     public void TheHolySpiritPageActivatesTheSpirit()
     {
@@ -103,15 +118,23 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetShengLingUILogic>(window)) != null && page.gameObject.activeInHierarchy, 100), "the holy spirit page did not open");
         AttributeList attr = page.GetAttrList();
         Assert.Equal("Seal", attr.m_lstLabel[0].text);
+        // Its tab is named in words.
+        Assert.Contains(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window), t => t.label.text.EndsWith("]Holy Spirit"));
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PetData.GetShengLingItem(1) != null, 300), "the spirit was not activated");
         Assert.Equal("Lv.0", attr.m_lstLabel[1].text);
+        Assert.Equal("HP +50", attr.m_lstLabel[3].text);
         // Its card names the spirit's step; the enhancement tab's action raises its level.
         UILabel step = attr.m_lstGameObj[0].transform.GetChild(0).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<UILabel>();
         Assert.True(Game.FramesUntil(() => step.text == "Step 1", 300), "the card names no step: " + step.text);
         Game.Click(attr.m_lstUIButton[1].gameObject);
         Game.Click(attr.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[1].text == "Lv.1", 300), "the enhancement did not raise the spirit: " + attr.m_lstLabel[1].text);
+        Assert.Equal("HP +100", attr.m_lstLabel[3].text);
+        // The step tab's action raises the spirit's step (ShengLingLevelUp 201000), which the page names.
+        Game.Click(attr.m_lstUIButton[2].gameObject);
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[2].text == "Tier 1", 300), "the step-up did not raise the spirit: " + attr.m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -294,7 +317,8 @@ public class Job24CompanionTests
 }
 
 // Job 24, wings: the wing window (48, opened by the function menu's wing entry) shows the wing of
-// the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells.
+// the entering data; its practise button spends the item and the answer raises the wing's level, which a tip tells;
+// its Fantasy tab (UIInfo 13001, the title's row) shows the looks' page.
 public class Job24WingTests
 {
     [Fact]
@@ -331,6 +355,17 @@ public class Job24WingTests
         // Below full stars its break button only tells what a break needs.
         Game.Click(window.m_lstGameObj[33]);
         Assert.Equal("Raise the wing to full stars to break through", tips.DequeueTips().Message);
+        // Its Fantasy tab shows the looks' page on the first look, Wing1 (wing level 0), with its attributes.
+        System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window.gameObject);
+        Assert.Equal(2, tabs.Count);
+        Game.Click(tabs[1].obj);
+        WingFantasyPanel looks = null;
+        Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window.gameObject)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        Transform hp = looks.GetAttrList().m_lstGameObj[22].transform.GetChild(0);
+        Assert.Equal(new[] { "HP", "80" }, new[] { "Name", "Value" }.Select(n => hp.Find(n).GetComponent<UILabel>().text));
+        // Its description button tells the chosen look's description.
+        Game.Click(looks.GetAttrList().m_lstUIButton[2].gameObject);
+        Assert.Equal("The first wings: plain feathers that carry you over the fields.", looks.GetAttrList().m_lstLabel[1].text);
         UIManager.CloseUI(WingUI);
         Job28FunctionOpenTests.CloseMenu();
     }
