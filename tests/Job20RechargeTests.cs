@@ -218,6 +218,11 @@ public class Job20RechargeTests
         Game.Click(window.RightTabBtns.transform.Find("VipTag/InactiveBtn").gameObject);
         Assert.Equal("VIP", window.m_Title.spriteName);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/VIPMainPanel/PanelContainer/VipPanel(Clone)/Label0") != null, 100), "the VIP tab showed no VIP page");
+        // At VIP 0 it shows the way to VIP 1 (VIPPower row 1): its exp, its name and its privileges.
+        AttributeList vip = Game.Find("PopUIRoot/VIPMainPanel/PanelContainer/VipPanel(Clone)").GetComponent<AttributeList>();
+        Assert.Equal("0/60", vip.m_lstLabel[1].text);
+        Assert.Equal("VIP 1", vip.m_lstLabel[2].text);
+        Assert.Equal("Daily free sweeps +1\nShop discount 5%", vip.m_lstLabel[3].text);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
