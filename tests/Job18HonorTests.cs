@@ -165,6 +165,8 @@ public class Job18HonorTests
         Assert.Equal("Equip", titles.GetAttrList().m_lstGameObj[14].GetComponent<UILabel>().text);
         // The right panel tells where the title comes from (TitleBase's get-way text).
         Assert.Equal("Reward of the achievement FirstSteps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[1].text);
+        // Above it, the title's own description (TitleBase's describe text), not its get-way text again.
+        Assert.Equal("A title for those who took their first steps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
