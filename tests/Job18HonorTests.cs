@@ -167,6 +167,8 @@ public class Job18HonorTests
         Assert.Equal("Reward of the achievement FirstSteps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[1].text);
         // Above it, the title's own description (TitleBase's describe text), not its get-way text again.
         Assert.Equal("A title for those who took their first steps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[0].text);
+        // An owned title that never expires (ExpireTime 0 in the title list) shows the table's deadline text.
+        Assert.Equal("Permanent", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[3].text);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
