@@ -73,6 +73,17 @@ public class Job27RacingTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.ShopItemLimitNum.ContainsKey(10602), 300), "the buy answer did not arrive");
         Game.Click(shop.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(ExchangeShop));
+        // Its privilege button opens the racing privilege window (UI 899), whose buy button shows the price of its pack (RMB 30014).
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 100), "the racing map did not come back");
+        map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
+        Assert.True(map.m_lstUIButton[7].gameObject.activeInHierarchy);
+        Game.Click(map.m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(899), 100), "the privilege window did not open");
+        AttributeList privilege = UIManager.GetUIByUIInfo(899).GetComponent<AttributeList>();
+        Assert.Equal("¥30", privilege.m_lstLabel[0].text);
+        Assert.True(privilege.m_lstUIButton[1].gameObject.activeSelf);
+        Game.Click(privilege.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(899) && Game.IsOpen(RacingMap), 100), "the privilege window did not close back to the map");
         // The map's close button is hidden for a new character (RacingMapUINew.InitInspector).
         UIManager.CloseUI(RacingMap);
     }
