@@ -93,6 +93,8 @@ public class Job11SkillTests
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => row.name == "Active_001", 300), "the skill was not unlocked");
         Assert.Equal("1/1", row.Find("Level").GetComponent<UILabel>().text);
+        // Unlocked, the unlock part is gone: its description, item slot and unlock button sit in the part the page hides.
+        Assert.False(page.m_lstGameObj[3].activeInHierarchy || page.m_lstGameObj[4].activeInHierarchy || page.m_lstUIButton[3].gameObject.activeInHierarchy, "the unlock part still shows");
         // At its last level the max-level panel tells what it does (SkillCalculate 5001: 120 + 10 a level).
         Assert.True(page.m_lstGameObj[9].activeSelf, "the max-level panel is not shown");
         Assert.Equal("A blade of starlight strikes for 130% of attack.", page.m_lstGameObj[10].transform.Find("Desc").GetComponent<UILabel>().text);
