@@ -124,6 +124,23 @@ public class Job06EntriesTests
         Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
         Game.Click(parts.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
+
+        // The function menu's CollectSuit entry opens the collect-suit window (3077), titled (UIInfo row 668), which
+        // lists the suit (TaoZhuangBase row 1, its owned cloth one of three pieces) with its pieces and its three
+        // bonus rows (TaoZhuangAttr); its title's close button closes it.
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_CollectSuit).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(3077), 100), "the collect-suit window did not open");
+        AttributeList suit = UIManager.GetUIByUIInfo(3077).GetComponent<AttributeList>();
+        AttributeList title = suit.m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.Equal("Suit Collection", title.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("Pine Wanderer", Game.Find("PopUIRoot/CollectSuitPanel/GameObj1/1/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("（1/3）", Game.Find("PopUIRoot/CollectSuitPanel/GameObj1/1/Label1").GetComponent<UILabel>().text);
+        Assert.Equal(3, Enumerable.Range(0, suit.m_lstGameObj[3].transform.childCount).Count(i => suit.m_lstGameObj[3].transform.GetChild(i).gameObject.activeSelf));
+        Assert.Equal("3-piece bonus", suit.m_lstGameObj[8].transform.Find("Name").GetComponent<UILabel>().text);
+        Assert.Contains("Dodge", suit.m_lstGameObj[8].transform.Find("AttrList").GetChild(0).GetComponent<UILabel>().text);
+        Game.Click(title.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(3077), 100), "the collect-suit window did not close");
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
