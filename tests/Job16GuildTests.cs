@@ -5,7 +5,7 @@ using Xunit;
 /// Job 16: entering tells the player's guild; the function menu's guild entry asks GuildManager for the
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
 /// guild's info and one member row a member; the window also lists the guilds it asked for.
-/// Agreeing an applicant adds the member, and the open window shows its row.
+/// Agreeing an applicant adds the member, and the open window shows its row; Oaks' plain member (position 6) shows its position's name.
 /// </summary>
 public class Job16GuildTests
 {
@@ -45,6 +45,15 @@ public class Job16GuildTests
         Assert.True(Game.FramesUntil(() => ActiveRows(memberGrid) == 2, 100), "the guild window does not show the new member");
         Assert.Equal("20001", memberGrid.GetChild(1).name);
         Assert.Equal("2", attr.m_lstLabel[2].text);
+
+        // Oaks' members (the guild the invitee joins): its plain member (position 6) shows its position's name and join day.
+        guild.GetCurGuildDataMsg(5002, 0);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "Oaks" && ActiveRows(memberGrid) == 2, 300), "the open window did not show Oaks");
+        AttributeList plain = memberGrid.Find("10001").GetComponent<AttributeList>();
+        Assert.Equal("[FBFFFF]Member", plain.m_lstLabel[4].text);
+        Assert.Equal("[FBFFFF]" + System.DateTime.Now.ToString("yyyy-MM-dd"), plain.m_lstLabel[8].text);
+        guild.GetCurGuildDataMsg(5001, 0);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "Pines" && player.GuildId == 5001, 300), "the window did not show Pines again");
         UIManager.CloseUI(EUIID.EUID_Guild);
         // The function menu the guild window covered comes back; its close button closes it.
         Job28FunctionOpenTests.CloseMenu();
@@ -63,7 +72,7 @@ public class Job16GuildTests
 
 /// <summary>
 /// Job 16 rename (after Job16GuildTests, which reads the first name): the rename window (opened from the bag: the rename item's tip's use button) sends the
-/// typed name in CG_SetGuildName once its OK and the box's OK are clicked; the answer renames the guild.
+/// typed name in CG_SetGuildName once its OK and the box's OK are clicked; the answer renames the guild. A plain member's use is refused with tip 14211.
 /// </summary>
 public class Job16GuildTestsRename
 {
@@ -73,8 +82,21 @@ public class Job16GuildTestsRename
         Game.EnterScene();
         GuildManager guild = GameManager.gameManager.GuildManager;
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(102500062) == 1, 300), "the rename item is not in the bag");
+        // As Oaks' plain member (position 6, no rename permission) the rename item's use refuses with its tip.
+        guild.GetCurGuildDataMsg(5002, 0);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == 5002 && GameManager.gameManager.PlayerDataPool.GuildPosition == 6, 300), "Oaks' members did not arrive");
+        Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
+        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002).m_ItemCtrl.gameObject);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "OnBtnChangeGuildName"));
+        Assert.Equal(StrDictionary.GetClientDictionaryString(14211), tips.DequeueTips().Message);
+        UIManager.CloseUI(77);
+        UIManager.CloseUI(EUIID.EUID_Guild);
+
         guild.GetCurGuildDataMsg(5001, 0);
-        Assert.True(Game.FramesUntil(() => guild.CurGuild != null && guild.GuildMemberDict.ContainsKey(10001), 300), "the guild members did not arrive");
+        Assert.True(Game.FramesUntil(() => guild.CurGuild != null && guild.CurGuild.GuildName != "Oaks" && guild.GuildMemberDict.ContainsKey(10001), 300), "the guild members did not arrive");
 
         // The bag (the main UI's bag button), the rename item's slot, its tip's use button.
         Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4"));
