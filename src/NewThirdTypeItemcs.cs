@@ -48,6 +48,7 @@ public class NewThirdTypeItemcs : ComponentBase
         if (cItem != null)
         {
             m_ItemCtrl.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList((int)EItemShowTypeList.EISL_SystemMail));
+            m_ItemCtrl.SetBtnOnClickByAuction();
             Tab_CommonItem tab = DataInstance<Tab_CommonItem>.Instance.GetDataById(cItem.ItemId);
             m_NameLabel.text = tab != null ? tab.Name : "";
         }

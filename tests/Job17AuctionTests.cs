@@ -36,6 +36,11 @@ public class Job17AuctionTests
         Assert.Equal(300, listed.Price);
         Assert.Equal(1, auction.AuctionData.CurrentPage);
         Assert.Equal(1, auction.AuctionData.TotalPage);
+        // The listing's icon shows the item's tip without the bag's buttons (no Sell of someone else's listing).
+        Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the listing's icon opened no item tip");
+        Assert.DoesNotContain(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<Transform>(), t => t.name == "TipsBtnItem");
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
 
         // Buy: the listing's buy button asks the second-password check (type 3); unlocked, the row
         // caches the pick and opens the buy tip on it, whose buy button sends the buy; the answer
