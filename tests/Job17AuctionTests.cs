@@ -22,6 +22,9 @@ public class Job17AuctionTests
         OpenByMiniMap();
         NewWantBuyLogic page = null;
         Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");
+        // The title bar shows the window's title (UIInfo 107's title text).
+        GameObject title = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[0];
+        Assert.Equal("Auction", title.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         AttributeList widgets = page.GetAttrList();
         GameObject classRow = Row(widgets.m_lstGameObj[0]);
         Game.Click(classRow.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
