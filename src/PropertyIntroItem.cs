@@ -9,6 +9,7 @@ using Garrevex;
 public class PropertyIntroItem : ComponentBase
 {
     private Tab_PropertyIntro m_IntroData;
+    private UILabel m_NameLabel;
     private UILabel m_ValueLabel;
     private GameObject m_Bg;
     private GameObject m_IntroTip;
@@ -16,6 +17,11 @@ public class PropertyIntroItem : ComponentBase
 
     public override void Awake()
     {
+        Transform nameTrans = transform.Find("Name");
+        if (nameTrans != null)
+        {
+            m_NameLabel = nameTrans.GetComponent<UILabel>();
+        }
         Transform valueTrans = transform.Find("Value");
         if (valueTrans != null)
         {
@@ -51,6 +57,11 @@ public class PropertyIntroItem : ComponentBase
     public void Init(Tab_PropertyIntro data, bool isOtherPlayer, string sValue, bool bShowBg)
     {
         Init(data, isOtherPlayer);
+        // A grid row's name: the attribute's name, the dictionary string of its id (as PropertyIntroPanel names it).
+        if (m_NameLabel != null)
+        {
+            m_NameLabel.text = StrDictionary.GetClientDictionaryString(data.ID);
+        }
         if (m_ValueLabel != null && sValue != null)
         {
             m_ValueLabel.text = sValue;

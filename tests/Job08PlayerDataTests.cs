@@ -58,6 +58,14 @@ public class Job08PlayerDataTests
             Game.Click(Tip + "UICommonTitle4/Close");
             Assert.True(Game.FramesUntil(() => Game.Find(Tip + "UICommonTitle4/Name") == null, 100), "the world level tip did not close");
 
+            // The advanced and special tabs list their attributes (PropertyIntro rows of type 1 and 2), each row its name and value.
+            AttributeList group = page.gameObject.transform.parent.GetComponent<AttributeList>();
+            Game.Click(group.m_lstGameObj[1].transform.Find("InactiveBtn").gameObject);
+            Assert.Equal(new[] { "Critical Resistance", "Penetration" }, Rows(group.m_lstGameObj[5]));
+            Game.Click(group.m_lstGameObj[2].transform.Find("InactiveBtn").gameObject);
+            Assert.Equal(new[] { "Xuan Ming Attack" }, Rows(group.m_lstGameObj[6]));
+            Game.Click(group.m_lstGameObj[0].transform.Find("InactiveBtn").gameObject);
+
             GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
             Assert.Equal("Attributes", window.transform.Find("GameObj1").GetComponent<UILabel>().text);
             Assert.Equal(3, window.GetComponentsInChildren<Transform>().Count(t => ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabItem>(t.gameObject) != null));
@@ -106,6 +114,15 @@ public class Job08PlayerDataTests
             GC_ChangeName_RetHandler.Execute(new GC_ChangeName_Ret { Name = name });
             UIManager.CloseUI(EUIID.UI_RoleCheck);
         }
+    }
+
+    /// <summary>The names of a shown attribute tab's rows, each row checked to show a value.</summary>
+    private static string[] Rows(GameObject tab)
+    {
+        Transform[] rows = tab.GetComponentsInChildren<Transform>()
+            .Where(t => ComponentFactory.Inst.GetComponent<PropertyIntroItem>(t.gameObject) != null).ToArray();
+        Assert.All(rows, row => Assert.False(string.IsNullOrEmpty(row.Find("Value").GetComponent<UILabel>().text), "a row shows no value"));
+        return rows.Select(row => row.Find("Name").GetComponent<UILabel>().text).ToArray();
     }
 
     private static StandardAttributeLogic AttributePage()
