@@ -226,6 +226,14 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
         // The page is its own sub panel (UISubPanelPath 502), not the lucky draw's window 502.
         Assert.Equal("NewWantSale(Clone)", sale.gameObject.name);
+        // The bag filter's Ben Yuan and Jie Yuan bags (functions 175 and 190, not open) tell that they are locked.
+        while (GameManager.gameManager.MessagtTipManager.DequeueTips() != null)
+        {
+        }
+        Game.Click(sale.GetAttrList().m_lstGameObj[11]);
+        Assert.Equal("The Ben Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
+        Game.Click(sale.GetAttrList().m_lstGameObj[12]);
+        Assert.Equal("The Jie Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
         Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
         List<GameObject> cells = new List<GameObject>();
         for (int i = 0; i < rows.childCount; i++)
