@@ -22,6 +22,9 @@ public class Job17AuctionTests
         OpenByMiniMap();
         NewWantBuyLogic page = null;
         Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");
+        // The title bar shows the window's title (UIInfo 107's title text).
+        GameObject title = UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[0];
+        Assert.Equal("Auction", title.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         AttributeList widgets = page.GetAttrList();
         GameObject classRow = Row(widgets.m_lstGameObj[0]);
         Game.Click(classRow.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
@@ -36,6 +39,11 @@ public class Job17AuctionTests
         Assert.Equal(300, listed.Price);
         Assert.Equal(1, auction.AuctionData.CurrentPage);
         Assert.Equal(1, auction.AuctionData.TotalPage);
+        // The listing's icon shows the item's tip without the bag's buttons (no Sell of someone else's listing).
+        Game.Click(Row(widgets.m_lstGameObj[4]).GetComponent<AttributeList>().m_lstGameObj[0]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the listing's icon opened no item tip");
+        Assert.DoesNotContain(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponentsInChildren<Transform>(), t => t.name == "TipsBtnItem");
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
 
         // Buy: the listing's buy button asks the second-password check (type 3); unlocked, the row
         // caches the pick and opens the buy tip on it, whose buy button sends the buy; the answer
@@ -218,6 +226,14 @@ public class Job17AuctionTests
         Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
         // The page is its own sub panel (UISubPanelPath 502), not the lucky draw's window 502.
         Assert.Equal("NewWantSale(Clone)", sale.gameObject.name);
+        // The bag filter's Ben Yuan and Jie Yuan bags (functions 175 and 190, not open) tell that they are locked.
+        while (GameManager.gameManager.MessagtTipManager.DequeueTips() != null)
+        {
+        }
+        Game.Click(sale.GetAttrList().m_lstGameObj[11]);
+        Assert.Equal("The Ben Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
+        Game.Click(sale.GetAttrList().m_lstGameObj[12]);
+        Assert.Equal("The Jie Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
         Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
         List<GameObject> cells = new List<GameObject>();
         for (int i = 0; i < rows.childCount; i++)
