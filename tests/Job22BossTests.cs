@@ -58,6 +58,8 @@ public class Job22BossTests
             // The row names the boss (its RoleBaseAttr row, 1101) and its level.
             Assert.Equal("Demon LordLv.1", page.Find("LeftRoot/LeftList/Scroll View/List/101/Alive/Name").GetComponent<UILabel>().text);
             Assert.Equal("First kill: [url=0_9001][u]Liu[/u][/url]", page.Find("FirstKillTip").GetComponent<UILabel>().text);
+            // Its drop list shows the boss's drop (WorldBoss 101's first ShowItemID, a Spirit Stone).
+            Assert.Equal(20001, DropId(page.GetComponent<AttributeList>().m_lstGameObj[1]));
             GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
             Assert.False(followed.activeSelf);
             Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
@@ -82,6 +84,9 @@ public class Job22BossTests
         Assert.Equal("301", person.Find("LeftRoot/LeftList/Scroll View/List").GetChild(0).name);
         // The row tells the level the boss asks for (its LevelLimit).
         Assert.Equal("Lv.1", person.Find("LeftRoot/LeftList/Scroll View/List/301/BossLevel").GetComponent<UILabel>().text);
+        // Its drop list and its sure-drop list each show a Spirit Stone (WorldBoss 301's ShowItemID and SureDropItemID).
+        Assert.Equal(20001, DropId(person.GetComponent<AttributeList>().m_lstGameObj[2]));
+        Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(person.Find("RightRoot/DropPanel/SubDropPanel1/SureDropList").GetChild(0).GetChild(0).gameObject).Item.ItemId);
         Assert.Null(Game.Find(Page));
         // The home tab (first) lists its floor-1 home boss (WorldBoss 201, class 201) under its floor's name.
         Transform home = TabPage(tabs, 0, "HomeBossPanel");
@@ -89,6 +94,7 @@ public class Job22BossTests
         Assert.Equal("Demon LordLv.1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Alive/Name").GetComponent<UILabel>().text);
         Assert.Equal("Floor 1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Floor").GetComponent<UILabel>().text);
         Assert.Equal("Floor 1 is open to every player", home.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
+        Assert.Equal(20001, DropId(home.GetComponent<AttributeList>().m_lstGameObj[2]));
         // The third tab, captioned Free Boss, lists its free boss (WorldBoss 11001, class group 110) and tells the
         // day's free challenges and the extra ones.
         Assert.EndsWith("Free Boss", tabs.GetChild(2).GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text);
@@ -97,6 +103,7 @@ public class Job22BossTests
         Assert.Equal("Lv.1", free.Find("LeftRoot/LeftList/Scroll View/List/11001/BossLevel").GetComponent<UILabel>().text);
         Assert.Equal("Free challenges left today: [34BA45]3[-]", free.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
         Assert.Equal("Extra challenges: [34BA45]2[34BA45]/2[-][-]", free.GetComponent<AttributeList>().m_lstLabel[1].text);
+        Assert.Equal(20001, DropId(free.GetComponent<AttributeList>().m_lstGameObj[5]));
         Game.Click(tabs.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the world boss page did not come back");
         Game.Click(Game.Find(Page).GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
@@ -178,6 +185,12 @@ public class Job22BossTests
         Assert.False(page.activeSelf);
         Assert.True(attrs.m_lstGameObj[0].activeSelf);
         UIManager.CloseUI(UIDef.KaiFuPaiHang2);
+    }
+
+    /// <summary>The item id of a boss page's drop list's first cell.</summary>
+    private static int DropId(GameObject grid)
+    {
+        return ComponentFactory.Inst.GetComponent<UIItemCtrl>(grid.transform.GetChild(0).gameObject).Item.ItemId;
     }
 
     /// <summary>Clicks the boss window's tab and waits for its page.</summary>
