@@ -137,6 +137,17 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => Game.Find(Page) == null, 100), "the boss window did not close");
         Game.CloseActivityWindow();
+        // The free page's shop button opens the shop (EUIModuleId.UIM_QitXQ), not the combat pet window (0).
+        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open again");
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(TabPage(tabs, 2, "FreeBossPanel").GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIModuleId.UIM_QitXQ), 100), "the shop did not open");
+        Assert.False(Game.IsOpen(0));
+        UIManager.CloseUI((int)EUIModuleId.UIM_QitXQ);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not come back");
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
     }
 
     [Fact]
@@ -153,6 +164,17 @@ public class Job22BossTests
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
         Game.CloseActivityWindow();
+        // The free page's first-recharge button opens the first-recharge window (UIWindowId 8001) in the boss window's place.
+        Assert.True(UIManager.ShowUI(UIInfo.NewWorldBossUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open again");
+        tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(TabPage(tabs, 2, "FreeBossPanel").GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIWindowId.UW_1st_Recharge_NewVersion), 100), "the first-recharge window did not open");
+        UIManager.CloseUI(UIWindowId.UW_1st_Recharge_NewVersion);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not come back");
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
     }
     [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()

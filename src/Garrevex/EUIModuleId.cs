@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EUIModuleId
     {
-        UIM_QitXQ = 0,
+        UIM_QitXQ = 8003,
     }
 }
