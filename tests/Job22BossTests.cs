@@ -95,6 +95,11 @@ public class Job22BossTests
         Assert.Equal("Floor 1", home.Find("LeftRoot/LeftList/Scroll View/List/201/Floor").GetComponent<UILabel>().text);
         Assert.Equal("Floor 1 is open to every player", home.Find("LeftBottomRoot/Tips").GetComponent<UILabel>().text);
         Assert.Equal(20001, DropId(home.GetComponent<AttributeList>().m_lstGameObj[2]));
+        // Its kill record button opens the kill list, which names the boss's last killer (Liu, at 20:30:15).
+        Game.Click(home.GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.Equal("[EADC96FF]Killer: Liu[-]", home.Find("LeftRoot/KillInfoPanel/InfoList/Desc1").GetComponent<UILabel>().text);
+        Assert.Equal("20:30:15", home.Find("LeftRoot/KillInfoPanel/InfoList/Desc1/Time").GetComponent<UILabel>().text);
+        Game.Click(home.GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         // The third tab, captioned Free Boss, lists its free boss (WorldBoss 11001, class group 110) and tells the
         // day's free challenges and the extra ones.
         Assert.EndsWith("Free Boss", tabs.GetChild(2).GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text);
