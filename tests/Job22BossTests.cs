@@ -58,6 +58,13 @@ public class Job22BossTests
             // The row names the boss (its RoleBaseAttr row, 1101) and its level.
             Assert.Equal("Demon LordLv.1", page.Find("LeftRoot/LeftList/Scroll View/List/101/Alive/Name").GetComponent<UILabel>().text);
             Assert.Equal("First kill: [url=0_9001][u]Liu[/u][/url]", page.Find("FirstKillTip").GetComponent<UILabel>().text);
+            // The killer's name, a link, asks for his profile (guid 9001): the answer opens the other player's profile window (68).
+            Game.Click(page.Find("FirstKillTip").gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the first killer's profile did not open");
+            Assert.Equal("Liu", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
+            UIManager.CloseUI(68);
+            Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "closing the profile did not bring the boss window back");
+            page = Game.Find(Page).transform;
             // Its drop list shows the boss's drop (WorldBoss 101's first ShowItemID, a Spirit Stone).
             Assert.Equal(20001, DropId(page.GetComponent<AttributeList>().m_lstGameObj[1]));
             GameObject followed = page.Find("RightRoot/Attention/AttentionSprite").gameObject;
@@ -206,6 +213,15 @@ public class Job22BossTests
         Game.Click(attrs.m_lstUIButton[1].gameObject);
         Assert.False(page.activeSelf);
         Assert.True(attrs.m_lstGameObj[0].activeSelf);
+        // Back on the boss-kill tab, the killer's name (Liu, a link) asks for his profile, which opens the other player's
+        // profile window (68) in the ranking window's place; closing it brings the ranking window back.
+        Game.Click(attrs.m_lstUIButton[0].gameObject);
+        Assert.Equal("[34BA45][url=0_9001][u]Liu[/u][/url][-]", kill.m_lstLabel[4].text);
+        Game.Click(kill.m_lstLabel[4].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the first killer's profile did not open");
+        Assert.Equal("Liu", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(68);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIDef.KaiFuPaiHang2), 300), "closing the profile did not bring the ranking window back");
         UIManager.CloseUI(UIDef.KaiFuPaiHang2);
     }
 

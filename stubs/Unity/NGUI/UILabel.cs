@@ -135,6 +135,12 @@ public class UILabel : UIWidget
         }
         Vector3 local = transform.InverseTransformPoint(worldPos);
         Vector3[] corners = localCorners;
+        // A host click lands on the label's position, not on a character: a label with one link gives it for any point on the label.
+        string only = OnlyUrl(lines);
+        if (only != null && local.x >= corners[0].x && local.x <= corners[2].x && local.y >= corners[0].y && local.y <= corners[2].y)
+        {
+            return only;
+        }
         float fromTop = corners[1].y - local.y;
         float lineHeight = NGUIText.lineHeight;
         int row = lineHeight > 0f ? Mathf.FloorToInt(fromTop / lineHeight) : 0;
@@ -157,6 +163,27 @@ public class UILabel : UIWidget
             }
         }
         return null;
+    }
+
+    /// <summary>The text's one link, or null when it has none or several.</summary>
+    private static string OnlyUrl(List<NGUIText.Line> lines)
+    {
+        string only = null;
+        foreach (NGUIText.Line line in lines)
+        {
+            foreach (string url in line.urls)
+            {
+                if (url != null && url != only)
+                {
+                    if (only != null)
+                    {
+                        return null;
+                    }
+                    only = url;
+                }
+            }
+        }
+        return only;
     }
 
     private float LineStart(NGUIText.Line line, Vector3[] corners)
