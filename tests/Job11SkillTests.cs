@@ -52,6 +52,8 @@ public class Job11SkillTests
         Game.Click(widgets.m_lstGameObj[6]);
         Assert.True(Game.FramesUntil(() => page.m_SkillLevel.text == "2", 200), "the page did not show the new level");
         Assert.Equal(2, player.OwnSkillInfo[0].SkillLevel);
+        // Its title bar reads the window's name from its UIInfo row (17).
+        Assert.Equal("Skills", Game.Find("PopUIRoot/SkillLevelUpRoot/GameObj1").GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         // The tab bar (UIInfo row 17) shows the window's tabs; one click of the passive tab (3)
         // shows the passive page (UISubPanelPath 304).
         SkillTabCtrlLogic logic = ComponentFactory.Inst.GetComponent<SkillTabCtrlLogic>(UIManager.GetUIByUIInfo(SkillWindow));

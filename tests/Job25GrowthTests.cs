@@ -267,9 +267,11 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CardTrainWindow), 100), "the card train window did not open");
         AttributeList train = UIManager.GetUIByUIInfo(CardTrainWindow).GetComponent<AttributeList>();
         Assert.Equal("Activate", train.m_lstLabel[4].text);
+        Assert.Equal("Card Activation", train.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(train.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CardGameData.GetCardLevel(1) == 1, 300), "the card was not activated");
         Assert.Equal("[34BA45]Azure Dragon+0", train.m_lstLabel[0].text);
+        Assert.Equal("Card Level Up", train.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Assert.False(train.m_lstGameObj[8].activeSelf);
         UIManager.CloseUI(CardTrainWindow);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Card), 100), "the card window did not come back");
