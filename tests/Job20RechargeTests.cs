@@ -199,6 +199,8 @@ public class Job20RechargeTests
         const string vipInvest = pages + "VIPInvestPanel(Clone)/";
         Assert.True(Game.FramesUntil(() => Game.Find(vipInvest + "GameObj4/GameObj5#7/GameObj9") != null, 100), "the VIP investment page shows no days");
         Assert.Equal("Day 7", Game.Find(vipInvest + "GameObj4/GameObj5#7/GameObj9").GetComponent<UILabel>().text);
+        // Each day's gift root holds its three reward slots, the day's one reward (VIPInvestReward) filled in.
+        Assert.Equal(1, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(Game.Find(vipInvest + "GameObj4/GameObj5#7/GameObj0")).Count);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
         Game.Click(vipInvest + "GameObj0");
