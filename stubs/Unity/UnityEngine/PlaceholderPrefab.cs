@@ -130,11 +130,7 @@ namespace UnityEngine
         internal static void Copied(GameObject source, GameObject copy)
         {
             string path = "";
-            Transform above = source.transform;
-            for (; above != null && above.gameObject.m_Prefab == null; above = above.parent)
-            {
-                path = above.name + "/" + path;
-            }
+            Transform above = Above(source.transform, ref path);
             if (above != null)
             {
                 copy.m_Prefab = above.gameObject.m_Prefab;
@@ -142,16 +138,21 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The first of part and its parents that is a prefab's root (or copy), null if none; the names passed on the way go before path.</summary>
+        private static Transform Above(Transform part, ref string path)
+        {
+            for (; part != null && part.gameObject.m_Prefab == null; part = part.parent)
+            {
+                path = part.name + "/" + path;
+            }
+            return part;
+        }
+
         /// <summary>What the description of the prefab above says for this part and key; null when nothing.</summary>
         internal static string Value(GameObject part, string key)
         {
             string path = part.name;
-            Transform above = part.transform.parent;
-            while (above != null && above.gameObject.m_Prefab == null)
-            {
-                path = above.name + "/" + path;
-                above = above.parent;
-            }
+            Transform above = Above(part.transform.parent, ref path);
             string value = null;
             if (above != null)
             {
