@@ -122,6 +122,13 @@ public class Job06EntriesTests
         Assert.Equal("Lv 120", enter.transform.Find("SealInfo/chuanshuo/Label").GetComponent<UILabel>().text);
         Assert.Equal("Lv 70-119", enter.transform.Find("SealInfo/shishi/Label").GetComponent<UILabel>().text);
         Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
+        // Its bracket buttons (named 0 and 1 in the prefab) pick the upper bracket (row 101) and the lower (102).
+        Game.Click(parts.m_lstUIButton[1].gameObject);
+        Assert.Equal(Vector3.one, enter.transform.Find("SealInfo/chuanshuo/select").localScale);
+        Assert.Equal(Vector3.zero, enter.transform.Find("SealInfo/shishi/select").localScale);
+        Game.Click(parts.m_lstUIButton[2].gameObject);
+        Assert.Equal(Vector3.zero, enter.transform.Find("SealInfo/chuanshuo/select").localScale);
+        Assert.Equal(Vector3.one, enter.transform.Find("SealInfo/shishi/select").localScale);
         Game.Click(parts.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
 
@@ -136,6 +143,8 @@ public class Job06EntriesTests
         Assert.Equal("Pine Wanderer", Game.Find("PopUIRoot/CollectSuitPanel/GameObj1/1/Label0").GetComponent<UILabel>().text);
         Assert.Equal("（1/3）", Game.Find("PopUIRoot/CollectSuitPanel/GameObj1/1/Label1").GetComponent<UILabel>().text);
         Assert.Equal(3, Enumerable.Range(0, suit.m_lstGameObj[3].transform.childCount).Count(i => suit.m_lstGameObj[3].transform.GetChild(i).gameObject.activeSelf));
+        // Each piece (PlayerSkinBase rows 2, 3 and the class's cloth, 1) shows its unlock item.
+        Assert.Equal(new[] { "Shen Robe", "Divine Robe", "Orange Robe" }, Enumerable.Range(0, 3).Select(i => ComponentFactory.Inst.GetComponent<UIItemCtrl>(suit.m_lstGameObj[3].transform.GetChild(i).gameObject).Item.GetCommonItemTab?.Name));
         Assert.Equal("3-piece bonus", suit.m_lstGameObj[8].transform.Find("Name").GetComponent<UILabel>().text);
         Assert.Contains("Dodge", suit.m_lstGameObj[8].transform.Find("AttrList").GetChild(0).GetComponent<UILabel>().text);
         Game.Click(title.m_lstGameObj[2]);
