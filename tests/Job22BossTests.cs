@@ -157,7 +157,7 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIModuleId.UIM_QitXQ), 100), "the shop did not open");
         Assert.False(Game.IsOpen(0));
         UIManager.CloseUI((int)EUIModuleId.UIM_QitXQ);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not come back");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)") != null, 100), "the boss window did not come back on its free page");
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
     }
@@ -183,7 +183,9 @@ public class Job22BossTests
         Game.Click(TabPage(tabs, 2, "FreeBossPanel").GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIWindowId.UW_1st_Recharge_NewVersion), 100), "the first-recharge window did not open");
         UIManager.CloseUI(UIWindowId.UW_1st_Recharge_NewVersion);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not come back");
+        // The boss window comes back on the free page, the tab that page cached (UIWindowId.UW_Main_Copy).
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)") != null, 100), "the boss window did not come back on its free page");
+        Assert.Equal("Free challenges left today: [34BA45]3[-]", Game.Find("PopUIRoot/WorldBossUI/MainPanel/FreeBossPanel(Clone)/LeftBottomRoot/Tips").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
         UIManager.CloseUI(UIInfo.NewWorldBossUI);

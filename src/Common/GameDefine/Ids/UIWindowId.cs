@@ -7,6 +7,7 @@ namespace Games.GlobeDefine
     public static class UIWindowId
     {
         public const int UW_1st_Recharge_NewVersion = 8001;
-        public const int UW_Main_Copy = 8002;
+        // Not a panel id: the free boss page caches it as the boss window's tab to come back to (FreePerson, 3).
+        public const int UW_Main_Copy = 3;
     }
 }
