@@ -94,6 +94,52 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 
+    [Fact]
+    public void TheExpPagesBuyButtonOpensTheBuyWindowWhoseBuyIsAnsweredAndWhoseCloseLeavesThePageShown()
+    {
+        Game.EnterScene();
+        // The buy window sells tries from SVIP1 (below it, it only points there): the player is at SVIP1 for this test
+        // (the README start has VIP 0, and the billing never pays).
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        int vip = pool.VipLvl;
+        pool.VipLvl = 1;
+        try
+        {
+            ExpSoloEnterButton();
+            ExpEnterPanelLogic page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
+            // The page's buy button (button 0) opens the buy window (1070) on the copy scene's VIP allowance
+            // (CopySceneLimit 702's VIPLimit 36: one try at SVIP1, two from SVIP3).
+            Game.Click(page.GetAttrList().m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.BuyAttendTimesUI), 100), "the buy button opened no buy window");
+            AttributeList buy = ComponentFactory.Inst.GetComponent<TipButCopySceneCountLogic>(UIManager.GetUIByUIInfo(UIInfo.BuyAttendTimesUI)).GetAttrList();
+            Assert.Equal("SVIP1", buy.m_lstGameObj[3].GetComponent<UILabel>().text);
+            Assert.Equal("Tries to buy: 1/1 a day", buy.m_lstGameObj[5].GetComponent<UILabel>().text);
+            Assert.Equal("SVIP3", buy.m_lstGameObj[8].GetComponent<UILabel>().text);
+            Assert.Equal("Tries to buy: [34BA45]2 a day", buy.m_lstGameObj[9].GetComponent<UILabel>().text);
+            // Its buy asks once and is answered (GC_BuyCopySceneCount_Ret): the bought try's tip.
+            MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+            while (tips.DequeueTips() != null) { }
+            int sent = ServerLog.Count("CG_BuyCopySceneCout_Ask");
+            Game.Click(buy.m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => tips.ContainCachedTips(), 100), "the buy was not answered");
+            Assert.Equal("Try bought", tips.DequeueTips().Message);
+            Assert.Equal(sent + 1, ServerLog.Count("CG_BuyCopySceneCout_Ask"));
+            // Its close button closes it over the enter window, which stays on its Exp page.
+            Game.Click(UIManager.GetUIByUIInfo(UIInfo.BuyAttendTimesUI).transform.Find("CloseBtn").gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.BuyAttendTimesUI), 100), "the buy window did not close");
+            Assert.True(Game.IsOpen(CopySceneEnterUI), "the enter window is not open");
+            page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
+            Assert.NotNull(page);
+            Assert.Equal("Defeat the monsters of its three stages for experience.", page.GetAttrList().m_lstLabel[4].text);
+            UIManager.CloseUI(CopySceneEnterUI);
+            Game.CloseActivityWindow();
+        }
+        finally
+        {
+            pool.VipLvl = vip;
+        }
+    }
+
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
     /// gives its Exp page's captioned solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
