@@ -188,6 +188,24 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
     }
+
+    [Fact]
+    public void TheFreeBossPagesGoTakesThePlayerIntoTheBossSceneAndBack()
+    {
+        // The free page's go (WorldBoss 11001, never killed, so no count is asked) is answered with the boss scene (301),
+        // whose won end shows the win panel; its return leads back to the start scene.
+        Game.EnterScene();
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(TabPage(tabs, 2, "FreeBossPanel").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the free boss's go did not enter the boss scene");
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(end.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
     [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()
     {
