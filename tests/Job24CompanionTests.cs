@@ -71,6 +71,22 @@ public class Job24CompanionTests
         Game.Click(special.gameObject);
         Assert.Equal("Special mounts", mounts.m_lstGameObj[38].GetComponent<UILabel>().text);
         Assert.False(special.gameObject.activeInHierarchy, "the chosen type left the type buttons shown");
+        // Each type lists its own mounts (PetMount.UnLockType 1 normal, 2 item-unlocked): Special the Red Steed, Normal the Grey Steed, All both.
+        System.Func<string> listed = () => string.Join(",", Enumerable.Range(0, mounts.m_lstGameObj[1].transform.childCount)
+            .Select(i => mounts.m_lstGameObj[1].transform.GetChild(i)).Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Assert.Equal("2", listed());
+        // The special mount shows its item-unlock panel with its text, the normal one its attribute panel.
+        Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
+        Assert.True(mounts.m_lstGameObj[26].activeSelf, "the special mount shows no item-unlock panel");
+        Assert.Equal("The Red Steed answers to the Red Steed Whistle.", mounts.m_lstGameObj[27].GetComponent<UILabel>().text);
+        Game.Click(mounts.m_lstUIButton[2].gameObject);
+        Game.Click(mounts.m_lstGameObj[40].transform.Find("1").gameObject);
+        Assert.Equal("1", listed());
+        Game.Click(mounts.m_lstGameObj[1].transform.Find("1").gameObject);
+        Assert.True(mounts.m_lstGameObj[3].activeSelf && !mounts.m_lstGameObj[26].activeSelf, "the normal mount does not show its attribute panel");
+        Game.Click(mounts.m_lstUIButton[2].gameObject);
+        Game.Click(mounts.m_lstGameObj[40].transform.Find("3").gameObject);
+        Assert.Equal("1,2", listed());
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
     }

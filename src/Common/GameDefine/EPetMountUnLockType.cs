@@ -2,7 +2,7 @@ namespace Games.GlobeDefine
 {
     public enum EPetMountUnLockType
     {
-        PetLevelUnLock = 0,
-        ItemUnlock = 1,
+        PetLevelUnLock = 1,
+        ItemUnlock = 2,
     }
 }
