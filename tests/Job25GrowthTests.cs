@@ -61,11 +61,13 @@ public class Job25GrowthTests
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
-    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
+    /// page (1004, DestinyUI_Spirit) with its class-3 node (301, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
     /// five temper slots, its skill, DestinySkill 1, and its ice attack requirement), its MingYuan button telling that
     /// function 2 is not open (FunctionBase 2's locked tip), its temper and level-up buttons on the locked node naming the node's
     /// copy scene (CopySceneLimit 998, Spirit Trial) in their tips (160032, 160020), its MingHun button showing the level-up label (160017); the menu entry
-    /// reads Destiny; its fate chart tab switches back to them.
+    /// reads Destiny; its fate chart tab switches back to them. The locked node's challenge (Button5) starts its trial, won
+    /// at once: the win panel (ArtifactWinPanel) names the node and tells it unlocked, and its countdown leads back to the
+    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1).
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -85,12 +87,11 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
-        const string Spirit = "PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/";
-        Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/3/GameObj0").GetComponent<UILabel>().text);
+        Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/301/GameObj0").GetComponent<UILabel>().text);
         GameObject spiritSkill = Game.Find(Spirit + "GameObj5");
         Assert.NotNull(spiritSkill);
         Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
-        Game.Click(Spirit + "GameObj26/3");
+        Game.Click(Spirit + "GameObj26/301");
         Assert.Equal("Iron Body", Game.Find(Spirit + "Label8").GetComponent<UILabel>().text);
         Assert.Equal("Ice attack 0/0 reached", Game.Find(Spirit + "Label11").GetComponent<UILabel>().text);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
@@ -107,6 +108,19 @@ public class Job25GrowthTests
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
+        Job28FunctionOpenTests.CloseMenu();
+
+        OpenSpiritNode();
+        Game.Click(Spirit + "Button5");
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
+        Assert.Equal(new[] { "Spirit", "Spirit gained", "Leave (10)", "Destiny node unlocked" }, new[] { 1, 2, 4, 5 }.Select(i => end.m_lstLabel[i].text));
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        OpenSpiritNode();
+        Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
+        Assert.Null(Game.Find(Spirit + "GameObj4"));
+        Assert.Equal("1", Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
     }
 
@@ -167,6 +181,20 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const string Spirit = "PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/";
+
+    /// <summary>The destiny window from the function menu on its spirit page, the spirit node (301) clicked.</summary>
+    private static void OpenSpiritNode()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the spirit page's unlock did not end");
+        Game.Click(Spirit + "GameObj26/301");
     }
 
     /// <summary>
