@@ -366,7 +366,8 @@ public class DestinyUI : PopUIControl
 
     /// <summary>
     /// Hides the other three pages' scripts and 3D objects, then aims the camera at this page's
-    /// point (10001 fate chart, 10003 bloodline, 10005 star map, 10007 spirit). m_lastClickPoint
+    /// point (10001 fate chart, 10003 bloodline, 10005 star map, 10007 spirit) and enables this
+    /// page's script again (a page loaded before, whose OnEnable ran only in InitPage). m_lastClickPoint
     /// must be updated after the previous value is compared, because that value picks the camera
     /// move.
     /// </summary>
@@ -398,6 +399,8 @@ public class DestinyUI : PopUIControl
                     GameManager.gameManager.TheDestinyManager.ChangeTarget(10001, 0, -1);
                 }
                 m_lastClickPoint = 10001;
+                if (natalChart != null)
+                    natalChart.OnEnable();
                 GameManager.gameManager.TheDestinyManager.SetNatalChartObjActive(true);
                 CEventManager.Instance.FireEvent(EEventType.Event_DestinyTemperRedPoint);
                 break;
@@ -412,6 +415,8 @@ public class DestinyUI : PopUIControl
                     m_DestinyUI_Spirit.OnDisable();
                 GameManager.gameManager.TheDestinyManager.SetSpiritObjActive(false);
                 GameManager.gameManager.TheDestinyManager.ChangeTarget(10003, 0, -1);
+                if (blood != null)
+                    blood.OnEnable();
                 GameManager.gameManager.TheDestinyManager.SetBloodTaiZiObjActive(true);
                 m_lastClickPoint = 10003;
                 break;
@@ -434,6 +439,8 @@ public class DestinyUI : PopUIControl
                 {
                     GameManager.gameManager.TheDestinyManager.ChangeTarget(10005, 0, -1);
                 }
+                if (m_DestinyUI_Galaxy != null)
+                    m_DestinyUI_Galaxy.OnEnable();
                 GameManager.gameManager.TheDestinyManager.SetGalaxyObjActive(true);
                 m_lastClickPoint = 10005;
                 CEventManager.Instance.FireEvent(EEventType.Event_DestinyTemperRedPoint);
@@ -461,6 +468,8 @@ public class DestinyUI : PopUIControl
                 }
                 // Only the spirit page sets this static flag; no other branch here resets it.
                 DestinyUI_NatalChartItem.select = true;
+                if (m_DestinyUI_Spirit != null)
+                    m_DestinyUI_Spirit.OnEnable();
                 GameManager.gameManager.TheDestinyManager.SetSpiritObjActive(true);
                 m_lastClickPoint = 10007;
                 CEventManager.Instance.FireEvent(EEventType.Event_DestinyTemperRedPoint);

@@ -67,7 +67,9 @@ public class Job25GrowthTests
     /// copy scene (CopySceneLimit 998, Spirit Trial) in their tips (160032, 160020), its MingHun button showing the level-up label (160017); the menu entry
     /// reads Destiny; its fate chart tab switches back to them. The locked node's challenge (Button5) starts its trial, won
     /// at once: the win panel (ArtifactWinPanel) names the node and tells it unlocked, and its countdown leads back to the
-    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1).
+    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1). After
+    /// the fate chart tab and the spirit tab again, its break-out (Button9, DestinyBaseLevelUp 301002) comes back on the page
+    /// shown a second time: level 2.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -119,7 +121,14 @@ public class Job25GrowthTests
         OpenSpiritNode();
         Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
         Assert.Null(Game.Find(Spirit + "GameObj4"));
-        Assert.Equal("1", Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
+        UILabel level = Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>();
+        Assert.Equal("1", level.text);
+        Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Assert.True(Game.FramesUntil(() => Game.Find(Spirit + "GameObj26/301") != null, 100), "the spirit tab did not show its page again");
+        Game.Click(Spirit + "GameObj26/301");
+        Game.Click(Spirit + "Button9");
+        Assert.True(Game.FramesUntil(() => level.text == "2", 300), "the page shown again did not show the break-out's answer");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
     }
