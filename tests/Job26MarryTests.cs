@@ -104,6 +104,12 @@ public class Job26MarryTests
         Assert.Equal("MarryJiNianRi", UIManager.GetUIByUIInfo(EUIType.UIMarriageAnniversary).name);
         UIManager.CloseUI(EUIType.UIMarriageAnniversary);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        // Its matchmaker button walks the player to the matchmaker (SceneNpc row 100064, scene 10 at 12, 16).
+        window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
+        Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching, "the matchmaker button started no walk");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 600), "the walk to the matchmaker did not arrive");
+        Assert.True(MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, new Vector3(12, 0, 16)) < 4f, "the player is not at the matchmaker");
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -141,6 +147,16 @@ public class Job26MarryTests
         Assert.Equal(20, GameManager.gameManager.MarryManager.GetParnetMenPai());
         Assert.False(Game.IsOpen(UIInfo.MarryFubenInviteUI));
         Assert.Null(FindIcon((int)EventType.FriendMarryInviteFuben));
+
+        // Married, the copy page's invite-partner button tips that the partner (no friend online) is not online.
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.Equal("Your partner is not online", tips.DequeueTips().Message);
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>
