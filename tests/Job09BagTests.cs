@@ -111,7 +111,7 @@ public class Job09BagTests
 
     /// <summary>
     /// Item classes: a plain item of the bag (class 1) has the plain tip, its level line the
-    /// required level and no ju hun part; the worn sword (class 4, with its EquipAttr row) opens
+    /// required level and no ju hun part, the Ruby's its description; the worn sword (class 4, with its EquipAttr row) opens
     /// the equipment tip from the role window's weapon slot.
     /// </summary>
     [Fact]
@@ -127,6 +127,12 @@ public class Job09BagTests
         AttributeList tip = UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>();
         Assert.Equal("Required level", tip.m_lstLabel[3].text);
         Assert.False(tip.m_lstGameObj[26].activeSelf, "a plain item's tip shows the ju hun part");
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        // The Ruby's tip describes it (CommonItem's Tips) in its explain part.
+        Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70003).m_ItemCtrl.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the Ruby's tip did not open");
+        ItemExplainTipsUILogic explain = ComponentFactory.Inst.GetComponentsInChildren<ItemExplainTipsUILogic>(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel)).Find(e => e.gameObject.activeInHierarchy);
+        Assert.Equal("A gem to inlay in equipment. Three Rubies compound into a Ruby II.", explain.GetAttrList().m_lstLabel[0].text);
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         Game.Click(window.m_lstUIButton[0].gameObject);
 
