@@ -136,6 +136,55 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
+    /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
+    /// the panel on the star map's node (DestinyBase 2): its temper slots' attributes (DestinyTemperBase 2), its cost item and
+    /// its five culture slots, each locked until its temper count (DestinyCultureLevelUp 2001-2005) is reached.
+    /// </summary>
+    [Fact]
+    public void TheStarMapsTemperPanelOpensOnceTheTemperFunctionsAreOpen()
+    {
+        Game.EnterScene();
+        byte[] opened = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+        DestinyUI_Galaxy page = OpenStarMap();
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(StarMap + "Button2");
+        Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+
+        Game.ChatLine("temper");
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 518), 300), "the temper functions did not open");
+        Assert.True(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 2) && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 6));
+        page = OpenStarMap();
+        Game.Click(StarMap + "Button2");
+        Assert.Null(tips.DequeueTips());
+        Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
+        GameManager.gameManager.PlayerDataPool.FunctionOpen = opened;
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>Opens the destiny window from the function menu on its star map page and selects its node (DestinyBase 2).</summary>
+    private static DestinyUI_Galaxy OpenStarMap()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        DestinyUI_Galaxy page = null;
+        Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
+        if (!Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 10))
+        {
+            Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
+        }
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 100), "the star map tab did not show its page");
+        Game.Click(StarMap + "GameObj26/2");
+        return page;
+    }
+
+    private const string StarMap = "PopUIRoot/DestinyUI/Panel/DestinyUI_Galaxy(Clone)/";
+
+    /// <summary>
     /// The function menu's blood entry (33, function 519) opens the destiny window on its blood page (1002, DestinyUI_Blood),
     /// which lists its blood (DestinyBloodBase 1) locked; the row's detail unlocks it and then levels it up (DestinyBloodLevelUp
     /// 10001, 10002), each answered by the server stand-in, up to its last level.
