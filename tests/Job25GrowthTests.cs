@@ -138,11 +138,13 @@ public class Job25GrowthTests
     /// <summary>
     /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
     /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
-    /// the panel on the star map's node (DestinyBase 2): its temper slots' attributes (DestinyTemperBase 2), its cost item and
-    /// its five culture slots, each locked until its temper count (DestinyCultureLevelUp 2001-2005) is reached.
+    /// the panel on the star map's node (DestinyBase 2): its attribute rows (DestinyTemperBase 2) and its five culture slots,
+    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached. The node unlocked, its
+    /// temper comes back on the panel, the first attribute at 25% and the first slot's count half reached; a second
+    /// temper reaches it, and the slot's tip (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
     /// </summary>
     [Fact]
-    public void TheStarMapsTemperPanelOpensOnceTheTemperFunctionsAreOpen()
+    public void TheStarMapsTemperPanelOpensWithTheTemperFunctionsAndItsNodeTempersAndCultivates()
     {
         Game.EnterScene();
         byte[] opened = GameManager.gameManager.PlayerDataPool.FunctionOpen;
@@ -161,6 +163,34 @@ public class Job25GrowthTests
         Game.Click(StarMap + "Button2");
         Assert.Null(tips.DequeueTips());
         Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
+        AttributeList slot = Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
+        UIProgressBar progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
+        Assert.Equal(0f, progress.value);
+
+        WELTATRODestinyLevelUpData node = new WELTATRODestinyLevelUpData();
+        node.Id = 2;
+        node.Level = 1;
+        GC_UnlockDestinyPatch unlock = new GC_UnlockDestinyPatch();
+        unlock.DestinyLevelUpData = node;
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+        GC_UnlockDestinyPatch_RetHandler.Execute(unlock);
+        page = OpenStarMap();
+        // The window opens again on the panel it last showed.
+        Assert.False(page.GetAttrList().m_lstUIButton[2].gameObject.activeInHierarchy);
+        slot = Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
+        progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
+        Game.Click(StarMap + "Button12");
+        Assert.True(Game.FramesUntil(() => progress.value == 0.5f, 300), "the temper did not come back");
+        Assert.Equal("[4263DC](25.00%)[-]", Game.Find(StarMap + "GameObj18/0/NextValue").GetComponent<UILabel>().text);
+        Game.Click(StarMap + "Button12");
+        Assert.True(Game.FramesUntil(() => progress.value == 1f, 300), "the second temper did not come back");
+        Game.Click(slot.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(327), 100), "the slot's tip did not open");
+        Game.Click(UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        UISprite skill = slot.m_lstGameObj[7].GetComponent<UISprite>();
+        Assert.True(Game.FramesUntil(() => skill.gameObject.activeSelf, 300), "the cultivate did not come back");
+        Assert.Equal("passive_5001", skill.spriteName);
         GameManager.gameManager.PlayerDataPool.FunctionOpen = opened;
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
