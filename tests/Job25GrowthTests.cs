@@ -61,11 +61,13 @@ public class Job25GrowthTests
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
     /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
-    /// page (1004, DestinyUI_Spirit) with its class-3 node (3, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
+    /// page (1004, DestinyUI_Spirit) with its class-3 node (301, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
     /// five temper slots, its skill, DestinySkill 1, and its ice attack requirement), its MingYuan button telling that
     /// function 2 is not open (FunctionBase 2's locked tip), its temper and level-up buttons on the locked node naming the node's
     /// copy scene (CopySceneLimit 998, Spirit Trial) in their tips (160032, 160020), its MingHun button showing the level-up label (160017); the menu entry
-    /// reads Destiny; its fate chart tab switches back to them.
+    /// reads Destiny; its fate chart tab switches back to them. The locked node's challenge (Button5) starts its trial, won
+    /// at once: the win panel (ArtifactWinPanel) names the node and tells it unlocked, and its countdown leads back to the
+    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1).
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -85,12 +87,11 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
-        const string Spirit = "PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/";
-        Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/3/GameObj0").GetComponent<UILabel>().text);
+        Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/301/GameObj0").GetComponent<UILabel>().text);
         GameObject spiritSkill = Game.Find(Spirit + "GameObj5");
         Assert.NotNull(spiritSkill);
         Assert.False(spiritSkill.GetComponent<UIButton>().isEnabled);
-        Game.Click(Spirit + "GameObj26/3");
+        Game.Click(Spirit + "GameObj26/301");
         Assert.Equal("Iron Body", Game.Find(Spirit + "Label8").GetComponent<UILabel>().text);
         Assert.Equal("Ice attack 0/0 reached", Game.Find(Spirit + "Label11").GetComponent<UILabel>().text);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
@@ -107,6 +108,19 @@ public class Job25GrowthTests
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
+        Job28FunctionOpenTests.CloseMenu();
+
+        OpenSpiritNode();
+        Game.Click(Spirit + "Button5");
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
+        Assert.Equal(new[] { "Spirit", "Spirit gained", "Leave (10)", "Destiny node unlocked" }, new[] { 1, 2, 4, 5 }.Select(i => end.m_lstLabel[i].text));
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        OpenSpiritNode();
+        Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
+        Assert.Null(Game.Find(Spirit + "GameObj4"));
+        Assert.Equal("1", Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
     }
 
@@ -139,16 +153,17 @@ public class Job25GrowthTests
     /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
     /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
     /// the panel on the star map's node (DestinyBase 2): its attribute rows (DestinyTemperBase 2) and its five culture slots,
-    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached. The node unlocked, its
-    /// temper comes back on the panel, the first attribute at 25% and the first slot's count half reached; a second
-    /// temper reaches it, and the slot's tip (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
+    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached. On the spirit page the
+    /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
+    /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
+    /// (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
     /// </summary>
     [Fact]
-    public void TheStarMapsTemperPanelOpensWithTheTemperFunctionsAndItsNodeTempersAndCultivates()
+    public void TheTemperPanelsOpenWithTheTemperFunctionsAndTheUnlockedNodeTempersAndCultivates()
     {
         Game.EnterScene();
         byte[] opened = GameManager.gameManager.PlayerDataPool.FunctionOpen;
-        DestinyUI_Galaxy page = OpenStarMap();
+        OpenStarMap();
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
         Game.Click(StarMap + "Button2");
@@ -159,31 +174,32 @@ public class Job25GrowthTests
         Game.ChatLine("temper");
         Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 518), 300), "the temper functions did not open");
         Assert.True(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 2) && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 6));
-        page = OpenStarMap();
+        OpenStarMap();
         Game.Click(StarMap + "Button2");
         Assert.Null(tips.DequeueTips());
         Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
-        AttributeList slot = Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
-        UIProgressBar progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
-        Assert.Equal(0f, progress.value);
-
-        WELTATRODestinyLevelUpData node = new WELTATRODestinyLevelUpData();
-        node.Id = 2;
-        node.Level = 1;
-        GC_UnlockDestinyPatch unlock = new GC_UnlockDestinyPatch();
-        unlock.DestinyLevelUpData = node;
+        Assert.Equal(0f, Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UIProgressBar>().value);
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
-        GC_UnlockDestinyPatch_RetHandler.Execute(unlock);
-        page = OpenStarMap();
-        // The window opens again on the panel it last showed.
-        Assert.False(page.GetAttrList().m_lstUIButton[2].gameObject.activeInHierarchy);
-        slot = Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
-        progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
-        Game.Click(StarMap + "Button12");
+
+        OpenSpiritNode();
+        if (GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(301) == 0)
+        {
+            Game.Click(Spirit + "Button5");
+            Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+            Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+            OpenSpiritNode();
+        }
+        // The unlocked node's click opens its temper panel, its function open and its temper item (Hui Ling Dan) in the bag.
+        Assert.True(Game.Find(Spirit + "GameObj2").activeInHierarchy, "the spirit node did not open its temper panel");
+        AttributeList slot = Game.Find(Spirit + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
+        UIProgressBar progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
+        Assert.Equal(0f, progress.value);
+        Game.Click(Spirit + "Button12");
         Assert.True(Game.FramesUntil(() => progress.value == 0.5f, 300), "the temper did not come back");
-        Assert.Equal("[4263DC](25.00%)[-]", Game.Find(StarMap + "GameObj18/0/NextValue").GetComponent<UILabel>().text);
-        Game.Click(StarMap + "Button12");
+        Assert.Equal("[4263DC](25.00%)[-]", Game.Find(Spirit + "GameObj18/0/NextValue").GetComponent<UILabel>().text);
+        Game.Click(Spirit + "Button12");
         Assert.True(Game.FramesUntil(() => progress.value == 1f, 300), "the second temper did not come back");
         Game.Click(slot.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(327), 100), "the slot's tip did not open");
@@ -196,20 +212,15 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    /// <summary>Opens the destiny window from the function menu on its star map page and selects its node (DestinyBase 2).</summary>
-    private static DestinyUI_Galaxy OpenStarMap()
+    /// <summary>The destiny window from the function menu on its star map page, the star map's node (2) clicked.</summary>
+    private static void OpenStarMap()
     {
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
-        DestinyUI_Galaxy page = null;
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
-        if (!Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 10))
-        {
-            Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
-        }
-        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 100), "the star map tab did not show its page");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
         Game.Click(StarMap + "GameObj26/2");
-        return page;
     }
 
     private const string StarMap = "PopUIRoot/DestinyUI/Panel/DestinyUI_Galaxy(Clone)/";
@@ -246,6 +257,20 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const string Spirit = "PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)/";
+
+    /// <summary>The destiny window from the function menu on its spirit page, the spirit node (301) clicked.</summary>
+    private static void OpenSpiritNode()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the spirit page's unlock did not end");
+        Game.Click(Spirit + "GameObj26/301");
     }
 
     /// <summary>
