@@ -67,7 +67,9 @@ public class Job25GrowthTests
     /// copy scene (CopySceneLimit 998, Spirit Trial) in their tips (160032, 160020), its MingHun button showing the level-up label (160017); the menu entry
     /// reads Destiny; its fate chart tab switches back to them. The locked node's challenge (Button5) starts its trial, won
     /// at once: the win panel (ArtifactWinPanel) names the node and tells it unlocked, and its countdown leads back to the
-    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1).
+    /// start scene; in the reopened window the node's click shows it unlocked (no lock seal, its level panel, level 1). After
+    /// the fate chart tab and the spirit tab again, its break-out (Button9, DestinyBaseLevelUp 301002) comes back on the page
+    /// shown a second time: level 2.
     /// </summary>
     [Fact]
     public void TheDestinyWindowFromTheMenuSwitchesBetweenItsFateChartAndStarMap()
@@ -119,7 +121,14 @@ public class Job25GrowthTests
         OpenSpiritNode();
         Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
         Assert.Null(Game.Find(Spirit + "GameObj4"));
-        Assert.Equal("1", Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
+        UILabel level = Game.Find(Spirit + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>();
+        Assert.Equal("1", level.text);
+        Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
+        Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
+        Assert.True(Game.FramesUntil(() => Game.Find(Spirit + "GameObj26/301") != null, 100), "the spirit tab did not show its page again");
+        Game.Click(Spirit + "GameObj26/301");
+        Game.Click(Spirit + "Button9");
+        Assert.True(Game.FramesUntil(() => level.text == "2", 300), "the page shown again did not show the break-out's answer");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -153,7 +162,7 @@ public class Job25GrowthTests
     /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
     /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
     /// the panel on the star map's node (DestinyBase 2): its attribute rows (DestinyTemperBase 2) and its five culture slots,
-    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached. On the spirit page the
+    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached; the fate chart's opens alike, with its cost item (Hui Ling Dan). On the spirit page the
     /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
     /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
     /// (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
@@ -179,6 +188,13 @@ public class Job25GrowthTests
         Assert.Null(tips.DequeueTips());
         Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
         Assert.Equal(0f, Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UIProgressBar>().value);
+        // The fate chart's (function 6) opens alike on its node (DestinyTemperBase 1, DestinyCultureLevelUp 1001-1005).
+        const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
+        Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
+        Game.Click(FateChart + "GameObj26/1");
+        Game.Click(FateChart + "Button2");
+        Assert.Null(tips.DequeueTips());
+        Assert.Equal(20011, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(Game.Find(FateChart.TrimEnd('/')).GetComponent<AttributeList>().m_lstGameObj[19])[0].Item.ItemId);
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
 
@@ -191,8 +207,13 @@ public class Job25GrowthTests
             Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
             OpenSpiritNode();
         }
-        // The unlocked node's click opens its temper panel, its function open and its temper item (Hui Ling Dan) in the bag.
-        Assert.True(Game.Find(Spirit + "GameObj2").activeInHierarchy, "the spirit node did not open its temper panel");
+        // The unlocked node's click opens the panel its red points choose: a break-out's, else the temper panel (its Hui Ling Dan
+        // in the bag), which the temper button opens (function 2 open).
+        if (!Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)").GetComponent<AttributeList>().m_lstGameObj[2].activeInHierarchy)
+        {
+            Game.Click(Spirit + "Button2");
+        }
+        Assert.Null(tips.DequeueTips());
         AttributeList slot = Game.Find(Spirit + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
         UIProgressBar progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
         Assert.Equal(0f, progress.value);
