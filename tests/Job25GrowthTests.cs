@@ -159,6 +159,94 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
+    /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
+    /// the panel on the star map's node (DestinyBase 2): its attribute rows (DestinyTemperBase 2) and its five culture slots,
+    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached; the fate chart's opens alike, with its cost item (Hui Ling Dan). On the spirit page the
+    /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
+    /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
+    /// (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
+    /// </summary>
+    [Fact]
+    public void TheTemperPanelsOpenWithTheTemperFunctionsAndTheUnlockedNodeTempersAndCultivates()
+    {
+        Game.EnterScene();
+        byte[] opened = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+        OpenStarMap();
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(StarMap + "Button2");
+        Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+
+        Game.ChatLine("temper");
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 518), 300), "the temper functions did not open");
+        Assert.True(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 2) && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 6));
+        OpenStarMap();
+        Game.Click(StarMap + "Button2");
+        Assert.Null(tips.DequeueTips());
+        Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
+        Assert.Equal(0f, Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UIProgressBar>().value);
+        // The fate chart's (function 6) opens alike on its node (DestinyTemperBase 1, DestinyCultureLevelUp 1001-1005).
+        const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
+        Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
+        Game.Click(FateChart + "GameObj26/1");
+        Game.Click(FateChart + "Button2");
+        Assert.Null(tips.DequeueTips());
+        Assert.Equal(20011, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(Game.Find(FateChart.TrimEnd('/')).GetComponent<AttributeList>().m_lstGameObj[19])[0].Item.ItemId);
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+
+        OpenSpiritNode();
+        if (GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(301) == 0)
+        {
+            Game.Click(Spirit + "Button5");
+            Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+            Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+            OpenSpiritNode();
+        }
+        // The unlocked node's click opens the panel its red points choose: a break-out's, else the temper panel (its Hui Ling Dan
+        // in the bag), which the temper button opens (function 2 open).
+        if (!Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_Spirit(Clone)").GetComponent<AttributeList>().m_lstGameObj[2].activeInHierarchy)
+        {
+            Game.Click(Spirit + "Button2");
+        }
+        Assert.Null(tips.DequeueTips());
+        AttributeList slot = Game.Find(Spirit + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>();
+        UIProgressBar progress = slot.m_lstGameObj[3].GetComponent<UIProgressBar>();
+        Assert.Equal(0f, progress.value);
+        Game.Click(Spirit + "Button12");
+        Assert.True(Game.FramesUntil(() => progress.value == 0.5f, 300), "the temper did not come back");
+        Assert.Equal("[4263DC](25.00%)[-]", Game.Find(Spirit + "GameObj18/0/NextValue").GetComponent<UILabel>().text);
+        Game.Click(Spirit + "Button12");
+        Assert.True(Game.FramesUntil(() => progress.value == 1f, 300), "the second temper did not come back");
+        Game.Click(slot.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(327), 100), "the slot's tip did not open");
+        Game.Click(UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        UISprite skill = slot.m_lstGameObj[7].GetComponent<UISprite>();
+        Assert.True(Game.FramesUntil(() => skill.gameObject.activeSelf, 300), "the cultivate did not come back");
+        Assert.Equal("passive_5001", skill.spriteName);
+        GameManager.gameManager.PlayerDataPool.FunctionOpen = opened;
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>The destiny window from the function menu on its star map page, the star map's node (2) clicked.</summary>
+    private static void OpenStarMap()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
+        Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
+        Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
+        Game.Click(StarMap + "GameObj26/2");
+    }
+
+    private const string StarMap = "PopUIRoot/DestinyUI/Panel/DestinyUI_Galaxy(Clone)/";
+
+    /// <summary>
     /// The function menu's blood entry (33, function 519) opens the destiny window on its blood page (1002, DestinyUI_Blood),
     /// which lists its blood (DestinyBloodBase 1) locked; the row's detail unlocks it and then levels it up (DestinyBloodLevelUp
     /// 10001, 10002), each answered by the server stand-in, up to its last level.
