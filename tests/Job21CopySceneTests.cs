@@ -116,6 +116,8 @@ public class Job21CopySceneTests
             Assert.Equal("Tries to buy: 1/1 a day", buy.m_lstGameObj[5].GetComponent<UILabel>().text);
             Assert.Equal("SVIP3", buy.m_lstGameObj[8].GetComponent<UILabel>().text);
             Assert.Equal("Tries to buy: [34BA45]2 a day", buy.m_lstGameObj[9].GetComponent<UILabel>().text);
+            // The price line: the first try's price in its BuyCostID's MopUpBase row (702).
+            Assert.Equal("Pay 20 yuanbao for one more Exp try", buy.m_lstGameObj[0].GetComponent<UILabel>().text);
             // Its buy asks once and is answered (GC_BuyCopySceneCount_Ret): the bought try's tip.
             MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
             while (tips.DequeueTips() != null) { }
