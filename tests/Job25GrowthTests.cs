@@ -59,7 +59,7 @@ public class Job25GrowthTests
     /// The destiny window (DestinyUI, UI 506), opened by the function menu's destiny entry (minimap
     /// button 2, entry 35), loads its model scene, whose camera carries the host's DestinyCamera, and
     /// switches to the fate chart page: its models shown and the title that follows the camera's turn
-    /// to the page, with its class-1 DestinyBase node (1, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
+    /// to the page, with its class-1 DestinyBase node (101, Chart) in the chart's grid; its star map tab, while the star map's unlock movie is due, hides the models, and once
     /// the movie is marked seen shows its star map page (1003, DestinyUI_Galaxy); its spirit tab, the same way, its spirit
     /// page (1004, DestinyUI_Spirit) with its class-3 node (301, Spirit: EDestinyType.Old_Spirit), whose click opens its detail (its
     /// five temper slots, its skill, DestinySkill 1, and its ice attack requirement), its MingYuan button telling that
@@ -80,7 +80,7 @@ public class Job25GrowthTests
         Game.Click(entry.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Title_01", Game.Find("PopUIRoot/DestinyUI/GameObj2").GetComponent<UISprite>().spriteName);
-        Assert.Equal("Chart", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1/GameObj0").GetComponent<UILabel>().text);
+        Assert.Equal("Chart", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/101/GameObj0").GetComponent<UILabel>().text);
 
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.Null(GameObject.Find(FateChartModels));
@@ -134,9 +134,11 @@ public class Job25GrowthTests
     }
 
     /// <summary>
-    /// The destiny window's fate chart node (DestinyBase 1) opens by its click the node's detail: its five temper slots
+    /// The destiny window's fate chart node (DestinyBase 101) opens by its click the node's detail: its five temper slots
     /// (the page's temper root) and its destiny skill (DestinySkill 1, passive 5001) with the combat requirement it meets;
-    /// its temper button (Button2) tells that function 6 (EBFO_Destiny_2) is not open (FunctionBase 6's locked tip).
+    /// its temper button (Button2) tells that function 6 (EBFO_Destiny_2) is not open (FunctionBase 6's locked tip). The
+    /// locked node's challenge (Button5) is won as the spirit node's: the win panel names it, and the reopened window shows
+    /// it unlocked (its unlock's scene object, DestinyObjParams 101; level 1).
     /// </summary>
     [Fact]
     public void TheFateChartsNodeShowsItsSkillAndCombatRequirement()
@@ -146,13 +148,22 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Assert.Equal("Acquired", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/0/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
         Assert.Equal("Chaos", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj7/4/GameObj8(Clone)/GameObj2").GetComponent<UILabel>().text);
-        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/1");
+        Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/101");
         Assert.Equal("Iron Body", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label8").GetComponent<UILabel>().text);
         Assert.Equal("Combat power 0 reached", Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Label4").GetComponent<UILabel>().text);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Button2");
         Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
+        const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
+        Game.Click(FateChart + "Button5");
+        Assert.Equal("Chart", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[1].text);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        // The way back opens the destiny window again on the fate chart, which plays the node's unlock.
+        Assert.True(Game.FramesUntil(() => Game.Find(FateChart + "GameObj26/101") != null && !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the fate chart's unlock did not end");
+        Game.Click(FateChart + "GameObj26/101");
+        Assert.Equal("1", Game.Find(FateChart + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
@@ -161,11 +172,11 @@ public class Job25GrowthTests
     /// <summary>
     /// The star map page's temper panel button (Button2) is function 518's: closed, it tells so (FunctionBase 518's locked
     /// tip). A chat line "temper" opens functions 2, 6 and 518 as the server's function sync does; the button then opens
-    /// the panel on the star map's node (DestinyBase 2): its attribute rows (DestinyTemperBase 2) and its five culture slots,
-    /// each locked until its temper count (DestinyCultureLevelUp 2001-2005: 2, 4 ...) is reached; the fate chart's opens alike, with its cost item (Hui Ling Dan). On the spirit page the
+    /// the panel on the star map's node (DestinyBase 201): its attribute rows (DestinyTemperBase 201) and its five culture slots,
+    /// each locked until its temper count (DestinyCultureLevelUp 201001-201005: 2, 4 ...) is reached; the fate chart's opens alike, with its cost item (Hui Ling Dan). On the spirit page the
     /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
     /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
-    /// (327) cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
+    /// (327), telling it ready (160048), cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
     /// </summary>
     [Fact]
     public void TheTemperPanelsOpenWithTheTemperFunctionsAndTheUnlockedNodeTempersAndCultivates()
@@ -188,10 +199,10 @@ public class Job25GrowthTests
         Assert.Null(tips.DequeueTips());
         Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
         Assert.Equal(0f, Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UIProgressBar>().value);
-        // The fate chart's (function 6) opens alike on its node (DestinyTemperBase 1, DestinyCultureLevelUp 1001-1005).
+        // The fate chart's (function 6) opens alike on its node (DestinyTemperBase 101, DestinyCultureLevelUp 101001-101005).
         const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
-        Game.Click(FateChart + "GameObj26/1");
+        Game.Click(FateChart + "GameObj26/101");
         Game.Click(FateChart + "Button2");
         Assert.Null(tips.DequeueTips());
         Assert.Equal(20011, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(Game.Find(FateChart.TrimEnd('/')).GetComponent<AttributeList>().m_lstGameObj[19])[0].Item.ItemId);
@@ -224,6 +235,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => progress.value == 1f, 300), "the second temper did not come back");
         Game.Click(slot.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(327), 100), "the slot's tip did not open");
+        Assert.Equal("Ready to cultivate", UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstLabel[11].text);
         Game.Click(UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         UISprite skill = slot.m_lstGameObj[7].GetComponent<UISprite>();
         Assert.True(Game.FramesUntil(() => skill.gameObject.activeSelf, 300), "the cultivate did not come back");
@@ -233,7 +245,7 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    /// <summary>The destiny window from the function menu on its star map page, the star map's node (2) clicked.</summary>
+    /// <summary>The destiny window from the function menu on its star map page, the star map's node (201) clicked.</summary>
     private static void OpenStarMap()
     {
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_DestinyUI).m_lstUIButton[0].gameObject);
@@ -241,7 +253,7 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
-        Game.Click(StarMap + "GameObj26/2");
+        Game.Click(StarMap + "GameObj26/201");
     }
 
     private const string StarMap = "PopUIRoot/DestinyUI/Panel/DestinyUI_Galaxy(Clone)/";
