@@ -118,6 +118,11 @@ public class Job25GrowthTests
         Assert.Equal(new[] { "Spirit", "Spirit gained", "Leave (10)", "Destiny node unlocked" }, new[] { 1, 2, 4, 5 }.Select(i => end.m_lstLabel[i].text));
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        // The trial stays in scene 10, so the way back is no scene load (which would close the windows and empty the reopen
+        // stack): the destiny window comes back, and its close the menu's; closed, they let the main UI show again.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
         OpenSpiritNode();
         Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
         Assert.Null(Game.Find(Spirit + "GameObj4"));
@@ -180,7 +185,7 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
 
-        Game.ChatLine("temper");
+        Game.ChatLine("temper", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 518), 300), "the temper functions did not open");
         Assert.True(BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 2) && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 6));
         OpenStarMap();
@@ -205,6 +210,9 @@ public class Job25GrowthTests
             Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
             Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
+            Game.Click("PopUIRoot/DestinyUI/Button0");
+            Job28FunctionOpenTests.CloseMenu();
             OpenSpiritNode();
         }
         // The unlocked node's click opens the panel its red points choose: a break-out's, else the temper panel (its Hui Ling Dan
