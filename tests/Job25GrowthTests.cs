@@ -176,7 +176,8 @@ public class Job25GrowthTests
     /// each locked until its temper count (DestinyCultureLevelUp 201001-201005: 2, 4 ...) is reached; the fate chart's opens alike, with its cost item (Hui Ling Dan). On the spirit page the
     /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
     /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
-    /// (327), telling it ready (160048), cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001).
+    /// (327), telling it ready (160048), cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001). The
+    /// star map's node's challenge is won, its win panel telling the star lit.
     /// </summary>
     [Fact]
     public void TheTemperPanelsOpenWithTheTemperFunctionsAndTheUnlockedNodeTempersAndCultivates()
@@ -243,6 +244,15 @@ public class Job25GrowthTests
         GameManager.gameManager.PlayerDataPool.FunctionOpen = opened;
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
+
+        // The star map's copy of the fate chart hides its node's model (its partner row, DestinyObjParams 1010, found); its
+        // node's challenge is won as the others': the win panel tells the star lit (160061).
+        OpenStarMap();
+        Assert.Null(GameObject.Find("Destiny/DestinyScene/Root/tianming_xingzhen/tianmingluopan1/Root/101/Chart"));
+        Game.Click(StarMap + "Button5");
+        Assert.Equal("Star node lit", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[5].text);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 
     /// <summary>The destiny window from the function menu on its star map page, the star map's node (201) clicked.</summary>
