@@ -177,7 +177,7 @@ public class Job25GrowthTests
     /// spirit node, unlocked by its challenge, opens its temper panel (function 2) alike: its temper comes back on the panel,
     /// the first attribute at 25% and the first slot's count half reached; a second temper reaches it, and the slot's tip
     /// (327), telling it ready (160048), cultivates it: it comes back bought, showing its skill (PassiveSkillBase 5001). The
-    /// star map's node's challenge is won, its win panel telling the star lit.
+    /// star map's node's challenge is won, its win panel telling the star lit, and its unlock plays on the star map tab.
     /// </summary>
     [Fact]
     public void TheTemperPanelsOpenWithTheTemperFunctionsAndTheUnlockedNodeTempersAndCultivates()
@@ -253,6 +253,12 @@ public class Job25GrowthTests
         Assert.Equal("Star node lit", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[5].text);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        // The way back opens the destiny window again on the fate chart; its star map tab plays the node's unlock (UnlockGalaxy).
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/101") != null, 300), "the way back did not open the destiny window");
+        Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
+        Assert.True(Game.FramesUntil(() => Game.Find(StarMap + "GameObj26/201") != null && !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the star map's unlock did not end");
+        Game.Click("PopUIRoot/DestinyUI/Button0");
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     /// <summary>The destiny window from the function menu on its star map page, the star map's node (201) clicked.</summary>
