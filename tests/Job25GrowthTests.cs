@@ -116,13 +116,7 @@ public class Job25GrowthTests
         Game.Click(Spirit + "Button5");
         AttributeList end = Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
         Assert.Equal(new[] { "Spirit", "Spirit gained", "Leave (10)", "Destiny node unlocked" }, new[] { 1, 2, 4, 5 }.Select(i => end.m_lstLabel[i].text));
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
-        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
-        // The trial stays in scene 10, so the way back is no scene load (which would close the windows and empty the reopen
-        // stack): the destiny window comes back, and its close the menu's; closed, they let the main UI show again.
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
-        Game.Click("PopUIRoot/DestinyUI/Button0");
-        Job28FunctionOpenTests.CloseMenu();
+        WaitTheWayBack(true);
         OpenSpiritNode();
         Assert.True(Game.Find(Spirit + "GameObj1").activeInHierarchy);
         Assert.Null(Game.Find(Spirit + "GameObj4"));
@@ -163,8 +157,7 @@ public class Job25GrowthTests
         const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
         Game.Click(FateChart + "Button5");
         Assert.Equal("Chart", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[1].text);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
-        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        WaitTheWayBack(false);
         // The way back opens the destiny window again on the fate chart, which plays the node's unlock.
         Assert.True(Game.FramesUntil(() => Game.Find(FateChart + "GameObj26/101") != null && !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the fate chart's unlock did not end");
         Game.Click(FateChart + "GameObj26/101");
@@ -220,11 +213,7 @@ public class Job25GrowthTests
         {
             Game.Click(Spirit + "Button5");
             Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>();
-            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
-            Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
-            Game.Click("PopUIRoot/DestinyUI/Button0");
-            Job28FunctionOpenTests.CloseMenu();
+            WaitTheWayBack(true);
             OpenSpiritNode();
         }
         // The unlocked node's click opens the panel its red points choose: a break-out's, else the temper panel (its Hui Ling Dan
@@ -259,14 +248,30 @@ public class Job25GrowthTests
         Assert.Null(GameObject.Find("Destiny/DestinyScene/Root/tianming_xingzhen/tianmingluopan1/Root/101/Chart"));
         Game.Click(StarMap + "Button5");
         Assert.Equal("Star node lit", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[5].text);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
-        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        WaitTheWayBack(false);
         // The way back opens the destiny window again on the fate chart; its star map tab plays the node's unlock (UnlockGalaxy).
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/GameObj26/101") != null, 300), "the way back did not open the destiny window");
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.True(Game.FramesUntil(() => Game.Find(StarMap + "GameObj26/201") != null && !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the star map's unlock did not end");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// Waits out a destiny trial's win panel, whose countdown leads back (CG_OptOnCSEnd). The trial stays in scene 10, so the
+    /// way back is no scene load (which would close the windows and empty the reopen stack): the destiny window comes back;
+    /// closed (close), its close brings the menu back, closed too, so that the main UI shows again.
+    /// </summary>
+    private static void WaitTheWayBack(bool close)
+    {
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
+        Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
+        if (close)
+        {
+            Game.Click("PopUIRoot/DestinyUI/Button0");
+            Job28FunctionOpenTests.CloseMenu();
+        }
     }
 
     /// <summary>The destiny window from the function menu on its star map page, the star map's node (201) clicked.</summary>
