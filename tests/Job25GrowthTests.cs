@@ -154,7 +154,6 @@ public class Job25GrowthTests
         while (tips.DequeueTips() != null) { }
         Game.Click("PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/Button2");
         Assert.Equal("Tempering is not open yet", tips.DequeueTips().Message);
-        const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
         Game.Click(FateChart + "Button5");
         Assert.Equal("Chart", Job21CopySceneTests.ShownEndPanel<ArtifactWinPanel>().m_lstLabel[1].text);
         WaitTheWayBack(false);
@@ -199,7 +198,6 @@ public class Job25GrowthTests
         Assert.Equal("[FBFFFF]H[00000000]HP[-]P：[-]", Game.Find(StarMap + "GameObj18/0/NameLabel").GetComponent<UILabel>().text);
         Assert.Equal(0f, Game.Find(StarMap + "GameObj7/0/GameObj8(Clone)").GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UIProgressBar>().value);
         // The fate chart's (function 6) opens alike on its node (DestinyTemperBase 101, DestinyCultureLevelUp 101001-101005).
-        const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Game.Click(FateChart + "GameObj26/101");
         Game.Click(FateChart + "Button2");
@@ -286,6 +284,8 @@ public class Job25GrowthTests
     }
 
     private const string StarMap = "PopUIRoot/DestinyUI/Panel/DestinyUI_Galaxy(Clone)/";
+
+    private const string FateChart = "PopUIRoot/DestinyUI/Panel/DestinyUI_NatalChart(Clone)/";
 
     /// <summary>
     /// The function menu's blood entry (33, function 519) opens the destiny window on its blood page (1002, DestinyUI_Blood),
