@@ -110,6 +110,11 @@ public class Job26MarryTests
         Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching, "the matchmaker button started no walk");
         Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 600), "the walk to the matchmaker did not arrive");
         Assert.True(MyUtility.GetDistance2D(ObjManager.Instance.MainPlayer.Position, new Vector3(12, 0, 16)) < 4f, "the player is not at the matchmaker");
+        // There he stands (RoleBaseAttr 1008037, as the server places him on entering) and is selected, his name on his board.
+        Obj_Character matchmaker = null;
+        Assert.True(Game.FramesUntil(() => (matchmaker = ObjManager.Instance.MainPlayer.SelectTarget) != null, 100), "no one is selected at the walk's end");
+        Assert.Equal(1008037, matchmaker.BaseAttr.RoleBaseID);
+        Assert.Equal("Matchmaker", ((Obj_NPC)matchmaker).NPCHeadInfo.m_LabelName.text);
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
     }
