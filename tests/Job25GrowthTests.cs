@@ -203,6 +203,9 @@ public class Job25GrowthTests
         Game.Click(FateChart + "Button2");
         Assert.Null(tips.DequeueTips());
         Assert.Equal(20011, ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(Game.Find(FateChart.TrimEnd('/')).GetComponent<AttributeList>().m_lstGameObj[19])[0].Item.ItemId);
+        // Its attribute list (GameObj18) shows a row a tempered attribute: five.
+        Transform rows = Game.Find(FateChart + "GameObj18").transform;
+        Assert.Equal(5, Enumerable.Range(0, rows.childCount).Count(i => rows.GetChild(i).gameObject.activeInHierarchy && rows.GetChild(i).Find("NameLabel").GetComponent<UILabel>().text != ""));
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();
 
