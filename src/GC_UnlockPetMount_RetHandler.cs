@@ -16,7 +16,7 @@ public class GC_UnlockPetMount_RetHandler
         // SetPetMount also marks the mount as the new one, which the illusion panel shows.
         petData.SetPetMount(vMsg.Id);
         petData.SetPetStarLevel(vMsg.Id, vMsg.LevelID, vMsg.SmallLevel, vMsg.SmallTotalLevel);
-        CEventManager.Instance.FireEvent(EEventType.Event_PetGetNewMount);
+        CEventManager.Instance.FireEvent<int>(EEventType.Event_PetGetNewMount, vMsg.Id);
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateFittingView);
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
     }

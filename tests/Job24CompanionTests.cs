@@ -91,6 +91,32 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // A special mount's item unlock: the chat line `redsteed` takes the Red Steed (PetMount 2) away and brings its five
+    // whistles; the mount page's unlock button spends them (CG_UnlockPetMount) and the page shows the mount unlocked.
+    [Fact]
+    public void TheMountPagesUnlockButtonUnlocksTheSpecialMount()
+    {
+        Game.EnterScene();
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("redsteed", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(102500070) == 5 && !GameManager.gameManager.PlayerDataPool.PetData.IsActiveMount(2), 300), "the chat line brought no whistles");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
+        PetIllusionUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
+        AttributeList mounts = page.GetAttrList();
+        Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
+        Assert.True(mounts.m_lstGameObj[28].activeSelf && !mounts.m_lstGameObj[30].activeSelf, "the Red Steed shows no unlock");
+        Game.Click(mounts.m_lstUIButton[8].gameObject);
+        Assert.True(Game.FramesUntil(() => !mounts.m_lstGameObj[28].activeSelf && mounts.m_lstGameObj[30].activeSelf, 300), "the page still shows the Red Steed locked");
+        Assert.Equal(0, bag.GetItemCountByDataId(102500070));
+        UIManager.CloseUI(EUIID.EUID_Pet);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // Mount soul stones: the train page's soul stone button opens the soul stone panel, a row a mount
     // stone of PetSoulStone (its item in the bag); the row's use button raises the stone's level
     // (CG_AddPetSoulStone_Ask, answered by the scripts) and the row shows it with its attribute.
