@@ -232,10 +232,13 @@ public class Job25GrowthTests
         Game.Click(slot.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(327), 100), "the slot's tip did not open");
         Assert.Equal("Ready to cultivate", UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstLabel[11].text);
+        // A destiny red point left lit (the slot's cultivate one) goes with the answer's red-point check (Event_DestinyUpRedPoint).
+        GameManager.gameManager.UpAndRedPointManager.UpAndRedPointList.Add((int)EUpAndRedPointType.Type_Destiny_CuiYuan);
         Game.Click(UIManager.GetUIByUIInfo(327).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         UISprite skill = slot.m_lstGameObj[7].GetComponent<UISprite>();
         Assert.True(Game.FramesUntil(() => skill.gameObject.activeSelf, 300), "the cultivate did not come back");
         Assert.Equal("passive_5001", skill.spriteName);
+        Assert.DoesNotContain((int)EUpAndRedPointType.Type_Destiny_CuiYuan, GameManager.gameManager.UpAndRedPointManager.UpAndRedPointList);
         GameManager.gameManager.PlayerDataPool.FunctionOpen = opened;
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Job28FunctionOpenTests.CloseMenu();

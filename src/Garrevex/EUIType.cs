@@ -2,32 +2,32 @@ namespace Garrevex
 {
     public static class EUIType
     {
-        public const int MapUI = 1;
-        public const int PlayerBag = 2;
-        public const int GuaJiSettingUI = 3;
-        public const int PVPPanelUI = 4;
-        public const int MutiTeam = 5;
-        public const int WushengTrialUI = 6;
-        public const int DestinyPage = 7;
-        public const int Mission = 8;
-        public const int CommonItemTips = 9;
-        public const int UI_BuyCopySceneCount = 10;
-        public const int UI_MopUpActivity = 11;
-        public const int CopyScene = 12;
-        public const int MopUp = 13;
+        public const int MapUI = 41;
+        public const int PlayerBag = 77;
+        public const int GuaJiSettingUI = 73;
+        public const int PVPPanelUI = 135;
+        public const int MutiTeam = 125;
+        public const int WushengTrialUI = 314;
+        public const int DestinyPage = 506;
+        public const int Mission = 82;
+        public const int CommonItemTips = 470;
+        public const int UI_BuyCopySceneCount = 228;
+        public const int UI_MopUpActivity = 225;
+        public const int CopyScene = 314;
+        public const int MopUp = 229;
         public const int UIMarryCopyScene = 14;
         public const int UIPartnerTeamUIPanel = 15;
         public const int UIPopWedding = 1357;
         public const int UIMarriageAnniversary = 1358;
-        public const int UI_ShiLianBossMain = 18;
-        public const int UI_ActivityJump = 19;
-        public const int UI_MissonTipFrame = 20;
-        public const int UI_CopyScene_Enter = 21;
-        public const int UI_Inlay = 22;
-        public const int UI_HeCheng = 23;
-        public const int UI_GuildWar = 24;
+        public const int UI_ShiLianBossMain = 1030;
+        public const int UI_ActivityJump = 142;
+        public const int UI_MissonTipFrame = 82;
+        public const int UI_CopyScene_Enter = 314;
+        public const int UI_Inlay = 211;
+        public const int UI_HeCheng = 881;
+        public const int UI_GuildWar = 100;
         public const int UI_GuildDinner = 25;
-        public const int UI_GuardArtifact = 26;
-        public const int UI_WorldBoss = 27;
+        public const int UI_GuardArtifact = 1257;
+        public const int UI_WorldBoss = 86;
     }
 }
