@@ -239,6 +239,39 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }
 
+    /// <summary>
+    /// Married, in a team (built through the copy page's challenge) and with the partner online among the friends
+    /// (a chat line "partner", answered by tests/data/jobs.script), the copy page's invite-partner button opens the
+    /// team window (UIInfo.TeamRootUI) and sends the invite (CG_InviteJoinTeam_Ask), whose answer adds the partner.
+    /// </summary>
+    [Fact]
+    public void TheInvitePartnerButtonInATeamOpensTheTeamWindowAndInvites()
+    {
+        Game.EnterScene();
+        TeamManager team = GameManager.gameManager.TeamManager;
+        Assert.True(GameManager.gameManager.PlayerDataPool.PartnerGuid == 10005, "not married (the proposal test marries, running before this one)");
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader(), 300), "no team was built");
+        Game.ChatLine("partner", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.FriendManager.GetPartnerOnlineState(), 300), "the partner did not come online");
+        int asks = ServerLog.Count("CG_InviteJoinTeam_Ask");
+        window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
+        Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited partner did not join");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_InviteJoinTeam_Ask"));
+        team.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The 完美情人 page opened from the marriage window (its mission ask brings a proposal), closed
     // again once the proposal's icon shows.
     private static EventItem WaitForProposal()

@@ -15,8 +15,8 @@ namespace Garrevex
         public const int UI_MopUpActivity = 11;
         public const int CopyScene = 12;
         public const int MopUp = 13;
-        public const int UIMarryCopyScene = 14;
-        public const int UIPartnerTeamUIPanel = 15;
+        public const int UIMarryCopyScene = 1;
+        public const int UIPartnerTeamUIPanel = 125;
         public const int UIPopWedding = 1357;
         public const int UIMarriageAnniversary = 1358;
         public const int UI_ShiLianBossMain = 18;
