@@ -110,8 +110,11 @@ public class Job24CompanionTests
         AttributeList mounts = page.GetAttrList();
         Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
         Assert.True(mounts.m_lstGameObj[28].activeSelf && !mounts.m_lstGameObj[30].activeSelf, "the Red Steed shows no unlock");
+        Assert.Equal("300", mounts.m_lstGameObj[4].GetComponent<UILabel>().text);
+        Assert.Equal("60", mounts.m_lstGameObj[5].GetComponent<UILabel>().text);
         Game.Click(mounts.m_lstUIButton[8].gameObject);
         Assert.True(Game.FramesUntil(() => !mounts.m_lstGameObj[28].activeSelf && mounts.m_lstGameObj[30].activeSelf, 300), "the page still shows the Red Steed locked");
+        Assert.False(mounts.m_lstGameObj[29].activeInHierarchy, "the whistle slot still shows after the unlock");
         Assert.Equal(0, bag.GetItemCountByDataId(102500070));
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
