@@ -115,6 +115,7 @@ public class Job24CompanionTests
         Game.Click(mounts.m_lstUIButton[8].gameObject);
         Assert.True(Game.FramesUntil(() => !mounts.m_lstGameObj[28].activeSelf && mounts.m_lstGameObj[30].activeSelf, 300), "the page still shows the Red Steed locked");
         Assert.False(mounts.m_lstGameObj[29].activeInHierarchy, "the whistle slot still shows after the unlock");
+        Assert.False(mounts.m_lstUIButton[8].gameObject.activeInHierarchy, "the unlock button still shows after the unlock");
         Assert.Equal(0, bag.GetItemCountByDataId(102500070));
         UIManager.CloseUI(EUIID.EUID_Pet);
         Job28FunctionOpenTests.CloseMenu();
