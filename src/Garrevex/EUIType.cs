@@ -6,7 +6,7 @@ namespace Garrevex
         public const int PlayerBag = 77;
         public const int GuaJiSettingUI = 73;
         public const int PVPPanelUI = 135;
-        public const int MutiTeam = 125;
+        public const int MutiTeam = 270;
         public const int WushengTrialUI = 314;
         public const int DestinyPage = 506;
         public const int Mission = 82;

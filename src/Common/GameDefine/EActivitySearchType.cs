@@ -4,10 +4,10 @@ namespace Games.GlobeDefine
     {
         OpenUI = 0,
         Npc = 1,
-        GuildMission = 2,
-        BangPai = 3,
-        GuildApplica = 4,
-        OpenPanel = 5,
-        Wolf = 6,
+        GuildMission = 5,
+        BangPai = 6,
+        GuildApplica = 2,
+        OpenPanel = 3,
+        Wolf = 4,
     }
 }

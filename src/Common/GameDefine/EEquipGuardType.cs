@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum EEquipGuardType
     {
-        EEquipGuard_XuLian = 0,
+        EEquipGuard_XuLian = 4,
     }
 }

@@ -2,7 +2,7 @@ namespace Games.GlobeDefine
 {
     public enum ETipCommonMessage
     {
-        ShowGuildCommon = 0,
-        HaveApplication = 1,
+        ShowGuildCommon = 2201,
+        HaveApplication = 8710,
     }
 }
