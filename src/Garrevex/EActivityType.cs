@@ -13,9 +13,9 @@ namespace Garrevex
         public const int Type_Future = 5;
         public const int Type_CSQXuan = 6;
         public const int Type_CopyScene = 7;
-        public const int Type_Exp = 8;
-        public const int Type_Dynamic = 9;
-        public const int Type_EnterFlyUI = 10;
+        public const int Type_Exp = 6;
+        public const int Type_Dynamic = 7;
+        public const int Type_EnterFlyUI = 8;
         public const int Type_CangBaoHui = 11;
         public const int ACTIVITY_CAMPAIGN = 12;
         public const int ACTIVITY_FESTIVAL_CAMPAIGN = 13;

@@ -2,7 +2,7 @@ namespace Games.GlobeDefine
 {
     public enum EActivity
     {
-        FuLiDaTing = 0,
+        FuLiDaTing = 56,
         FriedChicken = 1,
         OceanMonster = 2,
         FirstDemonStep = 3,
@@ -10,7 +10,7 @@ namespace Games.GlobeDefine
         OceanMonsterOpenSvr = 5,
         FirstDemonStepOpenSvr = 6,
         HigLoolInvasionOpenSvr = 7,
-        ExpDungeon = 8,
-        TaiGuJiTanXu = 9,
+        ExpDungeon = 37,
+        TaiGuJiTanXu = 39,
     }
 }
