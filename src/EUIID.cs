@@ -35,7 +35,7 @@ public static class EUIID
     public const int EUID_NewRechargeView2 = 3027;
     public const int EUID_NewRechargeView3 = 3028;
     public const int EUID_TurntableMyLottery = 3029;
-    public const int EUID_PVPFIGHT = 3030;
+    public const int EUID_PVPFIGHT = 135;
     public const int EUID_Guild = 3031;
     public const int EUID_GuildBattle = 3032;
     public const int EUI_ActivityBaoGeTreasurePlace = 3033;
