@@ -88,6 +88,39 @@ public class Job27RacingTests
         UIManager.CloseUI(RacingMap);
     }
 
+    /// <summary>
+    /// The racing privilege window (UI 899, the racing map's privilege button) shows its daily gift's red point
+    /// while mission data 113 holds no stamp of today; its daily gift button's claim (CG_RewardType 19) is answered
+    /// with mission data 113 as today's stamp and the judge (type 19), which turns the red point off.
+    /// </summary>
+    [Fact]
+    public void ThePrivilegeWindowsDailyGiftClaimTurnsItsRedPointOff()
+    {
+        Game.EnterScene();
+        MissionContainer missions = GameManager.gameManager.MissionManager.Missions;
+        int claimed = missions.GetMissionDataById(EMissionDataId.EMD_MoYuPrivilegeReward);
+        try
+        {
+            ActivityMenuItem item = null;
+            Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
+            Game.Click(item.gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
+            Game.Click(UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(899), 100), "the privilege window did not open");
+            AttributeList privilege = UIManager.GetUIByUIInfo(899).GetComponent<AttributeList>();
+            Assert.True(privilege.m_lstGameObj[1].activeSelf, "the unclaimed daily gift shows no red point");
+            Game.Click(privilege.m_lstUIButton[2].gameObject);
+            Assert.True(Game.FramesUntil(() => !privilege.m_lstGameObj[1].activeSelf, 100), "the claimed daily gift kept its red point");
+            Game.Click(privilege.m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(899) && Game.IsOpen(RacingMap), 100), "the privilege window did not close back to the map");
+            UIManager.CloseUI(RacingMap);
+        }
+        finally
+        {
+            missions.SetMissionDataById(EMissionDataId.EMD_MoYuPrivilegeReward, claimed);
+        }
+    }
+
     private const int RacingMap = 872;
     private const int ExchangeShop = 18;
 

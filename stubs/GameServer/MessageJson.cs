@@ -97,7 +97,9 @@ namespace GameServer
         /// value of the field name of the received message ("$name[i]" its list's entry i), "$now" the server's clock in the
         /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
         /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks), "$today" the
-        /// clock's day at 00:00 as a yyyyMMddHHmm number (the configuration's activity times).
+        /// clock's day at 00:00 as a yyyyMMddHHmm number (the configuration's activity times), "$dayNN"
+        /// (NN two digits) the day as the client's daily refresh at five stamps it (yyMMdd, the day turning
+        /// at 05:00) followed by NN: a mission data's day stamp * 100 + count.
         /// </summary>
         public static object Fill(Type type, JsonElement json, object received)
         {
@@ -230,6 +232,10 @@ namespace GameServer
             if (name == "today")
             {
                 return long.Parse(DateTime.Now.ToString("yyyyMMdd0000", CultureInfo.InvariantCulture));
+            }
+            if (name.Length == 5 && name.StartsWith("day") && char.IsDigit(name[3]) && char.IsDigit(name[4]))
+            {
+                return long.Parse(DateTime.Now.AddHours(-5).ToString("yyMMdd", CultureInfo.InvariantCulture) + name.Substring(3));
             }
             int bracket = name.IndexOf('[');
             if (bracket > 0)
