@@ -103,6 +103,7 @@ public class Job21CopySceneTests
         PlayerData pool = GameManager.gameManager.PlayerDataPool;
         int vip = pool.VipLvl;
         pool.VipLvl = 1;
+        int bought = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)1001);
         try
         {
             ExpSoloEnterButton();
@@ -126,6 +127,8 @@ public class Job21CopySceneTests
             Assert.True(Game.FramesUntil(() => tips.ContainCachedTips(), 100), "the buy was not answered");
             Assert.Equal("Try bought", tips.DequeueTips().Message);
             Assert.Equal(sent + 1, ServerLog.Count("CG_BuyCopySceneCout_Ask"));
+            // The window redraws with the bought count (mission data 1001, today's stamp and 1): none left to buy.
+            Assert.Equal("Tries to buy: [F93F4C]0[FBFFFF]/1 a day", buy.m_lstGameObj[5].GetComponent<UILabel>().text);
             // Its close button closes it over the enter window, which stays on its Exp page.
             Game.Click(UIManager.GetUIByUIInfo(UIInfo.BuyAttendTimesUI).transform.Find("CloseBtn").gameObject);
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.BuyAttendTimesUI), 100), "the buy window did not close");
@@ -139,6 +142,7 @@ public class Job21CopySceneTests
         finally
         {
             pool.VipLvl = vip;
+            GameManager.gameManager.MissionManager.Missions.SetMissionDataById((EMissionDataId)1001, bought);
         }
     }
 
