@@ -38,6 +38,8 @@ public class Job14FriendMailTests
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
         GameObject grid = window.m_lstGameObj[0];
         Assert.Equal(new[] { "Liu" }, Names(grid));
+        // The list's answer gives Liu's level, 30 as his chat line shows, which his row's Level label shows.
+        Assert.True(Game.FramesUntil(() => Row(grid, "Liu").transform.Find("Level").GetComponent<UILabel>().text == Utils.GetLvlString(30), 100), "Liu's row does not show his level 30");
         // Below level 125 an add link opens no add box; the chat line "level125" brings the player there.
         Game.Click(AddLink(20002, "Wang"));
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 30), "the add box opened below level 125");

@@ -1,3 +1,4 @@
+using System.Linq;
 using Games.LogicObj;
 using Games.GlobeDefine;
 using Garrevex;
@@ -245,7 +246,7 @@ public class Job26MarryTests
     }
 
     /// <summary>
-    /// Married, in a team (built through the copy page's challenge) and with the partner online among the friends
+    /// Married, in a team (built through the copy page's shout, which shouts it) and with the partner online among the friends
     /// (a chat line "partner", answered by tests/data/jobs.script), the copy page's invite-partner button opens the
     /// team window (UIInfo.TeamRootUI) and sends the invite (CG_InviteJoinTeam_Ask), whose answer adds the partner.
     /// </summary>
@@ -257,9 +258,11 @@ public class Job26MarryTests
         Assert.True(GameManager.gameManager.PlayerDataPool.PartnerGuid == 10005, "not married (the proposal test marries, running before this one)");
         AttributeList window = OpenMarryWindow();
         Game.Click(window.m_lstUIButton[1].gameObject);
-        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        // Out of a team, the copy page's shout button builds one for the couple copy scene (TeamPlatform 5), whose
+        // team window shouts it: the recruit line (CG_QuickShoutFormTeam, echoed) shows in the main chat bar.
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader(), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("Couple Copy Scene: a husband seeks his wife to team up (1 in team")), 300), "the shout did not reach the chat bar");
         Game.ChatLine("partner", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.FriendManager.GetPartnerOnlineState(), 300), "the partner did not come online");
         int asks = ServerLog.Count("CG_InviteJoinTeam_Ask");
