@@ -25,12 +25,8 @@ public class Job24CompanionTests
         Game.EnterScene();
         Games.Pet.PetData pets = GameManager.gameManager.PlayerDataPool.PetData;
         Assert.NotEqual(2, pets.SelMountIdx);
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
-        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
         // The train tab (tab 0; the entry opens the window on another tab while the holy spirit has its red point).
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(0).gameObject);
+        GameObject window = OpenPetWindowOnTab(0);
         // The train page's skill button opens the mount skill panel, which counts the skills (none here), and its close button.
         PetTrainUILogic train = null;
         Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
@@ -48,7 +44,7 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => (skills = ComponentFactory.Inst.GetComponentInChildren<PetSkillUILogic>(window)) != null, 100), "the skill panel did not open");
         Assert.Equal("[FFFFFF]0/0[-]", skills.GetAttrList().m_lstGameObj[4].GetComponent<UILabel>().text);
         Game.Click(skills.GetAttrList().m_lstUIButton[0].gameObject);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
+        Game.Click(PetTabs(window).m_lstGameObj[1].transform.GetChild(2).gameObject);
         PetIllusionUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
         AttributeList mounts = page.GetAttrList();
@@ -100,11 +96,7 @@ public class Job24CompanionTests
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Game.ChatLine("redsteed", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(102500070) == 5 && !GameManager.gameManager.PlayerDataPool.PetData.IsActiveMount(2), 300), "the chat line brought no whistles");
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
-        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(2).gameObject);
+        GameObject window = OpenPetWindowOnTab(2);
         PetIllusionUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
         AttributeList mounts = page.GetAttrList();
@@ -128,11 +120,7 @@ public class Job24CompanionTests
     public void TheTrainPagesSoulStonesRaiseAStone()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
-        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(0).gameObject);
+        GameObject window = OpenPetWindowOnTab(0);
         PetTrainUILogic train = null;
         Assert.True(Game.FramesUntil(() => (train = ComponentFactory.Inst.GetComponentInChildren<PetTrainUILogic>(window)) != null && train.gameObject.activeInHierarchy, 100), "the train page did not open");
         Game.Click(train.GetAttrList().m_lstUIButton[1].gameObject);
@@ -359,6 +347,21 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not come back");
         UIManager.CloseUI(UIInfo.FittingUI);
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    // The function menu's pet entry opens the pet window; its side tab (0 train, 2 mount) shows that page.
+    private static GameObject OpenPetWindowOnTab(int tab)
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Pet).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Pet), 100), "the pet window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_Pet);
+        Game.Click(PetTabs(window).m_lstGameObj[1].transform.GetChild(tab).gameObject);
+        return window;
+    }
+
+    private static AttributeList PetTabs(GameObject window)
+    {
+        return ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]).GetAttrList();
     }
 }
 
