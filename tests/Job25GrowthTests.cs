@@ -14,7 +14,8 @@ public class Job25GrowthTests
     /// with the server's answer (level 1, 2 points left, 1 point in branch 1). TianFuData's rules:
     /// talent 102 (branch 2) needs 2 points spent in branch 1; after 101's second level it is at its
     /// maximum and 102 unlocks; in the reopened window (its pages loaded afresh) branch 2's button
-    /// selects 102 and its level-up spends the last point, after which nothing can be raised.
+    /// selects 102 and its level-up spends the last point, after which nothing can be raised; its reset, paid
+    /// (no Talent Reset Scroll in the bag), gives the 3 points back.
     /// </summary>
     [Fact]
     public void TheTalentWindowRaisesATalentAndRedrawsAndPointsAreSpentUntilItsMaxAndUnlockTheTalentThatNeedsItsBranch()
@@ -52,6 +53,16 @@ public class Job25GrowthTests
         Assert.Equal(3, talents.GetTypePoint(1) + talents.GetTypePoint(2));
         Assert.False(talents.CanLevelUp(102));
         Assert.False(talents.CanAnyLevelUp());
+        CloseSkillWindow();
+
+        // The reset button's panel, with no Talent Reset Scroll in the bag, asks to pay for it; paid, the points come back.
+        page = OpenTalentPage();
+        Game.Click(page.transform.Find("LeftList/ResetBtn").gameObject);
+        Game.Click(page.m_lstGameObj[57].transform.Find("OKBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the reset asked nothing");
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[53].GetComponent<UILabel>().text == "3", 300), "the reset did not give the points back");
+        Assert.Equal(0, talents.GetTypePoint(1) + talents.GetTypePoint(2));
         CloseSkillWindow();
     }
 
