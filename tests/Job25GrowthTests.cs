@@ -565,7 +565,8 @@ public class Job25GrowthTests
     /// <summary>
     /// The function menu's ji ling entry (24) opens the ji ling window (UI 3069) on its explore map, which
     /// shows a point for each JiLingMapBase map; a point's click opens the map's tip (622), whose explore
-    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen.
+    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen; its tree tab
+    /// shows the spirit tree page (9102), whose branch buttons tell that they are not open yet.
     /// </summary>
     [Fact]
     public void TheJiLingMapsTipChoosesItsMapToExplore()
@@ -583,6 +584,15 @@ public class Job25GrowthTests
         Assert.Equal("Chosen", tip.m_lstLabel[2].text);
         Game.Click(tip.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(JiLingMapTips));
+        // Its tree tab (page 9102) shows the spirit tree, whose branches, none open yet, tell so.
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(JiLingWindow));
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        GameObject tree = null;
+        Assert.True(Game.FramesUntil(() => (tree = Game.Find("PopUIRoot/JiLingPanel/MainPanel/JiLingTree(Clone)")) != null && tree.activeInHierarchy, 100), "the tree tab did not show its page");
+        int told = ServerLog.Printed("[tip] Not open yet: grow the spirit tree further");
+        Game.Click(tree.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Assert.Equal(told + 1, ServerLog.Printed("[tip] Not open yet: grow the spirit tree further"));
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
         UIManager.CloseUI(JiLingWindow);
         Job28FunctionOpenTests.CloseMenu();
     }
