@@ -371,7 +371,7 @@ public class Job25GrowthTests
     /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
     /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
-/// its four tabs show their pages (the shen zhi jing page its first ball), back to the level page.
+/// its four tabs show their pages (the shen zhi jing page its first ball, the boss page its help), back to the level page.
     /// </summary>
     [Fact]
     public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
@@ -410,6 +410,11 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (boss = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenBoss(Clone)")) != null && boss.activeInHierarchy, 100), "the boss tab did not show its page");
         Assert.Equal("Floor 1", boss.transform.Find("Button0/Label").GetComponent<UILabel>().text);
         Assert.Equal("Guaranteed drop", boss.transform.Find("Label0").GetComponent<UILabel>().text);
+        // Its help button shows the boss page's help under its title.
+        Game.Click(boss.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Yuan Shen Boss", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         Game.Click(tabs.GetChild(3).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenShiPanel(Clone)") != null, 100), "the shen shi tab did not show its page");
         Game.Click(tabs.GetChild(0).gameObject);
