@@ -14,7 +14,8 @@ public class Job25GrowthTests
     /// with the server's answer (level 1, 2 points left, 1 point in branch 1). TianFuData's rules:
     /// talent 102 (branch 2) needs 2 points spent in branch 1; after 101's second level it is at its
     /// maximum and 102 unlocks; in the reopened window (its pages loaded afresh) branch 2's button
-    /// selects 102 and its level-up spends the last point, after which nothing can be raised.
+    /// selects 102 and its level-up spends the last point, after which nothing can be raised; its reset, paid
+    /// (no Talent Reset Scroll in the bag), gives the 3 points back.
     /// </summary>
     [Fact]
     public void TheTalentWindowRaisesATalentAndRedrawsAndPointsAreSpentUntilItsMaxAndUnlockTheTalentThatNeedsItsBranch()
@@ -52,6 +53,16 @@ public class Job25GrowthTests
         Assert.Equal(3, talents.GetTypePoint(1) + talents.GetTypePoint(2));
         Assert.False(talents.CanLevelUp(102));
         Assert.False(talents.CanAnyLevelUp());
+        CloseSkillWindow();
+
+        // The reset button's panel, with no Talent Reset Scroll in the bag, asks to pay for it; paid, the points come back.
+        page = OpenTalentPage();
+        Game.Click(page.transform.Find("LeftList/ResetBtn").gameObject);
+        Game.Click(page.m_lstGameObj[57].transform.Find("OKBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the reset asked nothing");
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[53].GetComponent<UILabel>().text == "3", 300), "the reset did not give the points back");
+        Assert.Equal(0, talents.GetTypePoint(1) + talents.GetTypePoint(2));
         CloseSkillWindow();
     }
 
@@ -360,7 +371,7 @@ public class Job25GrowthTests
     /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
     /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
-/// its four tabs show their pages (the shen zhi jing page its first ball), back to the level page.
+/// its four tabs show their pages (the shen zhi jing page its first ball, the boss page its help), back to the level page.
     /// </summary>
     [Fact]
     public void TheYuanShenWindowFromTheMenuRaisesItsLevel()
@@ -399,6 +410,11 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (boss = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenBoss(Clone)")) != null && boss.activeInHierarchy, 100), "the boss tab did not show its page");
         Assert.Equal("Floor 1", boss.transform.Find("Button0/Label").GetComponent<UILabel>().text);
         Assert.Equal("Guaranteed drop", boss.transform.Find("Label0").GetComponent<UILabel>().text);
+        // Its help button shows the boss page's help under its title.
+        Game.Click(boss.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Yuan Shen Boss", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         Game.Click(tabs.GetChild(3).gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenShiPanel(Clone)") != null, 100), "the shen shi tab did not show its page");
         Game.Click(tabs.GetChild(0).gameObject);
@@ -554,7 +570,8 @@ public class Job25GrowthTests
     /// <summary>
     /// The function menu's ji ling entry (24) opens the ji ling window (UI 3069) on its explore map, which
     /// shows a point for each JiLingMapBase map; a point's click opens the map's tip (622), whose explore
-    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen.
+    /// button chooses it as the next treasure scene (the server's answer) and then reads as chosen; its tree tab
+    /// shows the spirit tree page (9102), whose branch buttons tell that they are not open yet.
     /// </summary>
     [Fact]
     public void TheJiLingMapsTipChoosesItsMapToExplore()
@@ -572,6 +589,15 @@ public class Job25GrowthTests
         Assert.Equal("Chosen", tip.m_lstLabel[2].text);
         Game.Click(tip.m_lstUIButton[0].gameObject);
         Assert.False(Game.IsOpen(JiLingMapTips));
+        // Its tree tab (page 9102) shows the spirit tree, whose branches, none open yet, tell so.
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(JiLingWindow));
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        GameObject tree = null;
+        Assert.True(Game.FramesUntil(() => (tree = Game.Find("PopUIRoot/JiLingPanel/MainPanel/JiLingTree(Clone)")) != null && tree.activeInHierarchy, 100), "the tree tab did not show its page");
+        int told = ServerLog.Printed("[tip] Not open yet: grow the spirit tree further");
+        Game.Click(tree.GetComponent<AttributeList>().m_lstGameObj[3]);
+        Assert.Equal(told + 1, ServerLog.Printed("[tip] Not open yet: grow the spirit tree further"));
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
         UIManager.CloseUI(JiLingWindow);
         Job28FunctionOpenTests.CloseMenu();
     }
