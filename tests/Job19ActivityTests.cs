@@ -250,4 +250,31 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the close button left the red bag window open");
     }
+
+    /// <summary>
+    /// The activity window's treasure tab (EternalTreasureUILogic) lists its goals (Public/EternalTreasure.txt), each row
+    /// (TargetItemLogic) with its name and progress; the refine row's go button opens the equipment window (1257) on its
+    /// refine page.
+    /// </summary>
+    [Fact]
+    public void TheTreasureTabsRefineGoalOpensTheEquipmentWindowsRefinePage()
+    {
+        Game.EnterScene();
+        const string button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(button) != null, 300), "the activity menu showed no activity button");
+        Game.Click(button);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 100), "the activity window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(Game.ActivityWindowUI);
+        Game.Click(ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window).m_diamonTabs[2].gameObject);
+        EternalTreasureUILogic treasure = null;
+        Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
+        var rows = ComponentFactory.Inst.GetComponentsInChildren<TargetItemLogic>(treasure.GetAttrList().m_lstGameObj[1]).FindAll(r => r.gameObject.activeSelf);
+        Assert.Equal(new[] { "Refine", "Star Soul", "Recharge" }, rows.ConvertAll(r => r.GetAttrList().m_lstLabel[2].text).ToArray());
+        Assert.Equal("Refine equipment (0/1)", rows[0].GetAttrList().m_lstLabel[0].text);
+        Game.Click(rows[0].GetAttrList().m_lstUIButton[0].gameObject);
+        GameObject equip = null;
+        Assert.True(Game.FramesUntil(() => (equip = UIManager.GetUIByUIInfo(UIInfo.RefreTreasurePanel)) != null && ComponentFactory.Inst.GetComponentsInChildren<EquipXiLianPanel>(equip).Exists(p => p.gameObject.activeSelf), 100), "the refine goal did not show the refine page");
+        UIManager.CloseUI(UIInfo.RefreTreasurePanel);
+        Game.CloseActivityWindow();
+    }
 }
