@@ -37,7 +37,7 @@ public static class EUIID
     public const int EUID_TurntableMyLottery = 3029;
     public const int EUID_PVPFIGHT = 135;
     public const int EUID_Guild = 3031;
-    public const int EUID_GuildBattle = 3032;
+    public const int EUID_GuildBattle = 100;
     public const int EUI_ActivityBaoGeTreasurePlace = 3033;
     public const int EUI_ActivityChiji = 3034;
     public const int UI_ActivitySystem = 3035;

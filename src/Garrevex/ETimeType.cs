@@ -5,8 +5,8 @@ namespace Garrevex
         EEveryDay = 0,
         EEveryWeek = 1,
         EFixedTime = 2,
-        ETxtTips = 3,
-        EDayOfWeek = 4,
-        ESeverOpenedDay = 5,
+        ETxtTips = 6,
+        EDayOfWeek = 5,
+        ESeverOpenedDay = 8,
     }
 }

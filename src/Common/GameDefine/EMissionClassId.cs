@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum EMissionClassId
     {
-        RoundMission = 0,
+        RoundMission = 1,
     }
 }
