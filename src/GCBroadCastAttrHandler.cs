@@ -169,6 +169,10 @@ public class GCBroadCastAttrHandler
         {
             GameManager.gameManager.PlayerDataPool.BianShenId = vMsg.BianShenId;
         }
+        if (mainPlayer != null && vMsg.ShowStarSoulIdSpecified)
+        {
+            CEventManager.Instance.FireEvent(EEventType.Event_ShowStarSoul);
+        }
     }
 
     /// <summary>The object is queued but not created yet: the values go into its create data.</summary>

@@ -659,6 +659,32 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The level-up tab's show button on unit 1 (owned, not shown) asks the server to show it; the answer (the main
+    /// player's broadcast with the shown star soul) tips the unit's name and marks the unit as the battle one.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulLevelUpTabsShowButtonShowsTheUnitOnThePlayer()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
+        AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
+        Transform unit = page.m_lstGameObj[0].transform.GetChild(0);
+        Assert.Equal("StarSoul1", unit.Find("Name").GetComponent<UILabel>().text);
+        GameObject battle = unit.Find("Battle").gameObject;
+        Assert.False(battle.activeSelf);
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(page.m_lstUIButton[18].gameObject);
+        Assert.True(Game.FramesUntil(() => battle.activeSelf, 300), "the unit was not marked as shown");
+        Assert.Equal("StarSoul1 is now shown", tips.DequeueTips().Message);
+        GameManager.gameManager.PlayerDataPool.StarSoulData.SelectId = 0;
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The star soul window's illusion tab (StartSoulIllusion) lists xing hun form 1 (XingHunUnitBase), active on entering
     /// but not shown; selected, its equip button asks the server, whose answer makes it the shown form: its row is marked
     /// and the page shows it equipped.
