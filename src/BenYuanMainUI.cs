@@ -1,3 +1,5 @@
+using Garrevex;
+
 /// <summary>
 /// Logic of the "BenYuanMainUI" window (本源系统: the origin system). It starts the window's
 /// compound panel (BenYuanCompoundPanel), which does the rest itself.
@@ -6,7 +8,8 @@ public class BenYuanMainUI : ComponentBase
 {
     public override void Awake()
     {
-        // Slot 0: the compound panel.
-        CheckAndAddComp<BenYuanCompoundPanel>(GetAttrList().m_lstGameObj[0]);
+        // Slot 0: the compound panel, listing the ben yuan compound types (ids 8xx: BenYuanData.CanCompoundBenYuan
+        // takes only recipes whose Type / 100 is 8).
+        CheckAndAddComp<BenYuanCompoundPanel>(GetAttrList().m_lstGameObj[0]).Init(DataInstance<Tab_ItemCompoundType>.Instance.ListData.FindAll(t => t.ID / 100 == 8));
     }
 }

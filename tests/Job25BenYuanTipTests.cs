@@ -5,7 +5,8 @@ using Xunit;
 /// <summary>
 /// Job 25, ben yuan: a bag cell, as the level-up window's bag builds it (BenYuanQiangHuaPanel.OnRenderWrapContent),
 /// opens by its click the ben yuan equipment tip (UI 368) with the item's name and its buttons, and for an
-/// item of part 0 the ben yuan item tip (UI 372).
+/// item of part 0 the ben yuan item tip (UI 372). The function menu's ben yuan entry opens the ben yuan window
+/// (3061), whose compound page lists the ben yuan compound types (ItemCompoundType 8xx), a row each.
 /// </summary>
 public class Job25BenYuanTipTests
 {
@@ -24,6 +25,22 @@ public class Job25BenYuanTipTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(372), 100), "the item tip did not open");
         Assert.Equal("Origin Stone", UIManager.GetUIByUIInfo(372).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
         UIManager.CloseUI(372);
+    }
+
+    [Fact]
+    public void TheCompoundPageListsTheBenYuanRecipes()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BenYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_BenYuanUI), 100), "the ben yuan window did not open");
+        BenYuanCompoundPanel page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<BenYuanCompoundPanel>(UIManager.GetUIByUIInfo(EUIID.EUID_BenYuanUI))) != null && page.gameObject.activeSelf, 100), "the compound page did not show");
+        Transform list = page.GetAttrList().m_lstGameObj[0].transform;
+        Assert.Equal(1, list.childCount);
+        Assert.Equal("10100011", list.GetChild(0).name);
+        Assert.Equal("Origin Blade", list.GetChild(0).Find("Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(EUIID.EUID_BenYuanUI);
+        Job28FunctionOpenTests.CloseMenu();
     }
 
     private static GameObject Cell(WELTATROBenYuanItemUnit unit)
