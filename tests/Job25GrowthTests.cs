@@ -645,6 +645,9 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/StarSoulUIRoot/Button1");
         AttributeList page = Game.Find("PopUIRoot/StarSoulUIRoot/GameObj1").GetComponent<AttributeList>();
         Assert.Equal("Level 1", page.m_lstGameObj[11].GetComponent<UILabel>().text);
+        // The next level's attack gain and the sense held against the level-up's cost (StarSoulUnitLevel 101-102).
+        Assert.Equal("{+50}", page.m_lstGameObj[14].GetComponent<UILabel>().text);
+        Assert.Equal("500/200", page.m_lstGameObj[15].GetComponent<UILabel>().text);
         Assert.Equal("Owned: 1/1", page.m_lstLabel[1].text);
         Assert.Equal("Stage 1", page.m_lstLabel[2].text);
         Assert.Equal("Current attributes", page.m_lstLabel[3].text);
