@@ -169,6 +169,12 @@ public class Job18HonorTests
         Assert.Equal("A title for those who took their first steps", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[0].text);
         // An owned title that never expires (ExpireTime 0 in the title list) shows the table's deadline text.
         Assert.Equal("Permanent", titles.GetAttrList().m_lstGameObj[6].GetComponent<AttributeList>().m_lstLabel[3].text);
+        // Another title's row: its item slot (the title's item, CommonItem 130000003) tips that item.
+        Game.Click(titles.gameObject.GetComponentsInChildren<Transform>().Select(t => ComponentFactory.Inst.GetComponent<SubTitleTableItemBtn>(t.gameObject)).First(b => b != null && b.m_tb != null && b.m_tb.ID == 130000003).gameObject);
+        Game.Click(titles.GetAttrList().m_lstGameObj[23]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the title's item slot opened no item tip");
+        Assert.Equal("Racer Title", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
