@@ -149,7 +149,7 @@ public class Job10EquipGrowthTests
     /// Gems: window 1178, opened as the marriage missions open it (MarryMissionTargetItem; no entry of the main UI opens it), lists the gems of every worn piece:
     /// the ruby inlaid in the sword's first slot, then the ring's; the ruby's row's click opens the
     /// level-up page on that gem with its cost (no time limit), whose level-up button raises the gem to the next level
-    /// as the server answers, in its row too.
+    /// as the server answers, in its row too; at that last level the page hides the cost.
     /// </summary>
     [Fact]
     public void TheGemWindowListsTheInlaidGemWhoseRowOpensItsLevelUpPage()
@@ -175,6 +175,8 @@ public class Job10EquipGrowthTests
         Game.Click(page.m_levelUpBtn);
         Assert.True(Game.FramesUntil(() => page.DiamondId == 109000002, 200), "the level-up answer did not show");
         Assert.Equal(109000002, GameManager.gameManager.PlayerDataPool.InlayData.m_Data[0].SlotArray[0]);
+        // Ruby II is the last level: the page hides its cost and its next gem.
+        Assert.False(page.m_goldNumLabel.gameObject.activeInHierarchy, "the last level still shows a cost");
         // The levelled gem's row shows the new gem.
         Assert.Equal("Ruby II", rows[0].m_levelUpLabel.text);
         UIManager.CloseUI(UIInfo.DiamondMainUINew);
