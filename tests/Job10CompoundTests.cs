@@ -90,7 +90,7 @@ public class Job10CompoundTests
     /// <summary>
     /// The shen zhuang page (tab 9) lists its rows: the class's Shen Robes (EquipCompoundTypeShenZhuang) and the
     /// Divine Step-up (ItemCompoundType page 20), whose Divine Robe (ItemStepUpBase 9101) is made of three Shen
-    /// Robes (the chat line "shenzhuang" brings them): the one-key button puts them in, the compound button sends
+    /// Robes (the chat line "shenzhuang" brings them; the Shen Robes row's own compound, at 70%, asks first in words): the one-key button puts them in, the compound button sends
     /// CG_ShenZhuangCompound_Ask, and the answer takes them out and brings the Divine Robe.
     /// </summary>
     [Fact]
@@ -111,6 +111,15 @@ public class Job10CompoundTests
             .Select(r => r.GetComponent<AttributeList>().m_lstLabel[0].text).ToArray();
         Assert.Equal(new[] { "Shen Robes", "Divine Step-up" }, names);
         Assert.Equal("Tier 1 equipment", page.m_lstGameObj[24].transform.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text);
+
+        // The Shen Robes row's own compound (three Shen Robes, 70%) asks first, in words; cancelled.
+        Game.Click(page.m_lstGameObj[16].transform.GetChild(0).gameObject);
+        Game.Click(page.m_lstGameObj[27]);
+        Game.Click(page.m_lstGameObj[25]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the compound asked nothing");
+        Assert.Equal("The success rate is 70%. Compound anyway?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the box did not close");
 
         Game.Click(rows.GetChild(1).gameObject);
         GameObject stepUp = page.m_lstGameObj[24].transform.GetChild(0).gameObject;
