@@ -79,7 +79,9 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Result), 100), "the final result window did not close");
         // Its closing brings back the ladder window, then the ladder window's closing the activity window.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
-        UIManager.CloseUI(UIInfo.LadderMatchUI);
+        // The ladder window closes by its title's close button.
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(UIInfo.LadderMatchUI), "the ladder window's close button did not close it");
         CloseActivityWindow();
     }
 
