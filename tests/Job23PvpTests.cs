@@ -109,6 +109,11 @@ public class Job23PvpTests
         Transform rows = widgets.m_lstGameObj[1].transform;
         Assert.Equal("Liu", ComponentFactory.Inst.GetComponent<PvPRankTableItem>(rows.GetChild(0).gameObject).RoleNameLabel.text);
         Assert.False(rows.GetChild(1).gameObject.activeSelf);
+        // The news list (a wrap list) shows the answer's streak lines, the latest first.
+        Transform news = widgets.m_lstGameObj[3].transform;
+        Assert.Equal("Liu is on a 3-win streak", news.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+        Assert.Equal("Tester beat Zhao (streak 2)", news.GetChild(1).Find("Label").GetComponent<UILabel>().text);
+        Assert.False(news.GetChild(2).gameObject.activeSelf);
         // Entries are left (ActivityBase row 8's Rounds), so the match button sends the match ask.
         int asks = ServerLog.Count("CG_PvpMatch");
         Game.Click(widgets.m_lstUIButton[1].gameObject);
