@@ -114,6 +114,13 @@ public class Job23PvpTests
         Assert.Equal("Liu is on a 3-win streak", news.GetChild(0).Find("Label").GetComponent<UILabel>().text);
         Assert.Equal("Tester beat Zhao (streak 2)", news.GetChild(1).Find("Label").GetComponent<UILabel>().text);
         Assert.False(news.GetChild(2).gameObject.activeSelf);
+        // The "only mine" toggle keeps the player's own lines; clicked back, it shows them all again.
+        Game.Click(widgets.m_lstGameObj[4]);
+        Assert.Equal("Tester beat Zhao (streak 2)", news.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+        Assert.False(news.GetChild(1).gameObject.activeSelf);
+        Game.Click(widgets.m_lstGameObj[4]);
+        Assert.Equal("Liu is on a 3-win streak", news.GetChild(0).Find("Label").GetComponent<UILabel>().text);
+        Assert.True(news.GetChild(1).gameObject.activeSelf);
         // Entries are left (ActivityBase row 8's Rounds), so the match button sends the match ask.
         int asks = ServerLog.Count("CG_PvpMatch");
         Game.Click(widgets.m_lstUIButton[1].gameObject);

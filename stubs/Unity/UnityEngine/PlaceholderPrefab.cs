@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine (UnityEngine): what a blank placeholder prefab cannot know, the names and
-// label texts of its parts that the code reads as data, the script methods its buttons call, its toggles' groups and the
+// label texts of its parts that the code reads as data, the script methods its buttons and toggles call, its toggles' groups and the
 // host scripts its parts carry (made with the prefab, so that their Awake runs in each copy), from a description file
 // of the prefab (Host/Prefabs/<load path>.txt in the host's data folder, the current folder).
 using System;
@@ -22,7 +22,8 @@ namespace UnityEngine
     /// When the placeholder makes that part, it takes the `name`, or its label shows the `text`, or it
     /// has its `children` (that many blank children, the prefab's fixed rows), or (`active` false) starts hidden; an
     /// input's `label` is the part at the path VALUE; a button's `onClick` (made with the prefab) calls the script method VALUE
-    /// (Class.Method) on the prefab's root, or (PATH/Class.Method) on its part at PATH, as the prefab's button wiring does; a toggle's `group` is the
+    /// (Class.Method) on the prefab's root, or (PATH/Class.Method) on its part at PATH, as the prefab's button wiring does; a toggle's `onChange`
+    /// calls the script method VALUE (as `onClick`'s) at each change and at its start, as NGUI's toggle does; a toggle's `group` is the
     /// radio group VALUE that the prefab's toggles of one list share; a part with a `script` is made with
     /// the prefab and carries the host script VALUE (a class of the host's), as the prefab's part does.
     /// </summary>
@@ -80,18 +81,27 @@ namespace UnityEngine
             {
                 // The button of the prefab's copy that is clicked calls on that copy: on its root, or (VALUE
                 // PATH/Class.Method) on its part at PATH that carries the script, as the prefab's wiring names its target.
-                int slash = call.LastIndexOf('/');
-                part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() =>
-                {
-                    Transform root = Root(UIButton.current.gameObject);
-                    CallScript((slash < 0 ? root : root.Find(call.Substring(0, slash))).gameObject, call.Substring(slash + 1));
-                }));
+                part.AddComponent<UIButton>().onClick.Add(new EventDelegate(() => Call(UIButton.current.gameObject, call)));
+            }
+            string change = Value(part, "onChange");
+            if (change != null)
+            {
+                // A toggle's change (each flip, and its start) calls as a wired click does.
+                part.GetComponent<UIToggle>().onChange.Add(new EventDelegate(() => Call(UIToggle.current.gameObject, change)));
             }
             string script = Value(part, "script");
             if (script != null)
             {
                 part.AddComponent(Type.GetType(script));
             }
+        }
+
+        /// <summary>Calls the script method that a wiring names (Class.Method, or PATH/Class.Method) on the part's prefab (copy).</summary>
+        private static void Call(GameObject part, string call)
+        {
+            int slash = call.LastIndexOf('/');
+            Transform root = Root(part);
+            CallScript((slash < 0 ? root : root.Find(call.Substring(0, slash))).gameObject, call.Substring(slash + 1));
         }
 
         /// <summary>Makes on the new placeholder prefab the parts that carry a host script or a wired click, as the prefab holds them.</summary>
