@@ -12,7 +12,7 @@ using Xunit;
 /// whose pack reaches the billing. The month card, investment and gift pack pages each show one product whose buy
 /// reaches the billing. The gift privilege page shows its three packs, whose buy and buy-all reach the billing, and the
 /// real-pay investment page its seven days, whose buy reaches the billing; the VIP investment page its seven days, whose
-/// buy and day buttons give their tips below VIP 4.
+/// buy and day buttons give their tips below VIP 4. The investment page's help button shows its rules.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -165,6 +165,22 @@ public class Job20RechargeTests
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    [Fact]
+    public void TheInvestmentPagesHelpButtonShowsItsRules()
+    {
+        VIPMainPanel window = OpenVipWindow();
+        Program.RunFrames(70);
+        // The window opens on the investment page unless another tab is cached.
+        GameObject tab = window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject;
+        if (tab.activeSelf) Game.Click(tab);
+        Game.Click("PopUIRoot/VIPMainPanel/PanelContainer/YuanBaoInvestPanel(Clone)/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Investment Plan Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Invest yuanbao in a plan to unlock its rewards.\n", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Game.Click(window.m_CloseBtn);
     }
 
     [Fact]
