@@ -10,7 +10,8 @@ using UnityEngine;
 /// (EDiamondCompoundPanelPanelType.DirectlyCompoundType is 0), Event_SelectSecondCompoundType a
 /// second-level tab (first-level index, second-level index: a page's item jump). The normal-compound page gets a
 /// NormalCompoundPanel whose ParentPanel is this sheet. A delegate set with SetNormalOnStartDelegate
-/// runs once the sheet has started (callers use it to give the normal page its target).
+/// runs once the sheet has started (callers use it to give the normal page its target). Its title
+/// (AttributeList object 0) carries the close button.
 /// </summary>
 public class DiamondCompoundPanel : ComponentBase
 {
@@ -39,6 +40,7 @@ public class DiamondCompoundPanel : ComponentBase
 
     public override void Awake()
     {
+        CheckAndAddComp<UICommonTitle>(GetAttrList().m_lstGameObj[0]).Init(UIInfo.DiamondCompoundPanel);
         Bind("Tabs", m_TabBtns);
         Bind("Pages", m_Pages);
         for (int i = 0; i < m_TabBtns.Count; i++)

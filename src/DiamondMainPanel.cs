@@ -9,7 +9,7 @@ using UnityEngine;
 /// the gem level-up page (DiamondLevelUpPanel) on that gem; a level-up's answer (Event_DiamondLevelUp)
 /// shows the new gem in its row. As the inlay page of the equipment
 /// window (RefreTreasurePanel tab 1) it lists only the gems of the equipment whose tip opened it.
-/// AttributeList: objects 0 grid, 1 gem row prefab, 2 level-up page.
+/// AttributeList: objects 0 grid, 1 gem row prefab, 2 level-up page, 3 title (its close button closes the window).
 /// </summary>
 public class DiamondMainPanel : ComponentBase
 {
@@ -28,6 +28,7 @@ public class DiamondMainPanel : ComponentBase
         m_RowPrefab.SetActive(false);
         m_LevelUpPanel = CheckAndAddComp<DiamondLevelUpPanel>(lstGameObj[2]);
         m_LevelUpPanel.gameObject.SetActive(false);
+        CheckAndAddComp<UICommonTitle>(lstGameObj[3]).Init(UIInfo.DiamondMainUINew);
         InitRows();
         OnEnable();
     }

@@ -49,7 +49,9 @@ public class Job10CompoundTests
         Assert.Equal("Not enough gems to compound", tips.DequeueTips().Message);
         Assert.Equal(asks + 1, ServerLog.Count("CG_NewCompound_Ask"));
 
-        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        // The title's close button (AttributeList object 0's close) closes the window.
+        Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window's close button left it open");
         Job28FunctionOpenTests.CloseMenu();
     }
 

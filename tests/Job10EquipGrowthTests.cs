@@ -179,7 +179,9 @@ public class Job10EquipGrowthTests
         Assert.False(page.m_goldNumLabel.gameObject.activeInHierarchy, "the last level still shows a cost");
         // The levelled gem's row shows the new gem.
         Assert.Equal("Ruby II", rows[0].m_levelUpLabel.text);
-        UIManager.CloseUI(UIInfo.DiamondMainUINew);
+        // The title's close button (AttributeList object 3's close) closes the window.
+        Game.Click(attr.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window's close button left it open");
     }
 
     private const int Weapon = 0;
