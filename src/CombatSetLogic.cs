@@ -179,6 +179,7 @@ public class CombatSetLogic : ComponentBase
 		// CheckSkill runs after InitInspector and re-decides m_Skill_7 using all three conditions,
 		// so its result replaces whatever InitInspector set.
 		this.CheckSkill();
+		this.InitAutoDropItem();
 		this.InitAutoBuy();
 		this.InitAutoSale();
 		this.InitAutoTunShi();

@@ -37,6 +37,12 @@ public class Job29SettingsTests
         Assert.NotNull(combat);
         Assert.True(tabs.m_lstGameObj[1].activeSelf);
 
+        // The combat page's loot filter buttons (objects 20-24) show the filters the server keeps (mission data 72): none is kept, no mark shows.
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.Equal(GameManager.gameManager.IsGuaJiOpen((EGuaJiGameSetType)i), combat.GetAttrList().m_lstGameObj[20 + i].transform.GetChild(0).gameObject.activeSelf);
+        }
+
         // The combat page's search range: the low button saves the range of ClientConfig's low row.
         GameObject low = combat.GetAttrList().m_lstGameObj[4];
         Game.Click(low);
