@@ -49,7 +49,7 @@ public class Job10EquipGrowthTests
     public void TheSwordsTipsInlayButtonOpensTheGemPageOnTheSword()
     {
         OpenSwordsTip();
-        DiamondTableItem row = Assert.Single(InlayPageRows());
+        DiamondTableItem row = Assert.Single(InlayPageRows().FindAll(r => r.DiamondId > 0));
         Assert.Equal(80001, row.m_equipInfo.ItemGuid);
         Assert.Equal(0, row.SlotIndex);
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
@@ -162,7 +162,8 @@ public class Job10EquipGrowthTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window did not open");
         AttributeList attr = UIManager.GetUIByUIInfo(UIInfo.DiamondMainUINew).GetComponent<AttributeList>();
         List<DiamondTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(attr.m_lstGameObj[0]);
-        Assert.Equal(new long[] { 80001, 80002 }, rows.ConvertAll(r => r.m_equipInfo.ItemGuid).ToArray());
+        // The sword's open empty sockets (1 to 3) have rows too.
+        Assert.Equal(new long[] { 80001, 80001, 80001, 80001, 80002 }, rows.ConvertAll(r => r.m_equipInfo.ItemGuid).ToArray());
         Assert.Equal("Ruby", rows[0].m_levelUpLabel.text);
 
         Game.Click(rows[0].gameObject);
@@ -182,6 +183,34 @@ public class Job10EquipGrowthTests
         // The title's close button (AttributeList object 3's close) closes the window.
         Game.Click(attr.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window's close button left it open");
+    }
+
+    /// <summary>
+    /// Inlay in the gem window (1178): the sword's open empty socket's row shows "Not inlaid"; its click inlays the bag's first
+    /// gem of the socket's type (CG_DiamondInlay_Ask), and the server's answer shows the gem in the row and the socket.
+    /// The stand-in cannot take it off: the socket is emptied again after.
+    /// </summary>
+    [Fact]
+    public void TheGemWindowsEmptySocketRowInlaysABagGem()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.EquipPack.GetItemByGuid(80001) != null, 200), "no worn equipment from the server");
+        UIManager.ShowUI(UIInfo.DiamondMainUINew, null);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window did not open");
+        AttributeList attr = UIManager.GetUIByUIInfo(UIInfo.DiamondMainUINew).GetComponent<AttributeList>();
+        DiamondTableItem row = ComponentFactory.Inst.GetComponentsInChildren<DiamondTableItem>(attr.m_lstGameObj[0]).Find(r => r.m_equipInfo.ItemGuid == 80001 && r.SlotIndex == 1);
+        Assert.NotNull(row);
+        Assert.Equal("Not inlaid", row.m_levelUpLabel.text);
+
+        Game.Click(row.gameObject);
+        Assert.True(Game.FramesUntil(() => player.InlayData.m_Data[0].SlotArray[1] > 0, 200), "the inlay answer did not fill the socket");
+        // The bag's gem: a Ruby, or the Ruby II the compound test made of them.
+        Assert.StartsWith("Ruby", row.m_levelUpLabel.text);
+        Assert.Equal(player.InlayData.m_Data[0].SlotArray[1], row.DiamondId);
+        Game.Click(attr.m_lstGameObj[3].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DiamondMainUINew), 100), "the gem window's close button left it open");
+        player.InlayData.m_Data[0].SlotArray[1] = 0;
     }
 
     private const int Weapon = 0;
