@@ -10,7 +10,7 @@ using Xunit;
 /// (opened by their chat lines' add links in the chat bar, from level 125) join the list, each with
 /// its own guid, and a row's delete button takes the friend off. The chat bar's mail button opens
 /// the same window on its mail tab, which lists the mails that came on entering with their
-/// attachment cells.
+/// attachment cells. A teammate's member menu (the team window) adds him as a friend.
 /// </summary>
 public class Job14FriendMailTests
 {
@@ -84,6 +84,29 @@ public class Job14FriendMailTests
         Assert.Equal(new[] { 102000001, 20001 }, Attachments(mails.GetChild(1)));
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+
+        // In Sun's team (the team platform's auto-match, his invite accepted), his slot's member menu adds him as a friend; then the team is left and Sun taken off again.
+        Job15TeamTests.OpenTheTeamWindow();
+        AttributeList team = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
+        Game.Click(team.m_lstUIButton[8].gameObject);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        EventItem icon = null;
+        Assert.True(Game.FramesUntil(() => (icon = ComponentFactory.Inst.GetComponentsInChildren<EventItem>(Game.Start()).Find(i => i.gameObject.activeInHierarchy && i.EventData != null && i.EventData.EventType == (int)EventType.TeamInvite)) != null, 300), "Sun's invite shows no icon");
+        Game.Click(icon.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstGameObj[3].transform.GetChild(0).Find("AcceptBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.TeamManager.TeamId == 4, 300), "not in Sun's team");
+        Job15TeamTests.OpenTheTeamWindow();
+        team = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
+        Game.Click(team.m_lstGameObj[6]);
+        Game.Click(ComponentFactory.Inst.GetComponent<TeamButtonContral>(team.m_lstGameObj[10]).GetAttrList().m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => friends.IsFriend(20004), 300), "the member menu's add button did not add Sun");
+        Game.Click(team.m_lstGameObj[7].transform.Find("Quit").gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.TeamManager.TeamId == -1, 300), "still in Sun's team");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        friends.DelFriend(2, 20004);
+        Assert.True(Game.FramesUntil(() => !friends.IsFriend(20004), 300), "Sun is still a friend");
     }
 
     /// <summary>
