@@ -2,7 +2,8 @@ using Garrevex;
 
 /// <summary>
 /// More panel ids (UI info table rows). A name that matches a UIInfo panel takes its id; the rest
-/// start at 3001, in order of first use.
+/// start at 3001, in order of first use, but where the first commit's code opens the same window by number
+/// (EUID_PVPFIGHT 135, EUID_GuildBattle 100).
 /// </summary>
 public static class EUIID
 {
