@@ -40,6 +40,8 @@ public class Job12MissionTests
         // The dialogue comes back with the elder's next mission (NpcDialog 2001's mission list), whose click accepts it;
         // the side bar lists it and its click brings the dialogue back to hand it in.
         Assert.True(Game.FramesUntil(() => (dialogue = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG)?.GetComponent<AttributeList>())?.m_lstLabel[1].text == "Will you lend the village a hand, traveller?", 200), "the elder offers no next mission");
+        // Its button counts down to the accept, telling no submit (HardCodedStringId.AutoCommitText).
+        Assert.StartsWith("Continue (", dialogue.m_lstUIButton[0].GetComponentInChildren<UILabel>().text);
         Game.Click(dialogue.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => missions.GetMissionState(NextMissionId) == EMission_State.Mission_Completed, 200), "the accepted mission was not added");
         Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit == missions.GetMissionUnit(NextMissionId))) != null, 100), "the side bar does not list the accepted mission");
