@@ -10,7 +10,7 @@ using Xunit;
 /// it is a script NPC (NpcDialog 2001's ScriptId): its dialogue window (UIInfo 2, NpcDialogRoot) shows
 /// its name, the text and the options of the server's answer (GC_DispatchEventList), and the window's
 /// close button closes it. Its round mission option (MissionRoundConfig 19, the daily round) asks to take the mission,
-/// and the prompt's OK sends the round's accept, which adds the round's first mission.
+/// and the prompt's OK sends the round's accept, which adds the round's first mission; handing it in brings round 2.
 /// </summary>
 public class Job12NpcDialogTests
 {
@@ -51,6 +51,14 @@ public class Job12NpcDialogTests
         Assert.False(daily.m_lstLabel[0].gameObject.activeInHierarchy || daily.m_lstUIButton[4].gameObject.activeInHierarchy, "the daily page still offers the round's accept");
         Assert.True(daily.m_lstUIButton[1].gameObject.activeSelf, "the daily page offers no go button for the round mission");
         UIManager.CloseUI(82);
+
+        // The side bar's click brings the elder's dialogue back to hand it in; the server answers with the round's
+        // progress (round 1 of the section done) and round 2's mission (MissionBase 25), which the side bar lists.
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(Game.FramesUntil(() => (window = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG)?.GetComponent<AttributeList>())?.m_lstLabel[1].text == "Thank you, traveller. That was a great help.", 600), "the dialogue does not take the round mission back");
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId + 1)) != null, 200), "handing round 1 in brought no round 2 into the side bar");
+        Assert.Contains("Village Errands[-][90D4FF] (round 2 of 20)", item.GetAttrList().m_lstLabel[0].text);
     }
 
     private const int RoundMissionId = 24;
