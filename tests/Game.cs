@@ -91,12 +91,20 @@ public static partial class Game
     /// <summary>The activity window (3004) as the top-right activity menu's activity button opens it.</summary>
     public const int ActivityWindowUI = 3004;
 
-    /// <summary>Opens the activity window by the activity menu's activity button and gives its row of this activity.</summary>
-    public static ActivityItem ActivityRow(int activityId)
+    /// <summary>Opens the activity window by the activity menu's activity button.</summary>
+    public static GameObject OpenActivityWindow()
     {
         const string button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
         Assert.True(FramesUntil(() => Find(button) != null, 300), "the activity menu showed no activity button");
         Click(button);
+        Assert.True(FramesUntil(() => IsOpen(ActivityWindowUI), 100), "the activity window did not open");
+        return UIManager.GetUIByUIInfo(ActivityWindowUI);
+    }
+
+    /// <summary>Opens the activity window by the activity menu's activity button and gives its row of this activity.</summary>
+    public static ActivityItem ActivityRow(int activityId)
+    {
+        OpenActivityWindow();
         ActivityItem item = null;
         Assert.True(FramesUntil(() => IsOpen(ActivityWindowUI) && (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityItem>(UIManager.GetUIByUIInfo(ActivityWindowUI)).Find(i => i.ItemData.ID == activityId)) != null, 100), "the activity window lists no activity " + activityId);
         return item;

@@ -92,7 +92,7 @@ public class Job14FriendMailTests
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
         UIManager.CloseUI(UIInfo.TeamRootUI);
         EventItem icon = null;
-        Assert.True(Game.FramesUntil(() => (icon = ComponentFactory.Inst.GetComponentsInChildren<EventItem>(Game.Start()).Find(i => i.gameObject.activeInHierarchy && i.EventData != null && i.EventData.EventType == (int)EventType.TeamInvite)) != null, 300), "Sun's invite shows no icon");
+        Assert.True(Game.FramesUntil(() => (icon = Job15TeamTests.InviteIcon()) != null && icon.gameObject.activeInHierarchy, 300), "Sun's invite shows no icon");
         Game.Click(icon.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstGameObj[3].transform.GetChild(0).Find("AcceptBtn").gameObject);

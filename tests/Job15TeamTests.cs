@@ -195,7 +195,7 @@ public class Job15TeamTests
     }
 
     /// <summary>The event bar's shown team invite icon, null while none shows.</summary>
-    private static EventItem InviteIcon()
+    internal static EventItem InviteIcon()
     {
         foreach (Transform t in Game.Start().GetComponentsInChildren<Transform>(true))
         {

@@ -260,11 +260,7 @@ public class Job19ActivityTests
     public void TheTreasureTabsRefineGoalOpensTheEquipmentWindowsRefinePage()
     {
         Game.EnterScene();
-        const string button = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ActivityBtn";
-        Assert.True(Game.FramesUntil(() => Game.Find(button) != null, 300), "the activity menu showed no activity button");
-        Game.Click(button);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 100), "the activity window did not open");
-        GameObject window = UIManager.GetUIByUIInfo(Game.ActivityWindowUI);
+        GameObject window = Game.OpenActivityWindow();
         Game.Click(ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window).m_diamonTabs[2].gameObject);
         EternalTreasureUILogic treasure = null;
         Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
