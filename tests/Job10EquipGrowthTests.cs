@@ -187,7 +187,7 @@ public class Job10EquipGrowthTests
 
     /// <summary>
     /// Inlay in the gem window (1178): the sword's open empty socket's row shows "Not inlaid"; its click inlays the bag's first
-    /// gem of the socket's type (CG_DiamondInlay_Ask), and the server's answer shows the gem in the row and the socket.
+    /// gem of the socket's type (CG_DiamondInlay_Ask), and the server's answer tips "Gem inlaid" and shows the gem in the row and the socket.
     /// The stand-in cannot take it off: the socket is emptied again after.
     /// </summary>
     [Fact]
@@ -203,8 +203,11 @@ public class Job10EquipGrowthTests
         Assert.NotNull(row);
         Assert.Equal("Not inlaid", row.m_levelUpLabel.text);
 
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
         Game.Click(row.gameObject);
         Assert.True(Game.FramesUntil(() => player.InlayData.m_Data[0].SlotArray[1] > 0, 200), "the inlay answer did not fill the socket");
+        Assert.Equal("Gem inlaid", tips.DequeueTips().Message);
         // The bag's gem: a Ruby, or the Ruby II the compound test made of them.
         Assert.StartsWith("Ruby", row.m_levelUpLabel.text);
         Assert.Equal(player.InlayData.m_Data[0].SlotArray[1], row.DiamondId);

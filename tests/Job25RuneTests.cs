@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Job 25, runes: the rune window (RuneUI, UIInfo.eRuneSetUI) opens on its set and decompose page;
-/// its compose tab shows the compose page, which with no recipe chosen hides its compose button.
+/// its compose tab shows the compose page, its description in words, which with no recipe chosen hides its compose button.
 /// </summary>
 public class Job25RuneTests
 {
@@ -22,6 +22,7 @@ public class Job25RuneTests
         Assert.True(compose.activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
         Assert.False(compose.GetComponent<AttributeList>().m_lstGameObj[12].activeSelf);
+        Assert.Equal("Choose a rune from the list to see what composing it takes; compose it once you hold its materials and cost.", compose.GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<UILabel>().text);
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.False(Game.IsOpen(UIInfo.eRuneSetUI));
         Job28FunctionOpenTests.CloseMenu();
