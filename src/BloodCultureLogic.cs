@@ -8,5 +8,7 @@ public class BloodCultureLogic : ComponentBase
     {
         // Slot 0: the mix panel.
         CheckAndAddComp<BloodMixPanel>(GetAttrList().m_lstGameObj[0]);
+        // Slot 1: the title, whose close button closes the window.
+        CheckAndAddComp<UICommonTitle>(GetAttrList().m_lstGameObj[1]).Init(EUIID.EUID_BloodPactUI);
     }
 }

@@ -153,6 +153,31 @@ public class Job06EntriesTests
     }
 
     /// <summary>
+    /// The function menu's Blood, Ben Yuan, Jie Yuan and Gu Shen entries open their windows, and War Pet's
+    /// window (its entry locked in the tests' script) opens over the menu; each closes by its title's close
+    /// button (the window's AttributeList object 0, or 1 beside a page at 0) and the menu comes back.
+    /// </summary>
+    [Fact]
+    public void TheFunctionMenusWindowsCloseByTheirTitlesCloseButton()
+    {
+        Game.EnterScene();
+        foreach (var (entry, window, title) in new[] { (EMenuId.EMID_WarPet, EUIID.EUID_WarPetUI, 0), (EMenuId.EMID_Blood, EUIID.EUID_BloodPactUI, 1),
+            (EMenuId.EMID_BenYuan, EUIID.EUID_BenYuanUI, 1), (EMenuId.EMID_JieYuan, EUIID.EUID_JieYuanUI, 0), (EMenuId.EMID_Gushen, EUIID.EUID_Gushen, 0) })
+        {
+            AttributeList item = Job28FunctionOpenTests.MenuEntry(entry);
+            if (entry == EMenuId.EMID_WarPet)
+                UIManager.ShowUI(window);
+            else
+                Game.Click(item.m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(window), 100), "window " + window + " did not open");
+            AttributeList parts = UIManager.GetUIByUIInfo(window).GetComponent<AttributeList>();
+            Game.Click(parts.m_lstGameObj[title].GetComponent<AttributeList>().m_lstGameObj[2]);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(window), 100), "window " + window + "'s close button left it open");
+        }
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The limit-activity part is hidden (the prefab holds it so) until the server's activity announcement
     /// (jobs.script: the answer to the chat line "racing", LimitActivityBroadcast row 3) shows it; its close
     /// button hides it.
