@@ -88,13 +88,13 @@ public static class Program
         ChanConnector.Account = Environment.UserName;
 
         // The prefabs' button wiring: a described button calls its window script's method by name.
-        PlaceholderPrefab.CallScript = (root, call) =>
+        PlaceholderPrefab.CallScript = (root, call, clicked) =>
         {
             string[] names = call.Split('.');
             ComponentBase script = ComponentFactory.Inst.GetComponent(root, names[0]);
-            // A method that takes an argument (the tab handlers' GameObject) gets none, as a wiring that names no object passes.
+            // A method that takes an argument (a GameObject) gets the clicked part, as the prefab's wiring passes its button.
             System.Reflection.MethodInfo method = script.GetType().GetMethod(names[1]);
-            method.Invoke(script, new object[method.GetParameters().Length]);
+            method.Invoke(script, method.GetParameters().Length == 0 ? null : new object[] { clicked });
         };
 
         HotFixStart.Start();

@@ -37,10 +37,13 @@ public class Job29SettingsTests
         Assert.NotNull(combat);
         Assert.True(tabs.m_lstGameObj[1].activeSelf);
 
-        // The combat page's loot filter buttons (objects 20-24) show the filters the server keeps (mission data 72): none is kept, no mark shows.
+        // The combat page's loot filter buttons (objects 20-24, filters 1-5) show the filters the server keeps (mission data 72, bit = filter);
+        // each click flips its filter there, and its mark with the answer.
+        AssertFilterMarks(combat);
         for (int i = 0; i < 5; i++)
         {
-            Assert.Equal(GameManager.gameManager.IsGuaJiOpen((EGuaJiGameSetType)i), combat.GetAttrList().m_lstGameObj[20 + i].transform.GetChild(0).gameObject.activeSelf);
+            ClickFilter(combat, i, true);
+            ClickFilter(combat, i, false);
         }
 
         // The combat page's search range: the low button saves the range of ClientConfig's low row.
@@ -60,6 +63,8 @@ public class Job29SettingsTests
         Game.Click(sell.GetChild(1).gameObject);
         Assert.True(Game.FramesUntil(() => !GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoSale), 100), "auto-sell stayed on");
         Assert.False(sell.Find("Open").gameObject.activeSelf);
+        // The other filter stays on, for the second opening.
+        ClickFilter(combat, 4, true);
 
         // The VIP page's switches: do-not-disturb and the world boss push.
         Game.Click(tabs.m_lstUIButton[2].gameObject);
@@ -103,13 +108,16 @@ public class Job29SettingsTests
         Assert.True(settings.IsPush(9));
         Assert.False(settings.IsPush(4));
 
-        // Opened a second time, the combat page's shake switch toggles once a click.
+        // Opened a second time, the combat page shows the kept filter (other) and its shake switch toggles once a click.
         Game.Click(OfflineEntry);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(OfflineRewardUI), 100), "the offline reward window did not open again");
         Game.Click(UIManager.GetUIByUIInfo(OfflineRewardUI).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "the settings window did not open again");
         tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
         combat = ComponentFactory.Inst.GetComponent<CombatSetLogic>(tabs.m_lstGameObj[1]);
+        AssertFilterMarks(combat);
+        Assert.True(combat.GetAttrList().m_lstGameObj[24].transform.GetChild(0).gameObject.activeSelf);
+        ClickFilter(combat, 4, false);
         int shake = PlayerPreferenceData.CombatShakeCamera > 0 ? 1 : 0;
         Game.Click(combat.GetAttrList().m_lstGameObj[27]);
         Assert.Equal(1 - shake, PlayerPreferenceData.CombatShakeCamera);
@@ -117,5 +125,23 @@ public class Job29SettingsTests
         Assert.Equal(shake, PlayerPreferenceData.CombatShakeCamera);
         UIManager.CloseUI(GameSetUpUI);
         UIManager.CloseUI(OfflineRewardUI);
+    }
+
+    /// <summary>Clicks loot filter button 20 + i and waits until the server keeps filter i + 1 as on says and the button's mark shows so.</summary>
+    private static void ClickFilter(CombatSetLogic combat, int i, bool on)
+    {
+        GameObject button = combat.GetAttrList().m_lstGameObj[20 + i];
+        Game.Click(button);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.IsGuaJiOpen((EGuaJiGameSetType)(i + 1)) == on && button.transform.GetChild(0).gameObject.activeSelf == on, 100), "filter " + (i + 1) + " did not turn " + on);
+        AssertFilterMarks(combat);
+    }
+
+    /// <summary>Each loot filter button's mark (its first child) shows whether the server keeps its filter.</summary>
+    private static void AssertFilterMarks(CombatSetLogic combat)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            Assert.Equal(GameManager.gameManager.IsGuaJiOpen((EGuaJiGameSetType)(i + 1)), combat.GetAttrList().m_lstGameObj[20 + i].transform.GetChild(0).gameObject.activeSelf);
+        }
     }
 }

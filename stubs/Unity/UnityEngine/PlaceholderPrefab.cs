@@ -29,8 +29,9 @@ namespace UnityEngine
     /// </summary>
     public sealed class PlaceholderPrefab
     {
-        /// <summary>Set by the host: calls a script method (Class.Method) on a prefab's root object.</summary>
-        public static Action<GameObject, string> CallScript;
+        /// <summary>Set by the host: calls a script method (Class.Method) on a prefab's root object; the last argument is the
+        /// clicked (or changed) part, which NGUI's event delegate passes to a method that takes a GameObject.</summary>
+        public static Action<GameObject, string, GameObject> CallScript;
 
         private readonly Dictionary<string, string> m_Values = new Dictionary<string, string>();
 
@@ -101,7 +102,7 @@ namespace UnityEngine
         {
             int slash = call.LastIndexOf('/');
             Transform root = Root(part);
-            CallScript((slash < 0 ? root : root.Find(call.Substring(0, slash))).gameObject, call.Substring(slash + 1));
+            CallScript((slash < 0 ? root : root.Find(call.Substring(0, slash))).gameObject, call.Substring(slash + 1), part);
         }
 
         /// <summary>Makes on the new placeholder prefab the parts that carry a host script or a wired click, as the prefab holds them.</summary>
