@@ -41,6 +41,12 @@ public class ShopTabLogic : ComponentBase
 
     private void OpenTab(int nShopClass, int nShopType)
     {
+        ListGoods(m_Grid, m_ItemObj, nShopType);
+    }
+
+    /// <summary>Lists shop type nShopType's goods in grid, a row (itemObj's copy) each; the shop window (ShopView) lists its shop so too.</summary>
+    public static void ListGoods(UIGrid grid, GameObject itemObj, int nShopType)
+    {
         Tab_ShopType shopType = DataInstance<Tab_ShopType>.Instance.GetDataById(nShopType);
         if (shopType == null)
         {
@@ -66,7 +72,7 @@ public class ShopTabLogic : ComponentBase
 
         for (int i = 0; i < goods.Count; i++)
         {
-            GameObject row = UITool.GetOrCreateGo(i, m_Grid.transform, m_ItemObj);
+            GameObject row = UITool.GetOrCreateGo(i, grid.transform, itemObj);
             row.name = goods[i].ID.ToString();
             // Row prefab: "Name" and "Price" (labels) and "BuyBtn" (button).
             Tab_CommonItem item = DataInstance<Tab_CommonItem>.Instance.GetDataById(goods[i].ItemID);
@@ -75,11 +81,11 @@ public class ShopTabLogic : ComponentBase
             int nShopItemId = goods[i].ID;
             UIEventListener.Get(row.transform.Find("BuyBtn").gameObject).onClick = (go) => OnBuyClick(nShopItemId);
         }
-        UITool.SetChildActiveFalse(goods.Count, m_Grid.transform);
-        m_Grid.Reposition();
+        UITool.SetChildActiveFalse(goods.Count, grid.transform);
+        grid.Reposition();
     }
 
-    private void OnBuyClick(int nShopItemId)
+    private static void OnBuyClick(int nShopItemId)
     {
         Tab_ShopItem shopItem = DataInstance<Tab_ShopItem>.Instance.GetDataById(nShopItemId);
         if (shopItem == null)

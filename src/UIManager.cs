@@ -854,6 +854,7 @@ public class UIManager
 
         //充值
         m_dicUILogic_ex.Add("ShopTabLogic", typeof(ShopTabLogic));
+        m_dicUILogic_ex.Add("ShopUI", typeof(ShopView));
 
 
         m_dicUILogic_ex.Add("TipWorldServer", typeof(TipWorldServer));

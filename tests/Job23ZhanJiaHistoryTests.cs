@@ -88,6 +88,25 @@ public class Job23ZhanJiaHistoryTests
     }
 
     [Fact]
+    public void TheSeasonWindowsShopButtonOpensShop400WhichBuysAndClosesByItsTitle()
+    {
+        Game.EnterScene();
+        // The main tab's shop button opens the shop window (572) on shop 400: its one row, a Spirit Stone at 10,
+        // buys it (CG_ShopBuy_Ask), answered with the stone in the bag; the title's close button closes the window.
+        Game.Click(OpenTheSeasonWindow().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/ShopUI/GameObj0/40001") != null, 100), "the shop window listed no goods");
+        Assert.Equal("Spirit Stone", Game.Find("PopUIRoot/ShopUI/GameObj0/40001/Name").GetComponent<UILabel>().text);
+        int stones = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001);
+        Game.Click("PopUIRoot/ShopUI/GameObj0/40001/BuyBtn");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001) == stones + 1, 300), "the buy brought no stone");
+        Game.Click("PopUIRoot/ShopUI/GameObj2/GameObj2");
+        Assert.False(Game.IsOpen(UIInfo.ShopUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ZhanJiaSeasonUI), 100), "the season window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
+    }
+
+    [Fact]
     public void TheSeasonWindowsEnterEntersTheStagesCopySceneAndComesBack()
     {
         Game.EnterScene();
