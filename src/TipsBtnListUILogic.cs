@@ -111,7 +111,7 @@ public class TipsBtnListUILogic : ComponentBase
 
     /// <summary>
     /// Equipment: the put-on button first, then strengthen and inlay, refine for worn equipment,
-    /// auction, sale and discard when the item allows them.
+    /// auction, sale, decompose (CommonItem's DecomposeId) and discard when the item allows them.
     /// </summary>
     public void InitEquip(CItem item, bool bWarehouse = false, List<WarehouseBtnType> warehouseList = null)
     {
@@ -132,6 +132,10 @@ public class TipsBtnListUILogic : ComponentBase
             if (item.GetCommonItemTab.SellPrice > 0)
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_Sell);
+            }
+            if (item.CanDecompose())
+            {
+                AddEquipBtn(item, EItemLeftBtnType.Type_EquipSplit);
             }
             if (item.GetCommonItemTab.CanThrow)
             {

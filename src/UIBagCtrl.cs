@@ -29,12 +29,24 @@ public class UIBagCtrl : ComponentBase
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
+        CEventManager.Instance.RegisterEvent<CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ShowEquipDecomposeMsgBox);
         UpdateBagItem();
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
+        CEventManager.Instance.UnRegisterEvent<CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ShowEquipDecomposeMsgBox);
+    }
+
+    /// <summary>
+    /// The equipment tip's decompose button, past the password step (its item parked here): asks to
+    /// confirm, then decomposes the piece (CG_DecomposeItem_Ask).
+    /// </summary>
+    private void ShowEquipDecomposeMsgBox(CItem item)
+    {
+        MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11640, item.GetName()), null,
+            ObjManager.Instance.MainPlayer.DecomposeOjbectItem, null, item);
     }
 
     /// <summary>

@@ -12,6 +12,7 @@ using Xunit;
 /// the slot shows the new count. The split button goes through the count window to CG_SplitItem_Ask; a Hui Ling Dan split
 /// comes back as a second stack.
 /// The worn Sword and Ring, taken off into the bag, have equipment tips whose Equip button sends CG_EQUIP_ITEM.
+/// An Orange Ring's tip Dismantle button goes through the level-2 password step and a confirm box to CG_DecomposeItem_Ask.
 /// </summary>
 public class Job09BagTests
 {
@@ -106,7 +107,25 @@ public class Job09BagTests
             Assert.True(Game.FramesUntil(() => worn.GetItemByGuid(swap[0]) != null && bag.GetItemByGuid(swap[1]) != null, 100), "the piece in the same slot did not come off into the bag");
             Assert.Null(worn.GetItemByGuid(swap[1]));
         }
+
+        // The other Orange Ring (CommonItem's DecomposeId) is dismantled: its tip's Dismantle button, the password step
+        // (type 2) and the confirm box send CG_DecomposeItem_Ask, answered with the ring taken out. It needs level 20
+        // (the chat line "level20"; "level1" takes the player back).
         Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Game.ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 20, 300), "the player did not reach level 20");
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+        Game.Click(Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70212).m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662138, UIInfo.CommonEquipTips));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the dismantle asked nothing");
+        Assert.Equal("Decompose Orange Ring?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70212) == null, 100), "the dismantle did not take the ring out");
+        Game.Click(UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Game.ChatLine("level1");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 1, 300), "the player did not go back to level 1");
     }
 
     /// <summary>
