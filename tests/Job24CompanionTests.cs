@@ -212,6 +212,7 @@ public class Job24CompanionTests
         GameObject window = UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI);
         System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
         Assert.Equal(2, tabs.Count);
+        Assert.Equal("[2D303C]Beasts", tabs[0].label.text);
         Game.Click(tabs[1].obj);
         ShenShouEquipUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouEquipUILogic>(window)) != null && page.gameObject.activeSelf, 100), "the Strengthen tab did not show the strengthen page");

@@ -397,6 +397,7 @@ public class Job25GrowthTests
         // Its tab column (UIInfo 701's tabs): level, shen zhi jing, boss, shen shi, each showing its page (11000 + tab).
         Transform tabs = Game.Find("PopUIRoot/YuanShenMainUI/GameObj1/GameObj1").transform;
         Assert.Equal(4, tabs.childCount);
+        Assert.Equal("[B8D7FF]Shen Zhi Jing", ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabItem>(tabs.GetChild(1).gameObject).label.text);
         Game.Click(tabs.GetChild(1).gameObject);
         GameObject shenZhiJing = null;
         Assert.True(Game.FramesUntil(() => (shenZhiJing = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenZhiJingPanel(Clone)")) != null, 100), "the shen zhi jing tab did not show its page");
@@ -443,6 +444,8 @@ public class Job25GrowthTests
         Assert.Equal("[34BA45]Azure Dragon", Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0/NameLabel").GetComponent<UILabel>().text);
         // Its second tab (UIInfo 45's tab columns) shows the bond page (sub panel 2002).
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabs>(Game.Find("PopUIRoot/CardGamePanelRoot"))[0];
+        // The tabs name their pages in words (past their colour code), not by the pages' constants.
+        Assert.Equal(new[] { "Star Picture", "Bonds", "Points Shop", "Expansion" }, tabs.m_diamonTabs.Select(t => t.label.text.Substring(8)));
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiBanTab].obj);
         GameObject jiBan = null;
         Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
@@ -485,6 +488,7 @@ public class Job25GrowthTests
         Game.Click(chapter.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.Equal(asks + 1, ServerLog.Printed("recv CG_CombatUpGetReward_Ask {\"CurSectionID\":1}"));
 
+        Assert.Equal("[B8D7FF]Practice", Game.Find("PopUIRoot/RealmUI/GameObj1/GameObj1/GameObj0(Clone)#3/GameObj2").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/RealmUI/GameObj1/GameObj1/GameObj0(Clone)#3");
         GameObject practice = null;
         Assert.True(Game.FramesUntil(() => (practice = Game.Find("PopUIRoot/RealmUI/MainPanel/RealmXiuLianPanel(Clone)")) != null && practice.activeInHierarchy, 100), "the practice tab did not show its page");

@@ -30,6 +30,7 @@ public class Job25LingGangTests
     {
         UICommonRightDiamondTabs tabs = OpenTheWindow();
         Assert.Equal(3, tabs.m_diamonTabs.Count);
+        Assert.Equal("[B8D7FF]Step Up", tabs.m_diamonTabs[1].label.text);
         AttributeList train = Page<LingGangTrainPanel>().GetAttrList();
         Assert.Equal("Lv.1", train.m_lstLabel[0].text);
         Game.Click(train.m_lstUIButton[1].gameObject);
