@@ -121,6 +121,33 @@ public class Job27RacingTests
         }
     }
 
+    /// <summary>
+    /// The racing map's star panel (633, its centre star): its help button shows the star's rules, its sweep button
+    /// asks to sweep for the star's tickets (StarCraftMap GateCostNum) before it sends anything.
+    /// </summary>
+    [Fact]
+    public void TheStarPanelsHelpAndSweepButtonsShowTheirTexts()
+    {
+        Game.EnterScene();
+        ActivityMenuItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
+        Game.Click(item.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
+        Game.Click("PopUIRoot/RacingMapUINew/GameObj0/GameObj0/10000/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(633), 300), "the star panel did not open");
+        Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj3");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Star rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj11");
+        Assert.Equal("Sweep this star for 0 tickets?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Assert.Equal("Sweep", Game.Find("MessageUIRoot/MessageBox/Title").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj0/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(633) && Game.IsOpen(RacingMap), 100), "the star panel did not close back to the map");
+        UIManager.CloseUI(RacingMap);
+    }
+
     private const int RacingMap = 872;
     private const int ExchangeShop = 18;
 
