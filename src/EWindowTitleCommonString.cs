@@ -1,4 +1,5 @@
 public enum EWindowTitleCommonString
 {
-    ActivityPray = 0,
+    // The prayer shop's (808) own window: its title bar closes that window.
+    ActivityPray = 808,
 }

@@ -172,6 +172,29 @@ public class Job19ActivityTests
         UIManager.CloseUI(ActivityPrayUI);
     }
 
+    [Fact]
+    public void ThePrayerShopsTitleLeadsBackToThePrayerWindowWhoseDrawSendsOnce()
+    {
+        Game.EnterScene();
+        // The prayer window's shop button opens its shop (808) over it; the shop's title closes the shop
+        // and the prayer window comes back (opened anew: one draw click sends one draw).
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
+        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
+        int asks = ServerLog.Count("CG_ActivityPray_Ask");
+        Game.Click("PopUIRoot/ActivityPrayUI/Button4");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayShopUI), 100), "the shop did not open");
+        Game.Click("PopUIRoot/ActivityPrayShopTip/GameObj3/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityPrayShopUI) && Game.IsOpen(ActivityPrayUI), 100), "the shop's title did not lead back to the prayer window");
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ActivityPray_Ask") == asks + 1, 100), "the prayer window came back without its record ask");
+        Game.Click("PopUIRoot/ActivityPrayUI/Button2");
+        Game.FramesUntil(() => false, 30);
+        Assert.Equal(asks + 2, ServerLog.Count("CG_ActivityPray_Ask"));
+        UIManager.CloseUI(ActivityPrayUI);
+    }
+
+    private const int ActivityPrayShopUI = 808;
     private const int ActivityPrayUI = 806;
 
     // A menu item's countdown label (GameObj1) shows whole days left until the end, e.g. "2938d".
