@@ -178,6 +178,23 @@ public class Job06EntriesTests
     }
 
     /// <summary>
+    /// The Jie Yuan window holds its level-up page (object 1): no jie yuan worn on entering, its exp reads
+    /// 0/0; the page's own close button closes the window.
+    /// </summary>
+    [Fact]
+    public void TheJieYuanWindowsLevelUpPageShowsAndItsCloseButtonClosesTheWindow()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JieYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the jie yuan window did not open");
+        AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>();
+        Assert.Equal("0/0", page.m_lstLabel[4].text);
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The limit-activity part is hidden (the prefab holds it so) until the server's activity announcement
     /// (jobs.script: the answer to the chat line "racing", LimitActivityBroadcast row 3) shows it; its close
     /// button hides it.
