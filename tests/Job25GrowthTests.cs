@@ -451,6 +451,14 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
         // The page picked its default quality filter, which closes the filter list.
         Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
+        // The points shop tab lists CardShop's packet 1, whose buy asks the server; the expansion tab its XianYuZhiYiBase book 1, locked.
+        Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiFenTab].obj);
+        Assert.Equal("Azure Dragon Packet", Game.Find(CardShopPage + "/GameObj0/1/Name").GetComponent<UILabel>().text);
+        int asks = ServerLog.Printed("recv CG_BuyCardPacket_Ask {\"CardPacketId\":1}");
+        Game.Click(CardShopPage + "/GameObj0/1/BuyBtn");
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_BuyCardPacket_Ask {\"CardPacketId\":1}"));
+        Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.CardExpand].obj);
+        Assert.Equal("Locked", Game.Find("PopUIRoot/CardGamePanelRoot/MainPanel/CardsExpandPanel(Clone)/GameObj0/1/Label0").GetComponent<UILabel>().text);
         // Back on the first tab, the card's click opens its train window (487), whose activate button asks the server:
         // its answer (level 1, the card's last ChapterCardLevelUp row) names the card +0 and hides the button.
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.StarPictureTab].obj);
@@ -612,6 +620,7 @@ public class Job25GrowthTests
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";
     private const string CardChapterPage = "PopUIRoot/CardGamePanelRoot/MainPanel/ChapterPanel(Clone)";
     private const string CardJiBanPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiBanPanel(Clone)";
+    private const string CardShopPage = "PopUIRoot/CardGamePanelRoot/MainPanel/JiFenShopPanel(Clone)";
 
     private const int SkillWindow = 17;
     private const int TalentTab = 5;
