@@ -341,8 +341,8 @@ public class MarryFriendUI : ComponentBase
             ObjManager.Instance.MainPlayer.OnSelectTarget(target, true);
         }
 
-        //关闭当前UIMarryFriend
-        UIManager.CloseUI(158);
+        //关闭当前UIMarryFriend: the marriage window that holds this page
+        UIManager.CloseUI((int)EUIID.EUID_Marry);
     }
 
     //打开结婚流程

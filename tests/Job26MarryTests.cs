@@ -116,7 +116,8 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => (matchmaker = ObjManager.Instance.MainPlayer.SelectTarget) != null, 100), "no one is selected at the walk's end");
         Assert.Equal(1008037, matchmaker.BaseAttr.RoleBaseID);
         Assert.Equal("Matchmaker", ((Obj_NPC)matchmaker).NPCHeadInfo.m_LabelName.text);
-        UIManager.CloseUI(EUIID.EUID_Marry);
+        // There the marriage window, the page's host, closes.
+        Assert.False(Game.IsOpen(EUIID.EUID_Marry), "the marriage window stays open at the matchmaker");
         Job28FunctionOpenTests.CloseMenu();
     }
 
