@@ -118,6 +118,10 @@ public class Job18HonorTests
         Assert.Equal("Title worn: Racer", tips.DequeueTips().Message);
         Assert.True(Game.FramesUntil(() => ware.transform.Find("GameObj0/130000003/Worn").gameObject.activeSelf, 100), "the list does not mark the worn title");
         Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
+        // Taking the title off with the role window open asks for the title list again.
+        int asked = ServerLog.Count("CG_RequestTitle");
+        Game.Click(ware.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_RequestTitle") > asked, 300), "taking the title off did not ask for the title list again");
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
@@ -177,6 +181,19 @@ public class Job18HonorTests
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
+    }
+
+    /// <summary>
+    /// An achievement reached (the chat line "achieve": the server's GC_NewAchievement for 10101) pops up
+    /// the achievement tip (AchievementNotify) with its name, which closes when its show ends.
+    /// </summary>
+    [Fact]
+    public void AReachedAchievementPopsUpTheAchievementTip()
+    {
+        Game.EnterScene();
+        Game.ChatLine("achieve");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AchievementNotifyRoot) && Game.Find("PopUIRoot/AchievementNotify/GameObj2").GetComponent<UILabel>().text == "FirstSteps", 300), "the achievement tip did not show the achievement");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AchievementNotifyRoot), 300), "the achievement tip did not close");
     }
 
     /// <summary>The names the rank window's shown rows carry.</summary>

@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public static class eUIID
     {
-        public const int MainPersonProperty = 1;
-        public const int AchvTips = 2;
+        public const int MainPersonProperty = EUIID.UI_RoleCheck;
+        public const int AchvTips = UIInfo.AchievementNotifyRoot;
         public const int JieYuanMainUI = EUIID.EUID_JieYuanUI;
-        public const int Override_Guide_Dialog = 4;
+        public const int Override_Guide_Dialog = UIInfo.GuidePanel;
     }
 }
