@@ -816,9 +816,9 @@ public class ExpCSUI : ComponentBase
 
     public static void OnOpenExpCSUI(bool bSync, object[] vParam)
     {
-        // The event is registered with an int payload but fired as an object. vParam[0] must hold
+        // The event is registered with an int payload, so it is fired as one. vParam[0] must hold
         // the screen type (0, 3, 4 or 5), and vParam must not be empty.
-        CEventManager.Instance.FireEvent<object>(EEventType.Event_OpenExpCSUI, vParam[0], null);
+        CEventManager.Instance.FireEvent<int>(EEventType.Event_OpenExpCSUI, (int)vParam[0], null);
     }
 
     public void ShowBestRecord(long ratio, int type)

@@ -44,6 +44,7 @@ public class PveCopyEndUI : ComponentBase
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateGoldEndPanel, OnGoldEnd);
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateCardEndPanel, OnCardEnd);
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateBindCSPanel, OnBindMoneyEnd);
+        CEventManager.Instance.RegisterEvent<GC_ExpCSUI>(EEventType.Event_ExpCSEndUI, OnExpCSEnd);
     }
 
     public override void OnDestroy()
@@ -59,6 +60,7 @@ public class PveCopyEndUI : ComponentBase
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateGoldEndPanel, OnGoldEnd);
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateCardEndPanel, OnCardEnd);
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateBindCSPanel, OnBindMoneyEnd);
+        CEventManager.Instance.UnRegisterEvent<GC_ExpCSUI>(EEventType.Event_ExpCSEndUI, OnExpCSEnd);
         m_dicPanel.Clear();
         m_CurPanel = null;
     }
@@ -127,6 +129,16 @@ public class PveCopyEndUI : ComponentBase
             ShowPanel<BindMoneyCopySceneWin>(vMsg);
         else
             ShowPanel<BindMoneyCopySceneLose>(vMsg);
+    }
+
+    /// <summary>
+    /// The Exp copy scene's end is the Exp window's (241) end page (its opener, type 0): this
+    /// window has no child panel for it and closes.
+    /// </summary>
+    private void OnExpCSEnd(GC_ExpCSUI vMsg)
+    {
+        ClosePanel();
+        UIManager.ShowUI(241, ExpCSUI.OnOpenExpCSUI, 0);
     }
     #endregion
 

@@ -451,7 +451,7 @@ public class SealCSUI : ComponentBase
     /// </summary>
     public static void OnOpenExpCSUI(bool bSync, object[] vParam)
     {
-        CEventManager.Instance.FireEvent(EEventType.Event_OpenExpCSUI, vParam[0]);
+        CEventManager.Instance.FireEvent(EEventType.Event_OpenExpCSUI, (int)vParam[0]);
     }
 
     public void SwitchEncourageType(int type)

@@ -8,13 +8,14 @@ using Xunit;
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
 // The activity window's Exp item opens the copy-scene enter window (UI 314) on its Exp page, whose
 // solo enter moves the player into copy scene 702 (scene 702): the copy-scene tab shows the Exp stage
-// panel with the synced stage, kills and exp; the end window's return leads back.
+// panel with the synced stage, kills and exp; the Exp window's end page's quit leads back.
 public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
     private const int CopySceneEnterUI = 314;
     private const int ExpCopyScene = 702;
+    private const int ExpWindow = 241;
 
     [Fact]
     public void TheEnterPanelsButtonEntersTheCopySceneWhoseEndsOpenTheWinAndTheLossPanels()
@@ -73,7 +74,7 @@ public class Job21CopySceneTests
     }
 
     [Fact]
-    public void TheExpItemsSoloEnterLeadsIntoItsCopySceneWhoseStagePanelShowsItsProgress()
+    public void TheExpItemsSoloEnterLeadsIntoItsCopySceneWhoseStagePanelAndEndPageShowItsProgress()
     {
         Game.EnterScene();
         Game.Click(ExpSoloEnterButton());
@@ -88,9 +89,13 @@ public class Job21CopySceneTests
         Assert.Equal("Kills: 27", stage.ExpCSKill.text);
         Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
         Assert.Equal("Team up for more exp", stage.ExpCSTeam.text);
-        AttributeList win = ShownEndPanel<TowerNormalWinPanel>();
-        Assert.True(Game.FramesUntil(() => win.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
-        Game.Click(win.m_lstGameObj[16]);
+        // Its end (GC_ExpCSUI type 0) shows the Exp window's (241) end page with the run's kills; its quit leaves.
+        AttributeList end = null;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ExpWindow) && (end = UIManager.GetUIByUIInfo(ExpWindow).GetComponent<AttributeList>()).m_lstGameObj[2].activeSelf, 600), "the Exp end page did not show");
+        Assert.Equal("27", end.m_lstGameObj[9].GetComponent<UILabel>().text);
+        // Its leave countdown (CopySceneLimit 702's WaitEndTime, 10 s) runs.
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[11].GetComponent<UILabel>().text == "Leave (9)", 100), "the end page's countdown: " + end.m_lstGameObj[11].GetComponent<UILabel>().text);
+        Game.Click("PopUIRoot/ExpCSUI/End/QuitBtn");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 
