@@ -57,6 +57,8 @@ public class Job19ActivityTests
         Game.Click(tabs.m_diamonTabs[1].gameObject);
         FindRewardPanel find = null;
         Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        // It lists the missed World Boss (FindRewardClass/Base row 1, mission data 751: one time to find).
+        Assert.Equal("World Boss", Game.Find("PopUIRoot/NewActivityUI/FindRewardPanel(Clone)/GameObj0/0/Label2").GetComponent<UILabel>().text);
         // The treasure tab's page shows the treasure score with its unit, not the unit's dictionary id.
         Game.Click(tabs.m_diamonTabs[2].gameObject);
         EternalTreasureUILogic treasure = null;
@@ -185,6 +187,12 @@ public class Job19ActivityTests
         int asks = ServerLog.Count("CG_ActivityPray_Ask");
         Game.Click("PopUIRoot/ActivityPrayUI/Button4");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayShopUI), 100), "the shop did not open");
+        // It lists its Spirit Stone (ActivityPrayShop row 1, 5 exchanges); the exchange's answer counts one off.
+        AttributeList good = Game.Find("PopUIRoot/ActivityPrayShopTip/GameObj1/GameObj2").GetComponent<AttributeList>();
+        Assert.Equal("Exchanges left: 5", good.m_lstLabel[1].text);
+        Game.Click(good.m_lstGameObj[0]);
+        Assert.True(Game.FramesUntil(() => good.m_lstLabel[1].text == "Exchanges left: 4", 100), "the exchange was not answered");
+        asks = ServerLog.Count("CG_ActivityPray_Ask");
         Game.Click("PopUIRoot/ActivityPrayShopTip/GameObj3/GameObj2");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityPrayShopUI) && Game.IsOpen(ActivityPrayUI), 100), "the shop's title did not lead back to the prayer window");
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ActivityPray_Ask") == asks + 1, 100), "the prayer window came back without its record ask");
@@ -225,6 +233,14 @@ public class Job19ActivityTests
         Assert.Equal(tickets + "/10", window.m_lstLabel[5].text);
         Assert.Equal("Draw 50 times", window.m_lstLabel[11].text);
         Assert.Equal(tickets + "/50", window.m_lstLabel[9].text);
+        // Its free-draw button opens the daily tip (651): the free ticket's row (LuckyRollDailyMissions 2) claims and shows claimed.
+        Game.Click("PopUIRoot/LuckyRollPanelNew/Button6");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(651), 100), "the free-draw tip did not open");
+        AttributeList free = Game.Find("TipUIRoot/LuckyRollActivityTip/GameObj1/GameObj2#2").GetComponent<AttributeList>();
+        Assert.Equal("A free ticket every day", free.m_lstLabel[0].text);
+        Game.Click(free.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => free.m_lstGameObj[1].activeSelf && !free.m_lstUIButton[0].gameObject.activeSelf, 100), "the free ticket was not claimed");
+        UIManager.CloseUI(651);
         // The help button shows the wheel's rules under their title (texts 139010, 139009).
         Game.Click(window.m_lstUIButton[9].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
