@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// Reply to a guild application (chat link or guild list): on success the guild named in the
-/// reply goes to the player's application list, which the guild list reads to mark it applied.
+/// reply goes to the player's application list, which the guild list reads to mark it applied
+/// (an open list is shown again).
 /// </summary>
 public class GC_ApplyPlayerGuild_RetHandler
 {
@@ -32,6 +34,11 @@ public class GC_ApplyPlayerGuild_RetHandler
                 }
                 break;
             }
+        }
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_GuildListPanel);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuildList();
         }
     }
 }

@@ -4,7 +4,7 @@ using Xunit;
 /// <summary>
 /// Job 16: entering tells the player's guild; the function menu's guild entry asks GuildManager for the
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
-/// guild's info and one member row a member; the window also lists the guilds it asked for, and a row's apply button applies to that guild.
+/// guild's info and one member row a member; the window also lists the guilds it asked for, and a row's apply button applies to that guild, which the list then marks applied.
 /// Agreeing an applicant adds the member, and the open window shows its row; Oaks' plain member (position 6) shows its position's name.
 /// </summary>
 public class Job16GuildTests
@@ -37,9 +37,11 @@ public class Job16GuildTests
         UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
         Assert.True(Game.FramesUntil(() => ActiveRows(guildGrid) == 2, 300), "the guild list did not show");
         Assert.Equal("Elms", guildGrid.GetChild(1).GetComponent<AttributeList>().m_lstLabel[0].text);
-        // Elms' apply button: the answer names Elms, whose application is kept (taken back after).
-        Game.Click(guildGrid.GetChild(1).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        // Elms' apply button: the answer names Elms, whose application is kept (taken back after) and marked: its apply button goes.
+        UnityEngine.GameObject elmsApply = guildGrid.GetChild(1).GetComponent<AttributeList>().m_lstUIButton[0].gameObject;
+        Game.Click(elmsApply);
         Assert.True(Game.FramesUntil(() => player.ApplyGuildId.Contains(5003), 300), "Elms' application was not kept");
+        Assert.False(elmsApply.activeSelf, "the guild list does not mark Elms applied");
         player.ApplyGuildId.Remove(5003);
 
         guild.SendAgreeJoinGuildMsg(5001, 20001, true);
