@@ -44,6 +44,9 @@ public class PveCopyEndUI : ComponentBase
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateGoldEndPanel, OnGoldEnd);
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateCardEndPanel, OnCardEnd);
         CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateBindCSPanel, OnBindMoneyEnd);
+        // The couple copy scene (一生一世, type 10) has no end panels of its own: the team copy scene's
+        // win/lose panels show its time, experience and rewards and leave with the team.
+        CEventManager.Instance.RegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateMarryFubenEndPanel, OnBindMoneyEnd);
         CEventManager.Instance.RegisterEvent<GC_ExpCSUI>(EEventType.Event_ExpCSEndUI, OnExpCSEnd);
     }
 
@@ -60,6 +63,7 @@ public class PveCopyEndUI : ComponentBase
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateGoldEndPanel, OnGoldEnd);
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateCardEndPanel, OnCardEnd);
         CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateBindCSPanel, OnBindMoneyEnd);
+        CEventManager.Instance.UnRegisterEvent<GC_CopySceneEnd>(EEventType.Event_UpdateMarryFubenEndPanel, OnBindMoneyEnd);
         CEventManager.Instance.UnRegisterEvent<GC_ExpCSUI>(EEventType.Event_ExpCSEndUI, OnExpCSEnd);
         m_dicPanel.Clear();
         m_CurPanel = null;

@@ -220,7 +220,7 @@ public class Job26MarryTests
     /// <summary>
     /// The couple copy page's challenge: without a team it offers to build one (the new team opens the
     /// team window); the window opened again, the leader's challenge enters copy scene 1200 (scene 1200),
-    /// whose won end shows the end window's win panel; its return leads back to the first scene.
+    /// whose won end shows the end window's team copy win panel; its leave countdown leads back to the first scene.
     /// </summary>
     [Fact]
     public void TheCoupleCopyPagesChallengeEntersItsCopySceneAndComesBack()
@@ -238,10 +238,12 @@ public class Job26MarryTests
         Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 1200 && !LoadingWindow.IsLoading, 600), "the couple copy scene did not load");
         Assert.Equal(sent + 1, ServerLog.Count("CG_RequestGoToCopyScene"));
-        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
-        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
-        Game.Click(end.m_lstGameObj[16]);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+        // The couple copy scene's (type 10) won end: its time and experience, and the leave countdown that returns.
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<BindMoneyCopySceneWin>();
+        Assert.True(Game.FramesUntil(() => end.m_lstLabel[2].text == "Leave (10)", 300), "the end shows no leave countdown");
+        Assert.Equal("00:00:30", end.m_lstLabel[0].text);
+        Assert.Equal("100", end.m_lstLabel[1].text);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 900), "the way back did not load");
         GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }
