@@ -77,6 +77,9 @@ public class Job12MissionTests
         Assert.Equal("The Village", chapter.m_lstLabel[1].text);
         Assert.Equal("Greet the village elder and lend the village a hand.", chapter.m_lstLabel[0].text);
         Assert.Equal("0%", chapter.m_lstLabel[4].text);
+        // The main page holds no mission: its info panel offers none of a mission's buttons (a submit there had
+        // no mission to send).
+        Assert.False(main.transform.Find("Right").GetComponent<AttributeList>().m_lstUIButton[2].gameObject.activeInHierarchy, "the main page offers a submit without a mission");
 
         // The guild and daily pages, holding no round mission, tell their round's state (MissionRoundConfig
         // rows 11 and 19 by ERound_Id): the guild round needs level 30 (the player is 20), the daily one can be taken.
