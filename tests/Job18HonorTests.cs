@@ -191,7 +191,7 @@ public class Job18HonorTests
     public void AReachedAchievementPopsUpTheAchievementTip()
     {
         Game.EnterScene();
-        Game.ChatLine("achieve");
+        Game.ChatLine("achieve", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AchievementNotifyRoot) && Game.Find("PopUIRoot/AchievementNotify/GameObj2").GetComponent<UILabel>().text == "FirstSteps", 300), "the achievement tip did not show the achievement");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AchievementNotifyRoot), 300), "the achievement tip did not close");
     }
