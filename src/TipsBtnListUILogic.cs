@@ -110,34 +110,39 @@ public class TipsBtnListUILogic : ComponentBase
     }
 
     /// <summary>
-    /// Equipment: the put-on button first, then strengthen and inlay, refine for worn equipment,
-    /// auction, sale, decompose (CommonItem's DecomposeId) and discard when the item allows them.
+    /// Equipment: strengthen and inlay; worn equipment also refine; a piece in the bag also the
+    /// put-on button first, and auction, sale, decompose (CommonItem's DecomposeId) and discard
+    /// when the item allows them.
     /// </summary>
     public void InitEquip(CItem item, bool bWarehouse = false, List<WarehouseBtnType> warehouseList = null)
     {
         Clear();
         if (item != null && !InitWarehouse(item, bWarehouse, warehouseList))
         {
-            AddBtn().InitFirstEquipBtn(item);
+            bool bWorn = GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(item.ItemGuid) != null;
+            if (!bWorn)
+            {
+                AddBtn().InitFirstEquipBtn(item);
+            }
             AddEquipBtn(item, EItemLeftBtnType.Type_QianHua);
             AddEquipBtn(item, EItemLeftBtnType.Type_XiangQian);
-            if (GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(item.ItemGuid) != null)
+            if (bWorn)
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_XiLian);
             }
-            if (item.IsCanAuction())
+            if (!bWorn && item.IsCanAuction())
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_Auction);
             }
-            if (item.GetCommonItemTab.SellPrice > 0)
+            if (!bWorn && item.GetCommonItemTab.SellPrice > 0)
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_Sell);
             }
-            if (item.CanDecompose())
+            if (!bWorn && item.CanDecompose())
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_EquipSplit);
             }
-            if (item.GetCommonItemTab.CanThrow)
+            if (!bWorn && item.GetCommonItemTab.CanThrow)
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_Abandon);
             }

@@ -8,7 +8,7 @@ public class Job10EquipGrowthTests
     /// <summary>
     /// Strengthen as a user does: the role window's weapon slot opens the worn sword's equipment tip, its
     /// strengthen button (TipsBtnItem.QiangHuaBtnOnClick) opens 1257 on its strengthen tab with the
-    /// sword's slot chosen (its tip's buttons named, its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
+    /// sword's slot chosen (its tip's buttons named: no put-on or sale for the worn piece; its tag alone highlighted), the page's strengthen button asks for the slot; the server's answer shows
     /// as the slot's level on the page and lands in the slot's level and exp.
     /// </summary>
     [Fact]
@@ -17,7 +17,7 @@ public class Job10EquipGrowthTests
         OpenSwordsTip();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips));
-        Assert.Equal(new[] { "Equip", "Strengthen", "Inlay", "Refine", "Sell" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
+        Assert.Equal(new[] { "Strengthen", "Inlay", "Refine" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
         Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
