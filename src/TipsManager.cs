@@ -174,6 +174,9 @@ public class TipsManager : Singleton<TipsManager>
         {
             return;
         }
+        // The open tip closes first, as the tip's own press-outside close does: its EquipTipsUILogic draws one
+        // piece a window (each Init takes another pooled icon and keeps the gem sockets the last piece showed).
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
         PlayerDataPool.TipItem = item;
         if (fromInfo != null)
         {

@@ -23,6 +23,14 @@ public class Job10EquipCollectTests
         Assert.EndsWith("1-piece bonus", Game.Find(Page + "GameObj14/1--1/Label0").GetComponent<UILabel>().text);
         Assert.Equal("0/2", Game.Find(Page + "Label1").GetComponent<UILabel>().text);
         Assert.EndsWith("Collect", Game.Find("PopUIRoot/EquipCollectSuitMainUI/GameObj1/GameObj1/GameObj0(Clone)/GameObj2").GetComponent<UILabel>().text);
+        // The ring's slot's tip, then the sword's: the tip shows the sword's icon alone (the ring's tip gives way).
+        const string Icon = "TipUIRoot/CommonEquipTips/GameObj0/GameObj0/SquareItemBig";
+        Game.Click(Page + "GameObj8/SquareItemBig");
+        Assert.True(Game.FramesUntil(() => Game.Find(Icon) != null, 100), "the ring's tip did not open");
+        Game.Click(Page + "GameObj11/SquareItemBig");
+        Assert.True(Game.FramesUntil(() => Game.Find(Icon) != null, 100), "the sword's tip did not open");
+        Assert.Null(Game.Find(Icon + "#2"));
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
         // The activate button asks for the suit (the sword collected, the server's data on entering); the answer's first step shows.
         Game.Click(Page + "Button2");
         Assert.True(Game.FramesUntil(() => Game.Find(Page + "Label1").GetComponent<UILabel>().text == "1/2", 200), "the activation did not show");
