@@ -331,8 +331,8 @@ public class Job25GrowthTests
         Assert.Equal("Level Up", attr.m_lstGameObj[28].GetComponent<UILabel>().text);
         Game.Click(attr.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => row.Find("LvDes").GetComponent<UILabel>().text == "Level 2", 300), "the blood did not level up");
+        Assert.True(Game.FramesUntil(() => !attr.m_lstUIButton[5].gameObject.activeInHierarchy, 100), "the last level left the level button to click");
         Assert.True(attr.m_lstGameObj[23].activeSelf);
-        Assert.False(attr.m_lstUIButton[5].gameObject.activeInHierarchy, "the last level left the level button to click");
         Game.Click("PopUIRoot/DestinyUI/Button0");
         Assert.False(Game.IsOpen(506));
         Job28FunctionOpenTests.CloseMenu();
