@@ -184,7 +184,6 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
         Game.Click(item);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
-        int asks = ServerLog.Count("CG_ActivityPray_Ask");
         Game.Click("PopUIRoot/ActivityPrayUI/Button4");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayShopUI), 100), "the shop did not open");
         // It lists its Spirit Stone (ActivityPrayShop row 1, 5 exchanges); the exchange's answer counts one off.
@@ -192,7 +191,7 @@ public class Job19ActivityTests
         Assert.Equal("Exchanges left: 5", good.m_lstLabel[1].text);
         Game.Click(good.m_lstGameObj[0]);
         Assert.True(Game.FramesUntil(() => good.m_lstLabel[1].text == "Exchanges left: 4", 100), "the exchange was not answered");
-        asks = ServerLog.Count("CG_ActivityPray_Ask");
+        int asks = ServerLog.Count("CG_ActivityPray_Ask");
         Game.Click("PopUIRoot/ActivityPrayShopTip/GameObj3/GameObj2");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityPrayShopUI) && Game.IsOpen(ActivityPrayUI), 100), "the shop's title did not lead back to the prayer window");
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ActivityPray_Ask") == asks + 1, 100), "the prayer window came back without its record ask");
