@@ -138,10 +138,9 @@ public class Job19ActivityTests
         // The activity menu's prayer item opens the prayer window (806), which asks for its activity's
         // record on opening; its one-draw button (the cost item of the ActivityPray row is in the bag)
         // draws, and the drawn item comes back in the record.
-        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
-        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
-        AssertDaysLeft(item, config.ActivityPrayEndTime);
-        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.Find(PrayItem) != null, 300), "the activity menu showed no prayer item");
+        AssertDaysLeft(PrayItem, config.ActivityPrayEndTime);
+        Game.Click(PrayItem);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         ActivityPrayData pray = GameManager.gameManager.PlayerDataPool.ActivityPrayData;
         Assert.True(Game.FramesUntil(() => pray.RecordData.ActivityId == 31003, 300), "no record of the configured prayer activity");
@@ -180,9 +179,8 @@ public class Job19ActivityTests
         Game.EnterScene();
         // The prayer window's shop button opens its shop (808) over it; the shop's title closes the shop
         // and the prayer window comes back (opened anew: one draw click sends one draw).
-        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
-        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no prayer item");
-        Game.Click(item);
+        Assert.True(Game.FramesUntil(() => Game.Find(PrayItem) != null, 300), "the activity menu showed no prayer item");
+        Game.Click(PrayItem);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
         Game.Click("PopUIRoot/ActivityPrayUI/Button4");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayShopUI), 100), "the shop did not open");
@@ -203,6 +201,7 @@ public class Job19ActivityTests
 
     private const int ActivityPrayShopUI = 808;
     private const int ActivityPrayUI = 806;
+    private const string PrayItem = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
 
     // A menu item's countdown label (GameObj1) shows whole days left until the end, e.g. "2938d".
     private static void AssertDaysLeft(string item, DateTime end)

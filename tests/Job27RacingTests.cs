@@ -44,11 +44,7 @@ public class Job27RacingTests
     {
         Game.EnterScene();
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.PrivilegeUnitList != null, 300), "no privilege list on entering");
-        ActivityMenuItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
-        Game.Click(item.gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
-        AttributeList map = UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
+        AttributeList map = OpenTheRacingMap();
         // The map asks for nothing: it shows the racing data sent on entering.
         Assert.Equal("Tickets: 3", map.m_lstLabel[6].text);
         // Its centre star opens the star's panel (UI 633) with the star's score from that data.
@@ -101,11 +97,7 @@ public class Job27RacingTests
         int claimed = missions.GetMissionDataById(EMissionDataId.EMD_MoYuPrivilegeReward);
         try
         {
-            ActivityMenuItem item = null;
-            Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
-            Game.Click(item.gameObject);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
-            Game.Click(UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+            Game.Click(OpenTheRacingMap().m_lstUIButton[7].gameObject);
             Assert.True(Game.FramesUntil(() => Game.IsOpen(899), 100), "the privilege window did not open");
             AttributeList privilege = UIManager.GetUIByUIInfo(899).GetComponent<AttributeList>();
             Assert.True(privilege.m_lstGameObj[1].activeSelf, "the unclaimed daily gift shows no red point");
@@ -129,10 +121,7 @@ public class Job27RacingTests
     public void TheStarPanelsHelpAndSweepButtonsShowTheirTexts()
     {
         Game.EnterScene();
-        ActivityMenuItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
-        Game.Click(item.gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
+        OpenTheRacingMap();
         Game.Click("PopUIRoot/RacingMapUINew/GameObj0/GameObj0/10000/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(633), 300), "the star panel did not open");
         Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj3");
@@ -146,6 +135,16 @@ public class Job27RacingTests
         Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj0/GameObj2");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(633) && Game.IsOpen(RacingMap), 100), "the star panel did not close back to the map");
         UIManager.CloseUI(RacingMap);
+    }
+
+    /// <summary>Opens the racing map by the top-right activity menu's racing item (ActivityBase 3309), which lists it within seconds of entering.</summary>
+    private static AttributeList OpenTheRacingMap()
+    {
+        ActivityMenuItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<ActivityMenuItem>(Game.Find("BaseUIRoot/NewMainUI")).Find(i => i.ActivityData != null && i.ActivityData.ID == 3309 && i.transform.localPosition.y != 5000)) != null, 300), "the activity menu lists no racing item");
+        Game.Click(item.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(RacingMap), 300), "the racing map did not open");
+        return UIManager.GetUIByUIInfo(RacingMap).GetComponent<AttributeList>();
     }
 
     private const int RacingMap = 872;
