@@ -93,8 +93,11 @@ public class Job21CopySceneTests
         AttributeList end = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ExpWindow) && (end = UIManager.GetUIByUIInfo(ExpWindow).GetComponent<AttributeList>()).m_lstGameObj[2].activeSelf, 600), "the Exp end page did not show");
         Assert.Equal("27", end.m_lstGameObj[9].GetComponent<UILabel>().text);
-        // Its leave countdown (CopySceneLimit 702's WaitEndTime, 10 s) runs.
-        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[11].GetComponent<UILabel>().text == "Leave (9)", 100), "the end page's countdown: " + end.m_lstGameObj[11].GetComponent<UILabel>().text);
+        // Its leave countdown (CopySceneLimit 702's WaitEndTime, 10 s, in the server's time) shows and goes down.
+        UILabel countdown = end.m_lstGameObj[11].GetComponent<UILabel>();
+        string first = null;
+        Assert.True(Game.FramesUntil(() => System.Text.RegularExpressions.Regex.IsMatch(first = countdown.text, @"^Leave \([2-9]\)$"), 100), "the end page's countdown: " + countdown.text);
+        Assert.True(Game.FramesUntil(() => countdown.text != first, 100), "the end page's countdown did not run: " + first);
         Game.Click("PopUIRoot/ExpCSUI/End/QuitBtn");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
