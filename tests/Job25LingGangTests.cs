@@ -7,6 +7,7 @@ using Xunit;
 /// tabbed window: its train page levels up, its step-up page steps up, and its accumulate page lists
 /// the xu ling types of the entering data with their levels, the first selected; selecting another
 /// row unselects it.
+/// The yuan shen window's shen zhi jing page (kept here, beside these level-up pages) activates its first ball.
 /// </summary>
 public class Job25LingGangTests
 {
@@ -64,6 +65,28 @@ public class Job25LingGangTests
         Assert.True(grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UIToggle>().value);
         Assert.False(first.m_lstGameObj[0].GetComponent<UIToggle>().value);
         UIManager.CloseUI(EUIID.EUID_LingGang);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// The function menu's yuan shen entry (25) opens the yuan shen window; its shen zhi jing tab's page activates
+    /// its first ball (ShenZhiJingBase 1000): the level-up button's ask comes back with the ball at level 1.
+    /// </summary>
+    [Fact]
+    public void TheShenZhiJingPageActivatesItsFirstBall()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_HuaShen).m_lstUIButton[0].gameObject);
+        GameObject tabs = null;
+        Assert.True(Game.FramesUntil(() => (tabs = Game.Find("PopUIRoot/YuanShenMainUI/GameObj1/GameObj1")) != null && tabs.transform.childCount == 4, 100), "the yuan shen window did not open");
+        Game.Click(tabs.transform.GetChild(1).gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/ShenZhiJingPanel(Clone)")) != null && page.activeInHierarchy, 100), "the shen zhi jing page did not show");
+        UILabel level = page.transform.Find("GameObj0/1000/Level").GetComponent<UILabel>();
+        Assert.Equal("Lv.0", level.text);
+        Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => level.text == "Lv.1", 100), "the ball's activation did not come back");
+        UIManager.CloseUI(EUIID.EUID_Transformation);
         Job28FunctionOpenTests.CloseMenu();
     }
 }
