@@ -259,6 +259,8 @@ public class PlayerInfoBoardLogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_ShowVipTimeInfo,ShowVipTimeInfo);
         
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMainPlayerChangeJobName, SetChangJobName);
+        // A rename (GC_ChangeName_Ret) shows the new name on the portrait.
+        CEventManager.Instance.RegisterEvent(EEventType.Event_OnChangeName, UpdateName);
         //裴什头像改变
         CEventManager.Instance.RegisterEvent(EEventType.Event_OnPeiShiHeadChange, SetHeadPieShi);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetSealEffect, SetSealEffect);
@@ -285,6 +287,7 @@ public class PlayerInfoBoardLogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowVipTimeInfo, ShowVipTimeInfo);
 
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateMainPlayerChangeJobName, SetChangJobName);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_OnChangeName, UpdateName);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_OnPeiShiHeadChange, SetHeadPieShi);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetSealEffect, SetSealEffect);
 
@@ -660,6 +663,11 @@ public class PlayerInfoBoardLogic : ComponentBase
             var tabModel = DataInstance<Tab_CharModel>.Instance.GetDataById(modelId);
             m_HeadIcon.spriteName = tabModel.HeadPic;
         }
+    }
+
+    private void UpdateName()
+    {
+        m_NameLabel.text = Singleton<ObjManager>.Instance.MainPlayer.BaseAttr.RoleName;
     }
 
     private void SetChangJobName()

@@ -85,8 +85,9 @@ public class Job08PlayerDataTests
 
     /// <summary>
     /// The role window's rename: a typed name, OK and the box's OK ask the server (CG_ChangeName_Ask,
-    /// answered by tests/data/jobs.script with the name); the answer renames the player and closes the
-    /// rename window (TipChangeName, the id the answer's handler closes).
+    /// answered by tests/data/jobs.script with the name); the answer renames the player, closes the
+    /// rename window (TipChangeName, the id the answer's handler closes) and shows the new name on the
+    /// main UI's portrait.
     /// </summary>
     [Fact]
     public void TheRenameAnswerRenamesThePlayerAndClosesTheRenameWindow()
@@ -108,6 +109,7 @@ public class Job08PlayerDataTests
             Game.Click("MessageUIRoot/MessageBox/OKButton");
             Assert.True(Game.FramesUntil(() => data.MainPlayerBaseAttr.RoleName == "Renamed", 300), "the rename was not answered");
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not close on its answer");
+            Assert.Equal("Renamed", Game.Find("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/GameObj3").GetComponent<UILabel>().text);
         }
         finally
         {
