@@ -24,7 +24,8 @@ public class Job08PlayerDataTests
     /// The role window as the main UI's portrait opens it (PlayerInfoBoardLogic.OnClick), for a role
     /// the server has levelled to 20: the attribute page's labels (StandardAttributeLogic) show the
     /// level's experience limit (LevelExp 10020, 20000: StrDictionary 2003285's ten-thousands format) and the
-    /// attributes, each label a value, and its world level button the world level tip; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins.
+    /// attributes, each label a value, and its world level button the world level tip; the window shows its three tabs (UIInfo 6002: attributes, achievements, titles), the title the coins,
+    /// whose bound coins' slot opens their item tip.
     /// </summary>
     [Fact]
     public void TheRoleWindowOfALevel20RoleShowsItsAttributesAndCoins()
@@ -74,6 +75,11 @@ public class Job08PlayerDataTests
             string[] shown = money.GetComponentsInChildren<UILabel>(true).Select(l => l.text).ToArray();
             Assert.Contains("2500", shown);
             Assert.Contains("30", shown);
+            // The bound coins' slot opens their item tip (CommonItem 107000059).
+            Game.Click(money.GetComponent<AttributeList>().m_lstGameObj[0]);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the coins' tip did not open");
+            Assert.Equal("Bound Coins", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
+            UIManager.CloseUI(UIInfo.CommonItemTipPanel);
             Game.Click("PopUIRoot/PlayerAttrUI/GameObj4/GameObj2");
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RoleCheck), 100), "the role window did not close");
         }
