@@ -77,6 +77,12 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => targetLine.text == "Demon Lord", 300), "the team's target line shows " + targetLine.text + " after the OK button");
         Assert.False(targetPanel.activeSelf, "the target panel's OK button did not close it");
         Assert.True(page.activeInHierarchy, "the own-team page hides after the target panel");
+        // The shout button recruits for that target: the server echoes the line in the recruit channel.
+        var recruits = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.FORMTEAM);
+        int shouts = recruits.Count;
+        Game.Click(widgets.m_lstUIButton[6].gameObject);
+        Assert.True(Game.FramesUntil(() => recruits.Count > shouts, 300), "the shout brought no recruit line");
+        Assert.StartsWith("Demon Lord: seeking members to team up (1 in team", recruits.Last().Contents);
 
         // The team info line of the build, in the chat window's team channel, with the time it was made.
         ChatInfo line = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last();
