@@ -42,7 +42,7 @@ public class InviteItem : ComponentBase
         m_DescLabel.text = invite.GuildLevel.ToString();
     }
 
-    /// <summary>Sends the refusal of this row's invite.</summary>
+    /// <summary>Sends the refusal of this row's invite, which leaves the event's list (also for the tip's refuse-all).</summary>
     public void RefuseInvite()
     {
         if (m_EventType == FuncEventType.Team && m_TeamInvite != null)
@@ -53,6 +53,7 @@ public class InviteItem : ComponentBase
         {
             GameManager.gameManager.TeamManager.ReturnRefuseInvite(m_GuildInvite);
         }
+        LeaveEvent();
     }
 
     private void OnAcceptBtnClick(GameObject go)
@@ -65,6 +66,7 @@ public class InviteItem : ComponentBase
         {
             GameManager.gameManager.GuildManager.SendAgreeJoinGuildMsg(m_GuildInvite.GuildId, m_GuildInvite.PlayerId, true);
         }
+        LeaveEvent();
         Answered();
     }
 
@@ -76,9 +78,9 @@ public class InviteItem : ComponentBase
 
     /// <summary>
     /// The answered invite leaves its event (FuncEventManager.UpdateCurList_*, which removes the
-    /// icon with the last invite); the row hides and the tip closes once no row shows.
+    /// icon with the last invite).
     /// </summary>
-    private void Answered()
+    private void LeaveEvent()
     {
         if (m_EventType == FuncEventType.Team && m_TeamInvite != null)
         {
@@ -88,6 +90,11 @@ public class InviteItem : ComponentBase
         {
             GameManager.gameManager.FuncEventManager.UpdateCurList_Guild(m_GuildInvite);
         }
+    }
+
+    /// <summary>The answered row hides, and the tip closes once no row shows.</summary>
+    private void Answered()
+    {
         gameObject.SetActive(false);
         CEventManager.Instance.FireEvent(EEventType.Event_CheckTipInvite);
     }

@@ -10,8 +10,8 @@ using Xunit;
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
 /// window's team channel with its time, an empty slot's invite list invites a friend, the member menu removes him and hands over the leadership, the slot's quit
 /// button leaves, the dismiss button disbands; the quick join button shows the platform page with the server's teams, and a
-/// row's join button joins one; the platform's auto-match brings an invite, accepted through its
-/// icon and the invite tip.
+/// row's join button joins one; the platform's auto-match brings an invite, refused by the invite tip's refuse-all,
+/// and again, accepted through its icon and the invite tip.
 /// </summary>
 public class Job15TeamTests
 {
@@ -151,7 +151,21 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
         Assert.Equal(quits + 1, ServerLog.Count("CG_QuitTeam_Ask"));
 
-        // The platform's auto-match brings Sun's invite; its icon opens the invite tip, whose row
+        // The platform's auto-match brings Sun's invite; the invite tip's refuse-all button (its button 0) refuses it and its icon goes.
+        Game.Click(widgets.m_lstUIButton[8].gameObject);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        EventItem refused = null;
+        Assert.True(Game.FramesUntil(() => (refused = InviteIcon()) != null && refused.gameObject.activeInHierarchy, 300), "the invite shows no icon");
+        Game.Click(refused.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => InviteIcon() == null && !Game.IsOpen(UIInfo.UITipInvite), 100), "the refused invite's icon stays");
+        Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open again");
+        widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("MyTeam").gameObject).GetAttrList();
+
+        // Again: the invite's icon opens the invite tip, whose row
         // accepts: the player is in Sun's team (4).
         Game.Click(widgets.m_lstUIButton[8].gameObject);
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
