@@ -3,10 +3,11 @@ namespace Garrevex
     // The function menu reads these in UpAndRedPointManager's m_OtherRedPointList, which the manager
     // fills with ETopLeftRedPointType values: a flag has the value of its namesake there (Fitting is
     // the avatar, ShenWen the rune, StreetMerchant the compound window it opens, Dia the diamond
-    // system, BloodUI the destiny blood); flags without one come after them.
+    // system, BloodUI the destiny blood, Attr the role window's Type_Role, an achievement's reward
+    // not drawn); flags without one come after them.
     public enum EMenuRedPointFlag
     {
-        EMBRPF_Attr = 43,
+        EMBRPF_Attr = 41,
         EMBRPF_YongQi = 44,
         EMBRPF_HeirloomEquip = 45,
         EMBRPF_Skill = 2,
