@@ -110,7 +110,8 @@ public class TipsBtnListUILogic : ComponentBase
     }
 
     /// <summary>
-    /// Equipment: strengthen and inlay; worn equipment also refine; a piece in the bag also the
+    /// Equipment: strengthen, inlay and show (a link to the piece in the chat window's input);
+    /// worn equipment also refine; a piece in the bag also the
     /// put-on button first, and auction, sale, decompose (CommonItem's DecomposeId) and discard
     /// when the item allows them.
     /// </summary>
@@ -126,6 +127,7 @@ public class TipsBtnListUILogic : ComponentBase
             }
             AddEquipBtn(item, EItemLeftBtnType.Type_QianHua);
             AddEquipBtn(item, EItemLeftBtnType.Type_XiangQian);
+            AddEquipBtn(item, EItemLeftBtnType.Type_EquipDisplay);
             if (bWorn)
             {
                 AddEquipBtn(item, EItemLeftBtnType.Type_XiLian);

@@ -9,7 +9,8 @@ using Xunit;
 /// server from the window's send button and comes back into the window's world channel. The main
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
 /// read from the channel's list. The window's position button sends the player's place; a server
-/// broadcast shows under the window's system tab; its emotion button opens the emotion panel.
+/// broadcast shows under the window's system tab; its emotion button opens the emotion panel. An
+/// equipment tip's Show button puts the piece's link into the window's input.
 /// </summary>
 public class Job13ChatTests
 {
@@ -102,6 +103,27 @@ public class Job13ChatTests
         Game.Click(grid.Find("1").gameObject);
         Assert.Equal("hi[:1]", input.value);
         input.value = "";
+
+        // The role window's sword slot opens its equipment tip, whose Show button (TipsBtnItem.DisplayOnClick) closes the
+        // windows and puts the sword's link into the open chat window's input.
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EquipPack.GetItemByGuid(80001) != null, 300), "the sword is not worn");
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+        const string Weapon = "PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/GameObj4";
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR) && Game.Find(Weapon) != null, 300), "the role window did not open");
+        Game.Click(Weapon);
+        Game.Click(Job09BagTests.TipButton(1662149, UIInfo.CommonEquipTips));
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.CommonEquipTips) && !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the Show button left the tip or the role window open");
+        Assert.Equal("[Sword]", input.value);
+        // Sent on the nearby channel (its first line), the line shows the link; its click asks the server for the piece,
+        // whose answer opens its tip.
+        Game.Click(room.m_lstUIButton[4].gameObject);
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        UILabel link = null;
+        Assert.True(Game.FramesUntil(() => (link = lines.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("[url=" + (int)EChatUrlType.EQUIP + "_80001]"))) != null, 300), "the nearby channel shows no link to the sword");
+        Game.Click(link.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonEquipTips), 100), "the link opened no equipment tip");
+        UIManager.CloseUI(UIInfo.CommonEquipTips);
+        Game.Click(room.m_lstUIButton[1].gameObject);
         Game.Click(room.m_lstUIButton[0].gameObject);
     }
 
