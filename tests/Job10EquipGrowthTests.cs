@@ -17,7 +17,7 @@ public class Job10EquipGrowthTests
         OpenSwordsTip();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         List<TipsBtnItem> buttons = ComponentFactory.Inst.GetComponentsInChildren<TipsBtnItem>(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips));
-        Assert.Equal(new[] { "Strengthen", "Inlay", "Refine" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
+        Assert.Equal(new[] { "Strengthen", "Inlay", "Show", "Refine" }, buttons.ConvertAll(b => b.GetAttrList().m_lstLabel[0].text).ToArray());
         Game.Click(TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonEquipTips), "QiangHuaBtnOnClick"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.RefreTreasurePanel), 100), "the strengthen window did not open");
 
