@@ -199,6 +199,23 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The beast page's bag lists a Beast Essence (a strengthen material, ShenShouEquipBase 901); its click shows its item tip.
+    [Fact]
+    public void TheDivineBeastBagsEssenceShowsItsItemTip()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenShou).m_lstUIButton[0].gameObject);
+        ShenShouUnitUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI))) != null, 100), "the beast page did not open");
+        Transform bag = page.GetAttrList().m_lstGameObj[4].transform;
+        Game.Click(Enumerable.Range(0, bag.childCount).Select(i => bag.GetChild(i)).First(t => t.gameObject.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(t.gameObject).Item.Id == 901).gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        Assert.Equal("Beast Essence", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The divine beast window (opened by the function menu's entry, on its beast tab) has its
     // two tabs; the Strengthen tab shows the strengthen page on the beast's worn Beast Claw (+1), whose
     // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2
