@@ -199,19 +199,17 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The beast page's bag lists a Beast Essence (a strengthen material, ShenShouEquipBase 901); its click shows its item tip.
+    // The beast page's five equipment slots (ShenShouBase's EquipQuality columns) name an empty slot's least quality and part.
     [Fact]
-    public void TheDivineBeastBagsEssenceShowsItsItemTip()
+    public void TheDivineBeastPagesSlotsNameTheirParts()
     {
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenShou).m_lstUIButton[0].gameObject);
         ShenShouUnitUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI))) != null, 100), "the beast page did not open");
-        Transform bag = page.GetAttrList().m_lstGameObj[4].transform;
-        Game.Click(Enumerable.Range(0, bag.childCount).Select(i => bag.GetChild(i)).First(t => t.gameObject.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(t.gameObject).Item.Id == 901).gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
-        Assert.Equal("Beast Essence", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
-        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        Transform slots = page.GetAttrList().m_lstGameObj[2].transform;
+        Assert.Equal(5, slots.childCount);
+        Assert.Equal("Green or better: Horn", slots.GetChild(1).Find("GameObj5").GetComponent<UILabel>().text);
         UIManager.CloseUI(EUIID.EUID_ShenShouUI);
         Job28FunctionOpenTests.CloseMenu();
     }
@@ -230,6 +228,12 @@ public class Job24CompanionTests
         System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
         Assert.Equal(2, tabs.Count);
         Assert.Equal("[2D303C]Beasts", tabs[0].label.text);
+        // The beast bag's Beast Essence (a strengthen material, ShenShouEquipBase 901) shows its item tip.
+        Transform essence = ComponentFactory.Inst.GetComponentsInChildren<ShenShouItemCtrl>(window).First(c => c.gameObject.activeInHierarchy && c.Item != null && c.Item.Id == 901).transform;
+        Game.Click(essence.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        Assert.Equal("Beast Essence", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         Game.Click(tabs[1].obj);
         ShenShouEquipUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouEquipUILogic>(window)) != null && page.gameObject.activeSelf, 100), "the Strengthen tab did not show the strengthen page");
