@@ -432,6 +432,8 @@ public class Job24WingTests
         Game.Click(tabs[1].obj);
         WingFantasyPanel looks = null;
         Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window.gameObject)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        // The level-up tab's attribute grid and practise item, parts of that tab's panel, hide with it.
+        Assert.False(grid.gameObject.activeInHierarchy || window.m_lstGameObj[1].activeInHierarchy, "the Fantasy tab still shows the level-up tab's parts");
         Transform hp = looks.GetAttrList().m_lstGameObj[22].transform.GetChild(0);
         Assert.Equal(new[] { "HP", "80" }, new[] { "Name", "Value" }.Select(n => hp.Find(n).GetComponent<UILabel>().text));
         // Its description button tells the chosen look's description.
