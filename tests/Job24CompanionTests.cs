@@ -199,6 +199,21 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The beast page's five equipment slots (ShenShouBase's EquipQuality columns) name an empty slot's least quality and part.
+    [Fact]
+    public void TheDivineBeastPagesSlotsNameTheirParts()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_ShenShou).m_lstUIButton[0].gameObject);
+        ShenShouUnitUILogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(UIManager.GetUIByUIInfo(EUIID.EUID_ShenShouUI))) != null, 100), "the beast page did not open");
+        Transform slots = page.GetAttrList().m_lstGameObj[2].transform;
+        Assert.Equal(5, slots.childCount);
+        Assert.Equal("Green or better: Horn", slots.GetChild(1).Find("GameObj5").GetComponent<UILabel>().text);
+        UIManager.CloseUI(EUIID.EUID_ShenShouUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The divine beast window (opened by the function menu's entry, on its beast tab) has its
     // two tabs; the Strengthen tab shows the strengthen page on the beast's worn Beast Claw (+1), whose
     // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2
@@ -213,6 +228,12 @@ public class Job24CompanionTests
         System.Collections.Generic.List<UICommonRightDiamondTabItem> tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window);
         Assert.Equal(2, tabs.Count);
         Assert.Equal("[2D303C]Beasts", tabs[0].label.text);
+        // The beast bag's Beast Essence (a strengthen material, ShenShouEquipBase 901) shows its item tip.
+        Transform essence = ComponentFactory.Inst.GetComponentsInChildren<ShenShouItemCtrl>(window).First(c => c.gameObject.activeInHierarchy && c.Item != null && c.Item.Id == 901).transform;
+        Game.Click(essence.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
+        Assert.Equal("Beast Essence", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
         Game.Click(tabs[1].obj);
         ShenShouEquipUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouEquipUILogic>(window)) != null && page.gameObject.activeSelf, 100), "the Strengthen tab did not show the strengthen page");
@@ -411,6 +432,8 @@ public class Job24WingTests
         Game.Click(tabs[1].obj);
         WingFantasyPanel looks = null;
         Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window.gameObject)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        // The level-up tab's attribute grid and practise item, parts of that tab's panel, hide with it.
+        Assert.False(grid.gameObject.activeInHierarchy || window.m_lstGameObj[1].activeInHierarchy, "the Fantasy tab still shows the level-up tab's parts");
         Transform hp = looks.GetAttrList().m_lstGameObj[22].transform.GetChild(0);
         Assert.Equal(new[] { "HP", "80" }, new[] { "Name", "Value" }.Select(n => hp.Find(n).GetComponent<UILabel>().text));
         // Its description button tells the chosen look's description.
