@@ -232,6 +232,9 @@ public class Job20RechargeTests
     public void TheVipTabShowsTheVipPage()
     {
         VIPMainPanel window = OpenVipWindow();
+        // At level 20 the column hides the boss investment tab (from level 50) and the second recharge tab (one bundle only).
+        Assert.False(window.RightTabBtns.transform.Find("BOSSInvestTag").gameObject.activeSelf);
+        Assert.False(window.RightTabBtns.transform.Find("ZaldaRaRecharge").gameObject.activeSelf);
         // The VIP tab's button, wired by the prefab to SwitchVIPPanel, shows page 12 (VipPanel).
         Game.Click(window.RightTabBtns.transform.Find("VipTag/InactiveBtn").gameObject);
         Assert.Equal("VIP", window.m_Title.spriteName);
