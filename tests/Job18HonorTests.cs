@@ -55,6 +55,8 @@ public class Job18HonorTests
         Assert.Equal(10101, row.m_ab.ID);
         Assert.Equal("Completed", row.GetAttrList().m_lstGameObj[22].GetComponent<UILabel>().text);
         Assert.Equal("achievement_10101", row.GetAttrList().m_lstGameObj[3].GetComponent<UISprite>().spriteName);
+        // Its reward slot (the Hero title's item, CommonItem 130000002, quality 1) shows the item's quality frame.
+        Assert.Equal("public_quality_1", ComponentFactory.Inst.GetComponent<UIItemCtrl>(row.GetAttrList().m_lstGameObj[7]).m_QualityIcon.spriteName);
         Assert.Single(honor.GetAchvedButNotDrawList());
         // The overview and the class's bar count its points against its class's (AchievementClass 1, 5 points).
         AttributeList page = Page<AchievementPanel>().GetAttrList();
