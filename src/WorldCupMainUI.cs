@@ -24,6 +24,7 @@ public class WorldCupMainUI : ComponentBase {
             int nPage = i;
             attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => ShowPage(nPage)));
         }
+        CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[3]).Init(362);
         ShowPage(0);
     }
 

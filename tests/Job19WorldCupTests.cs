@@ -66,4 +66,18 @@ public class Job19WorldCupTests
         UIManager.CloseUI(362);
         Game.CloseActivityWindow();
     }
+
+    /// <summary>The window's title bar (its part 3, the common title of UIInfo row 362) names it and its close button closes it.</summary>
+    [Fact]
+    public void TheTitlesCloseButtonClosesTheWindow()
+    {
+        Game.EnterScene();
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
+        AttributeList title = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>().m_lstGameObj[3].GetComponent<AttributeList>();
+        Assert.Equal("World Cup", title.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(title.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(362), 100), "the title's close button left the world cup window open");
+        Game.CloseActivityWindow();
+    }
 }
