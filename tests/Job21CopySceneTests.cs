@@ -154,6 +154,22 @@ public class Job21CopySceneTests
         }
     }
 
+    [Fact]
+    public void TheExpPagesHelpButtonShowsItsRulesUnderTheirTitle()
+    {
+        Game.EnterScene();
+        ExpSoloEnterButton();
+        ExpEnterPanelLogic page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
+        // The page's help button (button 5) shows the rules (text 8566) under their title (8563), not their ids.
+        Game.Click(page.GetAttrList().m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Defeat the monsters of its three stages", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        UIManager.CloseUI(CopySceneEnterUI);
+        Game.CloseActivityWindow();
+    }
+
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
     /// gives its Exp page's captioned solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
