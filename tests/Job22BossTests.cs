@@ -209,6 +209,23 @@ public class Job22BossTests
     }
 
     [Fact]
+    public void TheHomeBossPagesGoTakesThePlayerIntoTheBossSceneAndBack()
+    {
+        // The home page's go (its floor-1 boss, WorldBoss 201) is answered with the boss scene (301), whose won end
+        // shows the win panel; its return leads back to the start scene.
+        Game.EnterScene();
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        Game.Click(TabPage(tabs, 0, "HomeBossPanel").GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the home boss's go did not enter the boss scene");
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(end.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
+    [Fact]
     public void TheRankingWindowsBossKillTabShowsTheFirstKillPage()
     {
         // The opening-period ranking window (UIDef.KaiFuPaiHang2, the top-left menu's ranking entry, its tab 0 KaiFuActivityData's boss-kill tab) shows on that
