@@ -6,7 +6,7 @@ using UnityEngine;
 /// Logic of the guild window "GuildUI" (EUIID.EUID_Guild, and EUID_GuildListPanel, which the guild
 /// button opens for a player without a guild). Opening it asks the server for the list of all
 /// guilds (GC_GetAllGuildData_Ret keeps it in GuildManager, where applying and searching look guilds
-/// up, and shows it here: one row a guild, whose button applies, hidden once applied). Once the
+/// up, and shows it here: one row a guild, whose button applies, hidden once applied and on the player's own guild). Once the
 /// player's own guild has come (GC_GetAllGuildMembersData_Ret, which opens this window) it shows its
 /// info and one GuildMemberItem row a member.
 /// AttributeList: labels 0-3 the guild's name, level, member count and notice; objects 0-1 the
@@ -85,8 +85,8 @@ public class GuildListPanel : ComponentBase
             attr.m_lstLabel[1].text = guilds[i].GuildLevel.ToString();
             long guildId = guilds[i].GuildGuidId;
             UIEventListener.Get(attr.m_lstUIButton[0].gameObject).onClick = delegate(GameObject go) { Apply(guildId); };
-            // A guild applied to (PlayerData.ApplyGuildId, kept by the apply answers) is marked: no apply button.
-            attr.m_lstUIButton[0].gameObject.SetActive(!GameManager.gameManager.PlayerDataPool.ApplyGuildId.Contains(guildId));
+            // A guild applied to (PlayerData.ApplyGuildId, kept by the apply answers) is marked: no apply button; nor has the player's own guild.
+            attr.m_lstUIButton[0].gameObject.SetActive(!GameManager.gameManager.PlayerDataPool.ApplyGuildId.Contains(guildId) && guildId != GameManager.gameManager.PlayerDataPool.GuildId);
         }
         UITool.SetChildActiveFalse(guilds.Count, m_GuildGrid.transform);
         m_GuildGrid.GetComponent<UIGrid>().Reposition();

@@ -77,6 +77,41 @@ public class Job16GuildTests
 }
 
 /// <summary>
+/// Job 16, a guild member's guild list (after Job16GuildTests): as Oaks' member (the guild the invitee joins) the guild entry
+/// opens the guild window on Oaks, whose list offers no apply button on Oaks, only on Elms.
+/// </summary>
+public class Job16GuildTestsOwnGuild
+{
+    [Fact]
+    public void TheGuildListOffersNoApplyOnTheOwnGuild()
+    {
+        Game.EnterScene();
+        GuildManager guild = GameManager.gameManager.GuildManager;
+        // Oaks' application (the apply test's link) is taken back, so that only the membership can mark Oaks.
+        GameManager.gameManager.PlayerDataPool.ApplyGuildId.Remove(5002);
+        guild.GetCurGuildDataMsg(5002, 0);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == 5002, 300), "Oaks' members did not arrive");
+        UIManager.CloseUI(EUIID.EUID_Guild);
+
+        int listAsks = ServerLog.Count("CG_GetAllGuildData");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild) && ServerLog.Count("CG_GetAllGuildData") > listAsks, 300), "the guild window did not open and ask for the guilds");
+        AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>();
+        Assert.Equal("Oaks", attr.m_lstLabel[0].text);
+        UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
+        // The list's answer (a few frames) redraws the rows.
+        Game.FramesUntil(() => false, 30);
+        Assert.False(guildGrid.Find("5002").GetComponent<AttributeList>().m_lstUIButton[0].gameObject.activeSelf, "the list offers to apply to the player's own guild");
+        Assert.True(guildGrid.Find("5003").GetComponent<AttributeList>().m_lstUIButton[0].gameObject.activeSelf, "the list offers no apply on Elms");
+
+        guild.GetCurGuildDataMsg(5001, 0);
+        Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "Pines" && GameManager.gameManager.PlayerDataPool.GuildId == 5001, 300), "the window did not show Pines again");
+        UIManager.CloseUI(EUIID.EUID_Guild);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+}
+
+/// <summary>
 /// Job 16 rename (after Job16GuildTests, which reads the first name): the rename window (opened from the bag: the rename item's tip's use button) sends the
 /// typed name in CG_SetGuildName once its OK and the box's OK are clicked; the answer renames the guild. A plain member's use is refused with tip 14211.
 /// </summary>
