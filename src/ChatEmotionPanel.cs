@@ -22,7 +22,7 @@ public class ChatEmotionPanel : ComponentBase
     private ChatWindow m_ChatWindow;
 
     /// <summary>
-    /// AttributeList：0 底图，1 滚动区域，2 表情格子，3 表情条目
+    /// AttributeList：0 底图，1 滚动区域，2 表情格子，3 表情条目；按钮 0 关闭
     /// </summary>
     private void InitInspector()
     {
@@ -37,6 +37,7 @@ public class ChatEmotionPanel : ComponentBase
         m_Grid = lstObj[2].GetComponent<UIGrid>();
         m_ItemPrefab = lstObj[3];
         m_ItemPrefab.SetActive(false);
+        GetAttrList().m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseClick));
         if (m_ScrollPanel != null)
         {
             m_DefaultOrder = m_ScrollPanel.sortingOrder;
@@ -90,6 +91,16 @@ public class ChatEmotionPanel : ComponentBase
             return;
         }
         m_ScrollPanel.sortingOrder = nOrder < 0 ? m_DefaultOrder : nOrder;
+    }
+
+    /// <summary>
+    /// 关闭表情面板，聊天窗口落回原来的高度
+    /// </summary>
+    private void OnCloseClick()
+    {
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
+        SetRootObjActive(false);
+        m_ChatWindow.ResetChatHeight();
     }
 
     private void OnEmotionClick(GameObject go)

@@ -128,6 +128,29 @@ public class Job13ChatTests
     }
 
     [Fact]
+    public void TheEmotionPanelsCloseButtonClosesIt()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        GameObject emotions = room.m_lstGameObj[4];
+        Game.Click(room.m_lstUIButton[14].gameObject);
+        Assert.True(emotions.activeSelf, "the emotion button did not open the emotion panel");
+        // Its close button hides it, so that the emotion button opens it again.
+        Game.Click(emotions.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.False(emotions.activeSelf, "the emotion panel's close button left it open");
+        Game.Click(room.m_lstUIButton[14].gameObject);
+        Assert.True(emotions.activeSelf, "the emotion button did not open the emotion panel again");
+        Game.Click(emotions.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.False(emotions.activeSelf, "the emotion panel's close button left it open");
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        // The window's close slides it out (a later opening before the slide ends would be shut by its end).
+        ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
+        Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
+    }
+
+    [Fact]
     public void WorldLineFromAnotherPlayerBeforeTheFriendListLandsInTheWorldChannel()
     {
         // The friend list is loaded only when the friend panel asks for it; a line that comes in
