@@ -6,7 +6,7 @@ using Garrevex;
 /// Buy page of the auction window (page 1 of NewAuctionUIControl). The window runs the channel
 /// search when the page opens and hands the first-level classes over with Event_UpdateFirstList2;
 /// the page shows them as NewFirstTypeItem rows, a picked class's types (Event_UpdateSecondList) as
-/// NewSecondTypeItem rows, whose click searches, and the search answer's listings
+/// NewSecondTypeItem rows (a second click on the class folds them, Event_ResetFirstType), whose click searches, and the search answer's listings
 /// (Event_UpdateSearchAuctionItem) as NewThirdTypeItemcs rows. A type's filter (Event_UpdateItemSfit:
 /// "all" and the auction items of the type; Event_UpdateEquipSfit: the qualities, grades and star
 /// counts) shows as NewSiftItem rows, whose click searches and closes it (Event_CloseSiftPanel).
@@ -48,6 +48,7 @@ public class NewWantBuyLogic : ComponentBase
     {
         CEventManager.Instance.RegisterEvent<List<Tab_AuctionClass>, int>(EEventType.Event_UpdateFirstList2, UpdateFirstList);
         CEventManager.Instance.RegisterEvent<Tab_AuctionClass, int, int>(EEventType.Event_UpdateSecondList, UpdateSecondList);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ResetFirstType, ResetFirstType);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
@@ -60,6 +61,7 @@ public class NewWantBuyLogic : ComponentBase
     {
         CEventManager.Instance.UnRegisterEvent<List<Tab_AuctionClass>, int>(EEventType.Event_UpdateFirstList2, UpdateFirstList);
         CEventManager.Instance.UnRegisterEvent<Tab_AuctionClass, int, int>(EEventType.Event_UpdateSecondList, UpdateSecondList);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ResetFirstType, ResetFirstType);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetFirstTypeSelectAllFalse, SetFirstTypeSelectAllFalse);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SetSecondTypeSelectAllFalse, SetSecondTypeSelectAllFalse);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateSearchAuctionItem, UpdateSearchList);
@@ -96,6 +98,12 @@ public class NewWantBuyLogic : ComponentBase
             item.SetSelectFales();
         }
         m_SecondGrid.Reposition();
+    }
+
+    // A second click on the picked class folds its types away.
+    private void ResetFirstType(int nIndex)
+    {
+        NGUITools.HideChildren(m_SecondGrid, m_ItemRoot, 0);
     }
 
     private void SetFirstTypeSelectAllFalse()

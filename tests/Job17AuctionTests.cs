@@ -69,6 +69,25 @@ public class Job17AuctionTests
         CloseByTitle();
     }
 
+    /// <summary>A second click on the picked class of the buy page folds its types away; a third shows them again.</summary>
+    [Fact]
+    public void ASecondClickOnThePickedClassFoldsItsTypes()
+    {
+        Game.EnterScene();
+        OpenByMiniMap();
+        NewWantBuyLogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = BuyPage()) != null, 200), "the buy page did not open");
+        AttributeList widgets = page.GetAttrList();
+        GameObject classButton = Row(widgets.m_lstGameObj[0]).GetComponent<AttributeList>().m_lstUIButton[0].gameObject;
+        Game.Click(classButton);
+        Assert.NotNull(Row(widgets.m_lstGameObj[2]));
+        Game.Click(classButton);
+        Assert.Null(Row(widgets.m_lstGameObj[2]));
+        Game.Click(classButton);
+        Assert.Equal("Stones", Row(widgets.m_lstGameObj[2]).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        CloseByTitle();
+    }
+
     /// <summary>The mini map's auction button (MiniMapLogic.AuctionBtnonClick) opens the auction window.</summary>
     internal static void OpenByMiniMap()
     {
