@@ -88,6 +88,49 @@ public class Job17AuctionTests
         CloseByTitle();
     }
 
+    /// <summary>The sell tip's password button (VIP 4; the test sets it) opens the password window, whose confirm
+    /// puts the item on sale with the password typed.</summary>
+    [Fact]
+    public void TheSellTipsPasswordButtonPutsTheItemOnSaleWithThePasswordTyped()
+    {
+        Game.EnterScene();
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => pool.BackPack.GetItemByGuid(70001) != null, 600), "the item list did not fill the bag");
+        Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4");
+        Game.Click("PopUIRoot/UIBag/GameObj1/0/GameObj0");
+        Game.Click(Job09BagTests.TipButton(1662129));
+        NewAuctionItemTip tip = null;
+        Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the item's sell tip did not open");
+        Game.Click(tip.GetAttrList().m_lstUIButton[4].gameObject);
+        AttributeList keys = tip.GetAttrList().m_lstGameObj[11].GetComponent<AttributeList>();
+        Game.Click(keys.m_lstUIButton[8].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
+        int vip = pool.VipLvl;
+        pool.VipLvl = 4;
+        try
+        {
+            Game.Click(tip.GetAttrList().m_lstUIButton[7].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(383), 100), "the password window did not open");
+            AttributeList password = UIManager.GetUIByUIInfo(383).GetComponent<AttributeList>();
+            password.m_lstGameObj[0].GetComponent<UIInput>().value = "4321";
+            const string sent = "\"Price\":900,\"Type\":2,\"Password\":\"4321\"";
+            int sends = ServerLog.Printed(sent);
+            Game.Click(password.m_lstUIButton[1].gameObject);
+            Assert.True(Game.FramesUntil(() => ServerLog.Printed(sent) == sends + 1, 100), "no stall-on with the password went out");
+            Assert.False(Game.IsOpen(383));
+            Assert.True(Game.FramesUntil(() => GameManager.gameManager.AuctionManager.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
+        }
+        finally
+        {
+            pool.VipLvl = vip;
+        }
+        GameManager.gameManager.AuctionManager.OnGetUserStall(new List<WELTATROAuctionItem>(), 0);
+        UIManager.CloseUI(260);
+        CloseByTitle();
+        UIManager.CloseUI(UIInfo.BagUI);
+    }
+
     /// <summary>The mini map's auction button (MiniMapLogic.AuctionBtnonClick) opens the auction window.</summary>
     internal static void OpenByMiniMap()
     {
