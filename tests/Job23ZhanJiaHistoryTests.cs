@@ -120,6 +120,22 @@ public class Job23ZhanJiaHistoryTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
     }
 
+    [Fact]
+    public void TheSeasonWindowsChapterButtonShowsTheChapterListWhichAChosenChapterCloses()
+    {
+        Game.EnterScene();
+        // The main tab's chapter list is hidden until its chapter button shows it; a chapter's button closes it again.
+        AttributeList main = OpenTheSeasonWindow();
+        GameObject chapter = main.m_lstGameObj[3].transform.GetChild(0).gameObject;
+        Assert.False(chapter.activeInHierarchy, "the chapter list shows before the chapter button");
+        Game.Click(main.m_lstUIButton[1].gameObject);
+        Assert.True(chapter.activeInHierarchy, "the chapter button did not show the chapter list");
+        Game.Click(chapter);
+        Assert.False(chapter.activeInHierarchy, "the chosen chapter did not close the chapter list");
+        Game.Click(UIManager.GetUIByUIInfo(ZhanJiaSeasonUI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(ZhanJiaSeasonUI));
+    }
+
     /// <summary>Opens the season window from the top-right menu's battle-armour entry; gives its main tab's list.</summary>
     private static AttributeList OpenTheSeasonWindow()
     {
