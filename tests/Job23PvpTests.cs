@@ -86,6 +86,24 @@ public class Job23PvpTests
     }
 
     [Fact]
+    public void TheLadderWindowsHelpButtonShowsTheLadderRules()
+    {
+        Game.EnterScene();
+        // The ladder window (the activity window's ladder item) has a help button (its match page's button 0), which shows the ladder's rules.
+        Game.Click(Game.ActivityRow(49).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
+        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        Game.Click(ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Ladder rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("The ladder matches you one-on-one", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.False(Game.IsOpen(UIInfo.LadderMatchUI), "the ladder window's close button did not close it");
+        CloseActivityWindow();
+    }
+
+    [Fact]
     public void PvpRankReplyFillsTheContestPanelsLabels()
     {
         Game.EnterScene();
