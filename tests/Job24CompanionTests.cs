@@ -443,5 +443,35 @@ public class Job24WingTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The Fantasy tab's show button wears the chosen owned look (CG_WingChange_Ask type 0), which a tip tells and which
+    // disables the button for it; the test ends wearing Wing1, the base data's look.
+    [Fact]
+    public void TheFantasyTabsShowButtonWearsTheChosenLook()
+    {
+        Game.EnterScene();
+        WingData wing = GameManager.gameManager.PlayerDataPool.WingData;
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Wing).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(WingUI);
+        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window)[1].obj);
+        WingFantasyPanel looks = null;
+        Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        System.Collections.Generic.List<WingTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<WingTableItem>(looks.gameObject);
+        UIButton show = looks.GetAttrList().m_lstGameObj[16].GetComponent<UIButton>();
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        foreach (int id in new[] { 2, 1 })
+        {
+            Game.Click(rows.Find(r => r.m_wtm.ID == id).m_itemCtrl.gameObject);
+            while (tips.DequeueTips() != null) { }
+            Game.Click(show.gameObject);
+            Assert.True(Game.FramesUntil(() => wing.WingId == id, 300), "the show button did not wear Wing" + id);
+            Assert.Equal("Changed to Wing" + id, tips.DequeueTips().Message);
+            Assert.Equal(WingTableItem.eState.CURRENT_SHOW, rows.Find(r => r.m_wtm.ID == id).State);
+            Assert.False(show.isEnabled);
+        }
+        UIManager.CloseUI(WingUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     private const int WingUI = 48;
 }
