@@ -368,6 +368,21 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>The soul power window's attribute button, no soul power activated (none on entering), tells so in words.</summary>
+    [Fact]
+    public void TheSoulPowerWindowsAttributeButtonTellsNoneIsActivated()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>().m_lstUIButton[8].gameObject);
+        Assert.Equal("No soul power activated yet: no attributes to add up", tips.DequeueTips().Message);
+        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
     /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
