@@ -7,7 +7,8 @@ using Garrevex;
 /// Racing task window (RacingTask, UI 634). UIManager registers it by window name. It lists the
 /// racing tasks of the chosen type (1 to 3, the types XingYuRacingManager keeps red points for) as
 /// RacingTaskItemLogic rows, claimable ones first by their OrderNum, and the ticket rewards of
-/// XingYuTicketBonus as RacingTaskAwardItem rows; both lists follow Event_UpdateXingYuData.
+/// XingYuTicketBonus as RacingTaskAwardItem rows; both lists follow Event_UpdateXingYuData. Its title
+/// (AttributeList object 4) closes it.
 /// </summary>
 public class RacingTaskLogic : ComponentBase
 {
@@ -22,12 +23,13 @@ public class RacingTaskLogic : ComponentBase
     public override void Awake()
     {
         // Slots: 0 the task grid, 1 the task row prefab, 2 the ticket reward grid, 3 its row
-        // prefab; buttons 0 to 2 pick task types 1 to 3.
+        // prefab, 4 the title; buttons 0 to 2 pick task types 1 to 3.
         AttributeList attrList = GetAttrList();
         m_TaskGrid = attrList.m_lstGameObj[0].GetComponent<UIGrid>();
         m_TaskItem = attrList.m_lstGameObj[1];
         m_AwardGrid = attrList.m_lstGameObj[2].GetComponent<UIGrid>();
         m_AwardItem = attrList.m_lstGameObj[3];
+        CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[4]).Init(634);
         for (int i = 0; i < TaskTypeCount; i++)
         {
             int nType = i + 1;

@@ -70,6 +70,19 @@ public class Job27RacingTaskTests
         UIManager.CloseUI(RacingWindow);
     }
 
+    /// <summary>The task window's title bar (its part 4, the common title of UIInfo row 634) names it and its close button closes it.</summary>
+    [Fact]
+    public void TheTaskWindowsTitleCloseButtonClosesIt()
+    {
+        Game.EnterScene();
+        OpenTheTaskWindow(RacingPage());
+        AttributeList title = UIManager.GetUIByUIInfo(634).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<AttributeList>();
+        Assert.Equal("Racing Tasks", title.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(title.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(634), 100), "the title's close button left the task window open");
+        UIManager.CloseUI(RacingWindow);
+    }
+
     private const int RacingWindow = 859;
 
     /// <summary>The top-right menu's MoYu entry opens the racing window on its racing page.</summary>
