@@ -179,7 +179,7 @@ public class Job06EntriesTests
 
     /// <summary>
     /// The Jie Yuan window holds its level-up page (object 1): no jie yuan worn on entering, its exp reads
-    /// 0/0; the page's own close button closes the window.
+    /// 0/0; its info line tells what a level-up is; the page's own close button closes the window.
     /// </summary>
     [Fact]
     public void TheJieYuanWindowsLevelUpPageShowsAndItsCloseButtonClosesTheWindow()
@@ -189,6 +189,7 @@ public class Job06EntriesTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the jie yuan window did not open");
         AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>();
         Assert.Equal("0/0", page.m_lstLabel[4].text);
+        Assert.Equal("Each level belongs to its slot: the Jie Yuan worn there takes the slot's attributes. A level-up costs Jie Yuan points.", page.m_lstLabel[0].text);
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
         Job28FunctionOpenTests.CloseMenu();
