@@ -457,6 +457,8 @@ public class Job24WingTests
         WingFantasyPanel looks = null;
         Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
         System.Collections.Generic.List<WingTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<WingTableItem>(looks.gameObject);
+        // On opening it marks the worn look (Wing1, the base data's) as the current one.
+        Assert.Equal(WingTableItem.eState.CURRENT_SHOW, rows.Find(r => r.m_wtm.ID == 1).State);
         UIButton show = looks.GetAttrList().m_lstGameObj[16].GetComponent<UIButton>();
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         foreach (int id in new[] { 2, 1 })
