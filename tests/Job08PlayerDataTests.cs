@@ -124,6 +124,25 @@ public class Job08PlayerDataTests
         }
     }
 
+    /// <summary>
+    /// The role window's customize button (the bottom-left button that function 193's new icon marks) opens the
+    /// accessories window (PeiShiUI, 427) on its head frame tab, its words shown, whose title's close button closes it.
+    /// </summary>
+    [Fact]
+    public void TheRoleWindowsCustomizeButtonOpensTheAccessoriesWindow()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
+        Assert.True(Game.FramesUntil(() => AttributePage() != null, 300), "the role window's attribute page did not open");
+        Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/Player/Container/bottomLeftButtons/2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(427), 100), "the customize button did not open the accessories window");
+        GameObject window = UIManager.GetUIByUIInfo(427);
+        Assert.Equal("Head frame preview", window.GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
+        Game.Click(window.transform.Find("UICommonTitle9").GetComponent<AttributeList>().m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(427), 100), "the accessories window's close button left it open");
+        UIManager.CloseUI(EUIID.UI_RoleCheck);
+    }
+
     /// <summary>The names of a shown attribute tab's rows, each row checked to show a value.</summary>
     private static string[] Rows(GameObject tab)
     {

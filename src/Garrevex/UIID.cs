@@ -16,7 +16,7 @@ namespace Garrevex
         public const int UI_ATTRIBUTE = 6008;
         public const int UI_EXP_BLESSING = 6009;
         public const int UI_CHANGE_TITLE = 613; // the change-title sub panel, as TitlePanel loads it
-        public const int UI_DEVELOPMENT = 6011;
+        public const int UI_DEVELOPMENT = 427; // the accessories window (PeiShiUI), whose title closes 427
         public const int UI_SEVEN = 6012;
         public const int UI_ActivityTip = 6013;
     }
