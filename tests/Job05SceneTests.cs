@@ -71,4 +71,28 @@ public class Job05SceneTests
         Assert.False(bar.Find("MainPanel/MainChat/Btn/TeamBtn/TeamBtn/RedPoint").gameObject.activeSelf, "the team red point shows with no team line");
         Assert.False(bar.Find("MainPanel/MainChat/Btn/haoyouBtn/haoyouBtn/RedPoint").gameObject.activeSelf, "the friend red point shows with no unread line");
     }
+
+    /// <summary>
+    /// The other player chosen as the target shows on the target board; its portrait asks the server for
+    /// his profile (CG_CheckOtherPlayerInfo), whose answer opens the other player's profile window (68).
+    /// </summary>
+    [Fact]
+    public void TheOtherPlayersTargetBoardPortraitOpensHisProfile()
+    {
+        Obj_MainPlayer player = Game.EnterScene();
+        player.RequestStopMove();
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.FindObjCharacterInScene(2) != null, 300), "the other player did not appear");
+        player.OnSelectTarget(ObjManager.Instance.FindObjCharacterInScene(2), false);
+        const string Target = "BaseUIRoot/NewMainUI/GameObj0/Target_Player/";
+        Assert.True(Game.FramesUntil(() => Game.Find(Target + "GameObj6")?.GetComponent<UILabel>().text == "900/900", 100), "the target board did not show the other player");
+        Assert.Equal("Passer", Game.Find(Target + "GameObj1").GetComponent<UILabel>().text);
+        Game.Click(Target + "Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the other player's profile did not open");
+        Assert.Equal("Passer", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(68);
+
+        player.RequestMoveTo(new Vector3(12f, 0f, 12f));
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2) && !ObjManager.Instance.IsObjExist(60), 300), "the other player and the monster were not removed");
+        Assert.True(Game.FramesUntil(() => !player.IsMoving, 300), "the main player did not arrive");
+    }
 }
