@@ -23,4 +23,25 @@ public class Job06PanelTests
         UIManager.CloseUI(UIDefine.UI_MAIN_PLAYER_PROPERTY);
         Assert.False(Game.FramesUntil(() => UIManager.GetUIByUIInfo(UIDefine.UI_MAIN_PLAYER_PROPERTY) != null, 60), "the panel closed while loading still opened");
     }
+
+    /// <summary>
+    /// The function menu's Qi Yuan entry opens the Qi Yuan window (652), which asks the server for its award
+    /// records (CG_OpenQiYuanBaoGe_Ask); its award record button lists them; its close button closes it.
+    /// </summary>
+    [Fact]
+    public void TheQiYuanWindowsAwardRecordButtonListsTheServersRecords()
+    {
+        Game.EnterScene();
+        int answered = ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_QiYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(652), 100), "the qi yuan window did not open");
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret") > answered, 100), "the award records were not answered");
+        AttributeList window = UIManager.GetUIByUIInfo(652).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        UnityEngine.GameObject records = window.m_lstGameObj[1];
+        Assert.True(Game.FramesUntil(() => records.activeInHierarchy && System.Array.Exists(records.GetComponentsInChildren<UILabel>(), l => l.text == "Liu wished and won Spirit Stone*5 "), 100), "the award records did not show");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(652), 100), "the qi yuan window did not close");
+        Job28FunctionOpenTests.CloseMenu();
+    }
 }
