@@ -44,4 +44,23 @@ public class Job06PanelTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(652), 100), "the qi yuan window did not close");
         Job28FunctionOpenTests.CloseMenu();
     }
+
+    /// <summary>The Qi Yuan window's odds button opens the help box with the odds' title and text.</summary>
+    [Fact]
+    public void TheQiYuanWindowsOddsButtonTellsTheOddsInWords()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_QiYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(652), 100), "the qi yuan window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(652).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the odds button opened no help");
+        Assert.Equal("Wish Odds", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("Each wish draws one reward", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help did not close");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(652), 100), "the qi yuan window did not close");
+        Job28FunctionOpenTests.CloseMenu();
+    }
 }
