@@ -20,4 +20,20 @@ public class Job20ZeroPurchaseTests
         Assert.Equal(StrDictionary.GetClientDictionaryString(2080011, 7, 0), page.GetComponent<AttributeList>().m_lstLabel[1].text);
         UIManager.CloseUI(UiId.BUY_YUAN_ALL_UI);
     }
+    /// <summary>The first offer's page names its price and refund terms in words, and its buy button asks to confirm them.</summary>
+    [Fact]
+    public void TheOffersPriceTermsAndBuyBoxReadAsText()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
+        AttributeList page = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.Equal("0", page.m_lstLabel[0].text);
+        Assert.Equal("Refund: 0 ingots over 7 days", page.m_lstLabel[1].text);
+        Game.Click(page.m_lstGameObj[7]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the buy button asked nothing");
+        Assert.Equal("Spend 0 ingots? Refund: 0 ingots over 7 days", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        UIManager.CloseUI(UiId.BUY_YUAN_ALL_UI);
+    }
 }
