@@ -18,5 +18,6 @@ public class MergeActivityPanel : ComponentBase
         }
         CheckAndAddComp<MergeRechargeAndConsumePanel>(transform.Find("MergeRechargeAndConsume").gameObject);
         CheckAndAddComp<MergeSignIn>(transform.Find("MergeSignIn").gameObject);
+        CheckAndAddComp<UICommonTitle>(transform.Find("Title").gameObject).Init(UIInfo.MergerActivityPanel);
     }
 }

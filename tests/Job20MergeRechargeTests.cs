@@ -38,6 +38,17 @@ public class Job20MergeRechargeTests
         UIManager.CloseUI(UIInfo.MergerActivityPanel);
     }
 
+    /// <summary>The window's title bar (its part Title, the common title of UIInfo row 1098) names it and its close button closes it.</summary>
+    [Fact]
+    public void TheTitlesCloseButtonClosesTheWindow()
+    {
+        OpenMergeWindow();
+        AttributeList title = UIManager.GetUIByUIInfo(UIInfo.MergerActivityPanel).transform.Find("Title").GetComponent<AttributeList>();
+        Assert.Equal("Merge Activity", title.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(title.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MergerActivityPanel), 100), "the title's close button left the merge window open");
+    }
+
     /// <summary>The activity menu lists the merge activity (1013) within the configuration's merge sign-in times; its item
     /// opens the merge window.</summary>
     private static void OpenMergeWindow()
