@@ -24,6 +24,7 @@ public class ZeroPurchaseMainLogic : ComponentBase
             int nPage = i;
             attrList.m_lstUIButton[i].onClick.Add(new EventDelegate(() => ShowPage(nPage)));
         }
+        CheckAndAddComp<UICommonTitle>(transform.Find("Title").gameObject).Init(UiId.BUY_YUAN_ALL_UI);
         ShowPage(0);
     }
 

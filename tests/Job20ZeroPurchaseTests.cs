@@ -36,4 +36,16 @@ public class Job20ZeroPurchaseTests
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
         UIManager.CloseUI(UiId.BUY_YUAN_ALL_UI);
     }
+    /// <summary>The window's title bar (its part Title, the common title of UIInfo row 10003) names it and its close button closes it.</summary>
+    [Fact]
+    public void TheTitlesCloseButtonClosesTheWindow()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
+        AttributeList title = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).transform.Find("Title").GetComponent<AttributeList>();
+        Assert.Equal("Zero-Yuan Purchase", title.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(title.m_lstGameObj[2]);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the title's close button left the zero purchase window open");
+    }
 }
