@@ -194,7 +194,7 @@ public class TeamRootUILogic : ComponentBase
             row.SetActive(true);
             row.name = team.TeamId.ToString();
             SetRowLabel(row.transform, "LeaderName", team.LeaderName);
-            SetRowLabel(row.transform, "Level", team.MinLimit + "-" + team.MaxLimit);
+            SetRowLabel(row.transform, "Level", Utils.GetLvlString(team.MinLimit) + "-" + Utils.GetLvlString(team.MaxLimit));
             SetClick(row.transform, "JoinBtn", OnJoinClick);
         }
         for (int i = nCount; i < m_TeamRows.Count; i++)

@@ -198,6 +198,21 @@ public class Job15TeamTests
         UIManager.CloseUI(UIInfo.TeamRootUI);
     }
 
+    /// <summary>The platform page's team rows name their level range as the team page does: level 400, the top, as Peak50.</summary>
+    [Fact]
+    public void ThePlatformsRowsNameTheTopLevelAsPeak()
+    {
+        Game.EnterScene();
+        OpenTheTeamWindow();
+        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
+        Game.Click(ComponentFactory.Inst.GetComponent<MyTeamUILogic>(root.Find("MyTeam").gameObject).GetAttrList().m_lstUIButton[8].gameObject);
+        Transform list = root.Find("TeamPlatform/TeamList");
+        Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
+        Assert.Equal("1-Peak50", list.Find("2/Level").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+    }
+
     /// <summary>
     /// The team window as the mission side bar's team tab opens it (SwitchMissionTeamUILogic.OnTeamBtnClick):
     /// a click shows the team tab, a click on the shown tab opens the window (1051, the same "Team" window as 125).
