@@ -12,9 +12,7 @@ public class Job20ZeroPurchaseTests
     public void TheWindowOpensOnTheFirstOffer()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
-        GameObject page = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).GetComponent<AttributeList>().m_lstGameObj[0];
+        GameObject page = OpenWindow().GetComponent<AttributeList>().m_lstGameObj[0];
         Assert.NotNull(ComponentFactory.Inst.GetComponent<ZeroPurchaseUILogic>(page));
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.ZeroPurchaseTabID);
         Assert.Equal(StrDictionary.GetClientDictionaryString(2080011, 7, 0), page.GetComponent<AttributeList>().m_lstLabel[1].text);
@@ -25,9 +23,7 @@ public class Job20ZeroPurchaseTests
     public void TheOffersPriceTermsAndBuyBoxReadAsText()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
-        AttributeList page = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>();
+        AttributeList page = OpenWindow().GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.Equal("0", page.m_lstLabel[0].text);
         Assert.Equal("Refund: 0 ingots over 7 days", page.m_lstLabel[1].text);
         Game.Click(page.m_lstGameObj[7]);
@@ -41,11 +37,17 @@ public class Job20ZeroPurchaseTests
     public void TheTitlesCloseButtonClosesTheWindow()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
-        AttributeList title = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).transform.Find("Title").GetComponent<AttributeList>();
+        AttributeList title = OpenWindow().transform.Find("Title").GetComponent<AttributeList>();
         Assert.Equal("Zero-Yuan Purchase", title.m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(title.m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the title's close button left the zero purchase window open");
+    }
+
+    /// <summary>Opens the window (UI 10003) and gives it.</summary>
+    internal static GameObject OpenWindow()
+    {
+        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
+        return UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI);
     }
 }

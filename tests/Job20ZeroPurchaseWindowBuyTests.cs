@@ -13,9 +13,7 @@ public class Job20ZeroPurchaseWindowBuyTests
     public void TheBuyBoxsOkBuysTheOfferAndThePageCountsDownToTheRefund()
     {
         Game.EnterScene();
-        Assert.True(UIManager.ShowUI(UiId.BUY_YUAN_ALL_UI));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UiId.BUY_YUAN_ALL_UI), 100), "the zero purchase window did not open");
-        AttributeList page = UIManager.GetUIByUIInfo(UiId.BUY_YUAN_ALL_UI).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>();
+        AttributeList page = Job20ZeroPurchaseTests.OpenWindow().GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>();
         Game.Click(page.m_lstGameObj[7]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the buy button asked nothing");
         Game.Click("MessageUIRoot/MessageBox/OKButton");
