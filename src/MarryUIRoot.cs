@@ -67,7 +67,7 @@ public class MarryUIRoot : ComponentBase
     {
         for (int i = 0; i < PageCount; i++)
         {
-            if (m_TabBtns[i] == go && i != m_CurPage)
+            if (m_TabBtns[i] == go && (i != m_CurPage || !m_Pages[i].activeSelf))
             {
                 GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
                 ShowPage(i);

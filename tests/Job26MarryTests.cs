@@ -283,6 +283,27 @@ public class Job26MarryTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The couple rank page's and the love gift page's own close buttons hide the page; its tab, clicked again, shows it again.
+    /// </summary>
+    [Fact]
+    public void ARankOrGiftPageClosedByItsButtonComesBackByItsTab()
+    {
+        Game.EnterScene();
+        AttributeList window = OpenMarryWindow();
+        foreach (int page in new[] { 2, 3 })
+        {
+            Game.Click(window.m_lstUIButton[page].gameObject);
+            Assert.True(window.m_lstGameObj[page].activeSelf);
+            Game.Click(window.m_lstGameObj[page].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+            Assert.False(window.m_lstGameObj[page].activeSelf);
+            Game.Click(window.m_lstUIButton[page].gameObject);
+            Assert.True(window.m_lstGameObj[page].activeSelf, "the tab did not bring its page back");
+        }
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The 完美情人 page opened from the marriage window (its mission ask brings a proposal), closed
     // again once the proposal's icon shows.
     private static EventItem WaitForProposal()
