@@ -36,6 +36,10 @@ public class Job29Level2PwdTests
         Game.Click(widgets.m_lstUIButton[0].gameObject);
 
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open");
+        // The accepted password goes on to the month card's buy box, which Cancel closes (billing answers unpaid).
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the accepted password opened no buy box");
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the buy box did not close");
         Assert.Equal(4102444800000L, GameManager.gameManager.PlayerDataPool.Level2PwdForceCancelTime);
         // Opened a second time, its confirm button sends once (a kept window bound it again in Awake).
         int sets = ServerLog.Count("CG_SetLevel2Pwd_Ask");
@@ -43,6 +47,9 @@ public class Job29Level2PwdTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window did not open again");
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.Level2PwdUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.Level2PwdUI), 200), "the password window stayed open again");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the second password opened no buy box");
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the buy box did not close");
         Assert.Equal(sets + 1, ServerLog.Count("CG_SetLevel2Pwd_Ask"));
         Game.Click(vip.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
