@@ -32,4 +32,22 @@ public class Job19ShenYuTests
         Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(EUIID.UI_ShenYuMain));
     }
+    [Fact]
+    public void TheMainPagesHelpButtonTellsTheRulesInWords()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        // The main page's help button (its button 7) opens the help box with its title and rules (99222, 99223).
+        Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Shen Yu", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("The three camps fight", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help did not close");
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the close button left the shen yu window open");
+    }
 }
