@@ -50,4 +50,18 @@ public class Job19ShenYuTests
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the close button left the shen yu window open");
     }
+    [Fact]
+    public void TheNoticeTabListsTheServersDropNotices()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        // The notice tab asks for the drop notices (CG_WorldDropNotice_Ask); the answer's notice reads in words (35030).
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        const string row = "PopUIRoot/ShenYuServerUI/GameObj2/List/Scroll View/Grid/GameObj0/Label";
+        Assert.True(Game.FramesUntil(() => Game.Find(row) != null && Game.Find(row).GetComponent<UILabel>().text.Contains("[Other][/url] defeated Guardian in Field and got "), 100), "the notice tab listed no drop notice");
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the close button left the shen yu window open");
+    }
 }
