@@ -13,10 +13,7 @@ public class Job19ShenYuTests
     public void TheMainPageShowsTodaysFiguresAndTheTabsSwitchPages()
     {
         Game.EnterScene();
-        // The top-right menu's ShenYu entry opens the window.
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        AttributeList window = OpenTheWindow();
         AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => main.m_lstLabel[0].text == "[f9d50f]120[-]/300", 300), "the main page showed no merit");
         Assert.StartsWith("Flags taken: ", main.m_lstLabel[1].text);
@@ -36,9 +33,7 @@ public class Job19ShenYuTests
     public void TheMainPagesHelpButtonTellsTheRulesInWords()
     {
         Game.EnterScene();
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        AttributeList window = OpenTheWindow();
         Game.Click(window.m_lstUIButton[0].gameObject);
         // The main page's help button (its button 7) opens the help box with its title and rules (99222, 99223).
         Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
@@ -54,14 +49,20 @@ public class Job19ShenYuTests
     public void TheNoticeTabListsTheServersDropNotices()
     {
         Game.EnterScene();
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
+        AttributeList window = OpenTheWindow();
         // The notice tab asks for the drop notices (CG_WorldDropNotice_Ask); the answer's notice reads in words (35030).
         Game.Click(window.m_lstUIButton[2].gameObject);
         const string row = "PopUIRoot/ShenYuServerUI/GameObj2/List/Scroll View/Grid/GameObj0/Label";
         Assert.True(Game.FramesUntil(() => Game.Find(row) != null && Game.Find(row).GetComponent<UILabel>().text.Contains("[Other][/url] defeated Guardian in Field and got "), 100), "the notice tab listed no drop notice");
         Game.Click(window.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the close button left the shen yu window open");
+    }
+
+    /// <summary>The top-right menu's ShenYu entry opens the window; gives its list.</summary>
+    private static AttributeList OpenTheWindow()
+    {
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/ShenYu");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_ShenYuMain), 100), "the shen yu window did not open");
+        return UIManager.GetUIByUIInfo(EUIID.UI_ShenYuMain).GetComponent<AttributeList>();
     }
 }
