@@ -196,16 +196,7 @@ public class Job22BossTests
     {
         // The free page's go (WorldBoss 11001, never killed, so no count is asked) is answered with the boss scene (301),
         // whose won end shows the win panel; its return leads back to the start scene.
-        Game.EnterScene();
-        OpenByActivityWindow();
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
-        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
-        Game.Click(TabPage(tabs, 2, "FreeBossPanel").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the free boss's go did not enter the boss scene");
-        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
-        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
-        Game.Click(end.m_lstGameObj[16]);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+        GoesIntoTheBossSceneAndBack(2, "FreeBossPanel", 2, "free");
     }
 
     [Fact]
@@ -213,12 +204,21 @@ public class Job22BossTests
     {
         // The home page's go (its floor-1 boss, WorldBoss 201) is answered with the boss scene (301), whose won end
         // shows the win panel; its return leads back to the start scene.
+        GoesIntoTheBossSceneAndBack(0, "HomeBossPanel", 4, "home");
+    }
+
+    /// <summary>
+    /// Opens the boss window, clicks the go button (its button nButton) of the page on tab nTab, and sees the boss scene (301)
+    /// load, its won end show the win panel and the panel's return lead back to the start scene.
+    /// </summary>
+    private static void GoesIntoTheBossSceneAndBack(int nTab, string page, int nButton, string boss)
+    {
         Game.EnterScene();
         OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
         Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
-        Game.Click(TabPage(tabs, 0, "HomeBossPanel").GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the home boss's go did not enter the boss scene");
+        Game.Click(TabPage(tabs, nTab, page).GetComponent<AttributeList>().m_lstUIButton[nButton].gameObject);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the " + boss + " boss's go did not enter the boss scene");
         AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
         Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
         Game.Click(end.m_lstGameObj[16]);
