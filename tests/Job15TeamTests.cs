@@ -152,13 +152,7 @@ public class Job15TeamTests
         Assert.Equal(quits + 1, ServerLog.Count("CG_QuitTeam_Ask"));
 
         // The platform's auto-match brings Sun's invite; the invite tip's refuse-all button (its button 0) refuses it and its icon goes.
-        Game.Click(widgets.m_lstUIButton[8].gameObject);
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        EventItem refused = null;
-        Assert.True(Game.FramesUntil(() => (refused = InviteIcon()) != null && refused.gameObject.activeInHierarchy, 300), "the invite shows no icon");
-        Game.Click(refused.gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
+        AutoMatchIntoTheInviteTip(widgets);
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => InviteIcon() == null && !Game.IsOpen(UIInfo.UITipInvite), 100), "the refused invite's icon stays");
         Assert.True(UIManager.ShowUI(UIInfo.TeamRootUI));
@@ -167,13 +161,7 @@ public class Job15TeamTests
 
         // Again: the invite's icon opens the invite tip, whose row
         // accepts: the player is in Sun's team (4).
-        Game.Click(widgets.m_lstUIButton[8].gameObject);
-        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        EventItem icon = null;
-        Assert.True(Game.FramesUntil(() => (icon = InviteIcon()) != null && icon.gameObject.activeInHierarchy, 300), "the invite shows no icon");
-        Game.Click(icon.gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
+        AutoMatchIntoTheInviteTip(widgets);
         Transform grid = UIManager.GetUIByUIInfo(UIInfo.UITipInvite).GetComponent<AttributeList>().m_lstGameObj[3].transform;
         Assert.Equal("Sun", grid.GetChild(0).Find("Name").GetComponent<UILabel>().text);
         int answers = ServerLog.Count("CG_InviteJoinTeam_Ret");
@@ -227,6 +215,19 @@ public class Job15TeamTests
         }
         Game.Click(Game.Find(SideBar + "/Button2"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the side bar's team tab opened no team window");
+    }
+
+    /// <summary>The team page's platform button, then the platform's auto-match (answered by Sun's invite); the window
+    /// closes, and the invite's icon opens the invite tip.</summary>
+    private static void AutoMatchIntoTheInviteTip(AttributeList widgets)
+    {
+        Game.Click(widgets.m_lstUIButton[8].gameObject);
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform.Find("TeamPlatform/AutoMatchBtn").gameObject);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        EventItem icon = null;
+        Assert.True(Game.FramesUntil(() => (icon = InviteIcon()) != null && icon.gameObject.activeInHierarchy, 300), "the invite shows no icon");
+        Game.Click(icon.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UITipInvite), 100), "the icon opened no invite tip");
     }
 
     /// <summary>The event bar's shown team invite icon, null while none shows.</summary>

@@ -101,11 +101,7 @@ public class Job17AuctionTests
         Game.Click(Job09BagTests.TipButton(1662129));
         NewAuctionItemTip tip = null;
         Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the item's sell tip did not open");
-        Game.Click(tip.GetAttrList().m_lstUIButton[4].gameObject);
-        AttributeList keys = tip.GetAttrList().m_lstGameObj[11].GetComponent<AttributeList>();
-        Game.Click(keys.m_lstUIButton[8].gameObject);
-        Game.Click(keys.m_lstUIButton[9].gameObject);
-        Game.Click(keys.m_lstUIButton[9].gameObject);
+        TypeTheTotalPrice900(tip);
         int vip = pool.VipLvl;
         pool.VipLvl = 4;
         try
@@ -129,6 +125,16 @@ public class Job17AuctionTests
         UIManager.CloseUI(260);
         CloseByTitle();
         UIManager.CloseUI(UIInfo.BagUI);
+    }
+
+    /// <summary>The sell tip's total price box (its button 4) takes 900 from its keypad (object 11: keys 8, 9, 9).</summary>
+    private static void TypeTheTotalPrice900(NewAuctionItemTip tip)
+    {
+        Game.Click(tip.GetAttrList().m_lstUIButton[4].gameObject);
+        AttributeList keys = tip.GetAttrList().m_lstGameObj[11].GetComponent<AttributeList>();
+        Game.Click(keys.m_lstUIButton[8].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
+        Game.Click(keys.m_lstUIButton[9].gameObject);
     }
 
     /// <summary>The mini map's auction button (MiniMapLogic.AuctionBtnonClick) opens the auction window.</summary>
@@ -316,11 +322,7 @@ public class Job17AuctionTests
         Game.Click(cells[0].GetComponent<AttributeList>().m_lstGameObj[0]);
         NewAuctionItemTip tip = null;
         Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the sell tip did not open");
-        Game.Click(tip.GetAttrList().m_lstUIButton[4].gameObject);
-        AttributeList keys = tip.GetAttrList().m_lstGameObj[11].GetComponent<AttributeList>();
-        Game.Click(keys.m_lstUIButton[8].gameObject);
-        Game.Click(keys.m_lstUIButton[9].gameObject);
-        Game.Click(keys.m_lstUIButton[9].gameObject);
+        TypeTheTotalPrice900(tip);
         Game.Click(tip.GetAttrList().m_lstUIButton[8].gameObject);
         AuctionManager auction = GameManager.gameManager.AuctionManager;
         Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
