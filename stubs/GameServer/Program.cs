@@ -1,6 +1,7 @@
 // Stand-in for the game's server: accepts the client on 127.0.0.1, prints each message it gets and answers from a script of rules.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -21,8 +22,10 @@ namespace GameServer
     /// lines for one message answer in file order. "on NAME when FIELD=VALUE send NAME {json}"
     /// answers only a NAME message whose field FIELD reads VALUE (or one of VALUE's comma-separated values),
     /// "when FIELD!=VALUE" only one whose field reads none of them; "after MS" before send sends the
-    /// reply MS milliseconds later, as a server's later news. Blank lines and lines starting with #
-    /// are skipped.
+    /// reply MS milliseconds later, as a server's later news. "with NAME FIELD=VALUE" after the
+    /// trigger has the rule read (its when and its "$field" copies) the last NAME message this
+    /// connection sent before, the server's state that message set, or before any a NAME whose
+    /// FIELD reads VALUE, the state at login. Blank lines and lines starting with # are skipped.
     /// </summary>
     public static class Program
     {
@@ -30,6 +33,8 @@ namespace GameServer
         {
             public Type On;
             public Type Send;
+            public Type With;
+            public object WithBefore;
             public JsonElement Fields;
             public string WhenField;
             public string[] WhenValues;
@@ -38,7 +43,7 @@ namespace GameServer
             public int Line;
         }
 
-        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+when\s+(\w+)(!?)=(\S+))?(?:\s+after\s+(\d+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
+        private static readonly Regex s_RuleLine = new Regex(@"^on\s+(\S+)(?:\s+with\s+(\S+)\s+(\w+)=(\S+))?(?:\s+when\s+(\w+)(!?)=(\S+))?(?:\s+after\s+(\d+))?\s+send\s+(\S+)\s*(\{.*\})?\s*$");
 
         private static readonly object s_OutLock = new object();
 
@@ -105,23 +110,34 @@ namespace GameServer
                 Match match = s_RuleLine.Match(line);
                 if (!match.Success)
                 {
-                    throw new FormatException(where + "not \"on NAME [when FIELD[!]=VALUE] [after MS] send NAME {json}\"");
+                    throw new FormatException(where + "not \"on NAME [with NAME FIELD=VALUE] [when FIELD[!]=VALUE] [after MS] send NAME {json}\"");
                 }
                 Rule rule = new Rule
                 {
                     On = FindType(byName, match.Groups[1].Value, where),
-                    Send = FindType(byName, match.Groups[6].Value, where),
-                    Fields = JsonDocument.Parse(match.Groups[7].Success ? match.Groups[7].Value : "{}").RootElement,
-                    WhenField = match.Groups[2].Success ? match.Groups[2].Value : null,
-                    WhenValues = match.Groups[4].Value.Split(','),
-                    WhenNot = match.Groups[3].Value == "!",
-                    After = match.Groups[5].Success ? int.Parse(match.Groups[5].Value) : 0,
+                    Send = FindType(byName, match.Groups[9].Value, where),
+                    With = match.Groups[2].Success ? FindType(byName, match.Groups[2].Value, where) : null,
+                    Fields = JsonDocument.Parse(match.Groups[10].Success ? match.Groups[10].Value : "{}").RootElement,
+                    WhenField = match.Groups[5].Success ? match.Groups[5].Value : null,
+                    WhenValues = match.Groups[7].Value.Split(','),
+                    WhenNot = match.Groups[6].Value == "!",
+                    After = match.Groups[8].Success ? int.Parse(match.Groups[8].Value) : 0,
                     Line = i + 1,
                 };
                 try
                 {
-                    // A trial fill against an empty trigger checks the names, "$field" copies and the when field now.
-                    object trial = Activator.CreateInstance(rule.On);
+                    if (rule.With != null)
+                    {
+                        rule.WithBefore = Activator.CreateInstance(rule.With);
+                        PropertyInfo property = rule.With.GetProperty(match.Groups[3].Value);
+                        if (property == null)
+                        {
+                            throw new FormatException(rule.With.Name + " has no field " + match.Groups[3].Value);
+                        }
+                        property.SetValue(rule.WithBefore, Convert.ChangeType(match.Groups[4].Value, property.PropertyType, CultureInfo.InvariantCulture));
+                    }
+                    // A trial fill against an empty trigger (or the with message before any) checks the names, "$field" copies and the when field now.
+                    object trial = rule.With != null ? rule.WithBefore : Activator.CreateInstance(rule.On);
                     MessageJson.Fill(rule.Send, rule.Fields, trial);
                     if (rule.WhenField != null)
                     {
@@ -194,6 +210,8 @@ namespace GameServer
                 using (client)
                 {
                     NetworkStream stream = client.GetStream();
+                    // The last message of each class this connection sent, for the "with" rules.
+                    Dictionary<Type, object> last = new Dictionary<Type, object>();
                     byte[] head = new byte[4];
                     while (ReadAll(stream, head, 4))
                     {
@@ -225,7 +243,8 @@ namespace GameServer
                             continue;
                         }
                         Print("recv " + msg.GetType().Name + " " + MessageJson.Print(msg));
-                        Answer(stream, msg);
+                        Answer(stream, msg, last);
+                        last[msg.GetType()] = msg;
                     }
                 }
             }
@@ -236,20 +255,29 @@ namespace GameServer
             Print("disconnect " + peer);
         }
 
-        private static void Answer(NetworkStream stream, object received)
+        private static void Answer(NetworkStream stream, object received, Dictionary<Type, object> last)
         {
             // The delayed replies of this ask, the last of each delay: one of the same delay goes out after it, in file order.
             Dictionary<int, Task> later = new Dictionary<int, Task>();
             foreach (Rule rule in s_Rules)
             {
-                if (rule.On != received.GetType() || (rule.WhenField != null && Array.Exists(rule.WhenValues, v => MessageJson.Reads(received, rule.WhenField, v)) == rule.WhenNot))
+                if (rule.On != received.GetType())
+                {
+                    continue;
+                }
+                object read = received;
+                if (rule.With != null && !last.TryGetValue(rule.With, out read))
+                {
+                    read = rule.WithBefore;
+                }
+                if (rule.WhenField != null && Array.Exists(rule.WhenValues, v => MessageJson.Reads(read, rule.WhenField, v)) == rule.WhenNot)
                 {
                     continue;
                 }
                 object reply;
                 try
                 {
-                    reply = MessageJson.Fill(rule.Send, rule.Fields, received);
+                    reply = MessageJson.Fill(rule.Send, rule.Fields, read);
                 }
                 catch (Exception ex)
                 {
