@@ -89,7 +89,8 @@ public class Job17AuctionTests
     }
 
     /// <summary>The sell tip's password button (VIP 4; the test sets it) opens the password window, whose confirm
-    /// puts the item on sale with the password typed.</summary>
+    /// puts the item on sale with the password typed: once, for the item of that opening, also when the window
+    /// was opened (and closed by its close button) for another item before.</summary>
     [Fact]
     public void TheSellTipsPasswordButtonPutsTheItemOnSaleWithThePasswordTyped()
     {
@@ -101,21 +102,36 @@ public class Job17AuctionTests
         Game.Click(Job09BagTests.TipButton(1662129));
         NewAuctionItemTip tip = null;
         Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the item's sell tip did not open");
-        TypeTheTotalPrice900(tip);
+        NewWantSaleLogic sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI);
         int vip = pool.VipLvl;
         pool.VipLvl = 4;
         try
         {
+            // First opening, for the bag item 70001: closed by the window's close button.
+            TypeTheTotalPrice900(tip);
             Game.Click(tip.GetAttrList().m_lstUIButton[7].gameObject);
             Assert.True(Game.FramesUntil(() => Game.IsOpen(383), 100), "the password window did not open");
+            Game.Click(UIManager.GetUIByUIInfo(383).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(383), 100), "the password window's close button left it open");
+            UIManager.CloseUI(260);
+            // Second opening, for the sell page's other item (70002): its confirm sends one stall-on, of 70002.
+            Game.Click(SaleCells(sale)[1].GetComponent<AttributeList>().m_lstGameObj[0]);
+            Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the other item's sell tip did not open");
+            TypeTheTotalPrice900(tip);
+            Game.Click(tip.GetAttrList().m_lstUIButton[7].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(383), 100), "the password window did not open again");
             AttributeList password = UIManager.GetUIByUIInfo(383).GetComponent<AttributeList>();
             password.m_lstGameObj[0].GetComponent<UIInput>().value = "4321";
             const string sent = "\"Price\":900,\"Type\":2,\"Password\":\"4321\"";
             int sends = ServerLog.Printed(sent);
+            int stallOns = ServerLog.Count("CG_StallOn");
             Game.Click(password.m_lstUIButton[1].gameObject);
             Assert.True(Game.FramesUntil(() => ServerLog.Printed(sent) == sends + 1, 100), "no stall-on with the password went out");
+            Game.FramesUntil(() => false, 30);
+            Assert.Equal(stallOns + 1, ServerLog.Count("CG_StallOn"));
             Assert.False(Game.IsOpen(383));
             Assert.True(Game.FramesUntil(() => GameManager.gameManager.AuctionManager.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
+            Assert.Equal(70002, GameManager.gameManager.AuctionManager.AuctionData.UserStall[0].ComItem.ItemGuid);
         }
         finally
         {
@@ -177,6 +193,24 @@ public class Job17AuctionTests
             }
         }
         return null;
+    }
+
+    /// <summary>The sell page's shown item cells (its wrap list's rows, three cells a row), in order.</summary>
+    private static List<GameObject> SaleCells(NewWantSaleLogic sale)
+    {
+        Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
+        List<GameObject> cells = new List<GameObject>();
+        for (int i = 0; i < rows.childCount; i++)
+        {
+            for (int j = 0; rows.GetChild(i).gameObject.activeSelf && j < rows.GetChild(i).childCount; j++)
+            {
+                if (rows.GetChild(i).GetChild(j).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<AuctionSaleItem>(rows.GetChild(i).GetChild(j).gameObject) != null)
+                {
+                    cells.Add(rows.GetChild(i).GetChild(j).gameObject);
+                }
+            }
+        }
+        return cells;
     }
 
     /// <summary>The first shown row of a list grid, null when the list is empty.</summary>
@@ -302,18 +336,7 @@ public class Job17AuctionTests
         Assert.Equal("The Ben Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
         Game.Click(sale.GetAttrList().m_lstGameObj[12]);
         Assert.Equal("The Jie Yuan bag is not open yet", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
-        Transform rows = sale.GetAttrList().m_lstGameObj[2].transform;
-        List<GameObject> cells = new List<GameObject>();
-        for (int i = 0; i < rows.childCount; i++)
-        {
-            for (int j = 0; rows.GetChild(i).gameObject.activeSelf && j < rows.GetChild(i).childCount; j++)
-            {
-                if (rows.GetChild(i).GetChild(j).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<AuctionSaleItem>(rows.GetChild(i).GetChild(j).gameObject) != null)
-                {
-                    cells.Add(rows.GetChild(i).GetChild(j).gameObject);
-                }
-            }
-        }
+        List<GameObject> cells = SaleCells(sale);
         Assert.Equal(2, cells.Count);
 
         // Sell: a cell opens the sell tip (260); the total price box takes 900 from its keypad, the
