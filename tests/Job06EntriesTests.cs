@@ -178,7 +178,7 @@ public class Job06EntriesTests
     }
 
     /// <summary>
-    /// The Jie Yuan window holds its level-up page (object 1): no jie yuan worn on entering, its exp reads
+    /// The Jie Yuan window, titled Jie Yuan, holds its level-up page (object 1): no jie yuan worn on entering, its exp reads
     /// 0/0; its info line tells what a level-up is; the page's own close button closes the window.
     /// </summary>
     [Fact]
@@ -187,9 +187,39 @@ public class Job06EntriesTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JieYuan).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the jie yuan window did not open");
-        AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>();
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>();
+        // The title bar shows the window's title (UIInfo 3062's title text).
+        Assert.Equal("Jie Yuan", window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        AttributeList page = window.m_lstGameObj[1].GetComponent<AttributeList>();
         Assert.Equal("0/0", page.m_lstLabel[4].text);
         Assert.Equal("Each level belongs to its slot: the Jie Yuan worn there takes the slot's attributes. A level-up costs Jie Yuan points.", page.m_lstLabel[0].text);
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// The Jie Yuan window opened a third time from the menu (closed each time by its level-up page's close button)
+    /// holds one handler a button of its level-up page (its level-up, auto start, auto stop and close buttons),
+    /// that opening's page's own: a level-up click would send one ask.
+    /// </summary>
+    [Fact]
+    public void TheJieYuanWindowOpenedThriceHoldsOneHandlerAButton()
+    {
+        Game.EnterScene();
+        AttributeList page = null;
+        for (int i = 0; i < 3; i++)
+        {
+            if (page != null)
+            {
+                Game.Click(page.m_lstUIButton[3].gameObject);
+                Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
+            }
+            Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JieYuan).m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the jie yuan window did not open");
+            page = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>();
+        }
+        Assert.All(page.m_lstUIButton.GetRange(0, 4), button => Assert.Single(button.onClick));
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
         Job28FunctionOpenTests.CloseMenu();
