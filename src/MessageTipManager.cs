@@ -50,7 +50,7 @@ public class MessageTipManager
 
     public static void ShowTips(string strMessage, params object[] args)
     {
-        if (args != null && args.Length > 0 && !string.IsNullOrEmpty(strMessage))
+        if (!string.IsNullOrEmpty(strMessage))
         {
             strMessage = StrDictionary.GetClientDictionaryString(strMessage, args);
         }

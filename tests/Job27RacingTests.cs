@@ -115,7 +115,8 @@ public class Job27RacingTests
 
     /// <summary>
     /// The racing map's star panel (633, its centre star): its help button shows the star's rules, its sweep button
-    /// asks to sweep for the star's tickets (StarCraftMap GateCostNum) before it sends anything.
+    /// asks to sweep for the star's tickets (StarCraftMap GateCostNum) before it sends anything, or tells that the
+    /// tickets are too few.
     /// </summary>
     [Fact]
     public void TheStarPanelsHelpAndSweepButtonsShowTheirTexts()
@@ -132,6 +133,21 @@ public class Job27RacingTests
         Assert.Equal("Sweep this star for 0 tickets?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
         Assert.Equal("Sweep", Game.Find("MessageUIRoot/MessageBox/Title").GetComponent<UILabel>().text);
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        // A star that costs more tickets than the role holds tells so instead of asking.
+        Tab_StarCraftMap star = DataInstance<Tab_StarCraftMap>.Instance.GetDataById(10000);
+        int cost = star.GateCostNum;
+        try
+        {
+            star.GateCostNum = 100;
+            MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+            while (tips.DequeueTips() != null) { }
+            Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj11");
+            Assert.Equal("Not enough tickets to sweep this star", tips.DequeueTips().Message);
+        }
+        finally
+        {
+            star.GateCostNum = cost;
+        }
         Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj0/GameObj2");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(633) && Game.IsOpen(RacingMap), 100), "the star panel did not close back to the map");
         UIManager.CloseUI(RacingMap);
