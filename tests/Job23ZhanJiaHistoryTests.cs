@@ -96,6 +96,7 @@ public class Job23ZhanJiaHistoryTests
         Game.Click(OpenTheSeasonWindow().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/ShopUI/GameObj0/40001") != null, 100), "the shop window listed no goods");
         Assert.Equal("Spirit Stone", Game.Find("PopUIRoot/ShopUI/GameObj0/40001/Name").GetComponent<UILabel>().text);
+        Assert.Equal("Shop", Game.Find("PopUIRoot/ShopUI/GameObj2/GameObj0").GetComponent<UILabel>().text);
         int stones = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001);
         Game.Click("PopUIRoot/ShopUI/GameObj0/40001/BuyBtn");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001) == stones + 1, 300), "the buy brought no stone");
