@@ -141,8 +141,8 @@ public class SoulPowerData
         SoulPowerDataUnit unit = GetDataUnitById(tabBase.Id);
         if (unit == null)
         {
-            // Locked: it opens with its unlock item.
-            if (tabBase.UnlockItemId > 0 && GetBagItemCount(tabBase.UnlockItemId) >= System.Math.Max(1, tabBase.UnlockParam))
+            // Locked: it opens with its unlock item, counted as the window's activate counts it (a node that asks none, item -1, opens at once).
+            if (GetBagItemCount(tabBase.UnlockItemId) >= tabBase.UnlockParam)
             {
                 return SoulPowerRedPointType.UnLock;
             }

@@ -368,17 +368,29 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    /// <summary>The soul power window's attribute button, no soul power activated (none on entering), tells so in words.</summary>
+    /// <summary>
+    /// The soul power window's attribute button, no soul power activated (none on entering), tells so in words;
+    /// its activate button activates the node it opens on (11, which asks no item), answered at level 1, and the
+    /// attribute button then opens the attribute tip (1252) under its title in words.
+    /// </summary>
     [Fact]
-    public void TheSoulPowerWindowsAttributeButtonTellsNoneIsActivated()
+    public void TheSoulPowerWindowsAttributeButtonTellsNoneIsActivatedUntilItsActivateActivatesANode()
     {
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
-        Game.Click(UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>().m_lstUIButton[8].gameObject);
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.Equal("No soul power activated yet: no attributes to add up", tips.DequeueTips().Message);
+        SoulPowerData soulPower = GameManager.gameManager.PlayerDataPool.SoulPowerData;
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => soulPower.GetDataUnitById(11) != null && soulPower.GetDataUnitById(11).Level == 1, 300), "the activate button did not activate the node");
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipsAttrUI), 100), "the attribute button opened no attribute tip");
+        Assert.Equal("Total attributes", UIManager.GetUIByUIInfo(UIInfo.TipsAttrUI).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(UIInfo.TipsAttrUI);
         UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
         Job28FunctionOpenTests.CloseMenu();
     }
