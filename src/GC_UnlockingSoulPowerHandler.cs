@@ -14,6 +14,7 @@ public class GC_UnlockingSoulPowerHandler
         }
         // The whole record replaces the one the soul power tips and red points read.
         GameManager.gameManager.PlayerDataPool.SoulPowerData.m_WELTATROSoulPowerData = vMsg.SoulPowerData;
+        GameManager.gameManager.PlayerDataPool.SoulPowerData.UpdataRedPointDic();
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateSoulPowerPanel);
         CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint);
     }

@@ -387,6 +387,9 @@ public class Job25GrowthTests
         SoulPowerData soulPower = GameManager.gameManager.PlayerDataPool.SoulPowerData;
         Game.Click(window.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => soulPower.GetDataUnitById(11) != null && soulPower.GetDataUnitById(11).Level == 1, 300), "the activate button did not activate the node");
+        // The activated node reads its step and level, and the activate button is off.
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 1", 100), "the node did not read its step and level");
+        Assert.False(window.m_lstUIButton[5].isEnabled, "the activate button stayed on for an activated node");
         Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipsAttrUI), 100), "the attribute button opened no attribute tip");
         Assert.Equal("Total attributes", UIManager.GetUIByUIInfo(UIInfo.TipsAttrUI).GetComponent<AttributeList>().m_lstLabel[0].text);
