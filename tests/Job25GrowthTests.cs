@@ -442,7 +442,8 @@ public class Job25GrowthTests
     /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
-    /// whose click shows the chapter's cards; a card's train window activates it.
+    /// whose click shows the chapter's cards; its points shop tab's buy brings a card, which the card list counts;
+    /// a card's train window activates it.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -457,6 +458,8 @@ public class Job25GrowthTests
         Game.Click(row.gameObject);
         Assert.NotNull(ComponentFactory.Inst.GetComponent<CardListPanel>(chapter.GetComponent<AttributeList>().m_lstGameObj[2]));
         Assert.Equal("[34BA45]Azure Dragon", Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0/NameLabel").GetComponent<UILabel>().text);
+        UILabel count = Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0/CountBar").GetComponent<UILabel>();
+        Assert.Equal("0/0", count.text);
         // Its second tab (UIInfo 45's tab columns) shows the bond page (sub panel 2002).
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabs>(Game.Find("PopUIRoot/CardGamePanelRoot"))[0];
         // The tabs name their pages in words (past their colour code), not by the pages' constants.
@@ -466,7 +469,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => (jiBan = Game.Find(CardJiBanPage)) != null && jiBan.activeInHierarchy && !chapter.activeSelf, 100), "the card window's bond tab did not show its page");
         // The page picked its default quality filter, which closes the filter list.
         Assert.False(jiBan.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf);
-        // The points shop tab lists CardShop's packet 1, whose buy asks the server; the expansion tab its XianYuZhiYiBase book 1, locked.
+        // The points shop tab lists CardShop's packet 1, whose buy asks the server, answered with its card (1, one of it); the expansion tab its XianYuZhiYiBase book 1, locked.
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.JiFenTab].obj);
         Assert.Equal("Azure Dragon Packet", Game.Find(CardShopPage + "/GameObj0/1/Name").GetComponent<UILabel>().text);
         int asks = ServerLog.Printed("recv CG_BuyCardPacket_Ask {\"CardPacketId\":1}");
@@ -477,6 +480,7 @@ public class Job25GrowthTests
         // Back on the first tab, the card's click opens its train window (487), whose activate button asks the server:
         // its answer (level 1, the card's last ChapterCardLevelUp row) names the card +0 and hides the button.
         Game.Click(tabs.m_diamonTabs[(int)CardGamePanel.TabType.StarPictureTab].obj);
+        Assert.True(Game.FramesUntil(() => count.text == "1/0", 100), "the card list did not show the bought card");
         Game.Click(Game.Find(CardChapterPage + "/GameObj2/GameObj1/GameObj0").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CardTrainWindow), 100), "the card train window did not open");
         AttributeList train = UIManager.GetUIByUIInfo(CardTrainWindow).GetComponent<AttributeList>();
