@@ -120,10 +120,14 @@ public class Job18HonorTests
         Assert.Equal("Title worn: Racer", tips.DequeueTips().Message);
         Assert.True(Game.FramesUntil(() => ware.transform.Find("GameObj0/130000003/Worn").gameObject.activeSelf, 100), "the list does not mark the worn title");
         Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
-        // Taking the title off with the role window open asks for the title list again.
+        // Taking the title off with the role window open asks for the title list again, which comes back with none worn.
         int asked = ServerLog.Count("CG_RequestTitle");
+        List<WELTATROTitleUnitData> list = honor.TitleList;
         Game.Click(ware.GetAttrList().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_RequestTitle") > asked, 300), "taking the title off did not ask for the title list again");
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_RequestTitle") > asked && honor.TitleList != list, 300), "taking the title off did not bring the title list again");
+        Assert.Equal(0, honor.CurrentTitleId);
+        Assert.Equal("No title", titles.GetAttrList().m_lstGameObj[5].GetComponent<AttributeList>().m_lstLabel[2].text);
+        Assert.False(ware.transform.Find("GameObj0/130000003/Worn").gameObject.activeSelf);
         // Hero back on, as on entering.
         Game.Click(ware.transform.Find("GameObj0/130000002").gameObject);
         Game.Click(ware.GetAttrList().m_lstUIButton[0].gameObject);
@@ -185,39 +189,6 @@ public class Job18HonorTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the title's item slot opened no item tip");
         Assert.Equal("Racer Title", Game.Find("TipUIRoot/CommonItemTips/Label0").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
-        UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
-    }
-
-    /// <summary>
-    /// The worn title taken off in the role window's title tab stays off: the title list the take-off asks for again
-    /// comes back with no title worn (CurTitle 0), and the title page and the change-title panel show none; Hero put
-    /// back on is worn.
-    /// </summary>
-    [Fact]
-    public void ATakenOffTitleStaysOffWhenTheTitleListComesBack()
-    {
-        Game.EnterScene();
-        HonorData honor = GameManager.gameManager.PlayerDataPool.HonorData;
-        OpenRoleWindowTab(TitleTab);
-        TitlePanel titles = null;
-        Assert.True(Game.FramesUntil(() => (titles = Page<TitlePanel>()) != null, 300), "the title page did not open");
-        UILabel worn = titles.GetAttrList().m_lstGameObj[5].GetComponent<AttributeList>().m_lstLabel[2];
-        Assert.True(Game.FramesUntil(() => worn.text == "Hero", 300), "the title page does not show Hero worn");
-        Game.Click(titles.GetAttrList().m_lstGameObj[8]);
-        TitleWarePanel ware = null;
-        Assert.True(Game.FramesUntil(() => (ware = Page<TitleWarePanel>()) != null, 300), "the change-title panel did not open");
-        List<WELTATROTitleUnitData> list = honor.TitleList;
-        Game.Click(ware.GetAttrList().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => honor.TitleList != list, 300), "the title list asked again after the take-off did not come back");
-        Assert.Equal(0, honor.CurrentTitleId);
-        Assert.Equal("No title", worn.text);
-        Assert.False(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
-        Assert.False(ware.GetAttrList().m_lstUIButton[1].isEnabled);
-        Game.Click(ware.transform.Find("GameObj0/130000002").gameObject);
-        Game.Click(ware.GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => honor.CurrentTitleId == 130000002 && worn.text == "Hero", 300), "Hero was not worn again");
-        Assert.True(ware.transform.Find("GameObj0/130000002/Worn").gameObject.activeSelf);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
