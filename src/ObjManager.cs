@@ -534,10 +534,20 @@ public class ObjManager : Singleton<ObjManager>
         GameObject go = obj.gameObject;
         if (go != null)
         {
-            ObjFactory.Inst.RemoveComponent(obj);
-            obj.RemoveAllChildComponent();
+            StartCoroutineManager.inst.StartCoroutine(RemoveComponentsAtEndOfFrame(obj));
             Object.Destroy(go);
         }
+    }
+
+    /// <summary>
+    /// As Unity's Destroy, the object's components go at the end of the frame, so the code after a
+    /// removal in this frame (the deselect of a deleted target) still finds them.
+    /// </summary>
+    private static System.Collections.IEnumerator RemoveComponentsAtEndOfFrame(Obj obj)
+    {
+        yield return new WaitForEndOfFrame();
+        ObjFactory.Inst.RemoveComponent(obj);
+        obj.RemoveAllChildComponent();
     }
 
     /// <summary>Removes every object but the main player, and the queued ones.</summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Games.LogicObj;
 using UnityEngine;
 using Xunit;
@@ -94,5 +95,41 @@ public class Job05SceneTests
         player.RequestMoveTo(new Vector3(12f, 0f, 12f));
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2) && !ObjManager.Instance.IsObjExist(60), 300), "the other player and the monster were not removed");
         Assert.True(Game.FramesUntil(() => !player.IsMoving, 300), "the main player did not arrive");
+    }
+    /// <summary>
+    /// The monster chosen as the target goes (GC_DELETE_OBJ when the main player moves on): the delete
+    /// handler deselects it and the main UI's target board hides, with nothing thrown on the way.
+    /// </summary>
+    [Fact]
+    public void TheChosenMonsterGoesAndTheTargetBoardHides()
+    {
+        Obj_MainPlayer player = Game.EnterScene();
+        player.RequestStopMove();
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.FindObjCharacterInScene(60) != null, 300), "the monster did not appear");
+        player.OnSelectTarget(ObjManager.Instance.FindObjCharacterInScene(60), false);
+        const string Target = "BaseUIRoot/NewMainUI/GameObj0/Target_Player/";
+        Assert.True(Game.FramesUntil(() => Game.Find(Target + "GameObj6")?.GetComponent<UILabel>().text == "600/800", 100), "the target board did not show the monster");
+        var thrown = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) =>
+        {
+            if (type == LogType.Exception || (text + stack).Contains("Exception"))
+            {
+                thrown.Add(text + "\n" + stack);
+            }
+        };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            player.RequestMoveTo(new Vector3(14f, 0f, 14f));
+            Assert.True(Game.FramesUntil(() => !ObjManager.Instance.IsObjExist(2) && !ObjManager.Instance.IsObjExist(60), 300), "the monster was not removed");
+            Assert.True(Game.FramesUntil(() => !player.IsMoving, 300), "the main player did not arrive");
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.Empty(thrown);
+        Assert.Null(player.SelectTarget);
+        Assert.Null(Game.Find("BaseUIRoot/NewMainUI/GameObj0/Target_Player"));
     }
 }
