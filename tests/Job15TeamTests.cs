@@ -201,6 +201,35 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
     }
 
+    /// <summary>A member in Zhao's team: the member menu on the leader's slot asks for the leadership, and Zhao hands it over.</summary>
+    [Fact]
+    public void TheMemberMenusBecomeLeaderButtonMakesThePlayerTheLeader()
+    {
+        Game.EnterScene();
+        TeamManager team = GameManager.gameManager.TeamManager;
+        OpenTheTeamWindow();
+        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
+        MyTeamUILogic page = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(root.Find("MyTeam").gameObject);
+        AttributeList widgets = page.GetAttrList();
+        Game.Click(widgets.m_lstUIButton[8].gameObject);
+        Transform list = root.Find("TeamPlatform/TeamList");
+        Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
+        Game.Click(list.Find("2/JoinBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 2 && page.gameObject.activeSelf, 300), "the join button joined no team");
+
+        TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
+        Game.Click(widgets.m_lstGameObj[6]);
+        Assert.True(menu.GetAttrList().m_lstUIButton[1].gameObject.activeInHierarchy, "the leader's slot offers no become-leader button");
+        Game.Click(menu.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == ObjManager.Instance.MainPlayer.GUID, 300), "the become-leader ask got no answer");
+        Assert.Equal(0, team.GetMemberPosition(ObjManager.Instance.MainPlayer.GUID));
+
+        Game.Click(widgets.m_lstGameObj[6].transform.Find("Quit").gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+    }
+
     /// <summary>
     /// The team window as the mission side bar's team tab opens it (SwitchMissionTeamUILogic.OnTeamBtnClick):
     /// a click shows the team tab, a click on the shown tab opens the window (1051, the same "Team" window as 125).
