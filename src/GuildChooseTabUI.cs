@@ -1,11 +1,23 @@
 using Garrevex;
 
 /// <summary>
-/// Logic of the guild choice window ("GuildChooseUI"); member rows of the guild windows take their
-/// class icons from it.
+/// Logic of the guild choice window ("GuildChooseUI", window 98), which the chat window's guild button,
+/// a mission's window link and the guild activities open for a player without a guild; member rows of
+/// the guild windows take their class icons from it.
+/// The guild to choose is the guild list (EUID_GuildListPanel, GuildListPanel), as the function menu's
+/// guild entry opens it for the same player; its list and apply answers show in that window only, so
+/// this window hands over to it: once the list has opened it closes.
 /// </summary>
 public class GuildChooseTabUI : ComponentBase
 {
+    public override void Awake()
+    {
+        UIManager.ShowUI((int)EUIID.EUID_GuildListPanel, delegate(bool bSuccess, object[] param)
+        {
+            UIManager.CloseUI(98);
+        });
+    }
+
     /// <summary>
     /// The class icon of a guild member; a member who is offline gets the greyed icon ("_hui").
     /// Null for a class without an icon.

@@ -65,6 +65,41 @@ public class Job16GuildTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    [Fact]
+    public void WithoutAGuildTheChatGuildButtonOpensTheGuildList()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
+        // Put out by the chat line "putout", the chat window's guild button (98, GuildChooseUI) opens the guild list to choose from.
+        Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find("BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
+        Game.Click(room.m_lstUIButton[15].gameObject);
+        Assert.True(Game.FramesUntil(() => player.GuildId == -1, 300), "the player was not put out");
+        Game.Click(room.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_GuildListPanel) && !Game.IsOpen(98), 100), "the guild button opened no guild list");
+        AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_GuildListPanel).GetComponent<AttributeList>();
+        UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
+        Assert.True(Game.FramesUntil(() => ActiveRows(guildGrid) == 2, 300), "the guild list did not show");
+        UnityEngine.GameObject elmsApply = guildGrid.Find("5003").GetComponent<AttributeList>().m_lstUIButton[0].gameObject;
+        Game.Click(elmsApply);
+        Assert.True(Game.FramesUntil(() => !elmsApply.activeSelf, 300), "the guild list does not mark Elms applied");
+        player.ApplyGuildId.Remove(5003);
+        // Its close button closes it.
+        Game.Click(attr.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_GuildListPanel), 100), "the guild list did not close");
+        Game.Click(room.m_lstUIButton[0].gameObject);
+
+        // Joined to Pines again, as the other tests find the player.
+        GameManager.gameManager.GuildManager.SendAgreeJoinGuildMsg(5001, 10001, true);
+        Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player did not join Pines again");
+        GameManager.gameManager.GuildManager.GetCurGuildDataMsg(5001, 0);
+        Assert.True(Game.FramesUntil(() => player.GuildPosition == 1, 300), "Pines' members did not arrive");
+        UIManager.CloseUI(EUIID.EUID_Guild);
+    }
+
     private static int ActiveRows(UnityEngine.Transform grid)
     {
         int count = 0;
