@@ -183,7 +183,7 @@ public class PopUIControl : ComponentBase
             }
             else
             {
-                resItem.SetActive(false);
+                SetPageActive(resItem, false);
             }
         });
     }
@@ -202,7 +202,10 @@ public class PopUIControl : ComponentBase
                 otherPage.SetActive(false);
             }
             // A tab's page control may have no page bound (VIPMainPanel.InitPage binds none for pages 1 and 2).
-            pair.Value.SetActive(false);
+            if (pair.Value.activeSelf)
+            {
+                SetPageActive(pair.Value, false);
+            }
         }
         UIPageControl page = GetPageControl(nIndex);
         if (page != null)
@@ -212,9 +215,26 @@ public class PopUIControl : ComponentBase
         GameObject go;
         if (m_SubPanels.TryGetValue(nIndex, out go) && go != null && !go.activeSelf)
         {
-            go.SetActive(true);
+            SetPageActive(go, true);
         }
         RefreshRedPoint(nIndex);
+    }
+
+    /// <summary>
+    /// Shows or hides a loaded page as Unity's SetActive does to a behaviour: the page behaviour the
+    /// window keeps (AddCompentList) runs its OnEnable or OnDisable, so a hidden page drops its event handlers.
+    /// </summary>
+    private void SetPageActive(GameObject go, bool bActive)
+    {
+        ComponentBase comp = m_ComponentBaseList.Find(c => c != null && c.gameObject == go);
+        if (comp != null)
+        {
+            comp.SetRootObjActive(bActive);
+        }
+        else
+        {
+            go.SetActive(bActive);
+        }
     }
 
     /// <summary>The page control on tab nIndex (child nIndex-1 of RightTabButtons); null if none.</summary>

@@ -137,6 +137,41 @@ public class Job22BossTests
     }
 
     [Fact]
+    public void AFollowAfterFlippingToTheHomeTabAndBackShowsOneBox()
+    {
+        // The home page, hidden by the world tab, drops its attention handler (its OnDisable), so one follow on the
+        // world page asks once and shows one box; the world page, shown again, still marks the boss followed.
+        Game.EnterScene();
+        WorldBossData bosses = GameManager.gameManager.PlayerDataPool.WorldBossData;
+        Assert.True(Game.FramesUntil(() => bosses.DicWorldBossDataKeys.Contains(101), 300), "the world boss list did not arrive");
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        TabPage(tabs, 0, "HomeBossPanel");
+        Transform page = TabPage(tabs, 1, "WorldBossPanel");
+        GameObject follow = page.GetComponent<AttributeList>().m_lstUIButton[6].gameObject;
+        if (bosses.IsAttentioned(101))
+        {
+            Game.Click(follow);
+            Assert.True(Game.FramesUntil(() => !bosses.IsAttentioned(101), 300), "the boss is still followed");
+        }
+        int asks = ServerLog.Count("CG_AttentionWorldBoss_Ask");
+        int boxes = ServerLog.Printed("[MessageBox] Followed: you will be told when this boss appears");
+        Game.Click(follow);
+        Assert.True(Game.FramesUntil(() => bosses.IsAttentioned(101), 300), "the boss is not followed");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_AttentionWorldBoss_Ask"));
+        Assert.Equal(boxes + 1, ServerLog.Printed("[MessageBox] Followed: you will be told when this boss appears"));
+        Assert.True(page.Find("RightRoot/Attention/AttentionSprite").gameObject.activeSelf);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        // Unfollowed again, as the other tests find the boss.
+        Game.Click(follow);
+        Assert.True(Game.FramesUntil(() => !bosses.IsAttentioned(101), 300), "the boss is still followed");
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        Game.CloseActivityWindow();
+    }
+
+    [Fact]
     public void TheBossInfoButtonsTipListsTheBossesFiveStatsAsPlainValues()
     {
         Game.EnterScene();
