@@ -74,6 +74,25 @@ public class Job19ActivityTests
     }
 
 
+    /// <summary>
+    /// The activity page's step reward button opens the step rewards (ActivityStepRewardUI, 378) with its level and
+    /// milestone texts in words; its close button closes it (it closed 378 while the window was opened as another id).
+    /// </summary>
+    [Fact]
+    public void TheStepRewardWindowReadsInWordsAndItsCloseButtonClosesIt()
+    {
+        Game.EnterScene();
+        Game.OpenActivityWindow();
+        Game.Click("PopUIRoot/NewActivityUI/ActivityPage(Clone)/Button3");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ActivityStep), 100), "the step rewards did not open");
+        AttributeList step = UIManager.GetUIByUIInfo(UIInfo.ActivityStep).GetComponent<AttributeList>();
+        Assert.StartsWith("Rewards for level ", step.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("20 activity points", step.m_lstGameObj[1].transform.GetChild(0).GetChild(0).GetComponent<UILabel>().text);
+        Game.Click(step.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.ActivityStep), 100), "the close button left the step rewards open");
+        Game.CloseActivityWindow();
+    }
+
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()
     {

@@ -28,7 +28,7 @@ namespace Garrevex
         public const int BasicUI = 1015;
         public const int ActivityUI = 1016;
         public const int TotalVitaliBreakUI = 1017;
-        public const int ActivityStep = 1018;
+        public const int ActivityStep = 378;
         public const int ActivityAvataUI = 1019;
         public const int ActivityOCUI = 1020;
         public const int ActivityZaDanShowTip = 1021;
