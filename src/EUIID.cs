@@ -19,7 +19,7 @@ public static class EUIID
     public const int EUI_GiftKaiFu = 3010;
     public const int EUIID_RedBagChuiId = 3011;
     public const int EUID_WGQB_Activity = 3012;
-    public const int EUI_LuoShenJiangShiMain = 3013;
+    public const int EUI_LuoShenJiangShiMain = 650;
     public const int EUID_SettingPanel = 3014;
     public const int EUID_AwakeMainUI = 3015;
     public const int EUI_TOPRIGHT_ActivityMenu = 3016;

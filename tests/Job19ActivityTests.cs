@@ -236,7 +236,7 @@ public class Job19ActivityTests
     {
         Game.EnterScene();
         // The activity menu lists the lucky roll (2002) within the configuration's lucky roll times; its item opens
-        // the lucky roll window (3013), whose wheel shows the items that came on entering.
+        // the lucky roll window (650), whose wheel shows the items that came on entering.
         const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/LuckyRollBtn";
         Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no lucky roll item");
         Game.Click(item);
@@ -284,7 +284,23 @@ public class Job19ActivityTests
         UIManager.CloseUI(LuckyRollUI);
     }
 
-    private const int LuckyRollUI = 3013;
+    /// <summary>The lucky roll window opens (EUI_LuoShenJiangShiMain) as the window its close button closes (650): the button closes it, also on a second opening.</summary>
+    [Fact]
+    public void TheLuckyRollWindowsCloseButtonClosesItAgainAndAgain()
+    {
+        Game.EnterScene();
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/LuckyRollBtn";
+        for (int i = 0; i < 2; i++)
+        {
+            Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no lucky roll item");
+            Game.Click(item);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(LuckyRollUI), 100), "the lucky roll window did not open");
+            Game.Click("PopUIRoot/LuckyRollPanelNew/Button0");
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(LuckyRollUI) && Game.Find("PopUIRoot/LuckyRollPanelNew") == null, 100), "the close button left the lucky roll window open");
+        }
+    }
+
+    private const int LuckyRollUI = 650;
 
     [Fact]
     public void TheRedBagWindowShowsTheConfiguredDates()
