@@ -63,4 +63,50 @@ public class Job06PanelTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(652), 100), "the qi yuan window did not close");
         Job28FunctionOpenTests.CloseMenu();
     }
+
+    /// <summary>
+    /// Windows whose logic, or a page its Awake adds, binds buttons with onClick.Add in Awake (UIInfo
+    /// DestroyOnUnload TRUE, so closing destroys them): opened a second time, closed between, a button holds one
+    /// handler, that opening's own (a kept window held one more a reopening, each a dead logic's). The Qi Yuan
+    /// window (652) from the function menu, its close button; the star soul window (429) on its te zhi page,
+    /// the page's help button; Zhu Tian Bao Lun (610), its close button; Jian Bao Ge (819), its close button;
+    /// the VIP luxury gifts (3130), its close button.
+    /// </summary>
+    [Fact]
+    public void AWindowThatBindsItsButtonsInAwakeHoldsOneHandlerAButtonOpenedAgain()
+    {
+        Game.EnterScene();
+        for (int i = 0; i < 2; i++)
+        {
+            Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_QiYuan).m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(652), 100), "the qi yuan window did not open");
+            UIButton close = UIManager.GetUIByUIInfo(652).GetComponent<AttributeList>().m_lstUIButton[0];
+            Assert.Single(close.onClick);
+            Game.Click(close.gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(652), 100), "the qi yuan window did not close");
+        }
+        Job28FunctionOpenTests.CloseMenu();
+        OpenTwiceHoldsOneHandler(429, window => ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(window.GetComponent<AttributeList>().m_lstGameObj[3]).GetAttrList().m_lstUIButton[0]);
+        OpenTwiceHoldsOneHandler(610, window => window.GetComponent<AttributeList>().m_lstUIButton[1]);
+        OpenTwiceHoldsOneHandler(819, window => window.GetComponent<AttributeList>().m_lstUIButton[0]);
+        OpenTwiceHoldsOneHandler(3130, window => window.GetComponent<AttributeList>().m_lstUIButton[0]);
+    }
+
+    /// <summary>Opens the window by UIManager.ShowUI twice (the star soul window on its te zhi page), closing it
+    /// between and after, and sees the button hold one handler each time.</summary>
+    private static void OpenTwiceHoldsOneHandler(int uiId, System.Func<UnityEngine.GameObject, UIButton> button)
+    {
+        for (int i = 0; i < 2; i++)
+        {
+            if (uiId == 429)
+            {
+                UIManager.AddCacheUIInfoToUI(uiId, 3);
+            }
+            UIManager.ShowUI(uiId);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(uiId), 100), "window " + uiId + " did not open");
+            Assert.Single(button(UIManager.GetUIByUIInfo(uiId)).onClick);
+            UIManager.CloseUI(uiId);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(uiId), 100), "window " + uiId + " did not close");
+        }
+    }
 }

@@ -51,6 +51,9 @@ public class Job25TeZhiTests
         UIManager.AddCacheUIInfoToUI(NewStarSoulUI, 3);
         UIManager.ShowUI(NewStarSoulUI);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(NewStarSoulUI), 100), "the star soul window did not open again");
+        // The window is destroyed on close (UIInfo 429 DestroyOnUnload TRUE): the slot is the new opening's.
+        page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(UIManager.GetUIByUIInfo(NewStarSoulUI).GetComponent<AttributeList>().m_lstGameObj[3]);
+        slot = page.GetAttrList().m_lstGameObj[0].transform.Find("TeZhi1").gameObject;
         Assert.False(slot.transform.Find("Empty").gameObject.activeSelf);
         Game.Click(slot);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipTeZhiItem), 100), "the worn trait's tip did not open");
