@@ -63,6 +63,9 @@ public class Job25TeZhiTests
         Assert.Empty(traits.TeZhiEquipList);
         Assert.False(Game.IsOpen(UIInfo.TipTeZhiItem));
         Assert.True(slot.transform.Find("Empty").gameObject.activeSelf);
+        // Left open, the window (destroyed on close, UIInfo 429) would come back from the reopen stack as later windows close.
+        UIManager.CloseUI(NewStarSoulUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(NewStarSoulUI), 100), "the star soul window did not close");
     }
 
     /// <summary>The list row of this name under the grid, null when there is none.</summary>
