@@ -371,6 +371,11 @@ public class PvPContestPanel : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 
+        if (m_pvpContestData.IsOnMatching)
+        {
+            CancelMatch();
+            return;
+        }
 
         // The disabled button being visible means no entries are left for today.
         if (m_DisableBtn.activeSelf)

@@ -145,7 +145,7 @@ public class Job23PvpTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_PvpMatch"));
         // The answer puts the player in the queue: the window shows the matching label.
         Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
-        Assert.Equal("Matching", widgets.m_lstLabel[8].text);
+        Assert.Equal("Cancel match", widgets.m_lstLabel[8].text);
         // Its tip line shows one of the matching tips (StrDictionary 12002-12010), in words.
         Assert.StartsWith("Tip: ", widgets.m_lstLabel[10].text);
         // The first-win reward button asks for the reward; the answer marks it taken.
@@ -180,6 +180,28 @@ public class Job23PvpTests
         GC_GetPvpRankData_RetHandler.Execute(new GC_GetPvpRankData_Ret { Result = 0, PvpRankData = GameManager.gameManager.PlayerDataPool.PvPContestData.RankData, Time = 1, PvpType = 1 });
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_pvp1), 200), "the PvP contest panel did not close at its time's end");
         Assert.Equal("The PvP contest is not open now", tips.DequeueTips().Message);
+        CloseActivityWindow();
+    }
+
+    [Fact]
+    public void TheContestMatchButtonClickedWhileMatchingCancelsTheMatch()
+    {
+        Game.EnterScene();
+        Game.Click(Game.ActivityRow(8).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_pvp1), 300), "the PvP contest panel did not open");
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<PvPContestPanel>(UIManager.GetUIByUIInfo(EUIID.UI_pvp1)).GetAttrList();
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[5].text == "7/10", 300), "the rank reply did not reach the panel");
+        Game.Click(widgets.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the match answer did not reach the panel");
+        // Clicked again while matching (its label says so), the button leaves the queue instead of asking a second match.
+        int asks = ServerLog.Count("CG_PvpMatch");
+        int cancels = ServerLog.Count("CG_PvpMatchCancel");
+        Game.Click(widgets.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !widgets.m_lstLabel[9].gameObject.activeSelf, 300), "the second click did not leave the queue");
+        Assert.Equal(cancels + 1, ServerLog.Count("CG_PvpMatchCancel"));
+        Assert.Equal(asks, ServerLog.Count("CG_PvpMatch"));
+        Assert.Equal("Match", widgets.m_lstLabel[8].text);
+        UIManager.CloseUI(EUIID.UI_pvp1);
         CloseActivityWindow();
     }
 
