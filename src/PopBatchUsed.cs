@@ -93,7 +93,7 @@ public class PopBatchUsed : ComponentBase
 
     private int MaxCount
     {
-        get { return m_Item != null && m_Item.ItemCount > 0 ? m_Item.ItemCount : 1; }
+        get { return m_Item != null && m_Item.ItemCount > 1 && m_TipType == BatchTipType.Split ? m_Item.ItemCount - 1 : m_Item != null && m_Item.ItemCount > 0 ? m_Item.ItemCount : 1; }
     }
 
     private void UpdateCount()

@@ -167,6 +167,34 @@ public class Job09BagTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the role window did not close");
     }
 
+    /// <summary>
+    /// The split's count window: its Max button picks all but one of the stack (a split of the whole stack moves it
+    /// and splits nothing); its close button sends nothing.
+    /// </summary>
+    [Fact]
+    public void TheSplitsMaxButtonLeavesOneInTheStack()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemByGuid(70005) != null, 600), "the item list did not fill the bag");
+        Game.Click(BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(BagUI), 100), "the bag did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(BagUI).GetComponent<AttributeList>();
+        BagItem slot = Slots(window.m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70005);
+        int count = slot.m_ItemCtrl.Item.ItemCount;
+        int splits = ServerLog.Count("CG_SplitItem_Ask");
+        Game.Click(slot.m_ItemCtrl.gameObject);
+        Game.Click(TipButton(1662128));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(2990), 100), "the split's count window did not open");
+        Transform batch = UIManager.GetUIByUIInfo(2990).transform;
+        Game.Click(batch.Find("MaxBtn").gameObject);
+        Assert.Equal((count - 1).ToString(), batch.Find("Count").GetComponent<UILabel>().text);
+        Game.Click(batch.Find("CloseBtn").gameObject);
+        Assert.False(Game.IsOpen(2990));
+        Assert.Equal(splits, ServerLog.Count("CG_SplitItem_Ask"));
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(BagUI));
+    }
+
     /// <summary>The shown slots of the bag's grid.</summary>
     private static List<BagItem> Slots(GameObject grid)
     {
