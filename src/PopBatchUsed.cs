@@ -93,7 +93,15 @@ public class PopBatchUsed : ComponentBase
 
     private int MaxCount
     {
-        get { return m_Item != null && m_Item.ItemCount > 1 && m_TipType == BatchTipType.Split ? m_Item.ItemCount - 1 : m_Item != null && m_Item.ItemCount > 0 ? m_Item.ItemCount : 1; }
+        get
+        {
+            if (m_Item == null || m_Item.ItemCount <= 0)
+            {
+                return 1;
+            }
+            // A split leaves at least one in the stack.
+            return m_TipType == BatchTipType.Split && m_Item.ItemCount > 1 ? m_Item.ItemCount - 1 : m_Item.ItemCount;
+        }
     }
 
     private void UpdateCount()

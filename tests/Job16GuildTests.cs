@@ -72,12 +72,10 @@ public class Job16GuildTests
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
         // Put out by the chat line "putout", the chat window's guild button (98, GuildChooseUI) opens the guild list to choose from.
+        Game.ChatLine("putout", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => player.GuildId == -1, 300), "the player was not put out");
         Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find("BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[1].gameObject);
-        room.m_lstGameObj[5].GetComponent<UIInput>().value = "putout";
-        Game.Click(room.m_lstUIButton[15].gameObject);
-        Assert.True(Game.FramesUntil(() => player.GuildId == -1, 300), "the player was not put out");
         Game.Click(room.m_lstUIButton[11].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_GuildListPanel) && !Game.IsOpen(98), 100), "the guild button opened no guild list");
         AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_GuildListPanel).GetComponent<AttributeList>();
