@@ -58,7 +58,9 @@ public class Job25TeZhiTests
         Game.Click(slot);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipTeZhiItem), 100), "the worn trait's tip did not open");
         GameObject column = UIManager.GetUIByUIInfo(UIInfo.TipTeZhiItem).GetComponent<AttributeList>().m_lstGameObj[8];
-        Game.Click(Child(column.GetComponent<AttributeList>().m_lstGameObj[0], "TipsBtnItem").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        AttributeList takeOff = Child(column.GetComponent<AttributeList>().m_lstGameObj[0], "TipsBtnItem").GetComponent<AttributeList>();
+        Assert.Equal("Take off", takeOff.m_lstLabel[0].text);
+        Game.Click(takeOff.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => traits.TeZhiBagList.Any(t => t.Guid == TraitGuid), 300), "the trait was not taken off");
         Assert.Empty(traits.TeZhiEquipList);
         Assert.False(Game.IsOpen(UIInfo.TipTeZhiItem));
