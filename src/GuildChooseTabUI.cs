@@ -6,7 +6,8 @@ using Garrevex;
 /// the guild windows take their class icons from it.
 /// The guild to choose is the guild list (EUID_GuildListPanel, GuildListPanel), as the function menu's
 /// guild entry opens it for the same player; its list and apply answers show in that window only, so
-/// this window hands over to it: once the list has opened it closes.
+/// this window hands over to it on each opening. The list's opening hides this window into UIManager's cache
+/// with its logic kept, and a cached window's next opening runs no Awake: once the list has opened the logic goes.
 /// </summary>
 public class GuildChooseTabUI : ComponentBase
 {
@@ -14,7 +15,7 @@ public class GuildChooseTabUI : ComponentBase
     {
         UIManager.ShowUI((int)EUIID.EUID_GuildListPanel, delegate(bool bSuccess, object[] param)
         {
-            UIManager.CloseUI(98);
+            ComponentFactory.Inst.RemoveComponent(this);
         });
     }
 

@@ -76,18 +76,25 @@ public class Job16GuildTests
         Assert.True(Game.FramesUntil(() => player.GuildId == -1, 300), "the player was not put out");
         Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find("BaseUIRoot/NewMainUI/GameObj7/ChatRoomRoot/ChatRoom").GetComponent<AttributeList>();
-        Game.Click(room.m_lstUIButton[11].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_GuildListPanel) && !Game.IsOpen(98), 100), "the guild button opened no guild list");
-        AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_GuildListPanel).GetComponent<AttributeList>();
-        UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
-        Assert.True(Game.FramesUntil(() => ActiveRows(guildGrid) == 2, 300), "the guild list did not show");
-        UnityEngine.GameObject elmsApply = guildGrid.Find("5003").GetComponent<AttributeList>().m_lstUIButton[0].gameObject;
-        Game.Click(elmsApply);
-        Assert.True(Game.FramesUntil(() => !elmsApply.activeSelf, 300), "the guild list does not mark Elms applied");
-        player.ApplyGuildId.Remove(5003);
-        // Its close button closes it.
-        Game.Click(attr.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_GuildListPanel), 100), "the guild list did not close");
+        // Three times in a row: each opening of 98 hands over to the list, 98 never left open.
+        for (int i = 0; i < 3; i++)
+        {
+            Game.Click(room.m_lstUIButton[11].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_GuildListPanel) && !Game.IsOpen(98), 100), "the guild button opened no guild list, opening " + (i + 1));
+            AttributeList attr = UIManager.GetUIByUIInfo(EUIID.EUID_GuildListPanel).GetComponent<AttributeList>();
+            if (i == 0)
+            {
+                UnityEngine.Transform guildGrid = attr.m_lstGameObj[2].transform;
+                Assert.True(Game.FramesUntil(() => ActiveRows(guildGrid) == 2, 300), "the guild list did not show");
+                UnityEngine.GameObject elmsApply = guildGrid.Find("5003").GetComponent<AttributeList>().m_lstUIButton[0].gameObject;
+                Game.Click(elmsApply);
+                Assert.True(Game.FramesUntil(() => !elmsApply.activeSelf, 300), "the guild list does not mark Elms applied");
+                player.ApplyGuildId.Remove(5003);
+            }
+            // Its close button closes it.
+            Game.Click(attr.m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_GuildListPanel) && !Game.IsOpen(98), 100), "the guild list did not close, or 98 is open");
+        }
         Game.Click(room.m_lstUIButton[0].gameObject);
 
         // Joined to Pines again, as the other tests find the player.
