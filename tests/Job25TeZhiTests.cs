@@ -55,6 +55,9 @@ public class Job25TeZhiTests
         page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(UIManager.GetUIByUIInfo(NewStarSoulUI).GetComponent<AttributeList>().m_lstGameObj[3]);
         slot = page.GetAttrList().m_lstGameObj[0].transform.Find("TeZhi1").gameObject;
         Assert.False(slot.transform.Find("Empty").gameObject.activeSelf);
+        // Its attribute part lists the worn trait's attribute (XingHunItemBase row 102000001), no empty-state text.
+        Assert.False(page.GetAttrList().m_lstGameObj[5].activeSelf, "the page still tells that no trait is worn");
+        Assert.Equal("Extra Attack:", page.GetAttrList().m_lstGameObj[1].transform.GetChild(0).GetComponent<UILabel>().text);
         Game.Click(slot);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipTeZhiItem), 100), "the worn trait's tip did not open");
         GameObject column = UIManager.GetUIByUIInfo(UIInfo.TipTeZhiItem).GetComponent<AttributeList>().m_lstGameObj[8];
