@@ -111,6 +111,30 @@ public class Job11SkillTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The skill bar's cooldown skill pressed again while it cools down sends nothing and tells so in
+    /// words (StrDictionary 1662380, SkillBarLogic.UseSkill).
+    /// </summary>
+    [Fact]
+    public void ASkillPressedWhileCoolingDownTellsSoInWords()
+    {
+        Game.EnterScene();
+        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
+        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
+        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        GameObject button = bar.m_lstGameObj[10];
+        Assert.True(Game.FramesUntil(() => button.transform.Find("SkillId").GetComponent<UILabel>().text == SkillId.ToString(), 300), "the skill bar did not show the skill");
+        Game.Click(button);
+        Assert.True(Game.FramesUntil(() => bar.m_lstGameObj[1].activeSelf, 300), "the bar shows no cooldown");
+        int uses = ServerLog.Count("CG_SKILL_USE");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(button);
+        Assert.Equal("The skill is cooling down", tips.DequeueTips().Message);
+        Program.RunFrames(10);
+        Assert.Equal(uses, ServerLog.Count("CG_SKILL_USE"));
+    }
+
     private const int SkillWindow = EUIID.EUID_PlayerAttribute;
 
     private static AutoSkillPanel SkillPage()
