@@ -93,6 +93,36 @@ public class Job19ActivityTests
         Game.CloseActivityWindow();
     }
 
+    /// <summary>
+    /// The activity page shows the entering points (90, bracket 0) and its five gifts (ActivityPoint rows 1-5, 20-100
+    /// points); a reached gift's click claims it once and marks it, still marked on reopening; an unreached gift's sends nothing.
+    /// </summary>
+    [Fact]
+    public void TheActivityPagesReachedGiftClaimsOnceAndStaysMarked()
+    {
+        Game.EnterScene();
+        Game.OpenActivityWindow();
+        const string page = "PopUIRoot/NewActivityUI/ActivityPage(Clone)";
+        Assert.True(Game.FramesUntil(() => Game.Find(page + "/GameObj8/Gift_5") != null, 100), "the page showed no five gifts");
+        Assert.Equal("90", Game.Find(page + "/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("20 points", Game.Find(page + "/GameObj8/Gift_1/Label").GetComponent<UILabel>().text);
+        Assert.NotNull(Game.Find(page + "/GameObj4/GameObj5#3"));
+        Func<int, bool> marked = n => Game.Find(page + "/GameObj8/Gift_" + n).transform.Find("Mark").gameObject.activeSelf;
+        int claims = ServerLog.Count("CG_CheckActivityNum");
+        Game.Click(page + "/GameObj8/Gift_5");
+        Game.Click(page + "/GameObj8/Gift_2");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ActivityGift_2) % 100 == 1, 300), "the claim was not answered");
+        Assert.Equal(claims + 1, ServerLog.Count("CG_CheckActivityNum"));
+        Assert.True(marked(2), "the claimed gift shows no mark");
+        Assert.False(marked(5), "the unreached gift shows a mark");
+        UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        Game.CloseActivityWindow();
+        Game.OpenActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.Find(page + "/GameObj8/Gift_2") != null && marked(2), 100), "the reopened page shows the claimed gift unmarked");
+        Assert.False(marked(3), "the reopened page marks an unclaimed gift");
+        Game.CloseActivityWindow();
+    }
+
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()
     {
