@@ -98,8 +98,8 @@ namespace GameServer
         /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
         /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks), "$today" the
         /// clock's day at 00:00 as a yyyyMMddHHmm number (the configuration's activity times), "$dayNN"
-        /// (NN two digits) the day as the client's daily refresh at five stamps it (yyMMdd, the day turning
-        /// at 05:00) followed by NN: a mission data's day stamp * 100 + count.
+        /// (NN digits) the day as the client's daily refresh at five stamps it (yyMMdd, the day turning
+        /// at 05:00) followed by NN: a mission data's day stamp * 100 + count (two digits), * 1000 + points (three).
         /// </summary>
         public static object Fill(Type type, JsonElement json, object received)
         {
@@ -233,7 +233,7 @@ namespace GameServer
             {
                 return long.Parse(DateTime.Now.ToString("yyyyMMdd0000", CultureInfo.InvariantCulture));
             }
-            if (name.Length == 5 && name.StartsWith("day") && char.IsDigit(name[3]) && char.IsDigit(name[4]))
+            if (name.Length > 3 && name.StartsWith("day") && name.Substring(3).All(char.IsDigit))
             {
                 return long.Parse(DateTime.Now.AddHours(-5).ToString("yyMMdd", CultureInfo.InvariantCulture) + name.Substring(3));
             }
