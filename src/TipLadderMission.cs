@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Logic of the "TipLadderMission" window (the ladder missions, opened by the match page's mission
 /// button); UIManager registers it for that window name. One LadderMissionItem a mission of the
-/// player's ladder data, redrawn when the ladder data arrives again (a claimed reward).
+/// player's ladder data, redrawn when the ladder data arrives again (a claimed reward); its close button closes it.
 /// </summary>
 public class TipLadderMission : ComponentBase
 {
@@ -18,6 +18,7 @@ public class TipLadderMission : ComponentBase
         m_Grid = transform.Find("ScrollView/Grid").GetComponent<UIGrid>();
         m_ItemRoot = transform.Find("ItemRoot").gameObject;
         m_Item = transform.Find("ItemRoot/Item").gameObject;
+        UIEventListener.Get(transform.Find("CloseBtn").gameObject).onClick = delegate { UIManager.CloseUI(353); };
         OnEnable();
     }
 

@@ -104,6 +104,22 @@ public class Job23PvpTests
     }
 
     [Fact]
+    public void TheLadderMissionsTipClosesByItsCloseButton()
+    {
+        Game.EnterScene();
+        // The ladder missions (353), opened by the ladder window's mission button, close by their close button.
+        Game.Click(Game.ActivityRow(49).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
+        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        Game.Click(ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
+        Game.Click("TipUIRoot/TipLadderMission/CloseBtn");
+        Assert.False(Game.IsOpen(LadderMissionTipUI), "the ladder missions' close button did not close them");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
+        CloseActivityWindow();
+    }
+
+    [Fact]
     public void PvpRankReplyFillsTheContestPanelsLabels()
     {
         Game.EnterScene();
