@@ -143,6 +143,39 @@ public class Job10CompoundTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The shen zhuang page's one-key button on the Divine Robe (three slots) puts three Shen Robes in; pressed again with
+    /// every slot filled it tells so in words (1697), not as its id.
+    /// </summary>
+    [Fact]
+    public void TheOneKeyButtonWithEverySlotFilledTellsSoInWords()
+    {
+        Game.EnterScene();
+        CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("shenzhuang");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(ShenRobe) >= 3, 300), "the chat line brought no Shen Robes");
+
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        Game.Click(window.Find("Tabs").GetChild(9).gameObject);
+        AttributeList page = ComponentFactory.Inst.GetComponent<RoleShenZhuangHeChengPanel>(window.Find("Pages").GetChild(9).gameObject).GetAttrList();
+        Game.Click(page.m_lstGameObj[23].transform.GetChild(1).gameObject);
+        Game.Click(page.m_lstGameObj[24].transform.GetChild(0).gameObject);
+        Game.Click(page.m_lstGameObj[16].transform.GetChild(0).gameObject);
+        Assert.Equal("[e9852e]Divine Robe", page.m_lstGameObj[29].GetComponent<UILabel>().text);
+
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        Game.Click(page.m_lstGameObj[27]);
+        Assert.Equal("Success rate: 100%", page.m_lstGameObj[0].GetComponent<UILabel>().text);
+        while (tips.DequeueTips() != null) { }
+        Game.Click(page.m_lstGameObj[27]);
+        Assert.Equal("Every slot is filled already", tips.DequeueTips().Message);
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     private const int OrangeRing = 111003064;
     private const int OrangeRobe = 111002064;
 
