@@ -132,4 +132,26 @@ public class Job05SceneTests
         Assert.Null(player.SelectTarget);
         Assert.Null(Game.Find("BaseUIRoot/NewMainUI/GameObj0/Target_Player"));
     }
+    /// <summary>
+    /// The map window's world page (the mini map's map button, then its page switch) lists the world scenes
+    /// (SceneClass rows of type 0 with a WorldMap icon): its one scene button names the Field, the scene the
+    /// player stands in, whose click tells so and asks the server for no travel (CG_WorldTrans).
+    /// </summary>
+    [Fact]
+    public void TheWorldMapNamesTheFieldAndItsClickTravelsNowhere()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Garrevex.UIInfo.MiniMapPanel), 100), "the map window did not open");
+        Game.Click("PopUIRoot/MiniMapPanel/GameObj43");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/MiniMapPanel/Label0").GetComponent<UILabel>().text == "World map", 100), "the world page did not open");
+        Assert.Equal("Field", Game.Find("PopUIRoot/MiniMapPanel/GameObj20/Btn_0/GameObj4").GetComponent<UILabel>().text);
+        int asks = ServerLog.Count("CG_WorldTrans");
+        int told = ServerLog.Printed("[tip] You are already in this scene");
+        Game.Click("PopUIRoot/MiniMapPanel/GameObj20/Btn_0");
+        Assert.Equal(told + 1, ServerLog.Printed("[tip] You are already in this scene"));
+        Assert.Equal(asks, ServerLog.Count("CG_WorldTrans"));
+        Game.Click("PopUIRoot/MiniMapPanel/GameObj0");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(Garrevex.UIInfo.MiniMapPanel), 100), "the map window did not close");
+    }
 }
