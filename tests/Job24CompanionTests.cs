@@ -88,7 +88,7 @@ public class Job24CompanionTests
     }
 
     // A special mount's item unlock: the chat line `redsteed` takes the Red Steed (PetMount 2) away and brings its five
-    // whistles; the mount page's unlock button spends them (CG_UnlockPetMount) and the page shows the mount unlocked.
+    // whistles; the mount page (whose normal Grey Steed shows no unlock) unlocks it: its unlock button spends them (CG_UnlockPetMount) and the page shows the mount unlocked.
     [Fact]
     public void TheMountPagesUnlockButtonUnlocksTheSpecialMount()
     {
@@ -100,6 +100,9 @@ public class Job24CompanionTests
         PetIllusionUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
         AttributeList mounts = page.GetAttrList();
+        // The Grey Steed, a normal mount, shows no item unlock's slot and button.
+        Game.Click(mounts.m_lstGameObj[1].transform.Find("1").gameObject);
+        Assert.False(mounts.m_lstUIButton[8].gameObject.activeInHierarchy || mounts.m_lstGameObj[29].activeInHierarchy, "the normal mount shows the item unlock's slot and button");
         Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
         Assert.True(mounts.m_lstGameObj[28].activeSelf && !mounts.m_lstGameObj[30].activeSelf, "the Red Steed shows no unlock");
         Assert.Equal("300", mounts.m_lstGameObj[4].GetComponent<UILabel>().text);
@@ -246,6 +249,17 @@ public class Job24CompanionTests
         // Back on the beast tab, its unequip-all button takes the claw off into the beast bag, which lists it.
         Game.Click(tabs[0].obj);
         ShenShouUnitUILogic beast = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(window);
+        // Sent to fight, a double click on its worn claw asks first whether to take it off; cancelled, it rests again.
+        ShenShouData beasts = GameManager.gameManager.PlayerDataPool.ShenShouData;
+        Game.Click(beast.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => beasts.IsSelect(1), 300), "the beast did not go to fight");
+        GameObject claw = beast.GetAttrList().m_lstGameObj[2].transform.GetChild(0).gameObject;
+        Assert.True(UICamera.Click(claw) && UICamera.Click(claw));
+        Assert.True(Game.FramesUntil(() => Game.Find("MessageUIRoot/MessageBox/Content/Text") != null, 100), "the double click asked nothing");
+        Assert.Equal("This beast is fighting. Take its equipment off?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Game.Click(beast.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !beasts.IsSelect(1), 300), "the beast did not rest");
         Transform bag = beast.GetAttrList().m_lstGameObj[4].transform;
         System.Func<bool> listed = () => Enumerable.Range(0, bag.childCount).Any(i => bag.GetChild(i).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(bag.GetChild(i).gameObject).Item.Id == 101);
         Assert.False(listed());

@@ -193,6 +193,12 @@ public class Job26MarryTests
         Game.Click(row.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => row.m_lstLabel[4].text == "[F93F4C]0/1", 300), "the buy was not answered");
         Assert.Equal(buys + 1, ServerLog.Count("CG_BuyMarryShop"));
+        // Sold out, the row's buy tells that the limit is reached and sends nothing.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(row.m_lstUIButton[0].gameObject);
+        Assert.Equal("You have reached the purchase limit", tips.DequeueTips().Message);
+        Assert.Equal(buys + 1, ServerLog.Count("CG_BuyMarryShop"));
 
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.True(window.m_lstGameObj[1].activeSelf);
@@ -251,7 +257,8 @@ public class Job26MarryTests
     /// <summary>
     /// Married, in a team (built through the copy page's shout, which shouts it) and with the partner online among the friends
     /// (a chat line "partner", answered by tests/data/jobs.script), the copy page's invite-partner button opens the
-    /// team window (UIInfo.TeamRootUI) and sends the invite (CG_InviteJoinTeam_Ask), whose answer adds the partner.
+    /// team window (UIInfo.TeamRootUI) and sends the invite (CG_InviteJoinTeam_Ask), whose answer adds the partner; the
+    /// friend window's delete button for the partner sends nothing (StrDictionary 2030438 tells why).
     /// </summary>
     [Fact]
     public void TheInvitePartnerButtonInATeamOpensTheTeamWindowAndInvites()
@@ -281,6 +288,24 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
+        // Online again (the team window's friend sync dropped him), he is listed in the friend window (the chat bar's mail
+        // button, then its friend tab), whose delete button for him is refused with a tip.
+        Game.ChatLine("partner", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.FriendManager.GetPartnerOnlineState(), 300), "the partner did not come online");
+        Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponent<AttributeList>().m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
+        AttributeList friendWindow = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        Game.Click(friendWindow.m_lstUIButton[1].gameObject);
+        Transform partnerRow = null;
+        Assert.True(Game.FramesUntil(() => (partnerRow = friendWindow.m_lstGameObj[0].GetComponentsInChildren<Transform>().FirstOrDefault(t => t.name == "Name" && t.GetComponent<UILabel>().text == "Suitor")) != null, 100), "the friend list does not show the partner");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        int deletes = ServerLog.Count("CG_DelFriend");
+        Game.Click(partnerRow.parent.Find("DelBtn").gameObject);
+        Assert.Equal("You cannot delete your partner from your friends", tips.DequeueTips().Message);
+        Assert.Equal(deletes, ServerLog.Count("CG_DelFriend"));
+        Game.Click(friendWindow.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
     }
 
     /// <summary>
