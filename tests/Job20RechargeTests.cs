@@ -134,6 +134,23 @@ public class Job20RechargeTests
     }
 
     [Fact]
+    public void TheFirstRechargeWindowsClaimButtonOpensTheRechargeWindowBeforeAnyRecharge()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/FirstRecharge");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window did not open");
+        // Day 3's claim button, with no recharge yet, leads to the recharge window (881).
+        Game.Click("PopUIRoot/FirstRechargePanel/3");
+        Game.Click("PopUIRoot/FirstRechargePanel/GameObj9/Btn_2/Bg");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(881), 100), "the claim button opened no recharge window");
+        // Its title's close brings the first-recharge window back, whose close button closes it.
+        Game.Click("PopUIRoot/RMBRechargeMainPanel/GameObj0/GameObj2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.UItbFirstRecharge).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.UItbFirstRecharge), 100), "the first-recharge window stayed open");
+    }
+
+    [Fact]
     public void TheMonthCardInvestmentAndGiftPagesEachShowAProductWhoseBuyReachesTheBilling()
     {
         VIPMainPanel window = OpenVipWindow();
