@@ -183,6 +183,12 @@ public class MyTeamUILogic : ComponentBase
                 UIEventListener.Get(subTran.gameObject).onClick = OnKickMemberBtnClick;
             }
 
+            subTran = tran.Find("Mask");
+            if (subTran != null)
+            {
+                UIEventListener.Get(subTran.gameObject).onClick = OnMaskClick;
+            }
+
             subTran = tran.Find("AddMember");
             if (subTran != null)
             {
