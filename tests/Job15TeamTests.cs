@@ -201,7 +201,7 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
     }
 
-    /// <summary>A member in Zhao's team: the member menu on the leader's slot asks for the leadership, and Zhao hands it over.</summary>
+    /// <summary>A member in Zhao's team: the member menu on the leader's slot asks for the leadership, and Zhao hands it over; the new leader moves an invited member.</summary>
     [Fact]
     public void TheMemberMenusBecomeLeaderButtonMakesThePlayerTheLeader()
     {
@@ -223,32 +223,7 @@ public class Job15TeamTests
         Game.Click(menu.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == ObjManager.Instance.MainPlayer.GUID, 300), "the become-leader ask got no answer");
         Assert.Equal(0, team.GetMemberPosition(ObjManager.Instance.MainPlayer.GUID));
-
-        Game.Click(widgets.m_lstGameObj[6].transform.Find("Quit").gameObject);
-        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "still in the team after leaving");
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
-    }
-
-    /// <summary>The leader of three: the member menu's move button on Liu's slot, then Zhao's slot, moves Liu there.</summary>
-    [Fact]
-    public void TheMemberMenusMoveButtonMovesTheMemberToTheClickedSlot()
-    {
-        Game.EnterScene();
-        TeamManager team = GameManager.gameManager.TeamManager;
-        OpenTheTeamWindow();
-        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
-        MyTeamUILogic page = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(root.Find("MyTeam").gameObject);
-        AttributeList widgets = page.GetAttrList();
-        Game.Click(widgets.m_lstUIButton[8].gameObject);
-        Transform list = root.Find("TeamPlatform/TeamList");
-        Assert.True(Game.FramesUntil(() => Leaders(list).Length == 2, 300), "the platform shows no teams");
-        Game.Click(list.Find("2/JoinBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => team.TeamId == 2 && page.gameObject.activeSelf, 300), "the join button joined no team");
-        TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
-        Game.Click(widgets.m_lstGameObj[6]);
-        Game.Click(menu.GetAttrList().m_lstUIButton[1].gameObject);
-        Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == ObjManager.Instance.MainPlayer.GUID, 300), "the become-leader ask got no answer");
+        // As leader of three, the member menu's move button on Liu's slot, then Zhao's slot, moves Liu there.
         Game.Click(widgets.m_lstGameObj[8].transform.Find("AddMember").gameObject);
         Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 3, 300), "Liu did not join");

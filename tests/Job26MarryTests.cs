@@ -92,19 +92,19 @@ public class Job26MarryTests
         Job28FunctionOpenTests.CloseMenu();
 
         // The spouse page's wedding flow and anniversary buttons open those windows (not the role and skill
-        // windows); each closed, the marriage window comes back.
+        // windows); each closed by its own close button, the marriage window comes back.
         window = OpenMarryWindow();
         Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.UIPopWedding), 100), "the wedding flow window did not open");
         Assert.Equal("JieHunLiuCheng", UIManager.GetUIByUIInfo(EUIType.UIPopWedding).name);
-        UIManager.CloseUI(EUIType.UIPopWedding);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(EUIType.UIPopWedding).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIType.UIPopWedding) && Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
         window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
         Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.UIMarriageAnniversary), 100), "the anniversary window did not open");
         Assert.Equal("MarryJiNianRi", UIManager.GetUIByUIInfo(EUIType.UIMarriageAnniversary).name);
-        UIManager.CloseUI(EUIType.UIMarriageAnniversary);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(EUIType.UIMarriageAnniversary).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIType.UIMarriageAnniversary) && Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
         // Its matchmaker button walks the player to the matchmaker (SceneNpc row 100064, scene 10 at 12, 16).
         window = UIManager.GetUIByUIInfo(EUIID.EUID_Marry).GetComponent<AttributeList>();
         Game.Click(window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
