@@ -6,7 +6,8 @@ using Xunit;
 /// Job 25, ben yuan: a bag cell, as the level-up window's bag builds it (BenYuanQiangHuaPanel.OnRenderWrapContent),
 /// opens by its click the ben yuan equipment tip (UI 368) with the item's name and its buttons, and for an
 /// item of part 0 the ben yuan item tip (UI 372). The function menu's ben yuan entry opens the ben yuan window
-/// (3061), whose compound page lists the ben yuan compound types (ItemCompoundType 8xx), a row each.
+/// (3061), whose compound page lists the ben yuan compound types (ItemCompoundType 8xx), a row each; a chosen
+/// recipe's help button names its two materials and its ben yuan item.
 /// </summary>
 public class Job25BenYuanTipTests
 {
@@ -39,6 +40,24 @@ public class Job25BenYuanTipTests
         Assert.Equal(1, list.childCount);
         Assert.Equal("10100011", list.GetChild(0).name);
         Assert.Equal("Origin Blade", list.GetChild(0).Find("Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(EUIID.EUID_BenYuanUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    [Fact]
+    public void TheCompoundPagesHelpNamesTheChosenRecipesMaterials()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BenYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_BenYuanUI), 100), "the ben yuan window did not open");
+        BenYuanCompoundPanel page = null;
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<BenYuanCompoundPanel>(UIManager.GetUIByUIInfo(EUIID.EUID_BenYuanUI))) != null && page.gameObject.activeSelf, 100), "the compound page did not show");
+        Game.Click(page.GetAttrList().m_lstGameObj[0].transform.GetChild(0).gameObject);
+        Game.Click(page.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Compound Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("Compounding puts Ning Yuan Dan and Zhen Long Dan into Origin Blade", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         UIManager.CloseUI(EUIID.EUID_BenYuanUI);
         Job28FunctionOpenTests.CloseMenu();
     }
