@@ -384,7 +384,7 @@ public class ExpEnterPanelLogic : EnterModelPanelLogic
             }
         }
         UIManager.CloseUI(UIInfo.ActivityEnter);
-        UIManager.CloseUI(UIInfo.ExpEnterUI);
+        UIManager.CloseUI(UIInfo.ExpEnterUI, false);
     }
 
     /// <summary>

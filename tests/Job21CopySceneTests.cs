@@ -170,6 +170,32 @@ public class Job21CopySceneTests
         Game.CloseActivityWindow();
     }
 
+    [Fact]
+    public void TheExpPagesMatchOpensTheTeamWindowWhoseCloseLeavesNoEnterWindowBehind()
+    {
+        Game.EnterScene();
+        ExpSoloEnterButton();
+        ExpEnterPanelLogic page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
+        // The page's captioned Match button (object 9), without a team: the team window opens on auto-match, and the
+        // enter window and the activity window close; neither comes back over the team window.
+        GameObject match = page.GetAttrList().m_lstGameObj[9];
+        Assert.Equal("Match", match.transform.GetChild(0).GetComponent<UILabel>().text);
+        int sent = ServerLog.Count("CG_UserAutoMatch");
+        Game.Click(match);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
+        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        Assert.Equal(sent + 1, ServerLog.Count("CG_UserAutoMatch"));
+        // The team window's own close leaves no window open: no blank enter window comes back.
+        Game.Click("PopUIRoot/Team/CloseBtn");
+        Game.FramesUntil(() => Game.IsOpen(CopySceneEnterUI) || Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.False(Game.IsOpen(UIInfo.TeamRootUI), "the team window did not close");
+        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window came back");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back");
+    }
+
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
     /// gives its Exp page's captioned solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).

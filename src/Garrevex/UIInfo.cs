@@ -78,8 +78,8 @@ namespace Garrevex
         public const int TowerUI = 1065;
         public const int DiaGongZhenAttrInfo = 1066;
         public const int EquipForgeCtrl = 1067;
-        public const int ActivityEnter = 1068;
-        public const int ExpEnterUI = 1069;
+        public const int ActivityEnter = 142;
+        public const int ExpEnterUI = 314;
         public const int BuyAttendTimesUI = 1070;
         public const int MainMenu = 1071;
         public const int BackPackUI = 1072;
