@@ -123,6 +123,50 @@ public class Job19ActivityTests
         Game.CloseActivityWindow();
     }
 
+    /// <summary>
+    /// The find tab's find-all button asks its confirm in words with the price of the stage shown: yuan bao on the
+    /// high find (36027), bound money on the low find (36028).
+    /// </summary>
+    [Fact]
+    public void TheFindAllConfirmReadsInWords()
+    {
+        Game.EnterScene();
+        GameObject window = Game.OpenActivityWindow();
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        FindRewardPanel find = null;
+        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        Game.Click(find.GetAttrList().m_lstUIButton[3].gameObject);
+        Assert.Equal("Find all rewards for 20 yuan bao?", Game.Find(MessageText).GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Game.Click(find.GetAttrList().m_lstUIButton[1].gameObject);
+        Game.Click(find.GetAttrList().m_lstUIButton[3].gameObject);
+        Assert.Equal("Find all rewards for 10 bound money?", Game.Find(MessageText).GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Game.Click(find.GetAttrList().m_lstUIButton[0].gameObject);
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
+        Game.CloseActivityWindow();
+    }
+
+    /// <summary>The treasure tab's double button asks its confirm in words (2040466).</summary>
+    [Fact]
+    public void TheTreasureDoubleConfirmReadsInWords()
+    {
+        Game.EnterScene();
+        GameObject window = Game.OpenActivityWindow();
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Game.Click(tabs.m_diamonTabs[2].gameObject);
+        EternalTreasureUILogic treasure = null;
+        Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
+        Game.Click(treasure.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.Equal("Pay yuan bao to double the treasure rewards?", Game.Find(MessageText).GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
+        Game.CloseActivityWindow();
+    }
+
+    private const string MessageText = "MessageUIRoot/MessageBox/Content/Text";
+
     [Fact]
     public void EggActivityTriggerArrivesThePanelsAskShowsTheEggsAndASmashMarksTheEgg()
     {

@@ -35,4 +35,23 @@ public class Job19KaiFuRankTests
         Game.Click(attrs.m_lstUIButton[12].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the close button did not close the ranking window");
     }
+
+    [Fact]
+    public void TheBossKillTabsHelpTellsItsRulesInWords()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(RankEntry) != null && Game.Find(RankEntry).activeInHierarchy, 300), "the main UI shows no ranking entry");
+        Game.Click(RankEntry);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the ranking window did not open");
+        AttributeList attrs = UIManager.GetUIByUIInfo(UIDef.KaiFuPaiHang2).GetComponent<AttributeList>();
+        // The boss kill tab's first-kill page's help button tells its rules under their title (13001, 30001112).
+        Game.Click(attrs.m_lstUIButton[0].gameObject);
+        Game.Click(attrs.m_lstGameObj[2].GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.StartsWith("The first kill of each world boss", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+        Game.Click(attrs.m_lstUIButton[12].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIDef.KaiFuPaiHang2), 100), "the close button did not close the ranking window");
+    }
 }
