@@ -280,6 +280,34 @@ public class Job06EntriesTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_RoleCheck), 100), "the role window did not close");
     }
 
+    /// <summary>
+    /// The role board's PK mode button opens the PK mode window (295) on the entering mode, peace; its Force
+    /// button asks for that mode and closes the window, and the window opened again marks Force; Peace puts it back.
+    /// </summary>
+    [Fact]
+    public void ThePkModeWindowsForceButtonChangesTheMode()
+    {
+        Game.EnterScene();
+        const string Modes = "PopUIRoot/PkModeChange/Anchor/PositionRoot/";
+        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/GameObj10");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(295), 100), "the PK mode window did not open");
+        Assert.True(Marked("PeaceBtn") && !Marked("ForceBtn"), "the window does not mark peace");
+        Game.Click(Modes + "ForceBtn");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(295), 100), "the Force button left the window open");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId == (int)PkModel.EPK_Force, 100), "the mode did not change");
+
+        Game.Click(MainUI + "GameObj2/PlayerInfoBoard/GameObj10");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(295), 100), "the PK mode window did not reopen");
+        Assert.True(Marked("ForceBtn") && !Marked("PeaceBtn"), "the window does not mark force");
+        Game.Click(Modes + "PeaceBtn");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(295) && GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId == (int)PkModel.EPK_Peace, 100), "Peace did not put the mode back");
+    }
+
+    private static bool Marked(string mode)
+    {
+        return UIManager.GetUIByUIInfo(295).transform.Find("Anchor/PositionRoot/" + mode + "/Selected").gameObject.activeSelf;
+    }
+
     private static StandardAttributeLogic AttributePage()
     {
         GameObject window = UIManager.GetUIByUIInfo(EUIID.UI_RoleCheck);
