@@ -125,10 +125,10 @@ public class Job19ActivityTests
 
     /// <summary>
     /// The find tab's find-all button asks its confirm in words with the price of the stage shown: yuan bao on the
-    /// high find (36027), bound money on the low find (36028).
+    /// high find (36027), bound money on the low find (36028); the treasure tab's double button likewise (2040466).
     /// </summary>
     [Fact]
-    public void TheFindAllConfirmReadsInWords()
+    public void TheFindAllAndTreasureDoubleConfirmsReadInWords()
     {
         Game.EnterScene();
         GameObject window = Game.OpenActivityWindow();
@@ -144,17 +144,6 @@ public class Job19ActivityTests
         Assert.Equal("Find all rewards for 10 bound money?", Game.Find(MessageText).GetComponent<UILabel>().text);
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
         Game.Click(find.GetAttrList().m_lstUIButton[0].gameObject);
-        Game.Click(tabs.m_diamonTabs[0].gameObject);
-        Game.CloseActivityWindow();
-    }
-
-    /// <summary>The treasure tab's double button asks its confirm in words (2040466).</summary>
-    [Fact]
-    public void TheTreasureDoubleConfirmReadsInWords()
-    {
-        Game.EnterScene();
-        GameObject window = Game.OpenActivityWindow();
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
         Game.Click(tabs.m_diamonTabs[2].gameObject);
         EternalTreasureUILogic treasure = null;
         Assert.True(Game.FramesUntil(() => (treasure = ComponentFactory.Inst.GetComponentInChildren<EternalTreasureUILogic>(window)) != null && treasure.gameObject.activeSelf, 100), "the treasure tab showed no page");
