@@ -281,20 +281,22 @@ public class Job06EntriesTests
     }
 
     /// <summary>
-    /// The role board's PK mode button opens the PK mode window (295) on the entering mode, peace; its Force
-    /// button asks for that mode and closes the window, and the window opened again marks Force; Peace puts it back.
+    /// The role board's PK mode button, named Peace, opens the PK mode window (295) on the entering mode, peace; its Force
+    /// button asks for that mode and closes the window, the button is named Force, and the window opened again marks Force; Peace puts it back.
     /// </summary>
     [Fact]
     public void ThePkModeWindowsForceButtonChangesTheMode()
     {
         Game.EnterScene();
         const string Modes = "PopUIRoot/PkModeChange/Anchor/PositionRoot/";
+        Assert.Equal("Peace", Game.Find(MainUI + "GameObj2/PlayerInfoBoard/GameObj10/Label").GetComponent<UILabel>().text);
         Game.Click(MainUI + "GameObj2/PlayerInfoBoard/GameObj10");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(295), 100), "the PK mode window did not open");
         Assert.True(Marked("PeaceBtn") && !Marked("ForceBtn"), "the window does not mark peace");
         Game.Click(Modes + "ForceBtn");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(295), 100), "the Force button left the window open");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId == (int)PkModel.EPK_Force, 100), "the mode did not change");
+        Assert.Equal("Force", Game.Find(MainUI + "GameObj2/PlayerInfoBoard/GameObj10/Label").GetComponent<UILabel>().text);
 
         Game.Click(MainUI + "GameObj2/PlayerInfoBoard/GameObj10");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(295), 100), "the PK mode window did not reopen");
