@@ -292,7 +292,7 @@ public class Job06EntriesTests
         Assert.Equal("Peace", Game.Find(MainUI + "GameObj2/PlayerInfoBoard/GameObj10/Label").GetComponent<UILabel>().text);
         Game.Click(MainUI + "GameObj2/PlayerInfoBoard/GameObj10");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(295), 100), "the PK mode window did not open");
-        Assert.True(Marked("PeaceBtn") && !Marked("ForceBtn"), "the window does not mark peace");
+        Assert.True(Marked("PeaceBtn") && !Marked("ForceBtn") && !Marked("CampBtn"), "the window does not mark peace alone");
         Game.Click(Modes + "ForceBtn");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(295), 100), "the Force button left the window open");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.EnterSceneCache.PkModelId == (int)PkModel.EPK_Force, 100), "the mode did not change");
