@@ -103,8 +103,10 @@ public class Job24CompanionTests
         // The Grey Steed, a normal mount, shows no item unlock's slot and button.
         Game.Click(mounts.m_lstGameObj[1].transform.Find("1").gameObject);
         Assert.False(mounts.m_lstUIButton[8].gameObject.activeInHierarchy || mounts.m_lstGameObj[29].activeInHierarchy, "the normal mount shows the item unlock's slot and button");
+        Assert.False(mounts.m_lstGameObj[47].activeInHierarchy || mounts.m_lstGameObj[49].activeInHierarchy, "the normal mount shows the unlock red point or effect");
         Game.Click(mounts.m_lstGameObj[1].transform.Find("2").gameObject);
         Assert.True(mounts.m_lstGameObj[28].activeSelf && !mounts.m_lstGameObj[30].activeSelf, "the Red Steed shows no unlock");
+        Assert.True(mounts.m_lstGameObj[47].activeInHierarchy && mounts.m_lstGameObj[49].activeInHierarchy, "the Red Steed's five whistles light no unlock red point and effect");
         Assert.Equal("300", mounts.m_lstGameObj[4].GetComponent<UILabel>().text);
         Assert.Equal("60", mounts.m_lstGameObj[5].GetComponent<UILabel>().text);
         Game.Click(mounts.m_lstUIButton[8].gameObject);
