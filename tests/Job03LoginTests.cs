@@ -56,6 +56,25 @@ public class Job03LoginTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
     }
 
+    [Fact]
+    public void EnterWithoutTheTermsAgreedDrawsTheTermsTip()
+    {
+        Game.LogIn("tester");
+        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
+        // The terms button takes the agreement back; enter then draws the terms tip on an item of the
+        // window's tips part (m_lstGameObj[20], MessageTips) and logs nobody in.
+        Game.Click("PopUIRoot/LoginUI/Button7");
+        Enter("tester");
+        Transform tips = Game.Find("PopUIRoot/LoginUI/GameObj20/GameObj0").transform;
+        Assert.True(Game.FramesUntil(() => System.Array.Exists(tips.GetComponentsInChildren<UILabel>(), l => l.text == "Please agree to the game's terms first"), 100), "the terms tip was not drawn");
+        Assert.False(NetworkSystem.Instance.IsLogin);
+
+        Game.Click("PopUIRoot/LoginUI/Button7");
+        Enter("tester");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.SelectRoleUI) && NetworkSystem.Instance.IsLogin, 300), "tester did not log in again");
+    }
+
     private static string BoxText()
     {
         return Game.IsOpen(UIInfo.MessageBoxBasic) ? Game.Find(Box + "/Content/Text").GetComponent<UILabel>().text : null;

@@ -30,7 +30,9 @@ public class Job04RoleTests
         UnityEngine.GameObject create = Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button0");
         Program.RunFrames(5);
         Assert.True(UICamera.Click(create));
-        Assert.Equal("A name cannot be only digits", GameManager.gameManager.MessagtTipManager.DequeueTips().Message);
+        // The refusal is drawn by the role list's tips part (MessageTips), on one of its tip items.
+        UnityEngine.Transform tips = list.Find("MessageTips/GameObj0");
+        Assert.True(Game.FramesUntil(() => System.Array.Exists(tips.GetComponentsInChildren<UILabel>(), l => l.text == "A name cannot be only digits"), 100), "the refusal tip was not drawn");
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.KneadFaceData.CurCreatePlayerId);
 
         // The random-name button fills the field from the name table (Client/RoleName.txt).
