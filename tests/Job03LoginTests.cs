@@ -40,11 +40,19 @@ public class Job03LoginTests
     }
 
     [Fact]
-    public void AClosedServersLoginShowsTheClosingNoticeWhoseOkLeavesTheLogin()
+    public void WithoutTheTermsEnterTipsAndAClosedServersLoginShowsTheClosingNotice()
     {
         Game.LogIn("tester");
         Game.Click("PopUIRoot/SelectRoleRoot/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
+        // The terms button takes the agreement back; enter then draws the terms tip on an item of the
+        // window's tips part (m_lstGameObj[20], MessageTips) and logs nobody in.
+        Game.Click("PopUIRoot/LoginUI/Button7");
+        Enter("closed");
+        Transform tips = Game.Find("PopUIRoot/LoginUI/GameObj20/GameObj0").transform;
+        Assert.True(Game.FramesUntil(() => System.Array.Exists(tips.GetComponentsInChildren<UILabel>(), l => l.text == "Please agree to the game's terms first"), 100), "the terms tip was not drawn");
+        Assert.Null(BoxText());
+        Game.Click("PopUIRoot/LoginUI/Button7");
         Enter("closed");
         Assert.True(Game.FramesUntil(() => BoxText() == "The server is closed for maintenance, please come back later", 300), "no closing notice: " + BoxText());
         Assert.Equal("OK", Game.Find(Box + "/OKButton/Label").GetComponent<UILabel>().text);
