@@ -219,8 +219,8 @@ public class Job24CompanionTests
 
     // The divine beast window (opened by the function menu's entry, on its beast tab) has its
     // two tabs; the Strengthen tab shows the strengthen page on the beast's worn Beast Claw (+1), whose
-    // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2
-    // (tests/data/jobs.script answers).
+    // auto button marks the bag's Beast Essence and whose strengthen raises the claw to 2; the claw's
+    // double click takes it off into the beast bag, whose double click puts it back (tests/data/jobs.script answers).
     [Fact]
     public void TheDivineBeastWindowsStrengthenTabStrengthensTheWornPiece()
     {
@@ -249,7 +249,8 @@ public class Job24CompanionTests
         // Back on the beast tab, its unequip-all button takes the claw off into the beast bag, which lists it.
         Game.Click(tabs[0].obj);
         ShenShouUnitUILogic beast = ComponentFactory.Inst.GetComponentInChildren<ShenShouUnitUILogic>(window);
-        // Sent to fight, a double click on its worn claw asks first whether to take it off; cancelled, it rests again.
+        // Sent to fight, a double click on its worn claw asks first whether to take it off; confirmed, the
+        // claw goes into the beast bag (and the beast rests), whose double click puts it back on.
         ShenShouData beasts = GameManager.gameManager.PlayerDataPool.ShenShouData;
         Game.Click(beast.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => beasts.IsSelect(1), 300), "the beast did not go to fight");
@@ -257,12 +258,18 @@ public class Job24CompanionTests
         Assert.True(UICamera.Click(claw) && UICamera.Click(claw));
         Assert.True(Game.FramesUntil(() => Game.Find("MessageUIRoot/MessageBox/Content/Text") != null, 100), "the double click asked nothing");
         Assert.Equal("This beast is fighting. Take its equipment off?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
-        Game.Click("MessageUIRoot/MessageBox/CancelButton");
-        Game.Click(beast.GetAttrList().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => !beasts.IsSelect(1), 300), "the beast did not rest");
         Transform bag = beast.GetAttrList().m_lstGameObj[4].transform;
         System.Func<bool> listed = () => Enumerable.Range(0, bag.childCount).Any(i => bag.GetChild(i).gameObject.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(bag.GetChild(i).gameObject).Item.Id == 101);
         Assert.False(listed());
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(listed, 300), "the confirmed take-off left the claw on the beast");
+        Assert.Empty(beasts.GetShenShouUnitById(1).Equipment);
+        Assert.False(beasts.IsSelect(1));
+        GameObject bagClaw = Enumerable.Range(0, bag.childCount).Select(i => bag.GetChild(i).gameObject).First(go => go.activeSelf && ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(go).Item.Id == 101);
+        Assert.True(UICamera.Click(bagClaw) && UICamera.Click(bagClaw));
+        Assert.True(Game.FramesUntil(() => !listed(), 300), "the bag claw's double click did not put it on");
+        Assert.Equal(91001, Assert.Single(beasts.GetShenShouUnitById(1).Equipment).Guid);
+        Assert.Equal(101, ComponentFactory.Inst.GetComponent<ShenShouItemCtrl>(claw).Item.Id);
         Game.Click(beast.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(listed, 300), "the unequip-all left the claw on the beast");
         Assert.Empty(GameManager.gameManager.PlayerDataPool.ShenShouData.GetShenShouUnitById(1).Equipment);
