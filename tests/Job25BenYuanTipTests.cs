@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -7,7 +8,8 @@ using Xunit;
 /// opens by its click the ben yuan equipment tip (UI 368) with the item's name and its buttons, and for an
 /// item of part 0 the ben yuan item tip (UI 372). The function menu's ben yuan entry opens the ben yuan window
 /// (3061), whose compound page lists the ben yuan compound types (ItemCompoundType 8xx), a row each; a chosen
-/// recipe's help button names its two materials and its ben yuan item.
+/// recipe's help button names its two materials and its ben yuan item, and its compose button turns the owned
+/// base (an Origin Blade on entering) into the recipe's target.
 /// </summary>
 public class Job25BenYuanTipTests
 {
@@ -45,9 +47,13 @@ public class Job25BenYuanTipTests
     }
 
     [Fact]
-    public void TheCompoundPagesHelpNamesTheChosenRecipesMaterials()
+    public void TheCompoundPagesHelpNamesTheChosenRecipesMaterialsAndItsComposeTurnsTheBaseIntoTheTarget()
     {
         Game.EnterScene();
+        // The recipe's two materials come with the chat line "benyuan"; its base, an Origin Blade (guid 93001), with the entering data.
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("benyuan");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(20012) >= 1 && bag.GetItemCountByDataId(20013) >= 1, 300), "the chat line brought no materials");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BenYuan).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_BenYuanUI), 100), "the ben yuan window did not open");
         BenYuanCompoundPanel page = null;
@@ -58,6 +64,20 @@ public class Job25BenYuanTipTests
         Assert.Equal("Compound Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
         Assert.Equal("Compounding puts Ning Yuan Dan and Zhen Long Dan into Origin Blade", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.HelpTipsUI);
+
+        // The owned base shows, its target named in words; the compose button asks for the target (the tens digit
+        // raised to 1: 10100011), and the answer turns the base in the ben yuan bag into it, which the page then shows.
+        AttributeList parts = page.GetAttrList();
+        BenYuanItemCtrl owned = ComponentFactory.Inst.GetComponent<BenYuanItemCtrl>(parts.m_lstGameObj[3]);
+        Assert.Equal(10100001, owned.ItemData.Id);
+        Assert.Equal("Langhan Light Origin Blade", parts.m_lstLabel[0].text);
+        int composes = ServerLog.Count("CG_BenYuanCompound");
+        Game.Click(parts.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_BenYuanCompound") == composes + 1, 100), "the compose button sent nothing");
+        List<WELTATROBenYuanItemUnit> benYuanBag = GameManager.gameManager.PlayerDataPool.BenYuanData.BagList;
+        Assert.True(Game.FramesUntil(() => benYuanBag.Exists(u => u.Guid == 93001 && u.Id == 10100011), 200), "the compose's answer did not turn the base into the target");
+        Assert.True(Game.FramesUntil(() => owned.ItemData.Id == 10100011, 100), "the page did not show the new ben yuan");
+        Assert.Equal("Langhan Light Origin Blade", parts.m_lstLabel[0].text);
         UIManager.CloseUI(EUIID.EUID_BenYuanUI);
         Job28FunctionOpenTests.CloseMenu();
     }
