@@ -1,10 +1,11 @@
 using Games.LogicObj;
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// A guild position changed hands (result 0): the member promoted to the position and the member
 /// who gave it up swap in the guild's member list; the main player's own position and guild title
-/// follow when it is one of them.
+/// follow when it is one of them; the open guild window redraws its members.
 /// </summary>
 public class GC_ChangePositionGuild_RetHandler
 {
@@ -23,6 +24,11 @@ public class GC_ChangePositionGuild_RetHandler
 
         GuildManager guildManager = GameManager.gameManager.GuildManager;
         guildManager.ChangeMemberPosition(packet.GuildPosition, packet.UpPlayerId, packet.DownPlayerId);
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
+        }
 
         Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
         if (mainPlayer != null && (mainPlayer.GUID == packet.UpPlayerId || mainPlayer.GUID == packet.DownPlayerId))

@@ -1,10 +1,11 @@
 using Games.LogicObj;
 using Garrevex;
+using UnityEngine;
 
 /// <summary>
 /// A member left or was removed from a guild (result 0). When it is the main player, the player
 /// no longer has a guild; otherwise the member leaves the guild's member list (or the guild data
-/// is replaced when the server sends it).
+/// is replaced when the server sends it), and the open guild window redraws its members.
 /// </summary>
 public class GC_DeletePlayerGuild_RetHandler
 {
@@ -39,6 +40,11 @@ public class GC_DeletePlayerGuild_RetHandler
         else
         {
             GameManager.gameManager.GuildManager.DeleteMemberFromGuild(packet.GuildId, packet.DeletedPlayerId);
+        }
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
         }
     }
 }
