@@ -6,6 +6,7 @@ using Xunit;
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
 /// guild's info and one member row a member; the window also lists the guilds it asked for, and a row's apply button applies to that guild, which the list then marks applied.
 /// Agreeing an applicant adds the member, and the open window shows its row; Oaks' plain member (position 6) shows its position's name.
+/// A member row's click opens the member tip (105) over the window; its kick takes the member off the list.
 /// </summary>
 public class Job16GuildTests
 {
@@ -60,6 +61,32 @@ public class Job16GuildTests
         Assert.Equal("[FBFFFF]" + System.DateTime.Now.ToString("yyyy-MM-dd"), plain.m_lstLabel[8].text);
         guild.GetCurGuildDataMsg(5001, 0);
         Assert.True(Game.FramesUntil(() => attr.m_lstLabel[0].text == "Pines" && player.GuildId == 5001, 300), "the window did not show Pines again");
+
+        // The member tip (105, a tip over the guild window): a chat line "guildmate" brings Chen (20006, a plain member); his row's
+        // click shows him with the chief's actions; its kick is answered with Chen gone from the list, and the tip closes over the window.
+        Game.ChatLine("guildmate");
+        Assert.True(Game.FramesUntil(() => ActiveRows(memberGrid) == 2 && memberGrid.Find("20006") != null, 300), "Chen did not join the list");
+        Game.Click(memberGrid.Find("20006/Button0").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open");
+        Assert.True(Game.IsOpen(EUIID.EUID_Guild), "the member tip took the guild window's place");
+        UnityEngine.Transform tip = UIManager.GetUIByUIInfo(105).transform;
+        Assert.Equal("Chen", tip.GetComponent<AttributeList>().m_lstLabel[0].text);
+        Assert.Equal("32", tip.GetComponent<AttributeList>().m_lstLabel[1].text);
+        Assert.True(tip.Find("BG/Grid/AppointBtn").gameObject.activeSelf, "the chief is not offered to appoint Chen");
+        int kicks = ServerLog.Count("CG_DeletePlayerGuild");
+        Game.Click(tip.Find("BG/Grid/KickBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => ActiveRows(memberGrid) == 1 && !guild.GuildMemberDict.ContainsKey(20006), 300), "the kick's answer did not take Chen off the list");
+        Assert.Equal(kicks + 1, ServerLog.Count("CG_DeletePlayerGuild"));
+        Assert.Equal("1", attr.m_lstLabel[2].text);
+        Assert.False(Game.IsOpen(105), "the member tip stayed open after the kick");
+        Assert.True(Game.IsOpen(EUIID.EUID_Guild), "the guild window closed with the member tip");
+        // The player's own row: the tip offers no action on oneself.
+        Game.Click(memberGrid.Find("10001/Button0").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open on the own row");
+        tip = UIManager.GetUIByUIInfo(105).transform;
+        Assert.Equal("Tester", tip.GetComponent<AttributeList>().m_lstLabel[0].text);
+        Assert.False(tip.Find("BG/Grid/KickBtn").gameObject.activeSelf || tip.Find("BG/Grid/ChatBtn").gameObject.activeSelf, "the tip offers actions on oneself");
+        UIManager.CloseUI(105);
         UIManager.CloseUI(EUIID.EUID_Guild);
         // The function menu the guild window covered comes back; its close button closes it.
         Job28FunctionOpenTests.CloseMenu();
