@@ -55,6 +55,12 @@ public class Job29SettingsTests
         Assert.Equal(20, PlayerPreferenceData.AutoCombatRange);
         Assert.False(low.transform.GetChild(0).gameObject.activeSelf);
 
+        // The combat page's help button (the prefab wires it to the page) shows the page's rules.
+        Game.Click("PopUIRoot/GameSetUpUI/GameObj1/HelpBtn");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Combat settings", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
+
         // The auto-sell switch is kept by the server (mission data 72, bit 7): its open and close parts.
         Transform sell = combat.GetAttrList().m_lstGameObj[16].transform;
         Game.Click(sell.GetChild(0).gameObject);
