@@ -201,7 +201,7 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
     }
 
-    /// <summary>A member in Zhao's team: the member menu on the leader's slot asks for the leadership, and Zhao hands it over; the new leader moves an invited member.</summary>
+    /// <summary>A member in Zhao's team (his page shows the urge-leader button): the member menu on the leader's slot asks for the leadership, and Zhao hands it over (the urge-leader button and its label hide); the new leader moves an invited member.</summary>
     [Fact]
     public void TheMemberMenusBecomeLeaderButtonMakesThePlayerTheLeader()
     {
@@ -217,12 +217,19 @@ public class Job15TeamTests
         Game.Click(list.Find("2/JoinBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.TeamId == 2 && page.gameObject.activeSelf, 300), "the join button joined no team");
 
+        // A member's page shows the urge-leader button with its label.
+        Assert.True(widgets.m_lstUIButton[4].gameObject.activeInHierarchy && widgets.m_lstLabel[1].gameObject.activeInHierarchy, "a member's page shows no urge-leader button");
+        Assert.StartsWith("Urge leader", widgets.m_lstLabel[1].text);
+
         TeamButtonContral menu = ComponentFactory.Inst.GetComponent<TeamButtonContral>(widgets.m_lstGameObj[10]);
         Game.Click(widgets.m_lstGameObj[6]);
         Assert.True(menu.GetAttrList().m_lstUIButton[1].gameObject.activeInHierarchy, "the leader's slot offers no become-leader button");
         Game.Click(menu.GetAttrList().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => team.GuidTeamLeader == ObjManager.Instance.MainPlayer.GUID, 300), "the become-leader ask got no answer");
         Assert.Equal(0, team.GetMemberPosition(ObjManager.Instance.MainPlayer.GUID));
+        // The leader's page hides the urge-leader button, and its label with it.
+        Assert.True(Game.FramesUntil(() => !widgets.m_lstUIButton[4].gameObject.activeInHierarchy, 30), "the leader's page shows the urge-leader button");
+        Assert.False(widgets.m_lstLabel[1].gameObject.activeInHierarchy, "the leader's page shows the urge-leader label without its button");
         // As leader of three, the member menu's move button on Liu's slot, then Zhao's slot, moves Liu there.
         Game.Click(widgets.m_lstGameObj[8].transform.Find("AddMember").gameObject);
         Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
