@@ -208,6 +208,14 @@ public class Job22BossTests
         // WorldBoss 301's HP, attack, defense, hit and dodge, under the same names as the world boss page's.
         Assert.Equal(new[] { "[ffeac5]HP  [FBFFFF]200000", "[ffeac5]Attack  [FBFFFF]600", "[ffeac5]Defense  [FBFFFF]400", "[ffeac5]Hit  [FBFFFF]200", "[ffeac5]Dodge  [FBFFFF]100" }, BossTipLines());
         UIManager.CloseUI(UIInfo.BossAttrUI);
+        // Its recharge button opens the recharge window (881) in the boss window's place; closed by its title's close, the boss
+        // window comes back on the personal page, the tab (4) that page cached (EViewType.EVT_BossPanel).
+        Game.Click(Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)").GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(881), 100), "the recharge window did not open");
+        Game.Click("PopUIRoot/RMBRechargeMainPanel/GameObj0/GameObj2");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(881) && Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not come back");
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/WorldBossUI/MainPanel/PersonBossPanel(Clone)") != null, 100), "the boss window did not come back on its personal page");
+        Assert.Null(Game.Find(Page));
         UIManager.CloseUI(UIInfo.NewWorldBossUI);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
         Game.CloseActivityWindow();

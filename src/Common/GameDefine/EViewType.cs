@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum EViewType
     {
-        EVT_BossPanel = 0,
+        EVT_BossPanel = 4,
     }
 }
