@@ -52,7 +52,7 @@ public class Job25BenYuanTipTests
         Game.EnterScene();
         // The recipe's two materials come with the chat line "benyuan"; its base, an Origin Blade (guid 93001), with the entering data.
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
-        Game.ChatLine("benyuan");
+        Game.ChatLine("benyuan", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(20012) >= 1 && bag.GetItemCountByDataId(20013) >= 1, 300), "the chat line brought no materials");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BenYuan).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_BenYuanUI), 100), "the ben yuan window did not open");
