@@ -347,7 +347,7 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The wardrobe's level-up button titles its level-up panel, which shows the level's exp and attributes; its
+    // The wardrobe opens with its ride button shown and its get-off button hidden. Its level-up button titles its level-up panel, which shows the level's exp and attributes; its
     // decompose button, with no outfit to decompose in the bag, tells so, as do its decompose panel's decompose
     // button with none chosen and its knead-face button without the card; its photo button goes into photo mode,
     // whose return comes back.
@@ -358,6 +358,9 @@ public class Job24CompanionTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        // Not riding, the bottom bar shows its ride button and hides its get-off button.
+        Assert.True(window.m_lstUIButton[5].gameObject.activeInHierarchy, "the ride button is hidden");
+        Assert.False(window.m_lstUIButton[6].gameObject.activeInHierarchy, "the get-off button shows while not riding");
         Game.Click(window.m_lstUIButton[13].gameObject);
         Assert.Equal("Avatar Level Up", ComponentFactory.Inst.GetComponent<UICommonTitle>(window.m_lstGameObj[12]).nameLabel.text);
         // The level-up panel shows level 0's exp out of its table row, its first attribute and what level 1 adds to it.
