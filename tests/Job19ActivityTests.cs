@@ -318,6 +318,13 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(651), 100), "the free-draw tip did not open");
         AttributeList free = Game.Find("TipUIRoot/LuckyRollActivityTip/GameObj1/GameObj2#2").GetComponent<AttributeList>();
         Assert.Equal("A free ticket every day", free.m_lstLabel[0].text);
+        // The vitality row (LuckyRollDailyMissions 1: 50 of today's 90 points reached) claims itself (BuyNum 1, bit 1 of
+        // mission data 79), not the free ticket's row.
+        AttributeList vitality = Game.Find("TipUIRoot/LuckyRollActivityTip/GameObj1/GameObj2").GetComponent<AttributeList>();
+        Assert.Equal("Reach [34BA45]90[-]/50 vitality today", vitality.m_lstLabel[0].text);
+        Game.Click(vitality.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => vitality.m_lstGameObj[1].activeSelf && !vitality.m_lstUIButton[0].gameObject.activeSelf, 100), "the vitality row was not claimed");
+        Assert.True(free.m_lstUIButton[0].gameObject.activeSelf, "the vitality row's claim marked the free ticket's row claimed");
         Game.Click(free.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => free.m_lstGameObj[1].activeSelf && !free.m_lstUIButton[0].gameObject.activeSelf, 100), "the free ticket was not claimed");
         UIManager.CloseUI(651);
