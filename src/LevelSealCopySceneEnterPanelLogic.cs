@@ -457,7 +457,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
 
         //等级不满足副本需求
         if (m_CopySceneData.MinLvl > GameManager.gameManager.PlayerDataPool.AttrData.Level
-            && m_CopySceneData.MaxLvl < GameManager.gameManager.PlayerDataPool.AttrData.Level)
+            || m_CopySceneData.MaxLvl < GameManager.gameManager.PlayerDataPool.AttrData.Level)
         {
             MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(8548, ""));
             return;

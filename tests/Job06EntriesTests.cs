@@ -129,6 +129,13 @@ public class Job06EntriesTests
         Game.Click(parts.m_lstUIButton[2].gameObject);
         Assert.Equal(Vector3.zero, enter.transform.Find("SealInfo/chuanshuo/select").localScale);
         Assert.Equal(Vector3.one, enter.transform.Find("SealInfo/shishi/select").localScale);
+        // Below the copy scene's level 70, its Challenge tips the level and asks no copy scene.
+        int asks = ServerLog.Count("CG_RequestGoToCopyScene");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(parts.m_lstUIButton[4].gameObject);
+        Assert.Equal("Your level does not meet this copy scene's requirement", tips.DequeueTips().Message);
+        Assert.Equal(asks, ServerLog.Count("CG_RequestGoToCopyScene"));
         Game.Click(parts.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
 
