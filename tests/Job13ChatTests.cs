@@ -8,7 +8,7 @@ using Xunit;
 /// Job 13: a world line typed into the chat window (opened from the main chat bar) goes to the
 /// server from the window's send button and comes back into the window's world channel. The main
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
-/// read from the channel's list. The window's position button sends the player's place; a server
+/// read from the channel's list. The window's position button sends the player's place, whose link walks back there; a server
 /// broadcast shows under the window's system tab; its emotion button opens the emotion panel. An
 /// equipment tip's Show button puts the piece's link into the window's input.
 /// </summary>
@@ -48,7 +48,20 @@ public class Job13ChatTests
         int sent = ServerLog.Count("CG_ChatSendMsg");
         Game.Click(room.m_lstUIButton[16].gameObject);
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ChatSendMsg") == sent + 1, 100), "the position button sent nothing");
-        Assert.True(Game.FramesUntil(() => lines.GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("I'm [url=" + (int)EChatUrlType.POSITION + "_")), 300), "the position line shows no link");
+        UILabel position = null;
+        Assert.True(Game.FramesUntil(() => (position = lines.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("I'm [url=" + (int)EChatUrlType.POSITION + "_"))) != null, 300), "the position line shows no link");
+        // Its click asks to go there (ChatTool.GoToPosition reads the link's scene, instance, x and z); OK walks the player,
+        // who has walked on meanwhile, back there.
+        Vector3 posted = ObjManager.Instance.MainPlayer.ObjTransform.position;
+        ObjManager.Instance.MainPlayer.RequestMoveTo(posted + new Vector3(6f, 0f, 0f));
+        Assert.True(Game.FramesUntil(() => Vector3.Distance(ObjManager.Instance.MainPlayer.ObjTransform.position, posted) > 5f, 300), "the player did not walk on");
+        Game.Click(position.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the position link asked nothing");
+        Assert.Equal("Go to " + DataInstance<Tab_SceneClass>.Instance.GetDataById(10).Name + "1?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching, "the box's OK did not set off for the position");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 300), "the player did not reach the position");
+        Assert.InRange(Vector3.Distance(ObjManager.Instance.MainPlayer.ObjTransform.position, posted), 0f, 2.5f);
 
         // A broadcast (the server's answer to the line "broadcast") shows under the system tab.
         input.value = "broadcast";

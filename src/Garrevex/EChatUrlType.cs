@@ -28,7 +28,8 @@ namespace Garrevex
         OpenUI = 23,
         OpenLuckyPacketUI = 24,
         ShenYuServerUI = 25,
-        POSITION = 26,
+        // The chat window's position link (scene, instance, x, z), which ChatTool.OnClickLink reads as GoToPosition.
+        POSITION = GoToPosition,
         RailCopy = 27,
         RailCopyNull = 28,
         Player = 29,
