@@ -13,8 +13,12 @@ using UnityEngine;
 /// lists the mails of PlayerData.Mails, one row a mail showing "Title" and "Sender" (the mail's
 /// Desc), its attachments as MailAttachmentMember cells in the row's "Attachments" grid; the list
 /// follows the mailbox syncs (Event_RefreshChatMailPoint).
+/// Its chat page (SendMessagePanelLogic) opens on a friend row's click, or on
+/// Event_DoSendMessageTroubleOperation (FriendManager.SendMessage's guid, a recent contact or a friend),
+/// showing the friend's name in its "Name"; the page gets the friend's row with
+/// Event_SetBaseInfoToSendMessagePanel; a tab button hides it.
 /// AttributeList: objects 0 grid, 1 row prefab, 2 friend page, 3 mail page, 4 mail grid, 5 mail row
-/// prefab, 6 attachment cell prefab; buttons 0 close, 1 friend tab, 2 mail tab.
+/// prefab, 6 attachment cell prefab, 7 chat page; buttons 0 close, 1 friend tab, 2 mail tab.
 /// </summary>
 public class FriendPanel : ComponentBase
 {
@@ -30,6 +34,8 @@ public class FriendPanel : ComponentBase
     private GameObject m_CellPrefab;
     private GameObject m_MailRoot;
     private GameObject m_CellRoot;
+    private GameObject m_ChatPage;
+    private SendMessagePanelLogic m_SendMessagePanel;
 
     public override void Awake()
     {
@@ -44,6 +50,8 @@ public class FriendPanel : ComponentBase
         m_MailPrefab.SetActive(false);
         m_CellPrefab = attrList.m_lstGameObj[6];
         m_CellPrefab.SetActive(false);
+        m_ChatPage = attrList.m_lstGameObj[7];
+        m_SendMessagePanel = CheckAndAddComp<SendMessagePanelLogic>(m_ChatPage);
         EventDelegate.Set(attrList.m_lstUIButton[0].onClick, OnCloseBtnClick);
         EventDelegate.Set(attrList.m_lstUIButton[1].onClick, () => ShowTab(0));
         EventDelegate.Set(attrList.m_lstUIButton[2].onClick, () => ShowTab(MailTab));
@@ -61,6 +69,7 @@ public class FriendPanel : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateFriend, UpdateList);
         CEventManager.Instance.RegisterEvent(EEventType.Event_SyncRecnetList, UpdateList);
         CEventManager.Instance.RegisterEvent(EEventType.Event_RefreshChatMailPoint, UpdateMailList);
+        CEventManager.Instance.RegisterEvent<long>(EEventType.Event_DoSendMessageTroubleOperation, OnDoSendMessage);
     }
 
     public override void OnDisable()
@@ -68,6 +77,7 @@ public class FriendPanel : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateFriend, UpdateList);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_SyncRecnetList, UpdateList);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_RefreshChatMailPoint, UpdateMailList);
+        CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_DoSendMessageTroubleOperation, OnDoSendMessage);
     }
 
     /// <summary>The tab an opener caches in its open callback, which runs after Awake.</summary>
@@ -84,6 +94,7 @@ public class FriendPanel : ComponentBase
     {
         m_FriendPage.SetActive(nTab != MailTab);
         m_MailPage.SetActive(nTab == MailTab);
+        m_ChatPage.SetActive(false);
         if (nTab == MailTab)
         {
             UpdateMailList();
@@ -135,17 +146,49 @@ public class FriendPanel : ComponentBase
     private void AddItem(FriendUnit unit)
     {
         GameObject go = NGUITools.GetChild(m_Grid, m_ItemRoot, m_ItemPrefab);
-        FriendItem item = CheckAndAddComp<FriendItem>(go);
+        SetItem(CheckAndAddComp<FriendItem>(go), unit);
+        UIManager.SetLabel(go.transform.Find("Name").GetComponent<UILabel>(), unit.Name);
+        UIManager.SetLabel(go.transform.Find("Level").GetComponent<UILabel>(), Utils.GetLvlString(unit.Level));
+        UIEventListener.Get(go.transform.Find("DelBtn").gameObject).onClick = OnDelBtnClick;
+        UIEventListener.Get(go).onClick = OnItemClick;
+    }
+
+    private void SetItem(FriendItem item, FriendUnit unit)
+    {
         item.Guid = unit.Guid;
         item.Name = unit.Name;
         item.MenPai = unit.Menpai;
         item.Level = unit.Level;
         item.Sex = unit.Sex;
-        item.FriendType = 2;
+        item.FriendType = GameManager.gameManager.FriendManager.IsFriend(unit.Guid) ? 2 : 0;
         item.FriendPoint = unit.FriendPoint;
-        UIManager.SetLabel(go.transform.Find("Name").GetComponent<UILabel>(), unit.Name);
-        UIManager.SetLabel(go.transform.Find("Level").GetComponent<UILabel>(), Utils.GetLvlString(unit.Level));
-        UIEventListener.Get(go.transform.Find("DelBtn").gameObject).onClick = OnDelBtnClick;
+    }
+
+    private void OnItemClick(GameObject go)
+    {
+        ShowChat(ComponentFactory.Inst.GetComponent<FriendItem>(go));
+    }
+
+    /// <summary>FriendManager.SendMessage's chat target: its recent contact, else the friend.</summary>
+    private void OnDoSendMessage(long lGuid)
+    {
+        FriendUnit unit = GameManager.gameManager.FriendManager.GetRecentFriendUnit(lGuid) ?? GameManager.gameManager.FriendManager.GetSortFriendList(EFriendGroup.Friend_Group_FriendAll).Find(u => u.Guid == lGuid);
+        if (unit == null)
+        {
+            return;
+        }
+        FriendItem item = CheckAndAddComp<FriendItem>(m_ChatPage);
+        SetItem(item, unit);
+        ShowChat(item);
+    }
+
+    private void ShowChat(FriendItem item)
+    {
+        ShowTab(0);
+        m_ChatPage.SetActive(true);
+        UIManager.SetLabel(m_ChatPage.transform.Find("Name").GetComponent<UILabel>(), item.Name);
+        CEventManager.Instance.FireEvent<FriendItem, string, string, string>(EEventType.Event_SetBaseInfoToSendMessagePanel, item, StrDictionary.GetClientDictionaryString(2709), StrDictionary.GetClientDictionaryString(2710), StrDictionary.GetClientDictionaryString(2711));
+        m_SendMessagePanel.UpdateChatMessage();
     }
 
     private void OnDelBtnClick(GameObject go)

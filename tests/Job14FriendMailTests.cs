@@ -40,6 +40,18 @@ public class Job14FriendMailTests
         Assert.Equal(new[] { "Liu" }, Names(grid));
         // The list's answer gives Liu's level, 30 as his chat line shows, which his row's Level label shows.
         Assert.True(Game.FramesUntil(() => Row(grid, "Liu").transform.Find("Level").GetComponent<UILabel>().text == Utils.GetLvlString(30), 100), "Liu's row does not show his level 30");
+        // Liu's row opens the window's chat page (SendMessagePanelLogic) on him: a line typed and sent there goes to him
+        // (CG_ChatSendMsg, private, his guid) and comes back as the private line sent, which the page's list shows.
+        Game.Click(Row(grid, "Liu"));
+        GameObject chat = window.m_lstGameObj[7];
+        Assert.True(chat.activeInHierarchy, "Liu's row opened no chat page");
+        Assert.Equal("Liu", chat.transform.Find("Name").GetComponent<UILabel>().text);
+        AttributeList page = chat.GetComponent<AttributeList>();
+        page.m_lstGameObj[6].GetComponent<UIInput>().value = "meet at the gate";
+        Game.Click(page.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<MyChatLabel>(page.m_lstGameObj[7]).Exists(l => l.MyLabel.text.Contains("meet at the gate")), 300), "the line sent to Liu does not show in the chat page");
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.False(chat.activeSelf, "the friend tab left the chat page open");
         // Below level 125 an add link opens no add box; the chat line "level125" brings the player there.
         Game.Click(AddLink(20002, "Wang"));
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 30), "the add box opened below level 125");
