@@ -352,18 +352,45 @@ public class Job25GrowthTests
         Game.Click(Spirit + "GameObj26/301");
     }
 
+    /// <summary>The soul power decompose window (UIInfo row 608) and the Soul Shard it breaks down.</summary>
+    private const int SoulPowerDecomposeUI = 608;
+    private const int SoulShard = 160030101;
+
     /// <summary>
     /// The soul power window (SoulPowerPanel, UI 3067), opened by the function menu's soul power entry
     /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1.
+    /// Its decompose button opens the decompose window (608), which lists the two Soul Shards (a chat line
+    /// "soulitem"; SoulPowerDecompose row: 20 earth soul each), chosen, giving 40 earth soul; its decompose
+    /// (CG_DecomposeSoulPower) takes them out of the list (nothing chosen gives 0), answered with 40 earth soul; its close button closes it,
+    /// back to the soul power window.
     /// </summary>
     [Fact]
     public void TheSoulPowerWindowFromTheMenuShowsItsFirstNodesLevel()
     {
         Game.EnterScene();
+        Game.ChatLine("soulitem", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(SoulShard) == 2, 100), "the soul shards did not come");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
-        UILabel level = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>().m_lstLabel[19];
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
+        UILabel level = window.m_lstLabel[19];
         Assert.True(Game.FramesUntil(() => level.text == "1", 100), "the soul power window did not show its node's level");
+        Assert.Equal("0", window.m_lstLabel[44].text);
+        Game.Click(window.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(SoulPowerDecomposeUI), 100), "the decompose button opened no decompose window");
+        AttributeList decompose = UIManager.GetUIByUIInfo(SoulPowerDecomposeUI).GetComponent<AttributeList>();
+        System.Func<System.Collections.Generic.List<UIItemCtrl>> slots = () => ComponentFactory.Inst.GetComponentsInChildren<UIItemCtrl>(decompose.m_lstGameObj[1]).FindAll(s => s.gameObject.activeInHierarchy && s.Item != null);
+        Assert.True(Game.FramesUntil(() => slots().Count == 1, 100), "the decompose window did not list the soul shards");
+        Assert.Equal(SoulShard, slots()[0].Item.ItemId);
+        Assert.True(slots()[0].IsSelect, "the soul shards were not chosen");
+        Assert.Equal("40", decompose.m_lstLabel[4].text);
+        Game.Click(decompose.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => slots().Count == 0, 100), "the decomposed soul shards stayed in the list");
+        Assert.Equal("0", decompose.m_lstLabel[4].text);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Money.GetMoney_SoulPowerSoil() == 40, 100), "the decompose's earth soul did not come");
+        Game.Click(decompose.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(SoulPowerDecomposeUI), 100), "the decompose window's close did not close it");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not come back");
         UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
         Job28FunctionOpenTests.CloseMenu();
     }
