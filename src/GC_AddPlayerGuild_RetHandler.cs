@@ -1,6 +1,5 @@
 using Games.LogicObj;
 using Garrevex;
-using UnityEngine;
 
 /// <summary>
 /// A player joined a guild (result 0). When it is the main player, the guild's data becomes the
@@ -25,11 +24,7 @@ public class GC_AddPlayerGuild_RetHandler
 
         Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
         GameManager.gameManager.GuildManager.SetGuildMemberData(packet.GuildData);
-        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
-        if (window != null)
-        {
-            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
-        }
+        GuildListPanel.ShowOpenGuild();
         if (mainPlayer != null && packet.AddedPlayerId == mainPlayer.GUID)
         {
             CEventManager.Instance.FireEvent(EEventType.Event_ShowRedPointOnGuildBtn);

@@ -1,6 +1,5 @@
 using Games.LogicObj;
 using Garrevex;
-using UnityEngine;
 
 /// <summary>
 /// A guild position changed hands (result 0): the member promoted to the position and the member
@@ -24,11 +23,7 @@ public class GC_ChangePositionGuild_RetHandler
 
         GuildManager guildManager = GameManager.gameManager.GuildManager;
         guildManager.ChangeMemberPosition(packet.GuildPosition, packet.UpPlayerId, packet.DownPlayerId);
-        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
-        if (window != null)
-        {
-            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
-        }
+        GuildListPanel.ShowOpenGuild();
 
         Obj_MainPlayer mainPlayer = Singleton<ObjManager>.Instance.MainPlayer;
         if (mainPlayer != null && (mainPlayer.GUID == packet.UpPlayerId || mainPlayer.GUID == packet.DownPlayerId))

@@ -1,6 +1,5 @@
 using Games.LogicObj;
 using Garrevex;
-using UnityEngine;
 
 /// <summary>
 /// A member left or was removed from a guild (result 0). When it is the main player, the player
@@ -41,10 +40,6 @@ public class GC_DeletePlayerGuild_RetHandler
         {
             GameManager.gameManager.GuildManager.DeleteMemberFromGuild(packet.GuildId, packet.DeletedPlayerId);
         }
-        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
-        if (window != null)
-        {
-            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
-        }
+        GuildListPanel.ShowOpenGuild();
     }
 }

@@ -43,6 +43,16 @@ public class GuildListPanel : ComponentBase
         NetworkSystem.Instance.SendMessage(new CG_GetAllGuildData());
     }
 
+    /// <summary>The open guild window, if any, redraws its guild (a member answer changed it).</summary>
+    public static void ShowOpenGuild()
+    {
+        GameObject window = UIManager.GetUIByUIInfo((int)EUIID.EUID_Guild);
+        if (window != null)
+        {
+            ComponentFactory.Inst.GetComponent<GuildListPanel>(window).ShowGuild();
+        }
+    }
+
     /// <summary>
     /// The player's guild: its info and its members (none before the members have come).
     /// </summary>
