@@ -347,7 +347,7 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The wardrobe opens with its ride button shown and its get-off button hidden. Its level-up button titles its level-up panel, which shows the level's exp and attributes; its
+    // The wardrobe opens with its ride button shown and its get-off button hidden; riding swaps them, getting off swaps them back. Its level-up button titles its level-up panel, which shows the level's exp and attributes; its
     // decompose button, with no outfit to decompose in the bag, tells so, as do its decompose panel's decompose
     // button with none chosen and its knead-face button without the card; its photo button goes into photo mode,
     // whose return comes back.
@@ -361,6 +361,13 @@ public class Job24CompanionTests
         // Not riding, the bottom bar shows its ride button and hides its get-off button.
         Assert.True(window.m_lstUIButton[5].gameObject.activeInHierarchy, "the ride button is hidden");
         Assert.False(window.m_lstUIButton[6].gameObject.activeInHierarchy, "the get-off button shows while not riding");
+        // The ride button seats the wardrobe's model on the chosen mount: the get-off button shows in its place; getting off brings the ride button back.
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        Assert.True(window.m_lstUIButton[6].gameObject.activeInHierarchy, "the ride button did not ride");
+        Assert.False(window.m_lstUIButton[5].gameObject.activeInHierarchy, "the ride button shows while riding");
+        Game.Click(window.m_lstUIButton[6].gameObject);
+        Assert.True(window.m_lstUIButton[5].gameObject.activeInHierarchy, "getting off did not bring the ride button back");
+        Assert.False(window.m_lstUIButton[6].gameObject.activeInHierarchy, "the get-off button shows after getting off");
         Game.Click(window.m_lstUIButton[13].gameObject);
         Assert.Equal("Avatar Level Up", ComponentFactory.Inst.GetComponent<UICommonTitle>(window.m_lstGameObj[12]).nameLabel.text);
         // The level-up panel shows level 0's exp out of its table row, its first attribute and what level 1 adds to it.

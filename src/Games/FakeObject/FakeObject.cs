@@ -364,20 +364,21 @@ namespace Games.FakeObject
             return m_MountObj != null && m_MountID >= 0;
         }
 
-        /// <summary>Sits the model on the mount model nMountModelId (Tab_CharModel row).</summary>
-        public void RideMount(int nMountModelId)
+        /// <summary>Sits the model on the mount nMountID (Tab_CharMount row, as PetMount.ModelID and TeamShip.CharMountID name it), in its Tab_CharModel model.</summary>
+        public void RideMount(int nMountID)
         {
-            Tab_CharModel mountModel = DataInstance<Tab_CharModel>.Instance.GetDataById(nMountModelId);
+            Tab_CharMount mount = DataInstance<Tab_CharMount>.Instance.GetDataById(nMountID);
+            Tab_CharModel mountModel = mount != null ? DataInstance<Tab_CharModel>.Instance.GetDataById(mount.ModelId) : null;
             if (mountModel == null || m_FakeObjNode == null)
             {
                 return;
             }
             UnMount();
-            m_MountID = nMountModelId;
+            m_MountID = nMountID;
             m_MountObj = new GameObject("Mount");
             m_MountObj.layer = m_FakeObjNode.layer;
             m_MountObj.transform.SetParent(m_FakeObjNode.transform, false);
-            ObjManager.ReloadModel(m_MountObj, mountModel.ResPath, this, true, nMountModelId, OnMountLoaded, null);
+            ObjManager.ReloadModel(m_MountObj, mountModel.ResPath, this, true, mountModel.Id, OnMountLoaded, null);
         }
 
         private static void OnMountLoaded(string modelName, GameObject resObj, object param1, object param2, object param3)
