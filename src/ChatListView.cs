@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
@@ -32,12 +33,13 @@ public class ChatListView : ComponentBase
     private GameObject m_TextPrefab;
     private GameObject m_SoundPrefab;
     private GameObject m_SystemPrefab;
+    private GameObject m_TimePrefab;
     private int m_MaxCount;
     private int m_LineSpacing = 20;
     private bool m_bInited;
 
     /// <summary>
-    /// AttributeList：0 文字条目，1 语音条目，2 系统条目（没有时用文字条目）
+    /// AttributeList：0 文字条目，1 语音条目，2 系统条目，3 时间条目（没有时用文字条目）
     /// </summary>
     private void InitInspector()
     {
@@ -50,9 +52,11 @@ public class ChatListView : ComponentBase
         m_TextPrefab = lstObj[0];
         m_SoundPrefab = lstObj.Count > 1 && lstObj[1] != null ? lstObj[1] : m_TextPrefab;
         m_SystemPrefab = lstObj.Count > 2 && lstObj[2] != null ? lstObj[2] : m_TextPrefab;
+        m_TimePrefab = lstObj.Count > 3 && lstObj[3] != null ? lstObj[3] : m_TextPrefab;
         SetPrefabHidden(m_TextPrefab);
         SetPrefabHidden(m_SoundPrefab);
         SetPrefabHidden(m_SystemPrefab);
+        SetPrefabHidden(m_TimePrefab);
     }
 
     private static void SetPrefabHidden(GameObject prefab)
@@ -178,7 +182,14 @@ public class ChatListView : ComponentBase
             return null;
         }
         GameObject item;
-        if (chatInfo.IsSoundChat)
+        if (chatInfo.IsDataTime)
+        {
+            // 时间条目（好友私聊每段开头的时间戳）：只显示它的发送时间 HH:mm
+            item = NGUITools.AddChild(gameObject, m_TimePrefab);
+            item.SetActive(true);
+            UIManager.SetLabel(item.GetComponent<UILabel>(), new DateTime(chatInfo.SendTime).ToString("HH:mm"));
+        }
+        else if (chatInfo.IsSoundChat)
         {
             item = NGUITools.AddChild(gameObject, m_SoundPrefab);
             item.SetActive(true);

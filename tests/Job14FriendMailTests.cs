@@ -50,6 +50,11 @@ public class Job14FriendMailTests
         page.m_lstGameObj[6].GetComponent<UIInput>().value = "meet at the gate";
         Game.Click(page.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<MyChatLabel>(page.m_lstGameObj[7]).Exists(l => l.MyLabel.text.Contains("meet at the gate")), 300), "the line sent to Liu does not show in the chat page");
+        // The line shows once, below one time line (the time stamp that FriendManager files before a span's first line), its HH:mm.
+        Transform lines = page.m_lstGameObj[7].transform;
+        Assert.Equal(2, lines.childCount);
+        Assert.Matches(@"^\d\d:\d\d$", lines.GetChild(0).GetComponent<UILabel>().text);
+        Assert.Contains("meet at the gate", ComponentFactory.Inst.GetComponent<MyChatLabel>(lines.GetChild(1).gameObject).MyLabel.text);
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.False(chat.activeSelf, "the friend tab left the chat page open");
         // Below level 125 an add link opens no add box; the chat line "level125" brings the player there.
