@@ -38,9 +38,27 @@ public class GuildListPanel : ComponentBase
         m_MemberItem.SetActive(false);
         m_GuildItem.SetActive(false);
         attr.m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseClick));
+        CEventManager.Instance.RegisterEvent<GameObject>(EEventType.Event_GuildMemberItemClickedGameobject, OnMemberItemClicked);
 
         ShowGuild();
         NetworkSystem.Instance.SendMessage(new CG_GetAllGuildData());
+    }
+
+    public override void OnDestroy()
+    {
+        CEventManager.Instance.UnRegisterEvent<GameObject>(EEventType.Event_GuildMemberItemClickedGameobject, OnMemberItemClicked);
+    }
+
+    /// <summary>
+    /// A member row's click (GuildMemberItem) marks that row alone; the member tip's closing (null) clears the marks.
+    /// </summary>
+    private void OnMemberItemClicked(GameObject item)
+    {
+        for (int i = 0; i < m_MemberGrid.transform.childCount; i++)
+        {
+            Transform row = m_MemberGrid.transform.GetChild(i);
+            row.Find("SelectIcon").gameObject.SetActive(row.gameObject == item);
+        }
     }
 
     /// <summary>The open guild window, if any, redraws its guild (a member answer changed it).</summary>

@@ -6,7 +6,7 @@ using Xunit;
 /// guild's members, which come in two stages, and the last stage opens the guild window with the
 /// guild's info and one member row a member; the window also lists the guilds it asked for, and a row's apply button applies to that guild, which the list then marks applied.
 /// Agreeing an applicant adds the member, and the open window shows its row; Oaks' plain member (position 6) shows its position's name.
-/// A member row's click opens the member tip (105) over the window; its kick takes the member off the list.
+/// A member row's click opens the member tip (105) over the window and marks that row alone; its kick takes the member off the list, and the closing tip the mark.
 /// </summary>
 public class Job16GuildTests
 {
@@ -66,8 +66,14 @@ public class Job16GuildTests
         // click shows him with the chief's actions; its kick is answered with Chen gone from the list, and the tip closes over the window.
         Game.ChatLine("guildmate");
         Assert.True(Game.FramesUntil(() => ActiveRows(memberGrid) == 2 && memberGrid.Find("20006") != null, 300), "Chen did not join the list");
+        // A row's click marks it (its SelectIcon) and takes the mark off the row clicked before; no row is marked before.
+        Assert.Equal(0, MarkedRows(memberGrid));
+        Game.Click(memberGrid.Find("10001/Button0").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open");
         Game.Click(memberGrid.Find("20006/Button0").gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open");
+        Assert.True(memberGrid.Find("20006/SelectIcon").gameObject.activeSelf, "Chen's row clicked is not marked");
+        Assert.Equal(1, MarkedRows(memberGrid));
         Assert.True(Game.IsOpen(EUIID.EUID_Guild), "the member tip took the guild window's place");
         UnityEngine.Transform tip = UIManager.GetUIByUIInfo(105).transform;
         Assert.Equal("Chen", tip.GetComponent<AttributeList>().m_lstLabel[0].text);
@@ -79,6 +85,7 @@ public class Job16GuildTests
         Assert.Equal(kicks + 1, ServerLog.Count("CG_DeletePlayerGuild"));
         Assert.Equal("1", attr.m_lstLabel[2].text);
         Assert.False(Game.IsOpen(105), "the member tip stayed open after the kick");
+        Assert.Equal(0, MarkedRows(memberGrid));
         Assert.True(Game.IsOpen(EUIID.EUID_Guild), "the guild window closed with the member tip");
         // The player's own row: the tip offers no action on oneself.
         Game.Click(memberGrid.Find("10001/Button0").gameObject);
@@ -130,6 +137,17 @@ public class Job16GuildTests
         GameManager.gameManager.GuildManager.GetCurGuildDataMsg(5001, 0);
         Assert.True(Game.FramesUntil(() => player.GuildPosition == 1, 300), "Pines' members did not arrive");
         UIManager.CloseUI(EUIID.EUID_Guild);
+    }
+
+    /// <summary>The grid's member rows that show their mark (SelectIcon).</summary>
+    private static int MarkedRows(UnityEngine.Transform grid)
+    {
+        int count = 0;
+        for (int i = 0; i < grid.childCount; i++)
+        {
+            count += grid.GetChild(i).Find("SelectIcon").gameObject.activeSelf ? 1 : 0;
+        }
+        return count;
     }
 
     private static int ActiveRows(UnityEngine.Transform grid)
