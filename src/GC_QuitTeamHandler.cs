@@ -61,6 +61,11 @@ class GC_QuitTeamHandler
 
                 //队伍破裂
                 CEventManager.Instance.FireEvent(EEventType.Event_GotoTeamPlatform);
+                int nPersonBossId = teamManager.TakePersonBossId();
+                if (nPersonBossId > 0)
+                {
+                    GameManager.gameManager.PlayerDataPool.WorldBossData.RequestGotoWorldBoss(nPersonBossId);
+                }
             }
             else
             {

@@ -30,6 +30,9 @@ public class TeamManager
     // Platform whose auto-match panel opens once the player has left the team (SetTeamPlatformId).
     private int m_nTeamPlatformId = -1;
 
+    // Personal boss the player sets off to once the player has left the team (RequestQuitTeamGoToPersonBoss).
+    private int m_nPersonBossId = -1;
+
     // Requesters of the become-leader prompt still open on the leader's screen.
     private List<long> m_BecomeLeaderRequests = new List<long>();
 
@@ -618,11 +621,19 @@ public class TeamManager
         {
             return;
         }
-        RequestQuitTeam(player.GUID);
         if (param is int)
         {
-            GameManager.gameManager.PlayerDataPool.WorldBossData.RequestGotoWorldBoss((int)param);
+            m_nPersonBossId = (int)param;
         }
+        RequestQuitTeam(player.GUID);
+    }
+
+    // The personal boss of RequestQuitTeamGoToPersonBoss, consumed once the team is left; -1 if none.
+    public int TakePersonBossId()
+    {
+        int nBossId = m_nPersonBossId;
+        m_nPersonBossId = -1;
+        return nBossId;
     }
 
     public void RequestJoinTeam(int nTeamId)

@@ -250,6 +250,35 @@ public class Job22BossTests
         GoesIntoTheBossSceneAndBack(0, "HomeBossPanel", 4, "home");
     }
 
+    [Fact]
+    public void ThePersonalBossPagesChallengeInATeamLeavesTheTeamAndGoesOnToTheBoss()
+    {
+        // In a team (built as the MoDuo window's team button offers), the personal page's challenge asks to leave the
+        // team first (text 1062); its OK leaves it and, once the server tells that the team is left, goes on to the boss:
+        // the boss scene (301), whose won end shows the win panel, whose return leads back.
+        Game.EnterScene();
+        ActivityItem moDuo = Game.ActivityRow(47);
+        Game.Click(moDuo.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(301), 100), "the MoDuo window did not open");
+        Game.Click(ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(301)).GetAttrList().m_lstUIButton[1].gameObject);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(Game.ActivityWindowUI), 300), "no team was built");
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
+        Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
+        int asks = ServerLog.Count("CG_RequestGoToWorldBoss");
+        Game.Click(TabPage(tabs, 3, "PersonBossPanel").GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.Equal("You are in a team. Leave the team to match alone?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == 301 && !LoadingWindow.IsLoading, 600), "the personal boss's challenge did not go on to the boss scene");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_RequestGoToWorldBoss"));
+        AttributeList end = Job21CopySceneTests.ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => end.m_lstGameObj[7].activeSelf, 300), "the win panel's return did not show");
+        Game.Click(end.m_lstGameObj[16]);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == Game.FirstScene && !LoadingWindow.IsLoading, 600), "the way back did not load");
+    }
+
     /// <summary>
     /// Opens the boss window, clicks the go button (its button nButton) of the page on tab nTab, and sees the boss scene (301)
     /// load, its won end show the win panel and the panel's return lead back to the start scene.
