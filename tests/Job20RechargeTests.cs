@@ -1,3 +1,4 @@
+using System.Linq;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -9,10 +10,11 @@ using Xunit;
 /// stand-in answers unpaid, so nothing is granted, and a second tap within two seconds does not
 /// reach the billing; the window's tabs switch its pages, one page shown at a time. The main UI's voucher button opens the real-pay voucher window (UI 898), whose
 /// title's close button closes it. The recharge prompt's (CZkuang) recharge button opens the recharge window (881),
-/// whose pack reaches the billing. The month card, investment and gift pack pages each show one product whose buy
+/// whose pack reaches the billing. The month card and investment pages each show one product whose buy
 /// reaches the billing. The gift privilege page shows its three packs, whose buy and buy-all reach the billing, and the
 /// real-pay investment page its seven days, whose buy reaches the billing; the VIP investment page its seven days, whose
-/// buy and day buttons give their tips below VIP 4. The investment page's help button shows its rules.
+/// buy and day buttons give their tips below VIP 4. The investment page's help button shows its rules. At level 20 the
+/// window hides the tabs its checks hide and opens on the investment page.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -59,9 +61,9 @@ public class Job20RechargeTests
         Assert.Equal(vip, player.VipLvl);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
 
-        // The window's tabs switch pages: the yuan bao invest tab (the recharge tab itself is hidden on opening).
-        Game.Click(window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject);
-        Assert.Equal("YuanBaoInvest", window.m_Title.spriteName);
+        // The window's tabs switch pages: the month card tab (the recharge tab itself is hidden on opening).
+        Game.Click(window.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
+        Assert.Equal("YueKa", window.m_Title.spriteName);
         // Its page replaces the recharge page: one page shows.
         Transform pages = window.transform.Find("PanelContainer");
         Assert.True(Game.FramesUntil(() => !recharge.gameObject.activeSelf, 100), "the recharge page stayed shown under another tab");
@@ -151,10 +153,16 @@ public class Job20RechargeTests
     }
 
     [Fact]
-    public void TheMonthCardInvestmentAndGiftPagesEachShowAProductWhoseBuyReachesTheBilling()
+    public void TheMonthCardAndInvestmentPagesEachShowAProductWhoseBuyReachesTheBilling()
     {
         VIPMainPanel window = OpenVipWindow();
         const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
+        // Investment (tier 1, a real-pay tier of RMB row 2): the window opens on its page, no tab being cached
+        // (a close drops the cached one), though its tab shows only from level 100; its buy.
+        Program.RunFrames(70);
+        Assert.True(Game.FramesUntil(() => Game.Find(pages + "YuanBaoInvestPanel(Clone)/GameObj0/GameObj2") != null, 100), "the investment page shows no row");
+        Game.Click(pages + "YuanBaoInvestPanel(Clone)/GameObj8/Sprite");
+        Assert.Equal("2", (string)ChanConnector.LastPayRequest["productId"]);
         // Month card (RMB row 3 through ClientConfig 3450): its row's buy box.
         Program.RunFrames(70);
         Game.Click(window.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
@@ -163,20 +171,6 @@ public class Job20RechargeTests
         Assert.True(Game.FramesUntil(() => Game.Find("MessageUIRoot/MessageBox/OKButton") != null, 100), "no buy box");
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.Equal("3", (string)ChanConnector.LastPayRequest["productId"]);
-        // Investment (tier 1, a real-pay tier of RMB row 2): its buy.
-        Program.RunFrames(70);
-        Game.Click(window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find(pages + "YuanBaoInvestPanel(Clone)/GameObj0/GameObj2") != null, 100), "the investment page shows no row");
-        Game.Click(pages + "YuanBaoInvestPanel(Clone)/GameObj8/Sprite");
-        Assert.Equal("2", (string)ChanConnector.LastPayRequest["productId"]);
-        // Gift packs (RMB row 4, shop 2): the pack opens its buy panel, whose buy pays.
-        Program.RunFrames(70);
-        Game.Click(window.RightTabBtns.transform.Find("RMBGift/InactiveBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => Game.Find(pages + "RMBGiftPanel(Clone)/GameObj2/4") != null, 100), "the gift page shows no pack");
-        Assert.Equal("Gift packs on sale", Game.Find(pages + "RMBGiftPanel(Clone)/GameObj1").GetComponent<UILabel>().text);
-        Game.Click(pages + "RMBGiftPanel(Clone)/GameObj2/4");
-        Game.Click(pages + "RMBGiftPanel(Clone)/GameObj3/BuyBtn");
-        Assert.Equal("4", (string)ChanConnector.LastPayRequest["productId"]);
         // Unpaid; the frames also run out the guard for the next buy.
         Program.RunFrames(70);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
@@ -189,9 +183,8 @@ public class Job20RechargeTests
     {
         VIPMainPanel window = OpenVipWindow();
         Program.RunFrames(70);
-        // The window opens on the investment page unless another tab is cached.
-        GameObject tab = window.RightTabBtns.transform.Find("YuanBaoInvestTag/InactiveBtn").gameObject;
-        if (tab.activeSelf) Game.Click(tab);
+        // The window opens on the investment page, no tab being cached.
+        Assert.Equal("YuanBaoInvest", window.m_Title.spriteName);
         Game.Click("PopUIRoot/VIPMainPanel/PanelContainer/YuanBaoInvestPanel(Clone)/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
         Assert.Equal("Investment Plan Rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
@@ -203,6 +196,10 @@ public class Job20RechargeTests
     [Fact]
     public void TheGiftPrivilegeAndRealPayInvestPagesShowTheirPacksAndDaysWhoseBuysReachTheBilling()
     {
+        // Their tabs show once the server opens their functions (603, 632): the chat line "vipgifts".
+        Game.EnterScene();
+        Game.ChatLine("vipgifts", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 632), 300), "the chat line opened no functions");
         VIPMainPanel window = OpenVipWindow();
         const string pages = "PopUIRoot/VIPMainPanel/PanelContainer/";
         // Gift privilege (IapGift2 row of type 12): three packs (RMB rows 5-7) and the three together (8).
@@ -261,6 +258,32 @@ public class Job20RechargeTests
         Assert.Equal("0/60", vip.m_lstLabel[1].text);
         Assert.Equal("VIP 1", vip.m_lstLabel[2].text);
         Assert.Equal("Daily free sweeps +1\nShop discount 5%", vip.m_lstLabel[3].text);
+        Game.Click(window.m_CloseBtn);
+        Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    [Fact]
+    public void AtLevel20TheVipWindowOpensOnTheInvestmentPageWithTheTabsItsChecksHideHidden()
+    {
+        VIPMainPanel window = OpenVipWindow();
+        Transform tabs = window.RightTabBtns.transform;
+        // Hidden on opening at level 20: recharge (IsRechargeOpen), investment (from level 100), investment plus
+        // (from ClientConfig 2600's level 100, and only with the investment's cost type 3), gift packs (IsGiftOpen,
+        // always), boss investment (from level 50) and second recharge (one bundle only).
+        foreach (string hidden in new[] { "Recharge", "YuanBaoInvestTag", "YuanBaoInvestPlusTag", "RMBGift", "BOSSInvestTag", "ZaldaRaRecharge" })
+        {
+            Assert.False(tabs.Find(hidden).gameObject.activeSelf, hidden + " showed at level 20");
+        }
+        foreach (string shown in new[] { "YueKaTag", "VIPInvestTag", "RechargeGiftTag", "VipTag" })
+        {
+            Assert.True(tabs.Find(shown).gameObject.activeSelf, shown + " was hidden");
+        }
+        // No tab is cached (a close drops it): the window opens on the investment page (SwitchPanel), the one page shown.
+        const string invest = "PopUIRoot/VIPMainPanel/PanelContainer/YuanBaoInvestPanel(Clone)";
+        Assert.True(Game.FramesUntil(() => Game.Find(invest) != null, 100), "the window did not open on the investment page");
+        Assert.Equal("YuanBaoInvest", window.m_Title.spriteName);
+        Transform pages = window.transform.Find("PanelContainer");
+        Assert.Equal(1, Enumerable.Range(0, pages.childCount).Count(i => pages.GetChild(i).gameObject.activeSelf));
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
     }
