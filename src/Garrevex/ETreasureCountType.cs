@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum ETreasureCountType
     {
-        Free = 0,
-        One = 1,
-        Ten = 2,
-        Fifty = 3,
+        Free = 1,
+        One = 2,
+        Ten = 3,
+        Fifty = 4,
     }
 }

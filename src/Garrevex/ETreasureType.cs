@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum ETreasureType
     {
-        ChaoFan = 0,
-        HuaShen = 1,
-        ChaoFanNew = 2,
-        HuaShenNew = 3,
+        ChaoFan = 1,
+        HuaShen = 2,
+        ChaoFanNew = 3,
+        HuaShenNew = 4,
     }
 }
