@@ -427,6 +427,45 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The soul power window, node 11 activated (step 0, level 1, by the activate button's test, which runs before), opens on floor 1's side node 16 (SoulPowerBase
+    /// rows 16 and 17 ask no item: they can be activated). Its centre button selects node 11, its step tab button shows
+    /// that node's step tab: step 0 (SoulPowerJieUp 11000), the next step 1 (11001), its activate button off; its side-node
+    /// buttons select nodes 16 and 17, locked, which show step 1 (16001, 17001) with their activate button on; its level
+    /// tab button shows their level (SoulPowerLevelUp 17001), 1.
+    /// </summary>
+    [Fact]
+    public void TheSoulPowerWindowsSideNodesAndStepTabShowTheirRows()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 1", 100), "the soul power window did not show node 11 activated");
+        UIButton activate = window.m_lstUIButton[5];
+        Assert.True(activate.isEnabled, "the window did not open on a node to activate");
+        Game.Click(window.m_lstUIButton[10].gameObject);
+        Assert.False(activate.isEnabled, "the centre button did not select the activated node 11");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(window.m_lstGameObj[3].activeSelf, "the step tab button did not show the step tab");
+        Assert.False(window.m_lstGameObj[2].activeSelf);
+        Assert.Equal("0", window.m_lstLabel[38].text);
+        Assert.Equal("1", window.m_lstLabel[47].text);
+        Game.Click(window.m_lstUIButton[6].gameObject);
+        Assert.True(activate.isEnabled, "the left side-node button did not select node 16");
+        Assert.Equal("1", window.m_lstLabel[38].text);
+        Game.Click(window.m_lstUIButton[10].gameObject);
+        Assert.False(activate.isEnabled);
+        Game.Click(window.m_lstUIButton[7].gameObject);
+        Assert.True(activate.isEnabled, "the right side-node button did not select node 17");
+        Assert.Equal("1", window.m_lstLabel[38].text);
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Assert.True(window.m_lstGameObj[2].activeSelf, "the level tab button did not show the level tab");
+        Assert.Equal("1", window.m_lstLabel[19].text);
+        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The yuan shen window (YuanShenMainUI, UI 3070), opened by the function menu's yuan shen entry (25),
     /// shows its level page at level 0; its level-up button asks the server, whose answer (level 1) the page shows;
 /// its four tabs show their pages (the shen zhi jing page its first ball, the boss page its help), back to the level page.
