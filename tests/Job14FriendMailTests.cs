@@ -127,6 +127,34 @@ public class Job14FriendMailTests
     }
 
     /// <summary>
+    /// The friend window's chat page on Liu: its clear-record button opens the page's clear box, which asks in words
+    /// (StrDictionary 2712 with the friend's name) whether to clear the record; its OK empties the page's list and hides the box.
+    /// </summary>
+    [Fact]
+    public void TheChatPagesClearButtonAsksInWordsAndClearsTheRecord()
+    {
+        Game.EnterScene();
+        AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        Game.Click(bar.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        GameObject grid = window.m_lstGameObj[0];
+        Assert.True(Game.FramesUntil(() => Row(grid, "Liu") != null, 300), "Liu is not in the list");
+        Game.Click(Row(grid, "Liu"));
+        AttributeList page = window.m_lstGameObj[7].GetComponent<AttributeList>();
+        Assert.True(page.gameObject.activeInHierarchy, "Liu's row opened no chat page");
+        Assert.False(page.m_lstGameObj[18].activeSelf, "the clear box shows before the clear button");
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(page.m_lstGameObj[18].activeSelf, "the clear button opened no clear box");
+        Assert.Equal("Clear your chat record with Liu?", page.m_lstGameObj[19].GetComponent<UILabel>().text);
+        Game.Click(page.m_lstGameObj[20]);
+        Assert.False(page.m_lstGameObj[18].activeSelf, "the clear box stayed open after its OK");
+        Assert.Equal(0, page.m_lstGameObj[7].transform.childCount);
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+    }
+
+    /// <summary>
     /// The add box as the player's chat line in the chat bar opens it: its add link
     /// (EChatUrlType.AddByNotFriend: guid, name, level, menpai, sex; ChatTool.OnClickLink calls
     /// FriendManager.PreAddOrDelFriend), then the box's confirm button.
