@@ -271,6 +271,39 @@ public class Job27RacingTests
         UIManager.CloseUI(RacingWindow);
     }
 
+    /// <summary>
+    /// The rank window's rows show the rewards of their rank (XingYuPaiHang, group 1, ranks 1-10 of each tab): the racing
+    /// tab's first server 30 Spirit Stones, the score tab's first player 10; the player's own score row, not ranked, shows none.
+    /// </summary>
+    [Fact]
+    public void TheRankWindowsRowsShowTheRewardsOfTheirRank()
+    {
+        Game.EnterScene();
+        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not open");
+        Game.Click("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/Button2");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(635) && ServerRow(1) != null, 300), "the rank window listed no server ranks");
+        AttributeList rank = UIManager.GetUIByUIInfo(635).GetComponent<AttributeList>();
+        Assert.Equal(new[] { 20001, 30 }, RowReward(ServerRow(0)));
+        Game.Click(rank.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerRow(0) != null && ServerRow(0).m_lstLabel[1].text == "Racer", 300), "the score tab did not list the players");
+        Assert.Equal(new[] { 20001, 10 }, RowReward(ServerRow(0)));
+        AttributeList mine = rank.m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("Not ranked", mine.m_lstLabel[0].text);
+        Assert.False(mine.m_lstGameObj[1].activeInHierarchy, "the unranked row shows a reward");
+        UIManager.CloseUI(635);
+        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not come back");
+        UIManager.CloseUI(RacingWindow);
+    }
+
+    // A rank row's shown reward (its scroll view's first cell): item id and count.
+    private static int[] RowReward(AttributeList row)
+    {
+        Assert.True(row.m_lstGameObj[0].activeInHierarchy, "the row shows no reward");
+        UIItemCtrl cell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(row.m_lstGameObj[1].transform.GetChild(0).gameObject);
+        return new[] { cell.Item.ItemId, cell.Item.ItemCount };
+    }
+
     private static AttributeList ServerRow(int index)
     {
         Transform grid = UIManager.GetUIByUIInfo(635).GetComponent<AttributeList>().m_lstGameObj[1].transform;
