@@ -195,7 +195,7 @@ public class ChatListView : ComponentBase
             item.SetActive(true);
             CheckAndAddComp<SoundChatLabel>(item).SetChatInfo(chatInfo);
         }
-        else if (IsSystemChannel(chatInfo.Channal))
+        else if (IsSystemChannel(chatInfo.Channal) || (string.IsNullOrEmpty(chatInfo.Name) && chatInfo.Channal != EChannalType.FRIENDSYS))
         {
             item = NGUITools.AddChild(gameObject, m_SystemPrefab);
             item.SetActive(true);

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Job 15: the team window (UIInfo.TeamRootUI) and its own-team page (MyTeamUILogic): the build
 /// button forms a team and the page shows the leader's slot, the team info line shows in the chat
-/// window's team channel with its time, an empty slot's invite list invites a friend, the member menu removes him and hands over the leadership, the slot's quit
+/// bar and the chat window's team channel as a system line, an empty slot's invite list invites a friend, the member menu removes him and hands over the leadership, the slot's quit
 /// button leaves, the dismiss button disbands; the quick join button shows the platform page with the server's teams, and a
 /// row's join button joins one; the platform's auto-match brings an invite, refused by the invite tip's refuse-all,
 /// and again, accepted through its icon and the invite tip.
@@ -84,16 +84,24 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => recruits.Count > shouts, 300), "the shout brought no recruit line");
         Assert.StartsWith("Demon Lord: seeking members to team up (1 in team", recruits.Last().Contents);
 
-        // The team info line of the build, in the chat window's team channel, with the time it was made.
+        // The team info line of the build, made with the time it was made. It has no sender: the chat bar's list and the
+        // chat window's team channel draw it as a system line (SystemChatLabel: channel tag and text), without a level or head.
         ChatInfo line = GameManager.gameManager.ChatManager.GetChatInfoCacheLst(EChannalType.TEAM).Last();
         Assert.Equal("You have built a team", line.Contents);
         Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new DateTime(line.SendTime).Date);
         Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
-        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => SystemLine(bar.m_lstGameObj[14].transform, "You have built a team") != null, 100), "the chat bar draws the team line as no system line");
+        Game.Click(bar.m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
         Game.Click(room.m_lstUIButton[5].gameObject);
-        string time = new DateTime(line.SendTime).ToString("HH:mm");
-        Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text == time), 100), "the team line shows no time " + time);
+        Assert.True(Game.FramesUntil(() => SystemLine(room.m_lstGameObj[0].transform, "You have built a team") != null, 100), "the chat window's team channel draws the team line as no system line");
+        foreach (Transform chatList in new[] { bar.m_lstGameObj[14].transform, room.m_lstGameObj[0].transform })
+        {
+            GameObject drawn = SystemLine(chatList, "You have built a team");
+            Assert.DoesNotContain(drawn.GetComponentsInChildren<UILabel>(), l => l.text == "-1");
+            Assert.DoesNotContain(drawn.GetComponentsInChildren<UISprite>(), s => s.spriteName != null && s.spriteName.StartsWith("touxiang_icon_"));
+        }
         Game.Click(room.m_lstUIButton[0].gameObject);
 
         // The empty slot's add button opens the invite list, which offers the online friends (job 14's list); Liu's invite button invites him.
@@ -284,6 +292,21 @@ public class Job15TeamTests
         {
             EventItem item = ComponentFactory.Inst.GetComponent<EventItem>(t.gameObject);
             if (item != null && item.gameObject.activeSelf && item.EventData != null && item.EventData.EventType == (int)EventType.TeamInvite)
+            {
+                return item;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>The shown line of the chat list drawn as a system line (SystemChatLabel) whose text holds the words, null while none.</summary>
+    private static GameObject SystemLine(Transform list, string words)
+    {
+        for (int i = 0; i < list.childCount; i++)
+        {
+            GameObject item = list.GetChild(i).gameObject;
+            SystemChatLabel label = ComponentFactory.Inst.GetComponent<SystemChatLabel>(item);
+            if (item.activeSelf && label != null && label.m_Label.text.Contains(words))
             {
                 return item;
             }
