@@ -7,7 +7,8 @@ using Xunit;
 /// Job 22, the ShenMo realm boss window (UI 628, as the racing task window's (634) go button opens it for the ShenMo boss task,
 /// XingYuTicketMission 9002):
 /// it lists the bosses of the realm's first floor (class 1801), its floor buttons each floor's, its kill record button the
-/// boss's kill record, its add-tries button the buy-tries tip, and its go button sends the trip and closes it.
+/// boss's kill record, its add-tries button the buy-tries tip, its shop button the shop window on shop 600, and its go button
+/// sends the trip and closes it.
 /// </summary>
 public class Job22ShenMoJiangYuTests
 {
@@ -71,6 +72,35 @@ public class Job22ShenMoJiangYuTests
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[4].gameObject);
         Assert.False(Game.IsOpen(ShenMoJiangYuUI));
         // The racing window (859) stays open under it.
+        UIManager.CloseUI(859);
+    }
+
+    [Fact]
+    public void TheShopButtonOpensShop600WhoseGoodsBuy()
+    {
+        Game.EnterScene();
+        // The window, opened from the racing task window's ShenMo boss task, has its shop button (6) open the
+        // shop window (572) on shop 600: its one row, a Spirit Stone at 10, buys it (CG_ShopBuy_Ask), answered
+        // with the stone in the bag; the title's close button closes the shop.
+        Transform rows = Job27RacingTaskTests.OpenTheTaskWindow(Job27RacingTaskTests.RacingPage());
+        AttributeList task = null;
+        Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
+        Game.Click(task.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(ShenMoJiangYuUI).GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/ShopUI/GameObj0/60001") != null, 100), "the shop window listed no goods");
+        Assert.Equal("Spirit Stone", Game.Find("PopUIRoot/ShopUI/GameObj0/60001/Name").GetComponent<UILabel>().text);
+        Assert.Equal("10", Game.Find("PopUIRoot/ShopUI/GameObj0/60001/Price").GetComponent<UILabel>().text);
+        int stones = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001);
+        Game.Click("PopUIRoot/ShopUI/GameObj0/60001/BuyBtn");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(20001) == stones + 1, 300), "the buy brought no stone");
+        Game.Click("PopUIRoot/ShopUI/GameObj2/GameObj2");
+        Assert.False(Game.IsOpen(UIInfo.ShopUI));
+        // Its closing brings back the ShenMo boss window.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not come back");
+        UIManager.CloseUI(ShenMoJiangYuUI);
+        // Then the racing window (859) comes back under it.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(859), 100), "the racing window did not come back");
         UIManager.CloseUI(859);
     }
 }
