@@ -14,17 +14,22 @@ public class Job22ShenMoJiangYuTests
 {
     private const int ShenMoJiangYuUI = 628;
 
+    private static void OpenFromTheRacingTask()
+    {
+        Transform rows = Job27RacingTaskTests.OpenTheTaskWindow(Job27RacingTaskTests.RacingPage());
+        AttributeList task = null;
+        Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
+        Game.Click(task.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
+    }
+
     [Fact]
     public void TheWindowListsTheFloorsBossesAndItsGoButtonClosesIt()
     {
         Game.EnterScene();
         // The racing window's (the top-right menu's MoYu entry) task button opens the task window, which lists the
         // racing data's ShenMo boss task (9002, 0 of its first 5 kills) with its go button, which opens the window.
-        Transform rows = Job27RacingTaskTests.OpenTheTaskWindow(Job27RacingTaskTests.RacingPage());
-        AttributeList task = null;
-        Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
-        Game.Click(task.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
+        OpenFromTheRacingTask();
         GameObject window = UIManager.GetUIByUIInfo(ShenMoJiangYuUI);
         Assert.Equal("8001", window.transform.Find("LeftList/Scroll View/List").GetChild(0).name);
         // The boss is named (its FakeObject's CharModel) in its list entry, with its level, and over its model.
@@ -82,11 +87,7 @@ public class Job22ShenMoJiangYuTests
         // The window, opened from the racing task window's ShenMo boss task, has its shop button (6) open the
         // shop window (572) on shop 600: its one row, a Spirit Stone at 10, buys it (CG_ShopBuy_Ask), answered
         // with the stone in the bag; the title's close button closes the shop.
-        Transform rows = Job27RacingTaskTests.OpenTheTaskWindow(Job27RacingTaskTests.RacingPage());
-        AttributeList task = null;
-        Assert.True(Game.FramesUntil(() => (task = Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).GetComponent<AttributeList>()).FirstOrDefault(r => r.gameObject.activeSelf && r.m_lstLabel[0].text == "Defeat realm bosses 0/5")) != null, 300), "the task window lists no ShenMo boss task");
-        Game.Click(task.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ShenMoJiangYuUI), 100), "the ShenMo boss window did not open");
+        OpenFromTheRacingTask();
         Game.Click(UIManager.GetUIByUIInfo(ShenMoJiangYuUI).GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
         Assert.True(Game.FramesUntil(() => Game.Find("PopUIRoot/ShopUI/GameObj0/60001") != null, 100), "the shop window listed no goods");
         Assert.Equal("Spirit Stone", Game.Find("PopUIRoot/ShopUI/GameObj0/60001/Name").GetComponent<UILabel>().text);

@@ -252,9 +252,18 @@ public class Job27RacingTests
         Assert.Equal("S2", ServerRow(0).m_lstLabel[1].text);
         Assert.Equal("1d 2h 3min 4s", ServerRow(0).m_lstLabel[3].text);
         Assert.Equal("30/100", ServerRow(1).m_lstLabel[3].text);
+        // Each row shows the reward of its rank (XingYuPaiHang, group 1, ranks 1-10 of each tab): the first server 30 Spirit Stones.
+        Assert.Equal(new[] { 20001, 30 }, RowReward(ServerRow(0)));
         Assert.Equal("2", rank.m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>().m_lstLabel[0].text);
         Game.Click(rank.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => ServerRow(1).m_lstLabel[3].text == "40/100", 300), "the star map tab did not list the servers");
+        // The score tab's first player gets 10; the player's own row, not ranked, shows none.
+        Game.Click(rank.m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerRow(0) != null && ServerRow(0).m_lstLabel[1].text == "Racer", 300), "the score tab did not list the players");
+        Assert.Equal(new[] { 20001, 10 }, RowReward(ServerRow(0)));
+        AttributeList mine = rank.m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("Not ranked", mine.m_lstLabel[0].text);
+        Assert.False(mine.m_lstGameObj[1].activeInHierarchy, "the unranked row shows a reward");
         UIManager.CloseUI(635);
         Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not come back");
         // The racing page's point award button opens the star rewards (UI 636), a row for each star grade with its rewards.
@@ -268,31 +277,6 @@ public class Job27RacingTests
         Assert.Equal("50", cell.m_ItemCount.text);
         Assert.Equal("public_quality_1", cell.m_QualityIcon.spriteName);
         UIManager.CloseUI(636);
-        UIManager.CloseUI(RacingWindow);
-    }
-
-    /// <summary>
-    /// The rank window's rows show the rewards of their rank (XingYuPaiHang, group 1, ranks 1-10 of each tab): the racing
-    /// tab's first server 30 Spirit Stones, the score tab's first player 10; the player's own score row, not ranked, shows none.
-    /// </summary>
-    [Fact]
-    public void TheRankWindowsRowsShowTheRewardsOfTheirRank()
-    {
-        Game.EnterScene();
-        Game.Click("BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/MoYu");
-        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not open");
-        Game.Click("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/Button2");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(635) && ServerRow(1) != null, 300), "the rank window listed no server ranks");
-        AttributeList rank = UIManager.GetUIByUIInfo(635).GetComponent<AttributeList>();
-        Assert.Equal(new[] { 20001, 30 }, RowReward(ServerRow(0)));
-        Game.Click(rank.m_lstUIButton[2].gameObject);
-        Assert.True(Game.FramesUntil(() => ServerRow(0) != null && ServerRow(0).m_lstLabel[1].text == "Racer", 300), "the score tab did not list the players");
-        Assert.Equal(new[] { 20001, 10 }, RowReward(ServerRow(0)));
-        AttributeList mine = rank.m_lstGameObj[2].transform.GetChild(0).GetComponent<AttributeList>();
-        Assert.Equal("Not ranked", mine.m_lstLabel[0].text);
-        Assert.False(mine.m_lstGameObj[1].activeInHierarchy, "the unranked row shows a reward");
-        UIManager.CloseUI(635);
-        Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the racing window did not come back");
         UIManager.CloseUI(RacingWindow);
     }
 
