@@ -49,6 +49,45 @@ public class Job19WorldCupTests
         Game.CloseActivityWindow();
     }
 
+    private const string ShopPage = "PopUIRoot/WorldCupMainUI/GameObj1";
+
+    /// <summary>The price of the points shop page's goods row, if it lists exactly one.</summary>
+    private static string OnlyRowsPrice(Transform grid)
+    {
+        return grid.childCount == 1 ? grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text : null;
+    }
+
+    /// <summary>The points shop page's two shop tabs (its objects 4 and 5, which the prefab wires to OnTab1Click and
+    /// OnTab2Click) switch the goods it lists: the second tab the goods of shop type 2, the first those of type 1 again.</summary>
+    [Fact]
+    public void TheShopPagesSecondTabListsItsGoods()
+    {
+        Game.EnterScene();
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        AttributeList page = window.m_lstGameObj[1].GetComponent<AttributeList>();
+        Transform grid = page.m_lstGameObj[0].transform;
+        Assert.True(Game.FramesUntil(() => OnlyRowsPrice(grid) == "30", 300), "the shop page listed no goods of its first tab");
+
+        int asks = ServerLog.Count("CG_RequestWorldCupData");
+        Game.Click(ShopPage + "/GameObj5");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_RequestWorldCupData"));
+        Assert.True(Game.FramesUntil(() => OnlyRowsPrice(grid) == "50", 300), "the second tab listed not its goods");
+        Assert.Equal("Spirit Stone", grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[0].text);
+        Assert.Equal("3/3", grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[2].text);
+        Assert.True(page.m_lstGameObj[3].activeSelf);
+        Assert.False(page.m_lstGameObj[2].activeSelf);
+
+        Game.Click(ShopPage + "/GameObj4");
+        Assert.True(Game.FramesUntil(() => OnlyRowsPrice(grid) == "30", 300), "the first tab listed not its goods again");
+        Assert.True(page.m_lstGameObj[2].activeSelf);
+        Assert.False(page.m_lstGameObj[3].activeSelf);
+        UIManager.CloseUI(362);
+        Game.CloseActivityWindow();
+    }
+
     [Fact]
     public void TheRankTabListsTheServersRanking()
     {
