@@ -41,7 +41,8 @@ namespace Garrevex
         EMD_LastRechargeDate = 36,
         EMD_DailyRechargeMoney = 37,
         EMD_DailyRMBRechargeMoney = 38,
-        EMD_NewTreasureLuckCount = 39,
+        // Not 39: mission data 39 is the daily round's progress (MissionRoundManager reads round 19's at 19 * 2 + 1).
+        EMD_NewTreasureLuckCount = 214,
         EMD_NirvanaCount = 40,
         EMD_CurTowerId = 41,
         EMD_OpenCollectActivityTime = 42,
@@ -216,6 +217,6 @@ namespace Garrevex
         EMD_XianShiQiangGouGiftBuy01 = 211,
         EMD_ZhanJiaCSId = 212,
         EMD_ZhanJiaShopMark = 213,
-        EMD_Max = 214,
+        EMD_Max = 215,
     }
 }
