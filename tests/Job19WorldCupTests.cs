@@ -7,7 +7,7 @@ using Xunit;
 /// Job 19, the world cup activity window (UI 362), opened by the activity window's World Cup row: its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
 /// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price,
-/// whose buy button buys it. Its rank tab lists the server's ranking.
+/// whose buy button buys it; its two shop tabs switch the goods listed. Its rank tab lists the server's ranking.
 /// </summary>
 public class Job19WorldCupTests
 {
@@ -30,7 +30,8 @@ public class Job19WorldCupTests
 
         Game.Click(window.m_lstUIButton[1].gameObject);
         GameObject shopPage = window.m_lstGameObj[1];
-        Transform grid = shopPage.GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        AttributeList page = shopPage.GetComponent<AttributeList>();
+        Transform grid = page.m_lstGameObj[0].transform;
         Assert.True(Game.FramesUntil(() => grid.childCount == 1, 300), "the shop page listed no goods");
         Assert.True(shopPage.activeSelf);
         Assert.False(window.m_lstGameObj[0].activeSelf);
@@ -45,32 +46,9 @@ public class Job19WorldCupTests
 
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
-        UIManager.CloseUI(362);
-        Game.CloseActivityWindow();
-    }
 
-    private const string ShopPage = "PopUIRoot/WorldCupMainUI/GameObj1";
-
-    /// <summary>The price of the points shop page's goods row, if it lists exactly one.</summary>
-    private static string OnlyRowsPrice(Transform grid)
-    {
-        return grid.childCount == 1 ? grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text : null;
-    }
-
-    /// <summary>The points shop page's two shop tabs (its objects 4 and 5, which the prefab wires to OnTab1Click and
-    /// OnTab2Click) switch the goods it lists: the second tab the goods of shop type 2, the first those of type 1 again.</summary>
-    [Fact]
-    public void TheShopPagesSecondTabListsItsGoods()
-    {
-        Game.EnterScene();
-        OpenByActivityWindow();
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(362), 100), "the world cup window did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(362).GetComponent<AttributeList>();
-        Game.Click(window.m_lstUIButton[1].gameObject);
-        AttributeList page = window.m_lstGameObj[1].GetComponent<AttributeList>();
-        Transform grid = page.m_lstGameObj[0].transform;
-        Assert.True(Game.FramesUntil(() => OnlyRowsPrice(grid) == "30", 300), "the shop page listed no goods of its first tab");
-
+        // The page's two shop tabs (its objects 4 and 5, which the prefab wires to OnTab1Click and OnTab2Click) switch
+        // the goods it lists: the second tab the goods of shop type 2, the first those of type 1 again.
         int asks = ServerLog.Count("CG_RequestWorldCupData");
         Game.Click(ShopPage + "/GameObj5");
         Assert.Equal(asks + 1, ServerLog.Count("CG_RequestWorldCupData"));
@@ -86,6 +64,14 @@ public class Job19WorldCupTests
         Assert.False(page.m_lstGameObj[3].activeSelf);
         UIManager.CloseUI(362);
         Game.CloseActivityWindow();
+    }
+
+    private const string ShopPage = "PopUIRoot/WorldCupMainUI/GameObj1";
+
+    /// <summary>The price of the points shop page's goods row, if it lists exactly one.</summary>
+    private static string OnlyRowsPrice(Transform grid)
+    {
+        return grid.childCount == 1 ? grid.GetChild(0).GetComponent<AttributeList>().m_lstLabel[1].text : null;
     }
 
     [Fact]
