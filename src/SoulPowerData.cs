@@ -155,8 +155,8 @@ public class SoulPowerData
         Tab_SoulPowerLevelUp next = GetSoulPowerLevelUpConfig(tabBase.Id, unit.Level + 1);
         if (cur != null && next != null)
         {
-            // A level above the step reached needs a step-up first.
-            if (next.JieLevel <= unit.Step)
+            // The current level's step limit (the window's limit label) needs a step-up first.
+            if (cur.JieLevel <= unit.Step)
             {
                 canLevelUp = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(cur.MoneyType) >= cur.MoneyCost;
             }
@@ -187,12 +187,13 @@ public class SoulPowerData
 
     private static bool CanJieUp(int baseId, int step)
     {
-        Tab_SoulPowerJieUp nextJie = DataInstance<Tab_SoulPowerJieUp>.Instance.GetDataById(baseId * ConfigKeyBase + step + 1);
-        if (nextJie == null || nextJie.ItemId <= 0)
+        // The current step's row holds the step-up's item, as the window shows it; no next step's row is the top step.
+        Tab_SoulPowerJieUp curJie = DataInstance<Tab_SoulPowerJieUp>.Instance.GetDataById(baseId * ConfigKeyBase + step);
+        if (curJie == null || curJie.ItemId <= 0 || DataInstance<Tab_SoulPowerJieUp>.Instance.GetDataById(baseId * ConfigKeyBase + step + 1) == null)
         {
             return false;
         }
-        return GetBagItemCount(nextJie.ItemId) >= nextJie.ItemCost;
+        return GetBagItemCount(curJie.ItemId) >= curJie.ItemCost;
     }
 
     private static int GetBagItemCount(int itemId)

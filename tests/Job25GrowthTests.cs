@@ -358,24 +358,64 @@ public class Job25GrowthTests
 
     /// <summary>
     /// The soul power window (SoulPowerPanel, UI 3067), opened by the function menu's soul power entry
-    /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1.
-    /// Its decompose button opens the decompose window (608), which lists the two Soul Shards (a chat line
-    /// "soulitem"; SoulPowerDecompose row: 20 earth soul each), chosen, giving 40 earth soul; its decompose
-    /// (CG_DecomposeSoulPower) takes them out of the list (nothing chosen gives 0), answered with 40 earth soul,
-    /// the soul power window beneath it (608 is a tip) showing 40; its close button closes it.
+    /// (22), shows its first node (11) with that node's level-up row (11001): its level label reads 1, and
+    /// no earth soul (none on entering).
     /// </summary>
     [Fact]
     public void TheSoulPowerWindowFromTheMenuShowsItsFirstNodesLevel()
     {
         Game.EnterScene();
-        Game.ChatLine("soulitem", Game.WorldChannel);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(SoulShard) == 2, 100), "the soul shards did not come");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
         UILabel level = window.m_lstLabel[19];
         Assert.True(Game.FramesUntil(() => level.text == "1", 100), "the soul power window did not show its node's level");
         Assert.Equal("0", window.m_lstLabel[44].text);
+        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
+    /// The soul power window's attribute button, no soul power activated (none on entering), tells so in words;
+    /// its activate button activates the node it opens on (11, which asks no item), answered at level 1, and the
+    /// attribute button then opens the attribute tip (1252) under its title in words. The node's level-up
+    /// (SoulPowerLevelUp 11001: 40 earth soul, step limit 0) is off with no earth soul and its click sends nothing.
+    /// The decompose button opens the decompose window (608), which lists the two Soul Shards (a chat line
+    /// "soulitem"; SoulPowerDecompose row: 20 earth soul each), chosen, giving 40 earth soul; its decompose
+    /// (CG_DecomposeSoulPower) takes them out of the list (nothing chosen gives 0), answered with 40 earth soul,
+    /// the soul power window beneath it (608 is a tip) showing 40; its close button closes it. The level-up is
+    /// then on, and its click (CG_UpOrLockSoulPower Type 1) is answered with level 2 (11002, the top level: the
+    /// step limit of its row, 1, is no bar to it) and the earth soul taken.
+    /// </summary>
+    [Fact]
+    public void TheSoulPowerWindowsAttributeButtonTellsNoneIsActivatedUntilItsActivateActivatesANode()
+    {
+        Game.EnterScene();
+        Game.ChatLine("soulitem", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(SoulShard) == 2, 100), "the soul shards did not come");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.Equal("No soul power activated yet: no attributes to add up", tips.DequeueTips().Message);
+        SoulPowerData soulPower = GameManager.gameManager.PlayerDataPool.SoulPowerData;
+        Game.Click(window.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => soulPower.GetDataUnitById(11) != null && soulPower.GetDataUnitById(11).Level == 1, 300), "the activate button did not activate the node");
+        // The activated node reads its step and level, and the activate button is off.
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 1", 100), "the node did not read its step and level");
+        Assert.False(window.m_lstUIButton[5].isEnabled, "the activate button stayed on for an activated node");
+        // Its level-up, with no earth soul of the 40 it costs, is off and sends nothing.
+        UIButton levelUp = window.m_lstUIButton[3];
+        Assert.Equal("[F93F4C]0[-]/40", window.m_lstLabel[0].text);
+        Assert.False(levelUp.isEnabled, "the level-up button was on with too little earth soul");
+        int asks = ServerLog.Count("CG_UpOrLockSoulPower");
+        Game.Click(levelUp.gameObject);
+        Game.FramesUntil(() => false, 30);
+        Assert.Equal(asks, ServerLog.Count("CG_UpOrLockSoulPower"));
+        Assert.Equal("1", window.m_lstLabel[19].text);
+
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(SoulPowerDecomposeUI), 100), "the decompose button opened no decompose window");
         AttributeList decompose = UIManager.GetUIByUIInfo(SoulPowerDecomposeUI).GetComponent<AttributeList>();
@@ -392,32 +432,18 @@ public class Job25GrowthTests
         Game.Click(decompose.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(SoulPowerDecomposeUI), 100), "the decompose window's close did not close it");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not come back");
-        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
-        Job28FunctionOpenTests.CloseMenu();
-    }
 
-    /// <summary>
-    /// The soul power window's attribute button, no soul power activated (none on entering), tells so in words;
-    /// its activate button activates the node it opens on (11, which asks no item), answered at level 1, and the
-    /// attribute button then opens the attribute tip (1252) under its title in words.
-    /// </summary>
-    [Fact]
-    public void TheSoulPowerWindowsAttributeButtonTellsNoneIsActivatedUntilItsActivateActivatesANode()
-    {
-        Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
-        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
-        while (tips.DequeueTips() != null) { }
-        AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
-        Game.Click(window.m_lstUIButton[8].gameObject);
-        Assert.Equal("No soul power activated yet: no attributes to add up", tips.DequeueTips().Message);
-        SoulPowerData soulPower = GameManager.gameManager.PlayerDataPool.SoulPowerData;
-        Game.Click(window.m_lstUIButton[5].gameObject);
-        Assert.True(Game.FramesUntil(() => soulPower.GetDataUnitById(11) != null && soulPower.GetDataUnitById(11).Level == 1, 300), "the activate button did not activate the node");
-        // The activated node reads its step and level, and the activate button is off.
-        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 1", 100), "the node did not read its step and level");
-        Assert.False(window.m_lstUIButton[5].isEnabled, "the activate button stayed on for an activated node");
+        // With the decompose's 40 earth soul the level-up is on; its ask is answered with level 2, the top, and the earth soul taken.
+        Assert.Equal("[FFFFFFFF]40[-]/40", window.m_lstLabel[0].text);
+        Assert.True(levelUp.isEnabled, "the level-up button stayed off with its earth soul");
+        Game.Click(levelUp.gameObject);
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[19].text == "2", 300), "the level-up did not show the next level");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_UpOrLockSoulPower"));
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[44].text == "0", 100), "the level-up's earth soul was not taken");
+        Assert.Equal("Step 0 Level 2", window.m_lstLabel[39].text);
+        Assert.True(window.m_lstGameObj[12].activeSelf, "the top level did not show as the top");
+        Assert.False(levelUp.isEnabled, "the level-up button stayed on at the top level");
+
         Game.Click(window.m_lstUIButton[8].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipsAttrUI), 100), "the attribute button opened no attribute tip");
         Assert.Equal("Total attributes", UIManager.GetUIByUIInfo(UIInfo.TipsAttrUI).GetComponent<AttributeList>().m_lstLabel[0].text);
@@ -427,11 +453,14 @@ public class Job25GrowthTests
     }
 
     /// <summary>
-    /// The soul power window, node 11 activated (step 0, level 1, by the activate button's test, which runs before), opens on floor 1's side node 16 (SoulPowerBase
+    /// The soul power window, node 11 activated (step 0, level 2, by the activate button's test, which runs before), opens on floor 1's side node 16 (SoulPowerBase
     /// rows 16 and 17 ask no item: they can be activated). Its centre button selects node 11, its step tab button shows
-    /// that node's step tab: step 0 (SoulPowerJieUp 11000), the next step 1 (11001), its activate button off; its side-node
-    /// buttons select nodes 16 and 17, locked, which show step 1 (16001, 17001) with their activate button on; its level
-    /// tab button shows their level (SoulPowerLevelUp 17001), 1.
+    /// that node's step tab: step 0 (SoulPowerJieUp 11000), the next step 1 (11001), its activate button off and its step-up
+    /// off without the step's two Soul Shards; its side-node buttons select nodes 16 and 17, locked, which show step 1
+    /// (16001, 17001) with their activate button on; its level tab button shows their level (SoulPowerLevelUp 17001), 1.
+    /// With the shards (a chat line "soulitem") the window opens on node 11's step tab, its step-up on; its click
+    /// (CG_UpOrLockSoulPower Type 2) is answered with step 1, the top step, and the shards taken out. Node 16 activated
+    /// there shows its step, 0 (16000), the next 1.
     /// </summary>
     [Fact]
     public void TheSoulPowerWindowsSideNodesAndStepTabShowTheirRows()
@@ -440,8 +469,9 @@ public class Job25GrowthTests
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
-        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 1", 100), "the soul power window did not show node 11 activated");
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[39].text == "Step 0 Level 2", 100), "the soul power window did not show node 11 activated");
         UIButton activate = window.m_lstUIButton[5];
+        UIButton stepUp = window.m_lstUIButton[4];
         Assert.True(activate.isEnabled, "the window did not open on a node to activate");
         Game.Click(window.m_lstUIButton[10].gameObject);
         Assert.False(activate.isEnabled, "the centre button did not select the activated node 11");
@@ -450,6 +480,7 @@ public class Job25GrowthTests
         Assert.False(window.m_lstGameObj[2].activeSelf);
         Assert.Equal("0", window.m_lstLabel[38].text);
         Assert.Equal("1", window.m_lstLabel[47].text);
+        Assert.False(stepUp.isEnabled, "the step-up button was on without its item");
         Game.Click(window.m_lstUIButton[6].gameObject);
         Assert.True(activate.isEnabled, "the left side-node button did not select node 16");
         Assert.Equal("1", window.m_lstLabel[38].text);
@@ -461,6 +492,34 @@ public class Job25GrowthTests
         Game.Click(window.m_lstUIButton[1].gameObject);
         Assert.True(window.m_lstGameObj[2].activeSelf, "the level tab button did not show the level tab");
         Assert.Equal("1", window.m_lstLabel[19].text);
+        UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
+        Job28FunctionOpenTests.CloseMenu();
+
+        // With the step's two Soul Shards the window opens on node 11's step tab, its step-up on.
+        Game.ChatLine("soulitem", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(SoulShard) == 2, 100), "the soul shards did not come");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_SoulPower).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_SoulPowerUI), 100), "the soul power window did not open again");
+        window = UIManager.GetUIByUIInfo(EUIID.EUID_SoulPowerUI).GetComponent<AttributeList>();
+        activate = window.m_lstUIButton[5];
+        stepUp = window.m_lstUIButton[4];
+        Assert.True(Game.FramesUntil(() => window.m_lstGameObj[3].activeSelf && window.m_lstLabel[38].text == "0", 100), "the window did not open on node 11's step tab");
+        Assert.True(stepUp.isEnabled, "the step-up button stayed off with its item");
+        int asks = ServerLog.Count("CG_UpOrLockSoulPower");
+        Game.Click(stepUp.gameObject);
+        Assert.True(Game.FramesUntil(() => window.m_lstLabel[38].text == "1", 300), "the step-up did not show the next step");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_UpOrLockSoulPower"));
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(SoulShard) == 0, 100), "the step-up's shards were not taken out");
+        Assert.True(window.m_lstGameObj[29].activeSelf, "the top step did not show as the top");
+        Assert.False(stepUp.isEnabled, "the step-up button stayed on at the top step");
+
+        // Node 16 activated shows its own step on the step tab.
+        Game.Click(window.m_lstUIButton[6].gameObject);
+        Assert.True(activate.isEnabled, "the left side-node button did not select node 16");
+        Game.Click(activate.gameObject);
+        Assert.True(Game.FramesUntil(() => !activate.isEnabled, 300), "the activate button did not activate node 16");
+        Assert.Equal("0", window.m_lstLabel[38].text);
+        Assert.Equal("1", window.m_lstLabel[47].text);
         UIManager.CloseUI(EUIID.EUID_SoulPowerUI);
         Job28FunctionOpenTests.CloseMenu();
     }
