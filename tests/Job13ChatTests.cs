@@ -10,7 +10,8 @@ using Xunit;
 /// chat panel takes the lines of the main-chat queue each frame, so a line from another player is
 /// read from the channel's list. The window's position button sends the player's place, whose link walks back there; a server
 /// broadcast shows under the window's system tab; its emotion button opens the emotion panel. An
-/// equipment tip's Show button puts the piece's link into the window's input.
+/// equipment tip's Show button puts the piece's link into the window's input. A sender's head button asks for his
+/// details, which open his profile.
 /// </summary>
 public class Job13ChatTests
 {
@@ -178,5 +179,29 @@ public class Job13ChatTests
         Assert.Equal("Liu", line.Name);
         // The line's send time is read as DateTime ticks (the window shows it as HH:mm): today's.
         Assert.Equal(ServerTimeHelper.GetCurDateTime().Date, new System.DateTime(line.SendTime).Date);
+    }
+
+    /// <summary>
+    /// The head button of Liu's world line in the chat window's world channel (MyChatLabel.OnHeadIconBtnClick) asks the
+    /// server for his details (CG_ChatUserInfo_Ask), whose answer opens the other player's profile window (68) on him.
+    /// </summary>
+    [Fact]
+    public void ASendersHeadButtonOpensHisProfile()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null && Game.Find(ChatRoom) != null, 300), "the chat bar did not open");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[Game.WorldChannel].gameObject);
+        MyChatLabel line = null;
+        Assert.True(Game.FramesUntil(() => (line = ComponentFactory.Inst.GetComponentsInChildren<MyChatLabel>(room.gameObject).Find(l => l.gameObject.activeInHierarchy && l.MyLabel.text.Contains("anyone for the boss?"))) != null, 300), "the world channel shows no line from Liu");
+        Game.Click(line.gameObject.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "Liu's head button opened no profile");
+        Assert.Equal("Liu", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(68);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(68), 100), "the profile did not close");
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
+        Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
     }
 }
