@@ -9,7 +9,8 @@ using Xunit;
 /// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
 /// asks for the prayer activity the configuration names; the lucky roll window shows its wheel and its one draw
-/// spins it; the red bag window shows the configuration's red bag dates and its next red bag time.
+/// spins it; the red bag window shows the configuration's red bag dates and its next red bag time, and a red bag's tip
+/// claims it.
 /// </summary>
 public class Job19ActivityTests
 {
@@ -372,8 +373,14 @@ public class Job19ActivityTests
 
     private const int LuckyRollUI = 650;
 
+    /// <summary>
+    /// Then a red bag arrives (a chat line "redbag": the server's red bag list, today's slot 0 unclaimed); the main chat's red
+    /// bag button opens its tip (TipAcRedBag, 1001), whose claim button asks for the bag (CG_GetRedPackage) and shows the
+    /// item the answer gives; the claimed bag's button goes. The bag is the day's one (TianCiHongFuBase MaxNum 1), so
+    /// the red bag window, checked first, shows no next time after it.
+    /// </summary>
     [Fact]
-    public void TheRedBagWindowShowsTheConfiguredDates()
+    public void TheRedBagWindowShowsTheConfiguredDatesAndABagsTipClaimsIt()
     {
         Game.EnterScene();
         // The activity menu lists the red bag (the configuration's TianCiHongFu* fields: activity 1500, type 1, from today
@@ -391,6 +398,24 @@ public class Job19ActivityTests
         Assert.True(window.m_lstGameObj[0].activeSelf, "the next red bag time's title is hidden");
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the close button left the red bag window open");
+
+        Game.ChatLine("redbag");
+        const string bagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/GameObj29/GameObj30/GameObj0/GameObj1/Button0";
+        Assert.True(Game.FramesUntil(() => Game.Find(bagButton) != null, 100), "the main chat showed no red bag button");
+        Game.Click(bagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AcRedBagTipRoot), 100), "the red bag button opened no tip");
+        AttributeList tip = UIManager.GetUIByUIInfo(UIInfo.AcRedBagTipRoot).GetComponent<AttributeList>();
+        Assert.True(tip.m_lstGameObj[0].activeInHierarchy, "the tip did not show the unclaimed bag");
+        Assert.False(tip.m_lstGameObj[1].activeSelf, "the tip showed a got item before the claim");
+        Game.Click(tip.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => tip.m_lstGameObj[1].activeSelf, 100), "the claim showed no got item");
+        Assert.False(tip.m_lstGameObj[0].activeSelf, "the claimed bag still shows its claim button");
+        UIItemCtrl got = ComponentFactory.Inst.GetComponent<UIItemCtrl>(tip.m_lstGameObj[1]);
+        Assert.Equal(20001, got.Item.ItemId);
+        Assert.Equal("2", got.m_ItemCount.text);
+        Assert.True(Game.FramesUntil(() => Game.Find(bagButton) == null, 100), "the claimed bag's button stayed in the main chat");
+        Game.Click(tip.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagTipRoot), 100), "the close button left the red bag tip open");
     }
 
     /// <summary>
