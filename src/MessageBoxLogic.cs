@@ -116,7 +116,8 @@ public class MessageBoxLogic : ComponentBase
 
     /// <summary>
     /// The box text with a line for the items it offers (a reward the choice may bring): their
-    /// heading, then each item's name and count.
+    /// heading, then each item's name and its count where the caller gives one (a table's show list
+    /// gives only ids).
     /// </summary>
     private static string AppendItems(string text, string itemsTitle, List<CItem> items)
     {
@@ -139,7 +140,10 @@ public class MessageBoxLogic : ComponentBase
             Tab_CommonItem tab = DataInstance<Tab_CommonItem>.Instance.GetDataById(items[i].ItemId);
             sb.Append(i > 0 ? ", " : " ");
             sb.Append(tab != null ? tab.Name : items[i].ItemId.ToString());
-            sb.Append(" x").Append(items[i].ItemCount);
+            if (items[i].ItemCount > 0)
+            {
+                sb.Append(" x").Append(items[i].ItemCount);
+            }
         }
         return sb.ToString();
     }

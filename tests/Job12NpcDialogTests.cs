@@ -33,7 +33,10 @@ public class Job12NpcDialogTests
         Assert.Equal("Farewell", rows.GetChild(1).GetComponentInChildren<UILabel>().text);
         Game.Click(rows.GetChild(0).gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the round mission's option asked nothing");
-        Assert.Equal("Take Village Errands for 10 Yuan bao?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text.Split('\n')[0]);
+        string[] prompt = Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text.Split('\n');
+        Assert.Equal("Take Village Errands for 10 Yuan bao?", prompt[0]);
+        // Its rewards are the round's show list (ShowItemIDList), ids without a count: no "x0".
+        Assert.Equal("Possible rewards Spirit Stone", prompt[1]);
         int accepts = ServerLog.Printed("recv CG_MissionAccept {\"missionId\":-1,\"roundId\":19,");
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen((int)EUI_ID.UIID_DIALOG), 200), "the OK did not close the dialogue");
