@@ -522,6 +522,30 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The yuan shen window's level page's world level button (its button 2) opens the world level tip (UI 638), whose
+    /// title, description, world level (0 on entering) and extra experience lines (StrDictionary 7022-7025) show; its close button closes it.
+    /// </summary>
+    [Fact]
+    public void TheYuanShenLevelPagesWorldLevelButtonShowsItsTip()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_HuaShen).m_lstUIButton[0].gameObject);
+        GameObject page = null;
+        Assert.True(Game.FramesUntil(() => (page = Game.Find("PopUIRoot/YuanShenMainUI/GameObj2/YuanShenLevel(Clone)")) != null && page.activeInHierarchy, 100), "the yuan shen window did not show its level page");
+        Game.Click(page.GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(638), 100), "the world level button opened no tip");
+        AttributeList tip = UIManager.GetUIByUIInfo(638).GetComponent<AttributeList>();
+        Assert.Equal("Yuan Shen World Level", tip.m_lstGameObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("Below the yuan shen world level your yuan shen gains extra experience", tip.m_lstGameObj[1].GetComponent<UILabel>().text);
+        Assert.Equal("Yuan shen world level: 0 lv", tip.m_lstGameObj[2].GetComponent<UILabel>().text);
+        Assert.Equal("Extra experience: 0%", tip.m_lstGameObj[3].GetComponent<UILabel>().text);
+        Game.Click(tip.m_lstUIButton[0].gameObject);
+        Assert.False(Game.IsOpen(638));
+        UIManager.CloseUI(EUIID.EUID_Transformation);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
     /// whose click shows the chapter's cards; its points shop tab's buy brings a card, which the card list counts;
