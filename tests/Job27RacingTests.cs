@@ -215,7 +215,7 @@ public class Job27RacingTests
     /// <summary>
     /// The top-right menu's MoYu entry opens the racing window, which asks for its data; its title's
     /// close button closes (and destroys) it; the entry opens it again, and its answer reaches the
-    /// new racing page (tickets) with no exception from the page the first window held.
+    /// new racing page (tickets) with no exception from the page the first window held; its map names the centre star.
     /// </summary>
     [Fact]
     public void TheRacingWindowClosedByItsButtonReopensFromTheMenuAndTakesItsData()
@@ -232,6 +232,8 @@ public class Job27RacingTests
         Assert.True(Game.FramesUntil(() => Tickets() == "Tickets: 3", 300), "the reopened window shows no racing data");
         Assert.Equal(asks + 2, ServerLog.Count("CG_XingYuData_Ask"));
         Assert.Equal(exceptions, ServerLog.Printed("Exception"));
+        // The racing page's map names its centre star (StarCraftMap 10000) in its quality's colour.
+        Assert.Equal("[d5e5f0]Centre[-]", Game.Find("PopUIRoot/MoYuUI/MainPanel/RacingMainUI(Clone)/GameObj0/GameObj0/10000").GetComponent<AttributeList>().m_lstLabel[0].text);
         Game.Click("PopUIRoot/MoYuUI/GameObj0/GameObj2");
     }
 
