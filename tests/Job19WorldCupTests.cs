@@ -6,8 +6,8 @@ using Xunit;
 /// <summary>
 /// Job 19, the world cup activity window (UI 362), opened by the activity window's World Cup row: its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
-/// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price,
-/// whose buy button buys it; its two shop tabs switch the goods listed. Its rank tab lists the server's ranking.
+/// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price, red
+/// while the player's world cup points fall short of it, whose buy button buys it; its two shop tabs switch the goods listed. Its rank tab lists the server's ranking.
 /// </summary>
 public class Job19WorldCupTests
 {
@@ -43,6 +43,9 @@ public class Job19WorldCupTests
         Assert.Equal("Spirit Stone", tip[2].GetComponent<UILabel>().text);
         Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
         Assert.Equal("30", tip[8].GetComponent<UILabel>().text);
+        // The price reads red: the player's world cup points (0) fall short of it, though the 30 yuan bao would not.
+        Assert.Equal(30, GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao());
+        Assert.Equal(Utils.GetColorByString("ff0a0a"), tip[8].GetComponent<UILabel>().color);
 
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");

@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public static class E_MoneyType
     {
-        public const int E_MoneyType_WorldCupCoin = 1;
+        public const int E_MoneyType_WorldCupCoin = (int)MONEYTYPE.MONEYTYPE_WorldCupPoint;
     }
 }
