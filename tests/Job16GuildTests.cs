@@ -139,6 +139,41 @@ public class Job16GuildTests
         UIManager.CloseUI(EUIID.EUID_Guild);
     }
 
+    /// <summary>
+    /// The member tip's chat button (from level 125) on Chen, no friend: the friend window opens, the server's answer to the
+    /// recent-contact ask (CG_UpdateFriendList type 2) puts Chen among the recent contacts and opens the window's chat page on him.
+    /// </summary>
+    [Fact]
+    public void TheMemberTipsChatButtonOpensTheChatPageOnTheMember()
+    {
+        Game.EnterScene();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.GuildId == 5001, 300), "the player's guild did not arrive");
+        Game.ChatLine("level125");
+        Assert.True(Game.FramesUntil(() => player.AttrData.Level == 125, 300), "the player is not at level 125");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Guild).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not open");
+        UnityEngine.Transform memberGrid = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Game.ChatLine("guildmate");
+        Assert.True(Game.FramesUntil(() => memberGrid.Find("20006") != null && memberGrid.Find("20006").gameObject.activeSelf, 300), "Chen did not join the list");
+        Game.Click(memberGrid.Find("20006/Button0").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open");
+        Game.Click(UIManager.GetUIByUIInfo(105).transform.Find("BG/Grid/ChatBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the chat button opened no friend window");
+        UnityEngine.GameObject chat = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstGameObj[7];
+        Assert.True(Game.FramesUntil(() => chat.activeInHierarchy, 300), "the friend window opened no chat page on Chen");
+        Assert.Equal("Chen", chat.transform.Find("Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.FriendUI);
+
+        // Pines' members asked again, as the other tests find Pines: the server's list, without Chen.
+        GameManager.gameManager.GuildManager.GetCurGuildDataMsg(5001, 0);
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.GuildManager.GuildMemberDict.ContainsKey(20006), 300), "Chen is still in Pines");
+        UIManager.CloseUI(EUIID.EUID_Guild);
+        Job28FunctionOpenTests.CloseMenu();
+        Game.ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => player.AttrData.Level == 20, 300), "the player is not back at level 20");
+    }
+
     /// <summary>The grid's member rows that show their mark (SelectIcon).</summary>
     private static int MarkedRows(UnityEngine.Transform grid)
     {
