@@ -183,7 +183,8 @@ public class Job10CompoundTests
     /// The equipment page (tab 3) opens at level 100 (the chat line "level100" brings the player there): it lists the
     /// class's Orange Robes (EquipCompoundType) on its tier 6, whose robe (EquipAttr tier 6, as the chat line "orange"'s
     /// two Orange Rings) the one-key button fills with the rings; the compound button sends CG_NewCompound_Ask for the
-    /// equipment, and the answer takes the rings out and brings the Orange Robe. "level20" takes the player back.
+    /// equipment, and the answer takes the rings out and brings the Orange Robe. Its tier 7 row, locked till level 150, tells so
+    /// in words when clicked. "level20" takes the player back.
     /// </summary>
     [Fact]
     public void TheEquipmentPageAtLevel100CompoundsTwoOrangeRingsIntoAnOrangeRobe()
@@ -202,6 +203,14 @@ public class Job10CompoundTests
         Transform rows = page.m_lstGameObj[23].transform;
         Assert.Equal(new[] { "Orange Robes" }, Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i)).Where(r => r.gameObject.activeSelf)
             .Select(r => r.GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text).ToArray());
+        // The tier 7 row, above the player's level, tells in words when it unlocks (1562) and is not chosen.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        EquipSubTableItem tier7 = ComponentFactory.Inst.GetComponent<EquipSubTableItem>(page.m_lstGameObj[24].transform.GetChild(3).gameObject);
+        Assert.Equal("Unlocks at level 150", tier7.m_unlockLevelLabel.text);
+        Game.Click(tier7.gameObject);
+        Assert.Equal("This tier unlocks at level 150", tips.DequeueTips().Message);
+        Assert.False(tier7.Selected);
         GameObject robe = page.m_lstGameObj[16].transform.GetChild(0).gameObject;
         Assert.True(robe.activeSelf, "the page shows no equipment to make");
         Game.Click(robe);
