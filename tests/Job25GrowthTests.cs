@@ -608,7 +608,7 @@ public class Job25GrowthTests
     /// The card window (CardGamePanelRoot, UI 3057), opened by the function menu's card entry (10, function 13),
     /// shows its star picture tab's page (2001, ChapterPanel) with a row for each StarmapSection chapter,
     /// whose click shows the chapter's cards; its points shop tab's buy brings a card, which the card list counts;
-    /// a card's train window activates it.
+    /// a card's train window, its attribute part titled in words, activates it.
     /// </summary>
     [Fact]
     public void TheCardWindowFromTheMenuShowsItsChapterPage()
@@ -650,11 +650,13 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(CardTrainWindow), 100), "the card train window did not open");
         AttributeList train = UIManager.GetUIByUIInfo(CardTrainWindow).GetComponent<AttributeList>();
         Assert.Equal("Activate", train.m_lstLabel[4].text);
+        Assert.Equal("Activation attributes", train.m_lstLabel[3].text);
         Assert.Equal("Card Activation", train.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(train.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.CardGameData.GetCardLevel(1) == 1, 300), "the card was not activated");
         Assert.Equal("[34BA45]Azure Dragon+0", train.m_lstLabel[0].text);
         Assert.Equal("Card Level Up", train.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        Assert.Equal("Card attributes", train.m_lstLabel[3].text);
         Assert.False(train.m_lstGameObj[8].activeSelf);
         UIManager.CloseUI(CardTrainWindow);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Card), 100), "the card window did not come back");
