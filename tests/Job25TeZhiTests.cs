@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Job 25, te zhi (traits): the trait bag arrives on entering the scene; the star soul window opened
-/// on its te zhi page (cached tab 3) shows the trait page, whose bag button opens the trait bag; a
+/// on its te zhi page (cached tab 3) shows the trait page, whose help button shows the trait help, whose bag button opens the trait bag; a
 /// bag trait's row shows the wear button, and its click goes to the server stand-in, whose answer
 /// (tests/data/jobs.script) moves the trait from the bag to the worn traits and off the bag's list.
 /// The worn trait's slot on the te zhi page opens its tip (TipTeZhiItem), whose take-off button
@@ -32,6 +32,12 @@ public class Job25TeZhiTests
         TeZhiUILogiccs page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(teZhiPage);
         // With no trait worn yet, its attribute part tells so.
         Assert.Equal("No trait worn", page.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
+        // Its help button shows the trait help under its title, in words.
+        Game.Click(page.GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
+        Assert.Equal("Traits", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
+        Assert.Equal("Wear traits in the six trait slots to add their attributes; decompose the traits you do not need", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The page's first worn slot (component 1, the trait's), as the prefab holds it.
         GameObject slot = page.GetAttrList().m_lstGameObj[0].transform.Find("TeZhi1").gameObject;
 
