@@ -142,6 +142,7 @@ public class Job16GuildTests
     /// <summary>
     /// The member tip's chat button (from level 125) on Chen, no friend: the friend window opens, the server's answer to the
     /// recent-contact ask (CG_UpdateFriendList type 2) puts Chen among the recent contacts and opens the window's chat page on him.
+    /// In the guild window that comes back when the friend window closes, the tip's Add button on Chen opens the add box, whose confirm adds him (CG_AddFriend).
     /// </summary>
     [Fact]
     public void TheMemberTipsChatButtonOpensTheChatPageOnTheMember()
@@ -165,9 +166,27 @@ public class Job16GuildTests
         Assert.Equal("Chen", chat.transform.Find("Name").GetComponent<UILabel>().text);
         UIManager.CloseUI(UIInfo.FriendUI);
 
-        // Pines' members asked again, as the other tests find Pines: the server's list, without Chen.
+        // The guild window the friend window covered comes back: Chen's row opens the tip again,
+        // whose Add button opens the add box on him; its confirm (CG_AddFriend) is answered with Chen a friend, taken off after.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Guild), 300), "the guild window did not come back");
+        memberGrid = UIManager.GetUIByUIInfo(EUIID.EUID_Guild).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Assert.Equal(2, ActiveRows(memberGrid));
+        Game.Click(memberGrid.Find("20006/Button0").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(105), 100), "the member tip did not open in the guild window come back");
+        Game.Click(UIManager.GetUIByUIInfo(105).transform.Find("BG/Grid/AddBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuildAddFriendPanel), 100), "the Add button opened no add box");
+        AttributeList addBox = UIManager.GetUIByUIInfo(UIInfo.GuildAddFriendPanel).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => addBox.m_lstLabel[0].text == "Chen", 30), "the add box does not show Chen");
+        Game.Click(addBox.m_lstUIButton[0].gameObject);
+        FriendManager friends = GameManager.gameManager.FriendManager;
+        Assert.True(Game.FramesUntil(() => friends.IsFriend(20006), 300), "the Add button's ask was not answered with Chen a friend");
+        Assert.False(Game.IsOpen(105), "the member tip stayed open after its Add button");
+        friends.DelFriend(2, 20006);
+        Assert.True(Game.FramesUntil(() => !friends.IsFriend(20006), 300), "Chen is still a friend");
+
+        // Pines' members asked again, as the other tests find Pines: the server's list, without Chen, which the open window shows.
         GameManager.gameManager.GuildManager.GetCurGuildDataMsg(5001, 0);
-        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.GuildManager.GuildMemberDict.ContainsKey(20006), 300), "Chen is still in Pines");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.GuildManager.GuildMemberDict.ContainsKey(20006) && ActiveRows(memberGrid) == 1, 300), "Chen is still in Pines");
         UIManager.CloseUI(EUIID.EUID_Guild);
         Job28FunctionOpenTests.CloseMenu();
         Game.ChatLine("level20");
