@@ -351,7 +351,9 @@ public class Job19ActivityTests
         Transform shown = Game.Find("PopUIRoot/LuckyRollShowPanel/GameObj0").transform;
         Assert.True(Game.FramesUntil(() => shown.childCount == 10, 100), "the result panel did not show the ten items");
         Assert.Equal("Draw 10 times", Game.Find("PopUIRoot/LuckyRollShowPanel/Label1").GetComponent<UILabel>().text);
-        UIManager.CloseUI(509);
+        // Its OK button closes it (EUIModuleAll.UIFestivalActivity, 509) and the lucky roll window comes back.
+        Game.Click(UIManager.GetUIByUIInfo(509).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(509) && Game.IsOpen(LuckyRollUI), 100), "the OK button left the result panel open");
         UIManager.CloseUI(LuckyRollUI);
     }
 

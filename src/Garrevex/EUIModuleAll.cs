@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EUIModuleAll
     {
-        UIFestivalActivity = 0,
+        UIFestivalActivity = 509,
         UINewUnitOpenPanel = 1,
         UINewOpenPanel = 2,
         UIDecomposePanel = 3,
