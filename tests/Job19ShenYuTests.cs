@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// Job 19, the shen yu server window (ShenYuServerUI, EUIID.UI_ShenYuMain): it opens on its main
-/// page, which asks the server for the camp data and shows today's merit of the day's cap; its notice
+/// page, which asks the server for the camp data and shows today's merit of the day's cap, the rank and the kills; its notice
 /// and boss tabs show their pages, and the boss page's go button closes the window.
 /// </summary>
 public class Job19ShenYuTests
@@ -17,6 +17,11 @@ public class Job19ShenYuTests
         AttributeList main = window.m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => main.m_lstLabel[0].text == "[f9d50f]120[-]/300", 300), "the main page showed no merit");
         Assert.StartsWith("Flags taken: ", main.m_lstLabel[1].text);
+        // Its rank line reads the player's 10 shen yu points against the next rank's 100 (ShenYuFengHaoBase), and the
+        // kill count, set after it, the answer's 7; the salary part names last week's rank.
+        Assert.Equal("Recruit[f9d50f]10[-]/100", main.m_lstLabel[2].text);
+        Assert.Equal("7", main.m_lstLabel[3].text);
+        Assert.Equal("Last week: Recruit", main.m_lstLabel[4].text);
 
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(window.m_lstGameObj[2].activeSelf);
