@@ -9,7 +9,7 @@ using Xunit;
 /// activity window with its tabs; the egg activity's trigger comes with the server's configuration, the egg panel's
 /// opening ask brings the eggs and the record, smashing an egg marks it smashed; the prayer window
 /// asks for the prayer activity the configuration names; the lucky roll window shows its wheel and its one draw
-/// spins it; the red bag window shows the configuration's red bag dates and its next red bag time, and a red bag's tip
+/// spins it, its result panel draws ten again; the red bag window shows the configuration's red bag dates and its next red bag time, and a red bag's tip
 /// claims it.
 /// </summary>
 public class Job19ActivityTests
@@ -351,6 +351,14 @@ public class Job19ActivityTests
         Transform shown = Game.Find("PopUIRoot/LuckyRollShowPanel/GameObj0").transform;
         Assert.True(Game.FramesUntil(() => shown.childCount == 10, 100), "the result panel did not show the ten items");
         Assert.Equal("Draw 10 times", Game.Find("PopUIRoot/LuckyRollShowPanel/Label1").GetComponent<UILabel>().text);
+        // Its ten draw again asks again (CG_TimeLimitActivity_Ask SelectIndex 2); the answer's ten items refill the open
+        // panel (the handler finds it by its name, LuckyRollShowPanel, under 12004), which shows them one by one.
+        Assert.Same(UIManager.GetUIByUIInfo(509), UIManager.GetUIByUIInfo(12004));
+        Assert.False(Game.IsOpen(LuckyRollUI), "the lucky roll window stayed open under the result panel");
+        Game.Click(UIManager.GetUIByUIInfo(509).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => shown.childCount < 10, 100), "the ten draw again brought no new results");
+        Assert.True(Game.FramesUntil(() => shown.childCount == 10, 100), "the result panel did not show the ten new items");
+        Assert.True(Game.IsOpen(509), "the ten draw again closed the result panel");
         // Its OK button closes it (EUIModuleAll.UIFestivalActivity, 509) and the lucky roll window comes back.
         Game.Click(UIManager.GetUIByUIInfo(509).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(509) && Game.IsOpen(LuckyRollUI), 100), "the OK button left the result panel open");

@@ -3,8 +3,8 @@ namespace Garrevex
     public enum EUIModuleAll
     {
         UIFestivalActivity = 509,
-        UINewUnitOpenPanel = 1,
-        UINewOpenPanel = 2,
-        UIDecomposePanel = 3,
+        UINewUnitOpenPanel = 15101,
+        UINewOpenPanel = 15102,
+        UIDecomposePanel = 15103,
     }
 }
