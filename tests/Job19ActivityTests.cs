@@ -409,7 +409,7 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagRoot), 100), "the close button left the red bag window open");
 
-        Game.ChatLine("redbag");
+        Game.ChatLine("redbag", Game.WorldChannel);
         const string bagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/GameObj29/GameObj30/GameObj0/GameObj1/Button0";
         Assert.True(Game.FramesUntil(() => Game.Find(bagButton) != null, 100), "the main chat showed no red bag button");
         Game.Click(bagButton);

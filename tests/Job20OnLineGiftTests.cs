@@ -35,7 +35,7 @@ public class Job20OnLineGiftTests
         UIManager.CloseUI(OperationActivityUI);
         // Ten minutes online (the chat line "online": the server's online time, 600 s) the tier shows its claim
         // button; the claim (CG_RewardType type 2) comes back with the tier claimed, which shows it done.
-        Game.ChatLine("online");
+        Game.ChatLine("online", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_OnlineRewardTime) == 600, 100), "the online time did not come");
         Assert.True(UIManager.ShowUI(OperationActivityUI));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(OperationActivityUI), 100), "the operation activity window did not open");
