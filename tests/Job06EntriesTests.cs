@@ -185,8 +185,8 @@ public class Job06EntriesTests
     }
 
     /// <summary>
-    /// The Jie Yuan window, titled Jie Yuan, holds its level-up page (object 1): no jie yuan worn on entering, its exp reads
-    /// 0/0; its info line tells what a level-up is; the page's own close button closes the window.
+    /// The Jie Yuan window, titled Jie Yuan, holds its level-up page (object 1): the jie yuan worn on entering at its slot's
+    /// level 1, its exp reads 0/100; its info line tells what a level-up is; the page's own close button closes the window.
     /// </summary>
     [Fact]
     public void TheJieYuanWindowsLevelUpPageShowsAndItsCloseButtonClosesTheWindow()
@@ -198,7 +198,7 @@ public class Job06EntriesTests
         // The title bar shows the window's title (UIInfo 3062's title text).
         Assert.Equal("Jie Yuan", window.m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         AttributeList page = window.m_lstGameObj[1].GetComponent<AttributeList>();
-        Assert.Equal("0/0", page.m_lstLabel[4].text);
+        Assert.Equal("0/100", page.m_lstLabel[4].text);
         Assert.Equal("Each level belongs to its slot: the Jie Yuan worn there takes the slot's attributes. A level-up costs Jie Yuan points.", page.m_lstLabel[0].text);
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");

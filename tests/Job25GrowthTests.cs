@@ -912,6 +912,48 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The Jie Yuan window (JieYuanMainUI, UI 3062), opened by the function menu's Jie Yuan entry, lists on its level-up
+    /// page the Jie Yuan worn on entering, Cloud Heart (JieYuanBase 1, the heart slot), chosen: its slot's level 1 and
+    /// the next, 2, its exp 0/100 and its cost, 100 of the 100 Jie Yuan points on entering (JieYuanLevelUp 1001). Its
+    /// level-up button sends one ask (CG_JieYuanLevelUp_Ask), answered with the points taken and the slot at level 2
+    /// (row 1002, the last): the page shows level 2 at its maximum and its level-up is off.
+    /// </summary>
+    [Fact]
+    public void TheJieYuanWindowsLevelUpRaisesTheWornJieYuansSlot()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_JieYuan).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the jie yuan window did not open");
+        AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_JieYuanUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>();
+        Transform list = page.m_lstGameObj[0].transform;
+        Assert.Equal(1, list.childCount);
+        AttributeList row = list.GetChild(0).GetComponent<AttributeList>();
+        Assert.Equal("Cloud Heart", row.m_lstLabel[0].text);
+        Assert.Equal("1", row.m_lstLabel[1].text);
+        Assert.Equal("1", page.m_lstLabel[2].text);
+        Assert.Equal("2", page.m_lstLabel[3].text);
+        Assert.Equal("0/100", page.m_lstLabel[4].text);
+        Assert.Equal("[5fffb9ff]100[-][5fffb9ff]/100[-]", page.m_lstLabel[1].text);
+        UIButton levelUp = page.m_lstUIButton[0];
+        Assert.True(levelUp.isEnabled, "the level-up button was off with the points for it");
+
+        int asks = ServerLog.Count("CG_JieYuanLevelUp_Ask");
+        Game.Click(levelUp.gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstLabel[2].text == "2", 300), "the level-up did not show the next level");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_JieYuanLevelUp_Ask"));
+        Assert.Equal(0, GameManager.gameManager.PlayerDataPool.Money.GetMoney_JieYuanPoint());
+        // Level 2 is the last: the exp line, the row's level and the next level tell so, and the level-up is off.
+        Assert.True(Game.FramesUntil(() => page.m_lstLabel[4].text == "Max level", 100), "the exp line did not show the last level");
+        Assert.Equal("Max", row.m_lstLabel[1].text);
+        Assert.False(page.m_lstLabel[3].gameObject.activeSelf, "the next level showed past the last");
+        Assert.False(levelUp.isEnabled, "the level-up button stayed on at the last level");
+
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     /// <summary>Opens the skill window by the function menu's skill entry and clicks its talent tab.</summary>
     private static AttributeList OpenTalentPage()
     {
