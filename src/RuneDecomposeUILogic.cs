@@ -7,7 +7,7 @@ using UnityEngine;
 /// 符文分解 view beside the rune set view: the runes of the rune bag (RuneBagItem), a click marks
 /// or unmarks one, the total rune essence the marked runes give, and the decompose button that
 /// sends them (CG_DecomposeRune_Ask). GC_DecomposeRune_Ret removes them from the bag and fires
-/// Event_UpdateRuneExpAndSpar, which fills the list again.
+/// Event_UpdateRuneExpAndSpar, which fills the list again, as a rune put on (Event_RuneEquip) does.
 /// </summary>
 public class RuneDecomposeUILogic : ComponentBase
 {
@@ -47,6 +47,7 @@ public class RuneDecomposeUILogic : ComponentBase
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateRuneExpAndSpar, OnRuneBagChanged);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_RuneEquip, OnRuneEquip);
         m_Selected.Clear();
         InitRuneList();
         if (m_ScrollView != null)
@@ -59,6 +60,7 @@ public class RuneDecomposeUILogic : ComponentBase
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateRuneExpAndSpar, OnRuneBagChanged);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_RuneEquip, OnRuneEquip);
     }
 
     public override void OnDestroy()
@@ -71,6 +73,12 @@ public class RuneDecomposeUILogic : ComponentBase
         // Marked runes that left the bag are forgotten.
         m_Selected.RemoveWhere(guid => RuneData.GetRuneUnitInBagByGuid(guid) == null);
         InitRuneList();
+    }
+
+    /// <summary>A rune put on (GC_EquipRune_Ret) has left the bag.</summary>
+    private void OnRuneEquip(int nPos)
+    {
+        OnRuneBagChanged();
     }
 
     private void InitRuneList()
@@ -104,6 +112,7 @@ public class RuneDecomposeUILogic : ComponentBase
             CItem citem = item.m_ItemCtrl != null && item.m_ItemCtrl.Item != null ? item.m_ItemCtrl.Item : new CItem();
             citem.CleanUp();
             citem.ItemId = unit.Id;
+            citem.ItemGuid = unit.Guid;
             item.Init(citem, commonItem, unit.Level, unit.Jie);
             m_ItemGuids.Add(unit.Guid);
             SetItemSelect(item, m_Selected.Contains(unit.Guid));

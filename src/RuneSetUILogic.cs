@@ -68,6 +68,7 @@ internal class RuneSetUILogic : ComponentBase
 		CEventManager.Instance.RegisterEvent(EEventType.Event_RuneDemount, new Action(this.OnRuneDemount));
 		CEventManager.Instance.RegisterEvent(EEventType.Event_RuneShowJieUpPanel, new Action(this.ShowJieUpPanel));
 		CEventManager.Instance.RegisterEvent<int>(EEventType.Event_SpecialRuneChange, new Action<int>(this.OnSpecialRuneEquip));
+		CEventManager.Instance.RegisterEvent<long>(EEventType.Event_RuneEquipOnDecompose, new Action<long>(this.OnBagRuneEquip));
 		UIManager.AddCacheUIInfo(UIInfo.eRootSet);
 	}
 
@@ -83,6 +84,7 @@ internal class RuneSetUILogic : ComponentBase
 		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_RuneDemountRet, new Action<int>(this.OnDemount));
 		CEventManager.Instance.UnRegisterEvent(EEventType.Event_RuneShowJieUpPanel, new Action(this.ShowJieUpPanel));
 		CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_SpecialRuneChange, new Action<int>(this.OnSpecialRuneEquip));
+		CEventManager.Instance.UnRegisterEvent<long>(EEventType.Event_RuneEquipOnDecompose, new Action<long>(this.OnBagRuneEquip));
 	}
 
 	public override void OnDestroy()
@@ -420,6 +422,23 @@ internal class RuneSetUILogic : ComponentBase
 		cg_EquipRune_Ask.Pos = this.CurSelectIndex;
 		NetworkSystem.Instance.SendMessage(cg_EquipRune_Ask);
 		this.OnCloseRuneBagBtnClick(this.gameObject);
+	}
+
+	/// <summary>
+	/// The equip button of a bag rune's tip (the decompose view's runes): the rune goes into the first
+	/// open slot it fits.
+	/// </summary>
+	private void OnBagRuneEquip(long lGuid)
+	{
+		for (int i = 0; i < this.RuneEquipList.Length; i++)
+		{
+			if (this.RuneData.GetEquipedRuneUnitByIndex(i) == null && this.RuneData.CanEquip(lGuid, i))
+			{
+				NetworkSystem.Instance.SendMessage(new CG_EquipRune_Ask { Guid = lGuid, Pos = i });
+				return;
+			}
+		}
+		MessageTipManager.ShowTips(4903, new object[0]);
 	}
 
 	/// <summary>

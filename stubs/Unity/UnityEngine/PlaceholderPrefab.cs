@@ -25,7 +25,8 @@ namespace UnityEngine
     /// (Class.Method) on the prefab's root, or (PATH/Class.Method) on its part at PATH, as the prefab's button wiring does; a toggle's `onChange`
     /// calls the script method VALUE (as `onClick`'s) at each change and at its start, as NGUI's toggle does; a toggle's `group` is the
     /// radio group VALUE that the prefab's toggles of one list share; a part with a `script` is made with
-    /// the prefab and carries the host script VALUE (a class of the host's), as the prefab's part does.
+    /// the prefab and carries the host script VALUE (a class of the host's), as the prefab's part does; a list with `rows` `named`, whose
+    /// rows the code copies from a template and finds by their names, finds no row of a name it has not made.
     /// </summary>
     public sealed class PlaceholderPrefab
     {

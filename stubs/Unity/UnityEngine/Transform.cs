@@ -217,7 +217,9 @@ namespace UnityEngine
                         break;
                     }
                 }
-                if (next == null && fillPlaceholders && current.gameObject.m_IsPlaceholder && !current.gameObject.m_Destroyed)
+                // A list whose rows the code copies from its template and finds by their names (`rows` `named` in its
+                // description) finds none of a name it has not made, as the prefab's list does.
+                if (next == null && fillPlaceholders && current.gameObject.m_IsPlaceholder && !current.gameObject.m_Destroyed && PlaceholderPrefab.Value(current.gameObject, "rows") != "named")
                 {
                     next = current.MakePlaceholderChild(step);
                 }
