@@ -7,7 +7,8 @@ using Xunit;
 /// Job 19, the world cup activity window (UI 362), opened by the activity window's World Cup row: its shop
 /// tab asks the server for the shop and the points shop page lists the goods of its shop type; a
 /// row's buy button opens the exchange tip (UI 365) with the row's item, a count of one and its price, red
-/// while the player's world cup points fall short of it, whose buy button buys it; its two shop tabs switch the goods listed. Its rank tab lists the server's ranking.
+/// while the player's world cup points fall short of it, whose add and sub buttons change the count and its close button
+/// closes it, and whose buy button buys it; its two shop tabs switch the goods listed. Its rank tab lists the server's ranking.
 /// </summary>
 public class Job19WorldCupTests
 {
@@ -47,6 +48,31 @@ public class Job19WorldCupTests
         Assert.Equal(30, GameManager.gameManager.PlayerDataPool.Money.GetMoney_YuanBao());
         Assert.Equal(Utils.GetColorByString("ff0a0a"), tip[8].GetComponent<UILabel>().color);
 
+        // Its add raises the count and the price, up to the row's limit (5 left); its sub lowers them, down to one.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(ExchangeTip + "/AddBtn");
+        Assert.Equal("2", tip[7].GetComponent<UILabel>().text);
+        Assert.Equal("60", tip[8].GetComponent<UILabel>().text);
+        for (int i = 0; i < 3; i++) Game.Click(ExchangeTip + "/AddBtn");
+        Assert.Equal("5", tip[7].GetComponent<UILabel>().text);
+        Game.Click(ExchangeTip + "/AddBtn");
+        Assert.Equal("You cannot exchange more than this", tips.DequeueTips().Message);
+        Assert.Equal("5", tip[7].GetComponent<UILabel>().text);
+        for (int i = 0; i < 4; i++) Game.Click(ExchangeTip + "/SubBtn");
+        Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
+        Assert.Equal("30", tip[8].GetComponent<UILabel>().text);
+        Game.Click(ExchangeTip + "/SubBtn");
+        Assert.Equal("You must exchange at least one", tips.DequeueTips().Message);
+        Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
+        // Its close button closes it; the row's buy opens it again, at a count of one.
+        Game.Click(ExchangeTip + "/CloseBtn");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(365), 100), "the exchange tip's close button left it open");
+        Game.Click(grid.GetChild(0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(365), 100), "the exchange tip did not open again");
+        tip = UIManager.GetUIByUIInfo(365).GetComponent<AttributeList>().m_lstGameObj;
+        Assert.Equal("1", tip[7].GetComponent<UILabel>().text);
+
         Game.Click(tip[9]);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(365) && GameManager.gameManager.PlayerDataPool.WorldCupShopData[0].BuyCount == 1, 300), "the tip's buy was not answered");
 
@@ -70,6 +96,8 @@ public class Job19WorldCupTests
     }
 
     private const string ShopPage = "PopUIRoot/WorldCupMainUI/GameObj1";
+
+    private const string ExchangeTip = "TipUIRoot/TipExchangeItem";
 
     /// <summary>The price of the points shop page's goods row, if it lists exactly one.</summary>
     private static string OnlyRowsPrice(Transform grid)
