@@ -40,7 +40,9 @@ public class TipAcRedBag : ComponentBase
         AttributeList attrList = GetAttrList();
         m_BagRoot = attrList.m_lstGameObj[0];
         m_ItemRoot = attrList.m_lstGameObj[1];
+        attrList.m_lstUIButton[0].onClick.Clear();
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnClickClose));
+        attrList.m_lstUIButton[1].onClick.Clear();
         attrList.m_lstUIButton[1].onClick.Add(new EventDelegate(OnClickGet));
     }
 

@@ -387,7 +387,8 @@ public class Job19ActivityTests
     /// Then a red bag arrives (a chat line "redbag": the server's red bag list, today's slot 0 unclaimed); the main chat's red
     /// bag button opens its tip (TipAcRedBag, 1001), whose claim button asks for the bag (CG_GetRedPackage) and shows the
     /// item the answer gives; the claimed bag's button goes. The bag is the day's one (TianCiHongFuBase MaxNum 1), so
-    /// the red bag window, checked first, shows no next time after it.
+    /// the red bag window, checked first, shows no next time after it. A second bag opens the tip again (kept on closing),
+    /// whose claim sends one CG_GetRedPackage a click.
     /// </summary>
     [Fact]
     public void TheRedBagWindowShowsTheConfiguredDatesAndABagsTipClaimsIt()
@@ -426,6 +427,19 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.Find(bagButton) == null, 100), "the claimed bag's button stayed in the main chat");
         Game.Click(tip.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagTipRoot), 100), "the close button left the red bag tip open");
+
+        // A second bag opens the same tip (kept on closing) again: one click of its claim sends one claim.
+        Game.ChatLine("redbag", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => Game.Find(bagButton) != null, 100), "the main chat showed no second red bag button");
+        Game.Click(bagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AcRedBagTipRoot), 100), "the second red bag button opened no tip");
+        int claims = ServerLog.Count("CG_GetRedPackage");
+        Game.Click(tip.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => tip.m_lstGameObj[1].activeSelf, 100), "the second claim showed no got item");
+        Program.RunFrames(30);
+        Assert.Equal(claims + 1, ServerLog.Count("CG_GetRedPackage"));
+        Game.Click(tip.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.AcRedBagTipRoot), 100), "the close button left the second red bag tip open");
     }
 
     /// <summary>
