@@ -23,6 +23,7 @@ public class OperationActivityUILogic : ComponentBase
         GameObject tabPrefab = objs[1];
         m_OnLinePage = objs[2];
         tabPrefab.SetActive(false);
+        NGUITools.DestroyChildren(tabGrid.transform);
         List<Tab_OperationActivityList> activities = DataInstance<Tab_OperationActivityList>.Instance.ListData;
         for (int i = 0; i < activities.Count; i++)
         {
