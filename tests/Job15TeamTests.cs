@@ -243,6 +243,14 @@ public class Job15TeamTests
         Game.Click(widgets.m_lstGameObj[17].GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("20001/InviteBtn").gameObject);
         Assert.True(Game.FramesUntil(() => team.MemberCount == 3, 300), "Liu did not join");
         Assert.Equal(2, team.GetMemberPosition(20001));
+        // The full team's shout button recruits no one: it tells in words that the team is full.
+        while (GameManager.gameManager.MessagtTipManager.DequeueTips() != null)
+        {
+        }
+        int shouts = ServerLog.Count("CG_QuickShoutFormTeam");
+        Game.Click(widgets.m_lstUIButton[6].gameObject);
+        Assert.Equal("Your team is full", GameManager.gameManager.MessagtTipManager.DequeueTips()?.Message);
+        Assert.Equal(shouts, ServerLog.Count("CG_QuickShoutFormTeam"));
 
         Game.Click(widgets.m_lstGameObj[8]);
         Game.Click(menu.GetAttrList().m_lstUIButton[2].gameObject);
