@@ -64,6 +64,10 @@ public class Job23PvpTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_ApplySoloMatch"));
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
         Assert.True(match.m_lstGameObj[28].activeSelf);
+        // While it matches, the match button (its object 27) is hidden: a second click asks no second match.
+        Assert.False(match.m_lstUIButton[3].gameObject.activeInHierarchy, "the match button still shows while matching");
+        Assert.False(UICamera.Click(match.m_lstUIButton[3].gameObject));
+        Assert.Equal(asks + 1, ServerLog.Count("CG_ApplySoloMatch"));
         // The match is then found and the fight's first round is won: the round result panel shows
         // it over the ladder window, then closes itself (the match is not yet decided).
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not open");
