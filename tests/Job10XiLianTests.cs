@@ -47,6 +47,12 @@ public class Job10XiLianTests
         Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 0 && !line.gameObject.activeSelf, 200), "the opened ring was not chosen");
         Game.Click(attr.m_lstGameObj[2]);
         Assert.True(Game.FramesUntil(() => player.EquipXiLianAttrAndValue[Ring] == 5000050 && line.text == "Hit+50", 200), "the refine did not ask for the ring");
+        // The opened ring's row reads open; chosen again after the sword's, it asks for no second opening.
+        Assert.Equal("Refined lines: 1", tags[1].GetAttrList().m_lstLabel[0].text);
+        Game.Click(tags[0].GetAttrList().m_lstUIButton[0].gameObject);
+        opens = ServerLog.Count("CG_OpenEquipXiLian_Ask");
+        Game.Click(tags[1].GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.Equal(opens, ServerLog.Count("CG_OpenEquipXiLian_Ask"));
         UIManager.CloseUI(UIInfo.RefreTreasurePanel);
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
 
