@@ -116,7 +116,7 @@ public class Job27RacingTests
     /// <summary>
     /// The racing map's star panel (633, its centre star): its help button shows the star's rules, its sweep button
     /// asks to sweep for the star's tickets (StarCraftMap GateCostNum) before it sends anything, or tells that the
-    /// tickets are too few.
+    /// tickets are too few; its rally button's ask is answered with the rally on the star.
     /// </summary>
     [Fact]
     public void TheStarPanelsHelpAndSweepButtonsShowTheirTexts()
@@ -133,6 +133,12 @@ public class Job27RacingTests
         Assert.Equal("Sweep this star for 0 tickets?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
         Assert.Equal("Sweep", Game.Find("MessageUIRoot/MessageBox/Title").GetComponent<UILabel>().text);
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        // Its rally button calls a rally on the star (CG_XingYuJiJie_Ask), answered with the rally that the racing data keeps.
+        XingYuRacingManager racing = GameManager.gameManager.XingYuRacingManager;
+        Assert.Null(racing.JiJieInfo);
+        Game.Click("PopUIRoot/XingYuTuStarInfoPanel/GameObj5");
+        Assert.True(Game.FramesUntil(() => racing.JiJieInfo != null, 300), "the rally was not answered");
+        Assert.Equal(10000, racing.JiJieInfo.StarID);
         // A star that costs more tickets than the role holds tells so instead of asking.
         Tab_StarCraftMap star = DataInstance<Tab_StarCraftMap>.Instance.GetDataById(10000);
         int cost = star.GateCostNum;
