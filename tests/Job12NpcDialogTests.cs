@@ -59,6 +59,8 @@ public class Job12NpcDialogTests
         // progress (round 1 of the section done) and round 2's mission (MissionBase 25), which the side bar lists.
         Game.Click(item.GetAttrList().m_lstGameObj[4]);
         Assert.True(Game.FramesUntil(() => (window = UIManager.GetUIByUIInfo((int)EUI_ID.UIID_DIALOG)?.GetComponent<AttributeList>())?.m_lstLabel[1].text == "Thank you, traveller. That was a great help.", 600), "the dialogue does not take the round mission back");
+        // The mission board takes the option board's place: the options shown before (Village Errands, Farewell) go with it.
+        Assert.False(window.m_lstGameObj[6].activeInHierarchy, "the dialogue still shows the elder's options over the mission");
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId + 1)) != null, 200), "handing round 1 in brought no round 2 into the side bar");
         Assert.Contains("Village Errands[-][90D4FF] (round 2 of 20)", item.GetAttrList().m_lstLabel[0].text);
