@@ -8,7 +8,7 @@ using Xunit;
 /// its compose tab shows the compose page, its description in words, which with no recipe chosen hides its compose button.
 /// The page lists the rune recipes (ItemCompoundBase type 3xx) under their type (ItemCompoundType 301); a chosen recipe shows
 /// its rune and its material (an Attack Rune, which the chat line "rune" brings into the rune bag with one open rune slot),
-/// and its compose turns the material into a Might Rune. Back on the set page, the decompose view's Might Rune opens its tip,
+/// and its compose turns the material into a Might Rune; its compose button, then off for want of the Attack Rune, sends nothing. Back on the set page, the decompose view's Might Rune opens its tip,
 /// whose equip button puts it into the open slot, which then shows it worn, and the decompose view no longer lists it.
 /// </summary>
 public class Job25RuneTests
@@ -57,6 +57,8 @@ public class Job25RuneTests
         Assert.Null(runes.GetRuneUnitInBagByGuid(95001));
         Assert.Equal(161000101, runes.GetRuneUnitInBagByGuid(95002).Id);
         Assert.False(composeButton.isEnabled);
+        Game.Click(page.m_lstUIButton[0].gameObject);
+        Assert.False(Game.FramesUntil(() => ServerLog.Count("CG_NewCompound_Ask") > asks + 1, 30), "the compose button, off, sent the compose again");
 
         // The set page: the decompose view's Might Rune opens its tip, whose equip button puts it on.
         Game.Click(window.m_lstUIButton[0].gameObject);

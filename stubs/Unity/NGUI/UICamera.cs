@@ -76,12 +76,20 @@ public class UICamera : MonoBehaviour
     /// <summary>
     /// Clicks the object as a touch would: OnPress(true), selection, OnPress(false), OnClick (and OnDoubleClick
     /// for a second click within 0.35 s of player-loop time), then onClickAfter. False when the object is missing or inactive.
+    /// A button turned off (UIButton.isEnabled false, its Disabled state) or an object whose collider is off gets nothing: NGUI's
+    /// isEnabled turns the collider off, and the touch misses it.
     /// </summary>
     public static bool Click(GameObject go)
     {
         if (go == null || !go.activeInHierarchy)
         {
             return false;
+        }
+        UIButton button;
+        Collider collider;
+        if ((go.TryGetComponent(out button) && button.state == UIButtonColor.State.Disabled) || (go.TryGetComponent(out collider) && !collider.enabled))
+        {
+            return true;
         }
         Vector3 world = go.transform.position;
         Camera cam = mainCamera;
