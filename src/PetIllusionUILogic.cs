@@ -413,6 +413,7 @@ public class PetIllusionUILogic : ComponentBase
 			    return;
 		    }
 		    GameObject childGo = null;
+		    ClearMountSelect();
 		    SelectObj = null;
 		    int count = 0;
 
