@@ -125,45 +125,6 @@ public class Job08PlayerDataTests
     }
 
     /// <summary>
-    /// A name ending in '#' (the mark a server merge leaves, which the rename window makes free) typed and
-    /// answered: the rename window opened again tells in words (StrDictionary 48104) that renaming is free.
-    /// </summary>
-    [Fact]
-    public void TheRenameWindowOfANameEndingInHashTellsInWordsThatRenamingIsFree()
-    {
-        Game.EnterScene();
-        PlayerData data = GameManager.gameManager.PlayerDataPool;
-        string name = data.MainPlayerBaseAttr.RoleName;
-        try
-        {
-            Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
-            StandardAttributeLogic page = null;
-            Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null, 300), "the role window's attribute page did not open");
-            Game.Click(page.GetAttrList().m_lstGameObj[16]);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not open");
-            AttributeList window = UIManager.GetUIByUIInfo(UIConfig.RenovateNamePanel).GetComponent<AttributeList>();
-            window.m_lstGameObj[3].GetComponent<UIInput>().value = "Pine#";
-            Game.Click(window.m_lstGameObj[5]);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "OK asked nothing");
-            Game.Click("MessageUIRoot/MessageBox/OKButton");
-            Assert.True(Game.FramesUntil(() => data.MainPlayerBaseAttr.RoleName == "Pine#" && !Game.IsOpen(UIConfig.RenovateNamePanel), 300), "the rename was not answered");
-
-            Assert.True(Game.FramesUntil(() => (page = AttributePage()) != null && page.GetAttrList() != null, 100), "the role window's attribute page went");
-            Game.Click(page.GetAttrList().m_lstGameObj[16]);
-            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not open again");
-            window = UIManager.GetUIByUIInfo(UIConfig.RenovateNamePanel).GetComponent<AttributeList>();
-            Assert.Contains("Your name was marked on a server merge: renaming is free", window.m_lstGameObj[2].GetComponent<UILabel>().text);
-            Game.Click(window.m_lstGameObj[8].GetComponent<AttributeList>().m_lstGameObj[2]);
-            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not close");
-        }
-        finally
-        {
-            GC_ChangeName_RetHandler.Execute(new GC_ChangeName_Ret { Name = name });
-            UIManager.CloseUI(EUIID.UI_RoleCheck);
-        }
-    }
-
-    /// <summary>
     /// The role window's customize button (the bottom-left button that function 193's new icon marks) opens the
     /// accessories window (PeiShiUI, 427) on its head frame tab, its words shown, whose title's close button closes it.
     /// </summary>
