@@ -47,6 +47,7 @@ public class VIPMainPanel : PopUIControl
         // decided.
         this.IsGiftOpen();
         this.IsRealPayInvestOpen();
+        this.IsRechargeGiftOpen();
         // The grid is repositioned only after every visibility check has run, so hidden tabs leave
         // no gaps in the tab column.
         this.m_Grid.Reposition();

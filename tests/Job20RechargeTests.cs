@@ -269,12 +269,13 @@ public class Job20RechargeTests
         Transform tabs = window.RightTabBtns.transform;
         // Hidden on opening at level 20: recharge (IsRechargeOpen), investment (from level 100), investment plus
         // (from ClientConfig 2600's level 100, and only with the investment's cost type 3), gift packs (IsGiftOpen,
-        // always), boss investment (from level 50) and second recharge (one bundle only).
-        foreach (string hidden in new[] { "Recharge", "YuanBaoInvestTag", "YuanBaoInvestPlusTag", "RMBGift", "BOSSInvestTag", "ZaldaRaRecharge" })
+        // always), boss investment (from level 50), second recharge (one bundle only) and the recharge gift (IsRechargeGiftOpen:
+        // its 7 days from RechargeGiftTime, never set by the server, are over, so its page would only read Ended).
+        foreach (string hidden in new[] { "Recharge", "YuanBaoInvestTag", "YuanBaoInvestPlusTag", "RMBGift", "BOSSInvestTag", "ZaldaRaRecharge", "RechargeGiftTag" })
         {
             Assert.False(tabs.Find(hidden).gameObject.activeSelf, hidden + " showed at level 20");
         }
-        foreach (string shown in new[] { "YueKaTag", "VIPInvestTag", "RechargeGiftTag", "VipTag" })
+        foreach (string shown in new[] { "YueKaTag", "VIPInvestTag", "VipTag" })
         {
             Assert.True(tabs.Find(shown).gameObject.activeSelf, shown + " was hidden");
         }
