@@ -24,7 +24,7 @@ public static partial class Game
         if (ObjManager.Instance.MainPlayer == null)
         {
             LogIn("tester");
-            Click("PopUIRoot/SelectRoleRoot/Button1");
+            Click("PopUIRoot/SelectRoleRoot/GameObj1/Button1");
             Assert.True(FramesUntil(() => GameManager.gameManager.RunningScene == FirstScene, 600), "the scene did not load");
             Assert.True(FramesUntil(() => ObjManager.Instance.MainPlayer != null, 300), "the main player did not appear");
         }

@@ -15,7 +15,7 @@ public class Job03LoginTests
     public void APickedServerGetsTheLoginAndTheQueueBoxShowsTheLaterPosition()
     {
         Game.LogIn("tester");
-        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
         // The server list (m_lstGameObj[1]) stays hidden until the server button opens it.
         Assert.False(Game.Find("PopUIRoot/LoginUI").GetComponent<AttributeList>().m_lstGameObj[1].activeInHierarchy, "the server list showed before the server button");
@@ -43,7 +43,7 @@ public class Job03LoginTests
     public void WithoutTheTermsEnterTipsAndAClosedServersLoginShowsTheClosingNotice()
     {
         Game.LogIn("tester");
-        Game.Click("PopUIRoot/SelectRoleRoot/Button0");
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/Button0");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Game.LoginUI), 300), "the login window did not open again");
         // The terms button takes the agreement back; enter then draws the terms tip on an item of the
         // window's tips part (m_lstGameObj[20], MessageTips) and logs nobody in.

@@ -9,20 +9,27 @@ public class Job04RoleTests
     {
         Game.LogIn("tester");
         UnityEngine.Transform list = Game.Find("PopUIRoot/SelectRoleRoot").transform;
-        Assert.Contains(list.Find("GameObj3").GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
-        Assert.Contains(list.Find("GameObj4").GetComponentsInChildren<UILabel>(true), l => l.text == "Second");
+        Assert.Contains(list.Find("GameObj1/GameObj3").GetComponentsInChildren<UILabel>(true), l => l.text == "Tester");
+        Assert.Contains(list.Find("GameObj1/GameObj4").GetComponentsInChildren<UILabel>(true), l => l.text == "Second");
 
         // The second role (sex 0, no soul level: its soul-level row hides, the slot stays) is chosen, then the first again.
-        Game.Click("PopUIRoot/SelectRoleRoot/GameObj4/Button0");
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/GameObj4/Button0");
         Assert.Equal(1, GameManager.gameManager.SelectRoleNum);
-        Assert.False(list.Find("GameObj4/HSRow").gameObject.activeSelf);
-        Game.Click("PopUIRoot/SelectRoleRoot/GameObj3/Button0");
+        Assert.False(list.Find("GameObj1/GameObj4/HSRow").gameObject.activeSelf);
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/GameObj3/Button0");
         Assert.Equal(0, GameManager.gameManager.SelectRoleNum);
 
         // An empty slot opens the create-role window; its class buttons carry their CreatePlayer
         // id as name (data/Host/Prefabs/NewUI/SelectRoleRoot.txt); class 10 has both sexes (ids 1, 2),
         // the male button picks id 1. An all-digit name is refused.
-        Game.Click("PopUIRoot/SelectRoleRoot/GameObj5/Button0");
+        // The create-role window takes the role list's place (GameObj1, with the slots and the enter button, whose click
+        // would enter no role); its back button brings the list back.
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/GameObj5/Button0");
+        Assert.Null(Game.Find("PopUIRoot/SelectRoleRoot/GameObj1/Button1"));
+        Game.Click("PopUIRoot/SelectRoleRoot/Button2");
+        Assert.NotNull(Game.Find("PopUIRoot/SelectRoleRoot/GameObj1/Button1"));
+        Assert.Null(Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button0"));
+        Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/GameObj5/Button0");
         Game.Click("PopUIRoot/SelectRoleRoot/GameObj0/1");
         Game.Click("PopUIRoot/SelectRoleRoot/GameObj0/Button1");
         Assert.True(Game.Find("PopUIRoot/SelectRoleRoot/GameObj0/Button1/Selected").activeSelf);
