@@ -41,7 +41,7 @@ public class TipJieYuanItem : ComponentBase
         m_QualityBg = attrs.m_lstGameObj[2].GetComponent<UISprite>();
         m_JieYuanCtrl = CheckAndAddComp<JieYuanItemCtrl>(attrs.m_lstGameObj[3]);
         m_ItemName = attrs.m_lstGameObj[4].GetComponent<UILabel>();
-        m_FenJieTip = attrs.m_lstGameObj[5].GetComponent<JieYuanFenJieTip>();
+        m_FenJieTip = CheckAndAddComp<JieYuanFenJieTip>(attrs.m_lstGameObj[5]);
         m_DescLabel = attrs.m_lstGameObj[6].GetComponent<UILabel>();
         m_ButtonObj = attrs.m_lstGameObj[7];
 
@@ -144,6 +144,7 @@ public class TipJieYuanItem : ComponentBase
         m_DescLabel.text = m_Data.Describe;
 
         m_FenJieTip.InitFenJie(m_Data);
+        m_ButtonObj.SetActive(false);
 
         // Buttons are hidden when viewing another player's or an auction item, even if bIsShowBtn
         // is true.

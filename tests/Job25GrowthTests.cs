@@ -917,7 +917,8 @@ public class Job25GrowthTests
     /// page the Jie Yuan worn on entering, Cloud Heart (JieYuanBase 1, the heart slot), chosen: its slot's level 1 and
     /// the next, 2, its exp 0/100 and its cost, 100 of the 100 Jie Yuan points on entering (JieYuanLevelUp 1001). Its
     /// level-up button sends one ask (CG_JieYuanLevelUp_Ask), answered with the points taken and the slot at level 2
-    /// (row 1002, the last): the page shows level 2 at its maximum and its level-up is off.
+    /// (row 1002, the last): the page shows level 2 at its maximum and its level-up is off. The page's item opens its
+    /// tip without the button part and, as Cloud Heart gives nothing on decomposing, without the decompose part.
     /// </summary>
     [Fact]
     public void TheJieYuanWindowsLevelUpRaisesTheWornJieYuansSlot()
@@ -948,6 +949,14 @@ public class Job25GrowthTests
         Assert.Equal("Max", row.m_lstLabel[1].text);
         Assert.False(page.m_lstLabel[3].gameObject.activeSelf, "the next level showed past the last");
         Assert.False(levelUp.isEnabled, "the level-up button stayed on at the last level");
+        // The page's item opens the Jie Yuan tip (the kept 1243) without its button part (the decompose).
+        Game.Click(page.m_lstGameObj[1]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TipJieYuanItem), 100), "the page's item opened no tip");
+        AttributeList tip = UIManager.GetUIByUIInfo(UIInfo.TipJieYuanItem).GetComponent<AttributeList>();
+        Assert.Equal("Cloud Heart", tip.m_lstGameObj[4].GetComponent<UILabel>().text);
+        Assert.False(tip.m_lstGameObj[5].activeSelf, "the tip showed a decompose part for a piece that gives nothing (JieYuanBase 1, Decompose 0)");
+        Assert.False(tip.m_lstGameObj[7].activeSelf, "the tip opened without buttons showed its button part");
+        UIManager.CloseUI(UIInfo.TipJieYuanItem);
 
         Game.Click(page.m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_JieYuanUI), 100), "the level-up page's close button left the window open");
