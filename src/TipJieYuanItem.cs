@@ -144,7 +144,6 @@ public class TipJieYuanItem : ComponentBase
         m_DescLabel.text = m_Data.Describe;
 
         m_FenJieTip.InitFenJie(m_Data);
-        m_ButtonObj.SetActive(false);
 
         // Buttons are hidden when viewing another player's or an auction item, even if bIsShowBtn
         // is true.
