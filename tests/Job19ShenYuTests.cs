@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Job 19, the shen yu server window (ShenYuServerUI, EUIID.UI_ShenYuMain): it opens on its main
-/// page, which asks the server for the camp data and shows today's merit of the day's cap, the rank and the kills; its notice
+/// page, which asks the server for the camp data and shows today's merit of the day's cap, the rank and the kills, its salary
+/// panel hidden until its salary button; its notice
 /// and boss tabs show their pages, and the boss page's go button closes the window.
 /// </summary>
 public class Job19ShenYuTests
@@ -22,6 +23,12 @@ public class Job19ShenYuTests
         Assert.Equal("Recruit[f9d50f]10[-]/100", main.m_lstLabel[2].text);
         Assert.Equal("7", main.m_lstLabel[3].text);
         Assert.Equal("Last week: Recruit", main.m_lstLabel[4].text);
+        // Its salary panel (object 2) is hidden at opening: the salary button (2) shows it, its close button (8) hides it.
+        Assert.False(main.m_lstGameObj[2].activeSelf, "the salary panel showed over the main page at opening");
+        Game.Click(main.m_lstUIButton[2].gameObject);
+        Assert.True(main.m_lstGameObj[2].activeSelf, "the salary button showed no salary panel");
+        Game.Click(main.m_lstUIButton[8].gameObject);
+        Assert.False(main.m_lstGameObj[2].activeSelf, "the salary panel's close button left it open");
 
         Game.Click(window.m_lstUIButton[2].gameObject);
         Assert.True(window.m_lstGameObj[2].activeSelf);
