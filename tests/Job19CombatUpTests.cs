@@ -1,9 +1,10 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Job 19, activities: the activity window's resource tab (CombatUpResourceLogic) builds its five
-/// tabs; clicking one selects it and clears the one selected before.
+/// tabs, none selected; clicking one selects it and clears the one selected before.
 /// </summary>
 public class Job19CombatUpTests
 {
@@ -11,21 +12,22 @@ public class Job19CombatUpTests
     public void TheResourceTabBuildsFiveTabsAndAClickMovesTheSelection()
     {
         Game.EnterScene();
-        // The page as the activity window supplies it (tab 4), with its logic.
-        GameObject page = Object.Instantiate(Resources.Load<GameObject>("Prefab/UI/CombatUpResource"));
-        CombatUpResourceLogic resource = ComponentFactory.Inst.CheckAndCreateComponent<CombatUpResourceLogic>(page);
+        // The page as the activity window shows it (its tab 4), with its logic.
+        GameObject window = Game.OpenActivityWindow();
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Game.Click(tabs.m_diamonTabs[3].gameObject);
+        CombatUpResourceLogic resource = null;
+        Assert.True(Game.FramesUntil(() => (resource = ComponentFactory.Inst.GetComponentInChildren<CombatUpResourceLogic>(window)) != null && resource.gameObject.activeSelf, 100), "the resources tab showed no page");
         Transform grid = resource.GetAttrList().m_lstGameObj[0].transform;
         Assert.Equal(5, grid.childCount);
-
-        GameObject select1 = grid.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[1];
-        GameObject select3 = grid.GetChild(3).GetComponent<AttributeList>().m_lstGameObj[1];
-        // The tab prefab's selection marks start hidden.
-        select1.SetActive(false);
-        select3.SetActive(false);
+        System.Func<int[]> selected = () => Enumerable.Range(0, 5).Where(i => grid.GetChild(i).GetComponent<AttributeList>().m_lstGameObj[1].activeSelf).ToArray();
+        // The tabs' selection marks start hidden (the prefab's tab template holds its mark hidden).
+        Assert.Empty(selected());
         Game.Click(grid.GetChild(1).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        Assert.True(select1.activeSelf);
+        Assert.Equal(new[] { 1 }, selected());
         Game.Click(grid.GetChild(3).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        Assert.True(select3.activeSelf);
-        Assert.False(select1.activeSelf);
+        Assert.Equal(new[] { 3 }, selected());
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
+        Game.CloseActivityWindow();
     }
 }
