@@ -5,7 +5,7 @@ using Xunit;
 /// <summary>
 /// Job 19, opening-period ranking: the ranking window (UIDef.KaiFuPaiHang2, which the top-left menu
 /// opens) shows, on a ranking's tab, one reward row per reward with the stage KaiFuActivityData gives it
-/// (none on a tab without a KaiFuPaiHang row); its button after the tabs closes it.
+/// (none on a tab without a KaiFuPaiHang row), its claim button only on a claimable reward; its button after the tabs closes it.
 /// </summary>
 public class Job19KaiFuRankTests
 {
@@ -28,6 +28,11 @@ public class Job19KaiFuRankTests
         Assert.Equal("Level 1", row.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Assert.True(row.Find("Stage/NoDaCheng").gameObject.activeSelf);
         Assert.False(row.Find("Stage/CanOpen").gameObject.activeSelf);
+        // Its claim button is the claimable chest, hidden with it: the missed reward sends no claim.
+        int claims = ServerLog.Count("CG_GetKaiFuPaiHangReward_Ask");
+        Assert.False(UICamera.Click(row.GetComponent<AttributeList>().m_lstUIButton[0].gameObject), "the missed reward offered its claim button");
+        Program.RunFrames(10);
+        Assert.Equal(claims, ServerLog.Count("CG_GetKaiFuPaiHangReward_Ask"));
         // Ranking 2 (star soul) has no KaiFuPaiHang row: its tab shows no row, not the level tab's.
         Game.Click(attrs.m_lstUIButton[2].gameObject);
         Assert.Equal(0, grid.childCount);
