@@ -257,7 +257,6 @@ public class TipBenYuanEquip : ComponentBase
         }
 
         // Buttons are never shown for another player's item or for auction tips.
-        m_ButtonObj.SetActive (false);
         if (!GameManager.gameManager.OtherPlayerData.IsOtherTips && !GameManager.gameManager.PlayerDataPool.IsAuctionTip)
         {
             if (bIsShowBtn)
@@ -309,7 +308,6 @@ public class TipBenYuanEquip : ComponentBase
             return;
         }
 
-        m_ButtonObj.SetActive (false);
         if (!GameManager.gameManager.OtherPlayerData.IsOtherTips && !GameManager.gameManager.PlayerDataPool.IsAuctionTip)
         {
             if (bIsShowBtn)

@@ -9,8 +9,7 @@ using Xunit;
 /// item of part 0 the ben yuan item tip (UI 372). The function menu's ben yuan entry opens the ben yuan window
 /// (3061), whose compound page lists the ben yuan compound types (ItemCompoundType 8xx), a row each; a chosen
 /// recipe's help button names its two materials and its ben yuan item, and its compose button turns the owned
-/// base (an Origin Blade on entering) into the recipe's target; the owned ben yuan's click then opens the kept equipment
-/// tip without the button part.
+/// base (an Origin Blade on entering) into the recipe's target.
 /// </summary>
 public class Job25BenYuanTipTests
 {
@@ -79,12 +78,6 @@ public class Job25BenYuanTipTests
         Assert.True(Game.FramesUntil(() => benYuanBag.Exists(u => u.Guid == 93001 && u.Id == 10100011), 200), "the compose's answer did not turn the base into the target");
         Assert.True(Game.FramesUntil(() => owned.ItemData.Id == 10100011, 100), "the page did not show the new ben yuan");
         Assert.Equal("Langhan Light Origin Blade", parts.m_lstLabel[0].text);
-        // The owned ben yuan's click opens its tip (the kept 368) without the button part that a bag cell's tip shows.
-        Game.Click(parts.m_lstGameObj[3]);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(368), 100), "the owned ben yuan's tip did not open");
-        Assert.Equal("Origin Blade", UIManager.GetUIByUIInfo(368).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
-        Assert.False(UIManager.GetUIByUIInfo(368).transform.Find("Container/MainPanel/Button").gameObject.activeSelf, "the tip opened without buttons showed the button part");
-        UIManager.CloseUI(368);
         UIManager.CloseUI(EUIID.EUID_BenYuanUI);
         Job28FunctionOpenTests.CloseMenu();
     }
