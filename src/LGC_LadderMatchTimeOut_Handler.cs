@@ -12,7 +12,8 @@ public class LGC_LadderMatchTimeOut_Handler
         {
             return;
         }
-        // The match panel puts its match button back.
+        // The matching state ends, as on giving up, and the match panel puts its match button back.
+        GameManager.gameManager.IsLadderMatch = false;
         CEventManager.Instance.FireEvent(EEventType.Event_LadderMatchTimeOut);
     }
 }

@@ -27,6 +27,9 @@ public class LadderResUILogic : ComponentBase
     private void ShowResult(GC_CopySceneEnd msg)
     {
         m_ResultLabel.text = StrDictionary.GetClientDictionaryString(2003110 + msg.CopySceneParam);
+        // The match is over: the matching state ends and the match panel puts its match button back.
+        GameManager.gameManager.IsLadderMatch = false;
+        CEventManager.Instance.FireEvent(EEventType.Event_LadderMatchTimeOut);
     }
 
     private void OnCloseBtnClick()

@@ -83,6 +83,18 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Result), 100), "the final result window did not close");
         // Its closing brings back the ladder window, then the ladder window's closing the activity window.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
+        // The match is over: the match button shows again and starts a second match, played to its result too.
+        page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        Assert.True(match.m_lstUIButton[3].gameObject.activeInHierarchy, "the match button is still hidden after the match");
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
+        clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
+        Assert.True(clicked);
+        Assert.Equal(asks + 2, ServerLog.Count("CG_ApplySoloMatch"));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Result), 900), "the second match's final result did not open");
+        Game.Click(UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Result).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
         // The ladder window closes by its title's close button.
         Game.Click(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(UIInfo.LadderMatchUI), "the ladder window's close button did not close it");
