@@ -711,7 +711,7 @@ public class EnterModelPanelLogic : ComponentBase
     public void ShowTeamInfo()
     {
         UIManager.ShowUI(125);
-        UIManager.CloseUI(314);
+        UIManager.CloseUI(314, false);
     }
 
     public void LeaveTeam()
@@ -747,7 +747,7 @@ public class EnterModelPanelLogic : ComponentBase
     public void JumpTeamUI(object param)
     {
         UIManager.ShowUI(125,(loaded, objects) => {CEventManager.Instance.FireEvent(EEventType.Event_UpdateTeamInfo);}); 
-        UIManager.CloseUI(314);
+        UIManager.CloseUI(314, false);
     }
 
     public void OnExit()

@@ -196,6 +196,71 @@ public class Job21CopySceneTests
         Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back");
     }
 
+    [Fact]
+    public void TheExpPagesTeamEnterWithoutATeamBuildsOneAndOpensTheTeamWindow()
+    {
+        Game.EnterScene();
+        ExpSoloEnterButton();
+        ExpEnterPanelLogic page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
+        // The captioned Team Enter button (object 10), without a team, offers to build one.
+        GameObject team = page.GetAttrList().m_lstGameObj[10];
+        Assert.Equal("Team Enter", team.transform.GetChild(0).GetComponent<UILabel>().text);
+        Game.Click(team);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the team enter offered no team");
+        Assert.Equal("You are not in a team. Build one?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        // The new team (Event_GotoTeamInfo) opens the team window and closes the enter window; the activity window
+        // it was opened from does not come back over the team window.
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "the new team opened no team window");
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
+        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        Game.Click("PopUIRoot/Team/CloseBtn");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    [Fact]
+    public void TheExpPagesSoloEnterInATeamGoesToTheTeamWindow()
+    {
+        Game.EnterScene();
+        // A team, built as the page's Team Enter builds it.
+        Game.Click(ExpTeamEnterButton());
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader(), 300), "no team was built");
+        Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100);
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI) && !Game.IsOpen(CopySceneEnterUI), 100), "the team window did not close");
+        UIManager.CloseUI(Game.ActivityWindowUI);
+        // In a team, Enter Alone asks to leave it, or to go to the team window instead.
+        int asks = ServerLog.Count("CG_RequestGoToCopyScene");
+        Game.Click(ExpSoloEnterButton());
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the solo enter asked nothing");
+        Assert.Equal("You are in a team. Leave it and enter alone?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Assert.Equal("Go to team", Game.Find("MessageUIRoot/MessageBox/CancelButton/Label").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/CancelButton");
+        // Go to team opens the team window and closes the enter window; the activity window does not come back over it.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "Go to team opened no team window");
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
+        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        Assert.Equal(asks, ServerLog.Count("CG_RequestGoToCopyScene"));
+        Game.Click("PopUIRoot/Team/CloseBtn");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    /// <summary>Opens the enter window on its Exp page, as ExpSoloEnterButton does, and gives its captioned Team Enter button.</summary>
+    private static GameObject ExpTeamEnterButton()
+    {
+        ExpSoloEnterButton();
+        return ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false).GetAttrList().m_lstGameObj[10];
+    }
+
     /// <summary>
     /// Opens the copy-scene enter window (UI 314) by the activity window's Exp item (activity 37) and
     /// gives its Exp page's captioned solo enter button; the page shows the copy scene's description (ActivityBase 37's IntroduceId).
