@@ -98,7 +98,7 @@ public class MoDuoDSLogic : ComponentBase
 	public void ShowTeamInfo()
 	{
 		UIManager.ShowUI(125);
-		UIManager.CloseUI(301);
+		UIManager.CloseUI(301, false);
 	}
 
 	private void InitCopySceneInfo()

@@ -22,11 +22,14 @@ public class Job21CopySceneTests
     {
         Game.EnterScene();
         // Only a team leader enters: without a team the button offers to build one; the new team
-        // opens the team window (Event_GotoTeamInfo) and closes the window, which brings back the
-        // activity window it was opened from.
+        // opens the team window (Event_GotoTeamInfo) and closes the window; the activity window it was
+        // opened from does not come back over the team window.
         Game.Click(TeamButton());
         Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(Game.ActivityWindowUI), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI) && !Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        Game.Click("PopUIRoot/Team/CloseBtn");
         // The window opens a second time; its team button acts once: one request goes out.
         int sent = ServerLog.Count("CG_RequestGoToCopyScene");
         Game.Click(TeamButton());
@@ -197,13 +200,12 @@ public class Job21CopySceneTests
     }
 
     [Fact]
-    public void TheExpPagesTeamEnterWithoutATeamBuildsOneAndOpensTheTeamWindow()
+    public void TheExpPagesTeamEnterWithoutATeamAndSoloEnterInATeamGoToTheTeamWindow()
     {
         Game.EnterScene();
-        ExpSoloEnterButton();
-        ExpEnterPanelLogic page = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false);
         // The captioned Team Enter button (object 10), without a team, offers to build one.
-        GameObject team = page.GetAttrList().m_lstGameObj[10];
+        ExpSoloEnterButton();
+        GameObject team = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false).GetAttrList().m_lstGameObj[10];
         Assert.Equal("Team Enter", team.transform.GetChild(0).GetComponent<UILabel>().text);
         Game.Click(team);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the team enter offered no team");
@@ -218,22 +220,6 @@ public class Job21CopySceneTests
         Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
         Game.Click("PopUIRoot/Team/CloseBtn");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
-        GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
-        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
-    }
-
-    [Fact]
-    public void TheExpPagesSoloEnterInATeamGoesToTheTeamWindow()
-    {
-        Game.EnterScene();
-        // A team, built as the page's Team Enter builds it.
-        Game.Click(ExpTeamEnterButton());
-        Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader(), 300), "no team was built");
-        Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100);
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI) && !Game.IsOpen(CopySceneEnterUI), 100), "the team window did not close");
-        UIManager.CloseUI(Game.ActivityWindowUI);
         // In a team, Enter Alone asks to leave it, or to go to the team window instead.
         int asks = ServerLog.Count("CG_RequestGoToCopyScene");
         Game.Click(ExpSoloEnterButton());
@@ -252,13 +238,6 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
         GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
-    }
-
-    /// <summary>Opens the enter window on its Exp page, as ExpSoloEnterButton does, and gives its captioned Team Enter button.</summary>
-    private static GameObject ExpTeamEnterButton()
-    {
-        ExpSoloEnterButton();
-        return ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(CopySceneEnterUI), false).GetAttrList().m_lstGameObj[10];
     }
 
     /// <summary>
