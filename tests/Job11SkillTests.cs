@@ -135,6 +135,60 @@ public class Job11SkillTests
         Assert.Equal(uses, ServerLog.Count("CG_SKILL_USE"));
     }
 
+    /// <summary>
+    /// On entering, the skill bar's plan button (its button 4, the plan info's icon, which the bar hides while plan
+    /// switching, function 16, is shut) and its guardian button (its button 5, the guardian part, which it hides
+    /// below level 90) cannot be pressed. Each was a blank part of its own, shown, whose press switched the plan
+    /// and told so, or looked for a guardian to wear.
+    /// </summary>
+    [Fact]
+    public void ThePlanAndGuardianButtonsAreHiddenWhileTheirPartsAreShut()
+    {
+        Game.EnterScene();
+        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
+        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
+        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Program.RunFrames(10);
+        Assert.True(player.AttrData.Level < 90);
+        int activePlan = player.ActiveChangeShenTongId;
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        foreach (int button in new[] { 4, 5 })
+        {
+            Assert.False(bar.m_lstUIButton[button].gameObject.activeInHierarchy, "the skill bar's button " + button + " shows");
+            UICamera.Click(bar.m_lstUIButton[button].gameObject);
+        }
+        Program.RunFrames(10);
+        Assert.Equal(activePlan, player.ActiveChangeShenTongId);
+        Assert.Null(tips.DequeueTips());
+    }
+
+    /// <summary>
+    /// From level 90 (a chat line "level100") the skill bar's guardian part shows the worn guardian, read from
+    /// the guardian slot (component 10, as the ladder page's guardian swap reads it): none is worn, so it shows
+    /// the word Guardian and its empty mark, not the worn Sword (component 0, which the slot's id was); at
+    /// level 20 it hides again.
+    /// </summary>
+    [Fact]
+    public void TheGuardianPartReadsTheGuardianSlotNotTheWornSword()
+    {
+        Game.EnterScene();
+        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
+        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
+        GameObject guardian = Game.Find(SkillBar).transform.Find("SkillPanel/SkillPanel/layermask/LadderMoveRoot/StarSoulMoveRoot/ShouHu").gameObject;
+        PlayerData player = GameManager.gameManager.PlayerDataPool;
+        Assert.True(Game.FramesUntil(() => player.EquipPack.ItemList.Exists(i => i.GetName() == "Sword"), 300), "the sword is not worn");
+
+        Game.ChatLine("level100", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => guardian.activeInHierarchy, 300), "the guardian part did not show at level 100");
+        Assert.Equal("Guardian", guardian.transform.Find("Name").GetComponent<UILabel>().text);
+        Assert.True(guardian.transform.Find("Sprite2").gameObject.activeSelf, "the empty guardian mark is not shown");
+
+        Game.ChatLine("level20", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => !guardian.activeInHierarchy, 300), "the guardian part stayed at level 20");
+    }
+
     private const int SkillWindow = EUIID.EUID_PlayerAttribute;
 
     private static AutoSkillPanel SkillPage()

@@ -133,6 +133,12 @@ public class Job26MarryTests
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         int answers = ServerLog.Count("CG_RequestMarry_Ret");
+        // Unmarried, the spouse page (the player is a woman) shows its no-partner mark on the partner's side only.
+        AttributeList spouse = OpenMarryWindow().m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.True(spouse.m_lstGameObj[1].activeSelf, "the partner's side shows no no-partner mark");
+        Assert.False(spouse.m_lstGameObj[2].activeSelf, "the player's own side shows the no-partner mark");
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
         EventItem icon = WaitForProposal();
         Game.Click(icon.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MarryFubenInviteUI), 100), "the invite window did not open");
@@ -155,8 +161,11 @@ public class Job26MarryTests
         Assert.False(Game.IsOpen(UIInfo.MarryFubenInviteUI));
         Assert.Null(FindIcon((int)EventType.FriendMarryInviteFuben));
 
-        // Married, the copy page's invite-partner button tips that the partner (no friend online) is not online.
+        // Married, the spouse page shows no no-partner mark; the copy page's invite-partner button tips that the
+        // partner (no friend online) is not online.
         AttributeList window = OpenMarryWindow();
+        spouse = window.m_lstGameObj[0].GetComponent<AttributeList>();
+        Assert.False(spouse.m_lstGameObj[1].activeSelf || spouse.m_lstGameObj[2].activeSelf, "married, the spouse page shows a no-partner mark");
         Game.Click(window.m_lstUIButton[1].gameObject);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }

@@ -2,6 +2,7 @@ namespace Games.GlobeDefine
 {
     public enum EEquip_Component
     {
-        EEC_Fairy = 0,
+        // The guardian slot: the ladder page's guardian swap reads the worn guardian at component 10.
+        EEC_Fairy = 10,
     }
 }
