@@ -3,5 +3,5 @@
 /// </summary>
 public enum SpecialItem
 {
-    Exp = 0,
+    Exp = 150000003,
 }

@@ -155,6 +155,70 @@ public class Job14FriendMailTests
     }
 
     /// <summary>
+    /// More mails come (a chat line "mails2"): a notice without attachments and a reward mail with 2000 experience and two
+    /// Spirit Stones already claimed. The chat bar's mail button opens the window on its mail tab: the notice's row shows no
+    /// cell, the reward's experience cell shows the experience item (SpecialItem.Exp, CommonItem 150000003) with its amount,
+    /// and the claimed cell its claimed mark. A chat line "mails1" brings back the mailbox of entering.
+    /// </summary>
+    [Fact]
+    public void AMailsExperienceAttachmentShowsItsAmount()
+    {
+        Game.EnterScene();
+        Game.ChatLine("mails2");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Mails.Count == 4, 300), "the two mails did not come");
+        AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        Game.Click(bar.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the mail button opened no window");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => window.m_lstGameObj[3].activeSelf, 30), "the window is not on its mail tab");
+        Transform mails = window.m_lstGameObj[4].transform;
+        Assert.Equal(4, mails.childCount);
+        Assert.Equal("Notice", mails.GetChild(2).Find("Title").GetComponent<UILabel>().text);
+        Assert.Empty(Attachments(mails.GetChild(2)));
+        Transform reward = mails.GetChild(3);
+        Assert.Equal("Exp reward", reward.Find("Title").GetComponent<UILabel>().text);
+        Assert.Equal("Guild", reward.Find("Sender").GetComponent<UILabel>().text);
+        AttributeList exp = reward.Find("Attachments").GetChild(0).GetComponent<AttributeList>();
+        UIItemCtrl expCell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(exp.m_lstGameObj[0]);
+        Assert.Equal("2000", expCell.m_ItemCount.text);
+        Assert.Equal("public_quality_1", expCell.m_QualityIcon.spriteName);
+        Assert.False(exp.m_lstGameObj[1].activeSelf, "the unclaimed experience shows the claimed mark");
+        AttributeList stones = reward.Find("Attachments").GetChild(1).GetComponent<AttributeList>();
+        Assert.Equal("2", ComponentFactory.Inst.GetComponent<UIItemCtrl>(stones.m_lstGameObj[0]).m_ItemCount.text);
+        Assert.True(stones.m_lstGameObj[1].activeSelf, "the claimed stones show no claimed mark");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+        Game.ChatLine("mails1");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Mails.Count == 2, 300), "the mailbox of entering did not come back");
+    }
+
+    /// <summary>
+    /// The friend system's word that another player, Qian (level 60), added the player as a friend (a chat line
+    /// "befriended") shows its tip in words (StrDictionary 2702 with his name and level).
+    /// </summary>
+    [Fact]
+    public void AnotherPlayersAddShowsItsTipInWords()
+    {
+        Game.EnterScene();
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.ChatLine("befriended");
+        string shown = null;
+        Assert.True(Game.FramesUntil(() =>
+        {
+            for (CacheTipInfo tip = tips.DequeueTips(); tip != null; tip = tips.DequeueTips())
+            {
+                if (tip.Message.Contains("Qian") || tip.Message == "2702")
+                {
+                    shown = tip.Message;
+                }
+            }
+            return shown != null;
+        }, 300), "the add showed no tip");
+        Assert.Equal("Qian(60 lv) added you as a friend", shown);
+    }
+
+    /// <summary>
     /// The add box as the player's chat line in the chat bar opens it: its add link
     /// (EChatUrlType.AddByNotFriend: guid, name, level, menpai, sex; ChatTool.OnClickLink calls
     /// FriendManager.PreAddOrDelFriend), then the box's confirm button.
