@@ -23,7 +23,8 @@ public class NewWantBuyLogic : ComponentBase
     private GameObject m_ListPrefab;
     private UIGrid m_SiftGrid;
     private GameObject m_SiftPrefab;
-    private GameObject m_ItemRoot;
+    // Each list keeps its hidden rows apart: a row of one list is never taken up as a row of another.
+    private GameObject m_ItemRoot, m_SecondRoot, m_ListRoot, m_SiftRoot;
 
     public override void Awake()
     {
@@ -41,6 +42,9 @@ public class NewWantBuyLogic : ComponentBase
         m_ListPrefab.SetActive(false);
         m_SiftPrefab.SetActive(false);
         m_ItemRoot = UIManager.CreateEmptyNode(gameObject);
+        m_SecondRoot = UIManager.CreateEmptyNode(gameObject);
+        m_ListRoot = UIManager.CreateEmptyNode(gameObject);
+        m_SiftRoot = UIManager.CreateEmptyNode(gameObject);
         OnEnable();
     }
 
@@ -89,10 +93,10 @@ public class NewWantBuyLogic : ComponentBase
     // The class's type ids; -1 ends the list.
     private void UpdateSecondList(Tab_AuctionClass vFirst, int nIndex, int nSelect)
     {
-        NGUITools.HideChildren(m_SecondGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_SecondGrid, m_SecondRoot, 0);
         for (int i = 0; i < vFirst.TypeList.Count && vFirst.TypeList[i] != -1; i++)
         {
-            GameObject go = NGUITools.GetChild(m_SecondGrid, m_ItemRoot, m_SecondPrefab);
+            GameObject go = NGUITools.GetChild(m_SecondGrid, m_SecondRoot, m_SecondPrefab);
             NewSecondTypeItem item = CheckAndAddComp<NewSecondTypeItem>(go);
             item.InitSeconeeType(vFirst.TypeList[i]);
             item.SetSelectFales();
@@ -103,7 +107,7 @@ public class NewWantBuyLogic : ComponentBase
     // A second click on the picked class folds its types away.
     private void ResetFirstType(int nIndex)
     {
-        NGUITools.HideChildren(m_SecondGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_SecondGrid, m_SecondRoot, 0);
     }
 
     private void SetFirstTypeSelectAllFalse()
@@ -124,12 +128,12 @@ public class NewWantBuyLogic : ComponentBase
 
     private void UpdateSearchList()
     {
-        NGUITools.HideChildren(m_ListGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_ListGrid, m_ListRoot, 0);
         NewAuctionUIControl parent = ComponentFactory.Inst.GetComponent<NewAuctionUIControl>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI));
         List<WELTATROAuctionItem> items = GameManager.gameManager.AuctionManager.AuctionData.SearchItems;
         for (int i = 0; i < items.Count; i++)
         {
-            GameObject go = NGUITools.GetChild(m_ListGrid, m_ItemRoot, m_ListPrefab);
+            GameObject go = NGUITools.GetChild(m_ListGrid, m_ListRoot, m_ListPrefab);
             CheckAndAddComp<NewThirdTypeItemcs>(go).InitItem(items[i], parent);
         }
         m_ListGrid.Reposition();
@@ -138,7 +142,7 @@ public class NewWantBuyLogic : ComponentBase
     // "All" (10), then the type's auction items (0).
     private void UpdateItemSift(Tab_AuctionType vType)
     {
-        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_SiftGrid, m_SiftRoot, 0);
         AddSiftItem(0, vType, 10);
         List<Tab_AuctionItem> items = DataInstance<Tab_AuctionItem>.Instance.ListData;
         for (int i = 0; i < items.Count; i++)
@@ -154,7 +158,7 @@ public class NewWantBuyLogic : ComponentBase
     // Qualities (1), grades (2) and star counts (3), each from -1, its "all".
     private void UpdateEquipSift()
     {
-        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_SiftGrid, m_SiftRoot, 0);
         for (int i = -1; i <= (int)EGS_PropertyItemColor.EPIC_Gold; i++)
         {
             AddSiftItem(i, null, 1);
@@ -172,12 +176,12 @@ public class NewWantBuyLogic : ComponentBase
 
     private void AddSiftItem(int nId, Tab_AuctionType vType, int nType)
     {
-        GameObject go = NGUITools.GetChild(m_SiftGrid, m_ItemRoot, m_SiftPrefab);
+        GameObject go = NGUITools.GetChild(m_SiftGrid, m_SiftRoot, m_SiftPrefab);
         CheckAndAddComp<NewSiftItem>(go).InitSiftItem(nId, vType, nType);
     }
 
     private void CloseSift()
     {
-        NGUITools.HideChildren(m_SiftGrid, m_ItemRoot, 0);
+        NGUITools.HideChildren(m_SiftGrid, m_SiftRoot, 0);
     }
 }

@@ -29,6 +29,39 @@ public class Job17AuctionSiftTests
         UIManager.CloseUI(UIInfo.NewAuctionUI);
     }
 
+    /// <summary>A pick answered with two listings (the filter's Item: Item x2 at 50, Item x5 at 2000) lists them as two
+    /// listing rows, copies of the listing row, not of the filter rows its pick hid: a click on a row's body searches nothing.</summary>
+    [Fact]
+    public void APickAnsweredWithTwoListingsListsTwoListingRows()
+    {
+        Game.EnterScene();
+        Job17AuctionTests.OpenByMiniMap();
+        NewWantBuyLogic page = null;
+        Assert.True(Game.FramesUntil(() => (page = Job17AuctionTests.BuyPage()) != null, 200), "the buy page did not open");
+        AttributeList widgets = page.GetAttrList();
+        Game.Click(Shown(widgets.m_lstGameObj[0], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Game.Click(Shown(widgets.m_lstGameObj[2], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        GameObject item = Shown(widgets.m_lstGameObj[6], 2);
+        Assert.Equal("Item", item.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        Game.Click(item);
+
+        GameObject listings = widgets.m_lstGameObj[4];
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.AuctionManager.AuctionData.SearchItems.Count == 2 && Shown(listings, 1) != null, 300), "the two listings did not show");
+        Assert.Null(Shown(listings, 2));
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject row = Shown(listings, i);
+            Assert.Equal(widgets.m_lstGameObj[5].name, row.name);
+            Assert.Equal("Item", row.GetComponent<AttributeList>().m_lstLabel[0].text);
+            Assert.Equal(i == 0 ? "50" : "2000", row.GetComponent<AttributeList>().m_lstLabel[1].text);
+            int searches = ServerLog.Count("CG_SearchAuctionItem_Ask");
+            Game.Click(row);
+            Game.FramesUntil(() => false, 30);
+            Assert.Equal(searches, ServerLog.Count("CG_SearchAuctionItem_Ask"));
+        }
+        Job17AuctionTests.CloseByTitle();
+    }
+
     /// <summary>The shown row at this index of a list grid, null when there is none.</summary>
     private static GameObject Shown(GameObject grid, int index)
     {
