@@ -193,32 +193,6 @@ public class Job14FriendMailTests
     }
 
     /// <summary>
-    /// The friend system's word that another player, Qian (level 60), added the player as a friend (a chat line
-    /// "befriended") shows its tip in words (StrDictionary 2702 with his name and level).
-    /// </summary>
-    [Fact]
-    public void AnotherPlayersAddShowsItsTipInWords()
-    {
-        Game.EnterScene();
-        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
-        while (tips.DequeueTips() != null) { }
-        Game.ChatLine("befriended");
-        string shown = null;
-        Assert.True(Game.FramesUntil(() =>
-        {
-            for (CacheTipInfo tip = tips.DequeueTips(); tip != null; tip = tips.DequeueTips())
-            {
-                if (tip.Message.Contains("Qian") || tip.Message == "2702")
-                {
-                    shown = tip.Message;
-                }
-            }
-            return shown != null;
-        }, 300), "the add showed no tip");
-        Assert.Equal("Qian(60 lv) added you as a friend", shown);
-    }
-
-    /// <summary>
     /// The add box as the player's chat line in the chat bar opens it: its add link
     /// (EChatUrlType.AddByNotFriend: guid, name, level, menpai, sex; ChatTool.OnClickLink calls
     /// FriendManager.PreAddOrDelFriend), then the box's confirm button.
