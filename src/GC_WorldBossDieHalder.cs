@@ -15,7 +15,7 @@ public class GC_WorldBossDieHalder
         // WorldBossData keeps the respawn time and kill records, and opens the first-kill panel
         // when it is one.
         GameManager.gameManager.PlayerDataPool.WorldBossData.AddNewDieBoss(vMsg.BossData, vMsg.IsFirstKill);
-        CEventManager.Instance.FireEvent(EEventType.Event_UpdateBossState);
+        CEventManager.Instance.FireEvent(EEventType.Event_UpdateBossState, vMsg.BossData.BossId);
         CEventManager.Instance.FireEvent(EEventType.Event_WorldBossRefresh);
     }
 }

@@ -339,6 +339,58 @@ public class Job22BossTests
         UIManager.CloseUI(UIDef.KaiFuPaiHang2);
     }
 
+    [Fact]
+    public void AWorldBossDyingWhileItsPageIsOpenTurnsItsRowDead()
+    {
+        // The server's death of boss 101 (GC_WorldBossDie, back in four minutes) redraws its row on the open world boss page:
+        // dead, with its respawn countdown; the scene's refresh (GC_WorldBossRefresh) brings it back alive.
+        Game.EnterScene();
+        WorldBossData bosses = GameManager.gameManager.PlayerDataPool.WorldBossData;
+        Assert.True(Game.FramesUntil(() => bosses.DicWorldBossDataKeys.Contains(101), 300), "the world boss list did not arrive");
+        OpenByActivityWindow();
+        Assert.True(Game.FramesUntil(() => Game.Find(Page) != null, 300), "the boss window's world boss page did not open");
+        Transform row = Game.Find(Page).transform.Find("LeftRoot/LeftList/Scroll View/List/101");
+        Assert.True(row.Find("Alive").gameObject.activeSelf);
+        Game.ChatLine("bossdie", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bosses.IsBossDie(101), 300), "the boss did not die");
+        Assert.True(Game.FramesUntil(() => row.Find("Die").gameObject.activeSelf, 100), "the open page's row did not turn dead");
+        Assert.False(row.Find("Alive").gameObject.activeSelf);
+        Assert.Equal("Demon LordLv.1", row.Find("Die/Name").GetComponent<UILabel>().text);
+        Assert.True(row.Find("CountDown").gameObject.activeSelf);
+        Assert.StartsWith("00:0", row.Find("CountDown").GetComponent<UILabel>().text);
+        Game.ChatLine("bossup", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => !bosses.IsBossDie(101) && row.Find("Alive").gameObject.activeSelf, 300), "the boss's row did not come back alive");
+        Assert.False(row.Find("Die").gameObject.activeSelf);
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        Game.CloseActivityWindow();
+    }
+
+    [Fact]
+    public void AWorldBossesFirstKillShowsTheLikePromptWhoseLikeIsAnswered()
+    {
+        // The server's first kill of boss 101 (GC_WorldBossDie, IsFirstKill) shows, for a player of ClientConfig 8004's level,
+        // the main UI's first-kill like prompt (BossFirstKillLike, WorldBossLike 101): the boss and its first killer, Liu;
+        // its like (CG_BossFirstKillLike_Ask) is answered and the prompt closes.
+        Game.EnterScene();
+        WorldBossData bosses = GameManager.gameManager.PlayerDataPool.WorldBossData;
+        Assert.True(Game.FramesUntil(() => bosses.DicWorldBossDataKeys.Contains(101), 300), "the world boss list did not arrive");
+        const string Root = "BaseUIRoot/NewMainUI/GameObj3/LimitActivityRoot";
+        Game.ChatLine("bossfirst", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bosses.IsBossDie(101), 300), "the boss did not die");
+        GameObject prompt = Game.Find(Root + "/BossFirstKill");
+        Assert.True(Game.FramesUntil(() => prompt.activeInHierarchy, 100), "the first-kill like prompt did not show");
+        AttributeList like = Game.Find(Root).GetComponent<AttributeList>();
+        Assert.Equal("Demon Lord Lv.1", like.m_lstLabel[0].text);
+        Assert.Equal("Liu made the first kill", like.m_lstLabel[1].text);
+        int asks = ServerLog.Count("CG_BossFirstKillLike_Ask");
+        Game.Click(like.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => !prompt.activeSelf, 300), "the like was not answered");
+        Assert.Equal(asks + 1, ServerLog.Count("CG_BossFirstKillLike_Ask"));
+        Game.ChatLine("bossup", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => !bosses.IsBossDie(101), 300), "the boss did not come back");
+    }
+
     /// <summary>The item id of a boss page's drop list's first cell.</summary>
     private static int DropId(GameObject grid)
     {

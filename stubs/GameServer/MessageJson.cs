@@ -95,7 +95,7 @@ namespace GameServer
         /// <summary>
         /// A new object of type with the JSON object's fields set. A string "$name" takes the
         /// value of the field name of the received message ("$name[i]" its list's entry i), "$now" the server's clock in the
-        /// client's time base (milliseconds of DateTime.Now.Ticks), "$ticks" the same clock in
+        /// client's time base (milliseconds of DateTime.Now.Ticks), "$now+N" N milliseconds later, "$ticks" the same clock in
         /// DateTime ticks (a chat line's SendTime, which the chat labels read as ticks), "$today" the
         /// clock's day at 00:00 as a yyyyMMddHHmm number (the configuration's activity times), "$dayNN"
         /// (NN digits) the day as the client's daily refresh at five stamps it (yyMMdd, the day turning
@@ -224,6 +224,10 @@ namespace GameServer
             if (name == "now")
             {
                 return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
+            }
+            if (name.StartsWith("now+"))
+            {
+                return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond + long.Parse(name.Substring(4), CultureInfo.InvariantCulture);
             }
             if (name == "ticks")
             {
