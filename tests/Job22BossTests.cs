@@ -262,7 +262,8 @@ public class Job22BossTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(301), 100), "the MoDuo window did not open");
         Game.Click(ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(301)).GetAttrList().m_lstUIButton[1].gameObject);
         Game.Click("MessageUIRoot/MessageBox/OKButton");
-        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(Game.ActivityWindowUI), 300), "no team was built");
+        Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
+        Game.Click("PopUIRoot/Team/CloseBtn");
         OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
         Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
