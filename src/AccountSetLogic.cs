@@ -189,8 +189,13 @@ public class AccountSetLogic : ComponentBase
         }
     }
 
+    /// <summary>
+    /// Opened in the game, the notice shows as a tip window: its close button closes it through UIManager,
+    /// which brings back the window it took the place of (the login's notice only hides itself).
+    /// </summary>
     void OnShowPlacardUIOver(bool bSucc, object[] param)
     {
+        PlacardUI.inst.m_isTipsShow = true;
     }
 
 

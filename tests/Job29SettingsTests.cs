@@ -133,6 +133,35 @@ public class Job29SettingsTests
         UIManager.CloseUI(OfflineRewardUI);
     }
 
+    /// <summary>
+    /// Opened from the function menu's settings button, the settings window's account page's notice button opens the
+    /// notice window (177) in its place; the notice's close button closes it (the window's own close) and brings the
+    /// settings window back, whose close brings back the menu, and nothing comes back after the menu closes.
+    /// </summary>
+    [Fact]
+    public void TheAccountPagesNoticeClosesBackToTheSettingsWindow()
+    {
+        Game.EnterScene();
+        Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_WarPet);
+        Game.Click(UIManager.GetUIByUIInfo(860).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "the menu's settings button opened no settings window");
+        AttributeList tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
+        Game.Click(tabs.m_lstUIButton[3].gameObject);
+        Game.Click(tabs.m_lstGameObj[3].GetComponent<AttributeList>().m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.PlacardPanel), 100), "the notice button opened no notice");
+        Assert.Equal("The local test server is open.", UIManager.GetUIByUIInfo(UIConfig.PlacardPanel).GetComponent<AttributeList>().m_lstGameObj[4].GetComponent<UILabel>().text);
+        Game.Click(UIManager.GetUIByUIInfo(UIConfig.PlacardPanel).GetComponent<AttributeList>().m_lstGameObj[14]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "closing the notice did not bring back the settings window");
+        Assert.Null(UIManager.GetUIByUIInfo(UIConfig.PlacardPanel));
+        tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
+        Game.Click(tabs.m_lstUIButton[4].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(GameSetUpUI), 100), "the close button did not close the settings window");
+        Job28FunctionOpenTests.CloseMenu();
+        Game.FramesUntil(() => false, 10);
+        Assert.False(Game.IsOpen(UIConfig.PlacardPanel));
+        Assert.False(Game.IsOpen(GameSetUpUI));
+    }
+
     /// <summary>Clicks loot filter button 20 + i and waits until the server keeps filter i + 1 as on says and the button's mark shows so.</summary>
     private static void ClickFilter(CombatSetLogic combat, int i, bool on)
     {
