@@ -347,6 +347,57 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The wardrobe opens with its level-up and decompose panels shut: the level-up button shows the level-up panel and its
+    // close button shuts it; the decompose button, with no outfit to decompose, tells so and leaves its panel shut.
+    [Fact]
+    public void TheWardrobeOpensWithItsLevelUpAndDecomposePanelsShut()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        GameObject levelUp = window.transform.Find("FitPanel/Center/LevelPanel").gameObject;
+        GameObject decompose = window.transform.Find("FitPanel/Center/Decompose").gameObject;
+        Assert.False(levelUp.activeSelf, "the level-up panel shows on opening");
+        Assert.False(decompose.activeSelf, "the decompose panel shows on opening");
+        Game.Click(window.m_lstUIButton[13].gameObject);
+        Assert.True(levelUp.activeSelf, "the level-up button did not show the level-up panel");
+        Game.Click(window.m_lstUIButton[15].gameObject);
+        Assert.False(levelUp.activeSelf, "the close button left the level-up panel shown");
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.Equal("No outfit to decompose", tips.DequeueTips().Message);
+        Assert.False(decompose.activeSelf, "the decompose panel shows with no outfit to decompose");
+        UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    // The dye view hides the outfit panel (its list and the detail panel with its return button); the type column's
+    // Cloth tab (the wardrobe's function, 7; the other types' tabs hide) shows the cloth list again in its place.
+    [Fact]
+    public void TheWardrobesClothTabBringsTheDyeViewBackToTheOutfitList()
+    {
+        Game.EnterScene();
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.FittingUI);
+        Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
+        Transform dye = window.transform.Find("FitPanel/Right/UE/RightPanel/DyePanel");
+        NewFittingRightItem row = null;
+        Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
+        Transform tabs = window.transform.Find("FitPanel/Left/LeftUE/TypeSelect/TopBtns");
+        Assert.Equal(new[] { "1" }, Enumerable.Range(0, tabs.childCount).Select(i => tabs.GetChild(i)).Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Game.Click(row.gameObject);
+        Game.Click(panel.Find("FittingDesc").GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+        Assert.True(dye.gameObject.activeInHierarchy && !panel.gameObject.activeInHierarchy, "the dye button did not show the dye view");
+        Game.Click(tabs.Find("1").gameObject);
+        Assert.True(panel.gameObject.activeInHierarchy && !dye.gameObject.activeInHierarchy, "the Cloth tab did not bring the outfit list back");
+        Assert.True(row.gameObject.activeInHierarchy, "the cloth list does not show the cloth");
+        UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The wardrobe opens with its ride button shown and its get-off button hidden; riding swaps them, getting off swaps them back. Its level-up button titles its level-up panel, which shows the level's exp and attributes; its
     // decompose button, with no outfit to decompose in the bag, tells so, as do its decompose panel's decompose
     // button with none chosen and its knead-face button without the card; its photo button goes into photo mode,
