@@ -11,7 +11,8 @@ using Xunit;
 /// read from the channel's list. The window's position button sends the player's place, whose link walks back there; a server
 /// broadcast shows under the window's system tab; its emotion button opens the emotion panel. An
 /// equipment tip's Show button puts the piece's link into the window's input. A sender's head button asks for his
-/// details, which open his profile.
+/// details, which open his profile. A drop broadcast (DicId 2101, shown as StrDictionary 25701) shows under the system tab
+/// with the finder's name link.
 /// </summary>
 public class Job13ChatTests
 {
@@ -200,6 +201,30 @@ public class Job13ChatTests
         Assert.Equal("Liu", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(68);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(68), 100), "the profile did not close");
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
+        Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
+    }
+
+    /// <summary>
+    /// A drop broadcast (the server's answer to the line "dropnews": SystemType 14, DicId 2101, which the client shows with
+    /// its text 25701) threw in ChatTool.SetUrlStartPosition while that text row was missing, and nothing showed. It shows
+    /// under the chat window's system tab: the finder Liu with his name link, and the coloured Sword.
+    /// </summary>
+    [Fact]
+    public void ADropBroadcastShowsUnderTheSystemTabWithTheFindersNameLink()
+    {
+        Game.EnterScene();
+        Game.ChatLine("dropnews", Game.WorldChannel);
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[8].gameObject);
+        GameObject system = room.m_lstGameObj[1];
+        UILabel line = null;
+        Assert.True(Game.FramesUntil(() => (line = system.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("picked up"))) != null, 300), "the system tab does not show the drop broadcast");
+        Assert.Contains("Congratulations! [url=" + (int)EChatUrlType.LookOtherPlayer + "_20001]", line.text);
+        Assert.Contains("[Sword]", NGUIText.StripSymbols(line.text));
+        Game.Click(room.m_lstUIButton[Game.WorldChannel].gameObject);
         Game.Click(room.m_lstUIButton[0].gameObject);
         ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
         Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
