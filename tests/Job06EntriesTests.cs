@@ -47,7 +47,11 @@ public class Job06EntriesTests
         Game.Click(pose.transform.Find("CloseBtn").gameObject);
         Assert.False(pose.activeSelf);
 
-        Game.Click(MainUI + "GameObj5/SkillRoot/Button5");
+        // The skill bar's guardian button, the guardian part, shows from level 90 (a chat line "level100"; "level1" back).
+        Game.ChatLine("level100", Game.WorldChannel);
+        GameObject guardian = Game.Find(MainUI + "GameObj5/SkillRoot").GetComponent<AttributeList>().m_lstUIButton[5].gameObject;
+        Assert.True(Game.FramesUntil(() => guardian.activeInHierarchy, 300), "the guardian button did not show at level 100");
+        Game.Click(guardian);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(379), 100), "the guardian change window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(379).GetComponent<AttributeList>();
         AttributeList ying = window.m_lstGameObj[0].GetComponent<AttributeList>();
@@ -60,7 +64,7 @@ public class Job06EntriesTests
 
         // Reopened, its exp guardian's bound buy button, the player's bound yuan bao short of the
         // price, opens the recharge prompt over it, which names the money and closes by its button.
-        Game.Click(MainUI + "GameObj5/SkillRoot/Button5");
+        Game.Click(guardian);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(379), 100), "the guardian change window did not reopen");
         Game.Click(UIManager.GetUIByUIInfo(379).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[0]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not open");
@@ -69,6 +73,8 @@ public class Job06EntriesTests
         Game.Click(prompt.m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIConfig.CZkuang), 100), "the recharge prompt did not close");
         UIManager.CloseUI(379);
+        Game.ChatLine("level1", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.AttrData.Level == 1, 300), "the level did not go back");
 
         // The top-right menu's Offline button opens the offline reward window (234): the offline time
         // left (jobs.script: 125 minutes) as hours and minutes, the exp a minute (OfflineReward row 1),
