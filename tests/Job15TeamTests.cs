@@ -264,6 +264,43 @@ public class Job15TeamTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
     }
 
+    /// <summary>The leader's target panel with the auto-match toggle on sets the MoDuo Tower and matches: the target line shows
+    /// only the stop-matching button, whose click stops the matching and brings back only the start-matching button.</summary>
+    [Fact]
+    public void TheTargetLinesStopMatchingButtonShowsOnlyWhileMatching()
+    {
+        Game.EnterScene();
+        TeamManager team = GameManager.gameManager.TeamManager;
+        OpenTheTeamWindow();
+        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
+        AttributeList widgets = ComponentFactory.Inst.GetComponent<MyTeamUILogic>(root.Find("MyTeam").gameObject).GetAttrList();
+        Game.Click(widgets.m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 1, 300), "no team after the build button");
+        GameObject start = widgets.m_lstUIButton[1].gameObject;
+        GameObject stop = widgets.m_lstUIButton[2].gameObject;
+        Assert.True(start.activeInHierarchy && !stop.activeInHierarchy, "a team that does not match shows the stop-matching button");
+
+        Game.Click(widgets.m_lstUIButton[0].gameObject);
+        Game.Click(widgets.m_lstGameObj[20].transform.Find("1").gameObject);
+        Game.Click(widgets.m_lstUIButton[17].gameObject);
+        Assert.Equal("Lv.2", widgets.m_lstLabel[5].text);
+        Game.Click(widgets.m_lstGameObj[22]);
+        Game.Click(widgets.m_lstUIButton[13].gameObject);
+        Assert.True(Game.FramesUntil(() => team.AutoMatchTargetId == 1 && team.AutoMatch, 300), "the target panel's OK set no matching MoDuo Tower");
+        Assert.Equal(2, team.MinLimit);
+        Assert.Equal("MoDuo Tower", widgets.m_lstGameObj[11].transform.Find("Desc").GetComponent<UILabel>().text);
+        Assert.True(Game.FramesUntil(() => stop.activeInHierarchy && !start.activeInHierarchy, 30), "a matching team shows the start-matching button");
+
+        Game.Click(stop);
+        Assert.True(Game.FramesUntil(() => !team.AutoMatch, 300), "the stop-matching button did not stop the matching");
+        Assert.True(Game.FramesUntil(() => start.activeInHierarchy && !stop.activeInHierarchy, 30), "the stop-matching button still shows after the matching stopped");
+
+        Game.Click(widgets.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == -1, 300), "the dismissed team is still there");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
+    }
+
     /// <summary>
     /// The team window as the mission side bar's team tab opens it (SwitchMissionTeamUILogic.OnTeamBtnClick):
     /// a click shows the team tab, a click on the shown tab opens the window (1051, the same "Team" window as 125).
