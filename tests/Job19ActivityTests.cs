@@ -210,6 +210,31 @@ public class Job19ActivityTests
         Assert.False(Game.IsOpen(ActivityZaDanUI));
     }
 
+    /// <summary>
+    /// The egg window lists its smash-count reward (SYHZaDanPingGuoNumReward row 1: 10 smashes, Spirit Stone x5) with its
+    /// progress in words and its item, not reached yet: it showed no reward row while that table was missing.
+    /// </summary>
+    [Fact]
+    public void TheEggWindowListsItsSmashCountRewardWithItsProgress()
+    {
+        Game.EnterScene();
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ZaDanBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no egg item");
+        Game.Click(item);
+        ActivityZaDanData eggs = GameManager.gameManager.PlayerDataPool.ActivityZaDanData;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
+        AttributeList window = ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
+        Transform awards = window.m_lstGameObj[9].transform;
+        Assert.Equal(1, Enumerable.Range(0, awards.childCount).Count(i => awards.GetChild(i).gameObject.activeSelf));
+        AttributeList reward = ComponentFactory.Inst.GetComponent<ActivityZaDanAward>(awards.GetChild(0).gameObject).GetAttrList();
+        Assert.Equal("Eggs smashed: " + eggs.EggData.DrawTimes + "/10", reward.m_lstLabel[0].text);
+        Assert.Equal(20001, ComponentFactory.Inst.GetComponent<UIItemCtrl>(reward.m_lstGameObj[1].transform.GetChild(0).gameObject).Item.ItemId);
+        Assert.True(reward.m_lstGameObj[3].activeSelf, "the unreached reward shows no not-reached mark");
+        Assert.False(reward.m_lstUIButton[0].gameObject.activeSelf, "the unreached reward shows its claim button");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityZaDanUI), 100), "the close button left the egg window open");
+    }
+
     [Fact]
     public void ThePrayerWindowDrawsOnceForItsConfiguredActivity()
     {
