@@ -8,8 +8,8 @@ using Xunit;
 /// </summary>
 public class Job17AuctionSiftTests
 {
-    [Fact]
-    public void ATypesFilterListsItsItemsAndAPickSearchesForIt()
+    // The auction (the mini map's auction button), its buy page's first class and that class's first type: the type's filter.
+    private static AttributeList OpenTheFirstTypesFilter()
     {
         Game.EnterScene();
         Job17AuctionTests.OpenByMiniMap();
@@ -18,6 +18,13 @@ public class Job17AuctionSiftTests
         AttributeList widgets = page.GetAttrList();
         Game.Click(Shown(widgets.m_lstGameObj[0], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Game.Click(Shown(widgets.m_lstGameObj[2], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        return widgets;
+    }
+
+    [Fact]
+    public void ATypesFilterListsItsItemsAndAPickSearchesForIt()
+    {
+        AttributeList widgets = OpenTheFirstTypesFilter();
 
         GameObject sift = widgets.m_lstGameObj[6];
         Assert.Equal("All", Shown(sift, 0).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
@@ -34,13 +41,7 @@ public class Job17AuctionSiftTests
     [Fact]
     public void APickAnsweredWithTwoListingsListsTwoListingRows()
     {
-        Game.EnterScene();
-        Job17AuctionTests.OpenByMiniMap();
-        NewWantBuyLogic page = null;
-        Assert.True(Game.FramesUntil(() => (page = Job17AuctionTests.BuyPage()) != null, 200), "the buy page did not open");
-        AttributeList widgets = page.GetAttrList();
-        Game.Click(Shown(widgets.m_lstGameObj[0], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        Game.Click(Shown(widgets.m_lstGameObj[2], 0).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        AttributeList widgets = OpenTheFirstTypesFilter();
         GameObject item = Shown(widgets.m_lstGameObj[6], 2);
         Assert.Equal("Item", item.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
         Game.Click(item);
