@@ -18,9 +18,7 @@ public class Job11SkillTests
     public void UsingASkillFromTheBarShowsItsRunningCooldownAndTheSkillPageLevelsItUp()
     {
         Game.EnterScene();
-        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
-        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
-        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        AttributeList bar = SkillBar();
         GameObject button = bar.m_lstGameObj[10];
         UISprite mask = bar.m_lstGameObj[1].GetComponent<UISprite>();
         UILabel seconds = bar.m_lstGameObj[5].GetComponent<UILabel>();
@@ -119,9 +117,7 @@ public class Job11SkillTests
     public void ASkillPressedWhileCoolingDownTellsSoInWords()
     {
         Game.EnterScene();
-        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
-        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
-        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        AttributeList bar = SkillBar();
         GameObject button = bar.m_lstGameObj[10];
         Assert.True(Game.FramesUntil(() => button.transform.Find("SkillId").GetComponent<UILabel>().text == SkillId.ToString(), 300), "the skill bar did not show the skill");
         Game.Click(button);
@@ -145,9 +141,7 @@ public class Job11SkillTests
     public void ThePlanAndGuardianButtonsAreHiddenWhileTheirPartsAreShut()
     {
         Game.EnterScene();
-        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
-        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
-        AttributeList bar = Game.Find(SkillBar).GetComponent<AttributeList>();
+        AttributeList bar = SkillBar();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Program.RunFrames(10);
         Assert.True(player.AttrData.Level < 90);
@@ -174,9 +168,7 @@ public class Job11SkillTests
     public void TheGuardianPartReadsTheGuardianSlotNotTheWornSword()
     {
         Game.EnterScene();
-        const string SkillBar = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
-        Assert.True(Game.FramesUntil(() => Game.Find(SkillBar) != null, 300), "the skill bar did not open");
-        GameObject guardian = Game.Find(SkillBar).transform.Find("SkillPanel/SkillPanel/layermask/LadderMoveRoot/StarSoulMoveRoot/ShouHu").gameObject;
+        GameObject guardian = SkillBar().transform.Find("SkillPanel/SkillPanel/layermask/LadderMoveRoot/StarSoulMoveRoot/ShouHu").gameObject;
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         Assert.True(Game.FramesUntil(() => player.EquipPack.ItemList.Exists(i => i.GetName() == "Sword"), 300), "the sword is not worn");
 
@@ -187,6 +179,14 @@ public class Job11SkillTests
 
         Game.ChatLine("level20", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => !guardian.activeInHierarchy, 300), "the guardian part stayed at level 20");
+    }
+
+    // The main UI's skill bar, once it shows.
+    private static AttributeList SkillBar()
+    {
+        const string path = "BaseUIRoot/NewMainUI/GameObj5/SkillRoot";
+        Assert.True(Game.FramesUntil(() => Game.Find(path) != null, 300), "the skill bar did not open");
+        return Game.Find(path).GetComponent<AttributeList>();
     }
 
     private const int SkillWindow = EUIID.EUID_PlayerAttribute;

@@ -186,10 +186,7 @@ public class Job21CopySceneTests
         int sent = ServerLog.Count("CG_UserAutoMatch");
         Game.Click(match);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
-        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
-        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
-        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
-        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        TheTeamWindowStaysInFront();
         Assert.Equal(sent + 1, ServerLog.Count("CG_UserAutoMatch"));
         // The team window's own close leaves no window open: no blank enter window comes back.
         Game.Click("PopUIRoot/Team/CloseBtn");
@@ -214,10 +211,7 @@ public class Job21CopySceneTests
         // The new team (Event_GotoTeamInfo) opens the team window and closes the enter window; the activity window
         // it was opened from does not come back over the team window.
         Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "the new team opened no team window");
-        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
-        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
-        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
-        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        TheTeamWindowStaysInFront();
         Game.Click("PopUIRoot/Team/CloseBtn");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
         // In a team, Enter Alone asks to leave it, or to go to the team window instead.
@@ -229,15 +223,22 @@ public class Job21CopySceneTests
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
         // Go to team opens the team window and closes the enter window; the activity window does not come back over it.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "Go to team opened no team window");
-        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
-        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
-        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
-        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        TheTeamWindowStaysInFront();
         Assert.Equal(asks, ServerLog.Count("CG_RequestGoToCopyScene"));
         Game.Click("PopUIRoot/Team/CloseBtn");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not close");
         GameManager.gameManager.TeamManager.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+    }
+
+    // The team window stays open in the enter window's place: the activity window the enter window was opened from does not
+    // come back over it.
+    private static void TheTeamWindowStaysInFront()
+    {
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI), "the team window was put aside");
+        Assert.False(Game.IsOpen(CopySceneEnterUI), "the enter window is still open");
+        Assert.False(Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
     }
 
     /// <summary>

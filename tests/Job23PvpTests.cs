@@ -16,8 +16,7 @@ public class Job23PvpTests
         ActivityItem ladder = Game.ActivityRow(49);
         Game.Click(ladder.GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
-        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        AttributeList match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        AttributeList match = MatchPage();
         Assert.Equal("6", match.m_lstGameObj[1].GetComponent<UILabel>().text);
         Assert.Equal("1520/2000", match.m_lstGameObj[18].GetComponent<UILabel>().text);
 
@@ -40,27 +39,18 @@ public class Job23PvpTests
         Assert.True(Game.FramesUntil(() => power.Combat == 12345, 300), "the viewed player's combat power is not shown");
         UIManager.CloseUI(UIInfo.RankPanel);
         // Its closing brings back the ladder window (the reopen stack), whose match button, clicked
-        // once, sends one ask. Matching is open Monday 21:00-22:00 by the server's clock, which a pong
-        // sets (for the click alone, with no frame between in which the heartbeat's pong could set it back).
+        // once, sends one ask. Matching is open Monday 21:00-22:00 by the server's clock.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
-        page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        match = MatchPage();
         // Out of the ladder's hours (a Tuesday night by the server's clock) its buy-count button tells so.
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
-        bool clicked;
         while (tips.DequeueTips() != null) { }
         Program.RunFrames(5);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 6, 2, 0, 0).Ticks / TimeSpan.TicksPerMillisecond);
-        clicked = UICamera.Click(match.m_lstUIButton[4].gameObject);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
-        Assert.True(clicked);
+        Assert.True(ClickAtServerTime(match.m_lstUIButton[4].gameObject, new DateTime(2026, 1, 6, 2, 0, 0)));
         Assert.Equal("The ladder is not open now", tips.DequeueTips().Message);
         int asks = ServerLog.Count("CG_ApplySoloMatch");
         Program.RunFrames(5);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
-        clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
-        Assert.True(clicked);
+        Assert.True(ClickAtServerTime(match.m_lstUIButton[3].gameObject, new DateTime(2026, 1, 5, 21, 30, 0)));
         Assert.Equal(asks + 1, ServerLog.Count("CG_ApplySoloMatch"));
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.LadderGuestSession == "ladder-1", 300), "no match answer arrived");
         Assert.True(match.m_lstGameObj[28].activeSelf);
@@ -84,13 +74,9 @@ public class Job23PvpTests
         // Its closing brings back the ladder window, then the ladder window's closing the activity window.
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 100), "the ladder window did not come back");
         // The match is over: the match button shows again and starts a second match, played to its result too.
-        page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        match = ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+        match = MatchPage();
         Assert.True(match.m_lstUIButton[3].gameObject.activeInHierarchy, "the match button is still hidden after the match");
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, new DateTime(2026, 1, 5, 21, 30, 0).Ticks / TimeSpan.TicksPerMillisecond);
-        clicked = UICamera.Click(match.m_lstUIButton[3].gameObject);
-        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
-        Assert.True(clicked);
+        Assert.True(ClickAtServerTime(match.m_lstUIButton[3].gameObject, new DateTime(2026, 1, 5, 21, 30, 0)));
         Assert.Equal(asks + 2, ServerLog.Count("CG_ApplySoloMatch"));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Result), 900), "the second match's final result did not open");
         Game.Click(UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Result).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
@@ -108,8 +94,7 @@ public class Job23PvpTests
         // The ladder window (the activity window's ladder item) has a help button (its match page's button 0), which shows the ladder's rules.
         Game.Click(Game.ActivityRow(49).GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
-        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        Game.Click(ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList().m_lstUIButton[0].gameObject);
+        Game.Click(MatchPage().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.HelpTipsUI), 100), "the help button opened no help");
         Assert.Equal("Ladder rules", Game.Find("TipUIRoot/HelpTipsUI/Label0").GetComponent<UILabel>().text);
         Assert.StartsWith("The ladder matches you one-on-one", Game.Find("TipUIRoot/HelpTipsUI/Label1").GetComponent<UILabel>().text);
@@ -126,8 +111,7 @@ public class Job23PvpTests
         // The ladder missions (353), opened by the ladder window's mission button, close by their close button.
         Game.Click(Game.ActivityRow(49).GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LadderMatchUI), 300), "the ladder window did not open");
-        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
-        Game.Click(ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList().m_lstUIButton[1].gameObject);
+        Game.Click(MatchPage().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(LadderMissionTipUI), 100), "the ladder missions did not open");
         Game.Click("TipUIRoot/TipLadderMission/CloseBtn");
         Assert.False(Game.IsOpen(LadderMissionTipUI), "the ladder missions' close button did not close them");
@@ -238,6 +222,23 @@ public class Job23PvpTests
     }
 
     private const int LadderMissionTipUI = 353;
+
+    // The ladder window's match page.
+    private static AttributeList MatchPage()
+    {
+        GameObject page = ComponentFactory.Inst.GetComponent<LadderUIControl>(UIManager.GetUIByUIInfo(UIInfo.LadderMatchUI)).GetAttrList().m_lstGameObj[0];
+        return ComponentFactory.Inst.GetComponent<LadderMatchUILogic>(page).GetAttrList();
+    }
+
+    // Clicks the button with the server's clock at the time given (a pong sets it for the click alone, with no frame between
+    // in which the heartbeat's pong could set it back); whether the click was delivered.
+    private static bool ClickAtServerTime(GameObject button, DateTime time)
+    {
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, time.Ticks / TimeSpan.TicksPerMillisecond);
+        bool clicked = UICamera.Click(button);
+        NetworkSystem.Instance.OnPong(ServerTimeHelper.CurLocalTime, ServerTimeHelper.CurLocalTime);
+        return clicked;
+    }
     /// <summary>The top-right activity menu's activity button (ActivityMenuItem, activity 1000), which opens the activity window (3004).</summary>
 
     /// <summary>The activity window, which the reopen stack brings back as the window over it closes, closes by its title's close button.</summary>

@@ -287,9 +287,7 @@ public class Job24CompanionTests
     public void TheWardrobesWearButtonWearsTheChosenCloth()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
-        Transform panel = UIManager.GetUIByUIInfo(UIInfo.FittingUI).transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
+        Transform panel = OpenWardrobe().transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
         NewFittingRightItem row = null;
         Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
         Game.Click(row.gameObject);
@@ -310,9 +308,7 @@ public class Job24CompanionTests
     public void TheWardrobesDyePanelSavesAPickedColour()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
-        GameObject window = UIManager.GetUIByUIInfo(UIInfo.FittingUI);
+        GameObject window = OpenWardrobe();
         Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
         NewFittingRightItem row = null;
         Assert.True(Game.FramesUntil(() => (row = ComponentFactory.Inst.GetComponentInChildren<NewFittingRightItem>(panel.gameObject)) != null, 100), "the wardrobe lists no cloth");
@@ -353,9 +349,7 @@ public class Job24CompanionTests
     public void TheWardrobeOpensWithItsLevelUpAndDecomposePanelsShut()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        AttributeList window = OpenWardrobe().GetComponent<AttributeList>();
         GameObject levelUp = window.transform.Find("FitPanel/Center/LevelPanel").gameObject;
         GameObject decompose = window.transform.Find("FitPanel/Center/Decompose").gameObject;
         Assert.False(levelUp.activeSelf, "the level-up panel shows on opening");
@@ -379,9 +373,7 @@ public class Job24CompanionTests
     public void TheWardrobesClothTabBringsTheDyeViewBackToTheOutfitList()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
-        GameObject window = UIManager.GetUIByUIInfo(UIInfo.FittingUI);
+        GameObject window = OpenWardrobe();
         Transform panel = window.transform.Find("FitPanel/Right/UE/RightPanel/FitPanel");
         Transform dye = window.transform.Find("FitPanel/Right/UE/RightPanel/DyePanel");
         NewFittingRightItem row = null;
@@ -406,9 +398,7 @@ public class Job24CompanionTests
     public void TheWardrobesLevelUpAndDecomposeButtonsTellWhatTheyShow()
     {
         Game.EnterScene();
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
-        AttributeList window = UIManager.GetUIByUIInfo(UIInfo.FittingUI).GetComponent<AttributeList>();
+        AttributeList window = OpenWardrobe().GetComponent<AttributeList>();
         // Not riding, the bottom bar shows its ride button and hides its get-off button.
         Assert.True(window.m_lstUIButton[5].gameObject.activeInHierarchy, "the ride button is hidden");
         Assert.False(window.m_lstUIButton[6].gameObject.activeInHierarchy, "the get-off button shows while not riding");
@@ -468,6 +458,14 @@ public class Job24CompanionTests
     private static AttributeList PetTabs(GameObject window)
     {
         return ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(window.GetComponent<AttributeList>().m_lstGameObj[3]).GetAttrList();
+    }
+
+    // The wardrobe as the function menu's wardrobe entry opens it.
+    private static GameObject OpenWardrobe()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Fitting).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        return UIManager.GetUIByUIInfo(UIInfo.FittingUI);
     }
 }
 
