@@ -262,7 +262,8 @@ public class UIItemCtrl : ComponentBase
 
     /// <summary>
     /// With a need count set the label reads "owned/need", the owned part coloured by whether it is
-    /// enough. Otherwise the count shows only for stacks above 1.
+    /// enough. Otherwise the count shows only for stacks above 1; for others the label is left empty
+    /// but shown, with its background, for callers that write their own count after ChangeItem.
     /// </summary>
     private void UpdateCount()
     {
@@ -270,10 +271,10 @@ public class UIItemCtrl : ComponentBase
         {
             return;
         }
+        m_ItemCount.gameObject.SetActive(true);
+        SetActive(m_CountBg, true);
         if (m_NeedCount >= 0 && m_Item != null)
         {
-            m_ItemCount.gameObject.SetActive(true);
-            SetActive(m_CountBg, true);
             if (m_ShowNeed)
             {
                 UIManager.SetItemNumLabelByTowColor(m_ItemCount, m_Item.ItemCount, m_NeedCount);
@@ -286,14 +287,11 @@ public class UIItemCtrl : ComponentBase
         }
         if (m_Item != null && IsShow(SHOW_COUNT) && m_Item.ItemCount > 1)
         {
-            m_ItemCount.gameObject.SetActive(true);
-            SetActive(m_CountBg, true);
             UIManager.SetLabel(m_ItemCount, GetBigValueString(m_Item.ItemCount, m_Item.ItemId));
         }
         else
         {
             UIManager.SetLabel(m_ItemCount, "");
-            SetActive(m_CountBg, false);
         }
     }
 

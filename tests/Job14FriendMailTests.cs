@@ -181,6 +181,7 @@ public class Job14FriendMailTests
         AttributeList exp = reward.Find("Attachments").GetChild(0).GetComponent<AttributeList>();
         UIItemCtrl expCell = ComponentFactory.Inst.GetComponent<UIItemCtrl>(exp.m_lstGameObj[0]);
         Assert.Equal("2000", expCell.m_ItemCount.text);
+        Assert.True(expCell.m_ItemCount.gameObject.activeInHierarchy, "the experience amount is written but hidden (its label or the label's ItemCountTxt)");
         Assert.Equal("public_quality_1", expCell.m_QualityIcon.spriteName);
         Assert.False(exp.m_lstGameObj[1].activeSelf, "the unclaimed experience shows the claimed mark");
         AttributeList stones = reward.Find("Attachments").GetChild(1).GetComponent<AttributeList>();
