@@ -217,13 +217,8 @@ public class Job19ActivityTests
     [Fact]
     public void TheEggWindowListsItsSmashCountRewardWithItsProgress()
     {
-        Game.EnterScene();
-        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ZaDanBtn";
-        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no egg item");
-        Game.Click(item);
+        AttributeList window = OpenEggWindow();
         ActivityZaDanData eggs = GameManager.gameManager.PlayerDataPool.ActivityZaDanData;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
-        AttributeList window = ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
         Transform awards = window.m_lstGameObj[9].transform;
         Assert.Equal(1, Enumerable.Range(0, awards.childCount).Count(i => awards.GetChild(i).gameObject.activeSelf));
         AttributeList reward = ComponentFactory.Inst.GetComponent<ActivityZaDanAward>(awards.GetChild(0).gameObject).GetAttrList();
@@ -233,6 +228,36 @@ public class Job19ActivityTests
         Assert.False(reward.m_lstUIButton[0].gameObject.activeSelf, "the unreached reward shows its claim button");
         Game.Click(window.m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityZaDanUI), 100), "the close button left the egg window open");
+    }
+
+    /// <summary>
+    /// The egg window's smash-all reaches its smash-count reward (the stand-in's tenth smash); the reward row's claim button
+    /// claims it for the egg activity and the row shows it claimed. The claim sent the apple's activity id (0) and action 3.
+    /// </summary>
+    [Fact]
+    public void TheEggWindowsReachedRewardRowClaimsItForTheEggActivity()
+    {
+        AttributeList window = OpenEggWindow();
+        AttributeList reward = ComponentFactory.Inst.GetComponent<ActivityZaDanAward>(window.m_lstGameObj[9].transform.GetChild(0).gameObject).GetAttrList();
+        Game.Click(window.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => reward.m_lstUIButton[0].gameObject.activeSelf, 300), "the reached reward shows no claim button");
+        Game.Click(reward.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => reward.m_lstGameObj[4].activeSelf, 300), "the claimed reward shows no claimed mark");
+        Assert.False(reward.m_lstUIButton[0].gameObject.activeSelf, "the claimed reward still shows its claim button");
+        Game.Click(window.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(ActivityZaDanUI), 100), "the close button left the egg window open");
+    }
+
+    /// <summary>Opens the egg window by the activity menu's egg item and waits for its eggs; returns the window's parts.</summary>
+    private static AttributeList OpenEggWindow()
+    {
+        Game.EnterScene();
+        const string item = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/ZaDanBtn";
+        Assert.True(Game.FramesUntil(() => Game.Find(item) != null, 300), "the activity menu showed no egg item");
+        Game.Click(item);
+        ActivityZaDanData eggs = GameManager.gameManager.PlayerDataPool.ActivityZaDanData;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityZaDanUI) && eggs.EggData.EggList.Count == 3, 300), "the egg window or its eggs did not arrive");
+        return ComponentFactory.Inst.GetComponent<ActivityZaDanUILogic>(UIManager.GetUIByUIInfo(ActivityZaDanUI)).GetAttrList();
     }
 
     [Fact]

@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum ActivityZaDanOptType
     {
-        ZaDanMoney = 0,
-        ZaDanReset = 1,
+        ZaDanMoney = 1,
+        ZaDanReset = 3,
         ZaDanFree = 2,
-        ZaDanAward = 3,
+        ZaDanAward = 4,
     }
 }

@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum ActivityZaDanType
     {
-        Apple = 0,
-        Egg = 1,
+        Apple = 110,
+        Egg = 109,
     }
 }
