@@ -445,6 +445,31 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // A chat line `outfit` brings a Wing Look (an appearance item, 10 avatar exp): the wardrobe's decompose button opens
+    // the decompose panel listing it, chosen, with its exp; the panel's decompose button asks to decompose it
+    // (CG_AvatarDecompose_Ask; tests/data/jobs.script answers with the look taken out).
+    [Fact]
+    public void TheWardrobesDecomposePanelDecomposesAnOutfit()
+    {
+        Game.EnterScene();
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("outfit", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(108000001) == 1, 300), "the chat line brought no outfit");
+        AttributeList window = OpenWardrobe().GetComponent<AttributeList>();
+        Transform decompose = window.transform.Find("FitPanel/Center/Decompose");
+        Game.Click(window.m_lstUIButton[8].gameObject);
+        Assert.True(decompose.gameObject.activeSelf, "the decompose button did not show the decompose panel");
+        UIItemCtrl slot = ComponentFactory.Inst.GetComponent<UIItemCtrl>(decompose.Find("Bg/DecomposeBg/Scroll View/ItemList/0").gameObject);
+        Assert.Equal(108000001, slot.Item?.ItemId);
+        Assert.Equal("+10", decompose.Find("Bg/Exp").GetComponent<UILabel>().text);
+        int asks = ServerLog.Count("CG_AvatarDecompose_Ask");
+        Game.Click(window.m_lstUIButton[11].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_AvatarDecompose_Ask") == asks + 1, 300), "the decompose button sent nothing");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(108000001) == 0, 300), "the outfit is still in the bag");
+        UIManager.CloseUI(UIInfo.FittingUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     // The function menu's pet entry opens the pet window; its side tab (0 train, 2 mount) shows that page.
     private static GameObject OpenPetWindowOnTab(int tab)
     {
