@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Games.GlobeDefine;
 using Garrevex;
 using UnityEngine;
@@ -161,8 +162,10 @@ public class Job11SkillTests
     /// <summary>
     /// From level 90 (a chat line "level100") the skill bar's guardian part shows the worn guardian, read from
     /// the guardian slot (component 10, as the ladder page's guardian swap reads it): none is worn, so it shows
-    /// the word Guardian and its empty mark, not the worn Sword (component 0, which the slot's id was); at
-    /// level 20 it hides again.
+    /// the word Guardian and its empty mark, not the worn Sword (component 0, which the slot's id was). A chat
+    /// line "guardian" brings an Exp Guardian into the bag, which the part's button puts on (CG_EQUIP_ITEM): the
+    /// part names it, nothing thrown on the way (the equipment checks read its EquipAttr row); at level 20 it
+    /// hides again.
     /// </summary>
     [Fact]
     public void TheGuardianPartReadsTheGuardianSlotNotTheWornSword()
@@ -176,6 +179,30 @@ public class Job11SkillTests
         Assert.True(Game.FramesUntil(() => guardian.activeInHierarchy, 300), "the guardian part did not show at level 100");
         Assert.Equal("Guardian", guardian.transform.Find("Name").GetComponent<UILabel>().text);
         Assert.True(guardian.transform.Find("Sprite2").gameObject.activeSelf, "the empty guardian mark is not shown");
+
+        Game.ChatLine("guardian", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => player.BackPack.ItemList.Exists(i => i.GetName() == "Exp Guardian"), 300), "the guardian is not in the bag");
+        var thrown = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) =>
+        {
+            if (type == LogType.Exception)
+            {
+                thrown.Add(text + "\n" + stack);
+            }
+        };
+        Application.logMessageReceived += onLog;
+        try
+        {
+            Game.Click(SkillBar().m_lstUIButton[5].gameObject);
+            Assert.True(Game.FramesUntil(() => guardian.transform.Find("Name").GetComponent<UILabel>().text == "Exp Guardian", 300), "the guardian part does not name the worn guardian");
+            Program.RunFrames(10);
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.Empty(thrown);
+        Assert.False(guardian.transform.Find("Sprite2").gameObject.activeSelf, "the empty guardian mark still shows");
 
         Game.ChatLine("level20", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => !guardian.activeInHierarchy, 300), "the guardian part stayed at level 20");
