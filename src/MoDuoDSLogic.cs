@@ -92,7 +92,7 @@ public class MoDuoDSLogic : ComponentBase
 	public void ShowTeamPlatform()
 	{
 		UIManager.ShowUI(125, TeamRootUILogic.ShowPlatformUI);
-		UIManager.CloseUI(301);
+		UIManager.CloseUI(301, false);
 	}
 
 	public void ShowTeamInfo()
@@ -209,7 +209,7 @@ public class MoDuoDSLogic : ComponentBase
 			else if (Singleton<ObjManager>.Instance.MainPlayer.IsTeamLeader())
 			{
 				UIManager.ShowUI(125, MyTeamUILogic.ShowTargetPanel, dataById.TeamPlatformId);
-				UIManager.CloseUI(301);
+				UIManager.CloseUI(301, false);
 			}
 			else
 			{

@@ -264,6 +264,15 @@ public class Job22BossTests
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => ObjManager.Instance.MainPlayer.IsTeamLeader() && Game.IsOpen(UIInfo.TeamRootUI), 300), "no team was built");
         Game.Click("PopUIRoot/Team/CloseBtn");
+        // As the leader, the MoDuo window's auto button opens the team window and closes the window; the activity window
+        // it was opened from does not come back over the team window.
+        Game.Click(Game.ActivityRow(47).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(301), 100), "the MoDuo window did not open");
+        Game.Click(ComponentFactory.Inst.GetComponent<MoDuoDSLogic>(UIManager.GetUIByUIInfo(301)).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI) && !Game.IsOpen(301), 100), "the auto button opened no team window");
+        Game.FramesUntil(() => Game.IsOpen(Game.ActivityWindowUI), 30);
+        Assert.True(Game.IsOpen(UIInfo.TeamRootUI) && !Game.IsOpen(Game.ActivityWindowUI), "the activity window came back over the team window");
+        Game.Click("PopUIRoot/Team/CloseBtn");
         OpenByActivityWindow();
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.NewWorldBossUI), 300), "the boss window did not open");
         Transform tabs = Game.Find("PopUIRoot/WorldBossUI/UICommonRightDiamondTabs1").GetComponent<AttributeList>().m_lstGameObj[1].transform;
