@@ -17,6 +17,6 @@ public static class EItemShowType
     public const int EISType_JuHunItems = 15;
     public const int ESpecialShengLingLevelUp = 16;
     public const int VipHaoliTask = 17;
-    public const int Pass = 18;
-    public const int WorldBossRankingItem = 19;
+    public const int Pass = 3701;
+    public const int WorldBossRankingItem = 3401;
 }

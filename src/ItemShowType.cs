@@ -7,5 +7,5 @@ public static class ItemShowType
     public const int ITEM_TIP_BASE_WITHOUT_SPOT = 5;
     public const int BagDetailFromOther = 6;
     public const int TypeMailAttacheMent = 7;
-    public const int LookTips = 8;
+    public const int LookTips = 3401;
 }
