@@ -2,8 +2,8 @@ namespace Garrevex
 {
     public enum EUIInfo
     {
-        AttrDetailsUI = 0,
-        DestinyCommonItemTipsUI = 1,
-        DestinyUI = 2,
+        AttrDetailsUI = 327,
+        DestinyCommonItemTipsUI = 470,
+        DestinyUI = 506,
     }
 }
