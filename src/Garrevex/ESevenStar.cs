@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum ESevenStar
     {
-        Beidou = 0,
-        YaoGuang = 1,
+        Beidou = 1,
+        YaoGuang = 7,
     }
 }
