@@ -2,8 +2,8 @@ namespace Garrevex
 {
     public enum ETreasureRecord
     {
-        TreasureRecord_1 = 0,
-        TreasureRecord_0 = 1,
+        TreasureRecord_1 = 1,
+        TreasureRecord_0 = 0,
         TreasureRecord_2 = 2,
     }
 }
