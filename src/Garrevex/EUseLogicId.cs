@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EUseLogicId
     {
-        CostumePetFudai = 0,
-        HufuCommon = 1,
+        CostumePetFudai = 50,
+        HufuCommon = 54,
     }
 }
