@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum ESexFilter
     {
-        EFS_MALE = 0,
+        EFS_MALE = 1,
     }
 }

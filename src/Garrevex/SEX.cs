@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum SEX
     {
-        SEX_MALE = 0,
-        SEX_FEMALE = 1,
+        SEX_MALE = 1,
+        SEX_FEMALE = 2,
     }
 }

@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum SexType
     {
-        Boy = 0,
+        Boy = 1,
     }
 }
