@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EShenShiUnLockType
     {
-        ShenShiSystemPoint = 0,
-        ShenShiFront = 1,
+        ShenShiSystemPoint = 1,
+        ShenShiFront = 2,
     }
 }
