@@ -3,7 +3,7 @@ namespace Garrevex
     public enum EStarAwardState
     {
         eNormal = 0,
-        eHadGet = 1,
-        eCanGet = 2,
+        eHadGet = 2,
+        eCanGet = 1,
     }
 }
