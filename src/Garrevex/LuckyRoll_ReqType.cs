@@ -3,7 +3,7 @@ namespace Garrevex
     public enum LuckyRoll_ReqType
     {
         DuiHuanLiBao = 0,
-        XunBao = 1,
+        XunBao = 3,
         FuBag = 2,
     }
 }
