@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum GUILD_UIFUNC_PERMISSION
     {
-        GUILD_FUNC_PERMISSION_MOD_GUILD_NAME = 0,
+        GUILD_FUNC_PERMISSION_MOD_GUILD_NAME = 21,
     }
 }
