@@ -2,9 +2,9 @@ namespace Games.GlobeDefine
 {
     public enum SelectWingType
     {
-        ALL = 0,
-        NORMAL = 1,
-        SPECIAL = 2,
+        NORMAL = 0,
+        SPECIAL = 1,
+        ALL = 2,
         INVALID = 3,
     }
 }
