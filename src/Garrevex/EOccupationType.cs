@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum EOccupationType
     {
-        DuanLang = 0,
-        SongHuai = 1,
-        XueQiong = 2,
-        JinYao = 3,
+        DuanLang = 10,
+        SongHuai = 20,
+        XueQiong = 30,
+        JinYao = 40,
     }
 }
