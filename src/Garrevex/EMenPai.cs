@@ -2,9 +2,9 @@ namespace Garrevex
 {
     public enum EMenPai
     {
-        EMenPai_ShaoLin = 0,
-        EMenPai_EMei = 1,
-        EMenPai_GaiBang = 2,
-        EMenPai_MingJiao = 3,
+        EMenPai_ShaoLin = 10,
+        EMenPai_EMei = 20,
+        EMenPai_GaiBang = 30,
+        EMenPai_MingJiao = 40,
     }
 }
