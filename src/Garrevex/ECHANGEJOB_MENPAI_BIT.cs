@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum ECHANGEJOB_MENPAI_BIT
     {
-        ECMB_TYPESTEP = 0,
+        ECMB_TYPESTEP = 10,
     }
 }
