@@ -18,6 +18,9 @@ public class Job04RoleTests
         Assert.False(list.Find("GameObj1/GameObj4/HSRow").gameObject.activeSelf);
         Game.Click("PopUIRoot/SelectRoleRoot/GameObj1/GameObj3/Button0");
         Assert.Equal(0, GameManager.gameManager.SelectRoleNum);
+        // The chosen role's slot lights in its class's colours: the Tester's (class 10, icon Roleicon_01) in the first class's.
+        UISprite highlight = list.Find("GameObj1/GameObj3").GetComponent<AttributeList>().m_lstSprite[0];
+        Assert.True(Game.FramesUntil(() => highlight.spriteName == "xr78", 100), "the chosen role's slot did not light");
 
         // An empty slot opens the create-role window; its class buttons carry their CreatePlayer
         // id as name (data/Host/Prefabs/NewUI/SelectRoleRoot.txt); class 10 has both sexes (ids 1, 2),
