@@ -557,12 +557,7 @@ public class Job24WingTests
     {
         Game.EnterScene();
         WingData wing = GameManager.gameManager.PlayerDataPool.WingData;
-        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Wing).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
-        GameObject window = UIManager.GetUIByUIInfo(WingUI);
-        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window)[1].obj);
-        WingFantasyPanel looks = null;
-        Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        WingFantasyPanel looks = OpenFantasyTab();
         System.Collections.Generic.List<WingTableItem> rows = ComponentFactory.Inst.GetComponentsInChildren<WingTableItem>(looks.gameObject);
         // On opening it marks the worn look (Wing1, the base data's) as the current one.
         Assert.Equal(WingTableItem.eState.CURRENT_SHOW, rows.Find(r => r.m_wtm.ID == 1).State);
@@ -580,6 +575,36 @@ public class Job24WingTests
         }
         UIManager.CloseUI(WingUI);
         Job28FunctionOpenTests.CloseMenu();
+    }
+
+    // The Fantasy tab's category button lists the three categories, Normal, Special and All (SelectWingType 0, 1, 2);
+    // Normal keeps the two role wings (Tab_WingTransmog UnlockType 0).
+    [Fact]
+    public void TheFantasyTabsCategoryButtonListsNormalSpecialAndAll()
+    {
+        Game.EnterScene();
+        WingFantasyPanel looks = OpenFantasyTab();
+        // (Its category list stands open here, so the list's own close button shuts it first.)
+        Game.Click(looks.GetAttrList().m_lstUIButton[1].gameObject);
+        Game.Click(looks.GetAttrList().m_lstUIButton[0].gameObject);
+        Transform categories = looks.GetAttrList().m_lstGameObj[19].transform;
+        Assert.Equal(new[] { "Normal mounts", "Special mounts", "All" }, Enumerable.Range(0, categories.childCount).Select(i => categories.GetChild(i).Find("Label").GetComponent<UILabel>().text));
+        Game.Click(categories.GetChild(0).gameObject);
+        Assert.Equal(2, ComponentFactory.Inst.GetComponentsInChildren<WingTableItem>(looks.gameObject).Count(r => r.gameObject.activeSelf));
+        UIManager.CloseUI(WingUI);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>Opens the wing window by the function menu's wing entry and shows its Fantasy tab (the looks' page).</summary>
+    private static WingFantasyPanel OpenFantasyTab()
+    {
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Wing).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(WingUI), 100), "the wing window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(WingUI);
+        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window)[1].obj);
+        WingFantasyPanel looks = null;
+        Assert.True(Game.FramesUntil(() => (looks = ComponentFactory.Inst.GetComponentInChildren<WingFantasyPanel>(window)) != null && looks.gameObject.activeInHierarchy, 100), "the Fantasy tab did not show the looks' page");
+        return looks;
     }
 
     private const int WingUI = 48;
