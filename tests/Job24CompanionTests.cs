@@ -100,6 +100,8 @@ public class Job24CompanionTests
         PetIllusionUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<PetIllusionUILogic>(window)) != null, 100), "the mount page did not open");
         AttributeList mounts = page.GetAttrList();
+        // The five whistles light the window's mount tab (a mount of item unlock, PetMount UnLockType 2, can be unlocked).
+        Assert.True(ComponentFactory.Inst.GetComponentsInChildren<UICommonRightDiamondTabItem>(window).Find(t => t.tabId == 2).redPoint.activeSelf, "the mount tab shows no red point");
         // The Grey Steed, a normal mount, shows no item unlock's slot and button.
         Game.Click(mounts.m_lstGameObj[1].transform.Find("1").gameObject);
         Assert.False(mounts.m_lstUIButton[8].gameObject.activeInHierarchy || mounts.m_lstGameObj[29].activeInHierarchy, "the normal mount shows the item unlock's slot and button");

@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EPetActiveType
     {
-        Item = 0,
+        Item = 2,
     }
 }
