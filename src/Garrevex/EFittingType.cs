@@ -4,9 +4,9 @@ namespace Garrevex
     {
         Cloth = 0,
         Weapon = 1,
-        Hair = 2,
-        Wing = 3,
-        Mount = 4,
+        Hair = 4,
+        Wing = 2,
+        Mount = 3,
         TeamShip = 5,
         Max = 6,
     }
