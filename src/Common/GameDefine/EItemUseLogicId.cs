@@ -1,10 +1,14 @@
 namespace Games.GlobeDefine
 {
+    /// <summary>
+    /// Tab_CommonItem.UseLogicId. ChangeMenPai is 38: the window it opens (348, ChangeMenPaiUILogic) reads
+    /// the menpai from items with use logic 38.
+    /// </summary>
     public enum EItemUseLogicId
     {
         ELogic_CreateMonster = 0,
         Elogic_Impact = 1,
-        ELogic_ChangeMenPai = 2,
+        ELogic_ChangeMenPai = 38,
         ELogic_AddHp = 3,
         Elogic_DelNegative = 4,
         ELogic_ShowUI = 5,
