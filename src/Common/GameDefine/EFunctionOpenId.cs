@@ -1,12 +1,17 @@
 namespace Games.GlobeDefine
 {
+    /// <summary>
+    /// Function-open flags (PlayerDataPool.FunctionOpen bits) as the first commit's code tests them by number:
+    /// the diamond system 572 (InlayData's cui lian and gong zhen checks), destiny blood 519 (DestinyUI's blood
+    /// button, FunctionBase row 519), long hun 605 (TipsBtnItem.OpenLongHunUI).
+    /// </summary>
     public enum EFunctionOpenId
     {
         EFO_SoulPower = 0,
         EFO_XingYun = 1,
         EFO_TianLingHun = 2,
         EFO_YuanShen = 3,
-        EFO_Zuanshixitong = 4,
+        EFO_Zuanshixitong = 572,
         EFO_ChaoFanChouBao = 5,
         EFO_HuaShenChouBao = 6,
         EFO_LingBaoChouBao = 7,
@@ -18,7 +23,7 @@ namespace Games.GlobeDefine
         EFO_MaiDianStarSoul = 13,
         EFO_RongYaoAwake = 14,
         EFO_CollectSuit = 15,
-        EFO_DestinyBlood = 16,
-        EFO_LongHun = 17,
+        EFO_DestinyBlood = 519,
+        EFO_LongHun = 605,
     }
 }
