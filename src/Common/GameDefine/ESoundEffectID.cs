@@ -1,8 +1,12 @@
 namespace Games.GlobeDefine
 {
+    /// <summary>
+    /// Sound ids of the PiaoMiao boss page's buttons, as its twin YiLuoZhanJingUILogic plays them:
+    /// the help button 22003, the go button 22021.
+    /// </summary>
     public enum ESoundEffectID
     {
-        ButtonClick = 0,
-        AcceptMission = 1,
+        ButtonClick = 22003,
+        AcceptMission = 22021,
     }
 }
