@@ -16,8 +16,8 @@ using Xunit;
 /// </summary>
 public class Job09BagTests
 {
-    private const int BagUI = 77;
-    private const string BagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4";
+    internal const int BagUI = 77;
+    internal const string BagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4";
 
     [Fact]
     public void TheBagButtonShowsTheItemsAndTheTipsUseAndSellButtonsTakeOneOutEach()
@@ -196,7 +196,7 @@ public class Job09BagTests
     }
 
     /// <summary>The shown slots of the bag's grid.</summary>
-    private static List<BagItem> Slots(GameObject grid)
+    internal static List<BagItem> Slots(GameObject grid)
     {
         List<BagItem> slots = new List<BagItem>();
         for (int i = 0; i < grid.transform.childCount; i++)

@@ -163,9 +163,9 @@ public class Job11SkillTests
     /// From level 90 (a chat line "level100") the skill bar's guardian part shows the worn guardian, read from
     /// the guardian slot (component 10, as the ladder page's guardian swap reads it): none is worn, so it shows
     /// the word Guardian and its empty mark, not the worn Sword (component 0, which the slot's id was). A chat
-    /// line "guardian" brings an Exp Guardian into the bag, which the part's button puts on (CG_EQUIP_ITEM): the
-    /// part names it, nothing thrown on the way (the equipment checks read its EquipAttr row); at level 20 it
-    /// hides again.
+    /// line "guardian" brings an Exp Guardian into the bag, whose bag tip's Equip button puts it on (CG_EQUIP_ITEM; its
+    /// CommonItem row lets every class and level wear it): the part names it, nothing thrown on the way (the equipment
+    /// checks read its EquipAttr row); at level 20 it hides again.
     /// </summary>
     [Fact]
     public void TheGuardianPartReadsTheGuardianSlotNotTheWornSword()
@@ -193,7 +193,13 @@ public class Job11SkillTests
         Application.logMessageReceived += onLog;
         try
         {
-            Game.Click(SkillBar().m_lstUIButton[5].gameObject);
+            Game.Click(Job09BagTests.BagButton);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(Job09BagTests.BagUI), 100), "the bag did not open");
+            Game.Click(Job09BagTests.Slots(UIManager.GetUIByUIInfo(Job09BagTests.BagUI).GetComponent<AttributeList>().m_lstGameObj[1]).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70231).m_ItemCtrl.gameObject);
+            int equips = ServerLog.Count("CG_EQUIP_ITEM");
+            Game.Click(Job09BagTests.TipButton(1662151, UIInfo.CommonEquipTips));
+            Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_EQUIP_ITEM") == equips + 1, 100), "the guardian's Equip button sent nothing");
+            Game.Click(UIManager.GetUIByUIInfo(Job09BagTests.BagUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
             Assert.True(Game.FramesUntil(() => guardian.transform.Find("Name").GetComponent<UILabel>().text == "Exp Guardian", 300), "the guardian part does not name the worn guardian");
             Program.RunFrames(10);
         }
