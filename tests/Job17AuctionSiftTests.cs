@@ -37,7 +37,8 @@ public class Job17AuctionSiftTests
     }
 
     /// <summary>A pick answered with two listings (the filter's Item: Item x2 at 50, Item x5 at 2000) lists them as two
-    /// listing rows, copies of the listing row, not of the filter rows its pick hid: a click on a row's body searches nothing.</summary>
+    /// listing rows, copies of the listing row, not of the filter rows its pick hid, each showing its count: a click on a
+    /// row's body searches nothing.</summary>
     [Fact]
     public void APickAnsweredWithTwoListingsListsTwoListingRows()
     {
@@ -55,6 +56,8 @@ public class Job17AuctionSiftTests
             Assert.Equal(widgets.m_lstGameObj[5].name, row.name);
             Assert.Equal("Item", row.GetComponent<AttributeList>().m_lstLabel[0].text);
             Assert.Equal(i == 0 ? "50" : "2000", row.GetComponent<AttributeList>().m_lstLabel[1].text);
+            // Its icon shows the stack's count (the listing's show types, CommonItemParamTypeList 3: count and quality frame).
+            Assert.Equal(i == 0 ? "2" : "5", ComponentFactory.Inst.GetComponent<UIItemCtrl>(row.GetComponent<AttributeList>().m_lstGameObj[0]).m_ItemCount.text);
             int searches = ServerLog.Count("CG_SearchAuctionItem_Ask");
             Game.Click(row);
             Game.FramesUntil(() => false, 30);
