@@ -12,14 +12,14 @@ namespace Games.GlobeDefine
         public static bool s_FirstInitGame = true;
 
         /// <summary>
-        /// Item colours by quality: white, green, blue, purple, orange, red.
+        /// Item colours by quality 0 to 6; quality 6 (EItemColor.EM_ITEM_COLOR_RED) is red.
         /// </summary>
-        public static readonly int[] ItemQualityColor = { 3701, 3709, 3710, 3711, 3712, 3713 };
+        public static readonly int[] ItemQualityColor = { 3701, 3709, 3710, 3711, 3712, 3713, 3738 };
 
         /// <summary>
         /// Item colours by quality inside chat text, same order as ItemQualityColor.
         /// </summary>
-        public static readonly int[] ChatItemQualityColor = { 3723, 3724, 3725, 3726, 3727, 3728 };
+        public static readonly int[] ChatItemQualityColor = { 3723, 3724, 3725, 3726, 3727, 3728, 3738 };
 
         /// <summary>
         /// Cost colour: 0 enough, 1 not enough.
