@@ -233,7 +233,7 @@ public class Job13ChatTests
     /// <summary>
     /// A red item (quality 6, EItemColor.EM_ITEM_COLOR_RED: the chat line "red" brings a Crimson Jade) threw an
     /// IndexOutOfRangeException in ChatManager.RealAddPersonMessage (ColorManager.ItemQualityColor held six colours), which
-    /// the message dispatch swallowed, and its line was lost. The chat bar shows its "You got" line (text 2214) in red.
+    /// the message dispatch swallowed, and its line was lost. The chat bar shows its "You got" line (text 2214) in its quality colour (3738, a placeholder white as the other colour rows).
     /// </summary>
     [Fact]
     public void ARedItemsArrivalShowsItsYouGotLine()
@@ -243,7 +243,7 @@ public class Job13ChatTests
         Transform bar = Game.Find(ChatBar + "/GameObj14").transform;
         UILabel line = null;
         Assert.True(Game.FramesUntil(() => (line = bar.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("You got ") && l.text.Contains("Crimson Jade"))) != null, 300), "the chat bar shows no line for the red item");
-        Assert.Contains("[F93F4C]Crimson Jade", line.text);
+        Assert.Contains("[FFFFFF]Crimson Jade", line.text);
         ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(Game.Find(ChatRoom));
         Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
     }
