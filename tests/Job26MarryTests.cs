@@ -133,10 +133,11 @@ public class Job26MarryTests
         Game.EnterScene();
         PlayerData player = GameManager.gameManager.PlayerDataPool;
         int answers = ServerLog.Count("CG_RequestMarry_Ret");
-        // Unmarried, the spouse page (the player is a woman) shows its no-partner mark on the partner's side only.
+        // Unmarried, the spouse page (the player is a man, sex 1) shows his name on his side and its no-partner mark on the partner's side only.
         AttributeList spouse = OpenMarryWindow().m_lstGameObj[0].GetComponent<AttributeList>();
-        Assert.True(spouse.m_lstGameObj[1].activeSelf, "the partner's side shows no no-partner mark");
-        Assert.False(spouse.m_lstGameObj[2].activeSelf, "the player's own side shows the no-partner mark");
+        Assert.Equal("Tester", spouse.m_lstLabel[1].text);
+        Assert.True(spouse.m_lstGameObj[2].activeSelf, "the partner's side shows no no-partner mark");
+        Assert.False(spouse.m_lstGameObj[1].activeSelf, "the player's own side shows the no-partner mark");
         UIManager.CloseUI(EUIID.EUID_Marry);
         Job28FunctionOpenTests.CloseMenu();
         EventItem icon = WaitForProposal();

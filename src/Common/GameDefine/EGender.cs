@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum EGender
     {
-        Male = 0,
+        Male = 1,
     }
 }
