@@ -12,6 +12,7 @@ public class Job12MissionTests
 {
     private const int MissionId = 21;
     private const int NextMissionId = 23;
+    private const int HerbsMissionId = 26;
     private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
     [Fact]
@@ -106,6 +107,31 @@ public class Job12MissionTests
         Game.Click(SideBar + "/Panel/MainPanel/MissionRoot/GameObj18");
         Assert.True(Game.FramesUntil(() => Game.IsOpen(MissionWindow), 100), "the chapter button did not open the mission window");
         return UIManager.GetUIByUIInfo(MissionWindow).GetComponent<AttributeList>();
+    }
+
+    /// <summary>
+    /// A script mission of the collect sub-type (MissionBase 26, Param[11] 103): the side bar's click walks to its
+    /// group point (SceneGroupPoint 1, Param[12]). Abandoned after, to leave the side bar as it was.
+    /// </summary>
+    [Fact]
+    public void ACollectScriptMissionsSideBarClickWalksToItsGroupPoint()
+    {
+        Game.EnterScene();
+        MissionManager missions = GameManager.gameManager.MissionManager;
+        missions.Mission_Accept(HerbsMissionId);
+        MissionShortCutItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == HerbsMissionId)) != null, 200), "the side bar does not list the script mission");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 600), "the player is still walking");
+
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(GameManager.gameManager.AutoSearch.IsAutoSearching, "the click set off for nothing");
+        Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 600), "the player did not reach the group point");
+        Tab_SceneGroupPoint point = DataInstance<Tab_SceneGroupPoint>.Instance.GetDataById(1);
+        Vector3 at = ObjManager.Instance.MainPlayer.ObjTransform.position;
+        Assert.InRange(Vector3.Distance(at, new Vector3(point.PosX, at.y, point.PosZ)), 0f, 2.5f);
+
+        missions.Mission_Abandon(HerbsMissionId);
+        Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(HerbsMissionId), 200), "the abandoned mission was not removed");
     }
 
     /// <summary>Abandoning takes the mission off the list without marking it done.</summary>
