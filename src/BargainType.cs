@@ -3,5 +3,5 @@
 /// </summary>
 public enum BargainType
 {
-    NewYearOpenServerFund = 0,
+    NewYearOpenServerFund = 15,
 }
