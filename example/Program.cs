@@ -41,7 +41,9 @@ public static class Program
                     Console.Write(Dump(uiRoot));
                     break;
                 case "click":
-                    Console.WriteLine(UICamera.Click(Lookup(uiRoot, parts[1])) ? "clicked " + parts[1] : "no active object " + parts[1]);
+                    // The path is the rest of the line: a part's name may hold a space (`Scroll View`).
+                    string path = line.Substring(parts[0].Length).Trim();
+                    Console.WriteLine(UICamera.Click(Lookup(uiRoot, path)) ? "clicked " + path : "no active object " + path);
                     RunFrames(5);
                     break;
                 case "type":

@@ -14,7 +14,8 @@ using Xunit;
 /// reaches the billing. The gift privilege page shows its three packs, whose buy and buy-all reach the billing, and the
 /// real-pay investment page its seven days, whose buy reaches the billing; the VIP investment page its seven days, whose
 /// buy and day buttons give their tips below VIP 4. The investment page's help button shows its rules. At level 20 the
-/// window hides the tabs its checks hide and opens on the investment page.
+/// window hides the tabs its checks hide and opens on the investment page. The artifact window's privilege button opens the privilege
+/// window (824) on its ShenBing tab, whose buy reaches the billing, and its ShenPu tab shows its own offer.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -287,6 +288,53 @@ public class Job20RechargeTests
         Assert.Equal(1, Enumerable.Range(0, pages.childCount).Count(i => pages.GetChild(i).gameObject.activeSelf));
         Game.Click(window.m_CloseBtn);
         Assert.False(Game.IsOpen(UIInfo.VIPPanel));
+    }
+
+    /// <summary>
+    /// The artifact window's unit page (its privilege button shown: server level 30 within IapGift2 row 2's levels) opens the
+    /// privilege window (824) on its ShenBing tab (type 15), the tabs of the open privileges shown (ShenBing and ShenPu,
+    /// functions 516 and 1); the ShenBing page's offer (RMB row 9) buys through the billing, unpaid, and the ShenPu tab shows
+    /// its own offer (RMB row 10) in its place.
+    /// </summary>
+    [Fact]
+    public void TheArtifactPagesPrivilegeButtonOpensThePrivilegeWindowWhoseTabsSwitchAndWhoseBuyReachesTheBilling()
+    {
+        const string window = "PopUIRoot/PrivilegeUI/";
+        const string tabs = window + "Scroll View/RightTabBtns/";
+        Game.EnterScene();
+        // The window opens on its ShenBing row (class 2); its unit button shows the unit page.
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Artifact).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not open");
+        Game.Click("PopUIRoot/ArtifactUI/Button12");
+        // The page's privilege state (IapGift2 type 15's RMB row 9, its mission data unset).
+        UILabel state = Game.Find("PopUIRoot/ArtifactUI/GameObj28/Label52").GetComponent<UILabel>();
+        Assert.Equal("Privilege not active", state.text);
+        Game.Click("PopUIRoot/ArtifactUI/GameObj28/Button11");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.PrivilegeUI), 100), "the privilege window did not open");
+        Assert.True(Game.FramesUntil(() => Game.Find(window + "PanelContainer/PrivilegeShenBingPanel(Clone)/Label1") != null, 100), "the ShenBing tab shows no offer");
+        Assert.Equal("30 yuan", Game.Find(window + "PanelContainer/PrivilegeShenBingPanel(Clone)/Label1").GetComponent<UILabel>().text);
+        Transform column = Game.Find(tabs.TrimEnd('/')).transform;
+        Assert.Equal(new[] { "ShenQiTag", "LingYinTag" }, Enumerable.Range(0, column.childCount).Select(i => column.GetChild(i)).Where(t => t.gameObject.activeSelf).Select(t => t.name));
+
+        // Past the billing's two-second guard of an earlier buy.
+        Program.RunFrames(70);
+        Game.Click(window + "PanelContainer/PrivilegeShenBingPanel(Clone)/Button0");
+        Assert.Equal("9", (string)ChanConnector.LastPayRequest["productId"]);
+        Assert.Equal("standin.shenbingprivilege30", (string)ChanConnector.LastPayRequest["platformProductId"]);
+
+        Game.Click(tabs + "LingYinTag/InactiveBtn");
+        Assert.True(Game.FramesUntil(() => Game.Find(window + "PanelContainer/PrivilegeShenPuPanel(Clone)/Label1") != null, 100), "the ShenPu tab shows no offer");
+        Assert.Equal("68 yuan", Game.Find(window + "PanelContainer/PrivilegeShenPuPanel(Clone)/Label1").GetComponent<UILabel>().text);
+        Assert.Null(Game.Find(window + "PanelContainer/PrivilegeShenBingPanel(Clone)"));
+        // Unpaid; the frames also run out the guard for the next buy.
+        Program.RunFrames(70);
+        Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
+        Game.Click(window + "Button0");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI) && Game.IsOpen(230), 100), "the artifact window did not come back");
+        // The privilege window cleared the windows cached to come back (PrivilegeUI.Start): the function menu stays shut.
+        Game.Click("PopUIRoot/ArtifactUI/Button4");
+        Assert.False(Game.IsOpen(230));
+        Assert.False(Game.IsOpen(860));
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)
