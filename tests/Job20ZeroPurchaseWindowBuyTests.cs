@@ -4,7 +4,8 @@ using Xunit;
 
 /// <summary>
 /// Job 20, the zero-yuan purchase window's buy (after Job20ZeroPurchaseTests, which read the offer unbought): its
-/// confirm box's OK goes through the level-2 password step to the buy, which the server answers bought; the page then
+/// confirm box's OK goes through the level-2 password step to the buy, which the server answers bought (a minute before,
+/// so the countdown reads below 7 days whatever the client's clock reads at that moment); the page then
 /// counts down to the refund and its button, now the claim, tells that the refund is not due yet.
 /// </summary>
 public class Job20ZeroPurchaseWindowBuyTests
