@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum EPrivilegeType
     {
-        Guanghuan = 0,
+        Guanghuan = 18,
     }
 }
