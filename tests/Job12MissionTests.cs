@@ -134,6 +134,30 @@ public class Job12MissionTests
         Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(HerbsMissionId), 200), "the abandoned mission was not removed");
     }
 
+    /// <summary>
+    /// A done script mission of the hand-in-by-id sub-type (MissionBase 27, Param[11] 107, the Hui Ling Dan 20011 at
+    /// Param[0]): the side bar's click opens the item hand-in window (85) on the bag's Hui Ling Dan, whose hand-in
+    /// button sends CG_MissionComplete with its guid (70005); the window closes and the mission goes.
+    /// </summary>
+    [Fact]
+    public void AHandInScriptMissionsSideBarClickOpensTheHandInWindowWhoseButtonHandsTheItemIn()
+    {
+        const int handIn = 27, window = 85;
+        Game.EnterScene();
+        MissionManager missions = GameManager.gameManager.MissionManager;
+        missions.Mission_Accept(handIn);
+        MissionShortCutItem item = null;
+        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == handIn && i.MissionUnit.State == EMission_State.Mission_Completed)) != null, 200), "the side bar does not list the done script mission");
+
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(window), 200), "the click did not open the hand-in window");
+        int sent = ServerLog.Printed("recv CG_MissionComplete {\"missionId\":27,\"bindId\":70005");
+        Game.Click(UIManager.GetUIByUIInfo(window).transform.Find("SubmitButton").gameObject);
+        Assert.Equal(sent + 1, ServerLog.Printed("recv CG_MissionComplete {\"missionId\":27,\"bindId\":70005"));
+        Assert.False(Game.IsOpen(window), "the hand-in window stayed open");
+        Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(handIn), 200), "the handed-in mission was not removed");
+    }
+
     /// <summary>Abandoning takes the mission off the list without marking it done.</summary>
     [Fact]
     public void AbandonedMissionIsRemovedAndNotDone()

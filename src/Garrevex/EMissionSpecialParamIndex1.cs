@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EMissionSpecialParamIndex1
     {
-        MissionSpecial1_Pick_Item = 0,
-        MissionSpecial1_Pick_Item_ID = 1,
+        MissionSpecial1_Pick_Item = 106,
+        MissionSpecial1_Pick_Item_ID = 107,
     }
 }

@@ -2,7 +2,7 @@ namespace Garrevex
 {
     public enum EMissionTriggerParamIndex
     {
-        MissionTrigger_Type = 0,
-        MissionTrigger_PickItemSubClass = 1,
+        MissionTrigger_Type = 11,
+        MissionTrigger_PickItemSubClass = 12,
     }
 }

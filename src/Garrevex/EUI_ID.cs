@@ -5,6 +5,6 @@ namespace Garrevex
         UIID_MAIN3 = 0,
         UIID_COMMON_TALK = 1,
         UIID_DIALOG = 2,
-        UIID_ITEM_SUBMIT = 3,
+        UIID_ITEM_SUBMIT = 85,
     }
 }
