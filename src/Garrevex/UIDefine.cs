@@ -15,7 +15,7 @@ namespace Garrevex
         public const int SEXPANEL = 2005;
         public const int UI_QUICK_BUY = 2006;
         public const int UI_MISSION = 2007;
-        public const int UI_MISSION_ITEM = 2008;
+        public const int UI_MISSION_ITEM = 85;
         public const int UI_THREE_HOME = 2009;
         public const int UI_MY_HOME = 2010;
         public const int SigleNpcDialogUI = 2011;
