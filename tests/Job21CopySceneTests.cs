@@ -92,6 +92,8 @@ public class Job21CopySceneTests
         Assert.Equal("Kills: 27", stage.ExpCSKill.text);
         Assert.Equal("Exp: 8100", stage.ExpCSExp.text);
         Assert.Equal("Team up for more exp", stage.ExpCSTeam.text);
+        // The skill bar shows its Exp copy scene hint (SkillBarLogic.UpdateExpCSHint) there.
+        Assert.True(Game.Find("BaseUIRoot/NewMainUI/GameObj5/SkillRoot/SkillPanel/SkillPanel/ExpHint").activeSelf, "the skill bar's Exp hint did not show");
         // Its end (GC_ExpCSUI type 0) shows the Exp window's (241) end page with the run's kills; its quit leaves.
         AttributeList end = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ExpWindow) && (end = UIManager.GetUIByUIInfo(ExpWindow).GetComponent<AttributeList>()).m_lstGameObj[2].activeSelf, 600), "the Exp end page did not show");

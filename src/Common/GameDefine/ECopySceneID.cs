@@ -2,6 +2,6 @@ namespace Games.GlobeDefine
 {
     public enum ECopySceneID
     {
-        ExperienceCS = 0,
+        ExperienceCS = 702,
     }
 }
