@@ -227,6 +227,32 @@ public class Job17AuctionTests
     }
 
     [Fact]
+    public void ASoldListingShowsSoldOnItsStallSlotAndItsTip()
+    {
+        Game.EnterScene();
+        OpenByMiniMap();
+        Assert.True(Game.FramesUntil(() => BuyPage() != null, 200), "the auction window did not open");
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        NewWantSaleLogic sale = null;
+        Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
+        // The chat line "soldout" brings the stall with one listing sold (State 2, EAuctionState.Auction_State_Sold).
+        Game.ChatLine("soldout");
+        AuctionManager auction = GameManager.gameManager.AuctionManager;
+        Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
+        GameObject slot = sale.GetAttrList().m_lstGameObj[8].transform.GetChild(0).gameObject;
+        Assert.True(slot.GetComponent<AttributeList>().m_lstGameObj[3].activeSelf, "the sold slot does not show its sold mark");
+        Game.Click(slot);
+        NewAuctionItemTip tip = null;
+        Assert.True(Game.FramesUntil(() => (tip = Tip<NewAuctionItemTip>(260)) != null, 300), "the sold tip did not open");
+        Assert.Equal("Sold", tip.GetAttrList().m_lstGameObj[0].GetComponent<UILabel>().text);
+        // The sold tip's take-off takes it off the stall.
+        Game.Click(tip.GetAttrList().m_lstUIButton[10].gameObject);
+        Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 0, 300), "the stall-off answer did not empty the stall");
+        CloseByTitle();
+    }
+
+    [Fact]
     public void AFullStallOfEightPutsNothingOnSale()
     {
         Game.EnterScene();

@@ -2,6 +2,6 @@ namespace Garrevex
 {
     public enum EAuctionState
     {
-        Auction_State_Sold = 0,
+        Auction_State_Sold = 2,
     }
 }
