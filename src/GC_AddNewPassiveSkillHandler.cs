@@ -1,7 +1,8 @@
 using Garrevex;
 
 /// <summary>
-/// 新的被动技能: the passive skill panel queues the new skill's notice.
+/// 新的被动技能: the skill joins the player's passive skills (the skill window's passive page reads them)
+/// and the passive skill panel queues its notice.
 /// </summary>
 public class GC_AddNewPassiveSkillHandler
 {
@@ -12,6 +13,7 @@ public class GC_AddNewPassiveSkillHandler
         {
             return;
         }
+        GameManager.gameManager.PlayerDataPool.PassiveSkillList.Add(vMsg.SkillId);
         CEventManager.Instance.FireEvent<int>(EEventType.Event_ShowPassiveSkillPanel, vMsg.SkillId);
     }
 }

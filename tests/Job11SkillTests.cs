@@ -69,6 +69,14 @@ public class Job11SkillTests
         Assert.StartsWith("Spend talent points", talents.GetComponent<AttributeList>().m_lstGameObj[40].GetComponent<UILabel>().text);
         Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Assert.False(Game.IsOpen(SkillWindow));
+        // A chat line "passive" brings it (GC_AddNewPassiveSkill 5001): the window opened again shows it owned.
+        Game.ChatLine("passive");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Skill).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => (logic = ComponentFactory.Inst.GetComponent<SkillTabCtrlLogic>(UIManager.GetUIByUIInfo(SkillWindow))) != null, 300), "the skill window did not open again");
+        Game.Click(logic.commonTab.tabParent.transform.Find("3").gameObject);
+        Assert.True(Game.FramesUntil(() => logic.m_PassiveSkillPanel != null && logic.m_PassiveSkillPanel.gameObject.activeInHierarchy, 300), "the passive page did not open again");
+        Assert.False(logic.m_PassiveSkillPanel.SkillLock.activeSelf);
+        Game.Click(UIManager.GetUIByUIInfo(SkillWindow).GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<AttributeList>().m_lstGameObj[2]);
         Job28FunctionOpenTests.CloseMenu();
     }
 
