@@ -247,4 +247,33 @@ public class Job13ChatTests
         ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(Game.Find(ChatRoom));
         Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
     }
+
+    /// <summary>
+    /// The chat bar's guild call (its button shows from level 95; a guild and VIP 4 needed; the day's first call free)
+    /// asks in its box, whose OK sends the call's "I'm [place]" line with its guild position link to the guild channel
+    /// (MsgType 3, the channel the call files its own copy under): the server's echo shows in the guild channel.
+    /// </summary>
+    [Fact]
+    public void TheGuildCallSendsItsLineToTheGuildChannel()
+    {
+        Game.EnterScene();
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        Game.ChatLine("level100");
+        Assert.True(Game.FramesUntil(() => pool.AttrData.Level == 100 && pool.GuildId == 5001, 300), "the player in guild Pines is not at level 100");
+        int vip = pool.VipLvl;
+        pool.VipLvl = 4;
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.MessageBoxBasic), 100), "the guild call asked nothing");
+        Assert.Equal("Call your guild mates to your place for 0 bound yuan bao?", Game.Find("MessageUIRoot/MessageBox/Content/Text").GetComponent<UILabel>().text);
+        Game.Click("MessageUIRoot/MessageBox/OKButton");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => room.m_lstGameObj[0].GetComponentsInChildren<UILabel>().Any(l => l.text.Contains("I'm [url=" + (int)EChatUrlType.GoToPositionByGuild + "_")), 300), "the guild channel does not show the guild call's line");
+        Game.Click(room.m_lstUIButton[1].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        pool.VipLvl = vip;
+        Game.ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => pool.AttrData.Level == 20, 300), "the player is not back at level 20");
+    }
 }
