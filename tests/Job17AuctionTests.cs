@@ -237,7 +237,7 @@ public class Job17AuctionTests
         NewWantSaleLogic sale = null;
         Assert.True(Game.FramesUntil(() => (sale = Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
         // The chat line "soldout" brings the stall with one listing sold (State 2, EAuctionState.Auction_State_Sold).
-        Game.ChatLine("soldout");
+        Game.ChatLine("soldout", Game.WorldChannel);
         AuctionManager auction = GameManager.gameManager.AuctionManager;
         Assert.True(Game.FramesUntil(() => auction.AuctionData.UserStall.Count == 1, 300), "the stall did not arrive");
         GameObject slot = sale.GetAttrList().m_lstGameObj[8].transform.GetChild(0).gameObject;
