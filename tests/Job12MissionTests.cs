@@ -15,6 +15,10 @@ public class Job12MissionTests
     private const int HerbsMissionId = 26;
     private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
+    /// <summary>The side bar's entry of a mission, or null while it lists none.</summary>
+    internal static MissionShortCutItem SideBarItem(int missionId) =>
+        ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == missionId);
+
     [Fact]
     public void AcceptedMissionIsAddedTrackedAndFinishedThroughTheServer()
     {
@@ -28,7 +32,7 @@ public class Job12MissionTests
 
         // The side bar lists it; its click walks to the elder, whose dialogue submits it.
         MissionShortCutItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == MissionId)) != null, 100), "the side bar does not list the mission");
+        Assert.True(Game.FramesUntil(() => (item = SideBarItem(MissionId)) != null, 100), "the side bar does not list the mission");
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the scene is still loading");
         Game.Click(item.GetAttrList().m_lstGameObj[4]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUI_ID.UIID_DIALOG), 600), "the elder's dialogue did not open");
@@ -120,7 +124,7 @@ public class Job12MissionTests
         MissionManager missions = GameManager.gameManager.MissionManager;
         missions.Mission_Accept(HerbsMissionId);
         MissionShortCutItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == HerbsMissionId)) != null, 200), "the side bar does not list the script mission");
+        Assert.True(Game.FramesUntil(() => (item = SideBarItem(HerbsMissionId)) != null, 200), "the side bar does not list the script mission");
         Assert.True(Game.FramesUntil(() => !GameManager.gameManager.AutoSearch.IsAutoSearching, 600), "the player is still walking");
 
         Game.Click(item.GetAttrList().m_lstGameObj[4]);
@@ -147,7 +151,7 @@ public class Job12MissionTests
         MissionManager missions = GameManager.gameManager.MissionManager;
         missions.Mission_Accept(handIn);
         MissionShortCutItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == handIn && i.MissionUnit.State == EMission_State.Mission_Completed)) != null, 200), "the side bar does not list the done script mission");
+        Assert.True(Game.FramesUntil(() => (item = SideBarItem(handIn)) != null && item.MissionUnit.State == EMission_State.Mission_Completed, 200), "the side bar does not list the done script mission");
 
         Game.Click(item.GetAttrList().m_lstGameObj[4]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(window), 200), "the click did not open the hand-in window");

@@ -45,7 +45,7 @@ public class Job12NpcDialogTests
         // The server adds the round's first mission (MissionBase 24, SubId 0): the side bar lists it with its round,
         // and the mission window's daily page shows it instead of the round's accept.
         MissionShortCutItem item = null;
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId)) != null, 200), "the side bar does not list the round mission");
+        Assert.True(Game.FramesUntil(() => (item = Job12MissionTests.SideBarItem(RoundMissionId)) != null, 200), "the side bar does not list the round mission");
         Assert.Contains("Village Errands[-][90D4FF] (round 1 of 20)", item.GetAttrList().m_lstLabel[0].text);
         AttributeList pages = Job12MissionTests.OpenTheMissionWindow();
         Game.Click(ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(pages.m_lstGameObj[5]).m_diamonTabs[(int)MissionType.Daily].gameObject);
@@ -62,12 +62,11 @@ public class Job12NpcDialogTests
         // The mission board takes the option board's place: the options shown before (Village Errands, Farewell) go with it.
         Assert.False(window.m_lstGameObj[6].activeInHierarchy, "the dialogue still shows the elder's options over the mission");
         Game.Click(window.m_lstUIButton[2].gameObject);
-        Assert.True(Game.FramesUntil(() => (item = ComponentFactory.Inst.GetComponentsInChildren<MissionShortCutItem>(Game.Find(SideBar)).Find(i => i.MissionUnit != null && i.MissionUnit.MissionId == RoundMissionId + 1)) != null, 200), "handing round 1 in brought no round 2 into the side bar");
+        Assert.True(Game.FramesUntil(() => (item = Job12MissionTests.SideBarItem(RoundMissionId + 1)) != null, 200), "handing round 1 in brought no round 2 into the side bar");
         Assert.Contains("Village Errands[-][90D4FF] (round 2 of 20)", item.GetAttrList().m_lstLabel[0].text);
     }
 
     private const int RoundMissionId = 24;
-    private const string SideBar = "BaseUIRoot/NewMainUI/GameObj7/MissionShortCut";
 
     /// <summary>The activity window (the top-right activity menu's activity button opens it, 3004) and its go button, which walks to the elder and opens its dialogue with its greeting.</summary>
     private static AttributeList OpenTheEldersDialogue()
