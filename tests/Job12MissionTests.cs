@@ -141,7 +141,8 @@ public class Job12MissionTests
     /// <summary>
     /// A done script mission of the hand-in-by-id sub-type (MissionBase 27, Param[11] 107, the Hui Ling Dan 20011 at
     /// Param[0]): the side bar's click opens the item hand-in window (85) on the bag's Hui Ling Dan, whose hand-in
-    /// button sends CG_MissionComplete with its guid (70005); the window closes and the mission goes.
+    /// button sends CG_MissionComplete with its guid (70005); the window closes and the mission goes. Closed once by its
+    /// close button before, the window closes again with nothing thrown.
     /// </summary>
     [Fact]
     public void AHandInScriptMissionsSideBarClickOpensTheHandInWindowWhoseButtonHandsTheItemIn()
@@ -155,10 +156,17 @@ public class Job12MissionTests
 
         Game.Click(item.GetAttrList().m_lstGameObj[4]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(window), 200), "the click did not open the hand-in window");
+        // Closed by its close button and opened again, its second close (the hand-in's) throws nothing.
+        int exceptions = ServerLog.Printed("Exception");
+        Game.Click(UIManager.GetUIByUIInfo(window).transform.Find("Close").gameObject);
+        Assert.False(Game.IsOpen(window), "the close button left the hand-in window open");
+        Game.Click(item.GetAttrList().m_lstGameObj[4]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(window), 200), "the click did not open the hand-in window again");
         int sent = ServerLog.Printed("recv CG_MissionComplete {\"missionId\":27,\"bindId\":70005");
         Game.Click(UIManager.GetUIByUIInfo(window).transform.Find("SubmitButton").gameObject);
         Assert.Equal(sent + 1, ServerLog.Printed("recv CG_MissionComplete {\"missionId\":27,\"bindId\":70005"));
         Assert.False(Game.IsOpen(window), "the hand-in window stayed open");
+        Assert.Equal(exceptions, ServerLog.Printed("Exception"));
         Assert.True(Game.FramesUntil(() => !missions.IsHaveMission(handIn), 200), "the handed-in mission was not removed");
     }
 
