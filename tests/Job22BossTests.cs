@@ -1,5 +1,6 @@
 using Games.GlobeDefine;
 using Games.LogicObj;
+using System.Linq;
 using Garrevex;
 using UnityEngine;
 using Xunit;
@@ -399,6 +400,29 @@ public class Job22BossTests
         Assert.Equal(asks + 1, ServerLog.Count("CG_BossFirstKillLike_Ask"));
         Game.ChatLine("bossup", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => !bosses.IsBossDie(101), 300), "the boss did not come back");
+    }
+
+    [Fact]
+    public void ThePiaoMiaoBroadcastsLinkOpensThePiaoMiaoPageListingItsBoss()
+    {
+        // The chat line "piaomiao" opens function 2 (FunctionEnum.mats_boss) and brings the PiaoMiao sanctum's refresh
+        // broadcast (SystemType 45); its Go link (EChatUrlType.OpenWorldBossUI, tab 7), clicked in the chat bar, opens the
+        // boss window on its PiaoMiao page (UISubPanelPath 807), which lists its floor-1 boss (WorldBoss 7001, class 701).
+        Game.EnterScene();
+        byte[] functions = GameManager.gameManager.PlayerDataPool.FunctionOpen;
+        Game.ChatLine("piaomiao", Game.WorldChannel);
+        UILabel link = null;
+        Assert.True(Game.FramesUntil(() => (link = Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI").GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("[url=" + (int)EChatUrlType.OpenWorldBossUI + "_7]"))) != null, 300), "the chat bar shows no PiaoMiao broadcast link");
+        Game.Click(link.gameObject);
+        const string PiaoMiao = "PopUIRoot/WorldBossUI/MainPanel/PiaoMiaoShengDianPanel(Clone)";
+        Assert.True(Game.FramesUntil(() => Game.Find(PiaoMiao) != null, 300), "the link did not open the PiaoMiao page");
+        Transform list = Game.Find(PiaoMiao).GetComponent<AttributeList>().m_lstGameObj[2].transform;
+        Assert.Equal("7001", list.GetChild(0).name);
+        Assert.Equal("Demon LordLv.1", list.Find("7001/Alive/Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(UIInfo.NewWorldBossUI);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        // Function 2 closed again, as the later tests find it.
+        GC_SyncFunctionOpen_Handler.Execute(new GC_SyncFunctionOpen { FunctionOpenData = functions });
     }
 
     /// <summary>The item id of a boss page's drop list's first cell.</summary>

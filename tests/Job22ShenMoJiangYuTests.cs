@@ -81,6 +81,21 @@ public class Job22ShenMoJiangYuTests
     }
 
     [Fact]
+    public void TheActivityWindowsShenMoRealmJoinOpensTheManMoDaoWindowListingItsBoss()
+    {
+        // The activity window's ShenMo Realm row (activity 700) opens by its Join the ManMoDao window (385), which lists its
+        // boss (WorldBoss 899, class 801) named with its level.
+        Game.EnterScene();
+        Game.Click(Game.ActivityRow(700).GetAttrList().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(385), 100), "the Join did not open the ManMoDao window");
+        Transform list = UIManager.GetUIByUIInfo(385).GetComponent<AttributeList>().m_lstGameObj[0].transform;
+        Assert.Equal("899", list.GetChild(0).name);
+        Assert.Equal("Demon LordLv.1", list.Find("899/Normal/Alive/Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(385);
+        Game.CloseActivityWindow();
+    }
+
+    [Fact]
     public void TheShopButtonOpensShop600WhoseGoodsBuy()
     {
         Game.EnterScene();

@@ -67,7 +67,8 @@ namespace Garrevex
 
         public enum UIDEFINE_PAGEID
         {
-            PIAOMIAOSHENGDIAN = 0,
+            // The boss window's PiaoMiao tab (WorldBossUILogic.WorldBossTabType.PiaoMiao), which its page caches as its twins do, and its bosses' class group (Class / 100).
+            PIAOMIAOSHENGDIAN = 7,
         }
     }
 }
