@@ -416,11 +416,16 @@ public class Job22BossTests
         Game.Click(link.gameObject);
         const string PiaoMiao = "PopUIRoot/WorldBossUI/MainPanel/PiaoMiaoShengDianPanel(Clone)";
         Assert.True(Game.FramesUntil(() => Game.Find(PiaoMiao) != null, 300), "the link did not open the PiaoMiao page");
-        Transform list = Game.Find(PiaoMiao).GetComponent<AttributeList>().m_lstGameObj[2].transform;
+        AttributeList page = Game.Find(PiaoMiao).GetComponent<AttributeList>();
+        Transform list = page.m_lstGameObj[2].transform;
         Assert.Equal("7001", list.GetChild(0).name);
         Assert.Equal("Demon LordLv.1", list.Find("7001/Alive/Name").GetComponent<UILabel>().text);
-        UIManager.CloseUI(UIInfo.NewWorldBossUI);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the boss window did not close");
+        // Its challenges left today (VIPLimit 14 at VIP 0); its go button asks for the boss and closes the window.
+        Assert.Equal("Challenges left today: 1", page.m_lstLabel[1].text);
+        int asks = ServerLog.Printed("recv CG_RequestGoToWorldBoss {\"BossId\":7001");
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.NewWorldBossUI), 100), "the go button did not close the boss window");
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_RequestGoToWorldBoss {\"BossId\":7001"));
         // Function 2 closed again, as the later tests find it.
         GC_SyncFunctionOpen_Handler.Execute(new GC_SyncFunctionOpen { FunctionOpenData = functions });
     }
