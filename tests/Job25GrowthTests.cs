@@ -861,6 +861,42 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The star soul window's attribute page's button 0 opens its star slot panel (StarSoulStoneUIlogic, type 2),
+    /// which lists star slot 2 (PetSoulStone 2, unlocked by unit 1) at level 0 of 10, its Star Slot Stone (a chat
+    /// line `starstone`) held against its cost of one; its use button (CG_AddPetSoulStone_Ask) is answered with
+    /// the stone taken and the slot at level 1, shown with its attribute.
+    /// </summary>
+    [Fact]
+    public void TheStarSlotPanelLevelsAStarSlot()
+    {
+        Game.EnterScene();
+        var bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("starstone");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(StarSlotStone) == 1, 300), "no Star Slot Stone in the bag");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
+        Game.Click(Game.Find("PopUIRoot/StarSoulUIRoot/GameObj0").GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        StarSoulStoneUIlogic panel = null;
+        Assert.True(Game.FramesUntil(() => (panel = ComponentFactory.Inst.GetComponentInChildren<StarSoulStoneUIlogic>(UIManager.GetUIByUIInfo(UIInfo.StarSoulUI))) != null, 100), "the star slot panel did not open");
+        Transform row = panel.GetAttrList().m_lstGameObj[1].transform.GetChild(0);
+        Assert.Equal("2", row.name);
+        UILabel level = row.Find("ExpBg/Level").GetComponent<UILabel>();
+        Assert.Equal("0/10", level.text);
+        Assert.Equal("[FFFFFF]1[-][FFFFFF]/1", row.Find("Item/ItemCountTxt/label").GetComponent<UILabel>().text);
+        Game.Click(row.Find("UseBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => level.text == "1/10", 300), "the star slot did not rise: " + level.text);
+        Assert.Equal(0, bag.GetItemCountByDataId(StarSlotStone));
+        Assert.Equal("[4E3831]HP[-][34BA45] +100[-]", row.Find("AtrBg/0").GetComponent<UILabel>().text);
+        // Its close, after a use, refreshes the page's attributes first (their combat figure, AttrPowerBase 48).
+        Game.Click(panel.GetAttrList().m_lstUIButton[1].gameObject);
+        Assert.False(panel.gameObject.activeSelf);
+        Game.Click("PopUIRoot/StarSoulUIRoot/Button3");
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    private const int StarSlotStone = 103000501;
+
+    /// <summary>
     /// The level-up tab's show button on unit 1 (owned, not shown) asks the server to show it; the answer (the main
     /// player's broadcast with the shown star soul) tips the unit's name and marks the unit as the battle one.
     /// </summary>
