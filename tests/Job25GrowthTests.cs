@@ -871,7 +871,7 @@ public class Job25GrowthTests
     {
         Game.EnterScene();
         var bag = GameManager.gameManager.PlayerDataPool.BackPack;
-        Game.ChatLine("starstone");
+        Game.ChatLine("starstone", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(StarSlotStone) == 1, 300), "no Star Slot Stone in the bag");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StarSoul).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.StarSoulUI), 100), "the star soul window did not open");
