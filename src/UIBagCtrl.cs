@@ -24,12 +24,34 @@ public class UIBagCtrl : ComponentBase
         m_BagItemGrid = attrList.m_lstGameObj[1].GetComponent<UIGrid>();
         attrList.m_lstUIButton[0].onClick.Add(new EventDelegate(OnCloseBtnClick));
         OnEnable();
+        AddAndProcessCoroutine(Delay());
+    }
+
+    // A tab cached in the open callback is read a frame later, as the VIP window does.
+    private System.Collections.IEnumerator Delay()
+    {
+        yield return new WaitForEndOfFrame();
+        SwitchPanel();
+    }
+
+    /// <summary>
+    /// The cached page 5 (artifact - lingbao, TipsBtnItem's lingbao buttons) brings up the lingbao page; the cache is
+    /// taken, so the bag reopened on its close does not bring it up again.
+    /// </summary>
+    private void SwitchPanel()
+    {
+        if (UIManager.GetCacheUIInfo() == 5)
+        {
+            UIManager.RemoveCacheUIInfo();
+            UIManager.ShowUI(EUIID.EUID_LingbaoUI);
+        }
     }
 
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
         CEventManager.Instance.RegisterEvent<CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ShowEquipDecomposeMsgBox);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_SwitchPanel, SwitchPanel);
         UpdateBagItem();
     }
 
@@ -37,6 +59,7 @@ public class UIBagCtrl : ComponentBase
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateItem, UpdateBagItem);
         CEventManager.Instance.UnRegisterEvent<CItem>(EEventType.Event_ShowEquipDecomposeMsgBox, ShowEquipDecomposeMsgBox);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SwitchPanel, SwitchPanel);
     }
 
     /// <summary>

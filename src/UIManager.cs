@@ -1363,7 +1363,7 @@ public class UIManager
         m_dicUILogic_ex.Add("RacingMapUINew", typeof(RacingMapUINew));
 
         m_dicUILogic_ex.Add("EquipCollectSuitMainUI", typeof(EquipCollectMainUILogic));
-        m_dicUILogic_ex.Add("LingBaoPanel", typeof(LingBaoUILogic));
+        m_dicUILogic_ex.Add("LingBaoPanel", typeof(LingBaoPanel));
         //精炼系统
 
         m_dicUILogic_ex.Add("NewFittingUI", typeof(NewFittingUILogic));

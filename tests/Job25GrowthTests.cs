@@ -963,6 +963,53 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    /// <summary>
+    /// The lingbao page (LingBaoPanel, UI 3074): a chat line "lingbao" brings a Jade Bell Token, whose bag tip's Select
+    /// (ItemButtonID 1401) caches the bag's page 5 (artifact - lingbao), which brings up the lingbao page on the lingbao the
+    /// token unlocks, Jade Bell, its type's row listing its two lingbao (LingBaoBase 11 and 12). Its item unlock sends one
+    /// ask (CG_UnlockLingBao_Ask), answered with Jade Bell at level 1, and its level-up one (CG_LingBaoLevelUp_Ask),
+    /// answered with level 2, and its qi ling tab's qi ling one (CG_LingBaoQiLing_Ask), answered with two attributes refined;
+    /// the page shows each. Closed, it gives the bag back.
+    /// </summary>
+    [Fact]
+    public void TheLingBaoItemsTipSelectBringsUpTheLingBaoPageWhoseUnlockAndLevelUpComeBack()
+    {
+        Game.EnterScene();
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("lingbao", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70701) != null, 300), "the chat line brought no Jade Bell Token");
+        Game.Click(Job09BagTests.BagButton);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Job09BagTests.BagUI), 100), "the bag did not open");
+        GameObject grid = UIManager.GetUIByUIInfo(Job09BagTests.BagUI).GetComponent<AttributeList>().m_lstGameObj[1];
+        Game.Click(Job09BagTests.Slots(grid).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70701).m_ItemCtrl.gameObject);
+        Game.Click(Job09BagTests.TipButton(1662147));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_LingbaoUI), 100), "the tip's Select did not bring up the lingbao page");
+        AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_LingbaoUI).GetComponent<AttributeList>();
+        Transform rows = page.m_lstGameObj[0].transform.Find("1/ChildList");
+        Assert.Equal(new[] { "11", "12" }, Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name));
+        Assert.Equal("Jade Bell", page.m_lstLabel[0].text);
+        Assert.True(page.m_lstGameObj[9].activeSelf, "the page did not show Jade Bell's item unlock");
+
+        int unlocks = ServerLog.Count("CG_UnlockLingBao_Ask");
+        Game.Click(page.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstGameObj[7].activeSelf, 100), "the unlock did not come back shown");
+        Assert.Equal(unlocks + 1, ServerLog.Count("CG_UnlockLingBao_Ask"));
+        Assert.Equal("1", page.m_lstLabel[3].text);
+        int levelUps = ServerLog.Count("CG_LingBaoLevelUp_Ask");
+        Game.Click(page.m_lstUIButton[6].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstLabel[3].text == "2", 100), "the level-up did not come back shown");
+        Assert.Equal(levelUps + 1, ServerLog.Count("CG_LingBaoLevelUp_Ask"));
+        // Its qi ling tab's qi ling (the Spirit Jade of the chat line) comes back with two attributes refined.
+        Game.Click(page.m_lstUIButton[3].gameObject);
+        Game.Click(page.m_lstUIButton[5].gameObject);
+        Assert.True(Game.FramesUntil(() => page.m_lstLabel[18].text == "(35%)", 100), "the qi ling did not come back shown");
+        Assert.Equal("(60%)", page.m_lstLabel[19].text);
+
+        UIManager.CloseUI(EUIID.EUID_LingbaoUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Job09BagTests.BagUI), 100), "the bag did not come back");
+        UIManager.CloseUI(Job09BagTests.BagUI);
+    }
+
     /// <summary>Opens the skill window by the function menu's skill entry and clicks its talent tab.</summary>
     private static AttributeList OpenTalentPage()
     {

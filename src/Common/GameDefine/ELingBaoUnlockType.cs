@@ -2,7 +2,7 @@ namespace Games.GlobeDefine
 {
     public enum ELingBaoUnlockType
     {
-        ELingBaoUnlockType_Level = 0,
-        ELingBaoUnlockType_Item = 1,
+        ELingBaoUnlockType_Level = 1,
+        ELingBaoUnlockType_Item = 2,
     }
 }

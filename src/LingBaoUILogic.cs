@@ -1,7 +1,0 @@
-/// <summary>
-/// Logic of the window "LingBaoPanel"; UIManager binds it to the window by name
-/// when the window opens. Nothing in the code calls into it.
-/// </summary>
-public class LingBaoUILogic : ComponentBase
-{
-}
