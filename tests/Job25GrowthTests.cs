@@ -977,11 +977,11 @@ public class Job25GrowthTests
         Game.EnterScene();
         Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
         Game.ChatLine("lingbao", Game.WorldChannel);
-        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70701) != null, 300), "the chat line brought no Jade Bell Token");
+        Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70711) != null, 300), "the chat line brought no Jade Bell Token");
         Game.Click(Job09BagTests.BagButton);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(Job09BagTests.BagUI), 100), "the bag did not open");
         GameObject grid = UIManager.GetUIByUIInfo(Job09BagTests.BagUI).GetComponent<AttributeList>().m_lstGameObj[1];
-        Game.Click(Job09BagTests.Slots(grid).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70701).m_ItemCtrl.gameObject);
+        Game.Click(Job09BagTests.Slots(grid).Find(s => s.m_ItemCtrl.Item.ItemGuid == 70711).m_ItemCtrl.gameObject);
         Game.Click(Job09BagTests.TipButton(1662147));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_LingbaoUI), 100), "the tip's Select did not bring up the lingbao page");
         AttributeList page = UIManager.GetUIByUIInfo(EUIID.EUID_LingbaoUI).GetComponent<AttributeList>();
