@@ -293,8 +293,8 @@ public class Job20RechargeTests
 
     /// <summary>
     /// The artifact window's unit page (its privilege button shown: server level 30 within IapGift2 row 2's levels) opens the
-    /// privilege window (824) on its ShenBing tab (type 15), the tabs of the open privileges shown (ShenBing and ShenPu,
-    /// functions 516 and 1); the ShenBing page's offer (RMB row 9) buys through the billing, unpaid, and the ShenPu tab shows
+    /// privilege window (824) on its ShenBing tab (type 15), the tabs of the open privileges shown (ShenBing, ShenPu and LingBao,
+    /// functions 516, 1 and 180); the ShenBing page's offer (RMB row 9) buys through the billing, unpaid, and the ShenPu tab shows
     /// its own offer (RMB row 10) in its place.
     /// </summary>
     [Fact]
@@ -315,7 +315,7 @@ public class Job20RechargeTests
         Assert.True(Game.FramesUntil(() => Game.Find(window + "PanelContainer/PrivilegeShenBingPanel(Clone)/Label1") != null, 100), "the ShenBing tab shows no offer");
         Assert.Equal("30 yuan", Game.Find(window + "PanelContainer/PrivilegeShenBingPanel(Clone)/Label1").GetComponent<UILabel>().text);
         Transform column = Game.Find(tabs.TrimEnd('/')).transform;
-        Assert.Equal(new[] { "ShenQiTag", "LingYinTag" }, Enumerable.Range(0, column.childCount).Select(i => column.GetChild(i)).Where(t => t.gameObject.activeSelf).Select(t => t.name));
+        Assert.Equal(new[] { "ShenQiTag", "LingYinTag", "ShiPinTag" }, Enumerable.Range(0, column.childCount).Select(i => column.GetChild(i)).Where(t => t.gameObject.activeSelf).Select(t => t.name));
 
         // Past the billing's two-second guard of an earlier buy.
         Program.RunFrames(70);
