@@ -15,8 +15,7 @@ using Xunit;
 /// real-pay investment page its seven days, whose buy reaches the billing; the VIP investment page its seven days, whose
 /// buy and day buttons give their tips below VIP 4. The investment page's help button shows its rules. At level 20 the
 /// window hides the tabs its checks hide and opens on the investment page. The artifact window's privilege button opens the privilege
-/// window (824) on its ShenBing tab, whose buy reaches the billing, and its ShenPu tab shows its own offer; opened on tab 6 as
-/// the lingbao page's privilege button opens it, it shows the LingBao offer.
+/// window (824) on its ShenBing tab, whose buy reaches the billing, and its ShenPu tab shows its own offer.
 /// </summary>
 public class Job20RechargeTests
 {
@@ -336,25 +335,6 @@ public class Job20RechargeTests
         Game.Click("PopUIRoot/ArtifactUI/Button4");
         Assert.False(Game.IsOpen(230));
         Assert.False(Game.IsOpen(860));
-    }
-
-    /// <summary>
-    /// The lingbao page's privilege button's way in (LingBaoPanel.OnClickPrivilege: window 824 with tab 6 cached) opens the
-    /// privilege window on its LingBao page (type 18, IapGift2 row 4), which shows its offer (RMB row 11).
-    /// </summary>
-    [Fact]
-    public void ThePrivilegeWindowOpenedOnTabSixAsTheLingBaoPageOpensItShowsTheLingBaoOffer()
-    {
-        const string offer = "PopUIRoot/PrivilegeUI/PanelContainer/PrivilegeLingBaoPanel(Clone)/Label1";
-        Game.EnterScene();
-        UIManager.AddCacheUIInfoToUI(Games.GlobeDefine.UIS.UIPrivilege, 6);
-        UIManager.ShowUI(Games.GlobeDefine.UIS.UIPrivilege);
-        Assert.True(Game.FramesUntil(() => Game.Find(offer) != null, 100), "tab 6 shows no offer");
-        Assert.Equal("98 yuan", Game.Find(offer).GetComponent<UILabel>().text);
-        Game.Click("PopUIRoot/PrivilegeUI/Button0");
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI), 100), "the privilege window did not close");
-        // The window left the bag (77) cached on its lingbao page (PrivilegeUI.Start) to come back to; no bag is open here.
-        UIManager.ClearAllCacheUI();
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)

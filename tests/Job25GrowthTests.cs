@@ -1005,7 +1005,7 @@ public class Job25GrowthTests
     /// token unlocks, Jade Bell, its type's row listing its two lingbao (LingBaoBase 11 and 12). Its item unlock sends one
     /// ask (CG_UnlockLingBao_Ask), answered with Jade Bell at level 1, and its level-up one (CG_LingBaoLevelUp_Ask),
     /// answered with level 2, and its qi ling tab's qi ling one (CG_LingBaoQiLing_Ask), answered with two attributes refined;
-    /// the page shows each. Closed, it gives the bag back.
+    /// the page shows each. Its privilege button opens the privilege window on its LingBao tab, showing its offer.
     /// </summary>
     [Fact]
     public void TheLingBaoItemsTipSelectBringsUpTheLingBaoPageWhoseUnlockAndLevelUpComeBack()
@@ -1040,10 +1040,16 @@ public class Job25GrowthTests
         Game.Click(page.m_lstUIButton[5].gameObject);
         Assert.True(Game.FramesUntil(() => page.m_lstLabel[18].text == "(35%)", 100), "the qi ling did not come back shown");
         Assert.Equal("(60%)", page.m_lstLabel[19].text);
-
-        UIManager.CloseUI(EUIID.EUID_LingbaoUI);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(Job09BagTests.BagUI), 100), "the bag did not come back");
-        UIManager.CloseUI(Job09BagTests.BagUI);
+        // Its privilege button opens the privilege window (824) on its LingBao tab (6), in its place, which shows its offer.
+        const string offer = "PopUIRoot/PrivilegeUI/PanelContainer/PrivilegeLingBaoPanel(Clone)/Label1";
+        Game.Click(page.m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(offer) != null, 100), "the privilege button's window shows no LingBao offer");
+        Assert.Equal("98 yuan", Game.Find(offer).GetComponent<UILabel>().text);
+        Assert.False(Game.IsOpen(EUIID.EUID_LingbaoUI));
+        Game.Click("PopUIRoot/PrivilegeUI/Button0");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI), 100), "the privilege window did not close");
+        // The window left the bag cached on its lingbao page (PrivilegeUI.Start) to come back to; no bag is open here.
+        UIManager.ClearAllCacheUI();
     }
 
     /// <summary>Opens the skill window by the function menu's skill entry and clicks its talent tab.</summary>
