@@ -1005,7 +1005,8 @@ public class Job25GrowthTests
     /// token unlocks, Jade Bell, its type's row listing its two lingbao (LingBaoBase 11 and 12). Its item unlock sends one
     /// ask (CG_UnlockLingBao_Ask), answered with Jade Bell at level 1, and its level-up one (CG_LingBaoLevelUp_Ask),
     /// answered with level 2, and its qi ling tab's qi ling one (CG_LingBaoQiLing_Ask), answered with two attributes refined;
-    /// the page shows each. Its privilege button opens the privilege window on its LingBao tab, showing its offer.
+    /// the page shows each. Its privilege button opens the privilege window on its LingBao tab, showing its offer; that
+    /// window's close brings the lingbao page back, listing its two lingbao once each.
     /// </summary>
     [Fact]
     public void TheLingBaoItemsTipSelectBringsUpTheLingBaoPageWhoseUnlockAndLevelUpComeBack()
@@ -1048,8 +1049,12 @@ public class Job25GrowthTests
         Assert.False(Game.IsOpen(EUIID.EUID_LingbaoUI));
         Game.Click("PopUIRoot/PrivilegeUI/Button0");
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI), 100), "the privilege window did not close");
-        // The window left the bag cached on its lingbao page (PrivilegeUI.Start) to come back to; no bag is open here.
-        UIManager.ClearAllCacheUI();
+        // Its close brings back the bag on its lingbao page (cached by PrivilegeUI.Start), listing its two lingbao once each.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_LingbaoUI), 100), "closing the privilege window brought no lingbao page back");
+        rows = UIManager.GetUIByUIInfo(EUIID.EUID_LingbaoUI).GetComponent<AttributeList>().m_lstGameObj[0].transform.Find("1/ChildList");
+        Assert.True(Game.FramesUntil(() => rows.childCount == 2, 100), "the lingbao page came back listing " + rows.childCount + " lingbao");
+        Assert.Equal(new[] { "11", "12" }, Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).name));
+        UIManager.CloseUI(EUIID.EUID_LingbaoUI);
     }
 
     /// <summary>Opens the skill window by the function menu's skill entry and clicks its talent tab.</summary>
