@@ -64,8 +64,10 @@ public class Job23PvpTests
         Assert.Equal("Win", UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Small_Result).GetComponent<AttributeList>().m_lstLabel[1].text);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.UI_TianTi_Small_Result), 300), "the round result panel did not close");
         Assert.True(Game.IsOpen(UIInfo.LadderMatchUI), "the round result panel closed the ladder window");
-        // The second round is won too: its panel, on closing, opens the final result, which shows the
-        // win and closes by its button.
+        // The second round is won too: its panel, a new one, shows its one result effect, and on closing
+        // opens the final result, which shows the win and closes by its button.
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Small_Result), 600), "the second round's result panel did not open");
+        Assert.Equal(1, UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Small_Result).GetComponent<AttributeList>().m_lstGameObj[2].transform.childCount);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_TianTi_Result), 600), "the final result window did not open");
         AttributeList result = UIManager.GetUIByUIInfo(EUIID.UI_TianTi_Result).GetComponent<AttributeList>();
         Assert.True(Game.FramesUntil(() => result.m_lstLabel[0].text == "Win", 100), "the final result window shows no result");
