@@ -178,9 +178,7 @@ public class PillarLogicHelper {
         }
 
         cameraAnimationParentObj.transform.position = m_SelfObj.transform.position;
-        cameraAnimationParentObj.transform.localRotation = Quaternion.Euler(m_SelfObj.transform.localRotation.x,
-            m_SelfObj.transform.localRotation.y,
-            m_SelfObj.transform.localRotation.z);
+        cameraAnimationParentObj.transform.localRotation = m_SelfObj.transform.localRotation;
         cameraAnimationParentObj.transform.localScale = m_SelfObj.transform.localScale;
 
         cameraAnimation1Obj.transform.parent = cameraAnimationParentObj.transform;
