@@ -741,10 +741,12 @@ internal class AcTreasUIHunt : ComponentBase
 		switch (dataById.MoneyType)
 		{
 		case 1:
+			m_SprYuanBao.atlas = m_AtlasPublic;
 			m_SprYuanBao.spriteName = Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO);
 			m_LabYuanBao.text = StrDictionary.GetClientDictionaryString(2120012, dataById.CostNum);
 			break;
 		case 2:
+			m_SprYuanBao.atlas = m_AtlasPublic;
 			m_SprYuanBao.spriteName = Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_BindYuanBao);
 			m_LabYuanBao.text = StrDictionary.GetClientDictionaryString(2120012, dataById.CostNum);
 			break;
