@@ -34,8 +34,9 @@ public class AcRedBagBtnList : ComponentBase
     /// </summary>
     public void Init(bool isHide)
     {
-        // Counts envelopes with status 1. Their count turns the data-list index of the current
-        // envelope into its child position, because only status-0 entries get a child.
+        // Counts entries without status 0 that come before the current envelope. Their count turns
+        // the data-list index of the current envelope into its child position, because only
+        // status-0 entries get a child.
         int mHarvestRBNum = 0;
         m_CurNewRBIndex = -1;
         List<WELTATROTianCiHongFuData> mAcRedbagDataList = GameManager.gameManager.PlayerDataPool.AcRedBagData.AcRedbagDataList;
@@ -86,15 +87,15 @@ public class AcRedBagBtnList : ComponentBase
                 }
                 vValidIndex += 1;
             }
-            if (mData != null && mData.RedPackageStatu == 1)
+            if (m_CurNewRBIndex == -1 && (mData == null || mData.RedPackageStatu != 0))
             {
                 mHarvestRBNum += 1;
             }
         }
         if (m_CurNewRBIndex != -1)
         {
-            // Example: entries at index 0 and 1 have status 1 and the current one is at index 3,
-            // so 3 - 2 = 1 is its child position. Entries with any other status are not
+            // Example: entries at index 0 and 1 do not have status 0 and the current one is at
+            // index 3, so 3 - 2 = 1 is its child position. Entries after the current one are not
             // subtracted.
             m_CurNewRBIndex -= mHarvestRBNum;
         }
