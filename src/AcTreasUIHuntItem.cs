@@ -128,12 +128,12 @@ internal class AcTreasUIHuntItem : ComponentBase
 		m_YuanBaoCount = -1;
 		m_MoneyType = MONEYTYPE.MONEYTYPE_INVALID;
 		mEffectBaseName = "WSUIeffect/WS_UI_YJXB_01";
-		mEffectBaseGroupName = "AcTreasHuntItemBaseGroupName";
+		mEffectBaseGroupName = "AcTreasHuntItemBaseGroupName" + gameObject.GetInstanceID();
 		mEffectExplosionName = "WSUIeffect/WS_UI_YJXB_TB_01";
 		mEffectExplosionGroupName = "AcTreasHuntItemGroupName";
 		mEffectEnterName = "WSUIeffect/WS_UI_YJXB_RK_01";
-		mEffectEnterGroupName = "AcTreasHuntEnterGroupName";
-		mEffectExitGroupName = "AcTreasHuntExitGroupName";
+		mEffectEnterGroupName = "AcTreasHuntEnterGroupName" + gameObject.GetInstanceID();
+		mEffectExitGroupName = "AcTreasHuntExitGroupName" + gameObject.GetInstanceID();
 	}
 
 	private void ResetInspector()
@@ -223,9 +223,8 @@ internal class AcTreasUIHuntItem : ComponentBase
 		m_SprItemLock.enabled = m_HuntItemType == -1;
 		m_SprExit.enabled = m_HuntItemType == 3;
 		m_SprBtnTreasItem.spriteName = "";
-		// Effects are removed by group name, which is shared by every cell, so refreshing one cell
-		// clears the base, enter and exit effects of all cells; the cells redrawn after it
-		// recreate their own.
+		// Effects are removed by group name, which is unique to each cell, so refreshing one cell
+		// clears only its own base, enter and exit effects.
 		EffectManager.Instance.RemoveByGroupName(mEffectBaseGroupName);
 		EffectManager.Instance.RemoveByGroupName(mEffectEnterGroupName);
 		EffectManager.Instance.RemoveByGroupName(mEffectExitGroupName);
