@@ -56,8 +56,8 @@ public class AcTreasureHuntDataList
         {
             return null;
         }
-        // On a miss, every table row is rebuilt and the lookup is tried once more without
-        // recursion. Rebuilding replaces any data object already synced.
+        // On a miss, table rows not yet cached are built and the lookup is tried once more without
+        // recursion. Data objects already synced are kept.
         InitData();
         AcTreasureHuntData mid = GetHuntDataById(mHuntId, false);
         if (mid != null)
@@ -315,7 +315,7 @@ public class AcTreasureHuntDataList
         for (int i = 0; i < datas.Count; i++)
         {
             item = datas[i];
-            if (item != null)
+            if (item != null && !m_AcTreasureHuntDataList.ContainsKey(item.ID))
             {
                 actData = new AcTreasureHuntData(item);
                 if (!m_AcTreasureHuntDataList.ContainsKey(item.ID))
