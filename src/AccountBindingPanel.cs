@@ -138,7 +138,8 @@ public class AccountBindingPanel : ComponentBase
     private void OnClickResend()
     {
         // This is the same window check as in Init; during the wait a click does nothing.
-        if(GameManager.gameManager.PlayerDataPool.SendVerifyCodeTime<0 || Time.time - GameManager.gameManager.PlayerDataPool.SendVerifyCodeTime >= 60)
+        if((GameManager.gameManager.PlayerDataPool.SendVerifyCodeTime<0 || Time.time - GameManager.gameManager.PlayerDataPool.SendVerifyCodeTime >= 60)
+            && Input_Phone.value != StrDictionary.GetClientDictionaryString(60000004))
         {
             ChanConnector.getVerifyCodeCheck(DataInstance<Tab_AreaCode>.Instance.GetDataById(m_SelectID).FrontNumber.ToString(), Input_Phone.value);
             // The send time is stored on the player data pool rather than on the panel, so the
