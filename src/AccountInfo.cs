@@ -44,6 +44,11 @@ public class AccountInfo
             LogModule.ErrorLog("AccountInfo RespCallback WebException : Message = " + wex.Message + " Status = " + wex.Status);
             allDone.Set();   // 通知执行完成，但是会抛出异常
         }
+        catch (Exception ex)
+        {
+            LogModule.ErrorLog("AccountInfo RespCallback Exception : Message = " + ex.Message);
+            allDone.Set();
+        }
     }
 
     // 回调函数，用来处理响应数据
@@ -57,9 +62,11 @@ public class AccountInfo
             // 读取到数据
             if (read > 0)
             {
-                // Each chunk is decoded as ASCII on its own, so any byte above 127 in the body
-                // comes out as '?'.
-                state.requestData.Append(Encoding.ASCII.GetString(state.BufferRead, 0, read));
+                // Chunks go through one UTF-8 decoder, so a character split across two reads is
+                // still decoded whole.
+                char[] chars = new char[Encoding.UTF8.GetMaxCharCount(read)];
+                int count = state.decoder.GetChars(state.BufferRead, 0, read, chars, 0);
+                state.requestData.Append(chars, 0, count);
                 stream.BeginRead(state.BufferRead, 0, BUFFER_SIZE,
                     new AsyncCallback(ReadCallBack), state);
                 return;
@@ -79,7 +86,11 @@ public class AccountInfo
         {
             LogModule.ErrorLog("AccountInfo ReadCallBack WebException : Message = " + wex.Message + " Status = " + wex.Status);
         }
-        // Reached after a WebException as well as at end of stream, so GetAccountInfo's WaitOne
+        catch (Exception ex)
+        {
+            LogModule.ErrorLog("AccountInfo ReadCallBack Exception : Message = " + ex.Message);
+        }
+        // Reached after an exception as well as at end of stream, so GetAccountInfo's WaitOne
         // always returns once a read has started.
         allDone.Set();
     }
@@ -94,6 +105,7 @@ public class AccountInfo
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url + urlParam);   // 用HttpWebRequest建立请求
             RequestState reqState = new RequestState();   // 状态信息
             reqState.request = request;                   // 赋值请求
+            allDone.Reset();
             // The wait handle fires either when the response arrives or after DefaultTimeout (10
             // s). On timeout the request is aborted, so EndGetResponse throws and RespCallback
             // sets allDone.
@@ -102,7 +114,7 @@ public class AccountInfo
                 new WaitOrTimerCallback(TimeoutCallback), request,                // 加载超时处理
                 DefaultTimeout, true);
             // Blocks the calling thread until a callback sets allDone. The event is manual-reset
-            // and is never reset here, so a later call would not wait.
+            // and is reset before each request, so every call waits.
             allDone.WaitOne();              // 异步请求完成标记位
             // If the response never arrived, reqState.response is still null here and the
             // Exception handler logs it.
@@ -158,7 +170,7 @@ public class AccountInfo
                     strResult = reader.ReadToEnd();
                     try
                     {
-                        // Any parse or cast failure in this block is swallowed, so a malformed
+                        // Any parse or cast failure in this block is logged, and a malformed
                         // notice list fires no event at all.
                         JsonData tmpDataObj = JsonMapper.ToObject(strResult);
                         JsonData jsonObj = tmpDataObj["noticeList"];
@@ -192,8 +204,9 @@ public class AccountInfo
                         // 更新所有的公告
                         CEventManager.Instance.FireEvent(EEventType.Event_UpdateOwnePlacardInfo, noticeList);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        LogModule.ErrorLog("[Error]:Notice parse exception:" + ex.Message + " " + ex.StackTrace);
                     }
                     reader.Close();
                 }
@@ -293,6 +306,7 @@ public class AccountInfo
         public HttpWebRequest request;
         public HttpWebResponse response;
         public Stream streamResponse;
+        public Decoder decoder = Encoding.UTF8.GetDecoder();
         public RequestState()
         {
             BufferRead = new byte[BUFFER_SIZE];
@@ -356,6 +370,10 @@ public class AccountInfo
                 {
                     PlayerPreferenceData.CharListData = strResult;
                 }
+                else
+                {
+                    PlayerPreferenceData.CharListData = "";
+                }
             }
             else
             {
@@ -366,6 +384,7 @@ public class AccountInfo
         {
             if (EnvUtils.IsDEVELOPMENT_BUILD() || EnvUtils.IsUnity_Editor()) { LogModule.DebugLog("### GetCharList2:" + req.error); }
         }
+        req.Dispose();
     }
 
     /// <summary>
