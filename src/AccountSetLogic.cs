@@ -116,11 +116,12 @@ public class AccountSetLogic : ComponentBase
     {
         GfxLogicBrige.GfxEventManager.UnRegisterEvent(GfxEventType.GFX_RELOGIN, SwitchAccountSuccess);
 
-        // The agreement UI is parented under this panel; hiding it and clearing the field here
-        // makes the next ShowAgreement call Init and Show it again instead of reusing stale state.
+        // The agreement UI is parented under this panel; hiding, destroying and clearing it here
+        // makes the next ShowAgreement load, Init and Show a fresh one instead of reusing stale state.
         if (mUserProlicyUI != null)
         {
             mUserProlicyUI.Show(false);
+            Destroy(mUserProlicyUI.gameObject);
             mUserProlicyUI = null;
         }
     }
