@@ -565,7 +565,7 @@ public class AchievementPanel : ComponentBase
     /// </summary>
     private void FillNearAchedScrollView()
     {
-        NGUITools.HideChildren(m_recentGrid, itemRoot01, 0);
+        NGUITools.HideChildren(m_recentGridTr, m_ItemHideRootRecent, 0);
         List<WELTATROAchievementUnitData> unAchievedList = m_honorData.GetUnAchievedList();
         m_lastSelectedItem = null;
         List<AchData> nearList = new List<AchData>();
@@ -586,7 +586,7 @@ public class AchievementPanel : ComponentBase
             // For example, Progress 6 with GoalNum 10 gives 0.6 and is shown, while exactly 0.5 is
             // not. Float division by zero gives infinity when Progress is above 0, which passes,
             // and NaN when Progress is 0, which fails.
-            float progress = (float)data.Progress / (float)achvBase.GoalNum;
+            float progress = achvBase != null ? (float)data.Progress / (float)achvBase.GoalNum : 0f;
             if (progress > NEAR_ACH_SIGN && achvBase.ShowNearList)
             {
                 nearCount++;
@@ -867,7 +867,7 @@ public class AchievementPanel : ComponentBase
                 break;
             }
             Tab_AchievementBase achvBase = DataInstance<Tab_AchievementBase>.Instance.GetDataById(achvId);
-            if (achvBase != null && achvBase.ClassID != -1 && !IsAchvExist(result, achvId) && !IsAchvExist(unAchvedList, achvId))
+            if (achvBase != null && achvBase.ClassID != -1 && achvBase.ShowAtClient && !IsAchvExist(result, achvId) && !IsAchvExist(unAchvedList, achvId))
             {
                 WELTATROAchievementUnitData data = new WELTATROAchievementUnitData();
                 data.Id = achvId;
