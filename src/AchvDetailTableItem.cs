@@ -259,7 +259,7 @@ public class AchvDetailTableItem : ComponentBase
     {
         m_drawBtn.SetActive(false);
         m_effectPoint.SetActive(false);
-        m_shareBtn.SetActive(false);
+        m_shareBtn.SetActive(true);
     }
 
     /// <summary>
