@@ -66,8 +66,8 @@ public class ActivityAppleShowTip : ComponentBase
             if (SYHShow.FirstRowIDList[i]>0)
             {
                 GameObject goAll = UITool.GetOrCreateGo(idx, m_Table.transform, m_ShowInfo);
-                // idx is passed on so each row gets its own title string.
-                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.FirstRowIDList, SYHShow.FirstRowNumList,idx);
+                // The row number is passed on so each row gets its own title string.
+                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.FirstRowIDList, SYHShow.FirstRowNumList,0);
                 idx++;
                 break;
             }
@@ -78,7 +78,7 @@ public class ActivityAppleShowTip : ComponentBase
             if (SYHShow.SecondRowIDList[i] > 0)
             {
                 GameObject goAll   = UITool.GetOrCreateGo(idx, m_Table.transform, m_ShowInfo);
-                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.SecondRowIDList, SYHShow.SecondRowNumList,idx);
+                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.SecondRowIDList, SYHShow.SecondRowNumList,1);
                 idx++;
                 break;
             }
@@ -89,7 +89,7 @@ public class ActivityAppleShowTip : ComponentBase
             if (SYHShow.ThirdRowIDList[i] > 0)
             {
                 GameObject goAll = UITool.GetOrCreateGo(idx, m_Table.transform, m_ShowInfo);
-                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.ThirdRowIDList, SYHShow.ThirdRowNumList,idx);
+                CheckAndAddComp<ActivityAppleShowInfo>(goAll).OnInitData(SYHShow.ThirdRowIDList, SYHShow.ThirdRowNumList,2);
                 idx++;
                 break;
             }
