@@ -197,6 +197,7 @@ public class ActivityDaZhiGouUILogic : ComponentBase
 
         //2.大直购京东发货的奖励 通过activityId建立的对应关系
         var list2 = DataInstance<Tab_ActivityDaZhiGouReward>.Instance.ListData;
+        m_DaZhiGouReward = null;
         for (int i = 0; i < list2.Count; i++)
         {
             Tab_ActivityDaZhiGouReward tab = list2[i];
@@ -208,7 +209,7 @@ public class ActivityDaZhiGouUILogic : ComponentBase
         }
 
         // The reward row search above runs even when no gift row matched, so m_DaZhiGouReward may
-        // still be set from an earlier activity or from this one.
+        // still be set from this activity.
         if (curAct == null)
             return;
 
@@ -301,6 +302,7 @@ public class ActivityDaZhiGouUILogic : ComponentBase
         }
         else
         {
+            m_SpriteDes.gameObject.SetActive(true);
             UIManager.SetSprite(m_SpriteDes, showData.DesSprite);
             m_SpriteDes.MakePixelPerfect();
         }
@@ -311,6 +313,7 @@ public class ActivityDaZhiGouUILogic : ComponentBase
         }
         else
         {
+            m_TopSpriteDes.gameObject.SetActive(true);
             UIManager.SetSprite(m_TopSpriteDes, showData.TopDesSprite);
             m_TopSpriteDes.MakePixelPerfect();
         }
@@ -382,6 +385,9 @@ public class ActivityDaZhiGouUILogic : ComponentBase
                 playerData.VipLvl.ToString(), m_RMB.PlatformProductId, m_RMB.ShopId, iapItemShopCount.ToString());
         }
 
+        if (m_DaZhiGouReward == null)
+            return;
+
         //打点
         if (m_DaZhiGouReward.Id >= 13 && m_DaZhiGouReward.Id <= 17)
         {
@@ -398,6 +404,9 @@ public class ActivityDaZhiGouUILogic : ComponentBase
     private void OnGetBtnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
+
+        if (m_DaZhiGouReward == null)
+            return;
 
         CG_RewardType message = new CG_RewardType();
         message.Type = (int)RewardType.DirectBuyActivityReward;
@@ -425,6 +434,9 @@ public class ActivityDaZhiGouUILogic : ComponentBase
 
         var position =  UIRoot.list[0].transform.InverseTransformPoint(m_skillObj.transform.position);
         Singleton<TipsManager>.Instance.ShowCommonSkillTips(SkillTipType.PassiveSkill, position, m_SkillID);
+
+        if (m_DaZhiGouReward == null)
+            return;
 
         if (m_DaZhiGouReward.Id >= 13 && m_DaZhiGouReward.Id <= 17)
         {
