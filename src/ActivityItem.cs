@@ -947,12 +947,9 @@ public class ActivityItem : ComponentBase
             {
                 allStep += tab.TotalPoint;
                 int lastRefreshDate = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)tab.AddActivityId) / 1000;
-                // isRefreshTime is never reset inside the loop, so once one entry is stale, none
-                // of the following entries add points to curStep.
-                if (lastRefreshDate != refreshDate)
-                {
-                    isRefreshTime = true;
-                }
+                // isRefreshTime is set again for each entry, so only a stale entry adds no points
+                // to curStep.
+                isRefreshTime = lastRefreshDate != refreshDate;
                 int currentCount2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)tab.AddActivityId) % 100;
                 if (!isRefreshTime)
                 {
@@ -2093,8 +2090,8 @@ public class ActivityItem : ComponentBase
                 }
             case 6://公会任务
                 {
-                    // The guild check is GuildId < 0 here but GuildId < 1 in case 4.
-                    if (GameManager.gameManager.PlayerDataPool.GuildId < 0)
+                    // The guild check is GuildId < 1, the same as in case 4.
+                    if (GameManager.gameManager.PlayerDataPool.GuildId < 1)
                     {
                         MessageTipManager.ShowTips(2201);
                         return;
