@@ -207,6 +207,7 @@ public class ActivityMenuItem : ComponentBase
         // Unregisters the enable-time events as well, so none outlive the component.
         OnDisable();
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ActivityTip, ActivityTip);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_SceneChange, HideActivityTip);
     }
     //Unity函数
     public override void Update()
