@@ -38,9 +38,11 @@ public class ActivityPanel : ComponentBase
 
     public override void OnEnable()
     {
-        // Reset before rebuilding; OnEnable never removes tags added by an earlier call, so only
-        // nAll is rebuilt from zero.
+        // Reset before rebuilding; tags added by an earlier call are removed and nAll is rebuilt
+        // from zero.
         nAll = -1; 
+        for (int i = TagList.transform.childCount - 1; i >= 0; i--)
+            NGUITools.Destroy(TagList.transform.GetChild(i).gameObject);
         CEventManager.Instance.RegisterEvent<Vector3>(EEventType.Event_FuLiPos, SetPos);
         
         int index = 0;
