@@ -118,9 +118,9 @@ public class ActivityPrayShopTip : ComponentBase
                 //创建情况
                 GameObject go = UITool.GetOrCreateGo(activeCount, m_Grid.transform, m_ShopInfo);
                 ActivityPrayShopInfo infoCtrl = this.CheckAndAddComp<ActivityPrayShopInfo>(go, true);
-                // activeCount is passed as the row index, so it must line up with the config
-                // lists; rows after a skipped entry get a shifted index.
-                infoCtrl.OnInitData(activeCount, m_CurShopConfig);
+                // i is passed as the config index, so it lines up with the config
+                // lists even for rows after a skipped entry.
+                infoCtrl.OnInitData(i, m_CurShopConfig);
                 activeCount += 1;
             }
                
