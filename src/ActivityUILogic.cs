@@ -1142,7 +1142,7 @@ public class ActivityUILogic : ComponentBase
                     NetworkSystem.Instance.SendMessage(temp);
                 }
             }
-            else if (_nGift % 100 <= 0)
+            else if (_nGift % 100 != 1)
             {
                 if (m_ActivityValue >= vData.RewardPoint)
                 {
@@ -1219,7 +1219,7 @@ public class ActivityUILogic : ComponentBase
 
     private void AfterAvatarLevelUp()
     {
-        m_AvatarRedPoint.SetActive(GameManager.gameManager.PlayerDataPool.ActivityAvatarData.CanLevelUp());
+        CheckAvatarRedPoint();
     }
 
     public void ShowActivityAvatarUI()
