@@ -213,10 +213,11 @@ public class ActivityUtils
                     // digits are taken as the count. For example, 19123 gives stamp 19 and count
                     // 23.
                     int nValue = nData / 1000;//记录的时间
+                    bFlag = false;
                     if (nValue != TodayCount)
                     {
-                        // bFlag is never reset inside the loop. Once one activity has a stale
-                        // stamp, every later activity in the list also has its count zeroed.
+                        // bFlag is reset for each activity, so only an activity with a stale
+                        // stamp has its count zeroed.
                         bFlag = true;
                     }
                     int nCount = nData % 100;//记录的次数
