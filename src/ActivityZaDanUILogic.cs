@@ -38,8 +38,8 @@ public class ActivityZaDanUILogic : ComponentBase
     
     private int m_CurSelectIndex;
     /// <summary>
-    /// This is the number of egg slots. InitEggList and UpdateEggList both create or read exactly
-    /// this many children.
+    /// This is the number of egg slots. InitEggList creates exactly this many children, and
+    /// UpdateEggList reads at most this many.
     /// </summary>
     private int m_MaxCount = 8;
     
@@ -438,9 +438,9 @@ public class ActivityZaDanUILogic : ComponentBase
     
     private void UpdateEggList()
     {
-        for (int i = 0; i < m_MaxCount; i++)
+        for (int i = 0; i < m_MaxCount && i < m_EggGrid.transform.childCount; i++)
         {
-            // This assumes InitEggList has already created m_MaxCount children under the grid.
+            // Only the children that InitEggList has already created under the grid are read.
             Transform child = m_EggGrid.transform.GetChild(i);
             if (child == null)
             {
