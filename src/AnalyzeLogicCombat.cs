@@ -28,7 +28,7 @@ public class AnalyzeLogicCombat:AnalyzeLogic
 		//提升战力所需数值
 		string strGoalCombat = Utils.GetBigValueStringWithF2(vTargetBase.GoalNum);
         //进度条的达成
-        CurRate = (int)nCurCombat;
+        CurRate = (int)System.Math.Min(nCurCombat, int.MaxValue);
         StringBuilder curProgressBuilder = MyStrBuilder.Get();
         curProgressBuilder.Append(strCurCombat);
         curProgressBuilder.Append("/");
@@ -43,7 +43,7 @@ public class AnalyzeLogicCombat:AnalyzeLogic
         {
             Tab_StrengthenBase TmpData = DataList[iDatalist];
 			this.CurStrengthenBaseData = TmpData;
-            if(TmpData.GoalNum > CurRate)
+            if(TmpData.GoalNum > nCurCombat)
             {
                 break;
             }
