@@ -22,9 +22,9 @@ public class AnalyzeLogicShenWen:AnalyzeLogic
 		string str = string.Empty;
 		this.CurStrengthenBaseData = vTargetBase;
 		RuneData runeData = GameManager.gameManager.PlayerDataPool.RuneData;
-		List<WELTATRORuneDataUnit> equipFunDataList = runeData.EquipedRuneList;
-		// The special runes are added to the list from EquipedRuneList when present. The Contains
-		// check keeps repeated calls from adding them twice.
+		List<WELTATRORuneDataUnit> equipFunDataList = new List<WELTATRORuneDataUnit>(runeData.EquipedRuneList);
+		// The special runes are added to a copy of EquipedRuneList when present. The Contains
+		// check keeps them from being counted twice.
 		if(!equipFunDataList.Contains(runeData.SpecialRune1) && null != runeData.SpecialRune1 ){
 			equipFunDataList.Add(runeData.SpecialRune1);
 		}
