@@ -49,6 +49,15 @@ public class ArtifactUIBlur : ComponentBase //相机组建
         Mat = new Material(BlurShader);
     }
 
+    public override void OnDestroy()
+    {
+        if (Mat != null)
+        {
+            UnityEngine.Object.Destroy(Mat);
+            Mat = null;
+        }
+    }
+
     /// <summary>
     /// 简化版的命名
     /// </summary>
