@@ -591,6 +591,7 @@ public class ArtifactUICameraLogic
 
         if (isQuick)
         {
+            IsCameraMoving = false;
             Vector3 vPos = ArtifactCamera.localPosition;
             vPos.x = tagTransform.localPosition.x;
             ArtifactCamera.localPosition = vPos;
@@ -681,8 +682,11 @@ public class ArtifactUICameraLogic
                     return;
                 }
                 Tab_GodWeaponLevel godLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(Target.CurId * 10000);
-                // Unlike the reset loop, this reads m_GodEngineryExp and has no null check on the
-                // level row.
+                if (godLevelData == null)
+                {
+                    return;
+                }
+                // Unlike the reset loop, this reads m_GodEngineryExp.
                 float fRate = (float)(godLevelData.Exp - GameManager.gameManager.PlayerDataPool.m_GodEngineryExp[godData.Order]) / (float)godLevelData.Exp;
                 Target.SetGray(true, fRate);
             }
