@@ -1083,7 +1083,7 @@ public class ArtifactUnitUILogic : ComponentBase
         }
 
         SetGetState(CurId);
-        GotoCopySceneBtn.SetActive(CanGotoCopyScene(CurId));
+        GotoCopySceneBtn.SetActive(CanGotoCopyScene(CurId) && artifactTable.LevelUpType != (int)ArtifactLeveUpMode.BaGuaLu);
     }
 
     private void ShowShenQiRenZhuDescPanel()
@@ -1117,7 +1117,7 @@ public class ArtifactUnitUILogic : ComponentBase
         }
 
         SetRenZhuPanelGetState(CurId);
-        m_renZhuGotoCopySceneBtn.SetActive(CanGotoCopyScene(CurId));
+        m_renZhuGotoCopySceneBtn.SetActive(CanGotoCopyScene(CurId) && artifactTable.LevelUpType != (int)ArtifactLeveUpMode.BaGuaLu);
     }
 
     private void ShowNormalSkillDescPanel()
@@ -1296,8 +1296,8 @@ public class ArtifactUnitUILogic : ComponentBase
             UIManager.SetLabel(BGLUnActiveDesc, StrDictionary.GetClientDictionaryString(11915));
         }
 
-        // BaGuaLu artifacts never show the dungeon button here. This overrides the value
-        // ShowDescPanel sets after this call returns, in the order the two run.
+        // BaGuaLu artifacts never show the dungeon button here. ShowDescPanel also keeps it
+        // hidden for them after this call returns.
         GotoCopySceneBtn.SetActive(false);
     }
 
@@ -2030,9 +2030,13 @@ public class ArtifactUnitUILogic : ComponentBase
         {
             // Combat is the sum of each stat times the power ratio for its attribute id. For
             // example, 100 attack at ratio 2.5 plus 50 defence at ratio 1 gives 300. The loop
-            // reads as many entries as AttrList has slots.
+            // reads as many entries as AttrList has slots, skipping negative ids.
             int attrValue = table.AttrValueList[i];
             int attrId = table.AttrIdList[i];
+            if (attrId < 0)
+            {
+                continue;
+            }
             allCombat += DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(attrId).Ratio * attrValue;
         }
         m_CombatShow.SetCombat((long)allCombat);
@@ -2629,6 +2633,8 @@ public class ArtifactUnitUILogic : ComponentBase
 
         // Takes the first bag in table order that can still be bought. GiftHasAllBuy is cleared
         // only on this path.
+        GiftHasAllBuy = true;
+        vConPurTab = null;
         for (int i = 0; i < TempList.Count; ++i)
         {
             if (CanBuyItemByRefresh(TempList[i].RMBID))
