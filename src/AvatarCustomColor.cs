@@ -20,8 +20,8 @@ public class AvatarCustomColor : ComponentBase
     private AvatarPartUnit m_AvatarPartUnit;
 
     /// <summary>
-    /// True until the first change event after Init, so the sound is skipped for values set by the
-    /// code rather than the player.
+    /// True until the first change event, so the sound is skipped for the change each slider sends
+    /// when it first starts, which the code rather than the player makes.
     /// </summary>
     bool m_bInitH = true;
     bool m_bInitL = true;
@@ -67,10 +67,6 @@ public class AvatarCustomColor : ComponentBase
     {
         m_FittingDyeLogic = vFittingDyeLogic;
         m_AvatarPartUnit = vUnit;
-
-        m_bInitH = true;
-        m_bInitL = true;
-        m_bInitS = true;
 
         // Moves the sliders before m_fH, m_fS and m_fL are read, so values from the previous part
         // are not kept.
