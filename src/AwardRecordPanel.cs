@@ -70,6 +70,10 @@ public class AwardRecordPanel : ComponentBase
             for (int j = 0; j < data[i].ItemIdList.Count; j++)
             {
                 var vData = Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(data[i].ItemIdList[j]);
+                if (vData == null)
+                {
+                    continue;
+                }
                 // Each entry reads "name*count " with a trailing space, e.g. two ids with counts 3
                 // and 1 give "A*3 B*1 ".
                 vStr += vData.Name + "*" + data[i].ItemCountList[j].ToString() + " ";
