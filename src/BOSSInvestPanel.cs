@@ -97,9 +97,11 @@ public class BOSSInvestPanel : ComponentBase
 
     public void Init()
     {
-        // Hides the old rows before new ones are added, since Init runs again on every update
-        // event.
+        // Hides and removes the old rows before new ones are added, since Init runs again on every
+        // update event.
         NGUITools.HideChildren(m_Grid, itemRoot01, 0);
+        DestroyOldRows(m_Grid.transform, true);
+        DestroyOldRows(itemRoot01.transform, false);
 
         List<Tab_BossInvest> allData = DataInstance<Tab_BossInvest>.Instance.ListData;
         List<Tab_BossInvest> validData = new List<Tab_BossInvest>();
@@ -143,6 +145,19 @@ public class BOSSInvestPanel : ComponentBase
         m_ScrollView.ResetPosition();
         CEventManager.Instance.FireEvent(EEventType.Event_CheckChongZhoRedPoint);
         UpdateTopInfo();
+    }
+
+    private void DestroyOldRows(Transform root, bool onlyHidden)
+    {
+        for (int i = root.childCount - 1; i >= 0; i--)
+        {
+            GameObject child = root.GetChild(i).gameObject;
+            if (child != m_BossInvestTag && (!onlyHidden || !child.activeSelf))
+            {
+                child.transform.SetParent(null);
+                UnityEngine.Object.Destroy(child);
+            }
+        }
     }
 
     public void GoToList(int nIndex)
