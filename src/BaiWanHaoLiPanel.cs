@@ -94,7 +94,7 @@ public class BaiWanHaoLiPanel : ComponentBase
 
         NGUITools.HideChildren(m_LGrid, itemRoot01);
 
-        int recomendIndex = 0;
+        int recomendIndex = -1;
         for (int i = 0; i < tabList.Count; i++)
         {
             GameObject vItem = NGUITools.GetChild(m_LGrid.gameObject, itemRoot01, m_LItem);
@@ -102,9 +102,9 @@ public class BaiWanHaoLiPanel : ComponentBase
             vItem.name = tabList[i].charLv.ToString();
 
             logic.IniteItem(tabList[i]);
-            // Remembers the first claimable packet. An index of 0 also means "none found yet", so
-            // when the first item is claimable later items can still replace it.
-            if (logic.IsCanGet() && recomendIndex == 0)
+            // Remembers the first claimable packet. An index of -1 means "none found yet"; it
+            // still scrolls to the first row, since -1 / 4 is 0.
+            if (logic.IsCanGet() && recomendIndex == -1)
             {
                 recomendIndex = i;
             }
