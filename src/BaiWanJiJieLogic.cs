@@ -264,7 +264,7 @@ public class BaiWanJiJieLogic : ComponentBase
     /// </summary>
     int GetDay()
     {
-        return (ServerTimeHelper.GetCurDateTime() - vConfig.BaiWanJiJieStartTime).Days;
+        return (int)Math.Floor((ServerTimeHelper.GetCurDateTime() - vConfig.BaiWanJiJieStartTime).TotalDays);
     }
     /// <summary>
     /// Row id = refresh type * 100000 + (day + 1) * 10000 + class * 10 + sex. Example: type 1, day
@@ -331,6 +331,7 @@ public class BaiWanJiJieLogic : ComponentBase
     private void GetBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
+        if (m_Tab == null) return;
         CG_BaiWanJiJieAward_Ask sMsg = new();
 
         sMsg.AwardId = m_Tab.ID;
