@@ -238,7 +238,7 @@ public class BaiWanJiJieLogic2 : ComponentBase
     }
     int GetDay()
     {
-        return (ServerTimeHelper.GetCurDateTime() - vConfig.BaiWanJiJieStartTime2).Days;
+        return (int)Math.Floor((ServerTimeHelper.GetCurDateTime() - vConfig.BaiWanJiJieStartTime2).TotalDays);
     }
     /// <summary>
     /// Same id formula as the first panel, with BaiWanJiJieRefreshType2 and lookup in
@@ -299,6 +299,7 @@ public class BaiWanJiJieLogic2 : ComponentBase
     private void GetBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
+        if (m_Tab == null) return;
         CG_BaiWanJiJieAward2_Ask sMsg = new();
 
         sMsg.AwardId = m_Tab.ID;
