@@ -256,6 +256,7 @@ public class BaseAttrTip : ComponentBase
 			{
 				string text = dataById.AttrValueList[i].ToString();
 				int num = dataById.AttrIDList[i];
+				int num2 = i;
 				// An entry with id -1 that follows attribute 30 is read as attribute 2 with the
 				// previous entry's value. Otherwise it is skipped. Index 0 holding -1 would read
 				// index -1 and throw.
@@ -264,7 +265,8 @@ public class BaseAttrTip : ComponentBase
 					if (dataById.AttrIDList[i - 1] == 30)
 					{
 						num = 2;
-						text = dataById.AttrValueList[i - 1].ToString();
+						num2 = i - 1;
+						text = dataById.AttrValueList[num2].ToString();
 					}
 					else
 					{
@@ -321,7 +323,7 @@ public class BaseAttrTip : ComponentBase
 					stringBuilder.Append(")");
 					string text2 = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					AddCombatPower += MyUtility.CalcCombatPowerByAdd(dataById.AttrValueList[i], nAttrId);
+					AddCombatPower += MyUtility.CalcCombatPowerByAdd(dataById.AttrValueList[num2], nAttrId);
 					UIManager.SetLabel(component3, text2);
 					return;
 				}
@@ -334,8 +336,7 @@ public class BaseAttrTip : ComponentBase
 	}
 
 	/// <summary>
-	/// Preview path: level 0 means no enhancement is shown, and the combat power totals are not
-	/// reset here.
+	/// Preview path: level 0 means no enhancement is shown.
 	/// </summary>
 	public void InitPetEquipBaseAttr_Preview(Tab_ShenShouEquipBase vShenShouTab)
 	{
@@ -343,6 +344,8 @@ public class BaseAttrTip : ComponentBase
 		{
 			return;
 		}
+		BaseCombatPower = 0f;
+		AddCombatPower = 0f;
 		BaseAttrHeight = 40;
 		for (int i = 0; i < m_BaseAttrList.Count; i++)
 		{
