@@ -170,8 +170,8 @@ public class BaseDataTips : ComponentBase
 	}
 
 	/// <summary>
-	/// The preview does not reset BaseCombatPower or AddCombatPower, so the totals add onto
-	/// whatever an earlier Init left. The values are used raw, with no season ratio, and at level
+	/// The preview resets BaseCombatPower and AddCombatPower, as Init does. The values are used
+	/// raw, with no season ratio, and at level
 	/// 0, so no bonus is shown.
 	/// </summary>
 	public void InitZhanJiaEquipBaseAttr_Preview(Tab_ShenWangZhanJiaEquip vZhanJiaTab, bool isHeChengUI = false)
@@ -184,6 +184,9 @@ public class BaseDataTips : ComponentBase
 		this.m_isHeChengUI = isHeChengUI;
 		// Previews start from 40 instead of 28, so the same rows sit 12 units lower.
 		this.BaseDataPanelHeight = 40;
+		this.BaseCombatPower = 0f;
+		this.AddCombatPower = 0f;
+		this.m_Line.SetActive(true);
 		for (int i = 0; i < this.m_GridTr.childCount; i++)
 		{
 			int attrID = -1;
@@ -349,6 +352,9 @@ public class BaseDataTips : ComponentBase
 		}
 		this.m_isHeChengUI = isHeChengUI;
 		this.BaseDataPanelHeight = 40;
+		this.BaseCombatPower = 0f;
+		this.AddCombatPower = 0f;
+		this.m_Line.SetActive(true);
 		for (int i = 0; i < this.m_GridTr.childCount; i++)
 		{
 			int attrID = -1;
@@ -481,6 +487,9 @@ public class BaseDataTips : ComponentBase
 		}
 		this.m_isHeChengUI = isHeChengUI;
 		this.BaseDataPanelHeight = 40;
+		this.BaseCombatPower = 0f;
+		this.AddCombatPower = 0f;
+		this.m_Line.SetActive(true);
 		for (int i = 0; i < this.m_GridTr.childCount; i++)
 		{
 			int attrID = -1;
@@ -704,10 +713,11 @@ public class BaseDataTips : ComponentBase
 			qhValueLabel.text = string.Empty;
 			return;
 		}
-		// In an auction tip that is not comparing the player's own gear, this returns before any
-		// bonus text is written and does not clear QHValue.
+		// In an auction tip that is not comparing the player's own gear, this clears QHValue and
+		// returns before any bonus text is written.
 		if (GameManager.gameManager.PlayerDataPool.IsAuctionTip && !GameManager.gameManager.PlayerDataPool.IsComareSelf)
 		{
+			qhValueLabel.text = string.Empty;
 			return;
 		}
 		// Equipment bonuses come from the slot strengthen table, keyed the same way: component ×
@@ -784,6 +794,7 @@ public class BaseDataTips : ComponentBase
 					return;
 				}
 			}
+			qhValueLabel.text = string.Empty;
 			return;
 		}
 		qhValueLabel.text = string.Empty;
