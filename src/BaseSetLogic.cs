@@ -109,10 +109,11 @@ public class BaseSetLogic : ComponentBase
 			{
 				SetSelectFalse(m_Music_Open);
 				GameManager.gameManager.GameSettingManager.SetMusic_Close();
-				PlayerPreferenceData.BGMVolumeClose = PlayerPreferenceData.BGMVolume;
+				var closeVolume = PlayerPreferenceData.BGMVolume > 0 ? PlayerPreferenceData.BGMVolume : PlayerPreferenceData.BGMVolumeClose;
                 PlayerPreferenceData.BGMVolume = 0;
 				m_bSlideBGM = false;
                 m_BGMMusicVolume.value = PlayerPreferenceData.BGMVolume;
+				PlayerPreferenceData.BGMVolumeClose = closeVolume;
             }
 			break;
 
