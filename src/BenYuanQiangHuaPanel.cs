@@ -204,6 +204,7 @@ public class BenYuanQiangHuaPanel : ComponentBase
 
     public override void Awake()
     {
+        InitVariables();
         InitInspector();
         m_WrapContentHelper = UIWrapContentHelper.Create(m_WrapContent);
         m_WrapContentHelper.OnRenderEvent = OnRenderWrapContent;
@@ -980,6 +981,8 @@ public class BenYuanQiangHuaPanel : ComponentBase
     {
         ClearSelectFrame();
         ClearSelectList();
+        m_isNextMax = false;
+        ShowExp();
         RefreshBagBySelectType();
     }
 
@@ -1269,7 +1272,8 @@ public class BenYuanQiangHuaPanel : ComponentBase
             if (int.TryParse(go.GetComponent<UILabel>().text, out index))
             {
                 m_SelectType = ESelectType.Type;
-                m_SelectIndex[0] = index;
+                // 0 is "all", the same as no filter.
+                m_SelectIndex[0] = index > 0 ? index : -1;
                 ClearSelectFrame();
                 ClearSelectList();
                 m_isNextMax = false;
@@ -1295,7 +1299,8 @@ public class BenYuanQiangHuaPanel : ComponentBase
             if (int.TryParse(go.GetComponent<UILabel>().text, out index))
             {
                 m_SelectType = ESelectType.Part;
-                m_SelectIndex[1] = index;
+                // 0 is "all", the same as no filter.
+                m_SelectIndex[1] = index > 0 ? index : -1;
                 ClearSelectFrame();
                 ClearSelectList();
                 m_isNextMax = false;
