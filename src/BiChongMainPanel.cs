@@ -228,6 +228,7 @@ public class BiChongMainPanel : PopUIControl
             m_lastSelectItem.SetSelectState(false);
         }
         m_lastSelectItem = m_tabsList[result];
+        m_lastSelectId = result;
         m_tabsList[result].SetSelectState(true);
         // This must be set before SetPanelActiveOfCommond, because a newly created page reads
         // BiChongTabID in its Awake to choose its pack.
