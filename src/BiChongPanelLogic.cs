@@ -249,7 +249,7 @@ public class BiChongPanelLogic : ComponentBase
         {
             m_FakeTexture.gameObject.SetActive(true);
             Tab_FakeObject fkData = DataInstance<Tab_FakeObject>.Instance.GetDataById(vTab.ShowID);
-            if (fkData != null)
+            if (fkData != null && FakeObj == null)
             {
                 FakeObj = new FakeObject();
                 FakeObj.initFakeObject(fkData.Id, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, modelBgType: MODEL_BG_TYPE.NONE, renderMode: RENDER_MODE.RDTEX, rotateType: ROTATE_TYPE.NONE);
