@@ -145,7 +145,7 @@ public class BindMoneyCopySceneLose : CopyEndBasePanel
             for (int i = 0; i < vMsg.RewardItemId.Count; i++)
             {
                 Tab_CommonItem vItemData = DataInstance<Tab_CommonItem>.Instance.GetDataById(vMsg.RewardItemId[i]);
-                if(vItemData != null && vItemData.Quality != k) continue;
+                if (vItemData != null ? vItemData.Quality != k : k != 1) continue;
                 // From the fifth slot on, scrolls left by 78 per extra slot so the newest stays
                 // visible. With 6 slots that is 2 extra, giving position -156 and clip offset 156.
                 if (m_RewardGrid.transform.childCount >= 4)
