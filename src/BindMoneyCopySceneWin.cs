@@ -139,7 +139,7 @@ public class BindMoneyCopySceneWin : CopyEndBasePanel
             for (int i = 0; i < vMsg.RewardItemId.Count; i++)
             {
                 Tab_CommonItem vItemData = DataInstance<Tab_CommonItem>.Instance.GetDataById(vMsg.RewardItemId[i]);
-                if (vItemData != null && vItemData.Quality != k) continue;
+                if (vItemData != null ? vItemData.Quality != k : k != 1) continue;
                 // Past four slots, shifts 78 per extra slot. With 5 slots the position is -78 and
                 // the clip offset is 78.
                 if (m_RewardGrid.transform.childCount >= 4)
