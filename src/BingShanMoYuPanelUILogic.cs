@@ -879,10 +879,9 @@ class BingShanMoYuPanelUILogic : ComponentBase
                     Tab_WorldBoss data = DataInstance<Tab_WorldBoss>.Instance.GetDataById(key);
                     if (null != data)
                     {
-                        // The label's parent is the unit root only for the Special branch. For
-                        // Normal entries the CountDown label's parent is "Normal", so ResetUnit
-                        // then looks up Special, Normal and Icon beneath "Normal".
-                        ResetUnit(m_DicCountDown[key].transform.parent, data);
+                        // The CountDown label sits under "Special" or "Normal", so the unit
+                        // root is its grandparent.
+                        ResetUnit(m_DicCountDown[key].transform.parent.parent, data);
                     }
                 }
                 else
@@ -956,7 +955,7 @@ class BingShanMoYuPanelUILogic : ComponentBase
 
     /// <summary>
     /// Sort order is ascending by monster level, with Type 2 entries pushed back. Any parse or
-    /// lookup failure returns -1. This is not symmetric, so the order among the failing or Type 2
+    /// lookup failure returns -1. This is not symmetric, so the order among the failing
     /// entries depends on the sort's comparisons.
     /// </summary>
     int OnCustomCompare(Transform go1_Leader, Transform go2_Leader)
@@ -978,7 +977,8 @@ class BingShanMoYuPanelUILogic : ComponentBase
         }
         if(firstData.Type == 2)
         {
-            return 1;
+            Tab_WorldBoss otherData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(secondId);
+            return (null != otherData && otherData.Type == 2) ? 0 : 1;
         }
         Tab_WorldBoss secondData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(secondId);
         if (null == secondData)
@@ -987,7 +987,7 @@ class BingShanMoYuPanelUILogic : ComponentBase
         }
         if (secondData.Type == 2)
         {
-            return 1;
+            return -1;
         }
         Tab_RoleBaseAttr firstMonsterData = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(firstData.Param);
         if (null == firstMonsterData)
