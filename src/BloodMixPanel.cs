@@ -427,10 +427,11 @@ public class BloodMixPanel : ComponentBase
         }
 
         // Once a node is activated, the cost item, button and ZhiHui marker are hidden. m_NoAct is
-        // never hidden again.
+        // hidden as well.
         if (JugleIsMix(SelectBloodIndex)) 
         {
             //如果开启了就只显示已经开启啊
+            m_NoAct.SetActive(false);
             CostItem.gameObject.SetActive(false);
             m_MixBtn.SetActive(false);
             m_ZhiHuiMix.SetActive(false);
@@ -438,6 +439,7 @@ public class BloodMixPanel : ComponentBase
 
         } else {
             m_NoAct.SetActive(true);
+            m_ZhiHuiMix.SetActive(true);
             Act.SetActive(false);
             CostItem.gameObject.SetActive(true);
             InitCostItem(vIsSucc);
