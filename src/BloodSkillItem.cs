@@ -17,6 +17,7 @@ public class BloodSkillItem : ComponentBase
     private GameObject m_ActEff;
     private GameObject m_ReEff;
     private Coroutine effCoroutine;
+    private IEnumerator m_CloseLockEnum;
     private void InitInspector() 
     {
         AttributeList vAttriList = GetAttrList();
@@ -71,15 +72,18 @@ public class BloodSkillItem : ComponentBase
         m_ActEff.transform.Find("Lock").gameObject.SetActive(true);
         // Effects use group "BG_FirstEffect" so RemoveSkillEffect can clear them together.
         EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_jinengshengji_02", m_ActEff, 0, "BG_FirstEffect", 3000);
-        AddAndProcessCoroutine(CloseLock(m_ActEff));
+        m_CloseLockEnum = CloseLock(m_ActEff);
+        AddAndProcessCoroutine(m_CloseLockEnum);
     }
 
     public void RemoveSkillEffect() 
     {
         EffectManager.Instance.RemoveByGroupName("BG_FirstEffect");
-        if (effCoroutine != null) 
+        if (m_CloseLockEnum != null) 
         {
-            RemoveCoroutine(CloseLock(m_ActEff));
+            RemoveCoroutine(m_CloseLockEnum);
+            m_CloseLockEnum = null;
+            m_ActEff.transform.Find("Lock").gameObject.SetActive(false);
             effCoroutine = null;
         }
     }
@@ -92,6 +96,7 @@ public class BloodSkillItem : ComponentBase
         yield return new WaitForSeconds(0.2f);
         vObj.transform.Find("Lock").gameObject.SetActive(false);
         effCoroutine = null;
+        m_CloseLockEnum = null;
     }
 
     public void InitBloodSkill(int SkillId, int MixId = -1)
