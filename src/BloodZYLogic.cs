@@ -8,6 +8,7 @@ public class BloodZYLogic : ComponentBase
 {
     private GameObject m_panel;
     private UILabel m_Dic; 
+    private Coroutine m_closeCoroutine;
 
 	public override void Awake()
     {
@@ -22,9 +23,13 @@ public class BloodZYLogic : ComponentBase
 
     private void AutoCloseUI()
     {
-        // Runs on the shared coroutine runner rather than this object, so the timer keeps going
-        // even if this object is disabled.
-        StartCoroutineManager.inst.StartCoroutine(CloseUI());
+        // Runs on the shared coroutine runner rather than this object; each showing restarts the timer
+        // and OnDisable stops it.
+        if (m_closeCoroutine != null)
+        {
+            StartCoroutineManager.inst.StopCoroutine(m_closeCoroutine);
+        }
+        m_closeCoroutine = StartCoroutineManager.inst.StartCoroutine(CloseUI());
     }
 
     public IEnumerator CloseUI()
@@ -38,11 +43,17 @@ public class BloodZYLogic : ComponentBase
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_CloseBloodTips, CloseUI2);
         UIManager.AddMask(UIPathData.GetUIPathData(EUIID.UI_BloodActivity));
+        AutoCloseUI();
     }
 
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseBloodTips, CloseUI2);
+        if (m_closeCoroutine != null)
+        {
+            StartCoroutineManager.inst.StopCoroutine(m_closeCoroutine);
+            m_closeCoroutine = null;
+        }
         // Mask is added in OnEnable and removed here so each show and hide stays paired.
         UIManager.RemoveMask(UIPathData.GetUIPathData(EUIID.UI_BloodActivity));
     }
