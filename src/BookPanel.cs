@@ -105,8 +105,7 @@ public class BookPanel : ComponentBase
         m_CurrentVitality.text = GameManager.gameManager.PlayerDataPool.Money.GetMoney_Vitality().ToString();
         m_NeedVitality.text = NeedVitality().ToString();
 
-        // Only ever sets the need label to red and never back, so it stays red after the energy
-        // becomes sufficient.
+        // Sets the need label to red when the energy is short; a craft update sets it back.
         m_CurrentVitality.color = Color.black;
         if (NeedVitality() > GameManager.gameManager.PlayerDataPool.Money.GetMoney_Vitality())
         {
@@ -125,6 +124,7 @@ public class BookPanel : ComponentBase
         m_CurrentVitality.text = GameManager.gameManager.PlayerDataPool.Money.GetMoney_Vitality().ToString();
 
         m_CurrentVitality.color = Color.black;
+        m_NeedVitality.color = Color.black;
         if (NeedVitality() > GameManager.gameManager.PlayerDataPool.Money.GetMoney_Vitality())
         {
             m_NeedVitality.color = Color.red;
