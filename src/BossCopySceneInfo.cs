@@ -288,6 +288,8 @@ public class BossCopySceneInfo : ComponentBase
     /// </summary>
     public void AutoBtnOnClick()
     {
+        if (vBossInfo == null)
+            return;
         UIManager.CloseUI(UIInfo.LocalCopySceneTabUI);
         UIManager.CloseUI(UIInfo.BossCopySceneInfo);
         UIManager.CloseUI(UIInfo.BossCopyScene);
