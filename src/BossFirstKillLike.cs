@@ -156,17 +156,19 @@ class BossFirstKillLike : ComponentBase
     
     private void Init(int nId)
     {
-        // m_CurId is set before the table checks. If a lookup fails, the prompt stays hidden while
-        // the id remains listed.
+        // m_CurId is set before the table checks. If a lookup fails while a prompt is showing, the id
+        // is dropped and the queue moves on; otherwise the prompt stays hidden while the id remains listed.
         m_CurId = nId;
         Tab_WorldBoss t_BossData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(nId);
         if(t_BossData == null)
         {
+            LimitActivityTimeOutReset();
             return;
         }
         Tab_RoleBaseAttr t_boss = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(t_BossData.Param);
         if (t_boss == null)
         {
+            LimitActivityTimeOutReset();
             return;
         }
         Tab_CharModel t_CharModel = DataInstance<Tab_CharModel>.Instance.GetDataById(t_boss.CharModelID);
@@ -187,10 +189,14 @@ class BossFirstKillLike : ComponentBase
         m_NameLabel.text = StrDictionary.GetClientDictionaryString(30001502, t_boss.Name, t_boss.Level);
 
         WELTATROBossFirstKillInfo vInfo = BossData.GetBossFirstKillInfo(nId);
-        // If no killer is listed, the label keeps the text from the previous boss.
+        // If no killer is listed, the label is cleared.
         if (vInfo.KillUsers != null && vInfo.KillUsers.Count >= 1)
         {
             m_DescLabel.text = StrDictionary.GetClientDictionaryString(30001501, vInfo.KillUsers[0].UserName);
+        }
+        else
+        {
+            m_DescLabel.text = string.Empty;
         }
         Tab_WorldBossLike LikeData = DataInstance<Tab_WorldBossLike>.Instance.GetDataById(nId);
         // LikeData is not null-checked. A CountDownSeconds of -1 means no countdown and a hidden
@@ -205,8 +211,7 @@ class BossFirstKillLike : ComponentBase
             m_CountDownSeconds = -1;
             m_TimeLabel.gameObject.SetActive(false);
         }
-        // This runs even when the model lookup found nothing, so the name and description labels
-        // may show stale values.
+        // This runs even when the model lookup found nothing.
         m_ActivityObj.SetActive(true);
     }
 
