@@ -202,7 +202,7 @@ public class BossGBLogic : ComponentBase
             return;
         }
 
-        NGUITools.HideChildren(m_RGrid, itemRoot01, 0);
+        NGUITools.HideChildren(m_RGrid, itemRoot02, 0);
         for (int i = 0; i < mShowTab.ItemIDList.Count; i++)
         {
             if (mShowTab.ItemIDList[i] > 0)
