@@ -28,6 +28,7 @@ public class BossShutUILogic : ComponentBase
     private FakeObject mFakeObject;
 
     private float m_FixedTime;
+    private int m_CloseSerial;
 
     public override void Awake()
     {
@@ -119,8 +120,8 @@ public class BossShutUILogic : ComponentBase
             m_FixedTime = 5.0f;
         }
 
-        // The close coroutine reads m_FixedTime only when its wait starts. Earlier close
-        // coroutines keep running, so a second popup can be closed by the first popup's timer.
+        // The close coroutine reads m_FixedTime only when its wait starts. Only the most recently
+        // started close coroutine closes the popup; earlier ones end without closing.
         AddAndProcessCoroutine(CloseBossTips());
 
         // Id -1 means a text-only notice with no 3D preview.
@@ -215,7 +216,12 @@ public class BossShutUILogic : ComponentBase
     }
     private IEnumerator CloseBossTips()
     {
+        int nSerial = ++m_CloseSerial;
         yield return new WaitForSeconds(m_FixedTime);
+        if (nSerial != m_CloseSerial)
+        {
+            yield break;
+        }
         UIManager.CloseUI(EUIID.UI_BossLeftTimeTips);
     }
 }
