@@ -290,12 +290,16 @@ public class BuffPanelUILogic : ComponentBase
                         UIManager.SetLabel(lab, s);
 
                         // TimeLabel is matched to ImpactInfo by index. It lines up only when every
-                        // impact has a table entry and a Time label.
+                        // impact with a table entry has a Time label.
                         TimeLabel.Add(lab);
                     }
                 }
 
                 i++;
+            }
+            else
+            {
+                TimeLabel.Add(null);
             }
         }
 
