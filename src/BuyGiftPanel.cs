@@ -57,7 +57,7 @@ public class BuyGiftPanel : ComponentBase
 		Tab_BagTreasure dataById2 = DataInstance<Tab_BagTreasure>.Instance.GetDataById(nItemId);
 		int nIndex = 0;
 		// vCurTab is stored before the null check. A missing bag row clears it, and OnClickOpen
-		// then reads a null reference.
+		// then sends nothing.
 		this.vCurTab = dataById2;
 		if (dataById2 == null)
 		{
@@ -211,6 +211,10 @@ public class BuyGiftPanel : ComponentBase
 
 	public void OnClickOpen()
 	{
+		if (this.vCurTab == null)
+		{
+			return;
+		}
 		CG_BagTreasure_Ask cg_BagTreasure_Ask = new CG_BagTreasure_Ask();
 		// The purchase is decided by the server. The client only sends the bag id and closes the
 		// panel without waiting for a reply.
