@@ -281,7 +281,7 @@ internal class BuyPaintLevelPanel : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		// The count stays at least 1 through this button; a tip is shown instead.
-		bool flag = this.CurLevelUpNum == 1;
+		bool flag = this.CurLevelUpNum <= 1;
 		if (flag)
 		{
 			string clientDictionaryString = StrDictionary.GetClientDictionaryString(60000051, new object[0]);
