@@ -328,6 +328,7 @@ public sealed class CEventManager
         {
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     // Handlers registered with a different signature under the same type are
@@ -363,6 +364,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     // The as-cast needs the exact generic arguments. For example, an
@@ -396,6 +398,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2> del = l[i] as Action<T1, T2>;
@@ -427,6 +430,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2, T3> del = l[i] as Action<T1, T2, T3>;
@@ -458,6 +462,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2, T3, T4> del = l[i] as Action<T1, T2, T3, T4>;
@@ -490,6 +495,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2, T3, T4, T5> del = l[i] as Action<T1, T2, T3, T4, T5>;
@@ -522,6 +528,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2, T3, T4, T5, T6> del = l[i] as Action<T1, T2, T3, T4, T5, T6>;
@@ -554,6 +561,7 @@ public sealed class CEventManager
             }
             if (l != null)
             {
+                l = new List<Delegate>(l);
                 for (int i = l.Count - 1; i >= 0; --i)
                 {
                     Action<T1, T2, T3, T4, T5, T6, T7> del = l[i] as Action<T1, T2, T3, T4, T5, T6, T7>;
