@@ -102,7 +102,7 @@ public class CardCopySceneWinPanel : CopyEndBasePanel
     {
         if (m_bIsOnShowJingHuaCount)
         {
-            m_currentTimeConsumeLabel.text = m_jingHuaSum.ToString();
+            m_expLabel.text = m_jingHuaSum.ToString();
             m_bIsOnShowJingHuaCount = false;
         }
     }
@@ -145,7 +145,7 @@ public class CardCopySceneWinPanel : CopyEndBasePanel
         StringBuilder str = new StringBuilder();
 
         StartShowJingHuaCount(info.Exp);
-        m_currentTimeConsumeLabel.text = info.Exp.ToString();
+        m_expLabel.text = info.Exp.ToString();
         
 
         if (info == null)
