@@ -387,10 +387,6 @@ public class CardExpandDecomposeUI : ComponentBase
     //响应分解协议
     void OnDecomposeSuccess()
     {
-        // Rebuilds the list first, so the effects below play on the slots that m_SelectList holds
-        // after the rebuild.
-        InitItemList();
-
         //播放特效，撞击
         for (int j = 0; j < m_SelectList.Count; j++)
         {
@@ -403,6 +399,16 @@ public class CardExpandDecomposeUI : ComponentBase
             
             GameManager.gameManager.SoundManager.PlaySoundEffect(SOUND_INTERFACE.UI_ITEM_SUXING_FENJIE, 1f);
         }
+
+        // The effects above play on the decomposed slots; the list is then rebuilt from the bag.
+        m_ShowItemList.Clear();
+        m_ShowItemList.AddRange(CardExpandData.GetDecomposeItemList());
+        for (int i = 0; i < m_SelectList.Count; i++)
+        {
+            m_SelectList[i].SetSelect(false);
+        }
+        m_SelectList.Clear();
+        InitItemList();
 
         EffectManager.Instance.CreateEffect("WSUIEffect/WS_ui_shenwen_06", m_EffectPoint, 0, "WS_ui_shenwen_06", (int)RS.UIPanel, null, false);
         // When a TweenAlpha is present, the panel fades out over one second and then closes.
