@@ -742,8 +742,11 @@ public class CardGameData
 
     public void Challenge(Garrevex.GC_StarPicture_Challenge_Ret vMsg)
     {
-         // Self-assignment; the challenge count is not stored in m_spChallengeCount here.
-         vMsg.challengeCount = vMsg.challengeCount;
+         // The challenge count is stored in m_spChallengeCount for the star map.
+         if (vMsg.starPictureId > 0 && vMsg.starPictureId <= Max_JiBan_Count)
+         {
+             m_spChallengeCount[vMsg.starPictureId - 1] = (byte)vMsg.challengeCount;
+         }
          for (int i = 0; i < vMsg.cardsId.Count; i++)
          {
              SetCardCount(vMsg.cardsId[i], vMsg.cardsAmount[i]);
