@@ -58,7 +58,7 @@ public class CardItem : ComponentBase
 
     /// <summary>
     /// Index 4 of the prefab's object list is optional. When it is missing, m_maxLvlObj stays null
-    /// and SetCardLabelCount would fail on it.
+    /// and SetCardLabelCount skips it.
     /// </summary>
     private void SetAttributes()
     {
@@ -248,7 +248,10 @@ public class CardItem : ComponentBase
     {
         bool isMaxLevel = m_cardGameData.IsCardMaxLevel(m_cardId);
 
-        m_maxLvlObj.SetActive(isMaxLevel);
+        if (m_maxLvlObj != null)
+        {
+            m_maxLvlObj.SetActive(isMaxLevel);
+        }
         m_countBar.SetActive(!isMaxLevel);
 
         if (!isMaxLevel)
