@@ -184,9 +184,8 @@ public class CardRankActivityTag : ComponentBase
 				bagNeedSize++;
 			}
 		}
-		// Only slot 0 of the job list is counted here, while Init reads the slot for the player's
-		// job.
-		if( vTab.RewardByJobList[ 0 ] > 0 )
+		// The job list slot for the player's job is counted here, the same slot that Init reads.
+		if( vTab.RewardByJobList[ GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1 ] > 0 )
 		{
 			bagNeedSize++;
 		}
