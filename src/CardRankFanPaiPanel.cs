@@ -173,7 +173,7 @@ public class CardRankFanPaiPanel : ComponentBase
         float animotionLength = 1 / 14f;
         // The four ActiveLimit values must rise strictly from stage 0 to stage 3; otherwise a
         // branch can match the wrong segment or divide by a zero span.
-        if (activeValue > 0 && activeValue <= cardFlopBases[0].ActiveLimit)
+        if (activeValue >= 0 && activeValue <= cardFlopBases[0].ActiveLimit)
         {
             tempValue = activeValue / cardFlopBases[0].ActiveLimit;
 
