@@ -145,11 +145,11 @@ public class CardRankJiBanItem : ComponentBase
         }
 
         // When every member card is owned, the count turns green; the red point appears only when
-        // the adjusted level is 0, which covers both an inactive set and one at its first level.
+        // the set has not been activated yet.
         if (count == frameActiveCount)
         {
             str = "[34BA45]";
-            if (level == 0)
+            if (isFrist)
             {
                 m_RedPoint.SetActive(true);
             }
