@@ -612,7 +612,14 @@ public class CardRankUI : ComponentBase
                     }
                     else
                     {
-                        nRet = (int)ECardRank_Stage.EType_dacheng;
+                        if (level < vTab.GoalList[1])
+                        {
+                            nRet = (int)ECardRank_Stage.EType_NodaCheng;
+                        }
+                        else
+                        {
+                            nRet = (int)ECardRank_Stage.EType_dacheng;
+                        }
                     }
 
                     break;
@@ -638,13 +645,14 @@ public class CardRankUI : ComponentBase
             return;
         }
 
+        flag = true;
         for (int i = 0; i < vBase.TypeList.Count; i++)
         {
             if (vBase.TypeList[i] != -1) //配置读出来的时候已经是模糊排序了
             {
                 var _vTab = DataInstance<Tab_CardRankRewardBase>.Instance.GetDataById(vBase.TypeList[i]);
-                // flag is not reset before this pass, so the claimable tier found here depends on
-                // its value from the last draw.
+                // flag is reset before this pass, so the claimable tier found here does not
+                // depend on the last draw.
                 if (GetTagStage(_vTab, false) == (int)ECardRank_Stage.EType_CanOpen)
                 {
                     vmycanqu = _vTab;
@@ -937,6 +945,7 @@ public class CardRankUI : ComponentBase
         MyRank = GetMyRank();
         UpdateRankInfo();
         UpdateTagList();
+        UpdateTagList(-1);
         UpdateRedPoint();
         UpdateRightList();
     }
