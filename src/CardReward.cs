@@ -27,7 +27,8 @@ public class CardReward : ComponentBase
     /// </summary>
     public void Init(int ItemId,int count)
     {
-        m_item = transform.Find("SquareItemSmall").gameObject;
+        Transform itemTrans = transform.Find("SquareItemSmall");
+        m_item = itemTrans != null ? itemTrans.gameObject : null;
 
         CardId = ItemId;
      
