@@ -194,7 +194,7 @@ public class CardTableItem : ComponentBase
 
 	public void ShowTreasureHuntBg(bool isActive)
 	{
-		m_TreasureHuntBg.gameObject.SetActive(false);
+		m_TreasureHuntBg.gameObject.SetActive(isActive);
 	}
 
 	private void SetCardLabelName(Garrevex.Tab_ChapterCardBase vCardBase)
