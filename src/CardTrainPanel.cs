@@ -392,6 +392,9 @@ public class CardTrainPanel : ComponentBase
             attributeLine.Init(levelTxt, curLvl.ToString(),
                   (curLvl + 1).ToString(), true);
             m_levelupSubRoot.SetActive(true);
+            m_arrow.SetActive(true);
+            m_nextLevelLabel.gameObject.SetActive(true);
+            m_itemCtrl.gameObject.SetActive(true);
             m_maxLevelIconObj.SetActive(false);
             m_levelUpBtnObj.SetActive(true);
             m_itemBgObj.SetActive(true);
