@@ -268,8 +268,9 @@ public class CardTreasureHuntPanel : ComponentBase
         int nGroup = GameManager.gameManager.ServerCfg.CardTreasureHuntGroup;
         cardXunBaoBase = DataInstance<Tab_CardXunBaoBase>.Instance.GetDataById(nGroup);
 
-        // cardXunBaoBase is dereferenced here before the null check further down.
-        shopItem = DataInstance<Tab_ShopItem>.Instance.GetDataById(cardXunBaoBase.ShopItemId);
+        // shopItem is looked up only when cardXunBaoBase was found.
+        if (cardXunBaoBase != null)
+            shopItem = DataInstance<Tab_ShopItem>.Instance.GetDataById(cardXunBaoBase.ShopItemId);
 
         m_MoreTimes = UITool.GetMoreDrawTimes();
         m_TenTimes = UITool.GetTenDrawTimes();
@@ -401,7 +402,7 @@ public class CardTreasureHuntPanel : ComponentBase
     void ResetShowItem(GameObject go, int wrapIndex, int realIndex)
     {
         // Maps the wrap content's unbounded realIndex onto showDataList. Example with 5 cards:
-        // realIndex 12 gives 12 % 5 = 2, and realIndex -7 gives -2, then 2, then 5 - 2 - 1 = 2.
+        // realIndex 12 gives 12 % 5 = 2, and realIndex -7 gives -2, then 2, then (5 - 2) % 5 = 3.
         if (realIndex >= 0)
         {
             index = realIndex;
@@ -419,7 +420,7 @@ public class CardTreasureHuntPanel : ComponentBase
             {
                 index %= showDataList.Count;
             }
-            index = showDataList.Count - index - 1;
+            index = (showDataList.Count - index) % showDataList.Count;
         }
         else if (index >= showDataList.Count - 1)
         {
@@ -478,6 +479,8 @@ public class CardTreasureHuntPanel : ComponentBase
         // Each button shows the ticket cost if enough tickets are held. Otherwise it shows
         // currency for the shortfall only. Example: 10 draws, 3 tickets held and a PayGold of 20
         // cost (10 - 3) * 20 = 140.
+        if (cardXunBaoBase == null)
+            return;
         int nNutItemCount = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(cardXunBaoBase.NeedItemId);
         UIManager.SetLabel(m_HaveCountLabel, StrDictionary.GetClientDictionaryString(171008, nNutItemCount));
         //¹ºÂò´ÎÊýÒ»´ÎµÄÏûºÄÀÏ»Ï±Ò
