@@ -213,6 +213,11 @@ public class ChangeMenPaiUILogic : ComponentBase
 			}
 		}
 		this.InitLeftList(nMenPai, nSex);
+		if (this.selectItem != null)
+		{
+			this.selectItem.transform.Find("Select").gameObject.SetActive(false);
+			this.selectItem = null;
+		}
 		// This selects the first row. The player's current class and sex are filtered out of the
 		// list, so the row is always a different choice.
 		this.OnMenPaiUnitBtnClick(this.MenPaiListTr.GetChild(0).gameObject);
