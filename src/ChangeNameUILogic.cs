@@ -1,6 +1,7 @@
 using Garrevex;
 using Games.Item;
 using System;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -80,7 +81,7 @@ public class ChangeNameUILogic : ComponentBase
     /// <param name="go"></param>
     public void OnOKBtnClick(GameObject go)
     {
-        var name = this.NameLabel.text;
+        var name = this.NameInput.value;
         if (!m_IsCanUseName)
         {
             return;
@@ -102,8 +103,8 @@ public class ChangeNameUILogic : ComponentBase
         }
         //名字合规
         int content;
-        // A name that parses as a 32-bit integer is refused.
-        if (Int32.TryParse(name,out content))
+        // A name that parses as a 32-bit integer or consists only of digits is refused.
+        if (Int32.TryParse(name,out content) || Regex.IsMatch(name, "^[0-9]+$"))
         {
             MessageTipManager.ShowTips(2460);
             return;
