@@ -63,6 +63,8 @@ public class ChatInfo : IPoolAllocatedObject<ChatInfo>
         m_nWorldId = -1;
         m_ServerName = null;
         m_EmotionId = -1;
+        m_HeadPeiShiId = -1;
+        m_ChatPeiShiId = -1;
         m_Sex = -1;
         m_isRobot = false;
     }
