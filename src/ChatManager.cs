@@ -512,9 +512,9 @@ public class ChatManager
 			string moneyName = Utils.GetMoneyName((MONEYTYPE)nParam1);
 			if (string.IsNullOrEmpty(moneyName))
 			{
-				// An unknown money type adds no line at all and returns before any pooled list or
-				// ChatInfo is allocated. The UrlData list taken from the pool is not returned to
-				// it on this path.
+				// An unknown money type adds no line at all and returns before any ChatInfo is
+				// allocated. The UrlData list taken from the pool is returned to it first.
+				MyListPool<UrlData>.Recycle(list);
 				return;
 			}
 			long num5 = Convert.ToInt64(nParam2);
@@ -556,15 +556,15 @@ public class ChatManager
 					for (int i = 0; i < dataById2.PriceRangeList.Count; i++)
 					{
 						// A count beyond 3 that equals a range entry takes that price. A count
-						// strictly between entries i and i+1 takes entry i. The i+1 lookup assumes
-						// another entry exists whenever the exact match fails.
+						// strictly between entries i and i+1 takes entry i. A count beyond the last
+						// entry takes the last entry.
 						if (missionDataById - 3 == dataById2.PriceRangeList[i])
 						{
 							num6 = dataById2.PriceList[i];
 							empty2 = Utils.GetMoneyName((MONEYTYPE)dataById2.PriceTypeList[i]);
 							break;
 						}
-						if (missionDataById - 3 > dataById2.PriceRangeList[i] && missionDataById - 3 < dataById2.PriceRangeList[i + 1])
+						if (missionDataById - 3 > dataById2.PriceRangeList[i] && (i + 1 >= dataById2.PriceRangeList.Count || missionDataById - 3 < dataById2.PriceRangeList[i + 1]))
 						{
 							num6 = dataById2.PriceList[i];
 							empty2 = Utils.GetMoneyName((MONEYTYPE)dataById2.PriceTypeList[i]);
