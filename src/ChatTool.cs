@@ -618,7 +618,7 @@ class ChatTool
             {
                 //找到url所在的起始位置
                 var index = str.IndexOf(url);
-                if (index > 0)
+                if (index >= 0)
                 {
                     if (!str.Substring(index, url.Length).Equals(url))
                     {
@@ -698,6 +698,7 @@ class ChatTool
         int nextIndex = 0;
         //替代字符的数量
         int startOffset = 0;
+        int shift = 0;
 
         Dictionary<string, int> indexDictionary = new Dictionary<string, int>();
         while (str.IndexOf(starStr, lastIndex) != -1 && str.IndexOf(endStr, lastIndex) != -1)
@@ -715,13 +716,13 @@ class ChatTool
                 if (startOffset < strParam.Length)
                 {
                     int index = 0;
-                    // The position is shifted for the text of the one previous placeholder, on the
-                    // assumption that a 3-character "{n}" is replaced by that parameter. Example:
+                    // The position is shifted by the length change of every earlier placeholder,
+                    // each "{n}" being replaced by its parameter. Example:
                     // in "{0} gave {1}" with "Tom" and "Sword", {1} is at 9, giving 9+3-3 = 9,
                     // which is where "Sword" starts in "Tom gave Sword".
                     if (startOffset >= 1)
                     {
-                        index = nextIndex + strParam[startOffset - 1].Length - 3;
+                        index = nextIndex + shift;
                     }
                     else
                     {
@@ -730,6 +731,7 @@ class ChatTool
                     // Dictionary.Add throws ArgumentException on a repeated key, so the matched
                     // strParam entries must be distinct.
                     indexDictionary.Add(strParam[startOffset], index);
+                    shift += strParam[startOffset].Length - (endIndex - nextIndex + 1);
                     startOffset += 1;
                 }
             }
@@ -1365,6 +1367,7 @@ class ChatTool
                     Games.Item.CItem equipItem = new  Games.Item.CItem();
                     equipItem.ItemId = chatShowEquip.Id;
                     equipItem.ItemGuid = -1;
+                    Singleton<TipsManager>.Instance.ShowCommonItemTips(equipItem, bIsRight, GameManager.gameManager.PlayerDataPool.ChatUrlPosition);
                 }
                 else
                 {
