@@ -204,6 +204,11 @@ public class ChongJiGiftLogic : ComponentBase
             Tab_FakeObject vFakeObject = DataInstance<Tab_FakeObject>.Instance.GetDataById(vTab.ShowID);
             if (vFakeObject != null)
             {
+                if (fakeObj != null)
+                {
+                    fakeObj.HideFakeObj(true);
+                    fakeObj.Destroy();
+                }
                 fakeObj = new FakeObject();
                 fakeObj.initFakeObject(vFakeObject.Id, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
                 fakeObj.PlayLeisureAnim(true);
@@ -234,6 +239,11 @@ public class ChongJiGiftLogic : ComponentBase
             Tab_FakeObject vFakeObject = DataInstance<Tab_FakeObject>.Instance.GetDataById(vTab.ShowID);
             if (vFakeObject != null)
             {
+                if (fakeObj != null)
+                {
+                    fakeObj.HideFakeObj(true);
+                    fakeObj.Destroy();
+                }
                 fakeObj = new FakeObject();
                 fakeObj.initFakeObject(vFakeObject.Id, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
                 fakeObj.PlayLeisureAnim(true);
