@@ -91,6 +91,7 @@ public class CollectShopItem : ComponentBase
 			return;
 		}
 
+		bool canBuy = IsOpenCollect();
 		for (int j = 0; j < info.ShowItemIDList.Count; j++)
 		{
 			if (info.ShowItemIDList[j] != -1)
@@ -104,16 +105,21 @@ public class CollectShopItem : ComponentBase
 				UILabel allNum;
 				allNum = GiftBox.transform.Find("Num").gameObject.GetComponent<UILabel>();
 				int itemNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(info.ShowItemIDList[j]);
-				// Only turns the button off; nothing here turns it back on when counts rise again.
+				// Short slots turn red and keep the button off; enough counts restore the template color.
 				if (itemNum < info.ShowItemNumList[j])
 				{
 					allNum.color = Utils.GetColorByString("F93F4C");
-					m_noBuyBtn.SetActive(true);
-					m_BuyBtn.SetActive(false);
+					canBuy = false;
+				}
+				else
+				{
+					allNum.color = m_GiftTypeObj.transform.Find("Num").GetComponent<UILabel>().color;
 				}
 				allNum.text = itemNum.ToString();
 			}
 		}
+		m_noBuyBtn.SetActive(!canBuy);
+		m_BuyBtn.SetActive(canBuy);
 	}
 
 	public void InitItem(Tab_CollectActivity vShopInfo, int index)
