@@ -1010,7 +1010,7 @@ public class CollectSuitUILogic : ComponentBase
                         if (tmpUnit.ExpireTime != 0)
                         {
                             var fittingData = DataInstance<Tab_FittingBase>.Instance.GetDataById(tmpUnit.Id);
-                            if (fittingData != null && fittingData.Type == (int) EFittingType.Wing && fittingData.TypeID == itemId)
+                            if (fittingData != null && fittingData.Type == (int) EFittingType.Wing && fittingData.ItemID == itemId)
                             {
                                 bIsUnlock = true;
                                 break;
