@@ -1060,9 +1060,6 @@ public class CombatPetCopySceneEnter : ComponentBase
         int nNeedStar = tab.StarLimitList[nIndex];
         if (nStar >= nNeedStar)
         {
-            // This sound plays for every reachable chest each time the buttons refresh, not only
-            // on click.
-            GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
             if (GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetRewards[m_StageType - 1][nIndex] == 1)
             {
                 m_StarGiftSprs[nIndex].spriteName = string.Format("xiangzi_{0}_open", nIndex);
@@ -1090,7 +1087,6 @@ public class CombatPetCopySceneEnter : ComponentBase
         }
         else
         {
-            GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
             Tab_SYHBonusByStage tabBonus = DataInstance<Tab_SYHBonusByStage>.Instance.GetDataById(tab.BonusIndexList[nIndex]);
             if (tabBonus == null)
             {
