@@ -192,9 +192,8 @@ public class CombatPetCopySceneUnit : ComponentBase
     /// </summary>
     void SetState(int nId, int nIndex)
     {
-        // mBaseData is null when Init returned early, so this comparison would throw for such a
-        // unit.
-        if (nId != mBaseData.ID)
+        // mBaseData is null when Init returned early; such a unit is never the selected one.
+        if (mBaseData == null || nId != mBaseData.ID)
         {
             m_SelectObj.SetActive(false);
             m_NameLabel.color = new Color(255f / 255f, 234f / 255f, 197 / 255f);
