@@ -139,9 +139,9 @@ public class CombatUpAnalyzeLogic : ComponentBase
             lastHasBrokenChapter = m_CurSectionID;
         }
 
-        // Example: current chapter 4 not broken gives chapter 3. If m_CurSectionID is 1 this gives
-        // 0, and Find returns no entry.
-        if (!HasBroken(lastHasBrokenChapter))
+        // Example: current chapter 4 not broken gives chapter 3. If m_CurSectionID is 1 it stays
+        // on chapter 1, since there is no earlier entry.
+        if (!HasBroken(lastHasBrokenChapter) && m_CurSectionID > 1)
         {
             lastHasBrokenChapter = m_CurSectionID - 1;//当前章节没有破就显示破了的最后一章节
         }
@@ -451,11 +451,11 @@ public class CombatUpAnalyzeLogic : ComponentBase
 
     void InitGodKingItem(EAnlyzeLogicState curState)
     {
-        if (m_LeftGiftTr.childCount > 0)
+        var godKingTr = m_LeftGiftTr.Find(m_SelectSectionID.ToString());
+        if (godKingTr != null)
         {
-            // Looks up the child by index m_SelectSectionID - 1, which assumes the child order
-            // matches chapter IDs.
-            var godKingItem = CheckAndAddComp<GodKingItem>(m_LeftGift.GetChild(m_SelectSectionID - 1).gameObject);
+            // Looks up the child by its name, which UpdateLeftList sets to the chapter ID.
+            var godKingItem = CheckAndAddComp<GodKingItem>(godKingTr.gameObject);
             bool itemIsRedPoint = false;
             Tab_StrengthenSubClass vBase = DataInstance<Tab_StrengthenSubClass>.Instance.GetDataById(m_SelectSectionID);
             if (vBase != null)
@@ -530,6 +530,8 @@ public class CombatUpAnalyzeLogic : ComponentBase
             NGUITools.HideChildren(m_ItemGrid, itemRoot01, 0);
         }
 
+        vNotDoneList.Clear();
+        vDoneList.Clear();
         TargetList.Clear();
         var curSelectSectionID = DataInstance<Tab_StrengthenSubClass>.Instance.GetDataById(m_SelectSectionID);
         if (curSelectSectionID == null)
