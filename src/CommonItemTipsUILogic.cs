@@ -1724,11 +1724,11 @@ public class CommonItemTipsUILogic : ComponentBase
                 break;
             case TipsPreviewType.FitWeapon:
 
-                if (m_UIModelTweenPos != null && tbl.Type == (int)TipsPreviewType.Weapon && tbl.PlayTweenAnim)
+                if (m_UIModelTweenPos != null && tbl.Type == (int)TipsPreviewType.FitWeapon && tbl.PlayTweenAnim)
                 {
                     m_UIModelTweenPos.enabled = true;
                 }
-                else
+                else if (m_UIModelTweenPos != null)
                 {
                     m_UIModelTweenPos.enabled = false;
                     m_UIModelTweenPos.transform.localPosition = Vector3.zero;
@@ -1767,7 +1767,7 @@ public class CommonItemTipsUILogic : ComponentBase
                 {
                     m_TitleTweenPos.enabled = true;
                 }
-                else
+                else if (m_TitleTweenPos != null)
                 {
                     m_TitleTweenPos.enabled = false;
                     m_TitleTweenPos.transform.localPosition = Vector3.zero;
