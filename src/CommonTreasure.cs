@@ -149,7 +149,7 @@ public class CommonTreasure : ComponentBase
     //選擇道具
     public void SelectItem(List<CItem> ItemList)
     {
-        if (m_IsFreeTimeOnce)
+        if (m_IsFreeTimeOnce && m_OptCountType == ETreasureCountType.Free)
         {
             m_IsFreeTimeOnce = false;
             //進行一次抽取后免費的倒數時間設置
@@ -272,9 +272,9 @@ public class CommonTreasure : ComponentBase
         {
             UILabel mLbAssetCost = m_TreasureAssetCostLbList[i];
             int costValue = m_TreasureData.CostNumList[i];
-            // The first quality colour is used only when the backpack holds strictly more than the
-            // cost. An exact match gets the sixth quality colour.
-            if (bagHaveValue > costValue)
+            // The first quality colour is used when the backpack holds at least the cost.
+            // Otherwise the sixth quality colour is used.
+            if (bagHaveValue >= costValue)
                 UIManager.SetLabel(mLbAssetCost, ChatTool.SetTextColor(ColorManager.ItemQualityColor[0], costValue.ToString()));
             else
                 UIManager.SetLabel(mLbAssetCost, ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], costValue.ToString()));
@@ -336,7 +336,7 @@ public class CommonTreasure : ComponentBase
                         {dateDiff.Hours.ToString("00"), dateDiff.Minutes.ToString("00")}));
                 else
                     mStr = StrDictionary.GetClientDictionaryString(30200009, StrDictionary.GetClientDictionaryString(5461, new object[]
-                        {dateDiff.Hours.ToString("00"), dateDiff.Minutes.ToString("00")}));
+                        {dateDiff.Minutes.ToString("00"), dateDiff.Seconds.ToString("00")}));
                 SetFreeTime(mStr);
             }
         }
