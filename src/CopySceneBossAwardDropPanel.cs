@@ -113,8 +113,8 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
             if (RB != null)
             {
                 int infoId;
-                // Only scenes 1701, 416 and 413 have a target text; any other scene returns before
-                // the title is set.
+                // Only scenes 1701, 416 and 413 have a target text; any other scene skips the
+                // target label.
                 if (playerData.CopySceneId == 1701)
                     infoId = 2020208;
                 else if(playerData.CopySceneId == 416)
@@ -123,11 +123,12 @@ internal class CopySceneBossAwardDropPanel : ComponentBase
                     infoId = 2020208;
                 else
                 {
-                    return;
+                    infoId = 0;
                 }
 
                 // On first show the target count is always 0, in red.
-                UIManager.SetLabel(m_LabelTarget, StrDictionary.GetClientDictionaryString(infoId,RB.Name, "[F93F4C]" + "0" + "[-]"));
+                if (infoId != 0)
+                    UIManager.SetLabel(m_LabelTarget, StrDictionary.GetClientDictionaryString(infoId,RB.Name, "[F93F4C]" + "0" + "[-]"));
             }
         }
 
