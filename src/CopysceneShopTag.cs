@@ -23,7 +23,10 @@ public class CopysceneShopTag : ComponentBase
 
     public override void Awake()
     {
-        InitInspector();
+        if (m_TagName == null)
+        {
+            InitInspector();
+        }
 
         OnEnable();
     }
