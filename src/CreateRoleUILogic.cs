@@ -2,6 +2,7 @@ using Garrevex;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using LitJson;
 
@@ -271,6 +272,7 @@ public class CreateRoleUILogic : ComponentBase
         //算下时间，超过10s则自动切换套装
         if (ServerTimeHelper.CurServerTime - nTaoZhuangOldTime >= 10000)
         {
+            nTaoZhuangOldTime = ServerTimeHelper.CurServerTime;
             OnTaoZhuangBtnClick();
         }
     }
@@ -655,8 +657,9 @@ public class CreateRoleUILogic : ComponentBase
         int num = 0;
         bool ret = false;
 
-        // A name that parses fully as an integer is rejected; num stays 0 for any accepted name.
-        ret = int.TryParse(strName, out num);
+        // A name that parses fully as an integer or consists only of digits is rejected; num stays 0
+        // for any accepted name.
+        ret = int.TryParse(strName, out num) || Regex.IsMatch(strName, "^[0-9]+$");
         if (ret)
         {
             MessageTipManager.ShowTips(2460);
