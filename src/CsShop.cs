@@ -178,10 +178,10 @@ public class CsShop : ComponentBase
             }
         }
 
-        m_CopySceneShopScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0, -106 * index);
-        m_CopySceneShopScrollView.gameObject.transform.localPosition = new Vector3(0,  106 * index);
         m_CopySceneShopGrid.Reposition();
         m_CopySceneShopScrollView.ResetPosition();
+        m_CopySceneShopScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0, -106 * index);
+        m_CopySceneShopScrollView.gameObject.transform.localPosition = new Vector3(0,  106 * index);
     }
 
     public  void CloseBtn()
@@ -361,6 +361,7 @@ public class CsShop : ComponentBase
         }
         int nMaxJie = -1;
         int index = 0;
+        bool bFoundUseful = false;
         int nPlayerMenPai = GameManager.gameManager.PlayerDataPool.AttrData.MenPai;
         // nMaxJie stays -1 when no row fits the player's job and level; every tier then counts as
         // above the maximum and index stays 0.
@@ -390,8 +391,9 @@ public class CsShop : ComponentBase
             if ((IsRecommendEquip(nMaxJie,l_Info) && bShow) ||(IsEquipTiSheng(l_Info)&& bShow))
             {
                 bShow = false;
+                bFoundUseful = true;
             }
-            else if(bShow)
+            else if(bShow && !bFoundUseful)
             {
                 index++;
             }
@@ -402,8 +404,8 @@ public class CsShop : ComponentBase
         }
 
         // The largest scroll offset leaves the last 4 rows on screen: 10 rows at cell height 106
-        // give (10 - 4) * 106 = 636. With fewer than 4 rows this goes negative.
-        MaxIndex = (m_CopySceneShopGridTr.childCount - 4) *(int)m_CopySceneShopGrid.cellHeight;
+        // give (10 - 4) * 106 = 636. With fewer than 4 rows it stays at 0.
+        MaxIndex = Mathf.Max(0, (m_CopySceneShopGridTr.childCount - 4) *(int)m_CopySceneShopGrid.cellHeight);
         // Clamps the scroll so it stops at the end of the list, e.g. index 8 gives 848, which
         // becomes 636.
         if (106 * index >= MaxIndex)
