@@ -183,6 +183,7 @@ public class DZGDrawGetRewardLogic : ComponentBase
         //预抽奖
         if (m_OptionEnable)
         {
+            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else
