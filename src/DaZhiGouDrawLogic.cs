@@ -252,7 +252,7 @@ public class DaZhiGouDrawLogic : ComponentBase
         m_PointCount.text = GetMoneyBigCount(rechargePoint);
 
         // If the shop row is missing, the item and yuanbao labels keep their old text.
-        Garrevex.Tab_ShopItem tab = DataInstance<Garrevex.Tab_ShopItem>.Instance.GetDataById(vTab.ShopItemId);
+        Garrevex.Tab_ShopItem tab = vTab == null ? null : DataInstance<Garrevex.Tab_ShopItem>.Instance.GetDataById(vTab.ShopItemId);
         if (tab == null)
         {
             return;
@@ -430,7 +430,7 @@ public class DaZhiGouDrawLogic : ComponentBase
         }
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
 
-        Garrevex.Tab_ShopItem tab = DataInstance<Garrevex.Tab_ShopItem>.Instance.GetDataById(vTab.ShopItemId);
+        Garrevex.Tab_ShopItem tab = vTab == null ? null : DataInstance<Garrevex.Tab_ShopItem>.Instance.GetDataById(vTab.ShopItemId);
         if (tab == null)
         {
             return;
