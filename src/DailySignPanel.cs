@@ -293,7 +293,7 @@ public class DailySignPanel : ComponentBase
     /// </summary>
     private void UpdateGridPanel()
     {
-        if (m_DailyGrid.GetChild(nDays).gameObject != null && m_DailyScrollView.GetComponent<UIPanel>() != null)
+        if (m_DailyGrid.GetChild(nDays) != null && m_DailyScrollView.GetComponent<UIPanel>() != null)
         {
             // Moves only when that row's bottom lies past the visible area, shifting the clip
             // offset and the position by the same amount in opposite directions.
@@ -390,9 +390,9 @@ public class DailySignPanel : ComponentBase
 
                 nDays++;
 
-                // The cumulative-reward table is keyed by day count; a missing row means this day
-                // has no milestone.
-                Tab_SignTotalReward vTabSign = DataInstance<Tab_SignTotalReward>.Instance.GetDataById(nDays);
+                // The cumulative-reward table is keyed by day count plus cycle * 100; a missing row
+                // means this day has no milestone.
+                Tab_SignTotalReward vTabSign = DataInstance<Tab_SignTotalReward>.Instance.GetDataById(nDays + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_AllSignTimes) / 30 * 100);
                 if (vTabSign != null)
                 {
                     // Requests the reward only if its claimed bit is clear. The request carries
@@ -428,7 +428,7 @@ public class DailySignPanel : ComponentBase
                     nRetroactive = 0;
                 }
 
-                Tab_SignTotalReward vTabSign = DataInstance<Tab_SignTotalReward>.Instance.GetDataById(nDays);
+                Tab_SignTotalReward vTabSign = DataInstance<Tab_SignTotalReward>.Instance.GetDataById(nDays + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_AllSignTimes) / 30 * 100);
                 if (vTabSign != null)
                 {
                     if (!BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_SignTatolReward), vTabSign.Index))
