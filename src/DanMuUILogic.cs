@@ -322,6 +322,11 @@ public class DanMuUILogic : ComponentBase
         {
             case 0:
                 m_King1MsgList.Add(vMessage);
+                if (m_bIsFirst_King1)
+                {
+                    nTimeId1 = CreateAndAddTimer(0f, 1.5f, -1, false, King1DanMuStart);
+                    m_bIsFirst_King1 = false;
+                }
                 if (m_King1MsgList.Count > 20)
                 {
                     m_King1MsgList.RemoveAt(0);
@@ -329,6 +334,11 @@ public class DanMuUILogic : ComponentBase
                 break;
             case 1:
                 m_King2MsgList.Add(vMessage);
+                if (m_bIsFirst_King2)
+                {
+                    nTimeId2 = CreateAndAddTimer(0.5f, 1.5f, -1, false, King2DanMuStart);
+                    m_bIsFirst_King2 = false;
+                }
                 if (m_King2MsgList.Count > 20)
                 {
                     m_King2MsgList.RemoveAt(0);
@@ -336,6 +346,11 @@ public class DanMuUILogic : ComponentBase
                 break;
             case 2:
                 m_King3MsgList.Add(vMessage);
+                if (m_bIsFirst_King3)
+                {
+                    nTimeId3 = CreateAndAddTimer(1f, 1.5f, -1, false, King3DanMuStart);
+                    m_bIsFirst_King3 = false;
+                }
                 if (m_King3MsgList.Count > 20)
                 {
                     m_King3MsgList.RemoveAt(0);
