@@ -463,7 +463,7 @@ public class DestinyUI_Blood : ComponentBase
         List<int> skillIdList = selectItem.bloodBase.PassiveSkillList;
 		int nowLevel = selectItem.bloodData.Level;
 		int lastValidIndex = 0;
-		// The index into bloodSkillItems is the skill's position in the list, so slots for ids of
+		// The index into bloodSkillItems is the count of valid skills so far, so slots for ids of
 		// zero or less are skipped without being consumed. lastValidIndex counts only the valid
 		// skills.
 		for (int i = 0; i < skillIdList.Count; ++i)
@@ -471,9 +471,9 @@ public class DestinyUI_Blood : ComponentBase
 			if (skillIdList[i] <= 0)
 				continue;
 
-			if (i < bloodSkillItems.Count)
+			if (lastValidIndex < bloodSkillItems.Count)
 			{
-				bloodSkillItems[i].Init(skillIdList[i], selectItem.bloodData.BreachLv);//技能
+				bloodSkillItems[lastValidIndex].Init(skillIdList[i], selectItem.bloodData.BreachLv);//技能
 			}
 			else
 			{
@@ -704,17 +704,18 @@ public class DestinyUI_Blood : ComponentBase
 	}
 	/// <summary>
 	/// attrValList1 and attrValList2 are taken before any refresh, so they hold the stats before
-	/// and after the upgrade. This assumes the selected item had a next level when the request was
+	/// and after the upgrade. This assumes the blood with this id had a next level when the request was
 	/// sent.
 	/// </summary>
 	IEnumerator ReceiveMsgCoroutine(int id)//接收服务器的消息
 	{
 		DestinyUI_BloodItem tempItem = DestinyUI_BloodItem.selectItem;
-		List<int> attrValList1 = tempItem.bloodLevelUp.AttrValueList;
-		List<int> attrValList2 = tempItem.nextBloodLevelUp.AttrValueList;
+		DestinyUI_BloodItem replyItem = bloodItemDic[id];
+		List<int> attrValList1 = replyItem.bloodLevelUp.AttrValueList;
+		List<int> attrValList2 = replyItem.nextBloodLevelUp.AttrValueList;
         // A breakthrough plays its effect first and locks the button for 0.9 seconds. The panel is
         // refreshed afterwards, so the new numbers do not appear before the effect.
-        if (tempItem.nextBloodLevelUp.BreakThrough == 1)
+        if (replyItem.nextBloodLevelUp.BreakThrough == 1)
 		{
 			GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 1.4f;
 			breaking = true;
