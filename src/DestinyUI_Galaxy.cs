@@ -291,10 +291,10 @@ public class DestinyUI_Galaxy : ComponentBase
 				}
 				GameManager.gameManager.TheDestinyManager.ChangeDestinyNatalChartDetail(false);
 			}
+			isLoadDone = true;
 		});
 		// The frame timer drives Update and therefore CheckToClose.
 		CreateUpdateTimer(UpdateTimerType.FRAME);
-		isLoadDone = true;
 	}
 
 	public override void OnEnable()
@@ -1314,6 +1314,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		scale.from = Vector3.one;
 		scale.to = new Vector3(0.8f, 0.8f, 0.8f);
 		((UITweener)scale).animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
+		((UITweener)scale).style = UITweener.Style.Once;
 		((UITweener)scale).duration = 0.3f;
 		((UITweener)scale).delay = 0.5f;
 		((UITweener)scale).ResetToBeginning();
@@ -1805,9 +1806,10 @@ public class DestinyUI_Galaxy : ComponentBase
 
 	private IEnumerator DelayUnLockCuiLianItem(int index)
 	{
+		int cultureId = CurSelectId;
 		yield return new WaitForSeconds(0.5f);
 		CG_DestinyCulture cG_DestinyCulture = new CG_DestinyCulture();
-		cG_DestinyCulture.CultureId = CurSelectId;
+		cG_DestinyCulture.CultureId = cultureId;
 		cG_DestinyCulture.CultureIndex = index;
 		NetworkSystem.Instance.SendMessage(cG_DestinyCulture);
 	}
@@ -2806,6 +2808,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			stringBuilder.Append("[34BA45]");
 			stringBuilder.Append(str);
+			stringBuilder.Append("[-]");
 		}
 		else if (value >= 0.25f && value < 0.5f)
 		{
