@@ -1494,6 +1494,7 @@ public class DestinyUI_NatalChart : ComponentBase
         // The 0-1-0 curve makes the button go out to the target scale and back within one play: a
         // single 0.3 s pulse to 0.8 after a 0.5 s delay.
         scale.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
+        scale.style = (UITweener.Style.Once);
         scale.duration = 0.3f;
         scale.delay = 0.5f;
         scale.ResetToBeginning();
@@ -2075,11 +2076,12 @@ public class DestinyUI_NatalChart : ComponentBase
 
     private IEnumerator DelayUnLockCuiLianItem(int index)
     {
-        // CurSelectId is read after the wait, so a node change within those 0.5 s sends the
-        // request for the new node.
+        // CurSelectId is read before the wait, so a node change within those 0.5 s still sends
+        // the request for the node that was clicked.
+        int cultureId = CurSelectId;
         yield return new WaitForSeconds(0.5f);
         CG_DestinyCulture request = new CG_DestinyCulture();
-        request.CultureId = CurSelectId;
+        request.CultureId = cultureId;
         request.CultureIndex = index;
         NetworkSystem.Instance.SendMessage(request);
     }
@@ -2257,6 +2259,7 @@ public class DestinyUI_NatalChart : ComponentBase
                 {
                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160038, FrontTemp.Name));
                 }
+                else
                 {
                     //是否拥有了突破天命主线
                     if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= tab.LevelLimit)
@@ -2294,7 +2297,7 @@ public class DestinyUI_NatalChart : ComponentBase
                                 //任务名
                                 else if (missionTable.MissionType == 1)
                                 {
-                                    Tab_MissionDictionary missionDictionaryTable = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(FrontTemp.MissionID);
+                                    Tab_MissionDictionary missionDictionaryTable = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(tab.MissionID);
                                     if (missionDictionaryTable != null)
                                     {
                                         UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, missionDictionaryTable.MissionName));
@@ -2350,7 +2353,7 @@ public class DestinyUI_NatalChart : ComponentBase
                                 //任务名
                                 else if (missionTable.MissionType == 1)
                                 {
-                                    Tab_MissionDictionary missionDictionaryTable = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(FrontTemp.MissionID - 1);
+                                    Tab_MissionDictionary missionDictionaryTable = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(tab.MissionID - 1);
                                     if (missionDictionaryTable != null)
                                     {
                                         UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, missionDictionaryTable.MissionName));
