@@ -1355,6 +1355,7 @@ public class DestinyUI_Spirit : ComponentBase
         scale.from = Vector3.one;
         scale.to = new Vector3(0.8F, 0.8F, 0.8F);
         scale.animationCurve = new AnimationCurve(new Keyframe(0F, 0F, 0F, 0F), new Keyframe(0.5F, 1F, 0F, 0F), new Keyframe(1F, 0F, 0F, 0F));
+        scale.style = UITweener.Style.Once;
         scale.duration = 0.3F;
         scale.delay = 0.5F;
         scale.ResetToBeginning();
@@ -1887,14 +1888,15 @@ public class DestinyUI_Spirit : ComponentBase
     }
 
     /// <summary>
-    /// CurSelectId is read when the delay ends, so switching fragments during the wait sends the
-    /// request for the new one.
+    /// CurSelectId is read before the delay starts, so switching fragments during the wait still
+    /// sends the request for the clicked one.
     /// </summary>
     private IEnumerator DelayUnLockCuiLianItem(int index)
     {
+        int selectId = CurSelectId;
         yield return new WaitForSeconds(0.5f);
         CG_DestinyCulture msg = new CG_DestinyCulture();
-        msg.CultureId = CurSelectId;
+        msg.CultureId = selectId;
         msg.CultureIndex = index;
         NetworkSystem.Instance.SendMessage(msg);
     }
@@ -2166,11 +2168,11 @@ public class DestinyUI_Spirit : ComponentBase
                             }
                             else if (viMission.MissionType == 1)
                             {
-                                Tab_MissionDictionary cp = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(dbLast.MissionID - 1);
+                                Tab_MissionDictionary cp = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(db.MissionID - 1);
                                 if (cp != null)
                                 {
                                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, cp.MissionName));
-                                    m_MissionId = dbLast.MissionID - 1;
+                                    m_MissionId = db.MissionID - 1;
                                 }
                             }
                         }
@@ -2253,11 +2255,11 @@ public class DestinyUI_Spirit : ComponentBase
                             }
                             else if (viMission.MissionType == 1)
                             {
-                                Tab_MissionDictionary cp = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(dbLast.MissionID);
+                                Tab_MissionDictionary cp = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(db.MissionID);
                                 if (cp != null)
                                 {
                                     UIManager.SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, cp.MissionName));
-                                    m_MissionId = dbLast.MissionID;
+                                    m_MissionId = db.MissionID;
                                 }
                             }
                         }
