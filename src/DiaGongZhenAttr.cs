@@ -75,6 +75,7 @@ public class DiaGongZhenAttr : ComponentBase
             OldAttr2.gameObject.SetActive(false);
             OldAttr3.gameObject.SetActive(false);
             OldRealLabel.gameObject.SetActive(false);
+            m_NewAttrInfo.gameObject.SetActive(true);
             m_NewAttrInfo.transform.localPosition = new Vector3(-258, -180, 0);
             NewTopLabel.text = $"{StrDictionary.GetClientDictionaryString(30110025, new object[] { })}+{newData.LvSum}";
             NewAttr1.text =
@@ -92,8 +93,8 @@ public class DiaGongZhenAttr : ComponentBase
             OldAttr2.gameObject.SetActive(true);
             OldAttr3.gameObject.SetActive(true);
 
-            // The next-tier panel is never switched back on in the other branches, so it stays
-            // hidden after the top tier has been shown once.
+            // The next-tier panel is hidden only at the top tier. The other branches switch it
+            // back on.
             m_NewAttrInfo.gameObject.SetActive(false);
 
             OldTopLabel.text = $"{StrDictionary.GetClientDictionaryString(30110025, new object[] { })}+{oldData.LvSum}";
@@ -122,6 +123,7 @@ public class DiaGongZhenAttr : ComponentBase
             OldRealLabel.text = $"{StrDictionary.GetClientDictionaryString(30110026, new object[] { })}+{lvsum}";
             // With all three bonus lines and the real total shown, the old panel is taller. The
             // next panel sits lower at y -260 than in the first-tier layout.
+            m_NewAttrInfo.gameObject.SetActive(true);
             m_NewAttrInfo.transform.localPosition = new Vector3(-258, -260, 0);
             NewTopLabel.text = $"{StrDictionary.GetClientDictionaryString(30110025, new object[] { })}+{newData.LvSum}";
             NewAttr1.text =
