@@ -265,14 +265,17 @@ public class DialogCore : Singleton<DialogCore>
         if (npcObj.RoleBaseId == 1008037)
         {
             UIManager.ShowUI(UIInfo.EquipForgeCtrl);
+            CurMissionUnit = null;
             return;
         }
         if (npcObj.RoleBaseId == 710000)
         {
+            CurMissionUnit = null;
             return;
         }
         if (npcObj.RobotId > 0)
         {
+            CurMissionUnit = null;
             return;
         }
         StartCoroutineManager.inst.StartCoroutine(DelayCreateModelOver(npcObj));
