@@ -80,9 +80,8 @@ public class DiamondInlayedTips : ComponentBase
         GetSlotArray(vEquipItem, nEquipPoint, OtherItem, out lstSlot);
 
         int index = 0;
-        // The array has SlotNum entries but five are always written, so a table row with SlotNum
-        // below 5 throws here.
-        GameObject[] diamondObjArr = new GameObject[rDiamondSetTable.SlotNum];
+        // The array has SlotNum entries, and at least five, since five are always written.
+        GameObject[] diamondObjArr = new GameObject[Math.Max(rDiamondSetTable.SlotNum, 5)];
         diamondObjArr[index++] = m_Diamond1;
         diamondObjArr[index++] = m_Diamond2;
         diamondObjArr[index++] = m_Diamond3;
@@ -148,13 +147,14 @@ public class DiamondInlayedTips : ComponentBase
                 if (InlayData.IsSlotUnLock(vEquipItem, nEquipPoint, list[index].Key, null, nVipLvl_Other))   //已解锁，但可能没镶
                 {
                     ++totalProLang;
+                    diamondObjArr[index].transform.Find("Lock").gameObject.SetActive(false);
 
                     if (list[index].Value != 0)//是否镶了
                     {
                         comItem = DataInstance<Tab_CommonItem>.Instance.GetDataById(list[index].Value);
-                        // The gem row is looked up by item id before the null check, so an unknown
-                        // item id throws here and does not skip the socket.
-                        comDiamond = DataInstance<Tab_DiamondBase>.Instance.GetDataById(comItem.Id);
+                        // The gem row is looked up by item id only when the item row exists, so an
+                        // unknown item id skips the socket.
+                        comDiamond = comItem != null ? DataInstance<Tab_DiamondBase>.Instance.GetDataById(comItem.Id) : null;
                         if (comItem != null && comDiamond != null)
                         {
                             // Child 0 of the grid holds the gem name; the bonus lines use children
@@ -170,6 +170,7 @@ public class DiamondInlayedTips : ComponentBase
                             aLabelObj.SetActive(true);
                             aUILabel = aLabelObj.GetComponent<UILabel>();
                             aUILabel.text = comItem.Name;
+                            iconSprite.gameObject.SetActive(true);
                             // The hundred-thousands digit of the id (id mod 1000000, then divided
                             // by 100000) picks the icon and colour: for example 1023005 gives 0,
                             // green, and 1123005 gives 1, red.
