@@ -56,7 +56,9 @@ public class DotUtil
 
         // The dequeue happens after the account check, so an id is not dropped while login data is
         // missing.
-        StartCoroutineManager.inst.StartCoroutine(DotCo(mDotQueue.Dequeue(), ObjManager.Instance.MainPlayer.GUID, acc.m_nServerId));
+        long playerId = ObjManager.Instance.MainPlayer.GUID;
+        IsBusy = true;
+        StartCoroutineManager.inst.StartCoroutine(DotCo(mDotQueue.Dequeue(), playerId, acc.m_nServerId));
     }
 
     /// <summary>
@@ -104,6 +106,7 @@ public class DotUtil
         if (dotData == null)
         {
             Debug.LogError(string.Format("### 打点数据不存在. {0}", id));
+            IsBusy = false;
             yield break;
         }
         int flagId = -1 != customFlagId ? customFlagId : dotData.DotFlag;
