@@ -148,9 +148,9 @@ public class DropItemManager : Singleton<DropItemManager>
         {
             float fDistance0 = Garrevex.MyUtility.GetDistance2D(x.Position, vMainPlayer.Position);
             float fDistance1 = Garrevex.MyUtility.GetDistance2D(y.Position, vMainPlayer.Position);
-            // The float difference is truncated toward zero, so items whose distances differ by
-            // less than 1 unit compare as equal; for example 3.9 and 3.2 give 0.
-            return (int)(fDistance0 - fDistance1);
+            // The distances are compared directly, so any difference orders the items; for
+            // example 3.2 sorts before 3.9.
+            return fDistance0.CompareTo(fDistance1);
         }
         return 0;
     }
