@@ -54,10 +54,12 @@ public class DropNoticeItem : ComponentBase
         int itemQuality = -1;
         string itemName = null;
         ItemTool.GetItemNameAndQuality(vNotice.ItemId, out itemName, out itemQuality);
-        // Unknown items leave the label text and m_Url2 as they were from the previous notice,
+        // Unknown items clear the label text and m_Url2 left from the previous notice,
         // since this row can be reused for another notice.
         if (itemQuality < 0 || string.IsNullOrEmpty(itemName))
         {
+            m_Url2 = "";
+            m_NoticeLabel.text = "";
             return;
         }
         // 物品
