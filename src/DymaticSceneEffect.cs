@@ -15,6 +15,7 @@ public class DymaticSceneEffect : ComponentBase
 	private bool m_bShow;
 	private bool m_bIsDefaultShow;
 	private bool m_isBossRoot;
+	private bool m_bLoading;
 
 	public override void Awake()
 	{
@@ -82,8 +83,12 @@ public class DymaticSceneEffect : ComponentBase
 				if (this.m_ObjEffect == null)
 				{
 					// Loading is asynchronous and m_ObjEffect stays null until OnEffectLoad runs.
-					// A later re-entry before then queues a second load.
-					this.LoadEffect();
+					// m_bLoading keeps a later re-entry before then from queuing a second load.
+					if (!this.m_bLoading)
+					{
+						this.m_bLoading = true;
+						this.LoadEffect();
+					}
 				}
 				else if (!this.m_ObjEffect.activeSelf)
 				{
@@ -108,6 +113,7 @@ public class DymaticSceneEffect : ComponentBase
 
 	private void OnEffectLoad(EffectLoadTask vTask)
 	{
+		this.m_bLoading = false;
 		this.m_ObjEffect = vTask.InstGO;
 		Transform transform = this.m_ObjEffect.transform;
 		transform.parent = this.m_TransCached;
@@ -122,9 +128,9 @@ public class DymaticSceneEffect : ComponentBase
 		transform.localRotation = Quaternion.Euler(euler);
 		Vector3 b = Vector3.one * this.m_TabInfo.Scale;
 		transform.localScale = b;
-		if (!this.m_ObjEffect.activeSelf)
+		if (this.m_ObjEffect.activeSelf != this.m_bShow)
 		{
-			this.m_ObjEffect.SetActive(true);
+			this.m_ObjEffect.SetActive(this.m_bShow);
 		}
 		switch (this.m_TabInfo.Id)
 		{
