@@ -254,6 +254,7 @@ public class ExpEnterPanelLogic : EnterModelPanelLogic
             vSB.Append("0");
         }
         vSB.Append(nMin);
+        vSB.Append(":");
         if (nSecond < 10)
         {
             vSB.Append("0");
