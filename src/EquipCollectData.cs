@@ -91,13 +91,13 @@ public class EquipCollectData
     public bool CBottomRedPoint(int tabId, int classId)
     {
         //获取到指定部位已经激活的进度
+        m_CurentColletUnit = new WELTATROCollectUnit();
         for (int i = 0; i < m_EquipCollectList.Count; i++)//获取某阶的指定标签还有多少可激活数量
 
             if (m_EquipCollectList[i].JieLevel == classId)
             {
                 // Points m_CurentColletUnit at the last unit whose JieLevel matches the tier; with
-                // no match it keeps whatever unit an earlier call left, so results depend on call
-                // order.
+                // no match it holds an empty unit.
                 m_CurentColletUnit = m_EquipCollectList[i];
             }
 
@@ -145,7 +145,7 @@ public class EquipCollectData
 
             // Finds how many unlock thresholds the count reaches. For thresholds 2, 4, 6 and 4
             // items it gives 2; with 3 items it gives 1. When the count passes every threshold,
-            // the result stays 0.
+            // the result is the number of the last threshold passed.
             int tempActivatingNum = 0;
             for (int i = 0; i < dataInfo.UnLockNumList.Count; i++)
             {
@@ -161,6 +161,10 @@ public class EquipCollectData
                 else if (dataInfo.UnLockNumList[i] == hasActivityedNum)
                 {
                     tempActivatingNum = i + 1; break;
+                }
+                else if (dataInfo.UnLockNumList[i] != -1)
+                {
+                    tempActivatingNum = i + 1;
                 }
             }
             return tempActivatingNum > processIndex;
@@ -257,6 +261,7 @@ public class EquipCollectData
     /// </summary>
     public bool AllHasActivity(int classId)
     {
+        m_CurentColletUnit = new WELTATROCollectUnit();
         for (int i = 0; i < m_EquipCollectList.Count; i++)//获取某阶的指定标签还有多少可激活数量
         {
             if (m_EquipCollectList[i].JieLevel == classId)
@@ -324,6 +329,7 @@ public class EquipCollectData
     public List<int> GetEquipCollectSuitID(int tabId, int classId)
     {
         List<int> tempIntList = new List<int>();
+        m_CurentColletUnit = new WELTATROCollectUnit();
         for (int i = 0; i < m_EquipCollectList.Count; i++)//获取某阶的指定标签还有多少可激活数量
         {
             if (m_EquipCollectList[i].JieLevel == classId)
