@@ -313,7 +313,7 @@
                     Tab_EquipCollectSuitInfo vInfo = DataInstance<Tab_EquipCollectSuitInfo>.Instance.GetDataById(vClass.SuitInfoIDList[i]);
                     if (vInfo != null)
                     {
-                        GameObject obj = NGUITools.GetChild(m_CGrid.gameObject, itemRoot01, m_CItemInfo);
+                        GameObject obj = NGUITools.GetChild(m_CGrid.gameObject, itemRoot02, m_CItemInfo);
                         obj.name = vInfo.ID.ToString();
                         EquipCollectCTypeInfo vTypeInfo = CheckAndAddComp<EquipCollectCTypeInfo>(obj);
                         vTypeInfo.InitTypeItem(vInfo);
@@ -467,7 +467,7 @@
             {
                 if (j <= m_SuitInfo.UnLockNumList.Count - 2)
                 {
-                    GameObject obj = NGUITools.GetChild(m_RAttrTable.gameObject, itemRoot01, m_RAttrItem);
+                    GameObject obj = NGUITools.GetChild(m_RAttrTable.gameObject, itemRoot03, m_RAttrItem);
                     obj.name = m_SuitInfo.ID.ToString() + "--" + m_SuitInfo.UnLockNumList[j].ToString();
                     Tab_EquipCollectSuit vSuit = DataInstance<Tab_EquipCollectSuit>.Instance.GetDataById(m_SuitInfo.CollectSuitIDList[j]);
                     if (vSuit != null)
@@ -501,7 +501,7 @@
                 {
                     if (vAttr.AttrList[i] != -1)
                     {
-                        GameObject obj = NGUITools.GetChild(m_RSpecialGrid.gameObject, itemRoot01, m_RSpecialItem);
+                        GameObject obj = NGUITools.GetChild(m_RSpecialGrid.gameObject, itemRoot04, m_RSpecialItem);
                         obj.name = m_SuitInfo.ID.ToString() + "--" + vAttr.AttrList[i].ToString();
                         obj.GetComponent<UILabel>().text = color + StrDictionary.GetClientDictionaryString(vAttr.AttrList[i]);
                         // Values are stored in ten-thousandths. For example, 2500 gives
