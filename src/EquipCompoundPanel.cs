@@ -403,8 +403,8 @@ public class EquipCompoundPanel : ComponentBase
 			EquipPointTableItem vSubTableItem = null;
 			for (int i = 0; i < nOffset; ++i)
 			{
-				// Click handlers are attached only to newly created rows. Reused rows keep the
-				// handler they were given when first created.
+				// Click handlers are attached to newly created rows here and set again on every
+				// visible row below.
 				go = NGUITools.GetChild(m_equipPointGrid.gameObject, itemRoot01, m_prfbEquipPointTableItem);
 				vSubTableItem = CheckAndAddComp<EquipPointTableItem>(go);
 				UIEventListener.Get(vSubTableItem.gameObject).onClick = EquipPointTableItemOnClick;
@@ -420,6 +420,7 @@ public class EquipCompoundPanel : ComponentBase
 			GameObject go = m_equipPointGrid.GetChild(i).gameObject;
 			go.SetActive(true);
 			EquipPointTableItem vSubTableItem = CheckAndAddComp<EquipPointTableItem>(go);
+			UIEventListener.Get(vSubTableItem.gameObject).onClick = EquipPointTableItemOnClick;
 			// Throws on an empty or non-numeric entry in the EquipPoint string. A value such as
 			// "1,2,3" gives three rows.
 			vSubTableItem.EquipPoint = int.Parse(strArrary[i]);
@@ -447,9 +448,8 @@ public class EquipCompoundPanel : ComponentBase
 		// Runs after the per-row flags are set. It can only turn a recommendation on, never off.
 		CheckOtherNeedTuiJian();
 
-        // Snaps to the category list's saved position, not to the point list's own
-        // equipPointSVPos.
-        SpringPanel.Begin(m_equipPointScrollView.gameObject, m_orgScrollViewPos,1000f);
+        // Snaps to the point list's own saved position equipPointSVPos.
+        SpringPanel.Begin(m_equipPointScrollView.gameObject, equipPointSVPos,1000f);
     }
 
 	/// <summary>
@@ -792,13 +792,13 @@ public class EquipCompoundPanel : ComponentBase
 				}
 				go = NGUITools.GetChild(m_mainGrid.gameObject, itemRoot02, m_prfbMainTableItem);
 				go.SetActive(true);
-				// Names and indices use the position in the cache list, so normal and special rows
-				// can share the same numbers.
+				// Names use the position in the cache list, so normal and special rows can share
+				// the same numbers.
 				go.name = i.ToString();
 				equipTypeItem = CheckAndAddComp<EquipTypeItem>(go);
 				// ShiftMainDiamondTypeItemPosit pushes down the grid children after this Index.
 				// This is only correct while the grid child order matches it.
-				equipTypeItem.Index = i;
+				equipTypeItem.Index = go.transform.GetSiblingIndex();
 				equipTypeItem.Selected = false;
 				equipTypeItem.SetBgState(false);
 				equipTypeItem.IsSingle = false;
@@ -847,7 +847,7 @@ public class EquipCompoundPanel : ComponentBase
 				go.SetActive(true);
 				go.name = i.ToString();
 				equipTypeItem = CheckAndAddComp<EquipTypeItem>(go);
-				equipTypeItem.Index = i;
+				equipTypeItem.Index = go.transform.GetSiblingIndex();
 				equipTypeItem.Selected = false;
 				equipTypeItem.SetBgState(false);
 				// Always false, because empty lists were skipped above.
@@ -1323,9 +1323,9 @@ public class EquipCompoundPanel : ComponentBase
 				}
 			}
 
-			List<int> listTemp = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, false);
+			List<int> listTemp = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, true);
 			// nCount equals the number of ids passed in, so this index is the first entry beyond
-			// them. With the same list passed in, it never exceeds the count.
+			// them in the full list, which also holds entries not yet visible.
 			if (nCount < listTemp.Count)
 			{
 				Tab_CommonItem vCommonItem = DataInstance<Tab_CommonItem>.Instance.GetDataById(listTemp[nCount]);
@@ -2534,9 +2534,9 @@ public class EquipCompoundPanel : ComponentBase
 			EffectManager.Instance.CreateEffect(COMPOUND_EFFECT_NAME2, m_effectContainer5, 0, COMPOUND_EFFECT_NAME2, (int)EffectTime.TIME16, null, false);
 		}
 
-		// Slots 4 and 5 are sent only for normal non-gold compounds, the only case where they can
-		// be unlocked.
-		if (!m_bIsGoldEquip && m_curSubTableItem.m_equipType == EquipTypeItem.EEquipType.Normal)
+		// Slots 4 and 5 are sent for normal non-gold compounds and for special types, the cases
+		// where they can be unlocked.
+		if (!m_bIsGoldEquip || m_curSubTableItem.m_equipType != EquipTypeItem.EEquipType.Normal)
 		{
 			if (m_equipItemInfo_4.m_CItem != null)
 			{
