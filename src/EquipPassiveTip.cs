@@ -56,7 +56,8 @@ public class EquipPassiveTip : ComponentBase
     
     void SetDesc(Games.Item.CItem vEquipItem)
     {
-        // On null item, table or empty list every label keeps its previous active state and text.
+        // On null item or table every label keeps its previous active state and text; an empty
+        // list hides every label.
         if (vEquipItem == null)
         {
             return;
@@ -68,20 +69,24 @@ public class EquipPassiveTip : ComponentBase
         List<int> tDescList = vEquipItem.GetEquipAttrTab.PassiveSkillDesList;
         if (tDescList == null || tDescList.Count <= 0)
         {
+            for (int i = 0; i < m_DescLabels.Count; i++)
+            {
+                m_DescLabels[i].gameObject.SetActive(false);
+            }
             return;
         }
         int mHeight = 0;
         int index = 0;
         // Ids of zero or below are skipped without using a label, so the shown descriptions stay
         // packed from the top.
-        for (int i = 0; i < tDescList.Count; i++)
+        for (int i = 0; i < tDescList.Count && index < m_DescLabels.Count; i++)
         {
             int tDescId = vEquipItem.GetEquipAttrTab.PassiveSkillDesList[i];
             if (tDescId > 0)
             {
                 string tDesc = StrDictionary.GetClientDictionaryString(tDescId);
                 // A null label does not advance index, so the next description retries the same
-                // slot; more than three positive ids overrun the list.
+                // slot; positive ids beyond the third are not shown.
                 if (m_DescLabels[index] != null)
                 {
                     m_DescLabels[index].gameObject.SetActive(true);
