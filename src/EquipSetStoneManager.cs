@@ -574,9 +574,9 @@ public class EquipSetStoneManager
         {
             return false;
         }
-        // This lets through an item that has only one of the two set, yet the code below reads
-        // both m_vEquipInfo and GetEquipAttrTab.
-        if (equip.m_vEquipInfo == null && equip.GetEquipAttrTab == null)
+        // The code below reads both m_vEquipInfo and GetEquipAttrTab, so either being missing
+        // is refused.
+        if (equip.m_vEquipInfo == null || equip.GetEquipAttrTab == null)
         {
             return false;
         }
