@@ -20,13 +20,13 @@ public class EquipShenZhuangItem : ComponentBase
     private GameObject m_Select;
     private GameObject m_RedPoint;
     private int m_ItemBitNum;
-    private int CurEquipPoint;
+    private int CurEquipPoint = -1;
 
     public override void Awake()
     {
         InitAttributes();
         // Awake calls OnEnable and Start itself, so these values are ready before the first Init.
-        // Unity's own Start then runs again and resets CurEquipPoint to -1.
+        // Unity's own Start then runs again and leaves CurEquipPoint as it is.
         OnEnable();
         Start();
     }
@@ -49,8 +49,6 @@ public class EquipShenZhuangItem : ComponentBase
 
     public void Start()
     {
-        CurEquipPoint = -1;
-
         // The show-type bit mask used when the item icon is drawn in this list.
         m_ItemBitNum = Utils.GetBitNumOfItemShowTypeList(1002);
     }
