@@ -10,6 +10,8 @@ public class EquipSource : ComponentBase
 {
     GameObject m_OldAttrInfo;
     GameObject m_NewAttrInfo;
+    Vector3 m_RealLabelPos;
+    Vector3 m_NextPos;
     public GameObject m_CloseBtn;
 
     public override void Awake()
@@ -30,6 +32,8 @@ public class EquipSource : ComponentBase
         m_OldAttrInfo = lstGameObj[0];
         m_NewAttrInfo = lstGameObj[1];
         m_CloseBtn = lstGameObj[2];
+        m_RealLabelPos = m_OldAttrInfo.transform.Find("RealLabel").localPosition;
+        m_NextPos = m_NewAttrInfo.transform.localPosition;
 
         //注册关闭按钮事件
         UIEventListener.Get(m_CloseBtn).onClick = CloseUI;
@@ -57,6 +61,9 @@ public class EquipSource : ComponentBase
 
         Transform _NextTransform = m_NewAttrInfo.transform;
         Transform _PreTransform = m_OldAttrInfo.transform;
+        _PreTransform.Find("RealLabel").localPosition = m_RealLabelPos;
+        _NextTransform.localPosition = m_NextPos;
+        _NextTransform.Find("TopLabel").gameObject.SetActive(true);
         if (_Resonancelist != null)
         {
             // Assumes the table is ordered by ascending MinLevel: the loop stops at the first tier
@@ -78,8 +85,8 @@ public class EquipSource : ComponentBase
             Tab_EquipSlotResonance _PreResonance = DataInstance<Tab_EquipSlotResonance>.Instance.GetDataById(_NextResonance.ID - 1);
             // Only reached when the loop ran off the end, i.e. every tier is reached: the last row
             // becomes the unlocked one and there is no next. A total exactly equal to the last
-            // MinLevel still shows that tier as next.
-            if (nStrengthenAllLvl > _NextResonance.MinLevel)
+            // MinLevel also counts as reached.
+            if (nStrengthenAllLvl >= _NextResonance.MinLevel)
             {
                 _PreResonance = _NextResonance;
                 _NextResonance = null;
@@ -100,6 +107,7 @@ public class EquipSource : ComponentBase
                         string _name = DataInstance<Tab_StrDictionary>.Instance.GetDataById(_NextResonance.AttrIDList[i]).StrDictionary;
                         _NextTransform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = _name + "+" + _value;
                         _PreTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(false);
+                        _NextTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                     }
                 }
                 _PreTransform.Find("RealLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2153, nStrengthenAllLvl.ToString());//当前强化等级
@@ -122,6 +130,7 @@ public class EquipSource : ComponentBase
                         string _name = DataInstance<Tab_StrDictionary>.Instance.GetDataById(_PreResonance.AttrIDList[i]).StrDictionary;
                         _PreTransform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = _name + "+" + _value;
                         _NextTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(false);
+                        _PreTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                     }
                 }
                 _PreTransform.Find("RealLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2153, nStrengthenAllLvl.ToString());//当前强化等级
@@ -141,11 +150,13 @@ public class EquipSource : ComponentBase
                         string _value = UIManager.GetAttrValueTxtByAttrAndValue(_PreResonance.AttrValueList[i] * 10000 + _PreResonance.AttrIDList[i]);
                         string _name = DataInstance<Tab_StrDictionary>.Instance.GetDataById(_PreResonance.AttrIDList[i]).StrDictionary;
 
-                        string _tempValue = UIManager.GetAttrValueTxtByAttrAndValue(_NextResonance.AttrValueList[i] * 10000 + _PreResonance.AttrIDList[i]);
+                        string _tempValue = UIManager.GetAttrValueTxtByAttrAndValue(_NextResonance.AttrValueList[i] * 10000 + _NextResonance.AttrIDList[i]);
                         string _tempName = DataInstance<Tab_StrDictionary>.Instance.GetDataById(_NextResonance.AttrIDList[i]).StrDictionary;
 
                         _PreTransform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = _name + "+" + _value;
                         _NextTransform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = _tempName + "+" + _tempValue;
+                        _PreTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
+                        _NextTransform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                     }
                 }
                 _PreTransform.Find("RealLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(2153, nStrengthenAllLvl.ToString());//当前强化等级
