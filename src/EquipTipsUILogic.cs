@@ -316,6 +316,8 @@ public class EquipTipsUILogic : ComponentBase {
   /// is dereferenced with no null check.
   /// </summary>
   public void InitZhanJia(bool bIsEquiped, WELTATROShenWangEquip vItem = null, bool isHeChengUI = false) {
+    m_BaseCombatPower = 0;
+    m_AddCombatPower = 0;
     var _ZhanJiaData = GameManager.gameManager.PlayerDataPool.ZhanJiaData;
     m_isHeChengUI = isHeChengUI;
     m_ZhanJiaItem = GameManager.gameManager.PlayerDataPool.TipZhanJiaEquipItem;
@@ -610,6 +612,8 @@ public class EquipTipsUILogic : ComponentBase {
   /// than the piece's own season.
   /// </summary>
   public void InitZhanJiaOnlyShow(bool bIsEquiped, WELTATROShenWangEquip vItem = null, bool isHeChengUI = false) {
+    m_BaseCombatPower = 0;
+    m_AddCombatPower = 0;
     var _ZhanJiaData = GameManager.gameManager.PlayerDataPool.ZhanJiaData;
     m_isHeChengUI = isHeChengUI;
     m_ZhanJiaItem = GameManager.gameManager.PlayerDataPool.TipZhanJiaEquipItem;
@@ -836,6 +840,8 @@ public class EquipTipsUILogic : ComponentBase {
   /// comparison. TipShenShouEquipItem must be set beforehand whenever a comparison can run.
   /// </summary>
   public void InitShenShou(bool bIsEquiped, int nUnitId, WELTATROShenShouItem vItem = null, bool isHeChengUI = false) {
+    m_BaseCombatPower = 0;
+    m_AddCombatPower = 0;
     m_isHeChengUI = isHeChengUI;
     m_ShenShouItem = GameManager.gameManager.PlayerDataPool.TipShenShouEquipItem;
     m_ShenShouItemCtrl = GameManager.gameManager.PlayerDataPool.ShenShouEquipItemCtrl;
@@ -1001,6 +1007,8 @@ public class EquipTipsUILogic : ComponentBase {
   /// level in place of level and TabId as the key.
   /// </summary>
   public void InitWarPetEquip(bool bIsEquiped, int nUnitId, WELTATROWarPetEquipData vItem = null, bool isHeChengUI = false) {
+    m_BaseCombatPower = 0;
+    m_AddCombatPower = 0;
     m_isHeChengUI = isHeChengUI;
     m_WarPetEquipItem = GameManager.gameManager.PlayerDataPool.TipCombatPetEquipItem;
     m_WarPetEquipItemCtrl = GameManager.gameManager.PlayerDataPool.CombatPetEquipItemCtrl;
@@ -1110,6 +1118,9 @@ public class EquipTipsUILogic : ComponentBase {
     // The synthesis screen hides the special-attribute section entirely. The template object
     // itself is toggled, and it is dereferenced before the null check on the next line.
     m_LegendTips.SetActive(!isHeChengUI);
+    if (m_LegendRootTr.childCount > 0) {
+      m_LegendRootTr.GetChild(0).gameObject.SetActive(!isHeChengUI);
+    }
     if (!isHeChengUI && m_LegendTips != null) {
       GameObject item = null;
       if (m_LegendRootTr.childCount == 0) {
@@ -1236,9 +1247,11 @@ public class EquipTipsUILogic : ComponentBase {
       ShowItem nOtherItem = null, bool isHeChengUI = false, bool isCollect = false) {
     m_isHeChengUI = isHeChengUI;
     m_bCompose = isCompose;
-    // The pooled icon is fetched only while the clone field is null. That field is set only by the
-    // gear paths, so an ordinary-equipment tooltip takes a new pooled icon on each call.
-    if (mCItemClone == null) {
+    m_BaseCombatPower = 0;
+    m_AddCombatPower = 0;
+    // The pooled icon is fetched only while both the clone field and the icon field are null, so
+    // later calls reuse the icon taken first.
+    if (mCItemClone == null && m_ItemCtrl == null) {
       var item = CommonItemManager.Instacne.GetCommonItemByCommonItemType(CommonItemType.Square_Big);
       m_ItemCtrl = Singleton<GameObjPool>.Instance.AddChild<UIItemCtrl>("SquareItemBig", m_ItemRoot, true, item);
     }
@@ -1883,6 +1896,24 @@ public class EquipTipsUILogic : ComponentBase {
         m_EquipPassiveRootTr.GetChild(i).gameObject.SetActive(false);
       }
     }
+
+    if (m_StoneRoot != null) {
+      for (int i = 0; i < m_StoneRootTr.childCount; i++) {
+        m_StoneRootTr.GetChild(i).gameObject.SetActive(false);
+      }
+    }
+
+    if (m_FusionRoot != null) {
+      for (int i = 0; i < m_FusionRootTr.childCount; i++) {
+        m_FusionRootTr.GetChild(i).gameObject.SetActive(false);
+      }
+    }
+
+    if (m_ShenZhuangStrengthenRoot != null) {
+      for (int i = 0; i < m_ShenZhuangStrengthenRootTr.childCount; i++) {
+        m_ShenZhuangStrengthenRootTr.GetChild(i).gameObject.SetActive(false);
+      }
+    }
   }
 
   /// <summary>
@@ -2173,6 +2204,7 @@ public class EquipTipsUILogic : ComponentBase {
         item = NGUITools.AddChild(m_FusionRoot, m_FusionTips, false);
       }
 
+      item.SetActive(true);
       var tip = CheckAndAddComp<FusionTipsItem>(item);
       tip.Init(fusionBaseId, component);
     }
@@ -2209,6 +2241,7 @@ public class EquipTipsUILogic : ComponentBase {
           item = NGUITools.AddChild(m_FusionRoot, m_FusionTips, false);
         }
 
+        item.SetActive(true);
         var tip = CheckAndAddComp<FusionTipsItem>(item);
         tip.InitOtherPlayer(fusionBaseId, component, otherEquipFusionData, showItem.EquipFusionDataList);
       }
@@ -2254,6 +2287,7 @@ public class EquipTipsUILogic : ComponentBase {
                 item = NGUITools.AddChild(m_StoneRoot, m_StoneTips, false);
               }
 
+              item.SetActive(true);
               var tip = CheckAndAddComp<StoneEffectItem>(item);
               tip.InitStoneEffect(suitAttrGroup, suitedCount, null,
                 stoneDatasByComponet[i].EquipComponent);
@@ -2285,6 +2319,7 @@ public class EquipTipsUILogic : ComponentBase {
                 item = NGUITools.AddChild(m_StoneRoot, m_StoneTips, false);
               }
 
+              item.SetActive(true);
               var tip = CheckAndAddComp<StoneEffectItem>(item);
               tip.InitOtherPlayerStoneEffect(showItem, suitAttrGroup, suitedCount, null);
               m_AddCombatPower += tip.AddCombatPower;
@@ -2667,6 +2702,7 @@ public class EquipTipsUILogic : ComponentBase {
       item = NGUITools.AddChild(m_ShenZhuangStrengthenRoot, m_ShenZhuangAttrTips, false);
     }
 
+    item.SetActive(true);
     var tip = CheckAndAddComp<ShenZhuangAttrTip>(item);
     tip.InitShenZhuangStrengthenAttr(vEquip);
     m_AddCombatPower += tip.BaseCombatPower;
