@@ -19,6 +19,8 @@ public class EventItem : ComponentBase
     private UILabel m_CountLabel;
     public CommonEffect m_Effect;
     private UISprite m_ItemIcon;
+    private int m_DefaultIconWidth;
+    private int m_DefaultIconHeight;
     public GameObject m_ZhuanEffect;
     public GameObject m_TmpBagEffectPrefab;
     public GameObject m_TmpBagEffect;
@@ -86,6 +88,8 @@ public class EventItem : ComponentBase
 
         m_Effect = CheckAndAddComp<CommonEffect>(transform.Find("CommonEffect").gameObject, true);
         m_ItemIcon = transform.Find("Sprite").GetComponent<UISprite>();
+        m_DefaultIconWidth = m_ItemIcon.width;
+        m_DefaultIconHeight = m_ItemIcon.height;
         UIButton btn = gameObject.GetComponent<UIButton>();
         if (btn != null)
         {
@@ -210,6 +214,8 @@ public class EventItem : ComponentBase
         {
             m_Effect.EffectInactive();
         }
+        m_ItemIcon.width = m_DefaultIconWidth;
+        m_ItemIcon.height = m_DefaultIconHeight;
         switch (m_EventData.EventType)
         {
             case (int)EventType.MainMenu:
