@@ -26,6 +26,7 @@ public class ExpBlessing : ComponentBase
     private GameObject m_ItemRoot02;
     private GameObject m_ItemRoot03;
     private AttributeList m_attrlist;
+    private GameObject m_ScaleEffect;
     private Tab_LevelSealAttr vOldData;
     private Tab_LevelSealAttr vData;
     private CombatShow CombatList;
@@ -297,7 +298,10 @@ public class ExpBlessing : ComponentBase
             m_ExpBlessing.transform.Find("3/value").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(16505, 0);
         }
         //炫光特效
-        NGUITools.AddChild(transform.Find("Scale/Effect").gameObject, m_attrlist.m_lstGameObj[0]);
+        if (m_ScaleEffect == null)
+        {
+            m_ScaleEffect = NGUITools.AddChild(transform.Find("Scale/Effect").gameObject, m_attrlist.m_lstGameObj[0]);
+        }
         m_attrlist.m_lstGameObj[1].SetActive(true);
         m_ItemBtn = m_attrlist.m_lstGameObj[14];
         m_ExpBtn = m_attrlist.m_lstGameObj[15];
