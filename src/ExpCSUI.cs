@@ -221,10 +221,10 @@ public class ExpCSUI : ComponentBase
             // The countdown only runs while the end summary is visible. m_EndTime is set when the
             // summary opens, so before that it is still its default value.
             TimeSpan timeSpan = this.m_EndTime - ServerTimeHelper.GetCurDateTime();
-            // The screen closes only when the truncated remaining seconds equal exactly zero. The
+            // The screen closes once the truncated remaining seconds reach zero or less. The
             // label is rewritten only when timeSpan.Seconds changes, so the dictionary lookup
             // happens at most about once per second.
-            if ((int)timeSpan.TotalSeconds == 0)
+            if ((int)timeSpan.TotalSeconds <= 0)
             {
                 UIManager.CloseUI(241, true, false, null);
             }
@@ -331,9 +331,8 @@ public class ExpCSUI : ComponentBase
             StringBuilder stringBuilder = MyStrBuilder.Get();
             // Experience is shown in three compact bands (10,000, 100,000,000 and
             // 1,000,000,000,000), each with two truncated decimals and a dictionary suffix. For
-            // example, 123,456 becomes "12" + "." + "34" + suffix. The fraction is not
-            // zero-padded, so 120,500 shows as "12.5" and 100,500 as "12.5" too, because 500 / 100
-            // is 5.
+            // example, 123,456 becomes "12" + "." + "34" + suffix. The fraction is
+            // zero-padded to two digits, so 100,500 shows as "10.05".
             if (expCSData.Exp < num)
             {
                 stringBuilder.Append(expCSData.Exp);
@@ -344,21 +343,21 @@ public class ExpCSUI : ComponentBase
                 stringBuilder.Append(".");
                 // Exp % 10,000 / 100 keeps the two leading digits of the remainder. For 45,678
                 // that is 5,678 / 100 = 56, so the label reads "4.56".
-                stringBuilder.Append(expCSData.Exp % num / (num / 100));
+                stringBuilder.Append((expCSData.Exp % num / (num / 100)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(1662033, new object[0]));
             }
             else if (expCSData.Exp < num3)
             {
                 stringBuilder.Append(expCSData.Exp / num2);
                 stringBuilder.Append(".");
-                stringBuilder.Append(expCSData.Exp % num2 / (num2 / 100));
+                stringBuilder.Append((expCSData.Exp % num2 / (num2 / 100)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(2030115, new object[0]));
             }
             else
             {
                 stringBuilder.Append(expCSData.Exp / num3);
                 stringBuilder.Append(".");
-                stringBuilder.Append(expCSData.Exp % num3 / (num3 / 100L));
+                stringBuilder.Append((expCSData.Exp % num3 / (num3 / 100L)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(2030116, new object[0]));
             }
             string text = stringBuilder.ToString();
@@ -392,6 +391,8 @@ public class ExpCSUI : ComponentBase
             // Only protection items in the backpack whose ActiveTime has not passed are counted.
             // The highest rate from GetShouHuExpRate wins. When rates tie, the first one found is
             // kept.
+            this.m_BestShouHuItemId = 0;
+            this.m_BestShouHuRate = 0;
             for (int i = 0; i < this.m_ExpShouHuItemIdArray.Length; i++)
             {
                 for (int j = 0; j < backPack.GetItemCount(); j++)
@@ -399,8 +400,8 @@ public class ExpCSUI : ComponentBase
                     CItem cItem = backPack.ItemList[j];
                     if (cItem != null && cItem.ItemId == this.m_ExpShouHuItemIdArray[i] && cItem.ActiveTime >= ServerTimeHelper.CurServerTime)
                     {
-                        // m_BestShouHuItemId is never reset here, so a choice from an earlier
-                        // opening carries into the next one. The value 0 stands for "none found".
+                        // m_BestShouHuItemId is reset before the scan, so each opening chooses
+                        // afresh. The value 0 stands for "none found".
                         if (this.m_BestShouHuItemId == 0)
                         {
                             this.m_BestShouHuItemId = cItem.ItemId;
