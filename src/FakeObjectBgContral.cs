@@ -46,10 +46,9 @@ public class FakeObjectBgContral : ComponentBase
         if (m_Camera.orthographic)
         {
 
-            // The orthographic branch uses Camera.main's size and the screen ratio, not
-            // m_Camera's.
-            viewportHeight = Camera.main.orthographicSize * 2;
-            viewportWidth = viewportHeight / Screen.height * Screen.width;
+            // The orthographic branch uses m_Camera's size and aspect ratio.
+            viewportHeight = m_Camera.orthographicSize * 2;
+            viewportWidth = viewportHeight * m_Camera.aspect;
         }
         else
         {
