@@ -271,7 +271,7 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
 
         if (num >= this.MAX_NUM)
         {
-            m_Num = this.MAX_NUM;
+            m_Num = Math.Max(this.MAX_NUM, 1);
         }
         else if (num <= 0)
         {
