@@ -160,7 +160,11 @@ public class FindExpBallPanel : ComponentBase
         {
             return;
         }
-        // m_Data is null until the first server reply arrives, so a click before that throws.
+        // m_Data is null until the first server reply arrives, so a click before that does nothing.
+        if (m_Data == null)
+        {
+            return;
+        }
         int vCount = m_Data.MissionCount;
         if (vCount <= 0)
         {
