@@ -252,8 +252,8 @@ public class FindReward : ComponentBase
         {
             int nYuanShenShowExpId = GameManager.gameManager.PlayerDataPool.YuanShenData.GetYuanShenShowExpId();
             Tab_YuanShenShowExp yuanShenShowExp = DataInstance<Tab_YuanShenShowExp>.Instance.GetDataById(nYuanShenShowExpId);
-            // The index is range-checked against ParamList here. AddActivityItem only checks it
-            // against -1.
+            // The index is range-checked against ParamList here. AddActivityItem also checks it
+            // against -1 and the list bounds.
             if (yuanShenShowExp != null &&
                 vBase.AddYuanShenExpIndex >= 0 && vBase.AddYuanShenExpIndex < yuanShenShowExp.ParamList.Count)
             {
@@ -341,8 +341,7 @@ public class FindReward : ComponentBase
     {
         int nLevel = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FindOperationRewardInfo);
         // The same mission data value as in the daily branch, modulo 10000, selects the bonus row.
-        // This row is not null-checked, and it is dereferenced below whenever the item-index
-        // checks run.
+        // If this row is missing, the item-index checks below skip the experience and gold items.
         Tab_ActivityBonus tab_ActivityBonus = DataInstance<Tab_ActivityBonus>.Instance.GetDataById(nLevel % 10000);
 
         // 添加元神经验
@@ -352,7 +351,8 @@ public class FindReward : ComponentBase
             {
                 int nYuanShenShowExpId = GameManager.gameManager.PlayerDataPool.YuanShenData.GetYuanShenShowExpId();
                 Tab_YuanShenShowExp yuanShenShowExp = DataInstance<Tab_YuanShenShowExp>.Instance.GetDataById(nYuanShenShowExpId);
-                if (yuanShenShowExp != null)
+                if (yuanShenShowExp != null &&
+                    vBase.AddYuanShenExpIndex >= 0 && vBase.AddYuanShenExpIndex < yuanShenShowExp.ParamList.Count)
                 {
                     long num = 0L;
                     if (nStage == 1)
@@ -373,7 +373,7 @@ public class FindReward : ComponentBase
         // 奖励类型: 1=经验, 其它=金币
         if (vBase.ParamList[1] == 1)
         {
-            if (vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
+            if (tab_ActivityBonus != null && vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
             {
                 long num2 = 0L;
                 if (nStage == 1)
@@ -389,7 +389,7 @@ public class FindReward : ComponentBase
                 findRewardItem2.Init_FindRewardItem(Exp, num2);
             }
         }
-        else if (vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
+        else if (tab_ActivityBonus != null && vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
         {
             long num3 = 0L;
             if (nStage == 1)
