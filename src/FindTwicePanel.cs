@@ -75,11 +75,11 @@ public class FindTwicePanel : ComponentBase
         nMaxTimes = Max;
         nStage = Stage;
         VipMaxTime = nVipMax;
-        // Starts at the full count including VIP extras, even when nStage is not 1 and nMyTime is
-        // only Max; the first Update then writes a value above 1 to the slider.
-        nNowTimes = Max + nVipMax;
+        // Starts at the full count, which includes VIP extras only when nStage is 1, matching
+        // nMyTime.
+        nNowTimes = Stage == 1 ? Max + nVipMax : Max;
         IsUpdate = true;
-        m_ProgressBar.numberOfSteps = Max + nVipMax;
+        m_ProgressBar.numberOfSteps = Stage == 1 ? Max + nVipMax : Max;
         Tab_FindRewardBase tabBase = DataInstance<Tab_FindRewardBase>.Instance.GetDataById(vTab.BaseID);
         if (tabBase != null)
         {
