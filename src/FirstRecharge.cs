@@ -274,6 +274,13 @@ public class FirstRecharge : ComponentBase
     /// </summary>
     private void UpdateStage(bool isNeedInitFakeObj = true)
     {
+        m_LabelSprite_1_1.SetActive(true);
+        m_LabelSprite_1_2.SetActive(false);
+        m_LabelSprite_2_1.SetActive(false);
+        m_LabelSprite_2_2.SetActive(false);
+        m_labelSprite_1.SetActive(true);
+        m_labelSprite_2.SetActive(false);
+        m_RightLabel.SetActive(false);
         switch (curStage)
         {
             case FirstRechargeStage.FRS_SecondDay:
@@ -361,13 +368,6 @@ public class FirstRecharge : ComponentBase
         m_Sprite_2.SetActive(false);
         m_TopSprite_1.SetActive(true);
         m_TopSprite_2.SetActive(false);
-        m_LabelSprite_1_1.SetActive(false);
-        m_LabelSprite_1_2.SetActive(false);
-        m_LabelSprite_2_1.SetActive(false);
-        m_LabelSprite_2_2.SetActive(false);
-        m_labelSprite_1.SetActive(false);
-        m_labelSprite_2.SetActive(false);
-        m_RightLabel.SetActive(false);
         m_Btn.SetActive(true);
 
         // A freshly created fake object has never been initialised, so initialisation is forced
