@@ -421,7 +421,7 @@ public class FittingDesc : ComponentBase
     public void OnReturnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        m_BtnDye.gameObject.SetActive(true);
+        m_BtnDye.gameObject.SetActive(m_FittingNode != null && FittingTool.IsHaveDyePart(m_FittingNode.Id));
         m_BtnSaveColor.gameObject.SetActive(false);
 
         m_ReturnFitBtn.gameObject.SetActive(false);
