@@ -775,7 +775,7 @@ public class FittingMainLogic : ComponentBase
 
     private void OnLevelUp(bool isDecompose)
     {
-        m_LevelUpdata = Tab_PlayerSkinLevelUp.Instance.GetDataById(AvatarData.AvatarLevel);
+        m_LevelUpdata = Tab_PlayerSkinLevelUp.Instance.GetDataById(m_OldLevel);
         if (m_LevelUpdata == null)
         {
             return;
@@ -1065,9 +1065,11 @@ public class FittingMainLogic : ComponentBase
                 }
             }
         }
-        // Unused rows are hidden in both columns, from the count of shown rows onward.
-        for (int i = nCurAttrCount; i < LevelCurAttrList.Length; i++)
+        // Unused rows are hidden in both columns, every row whose table index was not shown.
+        for (int i = 0; i < LevelCurAttrList.Length; i++)
         {
+            if (i < tabPlayerSkinLevelUp.AttrIdList.Count && tabPlayerSkinLevelUp.AttrIdList[i] >= 0)
+                continue;
             LevelCurAttrList[i].gameObject.SetActive(false);
             LevelNextAttrList[i].gameObject.SetActive(false);
         }
