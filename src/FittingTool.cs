@@ -623,9 +623,9 @@ public class FittingTool
                         continue;
                     }
                     
-                    // Reading .material creates a per-renderer material instance in Unity. Here it
+                    // Reading .sharedMaterial creates no per-renderer material instance in Unity. Here it
                     // serves only as a presence check.
-                    if (null != vSmrList[i].material)
+                    if (null != vSmrList[i].sharedMaterial)
                     {
                         if (IsBodyRenderer(vSmrList[i], isPlayer))
                         {
