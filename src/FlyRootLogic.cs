@@ -279,17 +279,17 @@ public class FlyRootLogic : ComponentBase
     private void OnPress(GameObject go, bool flag)
     {
         var player = Singleton<ObjManager>.GetInstance().MainPlayer;
-        if (!player.IsFlying || !player.IsCanFlyOperate)
+        if (flag && (!player.IsFlying || !player.IsCanFlyOperate))
         {
             return;
         }
 
-        if (player.IsInTeamShipCanNotMove())
+        if (flag && player.IsInTeamShipCanNotMove())
         {
             return;
         }
 
-        if (player.IsInBind)
+        if (flag && player.IsInBind)
         {
             return;
         }
