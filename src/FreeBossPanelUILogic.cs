@@ -184,6 +184,7 @@ class FreeBossPanelUILogic : ComponentBase
     string m_TimeStr;
     bool bTrigger = false;
     bool bUpdateCD = false;
+    int m_LastRefreshTime = -1;
     void UpdateTime()
     {
         int nValue = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FreeBossHaveAddCount);
@@ -216,15 +217,23 @@ class FreeBossPanelUILogic : ComponentBase
             return;
         }
 
+        if (m_LastRefreshTime != nRefreshTime)
+        {
+            m_LastRefreshTime = nRefreshTime;
+            bEnd = false;
+            m_lastSecond = -1;
+        }
+
         // Both times are shifted back by MissionGlobalDefine.End_Time hours, so the comparison
         // runs on the same shifted clock as the stamp.
         DateTime dt = ServerTimeHelper.GetCurDateTime().AddHours(-MissionGlobalDefine.End_Time);
-        // The stamp is read as DDHHMMSS, and the year and month come from the shifted current
-        // time. For example, 15203040 means day 15 at 20:30:40. A day value out of range for the
-        // month makes the DateTime constructor throw.
-        DateTime endTime = new DateTime(dt.Year, dt.Month, nRefreshTime / 1000000, (nRefreshTime % 1000000) / 10000, (nRefreshTime % 10000) / 100, nRefreshTime % 100);
+        // The stamp is read as DDHHMMSS, and the month is the previous, current or next month of
+        // the shifted current time, whichever puts the stamp nearest to it. For example, 15203040
+        // means day 15 at 20:30:40.
+        DateTime endTime = GetNearestStampTime(dt, nRefreshTime);
 
-        // bEnd blocks the countdown after the end time has passed once. Within this branch it is
+        // bEnd blocks the countdown after the end time has passed once, until a new stamp
+        // arrives. Within this branch it is
         // always left false, so only the else branch below can set it.
         if (endTime >= dt && !bEnd)
         {
@@ -306,6 +315,26 @@ class FreeBossPanelUILogic : ComponentBase
             }
             
         }
+    }
+
+    private static DateTime GetNearestStampTime(DateTime now, int nStamp)
+    {
+        int nDay = nStamp / 1000000;
+        DateTime best = DateTime.MinValue;
+        bool bFound = false;
+        for (int i = -1; i <= 1; i++)
+        {
+            DateTime month = new DateTime(now.Year, now.Month, 1).AddMonths(i);
+            if (nDay < 1 || nDay > DateTime.DaysInMonth(month.Year, month.Month))
+                continue;
+            DateTime t = new DateTime(month.Year, month.Month, nDay, (nStamp % 1000000) / 10000, (nStamp % 10000) / 100, nStamp % 100);
+            if (!bFound || Math.Abs((t - now).Ticks) < Math.Abs((best - now).Ticks))
+            {
+                best = t;
+                bFound = true;
+            }
+        }
+        return best;
     }
 
     /// <summary>
