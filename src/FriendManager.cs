@@ -479,16 +479,10 @@ public class FriendManager
 		default:
 			return;
 		case EFriendSearchType.Friend_Search_ByGuid:
-			if (vSearchUnits.Count > 0)
-			{
-				OnSearchResponse(vSearchUnits[0]);
-			}
+			OnSearchResponse((vSearchUnits.Count > 0) ? vSearchUnits[0] : null);
 			break;
 		case EFriendSearchType.Friend_Search_ByName:
-			if (vSearchUnits.Count > 0)
-			{
-				OnSearchResponse(vSearchUnits[0]);
-			}
+			OnSearchResponse((vSearchUnits.Count > 0) ? vSearchUnits[0] : null);
 			break;
 		case EFriendSearchType.Friend_Search_Recommend:
 			OnRemmendResponse(vSearchUnits);
