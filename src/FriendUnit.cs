@@ -112,6 +112,6 @@ public class FriendUnit
     }
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return Guid.GetHashCode();
     }
 }
