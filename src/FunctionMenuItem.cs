@@ -130,8 +130,8 @@ public class FunctionMenuItem : ComponentBase
 
 
         // Red dot and badge are computed now rather than waiting for the next
-        // Event_UpdateBottomMenuRedPoint. The new icon is then set again below by different rules,
-        // so this call's badge result can be overwritten.
+        // Event_UpdateBottomMenuRedPoint. The rules below can then also light the new icon, but
+        // never turn off the badge this call set.
         UpdateBottomMenuRedPoint();
 
         // The "new" badge applies only to entries tied to a function. A missing FunctionBaseBase
@@ -181,11 +181,7 @@ public class FunctionMenuItem : ComponentBase
                     isOpen = (dataById.IsShowNewIcon && GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) dataById.MFId));
                 }
             } 
-            m_NewIcon.SetActive(isOpen);
-        }
-        else
-        {
-            m_NewIcon.SetActive(value: false);
+            m_NewIcon.SetActive(isOpen || m_NewIcon.activeSelf);
         }
     }
 
@@ -222,6 +218,7 @@ public class FunctionMenuItem : ComponentBase
         {
             sprite = "tb_6";
         }
+        m_BgGo.SetActive(true);
         UIManager.SetSprite(m_BgGo.GetComponent<UISprite>(), sprite);
     }
 
