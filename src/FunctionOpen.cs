@@ -95,6 +95,11 @@ public class FunctionOpen : ComponentBase
             {
                 var obj = m_LockObjList[i];
 
+                if (obj == null)
+                {
+                    continue;
+                }
+
                 // A lock object's name must be prefix_id; for example, "Lock_39" means feature 39.
                 int funID = System.Convert.ToInt32(obj.name.Split('_')[1]);
 
