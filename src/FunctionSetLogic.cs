@@ -266,6 +266,10 @@ public class SelectGiftItemNew : ComponentBase
     {
         vCurTab = vTab;
         m_Index = nIndex;
+        for (int c = 0; c < m_ItemRootTr.childCount; c++)
+        {
+            m_ItemRootTr.GetChild(c).gameObject.SetActive(false);
+        }
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
        
@@ -319,7 +323,7 @@ public class SelectGiftItemNew : ComponentBase
                 break;
         }
         // The child chosen for this item class is turned on and named after the item id. Other
-        // children are left as they were.
+        // children were turned off above.
         item.SetActive(true);
         item.name = nItemId.ToString();
     }
@@ -453,6 +457,10 @@ public class SelectGiftsNumTip : ComponentBase
         if (nItemId < 0 || nItemCount <= 0 )
         {
             return;
+        }
+        for (int c = 0; c < m_ItemRootTr.childCount; c++)
+        {
+            m_ItemRootTr.GetChild(c).gameObject.SetActive(false);
         }
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
@@ -724,8 +732,8 @@ public class SelectGiftsNumTip : ComponentBase
         {
             return;
         }
-        // nIndex counts only the valid rewards. It can therefore lag behind i when a row is
-        // skipped, and that position is what reaches the count tip and the request's Param.
+        // nIndex counts only the valid rewards and picks the row. The raw position i is what
+        // reaches the count tip and the request's Param.
         int nIndex = 0;
         for (int i = 0; i < vCurTab.ItemList.Count; i++)
         {
@@ -734,15 +742,16 @@ public class SelectGiftsNumTip : ComponentBase
 
             if (nItemId1 >= 0 && nItemCount > 0)
             {
-                // The GameObject is keyed by i, not nIndex, so each row keeps its own object even
-                // when earlier rows are skipped.
-                GameObject obj = UITool.GetOrCreateGo(i, m_Grid.transform, m_ItemObj);
+                // The GameObject is keyed by nIndex, so shown rows stay packed even when earlier
+                // rewards are skipped.
+                GameObject obj = UITool.GetOrCreateGo(nIndex, m_Grid.transform, m_ItemObj);
                 var ctrl = this.CheckAndAddComp<SelectGiftItemNew>(obj, true, null);
-                ctrl.OnInitData(vCurTab, nItemId1, nItemCount, nIndex);
+                ctrl.OnInitData(vCurTab, nItemId1, nItemCount, i);
                 nIndex++;
             }
 
         }
+        UITool.SetChildActiveFalse(nIndex, m_Grid.transform);
 
         m_Grid.Reposition();
         m_ScrollView.ResetPosition();
@@ -851,6 +860,10 @@ public class SelectGiftsResultTip : ComponentBase
     private void InitItem(GameObject nObj, int nItemId, int nItemCount)
     {
         var trans = nObj.transform;
+        for (int c = 0; c < trans.childCount; c++)
+        {
+            trans.GetChild(c).gameObject.SetActive(false);
+        }
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
 
