@@ -122,13 +122,13 @@ public class GCDetailHealthsAndDamage
                     if (sender.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
                     {
                         // The cast result is not null-checked, so this relies on OBJ_OTHER_PLAYER
-                        // always being an Obj_OtherPlayer. FocusOtherPlayer is also read without a
-                        // null check.
+                        // always being an Obj_OtherPlayer. With no focus set, the attacker becomes
+                        // the focus.
                         var otherPlayer = sender as Obj_OtherPlayer;
-                        var level = GameManager.gameManager.PlayerDataPool.FocusOtherPlayer.Level;
+                        var focusPlayer = GameManager.gameManager.PlayerDataPool.FocusOtherPlayer;
                         // The focus only moves to an attacker of strictly higher level. An
                         // equal-level attacker keeps the current focus.
-                        if (otherPlayer.Level > level)
+                        if (focusPlayer == null || otherPlayer.Level > focusPlayer.Level)
                         {
                             GameManager.gameManager.PlayerDataPool.FocusOtherPlayer = otherPlayer;
                             CEventManager.Instance.FireEvent(EEventType.Event_ShowFocusOtherPlayer, true);
