@@ -97,12 +97,14 @@ public class GCSyncCoinHandler
 					if (UIManager.GetUIByUIInfo(804) != null)
 					{
 						GameManager.gameManager.PlayerDataPool.JuBaoPenShowMoneyCount = money.GetMoney_YuanBao() - money_YuanBao;
-						return;
 					}
-					MessageTipManager.ShowMoneyTips(Utils.GetMoneyName(MONEYTYPE.MONEYTYPE_YUANBAO), Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO), 7, money.GetMoney_YuanBao() - money_YuanBao);
-					if (player != null)
+					else
 					{
-						GameManager.gameManager.ChatManager.AddPersonMessage(ESystemMessageType.System_Money, MONEYTYPE.MONEYTYPE_YUANBAO, money.GetMoney_YuanBao() - money_YuanBao, null);
+						MessageTipManager.ShowMoneyTips(Utils.GetMoneyName(MONEYTYPE.MONEYTYPE_YUANBAO), Utils.GetMoneyIcon(MONEYTYPE.MONEYTYPE_YUANBAO), 7, money.GetMoney_YuanBao() - money_YuanBao);
+						if (player != null)
+						{
+							GameManager.gameManager.ChatManager.AddPersonMessage(ESystemMessageType.System_Money, MONEYTYPE.MONEYTYPE_YUANBAO, money.GetMoney_YuanBao() - money_YuanBao, null);
+						}
 					}
 				}
 				// The draw-point refresh fires only on an increase and only while UI 883 or 884 is
