@@ -313,10 +313,12 @@ public class GCUserBaseDataHandler
 
         playerdatapool.QiYuanBaoGeFreeEndTime = MsgUserBaseData.QiYuanBaoGeFreeEndTime;
 
-        // FanLiFuData is dereferenced here before the null checks below, so those checks never
-        // protect this line.
+        // FanLiFuData may be absent, so its suits are read only when it is present.
         playerdatapool.CollectSuitData = MsgUserBaseData.FanLiFuData;
-        playerdatapool.RongYaoAwakeData = MsgUserBaseData.FanLiFuData.RongYaoSuits;
+        if (MsgUserBaseData.FanLiFuData != null)
+        {
+            playerdatapool.RongYaoAwakeData = MsgUserBaseData.FanLiFuData.RongYaoSuits;
+        }
         playerdatapool.BaiWanGetItemList.Clear();
         // When FanLiFuData is null, these lists stay cleared; otherwise the pool takes the
         // message's list object in place of its own.
