@@ -109,7 +109,10 @@ public class GC_Level2PwdShowHandeler
 						CItem citem = uibagCtrl3.m_curSelectCitemForLevel2PwdUnLock;
 						string vMsg = ColorManager.ItemQualityColor[citem.GetQuality()] + citem.GetCommonItemTab.Name;
 						GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
-						MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11620, new object[0]), null, new MessageBoxLogic.OnOKClickParam(GC_Level2PwdShowHandeler.AbandonItem), null, citem, null, NGUIText.Alignment.Center, -1, -1, null, null, null, null, null, -1);
+						MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11620, new object[]
+						{
+							vMsg
+						}), null, new MessageBoxLogic.OnOKClickParam(GC_Level2PwdShowHandeler.AbandonItem), null, citem, null, NGUIText.Alignment.Center, -1, -1, null, null, null, null, null, -1);
 					}
 					return;
 				}
