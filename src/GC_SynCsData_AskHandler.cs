@@ -25,7 +25,7 @@ public class GC_SynCsData_AskHandler
 			GameManager.gameManager.PlayerDataPool.CopySceneStage = gc_SynCsData_Ask.CopySceneStage;
 		}
 		// A time-only sync just refreshes the end time and the countdown.
-		if (gc_SynCsData_Ask.IsOnlySynTimeSpecified)
+		if (gc_SynCsData_Ask.IsOnlySynTimeSpecified && gc_SynCsData_Ask.IsOnlySynTime)
 		{
 			PlayerData playerDataPool = GameManager.gameManager.PlayerDataPool;
 			playerDataPool.CurCopySceneEndTime = gc_SynCsData_Ask.CsEndTime;
