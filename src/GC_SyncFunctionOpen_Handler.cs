@@ -93,9 +93,10 @@ public class GC_SyncFunctionOpen_Handler
 						{
 							// Function 507 shows its guide only if at least one time-limited bag
 							// is open.
+							bool flag = true;
 							if (vData.ID == 507)
 							{
-								bool flag = false;
+								flag = false;
 								List<Tab_TimeLimitBag> listData = DataInstance<Tab_TimeLimitBag>.Instance.ListData;
 								for (int j = 0; j < listData.Count; j++)
 								{
@@ -105,18 +106,14 @@ public class GC_SyncFunctionOpen_Handler
 										break;
 									}
 								}
-								if (!flag)
-								{
-									// This returns from Execute, not just the loop, so later ids,
-									// the switch, the guide hook and the final menu and red-point
-									// refresh are all skipped.
-									return;
-								}
 							}
-							UIManager.ShowUI(182, delegate(bool bSync, object[] vParams)
+							if (flag)
 							{
-								CEventManager.Instance.FireEvent<Tab_FunctionBase>(EEventType.Event_OpenFuncInit, vData, null);
-							}, new object[0]);
+								UIManager.ShowUI(182, delegate(bool bSync, object[] vParams)
+								{
+									CEventManager.Instance.FireEvent<Tab_FunctionBase>(EEventType.Event_OpenFuncInit, vData, null);
+								}, new object[0]);
+							}
 						}
 					}
 					else
