@@ -369,8 +369,8 @@ internal class GC_SystemBroadcastMsgHandler
                         // ParamList[5] holds a two-digit code. The tens digit picks the dictionary
                         // id and the ones digit is its argument. Example: 23 gives id 2010409 with
                         // argument 3. Only values 10 to 49 are replaced, so ids 2010408 to 2010411
-                        // are reachable. Indexing [5] throws when the list is shorter.
-                        if (int.Parse(message.ParamList[0]) == (int) EItemSource.ItemTreasure &&
+                        // are reachable. Shorter lists are left as they are.
+                        if (message.ParamList.Count > 5 && int.Parse(message.ParamList[0]) == (int) EItemSource.ItemTreasure &&
                     int.TryParse(message.ParamList[5], out int param) && param >= 10 && param < 50)
                         {
                             message.ParamList[5] = StrDictionary.GetClientDictionaryString(2010407 + param / 10, param % 10);
@@ -385,7 +385,7 @@ internal class GC_SystemBroadcastMsgHandler
                 }
             case ESystemMessageType.SystemShout_FireWork:     // 烟花抽奖
                 {
-                    if (int.Parse(message.ParamList[0]) == (int)EItemSource.ItemTreasure &&
+                    if (message.ParamList.Count > 5 && int.Parse(message.ParamList[0]) == (int)EItemSource.ItemTreasure &&
                         int.TryParse(message.ParamList[5], out int param))
                     {
                         // Unlike the drop case, this uses a three-digit split with no range check.
@@ -590,9 +590,8 @@ internal class GC_SystemBroadcastMsgHandler
             case ESystemMessageType.SystemShout_EquipCompound:     // 装备合成
                 {
                     // Expects exactly 5 params, with [4] as the quality. The coloured name
-                    // replaces [1] in the message. The quality at index 4 of lstParam is removed,
-                    // which assumes nothing was added before it. If the user name was added first,
-                    // a different entry is removed.
+                    // replaces [1] in the message. The quality, the last entry of lstParam, is
+                    // removed, whether or not the user name was added first.
                     if (message.ParamList.Count == 5)
                     {
                         int itemQuality = Int32.Parse(message.ParamList[4]);
@@ -606,7 +605,7 @@ internal class GC_SystemBroadcastMsgHandler
                         string itemName = ChatTool.SetTextColor(qualityColor, itemNameWithBarket);
                         message.ParamList[1] = itemName;
                         lstParam.AddRange(message.ParamList);
-                        lstParam.RemoveAt(4);
+                        lstParam.RemoveAt(lstParam.Count - 1);
                     }
                     break;
                 }
