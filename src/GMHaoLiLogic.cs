@@ -49,6 +49,7 @@ public class GMHaoLiLogic : ComponentBase
     private int timerId = -1;
     private int stopIndex = 0;
     private bool isMoving = false;
+    private float trDuration;
 
     private GameObject itemRoot01;
 
@@ -79,6 +80,7 @@ public class GMHaoLiLogic : ComponentBase
         missionObjs[8] = attrList.m_lstGameObj[14];
         missionObjs[9] = attrList.m_lstGameObj[15];
         tr = attrList.m_lstGameObj[16].GetComponent<TweenRotation>();
+        trDuration = tr.duration;
         slider = attrList.m_lstGameObj[17].GetComponent<UISlider>();
         ts = attrList.m_lstGameObj[17].GetComponent<TweenSlider>();
         progressLabel = attrList.m_lstGameObj[18].GetComponent<UILabel>();
@@ -202,8 +204,10 @@ public class GMHaoLiLogic : ComponentBase
                 rewardData = tabList[i];
             }
         }
-        // rewardData is used here before its null check below, so a missing row for this MenPai
-        // and tier throws here; each reward index must also have a matching slot in rewardObjs.
+        // A missing row for this MenPai and tier returns before the slots are built; each reward
+        // index must also have a matching slot in rewardObjs.
+        if (rewardData == null)
+            return;
         for (int i = 0; i < rewardData.RewItemListList.Count; i++)
         {
             QianKunDuoBaoReward reward = new QianKunDuoBaoReward(rewardObjs[i]);
@@ -468,6 +472,7 @@ public class GMHaoLiLogic : ComponentBase
         tr.from.z = -stopIndex * 60;
 
         tr.to.z = -1800 - nextStopIndex * 60;
+        tr.duration = trDuration;
 
         tr.ResetToBeginning();
         tr.PlayForward();
