@@ -1483,9 +1483,14 @@ public class GMPanelLogic : ComponentBase
         // Convert.ToInt32 throws on non-numeric text. SetAchievement only filters out empty text.
         msg.Param1 = Convert.ToInt32(m_AchievementId.text);
         // Param3 is the achievement's goal count from the table, so the server receives the target
-        // value itself. An id missing from the table makes GetDataById return null here, and the
-        // GoalNum access fails.
-        msg.Param3 = DataInstance<Tab_AchievementBase>.Instance.GetDataById(msg.Param1).GoalNum;
+        // value itself. An id missing from the table is logged and nothing is sent.
+        var achievementData = DataInstance<Tab_AchievementBase>.Instance.GetDataById(msg.Param1);
+        if (achievementData == null)
+        {
+            LogModule.ErrorLog("GMPanelLogic.GMSetAchievement: achievement id is not exist");
+            return;
+        }
+        msg.Param3 = achievementData.GoalNum;
         NetworkSystem.Instance.SendMessage(msg);
     }
 
