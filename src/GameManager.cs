@@ -1362,7 +1362,7 @@ public class GameManager
                 {
                     MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(99999996), StrDictionary.GetClientDictionaryString(10446),
                         () => { ExitGame(); return; }, () => { IsShowExtGameTip = false; return; }, NGUIText.Alignment.Left);
-                    IsShowExtGameTip = false;
+                    IsShowExtGameTip = true;
                     return;
                 }
 
