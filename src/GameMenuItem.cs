@@ -466,9 +466,9 @@ public class GameMenuItem : ComponentBase
 					m_EffectIcon.SetActive(true);
 				}
 			}
-			if (GameManager.gameManager.PlayerDataPool.IsOpenRechargeNew == false)
+			if (GameManager.gameManager.UpAndRedPointManager.CheckBossGBRedPoint() == false)
 			{
-				ControlEffect_FirstRechargeNew(true);
+				ControlEffect_BossGaoBao(true);
 			}
 		}
 		else if (vData.ID == (int)EM_FunctionID.EM_ZhanJiaCS)
