@@ -218,7 +218,8 @@ public class GameObjPool
     private T CheckAndCreateComponent<T>(GameObject go) where T : ComponentBase
     {
         T poScript = ComponentFactory.Inst.CheckAndCreateComponent(go, typeof(T)) as T;
-        this.ChacheCompnent(poScript);
+        if (poScript != null)
+            this.ChacheCompnent(poScript);
         return poScript;
     }
 
