@@ -22,6 +22,7 @@ public class GameSettingManager
 
     public int RoleNum;
     public Tab_OptionType m_GameFrameData;
+    private bool m_QualityApplied;
     public GameObject GroupPointRoot;
 
     /// <summary>
@@ -196,6 +197,7 @@ public class GameSettingManager
         InitEffectNum();
         InitRoleNum();
         InitShaderQuality();
+        m_QualityApplied = true;
     }
     /// <summary>
     /// Values 0, 1 and 2 map to low, middle and high. Any other value changes nothing.
@@ -454,7 +456,7 @@ public class GameSettingManager
     /// </summary>
     public void SetShadowQuality_Hight()
     {
-        if ( PlayerPreferenceData.SettingShadow == 1 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingShadow == 1 )
         {
             return;
         }
@@ -467,7 +469,7 @@ public class GameSettingManager
 
     public void SetShadowQuality_Low()
     {
-        if ( PlayerPreferenceData.SettingShadow == 0 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingShadow == 0 )
         {
             return;
         }
@@ -517,7 +519,7 @@ public class GameSettingManager
     /// </summary>
     public void SetTextureQuality_Hight()
     {
-        if ( PlayerPreferenceData.SettingTexture == 0 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingTexture == 0 )
         {
             return;
         }
@@ -528,7 +530,7 @@ public class GameSettingManager
 
     public void SetTextureQuality_Middle()
     {
-        if ( PlayerPreferenceData.SettingTexture == 1 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingTexture == 1 )
         {
             return;
         }
@@ -539,7 +541,7 @@ public class GameSettingManager
 
     public void SetTextureQuality_Low()
     {
-        if ( PlayerPreferenceData.SettingTexture == 2 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingTexture == 2 )
         {
             return;
         }
@@ -577,7 +579,7 @@ public class GameSettingManager
 
     public void SetShaderQuality_Hight()
     {
-        if ( PlayerPreferenceData.SettingShader == 1 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingShader == 1 )
         {
             return;
         }
@@ -591,7 +593,7 @@ public class GameSettingManager
     /// </summary>
     public void SetShaderQuality_Low()
     {
-        if ( PlayerPreferenceData.SettingShader == 0 )
+        if ( m_QualityApplied && PlayerPreferenceData.SettingShader == 0 )
         {
             return;
         }
@@ -831,7 +833,7 @@ public class GameSettingManager
         int nRoleNum = -1;
         if ( null == m_GameFrameData )
         {
-            nRoleNum = PlayerPreferenceData.RoleNumSet;
+            nRoleNum = PlayerPreferenceData.RoleNumSet - 1;
         }
         else
         {
