@@ -313,8 +313,9 @@ namespace Games.Item
 			m_nItemData = nItem.ItemData;
 			m_ExAttrCombatValue = -1;
 			m_vItemInfo = DataInstance<Tab_CommonItem>.Instance.GetDataById(m_nItemId);
-			// m_bIsDiamond is only set to true here, never cleared, so reusing an object for a
-			// non-diamond without CleanUp keeps the old flag.
+			// m_bIsDiamond is cleared and then set to true here for diamonds, so reusing an object
+			// for a non-diamond does not keep the old flag.
+			m_bIsDiamond = false;
 			if (m_vItemInfo != null && m_vItemInfo.ClassID == 6)
 			{
 				m_bIsDiamond = true;
@@ -326,9 +327,10 @@ namespace Games.Item
 			m_nStarCount = -1;
 			m_DealCD = nItem.ItemDealCd;
 			m_ShowGetPath = true;
-			// Common items loaded through InitComItem never expire, unlike the constructor, which
-			// takes DeletTime from the message.
-			m_ActiveTime = -1L;
+			// Common items loaded through InitComItem take DeletTime from the message, as the
+			// constructor does.
+			m_ActiveTime = nItem.DeletTime;
+			PowerValue = 0;
 			IsConsumption = ((nItem.ItemAttr % 10 != 0L) ? true : false);
 			m_nItemUseCount = (int)nItem.ItemAttr;
 			CuiLianLevel = nItem.CuiLianLevel;
@@ -346,15 +348,20 @@ namespace Games.Item
 			m_ShowGetPath = true;
 			m_ExAttrCombatValue = -1;
 			m_vItemInfo = DataInstance<Tab_CommonItem>.Instance.GetDataById(m_nItemId);
+			m_bIsDiamond = false;
 			if (m_vItemInfo != null && m_vItemInfo.ClassID == 6)
 			{
 				m_bIsDiamond = true;
 			}
 			m_vItemSexInfo = DataInstance<Tab_CommonItemDataAboutSex>.Instance.GetDataById(m_nItemId);
 			m_vEquipInfo = DataInstance<Tab_EquipAttr>.Instance.GetDataById(m_nItemId);
-			// InitEquipItem does not set m_StoneHoles, ShenBingLevel or BaoShiLevel, so values
+			// InitEquipItem sets m_StoneHoles, ShenBingLevel and BaoShiLevel afresh, so no values
 			// from earlier use remain.
 			m_ArtifactAttrList = MyListPool<int>.Get();
+			m_StoneHoles = MyListPool<Tab_EquipSetStone>.Get();
+			PowerValue = 0;
+			ShenBingLevel = nEquip.ShenBingLevelSpecified ? nEquip.ShenBingLevel : 0;
+			BaoShiLevel = nEquip.BaoShiLevelSpecified ? nEquip.BaoShiLevel : 0;
 			m_nStarCount = nEquip.StarCount;
 			IsConsumption = false;
 			if (nEquip.AttrAndValue1 > 0)
@@ -395,9 +402,11 @@ namespace Games.Item
 			m_vItemInfo = null;
 			m_vItemSexInfo = null;
 			m_vEquipInfo = null;
-			// Only the artifact list goes back to its pool here. The stone hole list and the
-			// equipment levels are left as they are.
+			// The artifact and stone hole lists go back to their pools here. The equipment levels
+			// are left as they are.
 			MyListPool<int>.Recycle(m_ArtifactAttrList);
+			MyListPool<Tab_EquipSetStone>.Recycle(m_StoneHoles);
+			m_StoneHoles = null;
 			m_nStarCount = -1;
 			m_DealCD = 0;
 			m_ShowGetPath = true;
@@ -719,9 +728,8 @@ namespace Games.Item
 		public int GetCombatValue()
 		{
 			// PowerValue caches the result after the first positive computation. A result of 0 or
-			// less is recomputed on every call. CleanUp resets the cache, but the Init methods do
-			// not, so a reused object keeps the cached power of its previous item unless CleanUp
-			// ran first.
+			// less is recomputed on every call. CleanUp and the Init methods reset the cache, so a
+			// reused object does not keep the cached power of its previous item.
 			if (PowerValue > 0)
 			{
 				return PowerValue;
