@@ -392,7 +392,7 @@ namespace Games.Item
                         int tmpJie = (m_Items[i].ItemId % 1000) / 10;
                         int tmpQuality = m_Items[i].ItemId % 10;
 
-                        int tmpPart = (m_Items[i].ItemId % 1000) / 1000;
+                        int tmpPart = (m_Items[i].ItemId % 100000) / 1000;
                         if (tmpPart != 8 &&
                             tmpPart != 9 &&
                             tmpPart != 10 &&
@@ -799,10 +799,9 @@ namespace Games.Item
                 {
                     flag = true;
                 }
-                if (flag && m_Items[i].m_vEquipInfo.Component == 8)
+                if (flag && (m_Items[i].m_vEquipInfo ?? m_Items[i].GetEquipAttrTab).Component == 8)
                 {
                     rings.Add(m_Items[i]);
-                    AddToDic(m_Items[i]);
                 }
             }
             return rings;
@@ -823,7 +822,7 @@ namespace Games.Item
                 }
                 if (flag && m_Items[i].m_nItemGuid == lGuid)
                 {
-                    if (m_Items[i].m_vEquipInfo.Component == 8)
+                    if ((m_Items[i].m_vEquipInfo ?? m_Items[i].GetEquipAttrTab).Component == 8)
                     {
                         // The try/finally makes sure the pooled ring list is recycled on every
                         // return path.
@@ -862,7 +861,7 @@ namespace Games.Item
                     }
                     else
                     {
-                        return m_Items[i].m_vEquipInfo.Component;
+                        return (m_Items[i].m_vEquipInfo ?? m_Items[i].GetEquipAttrTab).Component;
                     }
                 }
             }
