@@ -127,6 +127,14 @@ namespace Games.Item
 					return pubJieYuan.Quality;
 				}
 			}
+			else if (nType == EItemClass.EItem_WarPetEquip)
+			{
+				Tab_WarPetEquip pubWarPet = DataInstance<Tab_WarPetEquip>.Instance.GetDataById(nItemId);
+				if (pubWarPet != null)
+				{
+					return pubWarPet.Quality;
+				}
+			}
 			else if (nType == EItemClass.EItem_OldGodItem)
 			{
 				Tab_OldGodItemBase pubJieYuan = DataInstance<Tab_OldGodItemBase>.Instance.GetDataById(nItemId);
