@@ -575,9 +575,9 @@ namespace Games.LogicObj
             for (int i = 0; i < SkillExinfo.DelType_List.Count; i++)
             {
                 //获取技能的消耗类型和值
-                var DelType = (ESkillDelGainsType)SkillExinfo.DelType_List[0];
+                var DelType = (ESkillDelGainsType)SkillExinfo.DelType_List[i];
                 //技能使用所需的值（例：hp类型和200，那么需要判断人物当前的HP是否＞200）
-                int NeedValue = SkillExinfo.DelNum_List[0];
+                int NeedValue = SkillExinfo.DelNum_List[i];
                 if (!CheckForUseSkillNeed(DelType, NeedValue))
                 {
                     return false;
