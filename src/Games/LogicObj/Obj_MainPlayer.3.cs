@@ -326,7 +326,7 @@ namespace Games.LogicObj
                     ChangeSenceType = 2
                 };
                 GameManager.gameManager.AutoSearch.BuildPath(csTarget, false, false, 2f, OnAutoStopAutoCombat);
-                EnterAutoCombat();
+                LeaveAutoCombat();
                 return;
             }
             // SeekNewTarget leaves the old target in place when nothing is found, so the target is
