@@ -1463,7 +1463,7 @@ namespace Garrevex
 		private bool CheckGuildMission(int MissionId)
 		{
 			Tab_MissionBase item;
-			if (MissionManager.missionBaseData.TryGetValue(MissionId, out item) && item.SubId == 11 && GameManager.gameManager.PlayerDataPool.GuildId < 0L)
+			if (MissionManager.missionBaseData.TryGetValue(MissionId, out item) && item.SubId == 11 && GameManager.gameManager.PlayerDataPool.GuildId < 1L)
 			{
 				MessageTipManager.ShowTips(2003095, new object[0]);
 				return false;
