@@ -939,7 +939,7 @@ public partial class UpAndRedPointManager
         TimeSpan ts = curTime - serverCfg.BaiWanJiJieStartTime;
         // Whole days since the start. Only days 0 to 4 map to mission IDs 2702 to 2706. Day 5
         // passes the first test but is rejected by the ID range check.
-        int n = ts.Days;
+        int n = (int)Math.Floor(ts.TotalDays);
         if (n < 0 || n > 5)
             return false;
         
@@ -957,7 +957,7 @@ public partial class UpAndRedPointManager
         ServerConfig serverCfg = GameManager.gameManager.ServerCfg;
         DateTime curTime = ServerTimeHelper.GetCurDateTime();
         TimeSpan ts = curTime - serverCfg.BaiWanJiJieStartTime2;
-        int n = ts.Days;
+        int n = (int)Math.Floor(ts.TotalDays);
         if (n < 0 || n > 5)
             return false;
         
