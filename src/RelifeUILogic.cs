@@ -172,11 +172,11 @@ public class RelifeUILogic : ComponentBase
 				{
 					// The paid price is looked up with NirvanaCount - 2 against consecutive range
 					// bounds [r[i], r[i+1]). For example, the 4th paid revive (count 5) uses the
-					// value 3. If no range matches, cost keeps its earlier value, which starts at
-					// 0.
+					// value 3. A count beyond the last bound takes the last entry. If no range
+					// matches, cost keeps its earlier value, which starts at 0.
 					for(int i=0; i<price.PriceRangeList.Count; i++)
 					{
-						if (NirvanaCount - 2 >= price.PriceRangeList[i] && NirvanaCount - 2 < price.PriceRangeList[i + 1])
+						if (NirvanaCount - 2 >= price.PriceRangeList[i] && (i + 1 >= price.PriceRangeList.Count || NirvanaCount - 2 < price.PriceRangeList[i + 1]))
 						{
 							cost = price.PriceList[i];
 							break;
@@ -287,7 +287,8 @@ public class RelifeUILogic : ComponentBase
 				if (price != null)
 				{
 					// An exact match on a range start is checked first, then the open interval up
-					// to the next bound. The index is again NirvanaCount - 2.
+					// to the next bound, or past the last bound. The index is again
+					// NirvanaCount - 2.
 					for (int i = 0; i < price.PriceRangeList.Count; i++)
 					{
 						if (NirvanaCount - 2 == price.PriceRangeList[i])
@@ -295,7 +296,7 @@ public class RelifeUILogic : ComponentBase
 							cost = price.PriceList[i];
 							break;
 						}
-						else if (NirvanaCount - 2 > price.PriceRangeList[i] && NirvanaCount - 2 < price.PriceRangeList[i + 1])
+						else if (NirvanaCount - 2 > price.PriceRangeList[i] && (i + 1 >= price.PriceRangeList.Count || NirvanaCount - 2 < price.PriceRangeList[i + 1]))
 						{
 							cost = price.PriceList[i];
 							break;
