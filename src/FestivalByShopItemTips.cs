@@ -310,7 +310,7 @@ public class FestivalByShopItemTips : ComponentBase
         int num = (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) / vInfo.ConsumNum);
         if (num >= MAX_NUM)
         {
-            m_Num = this.MAX_NUM;
+            m_Num = Math.Max(this.MAX_NUM, 1);
         }
         else if (num <= 0)
         {
@@ -614,7 +614,7 @@ public class FestivalByShopItemTipsCopy : ComponentBase
         int num = (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) / vInfo.ConsumNum);
         if (num >= MAX_NUM)
         {
-            m_Num = this.MAX_NUM;
+            m_Num = Math.Max(this.MAX_NUM, 1);
         }
         else if (num <= 0)
         {
