@@ -394,9 +394,8 @@ namespace Garrevex
 
             var pos = Singleton<ObjManager>.Instance.MainPlayer.Position;
             // This sorts by 2D distance from the player so the nearest point comes first. The
-            // difference is truncated to int, so points less than one unit apart in distance
-            // compare as equal, and their order is left to the sort.
-            m_cacheFindObjList.Sort((g1, g2) => (int)(MyUtility.GetDistance2D(pos, g1.transform.position) - MyUtility.GetDistance2D(pos, g2.transform.position)));
+            // distances are compared directly, so any difference orders the points.
+            m_cacheFindObjList.Sort((g1, g2) => MyUtility.GetDistance2D(pos, g1.transform.position).CompareTo(MyUtility.GetDistance2D(pos, g2.transform.position)));
 
             // The list is padded or trimmed to exactly nCount entries. Padding repeats the
             // farthest point, so with 2 points and a count of 4, the list becomes A, B, B, B.
