@@ -171,10 +171,9 @@ public class Level2PwdUnLockUILogic : ComponentBase
                     UIBagCtrl comp = CheckAndAddComp<UIBagCtrl>(uiItemBagIns4);
                     CItem curSelectCitem = comp.m_curSelectCitemForLevel2PwdUnLock;
                     // Item quality starts at 1 and indexes ItemQualityColor from 0.
-                    // abandonItemName is built but not used afterwards.
                     string abandonItemName = ColorManager.ItemQualityColor[curSelectCitem.GetQuality() - 1] + curSelectCitem.GetCommonItemTab.Name;
                     GameManager.gameManager.SoundManager.PlaySoundEffect(AudioConst.UI_Click_Btn_Normal, AudioConst.UI_FX);
-                    MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11620), null, AbandonItem, null, curSelectCitem);
+                    MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(11620, abandonItemName), null, AbandonItem, null, curSelectCitem);
                 }
                 break;
             case ELevel2PwdUnLockType.UI_Sell:   //密码锁解锁: 出售
