@@ -263,8 +263,8 @@ public class Job06EntriesTests
 
     /// <summary>
     /// The role window's rename button opens TipChangeName; a typed name makes its OK button
-    /// clickable (a rename is free below the top level), OK asks to confirm with the name, and the
-    /// title's close button closes the window.
+    /// clickable (a rename is free below the top level), OK asks to confirm with the name (a name of
+    /// digits only is refused in words, asking nothing), and the title's close button closes the window.
     /// </summary>
     [Fact]
     public void TheRenameWindowTakesATypedNameAndClosesByItsButton()
@@ -277,6 +277,15 @@ public class Job06EntriesTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIConfig.RenovateNamePanel), 100), "the rename window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(UIConfig.RenovateNamePanel).GetComponent<AttributeList>();
         Assert.False(window.m_lstGameObj[5].activeInHierarchy);
+
+        // A name of digits only, too long for a 32-bit number, is refused in words and asks nothing.
+        MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
+        window.m_lstGameObj[3].GetComponent<UIInput>().value = "12345678901";
+        while (tips.DequeueTips() != null) { }
+        Game.Click(window.m_lstGameObj[5]);
+        Program.RunFrames(5);
+        Assert.False(Game.IsOpen(UIInfo.MessageBoxBasic), "a name of digits only asked to confirm");
+        Assert.Equal("A name cannot be only digits", tips.DequeueTips()?.Message);
 
         window.m_lstGameObj[3].GetComponent<UIInput>().value = "Renamed";
         Game.Click(window.m_lstGameObj[5]);

@@ -233,6 +233,39 @@ public class Job10CompoundTests
     }
 
     /// <summary>
+    /// At level 125 (the chat line "level125") the equipment page lists the Ancient Blades (ItemCompoundType 3001, an
+    /// ancient weapon type): its rows are the Ancient Blade, visible from level 125, and below it the next one, the Ancient Blade
+    /// II, locked, telling the level it unlocks at (its LevelVisible 150). "level20" takes the player back.
+    /// </summary>
+    [Fact]
+    public void TheEquipmentPagesAncientBladesListTheNextBladeLockedWithItsUnlockLevel()
+    {
+        Game.EnterScene();
+        Game.ChatLine("level125");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 125, 300), "the chat line brought no level 125");
+
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_StreetMerchant).m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
+        Transform window = UIManager.GetUIByUIInfo(UIInfo.DiamondCompoundPanel).transform;
+        Game.Click(window.Find("Tabs").GetChild(3).gameObject);
+        AttributeList page = ComponentFactory.Inst.GetComponent<EquipCompoundPanel>(window.Find("Pages").GetChild(3).gameObject).GetAttrList();
+        Transform rows = page.m_lstGameObj[23].transform;
+        Game.Click(Enumerable.Range(0, rows.childCount).Select(i => rows.GetChild(i).gameObject)
+            .Single(r => r.activeSelf && r.GetComponent<AttributeList>().m_lstGameObj[2].GetComponent<UILabel>().text == "Ancient Blades"));
+        Transform tiers = page.m_lstGameObj[24].transform;
+        EquipSubTableItem[] blades = Enumerable.Range(0, tiers.childCount).Select(i => tiers.GetChild(i)).Where(t => t.gameObject.activeSelf)
+            .Select(t => ComponentFactory.Inst.GetComponent<EquipSubTableItem>(t.gameObject)).ToArray();
+        Assert.Equal(new[] { "Ancient Blade", "Ancient Blade II" }, blades.Select(b => b.m_unSelectedNameLabel.text).ToArray());
+        Assert.True(blades[1].m_lockIcon.activeSelf, "the Ancient Blade II is not shown locked");
+        Assert.Equal("Unlocks at level 150", blades[1].m_unlockLevelLabel.text);
+
+        UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
+        Job28FunctionOpenTests.CloseMenu();
+        Game.ChatLine("level20");
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level == 20, 300), "the player did not go back to level 20");
+    }
+
+    /// <summary>
     /// Job 10, an item's compound jump: the Divine Robe Drawing's tip button (ItemButtonID 42) opens the compound
     /// window on the shen zhuang page, whose item jump asks the sheet (Event_SelectSecondCompoundType) for the
     /// Divine Robe row's second-level tab, its ItemCompoundType's SecondPage 1.

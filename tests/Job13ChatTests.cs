@@ -276,4 +276,58 @@ public class Job13ChatTests
         Game.ChatLine("level20");
         Assert.True(Game.FramesUntil(() => pool.AttrData.Level == 20, 300), "the player is not back at level 20");
     }
+
+    /// <summary>
+    /// A broadcast the server writes out (the answer to the line "slain": SystemType 16, DicInfo "Liu has slain the Demon
+    /// King", with Liu's name link) lost the link when the name starts the text: ChatTool.SetUrlStartPosition took its
+    /// place 0 for not found, and a click on the line did nothing. Under the system tab the click on it asks for Liu's
+    /// details (CG_ChatUserInfo_Ask), whose answer opens his profile (68).
+    /// </summary>
+    [Fact]
+    public void ABroadcastStartingWithAPlayersNameLinksToHisProfile()
+    {
+        Game.EnterScene();
+        Game.ChatLine("slain", Game.WorldChannel);
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[8].gameObject);
+        GameObject system = room.m_lstGameObj[1];
+        UILabel line = null;
+        Assert.True(Game.FramesUntil(() => (line = system.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("has slain the Demon King"))) != null, 300), "the system tab does not show the broadcast");
+        int asked = ServerLog.Count("CG_ChatUserInfo_Ask");
+        Game.Click(line.gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_ChatUserInfo_Ask") == asked + 1, 100), "the click on Liu's name asked nothing");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(68), 300), "the click on Liu's name opened no profile");
+        Assert.Equal("Liu", UIManager.GetUIByUIInfo(68).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(68);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(68), 100), "the profile did not close");
+        Game.Click(room.m_lstUIButton[Game.WorldChannel].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
+        Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
+    }
+
+    /// <summary>
+    /// A revive in place (the answer to the line "revived": GC_Player_ReLive result 3, killed by Liu) on the day's 14th
+    /// revive (mission data 40), past RevivePrice 2's last range (the 10th paid revive), threw in
+    /// ChatManager.RealAddPersonMessage, which read a range after the last, and its line was lost. The chat window's
+    /// personal tab shows it, at the last range's price (100 yuan bao).
+    /// </summary>
+    [Fact]
+    public void ARevivePastTheLastPriceRangeShowsItsLine()
+    {
+        Game.EnterScene();
+        Game.ChatLine("revived", Game.WorldChannel);
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
+        Game.Click(room.m_lstUIButton[7].gameObject);
+        GameObject person = room.m_lstGameObj[1];
+        UILabel line = null;
+        Assert.True(Game.FramesUntil(() => (line = person.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("revived in place"))) != null, 300), "the personal tab does not show the revive");
+        Assert.Contains("Killed by Liu, revived in place for 100 Yuan bao", NGUIText.StripSymbols(line.text));
+        Game.Click(room.m_lstUIButton[Game.WorldChannel].gameObject);
+        Game.Click(room.m_lstUIButton[0].gameObject);
+        ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
+        Assert.True(Game.FramesUntil(() => !window.TweenCloseUI.enabled, 100), "the chat window did not close");
+    }
 }

@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>
 /// Job 18, ranks, achievements and titles: the rank panel's first board request brings the board to
 /// the rank view, a player's row (a class-20 player's too) opens his profile, the role window's achievement page lists the achievement and its claim button
-/// marks it drawn, the title page wears a chosen title through its change-title panel.
+/// marks it drawn, whose share button shares it in the world chat, the title page wears a chosen title through its change-title panel.
 /// </summary>
 public class Job18HonorTests
 {
@@ -75,6 +75,18 @@ public class Job18HonorTests
         Assert.Contains("Title gained: Hero", shown);
         Assert.Empty(honor.GetAchvedButNotDrawList());
         Assert.False(claim.activeSelf);
+        // The drawn row shows its share button: it opens the share panel, whose world channel button sends the
+        // achievement's link (its id and owner) to the world chat (CG_ChatSendMsg, MsgType 1) and closes the panel.
+        GameObject share = row.GetAttrList().m_lstGameObj[11];
+        Assert.True(share.activeSelf, "the drawn row shows no share button");
+        GameObject sharePanel = page.m_lstGameObj[20];
+        Game.Click(share);
+        Assert.True(sharePanel.activeSelf, "the share button opened no share panel");
+        const string link = "{\"Message\":\"FirstSteps\",\"MsgType\":1,\"UrlData\":[{\"UrlType\":0,\"StartPos\":0,\"ShowStr\":\"FirstSteps\",\"Params\":[\"10101\",\"Tester\"";
+        int shared = ServerLog.Printed(link);
+        Game.Click(sharePanel.transform.Find("Main/ChannelBtn_0").gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed(link) > shared, 100), "the share sent no link of the achievement to the world chat");
+        Assert.False(sharePanel.activeSelf);
         // The class's button opens its subclass (AchievementSubClass 1), which lists the achievement, drawn.
         Game.Click(page.m_lstGameObj[1].GetComponentsInChildren<Transform>()
             .Select(t => ComponentFactory.Inst.GetComponent<AchvMainTypeTableItemBtn>(t.gameObject)).First(b => b != null && b.m_ac != null).gameObject);

@@ -1,4 +1,5 @@
 using System.Linq;
+using Garrevex;
 using UnityEngine;
 using Xunit;
 
@@ -29,5 +30,28 @@ public class Job19CombatUpTests
         Assert.Equal(new[] { 3 }, selected());
         Game.Click(tabs.m_diamonTabs[0].gameObject);
         Game.CloseActivityWindow();
+    }
+
+    /// <summary>
+    /// In realm chapter 1 (mission data 43, the chat line "realm1") not yet broken (AdvancedBase 1 asks a change-job
+    /// level above 1), the realm window's chapter page (1102, CombatUpAnalyzeLogic) opens on chapter 1, whose claim
+    /// asks for chapter 1's reward; the chat line "realm0" brings back the chapter of entering.
+    /// </summary>
+    [Fact]
+    public void TheChapterPageOpensOnChapterOneWhileItIsNotBroken()
+    {
+        Game.EnterScene();
+        Game.ChatLine("realm1", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_RealmSectionID) == 1, 300), "the realm chapter did not come");
+        Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_RealmPractice).m_lstUIButton[0].gameObject);
+        GameObject chapter = null;
+        Assert.True(Game.FramesUntil(() => (chapter = Game.Find("PopUIRoot/RealmUI/MainPanel/CombatUpAnalyzeLogic(Clone)")) != null && chapter.activeInHierarchy, 100), "the realm window did not show its chapter page");
+        int asks = ServerLog.Printed("recv CG_CombatUpGetReward_Ask {\"CurSectionID\":1}");
+        Game.Click(chapter.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.Equal(asks + 1, ServerLog.Printed("recv CG_CombatUpGetReward_Ask {\"CurSectionID\":1}"));
+        Game.Click("PopUIRoot/RealmUI/GameObj0/GameObj2");
+        Job28FunctionOpenTests.CloseMenu();
+        Game.ChatLine("realm0", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_RealmSectionID) == 0, 300), "the realm chapter of entering did not come back");
     }
 }

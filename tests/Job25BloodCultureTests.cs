@@ -21,10 +21,12 @@ public class Job25BloodCultureTests
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.BloodCulture);
         Assert.Equal(7, System.Array.FindAll(window.GetComponentsInChildren<Transform>(true),
             t => ComponentFactory.Inst.GetComponent<BloodMixItem>(t.gameObject) != null).Length);
-        // The panel's parts: its mix limit label, its activated part and its mix button.
+        // The panel's parts: its mix limit label, its not-activated and activated parts, its wisdom mark and its mix button.
         AttributeList panel = window.transform.Find("GameObj0").GetComponent<AttributeList>();
         UILabel mixLimit = panel.m_lstLabel[1];
+        GameObject notActivated = panel.m_lstGameObj[5];
         GameObject activated = panel.m_lstGameObj[6];
+        GameObject wisdomMark = panel.m_lstGameObj[0];
         GameObject mixButton = panel.m_lstGameObj[7];
         Assert.Equal("Awakening", Game.Find(Nodes + "Btn2/Label").GetComponent<UILabel>().text);
 
@@ -38,12 +40,14 @@ public class Job25BloodCultureTests
         Game.Click(mixButton);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BloodData.GetBloodMixById(1) != null, 300), "the node was not activated");
         Assert.True(activated.activeSelf);
+        Assert.False(notActivated.activeSelf);
         Assert.False(mixButton.activeSelf);
 
         // Node 2 now shows its own state, the need met, and its mix button activates it.
         Game.Click(Nodes + "Btn2/Sprite");
         Assert.Equal("[34BA45]Needs Origin", mixLimit.text);
         Assert.False(activated.activeSelf);
+        Assert.True(wisdomMark.activeSelf);
         int told = ServerLog.Printed("[tip] Awakening activated");
         Game.Click(mixButton);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.BloodData.GetBloodMixById(2) != null, 300), "node 2 was not activated");
