@@ -97,11 +97,9 @@ public class BOSSInvestPanel : ComponentBase
 
     public void Init()
     {
-        // Hides and removes the old rows before new ones are added, since Init runs again on every
-        // update event.
+        // Hides the old rows into the pool before the rows are taken again, since Init runs again
+        // on every update event.
         NGUITools.HideChildren(m_Grid, itemRoot01, 0);
-        DestroyOldRows(m_Grid.transform, true);
-        DestroyOldRows(itemRoot01.transform, false);
 
         List<Tab_BossInvest> allData = DataInstance<Tab_BossInvest>.Instance.ListData;
         List<Tab_BossInvest> validData = new List<Tab_BossInvest>();
@@ -123,7 +121,7 @@ public class BOSSInvestPanel : ComponentBase
                 Tab_BossInvest tab = validData[i];
                 if (tab != null && GetBOSSInvest(tab.ID))
                 {
-                    GameObject item = NGUITools.AddChild(m_Grid.gameObject, m_BossInvestTag, false);
+                    GameObject item = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_BossInvestTag);
                     CheckAndAddComp<BOSSInvestTag>(item, true, null).Init(tab);
                     m_Grid.Reposition();
                 }
@@ -134,7 +132,7 @@ public class BOSSInvestPanel : ComponentBase
                 Tab_BossInvest tab = validData[i];
                 if (tab != null && !GetBOSSInvest(tab.ID))
                 {
-                    GameObject item = NGUITools.AddChild(m_Grid.gameObject, m_BossInvestTag, false);
+                    GameObject item = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_BossInvestTag);
                     CheckAndAddComp<BOSSInvestTag>(item, true, null).Init(tab);
                     m_Grid.Reposition();
                 }
@@ -145,19 +143,6 @@ public class BOSSInvestPanel : ComponentBase
         m_ScrollView.ResetPosition();
         CEventManager.Instance.FireEvent(EEventType.Event_CheckChongZhoRedPoint);
         UpdateTopInfo();
-    }
-
-    private void DestroyOldRows(Transform root, bool onlyHidden)
-    {
-        for (int i = root.childCount - 1; i >= 0; i--)
-        {
-            GameObject child = root.GetChild(i).gameObject;
-            if (child != m_BossInvestTag && (!onlyHidden || !child.activeSelf))
-            {
-                child.transform.SetParent(null);
-                UnityEngine.Object.Destroy(child);
-            }
-        }
     }
 
     public void GoToList(int nIndex)
