@@ -1898,21 +1898,15 @@ public class EquipTipsUILogic : ComponentBase {
     }
 
     if (m_StoneRoot != null) {
-      for (int i = 0; i < m_StoneRootTr.childCount; i++) {
-        m_StoneRootTr.GetChild(i).gameObject.SetActive(false);
-      }
+      UITool.SetChildActiveFalse(0, m_StoneRootTr);
     }
 
     if (m_FusionRoot != null) {
-      for (int i = 0; i < m_FusionRootTr.childCount; i++) {
-        m_FusionRootTr.GetChild(i).gameObject.SetActive(false);
-      }
+      UITool.SetChildActiveFalse(0, m_FusionRootTr);
     }
 
     if (m_ShenZhuangStrengthenRoot != null) {
-      for (int i = 0; i < m_ShenZhuangStrengthenRootTr.childCount; i++) {
-        m_ShenZhuangStrengthenRootTr.GetChild(i).gameObject.SetActive(false);
-      }
+      UITool.SetChildActiveFalse(0, m_ShenZhuangStrengthenRootTr);
     }
   }
 

@@ -266,10 +266,7 @@ public class SelectGiftItemNew : ComponentBase
     {
         vCurTab = vTab;
         m_Index = nIndex;
-        for (int c = 0; c < m_ItemRootTr.childCount; c++)
-        {
-            m_ItemRootTr.GetChild(c).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(0, m_ItemRootTr);
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
        
@@ -458,10 +455,7 @@ public class SelectGiftsNumTip : ComponentBase
         {
             return;
         }
-        for (int c = 0; c < m_ItemRootTr.childCount; c++)
-        {
-            m_ItemRootTr.GetChild(c).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(0, m_ItemRootTr);
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
 
@@ -860,10 +854,7 @@ public class SelectGiftsResultTip : ComponentBase
     private void InitItem(GameObject nObj, int nItemId, int nItemCount)
     {
         var trans = nObj.transform;
-        for (int c = 0; c < trans.childCount; c++)
-        {
-            trans.GetChild(c).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(0, trans);
 
         EItemClass type = ItemTool.GetItemClass(nItemId);
 
