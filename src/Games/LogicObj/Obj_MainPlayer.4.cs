@@ -62,11 +62,11 @@ namespace Games.LogicObj
 			if ((EnvUtils.IsUnity_Editor() && !this.NavAgent.isActiveAndEnabled) || !this.NavAgent.isOnNavMesh)
 			{
 				LogModule.DebugLog(string.Format("### RequestMoveTo aaaaaaaaaaa {0} {1}  {2} {3} {4}", this.gameObject.name, this.NavAgent.isOnNavMesh, this.NavAgent.isActiveAndEnabled, this.gameObject.transform.position, this.ServerID));
-				// An agent off the nav mesh is warped to the target so CalculatePath has a mesh
+				// An agent off the nav mesh is warped to its own position so CalculatePath has a mesh
 				// position to start from.
 				if (!this.NavAgent.isOnNavMesh)
 				{
-					bool flag = this.NavAgent.Warp(targetPos);
+					bool flag = this.NavAgent.Warp(this.Position);
 					UnityEngine.Debug.LogError(string.Format("### {0} warp {1}", this.gameObject.name, flag));
 				}
 			}
