@@ -519,10 +519,10 @@ namespace Games.LogicObj
         IEnumerator UseAvatarItem(CItem vItem, int nCount, bool bConfirmed)
         {
             // The delay lets the fitting camera play before the effect and the use request. The
-            // request sends the item's whole count, not nCount.
+            // request sends nCount.
             yield return new WaitForSeconds(1.5f);
             PlayEffect(1019, null);
-            SendUseItemMsg(vItem, vItem.ItemCount);
+            SendUseItemMsg(vItem, nCount, bConfirmed);
         }
 
         void AskUnMount()
