@@ -1240,9 +1240,8 @@ namespace Games.LogicObj
         {
             get
             {
-                // This assigns -1 to the field and then returns it, so the getter always returns
-                // -1.
-                return m_nLastBossId = -1;
+                // Returns the stored boss id without changing it.
+                return m_nLastBossId;
             }
         }
 
