@@ -363,6 +363,7 @@ namespace Games.LogicObj
             }
             bool flag = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();
             this.CancelAllMoveOpt(flag, true);
+            playerDataPool.ShenYuData.GotoShenYuFlagIndex = nIndex;
             Garrevex.CG_GoToWanMoDao cg_GoToWanMoDao = new Garrevex.CG_GoToWanMoDao();
             cg_GoToWanMoDao.Type = 0;
             cg_GoToWanMoDao.BossId = 1301;
