@@ -116,10 +116,19 @@ namespace Games.Pet
         }
 
         /// <summary>
-        /// Appends a new entry every time. GetExpireTime returns the first entry whose Id matches.
+        /// Updates the first entry whose Id matches, or appends a new one. GetExpireTime returns the first entry whose Id matches.
         /// </summary>
         public void UdpateExpireData(int id, long expireTime)
         {
+            for (int nIndex = 0; nIndex < m_ExpireData.Count; nIndex++)
+            {
+                if (m_ExpireData[nIndex].Id == id)
+                {
+                    m_ExpireData[nIndex].ExpireTime = expireTime;
+                    return;
+                }
+            }
+
             WELTATROPetExpireData data = new WELTATROPetExpireData();
             data.Id = id;
             data.ExpireTime = expireTime;
