@@ -202,9 +202,7 @@ namespace Games.Scene
             set
             {
                 m_SelectObj = value;
-                // The cached transform is kept in step with the object here, but
-                // ActiveSelectCircle writes m_SelectObj directly and leaves m_SelectObjTran as it
-                // was.
+                // The cached transform is kept in step with the object here.
                 m_SelectObjTran = (null != m_SelectObj) ? m_SelectObj.transform : null;
             }
         }
@@ -224,7 +222,7 @@ namespace Games.Scene
             if (false == m_SelectCircle.activeSelf)
                 m_SelectCircle.SetActive(true);
 
-            m_SelectObj = obj;
+            SelectObj = obj;
             m_SelectCircleTran.position = obj.transform.position;
         }
 
@@ -761,7 +759,7 @@ namespace Games.Scene
                 }
                 else
                 {
-                    LogModule.ErrorLog("ActiveScene [GetTerrainPosition] ERROR! Not Find This Point!!!" + orgPosition.ToString());
+                    LogModule.ErrorLog("ActiveScene [GetTerrainPosition] ERROR! Not Find This Point!!!" + result.ToString());
                 }
 
                
