@@ -147,7 +147,7 @@ public class GanEnHuiKuiLogic : ComponentBase
 	{
 		var server_config = GameManager.gameManager.ServerCfg;
 		// TimeSpan components are truncated parts of the remaining time; once the end passes,
-		// Seconds goes negative and the else branch disables buying.
+		// TotalSeconds goes negative and the else branch disables buying.
 		TimeSpan time_span = m_EndTime - ServerTimeHelper.GetCurDateTime();
 
 		// Redraws only when the seconds component changes, so the label text is rebuilt about once
@@ -172,7 +172,7 @@ public class GanEnHuiKuiLogic : ComponentBase
 				string time = time_span.Minutes.ToString()+Utils.Minute + time_span.Seconds.ToString()+Utils.Second;
 				m_LeftTime.text = StrDictionary.GetClientDictionaryString(40002005, time);
 			}
-			else if (time_span.Seconds >= 0)
+			else if (time_span.TotalSeconds >= 0)
 			{
 				string time = time_span.Seconds.ToString()+Utils.Second;
 				m_LeftTime.text = StrDictionary.GetClientDictionaryString(40002005, time);
@@ -180,7 +180,7 @@ public class GanEnHuiKuiLogic : ComponentBase
 			else
 			{
 				m_LeftTime.text = StrDictionary.GetClientDictionaryString(139013);
-				m_BuyBtn.enabled = false;
+				m_BuyBtn.isEnabled = false;
 			}
 	
 			m_lastSecond = time_span.Seconds;
@@ -335,6 +335,7 @@ public class GanEnHuiKuiLogic : ComponentBase
 		// unchanged.
 		if (vConPurTab.StrDicIDList[2] != -1)
 		{
+			m_TopLabel.gameObject.SetActive(true);
 			m_TopLabel.text = StrDictionary.GetClientDictionaryString(vConPurTab.StrDicIDList[2]);
 		}
 		else
