@@ -1398,6 +1398,8 @@ namespace Garrevex
                     // written when logHandler is unset, because Log checks it first.
                     Log("LoadData ServerConfigList Error : {0}", e.Message);
                 }
+
+                return;
             }
 
             container.Load(file);
