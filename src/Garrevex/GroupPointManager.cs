@@ -168,7 +168,7 @@ namespace Garrevex
                 Tab_MissionBase tableData = DataInstance<Tab_MissionBase>.Instance.GetDataById(data);
                 if (tableData != null)
                 {
-                    GotoPickupGroupPoint(endPoint, tableData.IsUseMount, tableData.IsUseFlyPath, vObjGroupPoint);
+                    GotoPickupGroupPoint(endPoint, tableData.IsUseFlyPath, tableData.IsUseMount, vObjGroupPoint);
                 }
             }
         }
@@ -193,7 +193,7 @@ namespace Garrevex
 
         /// <summary>
         /// The parameter order here is (bIsUseFly, bIsUseMount). GotoPickUpMissionPoint passes
-        /// (IsUseMount, IsUseFlyPath) into it positionally.
+        /// (IsUseFlyPath, IsUseMount) into it positionally.
         /// </summary>
         private void GotoPickupGroupPoint(AutoSearchPoint endPoint, bool bIsUseFly, bool bIsUseMount, Obj_GroupPoint vGroupPoint, GameObject go = null)
         {
@@ -303,7 +303,7 @@ namespace Garrevex
                 return;
             }
             GenerateOrderObj(nGroupPointId, count);
-            FindNextGroupPoint(isUseFlyPath, isUseMount);
+            FindNextGroupPoint(isUseMount, isUseFlyPath);
         }
 
         void OnAutoSearchFinish_CollectItem_Single(params object[] objects)
@@ -414,7 +414,7 @@ namespace Garrevex
 
         /// <summary>
         /// The parameter order here is (isUseMount, isUseFlyPath). AutoSearchByCollectItemId passes
-        /// (isUseFlyPath, isUseMount) into it positionally.
+        /// (isUseMount, isUseFlyPath) into it positionally.
         /// </summary>
         private void FindNextGroupPoint(bool isUseMount, bool isUseFlyPath)
         {
