@@ -221,7 +221,7 @@ namespace Garrevex
                 OnFinishTenRoll();
                 StopRollAndClear();
             }
-            else//停止转动将还原为原始位置
+            else if (m_RollSlow.enabled)//停止转动将还原为原始位置
             {
                 m_RollSlow.enabled = false;
                 int nToIndex = GetCurIndex(m_OneRoll.RollId);
