@@ -448,7 +448,7 @@ namespace Garrevex
 			}
 			Tab_FunctionBase tiBase = DataInstance<Tab_FunctionBase>.Instance.GetDataById(funcId);
 			// Only data ids 74 and 104 map to a function id.
-			if (tiBase.IsGuide)
+			if (tiBase != null && tiBase.IsGuide)
 			{
 				UIManager.ShowUI(182, delegate(bool bSync, object[] vParams)
 				{
@@ -717,11 +717,11 @@ namespace Garrevex
 				}
 				else
 				{
-					Vector3 endPos = BusConst.BusPos[busIndex][BusConst.BusPos.Length];
+					Vector3 endPos = BusConst.BusPos[busIndex][BusConst.BusPos[busIndex].Length - 1];
                     float x = endPos.x;
 					float y = endPos.y;
 					float z = endPos.z;
-					AutoSearchPoint ePoint = new AutoSearchPoint(GameManager.gameManager.RunningScene, x, y, 0, unit.MissionId, z, false, 0, -1);
+					AutoSearchPoint ePoint = new AutoSearchPoint(GameManager.gameManager.RunningScene, x, z, 0, unit.MissionId, y, false, 0, -1);
 					GameManager.gameManager.AutoSearch.BuildFlyBus(busIndex, ePoint, new AutoSearch.PathSearchDelegate(this.Mission_Submit_Bus), new object[]
 					{
 						nMissionId
