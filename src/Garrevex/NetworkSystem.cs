@@ -166,6 +166,8 @@ public class NetworkSystem
 	/// </summary>
 	private bool IsRunInBackGround;
 
+	private volatile bool m_bResetPending;
+
 	private void RegisterMsgHandler(Type msgtype, MessageDispatch.MsgHandler handler)
 	{
 		m_Dispatch.RegisterHandler(msgtype, handler);
@@ -1796,9 +1798,9 @@ public class NetworkSystem
 		// grows from 2 s to 10 s. Nothing in this class sets it back.
 		if (Mathf.Abs(m_nProviousPingValue - m_PingRec.m_Ping) < 50f)
 		{
-			m_nProviousPingValue = m_PingRec.m_Ping;
 			m_PingInterval = 10000;
 		}
+		m_nProviousPingValue = m_PingRec.m_Ping;
 	}
 
 	public double GetServerTime()
@@ -2152,11 +2154,11 @@ public class NetworkSystem
 		if (!IsRunInBackGround)
 		{
 			nTryReconnect = 3;
-			Instance.Reset(false);
+			m_bResetPending = true;
 		}
 		else
 		{
-			OnDisconnected("Client_Exception");
+			mDisconnectReson = "Client_Exception";
 		}
 	}
 
@@ -2254,16 +2256,20 @@ public class NetworkSystem
 	}
 
 	/// <summary>
-	/// The reason is copied and handled before the field is cleared. A reason written during
-	/// OnDisconnected is therefore cleared by the last line and never handled.
+	/// The reason is taken and the field cleared before it is handled, so a reason written during
+	/// OnDisconnected is kept for the next call.
 	/// </summary>
 	private void DealDisconnectReason()
 	{
+		if (m_bResetPending)
+		{
+			m_bResetPending = false;
+			Reset(false);
+		}
 		if (!string.IsNullOrEmpty(mDisconnectReson))
 		{
-			string reason = mDisconnectReson;
+			string reason = Interlocked.Exchange(ref mDisconnectReson, string.Empty);
 			OnDisconnected(reason);
-			mDisconnectReson = string.Empty;
 		}
 	}
 
@@ -2301,11 +2307,11 @@ public class NetworkSystem
 		}
 		if (m_QueuePair.Count > 0)
 		{
-			float time = Time.time;
-			// The limit is re-read on each pass while the loop also dequeues, so one call handles
-			// only about half the queue. For example, with 10 messages queued, the loop stops
-			// after 5. The rest are handled in later frames.
-			for (int i = 0; i < m_QueuePair.Count; i++)
+			long time = DateTime.Now.Ticks;
+			// The limit is the queue length at the start of the call, so messages queued during
+			// the loop are handled in later frames.
+			int count = m_QueuePair.Count;
+			for (int i = 0; i < count; i++)
 			{
 				if (!m_bCanProcessMsg)
 				{
@@ -2324,9 +2330,9 @@ public class NetworkSystem
 						LogModule.ErrorLog(string.Format("### {0}  {1}", result.GetType(), ex.ToString()));
 					}
 				}
-				// A batch stops after 0.3 s of Time.time. Time.time only changes between frames,
-				// so this check does not end a batch early within a frame.
-				if (Time.time - time > 0.3f)
+				// A batch stops once PROCESS_MSG_DURATION, in DateTime ticks, has passed since it
+				// started.
+				if (DateTime.Now.Ticks - time > PROCESS_MSG_DURATION)
 				{
 					break;
 				}
