@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -28,11 +29,11 @@ namespace Garrevex
 			int index = 0;
 
 			m_Id = int.Parse(datas[index++]);
-			// float.Parse uses the current culture. Under a culture whose decimal mark is a comma,
-			// a cell like "0.5" can throw or parse to the wrong value.
-			m_StepTimeList.Add(float.Parse(datas[index++]));
-			m_StepTimeList.Add(float.Parse(datas[index++]));
-			m_StepTimeList.Add(float.Parse(datas[index++]));
+			// float.Parse uses the invariant culture, so under a culture whose decimal mark is a comma,
+			// a cell like "0.5" still parses to the same value.
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
 
 			mIsInit = true;
 		}
@@ -72,9 +73,9 @@ namespace Garrevex
 
 			int index = 1;
 
-			m_StepTimeList.Add(float.Parse(datas[index++]));
-			m_StepTimeList.Add(float.Parse(datas[index++]));
-			m_StepTimeList.Add(float.Parse(datas[index++]));
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
+			m_StepTimeList.Add(float.Parse(datas[index++], CultureInfo.InvariantCulture));
 			mIsInit = true;
 			dataRow = string.Empty;
 		}
