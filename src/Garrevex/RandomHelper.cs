@@ -110,7 +110,7 @@ namespace Garrevex
 				{
 					if (max > 0)
 					{
-						returnArry1[i] = (i % max);
+						returnArry1[i] = (i % nRange);
 					}
 					else
 					{
