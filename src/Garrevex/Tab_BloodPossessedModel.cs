@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -256,15 +257,14 @@ namespace Garrevex
 			m_SkillIDList.Add(int.Parse(_field[8]));
 			m_AnimID = int.Parse(_field[9]);
 			m_EndEffectID = int.Parse(_field[10]);
-			// float.Parse with no culture uses the current culture, so a locale with a comma
-			// decimal separator reads "1.5" differently or throws.
-			m_CameraOffsetX = float.Parse(_field[11]);
-			m_CameraOffsetY = float.Parse(_field[12]);
-			m_CameraOffsetZ = float.Parse(_field[13]);
-			m_CameraRotateX = float.Parse(_field[14]);
-			m_CameraRotateY = float.Parse(_field[15]);
-			m_CameraRotateZ = float.Parse(_field[16]);
-			m_CameraDistance = float.Parse(_field[17]);
+			// float.Parse with the invariant culture reads "1.5" the same under any locale.
+			m_CameraOffsetX = float.Parse(_field[11], CultureInfo.InvariantCulture);
+			m_CameraOffsetY = float.Parse(_field[12], CultureInfo.InvariantCulture);
+			m_CameraOffsetZ = float.Parse(_field[13], CultureInfo.InvariantCulture);
+			m_CameraRotateX = float.Parse(_field[14], CultureInfo.InvariantCulture);
+			m_CameraRotateY = float.Parse(_field[15], CultureInfo.InvariantCulture);
+			m_CameraRotateZ = float.Parse(_field[16], CultureInfo.InvariantCulture);
+			m_CameraDistance = float.Parse(_field[17], CultureInfo.InvariantCulture);
 
 
 			mIsInit = true;
@@ -292,13 +292,13 @@ namespace Garrevex
 			m_SkillIDList.Add(int.Parse(_field[8]));
 			m_AnimID = int.Parse(_field[9]);
 			m_EndEffectID = int.Parse(_field[10]);
-			m_CameraOffsetX = float.Parse(_field[11]);
-			m_CameraOffsetY = float.Parse(_field[12]);
-			m_CameraOffsetZ = float.Parse(_field[13]);
-			m_CameraRotateX = float.Parse(_field[14]);
-			m_CameraRotateY = float.Parse(_field[15]);
-			m_CameraRotateZ = float.Parse(_field[16]);
-			m_CameraDistance = float.Parse(_field[17]);
+			m_CameraOffsetX = float.Parse(_field[11], CultureInfo.InvariantCulture);
+			m_CameraOffsetY = float.Parse(_field[12], CultureInfo.InvariantCulture);
+			m_CameraOffsetZ = float.Parse(_field[13], CultureInfo.InvariantCulture);
+			m_CameraRotateX = float.Parse(_field[14], CultureInfo.InvariantCulture);
+			m_CameraRotateY = float.Parse(_field[15], CultureInfo.InvariantCulture);
+			m_CameraRotateZ = float.Parse(_field[16], CultureInfo.InvariantCulture);
+			m_CameraDistance = float.Parse(_field[17], CultureInfo.InvariantCulture);
 			mIsInit = true;
 
 			// Clears the stored row once it has been parsed.
