@@ -142,8 +142,8 @@ public class Tab_CopySceneTower : IDataUnit {
         }
     }
     /// <summary>
-    /// Slots 1 to 3 parse rotation as float, while slots 4 and 5 parse it as int and cast, so a
-    /// fractional value in columns 23 or 27 throws.
+    /// All five slots parse rotation as float, so columns 11, 15, 19, 23 and 27 may hold
+    /// fractional values.
     /// </summary>
     private List<float> m_MonsterRotationList = new List<float>();
     public List<float> MonsterRotationList {
@@ -311,12 +311,12 @@ public class Tab_CopySceneTower : IDataUnit {
         m_MonsterIDList.Add(int.Parse(strs[20]));
         m_MonsterPosXList.Add(int.Parse(strs[21]));
         m_MonsterPosZList.Add(int.Parse(strs[22]));
-        // Integer parse, unlike slots 1 to 3; see the note on MonsterRotationList.
-        m_MonsterRotationList.Add((float)int.Parse(strs[23]));
+        // Float parse, like slots 1 to 3; see the note on MonsterRotationList.
+        m_MonsterRotationList.Add(float.Parse(strs[23]));
         m_MonsterIDList.Add(int.Parse(strs[24]));
         m_MonsterPosXList.Add(int.Parse(strs[25]));
         m_MonsterPosZList.Add(int.Parse(strs[26]));
-        m_MonsterRotationList.Add((float)int.Parse(strs[27]));
+        m_MonsterRotationList.Add(float.Parse(strs[27]));
         m_RecommendPower = int.Parse(strs[28]);
         // ToUpper uses the current culture.
         m_IsUnlockRune = strs[29].ToUpper().Equals("TRUE");
@@ -369,11 +369,11 @@ public class Tab_CopySceneTower : IDataUnit {
         m_MonsterIDList.Add(int.Parse(strs[20]));
         m_MonsterPosXList.Add(int.Parse(strs[21]));
         m_MonsterPosZList.Add(int.Parse(strs[22]));
-        m_MonsterRotationList.Add((float)int.Parse(strs[23]));
+        m_MonsterRotationList.Add(float.Parse(strs[23]));
         m_MonsterIDList.Add(int.Parse(strs[24]));
         m_MonsterPosXList.Add(int.Parse(strs[25]));
         m_MonsterPosZList.Add(int.Parse(strs[26]));
-        m_MonsterRotationList.Add((float)int.Parse(strs[27]));
+        m_MonsterRotationList.Add(float.Parse(strs[27]));
         m_RecommendPower = int.Parse(strs[28]);
         m_IsUnlockRune = strs[29].ToUpper().Equals("TRUE");
         m_ConditionType = int.Parse(strs[30]);
