@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -88,9 +89,9 @@ namespace Garrevex
 			m_Id = Int32.Parse(dRow[0]);
 
 			m_BaseChance = Int32.Parse(dRow[1]);
-			// Single.Parse follows the current culture, so the decimal separator it accepts
-			// depends on that setting.
-			m_CrushingDamage = Single.Parse(dRow[2]);
+			// Single.Parse uses the invariant culture, so the decimal separator it accepts
+			// is always '.'.
+			m_CrushingDamage = Single.Parse(dRow[2], CultureInfo.InvariantCulture);
 
             mIsInit = true;
         }
@@ -105,7 +106,7 @@ namespace Garrevex
             string[] dRow = dataRow.Split('\t');
 
 			m_BaseChance = Int32.Parse(dRow[1]);
-			m_CrushingDamage = Single.Parse(dRow[2]);
+			m_CrushingDamage = Single.Parse(dRow[2], CultureInfo.InvariantCulture);
 
             mIsInit = true;
             // Releases the stored row once both values are parsed.
