@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 namespace Garrevex
 {
 	/// <summary>
@@ -533,11 +534,11 @@ namespace Garrevex
 			m_GoldAttackIce = int.Parse(tokens[18]);
 			m_GoldAttackFire = int.Parse(tokens[19]);
 			m_SceneGroupPointId = int.Parse(tokens[20]);
-			// float.Parse uses the current culture, so a decimal point in the table can be misread
-			// under a locale that uses a comma.
-			m_Scale = float.Parse(tokens[21]);
-			m_RotateY = float.Parse(tokens[22]);
-			m_OffsetY = float.Parse(tokens[23]);
+			// float.Parse uses the invariant culture, so a decimal point in the table is read the
+			// same under a locale that uses a comma.
+			m_Scale = float.Parse(tokens[21], CultureInfo.InvariantCulture);
+			m_RotateY = float.Parse(tokens[22], CultureInfo.InvariantCulture);
+			m_OffsetY = float.Parse(tokens[23], CultureInfo.InvariantCulture);
 			m_SystemBroadCastId = int.Parse(tokens[24]);
 			m_PassiveSkillList.Add(int.Parse(tokens[25]));
 			m_PassiveSkillList.Add(int.Parse(tokens[26]));
@@ -584,9 +585,9 @@ namespace Garrevex
 			m_GoldAttackIce = int.Parse(tokens[18]);
 			m_GoldAttackFire = int.Parse(tokens[19]);
 			m_SceneGroupPointId = int.Parse(tokens[20]);
-			m_Scale = float.Parse(tokens[21]);
-			m_RotateY = float.Parse(tokens[22]);
-			m_OffsetY = float.Parse(tokens[23]);
+			m_Scale = float.Parse(tokens[21], CultureInfo.InvariantCulture);
+			m_RotateY = float.Parse(tokens[22], CultureInfo.InvariantCulture);
+			m_OffsetY = float.Parse(tokens[23], CultureInfo.InvariantCulture);
 			m_SystemBroadCastId = int.Parse(tokens[24]);
 			m_PassiveSkillList.Add(int.Parse(tokens[25]));
 			m_PassiveSkillList.Add(int.Parse(tokens[26]));
