@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -22,8 +23,8 @@ namespace Garrevex
 		private List<int> m_AttrValueList=new List<int>();
 		private List<int> m_AttrValueIncList=new List<int>();
 		/// <summary>
-		/// The only float column in these tables; float.Parse uses the current culture, so the
-		/// decimal separator in the data must match it.
+		/// The only float column in these tables; it is parsed with the invariant culture, so the
+		/// data uses '.' as decimal separator.
 		/// </summary>
 		private List<float> m_AttrValueIncRangeList=new List<float>();
 		private string m_IconSpriteName;
@@ -203,19 +204,19 @@ namespace Garrevex
 				m_AttrIDList.Add(int.Parse(param[5]));
 				m_AttrValueList.Add(int.Parse(param[6]));
 				m_AttrValueIncList.Add(int.Parse(param[7]));
-				m_AttrValueIncRangeList.Add(float.Parse(param[8]));
+				m_AttrValueIncRangeList.Add(float.Parse(param[8], CultureInfo.InvariantCulture));
 				m_AttrIDList.Add(int.Parse(param[9]));
 				m_AttrValueList.Add(int.Parse(param[10]));
 				m_AttrValueIncList.Add(int.Parse(param[11]));
-				m_AttrValueIncRangeList.Add(float.Parse(param[12]));
+				m_AttrValueIncRangeList.Add(float.Parse(param[12], CultureInfo.InvariantCulture));
 				m_AttrIDList.Add(int.Parse(param[13]));
 				m_AttrValueList.Add(int.Parse(param[14]));
 				m_AttrValueIncList.Add(int.Parse(param[15]));
-				m_AttrValueIncRangeList.Add(float.Parse(param[16]));
+				m_AttrValueIncRangeList.Add(float.Parse(param[16], CultureInfo.InvariantCulture));
 				m_AttrIDList.Add(int.Parse(param[17]));
 				m_AttrValueList.Add(int.Parse(param[18]));
 				m_AttrValueIncList.Add(int.Parse(param[19]));
-				m_AttrValueIncRangeList.Add(float.Parse(param[20]));
+				m_AttrValueIncRangeList.Add(float.Parse(param[20], CultureInfo.InvariantCulture));
 				// Column 21 is the last and is kept as raw text.
 				m_IconSpriteName = param[21];
 				mIsInit=true;
@@ -243,19 +244,19 @@ namespace Garrevex
 			m_AttrIDList.Add(int.Parse(param[5]));
 			m_AttrValueList.Add(int.Parse(param[6]));
 			m_AttrValueIncList.Add(int.Parse(param[7]));
-			m_AttrValueIncRangeList.Add(float.Parse(param[8]));
+			m_AttrValueIncRangeList.Add(float.Parse(param[8], CultureInfo.InvariantCulture));
 			m_AttrIDList.Add(int.Parse(param[9]));
 			m_AttrValueList.Add(int.Parse(param[10]));
 			m_AttrValueIncList.Add(int.Parse(param[11]));
-			m_AttrValueIncRangeList.Add(float.Parse(param[12]));
+			m_AttrValueIncRangeList.Add(float.Parse(param[12], CultureInfo.InvariantCulture));
 			m_AttrIDList.Add(int.Parse(param[13]));
 			m_AttrValueList.Add(int.Parse(param[14]));
 			m_AttrValueIncList.Add(int.Parse(param[15]));
-			m_AttrValueIncRangeList.Add(float.Parse(param[16]));
+			m_AttrValueIncRangeList.Add(float.Parse(param[16], CultureInfo.InvariantCulture));
 			m_AttrIDList.Add(int.Parse(param[17]));
 			m_AttrValueList.Add(int.Parse(param[18]));
 			m_AttrValueIncList.Add(int.Parse(param[19]));
-			m_AttrValueIncRangeList.Add(float.Parse(param[20]));
+			m_AttrValueIncRangeList.Add(float.Parse(param[20], CultureInfo.InvariantCulture));
 			m_IconSpriteName = param[21];
 			mIsInit=true;
             dataRow=string.Empty;
