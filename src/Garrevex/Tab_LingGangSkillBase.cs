@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Garrevex;
 
 namespace Garrevex
@@ -263,8 +264,8 @@ namespace Garrevex
 
         private List<float> m_DescParamList = new List<float>();
         /// <summary>
-        /// The entries are floats parsed with float.Parse(string). That call uses the current
-        /// culture, so the decimal separator the table is read with depends on the device locale.
+        /// The entries are floats parsed with float.Parse using the invariant culture, so the
+        /// decimal separator the table is read with does not depend on the device locale.
         /// </summary>
         public List<float> DescParamList
         {
@@ -335,11 +336,11 @@ namespace Garrevex
             m_StrDescId = int.Parse(dataArray[15]);
             // The five parameters keep their column order, from column 16 at index 0 to column 20
             // at index 4. The description string presumably depends on that order.
-            m_DescParamList.Add(float.Parse(dataArray[16]));
-            m_DescParamList.Add(float.Parse(dataArray[17]));
-            m_DescParamList.Add(float.Parse(dataArray[18]));
-            m_DescParamList.Add(float.Parse(dataArray[19]));
-            m_DescParamList.Add(float.Parse(dataArray[20]));
+            m_DescParamList.Add(float.Parse(dataArray[16], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[17], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[18], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[19], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[20], CultureInfo.InvariantCulture));
             m_BorderType = int.Parse(dataArray[21]);
             mIsInit = true;
         }
@@ -372,11 +373,11 @@ namespace Garrevex
             m_TakeEffectValue = int.Parse(dataArray[13]);
             m_TakeEffectValueSec = int.Parse(dataArray[14]);
             m_StrDescId = int.Parse(dataArray[15]);
-            m_DescParamList.Add(float.Parse(dataArray[16]));
-            m_DescParamList.Add(float.Parse(dataArray[17]));
-            m_DescParamList.Add(float.Parse(dataArray[18]));
-            m_DescParamList.Add(float.Parse(dataArray[19]));
-            m_DescParamList.Add(float.Parse(dataArray[20]));
+            m_DescParamList.Add(float.Parse(dataArray[16], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[17], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[18], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[19], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(dataArray[20], CultureInfo.InvariantCulture));
             m_BorderType = int.Parse(dataArray[21]);
             mIsInit = true;
             // The raw row is released after parsing.
