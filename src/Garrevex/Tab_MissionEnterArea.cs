@@ -1,6 +1,7 @@
 namespace Garrevex
 {
 	using System;
+	using System.Globalization;
 
 	/// <summary>
 	/// Target area for a mission. Column order is X, Y, radius, effect, then Z last, so Z sits at
@@ -160,17 +161,17 @@ namespace Garrevex
 				return;
 			}
 
-			// float.Parse uses the current culture, so under a locale with a comma decimal
-			// separator a value like 1.5 fails or reads differently.
+			// float.Parse uses the invariant culture, so a value like 1.5 reads the same
+			// under any locale.
 			string[] s = dataRow.Split('\t');
 			this.m_Id = int.Parse(s[0]);//领取任务的id
 			this.m_TargetSceneID = int.Parse(s[1]);//进入区域的场景id
 			this.m_TargetAreaId = int.Parse(s[2]);//区域id
-			this.m_TargetPosX = float.Parse(s[3]);//中心点的x
-			this.m_TargetPosY = float.Parse(s[4]);//中心点的y
+			this.m_TargetPosX = float.Parse(s[3], CultureInfo.InvariantCulture);//中心点的x
+			this.m_TargetPosY = float.Parse(s[4], CultureInfo.InvariantCulture);//中心点的y
 			this.m_TargetPosRadius = int.Parse(s[5]);//半径
 			this.m_EffectID = int.Parse(s[6]);//特效id
-			this.m_TargetPosZ = float.Parse(s[7]);
+			this.m_TargetPosZ = float.Parse(s[7], CultureInfo.InvariantCulture);
 			mIsInit = true;
 		}
 
@@ -188,11 +189,11 @@ namespace Garrevex
 			string[] s = dataRow.Split('\t');
 			this.m_TargetSceneID = int.Parse(s[1]);
 			this.m_TargetAreaId = int.Parse(s[2]);
-			this.m_TargetPosX = float.Parse(s[3]);
-			this.m_TargetPosY = float.Parse(s[4]);
+			this.m_TargetPosX = float.Parse(s[3], CultureInfo.InvariantCulture);
+			this.m_TargetPosY = float.Parse(s[4], CultureInfo.InvariantCulture);
 			this.m_TargetPosRadius = int.Parse(s[5]);
 			this.m_EffectID = int.Parse(s[6]);
-			this.m_TargetPosZ = float.Parse(s[7]);
+			this.m_TargetPosZ = float.Parse(s[7], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			dataRow = string.Empty;
 		}
