@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Garrevex;
 
 namespace Garrevex
@@ -168,14 +169,14 @@ namespace Garrevex
             this.m_PhotoEffectName = item[5];
             // The label colour is kept as raw text; it is not parsed here.
             this.m_BtnLabelColor = item[6];
-            // The six adjustments in columns 7 to 12 parse with the current culture, so a row like
-            // "0.5" depends on a dot decimal separator.
-            this.m_Temperature = float.Parse(item[7]);
-            this.m_Tint = float.Parse(item[8]);
-            this.m_HueShift = float.Parse(item[9]);
-            this.m_Saturation = float.Parse(item[10]);
-            this.m_Brightness = float.Parse(item[11]);
-            this.m_Contrast = float.Parse(item[12]);
+            // The six adjustments in columns 7 to 12 parse with the invariant culture, so a row like
+            // "0.5" always uses a dot decimal separator.
+            this.m_Temperature = float.Parse(item[7], CultureInfo.InvariantCulture);
+            this.m_Tint = float.Parse(item[8], CultureInfo.InvariantCulture);
+            this.m_HueShift = float.Parse(item[9], CultureInfo.InvariantCulture);
+            this.m_Saturation = float.Parse(item[10], CultureInfo.InvariantCulture);
+            this.m_Brightness = float.Parse(item[11], CultureInfo.InvariantCulture);
+            this.m_Contrast = float.Parse(item[12], CultureInfo.InvariantCulture);
             // SortId is only stored; this table does not order rows by it.
             this.m_SortId = Int32.Parse(item[13]);
             mIsInit = true;
@@ -216,12 +217,12 @@ namespace Garrevex
             this.m_BtnBgIconName = item[4];
             this.m_PhotoEffectName = item[5];
             this.m_BtnLabelColor = item[6];
-            this.m_Temperature = float.Parse(item[7]);
-            this.m_Tint = float.Parse(item[8]);
-            this.m_HueShift = float.Parse(item[9]);
-            this.m_Saturation = float.Parse(item[10]);
-            this.m_Brightness = float.Parse(item[11]);
-            this.m_Contrast = float.Parse(item[12]);
+            this.m_Temperature = float.Parse(item[7], CultureInfo.InvariantCulture);
+            this.m_Tint = float.Parse(item[8], CultureInfo.InvariantCulture);
+            this.m_HueShift = float.Parse(item[9], CultureInfo.InvariantCulture);
+            this.m_Saturation = float.Parse(item[10], CultureInfo.InvariantCulture);
+            this.m_Brightness = float.Parse(item[11], CultureInfo.InvariantCulture);
+            this.m_Contrast = float.Parse(item[12], CultureInfo.InvariantCulture);
             this.m_SortId = Int32.Parse(item[13]);
             mIsInit = true;
             // Frees the line once parsed.
