@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Garrevex
@@ -144,9 +145,9 @@ namespace Garrevex
 			this.m_Name = param[1];
 			this.m_PriceSDK = int.Parse(param[2]);
 			this.m_Price = int.Parse(param[3]);
-			// float.Parse follows the current culture. A decimal point written as "." parses
-			// differently under cultures that use a comma separator.
-			this.m_PriceUS = float.Parse(param[4]);
+			// float.Parse uses the invariant culture. A decimal point written as "." parses
+			// the same under cultures that use a comma separator.
+			this.m_PriceUS = float.Parse(param[4], CultureInfo.InvariantCulture);
 			this.m_CostZaldaRa = int.Parse(param[5]);
 			this.m_PlatformProductId = param[6];
 			this.m_AOSProductId = param[7];
@@ -228,7 +229,7 @@ namespace Garrevex
             this.m_Name = param[1];
 			this.m_PriceSDK = int.Parse(param[2]);
 			this.m_Price = int.Parse(param[3]);
-			this.m_PriceUS = float.Parse(param[4]);
+			this.m_PriceUS = float.Parse(param[4], CultureInfo.InvariantCulture);
 			this.m_CostZaldaRa = int.Parse(param[5]);
 			this.m_PlatformProductId = param[6];
 			this.m_AOSProductId = param[7];
