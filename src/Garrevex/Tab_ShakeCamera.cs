@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -216,21 +217,21 @@ namespace Garrevex
                 m_ShakeCount = int.Parse(splits[idx]);
                 idx++;
 
-                // Float columns are parsed with the current culture, so the decimal separator in
-                // the table must match it.
-                m_ShakeInterval = float.Parse(splits[idx]);
+                // Float columns are parsed with the invariant culture, so the table uses a point
+                // as the decimal separator.
+                m_ShakeInterval = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_ShakePower = float.Parse(splits[idx]);
+                m_ShakePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
                 m_ShakeMode = int.Parse(splits[idx]);
                 idx++;
 
-                m_ReduceFactor = float.Parse(splits[idx]);
+                m_ReduceFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_Delay = float.Parse(splits[idx]);
+                m_Delay = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
                 m_HpShakeRate = int.Parse(splits[idx]);
@@ -261,19 +262,19 @@ namespace Garrevex
             m_ShakeCount = int.Parse(splits[idx]);
             idx++;
 
-            m_ShakeInterval = float.Parse(splits[idx]);
+            m_ShakeInterval = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_ShakePower = float.Parse(splits[idx]);
+            m_ShakePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
             m_ShakeMode = int.Parse(splits[idx]);
             idx++;
 
-            m_ReduceFactor = float.Parse(splits[idx]);
+            m_ReduceFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_Delay = float.Parse(splits[idx]);
+            m_Delay = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
             m_HpShakeRate = int.Parse(splits[idx]);
