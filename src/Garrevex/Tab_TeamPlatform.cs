@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -490,10 +491,10 @@ namespace Garrevex
 			m_TimeLimitID = Int32.Parse(resArray[20]);
 			m_CopySceneID = Int32.Parse(resArray[21]);
 			m_SceneClassID = Int32.Parse(resArray[22]);
-			// float.Parse uses the current culture. A decimal point can therefore be read
-			// differently on a machine whose culture uses a comma as the decimal separator.
-			m_PosX = float.Parse(resArray[23]);
-			m_PosZ = float.Parse(resArray[24]);
+			// float.Parse uses the invariant culture, so a decimal point is read the same way
+			// on every machine, whatever its decimal separator.
+			m_PosX = float.Parse(resArray[23], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(resArray[24], CultureInfo.InvariantCulture);
 			m_RolebaseID = Int32.Parse(resArray[25]);
 			m_LowLevelTips = Int32.Parse(resArray[26]);
 			m_IsShowAddHp = resArray[27].ToUpper().Equals("TRUE")?true:false;
@@ -546,8 +547,8 @@ namespace Garrevex
 			m_TimeLimitID = Int32.Parse(resArray[20]);
 			m_CopySceneID = Int32.Parse(resArray[21]);
 			m_SceneClassID = Int32.Parse(resArray[22]);
-			m_PosX = float.Parse(resArray[23]);
-			m_PosZ = float.Parse(resArray[24]);
+			m_PosX = float.Parse(resArray[23], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(resArray[24], CultureInfo.InvariantCulture);
 			m_RolebaseID = Int32.Parse(resArray[25]);
 			m_LowLevelTips = Int32.Parse(resArray[26]);
 			m_IsShowAddHp = resArray[27].ToUpper().Equals("TRUE")?true:false;
