@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace Garrevex
 {
 	/// <summary>
@@ -102,15 +103,15 @@ namespace Garrevex
 			{
 				string[] tArray = dataRow.Split('\t');
 				m_Id = int.Parse(tArray[0]);
-				// float.Parse uses the current culture. Under a culture whose decimal separator is
-				// a comma, a value such as "1.5" is read differently or throws.
-				m_PosX = float.Parse(tArray[1]);
-				m_PosY = float.Parse(tArray[2]);
-				m_PosZ = float.Parse(tArray[3]);
-				m_XRotation = float.Parse(tArray[4]);
-				m_YRotation = float.Parse(tArray[5]);
-				m_ZRotation = float.Parse(tArray[6]);
-				m_Scale = float.Parse(tArray[7]);
+				// float.Parse uses the invariant culture, so a value such as "1.5" is read
+				// the same under any current culture.
+				m_PosX = float.Parse(tArray[1], CultureInfo.InvariantCulture);
+				m_PosY = float.Parse(tArray[2], CultureInfo.InvariantCulture);
+				m_PosZ = float.Parse(tArray[3], CultureInfo.InvariantCulture);
+				m_XRotation = float.Parse(tArray[4], CultureInfo.InvariantCulture);
+				m_YRotation = float.Parse(tArray[5], CultureInfo.InvariantCulture);
+				m_ZRotation = float.Parse(tArray[6], CultureInfo.InvariantCulture);
+				m_Scale = float.Parse(tArray[7], CultureInfo.InvariantCulture);
 				m_AnimationID = int.Parse(tArray[8]);
 
 				mIsInit = true;
@@ -131,13 +132,13 @@ namespace Garrevex
 		{
 		
 			string[] tArray = this.dataRow.Split('\t');
-			m_PosX = float.Parse(tArray[1]);
-			m_PosY = float.Parse(tArray[2]);
-			m_PosZ = float.Parse(tArray[3]);
-			m_XRotation = float.Parse(tArray[4]);
-			m_YRotation = float.Parse(tArray[5]);
-			m_ZRotation = float.Parse(tArray[6]);
-			m_Scale = float.Parse(tArray[7]);
+			m_PosX = float.Parse(tArray[1], CultureInfo.InvariantCulture);
+			m_PosY = float.Parse(tArray[2], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(tArray[3], CultureInfo.InvariantCulture);
+			m_XRotation = float.Parse(tArray[4], CultureInfo.InvariantCulture);
+			m_YRotation = float.Parse(tArray[5], CultureInfo.InvariantCulture);
+			m_ZRotation = float.Parse(tArray[6], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(tArray[7], CultureInfo.InvariantCulture);
 			m_AnimationID = int.Parse(tArray[8]);
 
 			this.mIsInit = true;
