@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -310,13 +311,13 @@ public class Tab_TianFuBase : IDataUnit
         m_TakeEffectValue = int.Parse(array[14]);
         m_TakeEffectValueSec = int.Parse(array[15]);
         m_StrDescId = int.Parse(array[16]);
-        // float.Parse uses the current culture, so a decimal point in the data is read correctly
-        // only where the culture uses '.' as separator.
-        m_DescParamList.Add(float.Parse(array[17]));
-        m_DescParamList.Add(float.Parse(array[18]));
-        m_DescParamList.Add(float.Parse(array[19]));
-        m_DescParamList.Add(float.Parse(array[20]));
-        m_DescParamList.Add(float.Parse(array[21]));
+        // float.Parse uses the invariant culture, so a decimal point in the data is read correctly
+        // whatever separator the machine's culture uses.
+        m_DescParamList.Add(float.Parse(array[17], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[18], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[19], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[20], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[21], CultureInfo.InvariantCulture));
         mIsInit = true;
     }
 
@@ -348,11 +349,11 @@ public class Tab_TianFuBase : IDataUnit
         m_TakeEffectValue = int.Parse(array[14]);
         m_TakeEffectValueSec = int.Parse(array[15]);
         m_StrDescId = int.Parse(array[16]);
-        m_DescParamList.Add(float.Parse(array[17]));
-        m_DescParamList.Add(float.Parse(array[18]));
-        m_DescParamList.Add(float.Parse(array[19]));
-        m_DescParamList.Add(float.Parse(array[20]));
-        m_DescParamList.Add(float.Parse(array[21]));
+        m_DescParamList.Add(float.Parse(array[17], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[18], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[19], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[20], CultureInfo.InvariantCulture));
+        m_DescParamList.Add(float.Parse(array[21], CultureInfo.InvariantCulture));
         mIsInit = true;
         // The kept row is released after parsing, once mIsInit stops any later call from needing
         // it.
