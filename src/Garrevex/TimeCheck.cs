@@ -325,13 +325,14 @@ namespace Garrevex
                 // gives 3060900.
                 int nYear = (int)(nServerOpenTime / 100000000L);
                 DateTime time = DateTime.Now;
-                if (nYear == time.Year)
+                if (nYear > 0 && nYear <= time.Year)
                 {
-                    int nEndTime = (int)(nServerOpenTime % 100000000L) + nBeginTime - 10000;
+                    DateTime dtDay = GetDateTime(nServerOpenTime).Date.AddDays(nBeginTime / 10000 - 1);
+                    int nEndTime = dtDay.Month * 1000000 + dtDay.Day * 10000 + (int)(nServerOpenTime % 10000) + nBeginTime % 10000;
                     int nNowTime = time.Month * 1000000 + time.Day * 10000 + time.Hour * 100 + time.Minute;
                     // The MMdd parts must match, so this is true only on the target day itself and
                     // only from the target minute onward.
-                    if (nEndTime / 10000 == nNowTime / 10000 && nNowTime >= nEndTime)
+                    if (dtDay.Year == time.Year && nEndTime / 10000 == nNowTime / 10000 && nNowTime >= nEndTime)
                     {
                         bT = true;
                     }
@@ -375,13 +376,14 @@ namespace Garrevex
             {
                 int nYear = (int)(nServerOpenTime / 100000000L);
                 DateTime time = DateTime.Now;
-                if (nYear == time.Year)
+                if (nYear > 0 && nYear <= time.Year)
                 {
                     // This uses the same offset layout as IsTrigger_BeginTime. It is true on the
                     // target day only before the target minute.
-                    int nEnd = (int)(nServerOpenTime % 100000000L) + nEndTime - 10000;
+                    DateTime dtDay = GetDateTime(nServerOpenTime).Date.AddDays(nEndTime / 10000 - 1);
+                    int nEnd = dtDay.Month * 1000000 + dtDay.Day * 10000 + (int)(nServerOpenTime % 10000) + nEndTime % 10000;
                     int nNowTime = time.Month * 1000000 + time.Day * 10000 + time.Hour * 100 + time.Minute;
-                    if (nEnd / 10000 == nNowTime / 10000 && nNowTime < nEnd)
+                    if (dtDay.Year == time.Year && nEnd / 10000 == nNowTime / 10000 && nNowTime < nEnd)
                     {
                         bT = true;
                     }
