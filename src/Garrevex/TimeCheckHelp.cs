@@ -68,14 +68,14 @@ public class TimeCheckHelp
                 {
                     int nBaseData = dateTime.Year % 100 * 10000 + dateTime.Month * 100 + dateTime.Day;
                     int nTimeData = 0;
-                    if (DateTime.Now.Hour >= 18)
+                    if (dateTime.Hour >= 18)
                     {
                         DateTime nMaxData = dateTime.AddDays(1);
                         nBaseData = nMaxData.Year % 100 * 10000 + nMaxData.Month * 100 + nMaxData.Day;
                         nTimeData = nBaseData * 100 + 12;
                     }
 
-                    else if (DateTime.Now.Hour >= 12)
+                    else if (dateTime.Hour >= 12)
                         nTimeData = nBaseData * 100 + 18;
                     else
                         nTimeData = nBaseData * 100 + 12;
@@ -174,7 +174,8 @@ public class TimeCheckHelp
                     // nBeginTime is DHHMM with D = 1 for the opening day. For example, opening at
                     // 03-09 10:00 with 21200 gives 3102200, meaning 03-10 22:00. The result is
                     // true only on that day and from that minute.
-                    int nOpenTime = date.Month * 1000000 + date.Day * 10000 + date.Hour * 100 + date.Minute + nBeginTime - (10000);
+                    DateTime openTime = date.AddDays(nBeginTime / 10000 - 1).AddHours((nBeginTime / 100) % 100).AddMinutes(nBeginTime % 100);
+                    int nOpenTime = openTime.Month * 1000000 + openTime.Day * 10000 + openTime.Hour * 100 + openTime.Minute;
                     int nNow = dateTime.Month * 1000000 + dateTime.Day * 10000 + dateTime.Hour * 100 + dateTime.Minute;
 
                     if (nOpenTime / 10000 == nNow / 10000 && nNow >= nOpenTime)
@@ -231,7 +232,8 @@ public class TimeCheckHelp
 
                 if(date.Year == dateTime.Year)
                 {
-                    int nOpenTime = date.Month * 1000000 + date.Day * 10000 + date.Hour * 100 + date.Minute + nEndTime - (10000);
+                    DateTime openTime = date.AddDays(nEndTime / 10000 - 1).AddHours((nEndTime / 100) % 100).AddMinutes(nEndTime % 100);
+                    int nOpenTime = openTime.Month * 1000000 + openTime.Day * 10000 + openTime.Hour * 100 + openTime.Minute;
                     int nNow = dateTime.Month * 1000000 + dateTime.Day * 10000 + dateTime.Hour * 100 + dateTime.Minute;
 
                     if (nOpenTime / 10000 == nNow / 10000 && nNow < nOpenTime)
