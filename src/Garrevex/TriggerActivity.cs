@@ -41,6 +41,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_SceneId = value;
             }
         }
@@ -57,6 +59,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_ScriptID = value;
             }
         }
@@ -73,6 +77,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_RefreshType = value;
             }
         }
@@ -92,6 +98,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_RefreshTime = value;
             }
         }
@@ -108,6 +116,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_EndTime = value;
             }
         }
@@ -128,6 +138,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_ParamList = value;
             }
         }
@@ -144,6 +156,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_IsEffMirror = value;
             }
         }
@@ -160,6 +174,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_EffActivityBaseId = value;
             }
         }
@@ -176,6 +192,8 @@ namespace Garrevex
             }
             set
             {
+                if(!mIsInit && dataRow.Length > 0)
+                    Init();
                 m_IsMergeAct = value;
             }
         }
