@@ -22,6 +22,7 @@ namespace Garrevex
         public string CN {
             set {
                 m_CN = value;
+                mIsInit = true;
             }
             get {
                 if (!mIsInit) {
