@@ -93,6 +93,11 @@ namespace Garrevex
         /// </summary>
         private void Init()
         {
+            if (string.IsNullOrEmpty(dataRow))
+            {
+                mIsInit = true;
+                return;
+            }
             string[] fieldsData = dataRow.Split('\t');
             m_RoleBaseID = int.Parse(fieldsData[1]);
             m_SceneID = int.Parse(fieldsData[2]);
