@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -372,22 +373,22 @@ namespace Garrevex
 
             m_EffectID = int.Parse(fieldsData[0]);
             m_Path = fieldsData[1];
-            m_DelayTime = float.Parse(fieldsData[2]);
+            m_DelayTime = float.Parse(fieldsData[2], CultureInfo.InvariantCulture);
             // Booleans are true only for a case-insensitive "TRUE". Any other text, including "1",
             // reads as false without throwing.
             m_IsDestroy = fieldsData[3].ToUpper().Equals("TRUE");
             m_ParentName = fieldsData[4];
             m_IsFellowOwner = fieldsData[5].ToUpper().Equals("TRUE");
             // The position, rotation, scale and duration columns go through float.Parse with the
-            // current culture; blank columns throw FormatException.
-            m_PosX = float.Parse(fieldsData[6]);
-            m_PosY = float.Parse(fieldsData[7]);
-            m_PosZ = float.Parse(fieldsData[8]);
-            m_RotationX = float.Parse(fieldsData[9]);
-            m_RotationY = float.Parse(fieldsData[10]);
-            m_RotationZ = float.Parse(fieldsData[11]);
-            m_Scale = float.Parse(fieldsData[12]);
-            m_Duration = float.Parse(fieldsData[13]);
+            // invariant culture; blank columns throw FormatException.
+            m_PosX = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[8], CultureInfo.InvariantCulture);
+            m_RotationX = float.Parse(fieldsData[9], CultureInfo.InvariantCulture);
+            m_RotationY = float.Parse(fieldsData[10], CultureInfo.InvariantCulture);
+            m_RotationZ = float.Parse(fieldsData[11], CultureInfo.InvariantCulture);
+            m_Scale = float.Parse(fieldsData[12], CultureInfo.InvariantCulture);
+            m_Duration = float.Parse(fieldsData[13], CultureInfo.InvariantCulture);
             // Integer columns reject blanks and decimal text.
             m_NextID = int.Parse(fieldsData[14]);
             m_BreakEffect = fieldsData[15].ToUpper().Equals("TRUE");
@@ -411,18 +412,18 @@ namespace Garrevex
         {
             string[] fieldsData = dataRow.Split('\t');
             m_Path = fieldsData[1];
-            m_DelayTime = float.Parse(fieldsData[2]);
+            m_DelayTime = float.Parse(fieldsData[2], CultureInfo.InvariantCulture);
             m_IsDestroy = fieldsData[3].ToUpper().Equals("TRUE");
             m_ParentName = fieldsData[4];
             m_IsFellowOwner = fieldsData[5].ToUpper().Equals("TRUE");
-            m_PosX = float.Parse(fieldsData[6]);
-            m_PosY = float.Parse(fieldsData[7]);
-            m_PosZ = float.Parse(fieldsData[8]);
-            m_RotationX = float.Parse(fieldsData[9]);
-            m_RotationY = float.Parse(fieldsData[10]);
-            m_RotationZ = float.Parse(fieldsData[11]);
-            m_Scale = float.Parse(fieldsData[12]);
-            m_Duration = float.Parse(fieldsData[13]);
+            m_PosX = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[8], CultureInfo.InvariantCulture);
+            m_RotationX = float.Parse(fieldsData[9], CultureInfo.InvariantCulture);
+            m_RotationY = float.Parse(fieldsData[10], CultureInfo.InvariantCulture);
+            m_RotationZ = float.Parse(fieldsData[11], CultureInfo.InvariantCulture);
+            m_Scale = float.Parse(fieldsData[12], CultureInfo.InvariantCulture);
+            m_Duration = float.Parse(fieldsData[13], CultureInfo.InvariantCulture);
             m_NextID = int.Parse(fieldsData[14]);
             m_BreakEffect = fieldsData[15].ToUpper().Equals("TRUE");
             m_IsRotateOwner = fieldsData[16].ToUpper().Equals("TRUE");
