@@ -214,6 +214,7 @@ internal class GetNewArtifactUILogic : ComponentBase
 		if (GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<UnityEngine.Camera>() == null)
 		{
 			this.ExistUI();
+			return;
 		}
 		else
 		{
