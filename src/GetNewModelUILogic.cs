@@ -271,18 +271,16 @@ private void UpdateShake()
         // Restarting the per-swing clock here means the lerp factor in the other branch stays
         // within one interval.
         m_fShakPerStartTime = Time.time;
-        // On a swing change the start offset is added once to the camera, shifting it to the new
-        // swing origin.
-        UICamera.mainCamera.transform.localPosition += new Vector3(m_ShakeStartPos.x, m_ShakeStartPos.y, 0);
+        // On a swing change the camera is set to the new swing origin.
+        UICamera.mainCamera.transform.localPosition = new Vector3(m_ShakeStartPos.x, m_ShakeStartPos.y, UICamera.mainCamera.transform.localPosition.z);
     }
     else
     {
         // Fraction of the current swing elapsed, 0 at the swing start and near 1 at its end. Each
-        // frame adds the lerped offset to the camera position instead of setting it, so the camera
-        // drifts by the sum of per-frame offsets until EndShakeCamera resets it.
+        // frame sets the camera position to the lerped offset.
         float factor = (Time.time - m_fShakPerStartTime) / m_fShakeInterval;
         Vector2 deltaPos = Vector2.Lerp(m_ShakeStartPos, m_ShakeNextPos, factor);
-        UICamera.mainCamera.transform.localPosition += new Vector3(deltaPos.x, deltaPos.y, 0);
+        UICamera.mainCamera.transform.localPosition = new Vector3(deltaPos.x, deltaPos.y, UICamera.mainCamera.transform.localPosition.z);
     }
 }
 
@@ -385,6 +383,7 @@ private void Init(int nModelID, GetNewModelType type, VoidDel del)
     }
     m_del = del;
     m_Type = type;
+    m_UIModelId = -1;
 
     switch (type)
     {
@@ -404,8 +403,8 @@ private void Init(int nModelID, GetNewModelType type, VoidDel del)
             InitMaiDianStarSoul();
             break;
     }
-    // If the type lookup failed, m_UIModelId keeps its previous value; it is -1 only before any
-    // successful show. Returning early skips the model, labels and tweens.
+    // If the type lookup failed, m_UIModelId stays -1, as it is reset before the lookup.
+    // Returning early skips the model, labels and tweens.
     if (m_UIModelId == -1)
     {
         //中断后后面的UI会出现明暗残留,这里直接返回中断
@@ -990,7 +989,7 @@ public void OnCloseGetNewModelPanelBtnClick()
     }
     if (null != UIManager.GetUIByUIInfo(UIInfo.UIPurpleEquipGiftPanel))
     {
-        CEventManager.Instance.FireEvent<bool>(EEventType.Event_NewFirstRechargeUIModelUpdate, false, null);
+        CEventManager.Instance.FireEvent<bool>(EEventType.Event_NewFirstRechargeUIModelUpdate, true, null);
     }
 }
 }
