@@ -201,8 +201,10 @@ public class GfxEventHandler
         CEventManager.Instance.FireEvent(EEventType.Event_CloseOrOpenNpcPaoPaoRoot, true);
 
         //选中图素特效
+        GameObject vTarget = CameraLogic.Instance.GetTarget();
+        if (vTarget == null) return;
         EffectLogic pEffLog =
-            ComponentFactory.Inst.GetComponent<EffectLogic>(CameraLogic.Instance.GetTarget()
+            ComponentFactory.Inst.GetComponent<EffectLogic>(vTarget
                 .gameObject);
         if (pEffLog != null) pEffLog.IsChating = false;
     }
@@ -243,13 +245,12 @@ public class GfxEventHandler
                 mgr.SoundManager.EnableBGM && pSceneClass.BGMusic >= 0)
             {
                 Tab_Sounds pSoundData = DataInstance<Tab_Sounds>.Instance.GetDataById(pSceneClass.BGMusic);
-                if (pSoundData == null)
+                if (pSoundData != null)
                 {
-                    // A missing sound row returns from the whole method, which skips
-                    // LoadLayerCullingData and the camera placement below.
-                    return;
+                    // A missing sound row only skips the music; LoadLayerCullingData and the
+                    // camera placement below still run.
+                    mgr.SoundManager.PlayBGMusic(pSceneClass.BGMusic, pSoundData.FadeOutTime, pSoundData.FadeInTime);
                 }
-                mgr.SoundManager.PlayBGMusic(pSceneClass.BGMusic, pSoundData.FadeOutTime, pSoundData.FadeInTime);
             }
         }
 
@@ -910,7 +911,7 @@ public class GfxEventHandler
 
             if (bipTransform != null)
             {
-                for (int i = 0; i < bipTransform.childCount; i++)
+                for (int i = bipTransform.childCount - 1; i >= 0; i--)
                 {
                     Transform t = bipTransform.GetChild(i);
                     // Existing FXController children under the bind point are destroyed at once,
@@ -929,10 +930,9 @@ public class GfxEventHandler
 
                 vScript.IsSetWing = true;
             }
-            if (vScript.IsShowCurEquipWing)
+            if (vScript.IsShowCurEquipWing && bipTransform != null)
             {
-                // bipTransform is used here even when Find returned null above, so this load needs
-                // the bind point to exist.
+                // The load is issued only when the bind point exists.
                 GameManager.gameManager.ABManager.AddLoadTask(new CharModelLoadTask(srcWing, ModelType.SHOULDER, bipTransform.gameObject, AsyncLoadWingOK));
             }
         }
