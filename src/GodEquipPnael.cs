@@ -107,9 +107,8 @@ public class GodEquipPnael : ComponentBase
 	private void SetActiveContentTab(GameDefine_Globe.GodEquipPanelTabType tabIndex)
 	{
 		Transform transform = m_GodWeaponPanel.transform;
-		// Only children 0 to 3 are toggled, so a tab value of 4 or more activates none of them and
-		// nothing is cached.
-		for (int i = 0; i < 4; i++)
+		// Children 0 to HandMade are toggled, one for each tab value.
+		for (int i = 0; i <= (int)GameDefine_Globe.GodEquipPanelTabType.HandMade; i++)
 		{
 			if (i != (int)tabIndex)
 			{
