@@ -592,9 +592,8 @@ class GreetingCardPanel : ComponentBase
     /// <param name="go"></param>
     public void OnClickFriendTag(GameObject go)
     {             
-        // The indexer reads the dictionary directly, so a key that has since been removed throws
-        // rather than reaching the null check.
-        FriendUnit friend = GameManager.gameManager.FriendManager.FriendDict[long.Parse(go.name)];
+        // A key that has since been removed gives null, so the click is ignored.
+        FriendUnit friend = GameManager.gameManager.FriendManager.FriendDict.ContainsKey(long.Parse(go.name)) ? GameManager.gameManager.FriendManager.FriendDict[long.Parse(go.name)] : null;
 
         if (friend == null)
         {
@@ -671,7 +670,7 @@ class GreetingCardPanel : ComponentBase
         // already rules out the Invaild state.
         if (m_selectType == SelectType.Friend)
         {
-            FriendUnit friend = GameManager.gameManager.FriendManager.FriendDict[m_friendIndex];
+            FriendUnit friend = GameManager.gameManager.FriendManager.FriendDict.ContainsKey(m_friendIndex) ? GameManager.gameManager.FriendManager.FriendDict[m_friendIndex] : null;
 
             if (friend == null)
             {
@@ -689,9 +688,10 @@ class GreetingCardPanel : ComponentBase
         }
         else
         {
-            // If the saved index is no longer inside the snapshot, the member is reported as
-            // missing.
-            if (mGuildAllMems.Count > m_guildMemberIndex)
+            // The member is found again by guid in the current snapshot; if absent, the member is
+            // reported as missing.
+            m_guildMemberIndex = mGuildAllMems.FindIndex(m => m.CharGuid == m_ReceiverId);
+            if (m_guildMemberIndex >= 0)
             {
                 if (mGuildAllMems[m_guildMemberIndex].IsOnline == false)
                 {
