@@ -290,15 +290,14 @@ public class GuShenData
                     }
                 }
                  // listEquip is the artifact's own EquipList, so adding here already updates the
-                 // artifact. The reset loop below copies the list onto itself.
+                 // artifact. The reset loop below skips that same list.
                  listEquip.Add(weltatroUnit);
 
                  //重置装备列表
                 for (int j = 0; j < GuShenUnitList.Count;++j)
                 {
-                    // Compares against the item config id, not GodId, so this loop only matches
-                    // when the two ids happen to coincide.
-                    if(GuShenUnitList[j].Id == bulder.Id)
+                    // Matches the item's artifact, and skips it when its list is already listEquip.
+                    if(GuShenUnitList[j].Id == bulder.GodId && GuShenUnitList[j].EquipList != listEquip)
                     {
                         GuShenUnitList[j].EquipList.Clear();
                         GuShenUnitList[j].EquipList.AddRange(listEquip);
@@ -429,10 +428,10 @@ public class GuShenData
             return 0;
         }
         List<int> strengthenLevelList = GetStrengthenLevelListById(nGuShenId);
-        if (null != strengthenLevelList)
+        if (null != strengthenLevelList && nComponent <= strengthenLevelList.Count)
         {
-            // Indexes without a bounds check. An unknown artifact returns an empty list, so any
-            // valid component throws here instead of returning 0.
+            // Indexes only within the list. An unknown artifact returns an empty list, so any
+            // valid component returns 0.
             return strengthenLevelList[nComponent - 1];
         }
         return 0;
@@ -466,9 +465,9 @@ public class GuShenData
             return 0;
         }
         List<int> strengthenExpList = GetStrengthenExpListById(nGuShenId);
-        if (null != strengthenExpList)
+        if (null != strengthenExpList && nComponent <= strengthenExpList.Count)
         {
-            // Same unchecked index as GetStrengthenLevelByComponent, on the exp list.
+            // Indexes only within the list, as GetStrengthenLevelByComponent does.
             return strengthenExpList[nComponent - 1];
         }
         return 0;
@@ -2332,11 +2331,11 @@ public class GuShenData
         else if (item1.Component == 0 && item2.Component == 0)
         {
             //必出任务背包信息，品质降序
-            if(item1.Quality <= item2.Quality)
+            if(item1.Quality < item2.Quality)
             {
                 return 1;
             }
-            return  -1;
+            return  item1.Quality > item2.Quality ? -1 : 0;
         }
         return 0;  
     }
@@ -2409,7 +2408,7 @@ public class GuShenData
             return 0;
         }
         //都是任务背包
-        return item1.Quality <= item2.Quality ? 1 : -1;
+        return item1.Quality != item2.Quality ? (item1.Quality < item2.Quality ? 1 : -1) : 0;
     }
 
     /// <summary>
@@ -2456,7 +2455,7 @@ public class GuShenData
             return 0;
         }
         //都是任务背包
-        return item1.Quality <= item2.Quality ? 1 : -1;
+        return item1.Quality != item2.Quality ? (item1.Quality < item2.Quality ? 1 : -1) : 0;
     }
 
     /// <summary>
@@ -2521,11 +2520,11 @@ public class GuShenData
         else if (item1.GodId == 0 && item2.GodId == 0)
         {
             //必出任务背包信息，品质降序
-            if (item1.Quality <= item2.Quality)
+            if (item1.Quality < item2.Quality)
             {
                 return 1;
             }
-            return -1;
+            return item1.Quality > item2.Quality ? -1 : 0;
         }
         return 0;
     }
