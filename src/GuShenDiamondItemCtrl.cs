@@ -181,9 +181,9 @@ public class GuShenDiamondItemCtrl : ComponentBase
 
     public void OnBtnOneClick(GameObject go)
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         if (!m_IsDouble)
             return;
+        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         ClickTime = Time.time;
         ClickGameObject = go;
         ClickCount++;
@@ -425,7 +425,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
 
     private void UpdateIcon()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             UIManager.SetAtlas(m_Icon, null);
             return;
@@ -472,7 +472,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
     /// </summary>
     private void UpdateQuality()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             m_Quality.enabled = false;
             ClearQualityEffect();
@@ -488,7 +488,7 @@ public class GuShenDiamondItemCtrl : ComponentBase
     /// </summary>
     private void UpdateTypeSpr()
     {
-        if (m_ItemUnit == null && m_ItemBase == null)
+        if (m_ItemUnit == null || m_ItemBase == null)
         {
             m_TypeSpr.gameObject.SetActive(false);
             return;
