@@ -273,6 +273,7 @@ public class GuShenItemCtrl : ComponentBase
         m_IsSpecialClick = true;
         m_bIsEquiped = false;
         m_ItemBase = DataInstance<Tab_OldGodItemBase>.Instance.GetDataById(nItemId);
+        m_ItemUnit = null;
         if (m_ItemBase != null)
         {
             // The unit is created only so that the null checks on m_ItemUnit pass; only its Id is
