@@ -550,10 +550,10 @@ public class GuideLogic : ComponentBase
 
     public int CurrentSoundsId
     {
-        // A stored id of -1 blocks every later change, so the sound never plays after that.
+        // An id of -1 (no voice) stops the previous voice and does not block a later one.
         set
         {
-            if (currentSoundsId != value && currentSoundsId != -1)
+            if (currentSoundsId != value)
             {
                 currentSoundsId = value;
                 GameManager.gameManager.SoundManager.PlayGuideSound(currentSoundsId);
