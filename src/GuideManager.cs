@@ -333,6 +333,9 @@ public class GuideManager
                 if (!m_CurrentActiveGuide.GuideBase.UIName.Equals(uiPath.name))
                     yield return new WaitForEndOfFrame();
 
+                if (m_CurrentActiveGuide == null || m_CurrentActiveGuide.GuideBase == null)
+                    yield break;
+
                 if (m_CurrentActiveUILayer != null &&
                m_CurrentActiveUILayer.ContainsKey(m_CurrentActiveGuide.GuideBase.UIName))
                 {
@@ -464,7 +467,8 @@ public class GuideManager
             return;
         }
 
-        SetGuideCompleted(vGuideType.Id);
+        if (!vGuideBase.FinishGuide)
+            SetGuideCompleted(vGuideType.Id);
         DisposeCurrentGuide();
     }
 
