@@ -94,6 +94,7 @@ class GuildBattleEndUILogic : ComponentBase
         {
             trans.GetChild(i).gameObject.SetActive(false);
         }
+        RankList.Reposition();
     }
 
     /// <summary>
