@@ -14,8 +14,7 @@ public class GuildBattleMemberUnit : ComponentBase
         m_PositionLabel = mAtt.m_lstGameObj[1].GetComponent<UILabel>();
     }
     /// <summary>
-    /// The position label is left unchanged when the permission id has no table entry, so a reused
-    /// row can keep the previous member's text.
+    /// The position label is cleared when the permission id has no table entry.
     /// </summary>
     public void SetGuildBattleMember(string name, int position, long guid)
     {
@@ -24,6 +23,10 @@ public class GuildBattleMemberUnit : ComponentBase
         if( item != null)
         { 
             m_PositionLabel.text = item.Name;
+        }
+        else
+        {
+            m_PositionLabel.text = string.Empty;
         }
         m_MemberGuid = guid;
     }
