@@ -236,6 +236,11 @@ public class GuildBattleWSUI : ComponentBase  //工会战战旗界面
 
         //生成工会成员列表
         NGUITools.HideChildren(m_GuildBattleMemberGrid, itemRoot02);
+        if (m_CurGuildMember != null)
+        {
+            m_CurGuildMember.transform.Find("ChooseSprite").gameObject.SetActive(false);
+            m_CurGuildMember = null;
+        }
         m_GuildBattleMemberGrid.gameObject.SetActive(true);
         TempWELTATROGuildMemberList = GameManager.gameManager.GuildManager.GetGuildMemList();
         //按官阶升序，同官阶等级高的在前
@@ -262,8 +267,8 @@ public class GuildBattleWSUI : ComponentBase  //工会战战旗界面
     }
 
     /// <summary>
-    /// Sorts by ascending position, then by higher level first. It never returns 0, so members tied
-    /// on level are ordered arbitrarily.
+    /// Sorts by ascending position, then by higher level first. Members tied on position and level
+    /// compare equal.
     /// </summary>
     public int Compare(WELTATROGuildMember a, WELTATROGuildMember b)
     {
@@ -280,10 +285,11 @@ public class GuildBattleWSUI : ComponentBase  //工会战战旗界面
         {
             return -1;
         }
-        else
+        else if (a.CharLevel < b.CharLevel)
         {
             return 1;
         }
+        return 0;
     }
 
     /// <summary>
@@ -304,8 +310,8 @@ public class GuildBattleWSUI : ComponentBase  //工会战战旗界面
         }
         else //第一次选中，下面切换后为第一个奖励
         {
-            // On the first selection there is no previous item, so this seeds the toggle below to
-            // land on the first item id.
+            // On the first selection there is no previous item; the id is set below from the
+            // clicked cell.
             m_CurAssignItemId = m_AssignItemId2;
         }
 
@@ -313,9 +319,8 @@ public class GuildBattleWSUI : ComponentBase  //工会战战旗界面
         go.transform.Find("UnChooseSprite").gameObject.SetActive(false);
         go.transform.Find("Label").GetComponent<UILabel>().color = Utils.GetColorByString("2D303C");
         m_CurAssignReward = go;
-        // Switches between the two ids rather than reading which cell was clicked; this only
-        // matches the clicked cell because exactly two cells alternate.
-        m_CurAssignItemId = m_CurAssignItemId == m_AssignItemId1 ? m_AssignItemId2 : m_AssignItemId1;
+        // Takes the id of the cell that was clicked.
+        m_CurAssignItemId = go == m_AssignReward1 ? m_AssignItemId1 : m_AssignItemId2;
     }
 
     /// <summary>
