@@ -103,10 +103,9 @@ public class GuildDuoMaoMao : ComponentBase
         DateTime dt = new DateTime(GameManager.gameManager.PlayerDataPool.GuildDuoMaoMaoLowTime * TimeSpan.TicksPerMillisecond + 1200000000L);
         DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
         TimeSpan ts = dt - curDateTime;
-        // Only the seconds part is checked, so this test sees the sign of the whole span only when
-        // minutes are zero or share its sign.
+        // The sign of the whole span decides whether the countdown has passed.
         int LowSecond = ts.Seconds;
-        if (LowSecond < 0)
+        if (ts.Ticks < 0)
         {
             if (bEnd == false)
             {
@@ -138,10 +137,13 @@ public class GuildDuoMaoMao : ComponentBase
                 m_lastLowSecond = LowSecond;
             }
         }
-        // The high countdown has no end check, so it draws whatever span is left, including
-        // negative parts.
+        // Once the high countdown has passed, the span is held at zero so "00:00" is drawn.
         DateTime dt2 = new DateTime(GameManager.gameManager.PlayerDataPool.GuildDuoMaoMaoHighTime * TimeSpan.TicksPerMillisecond + 1200000000L);
         ts = dt2 - curDateTime;
+        if (ts.Ticks < 0)
+        {
+            ts = TimeSpan.Zero;
+        }
         int HighSecond = ts.Seconds;
         if (m_lastHighSecond != HighSecond)
         {
