@@ -48,9 +48,9 @@ internal class GuildGasRefiningRankPanel : ComponentBase
         this.InitInspecter();
         List<GuildTotalPointData> list = new List<GuildTotalPointData>();
         list.AddRange(vList);
-        // Higher TotalPoint comes first; on a tie the smaller RefchTime comes first. The comparer
-        // never returns 0, so equal entries still get a fixed side.
-        list.Sort(new Comparison<GuildTotalPointData>((a, b) => (a.TotalPoint > b.TotalPoint) ? -1 : ((a.TotalPoint == b.TotalPoint) ? ((a.RefchTime < b.RefchTime) ? -1 : 1) : 1)));
+        // Higher TotalPoint comes first; on a tie the smaller RefchTime comes first. Entries equal
+        // in both compare as equal.
+        list.Sort(new Comparison<GuildTotalPointData>((a, b) => (a.TotalPoint > b.TotalPoint) ? -1 : ((a.TotalPoint == b.TotalPoint) ? ((a.RefchTime < b.RefchTime) ? -1 : ((a.RefchTime > b.RefchTime) ? 1 : 0)) : 1)));
         this.m_noRank.SetActive(list.Count == 0);
         int num = 0;
         // Only ten rows are shown, so the grid is expected to have at least ten children; GetChild
