@@ -74,6 +74,7 @@ public class GuildLuckyPacketUnit : ComponentBase
         m_Check.SetActive(false);
         m_SendBG.SetActive(false);
         m_Miss.SetActive(false);
+        m_DescLabel.gameObject.SetActive(true);
         // State 2 shows Send only to the sender; everyone else sees None.
         if (LuckyPacket.State == 2)
         {
