@@ -125,9 +125,9 @@ public class GuildManagerUI : ComponentBase
                 Tab_GuildFormationLevel resultFormation = DataInstance<Tab_GuildFormationLevel>.Instance.GetDataById(m_FormationLevel);
                 if (resultFormation != null)
                 {
-                    // When the current exp plus UpgradeExp equals LevelExp, the panel already
-                    // shows the next level.
-                    if (m_Exp + resultFormation.UpgradeExp == resultFormation.LevelExp)//升级
+                    // When the current exp plus UpgradeExp reaches or passes LevelExp, the panel
+                    // already shows the next level.
+                    if (m_Exp + resultFormation.UpgradeExp >= resultFormation.LevelExp)//升级
                     {
                         Tab_GuildFormationLevel nextResultFormation = DataInstance<Tab_GuildFormationLevel>.Instance.GetDataById(m_FormationLevel + 1);
                         // With no table row for the next level, the bar and exp text are shown
@@ -153,7 +153,7 @@ public class GuildManagerUI : ComponentBase
                     }
                     else
                     {
-                        // Gains that fall short of LevelExp or go past it land here; SetCountBar
+                        // Gains that fall short of LevelExp land here; SetCountBar
                         // clamps the bar, but the label shows the raw sum.
                         SetCountBar(GuildExp, m_Exp + resultFormation.UpgradeExp, resultFormation.LevelExp);
                         FormationExpLabel.text = (m_Exp + resultFormation.UpgradeExp).ToString() + "/" + resultFormation.LevelExp.ToString();
@@ -253,9 +253,9 @@ public class GuildManagerUI : ComponentBase
             this.CapitalLabel.text = m_Capital.ToString();
             this.MaintenanceLabel.text = StrDictionary.GetClientDictionaryString(1663120) + resultGuild.UpKeepMoney.ToString() + 
                 StrDictionary.GetClientDictionaryString(1663121) + StrDictionary.GetClientDictionaryString(1663122);
-            // Both branches use UpKeepMoney; they differ only in the suffix string at the end.
+            // Above HighUpKeepLimit the amount shown switches to HighUpKeepMoney with a different suffix string.
             if (m_Capital > resultGuild.HighUpKeepLimit)
-                this.MaintenanceLabel.text = StrDictionary.GetClientDictionaryString(1663120) + resultGuild.UpKeepMoney.ToString() +
+                this.MaintenanceLabel.text = StrDictionary.GetClientDictionaryString(1663120) + resultGuild.HighUpKeepMoney.ToString() +
                     StrDictionary.GetClientDictionaryString(1663121) + StrDictionary.GetClientDictionaryString(1663124);
             this.DividendLabel.text = StrDictionary.GetClientDictionaryString(1663125)+m_Dividend.ToString();
             this.LevelLabel.text = StrDictionary.GetClientDictionaryString(1663126) + 
@@ -286,12 +286,11 @@ public class GuildManagerUI : ComponentBase
             FormationLevel.text = StrDictionary.GetClientDictionaryString(1663117) + m_FormationLevel.ToString();
             FormationExpLabel.text = m_Exp.ToString() + "/" + resultFormation.LevelExp.ToString();
             FormationCostLabel.text = resultFormation.CostMoney.ToString();
-            // This page measures against local DateTime.Now, while Update uses server time, so the
-            // two can differ when the clocks differ.
+            // This page measures against server time, the same as Update.
             if (m_Time > 0)
             {
                 DateTime startTime = new DateTime(m_Time);
-                DateTime nowTime = DateTime.Now;
+                DateTime nowTime = ServerTimeHelper.GetCurDateTime();
                 var times = startTime - nowTime;
                 InitFormationHint(times);
             }
