@@ -184,6 +184,7 @@ public class HelpTipsUI : ComponentBase
 
         vec = labelText.transform.localPosition;
         vec.y = -m_TextOffsetY;
+        labelText.transform.localPosition = vec;
         vec = m_MessageBoxOKButton.transform.localPosition;
         // Puts the button centre 59 units above the bottom edge, which is 40 of margin plus half
         // of the 38 button height.
