@@ -106,7 +106,7 @@ public class HotfixCfgMgr
         {
             LogModule.ErrorLog("### DownSvrTitleCfgCo  " + cfgUrl + " " + req.error + " " + cfgUrl);
         }
-
+        req.Dispose();
     }
  
     void InitHotFixCfg(string jsonStr)
