@@ -22,6 +22,7 @@ public class HunGeTips : ComponentBase
     UILabel m_NameLabel;
     GameObject m_MyPanel;
     GameObject m_MyPanel2;
+    Vector3 m_MyPanelPos;
 
     int nId;
     UIItemCtrl vItemCtrl;
@@ -41,6 +42,7 @@ public class HunGeTips : ComponentBase
         m_Btn = transform.Find("Scene/Btn").gameObject;
         m_NeedInfo = transform.Find("Scene/NeedInfo").gameObject;
         m_MyPanel = transform.Find("Scene").gameObject;
+        m_MyPanelPos = m_MyPanel.transform.localPosition;
         m_MyPanel2 = transform.Find("Scene/Bg (1)").gameObject;
         // Bit number for the ShowPos_8003 show type, passed to ChangeItem so the required-item
         // slot is drawn for that position.
@@ -106,6 +108,7 @@ public class HunGeTips : ComponentBase
         }
         else
         {
+            m_MyPanel.transform.localPosition = m_MyPanelPos;
             m_MyPanel2.SetActive(false);
             m_Btn.SetActive(true);
             m_NeedInfo.SetActive(true);
