@@ -25,7 +25,7 @@ public class IapGiftUILogic:ComponentBase
     private Tab_IapGift m_Tab_IapGift;
     private Tab_IapGiftUI m_Tab_IapGiftUI;
 
-    private int m_lastSecond;
+    private int m_lastSecond = int.MinValue;
 
     private int m_AwardCount = 3;
     #region ------override-----
