@@ -90,6 +90,12 @@ public class ImpactItem : ComponentBase
             return;
         }
 
+        float shownTime;
+        if (!float.TryParse(m_Time, out shownTime))
+        {
+            return;
+        }
+
         float time = m_ImpactInfo.GetLeftTime();
         // The fill is time left divided by m_AllTime, so a timed impact whose time left is 0 at
         // Init gets a zero divisor.
