@@ -763,14 +763,16 @@ public class InlayData
         int rate = 0;
         if (m_Data != null && m_Data[point] != null)
         {
-            for (int i = 0; i < GetCuiLianIdList(point).Count; i++)
+            List<int> cuiLianIdList = GetCuiLianIdList(point);
+            for (int i = 0; i < cuiLianIdList.Count; i++)
             {
-                Tab_DiamondCuiLian table_data = DataInstance<Tab_DiamondCuiLian>.Instance.GetDataById(GetCuiLianIdList(point)[i]);
+                Tab_DiamondCuiLian table_data = DataInstance<Tab_DiamondCuiLian>.Instance.GetDataById(cuiLianIdList[i]);
                 if (table_data != null)
                 {
                     rate += table_data.Rate;
                 }
             }
+            MyListPool<int>.Recycle(cuiLianIdList);
         }
         return rate;
     }
@@ -788,15 +790,14 @@ public class InlayData
                     Tab_DiamondBase table_data = DataInstance<Tab_DiamondBase>.Instance.GetDataById(pid);
                     if (table_data != null)
                     {
-                        // This id uses SetType * 10000, a different multiplier from GetCuiLianID,
-                        // so the two ids differ for the same slot.
-                        int id = table_data.SetType * 10000 + table_data.DiamondLevel * 1000 + m_Data[point].CuiLianArray[i];
+                        // This id uses SetType * 100000, the same packing as GetCuiLianID,
+                        // so the two ids match for the same slot.
+                        int id = table_data.SetType * 100000 + table_data.DiamondLevel * 1000 + m_Data[point].CuiLianArray[i];
                         cuiLianIdList.Add(id);
                     }
                 }
             }
         }
-        MyListPool<int>.Recycle(cuiLianIdList);
         return cuiLianIdList;
     }
 
@@ -865,7 +866,7 @@ public class InlayData
         List<EEquipPoint> equipList = MyListPool<EEquipPoint>.Get();
         List<CItem> list = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
         // Only points 0..9 are counted for the refine hint.
-        for (int i = 0; i < list.Count - 1; i++)
+        for (int i = 0; i < list.Count; i++)
         {
             int point = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(list[i].ItemGuid);
             if (point >=0 && point<= 9)
@@ -920,6 +921,7 @@ public class InlayData
                 }
             }
         }
+        if (table_data == null) return false;
         if (DataInstance<Tab_DiamondGongZhen>.Instance.GetDataById(table_data.Id + 1) == null) return false;
 
         if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(table_data.CostItemId) < table_data.CostItemNum)
