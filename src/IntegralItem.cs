@@ -71,6 +71,7 @@ public class IntegralItem : ComponentBase
             string str = sb.ToString();
             MyStrBuilder.Recycle(sb);
             m_LimitLabel.text = str;
+            m_LimitLabel.gameObject.SetActive(true);
         }
         else
         {
