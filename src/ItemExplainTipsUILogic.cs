@@ -86,10 +86,9 @@ public class ItemExplainTipsUILogic : ComponentBase
                 strMenPaiInfo += StrDictionary.GetClientDictionaryString(1770, data.MenPaiName);
             }
         }
-        m_DescLab.text = strMenPaiInfo;
-        // The substituted string is never written back to the label, so the replacement has no
-        // visible effect.
+        // Colour and line-break markers are substituted before the text is written to the label.
         strMenPaiInfo = strMenPaiInfo.Replace("[43596b]", "[C4C4C4]").Replace("#r", "\n").Replace("\\n", "\n");
+        m_DescLab.text = strMenPaiInfo;
         m_Height = m_Height + m_DescLab.height;
         // Height is capped at 340 before the widget gets its 8 pixel margin; limit and season
         // blocks added afterwards are not capped.
@@ -206,9 +205,9 @@ public class ItemExplainTipsUILogic : ComponentBase
             if (GameManager.gameManager.PlayerDataPool.TodayConsumption < treasureTab.ParamList[0])
             {
                 long cost = GameManager.gameManager.PlayerDataPool.TodayConsumption;
-                if (ts.Hours > 0)
+                if ((int)ts.TotalHours > 0)
                 {
-                    m_TimeLabel.text = StrDictionary.GetClientDictionaryString(1662146) + ts.Hours.ToString() + Utils.Hour + ts.Minutes.ToString() + Utils.Minute;
+                    m_TimeLabel.text = StrDictionary.GetClientDictionaryString(1662146) + ((int)ts.TotalHours).ToString() + Utils.Hour + ts.Minutes.ToString() + Utils.Minute;
                 }
                 else
                 {
