@@ -40,6 +40,7 @@ public class ItemMissionLogic : ComponentBase
     {
         UIManager.CloseAllTipUI();
         UIManager.Instance().CloseAllPopUI();
+        GameManager.gameManager.PlayerDataPool.IsAuctionTip = true;
         CEventManager.Instance.RegisterEvent<MissionUnit, int, int>(EEventType.Event_InitItemMissionByClass, new Action<MissionUnit, int, int>(this.InitItemMissionByClass));
         CEventManager.Instance.RegisterEvent<MissionUnit, int>(EEventType.Event_InitItemMissionById, new Action<MissionUnit, int>(this.InitItemMissionById));
     }
