@@ -329,7 +329,13 @@ public class JLQiLingDecomposeLogic : ComponentBase
 
 	private void OnDecomposeSuccess()
 	{
+		for (int i = 0; i < m_SelectList.Count; i++)
+		{
+			m_SelectList[i].SetSelect(check: false);
+		}
+		m_SelectList.Clear();
 		InitBagList();
+		UpdateSelectMoney();
 		// Skips a second tip effect while one is still under the anchor.
 		if (m_effectRoot.transform.childCount <= 0)
 		{
