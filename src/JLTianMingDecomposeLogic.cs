@@ -193,6 +193,7 @@ public class JLTianMingDecomposeLogic : ComponentBase
 			else
 			{
 				uIItemCtrl.ChangeItem(null);
+				UIEventListener.Get(child).onClick = null;
 			}
 		}
 		m_Grid.Reposition();
@@ -330,7 +331,13 @@ public class JLTianMingDecomposeLogic : ComponentBase
 
 	private void OnDecomposeSuccess()
 	{
+		for (int i = 0; i < m_SelectList.Count; i++)
+		{
+			m_SelectList[i].SetSelect(check: false);
+		}
+		m_SelectList.Clear();
 		InitBagList();
+		UpdateSelectMoney();
 		if (m_effectRoot.transform.childCount <= 0)
 		{
 			EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_fenjie_01_tip", m_effectRoot, 0, "WS_UI_fenjie_01_tip", 1000, null);
