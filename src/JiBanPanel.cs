@@ -426,10 +426,14 @@ public class JiBanPanel : ComponentBase
                         // least 1, so the required quality drops to 0.
                         num2 = 0;
                     }
+                    if (listData[i].CardIDList.Count == 0)
+                    {
+                        return true;
+                    }
                     for (int j = 0; j < listData[i].CardIDList.Count; j++)
                     {
-                        // A card ID of 0 or less marks an empty card slot. Here it ends the check
-                        // as passed, and the remaining slots are not examined.
+                        // A card ID of 0 or less marks an empty card slot. It is skipped, and the
+                        // remaining slots are still examined.
                         if (listData[i].CardIDList[j] > 0)
                         {
                             // A card meets the requirement when card level - 1 is at least the
@@ -438,10 +442,6 @@ public class JiBanPanel : ComponentBase
                             {
                                 break;
                             }
-                        }
-                        else
-                        {
-                            return true;
                         }
                         if (j == listData[i].CardIDList.Count - 1)
                         {
