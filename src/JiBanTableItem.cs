@@ -133,6 +133,7 @@ public class JiBanTableItem : ComponentBase
             }
         }
         this.m_levelUpBtnRedPoint.SetActive(this.IsCanLevelUp());
+        this.m_levelUpBtnEffect.SetActive(this.IsCanActive());
     }
 
     /// <summary>
