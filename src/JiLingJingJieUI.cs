@@ -138,6 +138,7 @@ public class JiLingJingJieUI : ComponentBase
     public override void OnEnable()
     {
         CEventManager.Instance.RegisterEvent(EEventType.Event_JiLingJingJieLevelUpSuccess, OnLevelUpSuccess);
+        Init();
     }
 
     public override void OnDisable()
