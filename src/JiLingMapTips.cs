@@ -70,6 +70,7 @@ public class JiLingMapTips : ComponentBase
     {
         // Children are hidden first so fewer rewards than last time leave no stale items behind.
         NGUITools.HideChildren(m_grid, itemRoot01);
+        m_doubleRewardItem.gameObject.SetActive(false);
         Tab_JiLingMapBase tabMapBase =
             DataInstance<Tab_JiLingMapBase>.Instance.GetDataById(GameManager.gameManager.PlayerDataPool
                 .JiLingCurSelectMapTip);
@@ -102,6 +103,7 @@ public class JiLingMapTips : ComponentBase
                         CItem citem = new CItem();
                         citem.ItemId = tabMapBase.ItemIdList[i];
                         citem.ItemCount = tabMapBase.ItemNumList[i];
+                        m_doubleRewardItem.gameObject.SetActive(true);
                         m_doubleRewardItem.ChangeItem(citem, m_BitNum);
                         m_doubleRewardItem.SetBtnOnClickNoneBtnAndNoneGetPath();
                     }
