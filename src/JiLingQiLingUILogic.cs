@@ -63,6 +63,7 @@ public class JiLingQiLingUILogic : ComponentBase
     private UIButton m_LevelBtn;
     private UIButton m_GongMingBtn;
     private UIButton m_AttrBtn;
+    private string m_LevelBtnCaption;
 
     private UILabel[] m_AttrLevel;
     private UILabel[] m_AttrNextValue;
@@ -489,10 +490,19 @@ public class JiLingQiLingUILogic : ComponentBase
         // At max level the cost row is hidden and the button is disabled and relabelled.
         m_LevelUpNeed.SetActive(vNextLevel != null);
         m_LevelBtn.isEnabled = (vNextLevel != null);
+        var tBtnLabel = m_LevelBtn.transform.Find("Label").GetComponent<UILabel>();
+        if (m_LevelBtnCaption == null)
+        {
+            m_LevelBtnCaption = tBtnLabel.text;
+        }
         if (vNextLevel == null)
         {
-            UIManager.SetLabel(m_LevelBtn.transform.Find("Label").GetComponent<UILabel>(),
+            UIManager.SetLabel(tBtnLabel,
                 StrDictionary.GetClientDictionaryString(2030005));
+        }
+        else
+        {
+            UIManager.SetLabel(tBtnLabel, m_LevelBtnCaption);
         }
 
         // The single-index update is then overwritten by the loop below, which refreshes all three
