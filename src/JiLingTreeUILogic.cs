@@ -196,7 +196,6 @@ public class JiLingTreeUILogic : ComponentBase
 
     void TreeBtnOnClick(JLTreeFuncOpen mType)
     {
-        GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
         int mUIId = -1;
         if (mJiLingData.TreeFuncOpen((int)mType))
         {
