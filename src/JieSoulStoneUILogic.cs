@@ -273,11 +273,11 @@ public class JieSoulStoneUILogic : ComponentBase
                 }
             }
 
-            // Hides the leftover labels from attrNum up to the list length.
-            for(int k = attrNum; k < vLsit[i].AttrIDList.Count; k++)
+            // Hides the labels of entries with a negative id.
+            for(int k = 0; k < vLsit[i].AttrIDList.Count; k++)
             {
                 trans = go.transform.Find(k.ToString());
-                if (trans != null)
+                if (trans != null && vLsit[i].AttrIDList[k] < 0)
                 {
                     trans.gameObject.SetActive(false);
 
