@@ -147,6 +147,7 @@ public class JieYuanDecomposeUI : ComponentBase
     private void OnDecomposeSuccess()
     {
         InitDecomposePanel();
+        UpdateMoneyLabel();
         //播放音效
         GameManager.gameManager.SoundManager.PlaySoundEffect((int)SystemSoundId.JieYuanFenJie, 1f);
         //播放特效
