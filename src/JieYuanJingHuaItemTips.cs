@@ -260,6 +260,7 @@ internal class JieYuanJingHuaItemTips : ComponentBase
         if (pos.y < BgHeight - 350)
             pos.y = BgHeight - 350;
         m_Panel.transform.localPosition = pos;
+        m_BG.transform.localPosition = new Vector3(BgLocalX, m_BG.transform.localPosition.y);
         m_LeftRoot.transform.localPosition = new Vector3(LeftLocalX, m_LeftRoot.transform.localPosition.y);
         m_BtnRoot.transform.localPosition = new Vector3(BtnLocalX, m_BtnRoot.transform.localPosition.y);
     }
