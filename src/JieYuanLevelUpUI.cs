@@ -459,6 +459,8 @@ public class JieYuanLevelUpUI : ComponentBase
         m_ArrowGo.Clear();
         m_AttrAfter.Clear();
         m_AttrEffectPoints.Clear();
+        int row = 0;
+        List<int> attrSlots = new List<int>();
         for (int i = 0; i < nowJieYuanLevelUpData.AttrIdList.Count; i++)
         {
             int nodeId = nowJieYuanLevelUpData.AttrIdList[i];
@@ -467,14 +469,16 @@ public class JieYuanLevelUpUI : ComponentBase
             if (nodeId >= 0 && node >= 0)
             {
                 GameObject go = null;
-                if (i < m_attrGrid.transform.childCount)
+                if (row < m_attrGrid.transform.childCount)
                 {
-                    go = m_attrGrid.transform.GetChild(i).gameObject;
+                    go = m_attrGrid.transform.GetChild(row).gameObject;
+                    go.SetActive(true);
                 }
                 else
                 {
                     go = NGUITools.AddChild(m_attrGrid.gameObject, m_attrGo, false);
                 }
+                row++;
 
                 Transform tran;
 
@@ -501,6 +505,7 @@ public class JieYuanLevelUpUI : ComponentBase
                 if (tran != null)
                 {
                     m_AttrAfter.Add(tran.gameObject.GetComponent<UILabel>());
+                    attrSlots.Add(i);
                 }
                 //属性加成飘字
                 tran = go.transform.Find("EffectPoint");
@@ -509,6 +514,10 @@ public class JieYuanLevelUpUI : ComponentBase
                     m_AttrEffectPoints.Add(tran.gameObject);
                 }
             }
+        }
+        for (int i = row; i < m_attrGrid.transform.childCount; i++)
+        {
+            m_attrGrid.transform.GetChild(i).gameObject.SetActive(false);
         }
         bool _CanJieYuanLevelUp;
         //满级时屏蔽下一级
@@ -541,8 +550,8 @@ public class JieYuanLevelUpUI : ComponentBase
             Tab_JieYuanLevelUp addOnData = DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(itemData.Component * 1000 + strengthenLevel + 1);
             for (int i = 0; i < m_AttrAfter.Count; i++)
             {
-                int addNode = addOnData.AttrValueList[i];
-                if (nowJieYuanLevelUpData.AttrValueList[i] == addNode)
+                int addNode = addOnData.AttrValueList[attrSlots[i]];
+                if (nowJieYuanLevelUpData.AttrValueList[attrSlots[i]] == addNode)
                 {
                     m_ArrowGo[i].SetActive(false);
                     m_AttrAfter[i].gameObject.SetActive(false);
