@@ -276,6 +276,7 @@ public class JieYuanSuitAttrTip : ComponentBase
                 {
                     continue;
                 }
+                vTransform.gameObject.SetActive(true);
 
                 //套装激活属性
                 if (n < nActiveCount)
@@ -505,6 +506,7 @@ public class JieYuanSuitAttrTip : ComponentBase
             vLabel.gameObject.SetActive(false);
             return;
         }
+        vLabel.gameObject.SetActive(true);
         // Only attributes that are actually shown take up space. Each one adds 30 to the row
         // offset and 25 to the tooltip background height. Labels hidden above add nothing to
         // either.
