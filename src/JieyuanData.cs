@@ -559,7 +559,7 @@ public class JieYuanData
 						}
 						if (dataById.SuitId != dataById2.SuitId)
 						{
-							if (dataById.SuitId <= dataById2.SuitId)
+							if (dataById.SuitId >= dataById2.SuitId)
 							{
 								return 1;
 							}
