@@ -352,13 +352,13 @@ public class JiLingTianMingUILogic : ComponentBase
     {
         money = GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(61);
 
-        // This uses the same level 0 to 1 mapping as UpdateAttr, but it always reads row lv + 1.
-        // At level 0 that is row 2, while UpdateAttr uses row 1 for the cost.
+        // This uses the same level 0 to 1 mapping as UpdateAttr, and like it takes the cost from
+        // row 1 at level 0 and from row lv + 1 above that.
         int lv = mJiLingData.DestinyLevel == 0 ? 1 : mJiLingData.DestinyLevel;
         Tab_JiLingDestinyLevelUp nextdata = DataInstance<Tab_JiLingDestinyLevelUp>.Instance.GetDataById(lv + 1);
         if (nextdata != null)
         {
-            mJiLingData.SetNeedCountColor(m_NeedCount, money, nextdata.CostValue);
+            mJiLingData.SetNeedCountColor(m_NeedCount, money, (mJiLingData.DestinyLevel == 0 ? DataInstance<Tab_JiLingDestinyLevelUp>.Instance.GetDataById(lv) : nextdata).CostValue);
         }
     }
 
