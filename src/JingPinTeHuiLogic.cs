@@ -138,7 +138,7 @@ public class JingPinTeHuiLogic : ComponentBase
                     value3
                 });
             }
-            else if (ts.Seconds >= 0)
+            else if (ts.Seconds >= 0 && ts.Ticks >= 0)
             {
                 string value4 = ts.Seconds.ToString() + Utils.Second;
                 this.m_LeftTime.text = StrDictionary.GetClientDictionaryString(40002005, new object[]
