@@ -60,14 +60,11 @@ public class JuBaoPenLogic : ComponentBase
     }
 
     /// <summary>
-    /// Once the end text is shown, the countdown stops being computed.
+    /// The countdown is checked on every update; the end text is set once until the next day starts.
     /// </summary>
     public override void Update()
     {
-        if (m_bEnd == false)
-        {
-            UpdateEndTime();
-        }
+        UpdateEndTime();
     }
 
 
@@ -146,6 +143,7 @@ public class JuBaoPenLogic : ComponentBase
     {
         SetAllBtnState(true);
         SetOneBtnState(true);
+        m_OneCostObj.gameObject.SetActive(true);
         bool canBuy = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById(EMissionFlagId.EMF_JuBaoPenCanBuy);
         if (mJuBaoData.PayList.Count > 0 || canBuy == true)
         {
@@ -216,7 +214,7 @@ public class JuBaoPenLogic : ComponentBase
 
     /// <summary>
     /// Counts down to 23:59:59 of the current server day. At or after that second, the end text is
-    /// set once and updates stop.
+    /// set once; the next day the countdown starts again.
     /// </summary>
     private void UpdateEndTime()
     {
