@@ -84,8 +84,8 @@ public class KaiFuActivityAwardInfo : ComponentBase
         }
         for (int i = 0; i < vTab.RewardList.Count; ++i)
         {
-            // Any id of 0 or more gets a cell here.
-            if (vTab.RewardList[i] >= 0)
+            // Any id above 0 gets a cell here.
+            if (vTab.RewardList[i] > 0)
             {
                 GameObject CommonItem = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
                 CommonItem.SetActive(true);
@@ -151,8 +151,8 @@ public class KaiFuActivityAwardInfo : ComponentBase
             if (rData.RewardList[i] > 0)
                 ++nItemCount;
         }
-        // Only the first job entry is checked for the job reward, whatever the player's job.
-        if (rData.RewardByJobList[0] > 0)
+        // The player's own job entry is checked for the job reward, as in Init.
+        if (rData.RewardByJobList[GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 - 1] > 0)
             ++nItemCount;
         // Needs one free bag slot per reward: bag size 60 with 58 used and 3 rewards shows the
         // bag-full tip.
