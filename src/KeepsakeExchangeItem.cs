@@ -51,10 +51,10 @@ public class KeepsakeExchangeItem : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
         // The purchase counter for this row is the mission data id at EMD_ActivityItemMDID6_0 plus
         // ItemIndex minus one, so ItemIndex is 1-based. The request goes out only while CanBuyNum
-        // minus the bought count is below 10.
-        if ((vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Garrevex.EMissionDataId)((int)Garrevex.EMissionDataId.EMD_ActivityItemMDID6_0 + vInfo.ItemIndex - 1))) < 10) //限购
+        // minus the bought count is above zero.
+        if ((vInfo.CanBuyNum - GameManager.gameManager.MissionManager.Missions.GetMissionDataById((Garrevex.EMissionDataId)((int)Garrevex.EMissionDataId.EMD_ActivityItemMDID6_0 + vInfo.ItemIndex - 1))) > 0) //限购
         {
-            if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
+            if (vInfo.ConsumMoney < 0 && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(vInfo.ConsumItemId) < vInfo.ConsumNum)
             {
                 var vConsumItem = Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(vInfo.ConsumItemId);
                 MessageTipManager.ShowTips(2713, vConsumItem.Name);
@@ -165,9 +165,9 @@ public class KeepsakeExchangeItem : ComponentBase
         m_ShowItem.ChangeItem(vItem, m_BitNum);
         m_ShowItem.SetBtnOnClickNoneBtnAndNoneGetPath();
 
-        // ConsumMoney exactly 0 takes the item branch here, while OnEcharge treats 0 as a currency
+        // ConsumMoney exactly 0 takes the currency branch here, as OnEcharge treats 0 as a currency
         // type.
-        if (vInfo.ConsumMoney > 0)
+        if (vInfo.ConsumMoney >= 0)
         {
             Games.Item.CItem vItem2 = new Games.Item.CItem();
             vItem2.ItemId = ShopMoneyId;
