@@ -117,8 +117,10 @@ public class KneadFaceChangeItemCtr : ComponentBase
 	public void SetRandomData(float num)
 	{
 		m_bSound = false;
-		// num is a slider position, and the value is truncated toward zero, so 0.75 gives 7.
-		int data = (int)((num - 0.5f) * 30);
+		// num is a slider position, and the value is rounded half away from zero as in ChangeData,
+		// so 0.75 gives 8.
+		float percent = (num - 0.5f) * 30;
+		int data = percent >= 0 ? (int)(percent + 0.5f) : (int)(percent - 0.5f);
 		m_ScrollBar.value = num;
 		m_ValueLab.text = data.ToString ();
 		CEventManager.Instance.FireEvent (EEventType.Event_ChangeKneadFaceData, m_DataType, (int)data);
