@@ -392,7 +392,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		int num = 0;
 		m_arrPanels = new GameObject[2];
 		m_arrPanels[num++] = m_plnZone;
-		m_arrPanels[num++] = null;
+		m_arrPanels[num++] = m_plnWorld;
 		m_nSceneId = nSceneId;
 		m_currentSceneClassData = DataInstance<Tab_SceneClass>.Instance.GetDataById(m_nSceneId);
 		// The dot spacing scales with map size: SceneMapLogicWidth / 256 * 5. For example, a
@@ -448,7 +448,12 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			m_miniMapData.m_currentPathVectorPoint.Clear();
 		}
 		m_arrTeamerPoint = new TeamerPoint[3];
+		for (int i = 0; i < 3; i++)
+		{
+			m_arrTeamerPoint[i] = CheckAndAddComp<TeamerPoint>(m_teamerPointContainer.transform.Find("TeamerPoint_" + i).gameObject);
+		}
 		HideAllTeamerPoints();
+		CheckAndRemoveTimer(timer_2);
 		timer_2 = CreateAndAddTimer(0f, REQUEST_TEAMER_POSIT_INTERVAL, -1, false, CyclingRequestTeamerPosit);
 	}
 
@@ -462,7 +467,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 	{
 		m_currentSceneClassData = DataInstance<Tab_SceneClass>.Instance.GetDataById(m_nSceneId);
 		m_sceneLogicWidth = m_currentSceneClassData.SceneMapLogicWidth;
-		m_sceneLogicHeight = m_currentSceneClassData.SceneMapLogicWidth;
+		m_sceneLogicHeight = m_currentSceneClassData.SceneMapLogicHeight;
 		GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask(m_currentSceneClassData.SceneMapTexture, m_miniMapBgTexture));
 		LoadSceneData();
 		DrawTransferPoints();
@@ -1016,7 +1021,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 					SetMonsterTipsLine(EInfoLineType.PurPleEquip, 0, GetDropEquipName(dataById.ViewDroplevelList[1]), GetEquipUnitString(dataById.ViewDropNumList[1]));
 				}
 			}
-			else
+			else if (num == 3)
 			{
 				SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.ViewDroplevelList[0]), GetEquipUnitString(dataById.ViewDropNumList[0]), dataById.ViewDroplevelList[0]);
 				SetMonsterTipsLine(EInfoLineType.PurPleEquip, 1, GetDropEquipName(dataById.ViewDroplevelList[1]), GetEquipUnitString(dataById.ViewDropNumList[1]));
