@@ -78,6 +78,8 @@ public class LadderMatchUILogic : ComponentBase
 
 	private float m_FixedTime;
 
+	private int m_MatchSerial = 0;
+
 	private const int RenItemID_1 = 110010063;
 
 	private const int RenItemID_2 = 110010073;
@@ -493,7 +495,12 @@ public class LadderMatchUILogic : ComponentBase
 
 	private IEnumerator AfterMatch()
 	{
+		int serial = ++m_MatchSerial;
 		yield return new WaitForSeconds(50f);
+		if (serial != m_MatchSerial)
+		{
+			yield break;
+		}
 		GameManager.gameManager.IsLadderMatch = false;
 		LadderMatchTimeOut();
 	}
