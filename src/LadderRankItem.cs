@@ -31,6 +31,7 @@ public class LadderRankItem : ComponentBase
     private Garrevex.LadderPlayerUnit m_Data;
     private string[] m_NumIcons;
     private string m_XinRuiInHundredIcon;
+    private Color[] m_DefaultLabelColors;
 
     public override void Awake()
     {
@@ -86,6 +87,7 @@ public class LadderRankItem : ComponentBase
         m_Num3Icon = tmpObj[14];
         m_Num4Icon = tmpObj[15];
         m_jingJieIcon = tmpObj[16].GetComponent<UISprite>();
+        m_DefaultLabelColors = new Color[] { m_MenPai.color, m_CombatPower.color, m_PlatformName.color, m_ServerName.color, m_LadderScore.color };
         m_ItemBtn = nAttr.m_lstUIButton[0];
         // Only the main-ladder handler is bound here; InitXinRuiItem clears it before adding its
         // own, so one handler is active at a time.
@@ -395,8 +397,8 @@ public class LadderRankItem : ComponentBase
 
     private void SetLabelColor(int nRank)
     {
-        // Only rows below the top 3 get the darker colour, and a reused row that moves into the
-        // top 3 keeps whatever colour it had before.
+        // Only rows below the top 3 get the darker colour, and top-3 rows get back the colours
+        // the prefab labels had.
         if (nRank > 3)
         {
             UIManager.SetLabelColor(m_MenPai, "[4E3831ff]");
@@ -404,6 +406,14 @@ public class LadderRankItem : ComponentBase
             UIManager.SetLabelColor(m_PlatformName, "[4E3831ff]");
             UIManager.SetLabelColor(m_ServerName, "[4E3831ff]");
             UIManager.SetLabelColor(m_LadderScore, "[4E3831ff]");
+        }
+        else
+        {
+            m_MenPai.color = m_DefaultLabelColors[0];
+            m_CombatPower.color = m_DefaultLabelColors[1];
+            m_PlatformName.color = m_DefaultLabelColors[2];
+            m_ServerName.color = m_DefaultLabelColors[3];
+            m_LadderScore.color = m_DefaultLabelColors[4];
         }
     }
 
