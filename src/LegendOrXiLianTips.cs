@@ -1335,14 +1335,14 @@ public class LegendOrXiLianTips : ComponentBase
             {
                 // The low three digits are passed to SetAttrXingZhang in the attribute-id slot and
                 // the rest in the value slot. For example, 45012 passes 12 as the id and 45 as the
-                // value. Combat power receives the same pair in the same order.
+                // value. Combat power receives the pair as (attribute value, attribute id).
                 value = vEquipItem.AttrAndValue[i] % 1000;
                 id = vEquipItem.AttrAndValue[i] / 1000;
-                // Argument order here is (value, id), matching how CalcCombatPowerByAdd is called
-                // just below.
+                // Argument order here is (value, id) by variable name, the reverse of how
+                // CalcCombatPowerByAdd is called just below.
                 SetAttrXingZhang(m_AttrList[i], i, value, id, true);
                 UIManager.SetLabelColor(m_AttrList[i], GameManager.Instance.ColorManager.GetGuShenMiracleAttrColor(vEquipItem, i));
-                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(value, id);
+                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(id, value);
             }
             else
             {
