@@ -47,9 +47,8 @@ public class LevelSealCopySceneStageUILogic : ComponentBase
     {
         this.UpdateTime();
         ExpCSData expCSData = GameManager.gameManager.PlayerDataPool.ExpCSData;
-        // This reads expCSData before the null check below, so a null ExpCSData throws here. A
-        // StageTime of 0 skips the update, which also keeps the division below from dividing by
-        // zero.
+        // A StageTime of 0 skips the update, which also keeps the division below from dividing
+        // by zero.
         if (expCSData.StageTime == 0)
         {
             return;
@@ -238,6 +237,10 @@ public class LevelSealCopySceneStageUILogic : ComponentBase
                 // Seconds are printed, so hours are dropped. For example, 12:30 left shows
                 // "05:30".
                 TimeSpan timeSpan = dateTime - curDateTime - new TimeSpan(0, 7, 0);
+                if (timeSpan < TimeSpan.Zero)
+                {
+                    timeSpan = TimeSpan.Zero;
+                }
                 // The label is rebuilt only when the displayed second changes.
                 if (this.m_lastSecond != timeSpan.Seconds)
                 {
