@@ -192,10 +192,6 @@ public class LimitActivityLogic : ComponentBase
 
 	public void InitLimitActivityOpen(int nId)
 	{
-		// Any new announcement first cancels the running countdown, even when it is then rejected
-		// below.
-		m_bIsCountDown = false;
-		m_nCountDownTime = -1;
 		if (GameManager.gameManager.RunningScene == 55)
 		{
 			return;
@@ -212,6 +208,9 @@ public class LimitActivityLogic : ComponentBase
 		{
 			return;
 		}
+		// An accepted announcement cancels the running countdown before it replaces m_Data.
+		m_bIsCountDown = false;
+		m_nCountDownTime = -1;
 		// Hides the previous announcement and sends the matching close shift before the new one
 		// replaces m_Data.
 		if (m_ActivityObj.activeSelf)
@@ -483,6 +482,10 @@ public class LimitActivityLogic : ComponentBase
 			}
 		}
 		// vActivityData may be null here when the table has no entry for the activity.
+		if (vActivityData == null)
+		{
+			return;
+		}
 		switch (vActivityData.SearchType)
 		{
 		case 0:
@@ -611,9 +614,8 @@ public class LimitActivityLogic : ComponentBase
 		}
 		case 6:
 		{
-			// Case 6 treats a GuildId of 0 as being in a guild, unlike case 4, which needs at
-			// least 1.
-			if (GameManager.gameManager.PlayerDataPool.GuildId < 0)
+			// Case 6, like case 4, needs a GuildId of at least 1.
+			if (GameManager.gameManager.PlayerDataPool.GuildId < 1)
 			{
 				MessageTipManager.ShowTips(2201);
 			}
