@@ -146,9 +146,8 @@ public class LimitSpecialDiscount : ComponentBase
     }
 
     /// <summary>
-    /// Reward slots are reused by position i, but tempIndex counts only the shown rewards. If a
-    /// negative id sits before a valid one, the hiding loop may count from a different slot than
-    /// the one left empty.
+    /// Reward slots are reused by tempIndex, which counts only the shown rewards, so the hiding
+    /// loop starts right after the last filled slot.
     /// </summary>
     void OnClickTab()
     {
@@ -159,9 +158,9 @@ public class LimitSpecialDiscount : ComponentBase
             if (dataw.RewardIDList[i] >= 0)
             {
                 GameObject itemObj = null;
-                if (i < rewardGrid.transform.childCount)
+                if (tempIndex < rewardGrid.transform.childCount)
                 {
-                    itemObj = rewardGrid.transform.GetChild(i).gameObject;
+                    itemObj = rewardGrid.transform.GetChild(tempIndex).gameObject;
                     itemObj.SetActive(true);
                 }
                 else
