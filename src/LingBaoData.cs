@@ -102,10 +102,10 @@ public class LingBaoData
         for (int i = 0; i < LingBaoList.Count; i++)
         {
             WELTATROLingBaoUnit akUnit = LingBaoList[i];
-            // A null entry ends the scan, so units after it are never reached.
+            // Null entries are skipped, so units after them are still reached.
             if (akUnit == null)
             {
-                return;
+                continue;
             }
 
             if (akUnit.Id == nUnit.Id)
@@ -125,10 +125,10 @@ public class LingBaoData
         for (int i = 0; i < LingBaoList.Count; i++)
         {
             WELTATROLingBaoUnit akUnit = LingBaoList[i];
-            // As in UpdateLingBaoUnit, a null entry makes every later unit look locked.
+            // As in UpdateLingBaoUnit, null entries are skipped.
             if (akUnit == null)
             {
-                return null;
+                continue;
             }
 
             if (akUnit.Id == nId)
