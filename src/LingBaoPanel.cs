@@ -516,12 +516,14 @@ public class LingBaoPanel : ComponentBase
             // tab choice.
             m_isFromUpUI_LevelUp = true;
             AutoSelectLevelUp();
+            m_isFromUpUI_LevelUp = false;
             GameManager.gameManager.PlayerDataPool.LingBaoData.AutoSelectLevelUp = false;
         }
         else if (GameManager.gameManager.PlayerDataPool.LingBaoData.AutoSelectQiLing)
         {
             m_isFromUpUI_QiLing = true;
             AutoSelectQiLing();
+            m_isFromUpUI_QiLing = false;
             GameManager.gameManager.PlayerDataPool.LingBaoData.AutoSelectQiLing = false;
         }
         else
@@ -1772,6 +1774,7 @@ public class LingBaoPanel : ComponentBase
         m_lingBaoNextLevel.text = "";
         for (int i = 0; i < m_BaseAttrNames.Length; i++)
         {
+            m_BaseAttrNames[i].text = "";
             m_BaseAttrValues[i].text = "";
         }
 
@@ -2224,8 +2227,8 @@ public class LingBaoPanel : ComponentBase
             return;
         }
 
-        // Money is read as a long and truncated to int for the comparison.
-        if ((int)GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(levelInfo.MoneyType) < levelInfo.MoneyCost)
+        // Money is read as a long and compared as a long.
+        if (GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(levelInfo.MoneyType) < levelInfo.MoneyCost)
         {
             MessageTipManager.ShowTips(1663018);
             return;
