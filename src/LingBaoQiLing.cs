@@ -182,6 +182,7 @@ public class LingBaoQiLing : ComponentBase
     void InitShow(int nId)
     {
         CurId = nId;
+        Array.Clear(m_MaxRate, 0, m_MaxRate.Length);
         InitLingBaoPanel(nId);
     }
 
@@ -431,6 +432,9 @@ public class LingBaoQiLing : ComponentBase
             {
                 // `index` moves through the locked ids, so each spare row takes the next one. The
                 // break places at most one id per row.
+                m_QiLingAttrNames[i].text = "";
+                m_QiLingAttrValues[i].text = "";
+                m_QiLingAttrRates[i].text = "";
                 for (int j = index; j < lstAttId.Count; j++)
                 {
                     int attId = lstAttId[j];
@@ -448,7 +452,7 @@ public class LingBaoQiLing : ComponentBase
                     SetLabelColor(m_QiLingAttrValues[i], m_LockColor);
                     SetLabelColor(m_QiLingAttrRates[i], m_LockColor);
 
-                    index++;
+                    index = j + 1;
 
                     break;
                 }
