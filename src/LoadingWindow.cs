@@ -516,9 +516,10 @@ public class LoadingWindow : ComponentBase
         DebugLog(string.Format("LoadSceneFromBundle 1 开始激活场景 loading:{0}", ABMgr.isCurrentLoading));
         yield return new WaitForEndOfFrame();
         AsyncOperation curAsync = SceneManager.LoadSceneAsync(m_nextSceneName);
+        curAsync.allowSceneActivation = false;
 
         QKDot.Instance.RecordDot("ActiveSecene");
-        yield return curAsync;
+        yield return null;
         yield return new WaitForEndOfFrame();
 
         //等待场景激活完成\
