@@ -171,16 +171,16 @@ public class CostRankActivityLogic : ComponentBase
 				m_UserName[i].text = StrDictionary.GetClientDictionaryString(1671033);
 				continue;
 			}
-			// The local player's name is given a green colour prefix. The prefix is written back
-			// into the pooled rank data, not just into the label.
+			// The local player's name is given a green colour prefix. The prefix is applied only
+			// to the label, not to the pooled rank data.
+			string userName = actRankData.UserName;
 			if (Singleton<ObjManager>.Instance.MainPlayer.GUID == actRankData.UserGuid)
 			{
 				StringBuilder stringBuilder = MyStrBuilder.Get();
                 stringBuilder.Append("[34BA45]");
                 stringBuilder.Append(actRankData.UserName);
-				string userName = stringBuilder.ToString();
+				userName = stringBuilder.ToString();
 				MyStrBuilder.Recycle(stringBuilder);
-				actRankData.UserName = userName;
 			}
 			if (i == 0)
 			{
@@ -188,7 +188,7 @@ public class CostRankActivityLogic : ComponentBase
 				// the placeholder text.
 				if (Singleton<ObjManager>.Instance.MainPlayer.GUID == actRankData.UserGuid || isOutOfDate)
 				{
-					m_UserName[i].text = actRankData.UserName;
+					m_UserName[i].text = userName;
 				}
 				else
 				{
@@ -197,7 +197,7 @@ public class CostRankActivityLogic : ComponentBase
 			}
 			else
 			{
-				m_UserName[i].text = actRankData.UserName;
+				m_UserName[i].text = userName;
 			}
 		}
 	}
@@ -588,8 +588,8 @@ public class DailyRechargeLogic : ComponentBase
                 m_TimeLable.text = m_Str1 + ts.Hours.ToString() + m_Shi + ts.Minutes.ToString() + m_Fen;
                 return;
             }
-            // In the final hour, seconds are shown, but minutes are dropped from the text.
-            m_TimeLable.text = m_Str1 + ts.Seconds.ToString() + m_Miao;
+            // In the final hour, minutes and seconds are shown.
+            m_TimeLable.text = m_Str1 + ts.Minutes.ToString() + m_Fen + ts.Seconds.ToString() + m_Miao;
         }
         else
         {
