@@ -774,7 +774,7 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
         {
             iconName = "zx_logo.png";
         }
-        if ( Utils.IsLySZCX())
+        else if ( Utils.IsLySZCX())
         {
             iconName = "logo_szcx.png";
         }
@@ -1085,13 +1085,14 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
             attrLst.m_lstGameObj[41].SetActive(true);
         }
         
-        // Blocks further reloads while the download is in flight. The flag is cleared only in the
-        // success branch.
+        // Blocks further reloads while the download is in flight. The flag is cleared when the
+        // download completes.
         IsInGetSvrLst = true;
         var url = URLConfig.Instance.GetCDNURL() + "/Formal/dev" + URLConfig.Instance.SvrLstURL;
         StartCoroutineManager.inst.StartCoroutine(DownloadHelper.GetCDNWWW(url, 
             (UnityWebRequest www) =>
             {
+                IsInGetSvrLst = false;
                 if (string.IsNullOrEmpty(www.error) && !string.IsNullOrEmpty(www.downloadHandler.text))
                 {
                     // The table is cleared before Load so that the downloaded list replaces the
@@ -1102,7 +1103,7 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
                     InitSelectedServerButton();
                     InitCommonServerBtn();
                     IsInGetSvrLst = false;
-                    attrLst.m_lstGameObj[39].SetActive(false);
+                    if (null != attrLst.m_lstGameObj[41]) attrLst.m_lstGameObj[41].SetActive(false);
                     m_serverMount.SetActive(false);
                 }
             },false,false));
@@ -1233,10 +1234,10 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
         UIEventListener.Get(m_TuiJianBtn).onClick = TuiJianServerBtnOnclick;
         if (m_lstServer.Count > 0)
         {
-            // Range buttons cover blocks of ten servers and always include one block past Count /
-            // 10. For 25 servers fourGap is 3 and begin starts at 20, so the buttons are created
+            // Range buttons cover blocks of ten servers, one per started block. For 25 servers
+            // fourGap is 3 and begin starts at 20, so the buttons are created
             // as 21~30, then 11~20, then 1~10, newest block first.
-            int fourGap = m_lstServer.Count / 10 + 1;
+            int fourGap = (m_lstServer.Count + 9) / 10;
             int begin = (fourGap - 1) * 10;
             for (int i = fourGap - 1; i >= 0; --i)
             {
@@ -1295,7 +1296,7 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
             }
 
             // 先随机出权重数
-            var random = UnityEngine.Random.Range(1, allWeight);
+            var random = UnityEngine.Random.Range(1, allWeight + 1);
             LogModule.ErrorLog($"### InitServerList allWeight:{allWeight}  random:{random}");
             int needWeight = 0;
             for (int i = 0; i < lstData.Count; ++i)
@@ -1338,9 +1339,8 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
                 {
                     nIdx = -1;
                     List<int> lstTuiJian = new List<int>();
-                    // Collects recommended servers for a device that has never logged in. The loop
-                    // stops one short of the end, so the last entry is never part of this pick.
-                    for (int i = 0; i < m_lstServer.Count - 1; ++i)
+                    // Collects recommended servers for a device that has never logged in.
+                    for (int i = 0; i < m_lstServer.Count; ++i)
                     {
                         if (m_lstServer[i].IsTuiJian == 1)
                         {
@@ -1496,8 +1496,7 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
             }
 
             svrItem.m_faceContainer.SetActive(true);
-            // A character whose world is in neither server table keeps the server fields from the
-            // pooled item's last use.
+            // A character whose world is in neither server table gets its server fields cleared.
             var svr = GetServerListLineByWorldId(m_lstOwnedAccount[i].nServerId);
             svrItem.IsOwnedAccountPage = true;
             svrItem.m_ownedAccountData = m_lstOwnedAccount[i];
@@ -1514,6 +1513,12 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
                 {
                     svrItem.m_flag.spriteName = m_ServerState[3];
                 }
+            }
+            else
+            {
+                svrItem.ServerIP = string.Empty;
+                svrItem.m_ServerList = null;
+                svrItem.IndexNumber = -1;
             }
 
             int nFaceId = m_lstOwnedAccount[i].nMenPai / 10;
@@ -2132,8 +2137,10 @@ Cookies和其他技术收集的信息——金立服务可能会使用cookies以
 
             QKDot.Instance.RecordDot("LoginSuccess");
             AccountInfo.StartGetAccount();
-            GfxLogicBrige.Instance.IsAutoGongGao();
-            ShowPlacardPanel();
+            if (GfxLogicBrige.Instance.IsAutoGongGao())
+            {
+                ShowPlacardPanel();
+            }
             // Logged-in state is set only after the calls above return. An exception earlier in
             // the method leaves the SDK treated as not logged in.
             ChanConnector.s_IsLogined = true;
