@@ -292,13 +292,12 @@ public class LongHunData
 		}
 		for (int i = 0; i < suitUnit.Parts.Count; i++)
 		{
-			// A part with no next-level row blocks the whole suit from this check, even if an
-			// earlier part could not level.
+			// A part with no next-level row is skipped; the remaining parts are still checked.
 			if (GetNextCount(suitUnit.Parts[i].Id) < 0)
 			{
-				return false;
+				continue;
 			}
-			int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(suitUnit.Parts[i].Id);
+			int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(DataInstance<Tab_MaiDianPart>.Instance.GetDataById(suitUnit.Parts[i].Id + 1).PayItemID);
 			if (GetNextCount(suitUnit.Parts[i].Id) <= itemCountByDataId)
 			{
 				return true;
