@@ -235,10 +235,9 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		int itemCountByDataId = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById.Param);
 		this.m_LowTenNum.color = Utils.GetColorByString("1C2832", false);
 		this.m_LowOneNum.color = Utils.GetColorByString("1C2832", false);
-		// The ten-draw label is tinted red below 8 tickets, not below m_TenTimes. If the
-		// configured ten-draw count differs from 8, the colour and the "count/m_TenTimes" text can
-		// disagree.
-		if (itemCountByDataId < 8)
+		// The ten-draw label is tinted red below m_TenTimes tickets, so the colour matches the
+		// "count/m_TenTimes" text.
+		if (itemCountByDataId < LuckyRollPanelLogicNew.m_TenTimes)
 		{
 			this.m_LowTenNum.color = Utils.GetColorByString("FF3E3E", false);
 		}
