@@ -33,6 +33,7 @@ public class LuckyRollShopItem : ComponentBase
         m_ItemName       = vListLabel[0];
         m_Cost           = vListLabel[1];
         m_ItemEchNum     = vListLabel[2];
+        m_EchNumColor    = m_ItemEchNum.color;
 
         vAttrList.m_lstUIButton[0].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.EchargeBtn)));
     }
@@ -139,10 +140,12 @@ public class LuckyRollShopItem : ComponentBase
         MyStrBuilder.Recycle(vSB1);
         m_Cost.text = vResult;
         m_ItemEchNum.text = nEchNum.ToString(); 
-        // The colour is only ever set to red here and never reset, so a reused cell keeps red
-        // after the remainder rises again.
+        // The colour is set to red when nothing remains, and back to the label's original colour
+        // otherwise.
         if(nEchNum <= 0)
             m_ItemEchNum.color = Utils.GetColorByString("F93F4C");
+        else
+            m_ItemEchNum.color = m_EchNumColor;
     }
 
 
@@ -178,6 +181,7 @@ public class LuckyRollShopItem : ComponentBase
     UILabel     m_ItemName;
     UILabel     m_Cost;
     UILabel     m_ItemEchNum;
+    Color       m_EchNumColor;
     UIItemCtrl  m_ShowItem;
 
 
