@@ -51,6 +51,7 @@ public class LuckyRollShowPanel : ComponentBase
     private UILabel m_BtnLabel50;
     private bool isSetBtn = false;
     private bool m_OptionEnable = false;
+    private Vector3 m_TreasureInfoPos;
     public override void Awake()
     {
         // The ten-draw count decides in SetBtnGroup whether the fifty-draw button group shows.
@@ -62,6 +63,7 @@ public class LuckyRollShowPanel : ComponentBase
         m_TreasureMoney = attrList.m_lstGameObj[2].GetComponent<UILabel>();
         m_RuneMoney = attrList.m_lstGameObj[3].GetComponent<UILabel>();
         m_TreasureInfo = attrList.m_lstGameObj[4];
+        m_TreasureInfoPos = m_TreasureInfo.transform.localPosition;
         m_RuneInfo = attrList.m_lstGameObj[5];
         OtherGroup = attrList.m_lstGameObj[6];
         FiftyGroup = attrList.m_lstGameObj[7];
@@ -137,6 +139,8 @@ public class LuckyRollShowPanel : ComponentBase
         }
         else
         {
+            m_RuneInfo.SetActive(true);
+            m_TreasureInfo.transform.localPosition = m_TreasureInfoPos;
             MessageTipManager.ShowItemTips(Item[0].ItemId);
         }
 
@@ -147,6 +151,7 @@ public class LuckyRollShowPanel : ComponentBase
         // With the toggle on, every cell is built at once and the timer is not started.
         if (m_OptionEnable)
         {
+            RemoveTimer(m_TimerNum);
             UpdateAwardList();
             return;
         }
@@ -171,6 +176,8 @@ public class LuckyRollShowPanel : ComponentBase
         }
         else
         {
+            m_RuneInfo.SetActive(true);
+            m_TreasureInfo.transform.localPosition = m_TreasureInfoPos;
             MessageTipManager.ShowItemTips(Item[0].ItemId);
         }
 
@@ -180,6 +187,7 @@ public class LuckyRollShowPanel : ComponentBase
         ResetScrollView();
         if (m_OptionEnable)
         {
+            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else
