@@ -467,10 +467,11 @@ public class MainChatUILogic : ComponentBase
 			chatInfo.Init(mainChatInfoLst[i]);
 			m_cacheChatInfos.Add(chatInfo);
 		}
-		if (ChatUIWindow != null)
+		if (ChatUIWindow == null)
 		{
-			ListView.AddList(m_cacheChatInfos, ChatUIWindow);
+			return;
 		}
+		ListView.AddList(m_cacheChatInfos, ChatUIWindow);
 		ResetPosition();
 		ChatManager.ClearMainChatInfo();
 	}
@@ -894,7 +895,8 @@ public class MainChatUILogic : ComponentBase
 		if (!ChatManager.CanSendChatMessage(SoundChannal))
 			return;
 
-		ChatUIWindow.OnDragStart();
+		if (ChatUIWindow != null)
+			ChatUIWindow.OnDragStart();
 	}
 
 
