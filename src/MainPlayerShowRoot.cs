@@ -721,7 +721,6 @@ public class MainPlayerShowRoot : ComponentBase
                 if (ring[0].ItemGuid == equip.ItemGuid)
                 {
                     m_PlayerRing1.SetShadowMask(bShowShadow);
-                    MyListPool<CItem>.Recycle(ring);
                 }
             }
 
@@ -732,6 +731,11 @@ public class MainPlayerShowRoot : ComponentBase
                 {
                     m_PlayerRing2.SetShadowMask(bShowShadow);
                 }
+            }
+
+            if (ring.Count > 0 && ring[0].ItemGuid == equip.ItemGuid)
+            {
+                MyListPool<CItem>.Recycle(ring);
             }
 
             return;
