@@ -82,8 +82,8 @@ public class ManMoDaoUILogic : ComponentBase
         // The boss model is rendered by the scene's off-screen camera, so this texture must point
         // at that camera's render target before any model is shown.
         FakeObjTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
-        // Class 8 is the only class listed, and Start then selects unit "899", which must be a
-        // class 8 boss within the player's level or the Find returns null and the select fails.
+        // Class 8 is the only class listed, and Start then selects unit "899" when it is listed,
+        // or else the first unit of the list.
         CurClassId = 8;
         CurSelectId = 1;
         // Custom sorting must be set before InitUnitList, because Reposition at the end of the
@@ -720,7 +720,7 @@ public class ManMoDaoUILogic : ComponentBase
             if (nRespawnTime < ServerTimeHelper.CurServerTime)
             {
                 Garrevex.Tab_WorldBoss vData = DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(nId);
-                if (null != vData) ResetUnit(label.transform.parent, vData);
+                if (null != vData) ResetUnit(label.transform.parent.parent, vData);
                 continue;
             }
             UIManager.SetLabel(label, UITool.GetLeftTimeString(nRespawnTime));
@@ -734,7 +734,8 @@ public class ManMoDaoUILogic : ComponentBase
         {
             if (CurClassId == 8)
             {
-                go = UnitList.transform.Find("899").gameObject;
+                Transform tranSel = UnitList.transform.Find("899");
+                go = (null != tranSel) ? tranSel.gameObject : UnitList.transform.GetChild(0).gameObject;
             }
             else
             {
@@ -753,21 +754,21 @@ public class ManMoDaoUILogic : ComponentBase
     private int OnCustomCompare(Transform trans1, Transform trans2)
     {
         int nId1 = -1;
-        if (!int.TryParse(trans1.name, out nId1)) return -1;
+        bool bOk1 = int.TryParse(trans1.name, out nId1);
         int nId2 = -1;
-        if (!int.TryParse(trans2.name, out nId2)) return -1;
+        bool bOk2 = int.TryParse(trans2.name, out nId2);
+        if (!bOk1 || !bOk2) return (bOk1 == bOk2) ? 0 : (bOk1 ? 1 : -1);
         Garrevex.Tab_WorldBoss vData1 = DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(nId1);
-        if (null == vData1) return -1;
-        EMonsterType eType1 = (EMonsterType)vData1.Type;
-        if (eType1 == EMonsterType.PersonalDrop) return -1;
         Garrevex.Tab_WorldBoss vData2 = DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(nId2);
-        if (null == vData2) return -1;
+        if (null == vData1 || null == vData2) return (null == vData1 && null == vData2) ? 0 : (null == vData1 ? -1 : 1);
+        EMonsterType eType1 = (EMonsterType)vData1.Type;
         EMonsterType eType2 = (EMonsterType)vData2.Type;
-        if (eType2 == EMonsterType.PersonalDrop) return 1;
+        bool bPersonal1 = (eType1 == EMonsterType.PersonalDrop);
+        bool bPersonal2 = (eType2 == EMonsterType.PersonalDrop);
+        if (bPersonal1 || bPersonal2) return (bPersonal1 == bPersonal2) ? 0 : (bPersonal1 ? -1 : 1);
         Tab_RoleBaseAttr TbDataRole1 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(vData1.Param);
-        if (null == TbDataRole1) return -1;
         Tab_RoleBaseAttr TbDataRole2 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(vData2.Param);
-        if (null == TbDataRole2) return -1;
+        if (null == TbDataRole1 || null == TbDataRole2) return (null == TbDataRole1 && null == TbDataRole2) ? 0 : (null == TbDataRole1 ? -1 : 1);
         if (TbDataRole1.Level < TbDataRole2.Level) return -1;
         else if (TbDataRole1.Level == TbDataRole2.Level) return 0;
         else return 1;
