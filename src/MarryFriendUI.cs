@@ -231,10 +231,10 @@ public class MarryFriendUI : ComponentBase
 
             if (GameManager.gameManager.PlayerDataPool.PartnerGuid > 0)
             {
-                // Unlike the player's own lookup, the partner's school id is used here without
-                // rounding.
+                // Like the player's own lookup, the partner's school id is rounded down to a
+                // multiple of ten.
                 Tab_OccupationBase tab2 = DataInstance<Tab_OccupationBase>.Instance.GetDataById(
-               GameManager.gameManager.MarryManager.GetParnetMenPai());
+               GameManager.gameManager.MarryManager.GetParnetMenPai() / 10 * 10);
                 if (tab2 != null)
                 {
                     Tab_CharModel charm2 = null;
