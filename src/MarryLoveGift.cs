@@ -36,9 +36,8 @@ public class MarryLoveGift : ComponentBase
         {
             int tempItemCount = 0;
             Transform tran = m_Gird.transform;
-            // The loop stops at the first i where i is not less than the item id stored at i, not
-            // at the list length.
-            for (int i = 0; i < showItem.ItemIDList[i]; i++)
+            // The loop runs over every entry of the item id list.
+            for (int i = 0; i < showItem.ItemIDList.Count; i++)
             {
                 // -1 entries are skipped, and the shown items are packed into grid children in
                 // order.
