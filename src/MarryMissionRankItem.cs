@@ -68,12 +68,13 @@ public class MarryMissionRankItem : ComponentBase
             for (int i = 0; i < vBonus.ItemIDList.Count; i++)
             {
                 int nItemID = vBonus.ItemIDList[i];
-                // An item id of -1 marks an empty bonus slot. The slot is skipped, but its grid
-                // child at index i is left untouched.
+                // An item id of -1 marks an empty bonus slot. The slot is skipped, and real items
+                // fill the grid children in order.
                 if (nItemID == -1) continue;
                 nItemNum++;
                 int nItemCount = vBonus.ItemNumList[i];
-                GameObject vItem = trans.GetChild(i).gameObject;
+                GameObject vItem = trans.GetChild(nItemNum - 1).gameObject;
+                vItem.SetActive(true);
                 var ctrl = CheckAndAddComp<UIItemCtrl>(vItem);
                 Games.Item.CItem data = new Games.Item.CItem();
                 data.ItemId = nItemID;
@@ -83,7 +84,7 @@ public class MarryMissionRankItem : ComponentBase
             }
 
             // Hides the children after the count of real items. With ids {5, -1, 7}, nItemNum is
-            // 2, so child 2 is hidden even though it holds item 7.
+            // 2, so children 0 and 1 hold items 5 and 7 and child 2 is hidden.
             for (int i = nItemNum; i < trans.childCount; i++)
             {
                 m_Gird.GetChild(i).gameObject.SetActive(false);
