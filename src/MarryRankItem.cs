@@ -142,6 +142,6 @@ public class MarryRankItem : ComponentBase
         if(m_SelectIcon.activeSelf != bSelect) m_SelectIcon.SetActive(bSelect);
         // Deselecting never clears m_SelectIndex; only the panel's close and disable paths reset
         // it to -1.
-        if(bSelect) m_SelectIndex = m_Index;
+        if(bSelect) { m_SelectIndex = m_Index; m_SelectItem = this; }
     }
 }
