@@ -93,9 +93,9 @@ public class MemoryCard : ComponentBase
         UIEventListener.Get(positive.gameObject).onClick = ClickUIButton;
         UIEventListener.Get(reverse.gameObject).onClick = ClickUIButton;
 
-        // Positive tween has an empty finish callback, so PositiveEventDelegate is never triggered
-        // by it.
-        mPositiveTween.onFinished.Add(new EventDelegate());//空
+        // When the positive tween finishes, PositiveEventDelegate continues the flip to the reverse
+        // face.
+        mPositiveTween.onFinished.Add(new EventDelegate(PositiveEventDelegate));//当正面动画结束时
         //当反面动画结束时
         mReverseTween.onFinished.Add(new EventDelegate(ReverseEventDelegate));
     }
