@@ -59,10 +59,10 @@ public class MenuUILogic : ComponentBase
         Transform starSoulBtn = base.transform.Find("Right/Right/StarSoulBtn/Sprite (1)");
         this.m_StarSoulRedPoint = starSoulBtn.Find("RedPoint").gameObject;
         Transform equipBtn = base.transform.Find("Left/Left/EquipBtn/Sprite (1)");
-        // The child name searched here ends in ")", unlike the plain "RedPoint" used for the other
-        // buttons. Find returns null on no match, and then .gameObject throws and stops the rest
+        // The child name searched here is the plain "RedPoint" used for the other buttons.
+        // Find returns null on no match, and then .gameObject throws and stops the rest
         // of InitAttr.
-        this.m_EquipRedPoint = equipBtn.Find("RedPoint)").gameObject;
+        this.m_EquipRedPoint = equipBtn.Find("RedPoint").gameObject;
         Transform heChengBtn = base.transform.Find("Left/Left/HeChengBtn/Sprite (1)");
         this.m_HeChengRedPoint = heChengBtn.Find("RedPoint").gameObject;
         this.m_LeftRoot = base.transform.Find("Left/Left").gameObject;
