@@ -244,8 +244,8 @@ public class MergeConsumeRankData
 
     /// <summary>
     /// Shows a red point when the activity's function is unlocked, the activity is open, and any
-    /// reward row is claimable. Every row in the table is checked, not only the rows for this
-    /// activity.
+    /// reward row is claimable. Only the rows whose tpye and group match this activity are
+    /// checked.
     /// </summary>
     public bool CheckMergeRankRedPoint(int baseId)
     {
@@ -265,6 +265,8 @@ public class MergeConsumeRankData
 		for (int i = 0; i < rankRewardList.Count; i++)
 		{
 		    Tab_MergeRankReward config = rankRewardList[i];
+		    if (config.tpye != activityData.Kind || config.group != activityData.Group)
+			    continue;
 		    if (config.acceptType == 0)
 		    {
 		   	  // The value 1 is compared here as the eCanGet state.
