@@ -113,6 +113,7 @@ public class MergeConsumeRankTip : ComponentBase
 			    item.OnInitData(rankActivityData.RankList[i], i);
 			    nItemIndex += 1;
 		    }
+		    UITool.SetChildActiveFalse(nItemIndex, m_RankGrid.transform);
 		    m_RankGrid.Reposition();
 		    m_RankScroll.ResetPosition();
 	    }
