@@ -162,6 +162,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 					}
 				}
 			}
+			UITool.SetChildActiveFalse(num, this.m_RightGrid.transform);
 			this.m_RightGrid.Reposition();
 			this.m_RightScrollView.ResetPosition();
 			// StartTime and EndTime are DateTime ticks.
@@ -227,8 +228,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 		int num2 = (int)((float)num * this.m_RightGrid.cellHeight);
 		// The cap keeps the last rows from scrolling past the view, allowing about four visible
 		// rows plus 48 px of padding. With 10 children and cellHeight 100, the cap is 648. With
-		// fewer than 4 children it goes negative and the list scrolls up.
-		int num3 = (int)this.m_RightGrid.cellHeight * (this.m_RightGrid.transform.childCount - 4) + 48;
+		// fewer than 4 children it is held at 0, so the list stays at the top.
+		int num3 = Mathf.Max(0, (int)this.m_RightGrid.cellHeight * (this.m_RightGrid.transform.childCount - 4) + 48);
 		bool flag3 = num2 > num3;
 		if (flag3)
 		{
