@@ -102,11 +102,11 @@ public class MergeRechargeAndConsumeTag : ComponentBase
             CItem item = new CItem();
             item.ItemId = vInfo1.ItemIDList[i];
             GameObject Item = null;
-            // Children are reused by position i, and a new child is added only when i is past the
-            // current child count.
-            if (i < tr.childCount)
+            // Children are reused by shown position, and a new child is added only when that position
+            // is past the current child count.
+            if (NumIndex - 1 < tr.childCount)
             {
-                Item = tr.GetChild(i).gameObject;
+                Item = tr.GetChild(NumIndex - 1).gameObject;
             }
             else
             {
