@@ -98,9 +98,8 @@ public sealed class MeshBakeUtil
         mesh.vertices = bakeVertices;
         mesh.normals = bakeNormals;
         mesh.tangents = bakeTangents;
-        // Bounds are copied from the unbaked mesh, so a pose that moves vertices far from rest can
-        // fall outside them and be culled.
-        mesh.bounds = bounds;
+        // Bounds are recalculated from the baked vertices so they match the baked pose.
+        mesh.RecalculateBounds();
         // Weights are kept only when a filter is given, so the result can still be skinned;
         // otherwise it is a plain static mesh.
         if (boneFilter != null)
@@ -170,9 +169,10 @@ public sealed class MeshBakeUtil
     // 设置骨骼的世界变换矩阵
     static void SetTransformMatrix(Transform trans, Matrix4x4 m)
     {
-        // Only position and scale come from the matrix; rotation is not set.
+        // Position, rotation and scale all come from the matrix.
         trans.position = new Vector3(m.m03, m.m13, m.m23);
-        Vector3 scale = trans.lossyScale;
+        trans.rotation = m.rotation;
+        Vector3 scale = m.lossyScale;
         // Throws if the bone has no parent, so a root-level bone cannot be passed here.
         Vector3 parentScale = trans.parent.lossyScale;
         trans.localScale = new Vector3(scale.x / parentScale.x, scale.y / parentScale.y, scale.z / parentScale.z);
@@ -198,9 +198,9 @@ public sealed class MeshBakeUtil
             var bone = bones[j];
             if (exclude == null || !exclude.Contains(bone))
             {//world <= rootBone-local × bindposes-inverse
-                // The inverse bindpose is the bone's world matrix at bind time; the root's inverse
-                // expresses it under the current root.
-                Matrix4x4 boneWorld = smr.rootBone.worldToLocalMatrix * bindposes[j].inverse;
+                // The inverse bindpose is the bone's matrix at bind time; the root's local-to-world
+                // matrix carries it into world space under the current root.
+                Matrix4x4 boneWorld = smr.rootBone.localToWorldMatrix * bindposes[j].inverse;
                 SetTransformMatrix(bone, boneWorld);
             }
         }

@@ -148,6 +148,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>The rotation of a TRS matrix, from its forward and up columns.</summary>
+        public Quaternion rotation
+        {
+            get { return Quaternion.LookRotation(new Vector3(m02, m12, m22), new Vector3(m01, m11, m21)); }
+        }
+
+        /// <summary>The scale of a TRS matrix: the lengths of its first three columns.</summary>
+        public Vector3 lossyScale
+        {
+            get { return new Vector3(new Vector3(m00, m10, m20).magnitude, new Vector3(m01, m11, m21).magnitude, new Vector3(m02, m12, m22).magnitude); }
+        }
+
         public static Matrix4x4 Inverse(Matrix4x4 m) { return m.inverse; }
 
         public static Matrix4x4 Translate(Vector3 vector)
