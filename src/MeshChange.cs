@@ -12,6 +12,7 @@ public class MeshChange :ComponentBase
     public WELTATROKneadFaceFinalData m_OtherPlayerKneadFaceData = null;
 
     private MaterialPropertyBlock m_prop;
+    private Mesh m_OtherPlayerMesh = null;
 
     #region MonoBehaviour Function
 
@@ -43,6 +44,8 @@ public class MeshChange :ComponentBase
     public void ChangeFaceMesh()
     {
         SkinnedMeshRenderer headRenderer = this.gameObject.GetComponent<SkinnedMeshRenderer>();
+        if (headRenderer == null)
+            return;
         if (headRenderer != null)
         {
             Mesh mesh = GameManager.gameManager.PlayerDataPool.KneadFaceData.Mesh;
@@ -70,8 +73,7 @@ public class MeshChange :ComponentBase
             {
                 LogModule.ErrorLog("m_prop == null");
             }
-            // Reading the block first keeps values other layers already set; headRenderer may be
-            // null here if the component is missing.
+            // Reading the block first keeps values other layers already set.
             headRenderer.GetPropertyBlock(m_prop);
             m_prop.SetColor(ShaderProp.Discoloration, pupilColor);
             headRenderer.SetPropertyBlock(m_prop);
@@ -194,6 +196,9 @@ public class MeshChange :ComponentBase
                     mesh.triangles = headRenderer.sharedMesh.triangles;
                     mesh.uv = headRenderer.sharedMesh.uv;
                     headRenderer.sharedMesh = mesh;
+                    if (m_OtherPlayerMesh != null && m_OtherPlayerMesh != mesh)
+                        UnityEngine.Object.Destroy(m_OtherPlayerMesh);
+                    m_OtherPlayerMesh = mesh;
                 }
             }
 
