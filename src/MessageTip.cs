@@ -71,9 +71,12 @@ public class EquipMessageTips : ComponentBase
 
     public void ShowTip()
         {
+        if (m_AvailableQueue.Count == 0)
+            {
+            return;
+            }
         CItem item = CacheEquipQueue.Dequeue();
-        // Dequeue throws when all five pop-ups are in use, so a sixth item arriving within one
-        // fade cycle fails here.
+        // While all five pop-ups are in use, the item waits in the queue for a later tick.
         EquipTipItem tipItem = m_AvailableQueue.Dequeue();
         tipItem.Init(item);
         m_UsingList.Add(tipItem);
