@@ -191,7 +191,7 @@ public class MessageTips : ComponentBase
         MessageTipItem item = m_lstAvailable[m_lstAvailable.Count - 1];
         m_lstAvailable.RemoveAt(m_lstAvailable.Count - 1);
         // Only four tips can be visible at once. With a fifth, the item already taken from
-        // m_lstAvailable is not put back in either list, and the oldest visible tip is recycled.
+        // m_lstAvailable is put back, the oldest visible tip is recycled and the tip is shown.
         if (m_lstUsing.Count >= 0 && m_lstUsing.Count < 4)
         {
             m_lstUsing.Add(item);
@@ -222,7 +222,12 @@ public class MessageTips : ComponentBase
         }
         else
         {
+            m_lstAvailable.Add(item);
             RecycleTop();
+            if (m_lstUsing.Count < 4)
+            {
+                UpdateTips(vCacheInfo);
+            }
         }
     }
 
