@@ -125,8 +125,8 @@ public class MingGeTips : ComponentBase
         }
 
         isShowEffect = IsCanAdapter;
-        // Called straight away with no timer, so the effect only ever turns on; nothing in this
-        // class turns it back off.
+        // Called straight away with no timer; it shows or hides the effect to match the
+        // item count.
         SetEffectPrs();
 
         m_NameLabel.text = data.Name;
@@ -253,6 +253,10 @@ public class MingGeTips : ComponentBase
         if (isShowEffect)
         {
             m_BtnEffectPrs.SetActive(true);
+        }
+        else
+        {
+            m_BtnEffectPrs.SetActive(false);
         }
     }
 
