@@ -1342,7 +1342,7 @@ public class MiniMapPanel : ComponentBase
                             GetEquipUnitString(monsterDropData.ViewDropNumList[1]), -1);
                     }
                 }
-                else
+                else if (nLine == 3)
                 {
                     SetMonsterTipsLine(EInfoLineType.BlueEquip, 0,
                         GetDropEquipName(monsterDropData.ViewDroplevelList[0]),
@@ -1902,18 +1902,17 @@ public class MiniMapPanel : ComponentBase
         int MaxCeng = 0;
         for (int i = 0; i < CengCount; i++)
         {
-            obj = NGUITools.GetChild(m_ChooseGrid.transform, itemRoot06, m_LayerItem);
 
             var sd = DataInstance<Tab_SceneClass>.Instance.GetDataById(SceneID + i);
 
             if (sd == null)
             {
-                return;
+                break;
             }
             
             if (sd.YuanShenLevelLimit < 0)
             {
-                return;
+                break;
             }
             
             if (ShenYuLv >= sd.YuanShenLevelLimit)
@@ -1925,6 +1924,7 @@ public class MiniMapPanel : ComponentBase
             {
                 vPowerCeng = i;
             }
+            obj = NGUITools.GetChild(m_ChooseGrid.transform, itemRoot06, m_LayerItem);
             obj.name = (SceneID + i).ToString();
             obj.transform.Find("Label").GetComponent<UILabel>().text = sd.Name;
 
@@ -2434,7 +2434,7 @@ public class MiniMapPanel : ComponentBase
             if (i < vMsg.Data.Count)
             {
                 tPosit = vMsg.Data[i];
-                if(tPosit.SceneId != GameManager.gameManager.RunningScene)
+                if(tPosit.SceneId != m_nSceneId)
                 {
                     tp.HideAllIcon();
                     continue;
@@ -2485,6 +2485,10 @@ public class MiniMapPanel : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateMiniMap, UpdateDrawPath);
         CEventManager.Instance.RegisterEvent(EEventType.Event_OnOpenMiniMap, SwitchPageBtnOnClick);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ChangeMiniMapTuTengEffect, ChangeTuTengEffect);
+        if (m_CyclingRequestTeamerPositId == -1 && m_arrTeamerPoint != null)
+        {
+            m_CyclingRequestTeamerPositId = CreateAndAddTimer(0, REQUEST_TEAMER_POSIT_INTERVAL, -1, false, CyclingRequestTeamerPosit);
+        }
     }
 
     /// <summary>
@@ -2512,6 +2516,8 @@ public class MiniMapPanel : ComponentBase
             m_monsterPointList = null;
         }
         RemoveTimer(m_myUpdateId);
+        RemoveTimer(m_CyclingRequestTeamerPositId);
+        m_CyclingRequestTeamerPositId = -1;
     }
 
     public override void OnDestroy()
