@@ -714,7 +714,7 @@ public class MiracleOrXiLianAttrTip : ComponentBase
                 nAttrValue = vEquipItem.AttrAndValue[i] / 1000;
                 SetAttrXingZhang(m_AttrList[i], nAttrId, nAttrValue, true);
                 UIManager.SetLabelColor(m_AttrList[i], GameManager.Instance.ColorManager.GetGuShenMiracleAttrColor(vEquipItem, i));
-                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(nAttrId, nAttrValue);
+                BaseCombatPower += MyUtility.CalcCombatPowerByAdd(nAttrValue, nAttrId);
             }
             else
             {
