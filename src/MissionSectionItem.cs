@@ -76,7 +76,7 @@ public class MissionSectionItem : ComponentBase
 	{
 		// The selected icon is disabled so it can't be clicked again, and it is drawn larger.
 		m_Button.isEnabled = !bSelect;
-		base.transform.localScale = Vector2.one * (bSelect ? 1.1f : 0.8f);
+		base.transform.localScale = Vector3.one * (bSelect ? 1.1f : 0.8f);
 	}
 
 	public void OnUpdateSectionInfoClick(GameObject go)
