@@ -709,9 +709,8 @@ public class MissionShortCut : ComponentBase
 
 	/// <summary>
 	/// Grows the pool of row objects to at least count and hides the children beyond count. Row
-	/// objects are never destroyed. The cached component list is extended only when rows were
-	/// created and trimmed only when none were, so it can stay longer than count after a shrink
-	/// that followed growth.
+	/// objects are never destroyed. The cached component list is extended when rows were created
+	/// or it is shorter than count, and trimmed otherwise.
 	/// </summary>
 	private void InitMissionItems(int count)
 	{
@@ -730,7 +729,7 @@ public class MissionShortCut : ComponentBase
 			child.gameObject.name = text;
 			flag = true;
 		}
-		if (flag)
+		if (flag || missionShortLst.Count < count)
 		{
 			for (int i = missionShortLst.Count; i < count; i++)
 			{
@@ -857,13 +856,21 @@ public class MissionShortCut : ComponentBase
 		}
 		if (m_flyEffectPoint != null && m_flyEffectPoint.transform.childCount > 0)
 		{
-			NGUITools.DestroyChildren(m_flyEffectPoint.transform);
+			for (int j = m_flyEffectPoint.transform.childCount - 1; j >= 0; j--)
+			{
+				GameObject child = m_flyEffectPoint.transform.GetChild(j).gameObject;
+				if (!m_flyEffectList.Contains(child))
+				{
+					UnityEngine.Object.Destroy(child);
+				}
+			}
 		}
 	}
 
 	/// <summary>
 	/// Clears the bookkeeping lists immediately. The effect objects themselves are removed by
-	/// DelayToClear after 0.8 s, which also destroys every child of the fly point.
+	/// DelayToClear after 0.8 s, which also destroys every child of the fly point that is not
+	/// still flying.
 	/// </summary>
 	private void DestroyFlyEffect()
 	{
@@ -922,27 +929,27 @@ public class MissionShortCut : ComponentBase
 		{
 			return 0;
 		}
-		if (dataById.MissionType == 0)
+		if (dataById.MissionType == 0 && dataById2.MissionType != 0)
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 0)
+		if (dataById2.MissionType == 0 && dataById.MissionType != 0)
 		{
 			return 1;
 		}
-		if (dataById.MissionType == 2 && dataById.SubId == 19)
+		if (dataById.MissionType == 2 && dataById.SubId == 19 && !(dataById2.MissionType == 2 && dataById2.SubId == 19))
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 2 && dataById2.SubId == 19)
+		if (dataById2.MissionType == 2 && dataById2.SubId == 19 && !(dataById.MissionType == 2 && dataById.SubId == 19))
 		{
 			return 1;
 		}
-		if (dataById.MissionType == 2 && dataById.SubId == 11)
+		if (dataById.MissionType == 2 && dataById.SubId == 11 && !(dataById2.MissionType == 2 && dataById2.SubId == 11))
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 2 && dataById2.SubId == 11)
+		if (dataById2.MissionType == 2 && dataById2.SubId == 11 && !(dataById.MissionType == 2 && dataById.SubId == 11))
 		{
 			return 1;
 		}
@@ -950,9 +957,13 @@ public class MissionShortCut : ComponentBase
 		{
 			return vUnitY.BranchList.Count - vUnitX.BranchList.Count;
 		}
-		if (dataById.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX))
+		if (dataById.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX) && !(dataById2.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY)))
 		{
 			return 1;
+		}
+		if (dataById2.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY) && !(dataById.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX)))
+		{
+			return -1;
 		}
 		if (GameManager.gameManager.MissionManager.IsLevelLimitMission(vUnitX) && GameManager.gameManager.MissionManager.IsLevelLimitMission(vUnitY))
 		{
@@ -982,11 +993,11 @@ public class MissionShortCut : ComponentBase
 		{
 			if (vUnitX.State == vUnitY.State)
 			{
-				if (vUnitX.MissionId >= 1600 && vUnitX.MissionId < 1650)
+				if (vUnitX.MissionId >= 1600 && vUnitX.MissionId < 1650 && !(vUnitY.MissionId >= 1600 && vUnitY.MissionId < 1650))
 				{
 					return -1;
 				}
-				if (vUnitY.MissionId >= 1600 && vUnitY.MissionId < 1650)
+				if (vUnitY.MissionId >= 1600 && vUnitY.MissionId < 1650 && !(vUnitX.MissionId >= 1600 && vUnitX.MissionId < 1650))
 				{
 					return 1;
 				}
@@ -1369,6 +1380,7 @@ public class MissionShortCut : ComponentBase
 		m_NewChangeJobOldName.text = text;
 		List<Tab_StrengthenBase> list = new List<Tab_StrengthenBase>();
 		Tab_StrengthenBase tab_StrengthenBase = null;
+		isShowMsg = false;
 		Tab_StrengthenSubClass dataById3 = DataInstance<Tab_StrengthenSubClass>.Instance.GetDataById(eMD_RealmSectionID);
 		if (dataById3 == null)
 		{
@@ -1403,7 +1415,7 @@ public class MissionShortCut : ComponentBase
 		Tab_AchievementBase tab_AchievementBase = null;
 		if (!isShowMsg)
 		{
-			Tab_ChangeJobPhase dataById4 = DataInstance<Tab_ChangeJobPhase>.Instance.GetDataById(dataById.FinalPhase);
+			Tab_ChangeJobPhase dataById4 = (dataById != null) ? DataInstance<Tab_ChangeJobPhase>.Instance.GetDataById(dataById.FinalPhase) : null;
 			if (dataById4 != null)
 			{
 				for (int k = 0; k < dataById4.TypeList.Count; k++)
