@@ -840,6 +840,7 @@ public class MissionShortCutItem : ComponentBase
                 m_ItemCtrl.SetCountLabelSize(28);
                 return;
             }
+            m_ItemCtrl.gameObject.SetActive(false);
         }
         else
         {
@@ -924,6 +925,7 @@ public class MissionShortCutItem : ComponentBase
             return;
         }
        
+        m_strMissionTime = String.Empty;
         InitMissionTime(MissionUnit.MissionId);
         m_fLabelIntervalTime = 0.5f;
         UpdateMissionTime();
