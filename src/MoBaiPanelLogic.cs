@@ -81,12 +81,12 @@ public class MoBaiPanelLogic : ComponentBase
             if (m_TotalTime > 2)
             {
                 m_bIsKingActivityTime = ActivityUtils.IsActivityTime(KingStartLogic.KingActivityId);
-                if (m_FlowerCD == null)
+                if (m_FlowerCD != null)
                 {
                     UpdateFlower();
                 }
 
-                if (m_BombCD == null)
+                if (m_BombCD != null)
                 {
                     UpdateBomb();
                 }
