@@ -144,7 +144,7 @@ public class MoDuoDSLogic : ComponentBase
 				{
 					num3 = 0;
 				}
-				m_CountLabel.text = num3 + "/" + 1;
+				m_CountLabel.text = num3 + "/" + dataById3.CSBonusTimes;
 				m_GiftGrid.Reposition();
 				m_GiftScrollView.ResetPosition();
 			}
