@@ -74,7 +74,6 @@ class MoXiangYaPanelUILogic : ComponentBase
 		m_StrId.Add(31);
 		m_StrId.Add(5);
 		m_StrId.Add(6);
-		InitAttribute();
 
 		// Initial state is challenge mode (class 4), floor 1. InitAttribute may then switch it
 		// through the default floor click.
@@ -83,6 +82,7 @@ class MoXiangYaPanelUILogic : ComponentBase
 
 		CurTypeId = CurType.MoXiangYa_Challenge;
 		CurSelectId = 1;
+		InitAttribute();
 
 		UnitList.sorting = UIGrid.Sorting.Custom;
 		UnitList.onCustomSort = OnCustomCompare;
@@ -869,6 +869,7 @@ class MoXiangYaPanelUILogic : ComponentBase
 			}
 		}
 
+		UITool.SetChildActiveFalse(nIdx, SureItemList);
 		// The drop section is hidden when the boss has no guaranteed drops.
 		if (nIdx == 0)
 		{
