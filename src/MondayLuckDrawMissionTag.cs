@@ -208,7 +208,7 @@ internal class MondayLuckDrawMissionTag : ComponentBase
                 {
                     if (dataById.Param != -1)
                     {
-                        UIManager.AddCacheUIInfo(1);
+                        UIManager.AddCacheUIInfo(dataById.Param);
                     }
                 });
             }
