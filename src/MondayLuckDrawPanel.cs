@@ -93,7 +93,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 		this.ResetEffect();
 		// This keeps the curve set on the tween so single draws can restore it after an all-draw
 		// has replaced it with a linear one.
-		this.m_ac = this.m_tweenRotate.animationCurve;
+		this.m_ac = this.m_ac ?? this.m_tweenRotate.animationCurve;
 		this.OnUpdateNewIcon();
 	}
 
