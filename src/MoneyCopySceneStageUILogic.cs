@@ -391,9 +391,10 @@ public class MoneyCopySceneStageUILogic : ComponentBase
             {
                 string Str = "-1";
                 GameObject go = null;
-                // The icon item takes the second child slot; if the table is still empty it is
-                // created, which makes it the first child and the offset below uses itself.
-                if (m_TableTr.childCount < 1)
+                // The icon item takes the second child slot and is created while that slot is
+                // missing; if the table is still empty this makes it the first child and the offset
+                // below uses itself.
+                if (m_TableTr.childCount < 2)
                 {
                     go = NGUITools.GetChild(m_Table.gameObject, itemRoot01, StageInfo);
                 }
@@ -420,15 +421,16 @@ public class MoneyCopySceneStageUILogic : ComponentBase
             {
                 string Str = InitStr(CopySceneStageDic.StageTip, CopySceneStageDic.Tips1Num, ConditionParm);
                 GameObject go = null;
-                // When an icon item occupies slot 1, or only one child exists, the tip text gets a
-                // newly created child rather than reusing slot 1.
-                if (m_TableTr.childCount == 1 || CopySceneStageDic.IconId != -1)
+                // When an icon item occupies slot 1 the tip text uses slot 2, otherwise slot 1; a
+                // child is created only while that slot does not exist yet.
+                int tipSlot = CopySceneStageDic.IconId != -1 ? 2 : 1;
+                if (m_TableTr.childCount <= tipSlot)
                 {
                     go = NGUITools.GetChild(m_Table.gameObject, itemRoot01, StageInfo);
                 }
                 else
                 {
-                    go = m_TableTr.GetChild(1).gameObject;
+                    go = m_TableTr.GetChild(tipSlot).gameObject;
                     go.SetActive(true);
                 }
 
@@ -497,7 +499,7 @@ public class MoneyCopySceneStageUILogic : ComponentBase
         }
         else
         {
-            m_HowToPlayBtn.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+            m_HowToPlayBtn.transform.localRotation = Quaternion.identity;
         }
 
         m_HowToPlayPanel.gameObject.SetActive(true);
