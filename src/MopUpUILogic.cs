@@ -46,6 +46,7 @@ public class MopUpUILogic : ComponentBase
     private GameObject m_effectRoot;
     private GameObject m_effectPrefab;
     private int m_BitNum;
+    private string m_ExpSpriteName = null;
 
     public override void Awake()
     {
@@ -86,9 +87,9 @@ public class MopUpUILogic : ComponentBase
         m_effectRoot = gameobjlist[10];
         m_effectPrefab = gameobjlist[11];
 
-        attrlist.m_lstUIButton[0].onClick.Add(new EventDelegate(ClickCloseBtn));
-        attrlist.m_lstUIButton[1].onClick.Add(new EventDelegate(GoOnBtnClick));
-        attrlist.m_lstUIButton[2].onClick.Add(new EventDelegate(ClickGoOnBtn));
+        EventDelegate.Add(attrlist.m_lstUIButton[0].onClick, ClickCloseBtn);
+        EventDelegate.Add(attrlist.m_lstUIButton[1].onClick, GoOnBtnClick);
+        EventDelegate.Add(attrlist.m_lstUIButton[2].onClick, ClickGoOnBtn);
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);
@@ -126,7 +127,7 @@ public class MopUpUILogic : ComponentBase
                 int nDayCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)inActivityData.MopUpMDID);
                 // Mission values pack a refresh day in the hundreds and a count in the last two
                 // digits; 1203 means day 12, count 3.
-                int nWantTime = TimeCheckHelp.CheckRefreshTime(nDayCount, ERefreshType.DailyAtFive);
+                int nWantTime = TimeCheckHelp.CheckRefreshTime(nDayCount / 100, ERefreshType.DailyAtFive);
 
                 int costValue = 0;
                 // On a day other than the stored one the count has reset, so the cost comes from
@@ -317,9 +318,18 @@ public class MopUpUILogic : ComponentBase
                 m_Exp.gameObject.SetActive( true );
                 // Scenes 951 to 956 swap the icon beside the experience value for a different
                 // sprite.
+                UISprite expSprite = m_Exp.transform.Find( "Sprite" ).GetComponent<UISprite>();
+                if (m_ExpSpriteName == null)
+                {
+                    m_ExpSpriteName = expSprite.spriteName;
+                }
                 if (m_CopySceneData.Id >= 951 && m_CopySceneData.Id <= 956)
                 {
-                    m_Exp.transform.Find( "Sprite" ).GetComponent<UISprite>().spriteName = "gold_012";
+                    expSprite.spriteName = "gold_012";
+                }
+                else
+                {
+                    expSprite.spriteName = m_ExpSpriteName;
                 }
 
                 m_Exp.text = Utils.GetExpString(vMsg.Exp);
@@ -339,9 +349,9 @@ public class MopUpUILogic : ComponentBase
                 m_Money.text = string.Empty;
             }
 
-            // The boss count is kept only when it is sent and positive, so an earlier value
+            // The boss count is kept only when it is sent, so an earlier value
             // remains when a later message leaves it out.
-            if(vMsg.BossNumSpecified && vMsg.BossNum > 0)
+            if(vMsg.BossNumSpecified)
             {
                 m_BossNum = vMsg.BossNum;
             }
