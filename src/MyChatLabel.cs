@@ -951,8 +951,9 @@ public class MyChatLabel : ComponentBase
             if (TabChatExpression == null)
             {
                 LogModule.ErrorLog("Emotion Id Is Not Find !");
-                // An unknown emoticon id is logged and skipped, but temp and lastText stay
-                // unchanged. The next IsContainEmotion call is then given the same text.
+                // An unknown emoticon id is logged and skipped, and searching restarts after its
+                // code.
+                lastText = temp.Substring(endIndex + 1);
                 continue;
             }
             
