@@ -1034,7 +1034,7 @@ public class MyTeamUILogic : ComponentBase
     {
         for (int i = 0; i < MemberListBg.Length; i++)
         {
-            MemberListBg[i].SetActive(false);
+            MemberListBg[i].SetActive(bActive);
         }
     }
 
