@@ -87,6 +87,7 @@ public class NewAuctionItemTip : ComponentBase
 		m_SoldOutRoot = list[14];
 		m_ItemName = attrList.m_lstLabel[0];
 		CheckAndAddComp<OtherPlayerSalePanelLogic>(list[15], true);
+		list2[0].onClick.Clear();
 		list2[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
 		list2[1].onClick.Clear();
 		list2[1].onClick.Add(new EventDelegate(SubBtnOnClick));
@@ -202,7 +203,7 @@ public class NewAuctionItemTip : ComponentBase
 
 	/// <summary>
 	/// The buttons are rebound on every open. Each onClick list is cleared before adding, so
-	/// repeated opens do not stack handlers. The close button at index 0 is not cleared.
+	/// repeated opens do not stack handlers. The close button at index 0 is cleared as well.
 	/// </summary>
 	private void InitAuctionItemTip(int nType)
 	{
