@@ -138,6 +138,12 @@ public class NewAuctionUIControl : PopUIControl
                 if (HasLoadPanel(2))
                 {
                     GameManager.gameManager.AuctionManager.GetUserStall();
+                    if (targetItem != null)
+                    {
+                        CEventManager.Instance.FireEvent(EEventType.Event_SelectAuctionBagByType, targetType);
+                        GameManager.gameManager.AuctionManager.ToPopAuctionItemTip(targetItem, targetType);
+                        targetItem = null;
+                    }
                 }
             }
             break;
@@ -182,11 +188,11 @@ public class NewAuctionUIControl : PopUIControl
         // The flag is set before switching pages so the default buying-page selection in
         // SelectMyMenPai is skipped.
         m_bIsJumpSaleUI = true;
-        SwitchPanelActive(1);
-        // The item is stored after the switch. If panel 2 is already loaded, InitPageOfCommond
-        // does not run again, so the stored item stays pending.
+        // The item is stored before the switch, so either the init path or the loaded path in
+        // SwitchPanelActive can show it.
         targetItem = vItem;
         targetType = eType;
+        SwitchPanelActive(1);
     }
 
     /// <summary>
