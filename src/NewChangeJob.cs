@@ -154,6 +154,8 @@ public class NewChangeJob : ComponentBase
     private void InitAttr()
     {
         InitCurID();
+        if (m_SelectChangeJobBase == null)
+            return;
         InitTitle();
         InitChange8FakeObj(false);
         InitMission();
@@ -220,8 +222,9 @@ public class NewChangeJob : ComponentBase
 
     private void UpdateFinishBtnAndRedpoint()
     {
-        m_FinishBtn.GetComponent<UIButton>().isEnabled = CanFinish();
-        m_FinishRedpoint.gameObject.SetActive(CanFinish());
+        bool canFinish = m_SelectId >= m_MaxZhuanZhiID && CanFinish();
+        m_FinishBtn.GetComponent<UIButton>().isEnabled = canFinish;
+        m_FinishRedpoint.gameObject.SetActive(canFinish);
     }
 
     private void InitMission()
@@ -261,8 +264,9 @@ public class NewChangeJob : ComponentBase
                             string colorStr = AchDic.ContainsKey(ach.ID) ? m_GreenColor : m_GrayColor;
                             GoToBtn.gameObject.SetActive(!AchDic.ContainsKey(ach.ID));
                             chat.text = colorStr + StrDictionary.GetClientDictionaryString(ach.StrDictID);
-                            // GoToBtn.onClick is only added to. A reused row gathers one more
-                            // delegate on each refresh, and each click fires all of them.
+                            // GoToBtn.onClick is cleared before adding, so a reused row keeps
+                            // only the delegate for the current refresh.
+                            GoToBtn.onClick.Clear();
                             GoToBtn.onClick.Add(new EventDelegate(() =>
                             {
                                 int index = int.Parse(go.name);
@@ -338,12 +342,9 @@ public class NewChangeJob : ComponentBase
 
         m_PreviousChangeJobBase = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(tempID - 1);
 
-        if (m_PreviousChangeJobBase != null)
-        {
-            // A previous row with Type -1 marks the start of the chain. A missing previous row
-            // leaves isFirst false.
-            isFirst = m_PreviousChangeJobBase.Type == -1;
-        }
+        // A previous row with Type -1 marks the start of the chain. A missing previous row
+        // also counts as the start.
+        isFirst = m_PreviousChangeJobBase == null || m_PreviousChangeJobBase.Type == -1;
     }
 
     private void InitChange8FakeObj(bool isFinish)
@@ -428,8 +429,8 @@ public class NewChangeJob : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
         Garrevex.CG_NextChangeJobStage_Ask buf = new Garrevex.CG_NextChangeJobStage_Ask();
-        // The message sends the browsed stage ID, not necessarily the current one. The window
-        // closes right after sending, without waiting for a reply.
+        // The message sends the browsed stage ID; the button is enabled only on the current one.
+        // The window closes right after sending, without waiting for a reply.
         buf.MissionId = m_SelectId;
         NetworkSystem.Instance.SendMessage(buf);
         UIManager.CloseUI(243);
