@@ -1462,7 +1462,7 @@ public class NewFittingUILogic : ComponentBase
 
 	private void OnLevelUp(bool isDecompose)
 	{
-		m_LevelUpdata = DataInstance<Tab_PlayerSkinLevelUp>.Instance.GetDataById(AvatarData.AvatarLevel);
+		m_LevelUpdata = DataInstance<Tab_PlayerSkinLevelUp>.Instance.GetDataById(m_OldLevel);
 		if (m_LevelUpdata != null)
 		{
 			// Starts the bar animation from the level and experience shown before; the real level
