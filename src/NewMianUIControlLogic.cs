@@ -1794,6 +1794,8 @@ public class NewMianUIControlLogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_MainUIMaskFaceIn, MainUIMaskFaceIn);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowSkillRoot, ShowSkillRoot);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseSkillRoot, CloseSkillRoot);       
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowJoyStickRoot, ShowJoyStickRoot);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseJoyStickRoot, CloseJoyStickRoot);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowFlyRoot, ShowFlyRoot);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseFlyRoot, CloseFlyRoot);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowFlyTakeOff, ShowFlyTakeOff);
