@@ -199,13 +199,14 @@ public class NewMySaleItem:ComponentBase
    }
 
    /// <summary>
-   /// Turns the slot into the empty placeholder. m_Item_JieYuan is not cleared here.
+   /// Turns the slot into the empty placeholder.
    /// </summary>
    public void Reset()
    {
        InitInspector();
        m_Item = null;
        m_Item_BenYuan = null;
+       m_Item_JieYuan = null;
        m_DataItem = null;
        m_HaveRoot.SetActive(false);
        m_NotHaveRoot.SetActive(true);
