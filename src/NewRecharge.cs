@@ -120,9 +120,10 @@ public class NewRecharge : ComponentBase
     /// </summary>
     void UpdateEndTime()
     {
-        // Outside the event's open window the label keeps its last text. This covers the time
-        // before the start, and an unknown id such as the starting -1.
-        if (mNewRecData.IsOpenActivityByBaseId(activityId) == false)
+        // Outside the event's open window the label keeps its last text, unless a countdown was
+        // already shown, so the end text can follow it. This covers the time before the start,
+        // and an unknown id such as the starting -1.
+        if (mNewRecData.IsOpenActivityByBaseId(activityId) == false && m_lastSecond == -1)
         {
             return;
         }
