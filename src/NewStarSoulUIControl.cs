@@ -33,8 +33,8 @@ public class NewStarSoulUIControl : ComponentBase
         List<UIButton>   ButtonList = Component.m_lstUIButton;
 
         // Slots 0-3 are panels, 4-7 tab buttons, 8-11 red dots and 12-15 clickable tab objects.
-        // BtnOnClick gets the object from slots 12-15, but only objects in slots 4-7 match its
-        // lookup.
+        // Clicks on slots 12-15 are passed to BtnOnClick as the matching tab button from slots
+        // 4-7.
         m_PeiYangPanel = ObjectList[0];
         m_HuanHuaPanel = ObjectList[1];
         m_ZhuanJingPanel = ObjectList[2];
@@ -59,10 +59,10 @@ public class NewStarSoulUIControl : ComponentBase
         cCloseBtn.onClick.Clear();
         cCloseBtn.onClick.Add(CallBackCloseBtn);
 
-        UIEventListener.Get(ObjectList[12].GetComponent<ProUIButton>().gameObject).onClick = BtnOnClick;
-        UIEventListener.Get(ObjectList[13].GetComponent<ProUIButton>().gameObject).onClick = BtnOnClick;
-        UIEventListener.Get(ObjectList[14].GetComponent<ProUIButton>().gameObject).onClick = BtnOnClick;
-        UIEventListener.Get(ObjectList[15].GetComponent<ProUIButton>().gameObject).onClick = BtnOnClick;
+        UIEventListener.Get(ObjectList[12].GetComponent<ProUIButton>().gameObject).onClick = go => BtnOnClick(m_PeiYangBtn);
+        UIEventListener.Get(ObjectList[13].GetComponent<ProUIButton>().gameObject).onClick = go => BtnOnClick(m_HuanHuaBtn);
+        UIEventListener.Get(ObjectList[14].GetComponent<ProUIButton>().gameObject).onClick = go => BtnOnClick(m_ZhuanJingBtn);
+        UIEventListener.Get(ObjectList[15].GetComponent<ProUIButton>().gameObject).onClick = go => BtnOnClick(m_TeZhiBtn);
 
         InitLevelUpPanel();
         InitHuanHuaPanel();
