@@ -85,15 +85,15 @@ public class NewVIPLogic : ComponentBase
 
             int lastVipLevelDate = vipLevelAndDate / 100;
             int lastVipLevel = vipLevelAndDate % 100;
-            bool showRedPoint = (Index == lastVipLevel && lastVipLevelDate < refreshTime) || (vipLevelAndDate == 0 && lastVipLevelDate < refreshTime && GetCurrentTab().ID == Index) || ((GetCurrentTab().ID > lastVipLevel && GetCurrentTab().ID == Index)) || (vipDailyGiftGetFlag && GetCurrentTab().ID > Index);
+            int currentId = GetCurrentTab()?.ID ?? 0;
+            bool showRedPoint = (Index == lastVipLevel && lastVipLevelDate < refreshTime) || (vipLevelAndDate == 0 && lastVipLevelDate < refreshTime && currentId == Index) || ((currentId > lastVipLevel && currentId == Index)) || (vipDailyGiftGetFlag && currentId > Index);
 
             m_RedPoint.gameObject.SetActive(showRedPoint);
         }
 
         /// <summary>
         /// Highest VIP row whose Exp is at or below the player's Level, scanning from the end. This
-        /// assumes ListData is sorted by Exp ascending. It returns null if no row qualifies, and
-        /// the callers here dereference it.
+        /// assumes ListData is sorted by Exp ascending. It returns null if no row qualifies.
         /// </summary>
         Tab_VIPLevelPower GetCurrentTab()
         {
@@ -271,7 +271,7 @@ public class NewVIPLogic : ComponentBase
             {
                 m_HasGot.gameObject.SetActive(false);
                 m_RedPoint.gameObject.SetActive(false);
-                if (mVIPLevelTab.ID < GetCurrentTab().ID)
+                if (mVIPLevelTab.ID < (GetCurrentTab()?.ID ?? 0))
                 {
                     if ((GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_VipDailyGiftGetFlag) & (1 << (mVIPLevelTab.ID - 1))) == 0)
                     {
@@ -286,7 +286,7 @@ public class NewVIPLogic : ComponentBase
                         m_HasGot.gameObject.SetActive(true);
                     }
                 }
-                else if (mVIPLevelTab.ID == GetCurrentTab().ID)
+                else if (mVIPLevelTab.ID == (GetCurrentTab()?.ID ?? 0))
                 {
                     int refreshTime = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.Daily);
                     int vipLevelAndDate = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_VipDailyGiftNew);
@@ -525,7 +525,7 @@ public class NewVIPLogic : ComponentBase
     {
         if (vCurrentTab != null)
         {
-            m_RTLevelLabel.text = GetCurrentTab().ID.ToString();;
+            m_RTLevelLabel.text = (GetCurrentTab()?.ID ?? 0).ToString();;
         }
 
         // A float divide by zero gives NaN only for 0/0. A positive level over Exp 0 gives
