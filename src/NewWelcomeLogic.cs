@@ -150,8 +150,8 @@ public class NewWelcomeLogic : ComponentBase
                 if (mTransform != null)
                 {
                     // "Sign" marks the gift as claimed when bit 0 of EMD_NewLevelUpReward is set.
-                    // That is the same bit UpdateBtnState reads, but it is evaluated only when the
-                    // grid is built.
+                    // That is the same bit UpdateBtnState reads, and UpdateBtnState refreshes it
+                    // after the grid is built.
                     mTransform.gameObject.SetActive((GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_NewLevelUpReward) & 1) != 0);
                 }
             }
@@ -166,6 +166,17 @@ public class NewWelcomeLogic : ComponentBase
         bool canGet = (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_NewLevelUpReward) & 1) == 0;
         m_GetBtn.gameObject.SetActive(canGet);
         m_HasGotObj.gameObject.SetActive(!canGet);
+        for (int i = 0; i < m_gridList.Count; i++)
+        {
+            foreach (Transform child in m_gridList[i].transform)
+            {
+                Transform sign = child.Find("Sign");
+                if (sign != null)
+                {
+                    sign.gameObject.SetActive(!canGet);
+                }
+            }
+        }
     }
 
     private void GetBtnOnClick()
