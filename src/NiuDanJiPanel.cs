@@ -201,7 +201,7 @@ public class NiuDanJiPanel : ComponentBase
 
     /// <summary>
     /// Redraws only when the seconds component changes, i.e. about once a second. Days use d/h/m,
-    /// hours h/m/s, then m/s, then s; at -1 a fixed dictionary string is shown. Below -1 the label
+    /// hours h/m/s, then m/s, then s; after the end a fixed dictionary string is shown. Below -1 the label
     /// stays frozen.
     /// </summary>
     private void SetTimeInfo()
@@ -235,12 +235,12 @@ public class NiuDanJiPanel : ComponentBase
                 sb.Append(timeSpan.Seconds);
                 sb.Append(Utils.Second);
             }
-            else if (timeSpan.Seconds >= 0)
+            else if (timeSpan.Ticks >= 0)
             {
                 sb.Append(timeSpan.Seconds);
                 sb.Append(Utils.Second);
             }
-            else if (timeSpan.Seconds == -1)
+            else
             {
                 sb.Append(StrDictionary.GetClientDictionaryString(34615));
             }
@@ -347,11 +347,11 @@ public class NiuDanJiPanel : ComponentBase
             if (m_Data.ItemIdList[i] >= 0)
             {
                 GameObject obj = null;
-                // Children are looked up by the full list index i, not i - m_BigAwardCount, so the
-                // first normal prize only reuses the child at that index.
-                if (i < m_NormalGrid.transform.childCount)
+                // Children are looked up by i - m_BigAwardCount, so the first normal prize reuses
+                // the first child of the normal grid.
+                if (i - m_BigAwardCount < m_NormalGrid.transform.childCount)
                 {
-                    obj = m_NormalGrid.transform.GetChild(i).gameObject;
+                    obj = m_NormalGrid.transform.GetChild(i - m_BigAwardCount).gameObject;
                 }
                 if (obj == null)
                 {
@@ -415,6 +415,10 @@ public class NiuDanJiPanel : ComponentBase
     /// </summary>
     private void UpdateNiuDanInfo(List<int> vList)
     {
+        if (m_Data == null)
+        {
+            return;
+        }
         SetSliderInfo();
         CheckBigItem(vList);
         if (m_IsAuto)
