@@ -181,8 +181,13 @@ public class NormalCompoundPanel : ComponentBase
                 }
             }
 
-            // If the id ends in something other than 1 and has no entry, fromBag is still null
-            // here and reading fromBag.Type throws.
+            // If the id ends in something other than 1 and has no entry, the first main menu item
+            // is selected as well.
+            if (fromBag == null)
+            {
+                this.AddAndProcessCoroutine(this.DelayToSelect(this.m_mainGrid.transform.GetChild(0).gameObject));
+                return;
+            }
             int mainTableChildCount = this.m_mainGrid.transform.childCount;
             for (int i = 0; i < mainTableChildCount; i++)
             {
@@ -306,7 +311,8 @@ public class NormalCompoundPanel : ComponentBase
         {
             if (m_curMainTableItem.gameObject.activeSelf) //仍可见，恢复上次选择，否则取第一个菜单项
             {
-                MainTableItemOnClick(m_curMainTableItem.gameObject);
+                m_curMainTableItem.Selected = true;
+                this.FillSubGrid(GetDiamondList(m_curMainTableItem.m_itemCompoundType), false);
                 return;
             }
             MainTableItemOnClick(this.m_mainGrid.GetChild(0).gameObject);
