@@ -92,7 +92,7 @@ public class XianShiMiaoShaLogic : ComponentBase
             {
                 string strLeftTime = span.Minutes.ToString() + Utils.Minute + span.Seconds.ToString() + Utils.Second;
                 m_LeftTime.text = strLeftTime;
-            } else if (span.Seconds >= 0)
+            } else if (span.TotalSeconds >= 0)
             {
                 string strLeftTime = span.Seconds.ToString() + Utils.Second;
                 m_LeftTime.text = strLeftTime;
