@@ -161,7 +161,7 @@ public class XianShiTeMaiLogic : ComponentBase
                 string strTime = nowTimeSpan.Minutes.ToString() + Utils.Minute + nowTimeSpan.Seconds.ToString() + Utils.Second;
                 m_LeftTime.text = StrDictionary.GetClientDictionaryString(40002005, strTime);
             }
-            else if (nowTimeSpan.Seconds >= 0)
+            else if (nowTimeSpan.TotalSeconds >= 0)
             {
                 string strTime = nowTimeSpan.Seconds.ToString() + Utils.Second;
                 m_LeftTime.text = StrDictionary.GetClientDictionaryString(40002005, strTime);
@@ -169,8 +169,7 @@ public class XianShiTeMaiLogic : ComponentBase
             else
             {
                 m_LeftTime.text = StrDictionary.GetClientDictionaryString(139013);
-                // Sets the component's enabled flag, not isEnabled as OnEvent_BuyOver does.
-                m_BuyBtn.enabled = false;
+                m_BuyBtn.isEnabled = false;
             }
             m_lastSecond = nowTimeSpan.Seconds;
         }
