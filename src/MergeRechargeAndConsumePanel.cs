@@ -102,12 +102,12 @@ public class MergeRechargeAndConsumePanel : ComponentBase
             m_TimeLabel.text = span.Minutes.ToString() + Utils.Minute + span.Seconds.ToString() + Utils.Second;
 
         }
-        else if (span.Seconds >= 0)
+        else if (span.TotalSeconds >= 0)
         {
             m_TimeLabel.text = span.Seconds.ToString() + Utils.Second;
 
         }
-        else if (span.Seconds < 0)
+        else if (span.TotalSeconds < 0)
         {
 
 
