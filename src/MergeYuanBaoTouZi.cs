@@ -209,11 +209,11 @@ public class MergeYuanBaoTouZi : ComponentBase
         {
             m_TimeLabel.text = timeSpan.Minutes + Utils.Minute + timeSpan.Seconds + Utils.Second;
         }
-        else if (timeSpan.Seconds >= 0)
+        else if (timeSpan.TotalSeconds >= 0)
         {
             m_TimeLabel.text = timeSpan.Seconds + Utils.Second;
         }
-        else if (timeSpan.Seconds < 0)
+        else if (timeSpan.TotalSeconds < 0)
         {
             m_TimeLabel.text = StrDictionary.GetClientDictionaryString(1667049);
             TimerManager.Inst.RemoveTimer(timerID);
