@@ -212,11 +212,10 @@ public class TianXingBaoGe : ComponentBase
             m_AvailableItemFly2List.Enqueue(ItemFly2List[i]);
         }
         UpdateMoneyInfo();
-        // Seconds is the seconds component of the remaining time, not its total, so these buttons
-        // are enabled whenever that component is non-negative.
+        // The buttons are enabled while time remains.
         TimeSpan time = GameManager.gameManager.ServerCfg.TianXingBaoGeEndTime - ServerTimeHelper.GetCurDateTime();
-        m_AutoBtn.isEnabled = time.Seconds >= 0;
-        m_Button_1.isEnabled = time.Seconds >= 0;
+        m_AutoBtn.isEnabled = time.TotalSeconds >= 0;
+        m_Button_1.isEnabled = time.TotalSeconds >= 0;
     }
 
     public override void OnDisable()
