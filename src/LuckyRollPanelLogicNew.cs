@@ -694,6 +694,10 @@ public class LuckyRollPanelLogicNew : ComponentBase
 			this.StopRollAndClear();
 			return;
 		}
+		if (!this.m_RollSlow.enabled)
+		{
+			return;
+		}
 		this.m_RollSlow.enabled = false;
 		int curIndex = this.GetCurIndex(this.m_OneRoll.RollId);
 		// Skipping the animation snaps straight to the end angle without the two full turns; -720
