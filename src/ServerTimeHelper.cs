@@ -440,9 +440,7 @@ public class ServerTimeHelper
             case 3://时间段
                 {
                     int nTime = curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day;
-                    // This branch reads the local clock hour while the date comes from server
-                    // time.
-                    if (DateTime.Now.Hour >= 18)
+                    if (curDateTime.Hour >= 18)
                     {
                         // 18:00 - 00:00用第二天的12:00,现在没有需求 所以这时考虑第二天12点
                         DateTime nextDateTime = curDateTime.AddDays(1);
@@ -451,7 +449,7 @@ public class ServerTimeHelper
                         // e.g. 19:00 on 240305 gives 24030612.
                         nTime = nTime * 100 + 12;
                     }
-                    else if (DateTime.Now.Hour >= 12)
+                    else if (curDateTime.Hour >= 12)
                     {
                         // 12:00 - 18:00 用18点
                         nTime = nTime * 100 + 18;
