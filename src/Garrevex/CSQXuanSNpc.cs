@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -178,12 +179,10 @@ namespace Garrevex
             m_Name = fieldsData[1];
             m_SceneID = int.Parse(fieldsData[2]);
             m_DataID = int.Parse(fieldsData[3]);
-            // float.Parse uses the current culture, so a decimal point in the file may be rejected
-            // under a culture that uses a comma.
-            m_PosX = float.Parse(fieldsData[4]);
-            m_PosY = float.Parse(fieldsData[5]);
-            m_PosZ = float.Parse(fieldsData[6]);
-            m_FaceDirection = float.Parse(fieldsData[7]);
+            m_PosX = float.Parse(fieldsData[4], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[5], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
             m_GroupID = int.Parse(fieldsData[8]);
             mIsInit = true;
         }
@@ -202,10 +201,10 @@ namespace Garrevex
             m_Name = fieldsData[1];
             m_SceneID = int.Parse(fieldsData[2]);
             m_DataID = int.Parse(fieldsData[3]);
-            m_PosX = float.Parse(fieldsData[4]);
-            m_PosY = float.Parse(fieldsData[5]);
-            m_PosZ = float.Parse(fieldsData[6]);
-            m_FaceDirection = float.Parse(fieldsData[7]);
+            m_PosX = float.Parse(fieldsData[4], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[5], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
             m_GroupID = int.Parse(fieldsData[8]);
             mIsInit = true;
             // Cleared last. If a parse above throws, the row survives and mIsInit stays false.
