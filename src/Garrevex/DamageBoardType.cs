@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -241,15 +242,13 @@ namespace Garrevex
             string[] fieldsData = dataRow.Split('\t');
 
             m_DamageBoardTypeID = int.Parse(fieldsData[0]);
-            // float.Parse follows the current culture, so the same file can parse differently on
-            // different machines.
-            m_OriginX = float.Parse(fieldsData[1]);
-            m_OriginY = float.Parse(fieldsData[2]);
-            m_FadeStartTime = float.Parse(fieldsData[3]);
-            m_FadeDurationTime = float.Parse(fieldsData[4]);
+            m_OriginX = float.Parse(fieldsData[1], CultureInfo.InvariantCulture);
+            m_OriginY = float.Parse(fieldsData[2], CultureInfo.InvariantCulture);
+            m_FadeStartTime = float.Parse(fieldsData[3], CultureInfo.InvariantCulture);
+            m_FadeDurationTime = float.Parse(fieldsData[4], CultureInfo.InvariantCulture);
             m_TextColor = fieldsData[5];
             m_OutlineColor = fieldsData[6];
-            m_TextSize = float.Parse(fieldsData[7]);
+            m_TextSize = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
             m_MaxNum = int.Parse(fieldsData[8]);
             m_AnimaName = fieldsData[9];
             m_GradientTop = fieldsData[10];
@@ -271,13 +270,13 @@ namespace Garrevex
         private void Init()
         {
             string[] fieldsData = dataRow.Split('\t');
-            m_OriginX = float.Parse(fieldsData[1]);
-            m_OriginY = float.Parse(fieldsData[2]);
-            m_FadeStartTime = float.Parse(fieldsData[3]);
-            m_FadeDurationTime = float.Parse(fieldsData[4]);
+            m_OriginX = float.Parse(fieldsData[1], CultureInfo.InvariantCulture);
+            m_OriginY = float.Parse(fieldsData[2], CultureInfo.InvariantCulture);
+            m_FadeStartTime = float.Parse(fieldsData[3], CultureInfo.InvariantCulture);
+            m_FadeDurationTime = float.Parse(fieldsData[4], CultureInfo.InvariantCulture);
             m_TextColor = fieldsData[5];
             m_OutlineColor = fieldsData[6];
-            m_TextSize = float.Parse(fieldsData[7]);
+            m_TextSize = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
             m_MaxNum = int.Parse(fieldsData[8]);
             m_AnimaName = fieldsData[9];
             m_GradientTop = fieldsData[10];
