@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -168,8 +169,7 @@ namespace Garrevex
                 return;
             }
             // In eager mode the whole row is parsed at once and mIsInit is set, so Init never
-            // runs. Parsing uses the current culture, so a number that does not parse makes Load
-            // throw.
+            // runs. A number that does not parse makes Load throw.
             string[] array = dataRow.Split(new char[]
             {
                 '\t'
@@ -987,9 +987,7 @@ namespace Garrevex
 			this.m_ReplaceItemCount = int.Parse(array[8]);
 			this.m_FontColor = array[9];
 			this.m_HighVolLimit = int.Parse(array[10]);
-			// float.Parse follows the current culture. Under a culture with a comma decimal
-			// separator, a cell such as "1.5" can parse to a different value or throw.
-			this.m_MaxSpeechDuration = float.Parse(array[11]);
+			this.m_MaxSpeechDuration = float.Parse(array[11], CultureInfo.InvariantCulture);
 			this.m_VIPLevel = int.Parse(array[12]);
 			this.m_VIPTimeLimit = int.Parse(array[13]);
 			this.m_RechargeRMBLimit = int.Parse(array[14]);
@@ -1018,8 +1016,7 @@ namespace Garrevex
 			this.m_ReplaceItemCount = int.Parse(array[8]);
 			this.m_FontColor = array[9];
 			this.m_HighVolLimit = int.Parse(array[10]);
-			// This is culture-dependent in the same way as in Load.
-			this.m_MaxSpeechDuration = float.Parse(array[11]);
+			this.m_MaxSpeechDuration = float.Parse(array[11], CultureInfo.InvariantCulture);
 			this.m_VIPLevel = int.Parse(array[12]);
 			this.m_VIPTimeLimit = int.Parse(array[13]);
 			this.m_RechargeRMBLimit = int.Parse(array[14]);
@@ -1284,10 +1281,9 @@ namespace Garrevex
 			this.m_NextQuanIdList.Add(int.Parse(array[7]));
 			this.m_GroupPointId = int.Parse(array[8]);
 			this.m_Radii = int.Parse(array[9]);
-			// The positions are floats and culture-dependent, while the radius in column 9 is an
-			// int.
-			this.m_PosX = float.Parse(array[10]);
-			this.m_PosY = float.Parse(array[11]);
+			// The positions are floats, while the radius in column 9 is an int.
+			this.m_PosX = float.Parse(array[10], CultureInfo.InvariantCulture);
+			this.m_PosY = float.Parse(array[11], CultureInfo.InvariantCulture);
 			this.m_BuffId = int.Parse(array[12]);
 			// GroupPointIdList (columns 13 to 17) and GroupPointNumList (columns 18 to 22) are
 			// parallel, five entries each.
@@ -1352,8 +1348,8 @@ namespace Garrevex
 			this.m_NextQuanIdList.Add(int.Parse(array[7]));
 			this.m_GroupPointId = int.Parse(array[8]);
 			this.m_Radii = int.Parse(array[9]);
-			this.m_PosX = float.Parse(array[10]);
-			this.m_PosY = float.Parse(array[11]);
+			this.m_PosX = float.Parse(array[10], CultureInfo.InvariantCulture);
+			this.m_PosY = float.Parse(array[11], CultureInfo.InvariantCulture);
 			this.m_BuffId = int.Parse(array[12]);
 			this.m_GroupPointIdList.Add(int.Parse(array[13]));
 			this.m_GroupPointIdList.Add(int.Parse(array[14]));
