@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -151,14 +152,14 @@ namespace Garrevex
             m_StrDicID = int.Parse(fieldsData[4]);
             // Example: columns 5..12 = 1,2,3,4,5,6,7,8 give BasicValueList [1,3,5,7] and
             // DescParamList [2,4,6,8].
-            m_BasicValueList.Add(float.Parse(fieldsData[5]));
-            m_DescParamList.Add(float.Parse(fieldsData[6]));
-            m_BasicValueList.Add(float.Parse(fieldsData[7]));
-            m_DescParamList.Add(float.Parse(fieldsData[8]));
-            m_BasicValueList.Add(float.Parse(fieldsData[9]));
-            m_DescParamList.Add(float.Parse(fieldsData[10]));
-            m_BasicValueList.Add(float.Parse(fieldsData[11]));
-            m_DescParamList.Add(float.Parse(fieldsData[12]));
+            m_BasicValueList.Add(float.Parse(fieldsData[5], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[6], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[7], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[8], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[9], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[10], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[11], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[12], CultureInfo.InvariantCulture));
             mIsInit = true;
         }
 
@@ -177,14 +178,14 @@ namespace Garrevex
             m_Icon = fieldsData[2];
             m_MaxLevel = int.Parse(fieldsData[3]);
             m_StrDicID = int.Parse(fieldsData[4]);
-            m_BasicValueList.Add(float.Parse(fieldsData[5]));
-            m_DescParamList.Add(float.Parse(fieldsData[6]));
-            m_BasicValueList.Add(float.Parse(fieldsData[7]));
-            m_DescParamList.Add(float.Parse(fieldsData[8]));
-            m_BasicValueList.Add(float.Parse(fieldsData[9]));
-            m_DescParamList.Add(float.Parse(fieldsData[10]));
-            m_BasicValueList.Add(float.Parse(fieldsData[11]));
-            m_DescParamList.Add(float.Parse(fieldsData[12]));
+            m_BasicValueList.Add(float.Parse(fieldsData[5], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[6], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[7], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[8], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[9], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[10], CultureInfo.InvariantCulture));
+            m_BasicValueList.Add(float.Parse(fieldsData[11], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(fieldsData[12], CultureInfo.InvariantCulture));
             // Set only after all eight list entries are added. If a float fails to parse midway,
             // the lists keep partial entries, and a retry appends again.
             mIsInit = true;
