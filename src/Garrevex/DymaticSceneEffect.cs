@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -228,13 +229,12 @@ namespace Garrevex
             m_Distance = int.Parse(fieldsData[2]);
             m_Rate = int.Parse(fieldsData[3]);
             m_WSSceneID = int.Parse(fieldsData[4]);
-            // float.Parse uses the current culture's decimal separator.
-            m_PosX = float.Parse(fieldsData[5]);
-            m_PosY = float.Parse(fieldsData[6]);
-            m_PosZ = float.Parse(fieldsData[7]);
-            m_FaceDir = float.Parse(fieldsData[8]);
-            m_UpOrDownAngle = float.Parse(fieldsData[9]);
-            m_Scale = float.Parse(fieldsData[10]);
+            m_PosX = float.Parse(fieldsData[5], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
+            m_FaceDir = float.Parse(fieldsData[8], CultureInfo.InvariantCulture);
+            m_UpOrDownAngle = float.Parse(fieldsData[9], CultureInfo.InvariantCulture);
+            m_Scale = float.Parse(fieldsData[10], CultureInfo.InvariantCulture);
             // Any text other than a case-insensitive "TRUE", including empty text, becomes false.
             m_IsDefaultShow = fieldsData[11].ToUpper().Equals("TRUE");
             mIsInit = true;
@@ -254,12 +254,12 @@ namespace Garrevex
             m_Distance = int.Parse(fieldsData[2]);
             m_Rate = int.Parse(fieldsData[3]);
             m_WSSceneID = int.Parse(fieldsData[4]);
-            m_PosX = float.Parse(fieldsData[5]);
-            m_PosY = float.Parse(fieldsData[6]);
-            m_PosZ = float.Parse(fieldsData[7]);
-            m_FaceDir = float.Parse(fieldsData[8]);
-            m_UpOrDownAngle = float.Parse(fieldsData[9]);
-            m_Scale = float.Parse(fieldsData[10]);
+            m_PosX = float.Parse(fieldsData[5], CultureInfo.InvariantCulture);
+            m_PosY = float.Parse(fieldsData[6], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(fieldsData[7], CultureInfo.InvariantCulture);
+            m_FaceDir = float.Parse(fieldsData[8], CultureInfo.InvariantCulture);
+            m_UpOrDownAngle = float.Parse(fieldsData[9], CultureInfo.InvariantCulture);
+            m_Scale = float.Parse(fieldsData[10], CultureInfo.InvariantCulture);
             m_IsDefaultShow = fieldsData[11].ToUpper().Equals("TRUE");
             mIsInit = true;
             // Cleared after all assignments. An exception above leaves both the row and mIsInit
