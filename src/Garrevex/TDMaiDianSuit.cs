@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -371,11 +372,9 @@ namespace Garrevex
 
 			m_Photo = cellList[16];
 
-			// float.Parse uses the current culture, so a locale with a comma decimal separator
-			// reads "1.5" differently.
-			m_PositionX = float.Parse(cellList[17]);
+			m_PositionX = float.Parse(cellList[17], CultureInfo.InvariantCulture);
 
-			m_PositionY = float.Parse(cellList[18]);
+			m_PositionY = float.Parse(cellList[18], CultureInfo.InvariantCulture);
 
 			m_Model = int.Parse(cellList[19]);
 
@@ -396,11 +395,11 @@ namespace Garrevex
 			// false without error.
 			m_IsLevelHundred = cellList[27].ToUpper().Equals("TRUE");
 
-			m_ModelScale = float.Parse(cellList[28]);
+			m_ModelScale = float.Parse(cellList[28], CultureInfo.InvariantCulture);
 
-			m_XOffSet = float.Parse(cellList[29]);
+			m_XOffSet = float.Parse(cellList[29], CultureInfo.InvariantCulture);
 
-			m_YOffSet = float.Parse(cellList[30]);
+			m_YOffSet = float.Parse(cellList[30], CultureInfo.InvariantCulture);
 
             // Marks the row parsed so getters skip Init, which would otherwise add a second set of
             // entries to the lists.
@@ -445,9 +444,9 @@ namespace Garrevex
 
 			m_Photo = a[16];
 
-			m_PositionX = float.Parse(a[17]);
+			m_PositionX = float.Parse(a[17], CultureInfo.InvariantCulture);
 
-			m_PositionY = float.Parse(a[18]);
+			m_PositionY = float.Parse(a[18], CultureInfo.InvariantCulture);
 
 			m_Model = int.Parse(a[19]);
 
@@ -466,11 +465,11 @@ namespace Garrevex
 
 			m_IsLevelHundred = a[27].ToUpper().Equals("TRUE");
 
-			m_ModelScale = float.Parse(a[28]);
+			m_ModelScale = float.Parse(a[28], CultureInfo.InvariantCulture);
 
-			m_XOffSet = float.Parse(a[29]);
+			m_XOffSet = float.Parse(a[29], CultureInfo.InvariantCulture);
 
-			m_YOffSet = float.Parse(a[30]);
+			m_YOffSet = float.Parse(a[30], CultureInfo.InvariantCulture);
             
             mIsInit = true;
             // Frees the row text once parsed; calling Init again would split an empty string and
