@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -402,18 +403,16 @@ namespace Garrevex
 			m_Id = Int32.Parse(data[0]);
 			m_ScanTime = Int32.Parse(data[1]);
 			m_RandMoveTime = Int32.Parse(data[2]);
-			// Single.Parse uses the current culture, so a decimal point in the table reads as
-			// expected only where the culture uses '.' as the separator.
-			m_DisGoHome = Single.Parse(data[3]);
-			m_MaxDisScanEnemy = Single.Parse(data[4]);
-			m_MaxDisScanFriend = Single.Parse(data[5]);
-			m_MaxDisResetTarget = Single.Parse(data[6]);
+			m_DisGoHome = Single.Parse(data[3], CultureInfo.InvariantCulture);
+			m_MaxDisScanEnemy = Single.Parse(data[4], CultureInfo.InvariantCulture);
+			m_MaxDisScanFriend = Single.Parse(data[5], CultureInfo.InvariantCulture);
+			m_MaxDisResetTarget = Single.Parse(data[6], CultureInfo.InvariantCulture);
 			m_PatrolTime = Int32.Parse(data[7]);
 			// The flag is true only for the text TRUE in any letter case; 1, yes or an empty cell
 			// all give false rather than an error.
 			m_StrikeBack = (data[8].ToUpper().Equals("TRUE") ? 1 : 0) != 0 ? true : false;
-			m_MinAttackDis = Single.Parse(data[9]);
-			m_MoveAfterAttackRate = Single.Parse(data[10]);
+			m_MinAttackDis = Single.Parse(data[9], CultureInfo.InvariantCulture);
+			m_MoveAfterAttackRate = Single.Parse(data[10], CultureInfo.InvariantCulture);
 			m_PaoPaoOnBorn = Int32.Parse(data[11]);
 			m_PaoPaoAfterBorn = Int32.Parse(data[12]);
 			m_PaoPaoOnDie = Int32.Parse(data[13]);
@@ -442,16 +441,16 @@ namespace Garrevex
 			string[] data = dataRow.Split('\t');
 			m_ScanTime = Int32.Parse(data[1]);
 			m_RandMoveTime = Int32.Parse(data[2]);
-			m_DisGoHome = Single.Parse(data[3]);
-			m_MaxDisScanEnemy = Single.Parse(data[4]);
-			m_MaxDisScanFriend = Single.Parse(data[5]);
-			m_MaxDisResetTarget = Single.Parse(data[6]);
+			m_DisGoHome = Single.Parse(data[3], CultureInfo.InvariantCulture);
+			m_MaxDisScanEnemy = Single.Parse(data[4], CultureInfo.InvariantCulture);
+			m_MaxDisScanFriend = Single.Parse(data[5], CultureInfo.InvariantCulture);
+			m_MaxDisResetTarget = Single.Parse(data[6], CultureInfo.InvariantCulture);
 			m_PatrolTime = Int32.Parse(data[7]);
 			// ToUpper follows the current culture, so under some cultures a lowercase true may not
 			// match TRUE and would read as false.
 			m_StrikeBack = (data[8].ToUpper().Equals("TRUE") ? 1 : 0) != 0 ? true : false;
-			m_MinAttackDis = Single.Parse(data[9]);
-			m_MoveAfterAttackRate = Single.Parse(data[10]);
+			m_MinAttackDis = Single.Parse(data[9], CultureInfo.InvariantCulture);
+			m_MoveAfterAttackRate = Single.Parse(data[10], CultureInfo.InvariantCulture);
 			m_PaoPaoOnBorn = Int32.Parse(data[11]);
 			m_PaoPaoAfterBorn = Int32.Parse(data[12]);
 			m_PaoPaoOnDie = Int32.Parse(data[13]);
