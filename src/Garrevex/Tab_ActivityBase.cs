@@ -2,6 +2,7 @@ namespace Garrevex
 {
     using UnityEngine;
     using System.Collections.Generic;
+    using System.Globalization;
 
     /// <summary>
     /// 游戏活动表
@@ -1159,10 +1160,8 @@ namespace Garrevex
             this.m_ShowLevel = int.Parse(items[41]);
             this.m_SearchType = int.Parse(items[42]);
             this.m_RechargeJudgment = int.Parse(items[43]);
-            // float.Parse uses the current culture, so the decimal separator it accepts depends on
-            // the machine's locale settings.
-            this.m_TargetNpcPosX = float.Parse(items[44]);
-            this.m_TargetNpcPosZ = float.Parse(items[45]);
+            this.m_TargetNpcPosX = float.Parse(items[44], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosZ = float.Parse(items[45], CultureInfo.InvariantCulture);
             this.m_TargetNpcSceneID = int.Parse(items[46]);
             this.m_TargetNpcDataID = int.Parse(items[47]);
             this.m_MissionID = int.Parse(items[48]);
@@ -1279,8 +1278,8 @@ namespace Garrevex
             this.m_ShowLevel = int.Parse(items[41]);
             this.m_SearchType = int.Parse(items[42]);
             this.m_RechargeJudgment = int.Parse(items[43]);
-            this.m_TargetNpcPosX = float.Parse(items[44]);
-            this.m_TargetNpcPosZ = float.Parse(items[45]);
+            this.m_TargetNpcPosX = float.Parse(items[44], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosZ = float.Parse(items[45], CultureInfo.InvariantCulture);
             this.m_TargetNpcSceneID = int.Parse(items[46]);
             this.m_TargetNpcDataID = int.Parse(items[47]);
             this.m_MissionID = int.Parse(items[48]);
