@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -123,7 +124,7 @@ namespace Garrevex
                 m_Layer = int.Parse(dataArray[2]);
                 m_WrapMode = int.Parse(dataArray[3]);
                 m_ShakeId = int.Parse(dataArray[4]);
-                m_TransitTime = float.Parse(dataArray[5]);
+                m_TransitTime = float.Parse(dataArray[5], CultureInfo.InvariantCulture);
                 // Booleans accept any case of "TRUE"; every other text, including empty, gives
                 // false rather than an error.
                 m_IsCanBreak = (dataArray[6].ToUpper().Equals("TRUE") ? true : false);
@@ -162,7 +163,7 @@ namespace Garrevex
            m_Layer = int.Parse(dataArray[2]);
            m_WrapMode = int.Parse(dataArray[3]);
            m_ShakeId = int.Parse(dataArray[4]);
-           m_TransitTime = float.Parse(dataArray[5]);
+           m_TransitTime = float.Parse(dataArray[5], CultureInfo.InvariantCulture);
            m_IsCanBreak = (dataArray[6].ToUpper().Equals("TRUE") ? true : false);
            m_StartEffectList.Add(int.Parse(dataArray[7]));
            m_StartEffectList.Add(int.Parse(dataArray[8]));
