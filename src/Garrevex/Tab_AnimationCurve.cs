@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -54,25 +55,25 @@ namespace Garrevex
                 // Interleaved appends keep the four lists the same length (five each); adding a
                 // column to one list alone would misalign every later keyframe.
                 m_TimeList.Add(int.Parse(dataArray[1]));
-                m_SpeedXList.Add(float.Parse(dataArray[2]));
-                m_SpeedYList.Add(float.Parse(dataArray[3]));
-                m_SpeedZList.Add(float.Parse(dataArray[4]));
+                m_SpeedXList.Add(float.Parse(dataArray[2], CultureInfo.InvariantCulture));
+                m_SpeedYList.Add(float.Parse(dataArray[3], CultureInfo.InvariantCulture));
+                m_SpeedZList.Add(float.Parse(dataArray[4], CultureInfo.InvariantCulture));
                 m_TimeList.Add(int.Parse(dataArray[5]));
-                m_SpeedXList.Add(float.Parse(dataArray[6]));
-                m_SpeedYList.Add(float.Parse(dataArray[7]));
-                m_SpeedZList.Add(float.Parse(dataArray[8]));
+                m_SpeedXList.Add(float.Parse(dataArray[6], CultureInfo.InvariantCulture));
+                m_SpeedYList.Add(float.Parse(dataArray[7], CultureInfo.InvariantCulture));
+                m_SpeedZList.Add(float.Parse(dataArray[8], CultureInfo.InvariantCulture));
                 m_TimeList.Add(int.Parse(dataArray[9]));
-                m_SpeedXList.Add(float.Parse(dataArray[10]));
-                m_SpeedYList.Add(float.Parse(dataArray[11]));
-                m_SpeedZList.Add(float.Parse(dataArray[12]));
+                m_SpeedXList.Add(float.Parse(dataArray[10], CultureInfo.InvariantCulture));
+                m_SpeedYList.Add(float.Parse(dataArray[11], CultureInfo.InvariantCulture));
+                m_SpeedZList.Add(float.Parse(dataArray[12], CultureInfo.InvariantCulture));
                 m_TimeList.Add(int.Parse(dataArray[13]));
-                m_SpeedXList.Add(float.Parse(dataArray[14]));
-                m_SpeedYList.Add(float.Parse(dataArray[15]));
-                m_SpeedZList.Add(float.Parse(dataArray[16]));
+                m_SpeedXList.Add(float.Parse(dataArray[14], CultureInfo.InvariantCulture));
+                m_SpeedYList.Add(float.Parse(dataArray[15], CultureInfo.InvariantCulture));
+                m_SpeedZList.Add(float.Parse(dataArray[16], CultureInfo.InvariantCulture));
                 m_TimeList.Add(int.Parse(dataArray[17]));
-                m_SpeedXList.Add(float.Parse(dataArray[18]));
-                m_SpeedYList.Add(float.Parse(dataArray[19]));
-                m_SpeedZList.Add(float.Parse(dataArray[20]));
+                m_SpeedXList.Add(float.Parse(dataArray[18], CultureInfo.InvariantCulture));
+                m_SpeedYList.Add(float.Parse(dataArray[19], CultureInfo.InvariantCulture));
+                m_SpeedZList.Add(float.Parse(dataArray[20], CultureInfo.InvariantCulture));
                 mIsInit = true;
             }
         }
@@ -89,25 +90,25 @@ namespace Garrevex
         {
            string[] dataArray = dataRow.Split('\t');
            m_TimeList.Add(int.Parse(dataArray[1]));
-           m_SpeedXList.Add(float.Parse(dataArray[2]));
-           m_SpeedYList.Add(float.Parse(dataArray[3]));
-           m_SpeedZList.Add(float.Parse(dataArray[4]));
+           m_SpeedXList.Add(float.Parse(dataArray[2], CultureInfo.InvariantCulture));
+           m_SpeedYList.Add(float.Parse(dataArray[3], CultureInfo.InvariantCulture));
+           m_SpeedZList.Add(float.Parse(dataArray[4], CultureInfo.InvariantCulture));
            m_TimeList.Add(int.Parse(dataArray[5]));
-           m_SpeedXList.Add(float.Parse(dataArray[6]));
-           m_SpeedYList.Add(float.Parse(dataArray[7]));
-           m_SpeedZList.Add(float.Parse(dataArray[8]));
+           m_SpeedXList.Add(float.Parse(dataArray[6], CultureInfo.InvariantCulture));
+           m_SpeedYList.Add(float.Parse(dataArray[7], CultureInfo.InvariantCulture));
+           m_SpeedZList.Add(float.Parse(dataArray[8], CultureInfo.InvariantCulture));
            m_TimeList.Add(int.Parse(dataArray[9]));
-           m_SpeedXList.Add(float.Parse(dataArray[10]));
-           m_SpeedYList.Add(float.Parse(dataArray[11]));
-           m_SpeedZList.Add(float.Parse(dataArray[12]));
+           m_SpeedXList.Add(float.Parse(dataArray[10], CultureInfo.InvariantCulture));
+           m_SpeedYList.Add(float.Parse(dataArray[11], CultureInfo.InvariantCulture));
+           m_SpeedZList.Add(float.Parse(dataArray[12], CultureInfo.InvariantCulture));
            m_TimeList.Add(int.Parse(dataArray[13]));
-           m_SpeedXList.Add(float.Parse(dataArray[14]));
-           m_SpeedYList.Add(float.Parse(dataArray[15]));
-           m_SpeedZList.Add(float.Parse(dataArray[16]));
+           m_SpeedXList.Add(float.Parse(dataArray[14], CultureInfo.InvariantCulture));
+           m_SpeedYList.Add(float.Parse(dataArray[15], CultureInfo.InvariantCulture));
+           m_SpeedZList.Add(float.Parse(dataArray[16], CultureInfo.InvariantCulture));
            m_TimeList.Add(int.Parse(dataArray[17]));
-           m_SpeedXList.Add(float.Parse(dataArray[18]));
-           m_SpeedYList.Add(float.Parse(dataArray[19]));
-           m_SpeedZList.Add(float.Parse(dataArray[20]));
+           m_SpeedXList.Add(float.Parse(dataArray[18], CultureInfo.InvariantCulture));
+           m_SpeedYList.Add(float.Parse(dataArray[19], CultureInfo.InvariantCulture));
+           m_SpeedZList.Add(float.Parse(dataArray[20], CultureInfo.InvariantCulture));
            mIsInit = true;
            dataRow = string.Empty;
         }
