@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -475,11 +476,9 @@ namespace Garrevex
             this.m_LevelLimit = int.Parse(values[16]);
             this.m_AttributeLessId = int.Parse(values[17]);
             this.m_SceneGroupPointId = int.Parse(values[18]);
-            // float.Parse uses the current culture, so the decimal separator in the table must
-            // match it.
-            this.m_Scale = float.Parse(values[19]);
-            this.m_RotateY = float.Parse(values[20]);
-            this.m_OffsetY = float.Parse(values[21]);
+            this.m_Scale = float.Parse(values[19], CultureInfo.InvariantCulture);
+            this.m_RotateY = float.Parse(values[20], CultureInfo.InvariantCulture);
+            this.m_OffsetY = float.Parse(values[21], CultureInfo.InvariantCulture);
             this.m_SystemBroadCastId = int.Parse(values[22]);
             // Columns alternate skill id and condition, so index i of one list matches index i of
             // the other.
@@ -531,9 +530,9 @@ namespace Garrevex
 			this.m_LevelLimit = int.Parse(values[16]);
 			this.m_AttributeLessId = int.Parse(values[17]);
 			this.m_SceneGroupPointId = int.Parse(values[18]);
-			this.m_Scale = float.Parse(values[19]);
-			this.m_RotateY = float.Parse(values[20]);
-			this.m_OffsetY = float.Parse(values[21]);
+			this.m_Scale = float.Parse(values[19], CultureInfo.InvariantCulture);
+			this.m_RotateY = float.Parse(values[20], CultureInfo.InvariantCulture);
+			this.m_OffsetY = float.Parse(values[21], CultureInfo.InvariantCulture);
 			this.m_SystemBroadCastId = int.Parse(values[22]);
 			m_LevelAddPassiveSkillList.Add(int.Parse(values[23]));
 			m_LevelConditionList.Add(int.Parse(values[24]));
