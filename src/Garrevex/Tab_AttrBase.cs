@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -171,8 +172,7 @@ namespace Garrevex
         private int m_Hit;
         private int m_Dodge;
         /// <summary>
-        /// This is the only float column. float.Parse uses the current culture, so "1.5" reads
-        /// differently where the decimal separator is a comma.
+        /// This is the only float column.
         /// </summary>
         private float m_MoveSpeed;
         private int m_XuanMingAttack;
@@ -274,7 +274,7 @@ namespace Garrevex
                 m_PMDefense = int.Parse(strArray[6]);
                 m_Hit = int.Parse(strArray[7]);
                 m_Dodge = int.Parse(strArray[8]);
-                m_MoveSpeed = float.Parse(strArray[9]);
+                m_MoveSpeed = float.Parse(strArray[9], CultureInfo.InvariantCulture);
                 m_XuanMingAttack = int.Parse(strArray[10]);
                 m_XuanMingDefence = int.Parse(strArray[11]);
                 m_ChunYangAttack = int.Parse(strArray[12]);
@@ -372,8 +372,7 @@ namespace Garrevex
             m_PMDefense = int.Parse(strArray[6]);
             m_Hit = int.Parse(strArray[7]);
             m_Dodge = int.Parse(strArray[8]);
-            // MoveSpeed uses float.Parse with the current culture, the same as the eager path.
-            m_MoveSpeed = float.Parse(strArray[9]);
+            m_MoveSpeed = float.Parse(strArray[9], CultureInfo.InvariantCulture);
             m_XuanMingAttack = int.Parse(strArray[10]);
             m_XuanMingDefence = int.Parse(strArray[11]);
             m_ChunYangAttack = int.Parse(strArray[12]);
