@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -116,7 +117,7 @@ namespace Garrevex
 
             string[] values = dataRow.Split('\t');
             this.m_ID = int.Parse(values[0]);
-            this.m_Ratio = float.Parse(values[1]);
+            this.m_Ratio = float.Parse(values[1], CultureInfo.InvariantCulture);
             this.m_Model = int.Parse(values[2]);
             // Case-insensitive match on "TRUE", so "true" or "True" give true and any other text,
             // including an empty cell, gives false without throwing.
@@ -139,7 +140,7 @@ namespace Garrevex
 		private void Init()
 		{
 			string[] values = dataRow.Split('\t');
-			this.m_Ratio = float.Parse(values[1]);
+			this.m_Ratio = float.Parse(values[1], CultureInfo.InvariantCulture);
 			this.m_Model = int.Parse(values[2]);
 			this.m_IsBasePercentAdd = values[3].ToUpper().Equals("TRUE");
 			this.m_PowerType = int.Parse(values[4]);
