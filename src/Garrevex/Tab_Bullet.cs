@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -45,14 +46,12 @@ namespace Garrevex
             }
             else
             {
-                // float.Parse uses the current culture, so a table written with '.' decimals can
-                // misparse where the culture uses ','.
                 string[] dataArray = dataRow.Split('\t');
                 m_Id = int.Parse(dataArray[0]);
                 m_EffectId = int.Parse(dataArray[1]);
-                m_Duration = float.Parse(dataArray[2]);
-                m_Delay = float.Parse(dataArray[3]);
-                m_HeightRefix = float.Parse(dataArray[4]);
+                m_Duration = float.Parse(dataArray[2], CultureInfo.InvariantCulture);
+                m_Delay = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
+                m_HeightRefix = float.Parse(dataArray[4], CultureInfo.InvariantCulture);
                 mIsInit = true;
             }
         }
@@ -69,9 +68,9 @@ namespace Garrevex
         {
            string[] dataArray = dataRow.Split('\t');
            m_EffectId = int.Parse(dataArray[1]);
-           m_Duration = float.Parse(dataArray[2]);
-           m_Delay = float.Parse(dataArray[3]);
-           m_HeightRefix = float.Parse(dataArray[4]);
+           m_Duration = float.Parse(dataArray[2], CultureInfo.InvariantCulture);
+           m_Delay = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
+           m_HeightRefix = float.Parse(dataArray[4], CultureInfo.InvariantCulture);
            mIsInit = true;
            dataRow = string.Empty;
         }
