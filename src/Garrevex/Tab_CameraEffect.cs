@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -40,14 +41,14 @@ namespace Garrevex
                 m_Type = int.Parse(dataArray[1]);
                 // Columns 2 to 9 become ParamList entries 0 to 7, so the parameter at index k is
                 // in column k+2.
-                m_ParamList.Add(float.Parse(dataArray[2]));
-                m_ParamList.Add(float.Parse(dataArray[3]));
-                m_ParamList.Add(float.Parse(dataArray[4]));
-                m_ParamList.Add(float.Parse(dataArray[5]));
-                m_ParamList.Add(float.Parse(dataArray[6]));
-                m_ParamList.Add(float.Parse(dataArray[7]));
-                m_ParamList.Add(float.Parse(dataArray[8]));
-                m_ParamList.Add(float.Parse(dataArray[9]));
+                m_ParamList.Add(float.Parse(dataArray[2], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[3], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[4], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[5], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[6], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[7], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[8], CultureInfo.InvariantCulture));
+                m_ParamList.Add(float.Parse(dataArray[9], CultureInfo.InvariantCulture));
                 mIsInit = true;
             }
         }
@@ -64,14 +65,14 @@ namespace Garrevex
         {
            string[] dataArray = dataRow.Split('\t');
            m_Type = int.Parse(dataArray[1]);
-           m_ParamList.Add(float.Parse(dataArray[2]));
-           m_ParamList.Add(float.Parse(dataArray[3]));
-           m_ParamList.Add(float.Parse(dataArray[4]));
-           m_ParamList.Add(float.Parse(dataArray[5]));
-           m_ParamList.Add(float.Parse(dataArray[6]));
-           m_ParamList.Add(float.Parse(dataArray[7]));
-           m_ParamList.Add(float.Parse(dataArray[8]));
-           m_ParamList.Add(float.Parse(dataArray[9]));
+           m_ParamList.Add(float.Parse(dataArray[2], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[3], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[4], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[5], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[6], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[7], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[8], CultureInfo.InvariantCulture));
+           m_ParamList.Add(float.Parse(dataArray[9], CultureInfo.InvariantCulture));
            mIsInit = true;
            dataRow = string.Empty;
         }
