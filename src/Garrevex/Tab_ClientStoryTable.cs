@@ -1,6 +1,7 @@
 namespace Garrevex
 {
     using System;
+    using System.Globalization;
     
     /// <summary>
     /// One story dialogue row with fourteen tab-separated columns. The columns hold a target point
@@ -289,20 +290,17 @@ namespace Garrevex
                 this.m_Id= int.Parse(dataRow.Substring(0, dataRow.IndexOf('\t')));
                 return;
             }
-            // float.Parse uses the current culture, so the decimal separator in columns 1 to 4 and
-            // 9 follows the thread culture. Under a culture with a comma separator, "1.5" is read
-            // differently or rejected.
             string[] data = dataRow.Split('\t');
             this.m_Id= int.Parse(data[0]);
-            this.m_TargetPosX= float.Parse(data[1]);
-            this.m_TargetPosY= float.Parse(data[2]);
-            this.m_TargetPosZ= float.Parse(data[3]);
-            this.m_TargetPosRadius= float.Parse(data[4]);
+            this.m_TargetPosX= float.Parse(data[1], CultureInfo.InvariantCulture);
+            this.m_TargetPosY= float.Parse(data[2], CultureInfo.InvariantCulture);
+            this.m_TargetPosZ= float.Parse(data[3], CultureInfo.InvariantCulture);
+            this.m_TargetPosRadius= float.Parse(data[4], CultureInfo.InvariantCulture);
             this.m_SpeakerID= int.Parse(data[5]);
             this.m_AnimationID= int.Parse(data[6]);
             this.m_SpriteName= data[7];
             this.m_Story= data[8];
-            this.m_NextPageTime= float.Parse(data[9]);
+            this.m_NextPageTime= float.Parse(data[9], CultureInfo.InvariantCulture);
             this.m_SoundID= int.Parse(data[10]);
             // NextId links this row to another row of the same table by Id.
             this.m_NextId= int.Parse(data[11]);
@@ -324,15 +322,15 @@ namespace Garrevex
         private void Init()
         {
             string[] data = dataRow.Split('\t');
-            this.m_TargetPosX= float.Parse(data[1]);
-            this.m_TargetPosY= float.Parse(data[2]);
-            this.m_TargetPosZ= float.Parse(data[3]);
-            this.m_TargetPosRadius= float.Parse(data[4]);
+            this.m_TargetPosX= float.Parse(data[1], CultureInfo.InvariantCulture);
+            this.m_TargetPosY= float.Parse(data[2], CultureInfo.InvariantCulture);
+            this.m_TargetPosZ= float.Parse(data[3], CultureInfo.InvariantCulture);
+            this.m_TargetPosRadius= float.Parse(data[4], CultureInfo.InvariantCulture);
             this.m_SpeakerID= int.Parse(data[5]);
             this.m_AnimationID= int.Parse(data[6]);
             this.m_SpriteName= data[7];
             this.m_Story= data[8];
-            this.m_NextPageTime= float.Parse(data[9]);
+            this.m_NextPageTime= float.Parse(data[9], CultureInfo.InvariantCulture);
             this.m_SoundID= int.Parse(data[10]);
             this.m_NextId= int.Parse(data[11]);
             this.m_RoleName= data[12];
