@@ -1,6 +1,7 @@
 namespace Garrevex
 {
     using System;
+    using System.Globalization;
     
     /// <summary>
     /// One close-up camera shot row with eleven columns: Id, AnimationID, Time (an int), then eight
@@ -226,22 +227,21 @@ namespace Garrevex
                 this.m_Id= int.Parse(dataRow.Substring(0, dataRow.IndexOf('\t')));
                 return;
             }
-            // Columns 3 to 10 go through float.Parse with the current culture, so their decimal
-            // separator must match it. A row shorter than eleven columns throws
+            // Columns 3 to 10 go through float.Parse. A row shorter than eleven columns throws
             // IndexOutOfRangeException.
             string[] data = dataRow.Split('\t');
             this.m_Id= int.Parse(data[0]);
             this.m_AnimationID= int.Parse(data[1]);
             // Time is parsed as an integer, so a value such as "1.5" throws FormatException.
             this.m_Time= int.Parse(data[2]);
-            this.m_PosX= float.Parse(data[3]);
-            this.m_PosY= float.Parse(data[4]);
-            this.m_PosZ= float.Parse(data[5]);
-            this.m_RotX= float.Parse(data[6]);
-            this.m_RotY= float.Parse(data[7]);
-            this.m_RotZ= float.Parse(data[8]);
-            this.m_Distance= float.Parse(data[9]);
-            this.m_FOV= float.Parse(data[10]);
+            this.m_PosX= float.Parse(data[3], CultureInfo.InvariantCulture);
+            this.m_PosY= float.Parse(data[4], CultureInfo.InvariantCulture);
+            this.m_PosZ= float.Parse(data[5], CultureInfo.InvariantCulture);
+            this.m_RotX= float.Parse(data[6], CultureInfo.InvariantCulture);
+            this.m_RotY= float.Parse(data[7], CultureInfo.InvariantCulture);
+            this.m_RotZ= float.Parse(data[8], CultureInfo.InvariantCulture);
+            this.m_Distance= float.Parse(data[9], CultureInfo.InvariantCulture);
+            this.m_FOV= float.Parse(data[10], CultureInfo.InvariantCulture);
             mIsInit = true;
         }
         
@@ -259,14 +259,14 @@ namespace Garrevex
             string[] data = dataRow.Split('\t');
             this.m_AnimationID= int.Parse(data[1]);
             this.m_Time= int.Parse(data[2]);
-            this.m_PosX= float.Parse(data[3]);
-            this.m_PosY= float.Parse(data[4]);
-            this.m_PosZ= float.Parse(data[5]);
-            this.m_RotX= float.Parse(data[6]);
-            this.m_RotY= float.Parse(data[7]);
-            this.m_RotZ= float.Parse(data[8]);
-            this.m_Distance= float.Parse(data[9]);
-            this.m_FOV= float.Parse(data[10]);
+            this.m_PosX= float.Parse(data[3], CultureInfo.InvariantCulture);
+            this.m_PosY= float.Parse(data[4], CultureInfo.InvariantCulture);
+            this.m_PosZ= float.Parse(data[5], CultureInfo.InvariantCulture);
+            this.m_RotX= float.Parse(data[6], CultureInfo.InvariantCulture);
+            this.m_RotY= float.Parse(data[7], CultureInfo.InvariantCulture);
+            this.m_RotZ= float.Parse(data[8], CultureInfo.InvariantCulture);
+            this.m_Distance= float.Parse(data[9], CultureInfo.InvariantCulture);
+            this.m_FOV= float.Parse(data[10], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
