@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -156,25 +157,25 @@ namespace Garrevex
 			// Each group of four columns adds one entry to each of the four lists, keeping the
 			// same index across them for one monster.
 			m_MonsterIDList.Add(Int32.Parse(dRow[2]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[3]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[4]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[5]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[3], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[4], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[5], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[6]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[7]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[8]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[9]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[7], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[8], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[9], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[10]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[11]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[12]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[13]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[11], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[12], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[13], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[14]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[15]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[16]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[17]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[15], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[16], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[17], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[18]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[19]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[20]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[21]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[19], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[20], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[21], CultureInfo.InvariantCulture));
 
             // Prevents Init from running and appending the five groups a second time.
             mIsInit = true;
@@ -193,25 +194,25 @@ namespace Garrevex
 			// is already set.
 			m_Name = dRow[1];
 			m_MonsterIDList.Add(Int32.Parse(dRow[2]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[3]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[4]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[5]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[3], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[4], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[5], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[6]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[7]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[8]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[9]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[7], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[8], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[9], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[10]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[11]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[12]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[13]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[11], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[12], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[13], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[14]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[15]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[16]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[17]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[15], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[16], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[17], CultureInfo.InvariantCulture));
 			m_MonsterIDList.Add(Int32.Parse(dRow[18]));
-			m_MonsterPosXList.Add(Single.Parse(dRow[19]));
-			m_MonsterPosZList.Add(Single.Parse(dRow[20]));
-			m_MonsterRotationList.Add(Single.Parse(dRow[21]));
+			m_MonsterPosXList.Add(Single.Parse(dRow[19], CultureInfo.InvariantCulture));
+			m_MonsterPosZList.Add(Single.Parse(dRow[20], CultureInfo.InvariantCulture));
+			m_MonsterRotationList.Add(Single.Parse(dRow[21], CultureInfo.InvariantCulture));
 
             mIsInit = true;
             // The raw row is dropped once parsed.
