@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using Garrevex;
 
 namespace Garrevex{
@@ -491,13 +492,11 @@ namespace Garrevex{
 			m_ResPath = (rowParams[3]);
 			m_AnimPath = (rowParams[4]);
 			m_HeadPic = (rowParams[5]);
-			// float.Parse uses the current culture, so where the decimal separator is a comma,
-			// "1.5" is read wrongly or rejected.
-			m_ModelRadius = float.Parse(rowParams[6]);
-			m_ModelHeight = float.Parse(rowParams[7]);
-			m_HeadInfoHeight = float.Parse(rowParams[8]);
-			m_DamageInfoHeight = float.Parse(rowParams[9]);
-			m_Scale = float.Parse(rowParams[10]);
+			m_ModelRadius = float.Parse(rowParams[6], CultureInfo.InvariantCulture);
+			m_ModelHeight = float.Parse(rowParams[7], CultureInfo.InvariantCulture);
+			m_HeadInfoHeight = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
+			m_DamageInfoHeight = float.Parse(rowParams[9], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
 			m_ModelType = int.Parse(rowParams[11]);
 			// Columns 12 to 17 always give six DeyColorList entries, and columns 24 to 26 always
 			// give three CharAnimEffectIdList entries. Index into these lists by position.
@@ -507,12 +506,12 @@ namespace Garrevex{
 			m_DeyColorList.Add(int.Parse(rowParams[15]));
 			m_DeyColorList.Add(int.Parse(rowParams[16]));
 			m_DeyColorList.Add(int.Parse(rowParams[17]));
-			m_FresnelPower = float.Parse(rowParams[18]);
-			m_FresnelSize = float.Parse(rowParams[19]);
+			m_FresnelPower = float.Parse(rowParams[18], CultureInfo.InvariantCulture);
+			m_FresnelSize = float.Parse(rowParams[19], CultureInfo.InvariantCulture);
 			m_FakeObjId = int.Parse(rowParams[20]);
-			m_CamZDis = float.Parse(rowParams[21]);
-			m_CamYDis = float.Parse(rowParams[22]);
-			m_CamYRota = float.Parse(rowParams[23]);
+			m_CamZDis = float.Parse(rowParams[21], CultureInfo.InvariantCulture);
+			m_CamYDis = float.Parse(rowParams[22], CultureInfo.InvariantCulture);
+			m_CamYRota = float.Parse(rowParams[23], CultureInfo.InvariantCulture);
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[24]));
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[25]));
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[26]));
@@ -533,11 +532,11 @@ namespace Garrevex{
 			m_ResPath = (rowParams[3]);
 			m_AnimPath = (rowParams[4]);
 			m_HeadPic = (rowParams[5]);
-			m_ModelRadius = float.Parse(rowParams[6]);
-			m_ModelHeight = float.Parse(rowParams[7]);
-			m_HeadInfoHeight = float.Parse(rowParams[8]);
-			m_DamageInfoHeight = float.Parse(rowParams[9]);
-			m_Scale = float.Parse(rowParams[10]);
+			m_ModelRadius = float.Parse(rowParams[6], CultureInfo.InvariantCulture);
+			m_ModelHeight = float.Parse(rowParams[7], CultureInfo.InvariantCulture);
+			m_HeadInfoHeight = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
+			m_DamageInfoHeight = float.Parse(rowParams[9], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
 			m_ModelType = int.Parse(rowParams[11]);
 			m_DeyColorList.Add(int.Parse(rowParams[12]));
 			m_DeyColorList.Add(int.Parse(rowParams[13]));
@@ -545,12 +544,12 @@ namespace Garrevex{
 			m_DeyColorList.Add(int.Parse(rowParams[15]));
 			m_DeyColorList.Add(int.Parse(rowParams[16]));
 			m_DeyColorList.Add(int.Parse(rowParams[17]));
-			m_FresnelPower = float.Parse(rowParams[18]);
-			m_FresnelSize = float.Parse(rowParams[19]);
+			m_FresnelPower = float.Parse(rowParams[18], CultureInfo.InvariantCulture);
+			m_FresnelSize = float.Parse(rowParams[19], CultureInfo.InvariantCulture);
 			m_FakeObjId = int.Parse(rowParams[20]);
-			m_CamZDis = float.Parse(rowParams[21]);
-			m_CamYDis = float.Parse(rowParams[22]);
-			m_CamYRota = float.Parse(rowParams[23]);
+			m_CamZDis = float.Parse(rowParams[21], CultureInfo.InvariantCulture);
+			m_CamYDis = float.Parse(rowParams[22], CultureInfo.InvariantCulture);
+			m_CamYRota = float.Parse(rowParams[23], CultureInfo.InvariantCulture);
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[24]));
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[25]));
 			m_CharAnimEffectIdList.Add(int.Parse(rowParams[26]));
@@ -958,41 +957,41 @@ namespace Garrevex{
 			m_SoundID = int.Parse(rowParams[2]);
 			m_BindPoint = (rowParams[3]);
 			m_FakeObjID = int.Parse(rowParams[4]);
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[5]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[6]));
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[7]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[8]));
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[9]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[10]));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[5], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[6], CultureInfo.InvariantCulture));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[7], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[8], CultureInfo.InvariantCulture));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[9], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[10], CultureInfo.InvariantCulture));
 			// Columns 5 to 12 alternate between the two height lists: even columns (6, 8, 10, 12)
 			// go to the female list and odd columns (5, 7, 9, 11) to the other. Each list ends
 			// with four entries, and entry i of one list pairs with entry i of the other.
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[11]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[12]));
-			m_FlyAddHeight = float.Parse(rowParams[13]);
-			m_Scale = float.Parse(rowParams[14]);
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[11], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[12], CultureInfo.InvariantCulture));
+			m_FlyAddHeight = float.Parse(rowParams[13], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[14], CultureInfo.InvariantCulture);
 			m_IdleAnimId = int.Parse(rowParams[15]);
 			m_RunAnimId = int.Parse(rowParams[16]);
 			m_XiuXianAnimId = int.Parse(rowParams[17]);
-			m_SoulStarOffsetY = float.Parse(rowParams[18]);
+			m_SoulStarOffsetY = float.Parse(rowParams[18], CultureInfo.InvariantCulture);
 			m_BindID = int.Parse(rowParams[19]);
 			// Only the text "true", in any letter case, gives true. Any other text, including an
 			// empty column, gives false rather than throwing. ToUpper uses the current culture.
 			m_IsTeamShip = (rowParams[20].ToUpper().Equals("TRUE") ? true : false);
 			m_UIModelId = int.Parse(rowParams[21]);
-			m_EffectOffsetX = float.Parse(rowParams[22]);
-			m_EffectOffsetY = float.Parse(rowParams[23]);
-			m_EffectOffsetZ = float.Parse(rowParams[24]);
-			m_CameraDis = float.Parse(rowParams[25]);
-			m_PlayerScale = float.Parse(rowParams[26]);
-			m_EffecOffsetYList.Add(float.Parse(rowParams[27]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[28]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[29]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[30]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[31]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[32]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[33]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[34]));
+			m_EffectOffsetX = float.Parse(rowParams[22], CultureInfo.InvariantCulture);
+			m_EffectOffsetY = float.Parse(rowParams[23], CultureInfo.InvariantCulture);
+			m_EffectOffsetZ = float.Parse(rowParams[24], CultureInfo.InvariantCulture);
+			m_CameraDis = float.Parse(rowParams[25], CultureInfo.InvariantCulture);
+			m_PlayerScale = float.Parse(rowParams[26], CultureInfo.InvariantCulture);
+			m_EffecOffsetYList.Add(float.Parse(rowParams[27], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[28], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[29], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[30], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[31], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[32], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[33], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[34], CultureInfo.InvariantCulture));
 			
             mIsInit = true;
         }
@@ -1007,39 +1006,39 @@ namespace Garrevex{
 			m_SoundID = int.Parse(rowParams[2]);
 			m_BindPoint = (rowParams[3]);
 			m_FakeObjID = int.Parse(rowParams[4]);
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[5]));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[5], CultureInfo.InvariantCulture));
 			// This follows the same interleaving as Load: columns 5, 7, 9 and 11 go to
 			// HeadInfoAddHeightList, and columns 6, 8, 10 and 12 go to
 			// FemaleHeadInfoAddHeightList. Keep the two methods in step when the layout changes.
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[6]));
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[7]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[8]));
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[9]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[10]));
-			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[11]));
-			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[12]));
-			m_FlyAddHeight = float.Parse(rowParams[13]);
-			m_Scale = float.Parse(rowParams[14]);
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[6], CultureInfo.InvariantCulture));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[7], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[8], CultureInfo.InvariantCulture));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[9], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[10], CultureInfo.InvariantCulture));
+			m_HeadInfoAddHeightList.Add(float.Parse(rowParams[11], CultureInfo.InvariantCulture));
+			m_FemaleHeadInfoAddHeightList.Add(float.Parse(rowParams[12], CultureInfo.InvariantCulture));
+			m_FlyAddHeight = float.Parse(rowParams[13], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[14], CultureInfo.InvariantCulture);
 			m_IdleAnimId = int.Parse(rowParams[15]);
 			m_RunAnimId = int.Parse(rowParams[16]);
 			m_XiuXianAnimId = int.Parse(rowParams[17]);
-			m_SoulStarOffsetY = float.Parse(rowParams[18]);
+			m_SoulStarOffsetY = float.Parse(rowParams[18], CultureInfo.InvariantCulture);
 			m_BindID = int.Parse(rowParams[19]);
 			m_IsTeamShip = (rowParams[20].ToUpper().Equals("TRUE") ? true : false);
 			m_UIModelId = int.Parse(rowParams[21]);
-			m_EffectOffsetX = float.Parse(rowParams[22]);
-			m_EffectOffsetY = float.Parse(rowParams[23]);
-			m_EffectOffsetZ = float.Parse(rowParams[24]);
-			m_CameraDis = float.Parse(rowParams[25]);
-			m_PlayerScale = float.Parse(rowParams[26]);
-			m_EffecOffsetYList.Add(float.Parse(rowParams[27]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[28]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[29]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[30]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[31]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[32]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[33]));
-			m_EffecOffsetYList.Add(float.Parse(rowParams[34]));
+			m_EffectOffsetX = float.Parse(rowParams[22], CultureInfo.InvariantCulture);
+			m_EffectOffsetY = float.Parse(rowParams[23], CultureInfo.InvariantCulture);
+			m_EffectOffsetZ = float.Parse(rowParams[24], CultureInfo.InvariantCulture);
+			m_CameraDis = float.Parse(rowParams[25], CultureInfo.InvariantCulture);
+			m_PlayerScale = float.Parse(rowParams[26], CultureInfo.InvariantCulture);
+			m_EffecOffsetYList.Add(float.Parse(rowParams[27], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[28], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[29], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[30], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[31], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[32], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[33], CultureInfo.InvariantCulture));
+			m_EffecOffsetYList.Add(float.Parse(rowParams[34], CultureInfo.InvariantCulture));
 			
             mIsInit = true;
             dataRow = string.Empty;
@@ -1225,11 +1224,11 @@ namespace Garrevex{
 			m_Name = (rowParams[1]);
 			m_CharModelId = int.Parse(rowParams[2]);
 			m_AttackAnimaId = int.Parse(rowParams[3]);
-			m_Interval = float.Parse(rowParams[4]);
+			m_Interval = float.Parse(rowParams[4], CultureInfo.InvariantCulture);
 			m_AppearEffectId = int.Parse(rowParams[5]);
 			m_DisappearEffectId = int.Parse(rowParams[6]);
 			m_UIModel = int.Parse(rowParams[7]);
-			m_PaoPaoHeight = float.Parse(rowParams[8]);
+			m_PaoPaoHeight = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
         }
@@ -1243,11 +1242,11 @@ namespace Garrevex{
 			m_Name = (rowParams[1]);
 			m_CharModelId = int.Parse(rowParams[2]);
 			m_AttackAnimaId = int.Parse(rowParams[3]);
-			m_Interval = float.Parse(rowParams[4]);
+			m_Interval = float.Parse(rowParams[4], CultureInfo.InvariantCulture);
 			m_AppearEffectId = int.Parse(rowParams[5]);
 			m_DisappearEffectId = int.Parse(rowParams[6]);
 			m_UIModel = int.Parse(rowParams[7]);
-			m_PaoPaoHeight = float.Parse(rowParams[8]);
+			m_PaoPaoHeight = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
             dataRow = string.Empty;
@@ -1468,11 +1467,11 @@ namespace Garrevex{
 			m_AnimPath = (rowParams[3]);
 			m_FakeObjID = int.Parse(rowParams[4]);
 			m_Dummy = (rowParams[5]);
-			m_ScaleX = float.Parse(rowParams[6]);
-			m_ScaleY = float.Parse(rowParams[7]);
-			m_ScaleZ = float.Parse(rowParams[8]);
+			m_ScaleX = float.Parse(rowParams[6], CultureInfo.InvariantCulture);
+			m_ScaleY = float.Parse(rowParams[7], CultureInfo.InvariantCulture);
+			m_ScaleZ = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
 			m_UIModel = int.Parse(rowParams[9]);
-			m_EffectWingScale = float.Parse(rowParams[10]);
+			m_EffectWingScale = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
         }
@@ -1488,11 +1487,11 @@ namespace Garrevex{
 			m_AnimPath = (rowParams[3]);
 			m_FakeObjID = int.Parse(rowParams[4]);
 			m_Dummy = (rowParams[5]);
-			m_ScaleX = float.Parse(rowParams[6]);
-			m_ScaleY = float.Parse(rowParams[7]);
-			m_ScaleZ = float.Parse(rowParams[8]);
+			m_ScaleX = float.Parse(rowParams[6], CultureInfo.InvariantCulture);
+			m_ScaleY = float.Parse(rowParams[7], CultureInfo.InvariantCulture);
+			m_ScaleZ = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
 			m_UIModel = int.Parse(rowParams[9]);
-			m_EffectWingScale = float.Parse(rowParams[10]);
+			m_EffectWingScale = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
             dataRow = string.Empty;
@@ -1730,13 +1729,13 @@ namespace Garrevex{
 			m_CharModelId = int.Parse(rowParams[2]);
 			m_UIModel = int.Parse(rowParams[3]);
 			m_AttackAnimaId = int.Parse(rowParams[4]);
-			m_Interval = float.Parse(rowParams[5]);
+			m_Interval = float.Parse(rowParams[5], CultureInfo.InvariantCulture);
 			m_AppearEffectId = int.Parse(rowParams[6]);
 			m_DisappearEffectId = int.Parse(rowParams[7]);
-			m_ModelOffsetY = float.Parse(rowParams[8]);
-			m_FlyOffsetY = float.Parse(rowParams[9]);
-			m_EffectOffsetY = float.Parse(rowParams[10]);
-			m_Scale = float.Parse(rowParams[11]);
+			m_ModelOffsetY = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
+			m_FlyOffsetY = float.Parse(rowParams[9], CultureInfo.InvariantCulture);
+			m_EffectOffsetY = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[11], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
         }
@@ -1751,13 +1750,13 @@ namespace Garrevex{
 			m_CharModelId = int.Parse(rowParams[2]);
 			m_UIModel = int.Parse(rowParams[3]);
 			m_AttackAnimaId = int.Parse(rowParams[4]);
-			m_Interval = float.Parse(rowParams[5]);
+			m_Interval = float.Parse(rowParams[5], CultureInfo.InvariantCulture);
 			m_AppearEffectId = int.Parse(rowParams[6]);
 			m_DisappearEffectId = int.Parse(rowParams[7]);
-			m_ModelOffsetY = float.Parse(rowParams[8]);
-			m_FlyOffsetY = float.Parse(rowParams[9]);
-			m_EffectOffsetY = float.Parse(rowParams[10]);
-			m_Scale = float.Parse(rowParams[11]);
+			m_ModelOffsetY = float.Parse(rowParams[8], CultureInfo.InvariantCulture);
+			m_FlyOffsetY = float.Parse(rowParams[9], CultureInfo.InvariantCulture);
+			m_EffectOffsetY = float.Parse(rowParams[10], CultureInfo.InvariantCulture);
+			m_Scale = float.Parse(rowParams[11], CultureInfo.InvariantCulture);
 			
             mIsInit = true;
             dataRow = string.Empty;
