@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -189,27 +190,25 @@ namespace Garrevex
                 this.m_MountPoint = strArrays[num++];
                 this.m_ExclusionId = int.Parse(strArrays[num++]);
                 this.m_LightColorList.Add(strArrays[num++]);
-                // float.Parse uses the current culture. A decimal point written as "." may parse
-                // differently on a machine whose culture uses ",".
-                this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+                this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_RimbColorList.Add(strArrays[num++]);
-                this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-                this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+                this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+                this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_LightColorList.Add(strArrays[num++]);
-                this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+                this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_RimbColorList.Add(strArrays[num++]);
-                this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-                this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+                this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+                this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_LightColorList.Add(strArrays[num++]);
-                this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+                this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_RimbColorList.Add(strArrays[num++]);
-                this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-                this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+                this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+                this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_LightColorList.Add(strArrays[num++]);
-                this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+                this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 this.m_RimbColorList.Add(strArrays[num++]);
-                this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-                this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+                this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+                this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
                 // Marking the row as parsed stops the lazy getters from calling Init and appending
                 // the same values a second time.
                 mIsInit = true;
@@ -237,25 +236,25 @@ namespace Garrevex
             this.m_MountPoint = strArrays[num++];
             this.m_ExclusionId = int.Parse(strArrays[num++]);
             this.m_LightColorList.Add(strArrays[num++]);
-            this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+            this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_RimbColorList.Add(strArrays[num++]);
-            this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-            this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+            this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+            this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_LightColorList.Add(strArrays[num++]);
-            this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+            this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_RimbColorList.Add(strArrays[num++]);
-            this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-            this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+            this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+            this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_LightColorList.Add(strArrays[num++]);
-            this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+            this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_RimbColorList.Add(strArrays[num++]);
-            this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-            this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+            this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+            this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_LightColorList.Add(strArrays[num++]);
-            this.m_LightPowerList.Add(float.Parse(strArrays[num++]));
+            this.m_LightPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             this.m_RimbColorList.Add(strArrays[num++]);
-            this.m_RimbPowerList.Add(float.Parse(strArrays[num++]));
-            this.m_RimbWidthList.Add(float.Parse(strArrays[num++]));
+            this.m_RimbPowerList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
+            this.m_RimbWidthList.Add(float.Parse(strArrays[num++], CultureInfo.InvariantCulture));
             mIsInit = true;
             // The stored row is released once parsed. mIsInit stays true, so this empty string is
             // never split again.
