@@ -1,10 +1,11 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
 	/// <summary>
 	/// Placement and framing of a display model, read from a tab-separated row of 20 columns. float
-	/// columns use float.Parse with the current culture's number format. Bool columns are true only
+	/// columns use float.Parse with the invariant culture's number format. Bool columns are true only
 	/// when the text equals "TRUE" ignoring case, so any other text, including an empty column,
 	/// gives false.
 	/// </summary>
@@ -418,23 +419,23 @@ namespace Garrevex
 			this.m_Id = int.Parse(array[0]);
 			this.m_CharModelId = int.Parse(array[1]);
 			this.m_AnimaId = int.Parse(array[2]);
-			this.m_XOffSet = float.Parse(array[3]);
-			this.m_YOffSet = float.Parse(array[4]);
-			this.m_ZOffset = float.Parse(array[5]);
-			this.m_XRotation = float.Parse(array[6]);
-			this.m_YRotation = float.Parse(array[7]);
-			this.m_ZRotation = float.Parse(array[8]);
-			this.m_CameraRotationX = float.Parse(array[9]);
+			this.m_XOffSet = float.Parse(array[3], CultureInfo.InvariantCulture);
+			this.m_YOffSet = float.Parse(array[4], CultureInfo.InvariantCulture);
+			this.m_ZOffset = float.Parse(array[5], CultureInfo.InvariantCulture);
+			this.m_XRotation = float.Parse(array[6], CultureInfo.InvariantCulture);
+			this.m_YRotation = float.Parse(array[7], CultureInfo.InvariantCulture);
+			this.m_ZRotation = float.Parse(array[8], CultureInfo.InvariantCulture);
+			this.m_CameraRotationX = float.Parse(array[9], CultureInfo.InvariantCulture);
 			// A value such as "1" or "yes" gives false. Only "true" in any letter case gives true.
 			this.m_IsPlayer = (array[10].ToUpper().Equals("TRUE"));
 			this.m_BGPath = array[11];
-			this.m_Scale = float.Parse(array[12]);
-			this.m_sCamYRota = float.Parse(array[13]);
-			this.m_sCamXOffset = float.Parse(array[14]);
-			this.m_sCamZOffset = float.Parse(array[15]);
-			this.m_sCamSize = float.Parse(array[16]);
+			this.m_Scale = float.Parse(array[12], CultureInfo.InvariantCulture);
+			this.m_sCamYRota = float.Parse(array[13], CultureInfo.InvariantCulture);
+			this.m_sCamXOffset = float.Parse(array[14], CultureInfo.InvariantCulture);
+			this.m_sCamZOffset = float.Parse(array[15], CultureInfo.InvariantCulture);
+			this.m_sCamSize = float.Parse(array[16], CultureInfo.InvariantCulture);
 			this.m_HasShadow = (array[17].ToUpper().Equals("TRUE"));
-			this.m_CamFieldOfView = float.Parse(array[18]);
+			this.m_CamFieldOfView = float.Parse(array[18], CultureInfo.InvariantCulture);
 			this.m_RongYaoTime = (array[19].ToUpper().Equals("TRUE"));
 			this.mIsInit = true;
 		}
@@ -453,22 +454,22 @@ namespace Garrevex
 			string[] array = this.dataRow.Split('\t');
 			this.m_CharModelId = int.Parse(array[1]);
 			this.m_AnimaId = int.Parse(array[2]);
-			this.m_XOffSet = float.Parse(array[3]);
-			this.m_YOffSet = float.Parse(array[4]);
-			this.m_ZOffset = float.Parse(array[5]);
-			this.m_XRotation = float.Parse(array[6]);
-			this.m_YRotation = float.Parse(array[7]);
-			this.m_ZRotation = float.Parse(array[8]);
-			this.m_CameraRotationX = float.Parse(array[9]);
+			this.m_XOffSet = float.Parse(array[3], CultureInfo.InvariantCulture);
+			this.m_YOffSet = float.Parse(array[4], CultureInfo.InvariantCulture);
+			this.m_ZOffset = float.Parse(array[5], CultureInfo.InvariantCulture);
+			this.m_XRotation = float.Parse(array[6], CultureInfo.InvariantCulture);
+			this.m_YRotation = float.Parse(array[7], CultureInfo.InvariantCulture);
+			this.m_ZRotation = float.Parse(array[8], CultureInfo.InvariantCulture);
+			this.m_CameraRotationX = float.Parse(array[9], CultureInfo.InvariantCulture);
 			this.m_IsPlayer = (array[10].ToUpper().Equals("TRUE"));
 			this.m_BGPath = array[11];
-			this.m_Scale = float.Parse(array[12]);
-			this.m_sCamYRota = float.Parse(array[13]);
-			this.m_sCamXOffset = float.Parse(array[14]);
-			this.m_sCamZOffset = float.Parse(array[15]);
-			this.m_sCamSize = float.Parse(array[16]);
+			this.m_Scale = float.Parse(array[12], CultureInfo.InvariantCulture);
+			this.m_sCamYRota = float.Parse(array[13], CultureInfo.InvariantCulture);
+			this.m_sCamXOffset = float.Parse(array[14], CultureInfo.InvariantCulture);
+			this.m_sCamZOffset = float.Parse(array[15], CultureInfo.InvariantCulture);
+			this.m_sCamSize = float.Parse(array[16], CultureInfo.InvariantCulture);
 			this.m_HasShadow = (array[17].ToUpper().Equals("TRUE"));
-			this.m_CamFieldOfView = float.Parse(array[18]);
+			this.m_CamFieldOfView = float.Parse(array[18], CultureInfo.InvariantCulture);
 			this.m_RongYaoTime = (array[19].ToUpper().Equals("TRUE"));
 			this.mIsInit = true;
 			this.dataRow = string.Empty;
