@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -48,8 +49,7 @@ namespace Garrevex
         }
 
         /// <summary>
-        /// Parsed with float.Parse, so the result depends on the current culture's decimal
-        /// separator.
+        /// Parsed with float.Parse under the invariant culture.
         /// </summary>
         private float m_KnifeFlyTime;
         public float KnifeFlyTime
@@ -149,7 +149,7 @@ namespace Garrevex
 				this.m_Level = int.Parse(strArrays[num++]);
                 this.m_TimeLinit = int.Parse(strArrays[num++]);
                 this.m_KnifeNum = int.Parse(strArrays[num++]);
-                this.m_KnifeFlyTime = float.Parse(strArrays[num++]);
+                this.m_KnifeFlyTime = float.Parse(strArrays[num++], CultureInfo.InvariantCulture);
                 this.m_BombAniNameList.Add(strArrays[num++]);
                 this.m_BombAniNameList.Add(strArrays[num++]);
                 this.m_BombAniNameList.Add(strArrays[num++]);
@@ -182,7 +182,7 @@ namespace Garrevex
 			int num = 1;
             this.m_TimeLinit = int.Parse(strArrays[num++]);
             this.m_KnifeNum = int.Parse(strArrays[num++]);
-            this.m_KnifeFlyTime = float.Parse(strArrays[num++]);
+            this.m_KnifeFlyTime = float.Parse(strArrays[num++], CultureInfo.InvariantCulture);
             this.m_BombAniNameList.Add(strArrays[num++]);
             this.m_BombAniNameList.Add(strArrays[num++]);
             this.m_BombAniNameList.Add(strArrays[num++]);
