@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex {
@@ -408,9 +409,7 @@ public class Tab_FuLiDaTing : IDataUnit
         m_CanUseAddExpRate = ((sArray[7].ToUpper().Equals("TRUE")) ? true : false);
         m_MoneyType = Int32.Parse(sArray[8]);
         m_MoneyCost = Int32.Parse(sArray[9]);
-        // float.Parse uses the current culture, so the decimal separator in the table has to match
-        // it.
-        m_YBAddExpRate = float.Parse(sArray[10]);
+        m_YBAddExpRate = float.Parse(sArray[10], CultureInfo.InvariantCulture);
         // The columns alternate as id then count. For example, columns 11 and 12 become index 0 of
         // the id list and of the count list.
         m_YBItemIdList.Add(Int32.Parse(sArray[11]));
@@ -474,7 +473,7 @@ public class Tab_FuLiDaTing : IDataUnit
         m_CanUseAddExpRate = ((sArray[7].ToUpper().Equals("TRUE")) ? true : false);
         m_MoneyType = Int32.Parse(sArray[8]);
         m_MoneyCost = Int32.Parse(sArray[9]);
-        m_YBAddExpRate = float.Parse(sArray[10]);
+        m_YBAddExpRate = float.Parse(sArray[10], CultureInfo.InvariantCulture);
         m_YBItemIdList.Add(Int32.Parse(sArray[11]));
         m_YBItemCountList.Add(Int32.Parse(sArray[12]));
         m_YBItemIdList.Add(Int32.Parse(sArray[13]));
