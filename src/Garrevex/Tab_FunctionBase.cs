@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex {
@@ -397,8 +398,7 @@ public class Tab_FunctionBase : IDataUnit
         m_UIName = (sArray[18]);
         m_MovePath = (sArray[19]);
         m_IsSunFunc = ((sArray[20].ToUpper().Equals("TRUE")) ? true : false);
-        // float.Parse follows the current culture's decimal separator.
-        m_DelayTime = float.Parse(sArray[21]);
+        m_DelayTime = float.Parse(sArray[21], CultureInfo.InvariantCulture);
         m_IsWorldEnabled = ((sArray[22].ToUpper().Equals("TRUE")) ? true : false);
         m_MailId = Int32.Parse(sArray[23]);
         m_IsShowNewIcon = ((sArray[24].ToUpper().Equals("TRUE")) ? true : false);
@@ -447,7 +447,7 @@ public class Tab_FunctionBase : IDataUnit
         m_UIName = (sArray[18]);
         m_MovePath = (sArray[19]);
         m_IsSunFunc = ((sArray[20].ToUpper().Equals("TRUE")) ? true : false);
-        m_DelayTime = float.Parse(sArray[21]);
+        m_DelayTime = float.Parse(sArray[21], CultureInfo.InvariantCulture);
         m_IsWorldEnabled = ((sArray[22].ToUpper().Equals("TRUE")) ? true : false);
         m_MailId = Int32.Parse(sArray[23]);
         m_IsShowNewIcon = ((sArray[24].ToUpper().Equals("TRUE")) ? true : false);
