@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -800,11 +801,9 @@ public class Tab_GroupPoint : IDataUnit
         m_LimitDict = int.Parse(strs[35]);//限时词典
         m_ProgressBase = int.Parse(strs[36]);//完成基础值
         m_DelDict = int.Parse(strs[37]);//删除条件字典
-        // float.Parse and int.Parse use the current culture, so a locale with a comma decimal
-        // separator reads these cells differently or throws.
-        m_Height = float.Parse(strs[38]);//头顶对话文本显示用的高度
+        m_Height = float.Parse(strs[38], CultureInfo.InvariantCulture);//头顶对话文本显示用的高度
         m_PStrId = int.Parse(strs[39]);//头顶对话文本段落ID1-XXXX
-        m_PLifeTime = float.Parse(strs[40]);//头顶对话文本存活时间
+        m_PLifeTime = float.Parse(strs[40], CultureInfo.InvariantCulture);//头顶对话文本存活时间
         m_PShowInChat = (strs[41].ToUpper().Equals("TRUE") ? true : false);//是否显示在聊天框
         m_IsShowNameBoard = (strs[42].ToUpper().Equals("TRUE") ? true : false);//是否船头名片
         m_PlayerInBloodEffect = int.Parse(strs[43]);//玩家完成效果1
@@ -812,7 +811,7 @@ public class Tab_GroupPoint : IDataUnit
         m_AchieveEffect = (strs[45].ToUpper().Equals("TRUE") ? true : false);//是否应用成就特效
         m_MissionId = int.Parse(strs[46]);//关联流程子任务ID
         m_ModelEffectId = int.Parse(strs[47]);//关联模型特效
-        m_StopRange = float.Parse(strs[48]);//接收范围无法行动区域
+        m_StopRange = float.Parse(strs[48], CultureInfo.InvariantCulture);//接收范围无法行动区域
         m_SoundId = int.Parse(strs[49]);//静态音效播放
         // Marks the record parsed so the getters never call Init, which would otherwise re-split
         // an empty row and append duplicates to the lists.
@@ -871,9 +870,9 @@ public class Tab_GroupPoint : IDataUnit
         m_LimitDict = int.Parse(strs[35]);//限时词典
         m_ProgressBase = int.Parse(strs[36]);//完成基础值
         m_DelDict = int.Parse(strs[37]);//删除条件字典
-        m_Height = float.Parse(strs[38]);//头顶对话文本显示用的高度
+        m_Height = float.Parse(strs[38], CultureInfo.InvariantCulture);//头顶对话文本显示用的高度
         m_PStrId = int.Parse(strs[39]);//头顶对话文本段落ID1-XXXX
-        m_PLifeTime = float.Parse(strs[40]);//头顶对话文本存活时间
+        m_PLifeTime = float.Parse(strs[40], CultureInfo.InvariantCulture);//头顶对话文本存活时间
         m_PShowInChat = (strs[41].ToUpper().Equals("TRUE") ? true : false);//是否显示在聊天框
         m_IsShowNameBoard = (strs[42].ToUpper().Equals("TRUE") ? true : false);//是否船头名片
         m_PlayerInBloodEffect = int.Parse(strs[43]);//玩家完成效果1
@@ -881,7 +880,7 @@ public class Tab_GroupPoint : IDataUnit
         m_AchieveEffect = (strs[45].ToUpper().Equals("TRUE") ? true : false);//是否应用成就特效
         m_MissionId = int.Parse(strs[46]);//关联流程子任务ID
         m_ModelEffectId = int.Parse(strs[47]);//关联模型特效
-        m_StopRange = float.Parse(strs[48]);//接收范围无法行动区域
+        m_StopRange = float.Parse(strs[48], CultureInfo.InvariantCulture);//接收范围无法行动区域
         m_SoundId = int.Parse(strs[49]);//静态音效播放
         // The flag is set only after every column parses; if a parse throws, the record stays
         // uninitialised and the next getter retries against lists already partly filled.
