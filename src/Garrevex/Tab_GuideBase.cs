@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// @class Tab_GuideBase
@@ -554,9 +555,7 @@ public class Tab_GuideBase : IDataUnit
         // guide.
         m_NextID = int.Parse(dataArray[1]);
         m_UIName = dataArray[2];
-        // float.Parse uses the current culture, so a row written as 0.5 depends on the decimal
-        // separator of the running machine.
-        m_BgAlpha = float.Parse(dataArray[3]);
+        m_BgAlpha = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
         m_IsShowArrow = int.Parse(dataArray[4]);
         m_ArrowPosX = int.Parse(dataArray[5]);
         m_ArrowPosY = int.Parse(dataArray[6]);
@@ -594,9 +593,7 @@ public class Tab_GuideBase : IDataUnit
         m_ShowMask = dataArray[34].ToUpper().Equals("TRUE") ? true : false;
         m_MaskPlayTween = dataArray[35].ToUpper().Equals("TRUE") ? true : false;
         m_MaskMaxScale = int.Parse(dataArray[36]);
-        // Parsed with the current culture like BgAlpha; a value like 0.3 needs a dot-decimal
-        // culture.
-        m_MaskChangeTime = float.Parse(dataArray[37]);
+        m_MaskChangeTime = float.Parse(dataArray[37], CultureInfo.InvariantCulture);
         m_ShowClickMask = dataArray[38].ToUpper().Equals("TRUE") ? true : false;
 
 		// Marks the record as complete so getters never call Init, which would otherwise parse an
@@ -618,7 +615,7 @@ public class Tab_GuideBase : IDataUnit
         
         m_NextID = int.Parse(dataArray[1]);
         m_UIName = dataArray[2];
-        m_BgAlpha = float.Parse(dataArray[3]);
+        m_BgAlpha = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
         m_IsShowArrow = int.Parse(dataArray[4]);
         m_ArrowPosX = int.Parse(dataArray[5]);
         m_ArrowPosY = int.Parse(dataArray[6]);
@@ -652,7 +649,7 @@ public class Tab_GuideBase : IDataUnit
         m_ShowMask = dataArray[34].ToUpper().Equals("TRUE") ? true : false;
         m_MaskPlayTween = dataArray[35].ToUpper().Equals("TRUE") ? true : false;
         m_MaskMaxScale = int.Parse(dataArray[36]);
-        m_MaskChangeTime = float.Parse(dataArray[37]);
+        m_MaskChangeTime = float.Parse(dataArray[37], CultureInfo.InvariantCulture);
         m_ShowClickMask = dataArray[38].ToUpper().Equals("TRUE") ? true : false;
 // Setting the flag before clearing the row keeps later getters from reparsing an empty string.
 mIsInit=true;
