@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -187,12 +188,12 @@ public class Tab_GuildActiveBase : IDataUnit
         m_UnlockType = (strs[5]);//解锁条件类
         m_OpenType = (strs[6]);//开启条件
         m_TargetType = int.Parse(strs[7]);//目标条件类型
-        // Columns 8 to 11 are parsed as floats under the current culture and always appended,
+        // Columns 8 to 11 are parsed as floats and always appended,
         // giving TargetParamList exactly four entries.
-        m_TargetParamList.Add(float.Parse(strs[8]));//目标条件参数1
-        m_TargetParamList.Add(float.Parse(strs[9]));//目标条件参数2
-        m_TargetParamList.Add(float.Parse(strs[10]));//目标条件参数3
-        m_TargetParamList.Add(float.Parse(strs[11]));//目标条件参数4
+        m_TargetParamList.Add(float.Parse(strs[8], CultureInfo.InvariantCulture));//目标条件参数1
+        m_TargetParamList.Add(float.Parse(strs[9], CultureInfo.InvariantCulture));//目标条件参数2
+        m_TargetParamList.Add(float.Parse(strs[10], CultureInfo.InvariantCulture));//目标条件参数3
+        m_TargetParamList.Add(float.Parse(strs[11], CultureInfo.InvariantCulture));//目标条件参数4
         m_ActivityID = int.Parse(strs[12]);//关联的活动ID
         mIsInit = true;
     }
@@ -217,10 +218,10 @@ public class Tab_GuildActiveBase : IDataUnit
         m_UnlockType = (strs[5]);//解锁条件类
         m_OpenType = (strs[6]);//开启条件
         m_TargetType = int.Parse(strs[7]);//目标条件类型
-        m_TargetParamList.Add(float.Parse(strs[8]));//目标条件参数1
-        m_TargetParamList.Add(float.Parse(strs[9]));//目标条件参数2
-        m_TargetParamList.Add(float.Parse(strs[10]));//目标条件参数3
-        m_TargetParamList.Add(float.Parse(strs[11]));//目标条件参数4
+        m_TargetParamList.Add(float.Parse(strs[8], CultureInfo.InvariantCulture));//目标条件参数1
+        m_TargetParamList.Add(float.Parse(strs[9], CultureInfo.InvariantCulture));//目标条件参数2
+        m_TargetParamList.Add(float.Parse(strs[10], CultureInfo.InvariantCulture));//目标条件参数3
+        m_TargetParamList.Add(float.Parse(strs[11], CultureInfo.InvariantCulture));//目标条件参数4
         m_ActivityID = int.Parse(strs[12]);//关联的活动ID
         mIsInit = true;
         dataRow = string.Empty;
