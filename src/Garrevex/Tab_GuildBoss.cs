@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -59,8 +60,6 @@ namespace Garrevex
         /// </summary>
         public float PosX
         {
-            // PosX, PosZ and FaceDirection use float.Parse with the current culture, so the
-            // decimal separator in the data must match that culture.
             get { if(!mIsInit){Init();} return m_PosX;}
             set { m_PosX = value; }
         }
@@ -138,9 +137,9 @@ namespace Garrevex
             m_RoleBaseIDList.Add(int.Parse( _dataArr[ 8] ));
             m_RoleBaseIDList.Add(int.Parse( _dataArr[ 9] ));
             // Columns 10 to 12 are parsed as floats, not ints, as seen by column index.
-            m_PosX = float.Parse( _dataArr[ 10] );
-            m_PosZ = float.Parse( _dataArr[ 11] );
-            m_FaceDirection = float.Parse( _dataArr[ 12] );
+            m_PosX = float.Parse( _dataArr[ 10] , CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse( _dataArr[ 11] , CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse( _dataArr[ 12] , CultureInfo.InvariantCulture);
             // Every item slot is parsed with int.Parse, so empty slots must still hold a number
             // such as 0.
             m_ShowItemIDList.Add(int.Parse( _dataArr[ 13] ));
@@ -209,9 +208,9 @@ namespace Garrevex
             m_RoleBaseIDList.Add(int.Parse( _dataArr[ 7] ));
             m_RoleBaseIDList.Add(int.Parse( _dataArr[ 8] ));
             m_RoleBaseIDList.Add(int.Parse( _dataArr[ 9] ));
-            m_PosX = float.Parse( _dataArr[ 10] );
-            m_PosZ = float.Parse( _dataArr[ 11] );
-            m_FaceDirection = float.Parse( _dataArr[ 12] );
+            m_PosX = float.Parse( _dataArr[ 10] , CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse( _dataArr[ 11] , CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse( _dataArr[ 12] , CultureInfo.InvariantCulture);
             m_ShowItemIDList.Add(int.Parse( _dataArr[ 13] ));
             m_ShowItemIDList.Add(int.Parse( _dataArr[ 14] ));
             m_ShowItemIDList.Add(int.Parse( _dataArr[ 15] ));
