@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -113,9 +114,7 @@ namespace Garrevex
 			this.m_PermissionList.Add(array[21].ToUpper().Equals("TRUE"));
 			this.m_PermissionList.Add(array[22].ToUpper().Equals("TRUE"));
 			this.m_PermissionList.Add(array[23].ToUpper().Equals("TRUE"));
-			// float.Parse follows the current culture, so a rate written as "0.5" depends on the
-			// decimal separator of the running machine.
-			this.m_DividendRate = float.Parse(array[24]);
+			this.m_DividendRate = float.Parse(array[24], CultureInfo.InvariantCulture);
 			this.mIsInit = true;
 		}
 
@@ -157,7 +156,7 @@ namespace Garrevex
 			this.m_PermissionList.Add(array[21].ToUpper().Equals("TRUE"));
 			this.m_PermissionList.Add(array[22].ToUpper().Equals("TRUE"));
 			this.m_PermissionList.Add(array[23].ToUpper().Equals("TRUE"));
-			this.m_DividendRate = float.Parse(array[24]);
+			this.m_DividendRate = float.Parse(array[24], CultureInfo.InvariantCulture);
 			this.mIsInit = true;
 			// The stored row is cleared once parsed; mIsInit stops a second Init from appending
 			// another 22 flags.
