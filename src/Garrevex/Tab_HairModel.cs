@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// @class Tab_HairModel
@@ -114,9 +115,7 @@ public class Tab_HairModel : IDataUnit
         
         m_Name = dataArray[1];
         m_ResPath = dataArray[2];
-        // Culture-dependent float parse; for example 1.5 parses as expected only where the decimal
-        // separator is a dot.
-        m_Scale = float.Parse(dataArray[3]);
+        m_Scale = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
         m_ModelType = int.Parse(dataArray[4]);
         // Every colour cell needs an integer; a blank one throws instead of being skipped.
         m_DeyColorList.Add(int.Parse(dataArray[5]));
@@ -142,7 +141,7 @@ public class Tab_HairModel : IDataUnit
         
         m_Name = dataArray[1];
         m_ResPath = dataArray[2];
-        m_Scale = float.Parse(dataArray[3]);
+        m_Scale = float.Parse(dataArray[3], CultureInfo.InvariantCulture);
         m_ModelType = int.Parse(dataArray[4]);
         m_DeyColorList.Add(int.Parse(dataArray[5]));
         m_DeyColorList.Add(int.Parse(dataArray[6]));
