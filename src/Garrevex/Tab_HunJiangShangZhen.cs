@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -100,7 +101,7 @@ namespace Garrevex
                 // Columns 2 and 3 always give exactly two entries, in column order.
                 this.m_UnLockParamList.Add(Int32.Parse(parameters[2]));
                 this.m_UnLockParamList.Add(Int32.Parse(parameters[3]));
-                this.m_ShangZhenAttrmultiple = Single.Parse(parameters[4]);
+                this.m_ShangZhenAttrmultiple = Single.Parse(parameters[4], CultureInfo.InvariantCulture);
                 // Setting the flag here keeps the getters from calling Init, which would split an
                 // empty dataRow and throw on parameters[1].
                 this.mIsInit = true;
@@ -124,9 +125,7 @@ namespace Garrevex
             // give four entries.
             this.m_UnLockParamList.Add(Int32.Parse(parameters[2]));
             this.m_UnLockParamList.Add(Int32.Parse(parameters[3]));
-            // Single.Parse uses the current culture, so a comma-decimal locale can read "1.5"
-            // differently or throw.
-            this.m_ShangZhenAttrmultiple = Single.Parse(parameters[4]);
+            this.m_ShangZhenAttrmultiple = Single.Parse(parameters[4], CultureInfo.InvariantCulture);
             this.mIsInit = true;
             // The row is dropped after parsing to free the string; the flag set just above is what
             // keeps Init from running again on it.
