@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -153,8 +154,8 @@ namespace Garrevex
         string dataRow = string.Empty;
         private bool mIsInit = false;
 		/// <summary>
-		/// float.Parse uses the current culture, so on a culture with a comma decimal separator a
-		/// value such as "1.5" parses differently or throws.
+		/// float.Parse uses the invariant culture, so a value such as "1.5" parses the same on every
+		/// machine.
 		/// </summary>
 		public void Load(string dataRow)
 		{
@@ -168,12 +169,12 @@ namespace Garrevex
 			m_Id = int.Parse(temp[0]);
 			m_ShangZhenID = int.Parse(temp[1]);
 			m_HunJIangID = int.Parse(temp[2]);
-			m_PosX = float.Parse(temp[3]);
-			m_PosY = float.Parse(temp[4]);
-			m_PosZ = float.Parse(temp[5]);
-			m_ScaleX = float.Parse(temp[6]);
-			m_ScaleY = float.Parse(temp[7]);
-			m_ScaleZ = float.Parse(temp[8]);
+			m_PosX = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_PosY = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_ScaleX = float.Parse(temp[6], CultureInfo.InvariantCulture);
+			m_ScaleY = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_ScaleZ = float.Parse(temp[8], CultureInfo.InvariantCulture);
 				
 		mIsInit = true;
 		}	
@@ -192,12 +193,12 @@ namespace Garrevex
 			var temp = dataRow.Split('\t');
 			m_ShangZhenID = int.Parse(temp[1]);
 			m_HunJIangID = int.Parse(temp[2]);
-			m_PosX = float.Parse(temp[3]);
-			m_PosY = float.Parse(temp[4]);
-			m_PosZ = float.Parse(temp[5]);
-			m_ScaleX = float.Parse(temp[6]);
-			m_ScaleY = float.Parse(temp[7]);
-			m_ScaleZ = float.Parse(temp[8]);
+			m_PosX = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_PosY = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_ScaleX = float.Parse(temp[6], CultureInfo.InvariantCulture);
+			m_ScaleY = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_ScaleZ = float.Parse(temp[8], CultureInfo.InvariantCulture);
 				
 			mIsInit = true;
 			dataRow = string.Empty;
