@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -217,8 +218,8 @@ namespace Garrevex
         string dataRow = string.Empty;
         private bool mIsInit = false;
 		/// <summary>
-		/// All twelve floats are parsed with the current culture, so table files written with '.'
-		/// decimals depend on the runtime culture using '.' too.
+		/// All twelve floats are parsed with the invariant culture, so table files use '.'
+		/// decimals.
 		/// </summary>
 		public void Load(string dataRow)
 		{
@@ -232,18 +233,18 @@ namespace Garrevex
 			m_Id = int.Parse(temp[0]);
 			// Near values come before far values, each as position XYZ then rotation XYZ; swapping
 			// any column silently moves the camera.
-			m_NearPosX = float.Parse(temp[1]);
-			m_NearPosY = float.Parse(temp[2]);
-			m_NearPosZ = float.Parse(temp[3]);
-			m_NearRotateX = float.Parse(temp[4]);
-			m_NearRotateY = float.Parse(temp[5]);
-			m_NearRotateZ = float.Parse(temp[6]);
-			m_FarPosX = float.Parse(temp[7]);
-			m_FarPosY = float.Parse(temp[8]);
-			m_FarPosZ = float.Parse(temp[9]);
-			m_FarRotateX = float.Parse(temp[10]);
-			m_FarRotateY = float.Parse(temp[11]);
-			m_FarRotateZ = float.Parse(temp[12]);
+			m_NearPosX = float.Parse(temp[1], CultureInfo.InvariantCulture);
+			m_NearPosY = float.Parse(temp[2], CultureInfo.InvariantCulture);
+			m_NearPosZ = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_NearRotateX = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_NearRotateY = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_NearRotateZ = float.Parse(temp[6], CultureInfo.InvariantCulture);
+			m_FarPosX = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_FarPosY = float.Parse(temp[8], CultureInfo.InvariantCulture);
+			m_FarPosZ = float.Parse(temp[9], CultureInfo.InvariantCulture);
+			m_FarRotateX = float.Parse(temp[10], CultureInfo.InvariantCulture);
+			m_FarRotateY = float.Parse(temp[11], CultureInfo.InvariantCulture);
+			m_FarRotateZ = float.Parse(temp[12], CultureInfo.InvariantCulture);
 				
 		mIsInit = true;
 		}	
@@ -260,18 +261,18 @@ namespace Garrevex
 		void Init()
 		{			
 			var temp = dataRow.Split('\t');
-			m_NearPosX = float.Parse(temp[1]);
-			m_NearPosY = float.Parse(temp[2]);
-			m_NearPosZ = float.Parse(temp[3]);
-			m_NearRotateX = float.Parse(temp[4]);
-			m_NearRotateY = float.Parse(temp[5]);
-			m_NearRotateZ = float.Parse(temp[6]);
-			m_FarPosX = float.Parse(temp[7]);
-			m_FarPosY = float.Parse(temp[8]);
-			m_FarPosZ = float.Parse(temp[9]);
-			m_FarRotateX = float.Parse(temp[10]);
-			m_FarRotateY = float.Parse(temp[11]);
-			m_FarRotateZ = float.Parse(temp[12]);
+			m_NearPosX = float.Parse(temp[1], CultureInfo.InvariantCulture);
+			m_NearPosY = float.Parse(temp[2], CultureInfo.InvariantCulture);
+			m_NearPosZ = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_NearRotateX = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_NearRotateY = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_NearRotateZ = float.Parse(temp[6], CultureInfo.InvariantCulture);
+			m_FarPosX = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_FarPosY = float.Parse(temp[8], CultureInfo.InvariantCulture);
+			m_FarPosZ = float.Parse(temp[9], CultureInfo.InvariantCulture);
+			m_FarRotateX = float.Parse(temp[10], CultureInfo.InvariantCulture);
+			m_FarRotateY = float.Parse(temp[11], CultureInfo.InvariantCulture);
+			m_FarRotateZ = float.Parse(temp[12], CultureInfo.InvariantCulture);
 				
 			mIsInit = true;
 			dataRow = string.Empty;
