@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -231,15 +232,15 @@ namespace Garrevex
 			m_Id = int.Parse(temp[0]);
 			m_MenPai = int.Parse(temp[1]);
 			m_Sex = int.Parse(temp[2]);
-			m_EyeOffX = float.Parse(temp[3]);
-			m_EyeOffY = float.Parse(temp[4]);
-			m_EyeScaleX = float.Parse(temp[5]);
-			m_EyeScaleY = float.Parse(temp[6]);
+			m_EyeOffX = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_EyeOffY = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_EyeScaleX = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_EyeScaleY = float.Parse(temp[6], CultureInfo.InvariantCulture);
 			// Columns 7 to 10 are ordered X min, X max, Y min, Y max.
-			m_EyeXLimitMin = float.Parse(temp[7]);
-			m_EyeXLimitMax = float.Parse(temp[8]);
-			m_EyeYLimitMin = float.Parse(temp[9]);
-			m_EyeYLimitMax = float.Parse(temp[10]);
+			m_EyeXLimitMin = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_EyeXLimitMax = float.Parse(temp[8], CultureInfo.InvariantCulture);
+			m_EyeYLimitMin = float.Parse(temp[9], CultureInfo.InvariantCulture);
+			m_EyeYLimitMax = float.Parse(temp[10], CultureInfo.InvariantCulture);
 			m_EyeResPath = temp[11];
 			m_EyeIcon = temp[12];
 				
@@ -260,14 +261,14 @@ namespace Garrevex
 			var temp = dataRow.Split('\t');
 			m_MenPai = int.Parse(temp[1]);
 			m_Sex = int.Parse(temp[2]);
-			m_EyeOffX = float.Parse(temp[3]);
-			m_EyeOffY = float.Parse(temp[4]);
-			m_EyeScaleX = float.Parse(temp[5]);
-			m_EyeScaleY = float.Parse(temp[6]);
-			m_EyeXLimitMin = float.Parse(temp[7]);
-			m_EyeXLimitMax = float.Parse(temp[8]);
-			m_EyeYLimitMin = float.Parse(temp[9]);
-			m_EyeYLimitMax = float.Parse(temp[10]);
+			m_EyeOffX = float.Parse(temp[3], CultureInfo.InvariantCulture);
+			m_EyeOffY = float.Parse(temp[4], CultureInfo.InvariantCulture);
+			m_EyeScaleX = float.Parse(temp[5], CultureInfo.InvariantCulture);
+			m_EyeScaleY = float.Parse(temp[6], CultureInfo.InvariantCulture);
+			m_EyeXLimitMin = float.Parse(temp[7], CultureInfo.InvariantCulture);
+			m_EyeXLimitMax = float.Parse(temp[8], CultureInfo.InvariantCulture);
+			m_EyeYLimitMin = float.Parse(temp[9], CultureInfo.InvariantCulture);
+			m_EyeYLimitMax = float.Parse(temp[10], CultureInfo.InvariantCulture);
 			m_EyeResPath = temp[11];
 			m_EyeIcon = temp[12];
 				
