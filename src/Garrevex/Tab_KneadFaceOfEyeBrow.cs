@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -83,16 +84,14 @@ namespace Garrevex
                 m_Id = int.Parse(fields[0]);
                 m_MenPai = int.Parse(fields[1]);
                 m_Sex = int.Parse(fields[2]);
-                // float.Parse uses the current culture, so "0.5" can fail or misread where the
-                // decimal separator is a comma.
-                m_EyeBrowOffX = float.Parse(fields[3]);
-                m_EyeBrowOffY = float.Parse(fields[4]);
-                m_EyeBrowScaleX = float.Parse(fields[5]);
-                m_EyeBrowScaleY = float.Parse(fields[6]);
-                m_EyeBrowXLimitMin = float.Parse(fields[7]);
-                m_EyeBrowXLimitMax = float.Parse(fields[8]);
-                m_EyeBrowYLimitMin = float.Parse(fields[9]);
-                m_EyeBrowYLimitMax = float.Parse(fields[10]);
+                m_EyeBrowOffX = float.Parse(fields[3], CultureInfo.InvariantCulture);
+                m_EyeBrowOffY = float.Parse(fields[4], CultureInfo.InvariantCulture);
+                m_EyeBrowScaleX = float.Parse(fields[5], CultureInfo.InvariantCulture);
+                m_EyeBrowScaleY = float.Parse(fields[6], CultureInfo.InvariantCulture);
+                m_EyeBrowXLimitMin = float.Parse(fields[7], CultureInfo.InvariantCulture);
+                m_EyeBrowXLimitMax = float.Parse(fields[8], CultureInfo.InvariantCulture);
+                m_EyeBrowYLimitMin = float.Parse(fields[9], CultureInfo.InvariantCulture);
+                m_EyeBrowYLimitMax = float.Parse(fields[10], CultureInfo.InvariantCulture);
                 m_EyeBrowResPath = fields[11];
                 m_EyeBrowIcon = fields[12];
 
@@ -119,14 +118,14 @@ namespace Garrevex
             string[] fields = dataRow.Split('\t');
             m_MenPai = int.Parse(fields[1]);
             m_Sex = int.Parse(fields[2]);
-            m_EyeBrowOffX = float.Parse(fields[3]);
-            m_EyeBrowOffY = float.Parse(fields[4]);
-            m_EyeBrowScaleX = float.Parse(fields[5]);
-            m_EyeBrowScaleY = float.Parse(fields[6]);
-            m_EyeBrowXLimitMin = float.Parse(fields[7]);
-            m_EyeBrowXLimitMax = float.Parse(fields[8]);
-            m_EyeBrowYLimitMin = float.Parse(fields[9]);
-            m_EyeBrowYLimitMax = float.Parse(fields[10]);
+            m_EyeBrowOffX = float.Parse(fields[3], CultureInfo.InvariantCulture);
+            m_EyeBrowOffY = float.Parse(fields[4], CultureInfo.InvariantCulture);
+            m_EyeBrowScaleX = float.Parse(fields[5], CultureInfo.InvariantCulture);
+            m_EyeBrowScaleY = float.Parse(fields[6], CultureInfo.InvariantCulture);
+            m_EyeBrowXLimitMin = float.Parse(fields[7], CultureInfo.InvariantCulture);
+            m_EyeBrowXLimitMax = float.Parse(fields[8], CultureInfo.InvariantCulture);
+            m_EyeBrowYLimitMin = float.Parse(fields[9], CultureInfo.InvariantCulture);
+            m_EyeBrowYLimitMax = float.Parse(fields[10], CultureInfo.InvariantCulture);
             m_EyeBrowResPath = fields[11];
             m_EyeBrowIcon = fields[12];
 
