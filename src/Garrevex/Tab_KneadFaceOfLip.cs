@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -73,12 +74,12 @@ namespace Garrevex
                 m_Id = int.Parse(fields[0]);
                 m_MenPai = int.Parse(fields[1]);
                 m_Sex = int.Parse(fields[2]);
-                m_LipOffX = float.Parse(fields[3]);
-                m_LipOffY = float.Parse(fields[4]);
-                m_LipXLimitMin = float.Parse(fields[5]);
-                m_LipXLimitMax = float.Parse(fields[6]);
-                m_LipYLimitMin = float.Parse(fields[7]);
-                m_LipYLimitMax = float.Parse(fields[8]);
+                m_LipOffX = float.Parse(fields[3], CultureInfo.InvariantCulture);
+                m_LipOffY = float.Parse(fields[4], CultureInfo.InvariantCulture);
+                m_LipXLimitMin = float.Parse(fields[5], CultureInfo.InvariantCulture);
+                m_LipXLimitMax = float.Parse(fields[6], CultureInfo.InvariantCulture);
+                m_LipYLimitMin = float.Parse(fields[7], CultureInfo.InvariantCulture);
+                m_LipYLimitMax = float.Parse(fields[8], CultureInfo.InvariantCulture);
                 m_LipResPath = fields[9];
                 // Index 10 is the last column read. Extra trailing fields are ignored, and fewer
                 // fields throw IndexOutOfRangeException.
@@ -105,12 +106,12 @@ namespace Garrevex
             string[] fields = dataRow.Split('\t');
             m_MenPai = int.Parse(fields[1]);
             m_Sex = int.Parse(fields[2]);
-            m_LipOffX = float.Parse(fields[3]);
-            m_LipOffY = float.Parse(fields[4]);
-            m_LipXLimitMin = float.Parse(fields[5]);
-            m_LipXLimitMax = float.Parse(fields[6]);
-            m_LipYLimitMin = float.Parse(fields[7]);
-            m_LipYLimitMax = float.Parse(fields[8]);
+            m_LipOffX = float.Parse(fields[3], CultureInfo.InvariantCulture);
+            m_LipOffY = float.Parse(fields[4], CultureInfo.InvariantCulture);
+            m_LipXLimitMin = float.Parse(fields[5], CultureInfo.InvariantCulture);
+            m_LipXLimitMax = float.Parse(fields[6], CultureInfo.InvariantCulture);
+            m_LipYLimitMin = float.Parse(fields[7], CultureInfo.InvariantCulture);
+            m_LipYLimitMax = float.Parse(fields[8], CultureInfo.InvariantCulture);
             m_LipResPath = fields[9];
             m_LipIcon = fields[10];
 
