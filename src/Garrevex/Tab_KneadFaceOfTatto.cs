@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -81,16 +82,16 @@ namespace Garrevex
                 m_MenPai = int.Parse(fields[1]);
                 m_Sex = int.Parse(fields[2]);
                 m_TattoResPath = fields[3];
-                m_TattoOffX = float.Parse(fields[4]);
-                m_TattoOffY = float.Parse(fields[5]);
-                m_TattoXLimitMin = float.Parse(fields[6]);
-                m_TattoXLimitMax = float.Parse(fields[7]);
-                m_TattoYLimitMin = float.Parse(fields[8]);
-                m_TattoYLimitMax = float.Parse(fields[9]);
+                m_TattoOffX = float.Parse(fields[4], CultureInfo.InvariantCulture);
+                m_TattoOffY = float.Parse(fields[5], CultureInfo.InvariantCulture);
+                m_TattoXLimitMin = float.Parse(fields[6], CultureInfo.InvariantCulture);
+                m_TattoXLimitMax = float.Parse(fields[7], CultureInfo.InvariantCulture);
+                m_TattoYLimitMin = float.Parse(fields[8], CultureInfo.InvariantCulture);
+                m_TattoYLimitMax = float.Parse(fields[9], CultureInfo.InvariantCulture);
                 // The scale is at indexes 10–11 here, after the limits, not before them as in the
                 // eyebrow table.
-                m_TattoScaleX = float.Parse(fields[10]);
-                m_TattoScaleY = float.Parse(fields[11]);
+                m_TattoScaleX = float.Parse(fields[10], CultureInfo.InvariantCulture);
+                m_TattoScaleY = float.Parse(fields[11], CultureInfo.InvariantCulture);
                 m_TattoIcon = fields[12];
 
                 mIsInit = true;
@@ -114,14 +115,14 @@ namespace Garrevex
             m_MenPai = int.Parse(fields[1]);
             m_Sex = int.Parse(fields[2]);
             m_TattoResPath = fields[3];
-            m_TattoOffX = float.Parse(fields[4]);
-            m_TattoOffY = float.Parse(fields[5]);
-            m_TattoXLimitMin = float.Parse(fields[6]);
-            m_TattoXLimitMax = float.Parse(fields[7]);
-            m_TattoYLimitMin = float.Parse(fields[8]);
-            m_TattoYLimitMax = float.Parse(fields[9]);
-            m_TattoScaleX = float.Parse(fields[10]);
-            m_TattoScaleY = float.Parse(fields[11]);
+            m_TattoOffX = float.Parse(fields[4], CultureInfo.InvariantCulture);
+            m_TattoOffY = float.Parse(fields[5], CultureInfo.InvariantCulture);
+            m_TattoXLimitMin = float.Parse(fields[6], CultureInfo.InvariantCulture);
+            m_TattoXLimitMax = float.Parse(fields[7], CultureInfo.InvariantCulture);
+            m_TattoYLimitMin = float.Parse(fields[8], CultureInfo.InvariantCulture);
+            m_TattoYLimitMax = float.Parse(fields[9], CultureInfo.InvariantCulture);
+            m_TattoScaleX = float.Parse(fields[10], CultureInfo.InvariantCulture);
+            m_TattoScaleY = float.Parse(fields[11], CultureInfo.InvariantCulture);
             m_TattoIcon = fields[12];
 
             mIsInit = true;
