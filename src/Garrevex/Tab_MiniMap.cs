@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -449,8 +450,8 @@ namespace Garrevex
             this.m_Name = dataArray[2];
             this.m_Type = int.Parse(dataArray[3]);
             this.m_ShowType = int.Parse(dataArray[4]);
-            this.m_PosX = float.Parse(dataArray[5]);
-            this.m_PosZ = float.Parse(dataArray[6]);
+            this.m_PosX = float.Parse(dataArray[5], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(dataArray[6], CultureInfo.InvariantCulture);
             this.m_NpcID = int.Parse(dataArray[7]);
             this.m_OpenType = int.Parse(dataArray[8]);
             // Open and end times come from alternating columns 9 to 18, making five open/end
@@ -466,7 +467,7 @@ namespace Garrevex
             this.m_EndTimeList.Add(int.Parse(dataArray[16]));
             this.m_OpenTimeList.Add(int.Parse(dataArray[17]));
             this.m_EndTimeList.Add(int.Parse(dataArray[18]));
-            this.m_PosY = float.Parse(dataArray[19]);
+            this.m_PosY = float.Parse(dataArray[19], CultureInfo.InvariantCulture);
             this.m_OfflineRewardID = int.Parse(dataArray[20]);
             this.m_MinLvl = int.Parse(dataArray[21]);
             this.m_MaxLvl = int.Parse(dataArray[22]);
@@ -501,8 +502,8 @@ namespace Garrevex
             m_ShowType = int.Parse(dataArray[4]);
 
 
-            this.m_PosX = float.Parse(dataArray[5]);
-            this.m_PosZ = float.Parse(dataArray[6]);
+            this.m_PosX = float.Parse(dataArray[5], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(dataArray[6], CultureInfo.InvariantCulture);
             this.m_NpcID = int.Parse(dataArray[7]);
             this.m_OpenType = int.Parse(dataArray[8]);
             // Same five alternating open/end pairs as in Load.
@@ -516,7 +517,7 @@ namespace Garrevex
             this.m_EndTimeList.Add(int.Parse(dataArray[16]));
             this.m_OpenTimeList.Add(int.Parse(dataArray[17]));
             this.m_EndTimeList.Add(int.Parse(dataArray[18]));
-            this.m_PosY = float.Parse(dataArray[19]);
+            this.m_PosY = float.Parse(dataArray[19], CultureInfo.InvariantCulture);
             this.m_OfflineRewardID = int.Parse(dataArray[20]);
             this.m_MinLvl = int.Parse(dataArray[21]);
             this.m_MaxLvl = int.Parse(dataArray[22]);
