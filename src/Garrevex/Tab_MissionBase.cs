@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -1211,18 +1212,18 @@ namespace Garrevex
             this.m_ChapterNameStringID = int.Parse(dataArray[43]);
             // Each NPC block is stored in the order X, Z, Y (height), facing. Target is columns
             // 44–47, accept is 48–51 and complete is 52–55. This is not X, Y, Z order.
-            this.m_TargetNpcPosX = float.Parse(dataArray[44]);
-            this.m_TargetNpcPosZ = float.Parse(dataArray[45]);
-            this.m_TargetNpcPosY = float.Parse(dataArray[46]);
-            this.m_TargetFace = float.Parse(dataArray[47]);
-            this.m_AccepteNpcPosX = float.Parse(dataArray[48]);
-            this.m_AccepteNpcPosZ = float.Parse(dataArray[49]);
-            this.m_AccepteNpcPosY = float.Parse(dataArray[50]);
-            this.m_AccepteFace = float.Parse(dataArray[51]);
-            this.m_CompleteNpcPosX = float.Parse(dataArray[52]);
-            this.m_CompleteNpcPosZ = float.Parse(dataArray[53]);
-            this.m_CompleteNpcPosY = float.Parse(dataArray[54]);
-            this.m_CompleteFace = float.Parse(dataArray[55]);
+            this.m_TargetNpcPosX = float.Parse(dataArray[44], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosZ = float.Parse(dataArray[45], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosY = float.Parse(dataArray[46], CultureInfo.InvariantCulture);
+            this.m_TargetFace = float.Parse(dataArray[47], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosX = float.Parse(dataArray[48], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosZ = float.Parse(dataArray[49], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosY = float.Parse(dataArray[50], CultureInfo.InvariantCulture);
+            this.m_AccepteFace = float.Parse(dataArray[51], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosX = float.Parse(dataArray[52], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosZ = float.Parse(dataArray[53], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosY = float.Parse(dataArray[54], CultureInfo.InvariantCulture);
+            this.m_CompleteFace = float.Parse(dataArray[55], CultureInfo.InvariantCulture);
             this.m_IsCanUseShoe = (dataArray[56].ToUpper().Equals("TRUE") ? true : false);
             this.m_IsNeedTransmit = (dataArray[57].ToUpper().Equals("TRUE") ? true : false);
             this.m_TargetDataID = int.Parse(dataArray[58]);
@@ -1295,18 +1296,18 @@ namespace Garrevex
             this.m_GoldBonusID = int.Parse(dataArray[41]);
             this.m_MidMissionStoryID = int.Parse(dataArray[42]);
             this.m_ChapterNameStringID = int.Parse(dataArray[43]);
-            this.m_TargetNpcPosX = float.Parse(dataArray[44]);
-            this.m_TargetNpcPosZ = float.Parse(dataArray[45]);
-            this.m_TargetNpcPosY = float.Parse(dataArray[46]);
-            this.m_TargetFace = float.Parse(dataArray[47]);
-            this.m_AccepteNpcPosX = float.Parse(dataArray[48]);
-            this.m_AccepteNpcPosZ = float.Parse(dataArray[49]);
-            this.m_AccepteNpcPosY = float.Parse(dataArray[50]);
-            this.m_AccepteFace = float.Parse(dataArray[51]);
-            this.m_CompleteNpcPosX = float.Parse(dataArray[52]);
-            this.m_CompleteNpcPosZ = float.Parse(dataArray[53]);
-            this.m_CompleteNpcPosY = float.Parse(dataArray[54]);
-            this.m_CompleteFace = float.Parse(dataArray[55]);
+            this.m_TargetNpcPosX = float.Parse(dataArray[44], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosZ = float.Parse(dataArray[45], CultureInfo.InvariantCulture);
+            this.m_TargetNpcPosY = float.Parse(dataArray[46], CultureInfo.InvariantCulture);
+            this.m_TargetFace = float.Parse(dataArray[47], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosX = float.Parse(dataArray[48], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosZ = float.Parse(dataArray[49], CultureInfo.InvariantCulture);
+            this.m_AccepteNpcPosY = float.Parse(dataArray[50], CultureInfo.InvariantCulture);
+            this.m_AccepteFace = float.Parse(dataArray[51], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosX = float.Parse(dataArray[52], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosZ = float.Parse(dataArray[53], CultureInfo.InvariantCulture);
+            this.m_CompleteNpcPosY = float.Parse(dataArray[54], CultureInfo.InvariantCulture);
+            this.m_CompleteFace = float.Parse(dataArray[55], CultureInfo.InvariantCulture);
             this.m_IsCanUseShoe = (dataArray[56].ToUpper().Equals("TRUE") ? true : false);
             this.m_IsNeedTransmit = (dataArray[57].ToUpper().Equals("TRUE") ? true : false);
             this.m_TargetDataID = int.Parse(dataArray[58]);
