@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Garrevex;
 
 namespace Garrevex
@@ -93,13 +94,11 @@ namespace Garrevex
             this.m_Name = item[1];
             this.m_SceneID = Int32.Parse(item[2]);
             this.m_EffectId = Int32.Parse(item[3]);
-            // float.Parse uses the current culture, so a decimal point in the file may read
-            // differently on machines using a comma separator.
-            this.m_PosX = float.Parse(item[4]);
+            this.m_PosX = float.Parse(item[4], CultureInfo.InvariantCulture);
             // Column 5 is Z and column 6 is Y; swapping these two lines would move effects to the
             // wrong height.
-            this.m_PosZ = float.Parse(item[5]);
-            this.m_PosY = float.Parse(item[6]);
+            this.m_PosZ = float.Parse(item[5], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(item[6], CultureInfo.InvariantCulture);
             mIsInit = true;
         }
 
@@ -129,9 +128,9 @@ namespace Garrevex
             this.m_Name = item[1];
             this.m_SceneID = Int32.Parse(item[2]);
             this.m_EffectId = Int32.Parse(item[3]);
-            this.m_PosX = float.Parse(item[4]);
-            this.m_PosZ = float.Parse(item[5]);
-            this.m_PosY = float.Parse(item[6]);
+            this.m_PosX = float.Parse(item[4], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(item[5], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(item[6], CultureInfo.InvariantCulture);
             mIsInit = true;
             // Clearing the line after a full parse frees it; the flag then keeps this method from
             // running again.
