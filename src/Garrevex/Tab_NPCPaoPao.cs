@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using Garrevex;
 
@@ -50,7 +51,7 @@ namespace Garrevex
             // The list always holds exactly two ids, in column order.
             this.m_StrDescIdList.Add(Int32.Parse(item[1]));
             this.m_StrDescIdList.Add(Int32.Parse(item[2]));
-            this.m_LeftTime = float.Parse(item[3]);
+            this.m_LeftTime = float.Parse(item[3], CultureInfo.InvariantCulture);
             mIsInit = true;
         }
 
@@ -75,7 +76,7 @@ namespace Garrevex
             string[] item = dataRow.Split('\t');
             this.m_StrDescIdList.Add(Int32.Parse(item[1]));
             this.m_StrDescIdList.Add(Int32.Parse(item[2]));
-            this.m_LeftTime = float.Parse(item[3]);
+            this.m_LeftTime = float.Parse(item[3], CultureInfo.InvariantCulture);
             mIsInit = true;
             // Frees the raw line once the row is parsed.
             dataRow = string.Empty;
