@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -124,8 +125,8 @@ namespace Garrevex
 			{
 				string[] array = dataRow.Split(new char[] { '\t' });
 				this.m_Id = int.Parse(array[0]);
-				this.m_PosX = float.Parse(array[1]);
-				this.m_PosZ = float.Parse(array[2]);
+				this.m_PosX = float.Parse(array[1], CultureInfo.InvariantCulture);
+				this.m_PosZ = float.Parse(array[2], CultureInfo.InvariantCulture);
 				this.m_WaitTime = int.Parse(array[3]);
 				this.m_PaoPao = int.Parse(array[4]);
 				this.m_NextId = int.Parse(array[5]);
@@ -145,8 +146,8 @@ namespace Garrevex
 		private void Init()
 		{
 			string[] array = this.dataRow.Split(new char[] { '\t' });
-			this.m_PosX = float.Parse(array[1]);
-			this.m_PosZ = float.Parse(array[2]);
+			this.m_PosX = float.Parse(array[1], CultureInfo.InvariantCulture);
+			this.m_PosZ = float.Parse(array[2], CultureInfo.InvariantCulture);
 			this.m_WaitTime = int.Parse(array[3]);
 			this.m_PaoPao = int.Parse(array[4]);
 			this.m_NextId = int.Parse(array[5]);
