@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -173,8 +174,7 @@ namespace Garrevex
         /// </summary>
         private float m_HghtAdjstNmbrd = 0.0f;
         /// <summary>
-        /// Parsed with float.Parse using the current culture, so the decimal separator the data
-        /// expects depends on the machine's locale.
+        /// Parsed with float.Parse using the invariant culture.
         /// </summary>
         public float HghtAdjstNmbrd
         {
@@ -195,7 +195,7 @@ namespace Garrevex
         private string dataRow = string.Empty;
         
         /// <summary>
-        /// Needs 14 columns; column 13 must be a number that float.Parse accepts under the current
+        /// Needs 14 columns; column 13 must be a number that float.Parse accepts under the invariant
         /// culture.
         /// </summary>
         public void Load(string dataRow)
@@ -224,7 +224,7 @@ namespace Garrevex
             m_DefaultModel = int.Parse(strArr[10]);
             m_FemaleModel = int.Parse(strArr[11]);
             m_DefaultWeapon = int.Parse(strArr[12]);
-            m_HghtAdjstNmbrd = float.Parse(strArr[13]);
+            m_HghtAdjstNmbrd = float.Parse(strArr[13], CultureInfo.InvariantCulture);
             mIsInit = true;
         }
 
@@ -255,7 +255,7 @@ namespace Garrevex
             m_DefaultModel = int.Parse(strArr[10]);
             m_FemaleModel = int.Parse(strArr[11]);
             m_DefaultWeapon = int.Parse(strArr[12]);
-            m_HghtAdjstNmbrd = float.Parse(strArr[13]);
+            m_HghtAdjstNmbrd = float.Parse(strArr[13], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
