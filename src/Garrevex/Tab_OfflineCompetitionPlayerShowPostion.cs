@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Garrevex;
 
 namespace Garrevex
@@ -111,15 +112,15 @@ namespace Garrevex
             
             string[] item = dataRow.Split('\t');
             this.m_Id = Int32.Parse(item[0]);
-            // Float columns parse with the current culture and throw on an empty cell.
-            this.m_PosX = float.Parse(item[1]);
-            this.m_PosY = float.Parse(item[2]);
-            this.m_PosZ = float.Parse(item[3]);
-            this.m_XRotation = float.Parse(item[4]);
-            this.m_YRotation = float.Parse(item[5]);
-            this.m_ZRotation = float.Parse(item[6]);
+            // Float columns throw on an empty cell.
+            this.m_PosX = float.Parse(item[1], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(item[2], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(item[3], CultureInfo.InvariantCulture);
+            this.m_XRotation = float.Parse(item[4], CultureInfo.InvariantCulture);
+            this.m_YRotation = float.Parse(item[5], CultureInfo.InvariantCulture);
+            this.m_ZRotation = float.Parse(item[6], CultureInfo.InvariantCulture);
             // Scale is read as given; this code enforces no range on it.
-            this.m_Scale = float.Parse(item[7]);
+            this.m_Scale = float.Parse(item[7], CultureInfo.InvariantCulture);
             this.m_AnimationID = Int32.Parse(item[8]);
             mIsInit = true;
         }
@@ -148,13 +149,13 @@ namespace Garrevex
         private void Init()
         {
             string[] item = dataRow.Split('\t');
-            this.m_PosX = float.Parse(item[1]);
-            this.m_PosY = float.Parse(item[2]);
-            this.m_PosZ = float.Parse(item[3]);
-            this.m_XRotation = float.Parse(item[4]);
-            this.m_YRotation = float.Parse(item[5]);
-            this.m_ZRotation = float.Parse(item[6]);
-            this.m_Scale = float.Parse(item[7]);
+            this.m_PosX = float.Parse(item[1], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(item[2], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(item[3], CultureInfo.InvariantCulture);
+            this.m_XRotation = float.Parse(item[4], CultureInfo.InvariantCulture);
+            this.m_YRotation = float.Parse(item[5], CultureInfo.InvariantCulture);
+            this.m_ZRotation = float.Parse(item[6], CultureInfo.InvariantCulture);
+            this.m_Scale = float.Parse(item[7], CultureInfo.InvariantCulture);
             this.m_AnimationID = Int32.Parse(item[8]);
             mIsInit = true;
             // Frees the line once the row has been parsed.
