@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -92,7 +93,7 @@ namespace Garrevex
 				// accepted.
 				this.m_MinAttack = long.Parse(array[1]);
 				this.m_MaxAttack = long.Parse(array[2]);
-				this.m_PVPAttackRate = float.Parse(array[3]);
+				this.m_PVPAttackRate = float.Parse(array[3], CultureInfo.InvariantCulture);
 				this.mIsInit = true;
 			}
 		}
@@ -111,7 +112,7 @@ namespace Garrevex
 			string[] array = this.dataRow.Split(new char[] { '\t' });
 			this.m_MinAttack = long.Parse(array[1]);
 			this.m_MaxAttack = long.Parse(array[2]);
-			this.m_PVPAttackRate = float.Parse(array[3]);
+			this.m_PVPAttackRate = float.Parse(array[3], CultureInfo.InvariantCulture);
 			this.mIsInit = true;
 			this.dataRow = string.Empty;
 		}
