@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 namespace Garrevex
@@ -418,9 +419,7 @@ namespace Garrevex
             m_SoundId= int.Parse(strs[34]);
             m_Priority= int.Parse(strs[35]);
             m_IsBroadCast= strs[36].ToUpper().Equals("TRUE")?true:false;
-            // float.Parse uses the current culture, so a decimal separator differing from the
-            // file's can throw or misread this value.
-            m_ContiueTime= float.Parse(strs[37]);
+            m_ContiueTime= float.Parse(strs[37], CultureInfo.InvariantCulture);
             mIsInit = true;
         }
 
@@ -471,7 +470,7 @@ namespace Garrevex
             m_SoundId= int.Parse(strs[34]);
             m_Priority= int.Parse(strs[35]);
             m_IsBroadCast= strs[36].ToUpper().Equals("TRUE")?true:false;
-            m_ContiueTime= float.Parse(strs[37]);
+            m_ContiueTime= float.Parse(strs[37], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
