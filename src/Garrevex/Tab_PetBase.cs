@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -197,9 +198,7 @@ namespace Garrevex
     			m_Step = int.Parse(t[2]);
     			m_StepSprite = t[3];
     			m_Exp = int.Parse(t[4]);
-    			// float.Parse uses the current culture, so the decimal separator in the table must
-    			// match it.
-    			m_Speed = float.Parse(t[5]);
+    			m_Speed = float.Parse(t[5], CultureInfo.InvariantCulture);
     			m_ItemID = int.Parse(t[6]);
     			m_MoneyType = int.Parse(t[7]);
     			m_QuickItemCount = int.Parse(t[8]);
@@ -255,7 +254,7 @@ namespace Garrevex
     		m_Step = int.Parse(t[2]);
     		m_StepSprite = t[3];
     		m_Exp = int.Parse(t[4]);
-    		m_Speed = float.Parse(t[5]);
+    		m_Speed = float.Parse(t[5], CultureInfo.InvariantCulture);
     		m_ItemID = int.Parse(t[6]);
     		m_MoneyType = int.Parse(t[7]);
     		m_QuickItemCount = int.Parse(t[8]);
