@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -89,10 +90,8 @@ namespace Garrevex
 				string[] array = dataRow.Split(new char[] { '\t' });
 				this.m_Id = int.Parse(array[0]);
 				this.m_FightRate = int.Parse(array[1]);
-				// float.Parse uses the current culture, so the decimal separator in the table must
-				// match it.
-				this.m_DamageMin = float.Parse(array[2]);
-				this.m_DamageMax = float.Parse(array[3]);
+				this.m_DamageMin = float.Parse(array[2], CultureInfo.InvariantCulture);
+				this.m_DamageMax = float.Parse(array[3], CultureInfo.InvariantCulture);
 				this.mIsInit = true;
 			}
 		}
@@ -109,8 +108,8 @@ namespace Garrevex
 		{
 			string[] array = this.dataRow.Split(new char[] { '\t' });
 			this.m_FightRate = int.Parse(array[1]);
-			this.m_DamageMin = float.Parse(array[2]);
-			this.m_DamageMax = float.Parse(array[3]);
+			this.m_DamageMin = float.Parse(array[2], CultureInfo.InvariantCulture);
+			this.m_DamageMax = float.Parse(array[3], CultureInfo.InvariantCulture);
 			this.mIsInit = true;
 			this.dataRow = string.Empty;
 		}
