@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -322,10 +323,8 @@ namespace Garrevex
             this.m_ID = int.Parse(cols[0]);
 			this.m_Type = int.Parse(cols[1]);
 			this.m_SceneID = int.Parse(cols[2]);
-			// float.Parse uses the current culture, so the decimal separator in the table must
-			// match it.
-			this.m_PosX = float.Parse(cols[3]);
-			this.m_PosZ = float.Parse(cols[4]);
+			this.m_PosX = float.Parse(cols[3], CultureInfo.InvariantCulture);
+			this.m_PosZ = float.Parse(cols[4], CultureInfo.InvariantCulture);
 			this.m_RefreshType = int.Parse(cols[5]);
 			this.m_BossList = cols[6];
 			// Appends, so reading a row twice would double the list; the mIsInit flag keeps this
@@ -361,8 +360,8 @@ namespace Garrevex
 
 			this.m_Type = int.Parse(cols[1]);
 			this.m_SceneID = int.Parse(cols[2]);
-			this.m_PosX = float.Parse(cols[3]);
-			this.m_PosZ = float.Parse(cols[4]);
+			this.m_PosX = float.Parse(cols[3], CultureInfo.InvariantCulture);
+			this.m_PosZ = float.Parse(cols[4], CultureInfo.InvariantCulture);
 			this.m_RefreshType = int.Parse(cols[5]);
 			this.m_BossList = cols[6];
 			this.m_RefreshParamList.Add(int.Parse(cols[7]));
