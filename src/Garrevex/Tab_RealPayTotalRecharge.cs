@@ -1,6 +1,7 @@
 namespace Garrevex
 {
     using System.Collections.Generic;
+    using System.Globalization;
     
     /// <summary>
     /// Tab_RealPayTotalRecharge
@@ -474,29 +475,27 @@ namespace Garrevex
             
             m_TitleIconName = dataList[20];
             
-            // float.Parse and int.Parse use the current culture, so a locale with a comma decimal
-            // separator reads these columns differently.
-            m_TitleIconPositionX = float.Parse(dataList[21]);
+            m_TitleIconPositionX = float.Parse(dataList[21], CultureInfo.InvariantCulture);
             
-            m_TitleIconPositionY = float.Parse(dataList[22]);
+            m_TitleIconPositionY = float.Parse(dataList[22], CultureInfo.InvariantCulture);
             
-            m_TitleIconPositionZ = float.Parse(dataList[23]);
+            m_TitleIconPositionZ = float.Parse(dataList[23], CultureInfo.InvariantCulture);
             
             m_DescIconName = dataList[24];
             
-            m_DescIconPositionX = float.Parse(dataList[25]);
+            m_DescIconPositionX = float.Parse(dataList[25], CultureInfo.InvariantCulture);
             
-            m_DescIconPositionY = float.Parse(dataList[26]);
+            m_DescIconPositionY = float.Parse(dataList[26], CultureInfo.InvariantCulture);
             
-            m_DescIconPositionZ = float.Parse(dataList[27]);
+            m_DescIconPositionZ = float.Parse(dataList[27], CultureInfo.InvariantCulture);
             
             m_RewardShowTitleIcon = dataList[28];
             
-            m_RewardShowTitleIconPositionX = float.Parse(dataList[29]);
+            m_RewardShowTitleIconPositionX = float.Parse(dataList[29], CultureInfo.InvariantCulture);
             
-            m_RewardShowTitleIconPositionY = float.Parse(dataList[30]);
+            m_RewardShowTitleIconPositionY = float.Parse(dataList[30], CultureInfo.InvariantCulture);
             
-            m_RewardShowTitleIconPositionZ = float.Parse(dataList[31]);
+            m_RewardShowTitleIconPositionZ = float.Parse(dataList[31], CultureInfo.InvariantCulture);
             
             m_SkillId = int.Parse(dataList[32]);
             
@@ -573,27 +572,27 @@ namespace Garrevex
             
             m_TitleIconName = dataList[20];
             
-            m_TitleIconPositionX = float.Parse(dataList[21]);
+            m_TitleIconPositionX = float.Parse(dataList[21], CultureInfo.InvariantCulture);
             
-            m_TitleIconPositionY = float.Parse(dataList[22]);
+            m_TitleIconPositionY = float.Parse(dataList[22], CultureInfo.InvariantCulture);
             
-            m_TitleIconPositionZ = float.Parse(dataList[23]);
+            m_TitleIconPositionZ = float.Parse(dataList[23], CultureInfo.InvariantCulture);
             
             m_DescIconName = dataList[24];
             
-            m_DescIconPositionX = float.Parse(dataList[25]);
+            m_DescIconPositionX = float.Parse(dataList[25], CultureInfo.InvariantCulture);
             
-            m_DescIconPositionY = float.Parse(dataList[26]);
+            m_DescIconPositionY = float.Parse(dataList[26], CultureInfo.InvariantCulture);
             
-            m_DescIconPositionZ = float.Parse(dataList[27]);
+            m_DescIconPositionZ = float.Parse(dataList[27], CultureInfo.InvariantCulture);
             
             m_RewardShowTitleIcon = dataList[28];
             
-            m_RewardShowTitleIconPositionX = float.Parse(dataList[29]);
+            m_RewardShowTitleIconPositionX = float.Parse(dataList[29], CultureInfo.InvariantCulture);
             
-            m_RewardShowTitleIconPositionY = float.Parse(dataList[30]);
+            m_RewardShowTitleIconPositionY = float.Parse(dataList[30], CultureInfo.InvariantCulture);
             
-            m_RewardShowTitleIconPositionZ = float.Parse(dataList[31]);
+            m_RewardShowTitleIconPositionZ = float.Parse(dataList[31], CultureInfo.InvariantCulture);
             
             m_SkillId = int.Parse(dataList[32]);
             
