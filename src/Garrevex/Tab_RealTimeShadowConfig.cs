@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -114,30 +115,28 @@ namespace Garrevex
       }
       string[] strArray = dataRow.Split('\t');
       this.m_Id = int.Parse(strArray[0]);
-      // float.Parse uses the current culture, so a value such as "0.5" depends on the decimal
-      // separator of the running locale.
-      this.m_Size = float.Parse(strArray[1]);
+      this.m_Size = float.Parse(strArray[1], CultureInfo.InvariantCulture);
       this.m_RenderTextureSize = int.Parse(strArray[2]);
       this.m_AntiAliasing = int.Parse(strArray[3]);
       // The colour is kept unparsed; its format is left to the code that reads it.
       this.m_ShadowColor = strArray[4];
-      this.m_Alpha = float.Parse(strArray[5]);
+      this.m_Alpha = float.Parse(strArray[5], CultureInfo.InvariantCulture);
       this.mIsInit = true;
     }
 
     public int GetId() => this.Id;
 
     /// <summary>
-    /// The column order must match Load. Float parsing here follows the same current-culture rule.
+    /// The column order must match Load. Float parsing here follows the same invariant-culture rule.
     /// </summary>
     private void Init()
     {
       string[] strArray = this.dataRow.Split('\t');
-      this.m_Size = float.Parse(strArray[1]);
+      this.m_Size = float.Parse(strArray[1], CultureInfo.InvariantCulture);
       this.m_RenderTextureSize = int.Parse(strArray[2]);
       this.m_AntiAliasing = int.Parse(strArray[3]);
       this.m_ShadowColor = strArray[4];
-      this.m_Alpha = float.Parse(strArray[5]);
+      this.m_Alpha = float.Parse(strArray[5], CultureInfo.InvariantCulture);
       this.mIsInit = true;
       this.dataRow = string.Empty;
     }
