@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -89,12 +90,11 @@ namespace Garrevex
             string[] cols = dataRow.Split('\t');
 
             this.m_ID = int.Parse(cols[0]);
-			// Points are added in column order, so index 0 is the first point; float.Parse follows
-			// the current culture.
-			this.m_PositionXList.Add(float.Parse(cols[1]));
-			this.m_PositionZList.Add(float.Parse(cols[2]));
-			this.m_PositionXList.Add(float.Parse(cols[3]));
-			this.m_PositionZList.Add(float.Parse(cols[4]));
+			// Points are added in column order, so index 0 is the first point.
+			this.m_PositionXList.Add(float.Parse(cols[1], CultureInfo.InvariantCulture));
+			this.m_PositionZList.Add(float.Parse(cols[2], CultureInfo.InvariantCulture));
+			this.m_PositionXList.Add(float.Parse(cols[3], CultureInfo.InvariantCulture));
+			this.m_PositionZList.Add(float.Parse(cols[4], CultureInfo.InvariantCulture));
 				
 			mIsInit = true;
 		}
@@ -111,10 +111,10 @@ namespace Garrevex
 		{
 			string[] cols = dataRow.Split('\t');
 
-			this.m_PositionXList.Add(float.Parse(cols[1]));
-			this.m_PositionZList.Add(float.Parse(cols[2]));
-			this.m_PositionXList.Add(float.Parse(cols[3]));
-			this.m_PositionZList.Add(float.Parse(cols[4]));
+			this.m_PositionXList.Add(float.Parse(cols[1], CultureInfo.InvariantCulture));
+			this.m_PositionZList.Add(float.Parse(cols[2], CultureInfo.InvariantCulture));
+			this.m_PositionXList.Add(float.Parse(cols[3], CultureInfo.InvariantCulture));
+			this.m_PositionZList.Add(float.Parse(cols[4], CultureInfo.InvariantCulture));
 			
 			mIsInit = true;
 			// Clearing the line after parsing frees it.
