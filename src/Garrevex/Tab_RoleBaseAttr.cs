@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
@@ -532,9 +533,7 @@ namespace Garrevex
                 m_IsThrough = (s[32].ToUpper().Equals("TRUE")) ? true : false;
                 m_IsXiuXian = (s[33].ToUpper().Equals("TRUE")) ? true : false;
                 m_IsStatistics = int.Parse(s[34]);
-                // float.Parse uses the current culture, so a "1.5" cell reads differently where
-                // the decimal separator is a comma.
-                m_LogicRadius = float.Parse(s[35]);
+                m_LogicRadius = float.Parse(s[35], CultureInfo.InvariantCulture);
                 m_WorldBossType = int.Parse(s[36]);
                 m_ScriptsId = int.Parse(s[37]);
                 m_ScenePoint = int.Parse(s[38]);
@@ -604,7 +603,7 @@ namespace Garrevex
             m_IsThrough = (s[32].ToUpper().Equals("TRUE")) ? true : false;
             m_IsXiuXian = (s[33].ToUpper().Equals("TRUE")) ? true : false;
             m_IsStatistics = int.Parse(s[34]);
-            m_LogicRadius = float.Parse(s[35]);
+            m_LogicRadius = float.Parse(s[35], CultureInfo.InvariantCulture);
             m_WorldBossType = int.Parse(s[36]);
             m_ScriptsId = int.Parse(s[37]);
             m_ScenePoint = int.Parse(s[38]);
