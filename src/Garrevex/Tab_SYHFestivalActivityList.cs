@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace Garrevex
 {
 	/// <summary>
@@ -139,10 +140,8 @@ namespace Garrevex
 			m_EndTime = int.Parse(s[4]);
 			m_NPCID = int.Parse(s[5]);
 			m_SceneID = int.Parse(s[6]);
-			// float.Parse uses the current culture, so under a comma-decimal culture a cell like
-			// 12.5 throws or reads differently.
-			m_NPCX = float.Parse(s[7]);
-			m_NPCZ = float.Parse(s[8]);
+			m_NPCX = float.Parse(s[7], CultureInfo.InvariantCulture);
+			m_NPCZ = float.Parse(s[8], CultureInfo.InvariantCulture);
 			mIsInit = true;
 		}
 		public int GetId()
@@ -152,8 +151,7 @@ namespace Garrevex
 		
 		private bool mIsInit;
 		/// <summary>
-		/// Parses columns 1-8 on first access and releases the row text; the same culture rule
-		/// applies to the coordinates.
+		/// Parses columns 1-8 on first access and releases the row text.
 		/// </summary>
 		private void Init()
 		{
@@ -164,8 +162,8 @@ namespace Garrevex
 				m_EndTime = int.Parse(s[4]);
 				m_NPCID = int.Parse(s[5]);
 				m_SceneID = int.Parse(s[6]);
-				m_NPCX = float.Parse(s[7]);
-				m_NPCZ = float.Parse(s[8]);
+				m_NPCX = float.Parse(s[7], CultureInfo.InvariantCulture);
+				m_NPCZ = float.Parse(s[8], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			dataRow = string.Empty;
 		}
