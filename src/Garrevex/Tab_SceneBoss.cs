@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -214,11 +215,9 @@ namespace Garrevex
             this.m_Id = int.Parse(cols[0]);
 			this.m_SceneId = int.Parse(cols[1]);
 			this.m_RoleBaseId = int.Parse(cols[2]);
-			// Float columns are read with float.Parse, which uses the current culture's decimal
-			// separator.
-			this.m_PosX = float.Parse(cols[3]);
-			this.m_PosZ = float.Parse(cols[4]);
-			this.m_FaceDir = float.Parse(cols[5]);
+			this.m_PosX = float.Parse(cols[3], CultureInfo.InvariantCulture);
+			this.m_PosZ = float.Parse(cols[4], CultureInfo.InvariantCulture);
+			this.m_FaceDir = float.Parse(cols[5], CultureInfo.InvariantCulture);
 			this.m_RefreshType = int.Parse(cols[6]);
 			this.m_RefreshTime = int.Parse(cols[7]);
 			this.m_ExistTime = int.Parse(cols[8]);
@@ -240,9 +239,9 @@ namespace Garrevex
 
 			this.m_SceneId = int.Parse(cols[1]);
 			this.m_RoleBaseId = int.Parse(cols[2]);
-			this.m_PosX = float.Parse(cols[3]);
-			this.m_PosZ = float.Parse(cols[4]);
-			this.m_FaceDir = float.Parse(cols[5]);
+			this.m_PosX = float.Parse(cols[3], CultureInfo.InvariantCulture);
+			this.m_PosZ = float.Parse(cols[4], CultureInfo.InvariantCulture);
+			this.m_FaceDir = float.Parse(cols[5], CultureInfo.InvariantCulture);
 			this.m_RefreshType = int.Parse(cols[6]);
 			this.m_RefreshTime = int.Parse(cols[7]);
 			this.m_ExistTime = int.Parse(cols[8]);
