@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections.Generic;
 
@@ -1727,9 +1728,8 @@ namespace Garrevex
 
 			m_ResName = row[2];
 
-			// int.Parse, float.Parse and long.Parse use the current culture and accept no blanks,
-			// so an empty numeric cell throws FormatException and a decimal comma or point may
-			// parse differently by locale.
+			// int.Parse, float.Parse and long.Parse accept no blanks,
+			// so an empty numeric cell throws FormatException.
 			m_Type = int.Parse(row[3]);
 
 			m_Length = int.Parse(row[4]);
@@ -1764,18 +1764,18 @@ namespace Garrevex
 
 			// The file lists X, Y, Z in columns 18, 19 and 20, but the field names put column 19
 			// into Entry_z and column 20 into Entry_y, so the table's Y column is stored as z.
-			m_Entry_x = float.Parse(row[18]);
+			m_Entry_x = float.Parse(row[18], CultureInfo.InvariantCulture);
 
-			m_Entry_z = float.Parse(row[19]);
+			m_Entry_z = float.Parse(row[19], CultureInfo.InvariantCulture);
 
-			m_Entry_y = float.Parse(row[20]);
+			m_Entry_y = float.Parse(row[20], CultureInfo.InvariantCulture);
 
-			m_Entry_Rotation = float.Parse(row[21]);
+			m_Entry_Rotation = float.Parse(row[21], CultureInfo.InvariantCulture);
 
 			// Only X and Z are read for the safe point; there is no height column for it.
-			m_Safe_x = float.Parse(row[22]);
+			m_Safe_x = float.Parse(row[22], CultureInfo.InvariantCulture);
 
-			m_Safe_z = float.Parse(row[23]);
+			m_Safe_z = float.Parse(row[23], CultureInfo.InvariantCulture);
 
 			m_DeadPunishRule = int.Parse(row[24]);
 
@@ -1837,9 +1837,9 @@ namespace Garrevex
 
 			m_ExitTextID = int.Parse(row[52]);
 
-			m_ShadowRotateX = float.Parse(row[53]);
+			m_ShadowRotateX = float.Parse(row[53], CultureInfo.InvariantCulture);
 
-			m_ShadowRotateY = float.Parse(row[54]);
+			m_ShadowRotateY = float.Parse(row[54], CultureInfo.InvariantCulture);
 
 			m_LevelRange = row[55];
 
@@ -1879,7 +1879,7 @@ namespace Garrevex
 
 			m_CostMoneyScene = row[73].ToUpper().Equals("TRUE");
 
-			m_WaitMoment = float.Parse(row[74]);
+			m_WaitMoment = float.Parse(row[74], CultureInfo.InvariantCulture);
 
 			m_FirstLightMap = row[75];
 
@@ -1978,17 +1978,17 @@ namespace Garrevex
 
 			m_ReliveType_List.Add(int.Parse(row[17]));
 
-			m_Entry_x = float.Parse(row[18]);
+			m_Entry_x = float.Parse(row[18], CultureInfo.InvariantCulture);
 
-			m_Entry_z = float.Parse(row[19]);
+			m_Entry_z = float.Parse(row[19], CultureInfo.InvariantCulture);
 
-			m_Entry_y = float.Parse(row[20]);
+			m_Entry_y = float.Parse(row[20], CultureInfo.InvariantCulture);
 
-			m_Entry_Rotation = float.Parse(row[21]);
+			m_Entry_Rotation = float.Parse(row[21], CultureInfo.InvariantCulture);
 
-			m_Safe_x = float.Parse(row[22]);
+			m_Safe_x = float.Parse(row[22], CultureInfo.InvariantCulture);
 
-			m_Safe_z = float.Parse(row[23]);
+			m_Safe_z = float.Parse(row[23], CultureInfo.InvariantCulture);
 
 			m_DeadPunishRule = int.Parse(row[24]);
 
@@ -2048,9 +2048,9 @@ namespace Garrevex
 
 			m_ExitTextID = int.Parse(row[52]);
 
-			m_ShadowRotateX = float.Parse(row[53]);
+			m_ShadowRotateX = float.Parse(row[53], CultureInfo.InvariantCulture);
 
-			m_ShadowRotateY = float.Parse(row[54]);
+			m_ShadowRotateY = float.Parse(row[54], CultureInfo.InvariantCulture);
 
 			m_LevelRange = row[55];
 
@@ -2090,7 +2090,7 @@ namespace Garrevex
 
 			m_CostMoneyScene = row[73].ToUpper().Equals("TRUE");
 
-			m_WaitMoment = float.Parse(row[74]);
+			m_WaitMoment = float.Parse(row[74], CultureInfo.InvariantCulture);
 
 			m_FirstLightMap = row[75];
 
