@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -227,9 +228,7 @@ namespace Garrevex
       }
       string[] strArray = dataRow.Split('\t');
       this.m_ID = int.Parse(strArray[0]);
-      // The LOD floats are parsed with the current culture, so the decimal separator in the file
-      // must match the running locale.
-      this.m_LowestLOD = float.Parse(strArray[1]);
+      this.m_LowestLOD = float.Parse(strArray[1], CultureInfo.InvariantCulture);
       this.m_LowestRangeList.Add(int.Parse(strArray[2]));
       this.m_LowestRangeList.Add(int.Parse(strArray[3]));
       this.m_LowestRangeList.Add(int.Parse(strArray[4]));
@@ -237,14 +236,14 @@ namespace Garrevex
       this.m_LowestFogList.Add(int.Parse(strArray[6]));
       // The Low level begins at column 7, which is 1 + 6: one LOD column plus three range and two
       // fog columns.
-      this.m_LowLOD = float.Parse(strArray[7]);
+      this.m_LowLOD = float.Parse(strArray[7], CultureInfo.InvariantCulture);
       this.m_LowRangeList.Add(int.Parse(strArray[8]));
       this.m_LowRangeList.Add(int.Parse(strArray[9]));
       this.m_LowRangeList.Add(int.Parse(strArray[10]));
       this.m_LowFogList.Add(int.Parse(strArray[11]));
       this.m_LowFogList.Add(int.Parse(strArray[12]));
       // The Mid level begins at column 13, which is 7 + 6.
-      this.m_MidLOD = float.Parse(strArray[13]);
+      this.m_MidLOD = float.Parse(strArray[13], CultureInfo.InvariantCulture);
       this.m_MidRangeList.Add(int.Parse(strArray[14]));
       this.m_MidRangeList.Add(int.Parse(strArray[15]));
       this.m_MidRangeList.Add(int.Parse(strArray[16]));
@@ -252,7 +251,7 @@ namespace Garrevex
       this.m_MidFogList.Add(int.Parse(strArray[18]));
       // The High level begins at column 19. Its last fog value is column 24, the highest index
       // read.
-      this.m_HighLOD = float.Parse(strArray[19]);
+      this.m_HighLOD = float.Parse(strArray[19], CultureInfo.InvariantCulture);
       this.m_HighRangeList.Add(int.Parse(strArray[20]));
       this.m_HighRangeList.Add(int.Parse(strArray[21]));
       this.m_HighRangeList.Add(int.Parse(strArray[22]));
@@ -270,25 +269,25 @@ namespace Garrevex
     private void Init()
     {
       string[] strArray = this.dataRow.Split('\t');
-      this.m_LowestLOD = float.Parse(strArray[1]);
+      this.m_LowestLOD = float.Parse(strArray[1], CultureInfo.InvariantCulture);
       this.m_LowestRangeList.Add(int.Parse(strArray[2]));
       this.m_LowestRangeList.Add(int.Parse(strArray[3]));
       this.m_LowestRangeList.Add(int.Parse(strArray[4]));
       this.m_LowestFogList.Add(int.Parse(strArray[5]));
       this.m_LowestFogList.Add(int.Parse(strArray[6]));
-      this.m_LowLOD = float.Parse(strArray[7]);
+      this.m_LowLOD = float.Parse(strArray[7], CultureInfo.InvariantCulture);
       this.m_LowRangeList.Add(int.Parse(strArray[8]));
       this.m_LowRangeList.Add(int.Parse(strArray[9]));
       this.m_LowRangeList.Add(int.Parse(strArray[10]));
       this.m_LowFogList.Add(int.Parse(strArray[11]));
       this.m_LowFogList.Add(int.Parse(strArray[12]));
-      this.m_MidLOD = float.Parse(strArray[13]);
+      this.m_MidLOD = float.Parse(strArray[13], CultureInfo.InvariantCulture);
       this.m_MidRangeList.Add(int.Parse(strArray[14]));
       this.m_MidRangeList.Add(int.Parse(strArray[15]));
       this.m_MidRangeList.Add(int.Parse(strArray[16]));
       this.m_MidFogList.Add(int.Parse(strArray[17]));
       this.m_MidFogList.Add(int.Parse(strArray[18]));
-      this.m_HighLOD = float.Parse(strArray[19]);
+      this.m_HighLOD = float.Parse(strArray[19], CultureInfo.InvariantCulture);
       this.m_HighRangeList.Add(int.Parse(strArray[20]));
       this.m_HighRangeList.Add(int.Parse(strArray[21]));
       this.m_HighRangeList.Add(int.Parse(strArray[22]));
