@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -132,11 +133,9 @@ namespace Garrevex
             m_Name = strs[1];
             m_SceneID = int.Parse(strs[2]);
             m_GroupPointID = int.Parse(strs[3]);
-            // float.Parse uses the current culture, so a decimal separator that differs from the
-            // data file's can fail or misread positions.
-            m_PosX = float.Parse(strs[4]);
-            m_PosZ = float.Parse(strs[5]);
-            m_FaceDirection = float.Parse(strs[6]);
+            m_PosX = float.Parse(strs[4], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(strs[5], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(strs[6], CultureInfo.InvariantCulture);
             
             mIsInit = true;
         }
@@ -156,9 +155,9 @@ namespace Garrevex
             m_Name = strs[1];
             m_SceneID = int.Parse(strs[2]);
             m_GroupPointID = int.Parse(strs[3]);
-            m_PosX = float.Parse(strs[4]);
-            m_PosZ = float.Parse(strs[5]);
-            m_FaceDirection = float.Parse(strs[6]);
+            m_PosX = float.Parse(strs[4], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(strs[5], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(strs[6], CultureInfo.InvariantCulture);
             
             mIsInit = true;
             // Clearing the row after parsing is safe because mIsInit now stops Init from running
