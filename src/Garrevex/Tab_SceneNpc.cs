@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -181,17 +182,15 @@ namespace Garrevex
             m_Name = strs[1];
             m_SceneID = int.Parse(strs[2]);
             m_DataID = int.Parse(strs[3]);
-            // The float columns parse with the current culture, like every float.Parse in these
-            // tables.
-            m_PosX = float.Parse(strs[4]);
-            m_PosZ = float.Parse(strs[5]);
-            m_FaceDirection = float.Parse(strs[6]);
+            m_PosX = float.Parse(strs[4], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(strs[5], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(strs[6], CultureInfo.InvariantCulture);
             m_GroupID = int.Parse(strs[7]);
             m_MutexID = int.Parse(strs[8]);
             m_PatrolId = int.Parse(strs[9]);
             // PosY comes from the last column, so rows written before this column existed fail to
             // load.
-            m_PosY = float.Parse(strs[10]);
+            m_PosY = float.Parse(strs[10], CultureInfo.InvariantCulture);
             
             mIsInit = true;
         }
@@ -211,13 +210,13 @@ namespace Garrevex
             m_Name = strs[1];
             m_SceneID = int.Parse(strs[2]);
             m_DataID = int.Parse(strs[3]);
-            m_PosX = float.Parse(strs[4]);
-            m_PosZ = float.Parse(strs[5]);
-            m_FaceDirection = float.Parse(strs[6]);
+            m_PosX = float.Parse(strs[4], CultureInfo.InvariantCulture);
+            m_PosZ = float.Parse(strs[5], CultureInfo.InvariantCulture);
+            m_FaceDirection = float.Parse(strs[6], CultureInfo.InvariantCulture);
             m_GroupID = int.Parse(strs[7]);
             m_MutexID = int.Parse(strs[8]);
             m_PatrolId = int.Parse(strs[9]);
-            m_PosY = float.Parse(strs[10]);
+            m_PosY = float.Parse(strs[10], CultureInfo.InvariantCulture);
             
             mIsInit = true;
             dataRow = string.Empty;
