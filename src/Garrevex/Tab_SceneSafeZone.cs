@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -109,19 +110,17 @@ namespace Garrevex
 
                 return;
 			}
-            // float.Parse uses the current culture, so a locale with a comma decimal separator can
-            // read "1.5" differently or fail.
             string[] cols = dataRow.Split('\t');
             
             m_Id = int.Parse(cols[0]);
             
             m_SceneId = int.Parse(cols[1]);
             
-            m_PosX = float.Parse(cols[2]);
+            m_PosX = float.Parse(cols[2], CultureInfo.InvariantCulture);
             
-            m_PosZ = float.Parse(cols[3]);
+            m_PosZ = float.Parse(cols[3], CultureInfo.InvariantCulture);
             
-            m_Radius = float.Parse(cols[4]);
+            m_Radius = float.Parse(cols[4], CultureInfo.InvariantCulture);
             
 
             mIsInit = true;
@@ -144,11 +143,11 @@ namespace Garrevex
             
             m_SceneId = int.Parse(cols[1]);
             
-            m_PosX = float.Parse(cols[2]);
+            m_PosX = float.Parse(cols[2], CultureInfo.InvariantCulture);
             
-            m_PosZ = float.Parse(cols[3]);
+            m_PosZ = float.Parse(cols[3], CultureInfo.InvariantCulture);
             
-            m_Radius = float.Parse(cols[4]);
+            m_Radius = float.Parse(cols[4], CultureInfo.InvariantCulture);
             
             mIsInit = true;
             dataRow = string.Empty;
