@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -572,51 +573,51 @@ namespace Garrevex
                 m_ID = int.Parse(splits[idx]);
                 idx++;
 
-                // float.Parse and int.Parse use the current culture and throw FormatException on
+                // float.Parse and int.Parse throw FormatException on
                 // empty or non-numeric cells. Every numeric cell must hold a value.
-                m_FirstDiffusePower = float.Parse(splits[idx]);
+                m_FirstDiffusePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_SecondDiffusePower = float.Parse(splits[idx]);
+                m_SecondDiffusePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FirstFinalPower = float.Parse(splits[idx]);
+                m_FirstFinalPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_SecondFinalPower = float.Parse(splits[idx]);
+                m_SecondFinalPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FirstShadowFactor = float.Parse(splits[idx]);
+                m_FirstShadowFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_SecondShadowFactor = float.Parse(splits[idx]);
+                m_SecondShadowFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FogStart = float.Parse(splits[idx]);
+                m_FogStart = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FogEnd = float.Parse(splits[idx]);
+                m_FogEnd = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FogHightPower = float.Parse(splits[idx]);
+                m_FogHightPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FakeLightDirX = float.Parse(splits[idx]);
+                m_FakeLightDirX = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FakeLightDirY = float.Parse(splits[idx]);
+                m_FakeLightDirY = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FakeLightDirZ = float.Parse(splits[idx]);
+                m_FakeLightDirZ = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
                 m_Ambient = int.Parse(splits[idx]);
                 idx++;
 
-                m_FogLowLimit = float.Parse(splits[idx]);
+                m_FogLowLimit = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
-                m_FogPowerLimit = float.Parse(splits[idx]);
+                m_FogPowerLimit = float.Parse(splits[idx], CultureInfo.InvariantCulture);
                 idx++;
 
                 // The comparison ignores case, so "true" and "True" both count. Anything else,
@@ -666,49 +667,49 @@ namespace Garrevex
             string[] splits = dataRow.Split('\t');
             int idx = 1;
 
-            m_FirstDiffusePower = float.Parse(splits[idx]);
+            m_FirstDiffusePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_SecondDiffusePower = float.Parse(splits[idx]);
+            m_SecondDiffusePower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FirstFinalPower = float.Parse(splits[idx]);
+            m_FirstFinalPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_SecondFinalPower = float.Parse(splits[idx]);
+            m_SecondFinalPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FirstShadowFactor = float.Parse(splits[idx]);
+            m_FirstShadowFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_SecondShadowFactor = float.Parse(splits[idx]);
+            m_SecondShadowFactor = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FogStart = float.Parse(splits[idx]);
+            m_FogStart = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FogEnd = float.Parse(splits[idx]);
+            m_FogEnd = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FogHightPower = float.Parse(splits[idx]);
+            m_FogHightPower = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FakeLightDirX = float.Parse(splits[idx]);
+            m_FakeLightDirX = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FakeLightDirY = float.Parse(splits[idx]);
+            m_FakeLightDirY = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FakeLightDirZ = float.Parse(splits[idx]);
+            m_FakeLightDirZ = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
             m_Ambient = int.Parse(splits[idx]);
             idx++;
 
-            m_FogLowLimit = float.Parse(splits[idx]);
+            m_FogLowLimit = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
-            m_FogPowerLimit = float.Parse(splits[idx]);
+            m_FogPowerLimit = float.Parse(splits[idx], CultureInfo.InvariantCulture);
             idx++;
 
             // The same case-insensitive "TRUE" test as in Load. Any other text reads as false.
