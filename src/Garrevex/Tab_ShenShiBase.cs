@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 namespace Garrevex
@@ -388,13 +389,12 @@ namespace Garrevex
             m_AddSystemId = int.Parse(_tableContents[24]);
             m_AddSystemPoint = int.Parse(_tableContents[25]);
             m_StrDescId = int.Parse(_tableContents[26]);
-            // The five description parameters are parsed with float.Parse, which follows the
-            // current culture, so a comma decimal culture reads "1.5" differently.
-            m_DescParamList.Add(float.Parse(_tableContents[27]));
-            m_DescParamList.Add(float.Parse(_tableContents[28]));
-            m_DescParamList.Add(float.Parse(_tableContents[29]));
-            m_DescParamList.Add(float.Parse(_tableContents[30]));
-            m_DescParamList.Add(float.Parse(_tableContents[31]));
+            // The five description parameters are parsed with float.Parse.
+            m_DescParamList.Add(float.Parse(_tableContents[27], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[28], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[29], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[30], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[31], CultureInfo.InvariantCulture));
             mIsInit = true;
             
         }
@@ -439,11 +439,11 @@ namespace Garrevex
             m_AddSystemId = int.Parse(_tableContents[24]);
             m_AddSystemPoint = int.Parse(_tableContents[25]);
             m_StrDescId = int.Parse(_tableContents[26]);
-            m_DescParamList.Add(float.Parse(_tableContents[27]));
-            m_DescParamList.Add(float.Parse(_tableContents[28]));
-            m_DescParamList.Add(float.Parse(_tableContents[29]));
-            m_DescParamList.Add(float.Parse(_tableContents[30]));
-            m_DescParamList.Add(float.Parse(_tableContents[31]));
+            m_DescParamList.Add(float.Parse(_tableContents[27], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[28], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[29], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[30], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(_tableContents[31], CultureInfo.InvariantCulture));
 
             mIsInit = true;
             // Drops the stored row once all fields are parsed.
