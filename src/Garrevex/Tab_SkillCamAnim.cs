@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -67,8 +68,8 @@ namespace Garrevex
 
             var splits = dataRow.Split('\t');
 			m_Id = int.Parse(splits[0]);
-			m_TotalTime = float.Parse(splits[1]);
-			m_DelayTime = float.Parse(splits[2]);
+			m_TotalTime = float.Parse(splits[1], CultureInfo.InvariantCulture);
+			m_DelayTime = float.Parse(splits[2], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			#endregion
         }
@@ -81,8 +82,8 @@ namespace Garrevex
 		private void Init()
 		{
 			var splits = dataRow.Split('\t');
-			m_TotalTime = float.Parse(splits[1]);
-			m_DelayTime = float.Parse(splits[2]);
+			m_TotalTime = float.Parse(splits[1], CultureInfo.InvariantCulture);
+			m_DelayTime = float.Parse(splits[2], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			dataRow = string.Empty;
 		}
