@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -155,9 +156,9 @@ namespace Garrevex
 			m_SkillList.Add(splits[7]);
 			m_SkillList.Add(splits[8]);
 			m_CharModelId = int.Parse(splits[9]);
-			m_PosX = float.Parse(splits[10]);
-			m_PosY = float.Parse(splits[11]);
-			m_PosZ = float.Parse(splits[12]);
+			m_PosX = float.Parse(splits[10], CultureInfo.InvariantCulture);
+			m_PosY = float.Parse(splits[11], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(splits[12], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			#endregion
         }
@@ -183,9 +184,9 @@ namespace Garrevex
 			m_SkillList.Add(splits[7]);
 			m_SkillList.Add(splits[8]);
 			m_CharModelId = int.Parse(splits[9]);
-			m_PosX = float.Parse(splits[10]);
-			m_PosY = float.Parse(splits[11]);
-			m_PosZ = float.Parse(splits[12]);
+			m_PosX = float.Parse(splits[10], CultureInfo.InvariantCulture);
+			m_PosY = float.Parse(splits[11], CultureInfo.InvariantCulture);
+			m_PosZ = float.Parse(splits[12], CultureInfo.InvariantCulture);
 			mIsInit = true;
 			// Cleared only after mIsInit is set. Splitting an empty row gives one field, and
 			// splits[1] would then throw.
