@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -366,9 +367,7 @@ namespace Garrevex
             m_LogicParamList.Add(int.Parse(param[22]));
             m_LogicParamList.Add(int.Parse(param[23]));
             m_LogicParamList.Add(int.Parse(param[24]));
-            // float.Parse uses the current culture, so the decimal separator the table expects
-            // depends on the machine's locale.
-            m_Radius = float.Parse(param[25]);
+            m_Radius = float.Parse(param[25], CultureInfo.InvariantCulture);
             m_CDTimeId = int.Parse(param[26]);
             m_SkillDelayTime = int.Parse(param[27]);
             m_SkillContinueTime = int.Parse(param[28]);
@@ -447,7 +446,7 @@ namespace Garrevex
             m_LogicParamList.Add(int.Parse(param[22]));
             m_LogicParamList.Add(int.Parse(param[23]));
             m_LogicParamList.Add(int.Parse(param[24]));
-            m_Radius = float.Parse(param[25]);
+            m_Radius = float.Parse(param[25], CultureInfo.InvariantCulture);
             m_CDTimeId = int.Parse(param[26]);
             m_SkillDelayTime = int.Parse(param[27]);
             m_SkillContinueTime = int.Parse(param[28]);
