@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -205,17 +206,15 @@ namespace Garrevex
             var splits = dataRow.Split('\t');
 			m_Id = int.Parse(splits[0]);
 			m_FullPathName = splits[1];
-			m_PanLevel = float.Parse(splits[2]);
-			m_Volume = float.Parse(splits[3]);
-			m_MinDistance = float.Parse(splits[4]);
+			m_PanLevel = float.Parse(splits[2], CultureInfo.InvariantCulture);
+			m_Volume = float.Parse(splits[3], CultureInfo.InvariantCulture);
+			m_MinDistance = float.Parse(splits[4], CultureInfo.InvariantCulture);
 			// Any casing of TRUE gives true. Anything else, blank included, gives false and never
 			// throws.
 			m_IsLoop = (splits[5].ToUpper().Equals("TRUE"));
-			// float.Parse reads with the current culture, so the decimal separator in the table
-			// must match it.
-			m_Delay = float.Parse(splits[6]);
-			m_FadeInTime = float.Parse(splits[7]);
-			m_FadeOutTime = float.Parse(splits[8]);
+			m_Delay = float.Parse(splits[6], CultureInfo.InvariantCulture);
+			m_FadeInTime = float.Parse(splits[7], CultureInfo.InvariantCulture);
+			m_FadeOutTime = float.Parse(splits[8], CultureInfo.InvariantCulture);
 			m_NextSoundId = int.Parse(splits[9]);
 			// WaitTime is an int column, unlike the float Delay. A value such as 0.5 throws
 			// FormatException.
@@ -234,13 +233,13 @@ namespace Garrevex
 		{
 			var splits = dataRow.Split('\t');
 			m_FullPathName = splits[1];
-			m_PanLevel = float.Parse(splits[2]);
-			m_Volume = float.Parse(splits[3]);
-			m_MinDistance = float.Parse(splits[4]);
+			m_PanLevel = float.Parse(splits[2], CultureInfo.InvariantCulture);
+			m_Volume = float.Parse(splits[3], CultureInfo.InvariantCulture);
+			m_MinDistance = float.Parse(splits[4], CultureInfo.InvariantCulture);
 			m_IsLoop = (splits[5].ToUpper().Equals("TRUE"));
-			m_Delay = float.Parse(splits[6]);
-			m_FadeInTime = float.Parse(splits[7]);
-			m_FadeOutTime = float.Parse(splits[8]);
+			m_Delay = float.Parse(splits[6], CultureInfo.InvariantCulture);
+			m_FadeInTime = float.Parse(splits[7], CultureInfo.InvariantCulture);
+			m_FadeOutTime = float.Parse(splits[8], CultureInfo.InvariantCulture);
 			m_NextSoundId = int.Parse(splits[9]);
 			m_WaitTime = int.Parse(splits[10]);
 			m_IsSceneBGM = (splits[11].ToUpper().Equals("TRUE"));
