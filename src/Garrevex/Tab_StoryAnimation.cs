@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -128,7 +129,7 @@ namespace Garrevex
 			// a blank field give false without throwing.
 			m_IsCanSkip = (splits[1].ToUpper().Equals("TRUE"));
 			// After the id, Delay is the only field that can throw on bad text.
-			m_Delay = float.Parse(splits[2]);
+			m_Delay = float.Parse(splits[2], CultureInfo.InvariantCulture);
 			m_IsReplay = (splits[3].ToUpper().Equals("TRUE"));
 			m_IsOccupationDiff = (splits[4].ToUpper().Equals("TRUE"));
 			m_IsEndBlood = (splits[5].ToUpper().Equals("TRUE"));
@@ -150,7 +151,7 @@ namespace Garrevex
 		{
 			var splits = dataRow.Split('\t');
 			m_IsCanSkip = (splits[1].ToUpper().Equals("TRUE"));
-			m_Delay = float.Parse(splits[2]);
+			m_Delay = float.Parse(splits[2], CultureInfo.InvariantCulture);
 			m_IsReplay = (splits[3].ToUpper().Equals("TRUE"));
 			m_IsOccupationDiff = (splits[4].ToUpper().Equals("TRUE"));
 			m_IsEndBlood = (splits[5].ToUpper().Equals("TRUE"));
