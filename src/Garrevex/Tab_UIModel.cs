@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Garrevex
@@ -141,13 +142,13 @@ namespace Garrevex
             string[] skillDatas = dataRow.Split('\t');
             this.m_Id = int.Parse(skillDatas[0]);
             this.m_AnimaId = int.Parse(skillDatas[1]);
-            this.m_XOffSet = float.Parse(skillDatas[2]);
-            this.m_YOffSet = float.Parse(skillDatas[3]);
-            this.m_ZOffset = float.Parse(skillDatas[4]);
-            this.m_XRotation = float.Parse(skillDatas[5]);
-            this.m_YRotation = float.Parse(skillDatas[6]);
-            this.m_ZRotation = float.Parse(skillDatas[7]);
-            this.m_Scale = float.Parse(skillDatas[8]);
+            this.m_XOffSet = float.Parse(skillDatas[2], CultureInfo.InvariantCulture);
+            this.m_YOffSet = float.Parse(skillDatas[3], CultureInfo.InvariantCulture);
+            this.m_ZOffset = float.Parse(skillDatas[4], CultureInfo.InvariantCulture);
+            this.m_XRotation = float.Parse(skillDatas[5], CultureInfo.InvariantCulture);
+            this.m_YRotation = float.Parse(skillDatas[6], CultureInfo.InvariantCulture);
+            this.m_ZRotation = float.Parse(skillDatas[7], CultureInfo.InvariantCulture);
+            this.m_Scale = float.Parse(skillDatas[8], CultureInfo.InvariantCulture);
             mIsInit = true;
 		}
 
@@ -166,13 +167,13 @@ namespace Garrevex
         {
             string[] ss = dataRow.Split('\t');
             this.m_AnimaId = int.Parse(ss[1]);
-            this.m_XOffSet = float.Parse(ss[2]);
-            this.m_YOffSet = float.Parse(ss[3]);
-            this.m_ZOffset = float.Parse(ss[4]);
-            this.m_XRotation = float.Parse(ss[5]);
-            this.m_YRotation = float.Parse(ss[6]);
-            this.m_ZRotation = float.Parse(ss[7]);
-            this.m_Scale = float.Parse(ss[8]);
+            this.m_XOffSet = float.Parse(ss[2], CultureInfo.InvariantCulture);
+            this.m_YOffSet = float.Parse(ss[3], CultureInfo.InvariantCulture);
+            this.m_ZOffset = float.Parse(ss[4], CultureInfo.InvariantCulture);
+            this.m_XRotation = float.Parse(ss[5], CultureInfo.InvariantCulture);
+            this.m_YRotation = float.Parse(ss[6], CultureInfo.InvariantCulture);
+            this.m_ZRotation = float.Parse(ss[7], CultureInfo.InvariantCulture);
+            this.m_Scale = float.Parse(ss[8], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
