@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Garrevex
@@ -69,7 +70,7 @@ namespace Garrevex
             string[] skillDatas = dataRow.Split('\t');
             this.m_Id = int.Parse(skillDatas[0]);
             this.m_HideTime = int.Parse(skillDatas[1]);
-            this.m_ShowStartTime = float.Parse(skillDatas[2]);
+            this.m_ShowStartTime = float.Parse(skillDatas[2], CultureInfo.InvariantCulture);
             this.m_ShowTime = int.Parse(skillDatas[3]);
             mIsInit = true;
 		}
@@ -89,7 +90,7 @@ namespace Garrevex
         {
             string[] ss = dataRow.Split('\t');
             this.m_HideTime = int.Parse(ss[1]);
-            this.m_ShowStartTime = float.Parse(ss[2]);
+            this.m_ShowStartTime = float.Parse(ss[2], CultureInfo.InvariantCulture);
             this.m_ShowTime = int.Parse(ss[3]);
             mIsInit = true;
             dataRow = string.Empty;
