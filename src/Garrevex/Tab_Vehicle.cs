@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 // Auto Generated
 namespace Garrevex
 {
@@ -208,9 +209,7 @@ namespace Garrevex
 			m_ScriptId = int.Parse(fields[7]);
 			m_CamXAngle = int.Parse(fields[8]);
 			m_CamYAngel = int.Parse(fields[9]);
-			// float.Parse uses the current culture, so the decimal separator in the data must
-			// match it.
-			m_CamDis = float.Parse(fields[10]);
+			m_CamDis = float.Parse(fields[10], CultureInfo.InvariantCulture);
             // Marks the row parsed so getters skip Init.
             mIsInit = true;
         }
@@ -240,7 +239,7 @@ namespace Garrevex
             m_ScriptId = int.Parse(fields[7]);
             m_CamXAngle = int.Parse(fields[8]);
             m_CamYAngel = int.Parse(fields[9]);
-            m_CamDis = float.Parse(fields[10]);
+            m_CamDis = float.Parse(fields[10], CultureInfo.InvariantCulture);
             mIsInit = true;
             // Drops the stored row once parsed.
             dataRow = string.Empty;
