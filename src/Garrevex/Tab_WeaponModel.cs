@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -92,7 +93,7 @@ namespace Garrevex
             this.m_BindPointList.Add(skillDatas[5]);
             this.m_BindPointList.Add(skillDatas[6]);
             this.m_SoundId = int.Parse(skillDatas[7]);
-            this.m_Scale = float.Parse(skillDatas[8]);
+            this.m_Scale = float.Parse(skillDatas[8], CultureInfo.InvariantCulture);
             mIsInit = true;
 		}
 
@@ -117,7 +118,7 @@ namespace Garrevex
             this.m_BindPointList.Add(ss[5]);
             this.m_BindPointList.Add(ss[6]);
             this.m_SoundId = int.Parse(ss[7]);
-            this.m_Scale = float.Parse(ss[8]);
+            this.m_Scale = float.Parse(ss[8], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
