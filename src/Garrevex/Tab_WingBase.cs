@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -402,10 +403,8 @@ namespace Garrevex
 			m_Attribute2Value = int.Parse( dataRowArray[15] ); 
 			m_WingPowerMax = int.Parse( dataRowArray[16] ); 
 			m_WingPowerRecover = int.Parse( dataRowArray[17] ); 
-			// float.Parse follows the current culture, so the decimal separator expected in the
-			// data depends on it.
-			m_FlySpeed = float.Parse(dataRowArray[18]);
-			m_QuickenFlySpeed = float.Parse(dataRowArray[19]);
+			m_FlySpeed = float.Parse(dataRowArray[18], CultureInfo.InvariantCulture);
+			m_QuickenFlySpeed = float.Parse(dataRowArray[19], CultureInfo.InvariantCulture);
 			m_AdvancedExp = int.Parse( dataRowArray[20] ); 
 			mIsInit = true;
 		}
@@ -439,8 +438,8 @@ namespace Garrevex
 			m_Attribute2Value = int.Parse( dataRowArray[15] ); 
 			m_WingPowerMax = int.Parse( dataRowArray[16] ); 
 			m_WingPowerRecover = int.Parse( dataRowArray[17] ); 
-			m_FlySpeed = float.Parse(dataRowArray[18]);
-			m_QuickenFlySpeed = float.Parse(dataRowArray[19]);
+			m_FlySpeed = float.Parse(dataRowArray[18], CultureInfo.InvariantCulture);
+			m_QuickenFlySpeed = float.Parse(dataRowArray[19], CultureInfo.InvariantCulture);
 			m_AdvancedExp = int.Parse( dataRowArray[20] ); 
 			mIsInit = true;
             dataRow = string.Empty;
