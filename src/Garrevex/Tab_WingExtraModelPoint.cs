@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Garrevex
@@ -137,9 +138,8 @@ namespace Garrevex
         }
 
         /// <summary>
-        /// float.Parse uses the current culture, so on a machine whose decimal separator is a comma
-        /// a cell like "1.5" may throw or misparse. The same holds for every float column in these
-        /// tables.
+        /// float.Parse uses the invariant culture, so a cell like "1.5" reads the same on every
+        /// machine.
         /// </summary>
         public void Load(string dataRow)
         {
@@ -153,13 +153,13 @@ namespace Garrevex
             this.m_ID = int.Parse(skillDatas[0]);
             this.m_MountModel = skillDatas[1];
             this.m_BindPoint = skillDatas[2];
-            this.m_PosX = float.Parse(skillDatas[3]);
-            this.m_PosY = float.Parse(skillDatas[4]);
-            this.m_PosZ = float.Parse(skillDatas[5]);
-            this.m_RotaX = float.Parse(skillDatas[6]);
-            this.m_RotaY = float.Parse(skillDatas[7]);
-            this.m_RotaZ = float.Parse(skillDatas[8]);
-            this.m_Scale = float.Parse(skillDatas[9]);
+            this.m_PosX = float.Parse(skillDatas[3], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(skillDatas[4], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(skillDatas[5], CultureInfo.InvariantCulture);
+            this.m_RotaX = float.Parse(skillDatas[6], CultureInfo.InvariantCulture);
+            this.m_RotaY = float.Parse(skillDatas[7], CultureInfo.InvariantCulture);
+            this.m_RotaZ = float.Parse(skillDatas[8], CultureInfo.InvariantCulture);
+            this.m_Scale = float.Parse(skillDatas[9], CultureInfo.InvariantCulture);
             mIsInit = true;
 		}
 
@@ -178,13 +178,13 @@ namespace Garrevex
             string[] ss = dataRow.Split('\t');
             this.m_MountModel = ss[1];
             this.m_BindPoint = ss[2];
-            this.m_PosX = float.Parse(ss[3]);
-            this.m_PosY = float.Parse(ss[4]);
-            this.m_PosZ = float.Parse(ss[5]);
-            this.m_RotaX = float.Parse(ss[6]);
-            this.m_RotaY = float.Parse(ss[7]);
-            this.m_RotaZ = float.Parse(ss[8]);
-            this.m_Scale = float.Parse(ss[9]);
+            this.m_PosX = float.Parse(ss[3], CultureInfo.InvariantCulture);
+            this.m_PosY = float.Parse(ss[4], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(ss[5], CultureInfo.InvariantCulture);
+            this.m_RotaX = float.Parse(ss[6], CultureInfo.InvariantCulture);
+            this.m_RotaY = float.Parse(ss[7], CultureInfo.InvariantCulture);
+            this.m_RotaZ = float.Parse(ss[8], CultureInfo.InvariantCulture);
+            this.m_Scale = float.Parse(ss[9], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
