@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -157,9 +158,7 @@ namespace Garrevex
 
             m_GratisCount = int.Parse(columnData[12]);
 
-            // float.Parse uses the current culture, so a value like 1.5 can fail or misread where
-            // the decimal separator is a comma.
-            m_Addition = float.Parse(columnData[13]);
+            m_Addition = float.Parse(columnData[13], CultureInfo.InvariantCulture);
 
             m_AdditionCount = int.Parse(columnData[14]);
 
@@ -199,7 +198,7 @@ namespace Garrevex
 
             m_GratisCount = int.Parse(columnData[12]);
 
-            m_Addition = float.Parse(columnData[13]);
+            m_Addition = float.Parse(columnData[13], CultureInfo.InvariantCulture);
 
             m_AdditionCount = int.Parse(columnData[14]);
 
