@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Garrevex
@@ -153,8 +154,7 @@ namespace Garrevex
 
             m_Money = int.Parse(columnData[7]);
 
-            // Parsed with the current culture, as float.Parse does by default.
-            m_Coefficient = float.Parse(columnData[8]);
+            m_Coefficient = float.Parse(columnData[8], CultureInfo.InvariantCulture);
 
             mIsInit = true;
         }
@@ -186,7 +186,7 @@ namespace Garrevex
 
             m_Money = int.Parse(columnData[7]);
 
-            m_Coefficient = float.Parse(columnData[8]);
+            m_Coefficient = float.Parse(columnData[8], CultureInfo.InvariantCulture);
 
             mIsInit = true;
             dataRow = string.Empty;
