@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -1243,11 +1244,9 @@ namespace Garrevex
             this.m_ShowItemIDList.Add(int.Parse(args[16]));
             this.m_ShowItemIDList.Add(int.Parse(args[17]));
             this.m_SceneID = int.Parse(args[18]);
-            // float.Parse and int.Parse use the current culture, so a decimal separator in the
-            // table that differs from the culture's separator fails to parse or changes the value.
-            this.m_PosX = float.Parse(args[19]);
-            this.m_PosZ = float.Parse(args[20]);
-            this.m_FaceDir = float.Parse(args[21]);
+            this.m_PosX = float.Parse(args[19], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(args[20], CultureInfo.InvariantCulture);
+            this.m_FaceDir = float.Parse(args[21], CultureInfo.InvariantCulture);
             this.m_RefreshType = int.Parse(args[22]);
             this.m_RefreshParam = int.Parse(args[23]);
             this.m_Tired = int.Parse(args[24]);
@@ -1373,9 +1372,9 @@ namespace Garrevex
             this.m_ShowItemIDList.Add(int.Parse(args[16]));
             this.m_ShowItemIDList.Add(int.Parse(args[17]));
             this.m_SceneID = int.Parse(args[18]);
-            this.m_PosX = float.Parse(args[19]);
-            this.m_PosZ = float.Parse(args[20]);
-            this.m_FaceDir = float.Parse(args[21]);
+            this.m_PosX = float.Parse(args[19], CultureInfo.InvariantCulture);
+            this.m_PosZ = float.Parse(args[20], CultureInfo.InvariantCulture);
+            this.m_FaceDir = float.Parse(args[21], CultureInfo.InvariantCulture);
             this.m_RefreshType = int.Parse(args[22]);
             this.m_RefreshParam = int.Parse(args[23]);
             this.m_Tired = int.Parse(args[24]);
