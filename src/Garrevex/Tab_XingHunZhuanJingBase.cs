@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Garrevex
 {
@@ -158,8 +159,7 @@ namespace Garrevex
             set{ m_StrDescIdList=value;}
         }
         /// <summary>
-        /// Holds four floats from columns 21 to 24. float.Parse uses the current culture, so a
-        /// comma decimal locale reads "1.5" differently.
+        /// Holds four floats from columns 21 to 24.
         /// </summary>
         public List<float> DescParamList
         {
@@ -210,10 +210,10 @@ namespace Garrevex
             m_StrDescIdList.Add(int.Parse(strs[18]));
             m_StrDescIdList.Add(int.Parse(strs[19]));
             m_StrDescIdList.Add(int.Parse(strs[20]));
-            m_DescParamList.Add(float.Parse(strs[21]));
-            m_DescParamList.Add(float.Parse(strs[22]));
-            m_DescParamList.Add(float.Parse(strs[23]));
-            m_DescParamList.Add(float.Parse(strs[24]));
+            m_DescParamList.Add(float.Parse(strs[21], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[22], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[23], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[24], CultureInfo.InvariantCulture));
             // Marking the row initialised stops the getters from calling Init, which would split
             // an empty dataRow and fail.
             mIsInit = true;
@@ -251,10 +251,10 @@ namespace Garrevex
             m_StrDescIdList.Add(int.Parse(strs[18]));
             m_StrDescIdList.Add(int.Parse(strs[19]));
             m_StrDescIdList.Add(int.Parse(strs[20]));
-            m_DescParamList.Add(float.Parse(strs[21]));
-            m_DescParamList.Add(float.Parse(strs[22]));
-            m_DescParamList.Add(float.Parse(strs[23]));
-            m_DescParamList.Add(float.Parse(strs[24]));
+            m_DescParamList.Add(float.Parse(strs[21], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[22], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[23], CultureInfo.InvariantCulture));
+            m_DescParamList.Add(float.Parse(strs[24], CultureInfo.InvariantCulture));
             mIsInit = true;
             // Dropping the stored text frees it once parsed. After this, calling Init again would
             // fail on strs[1].
