@@ -1,3 +1,4 @@
+using System.Globalization;
 namespace Garrevex
 {
     /// <summary>
@@ -55,7 +56,7 @@ namespace Garrevex
             set{ m_SpecialEventType=value;}
         }
         /// <summary>
-        /// The only float column here, column 5. It is parsed with the current culture.
+        /// The only float column here, column 5. It is parsed with the invariant culture.
         /// </summary>
         public float SpecialEventParam
         {
@@ -168,7 +169,7 @@ namespace Garrevex
             m_RewardID=int.Parse(strs[2]);
             m_RewardNum=int.Parse(strs[3]);
             m_SpecialEventType=int.Parse(strs[4]);
-            m_SpecialEventParam=float.Parse(strs[5]);
+            m_SpecialEventParam=float.Parse(strs[5], CultureInfo.InvariantCulture);
             m_BuffID=int.Parse(strs[6]);
             m_BufDescId=int.Parse(strs[7]);
             m_EventWeights=int.Parse(strs[8]);
@@ -196,7 +197,7 @@ namespace Garrevex
             m_RewardID = int.Parse(strs[2]);
             m_RewardNum = int.Parse(strs[3]);
             m_SpecialEventType = int.Parse(strs[4]);
-            m_SpecialEventParam = float.Parse(strs[5]);
+            m_SpecialEventParam = float.Parse(strs[5], CultureInfo.InvariantCulture);
             m_BuffID = int.Parse(strs[6]);
             m_BufDescId = int.Parse(strs[7]);
             m_EventWeights = int.Parse(strs[8]);
