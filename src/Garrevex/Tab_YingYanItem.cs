@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -118,7 +119,7 @@ namespace Garrevex
             this.m_KeyList.Add(int.Parse(skillDatas[5]));
             this.m_KeyList.Add(int.Parse(skillDatas[6]));
             this.m_KeyList.Add(int.Parse(skillDatas[7]));
-            this.m_Scale = float.Parse(skillDatas[8]);
+            this.m_Scale = float.Parse(skillDatas[8], CultureInfo.InvariantCulture);
             mIsInit = true;
 		}
 
@@ -142,7 +143,7 @@ namespace Garrevex
             this.m_KeyList.Add(int.Parse(ss[5]));
             this.m_KeyList.Add(int.Parse(ss[6]));
             this.m_KeyList.Add(int.Parse(ss[7]));
-            this.m_Scale = float.Parse(ss[8]);
+            this.m_Scale = float.Parse(ss[8], CultureInfo.InvariantCulture);
             mIsInit = true;
             dataRow = string.Empty;
         }
