@@ -1,6 +1,7 @@
 namespace Garrevex
 {
 	using System;
+	using System.Globalization;
 
 	/// <summary>
 	/// One teleport point row. Columns are: 0 ID, 1 SceneId, 2 SrcPosX, 3 SrcPosZ, 4 DestPosX, 5
@@ -194,16 +195,14 @@ namespace Garrevex
             string[] longArray = dataRow.Split('\t');
             m_ID = int.Parse(longArray[0]);
             m_SceneId = int.Parse(longArray[1]);
-            // float.Parse with no culture argument uses the current thread culture. The decimal
-            // separator in the table must match it, or parsing throws or misreads the value.
-            m_SrcPosX = float.Parse(longArray[2]);
-            m_SrcPosZ = float.Parse(longArray[3]);
-            m_DestPosX = float.Parse(longArray[4]);
-            m_DestPosZ = float.Parse(longArray[5]);
-            m_FaceDir = float.Parse(longArray[6]);
-            m_Range = float.Parse(longArray[7]);
-            m_SrcPosY = float.Parse(longArray[8]);
-            m_DestPosY = float.Parse(longArray[9]);
+            m_SrcPosX = float.Parse(longArray[2], CultureInfo.InvariantCulture);
+            m_SrcPosZ = float.Parse(longArray[3], CultureInfo.InvariantCulture);
+            m_DestPosX = float.Parse(longArray[4], CultureInfo.InvariantCulture);
+            m_DestPosZ = float.Parse(longArray[5], CultureInfo.InvariantCulture);
+            m_FaceDir = float.Parse(longArray[6], CultureInfo.InvariantCulture);
+            m_Range = float.Parse(longArray[7], CultureInfo.InvariantCulture);
+            m_SrcPosY = float.Parse(longArray[8], CultureInfo.InvariantCulture);
+            m_DestPosY = float.Parse(longArray[9], CultureInfo.InvariantCulture);
             mIsInit = true;
 
         }
@@ -220,14 +219,14 @@ namespace Garrevex
         {
             string[] longArray = dataRow.Split('\t');
             m_SceneId = int.Parse(longArray[1]);
-            m_SrcPosX = float.Parse(longArray[2]);
-            m_SrcPosZ = float.Parse(longArray[3]);
-            m_DestPosX = float.Parse(longArray[4]);
-            m_DestPosZ = float.Parse(longArray[5]);
-            m_FaceDir = float.Parse(longArray[6]);
-            m_Range = float.Parse(longArray[7]);
-            m_SrcPosY = float.Parse(longArray[8]);
-            m_DestPosY = float.Parse(longArray[9]);
+            m_SrcPosX = float.Parse(longArray[2], CultureInfo.InvariantCulture);
+            m_SrcPosZ = float.Parse(longArray[3], CultureInfo.InvariantCulture);
+            m_DestPosX = float.Parse(longArray[4], CultureInfo.InvariantCulture);
+            m_DestPosZ = float.Parse(longArray[5], CultureInfo.InvariantCulture);
+            m_FaceDir = float.Parse(longArray[6], CultureInfo.InvariantCulture);
+            m_Range = float.Parse(longArray[7], CultureInfo.InvariantCulture);
+            m_SrcPosY = float.Parse(longArray[8], CultureInfo.InvariantCulture);
+            m_DestPosY = float.Parse(longArray[9], CultureInfo.InvariantCulture);
             mIsInit = true;
             // The raw row is dropped once its fields are filled.
             dataRow = string.Empty;
