@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using Garrevex;
 using UnityEngine;
@@ -298,8 +299,8 @@ public class XingYuTuPanel : ComponentBase
             float y = 0;
             if (pos.Length == 2)
             {
-                x = float.Parse(pos[0]);
-                y = float.Parse(pos[1]);
+                x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+                y = float.Parse(pos[1], CultureInfo.InvariantCulture);
             }
 
             go.transform.localPosition = new Vector3(x, y, 0);
@@ -437,8 +438,8 @@ public class XingYuTuPanel : ComponentBase
             float y = 0;
             if (pos.Length == 2)
             {
-                x = float.Parse(pos[0]);
-                y = float.Parse(pos[1]);
+                x = float.Parse(pos[0], CultureInfo.InvariantCulture);
+                y = float.Parse(pos[1], CultureInfo.InvariantCulture);
             }
 
             g.transform.localPosition = new Vector3(x, y, 0);
