@@ -168,6 +168,7 @@ public class JLQiLingDecomposeLogic : ComponentBase
 			else
 			{
 				uIItemCtrl.ChangeItem(null);
+				UIEventListener.Get(child).onClick = null;
 			}
 		}
 		m_Grid.Reposition();
