@@ -75,7 +75,7 @@ public class FestivalShopItem : ComponentBase
         m_ShowItem.SetBtnOnClickNoneBtnAndNoneGetPath();
 
         Games.Item.CItem costItem = new Games.Item.CItem();
-        if (vInfo.ConsumMoney > 0)
+        if (vInfo.ConsumMoney >= 0)
         {
             costItem.ItemId = ShopMoneyId;
             m_CostItem.ChangeItem(costItem, m_BitNum);
