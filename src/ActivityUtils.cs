@@ -573,9 +573,8 @@ public class ActivityUtils
                 break;
             case (int)EActivitySearchType.BangPai://帮派宝箱、帮派令牌
                 {
-                    // The bang-pai and wolf cases test guild membership differently. One uses < 0
-                    // and the other < 1, so a GuildId of 0 passes the first and fails the second.
-                    if (GameManager.gameManager.PlayerDataPool.GuildId < 0)
+                    // The bang-pai case, like the wolf case, needs a GuildId of at least 1.
+                    if (GameManager.gameManager.PlayerDataPool.GuildId < 1)
                     {
                         MessageTipManager.ShowTips((int)(ETipCommonMessage.ShowGuildCommon));
                     }
