@@ -453,7 +453,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			m_arrTeamerPoint[i] = CheckAndAddComp<TeamerPoint>(m_teamerPointContainer.transform.Find("TeamerPoint_" + i).gameObject);
 		}
 		HideAllTeamerPoints();
-		CheckAndRemoveTimer(timer_2);
+		RemoveTimer(timer_2);
 		timer_2 = CreateAndAddTimer(0f, REQUEST_TEAMER_POSIT_INTERVAL, -1, false, CyclingRequestTeamerPosit);
 	}
 
@@ -1618,7 +1618,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			if (i < vMsg.Data.Count)
 			{
 				TeamerPosits teamerPosits = vMsg.Data[i];
-				if (teamerPosits.SceneId != GameManager.gameManager.RunningScene)
+				if (teamerPosits.SceneId != m_nSceneId)
 				{
 					teamerPoint.HideAllIcon();
 				}
@@ -1747,5 +1747,6 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		// disabled.
 		GameManager.gameManager.PlayerDataPool.MiniMapData.SceneId = -1;
 		EffectManager.Instance.RemoveByGroupName(EFFECT_NAME_TUTENG);
+		RemoveTimer(timer_2);
 	}
 }
