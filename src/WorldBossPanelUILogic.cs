@@ -947,36 +947,28 @@ internal class WorldBossPanelUILogic : ComponentBase
 
     /// <summary>
     /// Orders rows by their boss's level, lowest first, with equal levels comparing equal. A row
-    /// with no valid id or data compares as smaller whichever side it is on.
+    /// with no valid id or data compares as smaller than a row with one, and equal to another such row.
     /// </summary>
     private int OnCustomCompare(Transform a, Transform b)
     {
         int buttonId = -1;
-        if (!int.TryParse(a.name, out buttonId))
-        {
-            return -1;
-        }
+        bool bOk = int.TryParse(a.name, out buttonId);
         int buttonId2 = -1;
-        if (!int.TryParse(b.name, out buttonId2))
+        bool bOk2 = int.TryParse(b.name, out buttonId2);
+        if (!bOk || !bOk2)
         {
-            return -1;
+            return (bOk == bOk2) ? 0 : (bOk ? 1 : -1);
         }
         Tab_WorldBoss worldBosstData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(buttonId);
-        if (worldBosstData == null)
-        {
-            return -1;
-        }
         Tab_WorldBoss worldBosstData2 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(buttonId2);
-        if (worldBosstData2 == null)
+        if (worldBosstData == null || worldBosstData2 == null)
         {
-            return -1;
+            return (worldBosstData == worldBosstData2) ? 0 : (worldBosstData == null ? -1 : 1);
         }
         Tab_RoleBaseAttr roleBaseAttr = Garrevex.DataInstance<Garrevex.Tab_RoleBaseAttr>.Instance.GetDataById(worldBosstData.Param);
-        if (roleBaseAttr == null)
-            return -1;
         Tab_RoleBaseAttr roleBaseAttr2 = Garrevex.DataInstance<Garrevex.Tab_RoleBaseAttr>.Instance.GetDataById(worldBosstData2.Param);
-        if (roleBaseAttr2 == null)
-            return -1;
+        if (roleBaseAttr == null || roleBaseAttr2 == null)
+            return (roleBaseAttr == roleBaseAttr2) ? 0 : (roleBaseAttr == null ? -1 : 1);
         if (roleBaseAttr.Level < roleBaseAttr2.Level)
         {
             return -1;
@@ -999,22 +991,15 @@ internal class WorldBossPanelUILogic : ComponentBase
     /// <returns></returns>
     public int OnCustomCompare(Tab_WorldBoss vWorldBoss1, Tab_WorldBoss vWorldBoss2)
     {
-        if (vWorldBoss1 == null)
+        if (vWorldBoss1 == null || vWorldBoss2 == null)
         {
-            return -1;
-        }
-
-        if (vWorldBoss2 == null)
-        {
-            return -1;
+            return (vWorldBoss1 == vWorldBoss2) ? 0 : (vWorldBoss1 == null ? -1 : 1);
         }
 
         Tab_RoleBaseAttr roleBaseAttr = Garrevex.DataInstance<Garrevex.Tab_RoleBaseAttr>.Instance.GetDataById(vWorldBoss1.Param);
-        if (roleBaseAttr == null)
-            return -1;
         Tab_RoleBaseAttr roleBaseAttr2 = Garrevex.DataInstance<Garrevex.Tab_RoleBaseAttr>.Instance.GetDataById(vWorldBoss2.Param);
-        if (roleBaseAttr2 == null)
-            return -1;
+        if (roleBaseAttr == null || roleBaseAttr2 == null)
+            return (roleBaseAttr == roleBaseAttr2) ? 0 : (roleBaseAttr == null ? -1 : 1);
         if (roleBaseAttr.Level < roleBaseAttr2.Level)
         {
             return -1;
