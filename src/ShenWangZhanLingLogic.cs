@@ -345,9 +345,9 @@ internal class ShenWangZhanLingLogic : ComponentBase
 
         int posX = (int)(offsetIndex * m_Grid.cellWidth);
         // Keeps the last four cells on screen: with cellWidth 100 and 10 children the clamp is
-        // 100*6+64 = 664. With four or fewer children this goes negative or down to 64, so posX is
-        // forced to that value even at index 0.
-        int maxOffsetX = ((int)m_Grid.cellWidth * (m_GridTr.childCount - 4)) + 64;
+        // 100*6+64 = 664. With fewer than four children it is held at 0, so the list stays at the
+        // start.
+        int maxOffsetX = Mathf.Max(0, ((int)m_Grid.cellWidth * (m_GridTr.childCount - 4)) + 64);
         if (posX > maxOffsetX)
         {
             posX = maxOffsetX;
