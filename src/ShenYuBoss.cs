@@ -635,9 +635,9 @@ public class ShenYuBoss : ComponentBase
                     Tab_WorldBoss vData = Tab_WorldBoss.Instance.GetDataById(key);
                     if (vData != null)
                     {
-                        // The label's parent is "Normal", not the unit root, so ResetUnit's Find
-                        // calls resolve under "Normal".
-                        ResetUnit(label.transform.parent, vData);
+                        // The label sits under "Normal", so its grandparent is the unit root
+                        // ResetUnit expects.
+                        ResetUnit(label.transform.parent.parent, vData);
                     }
                 }
                 else
@@ -1028,33 +1028,26 @@ public class ShenYuBoss : ComponentBase
 
 
     /// <summary>
-    /// Sorts by descending boss id. An unparsable name or an unknown id returns -1 for either
-    /// argument, so such units do not get a consistent order.
+    /// Sorts by descending boss id. A unit with an unparsable name or an unknown id comes before
+    /// the others, and compares equal to another such unit.
     /// </summary>
     int OnCustomCompare(Transform a, Transform b)
     {
         int bossIdA = -1;
-        if (!int.TryParse(a.name, out bossIdA))
-        {
-            return -1;
-        }
+        bool bOkA = int.TryParse(a.name, out bossIdA);
 
         int bossIdB = -1;
-        if (!int.TryParse(b.name, out bossIdB))
+        bool bOkB = int.TryParse(b.name, out bossIdB);
+        if (!bOkA || !bOkB)
         {
-            return -1;
+            return (bOkA == bOkB) ? 0 : (bOkA ? 1 : -1);
         }
 
         Tab_WorldBoss data1 = Tab_WorldBoss.Instance.GetDataById(bossIdA);
-        if (data1 == null)
-        {
-            return -1;
-        }
-
         Tab_WorldBoss data2 = Tab_WorldBoss.Instance.GetDataById(bossIdB);
-        if (data2 == null)
+        if (data1 == null || data2 == null)
         {
-            return -1;
+            return (data1 == data2) ? 0 : (data1 == null ? -1 : 1);
         }
 
         if (bossIdA < bossIdB)
