@@ -363,12 +363,12 @@ public class JianBaoGePanel : ComponentBase
                 time_sb.Append(ts.Seconds);
                 time_sb.Append(Utils.Second);
             }
-            else if (ts.Seconds >= 0)
+            else if (ts.Ticks >= 0)
             {
                 time_sb.Append(ts.Seconds);
                 time_sb.Append(Utils.Second);
             }
-            else if (ts.Seconds == -1)
+            else
             {
                 time_sb.Append(StrDictionary.GetClientDictionaryString(34615));
             }
