@@ -244,12 +244,11 @@ public class TianXingBaoGe : ComponentBase
     {
         TimeSpan time = GameManager.gameManager.ServerCfg.TianXingBaoGeEndTime - ServerTimeHelper.GetCurDateTime();
         // TimeSpan.Seconds is only the seconds component (range -59..59), not the total, so this
-        // redraws once per wall-clock second and treats exactly -1 as the moment the event ended;
-        // after that the check fails and the "ended" text stays.
+        // redraws once per wall-clock second; any time past the end shows the "ended" text.
         if (m_lastSecond != time.Seconds && time.Seconds > -2)
         {
             StringBuilder sp = MyStrBuilder.Get();
-            if (time.Seconds == -1)
+            if (time.Ticks < 0)
             {
                 sp.Append(StrDictionary.GetClientDictionaryString(34615));
                 if (m_AutoBtn_2.activeSelf)
