@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 namespace Garrevex
 {
 /// <summary>
@@ -299,24 +300,24 @@ public class Tab_CopySceneTower : IDataUnit {
         m_MonsterIDList.Add(int.Parse(strs[8]));
         m_MonsterPosXList.Add(int.Parse(strs[9]));
         m_MonsterPosZList.Add(int.Parse(strs[10]));
-        m_MonsterRotationList.Add(float.Parse(strs[11]));
+        m_MonsterRotationList.Add(float.Parse(strs[11], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[12]));
         m_MonsterPosXList.Add(int.Parse(strs[13]));
         m_MonsterPosZList.Add(int.Parse(strs[14]));
-        m_MonsterRotationList.Add(float.Parse(strs[15]));
+        m_MonsterRotationList.Add(float.Parse(strs[15], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[16]));
         m_MonsterPosXList.Add(int.Parse(strs[17]));
         m_MonsterPosZList.Add(int.Parse(strs[18]));
-        m_MonsterRotationList.Add(float.Parse(strs[19]));
+        m_MonsterRotationList.Add(float.Parse(strs[19], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[20]));
         m_MonsterPosXList.Add(int.Parse(strs[21]));
         m_MonsterPosZList.Add(int.Parse(strs[22]));
         // Float parse, like slots 1 to 3; see the note on MonsterRotationList.
-        m_MonsterRotationList.Add(float.Parse(strs[23]));
+        m_MonsterRotationList.Add(float.Parse(strs[23], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[24]));
         m_MonsterPosXList.Add(int.Parse(strs[25]));
         m_MonsterPosZList.Add(int.Parse(strs[26]));
-        m_MonsterRotationList.Add(float.Parse(strs[27]));
+        m_MonsterRotationList.Add(float.Parse(strs[27], CultureInfo.InvariantCulture));
         m_RecommendPower = int.Parse(strs[28]);
         // ToUpper uses the current culture.
         m_IsUnlockRune = strs[29].ToUpper().Equals("TRUE");
@@ -357,23 +358,23 @@ public class Tab_CopySceneTower : IDataUnit {
         m_MonsterIDList.Add(int.Parse(strs[8]));
         m_MonsterPosXList.Add(int.Parse(strs[9]));
         m_MonsterPosZList.Add(int.Parse(strs[10]));
-        m_MonsterRotationList.Add(float.Parse(strs[11]));
+        m_MonsterRotationList.Add(float.Parse(strs[11], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[12]));
         m_MonsterPosXList.Add(int.Parse(strs[13]));
         m_MonsterPosZList.Add(int.Parse(strs[14]));
-        m_MonsterRotationList.Add(float.Parse(strs[15]));
+        m_MonsterRotationList.Add(float.Parse(strs[15], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[16]));
         m_MonsterPosXList.Add(int.Parse(strs[17]));
         m_MonsterPosZList.Add(int.Parse(strs[18]));
-        m_MonsterRotationList.Add(float.Parse(strs[19]));
+        m_MonsterRotationList.Add(float.Parse(strs[19], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[20]));
         m_MonsterPosXList.Add(int.Parse(strs[21]));
         m_MonsterPosZList.Add(int.Parse(strs[22]));
-        m_MonsterRotationList.Add(float.Parse(strs[23]));
+        m_MonsterRotationList.Add(float.Parse(strs[23], CultureInfo.InvariantCulture));
         m_MonsterIDList.Add(int.Parse(strs[24]));
         m_MonsterPosXList.Add(int.Parse(strs[25]));
         m_MonsterPosZList.Add(int.Parse(strs[26]));
-        m_MonsterRotationList.Add(float.Parse(strs[27]));
+        m_MonsterRotationList.Add(float.Parse(strs[27], CultureInfo.InvariantCulture));
         m_RecommendPower = int.Parse(strs[28]);
         m_IsUnlockRune = strs[29].ToUpper().Equals("TRUE");
         m_ConditionType = int.Parse(strs[30]);
