@@ -390,6 +390,10 @@ public class Job19ActivityTests
         Game.Click(window.m_lstUIButton[4].gameObject);
         Assert.True(Game.FramesUntil(() => !window.m_lstGameObj[16].activeSelf, 300), "the draw's answer did not start the wheel");
         Assert.True(Game.FramesUntil(() => window.m_lstGameObj[16].activeSelf, 300), "the wheel did not stop");
+        // Once it has stopped, a click on the wheel's mask (button 11) leaves the prize's lit slot alone: no second lighting.
+        GameObject lit = Enumerable.Range(24, 8).Select(i => window.m_lstGameObj[i].transform).Single(slot => slot.childCount == 1).GetChild(0).gameObject;
+        Game.Click(window.m_lstUIButton[11].gameObject);
+        Assert.True(lit != null && lit.transform.parent != null, "the mask click after the stop lit the prize's slot again (its highlight was rebuilt)");
         // The ten draw (short of tickets, it first asks to pay for the rest) turns the wheel and then shows
         // the ten items in the result panel (509), which offers the ten draw again.
         Game.Click(window.m_lstUIButton[5].gameObject);
