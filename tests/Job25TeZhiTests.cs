@@ -29,6 +29,14 @@ public class Job25TeZhiTests
         GameObject window = UIManager.GetUIByUIInfo(NewStarSoulUI);
         GameObject teZhiPage = window.GetComponent<AttributeList>().m_lstGameObj[3];
         Assert.True(teZhiPage.activeSelf);
+        // Its right-side tabs (objects 12-15) switch pages: the cultivation tab shows the cultivation page, the te zhi tab the trait page again, its tab lit.
+        AttributeList tabs = window.GetComponent<AttributeList>();
+        Game.Click(tabs.m_lstGameObj[12]);
+        Assert.True(tabs.m_lstGameObj[0].activeSelf, "the cultivation tab showed no cultivation page");
+        Assert.False(teZhiPage.activeSelf, "the trait page stayed after the cultivation tab");
+        Game.Click(tabs.m_lstGameObj[15]);
+        Assert.True(teZhiPage.activeSelf, "the te zhi tab showed no trait page");
+        Assert.True(tabs.m_lstGameObj[7].transform.Find("ActivityBtn").gameObject.activeSelf, "the te zhi tab is not lit");
         TeZhiUILogiccs page = ComponentFactory.Inst.GetComponent<TeZhiUILogiccs>(teZhiPage);
         // With no trait worn yet, its attribute part tells so.
         Assert.Equal("No trait worn", page.GetAttrList().m_lstGameObj[5].GetComponent<UILabel>().text);
