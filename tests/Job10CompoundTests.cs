@@ -10,12 +10,13 @@ using Xunit;
 /// which lists the Ruby type (ItemCompoundType) with its Ruby II made of three Rubies. Its compound
 /// button sends CG_NewCompound_Ask; the answer (tests/data/jobs.script) takes the bag's three Rubies
 /// out and puts a Ruby II in, and the page shows the Rubies left; a second click gives the
-/// not-enough tip and sends nothing.
+/// not-enough tip and sends nothing. The Ruby's second level, Ruby III, compounded too, stays selected.
 /// </summary>
 public class Job10CompoundTests
 {
     private const int Ruby = 109000001;
     private const int RubyII = 109000002;
+    private const int RubyIII = 109000003;
 
     [Fact]
     public void TheStreetMerchantEntryOpensTheGemPageWhoseCompoundButtonMakesARubyIIOfThreeRubies()
@@ -48,6 +49,18 @@ public class Job10CompoundTests
         Game.Click(attr.m_lstGameObj[5]);
         Assert.Equal("Not enough gems to compound", tips.DequeueTips().Message);
         Assert.Equal(asks + 1, ServerLog.Count("CG_NewCompound_Ask"));
+
+        // The Ruby's second level, Ruby III, made of the three Ruby IIs that the chat line "rubyii" brings: once its
+        // compound is answered the Ruby type stays chosen and its level list still shows the Ruby III selected.
+        Game.ChatLine("rubyii");
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(RubyII) == 4, 300), "the chat line brought no Ruby IIs");
+        DiamondLevelItem rubyIII = ComponentFactory.Inst.GetComponentsInChildren<DiamondLevelItem>(attr.m_lstGameObj[9]).Find(l => l.gameObject.activeSelf && l.DiamondId == RubyIII);
+        Game.Click(rubyIII.gameObject);
+        Game.Click(attr.m_lstGameObj[5]);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(RubyIII) == 1, 200), "the compound's answer brought no Ruby III");
+        Assert.True(type.Selected, "the Ruby type is no longer selected after the compound");
+        Assert.True(rubyIII.Selected, "the level list no longer shows the compounded Ruby III selected");
+        Assert.Equal("[34BA45]Ruby III", attr.m_lstGameObj[17].GetComponent<UILabel>().text);
 
         // The title's close button (AttributeList object 0's close) closes the window.
         Game.Click(window.GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<AttributeList>().m_lstGameObj[2]);
