@@ -71,12 +71,12 @@ public class EquipMessageTips : ComponentBase
 
     public void ShowTip()
         {
+        // While all five pop-ups are in use, the item waits in the queue for a later tick.
         if (m_AvailableQueue.Count == 0)
             {
             return;
             }
         CItem item = CacheEquipQueue.Dequeue();
-        // While all five pop-ups are in use, the item waits in the queue for a later tick.
         EquipTipItem tipItem = m_AvailableQueue.Dequeue();
         tipItem.Init(item);
         m_UsingList.Add(tipItem);

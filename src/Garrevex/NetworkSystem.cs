@@ -161,8 +161,8 @@ public class NetworkSystem
 
 	/// <summary>
 	/// Mirrors the last OnApplicationPause argument. While this is true, Tick does not run timed
-	/// reconnects, and a failed receive loop is reported straight away as a disconnect instead of
-	/// being retried.
+	/// reconnects, and a failed receive loop is reported as a disconnect on the next Tick instead
+	/// of being retried.
 	/// </summary>
 	private bool IsRunInBackGround;
 
@@ -2150,7 +2150,7 @@ public class NetworkSystem
 		// loop once connected.
 		UseThreadReceiveMsg = false;
 		// In the foreground, three timed reconnects are armed and the session is kept. In the
-		// background, the failure is reported straight away.
+		// background, the failure is reported as a disconnect on the next Tick.
 		if (!IsRunInBackGround)
 		{
 			nTryReconnect = 3;
