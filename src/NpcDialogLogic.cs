@@ -363,6 +363,7 @@ public class NpcDialogLogic : ComponentBase
     }
     bool m_bIsUpdate = false;//判断是否计时
     bool m_bIsTime = false;//判断是否超过5秒
+    int m_AutoClickSectionSerial = 0;//当前有效的选项自动点击倒计时
 
     /// <summary>
     /// Shows exactly one board, rebuilds its content and starts any auto-click countdown. The time
@@ -1615,6 +1616,7 @@ public class NpcDialogLogic : ComponentBase
     private IEnumerator AutoClickSectionAfterWait(SectionItem vSectionItem, int nWaitTime)
     {
         // The label stays hidden on this path. Only its text counts down.
+        int nSerial = ++m_AutoClickSectionSerial;
         m_TimeLabel.gameObject.SetActive(false);
         m_TimeLabel.text = StrDictionary.GetClientDictionaryString_WithNameSex(11441, nWaitTime);
         int nLeftTime = nWaitTime;
@@ -1623,6 +1625,10 @@ public class NpcDialogLogic : ComponentBase
             yield return new WaitForSeconds(1f);
             nLeftTime--;
             m_TimeLabel.text = StrDictionary.GetClientDictionaryString_WithNameSex(11441, nLeftTime);
+        }
+        if (nSerial != m_AutoClickSectionSerial)
+        {
+            yield break;
         }
         OnSectionItemClick(vSectionItem);
     }
