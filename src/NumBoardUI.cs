@@ -174,6 +174,7 @@ public class NumBoardUI : ComponentBase
                 if (Num > 999999)
                 {
                     Num = 999999;
+                    return;
                 }
 
                 CEventManager.Instance.FireEvent<int>(EEventType.Event_ChoseNumBoard,
