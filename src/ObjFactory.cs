@@ -18,7 +18,7 @@ public class ObjFactory
     public static List<Obj> allObjs = null;
 
     /// <summary>
-    /// Never cleared, so keys from earlier calls are removed again on each call.
+    /// Keys to drop from allShowObjs; emptied at the end of each call.
     /// </summary>
     public static List<int> objRemoveLst = MyListPool<int>.Get();
 
@@ -68,6 +68,7 @@ public class ObjFactory
         {
             allShowObjs.Remove(objRemoveLst[i]);
         }
+        objRemoveLst.Clear();
     }
 
     private static ObjFactory inst = null;
