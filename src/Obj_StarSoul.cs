@@ -395,10 +395,10 @@ public class Obj_StarSoul : ComponentBase
 			}
 			break;
 		case Obj_StarSoul.MoveState.Attack:
-			// This distance is measured to the agent's current destination, before it is
-			// overwritten below. If the soul is already within AttackDistance of it, or the target
+			// This distance is measured to the target's current position. If the soul is already
+			// within AttackDistance of it, or the target
 			// is missing or dead, it drops back to Idle instead of moving.
-			if (this.m_Target == null || this.m_Target.IsDie() || Vector3.Distance(this.ObjTrans.position, this.m_MeshAgent.destination) < 0.01f + this.AttackDistance)
+			if (this.m_Target == null || this.m_Target.IsDie() || Vector3.Distance(this.ObjTrans.position, this.m_Target.ObjTransform.position) < 0.01f + this.AttackDistance)
 			{
 				this.SetState(Obj_StarSoul.State.Idle);
 				return;
