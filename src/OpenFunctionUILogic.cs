@@ -107,10 +107,10 @@ public class OpenFunctionUILogic : ComponentBase
     public override void OnDisable()
     {
         CEventManager.Instance.UnRegisterEvent<Tab_FunctionBase>(EEventType.Event_OpenFuncInit, OpenFuncInit);
-        // m_Data is only set by OpenFuncInit, so disabling before any event arrives reads a null
-        // m_Data. ID 10 is left out here because HideUI runs its own path search for it after the
+        // m_Data is only set by OpenFuncInit, so it is still null when disabling before any event
+        // arrives. ID 10 is left out here because HideUI runs its own path search for it after the
         // 8 second wait.
-        if (m_Data.ID != 10)
+        if (m_Data != null && m_Data.ID != 10)
         {
             GameManager.gameManager.MissionManager.OnMainMissionPathSearch();
         }
