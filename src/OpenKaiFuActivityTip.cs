@@ -82,6 +82,8 @@ public class OpenKaiFuActivityTip : ComponentBase
             }
 
 
+            itemObj.SetActive(true);
+
             var item1 = new CItem();
             item1.BindFlag = data1.IsBind;
             item1.ItemId = rewardId;
@@ -92,9 +94,15 @@ public class OpenKaiFuActivityTip : ComponentBase
 
             itemCtrl.SetItemNameAndQualityColor(data1.RewardByJobNameList[job]);
         }
+        else
+        {
+            if (m_grid.transform.childCount == 0)
+                NGUITools.AddChild(m_grid.gameObject, m_itemPrefab);
+            m_grid.transform.GetChild(0).gameObject.SetActive(false);
+        }
 
-        // Negative ids are skipped but their child slots stay as they were, and surplus children
-        // from an earlier call are never hidden.
+        // Negative ids are skipped and their child slots hidden, and surplus children
+        // from an earlier call are hidden.
         for (int i = 0; i < data1.RewardList.Count; i++)
         {
             if (data1.RewardList[i] >= 0)
@@ -124,6 +132,14 @@ public class OpenKaiFuActivityTip : ComponentBase
                     itemCtrl.SetItemNameAndQualityColor(data1.RewardNameList[i]);
                 }
             }
+            else if (m_grid.transform.childCount > i + 1)
+            {
+                m_grid.transform.GetChild(i + 1).gameObject.SetActive(false);
+            }
+        }
+        for (int j = data1.RewardList.Count + 1; j < m_grid.transform.childCount; j++)
+        {
+            m_grid.transform.GetChild(j).gameObject.SetActive(false);
         }
     }
 
