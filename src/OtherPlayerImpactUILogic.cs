@@ -98,11 +98,14 @@ public class OtherPlayerImpactUILogic : ComponentBase
                 break;
             }
         }
+
+        UpdateImpact();
     }
 
     private void ResetImpact()
     {
         SortList(ImpactInfo);
+        UpdateImpact();
     }
 
     /// <summary>
@@ -158,9 +161,9 @@ public class OtherPlayerImpactUILogic : ComponentBase
             {
                 GameObject ItemObj = null;
                 UISprite ItemSprite = null;
-                if (i < ImpactListTr.childCount)
+                if (nIndex < ImpactListTr.childCount)
                 {
-                    Transform tTrans = ImpactList.GetChild(i);
+                    Transform tTrans = ImpactList.GetChild(nIndex);
                     if (tTrans != null)
                     {
                         ItemObj = tTrans.gameObject;
