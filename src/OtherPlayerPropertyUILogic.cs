@@ -510,10 +510,9 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 			break;
 		case EPropertyType.EProperty_PAttack:
 		{
-			// The physical/magic choice here reads the attack type of the local main player's base
-			// attributes.
-			Tab_RoleBaseAttr dataById = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(Singleton<ObjManager>.GetInstance().MainPlayer.BaseAttr.RoleBaseID);
-			if (dataById != null && dataById.AttackType == 0)
+			// The physical/magic choice here follows the inspected player's sect, matching the
+			// attack label in SetProperty.
+			if (m_OtherPlayerData.MenPai == 10 || m_OtherPlayerData.MenPai == 30)
 			{
 				sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.EProperty_PAttack);
 				SetPropertyIntroInfo(EPropertyType.EProperty_PAttack, obj, isOtherPlayer: true, sValue, bShowBg);
