@@ -103,6 +103,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
         var priceItems = GameManager.gameManager.AuctionManager.AuctionData.PriceItems;
         if (priceItems.Count > 0)
         {
+            m_ItemGuid.gameObject.SetActive(true);
+            m_NoTitle.SetActive(false);
             for (var i = 0; i < m_ItemGuidTr.childCount; i++)
             {
                 if (!CheckListByIndexIsNull(priceItems, i))
@@ -127,11 +129,16 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     m_ItemGuidTr.GetChild(i).gameObject.SetActive(false);
                 }
 
-                // This runs once per child inside the loop. When the list is empty, nothing is
-                // hidden and the previous rows stay.
+                // This runs once per child inside the loop. When the list is empty, the grid is
+                // hidden and the placeholder is shown.
                 m_ItemGuid.Reposition();
                 m_ItemScrollView.ResetPosition();
             }
+        }
+        else
+        {
+            m_ItemGuid.gameObject.SetActive(false);
+            m_NoTitle.SetActive(true);
         }
     }
 
@@ -142,6 +149,8 @@ public class OtherPlayerSalePanelLogic : ComponentBase
         var priceItems = GameManager.gameManager.AuctionManager.AuctionData.PriceItems;
         if (priceItems.Count > 0)
         {
+            m_ItemGuid.gameObject.SetActive(true);
+            m_NoTitle.SetActive(false);
             for (var i = 0; i < m_ItemGuidTr.childCount; i++)
             {
                 if (!CheckListByIndexIsNull(priceItems, i))
@@ -165,6 +174,11 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     m_ItemGuidTr.GetChild(i).gameObject.SetActive(false);
                 }
             }
+        }
+        else
+        {
+            m_ItemGuid.gameObject.SetActive(false);
+            m_NoTitle.SetActive(true);
         }
 
         // Unlike the notice view, the layout is deferred to the grid's next update and runs even
