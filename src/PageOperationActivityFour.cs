@@ -389,6 +389,7 @@ public class OnLineGiftTag : ComponentBase
 			m_TimeBtn.SetActive(false);
 			if (nTimeId > 0)
 			{
+				RemoveTimer(nTimeId);
 				nTimeId = -1;
 			}
 		}
@@ -405,6 +406,7 @@ public class OnLineGiftTag : ComponentBase
 				CountDown(null);
 				// Interval 1.0 s, repeat count -1; the id is kept so SetDone, RemoveTime and
 				// OnDestroy can remove it.
+				RemoveTimer(nTimeId);
 				nTimeId = CreateAndAddTimer(0, 1.0f, -1, false, this.CountDown);
 			}
 		}
@@ -412,6 +414,7 @@ public class OnLineGiftTag : ComponentBase
 		{
 			if (nTimeId > 0)
 			{
+				RemoveTimer(nTimeId);
 				nTimeId = -1;
 			}
 			m_ActivityBtn.SetActive(true);
