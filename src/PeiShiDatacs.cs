@@ -212,7 +212,7 @@ public class PeiShiDatacs
                 }
                 break;
             default:
-                break;
+                return -1;
         }
 
         for (int i = 0; i < vPeiShiList.Count; i++)
@@ -280,7 +280,7 @@ public class PeiShiDatacs
                 }
                 break;
             default:
-                break;
+                return false;
         }
 
         for (int i = 0; i < vPeiShiList.Count; i++)
