@@ -244,12 +244,13 @@ public class PeiShiUILogic : ComponentBase
         }
         if (GameManager.gameManager.PlayerDataPool.VipLvl == 0)
         {
-            // A hidden VIP label is never shown again in this method, so a later non-zero VIP
-            // level needs the object activated as well as the text set.
+            // A hidden VIP label is activated again below once the VIP level becomes non-zero,
+            // as well as having its text set.
             m_VipLabel.gameObject.SetActive(false);
         }
         else
         {
+            m_VipLabel.gameObject.SetActive(true);
             m_VipLabel.text = "V" + GameManager.gameManager.PlayerDataPool.VipLvl.ToString();
         }
 
@@ -326,8 +327,8 @@ public class PeiShiUILogic : ComponentBase
                 break;
         }
 
-        // Both filter grids are rebuilt on every tab switch, but the stored filter values are not
-        // reset here, so an old category filter can still apply after switching tabs.
+        // Both filter grids are rebuilt on every tab switch and the stored filter values reset with
+        // their labels, so an old category filter cannot empty the other tab's list.
         NGUITools.DestroyChildren(m_LeftGrid.transform);
         NGUITools.DestroyChildren(m_RightGrid.transform);
         if (listType != null && listType.Count > 0)
@@ -359,6 +360,8 @@ public class PeiShiUILogic : ComponentBase
         }
         m_LeftSiftName.text = StrDictionary.GetClientDictionaryString(8118);
         m_RightSiftName.text = StrDictionary.GetClientDictionaryString(8112);
+        m_LeftSfitParam = -1;
+        m_RightSfitParam = -1;
         m_LeftArrow.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
         m_RightArrow.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
     }
@@ -568,6 +571,21 @@ public class PeiShiUILogic : ComponentBase
             // throws here. If all three lookups return null, tTab.Sort throws before the null
             // check below is reached.
             int idx = tTab.Sort - 1;
+            // A sift filter leaves only some rows in the grid, so the row is found by its data;
+            // when the chosen item is filtered out, the first row is selected instead.
+            if (m_LeftSfitParam != -1 || m_RightSfitParam != -1)
+            {
+                idx = 0;
+                for (int i = 0; i < m_PeiShiGrid.transform.childCount; i++)
+                {
+                    if (this.CheckAndAddComp<PeiShiItem>(m_PeiShiGrid.transform.GetChild(i).gameObject).Data == tTab)
+                    {
+                        idx = i;
+                        break;
+                    }
+                }
+                tTab = this.CheckAndAddComp<PeiShiItem>(m_PeiShiGrid.transform.GetChild(idx).gameObject).Data;
+            }
 
             PeiShiItem tItem = this.CheckAndAddComp<PeiShiItem>(m_PeiShiGrid.transform.GetChild(idx).gameObject);
             tItem.ItemBtnOnClick();
@@ -616,7 +634,7 @@ public class PeiShiUILogic : ComponentBase
         {
             // The category is the hundreds digit of Type: 1xx is a head frame and 2xx is a chat
             // bubble, matching the EPeiShiType values. For example, Type 205 gives 2, a bubble.
-            if ((listPeiShi[i].Type / 100) == (int)eType)
+            if ((listPeiShi[i].Type / 100) == (int)eType && IsCanShow(listPeiShi[i]))
             {
                 GameObject tObj = NGUITools.GetChild(m_PeiShiGrid.gameObject, itemRoot01, m_PeiShiItemObj);
                 tObj.SetActive(true);
@@ -855,8 +873,8 @@ public class PeiShiUILogic : ComponentBase
     {
         int nNeedCount = 0;
         var vAllItemes = DataInstance<Tab_PeiShiCompoundBase>.Instance.ListData;
-        // The scan stops at the first item the player holds, so only that item's tab dot is lit.
-        // An item with a count of zero can turn off a dot that an earlier item set.
+        // The scan stops once both tab dots are lit. An item with a count of zero never turns off
+        // a dot that an earlier item set.
         for (int i = 0; i < vAllItemes.Count; i++)
         {
             var tItem = DataInstance<Tab_CommonItem>.Instance.GetDataById(vAllItemes[i].LimitValue);
@@ -866,13 +884,13 @@ public class PeiShiUILogic : ComponentBase
                 switch ((EPeiShiType)(vAllItemes[i].Type / 100))
                 {
                     case EPeiShiType.Type_Head:
-                        m_HeadTabRedPoint.gameObject.SetActive(nNeedCount > 0);
+                        m_HeadTabRedPoint.gameObject.SetActive(m_HeadTabRedPoint.activeSelf || nNeedCount > 0);
                         break;
                     case EPeiShiType.Type_Chat:
-                        m_ChatTabRedPoint.gameObject.SetActive(nNeedCount > 0);
+                        m_ChatTabRedPoint.gameObject.SetActive(m_ChatTabRedPoint.activeSelf || nNeedCount > 0);
                         break;
                 }
-                if (nNeedCount > 0)
+                if (m_HeadTabRedPoint.activeSelf && m_ChatTabRedPoint.activeSelf)
                 {
                     break;
                 }
