@@ -532,6 +532,7 @@ class PersonBossPanelUILogic : ComponentBase
             }
         }
 
+        UITool.SetChildActiveFalse(nIndex, SureItemList.transform);
         // Background height follows the item count, e.g. 3 items with 80-pixel cells gives 240.
         SureItemListBg.height = (int)SureItemList.cellHeight * nIndex;
         SureItemList.Reposition();
