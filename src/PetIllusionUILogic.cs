@@ -124,8 +124,7 @@ public class PetIllusionUILogic : ComponentBase
         {
             string str = StrDictionary.GetClientDictionaryString(1667114);
             // The attribute name array has one more label than the value arrays. This last slot is
-            // given a fixed dictionary caption here; UpdateAttr can also write into it when four
-            // attributes plus speed are shown.
+            // given a fixed dictionary caption here; UpdateAttr leaves it alone.
             UIManager.SetLabel(CurAttrName[CurAttrName.Length-1],str);
             UITool.AdjustLabelXSpace(CurAttrName[CurAttrName.Length - 1]);
         }
@@ -557,10 +556,9 @@ public class PetIllusionUILogic : ComponentBase
 
 	    private void OnMountChange(int nId)
 	    {
-	    	// A newly obtained mount always rebuilds the list with the ALL filter, whatever filter
-	    	// was chosen. The detail panel is refreshed only if the changed mount is the one on
-	    	// display.
-	    	InitMountIcon(SelectPetType.ALL);
+	    	// A newly obtained mount rebuilds the list with the filter currently chosen. The detail
+	    	// panel is refreshed only if the changed mount is the one on display.
+	    	InitMountIcon(m_CurType);
 	    	if (CurId == nId) 
 	    	{ 
 	    		SelectMount(CurId); 
@@ -657,9 +655,9 @@ public class PetIllusionUILogic : ComponentBase
 		    	return;
 		    }
 	    	int nTemp = -1;
-			// SelectObj has to be set here. The request is sent only for an active mount that is
+			// Nothing is sent without a selected row. The request is sent only for an active mount that is
 			// not already the ridden one.
-			if (!int.TryParse(SelectObj.name, out nTemp))
+			if (SelectObj == null || !int.TryParse(SelectObj.name, out nTemp))
 			{
 				return;
 			}
@@ -1076,15 +1074,22 @@ public class PetIllusionUILogic : ComponentBase
                     ++nAttrIndex;
                 }
             }
-            // Speed takes the next free slot after the attributes. With four attributes this is
-            // the fifth name label.
+            // Speed takes the next free slot after the attributes. With four attributes there is
+            // no free slot left, so speed only adds to combat power.
             if (vSelPetInfo.Speed > 0f){
             	int petSpdAttId = PlayerPetData.GetPetSpeedAttrId();
+			    if (nAttrIndex < CurAttrValue.Length){
 			    string strShowTip = UITool.GetFormatAttrName(petSpdAttId, true) + "：";
 			    UIManager.SetLabel(CurAttrName[nAttrIndex], strShowTip);
 			    UIManager.SetLabel(CurAttrValue[nAttrIndex], vSelPetInfo.Speed.ToString());
+			    }
 			    cbt += Utils.GetAttrCombat(petSpdAttId, (long)vSelPetInfo.Speed);
 			    ++nAttrIndex;
+            }
+            for (int i = nAttrIndex; i < CurAttrValue.Length; ++i)
+            {
+                UIManager.SetLabel(CurAttrName[i], string.Empty);
+                UIManager.SetLabel(CurAttrValue[i], string.Empty);
             }
             // Combat power is the sum of each shown attribute's combat value, with fractions
             // dropped.
