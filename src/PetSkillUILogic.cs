@@ -106,6 +106,7 @@ public class PetSkillUILogic : ComponentBase
                 if (skillid == nSkillid)
                 {
                     gameobj = t.gameObject;
+                    break;
                 }
                 else if (skillid == m_JumpSkillId)
                 {
