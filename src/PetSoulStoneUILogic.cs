@@ -392,8 +392,12 @@ public class PetSoulStoneUILogic : ComponentBase
                 }
 
                 //没属性显示
-                for (int j = nAttrShowCount; j < listData[i].AttrIDList.Count; j++)
+                for (int j = 0; j < listData[i].AttrIDList.Count; j++)
                 {
+                    if (listData[i].AttrIDList[j] >= 0)
+                    {
+                        continue;
+                    }
                     var atrTrans = trans.Find("AtrBg/" + j.ToString());
                     if (atrTrans != null)
                     {
