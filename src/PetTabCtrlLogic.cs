@@ -226,7 +226,7 @@ public class PetTabCtrlLogic : PopUIControl
     //跳转坐骑技能
     private void GotoPetSkill(int nSkillId)
     {
-        SwitchTab((int)PanelInitNum.PET_SKILL + nSkillId);
+        SwitchTab((int)PanelInitNum.PET_SKILL + nSkillId * 10);
     }
 
     public static void ItemButtonOnClick(bool bSuccess, object[] param)
