@@ -611,13 +611,13 @@ public class PetTrainUILogic : ComponentBase
         UIPlayTween tween = line.GetComponent<UIPlayTween>();
         if (tween != null)
         {
+            tween.onFinished.Clear();
+            tween.onFinished.Add(new EventDelegate(() =>
+            {
+                OnPlayTweenFinish(line);
+            }));
             tween.Play(true);
         }
-
-        tween.onFinished.Add(new EventDelegate(() =>
-        {
-            OnPlayTweenFinish(line);
-        }));
 
         int index = m_showList[0];
         // The sprite name is built from the critical index, so 2 becomes "2Rate".
@@ -645,7 +645,7 @@ public class PetTrainUILogic : ComponentBase
 
         bool bMax = PlayerPetData.IsPetMountMaxLevel(OldLevel);
 
-        int nAddSmallLevel = PlayerPetData.SmallLevel - 1;
+        int nAddSmallLevel = OldSmallLevel - 1;
 
         float combatNum = 0;
 
@@ -1274,6 +1274,7 @@ public class PetTrainUILogic : ComponentBase
         {
             AutoStep = -1;
             AutoLevel = -1;
+            IsAutoLevelUseItem = false;
         }
 
         // While auto mode is on, the single-use button is disabled and the quick button becomes
