@@ -20,7 +20,7 @@ public class PhoneInfoLogic : ComponentBase
     private float mPingRefreshFrequency = 0;
     private bool RefreshPing;
     private bool RefreshNet;
-    private NetworkReachability netWorkType;
+    private NetworkReachability netWorkType = (NetworkReachability)(-1);
     private GameObject mBatteryStateIcon;
 
     public UISprite mSignalSprite;
@@ -108,6 +108,7 @@ public class PhoneInfoLogic : ComponentBase
     {
         SetPing();
         SetNet();
+        UpdateNet();
         if (CheckRefreshTime(1, 1) && TimeHaveChange())
         {
             UpdateTime();
@@ -189,6 +190,7 @@ public class PhoneInfoLogic : ComponentBase
         // Ping events between refreshes are ignored.
         if(!RefreshPing)
             return;
+        RefreshPing = false;
 
         int ping = pingTime;
         m_PingLabel.text = string.Format("[ffffff]{0}ms",ping);
@@ -218,6 +220,7 @@ public class PhoneInfoLogic : ComponentBase
     {
         if (!RefreshNet)
             return;
+        RefreshNet = false;
 
         // Label is rewritten only when reachability differs from the last value read.
         if (netWorkType == Application.internetReachability)
