@@ -773,7 +773,8 @@ class PiaoMiaoShengDianPanelUILogic : ComponentBase
 		for (int i = 0; i < this.UnitList.transform.childCount; i++)
 		{
 			Transform childTrans = this.UnitList.transform.GetChild(i);
-			SetButtonSelect(childTrans, false, false);
+			Transform dieTrans = childTrans.Find("Die");
+			SetButtonSelect(childTrans, false, dieTrans != null && dieTrans.gameObject.activeSelf);
 		}
 	}
 
