@@ -231,13 +231,13 @@ public class PicturePuzzleUI : ComponentBase
             TimerManager.Inst.RemoveTimer(viewTimeID);
             originPictureObj.SetActive(false);
 
-            // A timeout still moves on to the next level. The server is told after the UI changes,
-            // so SendMsg sends the index of the level that was just entered.
+            // A timeout still moves on to the next level. The server is told before the level index
+            // advances, so SendMsg sends the index of the level that ran out of time.
+            SendMsg(5, false);//失败也通知一次
+
             puzzleLevel++;
             puzzleState = 0;
             UpdateData();
-
-            SendMsg(5, false);//失败也通知一次
         }
     }
 
@@ -274,7 +274,7 @@ public class PicturePuzzleUI : ComponentBase
             // extra items are kept and are still included in CheckAll.
             if (i < picturePuzzleItems.Count)
             {
-                picturePuzzleItems[i].Init(X, Y, x, y, spriteName, CheckAll);
+                picturePuzzleItems[i].Init(x, y, X, Y, spriteName, CheckAll);
                 // Resets positions left over from earlier tweens; the delayed Reposition then lays
                 // the grid out again.
                 picturePuzzleItems[i].Pos = Vector3.zero;
@@ -283,7 +283,7 @@ public class PicturePuzzleUI : ComponentBase
             {
                 PicturePuzzleItem item = new PicturePuzzleItem();
                 GameObject obj = NGUITools.AddChild(pictureList, pictureItem);
-                item.Init(X, Y, x, y, spriteName, CheckAll, obj);
+                item.Init(x, y, X, Y, spriteName, CheckAll, obj);
                 picturePuzzleItems.Add(item);
             }
         }
@@ -580,6 +580,7 @@ public class PicturePuzzleUI : ComponentBase
         // UpdateViewCoolDown decrements first. Example: 5 + 3*2 + 1 = 12, which shows 11.
         viewTime = puzzleData.ViewLimit + puzzleData.ViewLimitRate * viewCount + 1;
         viewTime = viewTime > 21 ? 21 : viewTime;
+        TimerManager.Inst.RemoveTimer(viewTimeID);
         viewTimeID = TimerManager.Inst.CreateTimer(0, 1f, -1, false, UpdateViewCoolDown);
         UpdateViewCoolDown(null);
 
