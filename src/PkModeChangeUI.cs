@@ -5,8 +5,8 @@ using UnityEngine;
 public class PkModeChangeUI : ComponentBase
 {
     /// <summary>
-    /// Camp has no Selected marker toggled in OnEnable, so its marker keeps whatever state the
-    /// prefab gives it.
+    /// Each mode, Camp included, has a Selected marker toggled in OnEnable to show the current
+    /// mode.
     /// </summary>
     private GameObject m_PeaceBtn;
     private GameObject m_ForceBtn;
@@ -52,16 +52,25 @@ public class PkModeChangeUI : ComponentBase
                 m_PeaceSelected.SetActive(true);
                 m_ForceSelected.SetActive(false);
                 m_AllSelected.SetActive(false);
+                m_CampSelected.SetActive(false);
                 break;
             case (int)PkModel.EPK_Force:
                 m_PeaceSelected.SetActive(false);
                 m_ForceSelected.SetActive(true);
                 m_AllSelected.SetActive(false);
+                m_CampSelected.SetActive(false);
                 break;
             case (int)PkModel.EPK_All:
                 m_PeaceSelected.SetActive(false);
                 m_ForceSelected.SetActive(false);
                 m_AllSelected.SetActive(true);
+                m_CampSelected.SetActive(false);
+                break;
+            case (int)PkModel.EPK_Camp:
+                m_PeaceSelected.SetActive(false);
+                m_ForceSelected.SetActive(false);
+                m_AllSelected.SetActive(false);
+                m_CampSelected.SetActive(true);
                 break;
         }
     }
