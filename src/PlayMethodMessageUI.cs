@@ -199,9 +199,10 @@ public class PlayMethodMessageUI : ComponentBase
             return;
         }
 
-        // A rejected chat has already been dequeued and is neither shown nor recycled.
+        // A rejected chat has already been dequeued, so it is recycled without being shown.
         if (!CheckLimit(mChat.Type))
         {
+            mChat.ChatUnit.Recycle();
             return;
         }
 
