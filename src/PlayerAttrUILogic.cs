@@ -700,7 +700,7 @@ public class PlayerAttrUILogic : PopUIControl
         CheckAndAddComp<SpecialAttributeLogic>(mSpecialPanel, true);
         // The blessing button is shown only at level 360 or higher.
         attrlist.m_lstGameObj[7].SetActive(GameManager.gameManager.PlayerDataPool.AttrData.Level >= 360);
-        attrlist.m_lstGameObj[7].GetComponent<UIButton>().onClick.Add(new EventDelegate(ShowExpBlessingBtnOnClick));
+        EventDelegate.Set(attrlist.m_lstGameObj[7].GetComponent<UIButton>().onClick, ShowExpBlessingBtnOnClick);
         m_ExpBlessingBtnRedPoint = attrlist.m_lstGameObj[8];
 
         m_SSRedPoint = attrlist.m_lstGameObj[9];
@@ -1043,6 +1043,10 @@ public class PlayerAttrUILogic : PopUIControl
     /// </summary>
     void RefreshSevenStarEnterBtn()
     {
+        if (mAttGroup == null)
+        {
+            return;
+        }
         bool isActive = false;
         for (int i = 0; i < m_7StarSpr.Length; i++)
         {
