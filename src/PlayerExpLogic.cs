@@ -173,7 +173,7 @@ public class PlayerExpLogic : ComponentBase
             }
 
             // The spirit bar animates only when the real experience is ahead of the shown one.
-            if (m_YuanShenOldExp < _yuanShenData.YuanShenExp)
+            if (m_YuanShenOldLevel < _yuanShenData.YuanShenLevel || m_YuanShenOldExp < _yuanShenData.YuanShenExp)
             {
                 m_IsMoving = true;
             }
