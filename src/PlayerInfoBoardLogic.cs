@@ -439,8 +439,8 @@ public class PlayerInfoBoardLogic : ComponentBase
         {
             return;
         }
-        // When the daily reward can be claimed, the panel opens on the BaGua tab; the card check
-        // below then opens it a second time with its own tab.
+        // When the daily reward can be claimed, the panel opens on the BaGua tab; otherwise the
+        // card check below picks the tab.
         if (GameManager.gameManager.UpAndRedPointManager.CanGetDaily())
         {
             UIManager.ShowUI((int)(EUIID.UI_NewDiamond), (bSucc, param) =>
@@ -448,7 +448,7 @@ public class PlayerInfoBoardLogic : ComponentBase
                 CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)NewDiamondTabType.BaGua);
             });
         }
-        if (GameManager.gameManager.UpAndRedPointManager.HasBuyVipCard())
+        else if (GameManager.gameManager.UpAndRedPointManager.HasBuyVipCard())
         {
             UIManager.ShowUI((int)(EUIID.UI_NewDiamond), (bSucc, param) =>
             {
