@@ -130,9 +130,8 @@ public class PopTipActivity : ComponentBase
                 Tab_CommonItem item = DataInstance<Tab_CommonItem>.Instance.GetDataById(rewards[i]);
                 if (item != null && GameManager.gameManager.PlayerDataPool.YuanShenData.CheckShowHuaShenExp(rewards[i]))
                 {
-                    // The comma depends on i rather than on whether anything was written. If entry
-                    // 0 is skipped, the text starts with a comma.
-                    if (i == 0)
+                    // The comma is added only when a name has already been written.
+                    if (sb1.Length == 0)
                     {
                         sb1.Append(item.Name);
                     }
