@@ -237,19 +237,25 @@ class PopTipImpact : ComponentBase
             return;
         }
 
-        // Pairs list entries with table children by the same index. Entries with no table row take
-        // no row in UpdateList, so after one of them the indexes stop lining up.
+        // Pairs list entries with table children in order. Entries with no table row take no row
+        // in UpdateList, so they take no row here either.
+        int ItemCount = 0;
         for (int i = 0; i < ImpactInfo.Count; ++i)
         {
-            if (i >= TableTr.childCount)
+            if (ItemCount >= TableTr.childCount)
             {
                 break;
             }
 
             Tab_Impact vData = DataInstance<Tab_Impact>.Instance.GetDataById(ImpactInfo[i].ImpactId);
+            int nRow = ItemCount;
+            if (vData != null)
+            {
+                ItemCount++;
+            }
             if (vData != null && vData.ShowType <= 0)
             {
-                Transform Item = TableTr.GetChild(i);
+                Transform Item = TableTr.GetChild(nRow);
                 if (Item == null) continue;
                 Transform ItemTime = Item.Find("Time");
                 if (ItemTime != null)
