@@ -190,6 +190,7 @@ public class PopTipItem : ComponentBase
         // Reset on every Init. Only ShowButton sets this back to true, and UpdateSize reserves
         // button space only when it is true.
         m_IsShowButton = false;
+        _ButtonObj.SetActive(false);
 
         // With no tip item, the popup stays unfilled and unpositioned.
         if (m_SelectItem == null)
@@ -244,6 +245,7 @@ public class PopTipItem : ComponentBase
         else if (itemT.UseLimitNum > 0)
         {
             m_DailyLimitObj.SetActive(true);
+            m_HistoryLimitObj.SetActive(false);
 
             // Same packed stamp and count decoding as the branch above.
             int missionValue = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)itemT.LimitMDId);
@@ -263,6 +265,7 @@ public class PopTipItem : ComponentBase
         else
         {
             m_DailyLimitObj.SetActive(false);
+            m_HistoryLimitObj.SetActive(false);
         }
 
         if (bShowGetPath)
@@ -317,8 +320,7 @@ public class PopTipItem : ComponentBase
             TimeSpan ts1 = new TimeSpan(oldDT.Ticks);
             TimeSpan ts2 = new TimeSpan(nowDT.Ticks);
             TimeSpan ts3 = ts1.Subtract(ts2).Duration();
-            // With under one minute left, none of these branches sets the text, so the label keeps
-            // its previous content.
+            // With under one minute left, the label shows one minute.
             if (ts3.Days > 0)
             {
                 m_TimeLimit.text = ts3.Days.ToString() + StrDictionary.GetClientDictionaryString(1662160);
@@ -334,6 +336,10 @@ public class PopTipItem : ComponentBase
                     if (ts3.Minutes > 0)
                     {
                         m_TimeLimit.text = ts3.Minutes.ToString() + StrDictionary.GetClientDictionaryString(1662162);
+                    }
+                    else
+                    {
+                        m_TimeLimit.text = "1" + StrDictionary.GetClientDictionaryString(1662162);
                     }
                 }
             }
@@ -661,14 +667,17 @@ public class PopTipItem : ComponentBase
                 }
             }
 
-            var itemlist = TowerIdBase.ItemList;
-            for (int i = 0; i < itemlist.Count; ++i)
+            if (TowerIdBase != null)
             {
-                runeAttrIdList.Remove(itemlist[i]);
+                var itemlist = TowerIdBase.ItemList;
+                for (int i = 0; i < itemlist.Count; ++i)
+                {
+                    runeAttrIdList.Remove(itemlist[i]);
+                }
             }
 
             string addInfo = "";
-            for (int i = 1; i < runeAttrIdList.Count; ++i)
+            for (int i = 0; i < runeAttrIdList.Count; ++i)
             {
                 Tab_CommonItem cci = DataInstance<Tab_CommonItem>.Instance.GetDataById(runeAttrIdList[i]);
                 if (cci != null)
