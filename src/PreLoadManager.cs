@@ -341,7 +341,7 @@ public class PreLoadManager
             {
                 AddPreloadTask(endEffectData.Path, nLiftTime);
             }
-            for(int i = 0;i<data.SkillIDList.Count;i++)
+            for(int i = 0;charModel != null && i<data.SkillIDList.Count;i++)
             {
                 PreloadSkillRelate(data.SkillIDList[i], charModel.AnimPath);
             }
