@@ -26,7 +26,7 @@ public class PropTypeBtn: ComponentBase
         m_unSelectedBg = attributes.m_lstGameObj[0].GetComponent<UISprite>();
         m_selectedBg = attributes.m_lstGameObj[1].GetComponent<UISprite>();
         m_unSelectedNameLabel = attributes.m_lstGameObj[2].GetComponent<UILabel>();
-        m_selectedNameLabel = attributes.m_lstGameObj[2].GetComponent<UILabel>();
+        m_selectedNameLabel = attributes.m_lstGameObj[3].GetComponent<UILabel>();
     }
     
     public int Index { get; set; }
