@@ -591,7 +591,8 @@ public class PvPContestPanel : ComponentBase
                 m_myOrderLabel.gameObject.SetActive(true);
             }
 
-            m_myVipLevel.text = GameManager.gameManager.PlayerDataPool.VipLvl.ToString();
+            m_myVipLevel.text = "V" + GameManager.gameManager.PlayerDataPool.VipLvl.ToString();
+            m_myVipLevel.gameObject.SetActive(GameManager.gameManager.PlayerDataPool.VipLvl > 0);
             m_myRealmSp.spriteName = UITool.GetJingJieSprite((int)GameManager.gameManager.PlayerDataPool.RealmData.BigLevel);
 
             m_myRoleNameLabel.text = msg.PvpRankData.PlayerName;
