@@ -291,6 +291,10 @@ public class QiYuanBaoGeUILogic : ComponentBase
 
     void OnClickAwardRecord()
     {
+        if (m_vMsg == null)
+        {
+            return;
+        }
         m_AwardRecordPanel.SetRootObjActive(true);
         // m_vMsg is null until the server reply event has arrived.
         m_AwardRecordPanel.Init(m_vMsg.QiYuanBaoGeBigRecord);
