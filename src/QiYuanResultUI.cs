@@ -301,6 +301,7 @@ public class QiYuanResultUI : ComponentBase
         m_AwardScrollView2.transform.localPosition = Vector3.zero;
         m_AwardScrollView2.gameObject.GetComponent<UIPanel>().clipOffset = Vector2.zero;
         m_AwardScrollView2.ResetPosition();
+        m_AwardScrollView2.enabled = true;
         NGUITools.HideChildren(grid, m_ItemRoot01);
         Vector3 pos = Vector3.zero;
         var obj = grid.gameObject;
