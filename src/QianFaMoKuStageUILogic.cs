@@ -243,17 +243,16 @@ public class QianFaMoKuStageUILogic : ComponentBase
         if (Damage < yy)
         {
             // Example: 123456 gives 12 and (3456/100)=34, so "12.34" plus the 10^4 suffix. A
-            // remainder below 1000 loses its leading zero, so 120500 shows "12.5" rather than
-            // "12.05".
-            return (Damage/xy).ToString() + "." + (Damage % xy/(xy/100)).ToString() + StrDictionary.GetClientDictionaryString(1669005);
+            // remainder below 1000 keeps its leading zero, so 120500 shows "12.05".
+            return (Damage/xy).ToString() + "." + (Damage % xy/(xy/100)).ToString("00") + StrDictionary.GetClientDictionaryString(1669005);
         }
 
         if (Damage < zy)
         {
-            return (Damage / yy).ToString() + "." + (Damage % yy / (yy / 100)).ToString() + StrDictionary.GetClientDictionaryString(1669006);
+            return (Damage / yy).ToString() + "." + (Damage % yy / (yy / 100)).ToString("00") + StrDictionary.GetClientDictionaryString(1669006);
         }
 
-        return (Damage / zy).ToString() + "." + (Damage % zy / (zy / 100)).ToString() + StrDictionary.GetClientDictionaryString(1669007);
+        return (Damage / zy).ToString() + "." + (Damage % zy / (zy / 100)).ToString("00") + StrDictionary.GetClientDictionaryString(1669007);
     }
     
     private Vector3 Scale = new Vector3(0.92f, 1.2f, 1f);
