@@ -48,7 +48,7 @@ public class QianFaRankUILogic : ComponentBase
         m_UIWrapContentHelper = null;
         if (m_list != null)
         {
-            m_list.Clear();
+            m_list = null;
         }
     }
 
@@ -112,6 +112,7 @@ public class QianFaRankUILogic : ComponentBase
             }
             else
             {
+                m_list = new List<WELTATRORankUnit>();
                 m_UIWrapContentHelper.Refresh(0);
                 m_Tips.SetActive(true);
             }
@@ -136,7 +137,6 @@ public class QianFaRankUILogic : ComponentBase
         m_MyRank.transform.GetChild(7).gameObject.SetActive(false);
         long vGuid = Singleton<ObjManager>.Instance.MainPlayer.GUID;
         int index = -1;
-        // The cached list in the fallback is read here without a null check.
         for (int i = 0; i < m_list.Count; i++)
         {
             if(m_list[i].Guid == vGuid)
@@ -194,6 +194,10 @@ public class QianFaRankUILogic : ComponentBase
             m_MyRank.transform.GetChild(0).GetChild(0).GetComponent<UISprite>().spriteName = m_NumIcons[index];
             m_MyRank.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
         }
+        else
+        {
+            m_MyRank.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
+        }
     }
 
     private void OnCloseBtnClick()
@@ -221,9 +225,9 @@ public class QianFaRankUILogic : ComponentBase
             strBuilder.Append(Damage / NormalNum);
             strBuilder.Append(".");
             int ForInterger = (int)(Damage % NormalNum);
-            // The remainder is divided, not rounded, and printed without zero padding, so 10500
-            // gives "1.5" and 10050 gives "1.0".
-            strBuilder.Append(ForInterger / (NormalNum / 100));
+            // The remainder is divided, not rounded, and padded to two digits, so 10500
+            // gives "1.05" and 10050 gives "1.00".
+            strBuilder.Append((ForInterger / (NormalNum / 100)).ToString("D2"));
             strBuilder.Append(StrDictionary.GetClientDictionaryString(1669005));
             string vStr1 = strBuilder.ToString();
             MyStrBuilder.Recycle(strBuilder);
@@ -236,7 +240,7 @@ public class QianFaRankUILogic : ComponentBase
             strBuilder.Append(".");
             // The remainder is below 10^8, so it fits in an int.
             int ForInterger = (int)(Damage % W);
-            strBuilder.Append(ForInterger / (W / 100));
+            strBuilder.Append((ForInterger / (W / 100)).ToString("D2"));
             strBuilder.Append(StrDictionary.GetClientDictionaryString(1669006));
             string vStr1 = strBuilder.ToString();
             MyStrBuilder.Recycle(strBuilder);
@@ -249,7 +253,7 @@ public class QianFaRankUILogic : ComponentBase
             strBuilder.Append(Damage / E);
             strBuilder.Append(".");
             long ForInterger = (Damage % E);
-            strBuilder.Append(ForInterger / (E / 100));
+            strBuilder.Append((ForInterger / (E / 100)).ToString("D2"));
             strBuilder.Append(StrDictionary.GetClientDictionaryString(1669007));
             string vStr1 = strBuilder.ToString();
             MyStrBuilder.Recycle(strBuilder);
