@@ -15,6 +15,8 @@ public class QianKunDuoBaoReward : ComponentBase
 
     int m_BitNum = -1;
 
+    int m_EffectVersion = 0;
+
     string effectName = "WSUIeffect/WS_UI_QKDB_01";
 
     public QianKunDuoBaoReward(GameObject obj)
@@ -51,6 +53,7 @@ public class QianKunDuoBaoReward : ComponentBase
     public void SetEffectState(bool state)
     {
         effect.SetActive(false);
+        m_EffectVersion++;
         if (state)
         {
             effect.SetActive(true);
@@ -61,10 +64,11 @@ public class QianKunDuoBaoReward : ComponentBase
 
     IEnumerator StopEffect()
     {
+        int version = m_EffectVersion;
         yield return new WaitForSeconds(1.6f);
 
         // The object may already be destroyed when the wait ends, so it is checked before use.
-        if (effect)
+        if (effect && version == m_EffectVersion)
         {
             effect.SetActive(false);
         }
