@@ -34,6 +34,7 @@ public class QianKunDuoBaoUI : ComponentBase
     private UIScrollView sv;
     private int stopIndex;
     private bool isMoving;
+    private float spinDuration;
     
     private string effectName1 = "WSUIeffect/WS_UI_QKDB_cz_01";
     private string effectName2 = "WSUIeffect/WS_UI_QKDB_tishi_01";
@@ -70,6 +71,7 @@ public class QianKunDuoBaoUI : ComponentBase
         missionObjs[9] = gameObjs.m_lstGameObj[15];
         
         tr = gameObjs.m_lstGameObj[16].GetComponent<TweenRotation>();
+        spinDuration = tr.duration;
         slider = gameObjs.m_lstGameObj[17].GetComponent<UISlider>();
         ts = gameObjs.m_lstGameObj[17].GetComponent<TweenSlider>();
         progressLabel = gameObjs.m_lstGameObj[18].GetComponent<UILabel>();
@@ -585,6 +587,7 @@ public class QianKunDuoBaoUI : ComponentBase
         // chose. Example: last stop 2, new idx 4 gives -120 to -2040.
         tr.from.z = -stopIndex*60;
         tr.to.z = -1800-idx*60;
+        tr.duration = spinDuration;
         tr.ResetToBeginning();
         tr.PlayForward();
         
