@@ -265,6 +265,7 @@ public class QuickChangeEquipPanel : ComponentBase
     /// </summary>
     void UpdateUnLockBtn()
     {
+        m_CurEquipIndex = GetCurrentEquipIndex();
         SetMainLabel();
         if (m_SelectBtn != null)
         {
