@@ -73,8 +73,8 @@ public class RMBGiftPanel : ComponentBase
                 var mGo = m_TagList.transform.GetChild(i).gameObject;
                 var comp = CheckAndAddComp<GiftPackItem>(mGo);
                 Tab_RMB mRmb = DataInstance<Tab_RMB>.Instance.GetDataById(int.Parse(mGo.name));
-                // A sold-out mask or new badge takes the countdown slot, but the OffSaleTime
-                // branch below sets the countdown active again for any row with an off-sale time.
+                // A sold-out mask or new badge takes the countdown slot, and the OffSaleTime
+                // branch below keeps the countdown hidden for such rows.
                 if (comp.m_Sprite.gameObject.activeSelf || comp.m_Xin.gameObject.activeSelf) {
                     UIChecker.SetActive(comp.m_OtherLable.gameObject, false);
                 }
@@ -83,16 +83,16 @@ public class RMBGiftPanel : ComponentBase
                     if (mRmb.OffSaleTime == -1) {
                         UIChecker.SetActive(comp.m_OtherLable.gameObject, false);
                     } else {
-                        UIChecker.SetActive(comp.m_OtherLable.gameObject, true);
+                        UIChecker.SetActive(comp.m_OtherLable.gameObject, !(comp.m_Sprite.gameObject.activeSelf || comp.m_Xin.gameObject.activeSelf));
                         // OffSaleTime packs YYMMDDHHMM into one number, e.g. 2406301830 gives year
                         // 24+2000, month 06, day 30, hour 18, minute 30; seconds are always 0.
                         DateTime nextTime = new DateTime((int)(mRmb.OffSaleTime / 100000000 + 2000), (int)(mRmb.OffSaleTime / 1000000) % 100, (int)(mRmb.OffSaleTime / 10000) % 100, (int)(mRmb.OffSaleTime / 100) % 100, (int)(mRmb.OffSaleTime % 100), 0);
                         DateTime nowTime1 = ServerTimeHelper.GetCurDateTime();
                         TimeSpan span = nextTime - nowTime1;
+                        m_lastTime = -1;
                         if (span.Days > 0) {
-                            // m_lastTime is one field shared by every row, so with several timed
-                            // rows a row's text is only rewritten when its unit differs from what
-                            // the previous row stored.
+                            // m_lastTime is one field shared by every row, so it is reset for each
+                            // row and every row's text is rewritten each second.
                             if (m_lastTime != span.Hours) {
                                 comp.m_OtherLab.text = StrDictionary.GetClientDictionaryString(64017, span.Days, span.Hours);
                                 m_lastTime = span.Hours;
@@ -114,10 +114,10 @@ public class RMBGiftPanel : ComponentBase
                             }
                         } else
                           {
-                            // Once the sale has ended the countdown is hidden; m_lastTime is set
-                            // to 0 so the next seconds with a zero span skip this block.
+                            // Once the sale has ended the countdown is hidden each second, since
+                            // the branch above shows it again; m_lastTime is set to 0.
+                            comp.m_OtherLable.gameObject.gameObject.SetActive(false);
                             if (m_lastTime != 0) {
-                                comp.m_OtherLable.gameObject.gameObject.SetActive(false);
                                 comp.m_OtherLab.text = StrDictionary.GetClientDictionaryString(64020, 0);
                                 m_lastTime = 0;
                             }
