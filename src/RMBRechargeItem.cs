@@ -167,8 +167,8 @@ public class RMBRechargeItem : ComponentBase
 			m_DiscountObj.SetActive(true);
 			m_NowPriceObj.SetActive(false);
 			m_DisNowPriceLb.text = StrDictionary.GetClientDictionaryString(2080017, nPrice);
-			// Integer division drops cents in the struck-out original price, e.g. 650 shows as 6.
-			m_DisOriPriceLb.text = (vRmb.OldMoney / 100).ToString();
+			// The struck-out original price keeps its cents, e.g. 650 shows as 6.5.
+			m_DisOriPriceLb.text = ((double)vRmb.OldMoney / 100).ToString();
 
 		}
 		m_LimitObj.SetActive((vRmb.RefreshType != -1));
@@ -290,6 +290,7 @@ public class RMBRechargeItem : ComponentBase
 				break;
 		}
 		SetTimeByLabel(m_LimitCountLb, vTimeSpan);
+		m_lastSecond = -1;
 		// When the row has a sale end, the label shows the time until then instead, overwriting
 		// the reset countdown.
 		if (vRmbData.OffSaleTime == -1)
@@ -301,8 +302,8 @@ public class RMBRechargeItem : ComponentBase
 		if (vCurOffDate > vCurDate2)
 		{
 			TimeSpan vOffTime = vCurOffDate - vCurDate2;
-			// The text is rebuilt only when the seconds part changes, so the per-second timer does
-			// not reformat it twice.
+			// The reset countdown above has just overwritten the label, so the text is rebuilt on
+			// every call.
 			if (m_lastSecond != vOffTime.Seconds)
 			{
 				System.Text.StringBuilder sb = MyStrBuilder.Get();
