@@ -87,8 +87,8 @@ public class RacingMapUINew : ComponentBase
         {
             m_EndTimeLabel = vAttrs.m_lstLabel[8];
         }
-        // Index 9 is read without a count check, so the label list needs at least ten entries.
-        m_MoYuZhanGong = vAttrs.m_lstLabel[9];
+        // Index 9 is optional as well; m_MoYuZhanGong stays null when the list has fewer than ten entries.
+        m_MoYuZhanGong = vAttrs.m_lstLabel.Count > 9 ? vAttrs.m_lstLabel[9] : null;
         //左上通天巨星赛
         m_XingYuTuPanel = this.CheckAndAddComp<XingYuTuPanel>(vAttrs.m_lstGameObj[0],true);
         m_XingYuTuPanel.ProcessInit();
@@ -269,7 +269,8 @@ public class RacingMapUINew : ComponentBase
 
         m_MenPiao.text = StrDictionary.GetClientDictionaryString(1662807, XingYuRacingManager.MenPiaoNum);
         m_Score.text = StrDictionary.GetClientDictionaryString(1662808, XingYuRacingManager.UserScore);
-        m_MoYuZhanGong.text = StrDictionary.GetClientDictionaryString(1662845, GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(84));
+        if (m_MoYuZhanGong != null)
+            m_MoYuZhanGong.text = StrDictionary.GetClientDictionaryString(1662845, GameManager.gameManager.PlayerDataPool.Money.GetMoneyByType(84));
 
         int sixStarry = XingYuRacingManager.GetSuccessStarNumByType(6);
         int fiveStarry = XingYuRacingManager.GetSuccessStarNumByType(5);
