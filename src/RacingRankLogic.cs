@@ -206,7 +206,7 @@ public class RacingRankLogic : ComponentBase
                     allServerRankUnits.AddRange(XingYuRacingManager.AllServerRankUnits);
                     myServerRankUnit = XingYuRacingManager.MyServerRankUnit;
                     // An empty list hides the scroll view and shows the hint instead; the player's
-                    // own row is then left as it was.
+                    // own row is then hidden.
                     hasData = allServerRankUnits.Count > 0;
                     m_MyHintLabel.text = StrDictionary.GetClientDictionaryString(1662952);
                 }break;
@@ -247,6 +247,10 @@ public class RacingRankLogic : ComponentBase
             if (!m_MyHintLabel.gameObject.activeSelf)
             {
                 m_MyHintLabel.gameObject.SetActive(true);
+            }
+            if (m_MyRankRoot.activeSelf)
+            {
+                m_MyRankRoot.SetActive(false);
             }
         }
 
