@@ -85,6 +85,7 @@ public class RankItem : ComponentBase
         {
             m_RankNum.text = string.Empty;
 
+            m_ItemId = -1;
             // RankBonus rows are keyed by rank, so list position 0 reads row 1.
             Tab_RankBonus tab_RankBonus = DataInstance<Tab_RankBonus>.Instance.GetDataById(nIndex + 1);
             if(tab_RankBonus != null)
@@ -93,8 +94,8 @@ public class RankItem : ComponentBase
                 // reward for that board.
                 if (tab_RankBonus.RankList.Count - 1 >= GameManager.gameManager.RankManager.CacheRankeBaseId)
                 {
-                    // m_ItemId is only reset to -1 on the no-reward path, so if the bonus row is
-                    // missing it keeps the value from the last use of this pooled row.
+                    // m_ItemId is reset to -1 before the bonus row lookup, so a missing bonus row
+                    // shows no reward.
                     m_ItemId = tab_RankBonus.RankList[GameManager.gameManager.RankManager.CacheRankeBaseId];
                     Tab_CommonItem tab_Item = DataInstance<Tab_CommonItem>.Instance.GetDataById(m_ItemId);
                     Tab_CommonItemDataAboutSex itemDataBySexData = DataInstance<Tab_CommonItemDataAboutSex>.Instance.GetDataById(m_ItemId);
