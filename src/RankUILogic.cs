@@ -43,6 +43,8 @@ public class RankUILogic : ComponentBase
 
 	// 靈仆名称特效
 	public GameObject m_SoulNameParticalObj;
+	private GameObject m_SoulNameParticalInst;
+	private GameObject m_PetNameParticalInst;
 
 	// 坐骑信息
 	public GameObject m_PetInfo;
@@ -283,8 +285,10 @@ public class RankUILogic : ComponentBase
 		CEventManager.Instance.RegisterEvent(EEventType.Event_SetSearchNoticeTrue, SetSearchNoticeTrue);
 		CEventManager.Instance.RegisterEvent<RankManager.RankPlayerInfo>(EEventType.Event_UpdateRankPlayerInfo, UpdateRankPlayerInof);
 
-		Instantiate(m_SoulNameParticalObj, m_SoulNameParticalParent.transform);
-		Instantiate(m_PetNameParticalObj, m_PetNameParticalParent.transform);
+		if (m_SoulNameParticalInst == null)
+			m_SoulNameParticalInst = Instantiate(m_SoulNameParticalObj, m_SoulNameParticalParent.transform);
+		if (m_PetNameParticalInst == null)
+			m_PetNameParticalInst = Instantiate(m_PetNameParticalObj, m_PetNameParticalParent.transform);
 
 		fakeObj.ResetPosition();
 	}
@@ -813,6 +817,7 @@ public class RankUILogic : ComponentBase
 				{
 					// 等阶排行
 					var tab = DataInstance<Tab_AdvancedBase>.Instance.GetDataById(m_MySelfRank.IntParam1);
+					if (tab != null)
 					{
 						// 境界名
 						m_Other.text = tab.Name;
@@ -1093,7 +1098,7 @@ public class RankUILogic : ComponentBase
 			targetY = (selectIndex - 8 > 0 ? selectIndex - 8 : 0) * (int)m_MainGrid.cellHeight;
 		}
 		SpringPanel.Begin(m_TypeScrollView.gameObject, new Vector3(0, targetY, 0f), 20f);
-		CacheJumpRankData(jumpRankDataItem, selectIndex);
+		CacheJumpRankData(child, selectIndex);
 	}
 
 	private void UpdateRankTypeList()
@@ -1155,6 +1160,7 @@ public class RankUILogic : ComponentBase
 		}
 		else
 		{
+			m_SelectRankType = rankType;
 			rankType.Selected = false;
 			rankType.DownArrow();
 			m_MainGrid.Reposition();
@@ -1165,7 +1171,7 @@ public class RankUILogic : ComponentBase
 				{
 					if (GameManager.gameManager.RankManager.CacheRankeBaseId != 0)
 					{
-						var tabSelect = DataInstance<Tab_RankBase>.Instance.GetDataById(rankType.ChartTypeData.RankIDList[nIndex]);
+						var tabSelect = DataInstance<Tab_RankBase>.Instance.GetDataById(rankType.ChartTypeData.RankIDList[Mathf.Max(0, rankType.ChartTypeData.RankIDList.IndexOf(GameManager.gameManager.RankManager.CacheRankeBaseId))]);
 						if (tabSelect != null)
 						{
 							GameManager.gameManager.RankManager.GetRankList(tabSelect.ID, 0);
