@@ -424,9 +424,9 @@ public class RealPayTotalRecharge : ComponentBase
 							transform.GetChild(0).name = tabList[k].RewardFakeObjId.ToString();
 							break;
 						}
-						// A delegate is added every time UpdateBottom runs, so repeated refreshes
-						// stack click handlers on the same button.
-						transform.GetComponent<UIButton>().onClick.Add(new EventDelegate(OnRewardShowItemClick, transform.GetChild(0).gameObject));
+						// The click handler is replaced every time UpdateBottom runs, so repeated
+						// refreshes keep a single handler on the same button.
+						EventDelegate.Set(transform.GetComponent<UIButton>().onClick, new EventDelegate(OnRewardShowItemClick, transform.GetChild(0).gameObject));
 					}
 					transform = child.Find("Name");
 					if (transform != null)
@@ -439,7 +439,7 @@ public class RealPayTotalRecharge : ComponentBase
 		}
 		for (int l = num8; l < m_ItemGrid.transform.childCount; l++)
 		{
-			m_ItemGrid.transform.GetChild(l).gameObject.SetActive(value: true);
+			m_ItemGrid.transform.GetChild(l).gameObject.SetActive(value: false);
 		}
 		m_ItemGrid.Reposition();
 		m_Scroll.ResetPosition();
@@ -522,10 +522,11 @@ public class RealPayTotalRecharge : ComponentBase
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003, 1f);
 		// A second click on the same preview slot switches back to the event's main model;
-		// m_lastSelectBtnGo is left unchanged, so a third click shows the main model again.
+		// m_lastSelectBtnGo is cleared, so a third click shows the slot's model again.
 		if (m_lastSelectBtnGo == fakeObjRoot)
 		{
 			InitFakeObj(int.Parse(vCurBaseTab.BigFake), vCurBaseTab.FakeObjName);
+			m_lastSelectBtnGo = null;
 			return;
 		}
 		if (!int.TryParse(fakeObjRoot.name, out var result))

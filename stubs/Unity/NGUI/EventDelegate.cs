@@ -165,6 +165,17 @@ public class EventDelegate
         return del;
     }
 
+    /// <summary>Clears the list and puts in the given delegate.</summary>
+    public static void Set(List<EventDelegate> list, EventDelegate del)
+    {
+        if (list == null)
+        {
+            return;
+        }
+        list.Clear();
+        list.Add(del);
+    }
+
     /// <summary>Adds the callback unless the list has it already.</summary>
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
