@@ -167,10 +167,10 @@ public class RealPayTotalRechargeData
 				if (curDateTime >= dateTime && curDateTime < dateTime2)
 				{
 					flag = true;
+					// Keeps the ActivityId of the matching entry that is inside its time window.
+					num = serverCfg.NewRechargeActivities[i].ActivityId;
+					break;
 				}
-				// Keeps the last matching entry's ActivityId, even if that entry is outside its
-				// time window.
-				num = serverCfg.NewRechargeActivities[i].ActivityId;
 			}
 		}
 		int num2 = 0;
