@@ -159,7 +159,7 @@ public class RealmData
     {
         if (IsCanFinish())
         {
-            return false;
+            return true;
         }
         return false;
     }
