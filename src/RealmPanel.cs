@@ -623,6 +623,7 @@ public class RealmPanel : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateRealmItemCost, UpdateCostItem);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_UpdateRealmPanelRoleLevelLimit, UpdatePromoteLevelLimit);
         CEventManager.Instance.RegisterEvent<bool>(EEventType.Event_ShowRedPointOnRealmPanel, ShowRedPoint);
+        UpdatePlayerEffect(m_bigLevel);
     }
 
     public override void OnDisable()
@@ -640,6 +641,7 @@ public class RealmPanel : ComponentBase
         EffectManager.Instance.RemoveByGroupName(EFFECT_NAME_3D_SHOW_NORMAL_4);
         EffectManager.Instance.RemoveByGroupName(EFFECT_NAME_3D_SHOW_NORMAL_5);
         EffectManager.Instance.RemoveByGroupName(EFFECT_NAME_3D_SHOW_NORMAL_6);
+        this.effectName = "";
     }
 
     #endregion
