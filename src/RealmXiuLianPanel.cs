@@ -155,6 +155,7 @@ public class RealmXiuLianPanel : ComponentBase
         {
             StartCoroutineManager.inst.StopCor(m_tuPoCor);
             OnTuPoTweenPosiEnd();
+            InitCenter();
         }
     }
 
