@@ -175,7 +175,11 @@ public class RechargeAndConsumePanel : ComponentBase
 	public void UpdatePanel()
 	{
 		// Needs vCurRechargeTab set; if SwitchTag has never succeeded, an update event arriving
-		// here would dereference null.
+		// here leaves the panel as it is.
+		if (vCurRechargeTab == null)
+		{
+			return;
+		}
 		NGUITools.HideChildren(m_ItemGrid, itemRoot01);
 		for (int i = 0; i < vCurRechargeTab.Count; i++)
 		{
