@@ -162,11 +162,10 @@ public class RechargeAndConsumeTag : ComponentBase
 			CItem cItem = new CItem();
 			cItem.ItemId = dataById.ItemIDList[i];
 			GameObject gameObject = null;
-			// Items reuse the child at the same index as the table entry, so a skipped negative ID
-			// can shift which children get reused.
-			if (i < m_ItemList.transform.childCount)
+			// Items reuse the child at the same index as their position among the shown items.
+			if (num - 1 < m_ItemList.transform.childCount)
 			{
-				gameObject = m_ItemList.transform.GetChild(i).gameObject;
+				gameObject = m_ItemList.transform.GetChild(num - 1).gameObject;
 			}
 			else
 			{
