@@ -28,6 +28,8 @@ public class RechargePanel : ComponentBase
 
 	private GameObject m_BottomDes;
 
+	private List<GameObject> m_lstSprite = new List<GameObject>();
+
 	private static PlayerData PlayerData => GameManager.gameManager.PlayerDataPool;
 
 	public override void Awake()
@@ -127,6 +129,14 @@ public class RechargePanel : ComponentBase
 
 	private void CreateSpriteList(int childCount)
 	{
+		for (int k = 0; k < m_lstSprite.Count; k++)
+		{
+			if (m_lstSprite[k] != null)
+			{
+				UnityEngine.Object.Destroy(m_lstSprite[k]);
+			}
+		}
+		m_lstSprite.Clear();
 		// The first 8 packs need no separators; each further 4 (rounded up) adds one. With 13
 		// packs: 5 extra, 1 full group plus a remainder, so 2.
 		int num = childCount - 8;
@@ -145,9 +155,9 @@ public class RechargePanel : ComponentBase
 		}
 		for (int i = 0; i < num2; i++)
 		{
-			// New separators are added on each call without removing old ones, so repeated Init
-			// stacks them.
+			// Separators from an earlier call are removed above before new ones are added.
 			GameObject gameObject = NGUITools.AddChild(m_ScrollView.gameObject, m_SpriteInfo);
+			m_lstSprite.Add(gameObject);
 			gameObject.SetActive(value: true);
 			// Spaced 253 units apart from -157: the first sits at y -410, the second at -663.
 			gameObject.transform.localPosition = new Vector3(5f, -253 * (i + 1) - 157);
