@@ -68,6 +68,10 @@ public class RepeatPressEventTrigger : ComponentBase
 
     public void OnPointerUp()
     {
+        if (!isPointerDown)
+        {
+            return;
+        }
         isPointerDown = false;
         m_isFirstPress = false;
         hadInvoke = false;
@@ -80,6 +84,10 @@ public class RepeatPressEventTrigger : ComponentBase
     /// </summary>
     public void OnPointerExit()
     {
+        if (!isPointerDown)
+        {
+            return;
+        }
         isPointerDown = false;
         m_isFirstPress = false;
         hadInvoke = false;
