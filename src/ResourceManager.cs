@@ -286,12 +286,11 @@ public class ResourceManager
                         bool clientExist = File.Exists(strClient_ClientRoot + "/" + strTablName + ".txt");
                         if (publicExist)
                         {
-                            // When both folders hold the table, the Client prefix wraps the
-                            // already prefixed name, giving a path like "Client/Public/X.txt.txt".
+                            // When both folders hold the table, the Public path is used.
                             strTablName = "Public/" + strTablName + ".txt";
                         }
 
-                        if (clientExist)
+                        else if (clientExist)
                         {
                             strTablName = "Client/" + strTablName + ".txt";
                         }
@@ -482,7 +481,7 @@ public class ResourceManager
         BillBoard nBill = headInfo.GetComponent<BillBoard>();
         if (null != nBill)
         {
-            if (GameManager.gameManager.ActiveScene.MainCamera != null) nBill.MainCarmra = GameManager.gameManager.ActiveScene.MainCamera;
+            if (GameManager.gameManager.ActiveScene != null && GameManager.gameManager.ActiveScene.MainCamera != null) nBill.MainCarmra = GameManager.gameManager.ActiveScene.MainCamera;
             nBill.InitCameraPos();
 
             nBill.BindObj = null;
