@@ -391,7 +391,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		}
 		m_equipPointGrid.Reposition();
 		CheckOtherNeedTuiJian();
-		SpringPanel.Begin(m_equipPointScrollView.gameObject, m_orgScrollViewPos, 1000);
+		SpringPanel.Begin(m_equipPointScrollView.gameObject, equipPointSVPos, 1000);
 	}
 
 	bool CheckNeedShowTuiJian(Tab_EquipAttr nowEquipData, Tab_CommonItem commonData)
@@ -1123,7 +1123,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				}
 			}
 
-			List<int> menuItemIdList2 = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, false);
+			List<int> menuItemIdList2 = GetUnNormalItemList(vMainEquipTypeItem.m_itemCompoundType, true);
 			if (i < menuItemIdList2.Count)
 			{
 				_common = DataInstance<Tab_CommonItem>.Instance.GetDataById(menuItemIdList2[i]);
