@@ -133,10 +133,12 @@ public class RollMissionItem : ComponentBase
         {
             if (BonusInfo.ItemIDList[i] > 0)
             {
-                // AddChild makes new objects on each call, so the loop below hides any beyond this
-                // call's count; with earlier children kept in front, the new ones can end up
-                // hidden while old ones stay shown.
-                GameObject rewardItem = NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj, false);
+                // Existing children are reused in order and AddChild is only called when more are
+                // needed; the loop below hides any beyond this call's count.
+                GameObject rewardItem = index < m_RewardGrid.transform.childCount
+                    ? m_RewardGrid.transform.GetChild(index).gameObject
+                    : NGUITools.AddChild(m_RewardGrid.gameObject, m_RewardObj, false);
+                rewardItem.SetActive(true);
                 index++;
                 UIItemCtrl comp = CheckAndAddComp<UIItemCtrl>(rewardItem);
                 Games.Item.CItem item = new Games.Item.CItem();
