@@ -395,6 +395,7 @@ public partial class RongYaoAwakeUILogic : ComponentBase
             var bConfig = DataInstance<Tab_RongYaoSuit>.Instance.GetDataById(id);
             if(bConfig != null)
             {
+                CurId = -1;
                 InitFakeObj(bConfig.TotalFakeObjIDList[m_curFakeObjIndex]);
             }
 
@@ -906,9 +907,9 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                     Transform temp = childParent.Find("ChildList");
                     if (temp != null)
                     {
-                        // Find returns null for a missing row, and .gameObject on it throws before
-                        // the null check runs.
-                        GameObject go = temp.Find(id.ToString()).gameObject;
+                        // Find returns null for a missing row, so the row is checked before use.
+                        Transform row = temp.Find(id.ToString());
+                        GameObject go = row != null ? row.gameObject : null;
                         if(go != null)
                         {
                             Transform lockFlag = go.transform.Find("Lock");
