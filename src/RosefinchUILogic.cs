@@ -326,6 +326,9 @@ public class RosefinchUILogic : ComponentBase
 		if (rank == 0)
 		{
 			m_MyRankNum.text = BangWai;
+			m_MyRankName.text = ZhanWu;
+			m_MyRankTime.text = ZhanWu;
+			m_OtherLabel.text = ZhanWu;
 			return;
 		}
 		// A team with IntParam1 of 0 or less counts as not having finished and shows placeholders.
