@@ -256,7 +256,7 @@ public class RotateFakeObject : ComponentBase
                         yRatio = pos.y / height;
                         xRatio = pos.x / width;
                         float nearHalfHeight = m_FakeObjectCamera.nearClipPlane * Mathf.Tan(m_FakeObjectCamera.fieldOfView / 2 * Mathf.Deg2Rad);
-                        float naerHalfWidth = nearHalfHeight / m_FakeObjectCamera.aspect;
+                        float naerHalfWidth = nearHalfHeight * m_FakeObjectCamera.aspect;
                         Vector3 pointOnNear = camTransform.position + camTransform.forward * m_FakeObjectCamera.nearClipPlane + camTransform.up * yRatio * nearHalfHeight + camTransform.right * xRatio * naerHalfWidth;
                         RaycastHit tHit;
                         if (Physics.Raycast(new Ray(camTransform.position, (pointOnNear - camTransform.position).normalized), out tHit))
@@ -363,7 +363,7 @@ public class RotateFakeObject : ComponentBase
                         yRatio = pos.y / height;
                         xRatio = pos.x / width;
                         float nearHalfHeight = m_FakeObjectCamera.nearClipPlane * Mathf.Tan(m_FakeObjectCamera.fieldOfView / 2 * Mathf.Deg2Rad);
-                        float naerHalfWidth = nearHalfHeight / m_FakeObjectCamera.aspect;
+                        float naerHalfWidth = nearHalfHeight * m_FakeObjectCamera.aspect;
                         Vector3 pointOnNear = camTransform.position + camTransform.forward * m_FakeObjectCamera.nearClipPlane + camTransform.up * yRatio * nearHalfHeight + camTransform.right * xRatio * naerHalfWidth;
                         RaycastHit tHit;
                         if (Physics.Raycast(new Ray(camTransform.position, (pointOnNear - camTransform.position).normalized), out tHit))
@@ -374,12 +374,14 @@ public class RotateFakeObject : ComponentBase
                             }
                             m_OldPos = curentTouch.position;
                             m_IsBeginRotate = true;
+                            m_TouchedFingerId = curentTouch.fingerId;
                         }
                     }
                     else
                     {
                         m_OldPos = curentTouch.position;
                         m_IsBeginRotate = true;
+                        m_TouchedFingerId = curentTouch.fingerId;
                     }
 
                 }
@@ -418,7 +420,8 @@ public class RotateFakeObject : ComponentBase
             else
             {
                 // Uses only a moving touch whose finger id equals m_TouchedFingerId. If no such
-                // touch moved this frame, the previous m_Speed is reused.
+                // touch moved this frame, the speed is 0.
+                m_Speed = 0;
                 for (int i = 0; i < Input.touchCount; i++)
                 {
                     Touch curentTouch = Input.GetTouch(i);
