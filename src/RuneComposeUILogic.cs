@@ -217,7 +217,8 @@ class RuneComposeUILogic : ComponentBase
         {
             return;
         }
-        if(!IsComposeUnLock(CurId))
+        Tab_ItemCompoundBase cBase = DataInstance<Tab_ItemCompoundBase>.Instance.GetDataById(CurId);
+        if (cBase == null || !IsComposeUnLock(cBase.CompoundID))
         {
             return;
         }
@@ -595,7 +596,7 @@ class RuneComposeUILogic : ComponentBase
             item = new CItem();
         }
         item.CleanUp();
-        item.ItemId = CurId;
+        item.ItemId = cBase.CompoundID;
         TargetItemCtrl.ChangeItem(item, m_ComposeTargetNum);
         TargetItemCtrl.SetBtnOnClickNoneBtn();
         //金币
