@@ -274,7 +274,7 @@ public class RuneData
         }
 
         WELTATRORuneDataUnit vUnit = EquipedRuneList[nIndex];
-        if (vUnit == null)
+        if (vUnit == null || vUnit.Guid < 0)
             return;
 
         // The bag gets a copy because the slot object is kept and reset to empty right after.
@@ -801,9 +801,9 @@ public class RuneData
             return false;
 
         Tab_RuneAttr vRuneAttr = DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit.Id);
-        // vRuneAttr is used without a null check. This overload excludes the target slot from the
+        // A missing vRuneAttr means the rune cannot be equipped. This overload excludes the target slot from the
         // attribute clash, so replacing the same slot is allowed.
-        if (vRuneAttr.LevelupType < 0)
+        if (vRuneAttr == null || vRuneAttr.LevelupType < 0)
             return false;
 
         if (EquipedRuneContainAttr(vUnit.Id, nPos))
