@@ -760,10 +760,10 @@ internal class RuneSetUILogic : ComponentBase
 					UIButton component3 = transform2.GetComponent<UIButton>();
 					if (component3 != null)
 					{
-						// A new click delegate is added each time the slot is redrawn, and this
-						// method runs again after each level-up, equip and demount, so the Empty
-						// button can collect several RuneEmputyOnClick callbacks.
-						component3.onClick.Add(new EventDelegate(new EventDelegate.Callback(this.RuneEmputyOnClick)));
+						// This method runs again after each level-up, equip and demount; a
+						// callback already in the list is not added again, so the Empty button
+						// keeps a single RuneEmputyOnClick callback.
+						EventDelegate.Add(component3.onClick, new EventDelegate.Callback(this.RuneEmputyOnClick));
 					}
 				}
 			}
@@ -869,9 +869,9 @@ internal class RuneSetUILogic : ComponentBase
 				UIButton component3 = transform2.GetComponent<UIButton>();
 				if (component3 != null)
 				{
-					// As with normal slots, every redraw adds another click delegate to the empty
-					// button.
-					component3.onClick.Add(new EventDelegate(new EventDelegate.Callback(this.SpecialRuneEmputyOnClick)));
+					// As with normal slots, the empty button keeps a single click delegate
+					// however often the slot is redrawn.
+					EventDelegate.Add(component3.onClick, new EventDelegate.Callback(this.SpecialRuneEmputyOnClick));
 				}
 			}
 			// The red dot is refreshed here because level-up and equip replies redraw a special
