@@ -123,9 +123,9 @@ public class SVIPLogic : ComponentBase
     private void InitLeft()
     {
         var dic = DataInstance<Tab_VIPPower>.Instance.ListData;
-        // Pooled children are hidden, then reused by GetChild. That means the click delegate added
-        // below piles up on reused buttons each time the list is rebuilt, and every handler
-        // captures its own lItem.
+        // Pooled children are hidden, then reused by GetChild. The click delegate set below
+        // replaces any earlier one on reused buttons each time the list is rebuilt, and every
+        // handler captures its own lItem.
         NGUITools.HideChildren(m_LGrid, itemRoot01);
         for (int i = 0; i < dic.Count; i++)
         {
@@ -149,7 +149,7 @@ public class SVIPLogic : ComponentBase
                 lItem.SetBgState(false);
             }
 
-            viplItem.GetComponent<UIButton>().onClick.Add(new EventDelegate(() =>
+            EventDelegate.Set(viplItem.GetComponent<UIButton>().onClick, new EventDelegate(() =>
             {
                 if (m_LSelectObj != null)
                 {
@@ -668,6 +668,7 @@ public class SVIPLogic : ComponentBase
                 m_LingQuObj.gameObject.SetActive(false);
                 m_HasGot.gameObject.SetActive(false);
                 m_LingQuBtn.isEnabled = false;
+                m_RedPoint.gameObject.SetActive(false);
                 
                 // A zero record means no claim yet. Only the player's own level gets an enabled,
                 // white button and a red dot. Higher levels show a black, disabled button and
