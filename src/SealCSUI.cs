@@ -228,6 +228,8 @@ public class SealCSUI : ComponentBase
         {
             m_ShouHu.SetActive(true);
             CItemContainer lBackPack = GameManager.gameManager.PlayerDataPool.BackPack;
+            m_BestShouHuItemId = 0;
+            m_BestShouHuRate = 0;
 
             for (int i = 0; i < m_ExpShouHuItemIdArray.Length; i++)
             {
@@ -239,8 +241,8 @@ public class SealCSUI : ComponentBase
                     CItem lItem = lBackPack.ItemList[j];
                     if (lItem != null && lItem.ItemId == m_ExpShouHuItemIdArray[i] && lItem.ActiveTime >= ServerTimeHelper.CurServerTime)
                     {
-                        // m_BestShouHuItemId is never reset, so a best item from an earlier
-                        // opening stays selected even if the player no longer holds it.
+                        // m_BestShouHuItemId is reset on each opening, so only items the
+                        // player holds now can be selected.
                         if (m_BestShouHuItemId == 0)
                         {
                             m_BestShouHuItemId = lItem.ItemId;
