@@ -170,6 +170,11 @@ public class SealCopySceneStageUILogic : ComponentBase
                 SealCSTips2.text = m_StrList[12];
             }
         }
+        else
+        {
+            m_Frist.transform.localScale = Vector3.one;
+            m_Second.transform.localScale = Vector3.zero;
+        }
     }
 
     /// <summary>
