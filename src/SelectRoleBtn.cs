@@ -75,6 +75,7 @@ public class SelectRoleBtn : ComponentBase
     /// </summary>
     public void SetRoleEmpty()
     {
+        m_IsEmpty = true;
         UIChecker.SetActive(mSelectGo, false);
         UIChecker.SetActive(mUnSelectGo, false);
         UIChecker.SetActive(mCreateRoleGo, true);
@@ -88,7 +89,7 @@ public class SelectRoleBtn : ComponentBase
     }
 
     /// <summary>
-    /// Marks the slot non-empty for good; nothing shown here sets m_IsEmpty back to true, so later
+    /// Marks the slot non-empty until SetRoleEmpty sets m_IsEmpty back to true; until then, later
     /// UpdateSelectStatus calls treat the slot as filled.
     /// </summary>
     public void SetRole(Garrevex.CharListUnit nUnit)
