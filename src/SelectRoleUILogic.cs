@@ -448,9 +448,10 @@ public class SelectRoleUILogic : ComponentBase
     public void OnEnterGameBtnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        if (SelectIndex >= CharList.Count)
+        if (SelectIndex < 0 || SelectIndex >= CharList.Count)
         {
             LogModule.ErrorLog("Select Role Index is more than CharList Count !");
+            return;
         }
         // The ban check comes before the ButtonLocked check, so a banned character still gets the
         // tip while the buttons are locked.
@@ -511,7 +512,7 @@ public class SelectRoleUILogic : ComponentBase
             return;
         }
 
-        if (ObjAnima.AnimLogic.m_curAnimData != null && ObjAnima.AnimLogic.m_curAnimData.SoundID > 0)
+        if (ObjAnima != null && ObjAnima.AnimLogic.m_curAnimData != null && ObjAnima.AnimLogic.m_curAnimData.SoundID > 0)
         {
             ObjAnima.StopPreSound(ObjAnima.AnimLogic.m_curAnimData.SoundID);
         }
@@ -558,7 +559,7 @@ public class SelectRoleUILogic : ComponentBase
             SetRoleBackground(SelectIndex, GetCreatePlayerIndex(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex), CharList[SelectIndex], true, false, () =>
             {
                 var data = DataInstance<Tab_CreatePlayer>.Instance.GetDataById(GetCreatePlayerIndex(CharList[SelectIndex].CharMenPai, CharList[SelectIndex].CharSex));
-                go.Createeffect(data.MenPai);
+                if (data != null) go.Createeffect(data.MenPai);
             });
         }
     }
