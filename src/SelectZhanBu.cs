@@ -105,7 +105,7 @@ public class SelectZhanBu : ComponentBase
                 spriteName = "scroll_title_daji";
                 break;
             case 4:
-                spriteName = "scroll_title_zhong]ji";
+                spriteName = "scroll_title_zhongji";
                 break;
             case 5:
                 spriteName = "scroll_title_xiaoji";
