@@ -172,20 +172,20 @@ public class SendMessagePanelLogic : ComponentBase
 
 
     /// <summary>
-    /// OnDestroy calls this too, so unregistering has to be harmless when it has already run.
+    /// OnDestroy calls this too, so it has to be harmless when it has already run.
     /// </summary>
     public override void OnDisable()
     {
         SetSpeechState(SpeechState.Invalid);
         IsPanelActive = false;
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateFriendMessage, UpdateChatMessage);
-        CEventManager.Instance.UnRegisterEvent<FriendItem, string, string, string>(EEventType.Event_SetBaseInfoToSendMessagePanel, SetBaseInfoToSendMessagePanel);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_OpenChatMissionPanelInFriendUI, OpenMissionPanel);
     }
 
     public override void OnDestroy()
     {
         OnDisable();
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateFriendMessage, UpdateChatMessage);
+        CEventManager.Instance.UnRegisterEvent<FriendItem, string, string, string>(EEventType.Event_SetBaseInfoToSendMessagePanel, SetBaseInfoToSendMessagePanel);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_OpenChatMissionPanelInFriendUI, OpenMissionPanel);
     }
 
     /// <summary>
@@ -297,8 +297,17 @@ public class SendMessagePanelLogic : ComponentBase
 
         string oldStr = m_ChatMessage.value;
         string newStr = oldStr;
+        List<int> oldStartPos = new List<int>();
+        for (int i = 0; i < mUrlDataList.Count; i++)
+        {
+            oldStartPos.Add(mUrlDataList[i].StartPos);
+        }
         if (!ChackMsgLength(oldStr, ref newStr))
         {
+            for (int i = 0; i < mUrlDataList.Count; i++)
+            {
+                mUrlDataList[i].StartPos = oldStartPos[i];
+            }
             MessageTipManager.ShowTips(2220);
             return;
         }
@@ -747,20 +756,21 @@ public class SendMessagePanelLogic : ComponentBase
     #endregion
     #endregion
     /// <summary>
-    /// Keeps mUrlDataList in step with edits. If text was only added, positions stay the same. If
-    /// text was removed, a URL is dropped when its start is past the end of the string, or when its
-    /// shown text no longer sits at StartPos. If the prefix before a URL changed, that URL moves
-    /// back by the number of characters removed.
+    /// Keeps mUrlDataList in step with edits. If text was only added, positions move by what was
+    /// added in front of the old text. If text was removed, a URL is dropped when its start is
+    /// past the end of the string, or when its shown text no longer sits at StartPos. If the
+    /// prefix before a URL changed, that URL moves back by the number of characters removed.
     /// </summary>
     public void OnInputFieldChange()
     {
-        // str is read before the newline strip, so the comparisons below run on the text from
-        // before the strip.
+        // Stripping a newline sets the value again, which calls this again with the stripped text,
+        // so this call stops there.
         string str = m_ChatMessage.value;
 
         if (m_ChatMessage.value.Contains("\n"))
         {
             m_ChatMessage.value = m_ChatMessage.value.Replace("\n", "");
+            return;
         }
 
         if (str.Equals(mInputStr))
@@ -769,6 +779,14 @@ public class SendMessagePanelLogic : ComponentBase
         }
         else if (str.Contains(mInputStr))
         {
+            int addLen = str.IndexOf(mInputStr, StringComparison.Ordinal);
+            if (addLen > 0)
+            {
+                for (int index = 0; index < mUrlDataList.Count; index++)
+                {
+                    mUrlDataList[index].StartPos += addLen;
+                }
+            }
             mInputStr = str;
         }
         else
