@@ -150,6 +150,8 @@ public class ServerItemProperty : ComponentBase
                 m_unSelectedNameLabel.color = Utils.GetColorByString(titleInfo.labNorCol);
                 m_selectedNameLabel.effectColor = Utils.GetColorByString(titleInfo.labOutCol);
                 m_unSelectedNameLabel.effectColor = Utils.GetColorByString(titleInfo.labOutCol);
+                m_selectedNameLabel.effectStyle = UILabel.Effect.Outline;
+                m_unSelectedNameLabel.effectStyle = UILabel.Effect.Outline;
             }
             else
             {
@@ -157,8 +159,8 @@ public class ServerItemProperty : ComponentBase
 
                 m_selectedNameLabel.color = Utils.GetColorByString("2D303C");
                 m_unSelectedNameLabel.color = Utils.GetColorByString("2D303C");
-                // The plain style removes the outline. The mapped branch sets only effectColor and
-                // does not turn the effect back on.
+                // The plain style removes the outline. The mapped branch turns the outline back on
+                // with its own effectColor.
                 m_selectedNameLabel.effectStyle = UILabel.Effect.None;
                 m_unSelectedNameLabel.effectStyle = UILabel.Effect.None;
             }
