@@ -46,6 +46,7 @@ public class SevenStarUILogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_RefreshSevenStarUI, RefreshSevenStarUI);
         CEventManager.Instance.RegisterEvent<int>(EEventType.Event_RefreshSevenStarSelectBtn, RefreshSevenStarSelectBtn);
         //进入UI屏，默认选中第一个红点激活的并且是未激活的，若没有则选中第一个未激活的，若都激活了，则默认定位到第一个
+        m_curSelectSSId = -1;
         RefreshSevenStarSelectBtn(GetInitCurSelectId());
     }
     public override void OnDisable()
