@@ -287,6 +287,30 @@ public class ShenBingItensifyLogic : ComponentBase
         m_ItemEffectParent.transform.localPosition = SelectItem.transform.localPosition;
         GameManager.gameManager.PlayerDataPool.ItemCtrl = SelectItem.m_Item;
         SelectItem.SetSelect(true);
+
+        UpdateSpeed();
+    }
+
+    /// <summary>
+    /// 刷新速度
+    /// </summary>
+    private void UpdateSpeed()
+    {
+        switch (NQuaityID)
+        {
+            case 0:
+                NSpeed = 200.0f;
+                OneKeySpeed = 1000.0f;
+                break;
+            case 1:
+                NSpeed = 500.0f;
+                OneKeySpeed = 4000.0f;
+                break;
+            case 2:
+                NSpeed = 1000.0f;
+                OneKeySpeed = 9000.0f;
+                break;
+        }
     }
 
     /// <summary>
@@ -348,22 +372,7 @@ public class ShenBingItensifyLogic : ComponentBase
             }
         }
 
-        // 刷新速度
-        switch (NQuaityID)
-        {
-            case 0:
-                NSpeed = 200.0f;
-                OneKeySpeed = 1000.0f;
-                break;
-            case 1:
-                NSpeed = 500.0f;
-                OneKeySpeed = 4000.0f;
-                break;
-            case 2:
-                NSpeed = 1000.0f;
-                OneKeySpeed = 9000.0f;
-                break;
-        }
+        UpdateSpeed();
 
         UpdateUseItemLabel();
     }
