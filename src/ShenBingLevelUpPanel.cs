@@ -46,6 +46,7 @@ public class ShenBingLevelUpPanel : ComponentBase
     {
         if (isAuto) OnClickAutoCancel();
         IsUpdateExp = false;
+        clickOneKey = false;
         SetAllEffectFalse();
         CEventManager.Instance.UnRegisterEvent<int, bool>(EEventType.Event_UpdateGodEngineryPanel, UpdateLevelUpPanel);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShenBingConPurUpdate, GetCurrentConPurTab);
@@ -111,6 +112,8 @@ public class ShenBingLevelUpPanel : ComponentBase
     {
         m_ShengBingLogic = logic;
         IsUpdateExp = false;
+        lastOldLevel = -1;
+        m_TmpLevel = -1;
         nCurID = artifactID;
         nCurData = DataInstance<Tab_GodWeaponBase>.Instance.GetDataById(artifactID);
         nCurArtifactData = DataInstance<Tab_ArtifactBase>.Instance.GetDataById(artifactID);
@@ -182,6 +185,7 @@ public class ShenBingLevelUpPanel : ComponentBase
                 strTemp = UIManager.GetAttrValueTxt(Utils.GetTeQuanAttrValue((EPropertyType) arrDataById.AttrIDList[i],
                     arrDataById.AttrValueList[i], EPrivilegeTagType.ShenBing), (EPropertyType) arrDataById.AttrIDList[i]);
                 UIManager.SetLabel(m_NextValues[i], strTemp);
+                m_NextValues[i].gameObject.SetActive(true);
             }
             else
             {
@@ -425,6 +429,7 @@ public class ShenBingLevelUpPanel : ComponentBase
         UIChecker.SetActive(m_ShengBingLogic.m_ItemDesc, true);
         UIChecker.SetActive(m_MaxSp, false);
         UIChecker.SetActive(m_BtnPanel, true);
+        UIChecker.SetActive(m_LevelValue.gameObject, true);
     }
 
 
@@ -509,9 +514,9 @@ public class ShenBingLevelUpPanel : ComponentBase
         }
         else
         {
-            // m_TmpLevel is a bare level number here, while other lookups use nCurID * 10000 +
-            // level. When the lookup fails it falls back to the data for the level on display.
-            m_CurLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(m_TmpLevel);
+            // m_TmpLevel is combined as nCurID * 10000 + level, like the other lookups. When the
+            // lookup fails it falls back to the data for the level on display.
+            m_CurLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000 + m_TmpLevel);
             if (m_CurLevelData == null)
             {
                 m_CurLevelData = nOldLevelData;
@@ -638,6 +643,7 @@ public class ShenBingLevelUpPanel : ComponentBase
         // Waits a frame, then repeats the click every 0.2 s without end until OnClickAutoCancel
         // removes the timer.
         nTimeId = CreateAndAddTimer(0, 0.2f, -1, false, OnLevelUpBtnOnClick);
+        isAuto = true;
     }
 
     public void OnClickAutoCancel()
