@@ -258,6 +258,7 @@ public class ShenBingUnLockPanel : ComponentBase
         }
 
         //当前升级的消耗不可用
+        nCurIndex = m_ShengBingLogic.NQuaityID;
         if (nCurIndex == -1)
         {
             if (isAuto == true)
@@ -269,14 +270,12 @@ public class ShenBingUnLockPanel : ComponentBase
             return;
         }
 
-        nCurIndex = m_ShengBingLogic.NQuaityID;
         // When the selected item has run out, the other items are scanned from the highest index
         // down, skipping the current selection. This turn only switches the selection and sends
         // nothing, so in auto mode the next timer tick sends with the new item.
         if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(nCurData.ItemIDList[nCurIndex]) == 0)
         {
-            // Reset first so that, if nothing is found, the next click shows the out-of-items tip
-            // through the -1 check above.
+            // Reset first; it stays -1 if nothing is found.
             nCurIndex = -1;
             int nCount = -1;
             int nQuaityID = -1;
@@ -306,6 +305,11 @@ public class ShenBingUnLockPanel : ComponentBase
             }
             else
             {
+                if (isAuto == true)
+                {
+                    CancelAutoUnLock();
+                }
+
                 MessageTipManager.ShowTips(2108);
                 m_ShengBingLogic.UpdateSelectCostItem(false);
             }
