@@ -746,7 +746,7 @@ public class ShenMoJiangYuLogic : ComponentBase
                 Tab_WorldBoss vData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(item);
                 if (vData != null)
                 {
-                    ResetUnit(vLabel.transform.parent, vData);
+                    ResetUnit(vLabel.transform.parent.parent, vData);
                 }
                 continue;
             }
