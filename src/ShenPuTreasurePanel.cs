@@ -296,7 +296,7 @@ public class ShenPuTreasurePanel : ComponentBase
 
     /// <summary>
     /// Each button shows the ticket count if the backpack holds enough, otherwise the currency
-    /// price for the whole draw.
+    /// price for the draws the held tickets do not cover.
     /// </summary>
     private void InitMoneyShow()
     {
@@ -338,11 +338,11 @@ public class ShenPuTreasurePanel : ComponentBase
 
         //十连消耗钱
         int TenCount = 8;
-        // Example: 5 tickets held and PayGold 100 show 800, meaning the ten-button price assumes
-        // every draw is paid in currency.
+        // Example: 5 tickets held and PayGold 100 show 300, meaning only the missing draws are
+        // priced in currency.
         if (nHaveItemCount < 8)
         {
-            TenCount = 8 * vTab_ShopItem.PayGold;
+            TenCount = (8 - nHaveItemCount) * vTab_ShopItem.PayGold;
         }
 
         tenBtnSpMoney.SetActive(nHaveItemCount < 8);
