@@ -443,7 +443,7 @@ public class ShenShouData
             }
             
             Garrevex.Tab_ShenShouEquipLevelUp vTab1 =
-                Garrevex.DataInstance<Garrevex.Tab_ShenShouEquipLevelUp>.Instance.GetDataById(vItem.Id);
+                Garrevex.DataInstance<Garrevex.Tab_ShenShouEquipLevelUp>.Instance.GetDataById(vTab0.Component * 1000 + vItem.Level);
             
             if (null == vTab1)
             {
@@ -518,7 +518,7 @@ public class ShenShouData
             }
             
             Garrevex.Tab_ShenShouEquipLevelUp vLevel = 
-                Garrevex.DataInstance<Garrevex.Tab_ShenShouEquipLevelUp>.Instance.GetDataById(vItem.Id);
+                Garrevex.DataInstance<Garrevex.Tab_ShenShouEquipLevelUp>.Instance.GetDataById(vTab.Component * 1000 + vItem.Level);
             if (null == vLevel)
             {
                 continue;
