@@ -365,7 +365,7 @@ public class ShenShouItemCtrl : ComponentBase
 
     /// <summary>
     /// Marks the slot when the item's component matches nComponent. Values of 0 or below never
-    /// match. The mark follows m_IsSelect, not the component match.
+    /// match. The mark follows the component match.
     /// </summary>
     public void SetSelectComponent(int nComponent)
     {
@@ -384,7 +384,7 @@ public class ShenShouItemCtrl : ComponentBase
         m_IsSelectComponent = bComponent;
         if (SelectComponent != null)
         {
-            SelectComponent.SetActive(m_IsSelect);
+            SelectComponent.SetActive(m_IsSelectComponent);
         }
     }
 
@@ -729,8 +729,12 @@ public class ShenShouItemCtrl : ComponentBase
         {
             return;
         }
-        // A component of -1 would index EquipQualityList[-2]. Only items with a real component
-        // should reach this point.
+        // A component of -1 marks an item that is no gear (the beast essence), which is not
+        // equipped.
+        if (equipData.Component == -1)
+        {
+            return;
+        }
         if (data.EquipQualityList[equipData.Component -1] > equipData.Quality)
         {
             MessageTipManager.ShowTips(7103, Utils.GetQualityName(data.EquipQualityList[equipData.Component - 1]));
