@@ -90,11 +90,11 @@ public class ShenWangDianData
 			int heroId = heroData[i].Id;
 
 			string strEquipIds = heroData[i].HuanJingEquip;
-			string[] arrEquipIds = strEquipIds.Split('|');
+			string[] arrEquipIds = strEquipIds.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 			for (int j = 0; j < arrEquipIds.Length; j++)
 			{
-				// Each segment of HuanJingEquip must parse as an int; an empty field or a stray
-				// separator throws FormatException here. Ids with no table row are skipped below.
+				// Each non-empty segment of HuanJingEquip must parse as an int; empty segments are
+				// dropped by the split. Ids with no table row are skipped below.
 				int equipId = int.Parse(arrEquipIds[j]);
 
 				Tab_HuanJingEquip huanJingEquip = DataInstance<Tab_HuanJingEquip>.Instance.GetDataById(equipId);
@@ -116,10 +116,12 @@ public class ShenWangDianData
 				}
 			}
 
-			// Assumes every hero row yields at least one valid equip; if none resolve, this key is
-			// absent and the indexer throws KeyNotFoundException. Sorting happens once per hero
+			// A hero row with no valid equip has no entry and is skipped. Sorting happens once per hero
 			// after its equips are added, ordered ascending by the summed Modle of linked heroes.
-			m_ShenWangDianHeroEquipsDic[heroId].Sort(ShenWangEquipListSortFunc);
+			if (m_ShenWangDianHeroEquipsDic.ContainsKey(heroId))
+			{
+				m_ShenWangDianHeroEquipsDic[heroId].Sort(ShenWangEquipListSortFunc);
+			}
 		}
 	}
 
