@@ -264,6 +264,7 @@ public class ShenWangDianMainLogic : ComponentBase
         // The left list acts only at board or group level and is ignored while an item is shown.
         // At board level it opens the group at once, without the camera move.
         if (m_ShowModelType != ShenWangDianCameraShowItemType.SubObject) return;
+        m_isClickSubBtnMoving = false;
         m_ShowModelType = ShenWangDianCameraShowItemType.OneObject;
         m_CurrentSelectSubOneId = vId;
         m_ShenWangDianManager.SetCameraSubDefaultPos(vId);
