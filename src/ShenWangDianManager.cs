@@ -83,7 +83,7 @@ public class ShenWangDianManager
 
     /// <summary>
     /// Destroying the root removes all loaded children, and the dictionaries are cleared so no
-    /// stale component references remain; m_lastLoadId is not reset here.
+    /// stale component references remain; m_lastLoadId is reset as well.
     /// </summary>
     public void DestroyScene()
     {
@@ -94,6 +94,7 @@ public class ShenWangDianManager
         m_MainNameToIdDic.Clear();
         m_SubObjNameToIdDic.Clear();
         m_SubObjIdDic.Clear();
+        m_lastLoadId = -1;
     }
     public void LoadPart_Chessboard(int id, Action loadFinish)
     {
