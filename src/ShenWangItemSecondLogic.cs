@@ -153,9 +153,9 @@ public class ShenWangItemSecondLogic : ComponentBase
                 status = ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], StrDictionary.GetClientDictionaryString(108306));
             }
 
-            // Keeps only the first four characters of the title, so Remove throws if TitleEquip is
-            // shorter than four characters.
-            tempStr = itemData.TitleEquip.Remove(4);
+            // Keeps only the first four characters of the title; a title of four characters or
+            // fewer is shown whole.
+            tempStr = itemData.TitleEquip.Length > 4 ? itemData.TitleEquip.Remove(4) : itemData.TitleEquip;
             tempDesStr = status;
         }
 
