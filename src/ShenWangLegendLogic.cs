@@ -183,10 +183,13 @@ public class ShenWangLegendLogic : ComponentBase
         UIChecker.SetActive(m_Panel_Opt, true);
 
         // Costs for the next level are read from the current level's row. At level 0 that row is
-        // id*100, which may be absent, and then the material list is not refreshed.
+        // id*100, which may be absent, and then the material list is hidden.
         var skillData = DataInstance<Tab_HuanJingSkill>.Instance.GetDataById(m_ShenWangHeroId * 100 + legendSkillLevel);
         if (skillData == null)
+        {
+            ShenWangDianManager.HideNoUseItem(m_Panel_ConsumeItemList.transform, 0);
             return;
+        }
 
         int index = 0;
         // Negative ids are skipped, and index only counts the shown items, so existing children
