@@ -605,15 +605,15 @@ public class ShenZhiJingPanel : ComponentBase
         {
             return;
         }
+        m_SkillCur.SetActive(false);
+        m_SkillNext.SetActive(false);
+        m_SkillArrow.SetActive(false);
+        m_NextSkillLabel.gameObject.SetActive(false);
         Tab_ShenZhiJingItemLevelUp tLevelUpData = DataInstance<Tab_ShenZhiJingItemLevelUp>.Instance.GetDataById(m_CurBallId + tBallLevel);
         if (tLevelUpData == null)
         {
             return;
         }
-        m_SkillCur.SetActive(false);
-        m_SkillNext.SetActive(false);
-        m_SkillArrow.SetActive(false);
-        m_NextSkillLabel.gameObject.SetActive(false);
         // A skill level of 0 means the skill is still locked at this level; the label shows how
         // many levels remain until UnlockNextSkillLevel.
         if (tLevelUpData.SkillLevel == 0)
@@ -713,6 +713,7 @@ public class ShenZhiJingPanel : ComponentBase
         Tab_ShenZhiJingItemLevelUp tLevelUpData = DataInstance<Tab_ShenZhiJingItemLevelUp>.Instance.GetDataById(m_CurBallId + tBallLevel);
         if (tLevelUpData == null)
         {
+            m_Condition.SetActive(false);
             return;
         }
         Tab_ShenZhiJingItemLevelUp tNextLevelUpData = DataInstance<Tab_ShenZhiJingItemLevelUp>.Instance.GetDataById(m_CurBallId + tBallLevel + 1);
