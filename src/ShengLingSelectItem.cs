@@ -13,6 +13,8 @@ public class ShengLingSelectItem : ComponentBase
 
 	private bool m_IsLock;
 
+	private int m_LockParam;
+
 	private void InitInspector()
 	{
 		AttributeList attributeList = transform.GetComponent<AttributeList>();
@@ -22,10 +24,14 @@ public class ShengLingSelectItem : ComponentBase
 
 	public void InitItem(Tab_ShengLingCopySceneType vData)
 	{
-		InitInspector();
+		if (m_SelectName == null)
+		{
+			InitInspector();
+		}
 		m_Data = vData;
 		m_SelectName.text = vData.TypeName;
 		m_SelectName.color = Utils.GetColorByString("2D303C");
+		m_SelectName.effectStyle = UILabel.Effect.None;
 		m_IsLock = false;
 		// UnLockParamList is indexed in parallel with UnLockTypeList and must be at least as long.
 		// Type -1 is a blank slot, and unknown types never lock.
@@ -55,11 +61,12 @@ public class ShengLingSelectItem : ComponentBase
 			// The loop stops at the first rule that fails.
 			if (m_IsLock)
 			{
+				m_LockParam = unlockParam;
 				break;
 			}
 		}
-		// The normal colour is set earlier in InitItem, so a reused item that is now unlocked goes
-		// back to the normal look. The outline effect is not removed, though.
+		// The normal colour and effect are set earlier in InitItem, so a reused item that is now
+		// unlocked goes back to the normal look.
 		if (m_IsLock)
 		{
 			m_SelectName.color = Utils.GetColorByString("F93F4C");
@@ -74,9 +81,8 @@ public class ShengLingSelectItem : ComponentBase
 		{
 			if (m_IsLock)
 			{
-				// The tip always uses the first rule's parameter, even when a later rule was the
-				// one that failed.
-				MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(m_Data.LockStrId, m_Data.UnLockParamList[0]));
+				// The tip uses the parameter of the rule that failed.
+				MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(m_Data.LockStrId, m_LockParam));
 			}
 			else
 			{
