@@ -765,9 +765,9 @@ public class ShiLiZhanMapPanel : ComponentBase
 
 		if (root.fitWidth && root.fitHeight)
 		{
-			// The ratio uses integer division. For example, 1280/720 gives 1, which is not above
-			// 1.5, so height is used unless the ratio is at least 2.
-			if( root.manualWidth / root.manualHeight > 1.5f )
+			// The ratio uses float division. For example, 1280/720 gives about 1.78, which is above
+			// 1.5, so width is used.
+			if( (float)root.manualWidth / root.manualHeight > 1.5f )
 			{
 				fManualSideLength = root.manualWidth;
                 fPhysicSideLength = Screen.width;
