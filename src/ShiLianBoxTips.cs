@@ -118,6 +118,7 @@ public class ShiLianBoxTips : ComponentBase
         CountDownPanel.SetActive(false);
         MoveCountDonw.text = DELAY_TIME.ToString();
         // A 0.98 s period keeps the countdown from lagging behind real seconds.
+        RemoveTimer(nTimeId1);
         nTimeId1 = CreateAndAddTimer(0f, 0.98f, -1, false, UpdateCdTime);
     }
 
