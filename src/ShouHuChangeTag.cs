@@ -231,6 +231,8 @@ public class ShouHuChangeTag : ComponentBase
     private void InitTimerDialog(bool isHave)
     {
         SetLabTipsDialogState(false);
+        if (isHave)
+            DisVar();
 
         if (timerID == -1 && !isHave)
         {
