@@ -14,6 +14,7 @@ public class ShouHuRenew : ComponentBase
     private UITexture m_TexModel;
     private ShouHuRenewTag m_ShouHuRenewTag;
     private FakeObject m_FakeObj;
+    private int m_nFakeObjItemId = -1;
 
     public override void Awake()
     {
@@ -105,15 +106,21 @@ public class ShouHuRenew : ComponentBase
 
     private void ShowTexModel(int nItemId)
     {
-        // The preview is built once, from the first item id passed in. Later calls only reshow it,
-        // even if the item id changes.
+        // The preview is built for the item id passed in. Later calls with the same id only reshow it;
+        // a different id rebuilds it.
+        if (m_FakeObj != null && m_nFakeObjItemId != nItemId)
+        {
+            m_FakeObj.HideFakeObj(true);
+            m_FakeObj = null;
+        }
+
         if (m_FakeObj == null)
         {
-            m_FakeObj = new FakeObject();
-
             Tab_ShouHuBase tabShouHuBase = DataInstance<Tab_ShouHuBase>.Instance.GetDataById(nItemId);
             if (tabShouHuBase != null && tabShouHuBase.FakeObjRenewId != -1)
             {
+                m_FakeObj = new FakeObject();
+                m_nFakeObjItemId = nItemId;
                 m_FakeObj.initFakeObject(tabShouHuBase.FakeObjRenewId,
                 GameManager.gameManager.ActiveScene.FakeObjTrans,
                 GameDefine_Globe.EFakeObjType.MainPlayer,
@@ -135,6 +142,8 @@ public class ShouHuRenew : ComponentBase
                 else
                     m_TexModel.transform.localPosition = new Vector3(-152f, 128f, 0f);
             }
+            else
+                m_TexModel.gameObject.SetActive(false);
         }
         else
             m_FakeObj.ShowFakeObj();
