@@ -75,6 +75,8 @@ public class ShouHuangXiSkillTip : ComponentBase
                     new Keyframe(1, 1, 0.09053117f, 0.09053117f)
                 }
             );
+            tween.ResetToBeginning();
+            tween.PlayForward();
         }
     }
 
