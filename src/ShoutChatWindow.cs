@@ -70,6 +70,7 @@ public class ShoutChatWindow : ComponentBase
         string content = sb.ToString();
         MyStrBuilder.Recycle(sb);
         //文本加上间隔符号设置表情位置
+        content = content.Replace("\n", "");
         content = SetEmotionSpace(content);
         content = UpdateShortUrlItem(content, chatinfo);
         content = content.Replace("\n", "");
