@@ -129,11 +129,15 @@ public class SignTypeItem:ComponentBase
             for (int i = 0; i < nGradeList.Count; i++)
             {
                 // Bit i of the grade-reward field means the i-th level gift of this type was
-                // claimed. Any reached gift whose bit is clear lights the dot.
+                // claimed. Any reached gift whose bit is clear and whose claim limit is not used up
+                // lights the dot.
                 if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= nGradeList[i].Param && !BitOperator.GetBitFlag(nGradeValue, i))
                 {
-                    bIsOpen = true;
-                    break;
+                    if (nGradeList[i].NumLimit == -1 || GameManager.gameManager.PlayerDataPool.GetLvlGiftLimit(i) < nGradeList[i].NumLimit)
+                    {
+                        bIsOpen = true;
+                        break;
+                    }
                 }
             }
             MyListPool<Tab_OperationActivityGift>.Recycle(nGradeList);
@@ -240,10 +244,9 @@ public class SignTypeItem:ComponentBase
         
         if ((ESignType)TypeData.GiftType == ESignType.Type_Festival)////节日豪礼
         {
-            // Unlike the refresh path, this reads the server milliseconds as DateTime ticks by
-            // multiplying by 10^4, counting from year 1. Here the date is a full yyyyMMdd, and the
-            // table's Open and End times are compared with it inclusively.
-            DateTime TmpCurDateTime = new DateTime(ServerTimeHelper.CurServerTime * 10000L);
+            // Like the refresh path, this reads the current server date. Here the date is a full
+            // yyyyMMdd, and the table's Open and End times are compared with it inclusively.
+            DateTime TmpCurDateTime = ServerTimeHelper.GetCurDateTime();
             int nCurDay = TmpCurDateTime.Year * 10000 + TmpCurDateTime.Month * 100 + TmpCurDateTime.Day;//当前时间
             bool bIsOpen = false;
             List<Tab_SYHFestivalActivityList> ListOperationGift = DataInstance<Tab_SYHFestivalActivityList>.Instance.ListData;
@@ -363,8 +366,8 @@ public class SignTypeItem:ComponentBase
             {
                 if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= nGradeList[i].Param && !BitOperator.GetBitFlag(nGradeValue, i))
                 {
-                    // Unlike InitItem, this also checks a per-gift claim limit, where -1 means no
-                    // limit. The two paths can therefore disagree on the dot.
+                    // Like InitItem, this also checks a per-gift claim limit, where -1 means no
+                    // limit.
                     if (nGradeList[i].NumLimit == -1 || GameManager.gameManager.PlayerDataPool.GetLvlGiftLimit(i) < nGradeList[i].NumLimit)
                     {
                         bIsOpen = true;
