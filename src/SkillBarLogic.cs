@@ -2805,11 +2805,7 @@ public class SkillBarLogic : ComponentBase
                 {
                     if (!m_TransferHint.activeSelf)
                     {
-                        m_TransferHint.SetActive(false);
-                    }
-                    else
-                    {
-                        m_TransferHint.SetActive(false);
+                        m_TransferHint.SetActive(true);
                     }
                 }
             }
@@ -2939,6 +2935,11 @@ public class SkillBarLogic : ComponentBase
                 GetJinYongEndTime((int)ELimitState.Stun);
                 return;
             }
+            if (GameManager.gameManager.PlayerDataPool.StateData.IsLimitState(ELimitState.Confinement))
+            {
+                GetJinYongEndTime((int)ELimitState.Confinement);
+                return;
+            }
            
         }
         else if (m_JinYongState == ELimitState.Stun)
@@ -2962,14 +2963,6 @@ public class SkillBarLogic : ComponentBase
             if (GameManager.gameManager.PlayerDataPool.StateData.IsLimitState(ELimitState.Silence))
             {
                 GetJinYongEndTime((int)ELimitState.Silence);
-                return;
-            }
-        }
-        else if (m_JinYongState == ELimitState.Silence)
-        {
-            if (GameManager.gameManager.PlayerDataPool.StateData.IsLimitState(ELimitState.Confinement))
-            {
-                GetJinYongEndTime((int)ELimitState.Confinement);
                 return;
             }
         }
