@@ -78,7 +78,7 @@ public class SkillTabCtrlLogic : PopUIControl
         }
         else if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 154))
         {
-            SwitchTab((int)TabType.StarSky);
+            SwitchTab((int)TabType.StarSky - 1);
         }
         else
         {
