@@ -849,9 +849,8 @@ public class SkillTips : ComponentBase
 
             if (canUnLock)
             {
-                // The red point needs strictly more than the cost. Holding exactly CostItemCount
-                // does not light it.
-                if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(data.CostItemId) > data.CostItemCount)
+                // The red point needs at least the cost. Holding exactly CostItemCount lights it.
+                if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(data.CostItemId) >= data.CostItemCount)
                 { 
                     m_CuiLianRedPoint.SetActive(true);
                 }
@@ -1165,10 +1164,9 @@ public class SkillTips : ComponentBase
             m_SkillDesc1.text = StrDictionary.GetClientDictionaryString(1662361);
             m_DescLabel1.text = StrDictionary.GetClientDictionaryString(vPassiveData.SkillDescId);
             m_SkillRoot2.SetActive(true);
-            // A locked skill previews its highest level. vNextData is null if the skill has no
-            // later rows.
+            // A locked skill previews its highest level. With no later rows, its own row is shown.
             m_SkillDesc2.text = StrDictionary.GetClientDictionaryString(1662362) + nLevel.ToString();
-            m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData.SkillDescId);
+            m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData != null ? vNextData.SkillDescId : vPassiveData.SkillDescId);
         }
         else if (bIsFullLevel)
         {
