@@ -737,6 +737,8 @@ internal class SoulBossPanelUILogic : ComponentBase
                 }
             }
         }
+        // Hide child
+        UITool.SetChildActiveFalse(nDataIdx, SureItemList.transform);
         // 底框长度
         SureItemListBg.height = (int)SureItemList.cellHeight * nDataIdx;
         SureItemList.Reposition();
