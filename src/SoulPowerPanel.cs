@@ -604,7 +604,10 @@ public class SoulPowerPanel : ComponentBase
     /// </summary>
     private void ShowPanel()
     {
-        SoulPowerRedPointType nType = SoulPowerData.GetRedPointTypeById(m_SelectBaseId);
+        if (m_AttrList == null)
+        {
+            return;
+        }
 
         if (m_IsLevelUpPanel)
         {
@@ -615,6 +618,7 @@ public class SoulPowerPanel : ComponentBase
             ShowJieUpPanel();
         }
 
+        SoulPowerRedPointType nType = SoulPowerData.GetRedPointTypeById(m_SelectBaseId);
         UpdateRedPoint(nType);
 
         UpdetaSoulPointModelState();
