@@ -168,12 +168,12 @@ class SoundChatLabel : ComponentBase
 
         if (mainAttribute.m_lstUIButton[0] != null)
         {
-            mainAttribute.m_lstUIButton[0].onClick.Add(new EventDelegate(OnHeadIconBtnClick));
+            EventDelegate.Add(mainAttribute.m_lstUIButton[0].onClick, OnHeadIconBtnClick);
         }
 
         if (mainAttribute.m_lstUIButton[1] != null)
         {
-            mainAttribute.m_lstUIButton[1].onClick.Add(new EventDelegate(OnSoundBtnClick));
+            EventDelegate.Add(mainAttribute.m_lstUIButton[1].onClick, OnSoundBtnClick);
         }
 
         List<int> vList = mainAttribute.m_lstIntValue;
@@ -243,8 +243,8 @@ class SoundChatLabel : ComponentBase
 
     /// <summary>
     /// Order matters. Init resets position and width before layout, and isRight is set only after
-    /// SetChatBoardInfo. That call therefore reads the isRight value left from the previous
-    /// message, while AutoChangeSize reads the new one.
+    /// SetChatBoardInfo. That call therefore reads the sender side from chatInfo directly,
+    /// while AutoChangeSize reads the new isRight value.
     /// </summary>
     public void SetChatInfo(ChatInfo chatInfo)
     {
@@ -317,7 +317,7 @@ class SoundChatLabel : ComponentBase
 
                 if (mChannelBg)
                 {
-                    mChannelBg.flip = isRight ? UIBasicSprite.Flip.Horizontally : UIBasicSprite.Flip.Nothing;
+                    mChannelBg.flip = chatInfo.IsMainPlayerSend ? UIBasicSprite.Flip.Horizontally : UIBasicSprite.Flip.Nothing;
                 }
 
                 if (mShoutSpecialBg)
@@ -377,6 +377,7 @@ class SoundChatLabel : ComponentBase
             // GodGeneral Change Friend Chat Name Color to Gold
             if (m_IsFriendChat)
             {
+                m_UserName.transform.localPosition = m_ResetNamePos;
                 m_UserName.color = m_ResetNameAndTimeColor;
             }
         }
