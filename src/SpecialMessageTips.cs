@@ -11,6 +11,7 @@ public class SpecialMessageTips : ComponentBase
     private List<SpecialTipItem> m_UsingList;
     private Queue<SpecialTipItem> m_AvailableQueue;
     private Queue<WaitItem> m_WaitQueue;
+    private Dictionary<SpecialTipItem, int> m_SlotDict;
 
     public class WaitItem
         {
@@ -62,6 +63,7 @@ public class SpecialMessageTips : ComponentBase
         m_UsingList = new List<SpecialTipItem>();
         m_AvailableQueue = new Queue<SpecialTipItem>();
         m_WaitQueue = new Queue<WaitItem>();
+        m_SlotDict = new Dictionary<SpecialTipItem, int>();
         // Each child of "List" becomes one pooled notice, so the child count sets how many show at
         // once.
         var rootTransform = transform.Find("List");
@@ -96,12 +98,17 @@ public class SpecialMessageTips : ComponentBase
 
         if (m_AvailableQueue.Count > 0)
             {
-            // The slot index comes from how many notices are free, which assumes a pool of three;
-            // with 3 free the first notice gets slot 0.
-            int nIndex = 3 - m_AvailableQueue.Count;
+            // The slot index is the lowest slot no visible notice holds;
+            // with all free the first notice gets slot 0.
+            int nIndex = 0;
+            while (m_SlotDict.ContainsValue(nIndex))
+                {
+                nIndex++;
+                }
             SpecialTipItem tipItem = m_AvailableQueue.Dequeue();
             tipItem.Init(nIndex, eType, vParams);
             m_UsingList.Add(tipItem);
+            m_SlotDict[tipItem] = nIndex;
             }
         else
             {
@@ -118,6 +125,7 @@ public class SpecialMessageTips : ComponentBase
     public void RecycleItem(SpecialTipItem vItem)
         {
         m_UsingList.Remove(vItem);
+        m_SlotDict.Remove(vItem);
         m_AvailableQueue.Enqueue(vItem);
         }
 
