@@ -423,7 +423,6 @@ public class StandardAttributeLogic : ComponentBase
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22002);
         UIAnimationUtil.CommonCloseUI(m_worldLevelInfoPanel, OnTweenDisappearOver);
-        m_worldLevelInfoPanel.SetActive(false);
     }
 
     #endregion
