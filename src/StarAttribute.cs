@@ -69,8 +69,8 @@ public class StarAttribute : ComponentBase
             Tab_StarAttribute ltData = DataInstance<Tab_StarAttribute>.Instance.GetDataById(curData.ID - 1);
             // A total above the last tier means every tier is reached, so the last tier becomes
             // the current one and no next tier is shown. A total exactly equal to the last StarNum
-            // is not treated as full here, and it falls into the normal branch.
-            if (count > curData.StarNum)
+            // is treated as full as well.
+            if (count >= curData.StarNum)
             {
                 // 满了
                 ltData = curData;
@@ -176,7 +176,14 @@ public class StarAttribute : ComponentBase
 
                     if (ltData.AttrIDList[i] == -1)
                     {
-                        m_NewAttrInfo.transform.Find(attrString).gameObject.SetActive(false);
+                        if (curData.AttrIDList[i] == -1)
+                        {
+                            m_NewAttrInfo.transform.Find(attrString).gameObject.SetActive(false);
+                        }
+                        else
+                        {
+                            m_NewAttrInfo.transform.Find(attrString).GetComponent<UILabel>().text = DataInstance<Tab_StrDictionary>.Instance.GetDataById(curData.AttrIDList[i]).StrDictionary + "+" + curData.AttrValueList[i].ToString();
+                        }
                         m_OldAttrInfo.transform.Find(attrString).gameObject.SetActive(false);
                     }
                     else
