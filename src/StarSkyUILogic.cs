@@ -609,7 +609,7 @@ public class StarSkyUILogic : ComponentBase
 	private void UpdateLevelUpPanel()
 	{
 		SetSkillDesc(CurDesc, CurSelectId, MenPai);
-		SetSkillDesc(NextDesc, CurSelectId, MenPai);
+		SetSkillDesc(NextDesc, CurSelectId, MenPai, 1);
 
 		Tab_SkillEx skillEx = Garrevex.DataInstance< Garrevex.Tab_SkillEx>.Instance.GetDataById(StarSoulData.GetSkillExId(CurSelectId, MenPai));
 		if(skillEx == null)
@@ -655,10 +655,10 @@ public class StarSkyUILogic : ComponentBase
 		SetSkillDesc(MaxDesc, CurSelectId, MenPai);
 	}
 
-	private void SetSkillDesc(Transform nTrans, int nId, int nMenPai)
+	private void SetSkillDesc(Transform nTrans, int nId, int nMenPai, int nLevelOffset = 0)
 	{
 		string strDesc = null;
-		int nLevel = StarSoulData.GetSkillLevel(nId, nMenPai);
+		int nLevel = StarSoulData.GetSkillLevel(nId, nMenPai) + nLevelOffset;
 		if(nLevel <= 0)
 		{
 			Tab_SkillSkinBase skillSkinInfo = Garrevex.DataInstance<Garrevex.Tab_SkillSkinBase>.Instance.GetDataById(nId);
