@@ -505,8 +505,8 @@ public class StarSoulAttrUILogic : ComponentBase
         UIManager.SetLabel(ExpLabel, nTempExp.ToString() + "/[90D4FF]" + nTempMaxExp.ToString());
         ExpEffect.SetActive(fRate > float.Epsilon);
 
-        // A missing level row already returned above, so this branch never runs at this point.
-        tbSoulLevel = Garrevex.DataInstance<Garrevex.Tab_StarSoulLevel>.Instance.GetDataById(StarSoulData.Level);
+        // At the highest level there is no next row, so the bar shows full and the label is hidden.
+        tbSoulLevel = Garrevex.DataInstance<Garrevex.Tab_StarSoulLevel>.Instance.GetDataById(StarSoulData.Level + 1);
         if (null == tbSoulLevel)
         {
             ExpBar.Set(1f, true);
@@ -703,7 +703,7 @@ public class StarSoulAttrUILogic : ComponentBase
             Skill script = CheckAndAddComp<Skill>(curItem);//组件不存在的时候会自动添加组建
         }
 
-        for (int i = 0; i < SkillList.transform.childCount; ++i)
+        for (int i = 0; i < tempCount; ++i)
         {
             GameObject goSkill = SkillList.transform.GetChild(i).gameObject;
             Skill script = CheckAndAddComp<Skill>(goSkill);//组件不存在的时候会自动添加组建
