@@ -990,13 +990,17 @@ public class StarSoulLevelUpLogic : ComponentBase
         curYLevel = curYLevel < 0 ? 0 : curYLevel;
         x1 += x.Quality * 10000000 + curXLevel * 10000 + x.ID;
         y1 += y.Quality * 10000000 + curYLevel * 10000 + y.ID;
-        // Returns 1 when y ranks higher, so List.Sort puts larger keys first. Equal keys still
-        // return -1, never 0.
+        // Returns 1 when y ranks higher, so List.Sort puts larger keys first. Equal keys
+        // return 0.
         if (y1 > x1)
         {
             return 1;
         }
-        return -1;
+        if (y1 < x1)
+        {
+            return -1;
+        }
+        return 0;
 
     }
 
@@ -1183,7 +1187,7 @@ public class StarSoulLevelUpLogic : ComponentBase
         // call's state.
         if (NowSelectID == CurId && curLevel != NowLevel)
         {
-            if (curLevelStar != -1)
+            if (curLevelStar > 0)
             {
                 // Off then on restarts the effect on the star that was just lit.
                 StarEffect[curLevelStar - 1].SetActive(false);
