@@ -499,6 +499,11 @@ public class StarSoulStoneUIlogic : ComponentBase
             }
         }
 
+        for (int i = nShowIndex; i < PetSoulStoneList.transform.childCount; i++)
+        {
+            PetSoulStoneList.GetChild(i).gameObject.SetActive(false);
+        }
+
         // Buttons are wired after every row has been named, because InitBtn finds each stone
         // through its row name.
         InitBtn();
