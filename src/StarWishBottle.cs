@@ -84,6 +84,7 @@ public class StarWishBottle : ComponentBase
         if (null == data)  //服务器没有数据。（发的数据必定大于等于0）
         {
             UpdateBottleProgressValue(0);
+            slider.gameObject.SetActive(true);
             m_Effect.SetActive(false);
             m_limitFlag.SetActive(false);
             return;
