@@ -107,8 +107,7 @@ public class StarWishRewardShowPanel : ComponentBase
     {
         vItemList.Clear();
         vStrNum.Clear();
-        // The items shown in ShowItem are added with AddChild under m_Grid itself, not from the
-        // itemRoot01 pool.
+        // The items shown in ShowItem are taken from the itemRoot01 pool under m_Grid.
         NGUITools.HideChildren(m_Grid, itemRoot01);
         nIndex = 0;
         if (Item == null)
@@ -236,7 +235,7 @@ public class StarWishRewardShowPanel : ComponentBase
             return;
         }
         //获得显示出来的物品
-        GameObject iTem = NGUITools.AddChild(m_Grid.gameObject, m_TreasureShowItem);
+        GameObject iTem = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_TreasureShowItem);
         TreasureShowItem treasureShowItem = this.CheckAndAddComp<TreasureShowItem>(iTem);
         /**
          *	@tip 存在这样一种情况
