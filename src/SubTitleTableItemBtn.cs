@@ -175,7 +175,7 @@ public class SubTitleTableItemBtn : ComponentBase
             if (Owned)
             {
                 m_ownedSelectedObj.SetActive(m_selected);
-                m_unOwnedSelectedObj.SetActive(!m_selected);
+                m_unOwnedSelectedObj.SetActive(false);
                 if (m_tb == null || m_tb.Type == 0)
                 {
                     m_ownedSelectedNameLabel.gameObject.SetActive(m_selected);
@@ -186,7 +186,7 @@ public class SubTitleTableItemBtn : ComponentBase
             else
             {
                 m_unOwnedSelectedObj.SetActive(m_selected);
-                m_ownedSelectedObj.SetActive(!m_selected);
+                m_ownedSelectedObj.SetActive(false);
                 if (m_tb == null || m_tb.Type == 0)
                 {
                     m_unownedSelectedNameLabel.gameObject.SetActive(m_selected);
