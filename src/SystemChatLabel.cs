@@ -245,6 +245,7 @@ public class SystemChatLabel : ComponentBase
         if (index >= 0)
         {
             int length = nFullstring.Substring(index + SPACE.Length).IndexOf("]");
+            if (length < 0) return nFullstring;
             string strSprite = nFullstring.Substring(index + SPACE.Length, length);
             m_SpriteList.Add(strSprite);
 
