@@ -55,9 +55,9 @@ public class SystemShoutChatWindow : ComponentBase
         float w = m_Panel.GetViewSize().x;
         //面板所在坐标点
         float x = m_Panel.transform.localPosition.x;
-        // The label has fully left the view once its right edge passes x - w, a full panel width
-        // left of the panel origin.
-        m_LeftPosX = x - w;
+        // The label has fully left the view once its right edge passes x - w / 2, half a panel
+        // width left of the panel origin.
+        m_LeftPosX = x - w / 2;
 
         //文字向右偏移
         m_Label.transform.localPosition = new Vector3(w / 2 + x, 0, 0);
@@ -154,11 +154,11 @@ public class SystemShoutChatWindow : ComponentBase
 
     private void ShowHideGongGao(bool bShow)
     {
-        // Only hides the banner if it was active when the current shout started or ended. The
-        // bShow argument is not read.
+        // Only shows or hides the banner, as bShow asks, if it was active when the current shout
+        // started or ended.
         if (!m_isOnShow)
             return;
-        m_Main.SetActive(false);
+        m_Main.SetActive(bShow);
     }
 
     #endregion
