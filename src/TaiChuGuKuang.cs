@@ -524,7 +524,7 @@ public class TaiChuGuKuang : ComponentBase
                 {
                     Tab_WorldBoss vData = DataInstance<Tab_WorldBoss>.Instance.GetDataById(id);
                     if (vData != null)
-                        ResetUnit(kLabel.transform.parent, vData);
+                        ResetUnit(kLabel.transform.parent.parent, vData);
                 }
                 else
                 {   
@@ -645,18 +645,18 @@ public class TaiChuGuKuang : ComponentBase
         if (nCurTime > BossData.ShenShiTuTengTimeList[CurFloorId - 1])
         {
             strColor = ColorManager.ItemQualityColor[5];
-            ChatTool.SetTextColor(strColor, StrDictionary.GetClientDictionaryString(4711));
+            UIManager.SetLabel(TuTengDesc, ChatTool.SetTextColor(strColor, StrDictionary.GetClientDictionaryString(4711)));
         }
 
         strColor = ColorManager.UITextColor[1];
         if (nCurTime > BossData.ShenShiTuTengTimeList[(CurFloorId - 1) + 3])
         {
             strColor = ColorManager.ItemQualityColor[5];
-            ChatTool.SetTextColor(strColor, StrDictionary.GetClientDictionaryString(4711));
+            UIManager.SetLabel(TuTengTimeLabel, ChatTool.SetTextColor(strColor, StrDictionary.GetClientDictionaryString(4711)));
         }
         else
         {
-            ChatTool.SetTextColor(strColor, Utils.GetTimeStrByMilSec(BossData.ShenShiTuTengTimeList[(CurFloorId - 1) + 3] - nCurTime));
+            UIManager.SetLabel(TuTengTimeLabel, ChatTool.SetTextColor(strColor, Utils.GetTimeStrByMilSec(BossData.ShenShiTuTengTimeList[(CurFloorId - 1) + 3] - nCurTime)));
         }
     }
 
