@@ -267,10 +267,10 @@ public class TargerInfoBossLogic : ComponentBase
             }
             if (m_nLastLayerCount != 0)
             {
-                // Example of the colour cycle: 7 layers left gives index 1 for the current layer
-                // and index 2 for the one behind it.
-                int index = (m_nLastLayerCount - 1) % 5;
-                int nextIndex = m_nLastLayerCount % 5;
+                // Example of the colour cycle: 7 layers left gives index 2 for the current layer
+                // and index 1 for the one behind it.
+                int index = m_nLastLayerCount % 5;
+                int nextIndex = (m_nLastLayerCount - 1) % 5;
                 m_CurLayerSprite.spriteName = m_BloodSprite[index];
                 m_NextLayerSprite.spriteName = m_BloodSprite[nextIndex];
             }
