@@ -69,6 +69,7 @@ public class TargetItemLogic : ComponentBase
         { ETargetLogidID.ID_CardCopyScene, null },
         { ETargetLogidID.ID_KillMonster, null },
         { ETargetLogidID.ID_GuildBoss, OpenGuildBossBtnOnClick },
+        { ETargetLogidID.ID_GuildDinner, GotoGuildDinnerBtnOnClick },
         { ETargetLogidID.ID_ShenJueLu, null },
         { ETargetLogidID.ID_MiJingTiaoZhan, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_WorldBoss); } },
         { ETargetLogidID.ID_PersonalBoss, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_PersonalBoss); } },
