@@ -46,9 +46,14 @@ public class TempLeavePanel : ComponentBase
 			this.SetOKLabelTxt();
 		}
 		// Once the count reaches zero, the same path as a Go click runs. It ends in CloseUI, which
-		// stops further ticks.
+		// stops further ticks. With no matching farming spot, the panel just closes.
 		if (this.m_fCountDonwTime <= 0f)
 		{
+			if (MiniMapData.GetPerfectGuaJiMiniMapData() == null)
+			{
+				UIManager.CloseUI(428, true, false, null, new object[0]);
+				return;
+			}
 			this.OnGoToBtnClick();
 		}
 	}
