@@ -46,6 +46,7 @@ public class TemporaryDonateTipPanel : ComponentBase
         mDonateType = Type;
         mToDonatePlayerGuid = toDonatePlayerId;
         mRequestPlayerName = requestName;
+        SetChooseItemStateDefualt();
         GetCanDonateItemIdList(Type);
         SetHaveItemToDonateStateDefualt();
         SetDonateChooseIcon();
@@ -238,17 +239,18 @@ public class TemporaryDonateTipPanel : ComponentBase
     {
         // Selecting an item also switches the panel into item mode.
         OnClickChooseItemIcon();
+        int clickedItemId = int.Parse(go.transform.Find("ItemId").GetComponent<UILabel>().text);
+        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemByItemId(clickedItemId) == null)
+        {
+            LogModule.ErrorLog("Can not Get Item Form backPack");
+            return;
+        }
         if (mLastClickedDonateItem != null)
         {
             mLastClickedDonateItem.transform.Find("SelectIcon").gameObject.SetActive(false);
         }
         go.transform.Find("SelectIcon").gameObject.SetActive(true);
-        mClickedDonatedItemId = int.Parse(go.transform.Find("ItemId").GetComponent<UILabel>().text);
-        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemByItemId(mClickedDonatedItemId) == null)
-        {
-            LogModule.ErrorLog("Can not Get Item Form backPack");
-            return;
-        }
+        mClickedDonatedItemId = clickedItemId;
         // The selected slot is recorded only after the backpack check succeeds.
         Vector3 iconPos = UIRoot.list[0].transform.InverseTransformPoint(go.transform.position);
         iconPos.x = 200;
