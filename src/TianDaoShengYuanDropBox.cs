@@ -77,13 +77,22 @@ public class TianDaoShengYuanDropBox : ComponentBase
             return;
         }
         m_MiaoSuLabel.text = StrDictionary.GetClientDictionaryString(dataById2.LabelStrId);
+        for (int j = m_Grid.transform.childCount - 1; j >= 0; j--)
+        {
+            Transform child = m_Grid.transform.GetChild(j);
+            if (child.gameObject != m_Item)
+            {
+                child.parent = null;
+                UnityEngine.Object.Destroy(child.gameObject);
+            }
+        }
         // Item and count lists are read by the same index, so ItemNumList must be at least as long
         // as ItemIDList. Ids of 0 or less are skipped.
         for (int i = 0; i < dataById.ItemIDList.Count; i++)
         {
             if (dataById.ItemIDList[i] > 0)
             {
-                // Adds new children on every call without removing earlier ones.
+                // Adds new children for this stage; earlier ones were removed above.
                 GameObject gameObject = NGUITools.AddChild(m_Grid.gameObject, m_Item);
                 CItem cItem = new CItem();
                 cItem.ItemId = dataById.ItemIDList[i];
