@@ -275,8 +275,8 @@ public class TianDaoShengYuanPanel : ComponentBase
             return;
         }
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById2.MDId);
-        // The entry is blocked only when the count stored today exceeds AttendTimes.
-        if (TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive) == missionDataById / 100 && missionDataById % 100 > dataById2.AttendTimes)
+        // The entry is blocked when the count stored today reaches AttendTimes.
+        if (TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive) == missionDataById / 100 && missionDataById % 100 >= dataById2.AttendTimes)
         {
             MessageTipManager.ShowTips(24022);
             return;
