@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Games.Item;
 using Garrevex;
 using UnityEngine;
@@ -33,14 +34,14 @@ public class TianDaoShengYuanRank : ComponentBase
     }
 
     /// <summary>
-    /// Both lists are created only in InitAttr, so closing before any Init event would dereference
-    /// null.
+    /// Both lists are created only in InitAttr, so they may still be null when closing before any
+    /// Init event.
     /// </summary>
     public override void OnDestroy()
     {
-        m_LabelList.Clear();
+        m_LabelList?.Clear();
         m_MiaoSuLabel = null;
-        m_GameObjectList.Clear();
+        m_GameObjectList?.Clear();
         OnDisable();
     }
 
@@ -76,9 +77,9 @@ public class TianDaoShengYuanRank : ComponentBase
     {
         InitAttr();
         // nIndex is 1-based into the rank list from the server.
-        WELTATROTianDaoShengYuanRank weltaTroTianDaoShengYuanRank = GameManager.gameManager.PlayerDataPool.TianDaoShengYuanRank[nIndex - 1];
+        WELTATROTianDaoShengYuanRank weltaTroTianDaoShengYuanRank = GameManager.gameManager.PlayerDataPool.TianDaoShengYuanRank.ElementAtOrDefault(nIndex - 1);
         int num = 0;
-        for (num = 0; num < weltaTroTianDaoShengYuanRank.PlayerGuid.Count && num < 5; num++)
+        for (num = 0; weltaTroTianDaoShengYuanRank != null && num < weltaTroTianDaoShengYuanRank.PlayerGuid.Count && num < 5; num++)
         {
             m_LabelList[num].text = weltaTroTianDaoShengYuanRank.PlayerName[num];
         }
