@@ -84,17 +84,19 @@ public class TianDaoShengYuanWinPanel: CopyEndBasePanel
         {
             return;
         }
-        // Only a value of 0 shows the S child; any other value shows A. Neither child is turned
-        // off here, so a reused panel can show both.
+        // Only a value of 0 shows the S child; any other value shows A. The other child is turned
+        // off, so a reused panel shows only one.
         if (vMsg.CSEvaluation == 0)
         {
             //S级
             m_CSEvaluation.transform.Find("S").gameObject.SetActive(true);
+            m_CSEvaluation.transform.Find("A").gameObject.SetActive(false);
         }
         else
         {
             //A级
             m_CSEvaluation.transform.Find("A").gameObject.SetActive(true);            
+            m_CSEvaluation.transform.Find("S").gameObject.SetActive(false);
         }
         this.m_parent = parent;
         UIManager.SetLabel(m_TimeLabel, UITool.GetTimeStringBySec(vMsg.Time));
@@ -195,11 +197,13 @@ public class TianDaoShengYuanWinPanel: CopyEndBasePanel
     IEnumerator InitBoxInfo(GC_TianDaoShengYuanEnd vMsg)
     {
         int nMarkId = 0;
+        int nShown1 = 0;
         for (int i = 0; i < vMsg.ItemIdList_1.Count; i++)
         {
             if (vMsg.ItemIdList_1[i] > 0)
             {
                 GameObject item01 = NGUITools.GetChild(this.m_Grid.gameObject, itemRoot01, m_ItemCtrl);
+                nShown1++;
 
                 CItem vItem01 = new CItem();
 
@@ -257,9 +261,9 @@ public class TianDaoShengYuanWinPanel: CopyEndBasePanel
             EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_wupin_03_POP", item02, 0, "BG_UI_baoxiang_01", 5000);
 
             //动态计算显示位置       
-            if (i / 5 > nMarkId)
+            if ((nShown1 + i) / 5 > nMarkId)
             {
-                nMarkId = i / 5;
+                nMarkId = (nShown1 + i) / 5;
                 if (nMarkId >= 2)
                 {
                     Vector2 vClipOffset = new Vector2();
