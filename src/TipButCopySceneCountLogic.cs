@@ -207,8 +207,8 @@ public class TipButCopySceneCountLogic : ComponentBase
                 data = 0;
             else
                 data = missionData % 100;
-            // Kept in a field because the buy button checks it; zero or negative shows in red and
-            // the click only shows a tip.
+            // Kept in a field because the buy button checks it; zero or negative shows in red, and
+            // at zero the click only shows a tip.
             nResidue = vVipLmt.VIPList[vip_lvl] - data;
             if (nResidue > 0)
             {
@@ -274,6 +274,7 @@ public class TipButCopySceneCountLogic : ComponentBase
     void InitShenMoJiangYuBuyCountUI()
     {
         m_IsShenMoJiangYu = true;
+        m_CopySceneData = null;
         int vip_lvl = GameManager.gameManager.PlayerDataPool.VipLvl;
         Tab_VIPLimit vVipLmt = DataInstance<Tab_VIPLimit>.Instance.GetDataById(32);
         if (vVipLmt != null)
