@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Garrevex;
 using Games.GlobeDefine;
 using UnityEngine;
@@ -17,6 +18,7 @@ public class TipEnterCopySceneUILogic : ComponentBase
     private int TargetId;
     private int Id;
     private AttributeList list;
+    private Dictionary<UILabel, string> m_LabelBaseText = new Dictionary<UILabel, string>();
 
     public override void Awake()
     {
@@ -115,9 +117,14 @@ public class TipEnterCopySceneUILogic : ComponentBase
     private void SetLabelColor(UILabel label, bool bEnough)
     {
         // Quality colour 0 marks a stat that meets the requirement and colour 5 one that falls
-        // short. The label's current text is re-coloured, so the text must not already carry a
-        // colour tag.
-        string text = ChatTool.SetTextColor(bEnough ? ColorManager.ItemQualityColor[0] : ColorManager.ItemQualityColor[5], label.text.ToString());
+        // short. The label's text as first seen is kept and re-coloured on every call.
+        string baseText;
+        if (!m_LabelBaseText.TryGetValue(label, out baseText))
+        {
+            baseText = label.text.ToString();
+            m_LabelBaseText[label] = baseText;
+        }
+        string text = ChatTool.SetTextColor(bEnough ? ColorManager.ItemQualityColor[0] : ColorManager.ItemQualityColor[5], baseText);
         UIManager.SetLabel(label, text);
     }
 
