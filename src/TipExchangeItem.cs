@@ -34,6 +34,10 @@ public class TipExchangeItem : ComponentBase
     private int m_nPrice;
     private int m_nCountMax;
 
+    private Vector3 m_CostBasePos;
+    private Vector3 m_BuyBtnBasePos;
+    private int m_BgBaseHeight;
+
     private void SetAttributes()
     {
         AttributeList tAttrList = GetAttrList();
@@ -50,6 +54,10 @@ public class TipExchangeItem : ComponentBase
         m_CostPrice = tAttrList.m_lstGameObj[8].GetComponent<UILabel>();
         m_BuyBtn = tAttrList.m_lstGameObj[9];
         m_NumBoard = tAttrList.m_lstGameObj[10];
+
+        m_CostBasePos = m_CostObj.transform.localPosition;
+        m_BuyBtnBasePos = m_BuyBtn.transform.localPosition;
+        m_BgBaseHeight = m_BgIcon.height;
     }
 
     public override void Awake()
@@ -101,16 +109,16 @@ public class TipExchangeItem : ComponentBase
 
     /// <summary>
     /// Each 23-unit summary line after the first pushes the cost and button down by 23 and grows
-    /// the background. For example, height 69 gives 3 lines and an extra 46. The shifts use +=, so
-    /// they add up if init runs twice on the same instance.
+    /// the background. For example, height 69 gives 3 lines and an extra 46. The shifts start from
+    /// the layout captured at setup, so repeated init gives the same result.
     /// </summary>
     void UpdateSize()
     {
         int nAdd = m_ItemSummary.height / 23;
-        m_CostObj.transform.localPosition += new Vector3(0, -(nAdd - 1) * 23, 0);
-        m_BuyBtn.transform.localPosition += new Vector3(0, -(nAdd - 1) * 23, 0);
+        m_CostObj.transform.localPosition = m_CostBasePos + new Vector3(0, -(nAdd - 1) * 23, 0);
+        m_BuyBtn.transform.localPosition = m_BuyBtnBasePos + new Vector3(0, -(nAdd - 1) * 23, 0);
 
-        m_BgIcon.height += (nAdd - 1) * 23;
+        m_BgIcon.height = m_BgBaseHeight + (nAdd - 1) * 23;
         m_BgIcon.transform.localPosition = new Vector3(0, m_BgIcon.height / 2, 0);
     }
 
