@@ -168,7 +168,7 @@ public class TipFuncPer : ComponentBase
     }
     void PlayCharacterAnim(Transform res)
     {
-        if (m_UIModel.transform.childCount > 0 && m_CharacterAnims == null)
+        if (m_UIModel.transform.childCount > 0)
         {
             m_CharacterAnims = res.GetComponentsInChildren<Animation>();
         }
@@ -209,7 +209,7 @@ public class TipFuncPer : ComponentBase
         // units wide. Near the end it is clamped so four items stay in view. Example: id 3 shifts
         // by 2 × 220.
         int tmpIndex = m_CurFuncPerId - 1;
-        if (m_CurFuncPerId >= tabdata.Count - 4)
+        if (m_CurFuncPerId > tabdata.Count - 4)
         {
             tmpIndex = tabdata.Count - 4;
         }
@@ -325,6 +325,7 @@ public class TipFuncPer : ComponentBase
             {
                 m_UIModel.ShowUIModel(tabChar.ResPath, tabChar.Id);
             }
+            m_IsSetAni = false;
             UpdatePlayAnim();
         }
         else
@@ -391,7 +392,7 @@ public class TipFuncPer : ComponentBase
         m_FuncPerPanel.SetActive(true);
         m_HistoryPanel.SetActive(false);
         m_ScrollViewPanel.gameObject.SetActive(false);
-        if (m_UIModel.gameObject != null)
+        if (m_UIModel.gameObject != null && !m_FuncTex.gameObject.activeSelf)
         {
             m_UIModel.gameObject.SetActive(true);
         }
