@@ -72,13 +72,14 @@ internal class TipGotoWorldBossUILogic : ComponentBase
     private void InitPanel(WorldBossData.PositionData data)
     {
         vData = data;
+        Del = null;
         ShowEnterCopyScenePanel();
     }
 
     /// <summary>
     /// Opening through this path installs the reset-point callback, so the OK button resets a scene
-    /// point instead of travelling. Del is never cleared, so it stays set for later openings
-    /// through InitPanel.
+    /// point instead of travelling. Del is cleared again when the panel opens through
+    /// InitPanel.
     /// </summary>
     private void InitPanelWithDel(int nId)
     {
