@@ -113,9 +113,8 @@ public class TipHuLing : ComponentBase
         this.m_RightAttrs = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            // Every right-side row points at the same object, list[45], so hiding one right
-            // attribute hides them all.
-            this.m_RightAttrs[i] = list[45];
+            // Right rows use list[43], [44] and [45]; row 0 is the level row and is never toggled.
+            this.m_RightAttrs[i] = list[43 + i];
             // Left rows use list[41], [42] and [43]; row 0 is the level row and is never toggled.
             this.m_LeftAttrs[i] = list[41 + i];
         }
