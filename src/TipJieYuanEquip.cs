@@ -407,8 +407,9 @@ public class TipJieYuanEquip : ComponentBase
     /// </summary>
     void InitBaseAttr()
     {
-        // The section is built only while its root is empty, so a reused panel keeps the first
-        // item's base attributes.
+        // The root is cleared first, so a reused panel rebuilds the base attributes for the
+        // current item.
+        ClearChildren(m_BaseAttrRoot);
         if (m_BaseAttrTip != null && m_BaseAttrRoot.transform.childCount == 0)
         {
             GameObject goTip = NGUITools.AddChild(m_BaseAttrRoot, m_BaseAttrTip);
@@ -427,7 +428,8 @@ public class TipJieYuanEquip : ComponentBase
     /// </summary>
     void InitFenJieAttr()
     {
-        // Same only-once rule: decompose attributes are built only while the root has no child.
+        // Same rule: the root is cleared, then decompose attributes are built for the current item.
+        ClearChildren(m_FenJieAttrRoot);
         if (m_FenJieAttrTip != null && m_FenJieAttrRoot.transform.childCount == 0)
         {
             GameObject goTip = NGUITools.AddChild(m_FenJieAttrRoot, m_FenJieAttrTip);
@@ -443,6 +445,7 @@ public class TipJieYuanEquip : ComponentBase
     /// </summary>
     public void InitSuitAttr()
     {
+        ClearChildren(m_SuitAttrRoot);
         if (m_SuitAttrTip != null && m_SuitAttrRoot.transform.childCount == 0)
         {
             // A SuitId of 0 means no suit, so no suit block is added and UpdateSize adds no suit
@@ -456,6 +459,17 @@ public class TipJieYuanEquip : ComponentBase
         }
     }
     #endregion
+
+    private void ClearChildren(GameObject root)
+    {
+        Transform tr = root.transform;
+        while (tr.childCount > 0)
+        {
+            Transform child = tr.GetChild(0);
+            child.parent = null;
+            UnityEngine.Object.Destroy(child.gameObject);
+        }
+    }
 
     #region 界面按钮相关
     /// <summary>
@@ -622,12 +636,12 @@ public class TipJieYuanEquip : ComponentBase
 
     public void ClosePopEquipUI()
     {
-        if (m_EquipCtrl != null)
+        if (m_ItemCtrl != null)
         {
-            m_EquipCtrl.SetSelect(false);
+            m_ItemCtrl.SetSelect(false);
         }
         // Clears the reference after deselecting so later close checks have no item to deselect.
-        m_EquipCtrl = null;
+        m_ItemCtrl = null;
     }
     #endregion
 }
