@@ -154,6 +154,10 @@ public class TipJieYuanItem : ComponentBase
                 ShowBtn();
             }
         }
+        else
+        {
+            m_IsShowButton = false;
+        }
 
         UpdateSize(pos, bIsRight);
     }
