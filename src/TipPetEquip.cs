@@ -178,6 +178,10 @@ public class TipPetEquip : ComponentBase
 		}
 
 		// The action button is never offered on another player's tip or an auction tip.
+		if (GameManager.gameManager.OtherPlayerData.IsOtherTips || GameManager.gameManager.PlayerDataPool.IsAuctionTip)
+		{
+			m_IsShowButton = false;
+		}
 		if (!GameManager.gameManager.OtherPlayerData.IsOtherTips && !GameManager.gameManager.PlayerDataPool.IsAuctionTip)
 		{
 			if (bIsShowButton)
