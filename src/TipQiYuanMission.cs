@@ -29,8 +29,8 @@ public class TipQiYuanMission : ComponentBase
     public override void Awake()
     {
         InitInspector();
-        // OnEnable and Start are called by hand from Awake, so the engine's own calls may register
-        // the handler and build the rows a second time.
+        // OnEnable and Start are called by hand from Awake; Start is called nowhere else, so the
+        // rows are built once.
         OnEnable();
         Start();
     }
@@ -80,13 +80,14 @@ public class TipQiYuanMission : ComponentBase
             List<WELTATROXingYunMissionData> dataList = mXingyunData.MissionListData;
             if (dataList.Count > 0)
             {
-                // Updates reuse rows by child index, so the grid must already hold at least as
-                // many children as the list has entries.
+                // Updates reuse rows by child index and add a row for each entry beyond them.
                 for (int i = 0; i < dataList.Count; i++)
                 {
-                    QiYuanMissionItem item = CheckAndAddComp<QiYuanMissionItem>(m_MissionGrid.transform.GetChild(i).gameObject, true, null);
+                    var obj = i < m_MissionGrid.transform.childCount ? m_MissionGrid.transform.GetChild(i).gameObject : NGUITools.AddChild(m_MissionGrid.gameObject, m_MissionItemObj, false);
+                    QiYuanMissionItem item = CheckAndAddComp<QiYuanMissionItem>(obj, true, null);
                     item.InitItem(dataList[i]);
                 }
+                m_MissionGrid.Reposition();
             }
         }
     }
