@@ -46,8 +46,7 @@ public class TipQingXuanControl : ComponentBase
 		m_Title = CheckAndAddComp<UICommonTitle>(tList[0]);
 		m_Title.Init(603, true, false, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO, MONEYTYPE.MONEYTYPE_INVALID);
 		m_Title.closeCallBack = OnBtnClose;
-		// Both sub-panels start hidden; SelectEnterPanel activates one, and a later request can
-		// leave both visible.
+		// Both sub-panels start hidden; SelectEnterPanel activates one and hides the other.
 		m_TipQingXuanBuild.gameObject.SetActive(false);
 		m_TipQingXuanBoss.gameObject.SetActive(false);
 	}
@@ -77,6 +76,7 @@ public class TipQingXuanControl : ComponentBase
 		switch (eType)
 		{
 			case Garrevex.ECSTipQXType.Type_Build:
+				m_TipQingXuanBoss.SetRootObjActive(false);
 				m_TipQingXuanBuild.SetRootObjActive(true);
 				if (m_Title != null)
 				{
@@ -84,6 +84,7 @@ public class TipQingXuanControl : ComponentBase
 				}
 				break;
 			case Garrevex.ECSTipQXType.Type_Boss:
+				m_TipQingXuanBuild.SetRootObjActive(false);
 				m_TipQingXuanBoss.SetRootObjActive(true);
 				if (m_Title != null)
 				{
