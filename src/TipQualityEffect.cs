@@ -30,13 +30,13 @@ public class TipQualityEffect : ComponentBase
     }
 
     // Hidden by default and shown only when an item is given, so a null item leaves no title.
-    m_ItemTitle.gameObject.SetActive(false);
+    if (m_ItemTitle != null) m_ItemTitle.gameObject.SetActive(false);
 
     if (vItem != null)
     {
-      m_ItemTitle.gameObject.SetActive(true);
+      if (m_ItemTitle != null) m_ItemTitle.gameObject.SetActive(true);
       // Cleared so a tip reused for a lower-tier item shows no stale title.
-      m_ItemTitle.spriteName = "";
+      if (m_ItemTitle != null) m_ItemTitle.spriteName = "";
       int nStartCount = vItem.StartCount;
       // Items with a positive RMBAttribute use separate titles and effects; quality 5 always gets
       // a title, choosing the sprite by star count.
@@ -44,8 +44,11 @@ public class TipQualityEffect : ComponentBase
       {
         if (vItem.GetQuality() == 5)
         {
-          if (nStartCount <= 2) m_ItemTitle.spriteName = "Icon_tips17_0";
-          else m_ItemTitle.spriteName = "Icon_tips14_0";
+          if (m_ItemTitle != null)
+          {
+            if (nStartCount <= 2) m_ItemTitle.spriteName = "Icon_tips17_0";
+            else m_ItemTitle.spriteName = "Icon_tips14_0";
+          }
           // Adds the effect only while the root has exactly one child, so repeated calls never
           // stack copies.
           if (m_EffectRoot.transform.childCount == 1) NGUITools.AddChild(m_EffectRoot, m_TaiGuRedEffect);
@@ -54,7 +57,7 @@ public class TipQualityEffect : ComponentBase
         {
           if (nStartCount >= 3)
           {
-            m_ItemTitle.spriteName = "Icon_tips16_0";
+            if (m_ItemTitle != null) m_ItemTitle.spriteName = "Icon_tips16_0";
             if (m_EffectRoot.transform.childCount == 1) NGUITools.AddChild(m_EffectRoot, m_TaiGuGoldEffect);
           }
         }
@@ -65,7 +68,7 @@ public class TipQualityEffect : ComponentBase
         {
           if (nStartCount >= 3)
           {
-            m_ItemTitle.spriteName = "Icon_tips18_0";
+            if (m_ItemTitle != null) m_ItemTitle.spriteName = "Icon_tips18_0";
             if (m_EffectRoot.transform.childCount == 1) NGUITools.AddChild(m_EffectRoot, m_RedEffect);
           }
         }
@@ -73,7 +76,7 @@ public class TipQualityEffect : ComponentBase
         {
           if (nStartCount >= 3)
           {
-            m_ItemTitle.spriteName = "Icon_tips15_0";
+            if (m_ItemTitle != null) m_ItemTitle.spriteName = "Icon_tips15_0";
             if (m_EffectRoot.transform.childCount == 1) NGUITools.AddChild(m_EffectRoot, m_GoldEffect);
           }
         }
