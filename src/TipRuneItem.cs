@@ -155,6 +155,7 @@ public class TipRuneItem : ComponentBase
     // attributes and the unlock condition.
     if (m_SelectItem.ItemId < 161000010)
     {
+      m_AttrListTr.GetChild(0).gameObject.SetActive(true);
       m_AttrListTr.GetChild(0).GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(1662174) + vRuneTab.Exp.ToString() + StrDictionary.GetClientDictionaryString(1662175);
       m_AttrListTr.GetChild(1).gameObject.SetActive(false);
     }
@@ -177,6 +178,7 @@ public class TipRuneItem : ComponentBase
           // afterwards.
           MyStrBuilder.Recycle(sb);
           string strAttr = szAttrNum;
+          m_AttrListTr.GetChild(i).gameObject.SetActive(true);
           m_AttrListTr.GetChild(i).GetComponent<UILabel>().text = strAttr;
         }
         else
