@@ -202,12 +202,12 @@ public class TipSaoDangByJh : ComponentBase
 
     private void InitMopUpNeedUI(Tab_CopySceneLimit vCopySceneData, Tab_ActivityBase vData)
     {
-        m_Data = vData;
-        Tab_MopUpBase tabData = DataInstance<Tab_MopUpBase>.Instance.GetDataById(m_Data.MopUpID);
+        Tab_MopUpBase tabData = DataInstance<Tab_MopUpBase>.Instance.GetDataById(vData.MopUpID);
         if (tabData == null)
         {
             return;
         }
+        m_Data = vData;
         m_CopySceneData = vCopySceneData;
 
         int MopUpData = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_Data.MopUpMDID);
@@ -229,10 +229,12 @@ public class TipSaoDangByJh : ComponentBase
 
         int CountHave = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(tabData.ItemID);
 
-        // This only clears the flag, never sets it; UpdateCostItem sets it again when items
+        // The flag follows whether enough items are held; UpdateCostItem sets it again when items
         // change.
         if (CountHave < needCount)
             m_bCanMopUp = false;
+        else
+            m_bCanMopUp = true;
 
         CItem item = new CItem();
         item.ItemId = tabData.ItemID;
