@@ -107,20 +107,23 @@ public class TipSellItemUILogic : ComponentBase
         // on every refresh.
         NGUITools.HideChildren(m_SellGrid, itemRoot01);
         int nCount = m_CacheList.Count;
-        // At most TOTAL_COUNT (50) slots are shown. Cached items past index 49 get no slot and no
-        // price is added for them here, but they stay in m_CacheList and are still sold.
+        m_nSellPrice = 0;
+        // At most TOTAL_COUNT (50) slots are shown. Cached items past index 49 get no slot, but
+        // their price is still added and they stay in m_CacheList and are still sold.
         for (int i = 0; i < TOTAL_COUNT; i++)
         {
             var obj = NGUITools.GetChild(m_SellGrid.gameObject, itemRoot01, m_SellItemObj);
             if (i < nCount)
             {
                 CItem item = m_CacheList[i];
-                // A fresh prefab instance goes under the slot on every refresh.
-                GameObject itemCtrl = UnityEngine.Object.Instantiate(m_CommonItemPrefab, obj.transform);
+                // A prefab instance already under the slot is reused; otherwise a fresh one is made.
+                Transform oldItem = obj.transform.Find("Item");
+                GameObject itemCtrl = oldItem != null ? oldItem.gameObject : UnityEngine.Object.Instantiate(m_CommonItemPrefab, obj.transform);
                 itemCtrl.SetActive(true);
                 itemCtrl.name = "Item";
                 UIItemCtrl tItemCtrl = CheckAndAddComp<UIItemCtrl>(itemCtrl);
                 tItemCtrl.ChangeItem(item, m_tipSellItemCtrlBitNum);
+                tItemCtrl.SetSelect(false);
 
 
                 TweenScale tw = itemCtrl.GetComponent<TweenScale>();
@@ -136,10 +139,13 @@ public class TipSellItemUILogic : ComponentBase
                 tw.duration = 0.15f;
 
                 UIEventListener.Get(tItemCtrl.gameObject).onClick = CancleItem;
-                // The total is added on top of the previous value, so it matches the list only
-                // while each item is added once.
+                // The total is rebuilt from zero over the whole cached list on each refresh.
                 m_nSellPrice += item.GetCommonItemTab.SellPrice;
             }
+        }
+        for (int i = TOTAL_COUNT; i < nCount; i++)
+        {
+            m_nSellPrice += m_CacheList[i].GetCommonItemTab.SellPrice;
         }
 
         UpdateSellPrice();
