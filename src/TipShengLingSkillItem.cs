@@ -152,15 +152,18 @@ public class TipShengLingSkillItem : ComponentBase
         if (bIsLock)
         {
             // m_IsJustOne decides in UpdateSize whether the second section's height is counted.
-            m_IsJustOne = false;
+            m_IsJustOne = vNextData == null;
 
             m_SkillRoot1.SetActive(true);
             m_SkillDesc1.text = StrDictionary.GetClientDictionaryString(1662361);
             m_DescLabel1.text = StrDictionary.GetClientDictionaryString(CurSkillData.SkillDescId);
 
-            m_SkillRoot2.SetActive(true);
-            m_SkillDesc2.text = StrDictionary.GetClientDictionaryString(1662362) + nLevel.ToString();
-            m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData.SkillDescId);
+            if (vNextData != null)
+            {
+                m_SkillRoot2.SetActive(true);
+                m_SkillDesc2.text = StrDictionary.GetClientDictionaryString(1662362) + nLevel.ToString();
+                m_DescLabel2.text = StrDictionary.GetClientDictionaryString(vNextData.SkillDescId);
+            }
         }
         else if (bIsFull)
         {
