@@ -56,6 +56,7 @@ public class TipShengLingSpecialItem : ComponentBase
             // table row keep their previous contents.
             if (i < vSkillList.Count)
             {
+                item.gameObject.SetActive(true);
                 var vData = DataInstance<Tab_ShengLingLevelUp>.Instance.GetDataById(vSkillList[i]);
                 if (vData != null)
                 {
