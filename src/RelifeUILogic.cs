@@ -620,10 +620,9 @@ public class RelifeUILogic : ComponentBase
 					if (m_NirvanaBtnLabel.text != StrDictionary.GetClientDictionaryString(1662007))
 					{
 						int tmpsecond = 10 - ((int)s.TotalSeconds);
-						// The plain text is restored only when exactly 0 seconds remain. The check
-						// runs every 0.3 s on whole seconds, so the value 0 is normally hit before
-						// it turns negative.
-						if (tmpsecond == 0)
+						// The plain text is restored once 0 or fewer seconds remain, so a skipped
+						// tick cannot leave a negative value on the label.
+						if (tmpsecond <= 0)
 						{
 							m_NirvanaBtnLabel.text = StrDictionary.GetClientDictionaryString(1662007);
 						}
