@@ -569,8 +569,7 @@ public class PropertyIntroPanel : ComponentBase
                 valueStr = UIManager.GetAttrValueTxt(m_OtherRoleAttrData.HpMax, EPropertyType.EProperty_HpMax);
                 break;
             case EPropertyType.EProperty_PAttack: //物理（魔法）攻击
-                Tab_RoleBaseAttr m_baseSelfAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(ObjManager.GetInstance().MainPlayer.BaseAttr.RoleBaseID);
-                if (m_baseSelfAttr != null && m_baseSelfAttr.AttackType == (int)EM_ATAT_TYPE.ATK_TYPE_PHYSIC)
+                if (m_OtherRoleAttrData.MenPai == 10 || m_OtherRoleAttrData.MenPai == 30)
                 {
                     valueStr = UIManager.GetAttrValueTxt(m_OtherRoleAttrData.PMAttack, EPropertyType.EProperty_PAttack);
                     valueLabelSb.Remove(0, valueLabelSb.Length);
