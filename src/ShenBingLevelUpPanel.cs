@@ -453,8 +453,9 @@ public class ShenBingLevelUpPanel : ComponentBase
             return;
         }
 
-        // -1 means the previous click found no material. Auto mode stops here; a manual click only
-        // shows the out-of-stock tip, and the gift pack if it applies.
+        // -1 means the previous click found no material. Auto mode stops here; a manual click
+        // shows the out-of-stock tip, and the gift pack if it applies, while the selected material
+        // is still empty, and goes on once it is owned.
         if (nCurIndex == -1)
         {
             if (isAuto)
@@ -469,9 +470,8 @@ public class ShenBingLevelUpPanel : ComponentBase
                 if (!CanShowBuyGift() && Utils.CanShowGiftBox())
                     SendBuyGiftMsg();
                 MessageTipManager.ShowTips(2108);
+                return;
             }
-
-            return;
         }
 
         // Resynchronises with the material the player currently has selected before checking
