@@ -265,6 +265,7 @@ public class ZhuShenUnLockPanel : ComponentBase
             return;
         }
 
+        nCurIndex = m_ZhuShenLogic.NQuaityID;
         if (nCurIndex == -1)
         {
             if(isAuto)
@@ -274,7 +275,6 @@ public class ZhuShenUnLockPanel : ComponentBase
             MessageTipManager.ShowTips(2108);
             return;
         }
-        nCurIndex = m_ZhuShenLogic.NQuaityID;
 
         // When the selected grade is empty it searches the other grades from highest down and
         // switches selection to the first owned one; auto then spends it next tick.
@@ -305,6 +305,10 @@ public class ZhuShenUnLockPanel : ComponentBase
             }
             else
             {
+                if(isAuto)
+                {
+                    CancelAutoUnLock();
+                }
                 MessageTipManager.ShowTips(2108);
                 m_ZhuShenLogic.UpdateSelectCostItem(false);
             }
