@@ -175,7 +175,7 @@ public class FuDaiRewardShowPanel : ComponentBase
             return;
         }
 
-        GameObject tempItem = NGUITools.AddChild(m_Grid.gameObject, m_TreasureShowItem);
+        GameObject tempItem = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_TreasureShowItem);
         var treasureShowItem = CheckAndAddComp<TreasureShowItem>(tempItem, true);
         treasureShowItem.Init(vItemList[nIndex], vStrNum[nIndex]);
 
