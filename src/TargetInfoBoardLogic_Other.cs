@@ -152,8 +152,8 @@ public class TargetInfoBoardLogic_Other : ComponentBase
     private void SetOHeadIcon()
     {
         if (m_ScenePoint.gameObject.activeSelf) { m_ScenePoint.gameObject.SetActive(false); }
-        // May return null when the target is not in the scene. The table lookups below read
-        // objCharacter.BaseAttr without checking for that.
+        // May return null when the target is not in the scene. The table lookups below are
+        // skipped in that case.
         Obj_Character objCharacter = ObjManager.GetInstance().FindObjCharacterInScene(m_OtherPlayerId);
 
         if (m_bIsPlayer)
@@ -167,7 +167,7 @@ public class TargetInfoBoardLogic_Other : ComponentBase
             }
             else
             {
-                Tab_RoleBaseAttr t_RoleBaseAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(objCharacter.BaseAttr.RoleBaseID);
+                Tab_RoleBaseAttr t_RoleBaseAttr = objCharacter == null ? null : DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(objCharacter.BaseAttr.RoleBaseID);
                 if (t_RoleBaseAttr != null && t_RoleBaseAttr.CharModelID != -1)
                 {
                     Tab_CharModel charModel = DataInstance<Tab_CharModel>.Instance.GetDataById(t_RoleBaseAttr.CharModelID);
@@ -190,7 +190,7 @@ public class TargetInfoBoardLogic_Other : ComponentBase
             }
             m_HeadIcon.transform.localPosition = new Vector3(-124, -47, 0);
 
-            Tab_RoleBaseAttr t_RoleBaseAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(objCharacter.BaseAttr.RoleBaseID);
+            Tab_RoleBaseAttr t_RoleBaseAttr = objCharacter == null ? null : DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(objCharacter.BaseAttr.RoleBaseID);
             if (t_RoleBaseAttr != null && t_RoleBaseAttr.ScenePoint > 0)
             {
                 if (!m_ScenePoint.gameObject.activeSelf) { m_ScenePoint.gameObject.SetActive(true); }
