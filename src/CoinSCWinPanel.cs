@@ -64,10 +64,12 @@ public class CoinSCWinPanel : CopyEndBasePanel
         if (vMsg.IsFirstVictory)
         {
             m_CSEvaluation.transform.Find("S").gameObject.SetActive(true);
+            m_CSEvaluation.transform.Find("A").gameObject.SetActive(false);
         }
         else
         {
             m_CSEvaluation.transform.Find("A").gameObject.SetActive(true);
+            m_CSEvaluation.transform.Find("S").gameObject.SetActive(false);
         }
 
 		m_parent = parent;
