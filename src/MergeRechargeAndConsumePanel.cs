@@ -156,6 +156,9 @@ public class MergeRechargeAndConsumePanel : ComponentBase
     /// </summary>
     public void UpdatePanel()
     {
+        // An update event arriving before SwitchTag has set the tables leaves the panel as it is.
+        if (vCurRechargeTab == null)
+            return;
         // Hides the previous rows so GetChild can reuse them and only this call's tiers stay
         // visible.
         NGUITools.HideChildren(m_ItemGrid, itemRoot01);
