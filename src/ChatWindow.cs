@@ -1221,7 +1221,9 @@ public class ChatWindow : ComponentBase
         string inStr = InputWindow.value;
         if (InputWindow.value.Contains("\n"))
         {
+            // Setting the value calls this again with the stripped text.
             InputWindow.value = InputWindow.value.Replace("\n", "");
+            return;
         }
         if (inStr.Equals(mInputStr))
         {
@@ -1229,6 +1231,12 @@ public class ChatWindow : ComponentBase
         }
         else if (inStr.Contains(mInputStr))
         {
+            // Text added in front of the old text moves every link by its length.
+            int addLen = inStr.IndexOf(mInputStr, StringComparison.Ordinal);
+            for (int i = 0; addLen > 0 && i < mUrlDataList.Count; ++i)
+            {
+                mUrlDataList[i].StartPos += addLen;
+            }
             mInputStr = inStr;
             return;
         }
@@ -1446,6 +1454,12 @@ public class ChatWindow : ComponentBase
         string srcmsg = msg;
         string trgmsg = msg;
         int basepos = 0;
+        // Link positions are shifted below; a rejected message keeps its input, so they are put back.
+        List<int> oldStartPos = new List<int>();
+        for (int k = 0; k < mUrlDataList.Count; ++k)
+        {
+            oldStartPos.Add(mUrlDataList[k].StartPos);
+        }
         // First pass: push the absolute index of every "[:" opener. The last opener ends up on top
         // of the stack.
         while (srcmsg.Contains("[:"))
@@ -1533,6 +1547,10 @@ public class ChatWindow : ComponentBase
         if ((tmpStr.Length + EMOTIONLENGTH * addLen) > MSGMAXLENGTH)
         {
             result = false;
+            for (int k = 0; k < mUrlDataList.Count; ++k)
+            {
+                mUrlDataList[k].StartPos = oldStartPos[k];
+            }
         }
         return result;
     }
