@@ -241,6 +241,22 @@ public class Job24CompanionTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the item tip did not open");
         Assert.Equal("Beast Essence", UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel).GetComponent<AttributeList>().m_lstLabel[0].text);
         UIManager.CloseUI(UIInfo.CommonItemTipPanel);
+        // Its double click puts nothing on the beast (no gear, Component -1): no ask is sent and nothing is thrown.
+        var thrown = new System.Collections.Generic.List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if ((text + stack).Contains("Exception")) thrown.Add(text.Split('\n')[0]); };
+        int equips = ServerLog.Count("CG_EquipShenShouItem_Ask");
+        Application.logMessageReceived += onLog;
+        try
+        {
+            Assert.True(UICamera.Click(essence.gameObject) && UICamera.Click(essence.gameObject));
+            Program.RunFrames(10);
+        }
+        finally
+        {
+            Application.logMessageReceived -= onLog;
+        }
+        Assert.True(thrown.Count == 0, "the essence's double click threw: " + string.Join("; ", thrown));
+        Assert.Equal(equips, ServerLog.Count("CG_EquipShenShouItem_Ask"));
         Game.Click(tabs[1].obj);
         ShenShouEquipUILogic page = null;
         Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentInChildren<ShenShouEquipUILogic>(window)) != null && page.gameObject.activeSelf, 100), "the Strengthen tab did not show the strengthen page");
