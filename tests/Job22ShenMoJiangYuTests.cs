@@ -81,6 +81,28 @@ public class Job22ShenMoJiangYuTests
     }
 
     [Fact]
+    public void ADeadBossWhoseRespawnTimePassesWhileTheWindowIsOpenIsDrawnAlive()
+    {
+        Game.EnterScene();
+        // The server kills boss 8001 (the chat line "shenmodie": back in five seconds); the window, opened then, draws its
+        // unit dead with its countdown.
+        Game.ChatLine("shenmodie", Game.WorldChannel);
+        WorldBossData bosses = GameManager.gameManager.PlayerDataPool.WorldBossData;
+        Assert.True(Game.FramesUntil(() => bosses.IsBossDie(8001), 300), "the boss did not die");
+        OpenFromTheRacingTask();
+        Transform unit = UIManager.GetUIByUIInfo(ShenMoJiangYuUI).transform.Find("LeftList/Scroll View/List/8001");
+        Assert.True(unit.Find("Normal/CountDown").gameObject.activeSelf, "the dead boss's unit shows no countdown");
+        Assert.False(unit.Find("Normal/Alive").gameObject.activeSelf, "the dead boss's unit is drawn alive");
+        // Once its respawn time passes, the window's one-second tick draws the unit alive again, named, its countdown gone.
+        Assert.True(Game.FramesUntil(() => unit.Find("Normal/Alive").gameObject.activeSelf, 300), "the respawned boss's unit is not drawn alive");
+        Assert.False(unit.Find("Normal/CountDown").gameObject.activeSelf, "the respawned boss's unit still shows its countdown");
+        Assert.Equal("Demon LordLv.1", unit.Find("Normal/Alive/Name").GetComponent<UILabel>().text);
+        UIManager.CloseUI(ShenMoJiangYuUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(859), 100), "the racing window did not come back");
+        UIManager.CloseUI(859);
+    }
+
+    [Fact]
     public void TheActivityWindowsShenMoRealmJoinOpensTheManMoDaoWindowListingItsBoss()
     {
         // The activity window's ShenMo Realm row (activity 700) opens by its Join the ManMoDao window (385), which lists its
