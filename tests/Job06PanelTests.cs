@@ -26,17 +26,36 @@ public class Job06PanelTests
 
     /// <summary>
     /// The function menu's Qi Yuan entry opens the Qi Yuan window (652), which asks the server for its award
-    /// records (CG_OpenQiYuanBaoGe_Ask); its award record button lists them; its close button closes it.
+    /// records (CG_OpenQiYuanBaoGe_Ask); its award record button, clicked before the (late) answer, throws
+    /// nothing; once answered, it lists them; its close button closes it.
     /// </summary>
     [Fact]
     public void TheQiYuanWindowsAwardRecordButtonListsTheServersRecords()
     {
         Game.EnterScene();
-        int answered = ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_QiYuan).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(652), 100), "the qi yuan window did not open");
-        Assert.True(Game.FramesUntil(() => ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret") > answered, 100), "the award records were not answered");
         AttributeList window = UIManager.GetUIByUIInfo(652).GetComponent<AttributeList>();
+        var thrown = new System.Collections.Generic.List<string>();
+        UnityEngine.Application.LogCallback onLog = (text, stack, type) =>
+        {
+            if ((text + stack).Contains("Exception"))
+            {
+                thrown.Add(text + "\n" + stack);
+            }
+        };
+        UnityEngine.Application.logMessageReceived += onLog;
+        try
+        {
+            Game.Click(window.m_lstUIButton[3].gameObject);
+        }
+        finally
+        {
+            UnityEngine.Application.logMessageReceived -= onLog;
+        }
+        Assert.True(thrown.Count == 0, "the award record button clicked before the answer threw: " + string.Join("\n", thrown));
+        int answered = ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret");
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret") > answered, 100), "the award records were not answered");
         Game.Click(window.m_lstUIButton[3].gameObject);
         UnityEngine.GameObject records = window.m_lstGameObj[1];
         Assert.True(Game.FramesUntil(() => records.activeInHierarchy && System.Array.Exists(records.GetComponentsInChildren<UILabel>(), l => l.text == "Liu wished and won Spirit Stone*5 "), 100), "the award records did not show");
