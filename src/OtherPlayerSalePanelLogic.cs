@@ -129,8 +129,7 @@ public class OtherPlayerSalePanelLogic : ComponentBase
                     m_ItemGuidTr.GetChild(i).gameObject.SetActive(false);
                 }
 
-                // This runs once per child inside the loop. When the list is empty, the grid is
-                // hidden and the placeholder is shown.
+                // This runs once per child inside the loop.
                 m_ItemGuid.Reposition();
                 m_ItemScrollView.ResetPosition();
             }

@@ -107,7 +107,7 @@ public class StarWishRewardShowPanel : ComponentBase
     {
         vItemList.Clear();
         vStrNum.Clear();
-        // The items shown in ShowItem are taken from the itemRoot01 pool under m_Grid.
+        // The items shown in ShowItem are taken back from the itemRoot01 pool into m_Grid.
         NGUITools.HideChildren(m_Grid, itemRoot01);
         nIndex = 0;
         if (Item == null)

@@ -113,7 +113,7 @@ public class TipHuLing : ComponentBase
         this.m_RightAttrs = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
-            // Right rows use list[43], [44] and [45]; row 0 is the level row and is never toggled.
+            // Right rows use list[43], [44] and [45]; row 0 (list[43], also the left's row 2) is never toggled.
             this.m_RightAttrs[i] = list[43 + i];
             // Left rows use list[41], [42] and [43]; row 0 is the level row and is never toggled.
             this.m_LeftAttrs[i] = list[41 + i];

@@ -409,7 +409,7 @@ public class TipJieYuanEquip : ComponentBase
     {
         // The root is cleared first, so a reused panel rebuilds the base attributes for the
         // current item.
-        ClearChildren(m_BaseAttrRoot);
+        ComponentTools.DestroyChildrenComponents(m_BaseAttrRoot.transform, this);
         if (m_BaseAttrTip != null && m_BaseAttrRoot.transform.childCount == 0)
         {
             GameObject goTip = NGUITools.AddChild(m_BaseAttrRoot, m_BaseAttrTip);
@@ -429,7 +429,7 @@ public class TipJieYuanEquip : ComponentBase
     void InitFenJieAttr()
     {
         // Same rule: the root is cleared, then decompose attributes are built for the current item.
-        ClearChildren(m_FenJieAttrRoot);
+        ComponentTools.DestroyChildrenComponents(m_FenJieAttrRoot.transform, this);
         if (m_FenJieAttrTip != null && m_FenJieAttrRoot.transform.childCount == 0)
         {
             GameObject goTip = NGUITools.AddChild(m_FenJieAttrRoot, m_FenJieAttrTip);
@@ -445,7 +445,7 @@ public class TipJieYuanEquip : ComponentBase
     /// </summary>
     public void InitSuitAttr()
     {
-        ClearChildren(m_SuitAttrRoot);
+        ComponentTools.DestroyChildrenComponents(m_SuitAttrRoot.transform, this);
         if (m_SuitAttrTip != null && m_SuitAttrRoot.transform.childCount == 0)
         {
             // A SuitId of 0 means no suit, so no suit block is added and UpdateSize adds no suit
@@ -459,17 +459,6 @@ public class TipJieYuanEquip : ComponentBase
         }
     }
     #endregion
-
-    private void ClearChildren(GameObject root)
-    {
-        Transform tr = root.transform;
-        while (tr.childCount > 0)
-        {
-            Transform child = tr.GetChild(0);
-            child.parent = null;
-            UnityEngine.Object.Destroy(child.gameObject);
-        }
-    }
 
     #region 界面按钮相关
     /// <summary>
