@@ -11,7 +11,6 @@ public class SpecialMessageTips : ComponentBase
     private List<SpecialTipItem> m_UsingList;
     private Queue<SpecialTipItem> m_AvailableQueue;
     private Queue<WaitItem> m_WaitQueue;
-    private Dictionary<SpecialTipItem, int> m_SlotDict;
 
     public class WaitItem
         {
@@ -63,7 +62,6 @@ public class SpecialMessageTips : ComponentBase
         m_UsingList = new List<SpecialTipItem>();
         m_AvailableQueue = new Queue<SpecialTipItem>();
         m_WaitQueue = new Queue<WaitItem>();
-        m_SlotDict = new Dictionary<SpecialTipItem, int>();
         // Each child of "List" becomes one pooled notice, so the child count sets how many show at
         // once.
         var rootTransform = transform.Find("List");
@@ -101,14 +99,13 @@ public class SpecialMessageTips : ComponentBase
             // The slot index is the lowest slot no visible notice holds;
             // with all free the first notice gets slot 0.
             int nIndex = 0;
-            while (m_SlotDict.ContainsValue(nIndex))
+            while (m_UsingList.Exists(vUsing => vUsing.Index == nIndex))
                 {
                 nIndex++;
                 }
             SpecialTipItem tipItem = m_AvailableQueue.Dequeue();
             tipItem.Init(nIndex, eType, vParams);
             m_UsingList.Add(tipItem);
-            m_SlotDict[tipItem] = nIndex;
             }
         else
             {
@@ -125,7 +122,6 @@ public class SpecialMessageTips : ComponentBase
     public void RecycleItem(SpecialTipItem vItem)
         {
         m_UsingList.Remove(vItem);
-        m_SlotDict.Remove(vItem);
         m_AvailableQueue.Enqueue(vItem);
         }
 

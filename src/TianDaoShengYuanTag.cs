@@ -142,10 +142,7 @@ public class TianDaoShengYuanTag : ComponentBase
         {
             m_Sprite[i].SetActive(false);
         }
-        for (int i = m_EffectRoot.transform.childCount - 1; i >= 0; i--)
-        {
-            GameObject.Destroy(m_EffectRoot.transform.GetChild(i).gameObject);
-        }
+        NGUITools.DestroyChildren(m_EffectRoot.transform);
         // Effect assets are numbered by player count, so only counts 1 to 4 spawn one. For
         // example, 2 loads the "_02" effect.
         if ( 4 >= num && 1 <= num)

@@ -139,11 +139,10 @@ public class TipSellItemUILogic : ComponentBase
                 tw.duration = 0.15f;
 
                 UIEventListener.Get(tItemCtrl.gameObject).onClick = CancleItem;
-                // The total is rebuilt from zero over the whole cached list on each refresh.
-                m_nSellPrice += item.GetCommonItemTab.SellPrice;
             }
         }
-        for (int i = TOTAL_COUNT; i < nCount; i++)
+        // The total is rebuilt from zero over the whole cached list on each refresh.
+        for (int i = 0; i < nCount; i++)
         {
             m_nSellPrice += m_CacheList[i].GetCommonItemTab.SellPrice;
         }
