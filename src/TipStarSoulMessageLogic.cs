@@ -85,6 +85,8 @@ public class TipStarSoulMessageLogic : ComponentBase
         {
             var oldData = DataInstance<Tab_StarSoulLevel>.Instance.GetDataById(info.OldLvl);
             var curData = DataInstance<Tab_StarSoulLevel>.Instance.GetDataById(info.CurLvl);
+            m_Arrow1.SetActive(true);
+            m_Arrow2.SetActive(true);
 
             // If either level row is missing, the labels keep whatever they showed before.
             if (oldData != null && curData != null)
