@@ -105,6 +105,8 @@ public class TipStarSoulSkill : ComponentBase
         UIManager.SetLabel(Name, table.Name);
         // Cooldown is looked up in milliseconds and shown in seconds, clamped at zero.
         UIManager.SetLabel(CDTime, Mathf.Max(0, GetCoolDownTime(table.CoolDownTime)).ToString() + Utils.Second);
+        CDTime.gameObject.SetActive(true);
+        Level.gameObject.SetActive(false);
         UIManager.SetLabel(SkillDesc, StrDictionary.GetClientDictionaryString(table.SkillDescId));
         string desc = null;
         ReplaceDesc.gameObject.SetActive(true);
@@ -178,6 +180,8 @@ public class TipStarSoulSkill : ComponentBase
         UIManager.SetLabel(CDTime, Mathf.Max(0, GetCoolDownTime(table.CoolDownTime)).ToString() + Utils.Second);
         UIManager.SetLabel(SkillDesc, StrDictionary.GetClientDictionaryString(table.SkillDescId));
         ReplaceDesc.gameObject.SetActive(false);
+        CDTime.gameObject.SetActive(true);
+        Level.gameObject.SetActive(false);
         //设置解锁提示信息
         UnLockDesc.gameObject.SetActive(true);
         bool bIsLiance = true;
@@ -215,6 +219,8 @@ public class TipStarSoulSkill : ComponentBase
         UIManager.SetLabel(SkillDesc, StrDictionary.GetClientDictionaryString(table.SkillDescId));
         ReplaceDesc.gameObject.SetActive(false);
         UnLockDesc.gameObject.SetActive(false);
+        CDTime.gameObject.SetActive(true);
+        Level.gameObject.SetActive(false);
 
 
         UpdatePosition(bIsRight, pos);
@@ -251,9 +257,10 @@ public class TipStarSoulSkill : ComponentBase
         
         ReplaceDesc.gameObject.SetActive(false);
         UnLockDesc.gameObject.SetActive(false);
-        // Cooldown and level labels are hidden here and by the beast handler but never re-shown by
-        // the other handlers, so they stay hidden on later tips from the same instance.
+        // Cooldown and level labels are hidden here; the other handlers set their visibility
+        // themselves.
         CDTime.gameObject.SetActive(false);
+        Level.gameObject.SetActive(false);
         UpdatePosition(bIsRight, pos);
         m_ButtonGo = go;
     }
@@ -284,8 +291,8 @@ public class TipStarSoulSkill : ComponentBase
         Level.gameObject.SetActive(true);
         UIManager.SetLabel(Level, tTab.Level.ToString());
         UIManager.SetLabel(SkillDesc, StrDictionary.GetClientDictionaryString(table.SkillDescId));
-        // Beast skills reuse the replacement label for their own description; its visibility is
-        // left as before.
+        // Beast skills reuse the replacement label for their own description, so it is shown.
+        ReplaceDesc.gameObject.SetActive(true);
         UIManager.SetLabel(ReplaceDesc, StrDictionary.GetClientDictionaryString(tTab.SkillDescId));
         UnLockDesc.gameObject.SetActive(false);
 
