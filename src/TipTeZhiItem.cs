@@ -260,11 +260,11 @@ public class TipTeZhiItem : ComponentBase
 
     public void ClosePopEquipUI()
     {
-        if (null != m_EquipCtrl)
+        if (null != m_ItemCtrl)
         {
-            m_EquipCtrl.SetSelect(false);
+            m_ItemCtrl.SetSelect(false);
         }
-        m_EquipCtrl = null;
+        m_ItemCtrl = null;
         UIManager.CloseUI(UIInfo.TipTeZhiItem);
     }
 }
