@@ -79,6 +79,7 @@ public class TipTreasurePlace : ComponentBase
             if (data.ItemIDList[1] == -1)
             {
                 m_OneObj.SetActive(true);
+                m_TwoObj.SetActive(false);
                 //单物品
                 CItem vItem = new CItem();
                 vItem.ItemId = data.ItemIDList[0];
@@ -91,6 +92,7 @@ public class TipTreasurePlace : ComponentBase
             else
             {
                 m_TwoObj.SetActive(true);
+                m_OneObj.SetActive(false);
                 //多物品  
                 CItem vItem = new CItem();
                 vItem.ItemId = data.ItemIDList[0];
