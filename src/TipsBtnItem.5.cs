@@ -385,6 +385,10 @@ public partial class TipsBtnItem : ComponentBase
                 break;
             }
         }
+        if (tab == null)
+        {
+            return;
+        }
         // Integer division keeps only the hundreds and above of Type, e.g. Type 305 gives enum
         // value 3. eType is computed here and captured, so the panel callback does not re-read the
         // table.
@@ -903,6 +907,10 @@ public partial class TipsBtnItem : ComponentBase
         long guid = Singleton<ObjManager>.Instance.MainPlayer.GUID;
         int position = GameManager.gameManager.GuildManager.GetPositionInGuild(guid);
         var permissionTab = DataInstance<Tab_GuildPermission>.Instance.GetDataById((int)position);
+        if (permissionTab == null)
+        {
+            return;
+        }
         //判断宗门职位权限
         if (permissionTab.PermissionList.Count > 21)
         {
