@@ -1001,25 +1001,31 @@ public class TitlePanel : ComponentBase
 
         // Index 0 is the overall tab, and FillLefScrollView places class id i at list index i, so
         // the class id can be used directly as the list index.
+        bool anyTabChecked = false;
+        bool hasNewTab = false;
         for (int i = 1, cnt = m_mainBtnList.Count; i < cnt; i++)
         {
             if (resDic.ContainsKey(i))
             {
+                anyTabChecked = true;
                 if (IsHasNewTitle(resDic[i]))
                 {
                     m_mainBtnList[i].m_NewIconObj.SetActive(true);
-                    CEventManager.Instance.FireEvent(EEventType.Event_TitleTabShowRedPoint, true);
+                    hasNewTab = true;
                 }
                 else
                 {
                     m_mainBtnList[i].m_NewIconObj.SetActive(false);
-                    CEventManager.Instance.FireEvent(EEventType.Event_TitleTabShowRedPoint, false);
                 }
             }
             else
             {
                 m_mainBtnList[i].m_NewIconObj.SetActive(false);
             }
+        }
+        if (anyTabChecked)
+        {
+            CEventManager.Instance.FireEvent(EEventType.Event_TitleTabShowRedPoint, hasNewTab);
         }
     }
 
