@@ -189,8 +189,8 @@ public class TopLeftGameMenuItem : ComponentBase
             {
                 m_ShrinkBtn.SetActive(true);
             }
-            // The arrow always starts at 180 degrees (open pose) here, even when bIsOpen is false.
-            m_ShrinkBtn.transform.eulerAngles = new Vector3(0f, 0f, 180f);
+            // The arrow starts in the pose that matches bIsOpen.
+            m_ShrinkBtn.transform.eulerAngles = m_IsOpen ? m_OpenRotate : m_CloseRotate;
         }
         else
         {
@@ -532,6 +532,7 @@ public class TopLeftGameMenuItem : ComponentBase
         // folded state.
         if (m_Data.Type == (int)EMenumType.Type_Invalid && m_IsOpen)
         {
+            m_bShouSuoRedPoint = true;
             return;
         }
         if (!m_RedPoint.activeSelf)
@@ -548,9 +549,9 @@ public class TopLeftGameMenuItem : ComponentBase
     /// </summary>
     public void SetRedPointFalse()
     {
+        m_bShouSuoRedPoint = false;
         if (m_RedPoint.activeSelf)
         {
-            m_bShouSuoRedPoint = false;
             SetShowRedPoint(false);
         }
     }
