@@ -1165,7 +1165,7 @@ public class TopLeftMenuUILogic : ComponentBase
             if (bShowShopActivity)
             {
                 if (bShowCommonVipGift || bShowUpgradeVipInvcest || bShowUpgradeVipInvcest_oppo || bShowYueKa ||
-                    bShowRechargeGift || bShowYuanBaoInvestPlus || bShowSaleMall || bShowBOSSInvest)
+                    bShowRechargeGift || bShowYuanBaoInvest || bShowYuanBaoInvestPlus || bShowSaleMall || bShowBOSSInvest)
                 {
                     bShowChargeRedPoint = true;
                 }
