@@ -552,6 +552,8 @@ public class TopRightActivityMenuUILogic : ComponentBase
             var vActDataList = GetCurDayTimeLimitActivity();
             for (int i = 0; i < vActDataList.Count; i++)
             {
+                if (Utils.IsFuncTmpClose() && (79 == vActDataList[i].ID || 81 == vActDataList[i].ID || 80 == vActDataList[i].ID))
+                    continue;
                 if (ActivityUtils.IsCanJoinActivity(vActDataList[i].ID) 
                     && !m_RunTimeDataList.Contains(vActDataList[i]))
                 {
@@ -619,10 +621,14 @@ public class TopRightActivityMenuUILogic : ComponentBase
             var activityData = m_RunTimeDataList[i];
             if (!activityData.IsStillShow && !m_IsOpen)
                 continue;
+            if (m_DropOpendedID.Contains(activityData.ID))
+            {
+                continue;
+            }
             bool bFirst;
             var item = GetMenuItem(activityData.ID, out bFirst);
             item.m_IsOpen = m_IsOpen;
-            if (nIndex == index)
+            if (nIndex == i)
             {
                 item.InitItem(activityData, index,true);
             }
@@ -1090,7 +1096,7 @@ public class TopRightActivityMenuUILogic : ComponentBase
         // open, or IsOpenTouZi, opens the merged menu.
         if (curTime >= sConfig.MergeReChargeStartTime && curTime < sConfig.MergeReChargeEndTime
             || curTime >= sConfig.MergeSignInStartTime && curTime < sConfig.MergeSignInEndTime
-            || curTime >= sConfig.MergeExpAddStartTime && curTime < sConfig.MergeExpAddStartTime
+            || curTime >= sConfig.MergeExpAddStartTime && curTime < sConfig.MergeExpAddEndTime
             || curTime >= sConfig.MergeXianShiQiangGouStartTime && curTime < sConfig.MergeXianShiQiangGouEndTime
             || bOpeneFunction || IsOpenTouZi()
             || (curTime >= sConfig.MergeTotalRechargeStartTime && curTime < sConfig.MergeTotalRechargeEndTime))
@@ -2608,6 +2614,7 @@ public class TopRightActivityMenuUILogic : ComponentBase
         {
             if (m_ShowDropRootItem.ActivityData == null)
             {
+                m_ShowDropRootItem = null;
                 return;
             }
             m_ShowDropRootItem = null;
