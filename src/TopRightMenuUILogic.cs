@@ -1195,6 +1195,7 @@ public class TopRightMenuUILogic : ComponentBase
                 bRealPayInvcestRedPoint |
                 bSevenDayCardFlag |
                 bRechargeGiftFlag |
+                bYuanBaoInvestOpenFlag |
                 bYuanBaoInvestPlus |
                 bTimeLogicCheck |
                 bBossInvestOpenFlag)
