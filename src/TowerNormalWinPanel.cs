@@ -301,7 +301,7 @@ public class TowerNormalWinPanel:CopyEndBasePanel
                         }
 
                         // The button flow starts from the last index only. If that entry has no
-                        // table row, it never starts, because skipped items do not trigger it.
+                        // table row, it starts from the skipped branch below instead.
                         if (i == m_rewardItemId.Count - 1)
                         {
                             CheckLastBossLevel();
@@ -309,6 +309,10 @@ public class TowerNormalWinPanel:CopyEndBasePanel
                         }
                         yield return new WaitForSeconds(0.2f);
                     }
+                }
+                else if (i == m_rewardItemId.Count - 1)
+                {
+                    CheckLastBossLevel();
                 }
             }
         }
