@@ -52,6 +52,7 @@ public class TreasurePlaceLogic : ComponentBase
 
     public override void Awake()
     {
+        InitAttr();
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);
