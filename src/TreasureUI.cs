@@ -344,6 +344,7 @@ public class TreasureUI : PopUIControl
                 SetPanelActiveOfCommond(9);
                 break;
         }
+        m_currentTabIndex = tabIndex;
 
         // The click sound plays only for user switches, not the first opening.
         if (!isInit)
