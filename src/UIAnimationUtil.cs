@@ -134,7 +134,7 @@ public class UIAnimationUtil
 			cmp_tp.duration = 0.25f;
 			cmp_tp.delay = 0f;
 			cmp_tp.ignoreTimeScale = true;
-			cmp_ta.method = UITweener.Method.EaseOut;
+			cmp_tp.method = UITweener.Method.EaseOut;
 		}
 
 		// onFinished is cleared on each call, so only the latest callback runs.
