@@ -71,7 +71,7 @@ public static class UIChecker
 
     public static void SetParent(Transform child, GameObject parent)
     {
-        SetParent(child, parent.transform);
+        SetParent(child, parent == null ? null : parent.transform);
     }
 
     public static void SetParent(GameObject child, Transform parent)
