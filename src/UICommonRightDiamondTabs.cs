@@ -484,7 +484,7 @@ public class UICommonRightDiamondTabs : ComponentBase
 
     public void SwitchTabForChangeJob(int id)
     {
-        if (commonTitle.uiInfo.Id != 243)
+        if (commonTitle == null || commonTitle.uiInfo.Id != 243)
             return;
 
         if (m_CurSelectTab != null && m_CurSelectTab.tabId == id)
