@@ -147,11 +147,11 @@ public class UICommonTitle : ComponentBase
         // Dictionary text stores line breaks as a literal backslash followed by n. They become
         // real newlines here.
         content = content.Replace("\\n", "\n");
-        if (uiInfo.Id == 519)
+        if (uiInfo?.Id == 519)
         {
             HelpTipsUI.OpenWaitBox(content, title, NGUIText.Alignment.Left, -800);
         }
-        else if (uiInfo.Id == 585)
+        else if (uiInfo?.Id == 585)
         {
             HelpTipsUI.OpenWaitBox(content, title, NGUIText.Alignment.Left, -2000);
         }
