@@ -191,14 +191,15 @@ public class UIManager
     }
 
     /// <summary>
-    /// Returns null when the index is not below the number of atlases loaded so far.
+    /// Returns null when no atlas is loaded at that index.
     /// </summary>
     public static UIAtlas GetAtlaByIndex(ATLAS_TYPE atlasType, int index)
     {
         Dictionary<int, UIAtlas> atlasDict = GetAtlas(atlasType);
-        if (atlasDict != null && atlasDict.Count > index)
+        UIAtlas atlas;
+        if (atlasDict != null && atlasDict.TryGetValue(index, out atlas))
         {
-            return atlasDict[index];
+            return atlas;
         }
         return null;
     }
@@ -342,9 +343,10 @@ public class UIManager
         try
         {
             Dictionary<int, UIAtlas> atlasDict = GetAtlas(ATLAS_TYPE.TITLE);
-            if (atlasDict.Count > index)
+            UIAtlas loadedAtlas;
+            if (atlasDict.TryGetValue(index, out loadedAtlas))
             {
-                SetAtlas(sp, atlasDict[index]);
+                SetAtlas(sp, loadedAtlas);
             }
             else
             {
@@ -2032,9 +2034,14 @@ public class UIManager
                 m_instance.DoAddUI(data, curList[data.name], delOpenUI, false, param);
                 ProfilerUtil.EndSample();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                LogModule.ErrorLog(ex.ToString());
                 curList.Remove(data.name);
+                if (!m_instance.m_dicWaitLoad.ContainsKey(data.name))
+                {
+                    m_instance.AddLoadDicRefCount(data.name);
+                }
                 m_instance.LoadUI(data, delOpenUI, param);
             }
             return true;
@@ -3000,6 +3007,14 @@ public class UIManager
         m_instance.PopUIRoot.gameObject.SetActive(false);
         m_instance.MenuPopUIRoot.gameObject.SetActive(false);
         m_instance.TipUIRoot.gameObject.SetActive(false);
+        foreach (KeyValuePair<string, GameObject> cached in m_dicCacheUI)
+        {
+            if (!m_dicResidentUI.ContainsKey(cached.Key))
+            {
+                DestroyUI(cached.Key, cached.Value);
+                RemoveComponentBase(cached.Value, cached.Key);
+            }
+        }
         m_dicCacheUI.Clear();
         ClearAllCacheUI();
         CameraEffectManager.instance.HideBoxBlur();
@@ -3242,7 +3257,7 @@ public class UIManager
 
     /// <summary>
     /// Animated pops are closed only if present. The copy-scene window is looked up in the menu-pop
-    /// layer, everything else in the pop layer, and the close is finished by OnEndCloseUI. The
+    /// layer, everything else in the given layer, and the close is finished by OnEndCloseUI. The
     /// other branch does the same steps inline without the final OnUIChange.
     /// </summary>
     private void OnClosePopUI(Dictionary<string, GameObject> curList, string curName, bool bIsUnlock = false, bool bIsNormalClosed = true, UILoadTask.OnOpenUIDelegate delOpenUI = null, params object[] param)
@@ -3263,11 +3278,11 @@ public class UIManager
                 }
                 else
                 {
-                    if (m_dicPopUI.ContainsKey(curName) == false)
+                    if (curList.ContainsKey(curName) == false)
                     {
                         return;
                     }
-                    curKey = m_dicPopUI[curName];
+                    curKey = curList[curName];
                 }
 
                 if (curKey != null && curKey.Equals(null) == false)
@@ -4884,7 +4899,6 @@ public class UIManager
             ca.transform.parent = m_instance._goUIRoot.transform;
             UnityEngine.Object.DontDestroyOnLoad(ca);
             m_instance._mainCam = ca.transform;
-            return;
         }
 
         if (bOpenUI)
