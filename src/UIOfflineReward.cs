@@ -168,6 +168,7 @@ public class UIOfflineReward : ComponentBase
         // The timer adds one level per tick. For example, going from 100 to 105 takes 5 ticks
         // before the timer removes itself.
         UpdateCountDownTxt(m_MoneySumCouter);
+        RemoveTimer(m_TimerId1);
         m_TimerId1 = CreateAndAddTimer(0f, 0.2f, -1, false, Updatetime, null); //计时器
     }
 
