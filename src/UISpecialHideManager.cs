@@ -62,15 +62,16 @@ public class UISpecialHideManager
 
     IEnumerator UIActiceEffect()
     {
-        UIManager.CloseMainUI(m_Data.HideTime);
+        Tab_UISpecialHide data = m_Data;
+        UIManager.CloseMainUI(data.HideTime);
 
         // ShowStartTime is in milliseconds: 1500 waits 1.5 s.
-        yield return new WaitForSeconds((float)m_Data.ShowStartTime / 1000);
+        yield return new WaitForSeconds((float)data.ShowStartTime / 1000);
 
         // The main UI is restored only if no popup is open at that moment.
         if (!UIManager.IsHavePopUI())
         {
-            UIManager.ShowMainUI(m_Data.ShowTime);
+            UIManager.ShowMainUI(data.ShowTime);
         }
         m_Data = null;
     }
@@ -79,11 +80,12 @@ public class UISpecialHideManager
     {
         isDoing = true;
 
-        UIManager.CloseCreateRoleUI(m_Data.HideTime);
+        Tab_UISpecialHide data = m_Data;
+        UIManager.CloseCreateRoleUI(data.HideTime);
 
-        yield return new WaitForSeconds((float)m_Data.ShowStartTime / 1000);
+        yield return new WaitForSeconds((float)data.ShowStartTime / 1000);
 
-        UIManager.ShowCreateRoleUI(m_Data.ShowTime);
+        UIManager.ShowCreateRoleUI(data.ShowTime);
         isDoing = false;
     }
 
