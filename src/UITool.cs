@@ -451,14 +451,13 @@ class UITool
     {
         int nIndex = 0;
         string str = "";
-        int nNextTime = 0;
         // i runs 0 to 3, picking units 4 to 1: day, hour, minute, second.
         for (int i = 0; i < 4; ++i)
         {
             int nTimeUnitTemp = nTime / GetTimeUnit(4 - i);
-            // If the step before gave nothing, seconds are forced to at least 1, so 0 s shows "1
+            // If no unit was shown before, seconds are forced to at least 1, so 0 s shows "1
             // second" instead of an empty string.
-            if(nNextTime <= 0 && i >= 3)
+            if(nIndex <= 0 && i >= 3)
             {
                 nTimeUnitTemp = Mathf.Max(1,nTimeUnitTemp);//最小单位至少要有1
             }
@@ -468,7 +467,6 @@ class UITool
                 ++nIndex;
             }
             nTime = nTime % GetTimeUnit(4 - i);
-            nNextTime = nTimeUnitTemp;
             if(nIndex >= 2)
             {
                 break;
