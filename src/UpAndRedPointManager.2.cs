@@ -72,21 +72,21 @@ public partial class UpAndRedPointManager
     public bool CheckChangeEquip()
     {
         List<CItem> cBackPackItems = GameManager.gameManager.PlayerDataPool.BackPack.m_Items;
-        // An empty bag counts as finished and returns true without touching the ChangeEquip point.
+        // An empty bag counts as finished; the ChangeEquip point is cleared and true is returned.
         if(cBackPackItems.Count <= 0)
         {
+            DelUpAndRedPoint(GlobeDefine.EUpAndRedPointType.Type_ChangeEquip);
             return true;
         }
         int num = 0;
         int nStart = 0;
         int nEnd = 0;
-        // nStart overwrites nCheckChangeEquip with itself divided by the bag size, so the field
-        // only stays nonzero while it is at least the item count; with fewer items it drops to 0
-        // and the scan restarts at slot 0.
-        nStart = (nCheckChangeEquip = nCheckChangeEquip / cBackPackItems.Count);
+        // nStart wraps nCheckChangeEquip around the bag size, so the cursor always points at a
+        // valid slot and the scan restarts at slot 0 after a full pass.
+        nStart = (nCheckChangeEquip = nCheckChangeEquip % cBackPackItems.Count);
         // The scan window is one thirtieth of the bag per call, so a 90-item bag checks 3 slots;
-        // under 30 items this is 0 and the loop body never runs.
-        nEnd = cBackPackItems.Count / 30;
+        // under 30 items it checks one slot per call.
+        nEnd = Mathf.Max(1, cBackPackItems.Count / 30);
 
         for(int i=nStart;i<cBackPackItems.Count && i<nCheckChangeEquip+nEnd;++i)
         {
@@ -104,6 +104,9 @@ public partial class UpAndRedPointManager
         else
         {
             DelUpAndRedPoint(GlobeDefine.EUpAndRedPointType.Type_ChangeEquip);
+            // Without a find the next call scans the next window, and slot 0 after the last; after
+            // a find the cursor stays, so the point stays while the item is in the bag.
+            nCheckChangeEquip = (nStart + nEnd >= cBackPackItems.Count) ? 0 : nStart + nEnd;
         }
         // Returns true when a better item was found or the cursor sits at 0, so callers can tell a
         // full pass from a partial slice.
