@@ -178,9 +178,8 @@ public partial class UpAndRedPointManager
         for (int i = 0; i < list.Count; i++)
         {
             int componentIndex = GameManager.gameManager.PlayerDataPool.m_oEquipPack.GetEquipComponetByGuId(list[i].ItemGuid);
-            // A negative component index also passes this check and gives a negative mission id
-            // offset below.
-            if (componentIndex < 10)
+            // A negative component index means the item maps to no slot and is skipped.
+            if (componentIndex >= 0 && componentIndex < 10)
             {
                 int num = 0;
                 // Each slot has its own mission data at 788 + slot; bits 0 to 3 count the recast
