@@ -775,15 +775,14 @@ public partial class UpAndRedPointManager
 
         bool bAdd = false;
 
-        nCheckChangeEquip++;
-        // Round-robin cursor: each call starts one slot further on, wrapping at the suit count.
-        // For example, with 90 suits the starts go 0, 1, 2, ..., 89, 0. Together with nMax this
-        // spreads the table lookups across many calls instead of scanning every suit at once.
-        nCheckCollectSuit = (nCheckChangeEquip - 1) % collectSuits.Count;
-        // This is integer division, so fewer than 30 suits gives nMax 0 and the loop does not run.
-        // In that case the marker is always cleared. With 90 suits, nMax is 3, so each call looks
-        // at up to 3 suits starting at the cursor.
-        int nMax = collectSuits.Count / 30;
+        // Round-robin cursor: each call without a find starts one suit further on, wrapping at the
+        // suit count (90 suits: 0, 1, ..., 89, 0); after a find it stays on that suit. Together
+        // with nMax this spreads the table lookups across many calls instead of scanning every
+        // suit at once.
+        nCheckCollectSuit = nCheckCollectSuit % collectSuits.Count;
+        // This is integer division with a floor of 1, so fewer than 60 suits gives nMax 1. With 90
+        // suits, nMax is 3, so each call looks at up to 3 suits starting at the cursor.
+        int nMax = Math.Max(1, collectSuits.Count / 30);
         // The window stops at the end of the list and does not wrap. A start near the end
         // therefore checks fewer than nMax suits.
         for (int i = nCheckCollectSuit; i < collectSuits.Count && i < nCheckCollectSuit + nMax; i++)
@@ -831,6 +830,7 @@ public partial class UpAndRedPointManager
         else
         {
             DelOtherRedPoint(ETopLeftRedPointType.Type_CollectSuit);
+            nCheckCollectSuit = (nCheckCollectSuit + 1) % collectSuits.Count;
         }
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateBottomMenuRedPoint, null);
 
