@@ -191,9 +191,9 @@ public partial class UpAndRedPointManager
 			int recharges = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TotalRMBRechargeMoney);
 			DateTime now = ServerTimeHelper.GetCurDateTime();
 			
-			// Only day-of-month values are subtracted. For example, now on the 15th and a first
+			// Whole calendar days are counted. For example, now on the 15th and a first
 			// recharge on the 12th gives 3.
-			int vDayLeftLogin = now.Day - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Day;
+			int vDayLeftLogin = (now.Date - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Date).Days;
 			for (int i = 0; i < m_NewRechargeTabId.Length; ++i)
 			{
 				Tab_OperationActivityGift vOpenTab = DataInstance<Tab_OperationActivityGift>.Instance.GetDataById(m_NewRechargeTabId[i]);
@@ -626,7 +626,7 @@ public partial class UpAndRedPointManager
 				return false;
 			}
 			DateTime now = ServerTimeHelper.GetCurDateTime();
-			int vDayLeftLogin = now.Day - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Day;
+			int vDayLeftLogin = (now.Date - new DateTime(GameManager.gameManager.PlayerDataPool.FirstRechargeTime).Date).Days;
 			// ID % 100 + 1 is the claim bit. For example, ID 105 tests bit 6 and needs 5 days
 			// since the first recharge, from oActId % 10.
 			int curPageIndex = activeTab.ID % 100 + 1;
@@ -782,7 +782,7 @@ public partial class UpAndRedPointManager
 					// 找出购买档的充值数,是否购买了->只要有一个购买了就显示
 					if( curTableRMB == null )
 					{
-						return false;
+						continue;
 					}
 					if(CanBuyItemByRefresh( curTableRMB.ID ))
 					{
@@ -791,12 +791,12 @@ public partial class UpAndRedPointManager
 				}
 				else
 				{
-					// Each non-consumption row overwrites bIsEventRed, so a later row can clear a
-					// dot set by an earlier one.
+					// A claimable non-consumption row returns true at once, so a later row cannot
+					// clear it.
 					bool bIsFlagGetted = GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)mCurRewardTab.MFId);
 					if (CanGet() && !bIsFlagGetted)
 					{
-						bIsEventRed = true;
+						return true;
 					}
 					else
 					{
