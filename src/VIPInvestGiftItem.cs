@@ -120,6 +120,8 @@ public class VIPInvestGiftItem : ComponentBase
         m_DayIndex.text = StrDictionary.GetClientDictionaryString(1662460, nIndex + 1);
         m_TouZiTitle.SetActive(true);
         m_DoneBtn.SetActive(false);
+        m_MissBtn.SetActive(false);
+        m_RedPoint.SetActive(false);
         if (nIndex == 0)
         {
             m_GetBtn.SetActive(true);
@@ -185,6 +187,7 @@ public class VIPInvestGiftItem : ComponentBase
                 // An item id of -1 marks an empty slot, which is hidden.
                 if (nItemId != -1)
                 {
+                    m_GiftRoot.transform.GetChild(i).gameObject.SetActive(true);
                     EItemClass itemClass = ItemTool.GetItemClass(nItemId);
                     switch (itemClass)
                     {
