@@ -54,8 +54,10 @@ public class VipRenew : ComponentBase
         int Des = 590036;
         m_Name.text = StrDictionary.GetClientDictionaryString(Des);
 
-        // These Adds run on every Init, so the lists grow by three entries each time the panel is
-        // enabled. Lookups only read indices 0 to 2, which always hold the first-added values.
+        // The lists are cleared and refilled on every Init, so they always hold three entries in
+        // tier order.
+        ComItemList.Clear();
+        ShopItemList.Clear();
         ComItemList.Add(ComItemHigh);
         ComItemList.Add(ComItemBetween);
         ComItemList.Add(ComItemLow);
