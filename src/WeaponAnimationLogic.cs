@@ -49,6 +49,8 @@ public class WeaponAnimationLogic : ComponentBase
 		{
 			this.m_AnimTime2 = (float)this.m_CurWeaponAnimaData.AnimTimeList[1] / 1000f + this.m_AnimTime1;
 		}
+		this.m_AnimTime3 = 0f;
+		this.m_AnimTime4 = 0f;
 		if (this.m_CurWeaponAnimaData.AnimCount >= 3)
 		{
 			this.m_AnimTime3 = (float)this.m_CurWeaponAnimaData.AnimTimeList[2] / 1000f + this.m_AnimTime2;
