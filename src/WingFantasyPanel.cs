@@ -354,6 +354,7 @@ public class WingFantasyPanel : ComponentBase
         // Hides the existing rows so GetChild can reuse them; rows are placed by idx, not by table
         // position, so skipped table entries leave no gaps.
         NGUITools.HideChildren(m_grid, itemRoot01);
+        if (m_currentWingTableItem != null) m_currentWingTableItem.Selected = false;
         List<Garrevex.Tab_WingTransmog> transList = Garrevex.DataInstance<Garrevex.Tab_WingTransmog>.Instance.ListData;
         Garrevex.Tab_WingTransmog wingTrans = null;
         WingTableItem wingItem = null;
@@ -397,8 +398,12 @@ public class WingFantasyPanel : ComponentBase
                 {
                     m_wingData.SelectedWingId = m_wingData.WingId;
                 }
+                wingItem.m_unLockableFlag.SetActive(false);
                 wingItem.State = WingTableItem.eState.CURRENT_SHOW;
                 curSelected = true;
+                // A reused row may be the one selected before; without the reset the click
+                // would return early and leave the previous wing's data shown.
+                m_currentWingTableItem = null;
                 WingTableItemOnClick(wingItem.m_itemCtrl.gameObject);
             }
             else if (unit != null)
@@ -409,6 +414,7 @@ public class WingFantasyPanel : ComponentBase
             else
             {//未拥有
                 wingItem.State = WingTableItem.eState.NOT_GET;
+                wingItem.m_unLockableFlag.SetActive(false);
                 if (wingItem.m_wtm.UnlockType == 1)
                 {
                     bool unLockable = (MyBag.GetItemCountByDataId(wingItem.m_wtm.UnLockItemId) >= wingItem.m_wtm.UnLockItemNum);                    
@@ -432,6 +438,7 @@ public class WingFantasyPanel : ComponentBase
         if (!curSelected && m_grid.transform.childCount > 0)
         {
             wingItem = this.CheckAndAddComp<WingTableItem>(m_grid.transform.GetChild(0).gameObject, true);
+            m_currentWingTableItem = null;
             WingTableItemOnClick(wingItem.m_itemCtrl.gameObject);
         }
         ShowFantacyWing(true);
