@@ -1379,7 +1379,7 @@ public class WingPanel : ComponentBase
             //潜能丹
             UpdateBreakCostItem();
         }
-        else
+        else if (mWingFantasyPanel != null)
         {
             mWingFantasyPanel.SetUnLockInfo(m_currentWingTableItem);
         }
