@@ -84,6 +84,7 @@ public class Wish : ComponentBase
     {
         CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_UpdateWishInfo, UpdateWish);
         EffectManager.Instance.RemoveByGroupName("BG_UI_qifu");
+        NoFree = false;
     }
 
 
@@ -146,9 +147,8 @@ public class Wish : ComponentBase
         long nextTime = playersData.NextFreeWishTick;
         DateTime timeend = new DateTime(nextTime);
         DateTime datetimeNow = ServerTimeHelper.GetCurDateTime();
-        // The free effect is hidden at the start of each tick and shown again only on the tick
-        // that grants a free wish.
-        UIChecker.SetActive(m_FreeEff, false);
+        // The free effect is shown while free wishes are stored and hidden otherwise.
+        UIChecker.SetActive(m_FreeEff, freecounts > 0);
 
         if (freecounts > 0)
         {
@@ -165,7 +165,7 @@ public class Wish : ComponentBase
                 m_WishLabel.text = StrDictionary.GetClientDictionaryString(93126, freecounts);
             }
             // NoFree guards the hint effect so it is created once while free wishes exist; the
-            // flag is never cleared in this class.
+            // flag is cleared in OnDisable, when the effects are removed.
             if (!NoFree)
             {
                 NoFree = true;
@@ -259,6 +259,7 @@ public class Wish : ComponentBase
             {
                 m_FreeCountLabel.gameObject.SetActive(false);
             }
+            nFreeCount = -1;
         }
     }
 
