@@ -1293,8 +1293,8 @@ public class WorldBossData
 			return;
 		}
 		Tab_SceneClass dataById2 = DataInstance<Tab_SceneClass>.Instance.GetDataById(dataById.SceneID);
-		// dataById2 is read here before the null check below.
-		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < dataById2.LevelLimit)
+		// dataById2 is null when the scene has no scene-class table row.
+		if (dataById2 != null && GameManager.gameManager.PlayerDataPool.AttrData.Level < dataById2.LevelLimit)
 		{
 			MessageTipManager.ShowTips(1135);
 			return;
