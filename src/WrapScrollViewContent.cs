@@ -236,9 +236,8 @@ public class WrapScrollViewContent : ComponentBase
             }
         }
 
-        // Hidden rows change the content bounds, so the scroll view must recompute them before its
-        // next drag or clamp.
-        mScroll.InvalidateBounds();
+        // The scroll view keeps the bounds measured with every row active, so hidden rows do not
+        // shrink the scrollable range.
     }
 
     /// <summary>
@@ -247,10 +246,10 @@ public class WrapScrollViewContent : ComponentBase
     public void ResetPosition()
     {
         //遍历自身上的全部子节点
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = 0; i < mTrans.childCount; i++)
         {
             //筛选名字字段
-            GameObject go = transform.GetChild(i).gameObject;
+            GameObject go = mTrans.GetChild(i).gameObject;
             // Every managed row is switched on first, so the grid or table lays out all rows.
             // WrapContent then hides the ones outside the view.
             if (!mIsContain || go.name.Contains(Contain))
@@ -261,13 +260,13 @@ public class WrapScrollViewContent : ComponentBase
         }
 
         //重排序一下列表
-        UIGrid grid = gameObject.GetComponent<UIGrid>();
+        UIGrid grid = mTrans.GetComponent<UIGrid>();
         if (grid != null)
         {
             grid.Reposition();
         }
 
-        UITable table = gameObject.GetComponent<UITable>();
+        UITable table = mTrans.GetComponent<UITable>();
         if (table != null)
         {
             table.Reposition();
