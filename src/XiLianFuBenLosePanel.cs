@@ -22,8 +22,7 @@ public class XiLianFuBenLosePanel:CopyEndBasePanel
     }
 
     /// <summary>
-    /// This list is a field and is never cleared, so each Init adds the experience item again and
-    /// grows the slot count.
+    /// This list is a field and is cleared on each Init before the experience item is added.
     /// </summary>
     private List<int> vItemList = new List<int>();
 
@@ -71,6 +70,7 @@ public class XiLianFuBenLosePanel:CopyEndBasePanel
         // Slots are recycled through the hidden node rather than destroyed.
         NGUITools.HideChildren(this.m_Grid, itemRoot01);
 
+        vItemList.Clear();
         vItemList.Add(ExpItemId);
 
         for (int i = 0; i < vItemList.Count; i++)
