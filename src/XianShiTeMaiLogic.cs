@@ -54,13 +54,17 @@ public class XianShiTeMaiLogic : ComponentBase
     private int m_BitNum;
 
     /// <summary>
-    /// Only itemRoot01 is created; the attribute grid uses itemRoot02.
+    /// itemRoot01 serves the item grid; the attribute grid uses itemRoot02.
     /// </summary>
     public override void Awake()
     {
         if (itemRoot01 == null)
         {
             itemRoot01 = UIManager.CreateEmptyNode(gameObject);
+        }
+        if (itemRoot02 == null)
+        {
+            itemRoot02 = UIManager.CreateEmptyNode(gameObject);
         }
         // 特殊 一个礼包右边需要格子的数量
         m_BitNum = Utils.GetBitNumOfItemShowTypeList((int)EBitNumOfItemShowType.EBit_ContinuousGiftBags);
