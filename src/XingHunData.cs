@@ -140,9 +140,9 @@ public class XingHunData
             isAgainRed = false;
         }
 
-        // The check needs more than one experience item, so holding exactly one does not raise the
+        // The check needs at least one experience item, so holding a single one raises the
         // badge.
-        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ExpItemId) > 1)
+        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ExpItemId) > 0)
         {
             isXingHunRed = true;
         }
