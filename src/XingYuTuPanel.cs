@@ -260,7 +260,7 @@ public class XingYuTuPanel : ComponentBase
             // Links are revealed only from a taken star whose RewardStatus is nonzero, and only on
             // a direct call. Linked stars are processed with isLink true, so reveal goes one step
             // out and never recurses further.
-            if (!isLink && OccupyStarDic[_tab_StarCraftMap.ID].RewardStatus != 0)
+            if (!isLink && IsOccupyStar(_tab_StarCraftMap.ID))
             {
                 foreach (string star in _tab_StarCraftMap.Link.Split(','))
                 {
@@ -399,7 +399,7 @@ public class XingYuTuPanel : ComponentBase
     {
         // A star counts as taken for display only when it has data and its RewardStatus is
         // nonzero.
-        return OccupyStarList.Contains(starId) && OccupyStarDic[starId].RewardStatus != 0;
+        return OccupyStarDic.ContainsKey(starId) && OccupyStarDic[starId].RewardStatus != 0;
     }
 
     #endregion
@@ -453,14 +453,14 @@ public class XingYuTuPanel : ComponentBase
 
     private void UpdateMarkListShow()
     {
-        // Every mark is shown first, then the marks tied to taken stars are hidden. This makes the
-        // result depend only on the current OccupyStarList.
+        // Every mark within MarkSpriteCount is shown first, then the marks tied to taken stars are
+        // hidden. This makes the result depend only on the current OccupyStarList.
         for (int i = 0; i < m_MarkList.transform.childCount; i++)
         {
             Transform child = m_MarkList.transform.GetChild(i);
             if (child != null)
             {
-                child.gameObject.SetActive(true);
+                child.gameObject.SetActive(tab_StarCraftSet != null && i < tab_StarCraftSet.MarkSpriteCount);
             }
         }
 
