@@ -52,6 +52,8 @@ public class XingYuTuStarInfoPanel : ComponentBase
         CurStarID = starId;
         Dictionary<int, WELTATROStarCraftStarUnit> mDic = GameManager.gameManager.XingYuRacingManager.GetStarDataDic();
         Dictionary<int, WELTATROStarCraftStarStatus> mDicReward = GameManager.gameManager.XingYuRacingManager.GetStarCraftUserRewardDic();
+        starUnit = null;
+        StarCraftUserReward = null;
         if (mDic.ContainsKey(starId))
         {
             starUnit = mDic[starId];
@@ -102,6 +104,7 @@ public class XingYuTuStarInfoPanel : ComponentBase
         // Rank order comes from the server list: index 0 is first place. The player's own index
         // picks the reward tier shown: first place, places 2 to 5, or everyone else. A player not
         // in the list gets no reward items built.
+        UITool.SetChildActiveFalse(0, m_AwardGrid.transform);
         for (int i = 0; i < shareData.Count; i++)
         {
             if (playerGuid == shareData[i].Guid)
@@ -708,6 +711,10 @@ public class XingYuTuStarItem : ComponentBase
             // small amount of progress never shows as 0%. Example: 3 of 1000 gives 0.3, shown as
             // 1%; 250 of 1000 gives 25%. A MaxScore of 0 gives infinity, which is clamped to 100.
             PercentValue = ((float)curScore / (float)maxScore) * 100;
+            if (float.IsNaN(PercentValue))
+            {
+                PercentValue = 0;
+            }
             if (PercentValue > 100)
             {
                 PercentValue = 100;
