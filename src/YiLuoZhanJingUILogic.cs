@@ -204,6 +204,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
     public override void Update()
     {
         UpdateTime();
+        UpdateAnima();
     }
 
     public override void OnDisable()
@@ -604,7 +605,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
         System.DateTime dt = ServerTimeHelper.GetCurDateTime();
         // Times compare as HHMM integers. For example, 14:05 becomes 1405 and is checked against
         // the table's open and end values.
-        if (dt.Hour * 100 + dt.Minute < vData.OpenTimeList[0] &&
+        if (dt.Hour * 100 + dt.Minute < vData.OpenTimeList[0] ||
             dt.Hour * 100 + dt.Minute >= vData.EndTimeList[0])
         {
             return false;
@@ -850,6 +851,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
         UIManager.SetScrollViewOffset(ScrollView, -posY);
         ScrollView.RestrictWithinBounds(true);
 
+        IsFirst = true;
         OnBossUnitBtnClick(go);
     }
 
@@ -882,7 +884,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
         // base role. Rows that fail to parse or look up return -1.
         if (xData.Type == 2)//组队
         {
-            return -1;
+            return yData.Type == 2 ? 0 : -1;
         }
         if (yData.Type == 2)//组队
         {
@@ -891,7 +893,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
 
         if (xData.Type == 1)//英
         {
-            return -1;
+            return yData.Type == 1 ? 0 : -1;
         }
         if (yData.Type == 1)//英
         {
@@ -900,7 +902,7 @@ internal class YiLuoZhanJingUILogic : ComponentBase
 
         if (xData.Type == 3)//怪
         {
-            return -1;
+            return yData.Type == 3 ? 0 : -1;
         }
         if (yData.Type == 3)//怪
         {
