@@ -159,6 +159,8 @@ class YokeInfoPanel : ComponentBase
     {
         #region Unlock
 
+        skillList.Clear();
+
         int count = 0;
         GameObject unlockYokeUnitObj = null;
 
@@ -531,8 +533,8 @@ class YokeInfoPanel : ComponentBase
 
                     JiBanSkill skillComponent = CheckAndAddComp<JiBanSkill>(skillObj, true);
 
-                    // skillList keeps growing across shows, and it also holds icons that were
-                    // destroyed. OnCloseBtnClick reads it to check for open tips.
+                    // skillList holds the icons built by the latest show. OnCloseBtnClick reads
+                    // it to check for open tips.
                     skillList.Add(skillComponent);
                     skillComponent.InitSkill(skillBase.Icon, starLevel <= 0, vData.ID, skillBase.Name, starLevel);
                 }
