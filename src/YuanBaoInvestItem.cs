@@ -80,14 +80,15 @@ public class YuanBaoInvestItem : ComponentBase
     {
         this.Index = index;
         this.ShopData = vShopInfo;
-        // -1 means there is no text. In that case the label is hidden, but it is never reactivated
-        // if the same row is later reused.
+        // -1 means there is no text. In that case the label is hidden; otherwise it is shown again
+        // so a reused row displays the new text.
         if (vShopInfo.StrDic == -1)
         {
             this.m_Tips1.gameObject.SetActive(false);
         }
         else
         {
+            this.m_Tips1.gameObject.SetActive(true);
             this.m_Tips1.text = StrDictionary.GetClientDictionaryString(vShopInfo.StrDic);
         }
 
@@ -97,6 +98,7 @@ public class YuanBaoInvestItem : ComponentBase
         }
         else
         {
+            this.m_Tips2.gameObject.SetActive(true);
             this.m_Tips2.text = StrDictionary.GetClientDictionaryString(vShopInfo.Dic);
         }
         this.m_MoneyNum.text = vShopInfo.MoneyNum.ToString();
