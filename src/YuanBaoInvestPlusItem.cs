@@ -52,16 +52,18 @@ public class YuanBaoInvestPlusItem : ComponentBase {
     public void InitItem(Tab_SYHYuanBaoInvest vShopInfo, int index) {
         Index = index;
         ShopData = vShopInfo;
-        // A StrDic or Dic value of -1 hides its label. The label is never shown again, so a reused
-        // row keeps it hidden.
+        // A StrDic or Dic value of -1 hides its label. Any other value shows the label again, so a
+        // reused row displays its new text.
         if (vShopInfo.StrDic == -1) {
             m_Tips1.gameObject.SetActive(false);
         } else {
+            m_Tips1.gameObject.SetActive(true);
             m_Tips1.text = StrDictionary.GetClientDictionaryString(vShopInfo.StrDic);
         }
         if (vShopInfo.Dic == -1) {
             m_Tips2.gameObject.SetActive(false);
         } else {
+            m_Tips2.gameObject.SetActive(true);
             m_Tips2.text = StrDictionary.GetClientDictionaryString(vShopInfo.Dic);
         }
         m_MoneyNum.text = vShopInfo.MoneyNum.ToString();
