@@ -262,7 +262,6 @@ public class YuanShenBoss : ComponentBase
 
     public override void OnDisable()
     {
-        m_FakeObj = null;
         CEventManager.Instance.UnRegisterEvent<int, bool>(EEventType.Event_UpdateBossAttention, UpdateWorldBossAttention);
 
         OnDestroy();
@@ -301,10 +300,11 @@ public class YuanShenBoss : ComponentBase
         {
             int Class = bossList[i].Class;
             // Only bosses of main type 15 in the current tier fill slots. Slots past the tier's
-            // boss count keep whatever they held before.
+            // boss count are hidden below.
             if ((Class / 100) == 15 && Class % 100 == m_Ceng)
             {
                 go = m_LeftList.transform.GetChild(index).gameObject;
+                go.SetActive(true);
                 index++;
                 UIEventListener.Get(go).onClick = OnBossUnitBtnClick;
                 // The slot's name holds the boss id. OnBossUnitBtnClick and InitKillTime parse it
@@ -313,6 +313,8 @@ public class YuanShenBoss : ComponentBase
                 ResetUnit(go.transform, bossList[i]);
             }
         }
+
+        UITool.SetChildActiveFalse(index, m_LeftList.transform);
 
         // Selecting the first slot refreshes the model and the panels for the new tier.
         OnBossUnitBtnClick(m_LeftList.transform.GetChild(0).gameObject);
@@ -502,8 +504,8 @@ public class YuanShenBoss : ComponentBase
 
         if (bossdata.GoldAttackIce > 0)
         {
-            // AppendLine puts each color tag at the start of a new line. TrimEnd later removes the
-            // trailing whitespace.
+            // AppendLine puts a line break after each color tag. The label text moves each break in
+            // front of its tag, and Trim removes the outer whitespace.
             stringBuilder.AppendLine("[FFEAC5]")
                 .Append(StrDictionary.GetClientDictionaryString(251))
                 .Append("   ")
@@ -610,7 +612,7 @@ public class YuanShenBoss : ComponentBase
               .Append(bossdata.GoldDefenceSnow);
         }
 
-        m_bossAttrShowLabel.text = stringBuilder.ToString().TrimEnd();
+        m_bossAttrShowLabel.text = stringBuilder.ToString().Replace("[FFEAC5]" + System.Environment.NewLine, System.Environment.NewLine + "[FFEAC5]").Trim();
 
         // When no element value is above zero, the builder stays empty and the panel is hidden.
         if (string.IsNullOrEmpty(stringBuilder.ToString()))
