@@ -33,6 +33,7 @@ public class YuanShenTips : ComponentBase
     public GameObject m_CloseBtn;
     public UISprite m_YuanShenIcon;
     int m_BitNum;
+    Vector3 m_MyPanelPos;
 
     public override void Awake()
     {
@@ -47,6 +48,7 @@ public class YuanShenTips : ComponentBase
 
         m_NameLabel = tempList[4].GetComponent<UILabel>(); ;
         m_MyPanel = tempList[5];
+        m_MyPanelPos = m_MyPanel.transform.localPosition;
         m_MyPanel2 = tempList[6];
 
         vItemCtrl = this.CheckAndAddComp<UIItemCtrl>(tempList[7]);
@@ -87,6 +89,7 @@ public class YuanShenTips : ComponentBase
         }
         else
         {
+            m_MyPanel.transform.localPosition = m_MyPanelPos;
             m_MyPanel2.SetActive(false);
             m_Btn.SetActive(true);
             m_NeedInfo.SetActive(true);
