@@ -183,9 +183,9 @@ public class YueKaPanel : ComponentBase
         // Whole days since the start day, truncated toward zero; on the start day itself this is
         // 0.
         int result = (int)ts.TotalDays;
-        // This panel accepts result up to 30 inclusive, while YueKaTag.GetStage cuts off at result
-        // < 30, so on day 30 the two can disagree about a stage.
-        if (result <= 30)
+        // This panel cuts off at result < 30, the same as YueKaTag.GetStage, so day 30 counts as
+        // expired in both.
+        if (result < 30)
         {
             // YueKaStage is a bit set indexed by stage ID; a set bit means the reward was already
             // claimed, which wins over any date check.
@@ -534,6 +534,7 @@ public class YueKaTag : ComponentBase
         }
         else
         {
+            this.m_Des.gameObject.SetActive(true);
             this.m_Des.text = StrDictionary.GetClientDictionaryString(vCurTab.StrId);
         }
         switch (currStage)
