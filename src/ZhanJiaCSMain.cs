@@ -421,9 +421,9 @@ public class ZhanJiaCSMain : ComponentBase
         if (RemainCount > 0)
         {
             int item2ChapterId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ZhanJiaCSId);
-            // A stage below the recorded progress has already been cleared, so the player is asked
-            // to confirm before spending a try on it.
-            if (m_SelectChapterId < item2ChapterId)
+            // A stage at or below the recorded progress has already been cleared, so the player is
+            // asked to confirm before spending a try on it.
+            if (m_SelectChapterId <= item2ChapterId)
                 MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(1160056), StrDictionary.GetClientDictionaryString(1160058), new MessageBoxLogic.OnOKClick(EnterBtnOnClickFunc1), null);
             else
                 EnterBtnOnClickFunc1();
