@@ -70,7 +70,7 @@ public class ZhanJiaCSReward : ComponentBase
             m_RewardList.Sort((left, right) => { return left.ID - right.ID; });
         }
 
-        if (m_RewardList != null && m_RewardList.Count > 0)
+        if (m_RewardList != null)
         {
             for (var i = 0; i < m_RewardList.Count; i++)
             {
