@@ -1070,6 +1070,8 @@ public class ZhanJiaData
 						return 1;
 					}
 				}
+
+				return 0;
 			}
 			else
 			{
