@@ -68,6 +68,11 @@ public class ZhuHunAttrTip : ComponentBase
     {
         // Rows 0 and 1 hold the gem-level flat and percent values, and row 2 the low-level
         // percent. With only a low level, its value goes in row 0.
+        gameObject.SetActive(true);
+        for (int i = 0; i < m_AttrList.Count; i++)
+        {
+            m_AttrList[i].SetActive(true);
+        }
         if (m_LowLv > 0 && m_HighLv > 0)
         {
             for (int i = 0; i < m_AttrList.Count; i++)
