@@ -171,6 +171,7 @@ public class ZhuShenLevelUpPanel : ComponentBase
     {
         m_ZhuShenLogic = logic;
         IsUpdateExp = false;
+        m_TmpLevel = -1;
         nCurID = artifactID;
 
         nCurData = DataInstance<Tab_GodWeaponBase>.Instance.GetDataById(artifactID);
@@ -567,7 +568,7 @@ public class ZhuShenLevelUpPanel : ComponentBase
 
         // m_TmpLevel holds the level last reported by the server. It starts at -1, so the first
         // call falls back to the level shown on the bar.
-        m_CurLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(m_TmpLevel);
+        m_CurLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000 + m_TmpLevel);
         if (null == m_CurLevelData)
         {
             m_CurLevelData = nOldLevelData;
