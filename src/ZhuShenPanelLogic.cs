@@ -305,6 +305,7 @@ public class ZhuShenPanelLogic : ComponentBase
         }
         // NQuaityID must be 0 to 2 here or the list index throws.
         SelectItem = m_ItemList[NQuaityID];
+        NSpeed = NQuaityID == 2 ? 1000 : NQuaityID == 1 ? 500 : 200;
 
         m_ItemEffectParent.transform.localPosition = SelectItem.transform.localPosition;
 
