@@ -646,7 +646,7 @@ public class ZhuTianBaoLunUILogic : ComponentBase
         }
         // The multiplier wheel has 6 slots of 60 degrees and turns positive: with iMulIndex 2 the
         // end angle is 720 + 360 - 300 = 780.
-        m_mulTr.from.z = (7 - m_mulStopIndex) * 60 % 360;
+        m_mulTr.from.z = -(7 - m_mulStopIndex) * 60 % 360;
         m_mulTr.to.z = 720 + (360 - (7 - iMulIndex) * 60);
         m_mulTr.duration = 2.1f;
         m_mulTr.ResetToBeginning();
@@ -753,8 +753,8 @@ public class ZhuTianBaoLunUILogic : ComponentBase
         {
             m_useLuckyEffectRoot.SetActive(false);
             m_useLuckyEffectRoot.SetActive(true);
-            m_lastLuckyNum = GameManager.gameManager.PlayerDataPool.ZhuTianBaoLunLuckyNum;
         }
+        m_lastLuckyNum = GameManager.gameManager.PlayerDataPool.ZhuTianBaoLunLuckyNum;
         UpdateLuckyNumAndDrawInfo();
     }
     #endregion
