@@ -247,16 +247,15 @@ public class baoxiang : ComponentBase
 
         for (int i = 0; i < count; ++i)
         {
-            // Entries missing from the item table are skipped, but the visibility loop below still
-            // counts slots against the full list count.
+            // Entries missing from the item table are skipped and take no slot.
             if (DataInstance<Tab_CommonItem>.Instance.GetDataById(idList[i]) == null) continue;
 
             GameObject itemObj = null;
             // A child is reused only while children remain; once a new one is instantiated, all
             // later entries get new children.
-            if (lastExistItemNum < grid.transform.childCount && i < grid.transform.childCount)
+            if (lastExistItemNum < grid.transform.childCount)
             {
-                itemObj = grid.transform.GetChild(i).gameObject;
+                itemObj = grid.transform.GetChild(lastExistItemNum).gameObject;
             }
             else
             {
@@ -279,7 +278,7 @@ public class baoxiang : ComponentBase
         for (int j = 0; j < grid.transform.childCount; ++j)
         {
             GameObject item = grid.transform.GetChild(j).gameObject;
-            if (j < count)
+            if (j < lastExistItemNum)
             {
                 itemList.Add(item);
                 item.SetActive(true);
@@ -371,6 +370,7 @@ public class baoxiang : ComponentBase
             vType = (EItemBoxType)vMsg.Type;
         }
         UIGrid grid = (count >= 10) ? m_AwardGrid2 : m_AwardGrid;
+        int lastExistItemNum = count;
 
         // Guid rewards keep server order and index AwardItemGuid directly, so that list must hold
         // at least count entries.
@@ -415,7 +415,7 @@ public class baoxiang : ComponentBase
         }
         else
         {
-            int lastExistItemNum = 0;
+            lastExistItemNum = 0;
             // Qualities are scanned from 9 down to 0 so higher quality rewards are placed first;
             // quality outside 0..9 is never shown.
             for (int q = 9; q > -1; q--)
@@ -427,12 +427,10 @@ public class baoxiang : ComponentBase
                     if (itemData.Quality != q) continue;
 
                     GameObject itemObj = null;
-                    // When q > 0, a slot may be picked by source index i and overwritten by a
-                    // later reward that shares that index, so children are looked up by position,
-                    // not quality order.
-                    if (lastExistItemNum < grid.transform.childCount && i < grid.transform.childCount)
+                    // Children are taken in placement order, so slots follow quality order.
+                    if (lastExistItemNum < grid.transform.childCount)
                     {
-                        itemObj = grid.transform.GetChild(i).gameObject;
+                        itemObj = grid.transform.GetChild(lastExistItemNum).gameObject;
                     }
                     else
                     {
@@ -453,7 +451,7 @@ public class baoxiang : ComponentBase
         for (int j = 0; j < grid.transform.childCount; ++j)
         {
             GameObject item = grid.transform.GetChild(j).gameObject;
-            if (j < count)
+            if (j < lastExistItemNum)
             {
                 itemList.Add(item);
                 item.SetActive(true);
