@@ -150,16 +150,7 @@ public class HotFixStart
 
             if (string.IsNullOrEmpty(GfxLogicBrige.Instance.TxtServerList) || string.IsNullOrEmpty(GfxLogicBrige.Instance.TxtNoticeList) || string.IsNullOrEmpty(GfxLogicBrige.Instance.TxtMaintainInfo))
             {
-                MessageBoxLogic.OpenOKCancelBox("区服列表载失败，是否重试?", "提示",
-                    () => //重试
-                    {
-                        StartCoroutineManager.inst.StartCoroutine(StartGame(true)); //参数isReTry为true 重试让hotfix不要重新执行，否则GLua#1无法执行多次
-                    },
-                    () => //确定 退出游戏
-                    {
-                        SdkEvent.Dot("EVENT_EXIT");
-                        ChanConnector.ExitGame();
-                    }, NGUIText.Alignment.Left);
+                OpenServerLstRetryBox();
                 yield break;
             }
         }
@@ -196,7 +187,11 @@ public class HotFixStart
         QKDot.Instance.RecordDot("ConfigReq");
         // Must run after the config requests, because it reads their text and then clears it to
         // null.
-        OverWriteServerLst();
+        if (!OverWriteServerLst())
+        {
+            OpenServerLstRetryBox();
+            yield break;
+        }
         Application.backgroundLoadingPriority = ThreadPriority.BelowNormal;
         ChanConnector.CustomizedEvent("HotFixStart.BeginShowLoginUI", "", "");
         GameManager.Instance.PreLoadMgr.PreLoadUILoading();
@@ -214,7 +209,24 @@ public class HotFixStart
         GfxLogicBrige.GfxEventManager.FireEvent(GfxEventType.HotFixPatchLoading, fCur, fTo);
     }
 
-    private void OverWriteServerLst()
+    private void OpenServerLstRetryBox()
+    {
+        MessageBoxLogic.OpenOKCancelBox("区服列表载失败，是否重试?", "提示",
+            () => //重试
+            {
+                StartCoroutineManager.inst.StartCoroutine(StartGame(true)); //参数isReTry为true 重试让hotfix不要重新执行，否则GLua#1无法执行多次
+            },
+            () => //确定 退出游戏
+            {
+                SdkEvent.Dot("EVENT_EXIT");
+                ChanConnector.ExitGame();
+            }, NGUIText.Alignment.Left);
+    }
+
+    /// <summary>
+    /// False when the main server list failed to load, leaving the table empty or partial.
+    /// </summary>
+    private bool OverWriteServerLst()
     {
         try
         {
@@ -281,7 +293,19 @@ public class HotFixStart
         catch (System.Exception ex)
         {
             UnityEngine.Debug.LogError(ex);
+            // The main list's text is cleared only once it has loaded, so text still held here
+            // means the table was left empty or partial.
+            if (!string.IsNullOrEmpty(GfxLogicBrige.Instance.TxtServerList))
+            {
+                // From the CDN, the retry then asks for the list again.
+                if (UpdateUILogic.CanVisitCDN())
+                {
+                    GfxLogicBrige.Instance.TxtServerList = null;
+                }
+                return false;
+            }
         }
+        return true;
     }
 
     public void InitProto()
