@@ -167,7 +167,7 @@ class PaintMissionItem: ComponentBase
 
     /// <summary>
     /// The row may be null. In that case the item only wires its controls and keeps its previous
-    /// text, buttons and ID.
+    /// text and buttons, and its ID goes back to -1 so update events match no entry.
     /// </summary>
     public void InitItem(Garrevex.Tab_ShenWangZhanJiaPaintingMiss vMissionBase)
     {
@@ -175,6 +175,7 @@ class PaintMissionItem: ComponentBase
         m_MissionBase = vMissionBase;
         if(m_MissionBase == null)
         {
+            m_curId = -1;
             return;
         }
 
