@@ -428,12 +428,12 @@ public class TipNewStarSoulEquip : ComponentBase
 
     public void ClosePopEquipUI()
     {
-        if (null != m_EquipCtrl)
+        if (null != m_ItemCtrl)
         {
-            m_EquipCtrl.SetSelect(false);
+            m_ItemCtrl.SetSelect(false);
         }
         // Cleared so a second close call does not deselect again.
-        m_EquipCtrl = null;
+        m_ItemCtrl = null;
         UIManager.CloseUI(UIInfo.TipNewStarSoulEquip);
     }
 }
