@@ -782,6 +782,7 @@ public class GameMenuItem : ComponentBase
 		// are visible instead.
 		if (m_Data.Type == (int)EMenumType.Type_Invalid && m_IsOpen)
 		{
+			m_bShouSuoRedPoint = true;
 			return;
 		}
 
@@ -799,9 +800,9 @@ public class GameMenuItem : ComponentBase
 	 */
 	public void SetRedPointFalse()
 	{
+		m_bShouSuoRedPoint = false;
 		if (m_RedPoint.activeSelf)
 		{
-			m_bShouSuoRedPoint = false;
 			m_RedPoint.SetActive(false);
 		}
 	}
