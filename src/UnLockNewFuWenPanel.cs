@@ -97,8 +97,11 @@ public class UnLockNewFuWenPanel : ComponentBase
                 if (DataInstance<Tab_CommonItem>.Instance.GetDataById(lstItemId[j]) == null)
                 {
                     // When an id is missing from the item table the cell stays hidden and gets no
-                    // effect or sound. If it is the last id, ShowBtns never starts and the
-                    // continue button stays hidden.
+                    // effect or sound. If it is the last id, the button coroutine starts here.
+                    if (j == lstItemId.Count - 1)
+                    {
+                        base.AddAndProcessCoroutine(this.ShowBtns());
+                    }
                     continue;
                 }
                 fuWenItem.m_itemInfoContainer.SetActive(true);
