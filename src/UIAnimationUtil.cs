@@ -178,7 +178,7 @@ public class UIAnimationUtil
 			cmp_tp.style = UITweener.Style.Once;
 			cmp_tp.duration = 0.25f;
 			cmp_tp.ignoreTimeScale = true;
-			cmp_ta.method = UITweener.Method.EaseIn;
+			cmp_tp.method = UITweener.Method.EaseIn;
 		}
 
 		cmp_tp.from = touchPos;
