@@ -761,10 +761,10 @@ public partial class UpAndRedPointManager
         int qualityCount = 0;
         long expValue = 0;
 
-        nCheckEquipTunShi = nCheckEquipTunShi / itemList.Count;
+        nCheckEquipTunShi = nCheckEquipTunShi % itemList.Count;
         // Each call scans one slice of the bag of about a thirtieth of its size. For example, 90
-        // items give 3 items per call.
-        int per = itemList.Count / 30;
+        // items give 3 items per call; under 30 items it is one item per call.
+        int per = UnityEngine.Mathf.Max(1, itemList.Count / 30);
         for (int i= nCheckEquipTunShi, max = itemList.Count; i < max && i < nCheckEquipTunShi+per; i++)
         {
             var item=itemList[i];
@@ -799,6 +799,8 @@ public partial class UpAndRedPointManager
         else
         {
             DelUpAndRedPoint(EUpAndRedPointType.Type_EquipTunShi);
+            // Without a find the next call scans the next slice, and slot 0 again after the last.
+            nCheckEquipTunShi = (nCheckEquipTunShi + per >= itemList.Count) ? 0 : nCheckEquipTunShi + per;
         }
         CEventManager.Instance.FireEvent(EEventType.Event_UpdateBottomMenuRedPoint);
         return expValue >= 60000 || qualityCount > 30 || nCheckEquipTunShi == 0;
