@@ -114,6 +114,8 @@ public class RealPayInvestGiftItem : ComponentBase
         m_DayIndex.text = StrDictionary.GetClientDictionaryString(1662460, nIndex + 1);
         m_TouZiTitle.SetActive(value: true);
         m_DoneBtn.SetActive(value: false);
+        m_MissBtn.SetActive(value: false);
+        m_RedPoint.SetActive(value: false);
         if (nIndex == 0)
         {
             m_GetBtn.SetActive(value: true);
@@ -179,10 +181,11 @@ public class RealPayInvestGiftItem : ComponentBase
         for (int i = 0; i < vData.GiftIDList.Count; i++)
         {
             int num = vData.GiftIDList[i];
-            // -1 marks an empty slot, which is hidden. Item classes not listed below leave their
-            // slot as it was.
+            // -1 marks an empty slot, which is hidden; any other slot is shown. Item classes not
+            // listed below leave its content as it was.
             if (num != -1)
             {
+                m_GiftRoot.transform.GetChild(i).gameObject.SetActive(value: true);
                 switch (ItemTool.GetItemClass(num))
                 {
                 case EItemClass.EItem_ShenShou:
