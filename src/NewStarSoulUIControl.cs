@@ -178,8 +178,8 @@ public class NewStarSoulUIControl : ComponentBase
 
         //背包中星魂经验道具数量
         bool bExpCount;
-        // Requires more than one experience item, so holding exactly one does not light the dot.
-        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ExpItemId) > 1)
+        // Requires at least one experience item, so holding a single one lights the dot.
+        if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(ExpItemId) > 0)
             bExpCount = true;
         else
             bExpCount = false;
