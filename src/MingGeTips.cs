@@ -20,6 +20,7 @@ public class MingGeTips : ComponentBase
     UILabel m_NameLabel;
     GameObject m_MyPanel;
     GameObject m_MyPanel2;
+    Vector3 m_MyPanelPos;
 
     int nId;
     UIItemCtrl vItemCtrl;
@@ -45,6 +46,7 @@ public class MingGeTips : ComponentBase
         m_Btn = transform.Find("Scene/Btn").gameObject;
         m_NeedInfo = transform.Find("Scene/NeedInfo").gameObject;
         m_MyPanel = transform.Find("Scene").gameObject;
+        m_MyPanelPos = m_MyPanel.transform.localPosition;
         m_MyPanel2 = transform.Find("Scene/Bg (1)").gameObject;
 
         // Slot order: labels 0 and 1 are need-item and name; objects 0..2 are the item slot, the
@@ -90,6 +92,7 @@ public class MingGeTips : ComponentBase
         }
         else
         {
+            m_MyPanel.transform.localPosition = m_MyPanelPos;
             m_MyPanel2.SetActive(false);
             m_Btn.SetActive(true);
             m_NeedInfo.SetActive(true);
@@ -277,6 +280,7 @@ public class MingGeTips : ComponentBase
         }
         else
         {
+            m_MyPanel.transform.localPosition = m_MyPanelPos;
             m_MyPanel2.SetActive(false);
             m_Btn.SetActive(true);
             m_NeedInfo.SetActive(true);
