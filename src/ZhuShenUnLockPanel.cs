@@ -161,15 +161,18 @@ public class ZhuShenUnLockPanel : ComponentBase
         nCurData = DataInstance<Tab_GodWeaponBase>.Instance.GetDataById(artifactID);
         nCurArtifactData = DataInstance<Tab_ArtifactBase>.Instance.GetDataById(artifactID);
 
-        // Row id times 10000 with no level is the unlock row; its Exp is the bar's full value.
-        maxExp = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000).Exp;
-        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
-
         if (nCurData == null || nCurArtifactData == null)
         {
             return;
         }
         nFirstLevelData = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000);
+        if (nFirstLevelData == null)
+        {
+            return;
+        }
+        // Row id times 10000 with no level is the unlock row; its Exp is the bar's full value.
+        maxExp = nFirstLevelData.Exp;
+        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
         InitAtrPanel();
 
         UpdateUnLockProgress();
