@@ -132,13 +132,17 @@ public class ShenBingUnLockPanel : ComponentBase
             return;
         }
 
-        // Level records are keyed as nCurID * 10000 + level. Key nCurID * 10000 is the level 0
-        // record, and its Exp is the amount needed to unlock. Example: ID 12 gives key 120000.
-        maxExp = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000).Exp;
-        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
-
         nFirstLevelData =
             DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nCurID * 10000);
+        if (nFirstLevelData == null)
+        {
+            return;
+        }
+
+        // Level records are keyed as nCurID * 10000 + level. Key nCurID * 10000 is the level 0
+        // record, and its Exp is the amount needed to unlock. Example: ID 12 gives key 120000.
+        maxExp = nFirstLevelData.Exp;
+        nOldExp = GameManager.gameManager.PlayerDataPool.GodEngineryExp[nCurData.Order];
 
         UIManager.SetLabel(m_Title, nCurArtifactData.Title);
         UIManager.SetLabel(m_SubTitle, nCurArtifactData.SubTitle);
