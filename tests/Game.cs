@@ -40,6 +40,28 @@ public static partial class Game
         {
             return s_UIRoot;
         }
+        StartHost();
+        Assert.True(FramesUntil(() => IsOpen(LoginUI), 600), "the login panel did not open");
+        return s_UIRoot;
+    }
+
+    /// <summary>
+    /// Starts the game as Start does, except that the server list text the host hands in is this one
+    /// (in place of its own, before the first frame); runs no frame and returns the host's own text.
+    /// Only the first start of the run can do this.
+    /// </summary>
+    public static string StartWithServerList(string serverList)
+    {
+        Assert.True(s_UIRoot == null, "the game had started already");
+        StartHost();
+        string hostText = GfxLogicBrige.Instance.TxtServerList;
+        GfxLogicBrige.Instance.TxtServerList = serverList;
+        return hostText;
+    }
+
+    /// <summary>The server stand-in and the host's part; no frame runs yet.</summary>
+    private static void StartHost()
+    {
         string root = RepoRoot;
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -49,8 +71,6 @@ public static partial class Game
         server.IsBackground = true;
         server.Start();
         s_UIRoot = Program.StartHost(Path.Combine(root, "data"), port.ToString());
-        Assert.True(FramesUntil(() => IsOpen(LoginUI), 600), "the login panel did not open");
-        return s_UIRoot;
     }
 
     /// <summary>Whether the panel with this UIInfo id is open (loaded and active).</summary>
