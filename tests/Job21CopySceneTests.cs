@@ -4,7 +4,8 @@ using Xunit;
 
 // Job 21 through the MoDuo copy scene's window (UI 301, opened by the activity window's MoDuo item):
 // its team button enters copy scene 957 (scene 102); jobs.script answers the scene change, the start
-// and a won end; the win panel's continue asks for the next floor, answered with a lost end.
+// and a won end; the win panel's continue asks for the next floor, answered with a lost end. The loss panel's retry
+// wins the floor again, with a last reward that the client's item table lacks; its continue is lost again.
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
 // The activity window's Exp item opens the copy-scene enter window (UI 314) on its Exp page, whose
 // solo enter moves the player into copy scene 702 (scene 702): the copy-scene tab shows the Exp stage
@@ -66,6 +67,15 @@ public class Job21CopySceneTests
         Transform endRoot = UIManager.GetUIByUIInfo(UIInfo.PveCopyEndUI).transform;
         for (int i = 0; i < endRoot.childCount; i++)
             Assert.False(endRoot.GetChild(i).name == nameof(TowerNormalWinPanel) && endRoot.GetChild(i).gameObject.activeSelf, "the win panel is still shown next to the loss panel");
+        // The loss panel's retry wins the floor; its rewards are 2 Spirit Stones and item 20041, which the client's item
+        // table lacks: the stones show alone, and the continue button still turns up after them.
+        Game.Click(loss.m_lstGameObj[4]);
+        AttributeList again = ShownEndPanel<TowerNormalWinPanel>();
+        Assert.True(Game.FramesUntil(() => again.m_lstGameObj[8].activeSelf, 300), "the won retry's continue button did not show when its last reward is not in the item table");
+        Assert.Equal(1, again.m_lstGameObj[2].transform.childCount);
+        // Its continue asks for the next floor again, lost as before.
+        Game.Click(again.m_lstGameObj[15]);
+        loss = ShownEndPanel<TowerLosePanel>();
 
         // The loss panel's return leaves the copy scene.
         Game.Click(loss.m_lstGameObj[3]);
