@@ -16,6 +16,9 @@ public class Job14FriendMailTests
 {
     private const string ChatBar = "BaseUIRoot/NewMainUI/GameObj4/ChatUI";
 
+    /// <summary>The death window (UIInfo row 75, the death layer) that the main player's death opens.</summary>
+    private const int DeathWindow = 75;
+
     [Fact]
     public void FriendListAddTwiceDeleteAndTheMailTab()
     {
@@ -191,6 +194,52 @@ public class Job14FriendMailTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
         Game.ChatLine("mails1");
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.Mails.Count == 2, 300), "the mailbox of entering did not come back");
+    }
+
+    /// <summary>
+    /// Killed with the friend window open (the server's death of the main player, GC_BroadCastAttr IsDie, answers the
+    /// chat line "killed"): a second later the death window opens and closes the friend window, which is then gone from
+    /// the pop root, not kept there hidden. The death window's revive button (in this scene, where world boss 101 lives,
+    /// its boss-home revive: CG_Player_ReLive, answered with the revival) closes it; the chat bar's friend button then opens one friend window.
+    /// </summary>
+    [Fact]
+    public void TheDeathWindowTakesAwayTheFriendWindowItCloses()
+    {
+        Game.EnterScene();
+        AttributeList bar = Game.Find(ChatBar).GetComponent<AttributeList>();
+        Game.Click(bar.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open");
+        Transform popRoot = UIManager.GetUIByUIInfo(UIInfo.FriendUI).transform.parent;
+        string name = UIManager.GetUIByUIInfo(UIInfo.FriendUI).name;
+        Assert.Equal(1, Windows(popRoot, name));
+        Game.ChatLine("killed");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(DeathWindow), 300), "the death window did not open");
+        Assert.False(Game.IsOpen(UIInfo.FriendUI), "the friend window stayed open over the death window");
+        Assert.True(Game.FramesUntil(() => Windows(popRoot, name) == 0, 30), "the friend window that the death window closed is still kept, hidden, under the pop root");
+        AttributeList death = UIManager.GetUIByUIInfo(DeathWindow).GetComponent<AttributeList>();
+        Assert.True(death.m_lstGameObj[3].activeSelf, "the death window shows no boss-home revive in a world boss scene");
+        Game.Click(death.m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(DeathWindow), 300), "the revive button did not close the death window");
+        Assert.True(Game.FramesUntil(() => Game.Find(ChatBar) != null, 300), "the chat bar did not come back after the revive");
+        Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not open after the revive");
+        Assert.True(Windows(popRoot, name) == 1, "the friend window opened after the revive has a hidden second one beside it");
+        Game.Click(UIManager.GetUIByUIInfo(UIInfo.FriendUI).GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.FriendUI), 100), "the friend window did not close");
+    }
+
+    /// <summary>The windows of this name, shown or hidden, under the pop root.</summary>
+    private static int Windows(Transform popRoot, string name)
+    {
+        int count = 0;
+        for (int i = 0; i < popRoot.childCount; i++)
+        {
+            if (popRoot.GetChild(i).name == name)
+            {
+                count++;
+            }
+        }
+        return count;
     }
 
     /// <summary>
