@@ -1233,10 +1233,7 @@ public class ChatWindow : ComponentBase
         {
             // Text added in front of the old text moves every link by its length.
             int addLen = inStr.IndexOf(mInputStr, StringComparison.Ordinal);
-            for (int i = 0; addLen > 0 && i < mUrlDataList.Count; ++i)
-            {
-                mUrlDataList[i].StartPos += addLen;
-            }
+            ChatTool.ResetUrlDataStartPosition(mUrlDataList, 0, 0, addLen);
             mInputStr = inStr;
             return;
         }

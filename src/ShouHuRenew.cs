@@ -108,10 +108,9 @@ public class ShouHuRenew : ComponentBase
     {
         // The preview is built for the item id passed in. Later calls with the same id only reshow it;
         // a different id rebuilds it.
-        if (m_FakeObj != null && m_nFakeObjItemId != nItemId)
+        if (m_nFakeObjItemId != nItemId)
         {
-            m_FakeObj.HideFakeObj(true);
-            m_FakeObj = null;
+            ResetVar();
         }
 
         if (m_FakeObj == null)

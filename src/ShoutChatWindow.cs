@@ -73,7 +73,6 @@ public class ShoutChatWindow : ComponentBase
         content = content.Replace("\n", "");
         content = SetEmotionSpace(content);
         content = UpdateShortUrlItem(content, chatinfo);
-        content = content.Replace("\n", "");
 
         UIManager.SetLabel(m_Label, content);
     }

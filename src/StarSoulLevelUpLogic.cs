@@ -992,15 +992,7 @@ public class StarSoulLevelUpLogic : ComponentBase
         y1 += y.Quality * 10000000 + curYLevel * 10000 + y.ID;
         // Returns 1 when y ranks higher, so List.Sort puts larger keys first. Equal keys
         // return 0.
-        if (y1 > x1)
-        {
-            return 1;
-        }
-        if (y1 < x1)
-        {
-            return -1;
-        }
-        return 0;
+        return y1.CompareTo(x1);
 
     }
 

@@ -499,10 +499,7 @@ public class StarSoulStoneUIlogic : ComponentBase
             }
         }
 
-        for (int i = nShowIndex; i < PetSoulStoneList.transform.childCount; i++)
-        {
-            PetSoulStoneList.GetChild(i).gameObject.SetActive(false);
-        }
+        UITool.SetChildActiveFalse(nShowIndex, PetSoulStoneList.transform);
 
         // Buttons are wired after every row has been named, because InitBtn finds each stone
         // through its row name.

@@ -83,7 +83,7 @@ public class TianDaoShengYuanDropBox : ComponentBase
             if (child.gameObject != m_Item)
             {
                 child.parent = null;
-                UnityEngine.Object.Destroy(child.gameObject);
+                Destroy(child.gameObject);
             }
         }
         // Item and count lists are read by the same index, so ItemNumList must be at least as long

@@ -410,7 +410,7 @@ public class TipJieYuanEquip : ComponentBase
         // The root is cleared first, so a reused panel rebuilds the base attributes for the
         // current item.
         ComponentTools.DestroyChildrenComponents(m_BaseAttrRoot.transform, this);
-        if (m_BaseAttrTip != null && m_BaseAttrRoot.transform.childCount == 0)
+        if (m_BaseAttrTip != null)
         {
             GameObject goTip = NGUITools.AddChild(m_BaseAttrRoot, m_BaseAttrTip);
             JieYuanBaseAttrTip jieYuanTip = CheckAndAddComp<JieYuanBaseAttrTip>(goTip);
@@ -430,7 +430,7 @@ public class TipJieYuanEquip : ComponentBase
     {
         // Same rule: the root is cleared, then decompose attributes are built for the current item.
         ComponentTools.DestroyChildrenComponents(m_FenJieAttrRoot.transform, this);
-        if (m_FenJieAttrTip != null && m_FenJieAttrRoot.transform.childCount == 0)
+        if (m_FenJieAttrTip != null)
         {
             GameObject goTip = NGUITools.AddChild(m_FenJieAttrRoot, m_FenJieAttrTip);
             JieYuanFenJieTip jieYuanFenJieTip = CheckAndAddComp<JieYuanFenJieTip>(goTip);
@@ -446,7 +446,7 @@ public class TipJieYuanEquip : ComponentBase
     public void InitSuitAttr()
     {
         ComponentTools.DestroyChildrenComponents(m_SuitAttrRoot.transform, this);
-        if (m_SuitAttrTip != null && m_SuitAttrRoot.transform.childCount == 0)
+        if (m_SuitAttrTip != null)
         {
             // A SuitId of 0 means no suit, so no suit block is added and UpdateSize adds no suit
             // height.

@@ -184,7 +184,6 @@ public class Wish : ComponentBase
                     // the span is positive.
                     if (ts.Hours <= 0 && ts.Minutes <= 0 && ts.Seconds <= 0)
                     {
-                        m_FreeEff.SetActive(true);
                         // The free count is raised locally and the next tick moved forward, so the
                         // countdown restarts without waiting for the server; UpdateWish then
                         // redraws the buttons.
@@ -245,10 +244,6 @@ public class Wish : ComponentBase
                         if (!m_MoneyWishFreeLabel.gameObject.activeSelf)
                         {
                             m_MoneyWishFreeLabel.gameObject.SetActive(true);
-                        }
-                        if (m_FreeEff.gameObject.activeSelf)
-                        {
-                            m_FreeEff.SetActive(false);
                         }
                         m_WishLabel.text = StrDictionary.GetClientDictionaryString(2003019);
                         m_MoneyWishFreeLabel.text = StrDictionary.GetClientDictionaryString_WithNameSex(93116, ts.Hours, ts.Minutes, ts.Seconds);

@@ -305,7 +305,7 @@ public class ZhuShenPanelLogic : ComponentBase
         }
         // NQuaityID must be 0 to 2 here or the list index throws.
         SelectItem = m_ItemList[NQuaityID];
-        NSpeed = NQuaityID == 2 ? 1000 : NQuaityID == 1 ? 500 : 200;
+        UpdateSpeed();
 
         m_ItemEffectParent.transform.localPosition = SelectItem.transform.localPosition;
 
@@ -360,6 +360,12 @@ public class ZhuShenPanelLogic : ComponentBase
                 break;
             }
         }
+        UpdateSpeed();
+        UpdateUseItemLabel();
+    }
+
+    private void UpdateSpeed()
+    {
         // Higher grades fill the bar faster: 200, 500 and 1000 exp per second; an unmatched index
         // keeps the old speed.
         switch (NQuaityID)
@@ -374,7 +380,6 @@ public class ZhuShenPanelLogic : ComponentBase
                 NSpeed = 1000;
                 break;
         }
-        UpdateUseItemLabel();
     }
 
     private void UpdateUseItemLabel()

@@ -33,6 +33,7 @@ public class Job06PanelTests
     public void TheQiYuanWindowsAwardRecordButtonListsTheServersRecords()
     {
         Game.EnterScene();
+        int answered = ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret");
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_QiYuan).m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(652), 100), "the qi yuan window did not open");
         AttributeList window = UIManager.GetUIByUIInfo(652).GetComponent<AttributeList>();
@@ -54,7 +55,6 @@ public class Job06PanelTests
             UnityEngine.Application.logMessageReceived -= onLog;
         }
         Assert.True(thrown.Count == 0, "the award record button clicked before the answer threw: " + string.Join("\n", thrown));
-        int answered = ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret");
         Assert.True(Game.FramesUntil(() => ServerLog.Printed("send GC_OpenQiYuanBaoGe_Ret") > answered, 100), "the award records were not answered");
         Game.Click(window.m_lstUIButton[3].gameObject);
         UnityEngine.GameObject records = window.m_lstGameObj[1];
