@@ -374,7 +374,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		itemGrid = attrList.m_lstGameObj[26].GetComponent<UIGrid>();
 		itemPrefab = attrList.m_lstGameObj[27];
 		overviewPanelTP = attrList.m_lstGameObj[29].GetComponent<TweenPosition>();
-		((UITweener)overviewPanelTP).SetOnFinished(TweenOver);
+		overviewPanelTP.SetOnFinished(TweenOver);
 		overviewPanel = attrList.m_lstGameObj[30];
 		detailPanel = attrList.m_lstGameObj[31];
 		m_RedPoint3 = attrList.m_lstGameObj[36];
@@ -457,8 +457,8 @@ public class DestinyUI_Galaxy : ComponentBase
 			// running.
 			if (galaxyMovOpenState && !unlocking)
 			{
-				((UITweener)overviewPanelTP).ResetToBeginning();
-				((UITweener)overviewPanelTP).PlayForward();
+				overviewPanelTP.ResetToBeginning();
+				overviewPanelTP.PlayForward();
 			}
 		}
 	}
@@ -494,8 +494,8 @@ public class DestinyUI_Galaxy : ComponentBase
 	{
 		overviewPanel.SetActive(false);
 		detailPanel.SetActive(true);
-		((UITweener)detailPanel.GetComponent<TweenAlpha>()).ResetToBeginning();
-		((UITweener)detailPanel.GetComponent<TweenAlpha>()).Play();
+		detailPanel.GetComponent<TweenAlpha>().ResetToBeginning();
+		detailPanel.GetComponent<TweenAlpha>().Play();
 		CEventManager.Instance.FireEvent(EEventType.Event_DestinyHideTab, false);
 		// The cached value packs the chart id and a sub-panel code as id * 1000 + code. For
 		// example, 12003 gives chart 12 and code 3. The chart id must be a key of
@@ -532,8 +532,8 @@ public class DestinyUI_Galaxy : ComponentBase
 	{
 		overviewPanel.SetActive(false);
 		detailPanel.SetActive(true);
-		((UITweener)detailPanel.GetComponent<TweenAlpha>()).ResetToBeginning();
-		((UITweener)detailPanel.GetComponent<TweenAlpha>()).Play();
+		detailPanel.GetComponent<TweenAlpha>().ResetToBeginning();
+		detailPanel.GetComponent<TweenAlpha>().Play();
 		CEventManager.Instance.FireEvent(EEventType.Event_DestinyHideTab, false);
 		// Requires DestinyUI_NatalChartItem.selectItem to be set. It is the item whose OnClick
 		// called here.
@@ -547,8 +547,8 @@ public class DestinyUI_Galaxy : ComponentBase
 		LastSekectId2 = -1;
 		overviewPanel.SetActive(true);
 		detailPanel.SetActive(false);
-		((UIRect)detailPanel.GetComponent<UIPanel>()).alpha = 0f;
-		((UITweener)tweenRotation).ResetToBeginning();
+		detailPanel.GetComponent<UIPanel>().alpha = 0f;
+		tweenRotation.ResetToBeginning();
 		CEventManager.Instance.FireEvent(EEventType.Event_DestinyHideTab, true);
 		DestinyUI_NatalChartItem.select = false;
 		// A levelled chart returns the camera to the play view target. A locked one returns to the
@@ -1216,12 +1216,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		m_SuiPianPanel.SetActive(false);
 		m_MingYuanPanel.SetActive(false);
 		m_MingHunPanel.SetActive(false);
-		((UIRect)m_MingPanUIPanel).alpha = 0f;
+		m_MingPanUIPanel.alpha = 0f;
 		m_CuiLianRoot.SetActive(false);
 		ShowMingPanPanel();
 		m_SuiPianPanel.gameObject.SetActive(true);
-		((UITweener)tweenAlpha_mingpan).ResetToBeginning();
-		((UITweener)tweenAlpha_mingpan).PlayForward();
+		tweenAlpha_mingpan.ResetToBeginning();
+		tweenAlpha_mingpan.PlayForward();
 		ResetCuiLianItemScale();
 		// Waiting one frame lets the overview page build and start its fade before the level-up
 		// panel replaces it.
@@ -1239,12 +1239,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		m_SuiPianPanel.SetActive(false);
 		m_MingYuanPanel.SetActive(false);
 		m_MingHunPanel.SetActive(false);
-		((UIRect)m_MingPanUIPanel).alpha = 0f;
+		m_MingPanUIPanel.alpha = 0f;
 		m_CuiLianRoot.SetActive(false);
 		ShowMingPanPanel();
 		m_SuiPianPanel.gameObject.SetActive(true);
-		((UITweener)tweenAlpha_mingpan).ResetToBeginning();
-		((UITweener)tweenAlpha_mingpan).PlayForward();
+		tweenAlpha_mingpan.ResetToBeginning();
+		tweenAlpha_mingpan.PlayForward();
 		ResetCuiLianItemScale();
 		// Waiting one frame lets the overview page build and start its fade before the temper
 		// panel replaces it.
@@ -1262,45 +1262,45 @@ public class DestinyUI_Galaxy : ComponentBase
 		switch (index)
 		{
 		case 1:
-			((Component)m_OpenMingHunDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingHunActiveBtn).gameObject.SetActive(false);
-			((Component)m_OpenMingYuanDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingYuanActiveBtn).gameObject.SetActive(false);
+			m_OpenMingHunDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingHunActiveBtn.gameObject.SetActive(false);
+			m_OpenMingYuanDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingYuanActiveBtn.gameObject.SetActive(false);
 			break;
 		case 2:
-			((Component)m_OpenMingHunDeActiveBtn).gameObject.SetActive(false);
-			((Component)m_OpenMingHunActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingYuanDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingYuanActiveBtn).gameObject.SetActive(false);
+			m_OpenMingHunDeActiveBtn.gameObject.SetActive(false);
+			m_OpenMingHunActiveBtn.gameObject.SetActive(true);
+			m_OpenMingYuanDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingYuanActiveBtn.gameObject.SetActive(false);
 			break;
 		case 3:
-			((Component)m_OpenMingHunDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingHunActiveBtn).gameObject.SetActive(false);
-			((Component)m_OpenMingYuanDeActiveBtn).gameObject.SetActive(false);
-			((Component)m_OpenMingYuanActiveBtn).gameObject.SetActive(true);
+			m_OpenMingHunDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingHunActiveBtn.gameObject.SetActive(false);
+			m_OpenMingYuanDeActiveBtn.gameObject.SetActive(false);
+			m_OpenMingYuanActiveBtn.gameObject.SetActive(true);
 			break;
 		}
 	}
 
 	private void SetPreAndNextBtnState()
 	{
-		if (!((Component)m_GoPreBtn).gameObject.activeSelf)
+		if (!m_GoPreBtn.gameObject.activeSelf)
 		{
-			((Component)m_GoPreBtn).gameObject.SetActive(true);
+			m_GoPreBtn.gameObject.SetActive(true);
 		}
 		// Pre and next visibility follows whether rows id - 1 and id + 1 exist in the table.
 		// ShowMingPanPanel also checks the list ends.
 		if (DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId - 1) == null)
 		{
-			((Component)m_GoPreBtn).gameObject.SetActive(false);
+			m_GoPreBtn.gameObject.SetActive(false);
 		}
-		if (!((Component)m_GoNextBtn).gameObject.activeSelf)
+		if (!m_GoNextBtn.gameObject.activeSelf)
 		{
-			((Component)m_GoNextBtn).gameObject.SetActive(true);
+			m_GoNextBtn.gameObject.SetActive(true);
 		}
 		if (DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId + 1) == null)
 		{
-			((Component)m_GoNextBtn).gameObject.SetActive(false);
+			m_GoNextBtn.gameObject.SetActive(false);
 		}
 	}
 
@@ -1310,15 +1310,15 @@ public class DestinyUI_Galaxy : ComponentBase
 	/// </summary>
 	private void SetTweenScaleValue(TweenScale scale)
 	{
-		((UITweener)scale).onFinished.Clear();
+		scale.onFinished.Clear();
 		scale.from = Vector3.one;
 		scale.to = new Vector3(0.8f, 0.8f, 0.8f);
-		((UITweener)scale).animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
-		((UITweener)scale).style = UITweener.Style.Once;
-		((UITweener)scale).duration = 0.3f;
-		((UITweener)scale).delay = 0.5f;
-		((UITweener)scale).ResetToBeginning();
-		((UITweener)scale).Play();
+		scale.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
+		scale.style = UITweener.Style.Once;
+		scale.duration = 0.3f;
+		scale.delay = 0.5f;
+		scale.ResetToBeginning();
+		scale.Play();
 		AddAndProcessCoroutine(ShowBreathCloseBtn(scale));
 	}
 
@@ -1327,12 +1327,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		yield return new WaitForSeconds(1f);
 		scale.from = Vector3.one;
 		scale.to = new Vector3(0.9f, 0.9f, 0.9f);
-		((UITweener)scale).animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
-		((UITweener)scale).style = UITweener.Style.Loop;
-		((UITweener)scale).duration = 2f;
-		((UITweener)scale).delay = 0.5f;
-		((UITweener)scale).ResetToBeginning();
-		((UITweener)scale).Play();
+		scale.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 0f), new Keyframe(0.5f, 1f, 0f, 0f), new Keyframe(1f, 0f, 0f, 0f));
+		scale.style = UITweener.Style.Loop;
+		scale.duration = 2f;
+		scale.delay = 0.5f;
+		scale.ResetToBeginning();
+		scale.Play();
 	}
 
 	private IEnumerator DelayShowMingPanPanel(bool isMingYuan)
@@ -1348,17 +1348,17 @@ public class DestinyUI_Galaxy : ComponentBase
 		IsCloseingMingHun = false;
 		ShowMingPanPanel();
 		m_SuiPianPanel.gameObject.SetActive(true);
-		((UITweener)tweenAlpha_mingpan).ResetToBeginning();
-		((UITweener)tweenAlpha_mingpan).PlayForward();
+		tweenAlpha_mingpan.ResetToBeginning();
+		tweenAlpha_mingpan.PlayForward();
 		if (isMingYuan)
 		{
-			((Component)m_OpenMingHunDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingHunActiveBtn).gameObject.SetActive(false);
+			m_OpenMingHunDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingHunActiveBtn.gameObject.SetActive(false);
 		}
 		else
 		{
-			((Component)m_OpenMingYuanDeActiveBtn).gameObject.SetActive(true);
-			((Component)m_OpenMingYuanActiveBtn).gameObject.SetActive(false);
+			m_OpenMingYuanDeActiveBtn.gameObject.SetActive(true);
+			m_OpenMingYuanActiveBtn.gameObject.SetActive(false);
 		}
 	}
 
@@ -1383,7 +1383,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			IsCloseingMingHun = true;
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
 			UIAnimationUtil.Animation_CloseDestiny(m_MingHunPanel, 700f, 0.4f, 0.3f);
-			((UIRect)m_MingPanUIPanel).alpha = 0f;
+			m_MingPanUIPanel.alpha = 0f;
 			AddAndProcessCoroutine(DelayShowMingPanPanel(isMingYuan: true));
 		}
 	}
@@ -1396,7 +1396,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			ChangeTabCenterAni(2);
 			GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
 			UIAnimationUtil.Animation_CloseDestiny(m_MingYuanPanel, 700f, 0.4f, 0.3f);
-			((UIRect)m_MingPanUIPanel).alpha = 0f;
+			m_MingPanUIPanel.alpha = 0f;
 			AddAndProcessCoroutine(DelayShowMingPanPanel(isMingYuan: false));
 		}
 	}
@@ -1420,7 +1420,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		SwitchPanel(2);
 		SetSelectButtonState(2);
 		ShowMingHunPanel();
-		((UITweener)tweenRotation).PlayForward();
+		tweenRotation.PlayForward();
 		UpDateRedPoint();
 	}
 
@@ -1502,15 +1502,15 @@ public class DestinyUI_Galaxy : ComponentBase
 		case OpenPanelType.MingHunPanel:
 			ResetCuiLianItemScale();
 			ShowMingHunPanel();
-			((UIRect)m_MingPanUIPanel).alpha = 0f;
+			m_MingPanUIPanel.alpha = 0f;
 			m_CuiLianRoot.SetActive(false);
 			// openPanelType was matched by this case, so the fade always replays here before the
 			// overview is hidden again.
 			if (openPanelType == OpenPanelType.MingHunPanel)
 			{
 				m_SuiPianPanel.gameObject.SetActive(true);
-				((UITweener)tweenAlpha_mingpan).ResetToBeginning();
-				((UITweener)tweenAlpha_mingpan).PlayForward();
+				tweenAlpha_mingpan.ResetToBeginning();
+				tweenAlpha_mingpan.PlayForward();
 			}
 			m_SuiPianPanel.SetActive(false);
 			SetTweenScaleValue(tweenScale1_minghun);
@@ -1519,12 +1519,12 @@ public class DestinyUI_Galaxy : ComponentBase
 			openPanelType = OpenPanelType.MingYuanPanel;
 			ShowCuiLianItemReverse();
 			ShowMingYuanPanel();
-			((UIRect)m_MingPanUIPanel).alpha = 0f;
+			m_MingPanUIPanel.alpha = 0f;
 			if (openPanelType == OpenPanelType.MingYuanPanel)
 			{
 				m_SuiPianPanel.gameObject.SetActive(true);
-				((UITweener)tweenAlpha_mingpan).ResetToBeginning();
-				((UITweener)tweenAlpha_mingpan).PlayForward();
+				tweenAlpha_mingpan.ResetToBeginning();
+				tweenAlpha_mingpan.PlayForward();
 			}
 			m_SuiPianPanel.SetActive(false);
 			SetCuiLianRootState();
@@ -1586,16 +1586,16 @@ public class DestinyUI_Galaxy : ComponentBase
 			}
 			if (IsNext)
 			{
-				((UITweener)tweenRotation).PlayReverse();
+				tweenRotation.PlayReverse();
 			}
 			else
 			{
-				((UITweener)tweenRotation).PlayForward();
+				tweenRotation.PlayForward();
 			}
-			((UITweener)tweenRotation).ResetToBeginning();
+			tweenRotation.ResetToBeginning();
 			break;
 		case 1:
-			if (((Component)m_OpenMingHunActiveBtn).gameObject.activeSelf)
+			if (m_OpenMingHunActiveBtn.gameObject.activeSelf)
 			{
 				if (UeCount2 % 2 == 1)
 				{
@@ -1613,8 +1613,8 @@ public class DestinyUI_Galaxy : ComponentBase
 				tweenRotation.from = new Vector3(0f, 0f, 135f);
 				tweenRotation.to = new Vector3(0f, 0f, 270f);
 			}
-			((UITweener)tweenRotation).PlayForward();
-			((UITweener)tweenRotation).ResetToBeginning();
+			tweenRotation.PlayForward();
+			tweenRotation.ResetToBeginning();
 			break;
 		case 2:
 			if (UeCount2 % 2 == 1)
@@ -1630,17 +1630,17 @@ public class DestinyUI_Galaxy : ComponentBase
 			// Returning from the temper panel resets UeCount2 to 1, so the following case 1 or 2
 			// rotation starts from the 0 to -90 / 270 pair.
 			UeCount2 = 1;
-			((UITweener)tweenRotation).PlayForward();
-			((UITweener)tweenRotation).ResetToBeginning();
+			tweenRotation.PlayForward();
+			tweenRotation.ResetToBeginning();
 			break;
 		case 3:
 			tweenRotation.from = new Vector3(0f, 0f, 135f);
 			tweenRotation.to = new Vector3(0f, 0f, 0f);
-			((UITweener)tweenRotation).PlayReverse();
-			((UITweener)tweenRotation).ResetToBeginning();
+			tweenRotation.PlayReverse();
+			tweenRotation.ResetToBeginning();
 			break;
 		case 4:
-			if (((Component)m_OpenMingYuanActiveBtn).gameObject.activeSelf)
+			if (m_OpenMingYuanActiveBtn.gameObject.activeSelf)
 			{
 				// When no rotation step has happened since the last call, the ring goes back from
 				// -90 to 0.
@@ -1665,8 +1665,8 @@ public class DestinyUI_Galaxy : ComponentBase
 				tweenRotation.from = new Vector3(0f, 0f, 135f);
 				tweenRotation.to = new Vector3(0f, 0f, 0f);
 			}
-			((UITweener)tweenRotation).PlayForward();
-			((UITweener)tweenRotation).ResetToBeginning();
+			tweenRotation.PlayForward();
+			tweenRotation.ResetToBeginning();
 			break;
 		}
 		// Recorded so case 4 can tell whether a rotation happened in between.
@@ -1829,17 +1829,17 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			return;
 		}
-		((Component)m_GoGoChallengeBtn).gameObject.SetActive(false);
+		m_GoGoChallengeBtn.gameObject.SetActive(false);
 		List<Tab_DestinyBase> destinyBaseList = GameManager.gameManager.TheDestinyManager.GetDestinyBaseList(2);
 		if (destinyBaseList != null && destinyBaseList.Count > 0)
 		{
 			if (dataById.Id == destinyBaseList[0].Id)
 			{
-				((Component)m_GoPreBtn).gameObject.SetActive(false);
+				m_GoPreBtn.gameObject.SetActive(false);
 			}
 			else if (dataById.Id == destinyBaseList[destinyBaseList.Count - 1].Id)
 			{
-				((Component)m_GoNextBtn).gameObject.SetActive(false);
+				m_GoNextBtn.gameObject.SetActive(false);
 			}
 		}
 		SetLabel(m_LeftFragmentName, dataById.Name);
@@ -1863,9 +1863,9 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			m_CombatParent.gameObject.SetActive(false);
 			m_LockSeal.gameObject.SetActive(true);
-			((Component)m_GetPath01).gameObject.SetActive(true);
-			((Component)m_GetPath02).gameObject.SetActive(true);
-			((Component)m_PathName).gameObject.SetActive(true);
+			m_GetPath01.gameObject.SetActive(true);
+			m_GetPath02.gameObject.SetActive(true);
+			m_PathName.gameObject.SetActive(true);
 			m_AlreadyGetBg.SetActive(false);
 			SetLabel(m_GetPath01, dataById.Getpath);
 			Tab_DestinyBase dataById3 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId - 1);
@@ -1875,7 +1875,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= dataById.LevelLimit)
 					{
-						((Component)m_GoGoChallengeBtn).gameObject.SetActive(true);
+						m_GoGoChallengeBtn.gameObject.SetActive(true);
 						// Reaching the challenge state clears the combat flag for this chart, so
 						// its unlock red dot no longer fires from that flag.
 						long attributeLessId = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId).AttributeLessId;
@@ -1941,7 +1941,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					}
 					else if (GameManager.gameManager.PlayerDataPool.AttrData.Level >= dataById.LevelLimit)
 					{
-						((Component)m_GoGoChallengeBtn).gameObject.SetActive(true);
+						m_GoGoChallengeBtn.gameObject.SetActive(true);
 						long attributeLessId2 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId).AttributeLessId;
 						if (GameManager.gameManager.PlayerDataPool.AttrData.CombatValue >= attributeLessId2)
 						{
@@ -1975,7 +1975,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					if (GameManager.gameManager.MissionManager.IsHaveMission(dataById.MissionID))
 					{
-						((Component)m_GoGoChallengeBtn).gameObject.SetActive(true);
+						m_GoGoChallengeBtn.gameObject.SetActive(true);
 						long attributeLessId3 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId).AttributeLessId;
 						if (GameManager.gameManager.PlayerDataPool.AttrData.CombatValue >= attributeLessId3)
 						{
@@ -2008,7 +2008,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						}
 						else
 						{
-							((Component)m_GoGoChallengeBtn).gameObject.SetActive(true);
+							m_GoGoChallengeBtn.gameObject.SetActive(true);
 							long attributeLessId4 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId).AttributeLessId;
 							if (GameManager.gameManager.PlayerDataPool.AttrData.CombatValue >= attributeLessId4)
 							{
@@ -2066,9 +2066,9 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		m_LockSeal.gameObject.SetActive(false);
 		m_CombatParent.gameObject.SetActive(true);
-		((Component)m_GetPath01).gameObject.SetActive(false);
-		((Component)m_GetPath02).gameObject.SetActive(false);
-		((Component)m_PathName).gameObject.SetActive(false);
+		m_GetPath01.gameObject.SetActive(false);
+		m_GetPath02.gameObject.SetActive(false);
+		m_PathName.gameObject.SetActive(false);
 		m_AlreadyGetBg.SetActive(true);
 	}
 
@@ -2122,11 +2122,11 @@ public class DestinyUI_Galaxy : ComponentBase
 			m_CombatParent.gameObject.SetActive(false);
 			for (int i = 1; i < m_AttrListTr.childCount; i++)
 			{
-				GameObject gameObject = ((Component)m_AttrListTr.GetChild(i)).gameObject;
+				GameObject gameObject = m_AttrListTr.GetChild(i).gameObject;
 				Transform transform = gameObject.transform;
 				if (gameObject.activeSelf)
 				{
-					((Component)transform.Find("NextRoot")).gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
+					transform.Find("NextRoot").gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
 				}
 			}
 			num = 1;
@@ -2158,19 +2158,19 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					if (dataById2.AttrIdList[j] == -1)
 					{
-						if (((Component)child).gameObject.activeSelf)
+						if (child.gameObject.activeSelf)
 						{
-							((Component)child).gameObject.SetActive(false);
+							child.gameObject.SetActive(false);
 						}
 					}
 					else
 					{
 						string clientDictionaryString = StrDictionary.GetClientDictionaryString(dataById2.AttrIdList[j]);
-						UIManager.SetLabel(((Component)child.GetChild(0)).GetComponent<UILabel>(), clientDictionaryString);
-						UITool.AdjustLabelXSpace(((Component)child.GetChild(0)).GetComponent<UILabel>(), "：");
-						if (!((Component)child).gameObject.activeSelf)
+						UIManager.SetLabel(child.GetChild(0).GetComponent<UILabel>(), clientDictionaryString);
+						UITool.AdjustLabelXSpace(child.GetChild(0).GetComponent<UILabel>(), "：");
+						if (!child.gameObject.activeSelf)
 						{
-							((Component)child).gameObject.SetActive(true);
+							child.gameObject.SetActive(true);
 						}
 					}
 				}
@@ -2193,9 +2193,9 @@ public class DestinyUI_Galaxy : ComponentBase
 				nextAttrValue[k] = dataById3.AttrValueList[k];
 			}
 			m_SquareItem.gameObject.SetActive(true);
-			((Component)m_BreakOutBtn).gameObject.SetActive(true);
+			m_BreakOutBtn.gameObject.SetActive(true);
 			m_SquareItemBg.gameObject.SetActive(true);
-			((Component)m_MingHunNeedLabel).gameObject.SetActive(true);
+			m_MingHunNeedLabel.gameObject.SetActive(true);
 			m_MaxLevelBg.gameObject.SetActive(false);
 			CItem cItem = ItemCtrl.Item;
 			if (cItem == null)
@@ -2213,9 +2213,9 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			flag = false;
 			m_SquareItem.gameObject.SetActive(false);
-			((Component)m_BreakOutBtn).gameObject.SetActive(false);
+			m_BreakOutBtn.gameObject.SetActive(false);
 			m_SquareItemBg.gameObject.SetActive(false);
-			((Component)m_MingHunNeedLabel).gameObject.SetActive(false);
+			m_MingHunNeedLabel.gameObject.SetActive(false);
 			m_MaxLevelBg.gameObject.SetActive(true);
 		}
 		// Every 25th level uses the break-through label (160018) and shows the need label. For
@@ -2223,30 +2223,30 @@ public class DestinyUI_Galaxy : ComponentBase
 		if ((num + 1) % 25 == 0)
 		{
 			SetLabel(m_BreakOutLabel, StrDictionary.GetClientDictionaryString(160018));
-			((Component)m_MingHunNeedLabel).gameObject.SetActive(true);
+			m_MingHunNeedLabel.gameObject.SetActive(true);
 		}
 		else
 		{
 			SetLabel(m_BreakOutLabel, StrDictionary.GetClientDictionaryString(160017));
-			if (((Component)m_MingHunNeedLabel).gameObject.activeSelf)
+			if (m_MingHunNeedLabel.gameObject.activeSelf)
 			{
-				((Component)m_MingHunNeedLabel).gameObject.SetActive(false);
+				m_MingHunNeedLabel.gameObject.SetActive(false);
 			}
 		}
 		Transform transform2 = m_AttrListTr.GetChild(0).transform;
-		SetLabel(((Component)transform2.Find("CurValue")).GetComponent<UILabel>(), num.ToString());
-		SetLabel(((Component)transform2.Find("NextRoot/NextValue")).GetComponent<UILabel>(), (num + 1).ToString());
+		SetLabel(transform2.Find("CurValue").GetComponent<UILabel>(), num.ToString());
+		SetLabel(transform2.Find("NextRoot/NextValue").GetComponent<UILabel>(), (num + 1).ToString());
 		if (flag)
 		{
-			((Component)transform2.Find("NextRoot")).gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+			transform2.Find("NextRoot").gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 		}
 		else
 		{
-			((Component)transform2.Find("NextRoot")).gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
+			transform2.Find("NextRoot").gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
 		}
 		for (int l = 1; l < m_AttrListTr.childCount; l++)
 		{
-			GameObject gameObject2 = ((Component)m_AttrListTr.GetChild(l)).gameObject;
+			GameObject gameObject2 = m_AttrListTr.GetChild(l).gameObject;
 			Transform transform3 = gameObject2.transform;
 			if (!gameObject2.activeSelf)
 			{
@@ -2256,20 +2256,20 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				// With a next level available on an unlocked chart, the label shows the current
 				// value plus the difference. For example, 120 and 150 show "+30".
-				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
-				SetLabel(((Component)transform3.Find("NextRoot/NextValue")).GetComponent<UILabel>(), "+" + UIManager.GetAttrValueTxt(nextAttrValue[l - 1] - curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
+				SetLabel(transform3.Find("CurValue").GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
+				SetLabel(transform3.Find("NextRoot/NextValue").GetComponent<UILabel>(), "+" + UIManager.GetAttrValueTxt(nextAttrValue[l - 1] - curAttrValue[l - 1], (EPropertyType)dataById3.AttrIdList[l - 1], 0));
 			}
 			else
 			{
-				SetLabel(((Component)transform3.Find("CurValue")).GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById2.AttrIdList[l - 1], 0));
+				SetLabel(transform3.Find("CurValue").GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById2.AttrIdList[l - 1], 0));
 			}
 			if (flag && nextAttrValue[l - 1] > curAttrValue[l - 1])
 			{
-				((Component)transform3.Find("NextRoot")).gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+				transform3.Find("NextRoot").gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 			}
 			else
 			{
-				((Component)transform3.Find("NextRoot")).gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
+				transform3.Find("NextRoot").gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
 			}
 		}
 		for (int m = 0; m < 5; m++)
@@ -2282,7 +2282,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			GameObject gameObject3;
 			if (skillParentArr[m].transform.childCount > 0)
 			{
-				gameObject3 = ((Component)skillParentArr[m].transform.GetChild(0)).gameObject;
+				gameObject3 = skillParentArr[m].transform.GetChild(0).gameObject;
 			}
 			else
 			{
@@ -2298,7 +2298,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		// Four bars of 25 levels each show progress. For example, level 37 gives bar index 1 at
 		// 12/25 = 0.48. Level 100 or more fills all four bars through case 4.
 		int num3 = num2 / 25;
-		float fillAmount = (float)(num2 - num3 * 25) / 25f;
+		float fillAmount = (num2 - num3 * 25) / 25f;
 		switch (num3)
 		{
 		case 0:
@@ -2380,7 +2380,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		for (int i = 0; i < m_ChuiLianAttrListTr.childCount; i++)
 		{
-			((Component)((Component)m_ChuiLianAttrListTr.GetChild(i)).gameObject.transform.Find("StateIcon")).gameObject.SetActive(false);
+			m_ChuiLianAttrListTr.GetChild(i).gameObject.transform.Find("StateIcon").gameObject.SetActive(false);
 		}
 		changeDataTagArr = new int[5];
 		preDataList = GameManager.gameManager.TheDestinyManager.GetPreviousTemperData(CurSelectId);
@@ -2435,7 +2435,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			bool flag = false;
 			for (int k = 0; k < m_ChuiLianAttrListTr.childCount; k++)
 			{
-				GameObject gameObject = ((Component)m_ChuiLianAttrListTr.GetChild(k)).gameObject;
+				GameObject gameObject = m_ChuiLianAttrListTr.GetChild(k).gameObject;
 				Transform transform = gameObject.transform;
 				if (gameObject.activeSelf && dataById.AttrIdList[k] != -1)
 				{
@@ -2444,35 +2444,35 @@ public class DestinyUI_Galaxy : ComponentBase
 					// 0.75, shown as "(75.00%)" and scaled onto AttrValueList[k].
 					float num2 = num / MaxValue;
 					string strTarget = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(dataById.AttrIdList[k]), "：");
-					SetLabel(((Component)transform.Find("NameLabel")).GetComponent<UILabel>(), FormatResult(num2, strTarget));
-					string attrValueTxt = UIManager.GetAttrValueTxt((long)(num2 * (float)dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
-					SetLabel(((Component)transform.Find("CurValue")).GetComponent<UILabel>(), FormatResult(num2, attrValueTxt));
+					SetLabel(transform.Find("NameLabel").GetComponent<UILabel>(), FormatResult(num2, strTarget));
+					string attrValueTxt = UIManager.GetAttrValueTxt((long)(num2 * dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
+					SetLabel(transform.Find("CurValue").GetComponent<UILabel>(), FormatResult(num2, attrValueTxt));
 					StringBuilder stringBuilder = MyStrBuilder.Get();
 					stringBuilder.Append("(");
 					stringBuilder.Append($"{num2 * 100f:N2}");
 					stringBuilder.Append("%)");
 					string tempStr = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					SetLabel(((Component)transform.Find("NextValue")).GetComponent<UILabel>(), FormatResult(num2, tempStr));
+					SetLabel(transform.Find("NextValue").GetComponent<UILabel>(), FormatResult(num2, tempStr));
 					// On a first show, only the labels are filled. Change icons and effects are
 					// reserved for refreshes after a temper.
 					if (isFirst)
 					{
 						continue;
 					}
-					UISprite component = ((Component)transform.Find("StateIcon")).GetComponent<UISprite>();
+					UISprite component = transform.Find("StateIcon").GetComponent<UISprite>();
 					// The state icon only appears for the chart that was last shown here. This
 					// avoids marking changes when switching between charts.
 					if (num < dataById.MaxPercent && CurSelectId == LastSekectId)
 					{
-						if (!((Component)component).gameObject.activeSelf)
+						if (!component.gameObject.activeSelf)
 						{
-							((Component)component).gameObject.SetActive(true);
+							component.gameObject.SetActive(true);
 						}
 					}
-					else if (((Component)component).gameObject.activeSelf)
+					else if (component.gameObject.activeSelf)
 					{
-						((Component)component).gameObject.SetActive(false);
+						component.gameObject.SetActive(false);
 					}
 					switch (changeDataTagArr[k])
 					{
@@ -2490,16 +2490,16 @@ public class DestinyUI_Galaxy : ComponentBase
 						EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_shuxingtisheng_01", gameObject, 0, "AttrItemEffect", 1000);
 						break;
 					case 4:
-						((Component)component).gameObject.SetActive(false);
+						component.gameObject.SetActive(false);
 						break;
 					}
 					if (changeDataTagArr[k] == 2)
 					{
-						((Component)component).gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 270f));
+						component.gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 270f));
 					}
 					else
 					{
-						((Component)component).gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
+						component.gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 0f));
 					}
 				}
 			}
@@ -2512,21 +2512,21 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			for (int l = 0; l < m_ChuiLianAttrListTr.childCount; l++)
 			{
-				GameObject gameObject2 = ((Component)m_ChuiLianAttrListTr.GetChild(l)).gameObject;
+				GameObject gameObject2 = m_ChuiLianAttrListTr.GetChild(l).gameObject;
 				Transform transform2 = gameObject2.transform;
 				if (gameObject2.activeSelf)
 				{
 					string strTarget2 = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(dataById.AttrIdList[l]), "：");
-					SetLabel(((Component)transform2.Find("NameLabel")).GetComponent<UILabel>(), FormatResult(0f, strTarget2));
+					SetLabel(transform2.Find("NameLabel").GetComponent<UILabel>(), FormatResult(0f, strTarget2));
 					string attrValueTxt2 = UIManager.GetAttrValueTxt(0L, (EPropertyType)dataById.AttrIdList[l], 0);
-					SetLabel(((Component)transform2.Find("CurValue")).GetComponent<UILabel>(), FormatResult(0f, attrValueTxt2));
-					SetLabel(((Component)transform2.Find("NextValue")).GetComponent<UILabel>(), FormatResult(0f, "(0.00%)"));
-					((Component)transform2.Find("StateIcon")).gameObject.SetActive(false);
+					SetLabel(transform2.Find("CurValue").GetComponent<UILabel>(), FormatResult(0f, attrValueTxt2));
+					SetLabel(transform2.Find("NextValue").GetComponent<UILabel>(), FormatResult(0f, "(0.00%)"));
+					transform2.Find("StateIcon").gameObject.SetActive(false);
 				}
 			}
 			m_ChuiLianMaxIcon.gameObject.SetActive(false);
 			ChuiLianItemCtrl.gameObject.SetActive(true);
-			((Component)m_ChuiLianBtn).gameObject.SetActive(true);
+			m_ChuiLianBtn.gameObject.SetActive(true);
 			m_ChuiLianItemBg.gameObject.SetActive(true);
 		}
 		// flag2 is true while any used slot is below MaxPercent or nothing is tempered yet. When
@@ -2552,16 +2552,16 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				for (int n = 0; n < m_ChuiLianAttrListTr.childCount; n++)
 				{
-					GameObject gameObject3 = ((Component)m_ChuiLianAttrListTr.GetChild(n)).gameObject;
+					GameObject gameObject3 = m_ChuiLianAttrListTr.GetChild(n).gameObject;
 					Transform transform3 = gameObject3.transform;
 					if (gameObject3.activeSelf)
 					{
-						((Component)transform3.Find("StateIcon")).gameObject.SetActive(false);
+						transform3.Find("StateIcon").gameObject.SetActive(false);
 					}
 				}
 			}
 			ChuiLianItemCtrl.gameObject.SetActive(flag2);
-			((Component)m_ChuiLianBtn).gameObject.SetActive(flag2);
+			m_ChuiLianBtn.gameObject.SetActive(flag2);
 			m_ChuiLianItemBg.gameObject.SetActive(flag2);
 			m_ChuiLianMaxIcon.gameObject.SetActive(!flag2);
 		}
@@ -2633,7 +2633,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			}
 			else if (i == 0)
 			{
-				CuiLianAttr[i].SetProgress((float)temperTotalCount / (float)LimitTemperCountList[0]);
+				CuiLianAttr[i].SetProgress((float)temperTotalCount / LimitTemperCountList[0]);
 				if (!isFirst && temperTotalCount != 0)
 				{
 					EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_TM_mingyuan_06", CuiLianAttr[0].gameObject, 0, "UnLockEffect", 1500);
@@ -2644,7 +2644,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				// A slot's progress is measured between the previous slot's threshold and its own.
 				// For example, with thresholds 10 and 30 and a total of 18, slot 1 shows (18 - 10)
 				// / 20 = 0.4.
-				float num = (float)(temperTotalCount - LimitTemperCountList[i - 1]) / (float)(LimitTemperCountList[i] - LimitTemperCountList[i - 1]);
+				float num = (float)(temperTotalCount - LimitTemperCountList[i - 1]) / (LimitTemperCountList[i] - LimitTemperCountList[i - 1]);
 				CuiLianAttr[i].SetProgress(num);
 				if (!isFirst && temperTotalCount - LimitTemperCountList[i - 1] != 0 && num > 0f && !LevelUp)
 				{
@@ -2681,12 +2681,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		tweenScale.from = Vector3.zero;
 		tweenScale.to = Vector3.one;
-		tweenScale.animationCurve = ((UITweener)animationCurve).animationCurve;
-		((UITweener)tweenScale).style = UITweener.Style.Once;
-		((UITweener)tweenScale).duration = ((UITweener)animationCurve).duration;
-		((UITweener)tweenScale).delay = delayTime;
-		((UITweener)tweenScale).ResetToBeginning();
-		((UITweener)tweenScale).Play();
+		tweenScale.animationCurve = animationCurve.animationCurve;
+		tweenScale.style = UITweener.Style.Once;
+		tweenScale.duration = animationCurve.duration;
+		tweenScale.delay = delayTime;
+		tweenScale.ResetToBeginning();
+		tweenScale.Play();
 	}
 
 	private void ShowCuiLianItemReverse()
@@ -2707,12 +2707,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		tweenScale.from = Vector3.zero;
 		tweenScale.to = Vector3.one;
-		tweenScale.animationCurve = ((UITweener)animationCurveRevert).animationCurve;
-		((UITweener)tweenScale).style = UITweener.Style.Once;
-		((UITweener)tweenScale).duration = ((UITweener)animationCurveRevert).duration;
-		((UITweener)tweenScale).delay = delayTime;
-		((UITweener)tweenScale).ResetToBeginning();
-		((UITweener)tweenScale).Play();
+		tweenScale.animationCurve = animationCurveRevert.animationCurve;
+		tweenScale.style = UITweener.Style.Once;
+		tweenScale.duration = animationCurveRevert.duration;
+		tweenScale.delay = delayTime;
+		tweenScale.ResetToBeginning();
+		tweenScale.Play();
 	}
 
 	private void ResetCuiLianItemScale()
@@ -2767,7 +2767,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						// Temper power per slot is base value × ratio × fraction. For example,
 						// 1000 × 2 × (5000 / 10000) = 1000. This is summed over every chart, not
 						// only the selected one.
-						num += (float)dataById.AttrValueList[j] * dataById2.Ratio * (curDataList[j] / MaxValue);
+						num += dataById.AttrValueList[j] * dataById2.Ratio * (curDataList[j] / MaxValue);
 					}
 				}
 			}
@@ -2783,7 +2783,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					// Level power comes only from the selected chart's current level row, and each
 					// term is truncated before it is added.
-					num += (long)((float)dataById3.AttrValueList[k] * dataById4.Ratio);
+					num += (long)(dataById3.AttrValueList[k] * dataById4.Ratio);
 				}
 			}
 		}
