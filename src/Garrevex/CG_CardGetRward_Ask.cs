@@ -17,7 +17,7 @@ namespace Garrevex
         public int _Type;
         private bool TabIdHasVal;
         public int _TabId;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int Type
         {
             get { return _Type; }
@@ -31,7 +31,7 @@ namespace Garrevex
         /// This is true after any assignment to Type, including zero.
         /// </summary>
         public bool TypeSpecified => this.Type.ToString() != null && TypeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public int TabId
         {
             get { return _TabId; }

@@ -14,7 +14,7 @@ namespace Garrevex
         public WELTATROMarryGiftInfo _MarryGiftInfo;
         private bool typeHasVal;
         public int _type;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public WELTATROMarryGiftInfo MarryGiftInfo
         {
             get { return _MarryGiftInfo; }
@@ -31,7 +31,7 @@ namespace Garrevex
         /// <summary>
         /// type is field 2 and required, even though it is declared after the optional field 1.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int type
         {
             get { return _type; }

@@ -16,7 +16,7 @@ namespace Garrevex
         public int _Type;
         private bool CardRankStatuHasVal;
         public int _CardRankStatu;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int Type
         {
             get { return _Type; }
@@ -30,7 +30,7 @@ namespace Garrevex
         /// <summary>
         /// Required means protobuf-net expects this field to be present when reading.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)4, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true)]
         public int CardRankStatu
         {
             get { return _CardRankStatu; }
@@ -47,17 +47,17 @@ namespace Garrevex
         /// <summary>
         /// Each list starts empty, so a message that omits one still yields a non-null list.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2)]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> CardFlopRewardList = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)3)]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> CardJiBanRewardList = new List<int>();
         /// <summary>
         /// The card id and card count lists are separate fields. Nothing here enforces equal
         /// lengths.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)5)]
+        [global::ProtoBuf.ProtoMember(5)]
         public List<int> GetItemCardIdList = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)6)]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<int> GetItemCardNumList = new List<int>();
     }
 }

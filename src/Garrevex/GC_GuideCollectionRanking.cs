@@ -12,7 +12,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContract()]
     public class GC_GuideCollectionRanking
     {
-        [global::ProtoBuf.ProtoMember((Int32)1)]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<GuildTotalPointData> GuildCollectRankList = new List<GuildTotalPointData>();
     }
 }

@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool LevelUpDataHasVal;
         public WELTATROSevenStartLevelUpData _LevelUpData;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public WELTATROSevenStartLevelUpData LevelUpData
         {
             get { return _LevelUpData; }
