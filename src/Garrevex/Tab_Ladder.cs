@@ -438,7 +438,7 @@ namespace Garrevex
             }
             string[] strs = dataRow.Split('\t');
             this.m_ID = int.Parse(strs[0]);
-            this.m_Name = (String)strs[1];
+            this.m_Name = strs[1];
             this.m_JiFen = int.Parse(strs[2]);
             this.m_JiFenReward = int.Parse(strs[3]);
             this.m_ShenQiLevel = int.Parse(strs[4]);
@@ -465,8 +465,8 @@ namespace Garrevex
             this.m_SIdItemCountList.Add(int.Parse(strs[23]));
             this.m_SIdItemCountList.Add(int.Parse(strs[24]));
             this.m_SIdItemCountList.Add(int.Parse(strs[25]));
-            this.m_RankBg = (String)strs[26];
-            this.m_RankIcon = (String)strs[27];
+            this.m_RankBg = strs[26];
+            this.m_RankIcon = strs[27];
             mIsInit = true;
         }
         //====================自定义begin====================
@@ -488,7 +488,7 @@ namespace Garrevex
             // If Load was never called, dataRow is empty, Split yields one element, and strs[1]
             // throws.
             string[] strs = dataRow.Split('\t');
-            this.m_Name = (String)strs[1];
+            this.m_Name = strs[1];
             this.m_JiFen = int.Parse(strs[2]);
             this.m_JiFenReward = int.Parse(strs[3]);
             this.m_ShenQiLevel = int.Parse(strs[4]);
@@ -513,8 +513,8 @@ namespace Garrevex
             this.m_SIdItemCountList.Add(int.Parse(strs[23]));
             this.m_SIdItemCountList.Add(int.Parse(strs[24]));
             this.m_SIdItemCountList.Add(int.Parse(strs[25]));
-            this.m_RankBg = (String)strs[26];
-            this.m_RankIcon = (String)strs[27];
+            this.m_RankBg = strs[26];
+            this.m_RankIcon = strs[27];
             mIsInit=true;
             // Releases the row string once its fields are parsed; a repeat Init would then fail,
             // and the mIsInit guard prevents that.
