@@ -195,7 +195,7 @@ internal class AcTreasureHuntUI : ComponentBase
 		// asking the server time each tick. With 90 s left at Time.time 500, the stored value is
 		// 590.
 		m_fResidueTime = (m_EndTime - curDateTime).TotalSeconds;
-		m_fResidueTime += (double)Time.time;
+		m_fResidueTime += Time.time;
 		FormatTime();
 	}
 

@@ -126,7 +126,7 @@ internal class GuildGasRefiningRankPanel : ComponentBase
         // The remaining seconds are turned into a Time.time deadline, so Update and FormatTime
         // only need Time.time and do not re-read server time.
         this.m_fResidueTime = (dateTime - curDateTime).TotalSeconds;
-        this.m_fResidueTime += (double)Time.time;
+        this.m_fResidueTime += Time.time;
         this.FormatTime();
     }
 
