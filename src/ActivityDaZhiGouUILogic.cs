@@ -323,7 +323,7 @@ public class ActivityDaZhiGouUILogic : ComponentBase
 
         GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/DaZhiGou/" + showData.Texture, m_BG));
 
-        CombatList.SetCombat((int)showData.Combat, false);
+        CombatList.SetCombat(showData.Combat, false);
 
         //按照门派和性别选取形象
         int MenpaiType = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10;
