@@ -98,7 +98,7 @@ public class BaiWanHaoLiPanel : ComponentBase
         for (int i = 0; i < tabList.Count; i++)
         {
             GameObject vItem = NGUITools.GetChild(m_LGrid.gameObject, itemRoot01, m_LItem);
-            BaiWanPacketLogic logic = CheckAndAddComp<BaiWanPacketLogic>(vItem) as BaiWanPacketLogic;
+            BaiWanPacketLogic logic = CheckAndAddComp<BaiWanPacketLogic>(vItem);
             vItem.name = tabList[i].charLv.ToString();
 
             logic.IniteItem(tabList[i]);

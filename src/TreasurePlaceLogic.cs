@@ -139,7 +139,7 @@ public class TreasurePlaceLogic : ComponentBase
         int nCount_2 = doneMissionDatas.Count;
         for (int i = 0; i < nCount_1; i++)
         {
-            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(i).gameObject) as TreasurePlaceMissionItem;
+            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(i).gameObject);
             itemCtrl.InitItem(notDoneMissionDatas[i]);
         }
 
@@ -147,7 +147,7 @@ public class TreasurePlaceLogic : ComponentBase
         // childCount, so the indices never go out of range.
         for (int i = 0; i < nCount_2; i++)
         {
-            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(nCount_1 + i).gameObject) as TreasurePlaceMissionItem;
+            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(nCount_1 + i).gameObject);
             itemCtrl.InitItem(doneMissionDatas[i]);
         }
         UpdetGift();
@@ -274,7 +274,7 @@ public class TreasurePlaceLogic : ComponentBase
     {
         for (int i = 0; i < m_RightGridTr.childCount; i++)
         {
-            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(i).gameObject) as TreasurePlaceMissionItem;
+            var itemCtrl = this.CheckAndAddComp<TreasurePlaceMissionItem>(m_RightGridTr.GetChild(i).gameObject);
             itemCtrl.UpdateItem();
         }
     }

@@ -100,7 +100,7 @@ public class XingYuSceneSelect : ComponentBase
 
             for (int i = 0; i < rewardObjList.Count; i++)
             {
-                XingYuSceneSelectCard itemCtrl = (XingYuSceneSelectCard)CheckAndAddComp<XingYuSceneSelectCard>(rewardObjList[i]);
+                XingYuSceneSelectCard itemCtrl = CheckAndAddComp<XingYuSceneSelectCard>(rewardObjList[i]);
                 itemCtrl.m_ScaleAlpha.delay = delay  + 0.2f * i ;
                 itemCtrl.m_ScaleAlpha.enabled = true;
                 itemCtrl.m_ScaleAlpha.PlayForward();
