@@ -71,7 +71,7 @@ public class BaseDataTips : ComponentBase
 		}
 		// AttrRatio is in ten-thousandths, so 12000 gives 1.2. A table value of 500 then shows as
 		// 600, and the cast truncates the fraction toward zero.
-		float attrRatio = (float)baseTab.AttrRatio / 10000f;
+		float attrRatio = baseTab.AttrRatio / 10000f;
 		Tab_ShenWangZhanJiaEquip equipTab = DataInstance<Tab_ShenWangZhanJiaEquip>.Instance.GetDataById(vEquipItem.TabId);
 		if (equipTab == null)
 		{
@@ -85,7 +85,7 @@ public class BaseDataTips : ComponentBase
 			if (i < equipTab.AttrIdList.Count)
 			{
 				attrId = equipTab.AttrIdList[i];
-				attrValue = (int)((float)equipTab.AttrValueList[i] * attrRatio);
+				attrValue = (int)(equipTab.AttrValueList[i] * attrRatio);
 				this.SetZhanJiaEquipBaseAttr(this.m_GridTr.GetChild(shownCount).gameObject, attrId, attrValue, equipTab.Component, strengthenLevel);
 				if (attrId != 319 && attrId != 320 && attrId != -1)
 				{
@@ -133,7 +133,7 @@ public class BaseDataTips : ComponentBase
 		{
 			return;
 		}
-		float attrRatio = (float)baseTab.AttrRatio / 10000f;
+		float attrRatio = baseTab.AttrRatio / 10000f;
 		Tab_ShenWangZhanJiaEquip equipTab = DataInstance<Tab_ShenWangZhanJiaEquip>.Instance.GetDataById(vEquipItem.TabId);
 		if (equipTab == null)
 		{
@@ -147,7 +147,7 @@ public class BaseDataTips : ComponentBase
 			if (i < equipTab.AttrIdList.Count)
 			{
 				attrId = equipTab.AttrIdList[i];
-				attrValue = (int)((float)equipTab.AttrValueList[i] * attrRatio);
+				attrValue = (int)(equipTab.AttrValueList[i] * attrRatio);
 				this.SetZhanJiaEquipBaseAttr(this.m_GridTr.GetChild(shownCount).gameObject, attrId, attrValue, equipTab.Component, strengthenLevel);
 				if (attrId != 319 && attrId != 320 && attrId != -1)
 				{
@@ -315,7 +315,7 @@ public class BaseDataTips : ComponentBase
 		}
 		// The pet item's own Level is its strengthen level. Rows are not packed, so entry i always
 		// lands in row i.
-		strengthenLevel = (int)vEquipItem.Level;
+		strengthenLevel = vEquipItem.Level;
 		Tab_ShenShouEquipBase equipTab = DataInstance<Tab_ShenShouEquipBase>.Instance.GetDataById(vEquipItem.Id);
 		if (equipTab == null)
 		{
@@ -592,7 +592,7 @@ public class BaseDataTips : ComponentBase
 		this.BaseCombatPower = 0f;
 		this.AddCombatPower = 0f;
 		int strengthenLevel = 0;
-		int equipComponent = (int)vEquip.GetEquipAttrTab.Component;
+		int equipComponent = vEquip.GetEquipAttrTab.Component;
 		// Strengthen level source: another player's item uses the level carried on ShowItem.
 		// Component -1 uses 0. The player's own item uses the slot level only when its GUID is
 		// found in the equip pack, otherwise 0.

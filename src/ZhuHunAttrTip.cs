@@ -49,7 +49,7 @@ public class ZhuHunAttrTip : ComponentBase
         // Otherwise the levels carried by that data are used.
         if (nOtherEquip == null)
         {
-            m_Component = (int)vEquipItem.GetEquipAttrTab.Component;
+            m_Component = vEquipItem.GetEquipAttrTab.Component;
             m_LowLv = GetZhuHunLowLevelByComponent(m_Component);
             m_HighLv = GetZhuHunHighLevelByComponent(m_Component);
         }
@@ -184,7 +184,7 @@ public class ZhuHunAttrTip : ComponentBase
         // A part index outside the list counts as level 0, which leaves its rows hidden.
         if (lowLevelList.Count > vComponent)
         {
-            result = (int)lowLevelList[vComponent];
+            result = lowLevelList[vComponent];
         }
 
         return result;
@@ -197,7 +197,7 @@ public class ZhuHunAttrTip : ComponentBase
         List<int> lowLevelList = GameManager.gameManager.PlayerDataPool.EquipBaoShiLevel;
         if (lowLevelList.Count > vComponent)
         {
-            result = (int)lowLevelList[vComponent];
+            result = lowLevelList[vComponent];
         }
 
         return result;
