@@ -292,7 +292,7 @@ public class CardItem : ComponentBase
                 value = toBeUseUpCount;
             }
 
-            var progress = (float)value / (float)toBeUseUpCount;
+            var progress = (float)value / toBeUseUpCount;
 
             m_progressBarSp.value = progress;
         }

@@ -555,7 +555,7 @@ public class CommonStarPictureTableItem : ComponentBase
 			m_extraPropLabel_0.text =  str.ToString();
 			// A zero cap makes 0/0 NaN, which is shown as 0%. A positive value over a zero cap
 			// gives Infinity, which is not caught here.
-			fValue = (float)value / ((float)lspi.m_starPictureBase.Attribute1MaxValue);
+			fValue = (float)value / lspi.m_starPictureBase.Attribute1MaxValue;
 			if (float.IsNaN(fValue))
             {
 				fValue = 0;
@@ -590,7 +590,7 @@ public class CommonStarPictureTableItem : ComponentBase
 				str.Remove(0, str.Length);
 				str.Append("+").Append(UIManager.GetAttrValueTxt(value, (EPropertyType)(lspi.m_starPictureBase.Attribute2ID)));
 				m_extraPropLabel_1.text =  str.ToString();
-				fValue = (float)value / ((float)lspi.m_starPictureBase.Attribute2MaxValue);
+				fValue = (float)value / lspi.m_starPictureBase.Attribute2MaxValue;
 				if (float.IsNaN(fValue))
 	            {
 					fValue = 0;

@@ -286,7 +286,7 @@ public class NiuDanJiPanel : ComponentBase
         int vNow = m_Missions.GetMissionDataById(EMissionDataId.EMD_NiuDanJiValueId);
         // Float division so the fraction is not truncated to 0, e.g. 3 / 10 gives 0.3. A MaxTime
         // of 0 gives infinity or NaN.
-        float vFloat = (float)vNow / (float)vMaxTime;
+        float vFloat = (float)vNow / vMaxTime;
         m_Slider.value = vFloat;
         UIManager.SetLabel(m_Num, vNow + "/" + vMaxTime);
     }

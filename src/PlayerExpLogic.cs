@@ -282,7 +282,7 @@ public class PlayerExpLogic : ComponentBase
 
         // The ratio is clamped to 0..1 because the shown experience can overshoot the maximum by
         // one frame's step before it wraps.
-        float _progress = (float)this.m_OldExp / (float)this.m_OldMaxExp;
+        float _progress = (float)this.m_OldExp / this.m_OldMaxExp;
         if (_progress > 1.0f)
         {
             _progress = 1.0f;
@@ -355,7 +355,7 @@ public class PlayerExpLogic : ComponentBase
             }
         }
 
-        float _progress = (float)this.m_YuanShenOldExp / (float)this.m_YuanShenMaxExp;
+        float _progress = (float)this.m_YuanShenOldExp / this.m_YuanShenMaxExp;
         if (_progress > 1.0f)
         {
             _progress = 1.0f;

@@ -334,7 +334,7 @@ public class StandardAttributeLogic : ComponentBase
     {
         // When expLmt is 0 and nowExp is 0, the division gives NaN, which is reset to 0. A nonzero
         // nowExp over 0 gives Infinity instead, and that passes through to the slider.
-        float rate = (float)nowExp / (float)expLmt;
+        float rate = (float)nowExp / expLmt;
         if (float.IsNaN(rate))
         {
             rate = 0;
