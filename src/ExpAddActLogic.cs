@@ -174,7 +174,7 @@ public class ExpAddActLogic : ComponentBase
             {
                 UIManager.ShowUI(UIInfo.BattlePassUI, (b, o) =>
                 {
-                    CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)41);
+                    CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, 41);
                 });
             }
         }

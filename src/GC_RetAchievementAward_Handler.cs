@@ -30,6 +30,6 @@ public class GC_RetAchievementAward_Handler
             GameManager.gameManager.PlayerDataPool.HonorData.GetAchvReward(vRecv);
         }
 
-        CEventManager.Instance.FireEvent<int>(EEventType.Event_UpdatePanelByAchievementReward, (int)vRecv.Id);
+        CEventManager.Instance.FireEvent<int>(EEventType.Event_UpdatePanelByAchievementReward, vRecv.Id);
     }
 }

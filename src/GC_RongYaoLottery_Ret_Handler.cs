@@ -34,7 +34,7 @@ public class GC_RongYaoLottery_Ret_Handler
 				// long as ItemId.
 				for (int i = 0; i < vRongYao.ItemId.Count; i++)
 				{
-					var vTab = DataInstance<Tab_CommonItem>.Instance.GetDataById((int)vRongYao.ItemId[i]);
+					var vTab = DataInstance<Tab_CommonItem>.Instance.GetDataById(vRongYao.ItemId[i]);
 					CItem vItem = new CItem();
 					// Ids with no item table row are left out of the shown list, but the stage
 					// update below still fires for them.

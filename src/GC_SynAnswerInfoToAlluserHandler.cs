@@ -23,7 +23,7 @@ public class GC_SynAnswerInfoToAlluserHandler
         {
             // AnswerId is 1-based, so answer 1 reads AnswerList[0].
             string srt1 =  StrDictionary.GetClientDictionaryString_WithNameSex(t_ActivityQuestionBase.AnswerList[serverMsg.AnswerId - 1]);
-            string str2 = StrDictionary.GetClientDictionaryString_WithNameSex((int)90007, serverMsg.AnswerUser, srt1);
+            string str2 = StrDictionary.GetClientDictionaryString_WithNameSex(90007, serverMsg.AnswerUser, srt1);
             CEventManager.Instance.FireEvent<string>(EEventType.Event_UpdateAnswerInfo, str2);
         }
     }
