@@ -745,7 +745,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute0ID);
 				if (cAttrPowerBase != null)
 				{
-					temp += cAttrPowerBase.Ratio * (float)equipAttrTab.Attribute0Value;
+					temp += cAttrPowerBase.Ratio * equipAttrTab.Attribute0Value;
 				}
 			}
 			if (equipAttrTab.Attribute1ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute1ID))
@@ -753,7 +753,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase2 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute1ID);
 				if (cAttrPowerBase2 != null)
 				{
-					temp += cAttrPowerBase2.Ratio * (float)equipAttrTab.Attribute1Value;
+					temp += cAttrPowerBase2.Ratio * equipAttrTab.Attribute1Value;
 				}
 			}
 			if (equipAttrTab.Attribute2ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute2ID))
@@ -761,7 +761,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase3 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute2ID);
 				if (cAttrPowerBase3 != null)
 				{
-					temp += cAttrPowerBase3.Ratio * (float)equipAttrTab.Attribute2Value;
+					temp += cAttrPowerBase3.Ratio * equipAttrTab.Attribute2Value;
 				}
 			}
 			if (equipAttrTab.Attribute3ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute3ID))
@@ -769,7 +769,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase4 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute3ID);
 				if (cAttrPowerBase4 != null)
 				{
-					temp += cAttrPowerBase4.Ratio * (float)equipAttrTab.Attribute3Value;
+					temp += cAttrPowerBase4.Ratio * equipAttrTab.Attribute3Value;
 				}
 			}
 			if (equipAttrTab.Attribute4ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute4ID))
@@ -777,7 +777,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase5 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute4ID);
 				if (cAttrPowerBase5 != null)
 				{
-					temp += cAttrPowerBase5.Ratio * (float)equipAttrTab.Attribute4Value;
+					temp += cAttrPowerBase5.Ratio * equipAttrTab.Attribute4Value;
 				}
 			}
 			if (equipAttrTab.Attribute5ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute5ID))
@@ -785,7 +785,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase6 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute5ID);
 				if (cAttrPowerBase6 != null)
 				{
-					temp += cAttrPowerBase6.Ratio * (float)equipAttrTab.Attribute5Value;
+					temp += cAttrPowerBase6.Ratio * equipAttrTab.Attribute5Value;
 				}
 			}
 			if (m_ArtifactAttrList != null)
