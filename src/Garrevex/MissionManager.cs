@@ -894,7 +894,7 @@ namespace Garrevex
 			// frame until the dimension id returns to 0.
 			if (GameManager.gameManager.PlayerDataPool.DimensionId != 0 && vMissionBase != null && vMissionBase.DelayAffterCommit != -1)
 			{
-				yield return new WaitForSeconds((float)vMissionBase.DelayAffterCommit / 1000f + 1f);
+				yield return new WaitForSeconds(vMissionBase.DelayAffterCommit / 1000f + 1f);
 			}
 			while (GameManager.gameManager.PlayerDataPool.DimensionId != 0)
 			{
@@ -910,7 +910,7 @@ namespace Garrevex
 			Tab_MissionBase tbMissionBase;
 			if (GameManager.gameManager.PlayerDataPool.DimensionId != 0 && MissionManager.missionBaseData.TryGetValue(nMissionId, out tbMissionBase) && tbMissionBase.DelayAffterCommit != -1)
 			{
-				yield return new WaitForSeconds((float)tbMissionBase.DelayAffterCommit / 1000f + 1f);
+				yield return new WaitForSeconds(tbMissionBase.DelayAffterCommit / 1000f + 1f);
 			}
 			// Pathing to submit also waits until item pickup finishes, so the path does not cut
 			// the pickup short.
@@ -2294,7 +2294,7 @@ namespace Garrevex
 		{
 			// The result grows linearly with level and round. Level 50, round 1: 50 * 12 * 2.5 *
 			// 10 = 15000, times (0.056 + 0.008) = 0.064, gives 960 after the ceiling.
-			float result = (float)nLevel * 12f * 2.5f * 10f * (0.056f + 0.008f * (float)nRound);
+			float result = nLevel * 12f * 2.5f * 10f * (0.056f + 0.008f * nRound);
 			return Convert.ToInt64(Math.Ceiling((double)result));
 		}
 
@@ -2302,7 +2302,7 @@ namespace Garrevex
 		{
 			// Level 50, round 1: (50 * 120 + 240) = 6240, times 25 = 156000, times 0.064 = 9984.
 			// The float math is rounded up, so float error can add 1.
-			float result = (float)((nLevel * 120 + 240) * 2.5f * 10f * (0.056f + 0.008f * (float)nRound));
+			float result = (float)((nLevel * 120 + 240) * 2.5f * 10f * (0.056f + 0.008f * nRound));
 			return Convert.ToInt64(Math.Ceiling((double)result));
 		}
 
@@ -2370,10 +2370,10 @@ namespace Garrevex
 						// Rates are in parts per million. A BindMoney of 20000 at rate 500000
 						// gives ceil(20000 * 0.5) = 10000. Any nonzero rate yields at least 1
 						// because of the ceiling.
-						nMoney = (long)Math.Ceiling((double)((float)tabRL.BindMoney * ((float)bindMoneyPre / 1000000f)));
-						nExp = (long)Math.Ceiling((double)((float)tabRL.Exp * ((float)expPre / 1000000f)));
-						nBoosItemCount = (int)Math.Ceiling((double)((float)tabRL.BossItemCount * ((float)boosItemPre / 1000000f)));
-						nItemCount = (int)Math.Ceiling((double)((float)tabRL.ItemCount * ((float)itemcountPre / 1000000f)));
+						nMoney = (long)Math.Ceiling((double)(tabRL.BindMoney * (bindMoneyPre / 1000000f)));
+						nExp = (long)Math.Ceiling((double)(tabRL.Exp * (expPre / 1000000f)));
+						nBoosItemCount = (int)Math.Ceiling((double)(tabRL.BossItemCount * (boosItemPre / 1000000f)));
+						nItemCount = (int)Math.Ceiling((double)(tabRL.ItemCount * (itemcountPre / 1000000f)));
 						nItemId = tabRL.ItemId;
 						int yuanshenId = GameManager.gameManager.PlayerDataPool.YuanShenData.GetYuanShenShowExpId();
 						// tabRL is reused here: yuan shen exp is looked up by the yuan shen show
@@ -2385,7 +2385,7 @@ namespace Garrevex
 						}
 						else
 						{
-							nYSExp = (long)Math.Ceiling((double)((float)tabRL.YuanShenExp * ((float)ysExpPre / 1000000f)));
+							nYSExp = (long)Math.Ceiling((double)(tabRL.YuanShenExp * (ysExpPre / 1000000f)));
 						}
 						if (vMissionbase.SubId == 19)
 						{
@@ -2702,7 +2702,7 @@ namespace Garrevex
 				// The parameter packs three-digit fields. The last two characters of the function
 				// name select the field. For nParam 7008009, field 0 is 9, field 1 is 8 and field
 				// 2 is 7.
-				retStr = Convert.ToString(nParam % (int)Math.Pow(1000.0, (double)(index + 1)) / (int)Math.Pow(1000.0, (double)index));
+				retStr = Convert.ToString(nParam % (int)Math.Pow(1000.0, index + 1) / (int)Math.Pow(1000.0, index));
 			}
 			return retStr;
 		}
