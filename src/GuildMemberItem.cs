@@ -152,7 +152,7 @@ public class GuildMemberItem : ComponentBase
 		
 		// The class name lookup uses the base class id plus the job-change level, so the name
 		// table must list each stage in order after its base class.
-		m_MenPai.text = color + GuildManager.GetMenPaiName((int)item.MenPai + item.ChangeJobLevel);
+		m_MenPai.text = color + GuildManager.GetMenPaiName(item.MenPai + item.ChangeJobLevel);
 		m_Position.text = color + GetPositionName(item.GuildPosition, item.GroupId);
 		m_CurHaveContribution.text = color + item.CurContribute.ToString();
 		m_CurWeekContribution.text = color + item.ThisWeekContribute.ToString();

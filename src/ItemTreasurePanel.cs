@@ -299,7 +299,7 @@ public class ItemTreasurePanel : ComponentBase
         // star marker passed on to the results window.
         if (vItem.ClassID == (int)EItemClassID.Equip)
         {
-            nStarNum = (int)EquipItem.StarCount;
+            nStarNum = EquipItem.StarCount;
             vShowItem = new CItem(EquipItem);
         }
         else

@@ -534,7 +534,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		// type read "3", "1", "05", "02", "6". D1 and D2 only set a minimum width, so a value
 		// above 9 (or above 99) widens its field and shifts every later digit. int.Parse throws if
 		// the joined digits exceed the int range.
-		string itemId = string.Format("{0}{1:D1}{2:D1}{3:D2}{4:D2}{5:D1}", (int)Utils.ENUM_ITEMTYPE.ITEM_TYPE_SZ_EQUIP, vEquipCompoundType.MenPai, vEquipCompoundType.StarNum, nEquipPoint, nPinJie, (int)vEquipCompoundType.Quality);
+		string itemId = string.Format("{0}{1:D1}{2:D1}{3:D2}{4:D2}{5:D1}", (int)Utils.ENUM_ITEMTYPE.ITEM_TYPE_SZ_EQUIP, vEquipCompoundType.MenPai, vEquipCompoundType.StarNum, nEquipPoint, nPinJie, vEquipCompoundType.Quality);
 		return int.Parse(itemId);
 	}
 
@@ -1591,8 +1591,8 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		bIsShortage = (my < reqCount);
 		// The shown material is marked bound when the unbound stock cannot cover the need and some
 		// bound stock exists. This matches the rule in CheckUseUnBindMaterial.
-		cItem.BindFlag = !CheckUseUnBindMaterial(cItem.ItemId, (int)reqCount);
-		m_leftItemCtrl_1.SetNeedCount((int)reqCount, true, false);
+		cItem.BindFlag = !CheckUseUnBindMaterial(cItem.ItemId, reqCount);
+		m_leftItemCtrl_1.SetNeedCount(reqCount, true, false);
 		m_leftItemCtrl_1.ChangeItem(cItem, equipLeftItemBitNum);
 		m_leftItemCtrl_1.SetBtnOnClickNoneBtn();
 		m_leftItemCtrl_1.SetShowGetWay(true);

@@ -243,7 +243,7 @@ public class SoulPowerPanel : ComponentBase
         // read further down.
         SoulPowerData.UpdataRedPointDic();
         // 位数量
-        m_Bitnum = (int)Utils.GetBitNumOfItemShowTypeList(11300);
+        m_Bitnum = Utils.GetBitNumOfItemShowTypeList(11300);
         // 标题栏
         m_Floors = new float[] { 10f, 18f, 26f, 34f, 42f };
         m_Points = new float[] { 0, 72f, 144f, 216f, 288 };
@@ -1506,7 +1506,7 @@ public class SoulPowerPanel : ComponentBase
                     Garrevex.Tab_AttrPowerBase powerTb = DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById(mLevelUpTab.AttrIdList[j]);
                     if (powerTb == null) continue;
 
-                    int nAttrValue = SoulPowerData.GetSoulPowerLevelUpAttrValue(mLevelUpTab, (int)mSoulPowerUnits[i].Level, j);
+                    int nAttrValue = SoulPowerData.GetSoulPowerLevelUpAttrValue(mLevelUpTab, mSoulPowerUnits[i].Level, j);
 
                     combat += powerTb.Ratio * nAttrValue;
                 }
@@ -1765,7 +1765,7 @@ public class SoulPowerPanel : ComponentBase
             {
                 for (int j = 0; j < mLevelUpTab.AttrIdList.Count; ++j)
                 {
-                    int nAttrValue = SoulPowerData.GetSoulPowerLevelUpAttrValue(mLevelUpTab, (int)mSoulPowerUnits[i].Level, j);
+                    int nAttrValue = SoulPowerData.GetSoulPowerLevelUpAttrValue(mLevelUpTab, mSoulPowerUnits[i].Level, j);
 
                     if (mConnts.ContainsKey(mLevelUpTab.AttrIdList[j]))
                     {

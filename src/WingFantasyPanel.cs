@@ -927,23 +927,23 @@ public class WingFantasyPanel : ComponentBase
             return 0;
         }
 
-        Garrevex.Tab_AttrPowerBase curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById((int)vWingBase.Attribute0ID);
+        Garrevex.Tab_AttrPowerBase curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById(vWingBase.Attribute0ID);
         float fCombatPower = 0f;
         if (curAttrPowerBase != null)
         {
-            fCombatPower += curAttrPowerBase.Ratio * (int)vWingBase.Attribute0Value;
+            fCombatPower += curAttrPowerBase.Ratio * vWingBase.Attribute0Value;
         }
 
-        curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById((int)vWingBase.Attribute1ID);
+        curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById(vWingBase.Attribute1ID);
         if (curAttrPowerBase != null)
         {
-            fCombatPower += curAttrPowerBase.Ratio * (int)vWingBase.Attribute1Value;
+            fCombatPower += curAttrPowerBase.Ratio * vWingBase.Attribute1Value;
         }
 
-        curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById((int)vWingBase.Attribute2ID);
+        curAttrPowerBase = Garrevex.DataInstance<Garrevex.Tab_AttrPowerBase>.Instance.GetDataById(vWingBase.Attribute2ID);
         if (curAttrPowerBase != null)
         {
-            fCombatPower += curAttrPowerBase.Ratio * (int)vWingBase.Attribute2Value;
+            fCombatPower += curAttrPowerBase.Ratio * vWingBase.Attribute2Value;
         }
 
         return (int)fCombatPower;
