@@ -64,7 +64,7 @@ public class MailAttachmentMember : ComponentBase
         //邮件附件类型为经验
         if (m_MailAttachment.MailAttachmentType == 30)
         {
-            Garrevex.Tab_CommonItem ItemInfo = (Garrevex.Tab_CommonItem)Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById((int)SpecialItem.Exp);
+            Garrevex.Tab_CommonItem ItemInfo = Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById((int)SpecialItem.Exp);
             if (ItemInfo != null)
             {
                 Games.Item.CItem item = new Games.Item.CItem();
@@ -78,7 +78,7 @@ public class MailAttachmentMember : ComponentBase
         //邮件附件类型为物品
         else if (m_MailAttachment.MailAttachmentType == 31)
         {
-            Garrevex.Tab_CommonItem ItemInfo = (Garrevex.Tab_CommonItem)Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(m_MailAttachment.ComItem.ItemId);
+            Garrevex.Tab_CommonItem ItemInfo = Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(m_MailAttachment.ComItem.ItemId);
             if (ItemInfo != null)
             {
                 Games.Item.CItem item = new Games.Item.CItem();
@@ -86,7 +86,7 @@ public class MailAttachmentMember : ComponentBase
                 //如果是装备，则载入装备成长
                 item.ItemCount = Attachment.ComItem.ItemCount;
                 item.BindFlag = Attachment.ComItem.ItemBind;
-                Garrevex.Tab_EquipAttr EquipAttrInfo = (Garrevex.Tab_EquipAttr)Garrevex.DataInstance<Garrevex.Tab_EquipAttr>.Instance.GetDataById((int)m_MailAttachment.ComItem.ItemId);
+                Garrevex.Tab_EquipAttr EquipAttrInfo = Garrevex.DataInstance<Garrevex.Tab_EquipAttr>.Instance.GetDataById(m_MailAttachment.ComItem.ItemId);
                 if (EquipAttrInfo != null)
                 {
                     item.StartCount = EquipAttrInfo.StarCount;
@@ -100,7 +100,7 @@ public class MailAttachmentMember : ComponentBase
         //其他特殊物品
         else
         {
-            Garrevex.Tab_CommonItem ItemInfo = (Garrevex.Tab_CommonItem)Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(Utils.GetMoneyShowItemId((Garrevex.MONEYTYPE)m_MailAttachment.MailAttachmentType));
+            Garrevex.Tab_CommonItem ItemInfo = Garrevex.DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(Utils.GetMoneyShowItemId((Garrevex.MONEYTYPE)m_MailAttachment.MailAttachmentType));
             if (ItemInfo != null)
             {
                 Games.Item.CItem item = new Games.Item.CItem();
