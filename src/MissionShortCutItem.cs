@@ -630,7 +630,7 @@ public class MissionShortCutItem : ComponentBase
         // failure-condition value. The result is the seconds left, truncated toward zero. For
         // example, a limit of 600000 with 125000 elapsed gives 475. It goes negative once the
         // limit has passed.
-        long timsSpan = ((long)nIntervalTime - (ServerTimeHelper.CurServerTime - nRet)) / 1000;
+        long timsSpan = (nIntervalTime - (ServerTimeHelper.CurServerTime - nRet)) / 1000;
 
         return timsSpan;
     }

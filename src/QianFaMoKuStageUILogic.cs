@@ -228,7 +228,7 @@ public class QianFaMoKuStageUILogic : ComponentBase
         int xy = 10000;
         int yy = 100000000;
         // Multiplied as long, since 10^12 overflows int.
-        long zy = (long)xy * (long)yy;
+        long zy = (long)xy * yy;
 
         if(Damage < 0)
         {
