@@ -119,7 +119,7 @@ public class OtherBtnPanelLogic : ComponentBase
         UnityEngine.Vector3 position = UIRoot.list[0].transform.InverseTransformPoint(m_AnalyzeBtn.transform.position);
 
         position.x -= m_AnalyzeBtn.transform.GetComponent<UIWidget>().width * 1.8f;
-        position.y += (int)(m_AnalyzeBtn.transform.GetComponent<UIWidget>().height / 2);
+        position.y += m_AnalyzeBtn.transform.GetComponent<UIWidget>().height / 2;
         GameManager.gameManager.PlayerDataPool.ChatUrlPosition = position;
         UIManager.ShowUI(208, (bool bSync, object[] vParam) =>
         {

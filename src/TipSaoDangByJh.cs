@@ -106,7 +106,7 @@ public class TipSaoDangByJh : ComponentBase
 
         // Score pays for whole bosses first; the rest is paid in currency. Example: 1000 score and
         // 4 bosses gives 2 by score (800) and 2 by currency (80).
-        int day = (int)(huangJingBoss / ScoreCost);
+        int day = huangJingBoss / ScoreCost;
         if (costBoss <= day)
         {
             m_ScoreNum.text = (costBoss * ScoreCost).ToString();
