@@ -173,8 +173,8 @@ public class PeiShiUILogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_OnPeiShiChatChange, OnPeiShiChatChange);
         // Firing the change events right after registering makes the list refresh its equipped
         // markers at once.
-        CEventManager.Instance.FireEvent(EEventType.Event_OnPeiShiHeadChange, (Action)null);
-        CEventManager.Instance.FireEvent(EEventType.Event_OnPeiShiChatChange, (Action)null);
+        CEventManager.Instance.FireEvent(EEventType.Event_OnPeiShiHeadChange, null);
+        CEventManager.Instance.FireEvent(EEventType.Event_OnPeiShiChatChange, null);
         CEventManager.Instance.RegisterEvent(EEventType.Event_OnPeiShiLvUpUpstae, UpdateBtnState);
     }
     public override void OnDisable()
