@@ -42,22 +42,22 @@ public class WeaponAnimationLogic : ComponentBase
 			this.m_AnimTime1 = 0f;
 			if (this.m_CurWeaponAnimaData.AnimCount > 1)
 			{
-				this.m_AnimTime1 = (float)this.m_CurWeaponAnimaData.AnimTimeList[0] / 1000f;
+				this.m_AnimTime1 = this.m_CurWeaponAnimaData.AnimTimeList[0] / 1000f;
 			}
 		}
 		if (this.m_CurWeaponAnimaData.AnimCount >= 2)
 		{
-			this.m_AnimTime2 = (float)this.m_CurWeaponAnimaData.AnimTimeList[1] / 1000f + this.m_AnimTime1;
+			this.m_AnimTime2 = this.m_CurWeaponAnimaData.AnimTimeList[1] / 1000f + this.m_AnimTime1;
 		}
 		this.m_AnimTime3 = 0f;
 		this.m_AnimTime4 = 0f;
 		if (this.m_CurWeaponAnimaData.AnimCount >= 3)
 		{
-			this.m_AnimTime3 = (float)this.m_CurWeaponAnimaData.AnimTimeList[2] / 1000f + this.m_AnimTime2;
+			this.m_AnimTime3 = this.m_CurWeaponAnimaData.AnimTimeList[2] / 1000f + this.m_AnimTime2;
 		}
 		if (this.m_CurWeaponAnimaData.AnimCount >= 4)
 		{
-			this.m_AnimTime4 = (float)this.m_CurWeaponAnimaData.AnimTimeList[3] / 1000f + this.m_AnimTime3;
+			this.m_AnimTime4 = this.m_CurWeaponAnimaData.AnimTimeList[3] / 1000f + this.m_AnimTime3;
 		}
 		this.m_StartTime = 0f;
 	}
@@ -107,7 +107,7 @@ public class WeaponAnimationLogic : ComponentBase
 		// Speed is set so the clip fills the stage. A 1.5 s clip over 500 ms plays at speed 3. A
 		// time of zero or less plays it at normal speed.
 		if (time > 0) {
-			this.m_Animation[nAnimName].speed = this.m_Animation[nAnimName].length / ((float)time / 1000f);
+			this.m_Animation[nAnimName].speed = this.m_Animation[nAnimName].length / (time / 1000f);
 		} else {
 			this.m_Animation[nAnimName].speed = 1f;
 		}
