@@ -95,20 +95,20 @@ public class JieYuanLevelUpUnit : ComponentBase
 		// text and icon unset.
 		if (component >= 1 && component < 11)
 		{
-			int num = component - 1;
-			if (num >= 0 && num < JieYuanData.StrengthenLevel.Count)
+			int slotIndex = component - 1;
+			if (slotIndex >= 0 && slotIndex < JieYuanData.StrengthenLevel.Count)
 			{
-				int num2 = JieYuanData.StrengthenLevel[num];
+				int strengthenLevel = JieYuanData.StrengthenLevel[slotIndex];
 				// Level rows are keyed as component * 1000 + level, so component 3 at level 7
 				// reads row 3007; with no row, the level text, icon and click handling are left
 				// unset.
-				if (DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(component * 1000 + num2) == null)
+				if (DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(component * 1000 + strengthenLevel) == null)
 				{
 					return;
 				}
 				if (JieYuanData.CanJieYuanLevelUpNext(vUnit.Id))
 				{
-					m_LevelLabel.text = num2.ToString();
+					m_LevelLabel.text = strengthenLevel.ToString();
 					m_LevelLabel.color = m_Color2;
 				}
 				else
