@@ -37,8 +37,8 @@ public class VipSetItem : ComponentBase
 		int tunSongIndex = this.m_ActivityData.TunSongIndex;
 		if (tunSongIndex != -1)
 		{
-			bool flag = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
-			this.m_DuiHao.SetActive(flag);
+			bool isPush = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
+			this.m_DuiHao.SetActive(isPush);
 			return;
 		}
 		this.m_DuiHao.SetActive(false);
@@ -95,19 +95,19 @@ public class VipSetItem : ComponentBase
 		List<int> openTimeList = this.m_ActivityData.OpenTimeList;
 		// The hour and minute are taken from the first open time only. For example, 31930 gives
 		// the day digit 3, hour 19 and minute 30, shown as "1930".
-		int num = openTimeList[0] % 10000 / 100;
-		int num2 = openTimeList[0] % 100;
+		int hour = openTimeList[0] % 10000 / 100;
+		int minute = openTimeList[0] % 100;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		if (num < 10)
+		if (hour < 10)
 		{
 			stringBuilder.Append("0");
 		}
-		stringBuilder.Append(num);
-		if (num2 < 10)
+		stringBuilder.Append(hour);
+		if (minute < 10)
 		{
 			stringBuilder.Append("0");
 		}
-		stringBuilder.Append(num2);
+		stringBuilder.Append(minute);
 		string result = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
 		return result;
@@ -124,9 +124,9 @@ public class VipSetItem : ComponentBase
 			return;
 		}
 		int tunSongIndex = this.m_ActivityData.TunSongIndex;
-		bool flag = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
-		this.m_DuiHao.SetActive(!flag);
-		GameManager.gameManager.GameSettingManager.SetCommonPushSet(tunSongIndex, !flag);
+		bool isPush = GameManager.gameManager.GameSettingManager.IsPush(tunSongIndex);
+		this.m_DuiHao.SetActive(!isPush);
+		GameManager.gameManager.GameSettingManager.SetCommonPushSet(tunSongIndex, !isPush);
 	}
 
 	private UILabel m_ActivityName;
