@@ -66,12 +66,12 @@ public class RacingRankItemLogic : ComponentBase
 		if (GameManager.gameManager.XingYuRacingManager.IsSuccessCenterCity(weltaTroStarCraftServerRankUnit))
 		{
 			m_Schedule.text = StrDictionary.GetClientDictionaryString(1662948);
-			long num = weltaTroStarCraftServerRankUnit.CenterSuccessTime / 10000 / 1000;
-			long num2 = num % 60;
-			long num3 = num / 60 % 60;
-			long num4 = num / 60 / 60 % 24;
-			long num5 = num / 60 / 60 / 24;
-			m_Score.text = StrDictionary.GetClientDictionaryString(16539, num5, num4, num3, num2);
+			long totalSeconds = weltaTroStarCraftServerRankUnit.CenterSuccessTime / 10000 / 1000;
+			long seconds = totalSeconds % 60;
+			long minutes = totalSeconds / 60 % 60;
+			long hours = totalSeconds / 60 / 60 % 24;
+			long days = totalSeconds / 60 / 60 / 24;
+			m_Score.text = StrDictionary.GetClientDictionaryString(16539, days, hours, minutes, seconds);
 		}
 		else
 		{
@@ -104,12 +104,12 @@ public class RacingRankItemLogic : ComponentBase
 		if (weltaTroStarCraftServerRankUnit.CurTotalScore >= weltaTroStarCraftServerRankUnit.MaxScore)
 		{
 			m_Schedule.text = StrDictionary.GetClientDictionaryString(1662965);
-			long num = weltaTroStarCraftServerRankUnit.AllSuccessUseTime / 10000 / 1000;
-			long num2 = num % 60;
-			long num3 = num / 60 % 60;
-			long num4 = num / 60 / 60 % 24;
-			long num5 = num / 60 / 60 / 24;
-			m_Score.text = StrDictionary.GetClientDictionaryString(16539, num5, num4, num3, num2);
+			long totalSeconds = weltaTroStarCraftServerRankUnit.AllSuccessUseTime / 10000 / 1000;
+			long seconds = totalSeconds % 60;
+			long minutes = totalSeconds / 60 % 60;
+			long hours = totalSeconds / 60 / 60 % 24;
+			long days = totalSeconds / 60 / 60 / 24;
+			m_Score.text = StrDictionary.GetClientDictionaryString(16539, days, hours, minutes, seconds);
 		}
 		else
 		{
@@ -209,14 +209,14 @@ public class RacingRankItemLogic : ComponentBase
 		{
 			m_Scroll_AwardList.gameObject.SetActive(value: true);
 		}
-		int num = 0;
+		int shownCount = 0;
 		for (int i = 0; i < _XingYuPaiHang.RewardList.Count; i++)
 		{
 			if (_XingYuPaiHang.RewardList[i] == -1)
 			{
 				continue;
 			}
-			GameObject orCreateGo = UITool.GetOrCreateGo(num, m_Grid_AwardList.transform, m_CommonItem);
+			GameObject orCreateGo = UITool.GetOrCreateGo(shownCount, m_Grid_AwardList.transform, m_CommonItem);
 			UIItemCtrl uIItemCtrl = CheckAndAddComp<UIItemCtrl>(orCreateGo);
 			Games.Item.CItem cItem = uIItemCtrl.Item;
 			if (cItem == null)
@@ -228,9 +228,9 @@ public class RacingRankItemLogic : ComponentBase
 			cItem.ItemCount = _XingYuPaiHang.ParamList[i];
 			uIItemCtrl.ChangeItem(cItem, m_BitNum);
 			uIItemCtrl.SetBtnOnClickNoneBtn();
-			num++;
+			shownCount++;
 		}
-		UITool.SetChildActiveFalse(num, m_Grid_AwardList.transform);
+		UITool.SetChildActiveFalse(shownCount, m_Grid_AwardList.transform);
 		m_Grid_AwardList.Reposition();
 		m_Scroll_AwardList.ResetPosition();
 	}
