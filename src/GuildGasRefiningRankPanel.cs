@@ -52,19 +52,19 @@ internal class GuildGasRefiningRankPanel : ComponentBase
         // in both compare as equal.
         list.Sort(new Comparison<GuildTotalPointData>((a, b) => (a.TotalPoint > b.TotalPoint) ? -1 : ((a.TotalPoint == b.TotalPoint) ? ((a.RefchTime < b.RefchTime) ? -1 : ((a.RefchTime > b.RefchTime) ? 1 : 0)) : 1)));
         this.m_noRank.SetActive(list.Count == 0);
-        int num = 0;
+        int shownCount = 0;
         // Only ten rows are shown, so the grid is expected to have at least ten children; GetChild
         // throws if it has fewer.
         if (list.Count > 10)
         {
-            num = 10;
+            shownCount = 10;
         }
         else
         {
-            num = list.Count;
+            shownCount = list.Count;
         }
         GameObject gameObject = null;
-        for (int i = 0; i < num; i++)
+        for (int i = 0; i < shownCount; i++)
         {
             if (this.m_grid.transform.GetChild(i).gameObject)
             {
@@ -77,21 +77,21 @@ internal class GuildGasRefiningRankPanel : ComponentBase
                 this.m_grid.transform.GetChild(i).gameObject.SetActive(true);
             }
         }
-        for (int j = num; j < 10; j++)
+        for (int j = shownCount; j < 10; j++)
         {
             if (this.m_grid.transform.GetChild(j).gameObject.activeSelf)
             {
                 this.m_grid.transform.GetChild(j).gameObject.SetActive(false);
             }
         }
-        bool flag = false;
+        bool hasOwnGuild = false;
         // Rank and score come from the full sorted list, so a guild placed below ten still shows
         // its score but gets the unranked text instead of a number.
         for (int k = 0; k < list.Count; k++)
         {
             if (list[k].GuildId == GameManager.gameManager.PlayerDataPool.GuildId)
             {
-                flag = true;
+                hasOwnGuild = true;
                 if (k < 10)
                 {
                     this.m_rank.text = (k + 1).ToString();
@@ -105,7 +105,7 @@ internal class GuildGasRefiningRankPanel : ComponentBase
         }
         // With no match for the player's guild, rank falls back to the unranked text and score to
         // "0".
-        if (list.Count == 0 || !flag)
+        if (list.Count == 0 || !hasOwnGuild)
         {
             this.m_rank.text = StrDictionary.GetClientDictionaryString(60000034, new object[0]);
             this.m_score.text = "0";
@@ -113,8 +113,8 @@ internal class GuildGasRefiningRankPanel : ComponentBase
         DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
         // The low four digits of the first end time are read as HHMM. For example, 2130 becomes
         // 21:30 today in server time.
-        int num2 = DataInstance<Tab_ActivityBase>.Instance.GetDataById(31).EndTimeList[0] % 10000;
-        DateTime dateTime = new DateTime(curDateTime.Year, curDateTime.Month, curDateTime.Day, num2 / 100, num2 % 100, 0, 0);
+        int endTimeHourMinute = DataInstance<Tab_ActivityBase>.Instance.GetDataById(31).EndTimeList[0] % 10000;
+        DateTime dateTime = new DateTime(curDateTime.Year, curDateTime.Month, curDateTime.Day, endTimeHourMinute / 100, endTimeHourMinute % 100, 0, 0);
         // If the end time for today has already passed, the panel goes straight to the timed-out
         // state.
         if (dateTime.Ticks < curDateTime.Ticks)
@@ -142,38 +142,38 @@ internal class GuildGasRefiningRankPanel : ComponentBase
     /// </summary>
     public void FormatTime()
     {
-        double num = this.m_fResidueTime - (double)Time.time;
-        if (num / 60.0 / 60.0 > 24.0)
+        double secondsLeft = this.m_fResidueTime - (double)Time.time;
+        if (secondsLeft / 60.0 / 60.0 > 24.0)
         {
-            int num2 = (int)num / 60 / 60;
+            int hours = (int)secondsLeft / 60 / 60;
             StringBuilder stringBuilder = MyStrBuilder.Get();
-            stringBuilder.Append(num2);
+            stringBuilder.Append(hours);
             stringBuilder.Append("h");
             string str = stringBuilder.ToString();
             MyStrBuilder.Recycle(stringBuilder);
             this.m_TimeLimit.text = str;
             return;
         }
-        if (num / 60.0 / 60.0 > 1.0)
+        if (secondsLeft / 60.0 / 60.0 > 1.0)
         {
-            int num3 = (int)num / 60;
-            int num4 = num3 / 60;
-            int num5 = num3 % 60;
+            int totalMinutes = (int)secondsLeft / 60;
+            int hours = totalMinutes / 60;
+            int minutesOfHour = totalMinutes % 60;
             StringBuilder stringBuilder2 = MyStrBuilder.Get();
-            if (num4 > 0)
+            if (hours > 0)
             {
-                stringBuilder2.Append(num4);
+                stringBuilder2.Append(hours);
                 stringBuilder2.Append("h");
-                if (num5 < 10)
+                if (minutesOfHour < 10)
                 {
                     stringBuilder2.Append("0");
                 }
-                stringBuilder2.Append(num5);
+                stringBuilder2.Append(minutesOfHour);
                 stringBuilder2.Append("m");
             }
             else
             {
-                stringBuilder2.Append(num5);
+                stringBuilder2.Append(minutesOfHour);
                 stringBuilder2.Append("m");
             }
             string str2 = stringBuilder2.ToString();
@@ -181,21 +181,21 @@ internal class GuildGasRefiningRankPanel : ComponentBase
             this.m_TimeLimit.text = str2;
             return;
         }
-        int num6 = (int)num;
-        int num7 = num6 / 60;
-        int num8 = num6 % 60;
+        int wholeSeconds = (int)secondsLeft;
+        int minutes = wholeSeconds / 60;
+        int seconds = wholeSeconds % 60;
         StringBuilder stringBuilder3 = MyStrBuilder.Get();
-        if (num7 < 10)
+        if (minutes < 10)
         {
             stringBuilder3.Append("0");
         }
-        stringBuilder3.Append(num7);
+        stringBuilder3.Append(minutes);
         stringBuilder3.Append(":");
-        if (num8 < 10)
+        if (seconds < 10)
         {
             stringBuilder3.Append("0");
         }
-        stringBuilder3.Append(num8);
+        stringBuilder3.Append(seconds);
         string str3 = stringBuilder3.ToString();
         MyStrBuilder.Recycle(stringBuilder3);
         this.m_TimeLimit.text = str3;
