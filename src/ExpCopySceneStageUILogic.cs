@@ -130,14 +130,14 @@ public class ExpCopySceneStageUILogic : ComponentBase
 			ExpCSExp.text = string.Format(m_StrList[3], Utils.GetExpString(expCSData.Exp));
 			huaShenExp = expCSData.HuaShenExp;
 			SetHuaShenExpShow();
-			int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
+			int encouragePoints = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
 			string arg;
-			if (num != 0)
+			if (encouragePoints != 0)
 			{
-				string text = "[34BA45]";
+				string colorTag = "[34BA45]";
 				// Each encouragement point counts as 10 percent, so two points display as "20%".
-				int num2 = num * 10;
-				arg = text + num2.ToString() + "%";
+				int buffPercent = encouragePoints * 10;
+				arg = colorTag + buffPercent.ToString() + "%";
 			}
 			else
 			{
@@ -169,20 +169,20 @@ public class ExpCopySceneStageUILogic : ComponentBase
 			ExpCSExp.text = string.Format(m_StrList[3], Utils.GetExpString(expCSData.Exp));
 			huaShenExp = expCSData.HuaShenExp;
 			SetHuaShenExpShow();
-			int num3 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
-			string text2;
-			if (num3 != 0)
+			int encouragePoints = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
+			string buffText;
+			if (encouragePoints != 0)
 			{
-				string text = "[34BA45]";
-				int num2 = num3 * 10;
+				string colorTag = "[34BA45]";
+				int buffPercent = encouragePoints * 10;
 				// In this branch the buff and potion values are written without a "%" suffix.
-				text2 = text + num2;
+				buffText = colorTag + buffPercent;
 			}
 			else
 			{
-				text2 = m_StrList[5];
+				buffText = m_StrList[5];
 			}
-			string arg3 = text2;
+			string arg3 = buffText;
 			ExpCSBuff.text = string.Format(m_StrList[4], arg3);
 			arg3 = ((expCSData.ExpPotion == 0) ? m_StrList[7] : ("[34BA45]" + expCSData.ExpPotion));
 			ExpCSPotion.text = string.Format(m_StrList[6], arg3);
@@ -192,19 +192,19 @@ public class ExpCopySceneStageUILogic : ComponentBase
 		m_PanelExp.SetActive(false);
 		m_TuPoStage2.SetActive(true);
 		m_Title.text = dataById2.Name;
-		int num4 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
-		string text3;
-		if (num4 != 0)
+		int stage2EncouragePoints = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
+		string stage2BuffText;
+		if (stage2EncouragePoints != 0)
 		{
-			string text = "[34BA45]";
-			int num2 = num4 * 10;
-			text3 = text + num2;
+			string colorTag = "[34BA45]";
+			int buffPercent = stage2EncouragePoints * 10;
+			stage2BuffText = colorTag + buffPercent;
 		}
 		else
 		{
-			text3 = m_StrList[5];
+			stage2BuffText = m_StrList[5];
 		}
-		string arg4 = text3;
+		string arg4 = stage2BuffText;
 		ExpCSBuff2.text = string.Format(m_StrList[4], arg4);
 		m_Stage2Top.text = StrDictionary.GetClientDictionaryString_WithNameSex(expCSData.Stage2TopStr);
 		m_Stage2Buttom.text = StrDictionary.GetClientDictionaryString_WithNameSex(expCSData.Stage2ButtomStr);
