@@ -325,44 +325,44 @@ public class ExpCSUI : ComponentBase
             this.m_End.SetActive(true);
             ExpCSData expCSData = GameManager.gameManager.PlayerDataPool.ExpCSData;
             this.m_Kill.text = expCSData.MonsterKillNum.ToString();
-            int num = 10000;
-            int num2 = 100000000;
-            long num3 = 1000000000000L;
+            int tenThousand = 10000;
+            int hundredMillion = 100000000;
+            long trillion = 1000000000000L;
             StringBuilder stringBuilder = MyStrBuilder.Get();
             // Experience is shown in three compact bands (10,000, 100,000,000 and
             // 1,000,000,000,000), each with two truncated decimals and a dictionary suffix. For
             // example, 123,456 becomes "12" + "." + "34" + suffix. The fraction is
             // zero-padded to two digits, so 100,500 shows as "10.05".
-            if (expCSData.Exp < num)
+            if (expCSData.Exp < tenThousand)
             {
                 stringBuilder.Append(expCSData.Exp);
             }
-            else if (expCSData.Exp < num2)
+            else if (expCSData.Exp < hundredMillion)
             {
-                stringBuilder.Append(expCSData.Exp / num);
+                stringBuilder.Append(expCSData.Exp / tenThousand);
                 stringBuilder.Append(".");
                 // Exp % 10,000 / 100 keeps the two leading digits of the remainder. For 45,678
                 // that is 5,678 / 100 = 56, so the label reads "4.56".
-                stringBuilder.Append((expCSData.Exp % num / (num / 100)).ToString("D2"));
+                stringBuilder.Append((expCSData.Exp % tenThousand / (tenThousand / 100)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(1662033, new object[0]));
             }
-            else if (expCSData.Exp < num3)
+            else if (expCSData.Exp < trillion)
             {
-                stringBuilder.Append(expCSData.Exp / num2);
+                stringBuilder.Append(expCSData.Exp / hundredMillion);
                 stringBuilder.Append(".");
-                stringBuilder.Append((expCSData.Exp % num2 / (num2 / 100)).ToString("D2"));
+                stringBuilder.Append((expCSData.Exp % hundredMillion / (hundredMillion / 100)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(2030115, new object[0]));
             }
             else
             {
-                stringBuilder.Append(expCSData.Exp / num3);
+                stringBuilder.Append(expCSData.Exp / trillion);
                 stringBuilder.Append(".");
-                stringBuilder.Append((expCSData.Exp % num3 / (num3 / 100L)).ToString("D2"));
+                stringBuilder.Append((expCSData.Exp % trillion / (trillion / 100L)).ToString("D2"));
                 stringBuilder.Append(StrDictionary.GetClientDictionaryString(2030116, new object[0]));
             }
-            string text = stringBuilder.ToString();
+            string expText = stringBuilder.ToString();
             MyStrBuilder.Recycle(stringBuilder);
-            this.m_Exp.text = text;
+            this.m_Exp.text = expText;
             Tab_CopySceneLimit dataById = DataInstance<Tab_CopySceneLimit>.Instance.GetDataById(702);
             if (dataById != null)
             {
@@ -376,9 +376,9 @@ public class ExpCSUI : ComponentBase
             StringBuilder stringBuilder2 = MyStrBuilder.Get();
             stringBuilder2.Append("UIEffect/");
             stringBuilder2.Append("BG_ui_fuben_shengli_01");
-            string text2 = stringBuilder2.ToString();
+            string effectPath = stringBuilder2.ToString();
             MyStrBuilder.Recycle(stringBuilder2);
-            EffectManager.Instance.CreateEffect(text2, this.m_WinEffectPos, 0, "BG_ui_fuben_shengli_01", -1, null, false);
+            EffectManager.Instance.CreateEffect(effectPath, this.m_WinEffectPos, 0, "BG_ui_fuben_shengli_01", -1, null, false);
             GameManager.gameManager.SoundManager.PlaySoundEffect(22029, 1f);
         }
         if (type == 5)
@@ -529,9 +529,9 @@ public class ExpCSUI : ComponentBase
         this.m_ShouHu.SetActive(false);
         bool bitFlag = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 243);
         this.UpdateExpPotionUIPosition(bitFlag);
-        bool flag = this.UpdateExpPotionUI();
-        bool flag2 = this.UpdateHuaShenExpPotionUI();
-        if (!flag && !flag2)
+        bool hasExpPotion = this.UpdateExpPotionUI();
+        bool hasHuaShenExpPotion = this.UpdateHuaShenExpPotionUI();
+        if (!hasExpPotion && !hasHuaShenExpPotion)
         {
             this.m_ExpPotionTitle.text = StrDictionary.GetClientDictionaryString(50044, new object[0]);
             return;
@@ -666,14 +666,14 @@ public class ExpCSUI : ComponentBase
 
     private void UpdateExpEncourage()
     {
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
+        int encouragePoints = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_BindMoneyEncouragement) + GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_YuanBaoEncouragement);
         // Each boost is shown as 10 damage per count, so 3 boosts display 30. With no boosts, the
         // label is blanked.
-        if (num > 0)
+        if (encouragePoints > 0)
         {
             this.m_LabInjuryValue.text = StrDictionary.GetClientDictionaryString(50050, new object[]
             {
-                num * 10
+                encouragePoints * 10
             });
             return;
         }
@@ -828,9 +828,9 @@ public class ExpCSUI : ComponentBase
         StringBuilder stringBuilder = MyStrBuilder.Get();
         stringBuilder.Append("UIEffect/");
         stringBuilder.Append("BG_UI_jingyanjiesuan_01");
-        string text = stringBuilder.ToString();
+        string effectPath = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
-        EffectManager.Instance.CreateEffect(text, this.m_BestRecordEffectPos, 0, "BG_UI_jingyanjiesuan_01", -1, null, false);
+        EffectManager.Instance.CreateEffect(effectPath, this.m_BestRecordEffectPos, 0, "BG_UI_jingyanjiesuan_01", -1, null, false);
         this.m_BestRecordLabel.gameObject.SetActive(true);
         // Type 0 shows the ratio through a format string. Type 1 appends the value as experience
         // text. Type 2 keeps the effect but hides the text.
