@@ -113,36 +113,36 @@ public class XueShiBaoKuEnterPanelLogic : EnterModelPanelLogic
 		for (int j = 0; j < list.Count; j++)
 		{
 			GameObject child = NGUITools.GetChild(m_LimitGift.gameObject, itemRoot03, m_MopUpLimitItemObj);
-			MopLinitItem component = ComponentFactory.Inst.GetComponent<MopLinitItem>(child);
-			if (component == null)
+			MopLinitItem limitItem = ComponentFactory.Inst.GetComponent<MopLinitItem>(child);
+			if (limitItem == null)
 			{
-				component = CheckAndAddComp<MopLinitItem>(child);
+				limitItem = CheckAndAddComp<MopLinitItem>(child);
 			}
-			component.InitByCard(j, list[j]);
+			limitItem.InitByCard(j, list[j]);
 		}
 		// Stays 0 if no tier is within the player's level, so the first tier is selected by
 		// default.
-		int num = 0;
+		int selectedTier = 0;
 		// Scans from the highest tier down, so the highest tier the player has reached is picked.
-		for (int num2 = list.Count - 1; num2 >= 0; num2--)
+		for (int tier = list.Count - 1; tier >= 0; tier--)
 		{
-			if (list[num2].LvlLimit <= GameManager.gameManager.PlayerDataPool.AttrData.Level)
+			if (list[tier].LvlLimit <= GameManager.gameManager.PlayerDataPool.AttrData.Level)
 			{
-				num = num2;
-				m_LevelLimit.text = list[num2].LvlLimit.ToString() ?? "";
-				LevelLimit = list[num2].LvlLimit;
+				selectedTier = tier;
+				m_LevelLimit.text = list[tier].LvlLimit.ToString() ?? "";
+				LevelLimit = list[tier].LvlLimit;
 				break;
 			}
 		}
 		// For tier 4 and up the list scrolls so the selection is visible; e.g. tier 6 gives a y
 		// offset of 3*100+25=325 and a clip offset of -300.
-		if (num >= 4)
+		if (selectedTier >= 4)
 		{
-			m_LimitScrollView.transform.localPosition = new Vector3(-283f, (num - 3) * 100 + 25, 0f);
-			m_LimitScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, -((num - 3) * 100));
+			m_LimitScrollView.transform.localPosition = new Vector3(-283f, (selectedTier - 3) * 100 + 25, 0f);
+			m_LimitScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, -((selectedTier - 3) * 100));
 		}
-		ComponentFactory.Inst.GetComponent<MopLinitItem>(m_LimitGiftTr.GetChild(num).gameObject).SetSelectTrue();
-		UpdateCardGift(list[num].LvlLimit);
+		ComponentFactory.Inst.GetComponent<MopLinitItem>(m_LimitGiftTr.GetChild(selectedTier).gameObject).SetSelectTrue();
+		UpdateCardGift(list[selectedTier].LvlLimit);
 	}
 
 	private void UpdateCardGift(int nLevel)
@@ -391,24 +391,24 @@ public class XueShiBaoKuEnterPanelLogic : EnterModelPanelLogic
 			return;
 		}
 		// -1 leaves the level gate open when there is no activity row or sweep row.
-		int num = -1;
+		int mopUpLimitLevel = -1;
 		if (vActivityBase != null)
 		{
 			Tab_MopUpBase dataById2 = DataInstance<Tab_MopUpBase>.Instance.GetDataById(vActivityBase.MopUpID);
 			if (dataById2 != null)
 			{
-				num = dataById2.LimitLvl;
+				mopUpLimitLevel = dataById2.LimitLvl;
 			}
 		}
-		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < num)
+		if (GameManager.gameManager.PlayerDataPool.AttrData.Level < mopUpLimitLevel)
 		{
-			if (num > 350)
+			if (mopUpLimitLevel > 350)
 			{
-				MessageTipManager.ShowTips(24054, num - 350);
+				MessageTipManager.ShowTips(24054, mopUpLimitLevel - 350);
 			}
 			else
 			{
-				MessageTipManager.ShowTips(24042, num);
+				MessageTipManager.ShowTips(24042, mopUpLimitLevel);
 			}
 			return;
 		}
