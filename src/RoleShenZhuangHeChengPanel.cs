@@ -403,7 +403,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 		{
 			return false;
 		}
-		bool flag = false;
+		bool hasBetterOwned = false;
 		List<CItem> equipPack = GameManager.gameManager.PlayerDataPool.EquipPack.GetList();
 		for (int i = 0; i < equipPack.Count; i++)
 		{
@@ -415,17 +415,17 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			{
 				if(equipPack[i].m_vEquipInfo.JieLvl > nowEquipData.JieLvl)
 				{
-					flag = true;
+					hasBetterOwned = true;
 				}
 				else if(nowEquipData.JieLvl == equipPack[i].m_vEquipInfo.JieLvl)
 				{
 					if(equipPack[i].GetQuality()>commonData.Quality)
 					{
-						flag = true;
+						hasBetterOwned = true;
 					}
 					else if(equipPack[i].GetQuality() == commonData.Quality && equipPack[i].StartCount >= nowEquipData.StarCount)
 					{
-						flag = true;
+						hasBetterOwned = true;
 					}
 				}
 			}
@@ -441,22 +441,22 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 				if (int.Parse(itemList[i].GetCommonItemTab.Id.ToString().Substring(2, 1)) * 10 == Singleton<ObjManager>.GetInstance().MainPlayer.MenPai)
 				{
 					var _tab = DataInstance<Tab_EquipAttr>.Instance.GetDataById(itemList[i].ItemId);
-					if (_tab != null && !flag && _tab.Component == nowEquipData.Component
+					if (_tab != null && !hasBetterOwned && _tab.Component == nowEquipData.Component
 					 && _tab.RMBAttribute == -1&& itemList[i].GetCommonItemTab.Quality > (int)eBaseQualityType.Colorful && itemList[i].StartCount >= 2)
 					{
 						if (itemList[i].m_vEquipInfo.JieLvl > nowEquipData.JieLvl)
 						{
-							flag = true;
+							hasBetterOwned = true;
 						}
 						else if (itemList[i].m_vEquipInfo.JieLvl == nowEquipData.JieLvl)
 						{
 							if (itemList[i].GetQuality() > commonData.Quality)
 							{
-								flag = true;
+								hasBetterOwned = true;
 							}
 							else if (itemList[i].GetQuality() == commonData.Quality && itemList[i].StartCount >= nowEquipData.StarCount)
 							{
-								flag = true;
+								hasBetterOwned = true;
 							}
 						}
 					}
@@ -469,7 +469,7 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 		// The recommendation mark shows only when nothing worn or carried is at least as good in
 		// higher tier, higher quality, or the same quality with equal or more stars.
-		if (flag)
+		if (hasBetterOwned)
 		{
 			return false;
 		}
@@ -1897,12 +1897,12 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			MessageTipManager.ShowTips(1539);
 			return;
 		}
-		int num = 0;
-		bool flag = true;
-		bool flag2 = false;
+		int minEquipCount = 0;
+		bool askBindConfirm = true;
+		bool hasBoundEquip = false;
 		if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
-			num = 3;
+			minEquipCount = 3;
 		}
 		else
 		{
@@ -1911,28 +1911,28 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			{
 				return;
 			}
-			flag = false;
+			askBindConfirm = false;
 			//红盟武器
 			if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengWeapond)
 			{
-				num = 3;
+				minEquipCount = 3;
 			}
 			else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengStepUp)
 			{
-				num = 1;
+				minEquipCount = 1;
 			}
 			else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangStepUp)
 			{
-				num = 2;
+				minEquipCount = 2;
 			}
 			else
 			{
-				num = 1;
+				minEquipCount = 1;
 			}
 		}
 		// These minimums match the zero-rate cutoffs in UpdateRate, so a request is never sent for
 		// fewer pieces than can succeed.
-		if (GetPutInEquipCount() < num)
+		if (GetPutInEquipCount() < minEquipCount)
 		{
 			MessageTipManager.ShowTips(1539);
 			return;
@@ -1950,31 +1950,31 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			// selection may ask again.
 			if (GameManager.gameManager.PlayerDataPool.IsAreadyShowedBindMessageOnEquipCompound)
 			{
-				flag = false;
+				askBindConfirm = false;
 			}
-			if (flag)
+			if (askBindConfirm)
 			{
 				if (m_equipItemInfo_1.m_CItem != null && m_equipItemInfo_1.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBoundEquip = true;
 				}
-				if (!flag2 && m_equipItemInfo_2.m_CItem != null && m_equipItemInfo_2.m_CItem.BindFlag)
+				if (!hasBoundEquip && m_equipItemInfo_2.m_CItem != null && m_equipItemInfo_2.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBoundEquip = true;
 				}
-				if (!flag2 && m_equipItemInfo_3.m_CItem != null && m_equipItemInfo_3.m_CItem.BindFlag)
+				if (!hasBoundEquip && m_equipItemInfo_3.m_CItem != null && m_equipItemInfo_3.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBoundEquip = true;
 				}
-				if (!flag2 && m_equipItemInfo_4.m_CItem != null && m_equipItemInfo_4.m_CItem.BindFlag)
+				if (!hasBoundEquip && m_equipItemInfo_4.m_CItem != null && m_equipItemInfo_4.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBoundEquip = true;
 				}
-				if (!flag2 && m_equipItemInfo_5.m_CItem != null && m_equipItemInfo_5.m_CItem.BindFlag)
+				if (!hasBoundEquip && m_equipItemInfo_5.m_CItem != null && m_equipItemInfo_5.m_CItem.BindFlag)
 				{
-					flag2 = true;
+					hasBoundEquip = true;
 				}
-				if (flag2)
+				if (hasBoundEquip)
 				{
 					MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(1546), string.Empty, Continue, null, NGUIText.Alignment.Center, -1, -1, null, null, null, false);
 				}
@@ -2178,26 +2178,26 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 
 	public void OneKeyBtnOnClick()
 	{
-		int num = 0;
+		int slotCount = 0;
 		if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 		{
-			num = 5;
+			slotCount = 5;
 		}
 		else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangRing || m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengStepUp)
 		{
-			num = 1;
+			slotCount = 1;
 		}
 		else if (m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.ShenZhuangStepUp)
         {
-			num = 3;
+			slotCount = 3;
 		}
 		else if(m_curSubTableItem.m_equipType == ShenZhuangEquipTypeItem.EEquipType.HongMengWeapond)
         {
-			num = 3;
+			slotCount = 3;
 		}
-		// num is the slot capacity for the type. When every slot is filled there is nothing to
+		// slotCount is the slot capacity for the type. When every slot is filled there is nothing to
 		// auto-fill.
-		if (GetPutInEquipCount() >= num)
+		if (GetPutInEquipCount() >= slotCount)
 		{
 			MessageTipManager.ShowTips(1697);
 		}
@@ -2210,45 +2210,45 @@ public class RoleShenZhuangHeChengPanel : ComponentBase
 			}
 			else
 			{
-				int num2 = 0;
+				int nextEquipIndex = 0;
 				// Gold and non-equip types fill only the first three slots. Only empty slots take
 				// items, in list order, and filling stops when the list runs out.
 				if (m_bIsGoldEquip || m_curSubTableItem.m_equipType != ShenZhuangEquipTypeItem.EEquipType.ShenZhuangEquip)
 				{
 					if (m_equipItemInfo_1.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
 				}
 				else
 				{
 					if (m_equipItemInfo_1.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_1.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_2.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_2.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_3.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_3.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_4.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_4.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_4.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_4.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
-					if (num2 < shenZhuangEquipList.Count && m_equipItemInfo_5.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
+					if (nextEquipIndex < shenZhuangEquipList.Count && m_equipItemInfo_5.GetState() == ShenZhuangHeChengItemInfo.EState.Empty)
 					{
-						m_equipItemInfo_5.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[num2++]);
+						m_equipItemInfo_5.SetSate(ShenZhuangHeChengItemInfo.EState.Item, shenZhuangEquipList[nextEquipIndex++]);
 					}
 				}
 				UpdateRate();
