@@ -265,7 +265,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				PlayEnterAni();
 				CEventManager.Instance.FireEvent(EEventType.Event_ShowArtifactUIEffect, false);
 				int cacheUIInfo = UIManager.GetCacheUIInfo();
-				int num = IsMeetCondition();
+				int actionableChartId = IsMeetCondition();
 				bool galaxyMovOpenState = GameManager.gameManager.TheDestinyManager.GetGalaxyMovOpenState();
 				if (!GameManager.gameManager.TheDestinyManager.Unlocking)
 				{
@@ -276,7 +276,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					{
 						ShowUIOfCommonItem(cacheUIInfo);
 					}
-					else if (galaxyMovOpenState && num > 0 && natalChartItemDic[num].level <= 0)
+					else if (galaxyMovOpenState && actionableChartId > 0 && natalChartItemDic[actionableChartId].level <= 0)
 					{
 						// IsMovAndNoSelect suppresses the one automatic selection after the movie.
 						if (GameManager.gameManager.TheDestinyManager.IsMovAndNoSelect)
@@ -285,7 +285,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						}
 						else
 						{
-							natalChartItemDic[num].OnClick();
+							natalChartItemDic[actionableChartId].OnClick();
 						}
 					}
 				}
@@ -590,38 +590,38 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		// A scene object id may be a table id or a table id times ten plus a digit. For example,
 		// 1053 falls back to 105 when 1053 has no row.
-		int num = id;
-		Tab_DestinyBase dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(num);
+		int chartId = id;
+		Tab_DestinyBase dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(chartId);
 		if (dataById == null)
 		{
-			num = id / 10;
-			dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(num);
+			chartId = id / 10;
+			dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(chartId);
 		}
 		// Class 1 entries belong to another page. The destiny UI (506) is reopened with a cache
-		// value of num * 1000 + code, so it lands on the matching sub-panel.
+		// value of chartId * 1000 + code, so it lands on the matching sub-panel.
 		if (dataById != null && dataById.Class == 1)
 		{
 			int cashid = -1;
-			if (DestinyUI_NatalChart.IsMeetCondition(num, out var mType))
+			if (DestinyUI_NatalChart.IsMeetCondition(chartId, out var mType))
 			{
 				if (mType == 1)
 				{
 					// mType 1 maps to code 0 (overview), mType 2 to code 1 (level-up), and mTypes
 					// 3 and 4 to code 2 (temper). With no match, code 0 is used.
-					cashid = num * 1000;
+					cashid = chartId * 1000;
 				}
 				else if (mType == 2)
 				{
-					cashid = num * 1000 + 1;
+					cashid = chartId * 1000 + 1;
 				}
 				else if (mType == 3 || mType == 4)
 				{
-					cashid = num * 1000 + 2;
+					cashid = chartId * 1000 + 2;
 				}
 			}
 			else
 			{
-				cashid = num * 1000;
+				cashid = chartId * 1000;
 			}
 			// The UI is closed before it is shown again, so the show callback runs and stores the
 			// cache value even when the UI was already open.
@@ -705,10 +705,10 @@ public class DestinyUI_Galaxy : ComponentBase
 			Tab_DestinyBase dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(id);
 			if (dataById != null && GameManager.gameManager.MissionManager.IsHaveMission(dataById.MissionID) && GameManager.gameManager.PlayerDataPool.AttrData.Level >= dataById.LevelLimit)
 			{
-				int num = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(id);
+				int chartLevel = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(id);
 				// The combat gate passes either when the manager's combat flag is on or when the
 				// player's combat value reaches AttributeLessId.
-				if (num <= 0 && (GameManager.gameManager.TheDestinyManager.IsCombatRedShow(dataById.Id) || GameManager.gameManager.PlayerDataPool.AttrData.CombatValue >= dataById.AttributeLessId))
+				if (chartLevel <= 0 && (GameManager.gameManager.TheDestinyManager.IsCombatRedShow(dataById.Id) || GameManager.gameManager.PlayerDataPool.AttrData.CombatValue >= dataById.AttributeLessId))
 				{
 					mType = 1;
 					return true;
@@ -717,8 +717,8 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		// The level-up table is keyed id * 1000 + level. For chart 5 at level 3, the next row is
 		// 5004. A missing row means the chart is at its maximum level.
-		int num2 = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(id);
-		if (num2 == 0)
+		int currentLevel = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(id);
+		if (currentLevel == 0)
 		{
 			Tab_DestinyBase dataById2 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(id);
 			// A later chart also needs its predecessor (id - 1) to be at least level 1.
@@ -730,7 +730,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		else
 		{
-			Tab_DestinyBaseLevelUp dataById3 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(id * 1000 + num2 + 1);
+			Tab_DestinyBaseLevelUp dataById3 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(id * 1000 + currentLevel + 1);
 			if (dataById3 != null && GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById3.CostItemIdList[0]) >= dataById3.CostItemCountList[0])
 			{
 				mType = 2;
@@ -846,12 +846,12 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			m_RedPoint7_Pan.SetActive(false);
 		}
-		// flag records that the chart is still locked and unlockable. flag2 records that level-up
-		// is affordable. flag3 records that temper or culture is affordable. They pick the
+		// canUnlock records that the chart is still locked and unlockable. canLevelUp records that level-up
+		// is affordable. canTemper records that temper or culture is affordable. They pick the
 		// sub-panel to open when isFirst is set.
-		bool flag = false;
-		bool flag2 = false;
-		bool flag3 = false;
+		bool canUnlock = false;
+		bool canLevelUp = false;
+		bool canTemper = false;
 		// This mirrors IsMeetCondition(id) but for the current chart, and it also switches the
 		// matching red dots and button effects. All dots are hidden first, so only the conditions
 		// that still hold relight them.
@@ -860,14 +860,14 @@ public class DestinyUI_Galaxy : ComponentBase
 			Tab_DestinyBase dataById = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId);
 			if (dataById != null && GameManager.gameManager.MissionManager.IsHaveMission(dataById.MissionID) && GameManager.gameManager.PlayerDataPool.AttrData.Level >= dataById.LevelLimit)
 			{
-				int num = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(CurSelectId);
-				if (num <= 0)
+				int chartLevel = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(CurSelectId);
+				if (chartLevel <= 0)
 				{
-					flag = true;
-					bool flag4 = GameManager.gameManager.TheDestinyManager.IsCombatRedShow(CurSelectId) || !(GameManager.gameManager.PlayerDataPool.AttrData.CombatValue < dataById.AttributeLessId);
-					if (m_RedPoint7_Pan != null && m_RedPoint7_Pan.activeSelf != flag4)
+					canUnlock = true;
+					bool combatReady = GameManager.gameManager.TheDestinyManager.IsCombatRedShow(CurSelectId) || !(GameManager.gameManager.PlayerDataPool.AttrData.CombatValue < dataById.AttributeLessId);
+					if (m_RedPoint7_Pan != null && m_RedPoint7_Pan.activeSelf != combatReady)
 					{
-						m_RedPoint7_Pan.SetActive(flag4);
+						m_RedPoint7_Pan.SetActive(combatReady);
 					}
 				}
 			}
@@ -878,11 +878,11 @@ public class DestinyUI_Galaxy : ComponentBase
 			Tab_DestinyBase dataById2 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId);
 			if (dataById2 != null && GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(CurSelectId - 1) > 0 && GameManager.gameManager.PlayerDataPool.AttrData.Level >= dataById2.LevelLimit && GameManager.gameManager.MissionManager.IsHaveMission(dataById2.MissionID))
 			{
-				flag = true;
-				bool flag5 = GameManager.gameManager.TheDestinyManager.IsCombatRedShow(CurSelectId) || !(GameManager.gameManager.PlayerDataPool.AttrData.CombatValue < dataById2.AttributeLessId);
-				if (m_RedPoint7_Pan != null && m_RedPoint7_Pan.activeSelf != flag5)
+				canUnlock = true;
+				bool combatReady = GameManager.gameManager.TheDestinyManager.IsCombatRedShow(CurSelectId) || !(GameManager.gameManager.PlayerDataPool.AttrData.CombatValue < dataById2.AttributeLessId);
+				if (m_RedPoint7_Pan != null && m_RedPoint7_Pan.activeSelf != combatReady)
 				{
-					m_RedPoint7_Pan.SetActive(flag5);
+					m_RedPoint7_Pan.SetActive(combatReady);
 				}
 			}
 		}
@@ -907,7 +907,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					m_ButtonEffectRoot1.SetActive(true);
 				}
-				flag2 = true;
+				canLevelUp = true;
 			}
 			Tab_DestinyTemperBase dataById4 = DataInstance<Tab_DestinyTemperBase>.Instance.GetDataById(CurSelectId);
 			List<int> temperData = GameManager.gameManager.TheDestinyManager.GetTemperData(CurSelectId);
@@ -942,7 +942,7 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					m_ButtonEffectRoot2.SetActive(true);
 				}
-				flag3 = true;
+				canTemper = true;
 			}
 			Tab_DestinyBase dataById5 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(CurSelectId);
 			if (dataById5 != null && dataById5.SkillOpenId != -1 && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, dataById5.SkillOpenId))
@@ -968,7 +968,7 @@ public class DestinyUI_Galaxy : ComponentBase
 							{
 								m_RedPoint6.SetActive(true);
 							}
-							flag3 = true;
+							canTemper = true;
 						}
 					}
 				}
@@ -987,7 +987,7 @@ public class DestinyUI_Galaxy : ComponentBase
 							{
 								m_RedPoint6.SetActive(true);
 							}
-							flag3 = true;
+							canTemper = true;
 						}
 					}
 				}
@@ -997,15 +997,15 @@ public class DestinyUI_Galaxy : ComponentBase
 		// temper/culture > overview.
 		if (isFirst)
 		{
-			if (flag)
+			if (canUnlock)
 			{
 				OpenMingPanPanelDeActiveBtnClick();
 			}
-			else if (flag2)
+			else if (canLevelUp)
 			{
 				MingHunUeOfRedPoint();
 			}
-			else if (flag3)
+			else if (canTemper)
 			{
 				MingYuanUeOfRedPoint();
 			}
@@ -1141,28 +1141,28 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				return;
 			}
-			bool flag = true;
+			bool clickRefresh = true;
 			Vector3 mousePosition = Input.mousePosition;
-			RaycastHit[] array = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
-			for (int num = 0; num < array.Length; num++)
+			RaycastHit[] hits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(mousePosition));
+			for (int hitIndex = 0; hitIndex < hits.Length; hitIndex++)
 			{
 				// On desktop, colliders on layer 21 do not block. On touch, any BoxCollider
 				// blocks.
-				if (array[num].collider.gameObject.GetComponent<BoxCollider>() != null && array[num].collider.gameObject.layer != 21)
+				if (hits[hitIndex].collider.gameObject.GetComponent<BoxCollider>() != null && hits[hitIndex].collider.gameObject.layer != 21)
 				{
-					flag = false;
+					clickRefresh = false;
 					break;
 				}
 			}
 			if (UIManager.GetUIByUIInfo(327) != null)
 			{
-				flag = false;
+				clickRefresh = false;
 			}
 			if (UIManager.GetUIByUIInfo(470) != null)
 			{
-				flag = false;
+				clickRefresh = false;
 			}
-			if (flag)
+			if (clickRefresh)
 			{
 				UpDateRedPoint(true);
 			}
@@ -1172,7 +1172,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		{
 			return;
 		}
-		bool flag2 = true;
+		bool touchRefresh = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
@@ -1180,32 +1180,32 @@ public class DestinyUI_Galaxy : ComponentBase
 			// stationary or lifted fingers cancel it.
 			if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Stationary)
 			{
-				flag2 = false;
+				touchRefresh = false;
 				break;
 			}
-			RaycastHit[] array = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
-			for (int j = 0; j < array.Length; j++)
+			RaycastHit[] hits = Physics.RaycastAll(UICamera.mainCamera.ScreenPointToRay(touch.position));
+			for (int j = 0; j < hits.Length; j++)
 			{
-				if (array[j].collider.gameObject.GetComponent<BoxCollider>() != null)
+				if (hits[j].collider.gameObject.GetComponent<BoxCollider>() != null)
 				{
-					flag2 = false;
+					touchRefresh = false;
 					break;
 				}
 			}
-			if (!flag2)
+			if (!touchRefresh)
 			{
 				break;
 			}
 		}
 		if (UIManager.GetUIByUIInfo(327) != null)
 		{
-			flag2 = false;
+			touchRefresh = false;
 		}
 		if (UIManager.GetUIByUIInfo(470) != null)
 		{
-			flag2 = false;
+			touchRefresh = false;
 		}
-		if (flag2 && !IsShowingNextAndPreUE)
+		if (touchRefresh && !IsShowingNextAndPreUE)
 		{
 			UpDateRedPoint(true);
 		}
@@ -1902,12 +1902,12 @@ public class DestinyUI_Galaxy : ComponentBase
 				}
 				else
 				{
-					int num = dataById.MissionID;
+					int missionId = dataById.MissionID;
 					// Walks back at most two prerequisite missions. It stops early at a mission
 					// with LogicType 3, and the result names where the player must go next.
 					for (int i = 0; i < 2; i++)
 					{
-						Tab_MissionLimit dataById4 = DataInstance<Tab_MissionLimit>.Instance.GetDataById(num);
+						Tab_MissionLimit dataById4 = DataInstance<Tab_MissionLimit>.Instance.GetDataById(missionId);
 						if (dataById4 == null || dataById4.PreMission == -1)
 						{
 							continue;
@@ -1915,14 +1915,14 @@ public class DestinyUI_Galaxy : ComponentBase
 						Tab_MissionBase dataById5 = DataInstance<Tab_MissionBase>.Instance.GetDataById(dataById4.PreMission);
 						if (dataById5 != null)
 						{
-							num = dataById4.PreMission;
+							missionId = dataById4.PreMission;
 							if (dataById5.LogicType == 3)
 							{
 								break;
 							}
 						}
 					}
-					Tab_MissionBase dataById6 = DataInstance<Tab_MissionBase>.Instance.GetDataById(num);
+					Tab_MissionBase dataById6 = DataInstance<Tab_MissionBase>.Instance.GetDataById(missionId);
 					if (dataById6 != null)
 					{
 						if (dataById6.MissionType == 0)
@@ -1932,7 +1932,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						}
 						else if (dataById6.MissionType == 1)
 						{
-							Tab_MissionDictionary dataById8 = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(num);
+							Tab_MissionDictionary dataById8 = DataInstance<Tab_MissionDictionary>.Instance.GetDataById(missionId);
 							if (dataById8 != null)
 							{
 								SetLabel(m_GetPath02, StrDictionary.GetClientDictionaryString(160043, dataById8.MissionName));
@@ -2112,11 +2112,11 @@ public class DestinyUI_Galaxy : ComponentBase
 			return;
 		}
 		SetLabel(m_LeftFragmentName, dataById.Name);
-		int num = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(CurSelectId);
-		int num2 = num;
-		// A locked chart (level 0) previews level 1. num becomes 1 while num2 keeps the real
-		// level. This is why num2, not num, decides skill locks and progress.
-		if (num == 0)
+		int shownLevel = GameManager.gameManager.TheDestinyManager.GetNatalChatLevel(CurSelectId);
+		int realLevel = shownLevel;
+		// A locked chart (level 0) previews level 1. shownLevel becomes 1 while realLevel keeps the real
+		// level. This is why realLevel, not shownLevel, decides skill locks and progress.
+		if (shownLevel == 0)
 		{
 			m_LockSeal.gameObject.SetActive(true);
 			m_CombatParent.gameObject.SetActive(false);
@@ -2129,7 +2129,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					transform.Find("NextRoot").gameObject.transform.localPosition = new Vector3(2000f, 0f, 0f);
 				}
 			}
-			num = 1;
+			shownLevel = 1;
 		}
 		else
 		{
@@ -2140,7 +2140,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		// place the rise effects.
 		curAttrValue = new int[5];
 		nextAttrValue = new int[5];
-		Tab_DestinyBaseLevelUp dataById2 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(CurSelectId * 1000 + num);
+		Tab_DestinyBaseLevelUp dataById2 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(CurSelectId * 1000 + shownLevel);
 		if (dataById2 != null)
 		{
 			int count = dataById2.AttrValueList.Count;
@@ -2176,17 +2176,17 @@ public class DestinyUI_Galaxy : ComponentBase
 				}
 			}
 		}
-		bool flag = false;
-		Tab_DestinyBaseLevelUp dataById3 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(CurSelectId * 1000 + num + 1);
+		bool showNextLevel = false;
+		Tab_DestinyBaseLevelUp dataById3 = DataInstance<Tab_DestinyBaseLevelUp>.Instance.GetDataById(CurSelectId * 1000 + shownLevel + 1);
 		if (dataById3 != null)
 		{
-			if (num2 > 0)
+			if (realLevel > 0)
 			{
-				flag = true;
+				showNextLevel = true;
 			}
 			else
 			{
-				flag = false;
+				showNextLevel = false;
 			}
 			for (int k = 0; k < dataById3.AttrValueList.Count; k++)
 			{
@@ -2211,7 +2211,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		}
 		else
 		{
-			flag = false;
+			showNextLevel = false;
 			m_SquareItem.gameObject.SetActive(false);
 			m_BreakOutBtn.gameObject.SetActive(false);
 			m_SquareItemBg.gameObject.SetActive(false);
@@ -2219,8 +2219,8 @@ public class DestinyUI_Galaxy : ComponentBase
 			m_MaxLevelBg.gameObject.SetActive(true);
 		}
 		// Every 25th level uses the break-through label (160018) and shows the need label. For
-		// example, at num 24 the next level is 25.
-		if ((num + 1) % 25 == 0)
+		// example, at shownLevel 24 the next level is 25.
+		if ((shownLevel + 1) % 25 == 0)
 		{
 			SetLabel(m_BreakOutLabel, StrDictionary.GetClientDictionaryString(160018));
 			m_MingHunNeedLabel.gameObject.SetActive(true);
@@ -2234,9 +2234,9 @@ public class DestinyUI_Galaxy : ComponentBase
 			}
 		}
 		Transform transform2 = m_AttrListTr.GetChild(0).transform;
-		SetLabel(transform2.Find("CurValue").GetComponent<UILabel>(), num.ToString());
-		SetLabel(transform2.Find("NextRoot/NextValue").GetComponent<UILabel>(), (num + 1).ToString());
-		if (flag)
+		SetLabel(transform2.Find("CurValue").GetComponent<UILabel>(), shownLevel.ToString());
+		SetLabel(transform2.Find("NextRoot/NextValue").GetComponent<UILabel>(), (shownLevel + 1).ToString());
+		if (showNextLevel)
 		{
 			transform2.Find("NextRoot").gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 		}
@@ -2252,7 +2252,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				continue;
 			}
-			if (flag)
+			if (showNextLevel)
 			{
 				// With a next level available on an unlocked chart, the label shows the current
 				// value plus the difference. For example, 120 and 150 show "+30".
@@ -2263,7 +2263,7 @@ public class DestinyUI_Galaxy : ComponentBase
 			{
 				SetLabel(transform3.Find("CurValue").GetComponent<UILabel>(), UIManager.GetAttrValueTxt(curAttrValue[l - 1], (EPropertyType)dataById2.AttrIdList[l - 1], 0));
 			}
-			if (flag && nextAttrValue[l - 1] > curAttrValue[l - 1])
+			if (showNextLevel && nextAttrValue[l - 1] > curAttrValue[l - 1])
 			{
 				transform3.Find("NextRoot").gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 			}
@@ -2290,16 +2290,16 @@ public class DestinyUI_Galaxy : ComponentBase
 			}
 			Tab_PassiveSkillBase dataById5 = DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(dataById4.PassiveSkillId);
 			DestinySkill destinySkill = CheckAndAddComp<DestinySkill>(gameObject3);
-			// Skill slot m unlocks when the real level (num2) reaches UnLockLevel. A locked chart
+			// Skill slot m unlocks when the real level (realLevel) reaches UnLockLevel. A locked chart
 			// shows every skill as locked.
-			bool isLock = num2 < dataById4.UnLockLevel;
+			bool isLock = realLevel < dataById4.UnLockLevel;
 			destinySkill.InitSkill(dataById5.Icon, isLock, m, CurSelectId, DestinySkillType.MingHunSkill, isNeedLevel: true, dataById4.UnLockLevel);
 		}
 		// Four bars of 25 levels each show progress. For example, level 37 gives bar index 1 at
 		// 12/25 = 0.48. Level 100 or more fills all four bars through case 4.
-		int num3 = num2 / 25;
-		float fillAmount = (num2 - num3 * 25) / 25f;
-		switch (num3)
+		int barIndex = realLevel / 25;
+		float fillAmount = (realLevel - barIndex * 25) / 25f;
+		switch (barIndex)
 		{
 		case 0:
 			m_MHProgress01.fillAmount = fillAmount;
@@ -2432,28 +2432,28 @@ public class DestinyUI_Galaxy : ComponentBase
 					}
 				}
 			}
-			bool flag = false;
+			bool anyAttrRaised = false;
 			for (int k = 0; k < m_ChuiLianAttrListTr.childCount; k++)
 			{
 				GameObject gameObject = m_ChuiLianAttrListTr.GetChild(k).gameObject;
 				Transform transform = gameObject.transform;
 				if (gameObject.activeSelf && dataById.AttrIdList[k] != -1)
 				{
-					float num = curDataList[k];
+					float temperValue = curDataList[k];
 					// Temper values are stored out of MaxValue (10000). For example, 7500 gives
 					// 0.75, shown as "(75.00%)" and scaled onto AttrValueList[k].
-					float num2 = num / MaxValue;
+					float temperRatio = temperValue / MaxValue;
 					string strTarget = UITool.FormatAttrStr(StrDictionary.GetClientDictionaryString(dataById.AttrIdList[k]), "：");
-					SetLabel(transform.Find("NameLabel").GetComponent<UILabel>(), FormatResult(num2, strTarget));
-					string attrValueTxt = UIManager.GetAttrValueTxt((long)(num2 * dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
-					SetLabel(transform.Find("CurValue").GetComponent<UILabel>(), FormatResult(num2, attrValueTxt));
+					SetLabel(transform.Find("NameLabel").GetComponent<UILabel>(), FormatResult(temperRatio, strTarget));
+					string attrValueTxt = UIManager.GetAttrValueTxt((long)(temperRatio * dataById.AttrValueList[k]), (EPropertyType)dataById.AttrIdList[k], 0);
+					SetLabel(transform.Find("CurValue").GetComponent<UILabel>(), FormatResult(temperRatio, attrValueTxt));
 					StringBuilder stringBuilder = MyStrBuilder.Get();
 					stringBuilder.Append("(");
-					stringBuilder.Append($"{num2 * 100f:N2}");
+					stringBuilder.Append($"{temperRatio * 100f:N2}");
 					stringBuilder.Append("%)");
 					string tempStr = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					SetLabel(transform.Find("NextValue").GetComponent<UILabel>(), FormatResult(num2, tempStr));
+					SetLabel(transform.Find("NextValue").GetComponent<UILabel>(), FormatResult(temperRatio, tempStr));
 					// On a first show, only the labels are filled. Change icons and effects are
 					// reserved for refreshes after a temper.
 					if (isFirst)
@@ -2463,7 +2463,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					UISprite component = transform.Find("StateIcon").GetComponent<UISprite>();
 					// The state icon only appears for the chart that was last shown here. This
 					// avoids marking changes when switching between charts.
-					if (num < dataById.MaxPercent && CurSelectId == LastSekectId)
+					if (temperValue < dataById.MaxPercent && CurSelectId == LastSekectId)
 					{
 						if (!component.gameObject.activeSelf)
 						{
@@ -2478,7 +2478,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					{
 					case 1:
 						SetSprite(component, "NC_AttrUp_gold");
-						flag = true;
+						anyAttrRaised = true;
 						EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_shuxingtisheng_01", gameObject, 0, "AttrItemEffect", 1000);
 						break;
 					case 2:
@@ -2486,7 +2486,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						break;
 					case 3:
 						SetSprite(component, "NC_AttrUp_green");
-						flag = true;
+						anyAttrRaised = true;
 						EffectManager.Instance.CreateEffect("WSUIeffect/WS_UI_shuxingtisheng_01", gameObject, 0, "AttrItemEffect", 1000);
 						break;
 					case 4:
@@ -2503,7 +2503,7 @@ public class DestinyUI_Galaxy : ComponentBase
 					}
 				}
 			}
-			if (flag)
+			if (anyAttrRaised)
 			{
 				EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_tianming_13_chuilian", m_LeftEffectRoot01, 0, "LevelUpEffect", 2000);
 			}
@@ -2529,14 +2529,14 @@ public class DestinyUI_Galaxy : ComponentBase
 			m_ChuiLianBtn.gameObject.SetActive(true);
 			m_ChuiLianItemBg.gameObject.SetActive(true);
 		}
-		// flag2 is true while any used slot is below MaxPercent or nothing is tempered yet. When
+		// canTemperMore is true while any used slot is below MaxPercent or nothing is tempered yet. When
 		// it is false, the cost item and button are hidden and the max icon is shown.
-		bool flag2 = false;
+		bool canTemperMore = false;
 		if (curDataList != null)
 		{
 			if (curDataList.Count == 0)
 			{
-				flag2 = true;
+				canTemperMore = true;
 			}
 			else
 			{
@@ -2544,11 +2544,11 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					if (curDataList[m] < dataById.MaxPercent && dataById.AttrIdList[m] != -1)
 					{
-						flag2 = true;
+						canTemperMore = true;
 					}
 				}
 			}
-			if (!flag2)
+			if (!canTemperMore)
 			{
 				for (int n = 0; n < m_ChuiLianAttrListTr.childCount; n++)
 				{
@@ -2560,14 +2560,14 @@ public class DestinyUI_Galaxy : ComponentBase
 					}
 				}
 			}
-			ChuiLianItemCtrl.gameObject.SetActive(flag2);
-			m_ChuiLianBtn.gameObject.SetActive(flag2);
-			m_ChuiLianItemBg.gameObject.SetActive(flag2);
-			m_ChuiLianMaxIcon.gameObject.SetActive(!flag2);
+			ChuiLianItemCtrl.gameObject.SetActive(canTemperMore);
+			m_ChuiLianBtn.gameObject.SetActive(canTemperMore);
+			m_ChuiLianItemBg.gameObject.SetActive(canTemperMore);
+			m_ChuiLianMaxIcon.gameObject.SetActive(!canTemperMore);
 		}
 		else
 		{
-			flag2 = true;
+			canTemperMore = true;
 		}
 		CItem cItem = ChuiLianItemCtrl.Item;
 		if (cItem == null)
@@ -2584,7 +2584,7 @@ public class DestinyUI_Galaxy : ComponentBase
 		// against what is on screen now.
 		LastSekectId = CurSelectId;
 		GameManager.gameManager.TheDestinyManager.SetPreviousTemperData(CurSelectId, curDataList);
-		RefreshCuiLianItem(flag2, CuiLianFirst);
+		RefreshCuiLianItem(canTemperMore, CuiLianFirst);
 	}
 
 	private void RefreshCuiLianItem(bool max, bool isFirst = false, bool LevelUp = false)
@@ -2644,9 +2644,9 @@ public class DestinyUI_Galaxy : ComponentBase
 				// A slot's progress is measured between the previous slot's threshold and its own.
 				// For example, with thresholds 10 and 30 and a total of 18, slot 1 shows (18 - 10)
 				// / 20 = 0.4.
-				float num = (float)(temperTotalCount - LimitTemperCountList[i - 1]) / (LimitTemperCountList[i] - LimitTemperCountList[i - 1]);
-				CuiLianAttr[i].SetProgress(num);
-				if (!isFirst && temperTotalCount - LimitTemperCountList[i - 1] != 0 && num > 0f && !LevelUp)
+				float slotProgress = (float)(temperTotalCount - LimitTemperCountList[i - 1]) / (LimitTemperCountList[i] - LimitTemperCountList[i - 1]);
+				CuiLianAttr[i].SetProgress(slotProgress);
+				if (!isFirst && temperTotalCount - LimitTemperCountList[i - 1] != 0 && slotProgress > 0f && !LevelUp)
 				{
 					EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_TM_mingyuan_06", CuiLianAttr[i].gameObject, 0, "UnLockEffect", 1500);
 				}
@@ -2745,7 +2745,7 @@ public class DestinyUI_Galaxy : ComponentBase
 
 	private void UpdateComabt()
 	{
-		float num = 0f;
+		float combatPower = 0f;
 		List<Tab_DestinyTemperBase> listData = DataInstance<Tab_DestinyTemperBase>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -2767,7 +2767,7 @@ public class DestinyUI_Galaxy : ComponentBase
 						// Temper power per slot is base value × ratio × fraction. For example,
 						// 1000 × 2 × (5000 / 10000) = 1000. This is summed over every chart, not
 						// only the selected one.
-						num += dataById.AttrValueList[j] * dataById2.Ratio * (curDataList[j] / MaxValue);
+						combatPower += dataById.AttrValueList[j] * dataById2.Ratio * (curDataList[j] / MaxValue);
 					}
 				}
 			}
@@ -2783,13 +2783,13 @@ public class DestinyUI_Galaxy : ComponentBase
 				{
 					// Level power comes only from the selected chart's current level row, and each
 					// term is truncated before it is added.
-					num += (long)(dataById3.AttrValueList[k] * dataById4.Ratio);
+					combatPower += (long)(dataById3.AttrValueList[k] * dataById4.Ratio);
 				}
 			}
 		}
 		if (CombatList != null)
 		{
-			CombatList.SetCombat((long)num);
+			CombatList.SetCombat((long)combatPower);
 		}
 	}
 
