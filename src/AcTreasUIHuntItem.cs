@@ -340,8 +340,8 @@ internal class AcTreasUIHuntItem : ComponentBase
 			{
 				break;
 			}
-			int num = dataById.CostNum - itemCountByDataId;
-			m_YuanBaoCount = num * dataById.UnlcokMoneyNum;
+			int missingCount = dataById.CostNum - itemCountByDataId;
+			m_YuanBaoCount = missingCount * dataById.UnlcokMoneyNum;
 			if (dataById.UnlcokMoneyType == 1)
 			{
 				m_MoneyType = MONEYTYPE.MONEYTYPE_YUANBAO;
@@ -359,15 +359,15 @@ internal class AcTreasUIHuntItem : ComponentBase
 				if (!GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected)
 				{
 					string clientDictionaryString2 = StrDictionary.GetClientDictionaryString(2120031);
-					string text2 = "";
+					string tipText = "";
 					Garrevex.Tab_CommonItem dataById2 = DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(dataById.CcurPrice);
 					if (dataById2 != null)
 					{
-						text2 = StrDictionary.GetClientDictionaryString(2120030, dataById2.Name, dataById2.Name, m_YuanBaoCount);
+						tipText = StrDictionary.GetClientDictionaryString(2120030, dataById2.Name, dataById2.Name, m_YuanBaoCount);
 					}
 					// The checkbox starts from the stored flag; OkCallBack writes the ticked state
 					// back only when OK is pressed.
-					MessageBoxLogic.OpenOptionOkCancelBox(text2, null, OkCallBack, null, clientDictionaryString2, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected);
+					MessageBoxLogic.OpenOptionOkCancelBox(tipText, null, OkCallBack, null, clientDictionaryString2, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected);
 				}
 				else
 				{
@@ -378,13 +378,13 @@ internal class AcTreasUIHuntItem : ComponentBase
 				if (!GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected2)
 				{
 					string clientDictionaryString3 = StrDictionary.GetClientDictionaryString(2120031);
-					string text3 = "";
+					string tipText = "";
 					Garrevex.Tab_CommonItem dataById3 = DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(dataById.CcurPrice);
 					if (dataById3 != null)
 					{
-						text3 = StrDictionary.GetClientDictionaryString(2120030, dataById3.Name, dataById3.Name, m_YuanBaoCount);
+						tipText = StrDictionary.GetClientDictionaryString(2120030, dataById3.Name, dataById3.Name, m_YuanBaoCount);
 					}
-					MessageBoxLogic.OpenOptionOkCancelBox(text3, null, OkCallBack2, null, clientDictionaryString3, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected2);
+					MessageBoxLogic.OpenOptionOkCancelBox(tipText, null, OkCallBack2, null, clientDictionaryString3, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected2);
 				}
 				else
 				{
@@ -395,13 +395,13 @@ internal class AcTreasUIHuntItem : ComponentBase
 				if (!GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected3)
 				{
 					string clientDictionaryString4 = StrDictionary.GetClientDictionaryString(2120031);
-					string text4 = "";
+					string tipText = "";
 					Garrevex.Tab_CommonItem dataById4 = DataInstance<Garrevex.Tab_CommonItem>.Instance.GetDataById(dataById.CcurPrice);
 					if (dataById4 != null)
 					{
-						text4 = StrDictionary.GetClientDictionaryString(2120030, dataById4.Name, dataById4.Name, m_YuanBaoCount);
+						tipText = StrDictionary.GetClientDictionaryString(2120030, dataById4.Name, dataById4.Name, m_YuanBaoCount);
 					}
-					MessageBoxLogic.OpenOptionOkCancelBox(text4, null, OkCallBack3, null, clientDictionaryString4, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected3);
+					MessageBoxLogic.OpenOptionOkCancelBox(tipText, null, OkCallBack3, null, clientDictionaryString4, NGUIText.Alignment.Center, -1, -1, null, null, GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.IsCheckSelected3);
 				}
 				else
 				{
