@@ -196,11 +196,11 @@ public class ActivityDaZhiGouUILogic : ComponentBase
         }
 
         //2.大直购京东发货的奖励 通过activityId建立的对应关系
-        var list2 = DataInstance<Tab_ActivityDaZhiGouReward>.Instance.ListData;
+        var rewardList = DataInstance<Tab_ActivityDaZhiGouReward>.Instance.ListData;
         m_DaZhiGouReward = null;
-        for (int i = 0; i < list2.Count; i++)
+        for (int i = 0; i < rewardList.Count; i++)
         {
-            Tab_ActivityDaZhiGouReward tab = list2[i];
+            Tab_ActivityDaZhiGouReward tab = rewardList[i];
             if (tab.TriggerId == m_CurActivityID)
             {
                 m_DaZhiGouReward = tab;
