@@ -2063,8 +2063,7 @@ namespace Garrevex
 			while (bReSelect)
 			{
 				yield return new WaitForSeconds(0.5f);
-				int num = nCount;
-				nCount = num + 1;
+				nCount++;
 				Obj_Character objCharacter = Singleton<ObjManager>.GetInstance().FindObjCharacterInSceneByRoleBaseId(nNPCId, true);
 				if (vUnit == null)
 				{
@@ -2550,12 +2549,12 @@ namespace Garrevex
 			if (Regex.IsMatch(retStr, MissionManager.constStr2))
 			{
 				int nStrCount = 0;
-				IEnumerator enumerator2 = Regex.Matches(retStr, MissionManager.constStr2).GetEnumerator();
+				IEnumerator matchEnumerator = Regex.Matches(retStr, MissionManager.constStr2).GetEnumerator();
 				{
-					while (enumerator2.MoveNext())
+					while (matchEnumerator.MoveNext())
 					{
 						nStrCount++;
-						object objValue = enumerator2.Current;
+						object objValue = matchEnumerator.Current;
 						Match mValue = objValue as Match;
 						if (mValue != null && mValue.Groups.Count > 1)
 						{
@@ -2575,9 +2574,9 @@ namespace Garrevex
 			}
 			if (Regex.IsMatch(retStr, MissionManager.constStr5))
 			{
-				foreach (object obj2 in Regex.Matches(retStr, MissionManager.constStr5))
+				foreach (object obj in Regex.Matches(retStr, MissionManager.constStr5))
 				{
-					Match match = obj2 as Match;
+					Match match = obj as Match;
 					if (match != null && match.Groups.Count > 0)
 					{
 						string strWanBa = match.Groups[0].ToString();
