@@ -402,19 +402,19 @@ public class CommonStarPictureTableItem : ComponentBase
 			m_starPowerLabel.text = StrDictionary.GetClientDictionaryString(11525);
 			return;
 		}
-		int temp = 0;
+		int remainCount = 0;
 		// Example: min 4, max 10 gives 6 remaining. When min is greater than max, the raw max is
 		// shown.
 		if(min > max)
 		{	
-			temp = max;
+			remainCount = max;
 		}
 		else
 		{
-			temp = max-min;
+			remainCount = max-min;
 		}
 
-		m_starPowerLabel.text = StrDictionary.GetClientDictionaryString(11524,temp);
+		m_starPowerLabel.text = StrDictionary.GetClientDictionaryString(11524,remainCount);
 	}
 
 	private void ShowNormalBtn(bool isShowNormal)

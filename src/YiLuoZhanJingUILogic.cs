@@ -696,20 +696,20 @@ internal class YiLuoZhanJingUILogic : ComponentBase
             return;
         }
 
-        int temp1 = 101;
-        int temp2 = 102;
+        int attackNameId = 101;
+        int defenceNameId = 102;
 
         RoleAttrData roleData = GameManager.gameManager.PlayerDataPool.AttrData;
         int attack = roleData.XuanMingAttack;
         int defence = roleData.XuanMingDefence;
-        temp1 = 105;
-        temp2 = 106;
+        attackNameId = 105;
+        defenceNameId = 106;
 
         attack = roleData.WuJiAttack;
         defence = roleData.WuJiDefence;
 
-        UIManager.SetLabel(AttrName[0], StrDictionary.GetClientDictionaryString(temp1));
-        UIManager.SetLabel(AttrName[1], StrDictionary.GetClientDictionaryString(temp2));
+        UIManager.SetLabel(AttrName[0], StrDictionary.GetClientDictionaryString(attackNameId));
+        UIManager.SetLabel(AttrName[1], StrDictionary.GetClientDictionaryString(defenceNameId));
 
         StringBuilder builder = MyStrBuilder.Get();
         builder.Append(vData.Penetrate);
