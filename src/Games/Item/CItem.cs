@@ -739,13 +739,13 @@ namespace Games.Item
 			{
 				return -1;
 			}
-			float temp = 0f;
+			float combatPower = 0f;
 			if (equipAttrTab.Attribute0ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute0ID))
 			{
 				Tab_AttrPowerBase cAttrPowerBase = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute0ID);
 				if (cAttrPowerBase != null)
 				{
-					temp += cAttrPowerBase.Ratio * equipAttrTab.Attribute0Value;
+					combatPower += cAttrPowerBase.Ratio * equipAttrTab.Attribute0Value;
 				}
 			}
 			if (equipAttrTab.Attribute1ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute1ID))
@@ -753,7 +753,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase2 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute1ID);
 				if (cAttrPowerBase2 != null)
 				{
-					temp += cAttrPowerBase2.Ratio * equipAttrTab.Attribute1Value;
+					combatPower += cAttrPowerBase2.Ratio * equipAttrTab.Attribute1Value;
 				}
 			}
 			if (equipAttrTab.Attribute2ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute2ID))
@@ -761,7 +761,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase3 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute2ID);
 				if (cAttrPowerBase3 != null)
 				{
-					temp += cAttrPowerBase3.Ratio * equipAttrTab.Attribute2Value;
+					combatPower += cAttrPowerBase3.Ratio * equipAttrTab.Attribute2Value;
 				}
 			}
 			if (equipAttrTab.Attribute3ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute3ID))
@@ -769,7 +769,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase4 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute3ID);
 				if (cAttrPowerBase4 != null)
 				{
-					temp += cAttrPowerBase4.Ratio * equipAttrTab.Attribute3Value;
+					combatPower += cAttrPowerBase4.Ratio * equipAttrTab.Attribute3Value;
 				}
 			}
 			if (equipAttrTab.Attribute4ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute4ID))
@@ -777,7 +777,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase5 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute4ID);
 				if (cAttrPowerBase5 != null)
 				{
-					temp += cAttrPowerBase5.Ratio * equipAttrTab.Attribute4Value;
+					combatPower += cAttrPowerBase5.Ratio * equipAttrTab.Attribute4Value;
 				}
 			}
 			if (equipAttrTab.Attribute5ID >= 0 && CanAddCombatForAttack(equipAttrTab.Attribute5ID))
@@ -785,7 +785,7 @@ namespace Games.Item
 				Tab_AttrPowerBase cAttrPowerBase6 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(equipAttrTab.Attribute5ID);
 				if (cAttrPowerBase6 != null)
 				{
-					temp += cAttrPowerBase6.Ratio * equipAttrTab.Attribute5Value;
+					combatPower += cAttrPowerBase6.Ratio * equipAttrTab.Attribute5Value;
 				}
 			}
 			if (m_ArtifactAttrList != null)
@@ -807,7 +807,7 @@ namespace Games.Item
 								{
 									// Integer division drops the id digits before the cast to
 									// float, so any value digits under 10000 are lost.
-									temp += cAttrPowerBase7.Ratio * (float)(m_ArtifactAttrList[j] / 10000);
+									combatPower += cAttrPowerBase7.Ratio * (float)(m_ArtifactAttrList[j] / 10000);
 								}
 							}
 						}
@@ -824,7 +824,7 @@ namespace Games.Item
 								Tab_AttrPowerBase cAttrPowerBase8 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(attrId);
 								if (cAttrPowerBase8 != null)
 								{
-									temp += cAttrPowerBase8.Ratio * (float)(m_ArtifactAttrList[i] / 10000);
+									combatPower += cAttrPowerBase8.Ratio * (float)(m_ArtifactAttrList[i] / 10000);
 								}
 							}
 						}
@@ -833,13 +833,13 @@ namespace Games.Item
 			}
 			// Convert.ToInt32 rounds to the nearest integer, using banker's rounding on .5.
 			// GetExAttrPower truncates with a cast instead.
-			PowerValue = Convert.ToInt32(temp);
+			PowerValue = Convert.ToInt32(combatPower);
 			return PowerValue;
 		}
 
 		public int GetExAttrPower()
 		{
-			float temp = 0f;
+			float combatPower = 0f;
 			if (m_ArtifactAttrList != null)
 			{
 				for (int j = 0; j < m_ArtifactAttrList.Count; j++)
@@ -850,13 +850,13 @@ namespace Games.Item
 						Tab_AttrPowerBase cAttrPowerBase = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(attrId);
 						if (cAttrPowerBase != null)
 						{
-							temp += cAttrPowerBase.Ratio * (float)(m_ArtifactAttrList[j] / 10000);
+							combatPower += cAttrPowerBase.Ratio * (float)(m_ArtifactAttrList[j] / 10000);
 						}
 					}
 				}
 				// m_ExAttrCombatValue is only updated when the list exists. Common items return
 				// the -1 set at load.
-				m_ExAttrCombatValue = (int)temp;
+				m_ExAttrCombatValue = (int)combatPower;
 			}
 			return m_ExAttrCombatValue;
 		}
