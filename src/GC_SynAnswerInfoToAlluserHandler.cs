@@ -22,9 +22,9 @@ public class GC_SynAnswerInfoToAlluserHandler
         if (t_ActivityQuestionBase != null)
         {
             // AnswerId is 1-based, so answer 1 reads AnswerList[0].
-            string srt1 =  StrDictionary.GetClientDictionaryString_WithNameSex(t_ActivityQuestionBase.AnswerList[serverMsg.AnswerId - 1]);
-            string str2 = StrDictionary.GetClientDictionaryString_WithNameSex(90007, serverMsg.AnswerUser, srt1);
-            CEventManager.Instance.FireEvent<string>(EEventType.Event_UpdateAnswerInfo, str2);
+            string answerText =  StrDictionary.GetClientDictionaryString_WithNameSex(t_ActivityQuestionBase.AnswerList[serverMsg.AnswerId - 1]);
+            string answerInfo = StrDictionary.GetClientDictionaryString_WithNameSex(90007, serverMsg.AnswerUser, answerText);
+            CEventManager.Instance.FireEvent<string>(EEventType.Event_UpdateAnswerInfo, answerInfo);
         }
     }
 }
