@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool typeHasVal;
         public int _type;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int type
         {
             get { return _type; }

@@ -15,7 +15,7 @@ namespace Garrevex
         public int _Type;
         private bool CategoryHasVal;
         public int _Category;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int Type
         {
             get { return _Type; }
@@ -29,7 +29,7 @@ namespace Garrevex
         /// The ToString comparison never fails for an int, so this reduces to TypeHasVal.
         /// </summary>
         public bool TypeSpecified => this.Type.ToString() != null && TypeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public int Category
         {
             get { return _Category; }

@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool tabIdHasVal;
         public int _tabId;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int tabId
         {
             get { return _tabId; }

@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool IsSameHasVal;
         public bool _IsSame;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public bool IsSame
         {
             get { return _IsSame; }

@@ -28,7 +28,7 @@ namespace Garrevex
         public WELTATROQianKunDuoBaoData _DuoBaoData;
         private bool CategoryHasVal;
         public int _Category;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int Type
         {
             get { return _Type; }
@@ -43,7 +43,7 @@ namespace Garrevex
         /// flag alone.
         /// </summary>
         public bool TypeSpecified => this.Type.ToString() != null && TypeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public long ActStartTime
         {
             get { return _ActStartTime; }
@@ -54,7 +54,7 @@ namespace Garrevex
             }
         }
         public bool ActStartTimeSpecified => this.ActStartTime.ToString() != null && ActStartTimeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false)]
         public long ActEndTime
         {
             get { return _ActEndTime; }
@@ -65,7 +65,7 @@ namespace Garrevex
             }
         }
         public bool ActEndTimeSpecified => this.ActEndTime.ToString() != null && ActEndTimeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)4, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false)]
         public long ActContinueTime
         {
             get { return _ActContinueTime; }
@@ -80,7 +80,7 @@ namespace Garrevex
         /// This is the only reference field in the message, so null also makes DuoBaoDataSpecified
         /// false.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)5, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false)]
         public WELTATROQianKunDuoBaoData DuoBaoData
         {
             get { return _DuoBaoData; }
@@ -95,7 +95,7 @@ namespace Garrevex
         /// Field number 7 is declared before field 6. Changing either number breaks compatibility
         /// with the other side's layout.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)7, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(7, IsRequired = false)]
         public int Category
         {
             get { return _Category; }
@@ -110,7 +110,7 @@ namespace Garrevex
         /// The list starts empty rather than null, so reading it is always safe even when no
         /// entries arrived. It has no Specified flag.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)6)]
+        [global::ProtoBuf.ProtoMember(6)]
         public List<WELTATROHistoryDuoBaoData> HistoryDuoBaoData = new List<WELTATROHistoryDuoBaoData>();
     }
 }
