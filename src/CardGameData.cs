@@ -140,7 +140,7 @@ public class CardGameData
             return;
         }
 
-        m_Cards[(int)(cardId - 1)] = cardCount;
+        m_Cards[cardId - 1] = cardCount;
     }
 
     private int PrivateGetCardCount(int cardId)
@@ -150,7 +150,7 @@ public class CardGameData
             return 0;
         }
 
-        return m_Cards[(int)(cardId - 1)];
+        return m_Cards[cardId - 1];
     }
 
     //卡牌数量一个byte不够用了，所用设置接口加了
@@ -177,8 +177,8 @@ public class CardGameData
             return;
         }
 
-        m_CardLevels[(int)(cardId - 1)] = cardLevel;
-        m_CardLevelIdList[(int)(cardId - 1)] = cardLevelId;
+        m_CardLevels[cardId - 1] = cardLevel;
+        m_CardLevelIdList[cardId - 1] = cardLevelId;
     }
 
     private byte PrivateGetCardLevel(int cardId)
@@ -188,7 +188,7 @@ public class CardGameData
             return 0;
         }
 
-        return m_CardLevels[(int)(cardId - 1)];
+        return m_CardLevels[cardId - 1];
     }
 
     private int PrivateGetCardLevelID(int cardId)
@@ -198,7 +198,7 @@ public class CardGameData
             return 0;
         }
 
-        return m_CardLevelIdList[(int)(cardId - 1)];
+        return m_CardLevelIdList[cardId - 1];
     }
 
     public void SetCardLevel(int cardId, byte cardLevel, int cardLevelId)
@@ -1039,7 +1039,7 @@ public class CardGameData
         {
             // Group i (0-based) gets min + (i + 1) * step, floored and capped at max: with min 10,
             // step 3 and three groups the values are 13, 16 and 19.
-            result = (int)UnityEngine.Mathf.FloorToInt(min + (i + 1) * fGropProperty);
+            result = UnityEngine.Mathf.FloorToInt(min + (i + 1) * fGropProperty);
             if (result > max)
             {
                 result = max;
