@@ -169,7 +169,7 @@ public class ExpAddActLogicCopy : ComponentBase
             {
                 UIManager.ShowUI(UIInfo.BattlePassUI, (b, o) =>
                 {
-                    CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)41);
+                    CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, 41);
                 });
             }
         }

@@ -129,7 +129,7 @@ public class FestivalDropLogicCopy : ComponentBase
         {
             return;
         }
-        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,(int)2);
+        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,2);
     }
 
     public void SetLingQu()

@@ -73,7 +73,7 @@ public class GuildDuoMaoMao : ComponentBase
         LowTimeLabel.text = StrDictionary.GetClientDictionaryString(2364);
         // Registered here and removed in OnDisable, so a hidden panel gets no
         // Event_UpdateDuoMaoMaoInfo refreshes.
-        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateDuoMaoMaoInfo, (Action)UpdateInfo);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_UpdateDuoMaoMaoInfo, UpdateInfo);
         UpdateInfo();
     }
 
@@ -87,7 +87,7 @@ public class GuildDuoMaoMao : ComponentBase
 
     public override void OnDisable()
     {
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateDuoMaoMaoInfo, (Action)UpdateInfo);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_UpdateDuoMaoMaoInfo, UpdateInfo);
     }
 
     public override void Update()

@@ -230,7 +230,7 @@ public class NewAuctionBuyTip : ComponentBase
             {
                 // The guid goes to the password UI through an event once it has opened; the -1
                 // values and the final 2 are passed as they stand.
-                CEventManager.Instance.FireEvent(EEventType.Event_OnAuctionPasswordUIOpen, GetGuid(), (int)-1, (int)-1, 2);
+                CEventManager.Instance.FireEvent(EEventType.Event_OnAuctionPasswordUIOpen, GetGuid(), -1, -1, 2);
             });
         }
         else

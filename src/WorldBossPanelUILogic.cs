@@ -265,7 +265,7 @@ internal class WorldBossPanelUILogic : ComponentBase
 
         BossData.RequestGotoWorldBoss(CurSelectId, null);
 
-        CEventManager.Instance.FireEvent(EEventType.Event_CloseBottomRightMenuByWorldBoss, (Action)null);
+        CEventManager.Instance.FireEvent(EEventType.Event_CloseBottomRightMenuByWorldBoss, null);
 
         // Going to a boss ends the guide flag, so later selections use the player's real level.
         bGuideing = false;
