@@ -51,7 +51,7 @@ public class ChongJiMainPanel : PopUIControl
     private void InitInspector()
     {
         AttributeList vAttrList = GetAttrList();
-        m_Title = (UICommonTitle)CheckAndAddComp<UICommonTitle>(vAttrList.m_lstGameObj[0]);
+        m_Title = CheckAndAddComp<UICommonTitle>(vAttrList.m_lstGameObj[0]);
         m_rightTabs = vAttrList.m_lstGameObj[1];
         m_Title.Init((int)UIInfo.ChongJiMainPanel, true, true, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
         m_Title.SetMoney(MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
