@@ -57,7 +57,7 @@ public class TargetItemLogic : ComponentBase
         { ETargetLogidID.ID_ExpCopyScene, vInfo => JumpToCopyScene(ECopySceneEnterType.Type_Exp, vInfo)},
         { ETargetLogidID.ID_TaiGuJiTan, vInfo => JumpToCopyScene(ECopySceneEnterType.Type_TaiGuJiTanXu, vInfo)},
         { ETargetLogidID.ID_ShiLianBoss, vInfo => { UIManager.ShowUI((int)EUIType.UI_ShiLianBossMain);} },
-        { ETargetLogidID.ID_WorldBoss, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_WorldBoss); } },
+        { ETargetLogidID.ID_WorldBoss, vInfo => { UIManager.ShowUI(vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_WorldBoss); } },
         { ETargetLogidID.ID_Pvp, null },
         { ETargetLogidID.ID_GuildBattle, OpenGuildBattleBtnOnClick },
         { ETargetLogidID.ID_GuildMoney, GuildMoneyBtnOnClick },
@@ -71,9 +71,9 @@ public class TargetItemLogic : ComponentBase
         { ETargetLogidID.ID_GuildBoss, OpenGuildBossBtnOnClick },
         { ETargetLogidID.ID_GuildDinner, GotoGuildDinnerBtnOnClick },
         { ETargetLogidID.ID_ShenJueLu, null },
-        { ETargetLogidID.ID_MiJingTiaoZhan, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_WorldBoss); } },
-        { ETargetLogidID.ID_PersonalBoss, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_PersonalBoss); } },
-        { ETargetLogidID.ID_MoXiangYa, vInfo => { UIManager.ShowUI((int)vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_PersonalBoss); } },
+        { ETargetLogidID.ID_MiJingTiaoZhan, vInfo => { UIManager.ShowUI(vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_WorldBoss); } },
+        { ETargetLogidID.ID_PersonalBoss, vInfo => { UIManager.ShowUI(vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_PersonalBoss); } },
+        { ETargetLogidID.ID_MoXiangYa, vInfo => { UIManager.ShowUI(vInfo.UIID, WorldBossUILogic.OnItemBtnClick, (int)EPCOpenType.Type_PersonalBoss); } },
         { ETargetLogidID.ID_XunBao, OpenUIOnClick},
         { ETargetLogidID.ID_Wish, OpenUIOnClick},
         { ETargetLogidID.ID_StarSoul, OpenStarSoulBtnOnClick},
@@ -306,7 +306,7 @@ public class TargetItemLogic : ComponentBase
         // A guild ID below 1 means the player has no guild, so tip 1671026 is shown instead.
         if (GameManager.gameManager.PlayerDataPool.GuildId >= 1)
         {
-            UIManager.ShowUI((int)vInfo.UIID, null);
+            UIManager.ShowUI(vInfo.UIID, null);
         }
         else
         {
@@ -337,14 +337,14 @@ public class TargetItemLogic : ComponentBase
         // OpenUIOnClick is only mapped for other IDs.
         if(vInfo.ID == (int)ETargetLogidID.ID_EquipXunBao)
         {
-            UIManager.ShowUI((int)vInfo.UIID, (bSync, vParam) =>
+            UIManager.ShowUI(vInfo.UIID, (bSync, vParam) =>
             {
-                UIManager.AddCacheUIInfoToUI((int)vInfo.UIID, (int)EHeChengType.EuipSearchTreasure);
+                UIManager.AddCacheUIInfoToUI(vInfo.UIID, (int)EHeChengType.EuipSearchTreasure);
             });
         }
         else
         {
-            UIManager.ShowUI((int)vInfo.UIID, null);
+            UIManager.ShowUI(vInfo.UIID, null);
         }
     }
 
@@ -354,15 +354,15 @@ public class TargetItemLogic : ComponentBase
         // Same as OpenUIOnClick, but it also fires SwitchPanel once the UI has opened.
         if (vInfo.ID == (int)ETargetLogidID.ID_EquipXunBao)
         {
-            UIManager.ShowUI((int)vInfo.UIID, (bSync, vParam) =>
+            UIManager.ShowUI(vInfo.UIID, (bSync, vParam) =>
             {
-                UIManager.AddCacheUIInfoToUI((int)vInfo.UIID, (int)EHeChengType.EuipSearchTreasure);
+                UIManager.AddCacheUIInfoToUI(vInfo.UIID, (int)EHeChengType.EuipSearchTreasure);
                 CEventManager.Instance.FireEvent(EEventType.Event_SwitchPanel);
             });
         }
         else
         {
-            UIManager.ShowUI((int)vInfo.UIID, null);
+            UIManager.ShowUI(vInfo.UIID, null);
         }
     }
 
