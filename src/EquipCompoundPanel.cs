@@ -1165,7 +1165,7 @@ public class EquipCompoundPanel : ComponentBase
 		List<int> retList = new List<int>();
 		for (int i = MultiConst.Const0; i < vItemCompoundType.CompoundIDList.Count; ++i)
 		{
-			int itemBaseId = (int)vItemCompoundType.CompoundIDList[i];
+			int itemBaseId = vItemCompoundType.CompoundIDList[i];
 			var itemCompoundBase = DataInstance<Tab_ItemCompoundBase>.Instance.GetDataById(itemBaseId);
 			var itemStepUpBase = DataInstance<Tab_ItemStepUpBase>.Instance.GetDataById(itemBaseId);
 			if (bIsAll)
@@ -1313,7 +1313,7 @@ public class EquipCompoundPanel : ComponentBase
 			for (nCount = MultiConst.Const0; nCount < lstItemId.Count; ++nCount)
 			{
 				Tab_CommonItem vCommonItem = DataInstance<Tab_CommonItem>.Instance.GetDataById(lstItemId[nCount]);
-				Tab_ItemCompoundBase vItem = DataInstance<Tab_ItemCompoundBase>.Instance.GetDataById((int)lstItemId[nCount]);
+				Tab_ItemCompoundBase vItem = DataInstance<Tab_ItemCompoundBase>.Instance.GetDataById(lstItemId[nCount]);
 				if (vCommonItem != null && vItem != null)
 				{
 					go = NGUITools.GetChild(m_subGrid.gameObject, itemRoot03, m_prfbSubTableItem);
@@ -1343,7 +1343,7 @@ public class EquipCompoundPanel : ComponentBase
 			for (nCount = MultiConst.Const0; nCount < lstItemId.Count; ++nCount)
 			{
 
-				int compoundID = (int)lstItemId[nCount];
+				int compoundID = lstItemId[nCount];
                 if (compoundID >= MultiConst.Const0)
 				{
 					Tab_ItemStepUpBase vItem = DataInstance<Tab_ItemStepUpBase>.Instance.GetDataById(compoundID);

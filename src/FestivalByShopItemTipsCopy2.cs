@@ -192,11 +192,11 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
     {
 		this.m_BuyNum.text = this.m_Num.ToString();
 		long ItemNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(this.vInfo.ConsumItemId);
-        if (ItemNum >= (int)this.vInfo.ConsumNum * this.m_Num)
+        if (ItemNum >= this.vInfo.ConsumNum * this.m_Num)
         {
 			var sb = MyStrBuilder.Get();
 			sb.Append("[FBFFFFFF]");
-			sb.Append((int)this.vInfo.ConsumNum * this.m_Num);
+			sb.Append(this.vInfo.ConsumNum * this.m_Num);
 			string cont = sb.ToString();
 			MyStrBuilder.Recycle(sb);
 			this.m_CostNum.text = cont;
@@ -204,7 +204,7 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
 		}
 		var sb2 = MyStrBuilder.Get();
 		sb2.Append("[FF5D6BFF]");
-		sb2.Append((int)this.vInfo.ConsumNum * this.m_Num);
+		sb2.Append(this.vInfo.ConsumNum * this.m_Num);
 		string cont2 = sb2.ToString();
 		MyStrBuilder.Recycle(sb2);
 		this.m_CostNum.text = cont2;
@@ -228,7 +228,7 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
     public void ConfirmBtnOnClick()
     {
         int havenum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(this.vInfo.ConsumItemId);
-        if (havenum < (int)this.vInfo.ConsumNum * this.m_Num)
+        if (havenum < this.vInfo.ConsumNum * this.m_Num)
         {
             Tab_CommonItem item = DataInstance<Tab_CommonItem>.Instance.GetDataById(this.vInfo.ConsumItemId);
             MessageTipManager.ShowTips(2713, item.Name);

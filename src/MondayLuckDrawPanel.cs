@@ -261,7 +261,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 			bool flag3 = dataById2 == null;
 			if (!flag3)
 			{
-				citem.ItemCount = (int)dataById2.ItemCount;
+				citem.ItemCount = dataById2.ItemCount;
 				GameObject gameObject = this.m_itemRoot.GetChild(0).gameObject;
 				bool flag4 = gameObject != null;
 				if (flag4)
@@ -283,7 +283,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 				bool flag6 = dataById2 == null;
 				if (!flag6)
 				{
-					citem2.ItemCount = (int)dataById2.ItemCount;
+					citem2.ItemCount = dataById2.ItemCount;
 					GameObject gameObject2 = this.m_itemRoot.GetChild(1).gameObject;
 					bool flag7 = gameObject2 != null;
 					if (flag7)
@@ -305,7 +305,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 					bool flag9 = dataById2 == null;
 					if (!flag9)
 					{
-						citem3.ItemCount = (int)dataById2.ItemCount;
+						citem3.ItemCount = dataById2.ItemCount;
 						GameObject gameObject3 = this.m_itemRoot.GetChild(2).gameObject;
 						bool flag10 = gameObject3 != null;
 						if (flag10)
@@ -327,7 +327,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 								// Returning here leaves the draw button effect as it was.
 								return;
 							}
-							citem4.ItemCount = (int)dataById2.ItemCount;
+							citem4.ItemCount = dataById2.ItemCount;
 							GameObject vSource = this.m_itemRoot.GetChild(i).gameObject;
 							this.CheckAndAddComp<UIItemCtrl>(vSource, true, null).ChangeItem(citem4, this.m_BitNum);
 							this.CheckAndAddComp<UIItemCtrl>(vSource, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();

@@ -165,7 +165,7 @@ public class PurchaseAndRestitutItem : ComponentBase
         }
 
         // buytime is in milliseconds; the refund period ends RestituteTime whole days later.
-        DateTime endTime = new DateTime((long)serverData.buytime * TimeSpan.TicksPerMillisecond).AddDays(data.RestituteTime);
+        DateTime endTime = new DateTime(serverData.buytime * TimeSpan.TicksPerMillisecond).AddDays(data.RestituteTime);
         DateTime now = ServerTimeHelper.GetCurDateTime();
         if (endTime > now)
         {

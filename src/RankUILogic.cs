@@ -845,7 +845,7 @@ public class RankUILogic : ComponentBase
 				else if (19 == rankID)
 				{
 					// 幻影国
-					m_Other.text = "" + ((int)m_MySelfRank.IntParam1 >= 0 ? (uint)m_MySelfRank.IntParam1 : 0);
+					m_Other.text = "" + (m_MySelfRank.IntParam1 >= 0 ? (uint)m_MySelfRank.IntParam1 : 0);
 				}
 				else if (8 == rankID)
 				{
@@ -921,7 +921,7 @@ public class RankUILogic : ComponentBase
 				if (19 == rankID)
 				{
 					// 幻影国
-					m_Other.text = "" + ((int)m_MySelfRank.IntParam1 >= 0 ? (uint)m_MySelfRank.IntParam1 : 0);
+					m_Other.text = "" + (m_MySelfRank.IntParam1 >= 0 ? (uint)m_MySelfRank.IntParam1 : 0);
 				}
 			}
 
@@ -965,7 +965,7 @@ public class RankUILogic : ComponentBase
 
 				// The icon index is IntParam2 / 10 - 1. For example, 20 gives index 1 ("role_02").
 				// Only values from 10 to 49 land inside the four icons.
-				m_MenPeiIcon.spriteName = m_professionIcons[(int)m_MySelfRank.IntParam2 / 10 - 1];
+				m_MenPeiIcon.spriteName = m_professionIcons[m_MySelfRank.IntParam2 / 10 - 1];
 				// 门派名称
 				Tab_ChangeJobBase _tempTabClass = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(m_MySelfRank.IntParam2);
 				if (_tempTabClass != null)

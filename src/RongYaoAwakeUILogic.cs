@@ -738,7 +738,7 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                     {
                         if (!trans.gameObject.activeSelf)
                             trans.gameObject.SetActive(true);
-                        trans.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString((int)config1.AttrIDList[i]);
+                        trans.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(config1.AttrIDList[i]);
                     }
 
                     // The value label is the first child of the name label. Attribute rows are

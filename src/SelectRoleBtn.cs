@@ -106,12 +106,12 @@ public class SelectRoleBtn : ComponentBase
             {
                 // The selected frame uses the "_1" variant of the class sprite; the free icon
                 // below uses the plain one.
-                UIManager.SetSprite(mptf.GetComponent<UISprite>(), this.GetMenPaiSprite(true, (int)nUnit.CharMenPai));
+                UIManager.SetSprite(mptf.GetComponent<UISprite>(), this.GetMenPaiSprite(true, nUnit.CharMenPai));
             }
         }
 
         UISprite nIconSp = mMenPaiIconGo.GetComponent<UISprite>();
-		UIManager.SetSprite(nIconSp, GetMenPaiSprite(false, (int)nUnit.CharMenPai));
+		UIManager.SetSprite(nIconSp, GetMenPaiSprite(false, nUnit.CharMenPai));
 		nIconSp.gameObject.SetActive(true);
         UIManager.SetLabel(mNameLab, nUnit.CharName);
 

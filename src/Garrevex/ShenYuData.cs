@@ -252,7 +252,7 @@ namespace Garrevex
             // Salary is treated as claimed when the stored mission value equals the current
             // refresh marker; then no dot is shown.
             int weekDay = TimeCheckHelp.GetShenYuRefreshTime();
-            int curDay = (int)GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ShenYuFengLu);
+            int curDay = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ShenYuFengLu);
             if (weekDay == curDay)
             {
                 return false;
