@@ -702,7 +702,7 @@ public partial class TipsBtnItem : ComponentBase
         ClosePopUI();
         // UseParamList slot 0 is the window id, and slots 1 and 2 are passed to the pet tab
         // callback.
-        UIManager.ShowUI(m_CommonData.UseParamList[0], PetTabCtrlLogic.ItemButtonOnClick, (int)m_CommonData.UseParamList[1], m_CommonData.UseParamList[2]);
+        UIManager.ShowUI(m_CommonData.UseParamList[0], PetTabCtrlLogic.ItemButtonOnClick, m_CommonData.UseParamList[1], m_CommonData.UseParamList[2]);
     }
     /// <summary>
     /// 喊话

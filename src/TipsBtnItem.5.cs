@@ -480,7 +480,7 @@ public partial class TipsBtnItem : ComponentBase
         // The selected item is parked on the bag controller before the request goes out. If the
         // bag panel is not open, nothing is stored but the request is still sent.
         CG_Level2PwdShow ask = new CG_Level2PwdShow();
-        ask.type = (byte)2;
+        ask.type = 2;
         NetworkSystem.Instance.SendMessage(ask);
     }
 
@@ -906,7 +906,7 @@ public partial class TipsBtnItem : ComponentBase
         ClosePopUI();
         long guid = Singleton<ObjManager>.Instance.MainPlayer.GUID;
         int position = GameManager.gameManager.GuildManager.GetPositionInGuild(guid);
-        var permissionTab = DataInstance<Tab_GuildPermission>.Instance.GetDataById((int)position);
+        var permissionTab = DataInstance<Tab_GuildPermission>.Instance.GetDataById(position);
         if (permissionTab == null)
         {
             return;
