@@ -204,7 +204,7 @@ public class MaiDianStarSoulUILogic : ComponentBase
         this.m_chuZhanBtn2LockGo = goAttrList[32];
 
         this.m_fakeObjTexture = windowAttribute.m_lstTexture[0];
-        this.m_fakeObjTexture.mainTexture = (Texture)GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
+        this.m_fakeObjTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
 
         List<UIButton> uibAttrButtonList = windowAttribute.m_lstUIButton;
         uibAttrButtonList[0].onClick.Add(new EventDelegate(new EventDelegate.CallbackWithGO(OnSkillBtnClick), this.m_skillIcon.gameObject));

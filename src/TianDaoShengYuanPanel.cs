@@ -202,7 +202,7 @@ public class TianDaoShengYuanPanel : ComponentBase
         }
         float num2 = 0f;
         UIPanel component = m_ScrollView.GetComponent<UIPanel>();
-        if ((float)component.GetViewSize().x - component.clipOffset.x < (float)(num * 308))
+        if (component.GetViewSize().x - component.clipOffset.x < (float)(num * 308))
         {
             num2 = num * 308 - component.GetViewSize().x;
             if (nId == nMaxCount - 1)

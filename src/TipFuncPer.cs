@@ -78,7 +78,7 @@ public class TipFuncPer : ComponentBase
 
     private void InitInspector()
     {
-        var components = ((Component) transform).GetComponent<AttributeList>();
+        var components = transform.GetComponent<AttributeList>();
         List<GameObject> gameObjects = components.m_lstGameObj;
         m_FuncIcon = gameObjects[0].GetComponent<UISprite>();
         m_FuncDesc = gameObjects[1].GetComponent<UILabel>();

@@ -310,7 +310,7 @@ public class TipGuShenItem : ComponentBase
     /// </summary>
     public void UpdateSize(Vector3 pos, bool bIsRight)
     {
-        int width = (int)m_BgIcon.width;
+        int width = m_BgIcon.width;
         int height = 172;
 
         Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(this.m_ItemScrollView.transform, m_ItemScrollView.transform);
@@ -378,9 +378,9 @@ public class TipGuShenItem : ComponentBase
 
         // Clamps so the bottom edge of a top-anchored tip stays on screen: y is raised until y +
         // halfHeight equals the tip height.
-        if (pos.y + halfRootHeight < (int)m_BgIcon.height)
+        if (pos.y + halfRootHeight < m_BgIcon.height)
         {
-            pos.y = (int)m_BgIcon.height - halfRootHeight;
+            pos.y = m_BgIcon.height - halfRootHeight;
         }
         
         float x = rootObj.manualWidth / 2;

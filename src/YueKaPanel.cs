@@ -235,8 +235,8 @@ public class YueKaPanel : ComponentBase
         }
         // Scrolls so row nIndex is at the top by moving the scroll view by whole cell heights and
         // shifting the clip offset the opposite way; negative indexes are clamped to 0.
-        this.m_ScrollView.transform.localPosition = new Vector3(0, (float)((float)nIndex * m_Grid.cellHeight), 0);
-        this.m_ScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0, (float)((float)(-nIndex) * m_Grid.cellHeight));
+        this.m_ScrollView.transform.localPosition = new Vector3(0, (float)nIndex * m_Grid.cellHeight, 0);
+        this.m_ScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0, (float)(-nIndex) * m_Grid.cellHeight);
     }
 
     public void UpdatePanel()
