@@ -177,8 +177,8 @@ public class BossGBMainLogic : PopUIControl
             }
             else
             {
-                int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(Garrevex.EMissionDataId.EMD_DailyRechargeMoney);
-                return num >= mCurRewardTab.Param ? true : false;
+                int dailyRecharge = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(Garrevex.EMissionDataId.EMD_DailyRechargeMoney);
+                return dailyRecharge >= mCurRewardTab.Param ? true : false;
             }
         }
         else if (mCurRewardTab.Type == 3)

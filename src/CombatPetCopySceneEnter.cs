@@ -962,16 +962,16 @@ public class CombatPetCopySceneEnter : ComponentBase
         // (DailyAtFive). A stale stamp yields 0. A BuyAttendTimesMDID of -1 means purchases are
         // not configured, which also yields 0.
         int t = TimeCheckHelp.CheckRefreshTime(nMDValue / 100, ERefreshType.DailyAtFive);
-        int num = 0;
+        int nBuyTimes = 0;
         if (nMDValue / 100 != t)
         {
-            num = 0;
+            nBuyTimes = 0;
         }
         else
         {
-            num = nMDValue % 100;
+            nBuyTimes = nMDValue % 100;
         }
-        return num;
+        return nBuyTimes;
     }
 
     void UpdateRedPoint()

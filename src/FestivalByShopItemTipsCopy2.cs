@@ -267,19 +267,19 @@ public class FestivalByShopItemTipsCopy2 : ComponentBase
     private void MaxItemBtnOnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(21042, 1f);        
-        int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(this.vInfo.ConsumItemId) / this.vInfo.ConsumNum;
+        int affordNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(this.vInfo.ConsumItemId) / this.vInfo.ConsumNum;
 
-        if (num >= this.MAX_NUM)
+        if (affordNum >= this.MAX_NUM)
         {
             m_Num = Math.Max(this.MAX_NUM, 1);
         }
-        else if (num <= 0)
+        else if (affordNum <= 0)
         {
             m_Num = 1;
         }
         else
         {
-            m_Num = num;
+            m_Num = affordNum;
         }
         UpdateNum();
     }

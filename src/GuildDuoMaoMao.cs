@@ -131,9 +131,9 @@ public class GuildDuoMaoMao : ComponentBase
                     sb.Append("0");
                 }
                 sb.Append(ts.Seconds);
-                string num = sb.ToString();
+                string lowTimeText = sb.ToString();
                 MyStrBuilder.Recycle(sb);
-                LowTimeNum.text = num;
+                LowTimeNum.text = lowTimeText;
                 m_lastLowSecond = LowSecond;
             }
         }
@@ -159,9 +159,9 @@ public class GuildDuoMaoMao : ComponentBase
                 sb.Append("0");
             }
             sb.Append(ts.Seconds);
-            string num2 = sb.ToString();
+            string highTimeText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            HighTimeNum.text = num2;
+            HighTimeNum.text = highTimeText;
             m_lastHighSecond = HighSecond;
         }
     }
@@ -218,18 +218,18 @@ public class GuildDuoMaoMao : ComponentBase
             sb.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(pointTab.LimitIndex + 685)) / 1000000);
             sb.Append("/");
             sb.Append(pointTab.LimitNum);
-            string num = sb.ToString();
+            string highNumText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            HighNum.text = num;
+            HighNum.text = highNumText;
         }
         else
         {
             StringBuilder sb = MyStrBuilder.Get();
             sb.Append("[00C200]0/");
             sb.Append(pointTab.LimitNum);
-            string num2 = sb.ToString();
+            string highNumText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            HighNum.text = num2;
+            HighNum.text = highNumText;
         }
         Tab_GroupPoint pointTab_Low = DataInstance<Tab_GroupPoint>.Instance.GetDataById(262);
         if (pointTab_Low == null)
@@ -247,9 +247,9 @@ public class GuildDuoMaoMao : ComponentBase
             }
             // The low counter shows only the count, with no "/limit" part.
             sb.Append(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(pointTab_Low.LimitIndex + 685)) / 1000000);
-            string num = sb.ToString();
+            string lowNumText = sb.ToString();
             MyStrBuilder.Recycle(sb);
-            LowNum.text = num;
+            LowNum.text = lowNumText;
         }
         else
         {

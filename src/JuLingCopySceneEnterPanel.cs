@@ -313,12 +313,12 @@ public class JuLingCopySceneEnterPanel : ComponentBase
             attendNum = missitonVlaue % 100;
         }
         // Remaining attempts are clamped at zero, and the colour turns red when none remain.
-        int num = vData.AttendTimes - attendNum;
-        if (num < 0)
+        int leftNum = vData.AttendTimes - attendNum;
+        if (leftNum < 0)
         {
-            num = 0;
+            leftNum = 0;
         }
-        string strColor = num <= 0 ? "[F93F4C]" : "[34BA45]";
+        string strColor = leftNum <= 0 ? "[F93F4C]" : "[34BA45]";
         m_LabNumDes.text = StrDictionary.GetClientDictionaryString(185005, strColor + attendNum.ToString(),
             vData.AttendTimes);
     }

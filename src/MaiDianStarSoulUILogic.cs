@@ -510,15 +510,15 @@ public class MaiDianStarSoulUILogic : ComponentBase
             this.m_centerComponentsShow.SetActive(false);
             //解锁显示
             Games.Item.CItemContainer backPackContainer = GameManager.gameManager.PlayerDataPool.BackPack;
-            var num = 0;
+            var unlockNum = 0;
             for (int i = 0; i < thisBtnItem.SuitData.Parts.Count; i++)
             {
                 if (thisBtnItem.SuitData.Parts[i].Level > 0)
                 {
-                    num = num + 1;
+                    unlockNum = unlockNum + 1;
                 }
             }
-            m_unlockTips.text = StrDictionary.GetClientDictionaryString(43001008, num);
+            m_unlockTips.text = StrDictionary.GetClientDictionaryString(43001008, unlockNum);
             m_unlockTips.gameObject.SetActive(true);
             this.m_skillRoot.transform.position = this.m_oldSkillPosition.transform.position;
             this.m_unlockPanel.SetActive(true);

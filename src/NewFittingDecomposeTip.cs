@@ -131,13 +131,13 @@ public class NewFittingDecomposeTip : ComponentBase
         DecomposeItemList.Clear();
 
         //此为道具数量，在分解界面上 固定每次需要显示的格式
-        int num = Mathf.Max(decomposeList.Count, DecomposeDefaultCount);
-        num += num % 5 > 0 ? 5 - num % 5 : 0;
-        for (int i = 0; i < Mathf.Max(num, DecomposeListTr.childCount); i++)
+        int cellCount = Mathf.Max(decomposeList.Count, DecomposeDefaultCount);
+        cellCount += cellCount % 5 > 0 ? 5 - cellCount % 5 : 0;
+        for (int i = 0; i < Mathf.Max(cellCount, DecomposeListTr.childCount); i++)
         {
             GameObject obj = null;
             // Existing children are reused and extra cells are appended; surplus children beyond
-            // num are emptied like the cells past the item list.
+            // cellCount are emptied like the cells past the item list.
             if (i < DecomposeListTr.childCount)
             {
                 obj = DecomposeListTr.GetChild(i).gameObject;

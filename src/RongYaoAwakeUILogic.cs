@@ -781,8 +781,8 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                 if (updateConfig != null)
                 {
                     item.ItemId = updateConfig.UpdateItemList[m_curFakeObjIndex];
-                    int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(item.ItemId);
-                    if(num < updateConfig.UpdateItemNumList[m_curFakeObjIndex])
+                    int haveNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(item.ItemId);
+                    if(haveNum < updateConfig.UpdateItemNumList[m_curFakeObjIndex])
                     {
                         m_levelUpBtn.isEnabled = false;
                     }
@@ -790,7 +790,7 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                     {
                         m_levelUpBtn.isEnabled = true;
                     }
-                    item.ItemCount = num;
+                    item.ItemCount = haveNum;
                     m_itemCtrl.SetNeedCount(updateConfig.UpdateItemNumList[m_curFakeObjIndex], true);
                     m_itemCtrl.ChangeItem(item, m_BitNum);
                     m_itemCtrl.SetBtnOnClickNoneBtn();
@@ -806,8 +806,8 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                 if (config != null)
                 {
                     item.ItemId = config.AwakeItemList[m_curFakeObjIndex];
-                    int num = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(item.ItemId);
-                    if (num < config.AwakeItemNumList[m_curFakeObjIndex])
+                    int haveNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(item.ItemId);
+                    if (haveNum < config.AwakeItemNumList[m_curFakeObjIndex])
                     {
                         m_jiHuoBtn.isEnabled = false;
                     }
@@ -815,7 +815,7 @@ public partial class RongYaoAwakeUILogic : ComponentBase
                     {
                         m_jiHuoBtn.isEnabled = true;
                     }
-                    item.ItemCount = num;
+                    item.ItemCount = haveNum;
                     m_itemCtrl.SetNeedCount(config.AwakeItemNumList[m_curFakeObjIndex], true);
                     m_itemCtrl.ChangeItem(item, m_BitNum);
                     m_itemCtrl.SetBtnOnClickNoneBtn();
