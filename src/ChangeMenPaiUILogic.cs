@@ -62,15 +62,15 @@ public class ChangeMenPaiUILogic : ComponentBase
 		{
 			return;
 		}
-		int num = -1;
-		int num2 = -1;
+		int jobId = -1;
+		int sexId = -1;
 		// The row's GameObject name holds the Tab_ChangeJobBase id that InitLeftList wrote into
 		// it, and the first child of SexIdRoot is named with the sex, 1 or 2.
-		if (!int.TryParse(go.name, out num))
+		if (!int.TryParse(go.name, out jobId))
 		{
 			return;
 		}
-		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num);
+		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(jobId);
 		if (dataById == null)
 		{
 			return;
@@ -83,21 +83,21 @@ public class ChangeMenPaiUILogic : ComponentBase
 		this.selectItem.transform.Find("Select").gameObject.SetActive(true);
 		// The highlight has already moved at this point. If the sex name does not parse, CurId and
 		// the preview keep the previous choice.
-		if (!int.TryParse(go.transform.Find("SexIdRoot").GetChild(0).name, out num2))
+		if (!int.TryParse(go.transform.Find("SexIdRoot").GetChild(0).name, out sexId))
 		{
 			return;
 		}
-		this.m_curSelectSex = num2;
+		this.m_curSelectSex = sexId;
 		// Only sex 1 and sex 2 have a preview model. Any other value keeps the current model.
-		if (num2 == 1)
+		if (sexId == 1)
 		{
 			this.InitFakeObj(dataById.CardFakeObjId);
 		}
-		else if (num2 == 2)
+		else if (sexId == 2)
 		{
 			this.InitFakeObj(dataById.CardFakeObjIdFemale);
 		}
-		this.CurId = num;
+		this.CurId = jobId;
 		this.InitRightPanel();
 	}
 	/// <summary>
@@ -228,7 +228,7 @@ public class ChangeMenPaiUILogic : ComponentBase
 	/// </summary>
 	private void InitLeftList(int nMenPai, int nSex)
 	{
-		int num = 0;
+		int shownCount = 0;
 		int menPai = GameManager.gameManager.PlayerDataPool.AttrData.MenPai;
 		int sex = GameManager.gameManager.PlayerDataPool.AttrData.Sex;
 		int changeJobLevel = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.ChangeJobLevel;
@@ -247,15 +247,15 @@ public class ChangeMenPaiUILogic : ComponentBase
 							// The entry is offset by the player's change-job level, for example
 							// class 20 at level 3 uses entry 23. Classes that have no entry for
 							// that level are skipped.
-							int num2 = listData[i].MenPai + changeJobLevel;
-							int sex2 = listData[i].Sex;
-							Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num2);
+							int jobId = listData[i].MenPai + changeJobLevel;
+							int rowSex = listData[i].Sex;
+							Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(jobId);
 							if (dataById != null)
 							{
 								GameObject gameObject = null;
-								if (num < this.MenPaiListTr.childCount)
+								if (shownCount < this.MenPaiListTr.childCount)
 								{
-									gameObject = this.MenPaiListTr.GetChild(num).gameObject;
+									gameObject = this.MenPaiListTr.GetChild(shownCount).gameObject;
 								}
 								if (gameObject == null)
 								{
@@ -264,17 +264,17 @@ public class ChangeMenPaiUILogic : ComponentBase
 									// a reused row is never bound twice.
 									UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnMenPaiUnitBtnClick);
 								}
-								num++;
+								shownCount++;
 								gameObject.SetActive(true);
-								gameObject.name = num2.ToString();
+								gameObject.name = jobId.ToString();
 								Transform transform = gameObject.transform.Find("Icon");
 								if (transform != null)
 								{
-									if (sex2 == 1)
+									if (rowSex == 1)
 									{
 										UIManager.SetSprite(transform.GetComponent<UISprite>(), dataById.ShowIcon);
 									}
-									else if (sex2 == 2)
+									else if (rowSex == 2)
 									{
 										UIManager.SetSprite(transform.GetComponent<UISprite>(), dataById.ShowIconFemale);
 									}
@@ -287,7 +287,7 @@ public class ChangeMenPaiUILogic : ComponentBase
 								transform = gameObject.transform.Find("SexIdRoot");
 								if (transform != null)
 								{
-									transform.GetChild(0).name = sex2.ToString();
+									transform.GetChild(0).name = rowSex.ToString();
 								}
 							}
 						}
@@ -295,7 +295,7 @@ public class ChangeMenPaiUILogic : ComponentBase
 				}
 			}
 		}
-		int j = num;
+		int j = shownCount;
 		while (j < this.MenPaiListTr.childCount)
 		{
 			this.MenPaiListTr.GetChild(j).gameObject.SetActive(false);
@@ -306,7 +306,7 @@ public class ChangeMenPaiUILogic : ComponentBase
 	}
 	private void InitRightPanel()
 	{
-		int num = 0;
+		int shownCount = 0;
 		List<Tab_ChangeMenPaiCondition> listData = DataInstance<Tab_ChangeMenPaiCondition>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -315,9 +315,9 @@ public class ChangeMenPaiUILogic : ComponentBase
 			if (listData[i].Type != 4 || (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 185) && this.isChangeSex(this.m_curSelectSex)))
 			{
 				GameObject gameObject = null;
-				if (num < this.ConditionListTr.childCount)
+				if (shownCount < this.ConditionListTr.childCount)
 				{
-					gameObject = this.ConditionListTr.GetChild(num).gameObject;
+					gameObject = this.ConditionListTr.GetChild(shownCount).gameObject;
 				}
 				if (gameObject == null)
 				{
@@ -326,10 +326,10 @@ public class ChangeMenPaiUILogic : ComponentBase
 				gameObject.SetActive(true);
 				gameObject.name = listData[i].ID.ToString();
 				this.ResetCondition(gameObject.transform, listData[i]);
-				num++;
+				shownCount++;
 			}
 		}
-		int j = num;
+		int j = shownCount;
 		while (j < this.ConditionListTr.childCount)
 		{
 			this.ConditionListTr.GetChild(j).gameObject.SetActive(false);

@@ -386,15 +386,15 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         Regex r = new Regex(@"\[[^\[\]]+\]", RegexOptions.IgnoreCase);
         m_CopySceneDesc.text = r.Replace(StrDictionary.GetClientDictionaryString(m_Data.IntroduceId), "");
 
-        int num = 0;
+        int rewardCount = 0;
         // Reward slots of -1 are skipped. Grid children are reused by the count of shown rewards,
         // and children beyond it are hidden afterwards.
         for(int i = 0;i < vData.RewardIDList.Count;i++)
         {
             if (vData.RewardIDList[i] != -1)
             {
-                GameObject temp = GetOrCreateGo(num, m_CopySceneGrid.transform, m_CopySceneGiftItemObj);
-                num++;
+                GameObject temp = GetOrCreateGo(rewardCount, m_CopySceneGrid.transform, m_CopySceneGiftItemObj);
+                rewardCount++;
                 UIItemCtrl item = CheckAndAddComp<UIItemCtrl>(temp);
                 Games.Item.CItem itemI = new Games.Item.CItem();
                 itemI.ItemId = vData.RewardIDList[i];
@@ -410,7 +410,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             }
         }
 
-        SetChildActiveFalse(num, m_CopySceneGrid.transform);
+        SetChildActiveFalse(rewardCount, m_CopySceneGrid.transform);
 
         m_CopySceneGrid.Reposition();
 
@@ -534,8 +534,8 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             return;
         }
         
-        int num0 = 0;
-        int num1 = 0;
+        int grid1Count = 0;
+        int grid2Count = 0;
         // The first six slots of ShowItemList go to the first grid and the rest to the second. -1
         // marks an empty slot, which is skipped without taking a grid position.
         for (int i = 0; i < LevelSealCS.ShowItemList.Count; i++)
@@ -546,13 +546,13 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
                 
                 if(i<6)
                 {
-                    temp = GetOrCreateGo(num0, m_Grid1.transform, m_CopySceneGiftItemObj);
-                    num0++;
+                    temp = GetOrCreateGo(grid1Count, m_Grid1.transform, m_CopySceneGiftItemObj);
+                    grid1Count++;
                 }
                 else
                 {
-                    temp = GetOrCreateGo(num1, m_Grid2.transform, m_CopySceneGiftItemObj);
-                    num1++;
+                    temp = GetOrCreateGo(grid2Count, m_Grid2.transform, m_CopySceneGiftItemObj);
+                    grid2Count++;
                 }
 
                 temp.SetActive(true);
@@ -571,8 +571,8 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
             }
         }
 
-        SetChildActiveFalse(num0, m_Grid1.transform);
-        SetChildActiveFalse(num1, m_Grid2.transform);
+        SetChildActiveFalse(grid1Count, m_Grid1.transform);
+        SetChildActiveFalse(grid2Count, m_Grid2.transform);
 
         m_Grid1.Reposition();
         m_Grid2.Reposition();

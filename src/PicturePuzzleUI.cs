@@ -262,9 +262,9 @@ public class PicturePuzzleUI : ComponentBase
         // once. Example with width 3: pic 5 gives real row 1, column 2.
         for (int i = 0; i < mx; i++)
         {
-            int num = UnityEngine.Random.Range(0, listRandom.Count);
-            int pic = listRandom[num];
-            listRandom.RemoveAt(num);
+            int randomIndex = UnityEngine.Random.Range(0, listRandom.Count);
+            int pic = listRandom[randomIndex];
+            listRandom.RemoveAt(randomIndex);
             int X = pic / width;
             int Y = pic % width;
             int x = i / width;
@@ -383,24 +383,24 @@ public class PicturePuzzleUI : ComponentBase
         reward2_HasGotSprite.SetActive(reward2_HasGot);
         reward2_Effect.SetActive(!reward2_HasGot && reward2_CanGot);
 
-        int num = 0;
+        int completeCount = 0;
         if (serverPuzzleData != null)
         {
             for (int i = 0; i < serverPuzzleData.CompleteFlag.Count; i++)
             {
                 if (serverPuzzleData.CompleteFlag[i] > 0)
                 {
-                    num++;
+                    completeCount++;
                 }
             }
         }
 
         int all = DataInstance<Tab_PicturePuzzle>.Instance.ListData.Count;
         // No completions at all is shown with the count in red.
-        if (num == 0)
+        if (completeCount == 0)
             reward2_Label.text = StrDictionary.GetClientDictionaryString(49006, "[F93F4C]0[-]", all);
         else
-            reward2_Label.text = StrDictionary.GetClientDictionaryString(49006, num, all);
+            reward2_Label.text = StrDictionary.GetClientDictionaryString(49006, completeCount, all);
     }
 
     private void UpdateEndUI()
@@ -494,12 +494,12 @@ public class PicturePuzzleUI : ComponentBase
                 reward1_CanGot = puzzleLevel > 0;
                 reward1_HasGot = data.Data.JoinRew == 2;
 
-                // List.Find returns the matching element or 0, so num > 0 means some flag equals
+                // List.Find returns the matching element or 0, so foundFlag > 0 means some flag equals
                 // 1. Flag 2 means the reward has already been claimed.
-                int num = data.Data.CompleteFlag.Find((a) => a == 1);
-                reward2_CanGot = num > 0 && data.Data.CompleteFlag.Count == DataInstance<Tab_PicturePuzzle>.Instance.ListData.Count;
-                num = data.Data.CompleteFlag.Find((a) => a == 2);
-                reward2_HasGot = num > 0;
+                int foundFlag = data.Data.CompleteFlag.Find((a) => a == 1);
+                reward2_CanGot = foundFlag > 0 && data.Data.CompleteFlag.Count == DataInstance<Tab_PicturePuzzle>.Instance.ListData.Count;
+                foundFlag = data.Data.CompleteFlag.Find((a) => a == 2);
+                reward2_HasGot = foundFlag > 0;
             }
 
             UpdateData();
@@ -528,10 +528,10 @@ public class PicturePuzzleUI : ComponentBase
             // puzzleLevel.
             serverPuzzleData = data.Data;
 
-            int num = data.Data.CompleteFlag.Find((a) => a == 1);
-            reward2_CanGot = num > 0 && data.Data.CompleteFlag.Count == DataInstance<Tab_PicturePuzzle>.Instance.ListData.Count;
-            num = data.Data.CompleteFlag.Find((a) => a == 2);
-            reward2_HasGot = num > 0;
+            int foundFlag = data.Data.CompleteFlag.Find((a) => a == 1);
+            reward2_CanGot = foundFlag > 0 && data.Data.CompleteFlag.Count == DataInstance<Tab_PicturePuzzle>.Instance.ListData.Count;
+            foundFlag = data.Data.CompleteFlag.Find((a) => a == 2);
+            reward2_HasGot = foundFlag > 0;
 
             UpdateReward2();
             UpdateEndUI();

@@ -1767,29 +1767,29 @@ public class NetworkSystem
 			return;
 		}
 		m_PingPongNumber++;
-		long num = time - sendPingTime;
+		long roundtripTime = time - sendPingTime;
 		if (TimeUtility.AverageRoundtripTime == 0)
 		{
 			// The first sample sets the average to half the round trip, not the full value. For
 			// example, a 200 ms round trip starts the average at 100 ms.
-			TimeUtility.AverageRoundtripTime = num / 2;
+			TimeUtility.AverageRoundtripTime = roundtripTime / 2;
 		}
-		else if (TimeUtility.AverageRoundtripTime - num > 1000)
+		else if (TimeUtility.AverageRoundtripTime - roundtripTime > 1000)
 		{
-			TimeUtility.AverageRoundtripTime = (long)((float)TimeUtility.AverageRoundtripTime * 0.3f + (float)num * 0.7f);
+			TimeUtility.AverageRoundtripTime = (long)((float)TimeUtility.AverageRoundtripTime * 0.3f + (float)roundtripTime * 0.7f);
 		}
 		else
 		{
-			TimeUtility.AverageRoundtripTime = (long)((float)TimeUtility.AverageRoundtripTime * 0.7f + (float)num * 0.3f);
+			TimeUtility.AverageRoundtripTime = (long)((float)TimeUtility.AverageRoundtripTime * 0.7f + (float)roundtripTime * 0.3f);
 		}
-		Debug.LogErrorFormat("RoundtripTime:{0} AverageRoundtripTime:{1}", num, TimeUtility.AverageRoundtripTime);
+		Debug.LogErrorFormat("RoundtripTime:{0} AverageRoundtripTime:{1}", roundtripTime, TimeUtility.AverageRoundtripTime);
 		// Estimated server-minus-local offset: the server's reply time plus half the round trip,
-		// minus the local receive time. For example, with sendPongTime=10050, num=100 and
+		// minus the local receive time. For example, with sendPongTime=10050, roundtripTime=100 and
 		// time=5100, the offset is 10050+50-5100=5000.
-		long num2 = sendPongTime + num / 2 - time;
+		long timeOffset = sendPongTime + roundtripTime / 2 - time;
 		// Running mean of all offsets since the last reset. m_PingPongNumber is at least 1 at this
 		// point, so the division is safe.
-		TimeUtility.RemoteTimeOffset = (TimeUtility.RemoteTimeOffset * (m_PingPongNumber - 1) + num2) / m_PingPongNumber;
+		TimeUtility.RemoteTimeOffset = (TimeUtility.RemoteTimeOffset * (m_PingPongNumber - 1) + timeOffset) / m_PingPongNumber;
 		// m_PingRec is read directly here, not through PingRec. Unless something has created it
 		// first, this line dereferences null.
 		m_PingRec.m_Ping = TimeUtility.AverageRoundtripTime / 2;
