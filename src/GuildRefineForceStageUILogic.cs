@@ -80,9 +80,9 @@ internal class GuildRefineForceStageUILogic : ComponentBase
 
     private void RefreshPanel()
     {
-        int num = 0;
-        int num2 = 0;
-        int num3 = 0;
+        int lowVipAdd = 0;
+        int midVipAdd = 0;
+        int highVipAdd = 0;
         // VIP limit rows 25, 26 and 27 give extra attempts for the low, mid and high tiers. A
         // missing row or a VIP level outside the list adds 0.
         Tab_VIPLimit dataById = DataInstance<Tab_VIPLimit>.Instance.GetDataById(25);
@@ -91,35 +91,35 @@ internal class GuildRefineForceStageUILogic : ComponentBase
             int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
             if (vipLvl >= 0 && vipLvl < dataById.VIPList.Count)
             {
-                num = dataById.VIPList[vipLvl];
+                lowVipAdd = dataById.VIPList[vipLvl];
             }
         }
         dataById = DataInstance<Tab_VIPLimit>.Instance.GetDataById(26);
         if (dataById != null)
         {
-            int vipLvl2 = GameManager.gameManager.PlayerDataPool.VipLvl;
-            if (vipLvl2 >= 0 && vipLvl2 < dataById.VIPList.Count)
+            int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
+            if (vipLvl >= 0 && vipLvl < dataById.VIPList.Count)
             {
-                num2 = dataById.VIPList[vipLvl2];
+                midVipAdd = dataById.VIPList[vipLvl];
             }
         }
         dataById = DataInstance<Tab_VIPLimit>.Instance.GetDataById(27);
         if (dataById != null)
         {
-            int vipLvl3 = GameManager.gameManager.PlayerDataPool.VipLvl;
-            if (vipLvl3 >= 0 && vipLvl3 < dataById.VIPList.Count)
+            int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
+            if (vipLvl >= 0 && vipLvl < dataById.VIPList.Count)
             {
-                num3 = dataById.VIPList[vipLvl3];
+                highVipAdd = dataById.VIPList[vipLvl];
             }
         }
         // Base caps are 7, 5 and 2. For example, a VIP bonus of 3 on the low tier shows
         // "LowNum/10".
-        int num4 = 7 + num;
-        int num5 = 5 + num2;
-        int num6 = 2 + num3;
-        this.m_lowNum.text = this.GuildRefineForce.LowNum.ToString() + "/" + num4.ToString();
-        this.m_midNum.text = this.GuildRefineForce.MidNum.ToString() + "/" + num5.ToString();
-        this.m_highNum.text = this.GuildRefineForce.HighNum.ToString() + "/" + num6.ToString();
+        int lowMax = 7 + lowVipAdd;
+        int midMax = 5 + midVipAdd;
+        int highMax = 2 + highVipAdd;
+        this.m_lowNum.text = this.GuildRefineForce.LowNum.ToString() + "/" + lowMax.ToString();
+        this.m_midNum.text = this.GuildRefineForce.MidNum.ToString() + "/" + midMax.ToString();
+        this.m_highNum.text = this.GuildRefineForce.HighNum.ToString() + "/" + highMax.ToString();
         this.m_score.text = this.GuildRefineForce.PersonScore.ToString();
     }
 
@@ -129,29 +129,29 @@ internal class GuildRefineForceStageUILogic : ComponentBase
         {
             return;
         }
-        long num = this.GuildRefineForce.NextTime;
+        long nextTime = this.GuildRefineForce.NextTime;
         // When the server has not sent a next time, one is built locally: rounds are counted in
         // 45-second steps from today's open time (low four digits read as HHMM). For example, 100
         // s after opening gives 100/45+1 = 3, so the next round is at open + 135 s.
-        if (num == 0L)
+        if (nextTime == 0L)
         {
-            int num2 = 1;
+            int roundCount = 1;
             DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
-            int num3 = DataInstance<Tab_ActivityBase>.Instance.GetDataById(31).OpenTimeList[0] % 10000;
-            DateTime dateTime = new DateTime(curDateTime.Year, curDateTime.Month, curDateTime.Day, num3 / 100, num3 % 100, 0, 0);
+            int openTime = DataInstance<Tab_ActivityBase>.Instance.GetDataById(31).OpenTimeList[0] % 10000;
+            DateTime dateTime = new DateTime(curDateTime.Year, curDateTime.Month, curDateTime.Day, openTime / 100, openTime % 100, 0, 0);
             if (dateTime.Ticks < curDateTime.Ticks)
             {
-                num2 = (int)(curDateTime - dateTime).TotalSeconds / 45 + 1;
+                roundCount = (int)(curDateTime - dateTime).TotalSeconds / 45 + 1;
             }
-            num = dateTime.AddSeconds((double)(45 * num2)).Ticks;
+            nextTime = dateTime.AddSeconds((double)(45 * roundCount)).Ticks;
         }
         // This compares the tick count with CurServerTime; the label is left unchanged once the
         // target is earlier.
-        if (num < ServerTimeHelper.CurServerTime)
+        if (nextTime < ServerTimeHelper.CurServerTime)
         {
             return;
         }
-        UIManager.SetLabel(this.m_timeLeft, this.GetLeftTimeBySec(num));
+        UIManager.SetLabel(this.m_timeLeft, this.GetLeftTimeBySec(nextTime));
     }
 
     /// <summary>
@@ -161,30 +161,30 @@ internal class GuildRefineForceStageUILogic : ComponentBase
     /// </summary>
     private string GetLeftTimeBySec(long lTime)
     {
-        int num = 0;
+        int leftMs = 0;
         if (lTime / 10000L > ServerTimeHelper.CurServerTime)
         {
-            num = Convert.ToInt32(lTime / 10000L - ServerTimeHelper.CurServerTime);
+            leftMs = Convert.ToInt32(lTime / 10000L - ServerTimeHelper.CurServerTime);
         }
-        if (num < 0)
+        if (leftMs < 0)
         {
-            num = 0;
+            leftMs = 0;
         }
         StringBuilder stringBuilder = MyStrBuilder.Get();
-        num %= 3600000;
-        int num2 = num / 60000;
-        if (num2 < 0)
+        leftMs %= 3600000;
+        int minutes = leftMs / 60000;
+        if (minutes < 0)
         {
             stringBuilder.Append("0");
         }
-        stringBuilder.Append(num2);
-        num %= 60000;
-        int num3 = num / 1000;
-        if (num3 < 0)
+        stringBuilder.Append(minutes);
+        leftMs %= 60000;
+        int seconds = leftMs / 1000;
+        if (seconds < 0)
         {
             stringBuilder.Append("0");
         }
-        stringBuilder.Append(num3);
+        stringBuilder.Append(seconds);
         string text = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
         return text;
