@@ -88,13 +88,13 @@ public class TianDaoShengYuanPanel : ComponentBase
     /// <summary>
     /// Tag states: 1 is S cleared, 2 is A cleared, 3 is not cleared (also stage 1), 4 is the
     /// previous stage S cleared, 5 is the previous stage A cleared or the first stage with the
-    /// previous one uncleared, and 6 is further locked stages. num ends on the last stage in states
+    /// previous one uncleared, and 6 is further locked stages. highlightId ends on the last stage in states
     /// 1, 2 or 4 and is highlighted.
     /// </summary>
     public void Init()
     {
         bool flag = true;
-        int num = 1;
+        int highlightId = 1;
         int nId = 1;
         for (int i = 0; i < DataInstance<Tab_TianDaoShengYuan>.Instance.ListData.Count; i++)
         {
@@ -107,20 +107,20 @@ public class TianDaoShengYuanPanel : ComponentBase
             // single build.
             GameObject go = NGUITools.AddChild(m_Grid.gameObject, m_Tag);
             TianDaoShengYuanTag cComp = this.CheckAndAddComp<TianDaoShengYuanTag>(go);
-            int num2 = 3;
+            int nState = 3;
             if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)tab_TianDaoShengYuan.MFID_S))
             {
-                num = tab_TianDaoShengYuan.ID;
-                num2 = 1;
+                highlightId = tab_TianDaoShengYuan.ID;
+                nState = 1;
             }
             else if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)tab_TianDaoShengYuan.MFID_A))
             {
-                num = tab_TianDaoShengYuan.ID;
-                num2 = 2;
+                highlightId = tab_TianDaoShengYuan.ID;
+                nState = 2;
             }
             else
             {
-                num2 = 3;
+                nState = 3;
                 if (tab_TianDaoShengYuan.ID != 1)
                 {
                     Tab_TianDaoShengYuan dataById = DataInstance<Tab_TianDaoShengYuan>.Instance.GetDataById(tab_TianDaoShengYuan.ID - 1);
@@ -128,16 +128,16 @@ public class TianDaoShengYuanPanel : ComponentBase
                     {
                         if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)dataById.MFID_S))
                         {
-                            num = tab_TianDaoShengYuan.ID;
-                            num2 = 4;
+                            highlightId = tab_TianDaoShengYuan.ID;
+                            nState = 4;
                         }
                         else if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)dataById.MFID_A))
                         {
-                            num2 = 5;
+                            nState = 5;
                         }
                         else if (flag)
                         {
-                            num2 = 5;
+                            nState = 5;
                             flag = false;
                             // Scroll target two before the first locked stage, e.g. stage 7 gives
                             // index 5.
@@ -145,15 +145,15 @@ public class TianDaoShengYuanPanel : ComponentBase
                         }
                         else
                         {
-                            num2 = 6;
+                            nState = 6;
                         }
                     }
                 }
             }
-            cComp.Init(tab_TianDaoShengYuan.ID, num2);
+            cComp.Init(tab_TianDaoShengYuan.ID, nState);
         }
         m_Grid.Reposition();
-        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(num - 1).gameObject).SetActiveBg(true);
+        this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.transform.GetChild(highlightId - 1).gameObject).SetActiveBg(true);
         // If no stage is locked, scroll to the last stage.
         if (flag)
         {
@@ -169,20 +169,20 @@ public class TianDaoShengYuanPanel : ComponentBase
     public override void Update()
     {
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.eConstTianDaoShengYuanTimes);
-        int num = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive);
-        int num2 = 0;
-        int num3 = 2;
-        num2 = ((missionDataById / 100 != num) ? 2 : (2 - (missionDataById % 100)));
+        int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive);
+        int leftTimes = 0;
+        int maxTimes = 2;
+        leftTimes = ((missionDataById / 100 != refreshDay) ? 2 : (2 - (missionDataById % 100)));
         string str = "[34BA45]";
-        if (num2 <= 0)
+        if (leftTimes <= 0)
         {
             str = "[F93F4C]";
         }
         StringBuilder stringBuilder = MyStrBuilder.Get();
         stringBuilder.Append(str);
-        stringBuilder.Append(num2);
+        stringBuilder.Append(leftTimes);
         stringBuilder.Append("/");
-        stringBuilder.Append(num3);
+        stringBuilder.Append(maxTimes);
         string param = stringBuilder.ToString();
         MyStrBuilder.Recycle(stringBuilder);
         m_CountLabel.text = StrDictionary.GetClientDictionaryString_WithNameSex(46305, param);
@@ -195,23 +195,23 @@ public class TianDaoShengYuanPanel : ComponentBase
     public void MoveTo(int nId)
     {
         GameObject _ = m_Grid.GetChild(nId).gameObject;
-        int num = nId + 2;
-        if (num > nMaxCount - 1)
+        int showIndex = nId + 2;
+        if (showIndex > nMaxCount - 1)
         {
-            num = nMaxCount - 1;
+            showIndex = nMaxCount - 1;
         }
-        float num2 = 0f;
+        float scrollX = 0f;
         UIPanel component = m_ScrollView.GetComponent<UIPanel>();
-        if (component.GetViewSize().x - component.clipOffset.x < (float)(num * 308))
+        if (component.GetViewSize().x - component.clipOffset.x < (float)(showIndex * 308))
         {
-            num2 = num * 308 - component.GetViewSize().x;
+            scrollX = showIndex * 308 - component.GetViewSize().x;
             if (nId == nMaxCount - 1)
             {
-                num2 += 154f;
+                scrollX += 154f;
             }
-            num2 += 154f;
+            scrollX += 154f;
         }
-        SpringPanel.Begin(m_ScrollView.gameObject, new Vector3(0f - num2, 0f, 0f), 1000f);
+        SpringPanel.Begin(m_ScrollView.gameObject, new Vector3(0f - scrollX, 0f, 0f), 1000f);
     }
 
     /// <summary>
@@ -316,15 +316,15 @@ public class TianDaoShengYuanPanel : ComponentBase
     public void OnClickShaoDang()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22021);
-        int num = 0;
+        int activeIndex = 0;
         for (int i = 0; i < nMaxCount; i++)
         {
             if (this.CheckAndAddComp<TianDaoShengYuanTag>(m_Grid.GetChild(i).gameObject).ActiveBg.activeSelf)
             {
-                num = i;
+                activeIndex = i;
             }
         }
-        Tab_TianDaoShengYuan dataById = DataInstance<Tab_TianDaoShengYuan>.Instance.GetDataById(num + 1);
+        Tab_TianDaoShengYuan dataById = DataInstance<Tab_TianDaoShengYuan>.Instance.GetDataById(activeIndex + 1);
         if (dataById == null)
         {
             return;
@@ -333,15 +333,15 @@ public class TianDaoShengYuanPanel : ComponentBase
         {
             return;
         }
-        int num2 = 0;
+        int limitLvl = 0;
         Tab_MopUpBase dataById2 = DataInstance<Tab_MopUpBase>.Instance.GetDataById(10);
         if (dataById2 != null)
         {
-            num2 = dataById2.LimitLvl;
+            limitLvl = dataById2.LimitLvl;
         }
-        if (GameManager.gameManager.PlayerDataPool.AttrData.Level < num2)
+        if (GameManager.gameManager.PlayerDataPool.AttrData.Level < limitLvl)
         {
-            MessageTipManager.ShowTips(24042, num2);
+            MessageTipManager.ShowTips(24042, limitLvl);
         }
         else if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId)dataById.MFID_S))
         {
@@ -392,20 +392,20 @@ public class TianDaoShengYuanPanel : ComponentBase
             return;
         }
         Tab_MopUpBase dataById2 = DataInstance<Tab_MopUpBase>.Instance.GetDataById(vActivityBase.MopUpID);
-        int num = 0;
+        int limitLvl = 0;
         if (dataById2 != null)
         {
-            num = dataById2.LimitLvl;
+            limitLvl = dataById2.LimitLvl;
         }
-        if (GameManager.gameManager.PlayerDataPool.AttrData.Level < num)
+        if (GameManager.gameManager.PlayerDataPool.AttrData.Level < limitLvl)
         {
-            MessageTipManager.ShowTips(24042, num);
+            MessageTipManager.ShowTips(24042, limitLvl);
             return;
         }
         int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vCopySceneLimit.MDId);
         _ = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)vCopySceneLimit.BuyAttendTimesMDID);
-        int num2 = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive);
-        if (missionDataById / 100 == num2 && missionDataById % 100 >= vActivityBase.Rounds)
+        int refreshDay = TimeCheckHelp.CheckRefreshTime(missionDataById / 100, ERefreshType.DailyAtFive);
+        if (missionDataById / 100 == refreshDay && missionDataById % 100 >= vActivityBase.Rounds)
         {
             MessageTipManager.ShowTips(24022);
         }
