@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool ItemidHasVal;
         public int _Itemid;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int Itemid
         {
             get { return _Itemid; }

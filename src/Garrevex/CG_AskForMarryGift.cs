@@ -14,7 +14,7 @@ namespace Garrevex
         public long _GuildId;
         private bool typeHasVal;
         public int _type;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public long GuildId
         {
             get { return _GuildId; }
@@ -31,7 +31,7 @@ namespace Garrevex
         /// <summary>
         /// The lowercase name "type" is the property that protobuf-net maps to field 2.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int type
         {
             get { return _type; }

@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool CollectTypeHasVal;
         public int _CollectType;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int CollectType
         {
             get { return _CollectType; }

@@ -11,7 +11,7 @@ namespace Garrevex
     [global::ProtoBuf.ProtoContract()]
     public class GC_ChooseListQingYuan
     {
-        [global::ProtoBuf.ProtoMember((Int32)1)]
+        [global::ProtoBuf.ProtoMember(1)]
         public List<int> List = new List<int>();
     }
 }

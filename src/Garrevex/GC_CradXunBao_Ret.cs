@@ -13,7 +13,7 @@ namespace Garrevex
     {
         private bool TypeHasVal;
         public int _Type;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int Type
         {
             get { return _Type; }
@@ -31,9 +31,9 @@ namespace Garrevex
         /// ItemId and ItemCount are separate repeated fields. Nothing here ties their lengths
         /// together.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2)]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> ItemId = new List<int>();
-        [global::ProtoBuf.ProtoMember((Int32)3)]
+        [global::ProtoBuf.ProtoMember(3)]
         public List<int> ItemCount = new List<int>();
     }
 }

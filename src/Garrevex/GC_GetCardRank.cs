@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool RankHasVal;
         public WELTATROKaiFuPaiHangRankData _Rank;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public WELTATROKaiFuPaiHangRankData Rank
         {
             get { return _Rank; }

@@ -20,7 +20,7 @@ namespace Garrevex
         public WELTATROGuildWarehouse _GuildWarehouse;
         private bool DonationIntegralHasVal;
         public long _DonationIntegral;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int RetType
         {
             get { return _RetType; }
@@ -34,7 +34,7 @@ namespace Garrevex
         /// The ToString test cannot fail, so this equals RetTypeHasVal.
         /// </summary>
         public bool RetTypeSpecified => this.RetType.ToString() != null && RetTypeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public WELTATROGuildWarehouse GuildWarehouse
         {
             get { return _GuildWarehouse; }
@@ -48,7 +48,7 @@ namespace Garrevex
         /// Both the flag and a non-null value are needed for this to be true.
         /// </summary>
         public bool GuildWarehouseSpecified => this.GuildWarehouse != null && GuildWarehouseHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false)]
         public long DonationIntegral
         {
             get { return _DonationIntegral; }
