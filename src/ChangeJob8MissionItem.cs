@@ -32,7 +32,7 @@ public class ChangeJob8MissionItem : ComponentBase
     {
         m_bitNum = Utils.GetBitNumOfItemShowTypeList(13300);
         var vShowList = GetAttrList().m_lstGameObj;
-        m_MssionCtrl = CheckAndAddComp<UIItemCtrl>(vShowList[0]) as UIItemCtrl;
+        m_MssionCtrl = CheckAndAddComp<UIItemCtrl>(vShowList[0]);
         m_MissionType = vShowList[1].GetComponent<UILabel>();
         m_MissionLimit = vShowList[2].GetComponent<UILabel>();
         m_Bar = vShowList[3].GetComponent<UIProgressBar>();

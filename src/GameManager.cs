@@ -1647,7 +1647,7 @@ public class GameManager
                     vEndPos = new Vector3(vKingPos.x, vKingPos.y + fHeight, vKingPos.z);
                     m_ABManager.AddLoadTask(new PrefabLoadTask("Prefab/Effect/WSPlayer/WSPublic/MoBaiEffectItem", (GameObject instGo, object p1, object p2, object p3) =>
                     {
-                        MoBaiEffectItem pkNodeEff = ComponentFactory.Inst.CheckAndCreateComponent<MoBaiEffectItem>(instGo) as MoBaiEffectItem;
+                        MoBaiEffectItem pkNodeEff = ComponentFactory.Inst.CheckAndCreateComponent<MoBaiEffectItem>(instGo);
                         pkNodeEff.InitEffect(vStartPos, vEndPos, nKingObj, (int)eType);
                     }, UnityInvoke.Instance.gameObject));
                 }
@@ -1938,13 +1938,13 @@ public class GameManager
                 bill.fDeltaHeight = objNPC.DeltaHeight;
                 return;
             }
-            Obj_OtherPlayer pkOther = ObjFactory.Inst.GetComponent<Obj_OtherPlayer>(bill.m_BindObj) as Obj_OtherPlayer;
+            Obj_OtherPlayer pkOther = ObjFactory.Inst.GetComponent<Obj_OtherPlayer>(bill.m_BindObj);
             if (pkOther != null)
             {
                 bill.fDeltaHeight = pkOther.DeltaHeight + pkOther.GetMountNameBoardHeight() + pkOther.GetFlyNameBoardHeight();
                 return;
             }
-            Obj_GroupPoint pkPoint = ObjFactory.Inst.GetComponent<Obj_GroupPoint>(bill.m_BindObj) as Obj_GroupPoint;
+            Obj_GroupPoint pkPoint = ObjFactory.Inst.GetComponent<Obj_GroupPoint>(bill.m_BindObj);
             if (pkPoint != null)
             {
                 bill.fDeltaHeight = pkPoint.GetDeltaHeight();
@@ -1952,21 +1952,21 @@ public class GameManager
             }
 
             //星魂大陆自己星魂怪
-            Obj_StarSoul pkStarSoul = ComponentFactory.Inst.GetComponent<Obj_StarSoul>(bill.m_BindObj) as Obj_StarSoul;
+            Obj_StarSoul pkStarSoul = ComponentFactory.Inst.GetComponent<Obj_StarSoul>(bill.m_BindObj);
             if (pkStarSoul != null)
             {
                 bill.fDeltaHeight = pkStarSoul.GetDeltaHeight();
                 return;
             }
             //星魂大陆别人星魂怪
-            Obj_MaiDianStarSoul pkMaiDianStarSoul = ComponentFactory.Inst.GetComponent<Obj_MaiDianStarSoul>(bill.m_BindObj) as Obj_MaiDianStarSoul;
+            Obj_MaiDianStarSoul pkMaiDianStarSoul = ComponentFactory.Inst.GetComponent<Obj_MaiDianStarSoul>(bill.m_BindObj);
             if (pkMaiDianStarSoul != null)
             {
                 bill.fDeltaHeight = pkMaiDianStarSoul.GetDeltaHeight();
                 return;
             }
             //战宠
-            Obj_WarPet pkWarPet = ComponentFactory.Inst.GetComponent<Obj_WarPet>(bill.m_BindObj) as Obj_WarPet;
+            Obj_WarPet pkWarPet = ComponentFactory.Inst.GetComponent<Obj_WarPet>(bill.m_BindObj);
             if (pkWarPet != null)
             {
                 bill.fDeltaHeight = pkWarPet.GetDeltaHeight();
@@ -1974,7 +1974,7 @@ public class GameManager
             }
 
             //星魂
-            Obj_XingHun pkXingHun = ComponentFactory.Inst.GetComponent<Obj_XingHun>(bill.m_BindObj) as Obj_XingHun;
+            Obj_XingHun pkXingHun = ComponentFactory.Inst.GetComponent<Obj_XingHun>(bill.m_BindObj);
             if (pkXingHun != null)
             {
                 bill.fDeltaHeight = pkXingHun.GetDeltaHeight();
