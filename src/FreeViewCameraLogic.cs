@@ -200,10 +200,10 @@ public class FreeViewCameraLogic : ComponentBase
 			effectBtn.transform.localPosition = TexiaoButton.transform.localPosition;
 		}
 
-		UIEventListener.Get(effectBtn).onClick = (UIEventListener.VoidDelegate)SpecialEffectBtnOnClick;
+		UIEventListener.Get(effectBtn).onClick = SpecialEffectBtnOnClick;
 
 		m_LvJingBtn = attrList.m_lstGameObj[57];
-		UIEventListener.Get(m_LvJingBtn).onClick = (UIEventListener.VoidDelegate)SpecialEffectBtnOnClick;
+		UIEventListener.Get(m_LvJingBtn).onClick = SpecialEffectBtnOnClick;
 
 
 		TexiaoButton.GetComponent<UIButton>().onClick.Add(new EventDelegate(ShowFilterBtnOnClick));

@@ -116,7 +116,7 @@ public class ShenTongSkillItem : ComponentBase
         // Only one item shows the selection mark at a time: the previous one is cleared before
         // this one is set. The static selectItem outlives a destroyed item, so the Unity null
         // check guards its sprite.
-        if (selectItem != null && (UnityEngine.Object)selectItem.selectSprite != (UnityEngine.Object)null)
+        if (selectItem != null && selectItem.selectSprite != null)
         {
             selectItem.selectSprite.SetActive(false);
         }
@@ -127,7 +127,7 @@ public class ShenTongSkillItem : ComponentBase
 
     public void OnUpdateAttr()
     {
-        if (selectItem != null && (UnityEngine.Object)selectItem.selectSprite != (UnityEngine.Object)null)
+        if (selectItem != null && selectItem.selectSprite != null)
         {
             selectItem.selectSprite.SetActive(false);
         }
