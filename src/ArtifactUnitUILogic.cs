@@ -1157,7 +1157,7 @@ public class ArtifactUnitUILogic : ComponentBase
             {
                 // The tab to open is the first type id times 10 plus 1. For example, type 3 opens
                 // tab 31. Only the first table row whose reward is this artifact is used.
-                int btnId = (int)(table.TypeIdList[0]) * 10 + 1;
+                int btnId = table.TypeIdList[0] * 10 + 1;
                 UIManager.AddCacheUIInfoToUI((int)UIInfo.ShenQiRenZhuPanel, btnId);
                 UIManager.ShowUI(UIInfo.ShenQiRenZhuPanel);
                 return;

@@ -145,7 +145,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                 int num2 = 0;
                 for (int j = 0; j < tab.TypeIdList.Count; j++)
                 {
-                    Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById((int)tab.TypeIdList[j]);
+                    Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(tab.TypeIdList[j]);
                     if (dataById != null)
                     {
                         num++;
@@ -247,7 +247,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
             int num2 = 0;
             for (int j = 0; j < tab_ShenQiRenZhuClass.TypeIdList.Count; j++)
             {
-                Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById((int)tab_ShenQiRenZhuClass.TypeIdList[j]);
+                Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(tab_ShenQiRenZhuClass.TypeIdList[j]);
                 if (dataById != null)
                 {
                     num++;
@@ -316,7 +316,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                         // ID / 100 is the group. The mission ID is 998 + group - 1; e.g. goal
                         // 10203 gives bit 3 and mission 998 + 102 - 1 = 1099.
                         int bitNum = dataById2.ID % 10;
-                        int missionid = 998 + (int)(dataById2.ID / 100) - 1;
+                        int missionid = 998 + dataById2.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         // nOpenNum counts only the mission bit, not artifact activation, unlike
@@ -351,7 +351,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
 
                         int bitNum = dataById3.ID % 10;
                         int missionid;
-                        missionid = 998 + (int)(dataById3.ID / 100) - 1;
+                        missionid = 998 + dataById3.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
@@ -384,7 +384,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
 
                         int bitNum = dataById4.ID % 10;
                         int missionid;
-                        missionid = 998 + (int)(dataById4.ID / 100) - 1;
+                        missionid = 998 + dataById4.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
@@ -435,7 +435,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
         // throws on RewardId.
         int missionGroupId = vTab.ID / 100;
         Tab_ShenQiRenZhuClass dataById = DataInstance<Tab_ShenQiRenZhuClass>.Instance.GetDataById(missionGroupId);
-        bool flag = BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(998 + (int)(vTab.ID / 100) - 1)), vTab.ID % 10) || ArtifactData.IsArtifactActivated(dataById.RewardId);
+        bool flag = BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(998 + vTab.ID / 100 - 1)), vTab.ID % 10) || ArtifactData.IsArtifactActivated(dataById.RewardId);
         int result;
         if (flag)
         {
