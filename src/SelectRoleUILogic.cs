@@ -1027,7 +1027,7 @@ public class SelectRoleUILogic : ComponentBase
             vBloodPosModel = DataInstance<Tab_BloodPossessedModel>.Instance.GetDataById(vCreatePlayerTemp.BloodPossessedModelId);
             if (vBloodPosModel != null)
             {
-                return (int)(vBloodPosModel.CharModelID);
+                return vBloodPosModel.CharModelID;
             }
         }
         if (vCharUnit == null)
@@ -1052,7 +1052,7 @@ public class SelectRoleUILogic : ComponentBase
         }
         // Fallback id used only when the occupation row is missing: MenPai * 100 + 11, so MenPai 3
         // gives 311. When the row exists, it is replaced by the row's model for the table's sex.
-        int modelId = (int)vCharUnit.CharMenPai * 100 + 11;
+        int modelId = vCharUnit.CharMenPai * 100 + 11;
         var vOccData = DataInstance<Tab_OccupationBase>.Instance.GetDataById(vCharUnit.CharMenPai);
         if (vOccData == null)
         {
@@ -1092,7 +1092,7 @@ public class SelectRoleUILogic : ComponentBase
         {
             // A weapon skin takes priority, then the equipped weapon, then the occupation's
             // default weapon.
-            Tab_PlayerSkinBase vSkinData = DataInstance<Tab_PlayerSkinBase>.Instance.GetDataById((int)vCharUnit.AvatarWeapon);
+            Tab_PlayerSkinBase vSkinData = DataInstance<Tab_PlayerSkinBase>.Instance.GetDataById(vCharUnit.AvatarWeapon);
             if (vSkinData != null)
             {
                 return vSkinData.ModelID;
@@ -1102,7 +1102,7 @@ public class SelectRoleUILogic : ComponentBase
         int nWeaponId = GetEquipModel(vCharUnit.Equip, 0);
         if (nWeaponId < 0)
         {
-            var vOccData = DataInstance<Tab_OccupationBase>.Instance.GetDataById((int)vCharUnit.CharMenPai);
+            var vOccData = DataInstance<Tab_OccupationBase>.Instance.GetDataById(vCharUnit.CharMenPai);
             if (vOccData == null) return -1;
             nWeaponId = vOccData.DefaultWeapon;
         }
