@@ -717,7 +717,7 @@ public class ActivityUtils
                 // The server time in milliseconds is converted to ticks so it can be compared with
                 // DateTime.Ticks. This assumes CurServerTime counts from the same epoch as
                 // DateTime, the year 1 start.
-                long curServerTime = (long)ServerTimeHelper.CurServerTime * TimeSpan.TicksPerMillisecond;
+                long curServerTime = ServerTimeHelper.CurServerTime * TimeSpan.TicksPerMillisecond;
                 DateTime dt = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
                 // For example, AfterSomeDayOpen = 2 with an opening on the 10th allows joining
                 // only after 00:00 on the 12th. A value of -1 means there is no wait.

@@ -229,7 +229,7 @@ public class CardGamePanel : PopUIControl
 	/// </summary>
 	void SetRedPoint(int id,bool isShow)
 	{
-		m_Tab.SetRedPointState((int)id, isShow);
+		m_Tab.SetRedPointState(id, isShow);
 		checkJiBanRedPoint();
 	}
 

@@ -49,7 +49,7 @@ public class ChangeJobReward4 : ChangeJobReward
             m_ItemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
         }
         m_ChangeJobBase = vChangeJobBase;
-        string strText = StrDictionary.GetClientDictionaryString_WithNameSex((int)vChangeJobBase.DictID);
+        string strText = StrDictionary.GetClientDictionaryString_WithNameSex(vChangeJobBase.DictID);
         m_DescLabel.text = strText;
 
         Tab_PassiveSkillBase tab = DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(vChangeJobBase.ParamList[0]);

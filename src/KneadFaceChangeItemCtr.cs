@@ -123,7 +123,7 @@ public class KneadFaceChangeItemCtr : ComponentBase
 		int data = percent >= 0 ? (int)(percent + 0.5f) : (int)(percent - 0.5f);
 		m_ScrollBar.value = num;
 		m_ValueLab.text = data.ToString ();
-		CEventManager.Instance.FireEvent (EEventType.Event_ChangeKneadFaceData, m_DataType, (int)data);
+		CEventManager.Instance.FireEvent (EEventType.Event_ChangeKneadFaceData, m_DataType, data);
 	}
 		
 }

@@ -180,7 +180,7 @@ public class NewStarSoulRoll : ComponentBase
         // Only steps 1 to 20 get a step name; outside that range the label keeps its previous
         // text.
         if(cLevelUp.Step > 0 && cLevelUp.Step <= 20)
-            m_StepName.text = Utils.GetStepName((int)cLevelUp.Step, false);
+            m_StepName.text = Utils.GetStepName(cLevelUp.Step, false);
     }
 
     /// <summary>

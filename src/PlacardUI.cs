@@ -148,7 +148,7 @@ public class PlacardUI : ComponentBase
         Garrevex.Tab_UIInfo tabUI = Garrevex.DataInstance<Garrevex.Tab_UIInfo>.Instance.GetDataById((int)UIConfig.PlacardPanel);
         if (tabUI != null)
         { 
-            UIAnimationUtil.AddPopUIAnimation(((int)tabUI.AnimationType), vGo, false, null, null); 
+            UIAnimationUtil.AddPopUIAnimation(tabUI.AnimationType, vGo, false, null, null); 
         }
     }
 

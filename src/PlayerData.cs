@@ -372,7 +372,7 @@ public class PlayerData
         {
             if (nType > -1 && nType < 85)
             {
-                return m_nMoney[(int)nType];
+                return m_nMoney[nType];
             }
             return 0;
         }

@@ -177,7 +177,7 @@ public class QianKunDuoBaoUI : ComponentBase
         for (int i = 0; i < missionList.Count; i++)
         {
             // The last matching row wins when several share the same MenPai.
-            if (missionList[i].MenPai == (int) Singleton<ObjManager>.GetInstance().MainPlayer.MenPai)
+            if (missionList[i].MenPai == Singleton<ObjManager>.GetInstance().MainPlayer.MenPai)
             {
                 missionData = missionList[i];
             }

@@ -1411,7 +1411,7 @@ public class StarSoulLevelUpLogic : ComponentBase
         UIManager.SetLabel(CurLevel, StrDictionary.GetClientDictionaryString(1672060, curLevel));
         UIManager.SetLabel(NextLevel, StrDictionary.GetClientDictionaryString(1672060, curLevel + 1));
         UIManager.SetLabel(CurAttack, curStarSoulLevel.Attack.ToString());
-        string temp = UIManager.GetAttrValueStringIncOrDel((int)(nextStarSoulLevel.Attack - curStarSoulLevel.Attack), EPropertyType.EProperty_StarSoulAttack);
+        string temp = UIManager.GetAttrValueStringIncOrDel(nextStarSoulLevel.Attack - curStarSoulLevel.Attack, EPropertyType.EProperty_StarSoulAttack);
         StringBuilder strb = MyStrBuilder.Get();
         // The attack increase is wrapped in braces, as "{" + delta + "}".
         strb.Append("{");

@@ -327,7 +327,7 @@ public partial class UpAndRedPointManager
 				if (levelUpTbl != null)
 				{
 					int curNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(levelUpTbl.CostItemId);
-					int reqNum = (int)levelUpTbl.CostItemCount;
+					int reqNum = levelUpTbl.CostItemCount;
 					if (curNum >= reqNum)
 					{
 						mLevelUp = true;
@@ -347,7 +347,7 @@ public partial class UpAndRedPointManager
 						if (levelUpTbl != null)
 						{
 							int curNum = GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(levelUpTbl.CostItemId);
-							int reqNum = (int)levelUpTbl.CostItemCount;
+							int reqNum = levelUpTbl.CostItemCount;
 							if (curNum >= reqNum)
 							{
 								mLevelUp = true;
