@@ -177,15 +177,15 @@ public class JieYuanData
 
 	public void RefreshLevelUp(GC_JieYuanLevelUp_Ret vMsg)
 	{
-		int num = vMsg.Component - 1;
+		int nIndex = vMsg.Component - 1;
 		// Component numbers start at 1 while the strengthen lists start at 0; out-of-range
 		// components from the message are ignored.
-		if (num < 0 || num >= this.StrengthenLevel.Count)
+		if (nIndex < 0 || nIndex >= this.StrengthenLevel.Count)
 		{
 			return;
 		}
-		this.StrengthenLevel[num] = vMsg.EquipLevel;
-		this.StrengthenExp[num] = vMsg.EquipExp;
+		this.StrengthenLevel[nIndex] = vMsg.EquipLevel;
+		this.StrengthenExp[nIndex] = vMsg.EquipExp;
 	}
 
 	public WELTATROJieYuanItemUnit GetJieYuanItemInBagByGuid(long lGuid)
@@ -264,14 +264,14 @@ public class JieYuanData
 
 	public int GetActiveSuitCount(int nSuitId)
 	{
-		int num = 0;
+		int nActiveCount = 0;
 		if (this.m_JieYuanSuitDict.ContainsKey(nSuitId))
 		{
 			// One active tier per two equipped pieces of the suit, with integer division: 5 pieces
 			// give 2 tiers.
-			num = this.m_JieYuanSuitDict[nSuitId].Count / 2;
+			nActiveCount = this.m_JieYuanSuitDict[nSuitId].Count / 2;
 		}
-		return num;
+		return nActiveCount;
 	}
 
 	public int GetSuitEquipCount(int nSuitId)
@@ -363,16 +363,16 @@ public class JieYuanData
 
 	public int GetJieYuanItemCountById(int nId)
 	{
-		int num = 0;
+		int nCount = 0;
 		for (int i = 0; i < this.BagList.Count; i++)
 		{
 			WELTATROJieYuanItemUnit smdjieYuanItemUnit = this.BagList[i];
 			if (smdjieYuanItemUnit != null && smdjieYuanItemUnit.Id == nId)
 			{
-				num++;
+				nCount++;
 			}
 		}
-		return num;
+		return nCount;
 	}
 
 	public List<long> GetJieYuanCompoundMaterialsGuidById(int nId, int nNeedCount)
@@ -784,11 +784,11 @@ public class JieYuanData
 		{
 			return false;
 		}
-		long num = GameManager.gameManager.PlayerDataPool.Money.GetMoney_JieYuanPoint();
+		long lJieYuanPoint = GameManager.gameManager.PlayerDataPool.Money.GetMoney_JieYuanPoint();
 		int expByTime = dataById2.ExpByTime;
-		bool flag = num >= (long)expByTime;
-		bool flag2 = this.CanJieYuanLevelUpNext(baseId);
-		return flag && flag2;
+		bool bPointEnough = lJieYuanPoint >= (long)expByTime;
+		bool bCanLevelUpNext = this.CanJieYuanLevelUpNext(baseId);
+		return bPointEnough && bCanLevelUpNext;
 	}
 
 	public bool CheckEquipRedPoint()
@@ -883,21 +883,21 @@ public class JieYuanData
 
 	private int GetBasicCombatPowerByAllEquip()
 	{
-		int num = 0;
+		int nPower = 0;
 		for (int i = 0; i < this.EquipList.Count; i++)
 		{
 			WELTATROJieYuanItemUnit vUnit = this.EquipList[i];
 			if (vUnit != null)
 			{
-				num += this.GetBasicCombatPowerByUnit(vUnit);
+				nPower += this.GetBasicCombatPowerByUnit(vUnit);
 			}
 		}
-		return num;
+		return nPower;
 	}
 
 	private int GetSuitCombatPowerByAllEquip()
 	{
-		float num = 0f;
+		float fPower = 0f;
 		foreach (int nSuitId in this.m_JieYuanSuitDict.Keys)
 		{
 			Tab_JieYuanSuitInfo dataById = DataInstance<Tab_JieYuanSuitInfo>.Instance.GetDataById(nSuitId);
@@ -906,33 +906,33 @@ public class JieYuanData
 				// ActiveCount counts activated tiers and each tier needs two equipped pieces, so
 				// ActiveCount 3 allows at most 6 pieces; a suit with more equipped pieces than
 				// that adds no power at all.
-				int num2 = dataById.ActiveCount * 2;
+				int nMaxPieceCount = dataById.ActiveCount * 2;
 				int count = this.m_JieYuanSuitDict[nSuitId].Count;
 				// Every two equipped pieces unlock one more entry of SuitIDList, e.g. 5 pieces add
 				// entries 0 and 1; SuitIDList must hold as many entries as the highest tier
 				// reached.
-				if (count <= num2)
+				if (count <= nMaxPieceCount)
 				{
 					if (count >= 2 && count < 4)
 					{
 						int nSuitAttrId = dataById.SuitIDList[0];
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId);
 					}
 					else if (count >= 4 && count < 6)
 					{
 						int nSuitAttrId2 = dataById.SuitIDList[0];
 						int nSuitAttrId3 = dataById.SuitIDList[1];
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId2);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId3);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId2);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId3);
 					}
 					else if (count >= 6 && count < 8)
 					{
 						int nSuitAttrId4 = dataById.SuitIDList[0];
 						int nSuitAttrId5 = dataById.SuitIDList[1];
 						int nSuitAttrId6 = dataById.SuitIDList[2];
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId4);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId5);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId6);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId4);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId5);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId6);
 					}
 					else if (count >= 8 && count < 10)
 					{
@@ -940,10 +940,10 @@ public class JieYuanData
 						int nSuitAttrId8 = dataById.SuitIDList[1];
 						int nSuitAttrId9 = dataById.SuitIDList[2];
 						int nSuitAttrId10 = dataById.SuitIDList[3];
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId7);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId8);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId9);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId10);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId7);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId8);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId9);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId10);
 					}
 					else if (count == 10)
 					{
@@ -952,16 +952,16 @@ public class JieYuanData
 						int nSuitAttrId13 = dataById.SuitIDList[2];
 						int nSuitAttrId14 = dataById.SuitIDList[3];
 						int nSuitAttrId15 = dataById.SuitIDList[4];
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId11);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId12);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId13);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId14);
-						num += (float)this.GetSuitAttrCombatPower(nSuitAttrId15);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId11);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId12);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId13);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId14);
+						fPower += (float)this.GetSuitAttrCombatPower(nSuitAttrId15);
 					}
 				}
 			}
 		}
-		return (int)num;
+		return (int)fPower;
 	}
 
 	public int GetBasicCombatPowerByUnit(WELTATROJieYuanItemUnit vUnit)
@@ -971,29 +971,29 @@ public class JieYuanData
 		{
 			return 0;
 		}
-		int num = 0;
+		int nPower = 0;
 		for (int i = 0; i < dataById.BaseAttrIdList.Count; i++)
 		{
-			int num2 = dataById.BaseAttrIdList[i];
-			if (num2 >= 0)
+			int nAttrId = dataById.BaseAttrIdList[i];
+			if (nAttrId >= 0)
 			{
-				int num3 = dataById.BaseAttrValueList[i];
-				if (num3 >= 0)
+				int nAttrValue = dataById.BaseAttrValueList[i];
+				if (nAttrValue >= 0)
 				{
-					Tab_AttrPowerBase dataById2 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(num2);
+					Tab_AttrPowerBase dataById2 = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(nAttrId);
 					// Each base attribute counts as its value times that attribute's power ratio,
 					// cut to an int per attribute: value 150 at ratio 1.5 adds 225.
-					int num4 = (int)((float)num3 * dataById2.Ratio);
-					num += num4;
+					int nAttrPower = (int)((float)nAttrValue * dataById2.Ratio);
+					nPower += nAttrPower;
 				}
 			}
 		}
-		return num;
+		return nPower;
 	}
 
 	private int GetSuitAttrCombatPower(int nSuitAttrId)
 	{
-		float num = 0f;
+		float fPower = 0f;
 		Tab_JieYuanSuit dataById = DataInstance<Tab_JieYuanSuit>.Instance.GetDataById(nSuitAttrId);
 		if (dataById == null)
 		{
@@ -1001,21 +1001,21 @@ public class JieYuanData
 		}
 		for (int i = 0; i < dataById.AttrIdList.Count; i++)
 		{
-			int num2 = dataById.AttrIdList[i];
-			int num3 = dataById.AttrValueList[i];
-			if (num2 >= 0)
+			int nAttrId = dataById.AttrIdList[i];
+			int nAttrValue = dataById.AttrValueList[i];
+			if (nAttrId >= 0)
 			{
-				num += (float)MyUtility.CalcCombatPowerByAdd(num3, num2);
+				fPower += (float)MyUtility.CalcCombatPowerByAdd(nAttrValue, nAttrId);
 			}
 		}
-		return (int)num;
+		return (int)fPower;
 	}
 
 	public int GetCombatPowerBySuit(int nSuitId)
 	{
 		// Sums every tier of the suit whether or not it is active, giving the full-set power for
 		// display.
-		float num = 0f;
+		float fPower = 0f;
 		Tab_JieYuanSuitInfo dataById = DataInstance<Tab_JieYuanSuitInfo>.Instance.GetDataById(nSuitId);
 		if (dataById == null)
 		{
@@ -1023,23 +1023,23 @@ public class JieYuanData
 		}
 		for (int i = 0; i < dataById.SuitIDList.Count; i++)
 		{
-			int num2 = dataById.SuitIDList[i];
-			if (num2 >= 0)
+			int nSuitAttrId = dataById.SuitIDList[i];
+			if (nSuitAttrId >= 0)
 			{
-				Tab_JieYuanSuit dataById2 = DataInstance<Tab_JieYuanSuit>.Instance.GetDataById(num2);
+				Tab_JieYuanSuit dataById2 = DataInstance<Tab_JieYuanSuit>.Instance.GetDataById(nSuitAttrId);
 				if (dataById2 != null)
 				{
 					for (int j = 0; j < dataById2.AttrIdList.Count; j++)
 					{
 						if (dataById2.AttrIdList[j] >= 0)
 						{
-							num += (float)MyUtility.CalcCombatPowerByAdd(dataById2.AttrValueList[j], dataById2.AttrIdList[j]);
+							fPower += (float)MyUtility.CalcCombatPowerByAdd(dataById2.AttrValueList[j], dataById2.AttrIdList[j]);
 						}
 					}
 				}
 			}
 		}
-		return (int)num;
+		return (int)fPower;
 	}
 
 	public bool IsBagFull()
@@ -1089,7 +1089,7 @@ public class JieYuanData
 		}
 		// Same key scheme as the red-point check, one level ahead: component 3 at level 12 needs
 		// row 3013 to exist. A MaxLevelUp of zero or less means the table sets no cap.
-		int num = this.StrengthenLevel[dataById.Component - 1];
-		return DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(dataById.Component * 1000 + num + 1) != null && (dataById.MaxLevelUp <= 0 || dataById.MaxLevelUp > num);
+		int nLevel = this.StrengthenLevel[dataById.Component - 1];
+		return DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(dataById.Component * 1000 + nLevel + 1) != null && (dataById.MaxLevelUp <= 0 || dataById.MaxLevelUp > nLevel);
 	}
 }
