@@ -413,11 +413,11 @@ public class NewFittingUILogic : ComponentBase
 		{
 			return -1;
 		}
-		int num = (AvatarData.CheckFittingLevelUpRedPoint(x.Id) ? 1 : 0);
-		int num2 = (AvatarData.CheckFittingLevelUpRedPoint(y.Id) ? 1 : 0);
-		if (num != num2)
+		int xRedPoint = (AvatarData.CheckFittingLevelUpRedPoint(x.Id) ? 1 : 0);
+		int yRedPoint = (AvatarData.CheckFittingLevelUpRedPoint(y.Id) ? 1 : 0);
+		if (xRedPoint != yRedPoint)
 		{
-			if (num == 0)
+			if (xRedPoint == 0)
 			{
 				return 1;
 			}
@@ -499,7 +499,7 @@ public class NewFittingUILogic : ComponentBase
 
 	private void CreateLeftTypeList()
 	{
-		int num = 0;
+		int shownCount = 0;
 		GameObject gameObject = null;
 		List<Tab_FittingType> listData = DataInstance<Tab_FittingType>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
@@ -508,16 +508,16 @@ public class NewFittingUILogic : ComponentBase
 			// A category is shown only when its function flag is open for the player.
 			if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, tab_FittingType.FunctionID))
 			{
-				gameObject = UITool.GetOrCreateGo(num, m_LeftTypeList.transform, m_LeftTypeInfo);
+				gameObject = UITool.GetOrCreateGo(shownCount, m_LeftTypeList.transform, m_LeftTypeInfo);
 				gameObject.name = tab_FittingType.Id.ToString();
 				UIEventListener.Get(gameObject).onClick = OnLeftTypeBtnClick;
 				CheckAndAddComp<NewFittingTypeItem>(gameObject).OnInitData(tab_FittingType);
-				num++;
+				shownCount++;
 			}
 		}
 		// Pooled children beyond the count built are hidden, not destroyed, so the objects can be
 		// reused on a rebuild.
-		UITool.SetChildActiveFalse(num, m_LeftTypeList.transform);
+		UITool.SetChildActiveFalse(shownCount, m_LeftTypeList.transform);
 		if (m_LeftTypeList.transform.childCount <= 0)
 		{
 			return;
@@ -567,20 +567,20 @@ public class NewFittingUILogic : ComponentBase
 		{
 			return;
 		}
-		int num = AvatarData.AvatarExp;
+		int shownExp = AvatarData.AvatarExp;
 		// At the top level, where no next row exists, the bar is shown full whatever the stored
 		// experience is.
 		if (DataInstance<Tab_PlayerSkinLevelUp>.Instance.GetDataById(AvatarData.AvatarLevel + 1) == null)
 		{
-			num = dataById.Exp;
+			shownExp = dataById.Exp;
 		}
 		// Example: 300 experience against a requirement of 1200 gives a 0.25 fill; values above 1
 		// are clamped.
-		float num2 = (float)num / (float)dataById.Exp;
-		num2 = Mathf.Clamp01(num2);
-		m_AvatarExpBar.Set(num2);
+		float fillValue = (float)shownExp / (float)dataById.Exp;
+		fillValue = Mathf.Clamp01(fillValue);
+		m_AvatarExpBar.Set(fillValue);
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		stringBuilder.Append(num);
+		stringBuilder.Append(shownExp);
 		stringBuilder.Append("/");
 		stringBuilder.Append(dataById.Exp);
 		string str = stringBuilder.ToString();
@@ -633,9 +633,9 @@ public class NewFittingUILogic : ComponentBase
 			InitAvatarLevelPanel();
 			return;
 		}
-		float num = (float)m_OldExp / (float)exp;
-		num = Mathf.Clamp01(num);
-		m_AvatarExpBar.Set(num);
+		float fillValue = (float)m_OldExp / (float)exp;
+		fillValue = Mathf.Clamp01(fillValue);
+		m_AvatarExpBar.Set(fillValue);
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append(m_OldExp);
 		stringBuilder.Append("/");
@@ -658,20 +658,20 @@ public class NewFittingUILogic : ComponentBase
 		{
 			return;
 		}
-		float num = 0f;
+		float combatValue = 0f;
 		for (int i = 0; i < dataById.AttrIdList.Count; i++)
 		{
-			int num2 = dataById.AttrIdList[i];
-			if (num2 >= 0)
+			int attrId = dataById.AttrIdList[i];
+			if (attrId >= 0)
 			{
 				// Combat value is the sum of each attribute value times its power ratio. Example:
 				// values 100 and 50 with ratios 2 and 3 give 350. Negative attribute ids mark
 				// unused slots.
-				num += (float)(dataById.AttrValueList[i] * DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(num2).Ratio);
+				combatValue += (float)(dataById.AttrValueList[i] * DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(attrId).Ratio);
 			}
 		}
 		// The sum is truncated toward zero, not rounded, before it is shown.
-		UIManager.SetLabel(m_CombatValue, ((long)num).ToString());
+		UIManager.SetLabel(m_CombatValue, ((long)combatValue).ToString());
 	}
 
 	private void UpdateCenterPanel()
@@ -691,19 +691,19 @@ public class NewFittingUILogic : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int shownCount = 0;
 		GameObject gameObject = null;
 		for (int i = 0; i < list.Count; i++)
 		{
-			gameObject = UITool.GetOrCreateGo(num, m_RightPageGrid.transform, m_RightItem);
+			gameObject = UITool.GetOrCreateGo(shownCount, m_RightPageGrid.transform, m_RightItem);
 			gameObject.name = list[i].Id.ToString();
 			UIEventListener.Get(gameObject).onClick = OnFittingUnitClick;
 			NewFittingRightItem newFittingRightItem = CheckAndAddComp<NewFittingRightItem>(gameObject);
 			newFittingRightItem.Init(list[i]);
 			SetItemSelect(newFittingRightItem, list[i], false);
-			num++;
+			shownCount++;
 		}
-		UITool.SetChildActiveFalse(num, m_RightPageGrid.transform);
+		UITool.SetChildActiveFalse(shownCount, m_RightPageGrid.transform);
 		m_RightPageGrid.Reposition();
 		m_RightPageSV.ResetPosition();
 		// A pending jump target takes priority over the first item and is cleared once used, so it
@@ -746,12 +746,12 @@ public class NewFittingUILogic : ComponentBase
 
 	private bool ChangeItemSelect(int nSelectId)
 	{
-		int num = -1;
+		int curNodeId = -1;
 		if (Singleton<FittingManager>.Instance.CurrentFittingNode != null)
 		{
-			num = Singleton<FittingManager>.Instance.CurrentFittingNode.Id;
+			curNodeId = Singleton<FittingManager>.Instance.CurrentFittingNode.Id;
 		}
-		if (num == nSelectId)
+		if (curNodeId == nSelectId)
 		{
 			return true;
 		}
@@ -1136,10 +1136,10 @@ public class NewFittingUILogic : ComponentBase
 			return;
 		}
 		UpdateRightAttrGrid(avatarStarLevelId, opAttrSmallLevel, opAttrLevel);
-		bool flag2 = AvatarData.IsAvatarStarMaxLevel(avatarStarLevelId, opAttrSmallLevel);
-		m_maxLevel.SetActive(flag2);
-		m_itemRoot.SetActive(!flag2);
-		m_levelUpBtn.gameObject.SetActive(!flag2 && opAttrLevel > 0);
+		bool isMaxLevel = AvatarData.IsAvatarStarMaxLevel(avatarStarLevelId, opAttrSmallLevel);
+		m_maxLevel.SetActive(isMaxLevel);
+		m_itemRoot.SetActive(!isMaxLevel);
+		m_levelUpBtn.gameObject.SetActive(!isMaxLevel && opAttrLevel > 0);
 		m_starRoot.SetActive(false);
 		m_itemCtrl.gameObject.SetActive(true);
 		// A level of zero or less means the item is not unlocked yet, so the panel shows the
@@ -1217,7 +1217,7 @@ public class NewFittingUILogic : ComponentBase
 		{
 			m_RightNameLabel.text = m_FittingBase.Name + "+" + opAttrLevel;
 		}
-		if (!flag2)
+		if (!isMaxLevel)
 		{
 			// Level-up cost lists are indexed by the same fake object index as m_curFakeObjIndex,
 			// so every row must have an entry for each index.
@@ -1268,12 +1268,12 @@ public class NewFittingUILogic : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int shownCount = 0;
 		for (int i = 0; i < dataById.AttrIDList.Count; i++)
 		{
-			int num2 = dataById.AttrIDList[i];
-			int num3 = dataById.AttrValueList[i];
-			if (num2 < 0 || num3 < 0)
+			int attrId = dataById.AttrIDList[i];
+			int attrValue = dataById.AttrValueList[i];
+			if (attrId < 0 || attrValue < 0)
 			{
 				continue;
 			}
@@ -1281,28 +1281,28 @@ public class NewFittingUILogic : ComponentBase
 			{
 				// Per-level growth is counted from the row's MinLevel. Example: base 10, increase
 				// 2, MinLevel 1, small level 4 gives 10 + 2*3 = 16.
-				int num4 = smallLevel - dataById.MinLevel;
-				num3 += dataById.AttrValueIncList[i] * num4;
+				int levelOffset = smallLevel - dataById.MinLevel;
+				attrValue += dataById.AttrValueIncList[i] * levelOffset;
 			}
 			// Labels are reused by position; only valid attributes take a slot, and unused
 			// trailing slots are hidden afterwards.
-			Transform transform = m_attrShow.transform.GetChild(num);
+			Transform transform = m_attrShow.transform.GetChild(shownCount);
 			if (transform != null)
 			{
 				if (!transform.gameObject.activeSelf)
 				{
 					transform.gameObject.SetActive(true);
 				}
-				transform.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(num2);
+				transform.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(attrId);
 			}
 			transform = transform.GetChild(0);
 			if (transform != null)
 			{
-				transform.GetComponent<UILabel>().text = UIManager.GetAttrValueTxt(num3, (EPropertyType)num2);
+				transform.GetComponent<UILabel>().text = UIManager.GetAttrValueTxt(attrValue, (EPropertyType)attrId);
 			}
-			num++;
+			shownCount++;
 		}
-		UITool.SetChildActiveFalse(num, m_attrShow.transform);
+		UITool.SetChildActiveFalse(shownCount, m_attrShow.transform);
 	}
 
 	private void OnStarLevelUp(int unitId, int fittingType)
@@ -1330,13 +1330,13 @@ public class NewFittingUILogic : ComponentBase
 
 	private void UpdateLevelUpBtnRedPoint()
 	{
-		bool flag = false;
+		bool showRedPoint = false;
 		if (m_levelUpBtn.activeSelf)
 		{
 			// The red point is updated only while the button is visible, so it can keep its last
 			// state when the button is hidden.
-			flag = AvatarData.CheckFittingLevelUpRedPoint(m_FittingBase.Id);
-			m_BtnRedPoint.SetActive(flag);
+			showRedPoint = AvatarData.CheckFittingLevelUpRedPoint(m_FittingBase.Id);
+			m_BtnRedPoint.SetActive(showRedPoint);
 		}
 	}
 
