@@ -332,20 +332,20 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		m_heroArrowTr.localPosition = WorldPositConvertToPanelLocalPosit(MainPlayer.Position.x, MainPlayer.Position.z);
 		float x = m_miniMapBgTexture.transform.localPosition.x;
 		float y = m_miniMapBgTexture.transform.localPosition.y;
-		float num = 0.25f;
-		if (m_heroArrowTr.localPosition.x > (float)m_mapBgLogicSprite.width * num)
+		float edgeRatio = 0.25f;
+		if (m_heroArrowTr.localPosition.x > (float)m_mapBgLogicSprite.width * edgeRatio)
 		{
 			x = -DIFF_X_OF_ZOOM_PANEL;
 		}
-		if (m_heroArrowTr.localPosition.x < (float)(-m_mapBgLogicSprite.width) * num)
+		if (m_heroArrowTr.localPosition.x < (float)(-m_mapBgLogicSprite.width) * edgeRatio)
 		{
 			x = DIFF_X_OF_ZOOM_PANEL;
 		}
-		if (m_heroArrowTr.localPosition.y > (float)m_mapBgLogicSprite.height * num)
+		if (m_heroArrowTr.localPosition.y > (float)m_mapBgLogicSprite.height * edgeRatio)
 		{
 			y = -DIFF_Y_OF_ZOOM_PANEL;
 		}
-		if (m_heroArrowTr.localPosition.y < (float)(-m_mapBgLogicSprite.height) * num)
+		if (m_heroArrowTr.localPosition.y < (float)(-m_mapBgLogicSprite.height) * edgeRatio)
 		{
 			y = DIFF_Y_OF_ZOOM_PANEL;
 		}
@@ -389,10 +389,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		m_isCanClick = true;
 		m_isInitSceneBtn = false;
 		m_miniMapData = GameManager.gameManager.PlayerDataPool.MiniMapData;
-		int num = 0;
+		int panelIndex = 0;
 		m_arrPanels = new GameObject[2];
-		m_arrPanels[num++] = m_plnZone;
-		m_arrPanels[num++] = m_plnWorld;
+		m_arrPanels[panelIndex++] = m_plnZone;
+		m_arrPanels[panelIndex++] = m_plnWorld;
 		m_nSceneId = nSceneId;
 		m_currentSceneClassData = DataInstance<Tab_SceneClass>.Instance.GetDataById(m_nSceneId);
 		// The dot spacing scales with map size: SceneMapLogicWidth / 256 * 5. For example, a
@@ -508,9 +508,9 @@ public class KuaFuChiJiMapPanel : ComponentBase
 	/// </summary>
 	private Vector3 WorldPositConvertToPanelLocalPosit(float worldX, float worldZ)
 	{
-		float num = (float)m_miniMapBgTexture.width * worldX / m_sceneLogicWidth;
-		float num2 = (float)m_miniMapBgTexture.height * worldZ / m_sceneLogicHeight;
-		return new Vector3((float)(-m_miniMapBgTexture.width) * 0.5f + num, (float)(-m_miniMapBgTexture.height) * 0.5f + num2, 0f);
+		float offsetX = (float)m_miniMapBgTexture.width * worldX / m_sceneLogicWidth;
+		float offsetY = (float)m_miniMapBgTexture.height * worldZ / m_sceneLogicHeight;
+		return new Vector3((float)(-m_miniMapBgTexture.width) * 0.5f + offsetX, (float)(-m_miniMapBgTexture.height) * 0.5f + offsetY, 0f);
 	}
 
 	private void DrawTransferPoints()
@@ -683,11 +683,11 @@ public class KuaFuChiJiMapPanel : ComponentBase
 	private void LittleMapPanelOnClick(GameObject go)
 	{
 		Vector2 touchPoint = GetTouchPoint(m_miniMapBgTexture);
-		float num = m_sceneLogicWidth * touchPoint.x / (float)m_miniMapBgTexture.width;
-		float num2 = m_sceneLogicHeight * touchPoint.y / (float)m_miniMapBgTexture.height;
-		num = Mathf.Clamp(num, 0f, m_sceneLogicWidth);
-		num2 = Mathf.Clamp(num2, 0f, m_sceneLogicHeight);
-		PlayerMoveTo(num, 0f, num2, MiniMapData.eZoneTargetType.ZIT_NONE, -1);
+		float sceneX = m_sceneLogicWidth * touchPoint.x / (float)m_miniMapBgTexture.width;
+		float sceneZ = m_sceneLogicHeight * touchPoint.y / (float)m_miniMapBgTexture.height;
+		sceneX = Mathf.Clamp(sceneX, 0f, m_sceneLogicWidth);
+		sceneZ = Mathf.Clamp(sceneZ, 0f, m_sceneLogicHeight);
+		PlayerMoveTo(sceneX, 0f, sceneZ, MiniMapData.eZoneTargetType.ZIT_NONE, -1);
 	}
 
 	private Vector2 GetTouchPoint(UIWidget vWidget)
@@ -695,8 +695,8 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		// lastHit is the point of the most recent UICamera raycast. Adding half the widget's size
 		// moves the origin from the widget centre to its bottom-left corner, matching
 		// WorldPositConvertToPanelLocalPosit.
-		Vector3 vector = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
-		return new Vector2(vector.x + (float)vWidget.width / 2f, vector.y + (float)vWidget.height / 2f);
+		Vector3 localPoint = vWidget.transform.worldToLocalMatrix.MultiplyPoint(UICamera.lastHit.point);
+		return new Vector2(localPoint.x + (float)vWidget.width / 2f, localPoint.y + (float)vWidget.height / 2f);
 	}
 
 	public void OnDragStart()
@@ -810,9 +810,9 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			return;
 		}
 		NGUITools.HideChildren(m_pathPointContainer, itemRoot01);
-		Vector3 zero = Vector3.zero;
-		Vector3 vector = Vector3.zero;
-		Vector3 vector2 = Vector3.zero;
+		Vector3 prevPoint = Vector3.zero;
+		Vector3 curPoint = Vector3.zero;
+		Vector3 nextPoint = Vector3.zero;
 		m_pathPointIndex = 0;
 		if (list.Count > 1)
 		{
@@ -824,41 +824,41 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			}
 			for (int i = 0; i < list.Count; i++)
 			{
-				vector = list[i];
+				curPoint = list[i];
 				bool isLast;
-				float num;
-				float num2;
+				float dx;
+				float dz;
 				if (i != list.Count - 1)
 				{
 					isLast = false;
-					vector2 = list[i + 1];
-					num = vector2.x - vector.x;
-					num2 = vector2.z - vector.z;
+					nextPoint = list[i + 1];
+					dx = nextPoint.x - curPoint.x;
+					dz = nextPoint.z - curPoint.z;
 				}
 				else
 				{
 					isLast = true;
-					num = vector.x - zero.x;
-					num2 = vector.z - zero.z;
+					dx = curPoint.x - prevPoint.x;
+					dz = curPoint.z - prevPoint.z;
 				}
-				float angle = (Mathf.Atan2(num2, num) * 57.29578f + 360f) % 360f;
-				MakePathPoint(vector, angle, isLast);
+				float angle = (Mathf.Atan2(dz, dx) * 57.29578f + 360f) % 360f;
+				MakePathPoint(curPoint, angle, isLast);
 				if (i != list.Count - 1)
 				{
-					PatchPoints(vector, vector2, i + 1 == list.Count - 1);
+					PatchPoints(curPoint, nextPoint, i + 1 == list.Count - 1);
 				}
-				zero = vector;
+				prevPoint = curPoint;
 			}
 			return;
 		}
 		// A single-node path points its end marker from the hero toward that node and fills the
 		// gap from the hero.
-		vector2 = list[0];
-		float num3 = vector2.x - MainPlayer.ObjTransform.position.x;
-		float num4 = vector2.z - MainPlayer.ObjTransform.position.z;
-		float angle2 = (Mathf.Atan2(num4, num3) * 57.29578f + 360f) % 360f;
-		MakePathPoint(vector2, angle2, isLast: true);
-		PatchPoints(Singleton<ObjManager>.GetInstance().MainPlayer.ObjTransform.position, vector2, isNextPointLastPoint: true);
+		nextPoint = list[0];
+		float heroDx = nextPoint.x - MainPlayer.ObjTransform.position.x;
+		float heroDz = nextPoint.z - MainPlayer.ObjTransform.position.z;
+		float angle2 = (Mathf.Atan2(heroDz, heroDx) * 57.29578f + 360f) % 360f;
+		MakePathPoint(nextPoint, angle2, isLast: true);
+		PatchPoints(Singleton<ObjManager>.GetInstance().MainPlayer.ObjTransform.position, nextPoint, isNextPointLastPoint: true);
 	}
 
 	/// <summary>
@@ -871,26 +871,26 @@ public class KuaFuChiJiMapPanel : ComponentBase
 	/// </summary>
 	private void PatchPoints(Vector3 currentPoint, Vector3 nextPoint, bool isNextPointLastPoint)
 	{
-		Vector3 vector = Vector3.zero;
+		Vector3 direction = Vector3.zero;
 		float distance2D = Garrevex.MyUtility.GetDistance2D(new Vector3(currentPoint.x, 0f, currentPoint.z), new Vector3(nextPoint.x, 0f, nextPoint.z));
-		float num = distance2D % PATH_POINT_SPACE;
-		int num2 = 0;
-		if (num >= PATH_POINT_SPACE * 0.5f)
+		float remainder = distance2D % PATH_POINT_SPACE;
+		int extraCount = 0;
+		if (remainder >= PATH_POINT_SPACE * 0.5f)
 		{
-			num2 = 1;
+			extraCount = 1;
 		}
-		int num3 = (int)(distance2D / PATH_POINT_SPACE) + num2;
-		vector = (nextPoint - currentPoint).normalized;
+		int pointCount = (int)(distance2D / PATH_POINT_SPACE) + extraCount;
+		direction = (nextPoint - currentPoint).normalized;
 		Vector3 pos = Vector3.zero;
-		Vector3 vector2 = currentPoint;
+		Vector3 lastPos = currentPoint;
 		// Atan2 returns radians. Multiplying by 57.29578 converts to degrees, and adding 360 then
 		// taking % 360 folds the result into [0, 360). For example, -90° becomes 270°.
 		float angle = (Mathf.Atan2(nextPoint.z - currentPoint.z, nextPoint.x - currentPoint.x) * 57.29578f + 360f) % 360f;
-		for (int i = 0; i < num3; i++)
+		for (int i = 0; i < pointCount; i++)
 		{
-			if (i == num3 - 1)
+			if (i == pointCount - 1)
 			{
-				pos = vector2 + vector * (Garrevex.MyUtility.GetDistance2D(vector2, nextPoint) * 0.5f);
+				pos = lastPos + direction * (Garrevex.MyUtility.GetDistance2D(lastPos, nextPoint) * 0.5f);
 				if (Garrevex.MyUtility.GetDistance2D(pos, nextPoint) < MIN_DIST_BETWEEN_TOW_POINT)
 				{
 					continue;
@@ -898,10 +898,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			}
 			else
 			{
-				pos = currentPoint + vector * (PATH_POINT_SPACE * (float)i);
+				pos = currentPoint + direction * (PATH_POINT_SPACE * (float)i);
 			}
 			MakePathPoint(pos, angle, isLast: false);
-			vector2 = pos;
+			lastPos = pos;
 		}
 	}
 
@@ -974,10 +974,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		{
 			m_monsterTipsPanel.SetActive(true);
 		}
-		// num counts the info rows: exp plus up to two drop rows. Each drop row whose level or
-		// count is -1 removes one. Exp always goes in the last row (num - 1). With only one drop
+		// rowCount counts the info rows: exp plus up to two drop rows. Each drop row whose level or
+		// count is -1 removes one. Exp always goes in the last row (rowCount - 1). With only one drop
 		// row, it sits in row 0.
-		int num = 3;
+		int rowCount = 3;
 		if (dataById.SceneType == 0)
 		{
 			m_recommendLevelValueLabel.text = dataById.RecMinLv.ToString();
@@ -988,31 +988,31 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			nEnough = m_playerData.AttrData.PMDefence >= dataById.RecMinDef;
 			SetLabelColorByEnough(m_recommendDefenceNameLabel, nEnough);
 			SetLabelColorByEnough(m_recommendDefenceValueLabel, nEnough);
-			num = 3;
-			// flag records that the second drop row is missing, so the single remaining drop row
+			rowCount = 3;
+			// secondDropMissing records that the second drop row is missing, so the single remaining drop row
 			// shows the first entry.
-			bool flag = false;
+			bool secondDropMissing = false;
 			if (dataById.ViewDroplevelList[0] == -1 || dataById.ViewDropNumList[0] == -1)
 			{
-				num--;
+				rowCount--;
 			}
 			if (dataById.ViewDroplevelList[1] == -1 || dataById.ViewDropNumList[1] == -1)
 			{
-				num--;
-				flag = true;
+				rowCount--;
+				secondDropMissing = true;
 			}
 			NGUITools.HideChildren(m_monsterInfoGrid, itemRoot05);
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < rowCount; i++)
 			{
 				GameObject child = NGUITools.GetChild(m_monsterInfoGrid.gameObject, itemRoot05, m_prfbInfoLine);
 				child.name = i.ToString();
 				child.SetActive(true);
 			}
 			m_monsterInfoGrid.Reposition();
-			SetMonsterTipsLine(EInfoLineType.Exp, num - 1, StrDictionary.GetClientDictionaryString(1667030), GetExpString(dataById.StandardExp));
-			if (num > 1 && num < 3)
+			SetMonsterTipsLine(EInfoLineType.Exp, rowCount - 1, StrDictionary.GetClientDictionaryString(1667030), GetExpString(dataById.StandardExp));
+			if (rowCount > 1 && rowCount < 3)
 			{
-				if (flag)
+				if (secondDropMissing)
 				{
 					SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.ViewDroplevelList[0]), GetEquipUnitString(dataById.ViewDropNumList[0]), dataById.ViewDroplevelList[0]);
 				}
@@ -1021,7 +1021,7 @@ public class KuaFuChiJiMapPanel : ComponentBase
 					SetMonsterTipsLine(EInfoLineType.PurPleEquip, 0, GetDropEquipName(dataById.ViewDroplevelList[1]), GetEquipUnitString(dataById.ViewDropNumList[1]));
 				}
 			}
-			else if (num == 3)
+			else if (rowCount == 3)
 			{
 				SetMonsterTipsLine(EInfoLineType.BlueEquip, 0, GetDropEquipName(dataById.ViewDroplevelList[0]), GetEquipUnitString(dataById.ViewDropNumList[0]), dataById.ViewDroplevelList[0]);
 				SetMonsterTipsLine(EInfoLineType.PurPleEquip, 1, GetDropEquipName(dataById.ViewDroplevelList[1]), GetEquipUnitString(dataById.ViewDropNumList[1]));
@@ -1039,11 +1039,11 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			nEnough = IsJieYuanPropertyEnough(dataById.RecAttrIdList[1], dataById.RecAttrValueList[1]);
 			SetLabelColorByEnough(m_recommendDefenceNameLabel, nEnough);
 			SetLabelColorByEnough(m_recommendDefenceValueLabel, nEnough);
-			num = 0;
+			rowCount = 0;
 		}
 		// The background heights follow the row count: 138/76 for 3 rows, 118/56 for 2, and 94/34
 		// for 1. Zero rows hide the sub background.
-		switch (num)
+		switch (rowCount)
 		{
 		case 3:
 			m_monsterTipsMainBg.height = 138;
@@ -1069,27 +1069,27 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		// The tip is placed in UIRoot space next to the marker. Left of -150, it flips to the
 		// marker's right side with a 50 gap. Otherwise it sits to the left, overlapping by 20.
 		// Below -50, it is raised so it is not cut off at the bottom.
-		Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(m_currentMonsterPoint.transform.position);
-		float num2 = (float)m_monsterTipsMainBg.width * 0.5f;
-		float num3 = 0f;
-		if (vector.x < -150f)
+		Vector3 markerPos = UIRoot.list[0].transform.InverseTransformPoint(m_currentMonsterPoint.transform.position);
+		float offsetX = (float)m_monsterTipsMainBg.width * 0.5f;
+		float offsetY = 0f;
+		if (markerPos.x < -150f)
 		{
-			num2 *= -1f;
-			num2 += -50f;
+			offsetX *= -1f;
+			offsetX += -50f;
 		}
 		else
 		{
-			num2 -= 20f;
+			offsetX -= 20f;
 		}
-		if (vector.y < -50f)
+		if (markerPos.y < -50f)
 		{
-			num3 = (float)(-m_monsterTipsMainBg.height) * 0.5f + 40f;
+			offsetY = (float)(-m_monsterTipsMainBg.height) * 0.5f + 40f;
 		}
 		else
 		{
-			num3 = (float)m_monsterTipsMainBg.height * 0.5f;
+			offsetY = (float)m_monsterTipsMainBg.height * 0.5f;
 		}
-		m_monsterTipsMainBg.transform.localPosition = new Vector3(vector.x - num2, vector.y - num3);
+		m_monsterTipsMainBg.transform.localPosition = new Vector3(markerPos.x - offsetX, markerPos.y - offsetY);
 	}
 
 	private PlayerData PlayerData
@@ -1162,10 +1162,10 @@ public class KuaFuChiJiMapPanel : ComponentBase
 	private string GetDropEquipName(int nStrId)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
-		int num = 29000;
-		stringBuilder.Append("#{").Append(num + nStrId)
+		int nBaseStrId = 29000;
+		stringBuilder.Append("#{").Append(nBaseStrId + nStrId)
 			.Append("}");
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(num + nStrId);
+		string clientDictionaryString = StrDictionary.GetClientDictionaryString(nBaseStrId + nStrId);
 		return stringBuilder.Remove(0, stringBuilder.Length).Append(clientDictionaryString).Append("：")
 			.ToString();
 	}
@@ -1486,39 +1486,39 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		if (!(m_mapBgLogicSprite == null))
 		{
 			UIRoot uIRoot = NGUITools.FindInParents<UIRoot>(UICamera.mainCamera.gameObject);
-			float num = 0f;
-			float num2 = 0f;
+			float designSize = 0f;
+			float screenSize = 0f;
 			// With both fit flags set, the axis used for scaling depends on whether the design
 			// aspect is wider than 1.5. The result converts UI units to screen pixels as logic
-			// size * screen size / design size. If neither flag is set, num stays 0 and the
+			// size * screen size / design size. If neither flag is set, designSize stays 0 and the
 			// division yields infinity or NaN.
 			if (uIRoot.fitWidth && uIRoot.fitHeight)
 			{
 				if ((float)uIRoot.manualWidth / uIRoot.manualHeight > 1.5f)
 				{
-					num = uIRoot.manualWidth;
-					num2 = Screen.width;
+					designSize = uIRoot.manualWidth;
+					screenSize = Screen.width;
 				}
 				else
 				{
-					num = uIRoot.manualHeight;
-					num2 = Screen.height;
+					designSize = uIRoot.manualHeight;
+					screenSize = Screen.height;
 				}
 			}
 			else if (uIRoot.fitWidth)
 			{
-				num = uIRoot.manualWidth;
-				num2 = Screen.width;
+				designSize = uIRoot.manualWidth;
+				screenSize = Screen.width;
 			}
 			else if (uIRoot.fitHeight)
 			{
-				num = uIRoot.manualHeight;
-				num2 = Screen.height;
+				designSize = uIRoot.manualHeight;
+				screenSize = Screen.height;
 			}
-			m_fMapBgScreenPhysicWidth = (float)m_mapBgLogicSprite.width * num2 / num;
-			m_fMapBgScreenPhysicHeight = (float)m_mapBgLogicSprite.height * num2 / num;
-			m_fMapBgTxtureScreenPhysicWidth = (float)m_miniMapBgTexture.width * num2 / num;
-			m_fMapBgTxtureScreenPhysicHeight = (float)m_miniMapBgTexture.height * num2 / num;
+			m_fMapBgScreenPhysicWidth = (float)m_mapBgLogicSprite.width * screenSize / designSize;
+			m_fMapBgScreenPhysicHeight = (float)m_mapBgLogicSprite.height * screenSize / designSize;
+			m_fMapBgTxtureScreenPhysicWidth = (float)m_miniMapBgTexture.width * screenSize / designSize;
+			m_fMapBgTxtureScreenPhysicHeight = (float)m_miniMapBgTexture.height * screenSize / designSize;
 		}
 	}
 
@@ -1672,28 +1672,28 @@ public class KuaFuChiJiMapPanel : ComponentBase
 			// This x offset for the shader depends only on how many digits the Id has: 3 digits
 			// give -6, 4 give -4, 5 or more give -2, and anything else keeps -8. For example, Id
 			// 250 with PosX 100 sends (100 - 6) / 512 ≈ 0.184 as Point_X_Pos.
-			int num = -8;
+			int posXOffset = -8;
 			if (dataById.Id / 10 > 0)
 			{
-				num = -8;
+				posXOffset = -8;
 			}
 			if (dataById.Id / 100 > 0)
 			{
-				num = -6;
+				posXOffset = -6;
 			}
 			if (dataById.Id / 1000 > 0)
 			{
-				num = -4;
+				posXOffset = -4;
 			}
 			if (dataById.Id / 10000 > 0)
 			{
-				num = -2;
+				posXOffset = -2;
 			}
 			// The shader takes the current circle's centre and radius divided by 512, so these
 			// values are fractions of a 512-unit span rather than panel pixels. The bg object is
 			// hidden first and shown again only after all three values are set.
 			Material material = transform.parent.Find("bg").GetComponent<UITexture>().material;
-			material.SetFloat(ShaderProp.Point_X_Pos, (float)(dataById.PosX + num) / 512f);
+			material.SetFloat(ShaderProp.Point_X_Pos, (float)(dataById.PosX + posXOffset) / 512f);
 			material.SetFloat(ShaderProp.Point_Y_Pos, (float)dataById.PosY / 512f);
 			material.SetFloat(ShaderProp.Radius, (float)dataById.Radii / 512f);
 			transform.parent.Find("bg").gameObject.SetActive(value: true);
