@@ -172,16 +172,16 @@ public class MissionLogic_Section : MissionLogic_Base
 		{
 			// The panel moves left by one cellWidth per column, so the nearest column is -x /
 			// cellWidth rounded, then clamped to the grid.
-			int num = Mathf.RoundToInt(0f - m_SectionScrollView.transform.localPosition.x / m_SectionGrid.cellWidth);
-			if (num < 0)
+			int nearestIndex = Mathf.RoundToInt(0f - m_SectionScrollView.transform.localPosition.x / m_SectionGrid.cellWidth);
+			if (nearestIndex < 0)
 			{
-				num = 0;
+				nearestIndex = 0;
 			}
-			else if (num >= m_SectionGrid.GetChildList().Count)
+			else if (nearestIndex >= m_SectionGrid.GetChildList().Count)
 			{
-				num = m_SectionGrid.GetChildList().Count - 1;
+				nearestIndex = m_SectionGrid.GetChildList().Count - 1;
 			}
-			OnSectionCenter(m_SectionGrid.GetChild(num)?.gameObject);
+			OnSectionCenter(m_SectionGrid.GetChild(nearestIndex)?.gameObject);
 		}
 		else if (sectionMoveCor != null)
 		{
@@ -259,9 +259,9 @@ public class MissionLogic_Section : MissionLogic_Base
 				GameObject gameObject2 = transform2.GetChild(j).gameObject;
 				// The bonus grid has a fixed number of slots; an item ID of -1 marks an empty slot
 				// and hides it.
-				int num = dataById2.RewardItemIDList[j];
-				int num2 = dataById2.RewardItemNumList[j];
-				if (num == -1)
+				int itemId = dataById2.RewardItemIDList[j];
+				int itemCount = dataById2.RewardItemNumList[j];
+				if (itemId == -1)
 				{
 					gameObject2.SetActive(value: false);
 					continue;
@@ -269,34 +269,34 @@ public class MissionLogic_Section : MissionLogic_Base
 				gameObject2.SetActive(value: true);
 				SectionRewardItem sectionRewardItem = CheckAndAddComp<SectionRewardItem>(gameObject2);
 				CItem cItem = new CItem();
-				cItem.ItemId = num;
-				cItem.ItemCount = num2;
+				cItem.ItemId = itemId;
+				cItem.ItemCount = itemCount;
 				CItem item = cItem;
 				sectionRewardItem.Init(item, false);
 			}
 			m_BonusGrid.Reposition();
 		}
-		int num3 = 0;
+		int progressPercent = 0;
 		int missionSectionProc = GameManager.gameManager.PlayerDataPool.MissionSectionData.MissionSectionProc;
 		// Selected chapter is the current one: show its own percent; an earlier chapter counts as
 		// 100%; a later one stays at 0%.
 		if (missionSectionProc / 1000 == m_nSelectSectionId)
 		{
-			num3 = missionSectionProc % 1000;
+			progressPercent = missionSectionProc % 1000;
 		}
 		else if (missionSectionProc / 1000 > m_nSelectSectionId)
 		{
-			num3 = 100;
+			progressPercent = 100;
 		}
-		m_Progress.value = (float)num3 / 100f;
-		m_ProgressLabel.text = string.Format("{0}%", num3);
+		m_Progress.value = (float)progressPercent / 100f;
+		m_ProgressLabel.text = string.Format("{0}%", progressPercent);
 		// Reward claimed flags are a bitfield indexed from chapter 1 at bit 0.
 		bool bitFlag = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.MissionSectionData.MissionSectionReward, m_nSelectSectionId - 1);
 		m_GetIcon.SetActive(bitFlag);
 		UILabel component = m_GetBtn.transform.Find("Label").GetComponent<UILabel>();
 		// Claim button only when the chapter is at 100% and not yet claimed; otherwise the greyed
 		// twin shows, or neither once claimed.
-		if (!bitFlag && num3 == 100)
+		if (!bitFlag && progressPercent == 100)
 		{
 			m_GetBtn.GetComponent<UIButton>().SetState(UIButtonColor.State.Normal, immediate: true);
 			m_GetBtn.GetComponent<UIButton>().isEnabled = true;
@@ -337,28 +337,28 @@ public class MissionLogic_Section : MissionLogic_Base
 		m_nSelectSectionIndex = vCenterItem.Index;
 		// Target x for a column is -index * cellWidth, the same mapping OnSectionPressCall reads
 		// back.
-		float num = (float)(-vCenterItem.Index) * m_SectionGrid.cellWidth;
-		float num2 = m_SectionScrollView.transform.localPosition.x;
-		float num3 = num - num2;
-		if (num3 <= float.Epsilon && num3 >= -float.Epsilon)
+		float targetX = (float)(-vCenterItem.Index) * m_SectionGrid.cellWidth;
+		float startX = m_SectionScrollView.transform.localPosition.x;
+		float distance = targetX - startX;
+		if (distance <= float.Epsilon && distance >= -float.Epsilon)
 		{
 			yield break;
 		}
 		// Step count is distance / 10, clamped to 2..10; a 250-unit move takes 10 steps, a 15-unit
 		// move takes 2.
-		int num4 = Convert.ToInt32(Mathf.Abs(num3 / 10f));
-		if (num4 > 10)
+		int stepCount = Convert.ToInt32(Mathf.Abs(distance / 10f));
+		if (stepCount > 10)
 		{
-			num4 = 10;
+			stepCount = 10;
 		}
-		else if (num4 < 2)
+		else if (stepCount < 2)
 		{
-			num4 = 2;
+			stepCount = 2;
 		}
 		m_SectionScrollView.StopScroll();
-		for (int i = 0; i <= num4; i++)
+		for (int i = 0; i <= stepCount; i++)
 		{
-			m_SectionScrollView.transform.localPosition = new Vector3(num3 * (float)i / (float)num4 + num2, m_SectionScrollView.transform.localPosition.y, m_SectionScrollView.transform.localPosition.z);
+			m_SectionScrollView.transform.localPosition = new Vector3(distance * (float)i / (float)stepCount + startX, m_SectionScrollView.transform.localPosition.y, m_SectionScrollView.transform.localPosition.z);
 			// The clip offset must move opposite the panel or the visible content would slide with
 			// it.
 			m_SectionScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f - m_SectionScrollView.transform.localPosition.x, m_SectionScrollView.GetComponent<UIPanel>().clipOffset.y);
@@ -394,7 +394,7 @@ public class MissionLogic_Section : MissionLogic_Base
 
 	private void InitSections()
 	{
-		int num = 0;
+		int sectionCount = 0;
 		System.Collections.Generic.List<Tab_MissionSectionReward> listData = DataInstance<Tab_MissionSectionReward>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -423,7 +423,7 @@ public class MissionLogic_Section : MissionLogic_Base
 				m_CurrentSectionName.text = listData[i].Name;
 				m_CurrentSectionNum.text = listData[i].SectionOrder;
 			}
-			num++;
+			sectionCount++;
 		}
 		m_SectionGrid.Reposition();
 		m_EffectGrid.Reposition();
@@ -443,37 +443,37 @@ public class MissionLogic_Section : MissionLogic_Base
 			OnSectionCenter(m_SectionGridTr.GetChild(m_SectionGridTr.childCount - 1).gameObject);
 			return;
 		}
-		int num;
+		int sectionId;
 		switch (selectType)
 		{
 		case SelectType.FirstReward:
 			if (m_sectionData.IsCanGetSectionReward())
 			{
-				num = m_sectionData.MissionSectionIdOfUnGetReward;
+				sectionId = m_sectionData.MissionSectionIdOfUnGetReward;
 				break;
 			}
-			num = m_sectionData.MissionSectionId;
+			sectionId = m_sectionData.MissionSectionId;
 			break;
 		case SelectType.Next:
 			if (DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(m_nSelectSectionId + 1) != null)
 			{
-				num = m_nSelectSectionId + 1;
+				sectionId = m_nSelectSectionId + 1;
 				break;
 			}
-			num = m_sectionData.MissionSectionId;
+			sectionId = m_sectionData.MissionSectionId;
 			break;
 		case SelectType.ResetSelected:
-			num = m_nSelectSectionId;
+			sectionId = m_nSelectSectionId;
 			break;
 		default:
-			num = m_sectionData.MissionSectionId;
+			sectionId = m_sectionData.MissionSectionId;
 			break;
 		}
-		if (DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(num) == null)
+		if (DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(sectionId) == null)
 		{
-			num = m_sectionData.MissionSectionId;
+			sectionId = m_sectionData.MissionSectionId;
 		}
-		if (DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(num) == null)
+		if (DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(sectionId) == null)
 		{
 			OnSectionCenter(m_SectionGridTr.GetChild(m_SectionGridTr.childCount - 1).gameObject);
 		}
@@ -481,7 +481,7 @@ public class MissionLogic_Section : MissionLogic_Base
 		{
 			// Chapter N sits at grid child N - 1, by the same ID-to-index rule used in
 			// InitSections.
-			OnSectionCenter(m_SectionGridTr.GetChild(num - 1).gameObject);
+			OnSectionCenter(m_SectionGridTr.GetChild(sectionId - 1).gameObject);
 		}
 	}
 
