@@ -121,7 +121,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 			cg_MergeRankActivity_Ask.ActivityId = this.m_CurActivityID;
 			NetworkSystem.Instance.SendMessage<CG_MergeRankActivity_Ask>(cg_MergeRankActivity_Ask);
 			this.InitTitle(activityDataByBaseId.Kind);
-			int num = 0;
+			int rankRowCount = 0;
 			List<Tab_MergeRankReward> listData = DataInstance<Tab_MergeRankReward>.Instance.ListData;
 			for (int i = 0; i < listData.Count; i++)
 			{
@@ -141,11 +141,11 @@ public class MergeConsumeRankUILogic : ComponentBase
 					}
 					else
 					{
-						// num counts only rank rows, so grid slots stay contiguous even when daily
+						// rankRowCount counts only rank rows, so grid slots stay contiguous even when daily
 						// rows are mixed in.
-						GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_RightGrid.transform, this.m_RightItemInfo, true);
+						GameObject orCreateGo = UITool.GetOrCreateGo(rankRowCount, this.m_RightGrid.transform, this.m_RightItemInfo, true);
 						orCreateGo.CheckAndAddComp<MergeRankAwardItem>(true, null).OnInitData(tab_MergeRankReward, this.m_CurActivityID);
-						num++;
+						rankRowCount++;
 						bool flag4 = tab_MergeRankReward.showModelId > 0;
 						if (flag4)
 						{
@@ -162,7 +162,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 					}
 				}
 			}
-			UITool.SetChildActiveFalse(num, this.m_RightGrid.transform);
+			UITool.SetChildActiveFalse(rankRowCount, this.m_RightGrid.transform);
 			this.m_RightGrid.Reposition();
 			this.m_RightScrollView.ResetPosition();
 			// StartTime and EndTime are DateTime ticks.
@@ -206,7 +206,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 	/// </summary>
 	private void CheckScrollViewPosition()
 	{
-		int num = 0;
+		int targetIndex = 0;
 		for (int i = 0; i < this.m_RightGrid.transform.childCount; i++)
 		{
 			Transform child = this.m_RightGrid.transform.GetChild(i);
@@ -218,27 +218,27 @@ public class MergeConsumeRankUILogic : ComponentBase
 				if (flag2)
 				{
 					// i counts inactive children too, so the offset is measured in grid slots.
-					num = i;
+					targetIndex = i;
 					break;
 				}
 			}
 		}
 		// Offset is index times row height. Example: with cellHeight 100 and a match at index 8,
 		// the offset is 800.
-		int num2 = (int)((float)num * this.m_RightGrid.cellHeight);
+		int offsetY = (int)((float)targetIndex * this.m_RightGrid.cellHeight);
 		// The cap keeps the last rows from scrolling past the view, allowing about four visible
 		// rows plus 48 px of padding. With 10 children and cellHeight 100, the cap is 648. With
 		// fewer than 4 children it is held at 0, so the list stays at the top.
-		int num3 = Mathf.Max(0, (int)this.m_RightGrid.cellHeight * (this.m_RightGrid.transform.childCount - 4) + 48);
-		bool flag3 = num2 > num3;
+		int maxOffsetY = Mathf.Max(0, (int)this.m_RightGrid.cellHeight * (this.m_RightGrid.transform.childCount - 4) + 48);
+		bool flag3 = offsetY > maxOffsetY;
 		if (flag3)
 		{
-			num2 = num3;
+			offsetY = maxOffsetY;
 		}
-		this.m_RightScrollView.transform.localPosition = new Vector2(0f, (float)num2);
+		this.m_RightScrollView.transform.localPosition = new Vector2(0f, (float)offsetY);
 		// The clip offset moves opposite to the panel position, so the content stays put while the
 		// visible window slides.
-		this.m_RightScrollView.transform.GetComponent<UIPanel>().clipOffset = new Vector2(0f, (float)(-(float)num2));
+		this.m_RightScrollView.transform.GetComponent<UIPanel>().clipOffset = new Vector2(0f, (float)(-(float)offsetY));
 	}
 
 	/// <summary>
