@@ -3,7 +3,7 @@ using Games.GlobeDefine;
 using UnityEngine;
 using Xunit;
 
-// Job 23 (issue 24): no id in the code opens the battle-armour window (the top-left menu opens it from
+// Job 23: no id in the code opens the battle-armour window (the top-left menu opens it from
 // table data), so it is bound here as UIManager binds it; the season tip's history button fires
 // Event_ShowZhanJiaHistroyPanel, and the window shows its history page. The season window (592) opens
 // from the top-right menu.
