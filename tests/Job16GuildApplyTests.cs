@@ -33,7 +33,7 @@ public class Job16GuildApplyTests
         // A click on the link applies (ChatTool.OnClickLink).
         Game.Click(link.gameObject);
         Assert.True(Game.FramesUntil(() => player.ApplyGuildId.Contains(5002), 300), "the apply answer was not stored");
-        UIManager.CloseUI((int)EUIID.EUID_GuildListPanel);
+        UIManager.CloseUI(EUIID.EUID_GuildListPanel);
         Job28FunctionOpenTests.CloseMenu();
         // Back in Pines, as the later guild tests find the player.
         guild.SendAgreeJoinGuildMsg(5001, 10001, true);

@@ -300,9 +300,9 @@ public class Job19ActivityTests
         UIManager.CloseUI(UIInfo.HelpTipsUI);
         // The ten draw opens the draw's result panel, which offers the ten draw under the same label.
         Game.Click(window.m_lstUIButton[3].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
-        Assert.Equal("Pray 10 times", UIManager.GetUIByUIInfo((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>().m_lstLabel[2].text);
-        UIManager.CloseUI((int)EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
+        Assert.Equal("Pray 10 times", UIManager.GetUIByUIInfo(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>().m_lstLabel[2].text);
+        UIManager.CloseUI(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
         UIManager.CloseUI(ActivityPrayUI);
     }
 
