@@ -173,7 +173,7 @@ namespace GameServer
             }
             if (type.IsPrimitive || type == typeof(decimal))
             {
-                return ChangeType(json.ValueKind == JsonValueKind.String ? json.GetString() : (object)json.GetRawText(), type);
+                return ChangeType(json.ValueKind == JsonValueKind.String ? json.GetString() : json.GetRawText(), type);
             }
             if (type.IsArray)
             {

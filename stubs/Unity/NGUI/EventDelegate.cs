@@ -44,7 +44,7 @@ public class EventDelegate
     {
         get
         {
-            System.Delegate call = m_Callback != null ? (System.Delegate)m_Callback : m_CallbackWithGO;
+            System.Delegate call = m_Callback != null ? m_Callback : m_CallbackWithGO;
             return call == null || call.Method.Module.Assembly == typeof(EventDelegate).Assembly;
         }
     }
