@@ -63,7 +63,7 @@ public class Job05SceneTests
     public void TheMainUIOpensAndTheMainPlayerHasItsHeadInfo()
     {
         Obj_MainPlayer player = Game.EnterScene();
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(28) && player.m_playerHeadInfo != null, 300), "no main UI or no head info");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(Garrevex.UIInfo.SceneUI) && player.m_playerHeadInfo != null, 300), "no main UI or no head info");
         Assert.Equal(1, GameManager.gameManager.PlayerDataPool.PetData.SelMountIdx);
         // On the first entering no guild, team or private line has come: the chat bar's red points are hidden.
         Transform bar = null;

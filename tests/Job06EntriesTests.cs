@@ -80,8 +80,8 @@ public class Job06EntriesTests
         // left (jobs.script: 125 minutes) as hours and minutes, the exp a minute (OfflineReward row 1),
         // and its close button closes it.
         Game.Click(MainUI + "GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/OffLineReward");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(234), 100), "the offline reward window did not open");
-        AttributeList offline = UIManager.GetUIByUIInfo(234).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.OfflineIncameUI), 100), "the offline reward window did not open");
+        AttributeList offline = UIManager.GetUIByUIInfo(UIInfo.OfflineIncameUI).GetComponent<AttributeList>();
         Assert.Equal("02", offline.m_lstLabel[6].text);
         Assert.Equal("05", offline.m_lstLabel[7].text);
         Assert.Matches(@"^[1-9][0-9,]*/min$", offline.m_lstLabel[8].text);
@@ -93,7 +93,7 @@ public class Job06EntriesTests
         Transform cells = offline.m_lstGameObj[0].transform;
         Assert.Equal(new[] { "3", "5" }, Enumerable.Range(0, cells.childCount).Select(i => cells.GetChild(i).Find("ItemCountTxt/label").GetComponent<UILabel>().text).OrderBy(t => t));
         Game.Click(offline.m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(234), 100), "the offline reward window did not close");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.OfflineIncameUI), 100), "the offline reward window did not close");
 
         // The role board's level seal button opens the level seal window, titled in words, which shows
         // the world level's next seal (LevelSealBase row 1; no seal in force) and its close button closes.
@@ -149,8 +149,8 @@ public class Job06EntriesTests
         // lists the suit (TaoZhuangBase row 1, its owned cloth one of three pieces) with its pieces and its three
         // bonus rows (TaoZhuangAttr); its title's close button closes it.
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_CollectSuit).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(3077), 100), "the collect-suit window did not open");
-        AttributeList suit = UIManager.GetUIByUIInfo(3077).GetComponent<AttributeList>();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_CollectSuitUI), 100), "the collect-suit window did not open");
+        AttributeList suit = UIManager.GetUIByUIInfo(EUIID.EUID_CollectSuitUI).GetComponent<AttributeList>();
         AttributeList title = suit.m_lstGameObj[0].GetComponent<AttributeList>();
         Assert.Equal("Suit Collection", title.m_lstGameObj[0].GetComponent<UILabel>().text);
         Assert.Equal("Pine Wanderer", Game.Find("PopUIRoot/CollectSuitPanel/GameObj1/1/Label0").GetComponent<UILabel>().text);
@@ -161,7 +161,7 @@ public class Job06EntriesTests
         Assert.Equal("3-piece bonus", suit.m_lstGameObj[8].transform.Find("Name").GetComponent<UILabel>().text);
         Assert.Contains("Dodge", suit.m_lstGameObj[8].transform.Find("AttrList").GetChild(0).GetComponent<UILabel>().text);
         Game.Click(title.m_lstGameObj[2]);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(3077), 100), "the collect-suit window did not close");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(EUIID.EUID_CollectSuitUI), 100), "the collect-suit window did not close");
         Job28FunctionOpenTests.CloseMenu();
     }
 

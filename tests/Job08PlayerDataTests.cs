@@ -135,11 +135,11 @@ public class Job08PlayerDataTests
         Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button3");
         Assert.True(Game.FramesUntil(() => AttributePage() != null, 300), "the role window's attribute page did not open");
         Game.Click("PopUIRoot/PlayerAttrUI/MainPlayer/MainPlayerShowRoot(Clone)/Player/Container/bottomLeftButtons/2");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(427), 100), "the customize button did not open the accessories window");
-        GameObject window = UIManager.GetUIByUIInfo(427);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_DEVELOPMENT), 100), "the customize button did not open the accessories window");
+        GameObject window = UIManager.GetUIByUIInfo(UIID.UI_DEVELOPMENT);
         Assert.Equal("Head frame preview", window.GetComponent<AttributeList>().m_lstGameObj[1].GetComponent<UILabel>().text);
         Game.Click(window.transform.Find("UICommonTitle9").GetComponent<AttributeList>().m_lstGameObj[2]);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(427), 100), "the accessories window's close button left it open");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_DEVELOPMENT), 100), "the accessories window's close button left it open");
         UIManager.CloseUI(EUIID.UI_RoleCheck);
     }
 

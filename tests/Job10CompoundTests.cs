@@ -292,8 +292,8 @@ public class Job10CompoundTests
         Assert.True(Game.FramesUntil(() => bag.GetItemByGuid(70204) != null, 300), "the chat line brought no drawing");
 
         Game.Click("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
-        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(b => b.m_ItemCtrl.Item != null && b.m_ItemCtrl.Item.ItemGuid == 70204);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.PlayerBag), 100), "the bag did not open");
+        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(EUIType.PlayerBag)).Find(b => b.m_ItemCtrl.Item != null && b.m_ItemCtrl.Item.ItemGuid == 70204);
         Game.Click(slot.m_ItemCtrl.gameObject);
         Game.Click(Job09BagTests.TipButton(1662147));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DiamondCompoundPanel), 100), "the compound window did not open");
@@ -304,6 +304,6 @@ public class Job10CompoundTests
         Assert.False(subTabs.GetChild(0).Find("Select").gameObject.activeSelf);
 
         UIManager.CloseUI(UIInfo.DiamondCompoundPanel);
-        UIManager.CloseUI(77);
+        UIManager.CloseUI(EUIType.PlayerBag);
     }
 }

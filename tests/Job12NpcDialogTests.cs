@@ -53,7 +53,7 @@ public class Job12NpcDialogTests
         Assert.Equal("Round 1 of 20", daily.m_lstLabel[1].text);
         Assert.False(daily.m_lstLabel[0].gameObject.activeInHierarchy || daily.m_lstUIButton[4].gameObject.activeInHierarchy, "the daily page still offers the round's accept");
         Assert.True(daily.m_lstUIButton[1].gameObject.activeSelf, "the daily page offers no go button for the round mission");
-        UIManager.CloseUI(82);
+        UIManager.CloseUI(EUIType.Mission);
 
         // The side bar's click brings the elder's dialogue back to hand it in; the server answers with the round's
         // progress (round 1 of the section done) and round 2's mission (MissionBase 25), which the side bar lists.

@@ -266,13 +266,13 @@ public class Job16GuildTestsRename
         guild.GetCurGuildDataMsg(5002, 0);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.PlayerDataPool.GuildId == 5002 && GameManager.gameManager.PlayerDataPool.GuildPosition == 6, 300), "Oaks' members did not arrive");
         Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4"));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
-        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002).m_ItemCtrl.gameObject);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.PlayerBag), 100), "the bag did not open");
+        Game.Click(ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(EUIType.PlayerBag)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002).m_ItemCtrl.gameObject);
         MessageTipManager tips = GameManager.gameManager.MessagtTipManager;
         while (tips.DequeueTips() != null) { }
         Game.Click(Job10EquipGrowthTests.TipButton(UIManager.GetUIByUIInfo(UIInfo.CommonItemTipPanel), "OnBtnChangeGuildName"));
         Assert.Equal(StrDictionary.GetClientDictionaryString(14211), tips.DequeueTips().Message);
-        UIManager.CloseUI(77);
+        UIManager.CloseUI(EUIType.PlayerBag);
         UIManager.CloseUI(EUIID.EUID_Guild);
 
         guild.GetCurGuildDataMsg(5001, 0);
@@ -280,8 +280,8 @@ public class Job16GuildTestsRename
 
         // The bag (the main UI's bag button), the rename item's slot, its tip's use button.
         Game.Click(Game.Find("BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4"));
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(77), 100), "the bag did not open");
-        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(77)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.PlayerBag), 100), "the bag did not open");
+        BagItem slot = ComponentFactory.Inst.GetComponentsInChildren<BagItem>(UIManager.GetUIByUIInfo(EUIType.PlayerBag)).Find(s => s.gameObject.activeInHierarchy && s.m_ItemCtrl.Item.ItemGuid == 70002);
         Assert.NotNull(slot);
         Game.Click(slot.m_ItemCtrl.gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.CommonItemTipPanel), 100), "the rename item's tip did not open");
@@ -293,7 +293,7 @@ public class Job16GuildTestsRename
         Game.Click("MessageUIRoot/MessageBox/OKButton");
         Assert.True(Game.FramesUntil(() => guild.CurGuild.GuildName == "Maple", 300), "the typed name was not sent");
         UIManager.CloseUI(EUIID.EUID_Guild);
-        UIManager.CloseUI(77);
+        UIManager.CloseUI(EUIType.PlayerBag);
     }
 }
 

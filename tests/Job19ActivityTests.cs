@@ -407,7 +407,7 @@ public class Job19ActivityTests
         Assert.Equal("Draw 10 times", Game.Find("PopUIRoot/LuckyRollShowPanel/Label1").GetComponent<UILabel>().text);
         // Its ten draw again asks again (CG_TimeLimitActivity_Ask SelectIndex 2); the answer's ten items refill the open
         // panel (the handler finds it by its name, LuckyRollShowPanel, under 12004), which shows them one by one.
-        Assert.Same(UIManager.GetUIByUIInfo(509), UIManager.GetUIByUIInfo(12004));
+        Assert.Same(UIManager.GetUIByUIInfo(509), UIManager.GetUIByUIInfo(UIConfig.UIInfo_LuckyRollShowPanel));
         Assert.False(Game.IsOpen(LuckyRollUI), "the lucky roll window stayed open under the result panel");
         Game.Click(UIManager.GetUIByUIInfo(509).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
         Assert.True(Game.FramesUntil(() => shown.childCount < 10, 100), "the ten draw again brought no new results");

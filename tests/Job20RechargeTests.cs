@@ -304,7 +304,7 @@ public class Job20RechargeTests
         Game.EnterScene();
         // The window opens on its ShenBing row (class 2); its unit button shows the unit page.
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Artifact).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ArtifactPanel), 100), "the artifact window did not open");
         Game.Click("PopUIRoot/ArtifactUI/Button12");
         // The page's privilege state (IapGift2 type 15's RMB row 9, its mission data unset).
         UILabel state = Game.Find("PopUIRoot/ArtifactUI/GameObj28/Label52").GetComponent<UILabel>();
@@ -330,11 +330,11 @@ public class Job20RechargeTests
         Program.RunFrames(70);
         Assert.Equal(-1, BillingManager.Instance.LastBillingResult);
         Game.Click(window + "Button0");
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI) && Game.IsOpen(230), 100), "the artifact window did not come back");
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PrivilegeUI) && Game.IsOpen(UIInfo.ArtifactPanel), 100), "the artifact window did not come back");
         // The privilege window cleared the windows cached to come back (PrivilegeUI.Start): the function menu stays shut.
         Game.Click("PopUIRoot/ArtifactUI/Button4");
-        Assert.False(Game.IsOpen(230));
-        Assert.False(Game.IsOpen(860));
+        Assert.False(Game.IsOpen(UIInfo.ArtifactPanel));
+        Assert.False(Game.IsOpen(EUI.FunctionSetUI));
     }
 
     private static RechargePanel FindRechargePage(VIPMainPanel window)

@@ -55,10 +55,10 @@ public class Job22ShenMoJiangYuTests
         Assert.Equal("[FBFFFF][F93F4C]0[-]/0[-]", window.transform.Find("Tire").GetComponent<UILabel>().text);
         // Its add-tries button opens the buy-tries tip (228) on the realm's VIP allowance (VIPLimit 32): none at VIP 0, one from SVIP1.
         Game.Click(window.transform.Find("Tire/AttBtn").gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(228), 100), "the add-tries button opened no tip");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIType.UI_BuyCopySceneCount), 100), "the add-tries button opened no tip");
         Assert.Equal("Reach SVIP1 to buy more tries", Game.Find("TipUIRoot/TipBuyCopySceneCount/GameObj0").GetComponent<UILabel>().text);
         Assert.Equal("Tries to buy: [34BA45]1 a day", Game.Find("TipUIRoot/TipBuyCopySceneCount/GameObj9").GetComponent<UILabel>().text);
-        UIManager.CloseUI(228);
+        UIManager.CloseUI(EUIType.UI_BuyCopySceneCount);
         // Its boss info button opens the boss attribute tip, the boss's five stats each under its name; its
         // defence, hit and dodge lines are its own (attribute types 252, 254, 256: percentages), no earlier tip's.
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[7].gameObject);

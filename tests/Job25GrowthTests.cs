@@ -96,10 +96,10 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Assert.Null(GameObject.Find(FateChartModels));
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
-        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(UIInfo.DestinyUI)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
         Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
-        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(UIInfo.DestinyUI)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
         Assert.Equal("Spirit", Game.Find(Spirit + "GameObj26/301/GameObj0").GetComponent<UILabel>().text);
         GameObject spiritSkill = Game.Find(Spirit + "GameObj5");
         Assert.NotNull(spiritSkill);
@@ -120,7 +120,7 @@ public class Job25GrowthTests
         Game.Click("PopUIRoot/DestinyUI/Right/MingPan/Button1");
         Assert.NotNull(GameObject.Find(FateChartModels));
         Game.Click("PopUIRoot/DestinyUI/Button0");
-        Assert.False(Game.IsOpen(506));
+        Assert.False(Game.IsOpen(UIInfo.DestinyUI));
         Job28FunctionOpenTests.CloseMenu();
 
         OpenSpiritNode();
@@ -173,7 +173,7 @@ public class Job25GrowthTests
         Game.Click(FateChart + "GameObj26/101");
         Assert.Equal("1", Game.Find(FateChart + "GameObj12").transform.GetChild(0).Find("CurValue").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/DestinyUI/Button0");
-        Assert.False(Game.IsOpen(506));
+        Assert.False(Game.IsOpen(UIInfo.DestinyUI));
         Job28FunctionOpenTests.CloseMenu();
     }
 
@@ -281,7 +281,7 @@ public class Job25GrowthTests
     {
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.PveCopyEndUI), 450), "the win panel's countdown did not lead back");
         Assert.True(Game.FramesUntil(() => !LoadingWindow.IsLoading, 600), "the way back did not load");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(506), 100), "the destiny window did not come back");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DestinyUI), 100), "the destiny window did not come back");
         if (close)
         {
             Game.Click("PopUIRoot/DestinyUI/Button0");
@@ -296,7 +296,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Game.Click("PopUIRoot/DestinyUI/Right/Galaxy/Button4");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/Galaxy/Button4"));
-        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Galaxy>(UIManager.GetUIByUIInfo(UIInfo.DestinyUI)).Exists(p => p.gameObject.activeInHierarchy), 100), "the star map tab did not show its page");
         Game.Click(StarMap + "GameObj26/201");
     }
 
@@ -315,7 +315,7 @@ public class Job25GrowthTests
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_BloodUI).m_lstUIButton[0].gameObject);
         DestinyUI_Blood page = null;
-        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Blood>(UIManager.GetUIByUIInfo(506)).Find(p => p.gameObject.activeInHierarchy)) != null, 100), "the blood entry did not show the blood page");
+        Assert.True(Game.FramesUntil(() => (page = ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Blood>(UIManager.GetUIByUIInfo(UIInfo.DestinyUI)).Find(p => p.gameObject.activeInHierarchy)) != null, 100), "the blood entry did not show the blood page");
         AttributeList attr = page.GetAttrList();
         Transform grid = attr.m_lstGameObj[1].transform;
         Assert.True(Game.FramesUntil(() => grid.childCount > 0, 100), "the blood page lists no blood");
@@ -334,7 +334,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => !attr.m_lstUIButton[5].gameObject.activeInHierarchy, 100), "the last level left the level button to click");
         Assert.True(attr.m_lstGameObj[23].activeSelf);
         Game.Click("PopUIRoot/DestinyUI/Button0");
-        Assert.False(Game.IsOpen(506));
+        Assert.False(Game.IsOpen(UIInfo.DestinyUI));
         Job28FunctionOpenTests.CloseMenu();
     }
 
@@ -347,7 +347,7 @@ public class Job25GrowthTests
         Assert.True(Game.FramesUntil(() => GameObject.Find(FateChartModels) != null, 100), "the destiny window did not show the fate chart");
         Game.Click("PopUIRoot/DestinyUI/Right/YuanShen/Button5");
         Game.Click(Game.Find("PopUIRoot/DestinyUI/Right/YuanShen/Button5"));
-        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(506)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
+        Assert.True(Game.FramesUntil(() => ComponentFactory.Inst.GetComponentsInChildren<DestinyUI_Spirit>(UIManager.GetUIByUIInfo(UIInfo.DestinyUI)).Exists(p => p.gameObject.activeInHierarchy), 100), "the spirit tab did not show its page");
         Assert.True(Game.FramesUntil(() => !GameManager.gameManager.TheDestinyManager.Unlocking, 300), "the spirit page's unlock did not end");
         Game.Click(Spirit + "GameObj26/301");
     }

@@ -50,16 +50,16 @@ public class Job25ShenQiShenWangTests
     {
         Game.EnterScene();
         Game.Click(Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_Artifact).m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ArtifactPanel), 100), "the artifact window did not open");
         Game.Click("PopUIRoot/ArtifactUI/1");
         Assert.Equal("Dragon Sword", Game.Find("PopUIRoot/ArtifactUI/Label7").GetComponent<UILabel>().text);
         Game.Click("PopUIRoot/ArtifactUI/Button12");
         Game.Click("PopUIRoot/ArtifactUI/GameObj28/Label5");
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(1023), 100), "window 1023 did not open");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ShenQiRenZhuPanel), 100), "window 1023 did not open");
         Assert.Equal("Dragon Sword!", Game.Find("PopUIRoot/ShenQiRenZhuPanel/Label1").GetComponent<UILabel>().text);
         Assert.EndsWith("/2]", Game.Find("PopUIRoot/ShenQiRenZhuPanel/Label2").GetComponent<UILabel>().text);
-        UIManager.CloseUI(1023);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(230), 100), "the artifact window did not come back");
+        UIManager.CloseUI(UIInfo.ShenQiRenZhuPanel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ArtifactPanel), 100), "the artifact window did not come back");
         Game.Click("PopUIRoot/ArtifactUI/Button4");
         Job28FunctionOpenTests.CloseMenu();
     }

@@ -59,10 +59,10 @@ public class Job27RacingTaskTests
         // copy-scene enter window on the Exp copy scene's page (ActivityBase 37), where monsters are killed.
         Game.Click(widgets.m_lstUIButton[0].gameObject);
         ExpEnterPanelLogic exp = null;
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(314) && (exp = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(314), false)) != null, 100), "the go-to button did not open the Exp copy scene's enter page");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.ExpEnterUI) && (exp = ComponentFactory.Inst.GetComponentInChildren<ExpEnterPanelLogic>(UIManager.GetUIByUIInfo(UIInfo.ExpEnterUI), false)) != null, 100), "the go-to button did not open the Exp copy scene's enter page");
         Assert.False(Game.IsOpen(634));
         Assert.Equal("Defeat the monsters of its three stages for experience.", exp.GetAttrList().m_lstLabel[4].text);
-        UIManager.CloseUI(314);
+        UIManager.CloseUI(UIInfo.ExpEnterUI);
         UIManager.CloseUI(RacingWindow);
         // Reopened, the window takes the server's racing data again (3 tickets, as the other racing tests read it).
         Assert.True(UIManager.ShowUI(RacingWindow));

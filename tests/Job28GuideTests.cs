@@ -40,7 +40,7 @@ public class Job28GuideTests
         Assert.False(Game.FramesUntil(() => Game.IsOpen(UIInfo.GuidePanel) || guides.ActiveGuide != null, 60), "the finished guide started again");
         Assert.Equal(told, ServerLog.Count("CG_GuideCompleted"));
         Game.Click(MenuButton);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(860), 100), "the menu button did not open the function menu");
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUI.FunctionSetUI), 100), "the menu button did not open the function menu");
         Job28FunctionOpenTests.CloseMenu();
     }
 }

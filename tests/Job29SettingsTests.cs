@@ -143,7 +143,7 @@ public class Job29SettingsTests
     {
         Game.EnterScene();
         Job28FunctionOpenTests.MenuEntry(EMenuId.EMID_WarPet);
-        Game.Click(UIManager.GetUIByUIInfo(860).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
+        Game.Click(UIManager.GetUIByUIInfo(EUI.FunctionSetUI).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(GameSetUpUI), 100), "the menu's settings button opened no settings window");
         AttributeList tabs = ComponentFactory.Inst.GetComponent<GameSetUpLogic>(UIManager.GetUIByUIInfo(GameSetUpUI)).GetAttrList();
         Game.Click(tabs.m_lstUIButton[3].gameObject);
