@@ -15,7 +15,7 @@ using Xunit;
 /// </summary>
 public static partial class Game
 {
-    public const int LoginUI = 31;
+    public const int LoginUI = Garrevex.UIDefine.UI_LOGIN;
     public const int SelectRoleUI = 90;
 
     private static GameObject s_UIRoot;
@@ -109,7 +109,7 @@ public static partial class Game
     }
 
     /// <summary>The activity window (3004) as the top-right activity menu's activity button opens it.</summary>
-    public const int ActivityWindowUI = 3004;
+    public const int ActivityWindowUI = EUIID.EUID_ActivityActivePanel;
 
     /// <summary>Opens the activity window by the activity menu's activity button.</summary>
     public static GameObject OpenActivityWindow()

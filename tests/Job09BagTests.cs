@@ -16,7 +16,7 @@ using Xunit;
 /// </summary>
 public class Job09BagTests
 {
-    internal const int BagUI = 77;
+    internal const int BagUI = EUIType.PlayerBag;
     internal const string BagButton = "BaseUIRoot/NewMainUI/GameObj4/ChatUI/Button4";
 
     [Fact]

@@ -103,7 +103,7 @@ public class Job12MissionTests
         UIManager.CloseUI(MissionWindow);
     }
 
-    private const int MissionWindow = 82;
+    private const int MissionWindow = EUIType.Mission;
 
     /// <summary>Opens the mission window by the side bar's chapter button; its pages' list.</summary>
     internal static AttributeList OpenTheMissionWindow()

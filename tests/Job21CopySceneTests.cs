@@ -14,7 +14,7 @@ public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
     private const int CopyScene = 102;
-    private const int CopySceneEnterUI = 314;
+    private const int CopySceneEnterUI = EUIType.UI_CopyScene_Enter;
     private const int ExpCopyScene = 702;
     private const int ExpWindow = 241;
 

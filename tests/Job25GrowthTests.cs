@@ -800,7 +800,7 @@ public class Job25GrowthTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    private const int JiLingWindow = 3069;
+    private const int JiLingWindow = EUIID.EUID_JiLingUI;
     private const int CardTrainWindow = 487;
     private const int JiLingMapTips = 622;
     private const string FateChartModels = "Destiny/DestinyScene/Root/tianmingluopan1";

@@ -13,8 +13,8 @@ using Xunit;
 /// </summary>
 public class Job29SettingsTests
 {
-    private const int GameSetUpUI = 73;
-    private const int OfflineRewardUI = 234;
+    private const int GameSetUpUI = EUI.GameSetUI;
+    private const int OfflineRewardUI = UIInfo.OfflineIncameUI;
     private const string OfflineEntry = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/TopRightMenu/GameObj0/OffLineReward";
 
     [Fact]
