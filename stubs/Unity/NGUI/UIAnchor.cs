@@ -87,8 +87,7 @@ public class UIAnchor : MonoBehaviour
         {
             fy = 1f;
         }
-        Vector3 pos = new Vector3(bl.x + size.x * (fx + relativeOffset.x), bl.y + size.y * (fy + relativeOffset.y), transform.position.z);
-        transform.position = pos;
+        transform.position = new Vector3(bl.x + size.x * (fx + relativeOffset.x), bl.y + size.y * (fy + relativeOffset.y), transform.position.z);
         Vector3 local = transform.localPosition;
         local.x = Mathf.Round(local.x + pixelOffset.x);
         local.y = Mathf.Round(local.y + pixelOffset.y);

@@ -115,8 +115,7 @@ public class UIGrid : UIWidgetContainer
     public void Reposition()
     {
         m_Reposition = false;
-        List<Transform> list = GetChildList();
-        ResetPosition(list);
+        ResetPosition(GetChildList());
         if (onReposition != null)
         {
             onReposition();

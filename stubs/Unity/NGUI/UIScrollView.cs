@@ -311,8 +311,7 @@ public class UIScrollView : MonoBehaviour
                 onDragStarted();
             }
         }
-        Vector3 move = new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f);
-        MoveRelative(move);
+        MoveRelative(new Vector3(canMoveHorizontally ? delta.x : 0f, canMoveVertically ? delta.y : 0f, 0f));
     }
 
     internal void NotifyStoppedMoving()

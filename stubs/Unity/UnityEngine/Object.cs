@@ -387,8 +387,7 @@ namespace UnityEngine
                             continue;
                         }
                         object current = field.GetValue(to);
-                        object value = CopyValue(field.GetValue(from), current, map);
-                        field.SetValue(to, value);
+                        field.SetValue(to, CopyValue(field.GetValue(from), current, map));
                     }
                 }
             }
