@@ -17,7 +17,7 @@ namespace Garrevex
         /// Specified check false.
         /// </summary>
         public WELTATROSevenStartLevelUpData _NewLevelUpData;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public WELTATROSevenStartLevelUpData NewLevelUpData
         {
             get { return _NewLevelUpData; }

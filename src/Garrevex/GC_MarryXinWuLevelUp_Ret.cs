@@ -25,7 +25,7 @@ namespace Garrevex
         public bool _XinWuStatus;
         private bool IsQuickHasVal;
         public bool _IsQuick;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int XinWuLevel
         {
             get { return _XinWuLevel; }
@@ -39,7 +39,7 @@ namespace Garrevex
         /// The numeric Specified checks here all reduce to their HasVal flags.
         /// </summary>
         public bool XinWuLevelSpecified => this.XinWuLevel.ToString() != null && XinWuLevelHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int XinWuExp
         {
             get { return _XinWuExp; }
@@ -50,7 +50,7 @@ namespace Garrevex
             }
         }
         public bool XinWuExpSpecified => this.XinWuExp.ToString() != null && XinWuExpHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true)]
         public int XinWuStepLevel
         {
             get { return _XinWuStepLevel; }
@@ -61,7 +61,7 @@ namespace Garrevex
             }
         }
         public bool XinWuStepLevelSpecified => this.XinWuStepLevel.ToString() != null && XinWuStepLevelHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)4, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true)]
         public bool XinWuStatus
         {
             get { return _XinWuStatus; }
@@ -78,7 +78,7 @@ namespace Garrevex
         /// <summary>
         /// IsQuick is optional, unlike the rest of this message.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)5, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false)]
         public bool IsQuick
         {
             get { return _IsQuick; }

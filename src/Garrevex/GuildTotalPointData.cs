@@ -22,7 +22,7 @@ namespace Garrevex
         public string _GuildName;
         private bool GuildIdHasVal;
         public long _GuildId;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public long RefchTime
         {
             get { return _RefchTime; }
@@ -37,7 +37,7 @@ namespace Garrevex
         /// matters.
         /// </summary>
         public bool RefchTimeSpecified => this.RefchTime.ToString() != null && RefchTimeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int TotalPoint
         {
             get { return _TotalPoint; }
@@ -48,7 +48,7 @@ namespace Garrevex
             }
         }
         public bool TotalPointSpecified => this.TotalPoint.ToString() != null && TotalPointHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true)]
         public string GuildName
         {
             get { return _GuildName; }
@@ -66,7 +66,7 @@ namespace Garrevex
         /// <summary>
         /// GuildId is field 4, after the name at field 3.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)4, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true)]
         public long GuildId
         {
             get { return _GuildId; }
