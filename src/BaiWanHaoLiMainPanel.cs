@@ -46,10 +46,10 @@ public class BaiWanHaoLiMainPanel : PopUIControl
     private void InitInspector()
     {
         AttributeList vShowList = GetAttrList();
-        m_Title = CheckAndAddComp<UICommonTitle>(vShowList.m_lstGameObj[0]) as UICommonTitle;
-        m_rightTabs = CheckAndAddComp<UICommonRightDiamondTabs>(vShowList.m_lstGameObj[1]) as UICommonRightDiamondTabs;
+        m_Title = CheckAndAddComp<UICommonTitle>(vShowList.m_lstGameObj[0]);
+        m_rightTabs = CheckAndAddComp<UICommonRightDiamondTabs>(vShowList.m_lstGameObj[1]);
         m_Title.Init(863, true, true, MONEYTYPE.MONEYTYPE_BindMoney, MONEYTYPE.MONEYTYPE_BindYuanBao, MONEYTYPE.MONEYTYPE_YUANBAO);
-        m_MainPanel = vShowList.m_lstGameObj[2] as GameObject;
+        m_MainPanel = vShowList.m_lstGameObj[2];
         m_TitleSpr = vShowList.m_lstGameObj[3].GetComponent<UISprite>();
 
         m_rightTabs.InitTabs(m_Title, false);
@@ -173,12 +173,12 @@ public class BaiWanHaoLiMainPanel : PopUIControl
         switch (nIndex)
         {
             case (int)TabType.Level:
-                m_LevelPanel = CheckAndAddComp<BaiWanHaoLiPanel>(go, false) as BaiWanHaoLiPanel;
+                m_LevelPanel = CheckAndAddComp<BaiWanHaoLiPanel>(go, false);
                 m_LevelPanel.ProcessInit(null);
                 AddCompentList(m_LevelPanel);
                 break;
             case (int)TabType.Day:
-                m_DayPanel = CheckAndAddComp<BaiWanHaoLiPanel>(go, false) as BaiWanHaoLiPanel;
+                m_DayPanel = CheckAndAddComp<BaiWanHaoLiPanel>(go, false);
                 m_DayPanel.ProcessInit(null);
                 AddCompentList(m_DayPanel);
                 break;

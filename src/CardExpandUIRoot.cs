@@ -60,7 +60,7 @@ public class CardExpandUIRoot : PopUIControl
         }
         if (nIndex == 0)
         {
-            m_CardExpandPanel = CheckAndAddComp<CardsExpandPanel>(go) as CardsExpandPanel;
+            m_CardExpandPanel = CheckAndAddComp<CardsExpandPanel>(go);
             AddCompentList(m_CardExpandPanel);
         }
     }
@@ -69,10 +69,10 @@ public class CardExpandUIRoot : PopUIControl
     {
         AttributeList vShowList = GetAttrList();
         List<GameObject> go = vShowList.m_lstGameObj;
-        m_Title = CheckAndAddComp<UICommonTitle>(go[0]) as UICommonTitle;
+        m_Title = CheckAndAddComp<UICommonTitle>(go[0]);
         m_Title.Init(874, false, true, MONEYTYPE.MONEYTYPE_XianYuZhiYi1, MONEYTYPE.MONEYTYPE_XianYuZhiYi2, MONEYTYPE.MONEYTYPE_XianYuZhiYi3, MONEYTYPE.MONEYTYPE_XianYuZhiYi4);
         m_Title.closeCallBack = CloseBtnOnClick;
-        m_Tab = CheckAndAddComp<UICommonRightDiamondTabs>(go[1]) as UICommonRightDiamondTabs;
+        m_Tab = CheckAndAddComp<UICommonRightDiamondTabs>(go[1]);
         m_Tab.InitTabs(m_Title, false);
 
     }
