@@ -238,7 +238,7 @@ public class GameObjPool
         Queue<GameObject> pGoQueue = null;
         if (mGoDict != null && mGoDict.TryGetValue(name, out pGoQueue) && pGoQueue.Count > 0)
         {
-            return pGoQueue.Dequeue() as GameObject;
+            return pGoQueue.Dequeue();
         }
         else
         {

@@ -36,15 +36,15 @@ public class TargetItemData : ComponentBase
     {
         AttributeList attrList = this.GetAttrList();
         // Slots 0 to 7 must follow this order in the prefab.
-        m_selectedBg = (GameObject)attrList.m_lstGameObj[0];
-        m_unSelectedBg = (GameObject)attrList.m_lstGameObj[1];
-        m_selectedNameLabel = ((GameObject)attrList.m_lstGameObj[2]).GetComponent<UILabel>();
-        m_unSelectedNameLabel = ((GameObject)attrList.m_lstGameObj[3]).GetComponent<UILabel>();
-        m_levelRangeLabel = ((GameObject)attrList.m_lstGameObj[4]).GetComponent<UILabel>();
+        m_selectedBg = attrList.m_lstGameObj[0];
+        m_unSelectedBg = attrList.m_lstGameObj[1];
+        m_selectedNameLabel = attrList.m_lstGameObj[2].GetComponent<UILabel>();
+        m_unSelectedNameLabel = attrList.m_lstGameObj[3].GetComponent<UILabel>();
+        m_levelRangeLabel = attrList.m_lstGameObj[4].GetComponent<UILabel>();
 
-		m_shoeIcon = (GameObject)attrList.m_lstGameObj[5];
-		m_selectShoeBG = (GameObject)attrList.m_lstGameObj[6];
-		m_unselectShoeBG = (GameObject)attrList.m_lstGameObj[7];
+		m_shoeIcon = attrList.m_lstGameObj[5];
+		m_selectShoeBG = attrList.m_lstGameObj[6];
+		m_unselectShoeBG = attrList.m_lstGameObj[7];
 		m_shoeIcon.GetComponent<UIButton>().onClick.Add(new EventDelegate(FlyShoeBtnOnClick));
 
     }

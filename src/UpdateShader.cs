@@ -12,7 +12,7 @@ public class UpdateShader : ComponentBase
     {
         for (int i = 0; i < this.transform.childCount; i++)
         {
-            ((ParticleSystem)transform.GetChild(i).gameObject.GetComponent<ParticleSystem>()).GetComponent<Renderer>().material.renderQueue = m_RenderQueue[i];
+            transform.GetChild(i).gameObject.GetComponent<ParticleSystem>().GetComponent<Renderer>().material.renderQueue = m_RenderQueue[i];
         }
     }
 }
