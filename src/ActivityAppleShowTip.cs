@@ -55,7 +55,7 @@ public class ActivityAppleShowTip : ComponentBase
         }
         if (SYH == null) return;
 
-        Tab_SYHZaDanPingGuoShow SYHShow = DataInstance<Tab_SYHZaDanPingGuoShow>.Instance.GetDataById((int)SYH.rewardShow);
+        Tab_SYHZaDanPingGuoShow SYHShow = DataInstance<Tab_SYHZaDanPingGuoShow>.Instance.GetDataById(SYH.rewardShow);
         if (SYHShow == null) return;
 
 

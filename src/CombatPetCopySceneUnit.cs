@@ -84,7 +84,7 @@ public class CombatPetCopySceneUnit : ComponentBase
             return;
         }
 
-        mTab = Garrevex.DataInstance<Garrevex.Tab_CopySceneLimit>.Instance.GetDataById((int)mBaseData.CopySceneId);
+        mTab = Garrevex.DataInstance<Garrevex.Tab_CopySceneLimit>.Instance.GetDataById(mBaseData.CopySceneId);
         if (mTab == null)
         {
             return;

@@ -95,7 +95,7 @@ public class DailySignItem : ComponentBase
         // EMD_RewardTime packs the day stamp times 100 plus the count of days signed this cycle.
         // For example, stamp 19000 with 5 days signed is 1900005.
         int lastSginTime = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_RewardTime);
-        var curServerTime = (int)TimeCheckHelp.CheckRefreshTime(lastSginTime / 100, ERefreshType.Daily);
+        var curServerTime = TimeCheckHelp.CheckRefreshTime(lastSginTime / 100, ERefreshType.Daily);
         ProfilerUtil.EndSample();
         // After a full 30-sign cycle that was already signed today, every cell shows as signed.
         if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_AllSignTimes) % 30 == 0&& lastSginTime/100 == curServerTime)

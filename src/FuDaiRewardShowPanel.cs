@@ -103,7 +103,7 @@ public class FuDaiRewardShowPanel : ComponentBase
 
             // Items with no table row are still shown, but get no rate entry; vStrNum then falls
             // shorter than vItemList and ShowItem's index into it can run out of range.
-            var row = DataInstance<Tab_SYHJuBaoFuDaiItem>.Instance.GetDataById((int)ItemList[i]);
+            var row = DataInstance<Tab_SYHJuBaoFuDaiItem>.Instance.GetDataById(ItemList[i]);
             if (row != null)
             {
                 cItem.ItemCount = row.ItemRate;

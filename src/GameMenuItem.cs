@@ -1292,7 +1292,7 @@ public class GameMenuItem : ComponentBase
 						if (!GameManager.gameManager.PlayerDataPool.ArtifactData.IsArtifactActivated(
 							ShenQiRenZhuClass.RewardId))
 						{
-							if (BitOperator.GetBitFlag((Int32)GameManager.gameManager.MissionManager.Missions.GetMissionDataById(
+							if (BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById(
 								EMissionDataId.EMD_ShenQiRenZhuStep1_Slot2 + (type.ID / 100) - 1), type.ID % 10))
 								igetcount++;
 							else

@@ -355,7 +355,7 @@ public class JiBanTableItem : ComponentBase
                     {
                         // Only a positive increase is shown as +value; a zero or negative
                         // difference leaves the change text empty.
-                        int num = (int)(vNextJiBanAttrTab.AttrValueList[i] - vCurJiBanAttrTab.AttrValueList[i]);
+                        int num = vNextJiBanAttrTab.AttrValueList[i] - vCurJiBanAttrTab.AttrValueList[i];
                         if (num > 0)
                         {
                             StringBuilder stringBuilder = MyStrBuilder.Get();

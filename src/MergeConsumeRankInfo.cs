@@ -68,7 +68,7 @@ public class MergeConsumeRankInfo : ComponentBase
 			m_RankNum2.gameObject.SetActive(true);
 			m_RankNum1.gameObject.SetActive(false);
 			// Converts to the 1-based rank shown to the player. For example, index 3 shows as 4.
-			m_RankNum2.text = ((int)(nIndex + 1)).ToString();
+			m_RankNum2.text = (nIndex + 1).ToString();
 		}
 	}
 	private void InitItemBg(int nIndex)

@@ -207,7 +207,7 @@ public class NewFittingLevelUpTip : ComponentBase
 
     void OnLevelUp(bool isDecompose)
     {
-        m_LevelUpdata = Garrevex.DataInstance<Tab_PlayerSkinLevelUp>.Instance.GetDataById((int)AvatarData.AvatarLevel);
+        m_LevelUpdata = Garrevex.DataInstance<Tab_PlayerSkinLevelUp>.Instance.GetDataById(AvatarData.AvatarLevel);
         if (m_LevelUpdata == null)
         {
             return;

@@ -375,7 +375,7 @@ public class OnLineGiftTag : ComponentBase
 	public void StartCountDown()
 	{
 		//当前的在线时间
-		int AllOnlineTime = (int)GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_OnlineRewardTime);
+		int AllOnlineTime = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_OnlineRewardTime);
 		long CurTime = ServerTimeHelper.CurServerTime;
 		//登录时间对服务器时间毫秒
 		int LoginTime = (int)((CurTime - GameManager.gameManager.PlayerDataPool.LoginTime)/1000);

@@ -865,9 +865,9 @@ public class ShenYuBoss : ComponentBase
         // The bracket shows the gap when the player's stat is below the boss value, e.g. defence
         // 80 against Penetrate 100 gives "100(-20)" in the quality-5 colour. Otherwise only the
         // value is shown, in quality-2 colour.
-        UIManager.SetLabel(AttrValue[2], data.Penetrate.ToString() + (wuJi < data.Penetrate ? "(" + ((int)(wuJi - data.Penetrate)).ToString() + ")" : ""));
+        UIManager.SetLabel(AttrValue[2], data.Penetrate.ToString() + (wuJi < data.Penetrate ? "(" + (wuJi - data.Penetrate).ToString() + ")" : ""));
         UIManager.SetLabelColor(AttrValue[2], wuJi < data.Penetrate ? ColorManager.ItemQualityColor[5] : ColorManager.ItemQualityColor[2]);
-        UIManager.SetLabel(AttrValue[4], data.Tenacity.ToString() + (xuanMing < data.Tenacity ? "(" + ((int)(xuanMing - data.Tenacity)).ToString() + ")" : ""));
+        UIManager.SetLabel(AttrValue[4], data.Tenacity.ToString() + (xuanMing < data.Tenacity ? "(" + (xuanMing - data.Tenacity).ToString() + ")" : ""));
         UIManager.SetLabelColor(AttrValue[4], xuanMing < data.Tenacity ? ColorManager.ItemQualityColor[5] : ColorManager.ItemQualityColor[2]);
     }
     private void ShowBossInfoPanel(GameObject go)

@@ -922,7 +922,7 @@ public class WingPanel : ComponentBase
 
                     if (vNextWingBase != null)
                     {
-                        nextDifference = (int)(vNextWingBase.WingPowerMax - vCurrWingBase.WingPowerMax);
+                        nextDifference = vNextWingBase.WingPowerMax - vCurrWingBase.WingPowerMax;
 
                         if (nextDifference > 0)
                         {

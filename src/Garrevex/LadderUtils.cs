@@ -46,17 +46,17 @@ public class  LadderUtils
       {
          if (cur.Hour < 5)
          {
-            time = GetMonth(false, (int) cur.Month);
+            time = GetMonth(false, cur.Month);
          }
          else
          {
-            time = GetMonth(true, (int) cur.Month + 1);
+            time = GetMonth(true, cur.Month + 1);
 
          }
       }
       else
       {
-         time = GetMonth(true, (int) cur.Month + 1);
+         time = GetMonth(true, cur.Month + 1);
       }
 
 

@@ -84,7 +84,7 @@ namespace Games.LogicObj
 				cG_MOVE.posz.Add(vector.z);
 			}
 			cG_MOVE.poscount = navMeshPath.corners.Length;
-			cG_MOVE.SceneId = (int)GameManager.Instance.PlayerDataPool.CurSceneClassId;
+			cG_MOVE.SceneId = GameManager.Instance.PlayerDataPool.CurSceneClassId;
 			cG_MOVE.SceneInstId = GameManager.Instance.PlayerDataPool.CurSceneInstId;
 			cG_MOVE.stoprange = stoprange;
 			// The local move starts before the server is told, so the player moves without waiting
