@@ -126,7 +126,7 @@ public class FestivalDropLogicCopy2 : ComponentBase
         {
             return;
         }
-        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,(int)2);
+        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,2);
     }
 
     public void SetLingQu()

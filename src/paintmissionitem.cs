@@ -324,11 +324,11 @@ class PaintMissionItem: ComponentBase
                         // of their own ID.
                         if (GameManager.gameManager.PlayerDataPool.FuLiDaTing.IsFuLiDaTingActivity(m_Data.ParamList[0]))
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)56, null);
+                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, 56, null);
                         }
                         else
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)m_Data.ParamList[0], null);
+                            CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, m_Data.ParamList[0], null);
                         }
                     }
                     else
@@ -337,11 +337,11 @@ class PaintMissionItem: ComponentBase
                         {
                             if (GameManager.gameManager.PlayerDataPool.FuLiDaTing.IsFuLiDaTingActivity(m_Data.ParamList[0]))
                             {
-                                CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)56, null);
+                                CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, 56, null);
                             }
                             else
                             {
-                                CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)m_Data.ParamList[0], null);
+                                CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, m_Data.ParamList[0], null);
                             }
                         });
                     }
@@ -385,8 +385,8 @@ class PaintMissionItem: ComponentBase
                     GameManager.gameManager.PlayerDataPool.JumpItemLevel = m_Data.ParamList[1];
                     UIManager.ShowUI(142, (bSync, vParam) =>
                     {//142福利大厅
-                        CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, (int)m_Data.ParamList[0], null);
-                        Tab_ActivityBase vData = DataInstance<Tab_ActivityBase>.Instance.GetDataById((int)m_Data.ParamList[0]);
+                        CEventManager.Instance.FireEvent(EEventType.Event_ActivityJump, m_Data.ParamList[0], null);
+                        Tab_ActivityBase vData = DataInstance<Tab_ActivityBase>.Instance.GetDataById(m_Data.ParamList[0]);
                         UIManager.ShowUI(314, (bSync1, vParam1) =>
                         {
                         CEventManager.Instance.FireEvent(EEventType.Event_SelectEnterPanel, Games.GlobeDefine.ECopySceneEnterType.Type_TaiGuJiTanXu, vData);
@@ -505,7 +505,7 @@ class PaintMissionItem: ComponentBase
                         UIManager.AddCacheUIInfoToUI(77, 4);
                         UIManager.ShowUI(77, (bSuccess, objs) =>
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)4/*施礼*/);
+                            CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 4/*施礼*/);
                             CEventManager.Instance.FireEvent(EEventType.Event_ShowJuHunDecomposePanel);
                         });
                     }
@@ -574,7 +574,7 @@ class PaintMissionItem: ComponentBase
                         }, null);
                         if (m_Data.ParamList[1] != -1)
                         {
-                            UIManager.AddCacheUIInfo((int)m_Data.ParamList[1]);
+                            UIManager.AddCacheUIInfo(m_Data.ParamList[1]);
                         }
                         else
                         {
@@ -819,7 +819,7 @@ class PaintMissionItem: ComponentBase
                     {
                         UIManager.ShowUI(519, (bSync, vParam) =>
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, (int)2);
+                            CEventManager.Instance.FireEvent(EEventType.Event_OnDiamondTabSelect, 2);
                         });
                         break;
                     }
@@ -848,7 +848,7 @@ class PaintMissionItem: ComponentBase
                     {
                         UIManager.ShowUI(572, (bSync, vParam) =>
                         {
-                            CEventManager.Instance.FireEvent(EEventType.Event_SetShopId, (int)ShopView.MstoreView.tabType_Mshop, (int)2030641, (int)25721, (int)25722);
+                            CEventManager.Instance.FireEvent(EEventType.Event_SetShopId, (int)ShopView.MstoreView.tabType_Mshop, 2030641, 25721, 25722);
 
                         });
                         break;
