@@ -1237,7 +1237,7 @@ public class Utils
 	/// </summary>
 	public static void GetComponentInChilds<T>(Transform transform, List<T> list) where T : UnityEngine.Component
 	{
-		T val = (T)null;
+		T val = null;
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			Transform child = transform.GetChild(i);
@@ -2627,7 +2627,7 @@ public class Utils
 		if ("17" == ChanConnector.GetChannelId() || "23" == ChanConnector.GetChannelId())
 		{
 			text = "http://callback.quickapi.net/callback/" + ChanConnector.GetChannelId() + "/<CALLBACK_KEY>";
-			Debug.Log((object)("callBackUrl set for channel " + ChanConnector.GetChannelId()));
+			Debug.Log("callBackUrl set for channel " + ChanConnector.GetChannelId());
 		}
 		jsonData["callBackUrl"] = text;
 		ChanConnector.Pay(jsonData);
