@@ -144,30 +144,30 @@ public class GodEquipPnael : ComponentBase
 
 	private void SetActiveTabBGByCallBack(int tabIndex)
 	{
-		ProUIButton component = null;
+		ProUIButton inactiveBtn = null;
 		switch (tabIndex)
 		{
 		case 0:
-			component = ForgeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+			inactiveBtn = ForgeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
 			break;
 		case 1:
-			component = SopTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+			inactiveBtn = SopTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
 			break;
 		case 2:
-			component = ExtendTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+			inactiveBtn = ExtendTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
 			break;
 		case 3:
-			component = ChangeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+			inactiveBtn = ChangeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
 			break;
 		case 4:
-			component = HandMadeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+			inactiveBtn = HandMadeTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
 			break;
 		}
-		if (component != null)
+		if (inactiveBtn != null)
 		{
 			// Simulates a click on the tab's inactive button so its visual state matches the shown
 			// content.
-			component.onClickObj(component);
+			inactiveBtn.onClickObj(inactiveBtn);
 		}
 	}
 
@@ -236,8 +236,8 @@ public class GodEquipPnael : ComponentBase
 		}
 		SetActiveContentTab(GameDefine_Globe.GodEquipPanelTabType.SophisticationTab);
 		// Unlike forge and change, this switch also clicks the tab button to update its visuals.
-		ProUIButton component = SopTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
-		component.onClickObj(component);
+		ProUIButton inactiveBtn = SopTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+		inactiveBtn.onClickObj(inactiveBtn);
 	}
 
 	public void SwitchExtendTab()
@@ -249,8 +249,8 @@ public class GodEquipPnael : ComponentBase
 			return;
 		}
 		SetActiveContentTab(GameDefine_Globe.GodEquipPanelTabType.ExtendTab);
-		ProUIButton component = ExtendTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
-		component.onClickObj(component);
+		ProUIButton inactiveBtn = ExtendTab.transform.GetComponent<Transform>().Find("InactiveBtn").GetComponent<ProUIButton>();
+		inactiveBtn.onClickObj(inactiveBtn);
 	}
 
 	public void SwitchChangeTab()
@@ -307,28 +307,28 @@ public class GodEquipPnael : ComponentBase
 
 	public static void MoveScrollView(int nIndex, GameObject m_Grid)
 	{
-		UIPanel component = m_Grid.transform.parent.GetComponent<UIPanel>();
-		UIScrollView component2 = m_Grid.transform.parent.GetComponent<UIScrollView>();
-		UIGrid component3 = m_Grid.transform.GetComponent<UIGrid>();
+		UIPanel panel = m_Grid.transform.parent.GetComponent<UIPanel>();
+		UIScrollView scrollView = m_Grid.transform.parent.GetComponent<UIScrollView>();
+		UIGrid grid = m_Grid.transform.GetComponent<UIGrid>();
 		int childCount = m_Grid.transform.childCount;
 		// Nothing to scroll when all rows fit in the panel height.
-		if (childCount * component3.cellHeight <= component.height)
+		if (childCount * grid.cellHeight <= panel.height)
 		{
 			return;
 		}
 		// When too few rows remain below nIndex to fill the panel, it springs to the bottom
 		// instead; e.g. 10 rows of 100 in a 400 panel with softness 0 end at y 600.
-		if ((float)(childCount - nIndex) * component3.cellHeight < component.height)
+		if ((float)(childCount - nIndex) * grid.cellHeight < panel.height)
 		{
-			float y = (float)childCount * component3.cellHeight - component.height + component.clipSoftness.y;
-			SpringPanel.Begin(component2.gameObject, new Vector3(0f, y, 0f), 1000f);
+			float y = (float)childCount * grid.cellHeight - panel.height + panel.clipSoftness.y;
+			SpringPanel.Begin(scrollView.gameObject, new Vector3(0f, y, 0f), 1000f);
 		}
 		else
 		{
 			// Position and clip offset move by the same amount in opposite directions so the
 			// content stays visually aligned.
-			component2.transform.localPosition = new Vector3(0f, (float)nIndex * component3.cellHeight, 0f);
-			component.clipOffset = new Vector2(0f, (float)(-nIndex) * component3.cellHeight);
+			scrollView.transform.localPosition = new Vector3(0f, (float)nIndex * grid.cellHeight, 0f);
+			panel.clipOffset = new Vector2(0f, (float)(-nIndex) * grid.cellHeight);
 		}
 	}
 
