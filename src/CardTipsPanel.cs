@@ -97,89 +97,89 @@ public class CardTipsPanel : ComponentBase
 
 	public void Init(int nCardId, bool isEndTips = false)
 	{
-		Garrevex.Tab_CardBase dataById = Garrevex.DataInstance<Garrevex.Tab_CardBase>.Instance.GetDataById(nCardId);
-		if (dataById == null)
+		Garrevex.Tab_CardBase cardBase = Garrevex.DataInstance<Garrevex.Tab_CardBase>.Instance.GetDataById(nCardId);
+		if (cardBase == null)
 		{
 			return;
 		}
 		// Previous bond entries are returned to the pool before the list is rebuilt.
 		NGUITools.HideChildren(m_grid, itemRoot01);
-		string cardNameAndQualityColor = CardGameData.GetCardNameAndQualityColor((int)CardGameData.GetCardQuality(dataById.ID), dataById.CardName);
+		string cardNameAndQualityColor = CardGameData.GetCardNameAndQualityColor((int)CardGameData.GetCardQuality(cardBase.ID), cardBase.CardName);
 		m_nameLabel.text = cardNameAndQualityColor;
-		Garrevex.Tab_ChapterCardBase dataById2 = Garrevex.DataInstance<Garrevex.Tab_ChapterCardBase>.Instance.GetDataById(nCardId);
-		if (dataById2 == null)
+		Garrevex.Tab_ChapterCardBase chapterCard = Garrevex.DataInstance<Garrevex.Tab_ChapterCardBase>.Instance.GetDataById(nCardId);
+		if (chapterCard == null)
 		{
 			return;
 		}
-		UIManager.SetCardIcon(m_CardIconSprite, dataById2.CardIconName);
-		string cardQualitySprite = CardGameData.GetCardQualitySprite(dataById2.InitQuality);
+		UIManager.SetCardIcon(m_CardIconSprite, chapterCard.CardIconName);
+		string cardQualitySprite = CardGameData.GetCardQualitySprite(chapterCard.InitQuality);
 		UIManager.SetSprite(m_QualitySpr1, cardQualitySprite + "_xia");
 		UIManager.SetSprite(m_QualitySpr2, cardQualitySprite);
-		m_descriptionLabel.text = dataById.Tips;
-		int num = 0;
-		int num2 = 0;
+		m_descriptionLabel.text = cardBase.Tips;
+		int bondCount = 0;
+		int activeBondCount = 0;
 		List<Garrevex.Tab_JiBanBase> listData = Garrevex.DataInstance<Garrevex.Tab_JiBanBase>.Instance.ListData;
-		// A bond counts once for every time this card appears in its CardIDList; num2 counts only
+		// A bond counts once for every time this card appears in its CardIDList; activeBondCount counts only
 		// those whose bond level is above zero, giving e.g. "2/5".
 		for (int i = 0; i < listData.Count; i++)
 		{
 			for (int j = 0; j < listData[i].CardIDList.Count; j++)
 			{
-				if (dataById2.ID != listData[i].CardIDList[j])
+				if (chapterCard.ID != listData[i].CardIDList[j])
 				{
 					continue;
 				}
-				num++;
-				GameObject gameObject = NGUITools.GetChild(m_grid.gameObject, itemRoot01, m_prfbItem);
-				gameObject.SetActive(true);
-				UILabel component = gameObject.GetComponent<UILabel>();
+				bondCount++;
+				GameObject bondItem = NGUITools.GetChild(m_grid.gameObject, itemRoot01, m_prfbItem);
+				bondItem.SetActive(true);
+				UILabel bondLabel = bondItem.GetComponent<UILabel>();
 				if (CardGameData.GetJiBanLevel(listData[i].ID) > 0)
 				{
-					num2++;
+					activeBondCount++;
 					string cardNameAndQualityColor2 = CardGameData.GetCardNameAndQualityColor(CardGameData.GetJiBanQuality(listData[i].ID), listData[i].Name);
-					component.text = cardNameAndQualityColor2;
+					bondLabel.text = cardNameAndQualityColor2;
 					continue;
 				}
-				UIManager.SetLabelColor(component, "[818181FF]");
+				UIManager.SetLabelColor(bondLabel, "[818181FF]");
 				// End tips show locked bonds in their quality colour, while other tips show them
 				// in grey.
 				if (isEndTips)
 				{
 					string cardNameAndQualityColor3 = CardGameData.GetCardNameAndQualityColor(CardGameData.GetJiBanQuality(listData[i].ID), listData[i].Name);
-					component.text = cardNameAndQualityColor3;
+					bondLabel.text = cardNameAndQualityColor3;
 				}
 				else
 				{
-					component.text = "[818181FF]" + listData[i].Name;
+					bondLabel.text = "[818181FF]" + listData[i].Name;
 				}
 			}
 		}
 		m_grid.Reposition();
 		m_scrollView.ResetPosition();
 		StringBuilder stringBuilder = new StringBuilder();
-		stringBuilder.Append(StrDictionary.GetClientDictionaryString(1667000)).Append(num2).Append("/")
-			.Append(num);
+		stringBuilder.Append(StrDictionary.GetClientDictionaryString(1667000)).Append(activeBondCount).Append("/")
+			.Append(bondCount);
 		m_processLabel.text = stringBuilder.ToString();
 		// End tips skip the sources list, so it keeps whatever a previous Init put there.
 		if (!isEndTips)
 		{
-			InitGetPathList(dataById);
+			InitGetPathList(cardBase);
 		}
 	}
 
 	private void InitGetPathList(Garrevex.Tab_CardBase vCardBase)
 	{
-		Garrevex.Tab_GetPathInfo dataById = Garrevex.DataInstance<Garrevex.Tab_GetPathInfo>.Instance.GetDataById(vCardBase.GetWayStrId);
-		if (dataById == null)
+		Garrevex.Tab_GetPathInfo getPathInfo = Garrevex.DataInstance<Garrevex.Tab_GetPathInfo>.Instance.GetDataById(vCardBase.GetWayStrId);
+		if (getPathInfo == null)
 		{
 			return;
 		}
 		// NoPathID -1 means a path list is shown; any other value is a dictionary id for the
 		// no-path text.
-		if (dataById.NoPathID == -1)
+		if (getPathInfo.NoPathID == -1)
 		{
 			m_NoPathLabel.gameObject.SetActive(false);
-			List<int> pathIdList = PopTipItem.GetPathIdList(dataById.GetPathInfoIDList);
+			List<int> pathIdList = PopTipItem.GetPathIdList(getPathInfo.GetPathInfoIDList);
 			if (pathIdList.Count <= 0)
 			{
 				return;
@@ -187,15 +187,15 @@ public class CardTipsPanel : ComponentBase
 			NGUITools.HideChildren(_PathGrid, itemRoot02);
 			for (int i = 0; i < pathIdList.Count; i++)
 			{
-				Garrevex.Tab_GetPathBase dataById2 = Garrevex.DataInstance<Garrevex.Tab_GetPathBase>.Instance.GetDataById(pathIdList[i]);
-				if (dataById2 == null)
+				Garrevex.Tab_GetPathBase getPathBase = Garrevex.DataInstance<Garrevex.Tab_GetPathBase>.Instance.GetDataById(pathIdList[i]);
+				if (getPathBase == null)
 				{
 					// A missing path row stops the loop without repositioning, leaving the items
 					// already placed unarranged.
 					return;
 				}
 				GameObject child = NGUITools.GetChild(_PathGrid.gameObject, itemRoot02, _GetPathItemObj);
-				this.CheckAndAddComp<GetPathItem>(child).InitItem(dataById2, -1, i);
+				this.CheckAndAddComp<GetPathItem>(child).InitItem(getPathBase, -1, i);
 			}
 			_PathGrid.Reposition();
 			_PathScrollView.ResetPosition();
@@ -203,7 +203,7 @@ public class CardTipsPanel : ComponentBase
 		else
 		{
 			m_NoPathLabel.gameObject.SetActive(true);
-			m_NoPathLabel.text = StrDictionary.GetClientDictionaryString(dataById.NoPathID);
+			m_NoPathLabel.text = StrDictionary.GetClientDictionaryString(getPathInfo.NoPathID);
 		}
 	}
 
