@@ -68,16 +68,16 @@ public class JiBanTableItem : ComponentBase
     public void Init(int jiBanId)
     {
         this.m_jiBanId = jiBanId;
-        Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
-        if (dataById == null)
+        Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
+        if (jiBanBase == null)
         {
             return;
         }
-        Utils.GetFellowNameColor(dataById.InitQuality);
-        this.m_jiBanTitle.text = dataById.Name;
+        Utils.GetFellowNameColor(jiBanBase.InitQuality);
+        this.m_jiBanTitle.text = jiBanBase.Name;
         bool isActive = false;
         bool isMaxLevel = false;
-        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
+        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
         if (jiBanLevel == 0)
         {
             this.m_levelUpBtnLabel.text = StrDictionary.GetClientDictionaryString(2011516, Array.Empty<object>());
@@ -91,7 +91,7 @@ public class JiBanTableItem : ComponentBase
             this.m_levelUpBtnLabel.text = StrDictionary.GetClientDictionaryString(2011517, Array.Empty<object>());
         }
         
-        int id = dataById.ID * 100 + jiBanLevel;
+        int id = jiBanBase.ID * 100 + jiBanLevel;
         Tab_JiBanAttrLevelUp curJiBanAttrTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
         Tab_JiBanAttrLevelUp nextJiBanAttrTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id + 1);
         // When no next row exists, the bond is at max level; the current row is passed as both
@@ -107,24 +107,24 @@ public class JiBanTableItem : ComponentBase
             this.SetProperty(curJiBanAttrTab, nextJiBanAttrTab, this.m_attrGrid, isActive, isMaxLevel, true);
             this.SetInfoLabel(isActive, isMaxLevel, nextJiBanAttrTab.Quality);
         }
-        for (int i = 0; i < dataById.CardIDList.Count; i++)
+        for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
         {
-            if (dataById.CardIDList[i] > 0)
+            if (jiBanBase.CardIDList[i] > 0)
             {
                 this.m_cardList[i].gameObject.SetActive(true);
                 if (isMaxLevel)
                 {
                     // The second argument is the card quality target: -1 at max level, 0 for
                     // activation, otherwise the next row's Quality.
-                    this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], -1, jiBanId);
+                    this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], -1, jiBanId);
                 }
                 else if (isActive)
                 {
-                    this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], 0, jiBanId);
+                    this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], 0, jiBanId);
                 }
                 else
                 {
-                    this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], nextJiBanAttrTab.Quality, jiBanId);
+                    this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], nextJiBanAttrTab.Quality, jiBanId);
                 }
             }
             else
@@ -144,14 +144,14 @@ public class JiBanTableItem : ComponentBase
     {
         if (this.m_jiBanId == jiBanId)
         {
-            Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
-            if (dataById == null)
+            Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
+            if (jiBanBase == null)
             {
                 return;
             }
             bool isActive = false;
             bool isMaxLevel = false;
-            int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
+            int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
             if (jiBanLevel == 0)
             {
                 this.m_levelUpBtnLabel.text = StrDictionary.GetClientDictionaryString(2011516, Array.Empty<object>());
@@ -162,7 +162,7 @@ public class JiBanTableItem : ComponentBase
                 jiBanLevel--;
                 this.m_levelUpBtnLabel.text = StrDictionary.GetClientDictionaryString(2011517, Array.Empty<object>());
             }
-            int id = dataById.ID * 100 + jiBanLevel;
+            int id = jiBanBase.ID * 100 + jiBanLevel;
             Tab_JiBanAttrLevelUp curJiBanAttrTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
             Tab_JiBanAttrLevelUp nextJiBanAttrTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id + 1);
             if (nextJiBanAttrTab == null)
@@ -176,22 +176,22 @@ public class JiBanTableItem : ComponentBase
                 this.SetInfoLabel(isActive, isMaxLevel, nextJiBanAttrTab.Quality);
                 this.SetProperty(curJiBanAttrTab, nextJiBanAttrTab, this.m_attrGrid, isActive, isMaxLevel, false);
             }
-            for (int i = 0; i < dataById.CardIDList.Count; i++)
+            for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
             {
-                if (dataById.CardIDList[i] > 0)
+                if (jiBanBase.CardIDList[i] > 0)
                 {
                     this.m_cardList[i].gameObject.SetActive(true);
                     if (isMaxLevel)
                     {
-                        this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], -1, jiBanId);
+                        this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], -1, jiBanId);
                     }
                     else if (isActive)
                     {
-                        this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], 0, jiBanId);
+                        this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], 0, jiBanId);
                     }
                     else
                     {
-                        this.m_cardList[i].InitForJiBan(dataById.CardIDList[i], nextJiBanAttrTab.Quality, jiBanId);
+                        this.m_cardList[i].InitForJiBan(jiBanBase.CardIDList[i], nextJiBanAttrTab.Quality, jiBanId);
                     }
                 }
                 else
@@ -213,15 +213,15 @@ public class JiBanTableItem : ComponentBase
         {
             this.m_levelUpBtnRedPoint.SetActive(this.IsCanLevelUp());
             this.m_levelUpBtnEffect.SetActive(this.IsCanActive());
-            Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
-            if (dataById == null)
+            Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
+            if (jiBanBase == null)
             {
                 return;
             }
 
             bool isActive = false;
             bool isMaxLevel = false;
-            int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
+            int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
             if (jiBanLevel == 0)
             {
                 isActive = true;
@@ -230,7 +230,7 @@ public class JiBanTableItem : ComponentBase
             {
                 jiBanLevel--;
             }
-            int id = dataById.ID * 100 + jiBanLevel;
+            int id = jiBanBase.ID * 100 + jiBanLevel;
             Tab_JiBanAttrLevelUp curJiBanAttrTab = 
             DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
             Tab_JiBanAttrLevelUp nextJiBanAttrTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id + 1);
@@ -261,48 +261,48 @@ public class JiBanTableItem : ComponentBase
         }
         if (isActive)
         {
-            int num = 0;
-            int num2 = 0;
-            Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
-            if (dataById == null)
+            int ownedCardCount = 0;
+            int cardCount = 0;
+            Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
+            if (jiBanBase == null)
             {
                 return;
             }
-            for (int i = 0; i < dataById.CardIDList.Count; i++)
+            for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
             {
-                if (dataById.CardIDList[i] > 0)
+                if (jiBanBase.CardIDList[i] > 0)
                 {
-                    num2++;
-                    if (this.m_cardGameData.GetCardLevel(dataById.CardIDList[i]) > 0)
+                    cardCount++;
+                    if (this.m_cardGameData.GetCardLevel(jiBanBase.CardIDList[i]) > 0)
                     {
-                        num++;
+                        ownedCardCount++;
                     }
                 }
             }
-            string str = "[FF514B]";
+            string countColor = "[FF514B]";
             // Green when all real cards are owned, red otherwise; for example 2 of 3 shows red.
-            if (num >= num2)
+            if (ownedCardCount >= cardCount)
             {
-                str = "[34BA45]";
+                countColor = "[34BA45]";
             }
             this.m_infoLabel.text = StrDictionary.GetClientDictionaryString(2011512, new object[]
             {
-                str +num.ToString(),
-                num2.ToString() + "[-]"
+                countColor +ownedCardCount.ToString(),
+                cardCount.ToString() + "[-]"
             });
             this.m_infoLabel.gameObject.SetActive(true);
             this.m_levelupBtn.SetActive(true);
             this.m_maxLevel.SetActive(false);
             return;
         }
-        string str2 = "[FF514B]";
+        string levelColor = "[FF514B]";
         if (this.IsCanLevelUp())
         {
-            str2 = "[34BA45]";
+            levelColor = "[34BA45]";
         }
         this.m_infoLabel.text = StrDictionary.GetClientDictionaryString(2003012, new object[]
         {
-            str2,
+            levelColor,
             lvl.ToString()
         });
         this.m_infoLabel.gameObject.SetActive(true);
@@ -355,17 +355,17 @@ public class JiBanTableItem : ComponentBase
                     {
                         // Only a positive increase is shown as +value; a zero or negative
                         // difference leaves the change text empty.
-                        int num = vNextJiBanAttrTab.AttrValueList[i] - vCurJiBanAttrTab.AttrValueList[i];
-                        if (num > 0)
+                        int attrIncrease = vNextJiBanAttrTab.AttrValueList[i] - vCurJiBanAttrTab.AttrValueList[i];
+                        if (attrIncrease > 0)
                         {
                             StringBuilder stringBuilder = MyStrBuilder.Get();
                             stringBuilder.Append("+");
-                            stringBuilder.Append(UIManager.GetAttrValueTxt(num, (EPropertyType)vCurJiBanAttrTab.AttrTypeList[i], 0));
-                            string text = stringBuilder.ToString();
+                            stringBuilder.Append(UIManager.GetAttrValueTxt(attrIncrease, (EPropertyType)vCurJiBanAttrTab.AttrTypeList[i], 0));
+                            string changeText = stringBuilder.ToString();
                             // The builder is returned to the pool after ToString, so it must not
                             // be used after Recycle.
                             MyStrBuilder.Recycle(stringBuilder);
-                            vChangeTxt = text;
+                            vChangeTxt = changeText;
                         }
                     }
                 }
@@ -376,41 +376,41 @@ public class JiBanTableItem : ComponentBase
     }
 
     /// <summary>
-    /// Unlike the panel version, this does not check that row num+1 belongs to the same bond.
+    /// Unlike the panel version, this does not check that row curLevelUpId+1 belongs to the same bond.
     /// </summary>
     public bool IsCanLevelUp()
     {
-        Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
-        if (dataById == null)
+        Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
+        if (jiBanBase == null)
         {
             return false;
         }
-        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
-        int num = dataById.ID * 100 + jiBanLevel;
+        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
+        int curLevelUpId = jiBanBase.ID * 100 + jiBanLevel;
         if (jiBanLevel > 0)
         {
-            num--;
+            curLevelUpId--;
         }
-        Tab_JiBanAttrLevelUp dataById2 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num);
-        if (dataById2 == null)
+        Tab_JiBanAttrLevelUp curLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curLevelUpId);
+        if (curLevelTab == null)
         {
             return false;
         }
-        Tab_JiBanAttrLevelUp dataById3 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num + 1);
-        if (dataById3 == null)
+        Tab_JiBanAttrLevelUp nextLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curLevelUpId + 1);
+        if (nextLevelTab == null)
         {
             return false;
         }
-        int num2 = dataById3.Quality;
+        int needCardQuality = nextLevelTab.Quality;
         if (jiBanLevel == 0)
         {
-            num2 = 0;
+            needCardQuality = 0;
         }
-        for (int i = 0; i < dataById.CardIDList.Count; i++)
+        for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
         {
-            if (dataById.CardIDList[i] > 0)
+            if (jiBanBase.CardIDList[i] > 0)
             {
-                if (this.m_cardGameData.GetCardLevel(dataById.CardIDList[i]) - 1 < num2)
+                if (this.m_cardGameData.GetCardLevel(jiBanBase.CardIDList[i]) - 1 < needCardQuality)
                 {
                     return false;
                 }
@@ -425,27 +425,27 @@ public class JiBanTableItem : ComponentBase
     /// </summary>
     public bool IsCanActive()
     {
-        Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
-        if (dataById == null)
+        Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(this.m_jiBanId);
+        if (jiBanBase == null)
         {
             return false;
         }
-        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
-        int id = dataById.ID * 100 + jiBanLevel;
+        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
+        int id = jiBanBase.ID * 100 + jiBanLevel;
         if (jiBanLevel > 0)
         {
             return false;
         }
-        Tab_JiBanAttrLevelUp dataById2 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
-        if (dataById2 == null)
+        Tab_JiBanAttrLevelUp levelUpTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
+        if (levelUpTab == null)
         {
             return false;
         }
-        for (int i = 0; i < dataById.CardIDList.Count; i++)
+        for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
         {
-            if (dataById.CardIDList[i] > 0)
+            if (jiBanBase.CardIDList[i] > 0)
             {
-                if (this.m_cardGameData.GetCardLevel(dataById.CardIDList[i]) - 1 < 0)
+                if (this.m_cardGameData.GetCardLevel(jiBanBase.CardIDList[i]) - 1 < 0)
                 {
                     return false;
                 }
