@@ -106,26 +106,26 @@ public class GuildDinnerStageUILogic : ComponentBase
 		nStage = 0;
 		// Loops over group points 251 to 253 (GP_StartId to GP_EndId). Rows with no table entry or
 		// with LimitIndex -1 are skipped.
-		for (int i = 251; i <= 253; i++)
+		for (int i = GP_StartId; i <= GP_EndId; i++)
 		{
-			Tab_GroupPoint dataById = DataInstance<Tab_GroupPoint>.Instance.GetDataById(i);
-			if (dataById == null || dataById.LimitIndex == -1)
+			Tab_GroupPoint groupPoint = DataInstance<Tab_GroupPoint>.Instance.GetDataById(i);
+			if (groupPoint == null || groupPoint.LimitIndex == -1)
 			{
 				continue;
 			}
-			int num = 1000000;
+			int dateMod = 1000000;
 			int year = ServerTimeHelper.GetCurDateTime().Year;
 			int month = ServerTimeHelper.GetCurDateTime().Month;
 			int day = ServerTimeHelper.GetCurDateTime().Day;
 			// Today's date is packed as yyyymmdd and reduced mod 1000000. For example, 2024-05-17
 			// gives 20240517, then 240517.
-			int num2 = (year * 10000 + month * 100 + day) % num;
+			int todayDate = (year * 10000 + month * 100 + day) % dateMod;
 			// The mission data id is 685 plus LimitIndex. A stage counts as done when its stored
 			// value, reduced the same way, equals today's value.
-			int id = 685 + dataById.LimitIndex;
+			int id = 685 + groupPoint.LimitIndex;
 			int missionMD = GetMissionMD((EMissionDataId)id);
-			int num3 = missionMD % num;
-			if (num2 == num3)
+			int stageDate = missionMD % dateMod;
+			if (todayDate == stageDate)
 			{
 				nStage++;
 			}
@@ -141,23 +141,23 @@ public class GuildDinnerStageUILogic : ComponentBase
 	private bool IsOpenRightTime()
 	{
 		bool result = false;
-		Tab_GuildActiveBase dataById = DataInstance<Tab_GuildActiveBase>.Instance.GetDataById(2);
-		if (dataById == null)
+		Tab_GuildActiveBase guildActiveTab = DataInstance<Tab_GuildActiveBase>.Instance.GetDataById(2);
+		if (guildActiveTab == null)
 		{
 			LogModule.ErrorLog("Can not Get The GuildActiveBase Tabel");
 			return result;
 		}
-		Tab_ActivityBase dataById2 = DataInstance<Tab_ActivityBase>.Instance.GetDataById(dataById.ActivityID);
-		if (dataById2 == null)
+		Tab_ActivityBase activityTab = DataInstance<Tab_ActivityBase>.Instance.GetDataById(guildActiveTab.ActivityID);
+		if (activityTab == null)
 		{
 			LogModule.ErrorLog("Can not Get The ActivityBase Tabel");
 			return result;
 		}
 		// The loop stops at the first -1 in either list. OpenTimeList and EndTimeList are read at
 		// the same index, so EndTimeList must be at least as long.
-		for (int i = 0; i < dataById2.OpenTimeList.Count && dataById2.OpenTimeList[i] != -1 && dataById2.EndTimeList[i] != -1; i++)
+		for (int i = 0; i < activityTab.OpenTimeList.Count && activityTab.OpenTimeList[i] != -1 && activityTab.EndTimeList[i] != -1; i++)
 		{
-			if (TimeCheckHelp.Instance.IsTrigger_BeginTime((ETimeType)dataById2.OpenTimeType, dataById2.OpenTimeList[i]) && TimeCheckHelp.Instance.IsTrigger_EndTime((ETimeType)dataById2.OpenTimeType, dataById2.EndTimeList[i]))
+			if (TimeCheckHelp.Instance.IsTrigger_BeginTime((ETimeType)activityTab.OpenTimeType, activityTab.OpenTimeList[i]) && TimeCheckHelp.Instance.IsTrigger_EndTime((ETimeType)activityTab.OpenTimeType, activityTab.EndTimeList[i]))
 			{
 				result = true;
 				break;
