@@ -203,8 +203,8 @@ public class LimitActivityLogic : ComponentBase
 			return;
 		}
 		IDlist.Add(nId);
-		Tab_LimitActivityBroadcast dataById = DataInstance<Tab_LimitActivityBroadcast>.Instance.GetDataById(nId);
-		if (dataById == null)
+		Tab_LimitActivityBroadcast broadcastTab = DataInstance<Tab_LimitActivityBroadcast>.Instance.GetDataById(nId);
+		if (broadcastTab == null)
 		{
 			return;
 		}
@@ -218,32 +218,32 @@ public class LimitActivityLogic : ComponentBase
 			m_ActivityObj.SetActive(false);
 			CEventManager.Instance.FireEvent(EEventType.Event_MainChatBtnOpt, false, EMainChatBtnOpt.Pot_LimitActivity);
 		}
-		m_Data = dataById;
+		m_Data = broadcastTab;
 		m_PreviewObj.SetActive(false);
 		m_DoingObj.SetActive(false);
 		m_CountDonwTime.SetActive(false);
 		m_GoBtn.SetActive(false);
 		GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask(m_Data.ActivityIcon, m_ActivityTex));
-		bool flag;
-		if (dataById.TriggerType == 6)
+		bool notYetTriggered;
+		if (broadcastTab.TriggerType == 6)
 		{
-			DateTime dateTime = GameManager.gameManager.ServerCfg.ServerOpenDate.AddMinutes(dataById.TriggerTime);
+			DateTime dateTime = GameManager.gameManager.ServerCfg.ServerOpenDate.AddMinutes(broadcastTab.TriggerTime);
 			// Packs the trigger moment as YYYYMMDDhhmm, e.g. 2024-03-05 09:30 becomes
 			// 202403050930, so a plain long comparison orders dates.
-			long num = dateTime.Year * 100000000L + dateTime.Month * 1000000 + dateTime.Day * 10000 + dateTime.Hour * 100 + dateTime.Minute;
+			long triggerStamp = dateTime.Year * 100000000L + dateTime.Month * 1000000 + dateTime.Day * 10000 + dateTime.Hour * 100 + dateTime.Minute;
 			// This uses the local clock while the trigger is based on the server open date; the
 			// two are compared as they stand.
-			flag = DateTime.Now.Year * 100000000L + DateTime.Now.Month * 1000000 + DateTime.Now.Day * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= num;
+			notYetTriggered = DateTime.Now.Year * 100000000L + DateTime.Now.Month * 1000000 + DateTime.Now.Day * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= triggerStamp;
 		}
 		else
 		{
 			// Packs weekday, hour and minute as Dhhmm with Sunday mapped to 7, e.g. Monday 20:15
 			// gives 12015; TriggerTime is expected in the same shape.
-			flag = ((((int)DateTime.Now.DayOfWeek != 0) ? ((int)DateTime.Now.DayOfWeek) : 7) * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= m_Data.TriggerTime);
+			notYetTriggered = ((((int)DateTime.Now.DayOfWeek != 0) ? ((int)DateTime.Now.DayOfWeek) : 7) * 10000 + DateTime.Now.Hour * 100 + DateTime.Now.Minute <= m_Data.TriggerTime);
 		}
 		// A CountDownTime of -1 means no countdown: the activity is shown as already running.
 		// Otherwise the preview waits until Update reaches the trigger second.
-		if (m_Data.CountDownTime != -1 && flag)
+		if (m_Data.CountDownTime != -1 && notYetTriggered)
 		{
 			m_PreviewObj.SetActive(true);
 			m_CountDonwTime.SetActive(true);
@@ -298,9 +298,9 @@ public class LimitActivityLogic : ComponentBase
 				stringBuilder.Append("0");
 			}
 			stringBuilder.Append(m_nCountDownTime);
-			string text = stringBuilder.ToString();
+			string timeText = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			m_TimeLimitl.text = text;
+			m_TimeLimitl.text = timeText;
 			// At zero the preview turns into the running view; the decrement below then takes the
 			// counter to -1, which stops further ticks.
 			if (m_nCountDownTime == 0)
@@ -352,15 +352,15 @@ public class LimitActivityLogic : ComponentBase
 		Tab_ActivityBase activityData = DataInstance<Tab_ActivityBase>.Instance.GetDataById(m_Data.ActivityID);
 		if (activityData != null)
 		{
-			int num = activityData.OpenTimeList[0];
-			if (num != -1)
+			int openTime = activityData.OpenTimeList[0];
+			if (openTime != -1)
 			{
 				// Only the last four digits are kept as HHMM, e.g. 31930 becomes 1930, i.e. 19:30.
-				num %= 10000;
+				openTime %= 10000;
 				DateTime curServerDateTime = TimeCheckHelp.GetCurServerDateTime();
 				// Steps back by the countdown length so the trigger fires that many seconds before
 				// opening, e.g. 19:30 with 30 seconds gives 192930.
-				DateTime triggerDateTime = new DateTime(curServerDateTime.Year, curServerDateTime.Month, curServerDateTime.Day, num / 100, num % 100, 0).AddSeconds(-m_Data.CountDownTime);
+				DateTime triggerDateTime = new DateTime(curServerDateTime.Year, curServerDateTime.Month, curServerDateTime.Day, openTime / 100, openTime % 100, 0).AddSeconds(-m_Data.CountDownTime);
 				return triggerDateTime.Hour * 10000 + triggerDateTime.Minute * 100 + triggerDateTime.Second;
 			}
 		}
@@ -719,16 +719,16 @@ public class LimitActivityLogic : ComponentBase
 	public void ClosePanel()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-		Tab_ActivityBase dataById = DataInstance<Tab_ActivityBase>.Instance.GetDataById(m_Data.ActivityID);
-		if (dataById != null)
+		Tab_ActivityBase activityTab = DataInstance<Tab_ActivityBase>.Instance.GetDataById(m_Data.ActivityID);
+		if (activityTab != null)
 		{
-			GameObject uIByName = UIManager.GetUIByName(m_Data.UIName);
-			if (uIByName != null)
+			GameObject uiObj = UIManager.GetUIByName(m_Data.UIName);
+			if (uiObj != null)
 			{
 				// The close animation flies to the button named by the broadcast row's UI path
 				// plus the activity's button name; a bad path is logged and the panel is reset.
-				Transform transform = uIByName.transform.Find(m_Data.Path + "/" + dataById.BtnName);
-				if (transform == null)
+				Transform flyTarget = uiObj.transform.Find(m_Data.Path + "/" + activityTab.BtnName);
+				if (flyTarget == null)
 				{
 					LogModule.ErrorLog("表 Tab_LimitActivityBroadcast ID 為 " + m_Data.ID + "飛行目標 " + m_Data.UIName + "/" + m_Data.Path + " 路徑配置錯誤!");
 					LimitActivityTimeOutReset();
@@ -736,7 +736,7 @@ public class LimitActivityLogic : ComponentBase
 				}
 				// Converts the button position into TweenRoot's local space so the position tween
 				// ends on the button.
-				Vector3 position = transform.gameObject.transform.TransformPoint(m_TweenRoot.transform.localPosition);
+				Vector3 position = flyTarget.gameObject.transform.TransformPoint(m_TweenRoot.transform.localPosition);
 				Vector3 localPosition = m_TweenRoot.transform.InverseTransformPoint(position);
 				m_TweenPosition.to = localPosition;
 				PlayEffect();
