@@ -47,14 +47,14 @@ namespace Games.LogicObj
 				GameManager.gameManager.AutoSearch.Stop();
 			}
 			Singleton<ObjManager>.GetInstance().MainPlayer.BreakWillEnterAutoCombat();
-			float num = Vector3.Distance(this.Position, targetPos);
+			float distance = Vector3.Distance(this.Position, targetPos);
 			// Targets closer than 0.5 count as reached and send nothing.
-			if (num < 0.5f)
+			if (distance < 0.5f)
 			{
 				return false;
 			}
 			// A target already inside the stop range needs no move.
-			if (num - stoprange <= 0f)
+			if (distance - stoprange <= 0f)
 			{
 				return false;
 			}
@@ -66,8 +66,8 @@ namespace Games.LogicObj
 				// position to start from.
 				if (!this.NavAgent.isOnNavMesh)
 				{
-					bool flag = this.NavAgent.Warp(this.Position);
-					UnityEngine.Debug.LogError(string.Format("### {0} warp {1}", this.gameObject.name, flag));
+					bool warped = this.NavAgent.Warp(this.Position);
+					UnityEngine.Debug.LogError(string.Format("### {0} warp {1}", this.gameObject.name, warped));
 				}
 			}
 			UnityEngine.AI.NavMeshPath navMeshPath = new UnityEngine.AI.NavMeshPath();
@@ -104,9 +104,9 @@ namespace Games.LogicObj
 			{
 				return;
 			}
-			float num = Vector3.Distance(this.Position, this.VecTargetPos);
+			float distance = Vector3.Distance(this.Position, this.VecTargetPos);
 			// The 0.01 bound still stops the move when StopRange is 0.
-			if ((double)num <= (double)this.StopRange || (double)num <= 0.01)
+			if ((double)distance <= (double)this.StopRange || (double)distance <= 0.01)
 			{
 				this.RequestStopMove(false);
 			}
@@ -135,21 +135,21 @@ namespace Games.LogicObj
 				{
 					if (this.CurUseSkillId != -1)
 					{
-						Tab_SkillEx dataById = DataInstance<Tab_SkillEx>.Instance.GetDataById(this.CurUseSkillId);
-						if (dataById != null)
+						Tab_SkillEx skillTab = DataInstance<Tab_SkillEx>.Instance.GetDataById(this.CurUseSkillId);
+						if (skillTab != null)
 						{
 							float distance2D = MyUtility.GetDistance2D(this.Position, this.SelectTarget.Position);
-							Tab_RoleBaseAttr dataById2 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(this.SelectTarget.BaseAttr.RoleBaseID);
+							Tab_RoleBaseAttr targetAttrTab = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(this.SelectTarget.BaseAttr.RoleBaseID);
 							// Skill reach is the skill Radius plus the target's LogicRadius, never
 							// below 1; Radius 2 with LogicRadius 0.5 gives 2.5, Radius 0.3 alone
 							// gives 1.
-							float num2 = dataById.Radius;
-							if (dataById2 != null && dataById2.LogicRadius > 0f)
+							float skillReach = skillTab.Radius;
+							if (targetAttrTab != null && targetAttrTab.LogicRadius > 0f)
 							{
-								num2 += dataById2.LogicRadius;
+								skillReach += targetAttrTab.LogicRadius;
 							}
 							// The combat entry check runs at most once every 0.1 seconds.
-							if (distance2D <= Math.Max(num2, 1f) && Time.time - this.m_fLastCheckUseSkill > 0.1f)
+							if (distance2D <= Math.Max(skillReach, 1f) && Time.time - this.m_fLastCheckUseSkill > 0.1f)
 							{
 								this.m_fLastCheckUseSkill = Time.time;
 								this.OnEnterCombat(this.SelectTarget);
@@ -197,15 +197,15 @@ namespace Games.LogicObj
 			{
 				CameraLogic.Instance.IsCameraMoving = false;
 			}
-			Animator component = GameManager.gameManager.ActiveScene.MainCamera.GetComponent<Animator>();
-			if (component != null)
+			Animator cameraAnimator = GameManager.gameManager.ActiveScene.MainCamera.GetComponent<Animator>();
+			if (cameraAnimator != null)
 			{
-				component.enabled = false;
+				cameraAnimator.enabled = false;
 			}
-			ImageEffect_RadialBlur component2 = GameManager.gameManager.ActiveScene.MainCamera.GetComponent<ImageEffect_RadialBlur>();
-			if (component2 != null)
+			ImageEffect_RadialBlur radialBlur = GameManager.gameManager.ActiveScene.MainCamera.GetComponent<ImageEffect_RadialBlur>();
+			if (radialBlur != null)
 			{
-				component2.enabled = false;
+				radialBlur.enabled = false;
 			}
 		}
 
@@ -221,24 +221,24 @@ namespace Games.LogicObj
 			}
 			// Only CG_AutoSearchChangeScene and CG_WorldTrans carry a scene id; any other message
 			// type except CG_ChangeSceneMirror is checked with -1.
-			int num = -1;
+			int sceneId = -1;
 			if (msg is CG_AutoSearchChangeScene)
 			{
-				num = (msg as CG_AutoSearchChangeScene).SceneId;
-				if (DataInstance<Tab_SceneClass>.Instance.GetDataById(num) == null)
+				sceneId = (msg as CG_AutoSearchChangeScene).SceneId;
+				if (DataInstance<Tab_SceneClass>.Instance.GetDataById(sceneId) == null)
 				{
 					return false;
 				}
 			}
 			if (msg is CG_WorldTrans)
 			{
-				num = (msg as CG_WorldTrans).SceneId;
-				if (DataInstance<Tab_SceneClass>.Instance.GetDataById(num) == null)
+				sceneId = (msg as CG_WorldTrans).SceneId;
+				if (DataInstance<Tab_SceneClass>.Instance.GetDataById(sceneId) == null)
 				{
 					return false;
 				}
 			}
-			if (!(msg is CG_ChangeSceneMirror) && !this.CanGotoScene(num))
+			if (!(msg is CG_ChangeSceneMirror) && !this.CanGotoScene(sceneId))
 			{
 				return false;
 			}
@@ -367,15 +367,15 @@ namespace Games.LogicObj
 				return false;
 			}
 			int runningScene = GameManager.gameManager.RunningScene;
-			Tab_SceneClass dataById = DataInstance<Tab_SceneClass>.Instance.GetDataById(runningScene);
-			if (dataById == null || !dataById.CanTransmit)
+			Tab_SceneClass curSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(runningScene);
+			if (curSceneTab == null || !curSceneTab.CanTransmit)
 			{
 				MessageTipManager.ShowTips(10204, new object[0]);
 				return false;
 			}
-			Tab_SceneClass dataById2 = DataInstance<Tab_SceneClass>.Instance.GetDataById(nTargetSceneId);
+			Tab_SceneClass targetSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(nTargetSceneId);
 			// Type 3 target scenes need a GuildSceneInstId other than -1.
-			if (dataById2 != null && dataById2.Type == 3 && GameManager.Instance.PlayerDataPool.GuildSceneInstId == -1)
+			if (targetSceneTab != null && targetSceneTab.Type == 3 && GameManager.Instance.PlayerDataPool.GuildSceneInstId == -1)
 			{
 				MessageTipManager.ShowTips(14021, new object[0]);
 				return false;
@@ -391,33 +391,33 @@ namespace Games.LogicObj
 		public bool CanGotoScene(int nSceneId)
 		{
 			int curSceneClassId = GameManager.gameManager.PlayerDataPool.CurSceneClassId;
-			Tab_SceneClass dataById = DataInstance<Tab_SceneClass>.Instance.GetDataById(curSceneClassId);
-			if (dataById == null)
+			Tab_SceneClass curSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(curSceneClassId);
+			if (curSceneTab == null)
 			{
 				return false;
 			}
-			Tab_SceneClass dataById2 = DataInstance<Tab_SceneClass>.Instance.GetDataById(nSceneId);
-			if (dataById2 == null)
+			Tab_SceneClass targetSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(nSceneId);
+			if (targetSceneTab == null)
 			{
 				return false;
 			}
 			// A target or current scene of Type 0 is always reachable from or to anything; missing
 			// config for either scene rejects the move.
-			if (dataById2.Type == 0)
+			if (targetSceneTab.Type == 0)
 			{
 				return true;
 			}
-			if (dataById.Type == 0)
+			if (curSceneTab.Type == 0)
 			{
 				return true;
 			}
-			if (dataById.SceneID == 52 && dataById2.SceneID == 52)
+			if (curSceneTab.SceneID == 52 && targetSceneTab.SceneID == 52)
 			{
 				return true;
 			}
 			// Both the current and target scene ids must lie in 1600..1610 inclusive; for example
 			// 1603 to 1610 passes here, 1603 to 1611 does not.
-			if (dataById.SceneID >= 1600 && dataById.SceneID <= 1610 && dataById2.SceneID >= 1600 && dataById2.SceneID <= 1610)
+			if (curSceneTab.SceneID >= 1600 && curSceneTab.SceneID <= 1610 && targetSceneTab.SceneID >= 1600 && targetSceneTab.SceneID <= 1610)
 			{
 				return true;
 			}
@@ -551,36 +551,36 @@ namespace Games.LogicObj
 			{
 				return;
 			}
-			Tab_RoleBaseAttr dataById = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(targetObj.BaseAttr.RoleBaseID);
-			if (dataById != null && (dataById.NpcType == 9 || dataById.NpcType == 10))
+			Tab_RoleBaseAttr roleBaseTab = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(targetObj.BaseAttr.RoleBaseID);
+			if (roleBaseTab != null && (roleBaseTab.NpcType == 9 || roleBaseTab.NpcType == 10))
 			{
 				return;
 			}
 			// Default reach is 3 with a stop range of 2; king NPCs use 15 and 14. The stop range
 			// sits one below the reach so the player ends inside it.
-			float num = 3f;
-			float num2 = 2f;
+			float approachRange = 3f;
+			float stopRange = 2f;
 			Obj_NPC obj_NPC = targetObj as Obj_NPC;
 			if (obj_NPC != null && obj_NPC.NPCType == NPCType.NPCType_King)
 			{
-				num = 15f;
-				num2 = 14f;
+				approachRange = 15f;
+				stopRange = 14f;
 			}
 			this.SelectTarget = targetObj;
 			// Only friendly targets that are not other players (talkable NPCs) trigger the approach;
 			// SelectTarget is already set either way.
 			if (isMoveAgainSelect && Reputation.GetObjReputionType(this.SelectTarget, -1, -1, -1) == CharacterDefine.REPUTATION_TYPE.REPUTATION_FRIEND && this.SelectTarget.ObjType != GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
 			{
-				if (!this.IsFlying && MyUtility.GetDistance2D(this.ObjTransform.position, targetObj.ObjTransform.position) > num)
+				if (!this.IsFlying && MyUtility.GetDistance2D(this.ObjTransform.position, targetObj.ObjTransform.position) > approachRange)
 				{
 					if (this.IsCanOperate_Move())
 					{
-						this.RequestMoveTo(targetObj.ObjTransform.position, num2, false, false, null);
+						this.RequestMoveTo(targetObj.ObjTransform.position, stopRange, false, false, null);
 						this.LeaveAutoCombat();
 						this.MoveTarget = targetObj.gameObject;
 					}
 				}
-				else if (this.IsFlying && Vector3.Distance(this.ObjTransform.position, targetObj.ObjTransform.position) > num)
+				else if (this.IsFlying && Vector3.Distance(this.ObjTransform.position, targetObj.ObjTransform.position) > approachRange)
 				{
 					MessageTipManager.ShowTips(11208, new object[0]);
 				}
@@ -651,16 +651,16 @@ namespace Games.LogicObj
 			{
 				// Ring effect choice: 301 by default and for enemies, 305 for friendly or neutral
 				// players, 304 for friendly or neutral NPCs, 410 for the two listed model ids.
-				int num = 301;
+				int ringEffectId = 301;
 				if (objNew.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_OTHER_PLAYER)
 				{
 					if (Reputation.IsFriend(objNew) || Reputation.IsNeutral(objNew) || Reputation.IsFriendInQingXuan(objNew))
 					{
-						num = 305;
+						ringEffectId = 305;
 					}
 					else
 					{
-						num = 301;
+						ringEffectId = 301;
 					}
 				}
 				if (objNew.ObjType == GameDefine_Globe.OBJ_TYPE.OBJ_NPC)
@@ -670,20 +670,20 @@ namespace Games.LogicObj
 						Obj_NPC obj_NPC2 = objNew as Obj_NPC;
 						if (obj_NPC2 != null && obj_NPC2.NPCType == NPCType.NPCType_King)
 						{
-							num = 304;
+							ringEffectId = 304;
 						}
 						else if (obj_NPC2 != null && (obj_NPC2.ModelID == 81119 || obj_NPC2.ModelID == 81120))
 						{
-							num = 410;
+							ringEffectId = 410;
 						}
 						else
 						{
-							num = 304;
+							ringEffectId = 304;
 						}
 					}
 					else if (Reputation.IsEnemy(objNew))
 					{
-						num = 301;
+						ringEffectId = 301;
 					}
 				}
 				// Selecting the main player changes nothing further and plays no ring.
@@ -697,8 +697,7 @@ namespace Games.LogicObj
 				{
 					objNew.ResetNameBoard();
 				}
-				float num2 = 1f;
-				objNew.PlayEffect(num, null, null, num2);
+				objNew.PlayEffect(ringEffectId, null, null, 1f);
 				CEventManager.Instance.FireEvent(EEventType.Event_OnFocusTargetChange, null);
 			}
 		}
