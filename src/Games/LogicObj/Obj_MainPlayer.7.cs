@@ -16,7 +16,7 @@ namespace Games.LogicObj
             {
                 return;
             }
-            int num = GameManager.gameManager.PlayerDataPool.m_EnterSceneCache.m_PkModelId;
+            int cachedPkMode = GameManager.gameManager.PlayerDataPool.m_EnterSceneCache.m_PkModelId;
             int nCurSceneInstId = this.m_playDataTool.m_nCurSceneInstId;
             int curSceneClassId = this.m_playDataTool.CurSceneClassId;
             int runningScene = GameManager.gameManager.m_RunningScene;
@@ -28,10 +28,10 @@ namespace Games.LogicObj
             {
                 return;
             }
-            Vector3 zero = Vector3.zero;
-            Vector3 zero2 = Vector3.zero;
+            Vector3 bossPos = Vector3.zero;
+            Vector3 playerPos = Vector3.zero;
             List<Garrevex.Tab_WorldBoss> curSceneWorldBosTabs = GameManager.gameManager.PlayerDataPool.WorldBossData.m_CurSceneWorldBosTabs;
-            int num2 = 0;
+            int classGroup = 0;
             if (this.ObjTransform == null && this.gameObject != null)
             {
                 this.m_ObjTransform = this.gameObject.transform;
@@ -40,27 +40,27 @@ namespace Games.LogicObj
             {
                 // Integer division groups bosses by the leading digits of Class, e.g. Class 1305
                 // gives 13.
-                num2 = curSceneWorldBosTabs[i].Class / 100;
-                int num3 = num2;
-                if (num3 == 3 || num3 == 10 || num3 == 110)
+                classGroup = curSceneWorldBosTabs[i].Class / 100;
+                int bossGroup = classGroup;
+                if (bossGroup == 3 || bossGroup == 10 || bossGroup == 110)
                 {
                     continue;
                 }
                 // Bosses of group 13 count only when their RefreshLevel equals the player's
                 // ShenYuLevel.
-                if (num3 == 13 && curSceneWorldBosTabs[i].RefreshLevel != this.m_playDataTool.OtherWorldData.ShenYuLevel)
+                if (bossGroup == 13 && curSceneWorldBosTabs[i].RefreshLevel != this.m_playDataTool.OtherWorldData.ShenYuLevel)
                 {
                     continue;
                 }
                 if (curSceneWorldBosTabs[i].PKDistance >= 0 && curSceneWorldBosTabs[i].Type != 2 && nCurSceneInstId <= 0 && curSceneClassId == curSceneWorldBosTabs[i].SceneID)
                 {
-                    zero.Set(curSceneWorldBosTabs[i].PosX, 0f, curSceneWorldBosTabs[i].PosZ);
-                    zero2 = this.ObjTransform.position;
-                    zero2.y = 0f;
+                    bossPos.Set(curSceneWorldBosTabs[i].PosX, 0f, curSceneWorldBosTabs[i].PosZ);
+                    playerPos = this.ObjTransform.position;
+                    playerPos.y = 0f;
                     // Distance is measured on the XZ plane with squared values, so height is
                     // ignored and no square root is taken. Example: PKDistance 10 gives a limit of
                     // 100; an offset of (3, 4) gives 25, so the player is inside.
-                    if ((zero2 - zero).sqrMagnitude >= Mathf.Pow((float)curSceneWorldBosTabs[i].PKDistance, 2f))
+                    if ((playerPos - bossPos).sqrMagnitude >= Mathf.Pow((float)curSceneWorldBosTabs[i].PKDistance, 2f))
                     {
                         // Leaving only acts on the boss last entered. Resetting m_nLastBossId to
                         // -1 lets the next entry fire again.
@@ -68,20 +68,20 @@ namespace Games.LogicObj
                         {
                             this.IsInShareBossArea = false;
                             this.m_nLastBossId = -1;
-                            if (num3 != 6)
+                            if (bossGroup != 6)
                             {
                                 if (tab_SceneClass == null)
                                 {
                                     tab_SceneClass = Garrevex.DataInstance<Garrevex.Tab_SceneClass>.Instance.GetDataById(runningScene);
                                 }
-                                // num is the PK mode cached at scene entry. It is only lowered,
+                                // cachedPkMode is the PK mode cached at scene entry. It is only lowered,
                                 // never raised, to the scene's PkModeAutoChange.
-                                if (tab_SceneClass != null && num > tab_SceneClass.PkModeAutoChange)
+                                if (tab_SceneClass != null && cachedPkMode > tab_SceneClass.PkModeAutoChange)
                                 {
                                     this.ChangePKModel(tab_SceneClass.PkModeAutoChange, true);
                                 }
                             }
-                            if (num3 != 100)
+                            if (bossGroup != 100)
                             {
                                 CEventManager.Instance.FireEvent<bool, int>(EEventType.Event_OpenWorldBossDamagePanel, false, -1, null);
                             }
@@ -102,18 +102,18 @@ namespace Games.LogicObj
                                 this.IsInShareBossArea = true;
                                 this.ChangePKModel(0, true);
                             }
-                            if (num3 != 6 && curSceneWorldBosTabs[i].AwardType != 0 && num < 4)
+                            if (bossGroup != 6 && curSceneWorldBosTabs[i].AwardType != 0 && cachedPkMode < 4)
                             {
                                 this.ChangePKModel(4, true);
                             }
-                            if (num3 != 9 && num3 != 100 && (!(num3 == 130) || curSceneWorldBosTabs[i].Id == 13000) && num3 != 11)
+                            if (bossGroup != 9 && bossGroup != 100 && (!(bossGroup == 130) || curSceneWorldBosTabs[i].Id == 13000) && bossGroup != 11)
                             {
                                 CEventManager.Instance.FireEvent<bool, int>(EEventType.Event_OpenWorldBossDamagePanel, true, this.m_nLastBossId, null);
                             }
                         }
                         // While the player stays inside, the damage panel is re-requested on every
                         // check unless it is already showing.
-                        if (this.m_nLastBossId != -1 && num3 != 9 && num3 != 100 && !SwitchMissionTeamUILogic.IsShowDamagePanel && (num3 != 130 || curSceneWorldBosTabs[i].Id == 13000) && num3 != 11)
+                        if (this.m_nLastBossId != -1 && bossGroup != 9 && bossGroup != 100 && !SwitchMissionTeamUILogic.IsShowDamagePanel && (bossGroup != 130 || curSceneWorldBosTabs[i].Id == 13000) && bossGroup != 11)
                         {
                             CEventManager.Instance.FireEvent<bool, int>(EEventType.Event_OpenWorldBossDamagePanel, true, this.m_nLastBossId, null);
                         }
@@ -141,10 +141,10 @@ namespace Games.LogicObj
                 else if (this.WorldBossAtentionData[i].RespawnTime > ServerTimeHelper.CurServerTime && this.WorldBossAtentionData[i].RespawnTime - ServerTimeHelper.CurServerTime <= 300000L)
                 {
                     // The UI event fires only when the queue goes from empty to non-empty.
-                    bool flag = worldBossData.ShowAttentionList.Count <= 0;
+                    bool wasQueueEmpty = worldBossData.ShowAttentionList.Count <= 0;
                     worldBossData.ShowAttentionList.Enqueue(bossId);
                     worldBossData.AddAttentionList(bossId);
-                    if (flag)
+                    if (wasQueueEmpty)
                     {
                         CEventManager.Instance.FireEvent(EEventType.Event_ShowBossAttentionUI, null);
                     }
@@ -179,34 +179,34 @@ namespace Games.LogicObj
             // The pending target is cleared first. It is stored again below only when a scene
             // change is needed, so a finished request is not replayed.
             playerDataPool.WorldBossData.GoToBossId = -1;
-            Garrevex.Tab_WorldBoss dataById = Garrevex.DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(nBossId);
-            if (dataById == null)
+            Garrevex.Tab_WorldBoss bossTab = Garrevex.DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(nBossId);
+            if (bossTab == null)
             {
                 return;
             }
-            bool flag = false;
-            int num = dataById.Class / 100;
+            bool canGoDirectly = false;
+            int bossGroup = bossTab.Class / 100;
             // The boss can be reached directly when the player is in its scene, and that scene is
             // Type 2 or the player is not in an instance.
-            if (playerDataPool.CurSceneClassId == dataById.SceneID)
+            if (playerDataPool.CurSceneClassId == bossTab.SceneID)
             {
-                Garrevex.Tab_SceneClass dataById2 = Garrevex.DataInstance<Garrevex.Tab_SceneClass>.Instance.GetDataById(dataById.SceneID);
-                if (dataById2 != null)
+                Garrevex.Tab_SceneClass sceneTab = Garrevex.DataInstance<Garrevex.Tab_SceneClass>.Instance.GetDataById(bossTab.SceneID);
+                if (sceneTab != null)
                 {
-                    if (dataById2.Type == 2)
+                    if (sceneTab.Type == 2)
                     {
-                        flag = true;
+                        canGoDirectly = true;
                     }
                     else if (playerDataPool.CurSceneInstId == 0)
                     {
-                        flag = true;
+                        canGoDirectly = true;
                     }
                 }
             }
-            if (flag)
+            if (canGoDirectly)
             {
                 Action action = null;
-                if (num == 3)
+                if (bossGroup == 3)
                 {
                     this.EnterAutoCombat();
                 }
@@ -217,12 +217,12 @@ namespace Games.LogicObj
                     {
                         GameManager.gameManager.AutoSearch.ClearData();
                     }
-                    AutoSearchPoint autoSearchPoint = new AutoSearchPoint(dataById.SceneID, dataById.PosX, dataById.PosZ, -1);
-                    autoSearchPoint.InitMonsterSearch(dataById.Param);
+                    AutoSearchPoint autoSearchPoint = new AutoSearchPoint(bossTab.SceneID, bossTab.PosX, bossTab.PosZ, -1);
+                    autoSearchPoint.InitMonsterSearch(bossTab.Param);
                     // The path stops 4.5 units short. On arrival AutoPathCallBack clears the
                     // target and starts auto combat.
                     GameManager.gameManager.AutoSearch.BuildPath(autoSearchPoint, true, true, 4.5f, new AutoSearch.PathSearchDelegate(this.AutoPathCallBack), Array.Empty<object>());
-                    CEventManager.Instance.FireEvent<bool, int>(EEventType.Event_ShowWorldBossSelectEffect, true, dataById.Id, action);
+                    CEventManager.Instance.FireEvent<bool, int>(EEventType.Event_ShowWorldBossSelectEffect, true, bossTab.Id, action);
                 }
                 return;
             }
@@ -236,8 +236,7 @@ namespace Games.LogicObj
                 playerDataPool.WorldBossData.PosX = fPosX;
                 playerDataPool.WorldBossData.PosZ = fPosZ;
             }
-            bool flag2 = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();
-            this.CancelAllMoveOpt(flag2, true);
+            this.CancelAllMoveOpt(!GameManager.gameManager.AutoSearch.SceneCached.IsEmpty(), true);
         }
 
         /// <summary>
@@ -289,15 +288,15 @@ namespace Games.LogicObj
             }
             // The boss row supplies only the scene id for the stored position. A missing row drops
             // the whole pending request.
-            Garrevex.Tab_WorldBoss dataById = Garrevex.DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(this.m_playDataTool.WorldBossData.GoToBossId);
-            if (dataById == null)
+            Garrevex.Tab_WorldBoss bossTab = Garrevex.DataInstance<Garrevex.Tab_WorldBoss>.Instance.GetDataById(this.m_playDataTool.WorldBossData.GoToBossId);
+            if (bossTab == null)
             {
                 this.m_playDataTool.WorldBossData.GoToBossId = -1;
                 this.m_playDataTool.WorldBossData.ClearPosition();
             }
             else
             {
-                this.RequestGoToPosition(dataById.SceneID, this.m_playDataTool.WorldBossData.SceneInstId, this.m_playDataTool.WorldBossData.PosX, this.m_playDataTool.WorldBossData.PosZ);
+                this.RequestGoToPosition(bossTab.SceneID, this.m_playDataTool.WorldBossData.SceneInstId, this.m_playDataTool.WorldBossData.PosX, this.m_playDataTool.WorldBossData.PosZ);
             }
             yield break;
         }
@@ -361,8 +360,7 @@ namespace Games.LogicObj
                 Garrevex.ShenYuData.GotoShenYuFlagByIndex(nIndex);
                 return;
             }
-            bool flag = !GameManager.gameManager.AutoSearch.SceneCached.IsEmpty();
-            this.CancelAllMoveOpt(flag, true);
+            this.CancelAllMoveOpt(!GameManager.gameManager.AutoSearch.SceneCached.IsEmpty(), true);
             playerDataPool.ShenYuData.GotoShenYuFlagIndex = nIndex;
             Garrevex.CG_GoToWanMoDao cg_GoToWanMoDao = new Garrevex.CG_GoToWanMoDao();
             cg_GoToWanMoDao.Type = 0;
