@@ -167,7 +167,7 @@ public class FunctionSetLogic :  ComponentBase
     {
         NGUITools.HideChildren(grid, itemRoot);
 
-        int num = 0;
+        int areaIndex = 0;
         for (int i = 0; i < vList.Count; i++)
         {
             Tab_BottomRightMenu menu = vList[i];
@@ -175,10 +175,10 @@ public class FunctionSetLogic :  ComponentBase
            
             GameObject obj = NGUITools.GetChild(grid, itemRoot, prefab);
             FunctionMenuItem item = this.CheckAndAddComp<FunctionMenuItem>(obj, true, null);
-            // num counts only the items in this area, so positions stay 0,1,2… even though the
+            // areaIndex counts only the items in this area, so positions stay 0,1,2… even though the
             // shared list mixes both areas.
-            item.InitItem(menu, num, num, area);
-            num++;
+            item.InitItem(menu, areaIndex, areaIndex, area);
+            areaIndex++;
         }
         grid.Reposition();
     }
@@ -605,17 +605,17 @@ public class SelectGiftsNumTip : ComponentBase
          
             // Reverses the mapping in UpdateSlierLabel. With nMaxTimes 5 and value 0.5 it gives
             // RoundToInt(0.5*4)+1 = 3. The clamps below keep the result in 1..nMaxTimes.
-            int num = Mathf.RoundToInt(m_SliderBar.value * (nMaxTimes - 1)) + 1;
+            int nTimes = Mathf.RoundToInt(m_SliderBar.value * (nMaxTimes - 1)) + 1;
             
-            if (num < 1)
+            if (nTimes < 1)
             {
-                num = 1;
+                nTimes = 1;
             }
-            if (num > nMaxTimes)
+            if (nTimes > nMaxTimes)
             {
-                num = nMaxTimes;
+                nTimes = nMaxTimes;
             }
-            nNowTimes = num;
+            nNowTimes = nTimes;
             m_LabSelectNum.text = nNowTimes.ToString();
           
         }
