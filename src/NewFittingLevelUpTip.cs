@@ -151,7 +151,7 @@ public class NewFittingLevelUpTip : ComponentBase
         // Hidden at zero progress, where it would sit at the empty edge.
         m_LevelUpExpEffect.SetActive(value > float.Epsilon);
         LevelNextAttrPanel.SetActive(configNext != null);
-        int num = 0;
+        int shownAttrCount = 0;
         for (int i = 0; i < config.AttrIdList.Count; i++)
         {
             // Negative attribute ids mark unused entries and are skipped.
@@ -160,7 +160,7 @@ public class NewFittingLevelUpTip : ComponentBase
                 // Entries beyond the UI slots are dropped.
                 if (i >= LevelCurAttrList.Length)
                     break;
-                num++;
+                shownAttrCount++;
                 var attrPanel = LevelCurAttrList[i];
                 attrPanel.gameObject.SetActive(true);
                 Transform temp = attrPanel.Find("AttrId");
@@ -196,7 +196,7 @@ public class NewFittingLevelUpTip : ComponentBase
         }
         // Hides panels from the count of shown stats onward; this assumes shown stats take the
         // lowest indexes.
-        for (int i = num; i < LevelCurAttrList.Length; i++)
+        for (int i = shownAttrCount; i < LevelCurAttrList.Length; i++)
         {
             LevelCurAttrList[i].gameObject.SetActive(false);
             LevelNextAttrList[i].gameObject.SetActive(false);
