@@ -65,52 +65,52 @@ public class NewAuctionItemTip : ComponentBase
 	private void InitInspector()
 	{
 		AttributeList attrList = GetAttrList();
-		List<GameObject> list = attrList.m_lstGameObj;
-		List<UIButton> list2 = attrList.m_lstUIButton;
-		m_TipTitle = list[0].GetComponent<UILabel>();
-		m_ItemCtrl_JieYuan = CheckAndAddComp<JieYuanItemCtrl>(list[1], true);
-		m_ItemCtrl_BenYuan = CheckAndAddComp<BenYuanItemCtrl>(list[2], true);
-		m_ItemCtrl = CheckAndAddComp<UIItemCtrl>(list[3], true);
-		m_ItemCount = list[5].GetComponent<UILabel>();
-		m_ItemPrice = list[6].GetComponent<UILabel>();
-		m_ItemTotalPrice = list[7].GetComponent<UILabel>();
-		m_CountSubBtn = list[8];
-		m_CountAddBtn = list[9];
-		m_CountMaxBtn = list[10];
-		m_NumBoard = CheckAndAddComp<NumBoardUI>(list[11], true);
+		List<GameObject> lstGameObj = attrList.m_lstGameObj;
+		List<UIButton> lstUIButton = attrList.m_lstUIButton;
+		m_TipTitle = lstGameObj[0].GetComponent<UILabel>();
+		m_ItemCtrl_JieYuan = CheckAndAddComp<JieYuanItemCtrl>(lstGameObj[1], true);
+		m_ItemCtrl_BenYuan = CheckAndAddComp<BenYuanItemCtrl>(lstGameObj[2], true);
+		m_ItemCtrl = CheckAndAddComp<UIItemCtrl>(lstGameObj[3], true);
+		m_ItemCount = lstGameObj[5].GetComponent<UILabel>();
+		m_ItemPrice = lstGameObj[6].GetComponent<UILabel>();
+		m_ItemTotalPrice = lstGameObj[7].GetComponent<UILabel>();
+		m_CountSubBtn = lstGameObj[8];
+		m_CountAddBtn = lstGameObj[9];
+		m_CountMaxBtn = lstGameObj[10];
+		m_NumBoard = CheckAndAddComp<NumBoardUI>(lstGameObj[11], true);
 		if (m_NumBoard == null)
 		{
-			m_NumBoard = CheckAndAddComp<NumBoardUI>(list[11], true);
+			m_NumBoard = CheckAndAddComp<NumBoardUI>(lstGameObj[11], true);
 		}
-		m_StallOnRoot = list[12];
-		m_OnSellRoot = list[13];
-		m_SoldOutRoot = list[14];
+		m_StallOnRoot = lstGameObj[12];
+		m_OnSellRoot = lstGameObj[13];
+		m_SoldOutRoot = lstGameObj[14];
 		m_ItemName = attrList.m_lstLabel[0];
-		CheckAndAddComp<OtherPlayerSalePanelLogic>(list[15], true);
-		list2[0].onClick.Clear();
-		list2[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
-		list2[1].onClick.Clear();
-		list2[1].onClick.Add(new EventDelegate(SubBtnOnClick));
-		list2[2].onClick.Clear();
-		list2[2].onClick.Add(new EventDelegate(AddBtnOnClick));
-		list2[3].onClick.Clear();
-		list2[3].onClick.Add(new EventDelegate(MaxBtnOnClick));
-		list2[4].onClick.Clear();
-		list2[4].onClick.Add(new EventDelegate(TotalPriceBtnOnClick));
-		list2[5].onClick.Clear();
-		list2[5].onClick.Add(new EventDelegate(ReStallOnBtnOnClicl));
-		list2[6].onClick.Clear();
-		list2[6].onClick.Add(new EventDelegate(StallOffBtnOnClick));
-		list2[7].onClick.Clear();
-		list2[7].onClick.Add(new EventDelegate(PasswordBtnOnClick));
-		list2[8].onClick.Clear();
-		list2[8].onClick.Add(new EventDelegate(StallOnBtnOnClick));
-		list2[9].onClick.Clear();
-		list2[9].onClick.Add(new EventDelegate(CancelBtnOnClick));
-		list2[10].onClick.Clear();
-		list2[10].onClick.Add(new EventDelegate(StallOffBtnOnClick));
-		list2[11].onClick.Clear();
-		list2[11].onClick.Add(new EventDelegate(ItemCountBtnOnClick));
+		CheckAndAddComp<OtherPlayerSalePanelLogic>(lstGameObj[15], true);
+		lstUIButton[0].onClick.Clear();
+		lstUIButton[0].onClick.Add(new EventDelegate(CloseUIBtnOnClick));
+		lstUIButton[1].onClick.Clear();
+		lstUIButton[1].onClick.Add(new EventDelegate(SubBtnOnClick));
+		lstUIButton[2].onClick.Clear();
+		lstUIButton[2].onClick.Add(new EventDelegate(AddBtnOnClick));
+		lstUIButton[3].onClick.Clear();
+		lstUIButton[3].onClick.Add(new EventDelegate(MaxBtnOnClick));
+		lstUIButton[4].onClick.Clear();
+		lstUIButton[4].onClick.Add(new EventDelegate(TotalPriceBtnOnClick));
+		lstUIButton[5].onClick.Clear();
+		lstUIButton[5].onClick.Add(new EventDelegate(ReStallOnBtnOnClicl));
+		lstUIButton[6].onClick.Clear();
+		lstUIButton[6].onClick.Add(new EventDelegate(StallOffBtnOnClick));
+		lstUIButton[7].onClick.Clear();
+		lstUIButton[7].onClick.Add(new EventDelegate(PasswordBtnOnClick));
+		lstUIButton[8].onClick.Clear();
+		lstUIButton[8].onClick.Add(new EventDelegate(StallOnBtnOnClick));
+		lstUIButton[9].onClick.Clear();
+		lstUIButton[9].onClick.Add(new EventDelegate(CancelBtnOnClick));
+		lstUIButton[10].onClick.Clear();
+		lstUIButton[10].onClick.Add(new EventDelegate(StallOffBtnOnClick));
+		lstUIButton[11].onClick.Clear();
+		lstUIButton[11].onClick.Add(new EventDelegate(ItemCountBtnOnClick));
 	}
 
 	public override void OnEnable()
@@ -231,21 +231,21 @@ public class NewAuctionItemTip : ComponentBase
 		}
 		else if (GameManager.gameManager.AuctionManager.TipAuctionItemType == EAuctionItemType.BenYuan)
 		{
-			Tab_BenYuanItemBase dataById = DataInstance<Tab_BenYuanItemBase>.Instance.GetDataById(m_AuctionItem_BenYuan.Id);
-			if (dataById != null)
+			Tab_BenYuanItemBase benYuanTab = DataInstance<Tab_BenYuanItemBase>.Instance.GetDataById(m_AuctionItem_BenYuan.Id);
+			if (benYuanTab != null)
 			{
 				m_ItemCtrl_BenYuan.gameObject.SetActive(value: true);
 				m_ItemCtrl_BenYuan.ChangeItem(m_AuctionItem_BenYuan);
 				m_ItemCtrl_BenYuan.SetButtonBtnOnClickByAuction();
 				m_ItemName.gameObject.SetActive(value: true);
-				m_ItemName.text = dataById.Name;
-				m_ItemName.color = Utils.GetColorByString(null, true, dataById.Quality);
+				m_ItemName.text = benYuanTab.Name;
+				m_ItemName.color = Utils.GetColorByString(null, true, benYuanTab.Quality);
 			}
 		}
 		else if (GameManager.gameManager.AuctionManager.TipAuctionItemType == EAuctionItemType.JieYuan)
 		{
-			Tab_JieYuanBase dataById2 = DataInstance<Tab_JieYuanBase>.Instance.GetDataById(m_AuctionItem_JieYuan.Id);
-			if (dataById2 != null)
+			Tab_JieYuanBase jieYuanTab = DataInstance<Tab_JieYuanBase>.Instance.GetDataById(m_AuctionItem_JieYuan.Id);
+			if (jieYuanTab != null)
 			{
 				m_ItemCtrl_JieYuan.gameObject.SetActive(value: true);
 				// The item is marked as not new before it is drawn, so the preview shows no
@@ -254,8 +254,8 @@ public class NewAuctionItemTip : ComponentBase
 				m_ItemCtrl_JieYuan.ChangeItem(m_AuctionItem_JieYuan, true, false);
 				m_ItemCtrl_JieYuan.SetBtnOnClick();
 				m_ItemName.gameObject.SetActive(value: true);
-				m_ItemName.text = dataById2.Name;
-				m_ItemName.color = Utils.GetColorByString(null, true, dataById2.Quality);
+				m_ItemName.text = jieYuanTab.Name;
+				m_ItemName.color = Utils.GetColorByString(null, true, jieYuanTab.Quality);
 			}
 		}
 		// Even states are plain items and odd states are equipment. 0/1 are listing, 2/3 are on
