@@ -346,9 +346,9 @@ public class ShenYuBoss : ComponentBase
     public void OnHelpBtnClick(GameObject o)
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(22003);
-        string text1 = StrDictionary.GetClientDictionaryString(25601);
-        string text2 = StrDictionary.GetClientDictionaryString(25600);
-        HelpTipsUI.OpenWaitBox(text1, text2, NGUIText.Alignment.Left);
+        string helpText = StrDictionary.GetClientDictionaryString(25601);
+        string helpTitle = StrDictionary.GetClientDictionaryString(25600);
+        HelpTipsUI.OpenWaitBox(helpText, helpTitle, NGUIText.Alignment.Left);
     }
 
     private void RequestGotoWorldBoss(int nId, AutoSearchPoint vPoint = null)
