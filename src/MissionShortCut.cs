@@ -184,12 +184,12 @@ public class MissionShortCut : ComponentBase
 
 	private void SetCurrentSection(int nSectionId)
 	{
-		Tab_MissionSectionReward dataById = DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(nSectionId);
-		if (dataById == null)
+		Tab_MissionSectionReward vSectionReward = DataInstance<Tab_MissionSectionReward>.Instance.GetDataById(nSectionId);
+		if (vSectionReward == null)
 		{
 			return;
 		}
-		m_missionSectionReward = dataById;
+		m_missionSectionReward = vSectionReward;
 		m_sectionNameLabel.text = m_missionSectionReward.Name;
 		m_orderNameLabel.text = m_missionSectionReward.SectionOrder;
 		if (m_missionSectionReward.RewardTips != "-1")
@@ -262,7 +262,7 @@ public class MissionShortCut : ComponentBase
 	{
 		m_MissionList = GetMissionUnitSortList();
 		InitMissionItems(m_MissionList.Count);
-		int num = -1;
+		int nHighLightId = -1;
 		m_mainMissionItem = null;
 		m_missionSectionData.IsCanGetSectionReward();
 		for (int i = 0; i < m_MissionList.Count; i++)
@@ -270,19 +270,19 @@ public class MissionShortCut : ComponentBase
 			MissionUnit missionUnit = m_MissionList[i];
 			MissionShortCutItem missionShortCutItem = missionShortLst[i];
 			missionShortCutItem.InitShortCutItem(this, missionUnit, i);
-			Tab_MissionBase dataById = DataInstance<Tab_MissionBase>.Instance.GetDataById(missionUnit.MissionId);
-			if (dataById != null && dataById.MissionType == 0)
+			Tab_MissionBase vMissionBase = DataInstance<Tab_MissionBase>.Instance.GetDataById(missionUnit.MissionId);
+			if (vMissionBase != null && vMissionBase.MissionType == 0)
 			{
 				m_mainMissionItem = missionShortCutItem;
 			}
-			if (num == -1)
+			if (nHighLightId == -1)
 			{
 				// Only the first row that reports a highlight is kept, so at most one row drives
 				// the help item.
-				num = missionShortCutItem.SetHighLight(m_HighLightClickCache);
+				nHighLightId = missionShortCutItem.SetHighLight(m_HighLightClickCache);
 			}
 		}
-		if (num == -1 && m_MissionHelpItem != null && m_MissionHelpItem.gameObject != null && m_MissionHelpItem.gameObject.activeInHierarchy)
+		if (nHighLightId == -1 && m_MissionHelpItem != null && m_MissionHelpItem.gameObject != null && m_MissionHelpItem.gameObject.activeInHierarchy)
 		{
 			m_MissionHelpItem.Hide();
 		}
@@ -305,25 +305,25 @@ public class MissionShortCut : ComponentBase
 			Debug.LogError($"### UpdateInspectorMissionParam {m_missionSectionData == null}  {null == missionItemContainerTr}");
 			return;
 		}
-		int num = -1;
+		int nHighLightId = -1;
 		m_missionSectionData.IsCanGetSectionReward();
 		for (int i = 0; i < missionItemContainerTr.childCount; i++)
 		{
-			GameObject gameObject = missionItemContainerTr.GetChild(i).gameObject;
-			MissionShortCutItem component = ComponentFactory.Inst.GetComponent<MissionShortCutItem>(gameObject);
-			if (component != null && component.MissionUnit.MissionId == nMissionId)
+			GameObject vItemGo = missionItemContainerTr.GetChild(i).gameObject;
+			MissionShortCutItem vCutItem = ComponentFactory.Inst.GetComponent<MissionShortCutItem>(vItemGo);
+			if (vCutItem != null && vCutItem.MissionUnit.MissionId == nMissionId)
 			{
-				component.RefreshMissionParam();
-				if (num != -1)
+				vCutItem.RefreshMissionParam();
+				if (nHighLightId != -1)
 				{
 					break;
 				}
-				num = component.SetHighLight(m_HighLightClickCache);
+				nHighLightId = vCutItem.SetHighLight(m_HighLightClickCache);
 				break;
 			}
 		}
 		// For these four mission ids, the help item stays visible even when no row is highlighted.
-		if (num == -1 && nMissionId != 1332 && nMissionId != 1333 && nMissionId != 1334 && nMissionId != 1335 && m_MissionHelpItem != null)
+		if (nHighLightId == -1 && nMissionId != 1332 && nMissionId != 1333 && nMissionId != 1334 && nMissionId != 1335 && m_MissionHelpItem != null)
 		{
 			m_MissionHelpItem.Hide();
 		}
@@ -336,25 +336,25 @@ public class MissionShortCut : ComponentBase
 
 	private void UpdateInspectorMissionState(int nMissionId)
 	{
-		int num = -1;
+		int nHighLightId = -1;
 		m_missionSectionData.IsCanGetSectionReward();
 		MissionUnit missionUnit = GameManager.gameManager.MissionManager.GetMissionUnit(nMissionId);
 		for (int i = 0; i < missionItemContainerTr.childCount; i++)
 		{
-			GameObject gameObject = missionItemContainerTr.GetChild(i).gameObject;
-			MissionShortCutItem component = ComponentFactory.Inst.GetComponent<MissionShortCutItem>(gameObject);
-			if (component != null && component.MissionUnit.MissionId == nMissionId)
+			GameObject vItemGo = missionItemContainerTr.GetChild(i).gameObject;
+			MissionShortCutItem vCutItem = ComponentFactory.Inst.GetComponent<MissionShortCutItem>(vItemGo);
+			if (vCutItem != null && vCutItem.MissionUnit.MissionId == nMissionId)
 			{
-				component.InitShortCutItem(this, missionUnit, i);
-				if (num != -1)
+				vCutItem.InitShortCutItem(this, missionUnit, i);
+				if (nHighLightId != -1)
 				{
 					break;
 				}
-				num = component.SetHighLight(m_HighLightClickCache);
+				nHighLightId = vCutItem.SetHighLight(m_HighLightClickCache);
 				break;
 			}
 		}
-		if (num == -1)
+		if (nHighLightId == -1)
 		{
 			m_MissionHelpItem.Hide();
 		}
@@ -570,7 +570,7 @@ public class MissionShortCut : ComponentBase
 		list.Clear();
 		List<int> missionKeyLst = GameManager.gameManager.MissionManager.Missions.MissionKeyLst;
 		Dictionary<int, MissionUnit> missionDict = GameManager.gameManager.MissionManager.Missions.MissionDict;
-		int num = 0;
+		int nMissionCount = 0;
 		for (int i = 0; i < missionKeyLst.Count; i++)
 		{
 			int key = missionKeyLst[i];
@@ -579,12 +579,12 @@ public class MissionShortCut : ComponentBase
 			{
 				continue;
 			}
-			if (num >= 20)
+			if (nMissionCount >= 20)
 			{
 				break;
 			}
 			list.Add(missionUnit);
-			num++;
+			nMissionCount++;
 		}
 		if (GameManager.gameManager.MissionManager.MissionCache != null)
 		{
@@ -596,8 +596,8 @@ public class MissionShortCut : ComponentBase
 					missionCanAccept.Sort(MissionManager.GetMissionBranchSort);
 					// All acceptable branch missions share one MissionUnit, so they take up a
 					// single slot regardless of how many there are.
-					MissionUnit item = new MissionUnit(missionCanAccept);
-					list.Add(item);
+					MissionUnit vBranchListUnit = new MissionUnit(missionCanAccept);
+					list.Add(vBranchListUnit);
 				}
 			}
 			if (list.Count < 20)
@@ -605,28 +605,28 @@ public class MissionShortCut : ComponentBase
 				List<int> missionCanAccept2 = GameManager.gameManager.MissionManager.MissionCache.GetMissionCanAccept(0, 20 - list.Count);
 				for (int j = 0; j < missionCanAccept2.Count; j++)
 				{
-					int num2 = missionCanAccept2[j];
+					int nCanAcceptId = missionCanAccept2[j];
 					// tmpDict is never filled here, so each id always gets a new MissionUnit. If
 					// tmpDict ever held the id, a null entry would be added.
-					MissionUnit item2 = null;
-					if (!tmpDict.ContainsKey(num2))
+					MissionUnit vCanAcceptUnit = null;
+					if (!tmpDict.ContainsKey(nCanAcceptId))
 					{
-						item2 = new MissionUnit(num2);
+						vCanAcceptUnit = new MissionUnit(nCanAcceptId);
 					}
-					list.Add(item2);
+					list.Add(vCanAcceptUnit);
 				}
 			}
 			if (list.Count < 20)
 			{
-				int num3 = GameManager.gameManager.MissionManager.MissionCache.GetRiChangCanAccept();
-				if (num3 != -1)
+				int nRiChangId = GameManager.gameManager.MissionManager.MissionCache.GetRiChangCanAccept();
+				if (nRiChangId != -1)
 				{
-					MissionUnit item3 = null;
-					if (!tmpDict.ContainsKey(num3))
+					MissionUnit vRiChangUnit = null;
+					if (!tmpDict.ContainsKey(nRiChangId))
 					{
-						item3 = new MissionUnit(num3);
+						vRiChangUnit = new MissionUnit(nRiChangId);
 					}
-					list.Add(item3);
+					list.Add(vRiChangUnit);
 				}
 			}
 		}
@@ -679,16 +679,16 @@ public class MissionShortCut : ComponentBase
 			{
 				worldCorners[i] = m_ScrollView.transform.InverseTransformPoint(worldCorners[i]);
 			}
-			Vector3 vector = m_ScrollView.transform.InverseTransformPoint(vCutItem.transform.position);
-			if (!(vector.y > worldCorners[1].y))
+			Vector3 vItemPos = m_ScrollView.transform.InverseTransformPoint(vCutItem.transform.position);
+			if (!(vItemPos.y > worldCorners[1].y))
 			{
-				UIWidget uIWidget = vCutItem.gameObject.GetComponent<UIWidget>();
-				if (uIWidget != null)
+				UIWidget vWidget = vCutItem.gameObject.GetComponent<UIWidget>();
+				if (vWidget != null)
 				{
-					int height = uIWidget.height;
+					int height = vWidget.height;
 					// Visible only when the whole item lies between the panel's top and bottom
 					// corners, measured in scroll-view space.
-					if (vector.y - height < worldCorners[0].y)
+					if (vItemPos.y - height < worldCorners[0].y)
 					{
 						return false;
 					}
@@ -714,7 +714,7 @@ public class MissionShortCut : ComponentBase
 	/// </summary>
 	private void InitMissionItems(int count)
 	{
-		bool flag = false;
+		bool bCreated = false;
 		while (missionItemContainerTr.childCount < count)
 		{
 			GameObject child = NGUITools.GetChild(missionItemContainer, itemRoot01, missionItem);
@@ -724,12 +724,12 @@ public class MissionShortCut : ComponentBase
 			stringBuilder.Append("MissionItem_");
 			// Names rows by their child index. For example, the fourth row is "MissionItem_3".
 			stringBuilder.Append(missionItemContainerTr.childCount - 1);
-			string text = stringBuilder.ToString();
+			string itemName = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			child.gameObject.name = text;
-			flag = true;
+			child.gameObject.name = itemName;
+			bCreated = true;
 		}
-		if (flag || missionShortLst.Count < count)
+		if (bCreated || missionShortLst.Count < count)
 		{
 			for (int i = missionShortLst.Count; i < count; i++)
 			{
@@ -917,39 +917,39 @@ public class MissionShortCut : ComponentBase
 	/// </summary>
 	private int MissionItemCompare(MissionUnit vUnitX, MissionUnit vUnitY)
 	{
-		Tab_MissionBase dataById = DataInstance<Tab_MissionBase>.Instance.GetDataById(vUnitX.MissionId);
-		Tab_MissionBase dataById2 = DataInstance<Tab_MissionBase>.Instance.GetDataById(vUnitY.MissionId);
+		Tab_MissionBase vMissionX = DataInstance<Tab_MissionBase>.Instance.GetDataById(vUnitX.MissionId);
+		Tab_MissionBase vMissionY = DataInstance<Tab_MissionBase>.Instance.GetDataById(vUnitY.MissionId);
 		// Units with no table row compare equal, so their position relative to others is left to
 		// the sort.
-		if (dataById == null || dataById2 == null)
+		if (vMissionX == null || vMissionY == null)
 		{
 			return 0;
 		}
-		if (dataById.Id == dataById2.Id)
+		if (vMissionX.Id == vMissionY.Id)
 		{
 			return 0;
 		}
-		if (dataById.MissionType == 0 && dataById2.MissionType != 0)
+		if (vMissionX.MissionType == 0 && vMissionY.MissionType != 0)
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 0 && dataById.MissionType != 0)
+		if (vMissionY.MissionType == 0 && vMissionX.MissionType != 0)
 		{
 			return 1;
 		}
-		if (dataById.MissionType == 2 && dataById.SubId == 19 && !(dataById2.MissionType == 2 && dataById2.SubId == 19))
+		if (vMissionX.MissionType == 2 && vMissionX.SubId == 19 && !(vMissionY.MissionType == 2 && vMissionY.SubId == 19))
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 2 && dataById2.SubId == 19 && !(dataById.MissionType == 2 && dataById.SubId == 19))
+		if (vMissionY.MissionType == 2 && vMissionY.SubId == 19 && !(vMissionX.MissionType == 2 && vMissionX.SubId == 19))
 		{
 			return 1;
 		}
-		if (dataById.MissionType == 2 && dataById.SubId == 11 && !(dataById2.MissionType == 2 && dataById2.SubId == 11))
+		if (vMissionX.MissionType == 2 && vMissionX.SubId == 11 && !(vMissionY.MissionType == 2 && vMissionY.SubId == 11))
 		{
 			return -1;
 		}
-		if (dataById2.MissionType == 2 && dataById2.SubId == 11 && !(dataById.MissionType == 2 && dataById.SubId == 11))
+		if (vMissionY.MissionType == 2 && vMissionY.SubId == 11 && !(vMissionX.MissionType == 2 && vMissionX.SubId == 11))
 		{
 			return 1;
 		}
@@ -957,11 +957,11 @@ public class MissionShortCut : ComponentBase
 		{
 			return vUnitY.BranchList.Count - vUnitX.BranchList.Count;
 		}
-		if (dataById.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX) && !(dataById2.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY)))
+		if (vMissionX.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX) && !(vMissionY.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY)))
 		{
 			return 1;
 		}
-		if (dataById2.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY) && !(dataById.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX)))
+		if (vMissionY.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitY) && !(vMissionX.MissionType == 1 && GameManager.gameManager.MissionManager.IsLevelLimitBranchMission(vUnitX)))
 		{
 			return -1;
 		}
@@ -987,8 +987,8 @@ public class MissionShortCut : ComponentBase
 				return -1;
 			}
 		}
-		int missionTypeSort = MissionManager.GetMissionTypeSort(dataById.MissionType);
-		int missionTypeSort2 = MissionManager.GetMissionTypeSort(dataById2.MissionType);
+		int missionTypeSort = MissionManager.GetMissionTypeSort(vMissionX.MissionType);
+		int missionTypeSort2 = MissionManager.GetMissionTypeSort(vMissionY.MissionType);
 		if (missionTypeSort == missionTypeSort2)
 		{
 			if (vUnitX.State == vUnitY.State)
@@ -1025,11 +1025,11 @@ public class MissionShortCut : ComponentBase
 		ZhanJiaData zhanJiaData = GameManager.gameManager.PlayerDataPool.ZhanJiaData;
 		if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.m_FunctionOpen, 552))
 		{
-			bool flag = zhanJiaData.IsShowDecomposeRedPoint();
-			bool flag2 = zhanJiaData.IsShowBagRedPoint();
-			bool flag3 = zhanJiaData.IsShowTrainRedPoint();
-			bool flag4 = zhanJiaData.IsShowAllHistoryTabRedPoint();
-			if (flag || flag2 || flag3 || flag4)
+			bool bDecomposeRed = zhanJiaData.IsShowDecomposeRedPoint();
+			bool bBagRed = zhanJiaData.IsShowBagRedPoint();
+			bool bTrainRed = zhanJiaData.IsShowTrainRedPoint();
+			bool bHistoryRed = zhanJiaData.IsShowAllHistoryTabRedPoint();
+			if (bDecomposeRed || bBagRed || bTrainRed || bHistoryRed)
 			{
 				m_ZhanJiaRedPoint.SetActive(value: true);
 			}
@@ -1079,15 +1079,15 @@ public class MissionShortCut : ComponentBase
 		if (GameManager.gameManager.PlayerDataPool.InheritData.MovStatu > 0 || !bClickTheInheritBtn)
 		{
 			TheInheritEvent.GetMovState = GetFunctionOpenState;
-			bool flag = TheInheritUI.CheckPlayMov();
-			if (flag)
+			bool bPlayMov = TheInheritUI.CheckPlayMov();
+			if (bPlayMov)
 			{
 				bClickTheInheritBtn = true;
 			}
 			if (GameManager.gameManager.PlayerDataPool.InheritData != null && BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 503))
 			{
 				// When a cutscene plays, the UI opens 1 s later so the cutscene can start first.
-				float second = (flag ? 1 : 0);
+				float second = (bPlayMov ? 1 : 0);
 				AddAndProcessCoroutine(OpenTheInheritUIDelay(second));
 				m_InheritQiPao.SetActive(value: false);
 			}
@@ -1113,23 +1113,23 @@ public class MissionShortCut : ComponentBase
 	private void UpdateInheritInfo()
 	{
 		UpdateChangeJobMsg();
-		bool flag = true;
+		bool bAllAchieved = true;
 		List<Tab_TheInherit> listData = DataInstance<Tab_TheInherit>.Instance.ListData;
-		int num = GameManager.gameManager.PlayerDataPool.InheritData.SectionId;
-		bool flag2 = false;
-		flag2 = num >= listData.Count;
+		int nSectionId = GameManager.gameManager.PlayerDataPool.InheritData.SectionId;
+		bool bAllSectionsDone = false;
+		bAllSectionsDone = nSectionId >= listData.Count;
 		m_InheritRedPoint.SetActive(value: false);
 		// When every inherit section is done and the class passive 409000+class id is learned, the
 		// panel switches to the armour and class-advancement entries.
-		if (flag2 && GameManager.gameManager.PlayerDataPool.PassiveSkillList.Contains(409000 + GameManager.gameManager.PlayerDataPool.AttrData.MenPai))
+		if (bAllSectionsDone && GameManager.gameManager.PlayerDataPool.PassiveSkillList.Contains(409000 + GameManager.gameManager.PlayerDataPool.AttrData.MenPai))
 		{
-			Tab_FunctionBase dataById = DataInstance<Tab_FunctionBase>.Instance.GetDataById(69);
-			if (dataById == null)
+			Tab_FunctionBase vFunctionBase = DataInstance<Tab_FunctionBase>.Instance.GetDataById(69);
+			if (vFunctionBase == null)
 			{
 				LogModule.ErrorLog("Can Not Get FunctionBase Table id: " + 552);
 				return;
 			}
-			if (dataById.UnlockType == 4)
+			if (vFunctionBase.UnlockType == 4)
 			{
 				m_NewChangeJobObj.SetActive(value: false);
 				m_ZhanJiaRoot.SetActive(value: false);
@@ -1162,60 +1162,60 @@ public class MissionShortCut : ComponentBase
 			}
 			return;
 		}
-		if (flag2)
+		if (bAllSectionsDone)
 		{
 			m_InheritRedPoint.SetActive(value: true);
 		}
 		m_ZhanJiaRoot.SetActive(value: false);
 		m_InheritRoot.SetActive(value: true);
-		Tab_TheInherit dataById2 = DataInstance<Tab_TheInherit>.Instance.GetDataById(num);
-		if (dataById2 == null)
+		Tab_TheInherit vCurInherit = DataInstance<Tab_TheInherit>.Instance.GetDataById(nSectionId);
+		if (vCurInherit == null)
 		{
 			return;
 		}
-		for (int i = 0; i < dataById2.AchievementIDList.Count; i++)
+		for (int i = 0; i < vCurInherit.AchievementIDList.Count; i++)
 		{
-			int aId = dataById2.AchievementIDList[i];
+			int aId = vCurInherit.AchievementIDList[i];
 			WELTATROAchievementUnitData achvWELTATRODataById = GameManager.gameManager.PlayerDataPool.HonorData.GetAchvWELTATRODataById(aId);
 			if (achvWELTATRODataById == null || achvWELTATRODataById.Status != 2)
 			{
-				flag = false;
+				bAllAchieved = false;
 				break;
 			}
 		}
-		if (flag)
+		if (bAllAchieved)
 		{
 			// Every third inherit section requires a claimed reward. The section advances only
 			// when the reward count equals (SectionId+1)/3. For example, at SectionId 5 that is 2
 			// rewards.
-			int num2 = (num + 1) / 3;
-			if (GameManager.gameManager.PlayerDataPool.InheritData.RewList.Count == num2)
+			int nNeedRewardCount = (nSectionId + 1) / 3;
+			if (GameManager.gameManager.PlayerDataPool.InheritData.RewList.Count == nNeedRewardCount)
 			{
-				num++;
+				nSectionId++;
 			}
 		}
 		// Clamps to the last table index so the lookups below stay in range after the section
 		// advances.
-		num = ((num >= listData.Count) ? (listData.Count - 1) : num);
-		Tab_TheInherit dataById3 = DataInstance<Tab_TheInherit>.Instance.GetDataById(num);
-		m_InheritSprite.spriteName = "theInherit" + dataById3.InheritId;
+		nSectionId = ((nSectionId >= listData.Count) ? (listData.Count - 1) : nSectionId);
+		Tab_TheInherit vShowInherit = DataInstance<Tab_TheInherit>.Instance.GetDataById(nSectionId);
+		m_InheritSprite.spriteName = "theInherit" + vShowInherit.InheritId;
 		if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 503))
 		{
 			m_InheritChapter.gameObject.SetActive(value: true);
 			m_InheritDes.gameObject.SetActive(value: true);
 			m_InheritLockDes.SetActive(value: false);
-			// Sections are grouped in threes by InheritId, so num/3 selects the chapter group. For
-			// example, num 7 selects group 2.
-			List<Tab_TheInherit> list = theData[num / 3];
-			int num3 = 0;
-			int num4 = 0;
-			int num5 = 0;
-			int num6 = 0;
-			for (int j = 0; j < list.Count; j++)
+			// Sections are grouped in threes by InheritId, so nSectionId/3 selects the chapter group. For
+			// example, nSectionId 7 selects group 2.
+			List<Tab_TheInherit> vGroupList = theData[nSectionId / 3];
+			int nStartedCount = 0;
+			int nTotalCount = 0;
+			int nFinishedCount = 0;
+			int nNextAchvId = 0;
+			for (int j = 0; j < vGroupList.Count; j++)
 			{
-				List<int> achievementIDList = list[j].AchievementIDList;
-				num4 += achievementIDList.Count;
-				if (list[j].Id > num)
+				List<int> achievementIDList = vGroupList[j].AchievementIDList;
+				nTotalCount += achievementIDList.Count;
+				if (vGroupList[j].Id > nSectionId)
 				{
 					continue;
 				}
@@ -1224,21 +1224,21 @@ public class MissionShortCut : ComponentBase
 					WELTATROAchievementUnitData theInheritAchievement = TheInheritUI.GetTheInheritAchievement(achievementIDList[k]);
 					if (theInheritAchievement != null && theInheritAchievement.Status >= 1)
 					{
-						num3++;
+						nStartedCount++;
 					}
 					if (theInheritAchievement != null && theInheritAchievement.Status > 1)
 					{
-						num5++;
+						nFinishedCount++;
 					}
 					// Records the first achievement in the group that is not yet completed. If
 					// there is none, the last achievement of the third section is used.
-					if (num6 == 0 && (theInheritAchievement == null || theInheritAchievement.Status <= 1))
+					if (nNextAchvId == 0 && (theInheritAchievement == null || theInheritAchievement.Status <= 1))
 					{
-						num6 = achievementIDList[k];
+						nNextAchvId = achievementIDList[k];
 					}
 				}
 			}
-			if (GameManager.gameManager.PlayerDataPool.InheritData.SectionId == listData[listData.Count - 1].Id && num5 >= num4)
+			if (GameManager.gameManager.PlayerDataPool.InheritData.SectionId == listData[listData.Count - 1].Id && nFinishedCount >= nTotalCount)
 			{
 				m_InheritChapter.text = StrDictionary.GetClientDictionaryString(350021);
 				m_InheritDes.text = StrDictionary.GetClientDictionaryString(350024);
@@ -1248,22 +1248,22 @@ public class MissionShortCut : ComponentBase
 			// Class ids are multiples of 10 starting at 10. For example, class 30 selects
 			// description index 2.
 			int index = GameManager.gameManager.PlayerDataPool.m_AttrData.m_MenPai / 10 - 1;
-			m_InheritChapter.text = string.Format(arg1: num4, format: list[0].InheritDesList[index], arg0: num3);
-			if (num6 == 0)
+			m_InheritChapter.text = string.Format(arg1: nTotalCount, format: vGroupList[0].InheritDesList[index], arg0: nStartedCount);
+			if (nNextAchvId == 0)
 			{
-				int count = list[2].AchievementIDList.Count;
-				num6 = list[2].AchievementIDList[count - 1];
+				int count = vGroupList[2].AchievementIDList.Count;
+				nNextAchvId = vGroupList[2].AchievementIDList[count - 1];
 			}
-			Tab_AchievementBase dataById4 = DataInstance<Tab_AchievementBase>.Instance.GetDataById(num6);
-			if (GameManager.Instance.PlayerDataPool.AttrData.Level < dataById3.LevelLimit)
+			Tab_AchievementBase vNextAchv = DataInstance<Tab_AchievementBase>.Instance.GetDataById(nNextAchvId);
+			if (GameManager.Instance.PlayerDataPool.AttrData.Level < vShowInherit.LevelLimit)
 			{
-				m_InheritDes.text = StrDictionary.GetClientDictionaryString(350025, dataById3.LevelLimit);
-				m_InheritEffect.SetActive(GameManager.gameManager.UpAndRedPointManager.CheckTheInheritRed(num - 1));
+				m_InheritDes.text = StrDictionary.GetClientDictionaryString(350025, vShowInherit.LevelLimit);
+				m_InheritEffect.SetActive(GameManager.gameManager.UpAndRedPointManager.CheckTheInheritRed(nSectionId - 1));
 			}
 			else
 			{
-				m_InheritDes.text = StrDictionary.GetClientDictionaryString(dataById4.StrDictionaryID);
-				m_InheritEffect.SetActive(GameManager.gameManager.UpAndRedPointManager.CheckTheInheritRed(num));
+				m_InheritDes.text = StrDictionary.GetClientDictionaryString(vNextAchv.StrDictionaryID);
+				m_InheritEffect.SetActive(GameManager.gameManager.UpAndRedPointManager.CheckTheInheritRed(nSectionId));
 			}
 		}
 		else
@@ -1314,59 +1314,59 @@ public class MissionShortCut : ComponentBase
 	private bool CanShowNewChangeObj()
 	{
 		bool bitFlag = BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, 69);
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
+		List<int> lstRewardId = new List<int>();
+		List<int> lstAchvId = new List<int>();
 		List<Tab_TheInherit> listData = DataInstance<Tab_TheInherit>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			if (!list.Contains(listData[i].InheritRewardList[0]))
+			if (!lstRewardId.Contains(listData[i].InheritRewardList[0]))
 			{
-				list.Add(listData[i].InheritRewardList[0]);
+				lstRewardId.Add(listData[i].InheritRewardList[0]);
 			}
 			for (int j = 0; j < listData[i].AchievementIDList.Count; j++)
 			{
-				if (!list2.Contains(listData[i].AchievementIDList[j]))
+				if (!lstAchvId.Contains(listData[i].AchievementIDList[j]))
 				{
-					list2.Add(listData[i].AchievementIDList[j]);
+					lstAchvId.Add(listData[i].AchievementIDList[j]);
 				}
 			}
 		}
-		bool flag = true;
-		for (int k = 0; k < list2.Count; k++)
+		bool bAllAchieved = true;
+		for (int k = 0; k < lstAchvId.Count; k++)
 		{
-			WELTATROAchievementUnitData achvWELTATRODataById = GameManager.gameManager.PlayerDataPool.HonorData.GetAchvWELTATRODataById(list2[k]);
+			WELTATROAchievementUnitData achvWELTATRODataById = GameManager.gameManager.PlayerDataPool.HonorData.GetAchvWELTATRODataById(lstAchvId[k]);
 			if (achvWELTATRODataById == null || achvWELTATRODataById.Status != 2)
 			{
-				flag = false;
+				bAllAchieved = false;
 				break;
 			}
 		}
 		// Shown only when function 69 is open, every inherit achievement is completed, and at
 		// least one reward per distinct first inherit reward has been claimed.
-		return bitFlag && flag && GameManager.gameManager.PlayerDataPool.InheritData.RewList.Count >= list.Count;
+		return bitFlag && bAllAchieved && GameManager.gameManager.PlayerDataPool.InheritData.RewList.Count >= lstRewardId.Count;
 	}
 
 	private void InitNewChangeJobMsg()
 	{
-		string text = "";
-		string text2 = "";
+		string oldName = "";
+		string newName = "";
 		m_NewChangeJobTitle.gameObject.SetActive(value: false);
 		m_NewChangeJobNewName.gameObject.SetActive(value: false);
 		m_NewChangeJobOldName.gameObject.SetActive(value: false);
 		m_NewChangeJobArrow.gameObject.SetActive(value: false);
 		// Class id plus the advancement level in progress gives the current advancement row. The
 		// row below it gives the previous name, which is shown with an arrow.
-		int num = GameManager.gameManager.PlayerDataPool.AttrData.MenPai + GameManager.gameManager.PlayerDataPool.ProcessingChangeJobLevel;
+		int nChangeJobId = GameManager.gameManager.PlayerDataPool.AttrData.MenPai + GameManager.gameManager.PlayerDataPool.ProcessingChangeJobLevel;
 		int eMD_RealmSectionID = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_RealmSectionID);
-		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num);
-		if (dataById != null)
+		Tab_ChangeJobBase vCurJob = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(nChangeJobId);
+		if (vCurJob != null)
 		{
-			text2 = dataById.AdvancedName;
+			newName = vCurJob.AdvancedName;
 		}
-		Tab_ChangeJobBase dataById2 = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num - 1);
-		if (dataById2 != null)
+		Tab_ChangeJobBase vPrevJob = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(nChangeJobId - 1);
+		if (vPrevJob != null)
 		{
-			text = dataById2.AdvancedName;
+			oldName = vPrevJob.AdvancedName;
 			m_NewChangeJobNewName.gameObject.SetActive(value: true);
 			m_NewChangeJobOldName.gameObject.SetActive(value: true);
 			m_NewChangeJobArrow.gameObject.SetActive(value: true);
@@ -1375,38 +1375,38 @@ public class MissionShortCut : ComponentBase
 		{
 			m_NewChangeJobTitle.gameObject.SetActive(value: true);
 		}
-		m_NewChangeJobTitle.text = text2;
-		m_NewChangeJobNewName.text = text2;
-		m_NewChangeJobOldName.text = text;
-		List<Tab_StrengthenBase> list = new List<Tab_StrengthenBase>();
+		m_NewChangeJobTitle.text = newName;
+		m_NewChangeJobNewName.text = newName;
+		m_NewChangeJobOldName.text = oldName;
+		List<Tab_StrengthenBase> lstStrengthen = new List<Tab_StrengthenBase>();
 		Tab_StrengthenBase tab_StrengthenBase = null;
 		isShowMsg = false;
-		Tab_StrengthenSubClass dataById3 = DataInstance<Tab_StrengthenSubClass>.Instance.GetDataById(eMD_RealmSectionID);
-		if (dataById3 == null)
+		Tab_StrengthenSubClass vSubClass = DataInstance<Tab_StrengthenSubClass>.Instance.GetDataById(eMD_RealmSectionID);
+		if (vSubClass == null)
 		{
 			return;
 		}
-		for (int i = 0; i < dataById3.MissionIDList.Count; i++)
+		for (int i = 0; i < vSubClass.MissionIDList.Count; i++)
 		{
-			if (dataById3.MissionIDList[i] == -1)
+			if (vSubClass.MissionIDList[i] == -1)
 			{
 				continue;
 			}
-			tab_StrengthenBase = DataInstance<Tab_StrengthenBase>.Instance.GetDataById(dataById3.MissionIDList[i]);
+			tab_StrengthenBase = DataInstance<Tab_StrengthenBase>.Instance.GetDataById(vSubClass.MissionIDList[i]);
 			if (tab_StrengthenBase != null)
 			{
-				list.Add(tab_StrengthenBase);
+				lstStrengthen.Add(tab_StrengthenBase);
 			}
 		}
-		list = list.OrderBy((Tab_StrengthenBase o) => o.UIID).ThenBy((Tab_StrengthenBase y) => y.SortLevel).ToList();
-		bool num2 = GetShowCount(eMD_RealmSectionID);
-		for (int j = 0; j < list.Count; j++)
+		lstStrengthen = lstStrengthen.OrderBy((Tab_StrengthenBase o) => o.UIID).ThenBy((Tab_StrengthenBase y) => y.SortLevel).ToList();
+		bool bShowCount = GetShowCount(eMD_RealmSectionID);
+		for (int j = 0; j < lstStrengthen.Count; j++)
 		{
 			// Non-short-circuit AND. The first strengthen goal not yet reached sets isShowMsg,
 			// which also makes the click open tab 1.
-			if (!GameManager.gameManager.PlayerDataPool.RealmAddAttributeID.Contains(list[j].ID) & num2)
+			if (!GameManager.gameManager.PlayerDataPool.RealmAddAttributeID.Contains(lstStrengthen[j].ID) & bShowCount)
 			{
-				tab_StrengthenBase = list[j];
+				tab_StrengthenBase = lstStrengthen[j];
 				isShowMsg = true;
 				break;
 			}
@@ -1415,20 +1415,20 @@ public class MissionShortCut : ComponentBase
 		Tab_AchievementBase tab_AchievementBase = null;
 		if (!isShowMsg)
 		{
-			Tab_ChangeJobPhase dataById4 = (dataById != null) ? DataInstance<Tab_ChangeJobPhase>.Instance.GetDataById(dataById.FinalPhase) : null;
-			if (dataById4 != null)
+			Tab_ChangeJobPhase vJobPhase = (vCurJob != null) ? DataInstance<Tab_ChangeJobPhase>.Instance.GetDataById(vCurJob.FinalPhase) : null;
+			if (vJobPhase != null)
 			{
-				for (int k = 0; k < dataById4.TypeList.Count; k++)
+				for (int k = 0; k < vJobPhase.TypeList.Count; k++)
 				{
-					if (dataById4.TypeList[k] != -1 && dataById4.TypeList[k] == 1)
+					if (vJobPhase.TypeList[k] != -1 && vJobPhase.TypeList[k] == 1)
 					{
-						Tab_AchievementBase dataById5 = DataInstance<Tab_AchievementBase>.Instance.GetDataById(dataById4.ParamList[k]);
-						if (dataById5 != null)
+						Tab_AchievementBase vAchv = DataInstance<Tab_AchievementBase>.Instance.GetDataById(vJobPhase.ParamList[k]);
+						if (vAchv != null)
 						{
-							if (!GameManager.gameManager.PlayerDataPool.HonorData.GetAchvedDic().ContainsKey(dataById5.ID))
+							if (!GameManager.gameManager.PlayerDataPool.HonorData.GetAchvedDic().ContainsKey(vAchv.ID))
 							{
 								canPromote = false;
-								tab_AchievementBase = dataById5;
+								tab_AchievementBase = vAchv;
 							}
 							else
 							{
@@ -1450,10 +1450,10 @@ public class MissionShortCut : ComponentBase
 		}
 		else if (tab_StrengthenBase.UseLogic == 10)
 		{
-			Tab_DestinyBase dataById6 = DataInstance<Tab_DestinyBase>.Instance.GetDataById(tab_StrengthenBase.GoalNum);
-			if (dataById6 != null)
+			Tab_DestinyBase vDestiny = DataInstance<Tab_DestinyBase>.Instance.GetDataById(tab_StrengthenBase.GoalNum);
+			if (vDestiny != null)
 			{
-				m_NewChangeJobDes.text = StrDictionary.GetClientDictionaryString(tab_StrengthenBase.StrDictID, dataById6.Name);
+				m_NewChangeJobDes.text = StrDictionary.GetClientDictionaryString(tab_StrengthenBase.StrDictID, vDestiny.Name);
 			}
 		}
 		else if (tab_StrengthenBase.UseLogic == 12)
@@ -1469,18 +1469,18 @@ public class MissionShortCut : ComponentBase
 
 	private bool GetShowCount(int m_CurSectionID)
 	{
-		int num = 0;
+		int nPassedCount = 0;
 		int processingChangeJobLevel = GameManager.gameManager.PlayerDataPool.ProcessingChangeJobLevel;
 		List<Tab_AdvancedBase> listData = DataInstance<Tab_AdvancedBase>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			if (processingChangeJobLevel > listData[i].Job && m_CurSectionID + 1 > listData[i].ID)
 			{
-				num++;
+				nPassedCount++;
 			}
 		}
 		// True when the number of advancement rows below both the processing job level and
 		// SectionId+1 reaches the section id.
-		return num >= m_CurSectionID;
+		return nPassedCount >= m_CurSectionID;
 	}
 }
