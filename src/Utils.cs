@@ -71,49 +71,49 @@ public class Utils
 		{
 			return null;
 		}
-		string[] array = new string[nTypeList.Length];
-		int num = 0;
-		int num2;
+		string[] fields = new string[nTypeList.Length];
+		int fieldIndex = 0;
+		int sepPos;
 		// The bound is <= Length so a trailing separator still yields a final empty field, e.g.
 		// "a,b," gives "a", "b" and then "--" or "".
-		for (int i = 0; i <= str.Length; i = num2 + 1)
+		for (int i = 0; i <= str.Length; i = sepPos + 1)
 		{
 			// This is a plain substring search, not a regular expression, despite the parameter
 			// name.
-			num2 = str.IndexOf(regix, i);
-			if (num2 < 0)
+			sepPos = str.IndexOf(regix, i);
+			if (sepPos < 0)
 			{
-				string text = str.Substring(i);
+				string rest = str.Substring(i);
 				// Reached once no separator remains; the rest of the string fills the current slot
 				// and the loop ends.
-				if (string.IsNullOrEmpty(text) && nTypeList[num].ToLower() != "string")
+				if (string.IsNullOrEmpty(rest) && nTypeList[fieldIndex].ToLower() != "string")
 				{
-					array[num++] = "--";
+					fields[fieldIndex++] = "--";
 					break;
 				}
-				array[num++] = text;
+				fields[fieldIndex++] = rest;
 				break;
 			}
 			// Two adjacent separators, or a separator at position 0, mark an empty field.
-			if (i == num2)
+			if (i == sepPos)
 			{
-				if (nTypeList[num].ToLower() != "string")
+				if (nTypeList[fieldIndex].ToLower() != "string")
 				{
-					array[num++] = "--";
+					fields[fieldIndex++] = "--";
 				}
 				else
 				{
-					array[num++] = string.Empty;
+					fields[fieldIndex++] = string.Empty;
 				}
 			}
 			else
 			{
 				// More fields than nTypeList entries would index past the array, so the type list
 				// must be at least as long as the field count.
-				array[num++] = str.Substring(i, num2 - i);
+				fields[fieldIndex++] = str.Substring(i, sepPos - i);
 			}
 		}
-		return array;
+		return fields;
 	}
 
 	/// <summary>
@@ -161,11 +161,11 @@ public class Utils
 		{
 			// Parses hex, for example "34BA45" gives r=0x34/255, g=0xBA/255, b=0x45/255. Non-hex
 			// text throws FormatException.
-			long num = Convert.ToInt64(strColor, 16);
-			long num2 = (num & 0xFF0000) >> 16;
-			long num3 = (num & 0xFF00) >> 8;
-			long num4 = num & 0xFF;
-			return new Color((float)num2 * 1f / 255f, (float)num3 * 1f / 255f, (float)num4 * 1f / 255f);
+			long rgb = Convert.ToInt64(strColor, 16);
+			long red = (rgb & 0xFF0000) >> 16;
+			long green = (rgb & 0xFF00) >> 8;
+			long blue = rgb & 0xFF;
+			return new Color((float)red * 1f / 255f, (float)green * 1f / 255f, (float)blue * 1f / 255f);
 		}
 		return Color.black;
 	}
@@ -270,21 +270,21 @@ public class Utils
 	/// </summary>
 	public static int GetStrCharNum(string text)
 	{
-		int num = 0;
+		int width = 0;
 		int i = 0;
 		int length = text.Length;
 		for (; i < length; i++)
 		{
 			if (text[i] < '\u0080')
 			{
-				num++;
+				width++;
 			}
 			else
 			{
-				num += 2;
+				width += 2;
 			}
 		}
-		return num;
+		return width;
 	}
 
 	/// <summary>
@@ -300,21 +300,21 @@ public class Utils
 	/// </summary>
 	public static string GetStrTextWithNum(string text, int num)
 	{
-		int num2 = 0;
+		int width = 0;
 		for (int i = 0; i < text.Length; i++)
 		{
 			if (text[i] < '\u0080')
 			{
-				num2++;
+				width++;
 			}
 			else
 			{
-				num2 += 2;
+				width += 2;
 			}
 			// Landing exactly on the limit: a wide character that reaches it is kept. When an
 			// ASCII character reaches it, that character is dropped as well, so the result is one
 			// unit short.
-			if (num2 == 2 * num)
+			if (width == 2 * num)
 			{
 				if (text[i] < '\u0080')
 				{
@@ -328,7 +328,7 @@ public class Utils
 			}
 			// A wide character that overshoots by one is dropped. The loop goes on with the
 			// shortened text, and since it is now shorter than i, the next check ends the loop.
-			if (num2 > 2 * num)
+			if (width > 2 * num)
 			{
 				text = text.Substring(0, i);
 			}
@@ -414,22 +414,22 @@ public class Utils
 	/// </summary>
 	public static float NormaliseDirection(float fDirection)
 	{
-		float num = (float)Math.PI * 2f;
-		float num2 = fDirection;
-		if (num2 >= num)
+		float twoPi = (float)Math.PI * 2f;
+		float direction = fDirection;
+		if (direction >= twoPi)
 		{
 			// Float error can land just outside the range, so the result is clamped to 0 and 2π.
-			num2 -= (float)(int)(fDirection / num) * num;
-			num2 = ((num2 <= 0f) ? 0f : num2);
-			num2 = ((num2 >= num) ? num : num2);
+			direction -= (float)(int)(fDirection / twoPi) * twoPi;
+			direction = ((direction <= 0f) ? 0f : direction);
+			direction = ((direction >= twoPi) ? twoPi : direction);
 		}
-		else if (num2 < 0f)
+		else if (direction < 0f)
 		{
-			num2 += (float)((int)(0f - fDirection / num) + 1) * num;
-			num2 = ((num2 <= 0f) ? 0f : num2);
-			num2 = ((num2 >= num) ? num : num2);
+			direction += (float)((int)(0f - fDirection / twoPi) + 1) * twoPi;
+			direction = ((direction <= 0f) ? 0f : direction);
+			direction = ((direction >= twoPi) ? twoPi : direction);
 		}
-		return num2;
+		return direction;
 	}
 
 	/// <summary>
@@ -461,29 +461,29 @@ public class Utils
 	public static void CheckTargetPath(string targetPath)
 	{
 		targetPath = targetPath.Replace('\\', '/');
-		int num = targetPath.LastIndexOf('.');
-		int num2 = targetPath.LastIndexOf('/');
+		int dotPos = targetPath.LastIndexOf('.');
+		int slashPos = targetPath.LastIndexOf('/');
 		// A dot inside a directory name that comes before the last slash is not taken as a file
 		// extension.
-		if (num > 0 && num2 < num)
+		if (dotPos > 0 && slashPos < dotPos)
 		{
-			targetPath = targetPath.Substring(0, num2);
+			targetPath = targetPath.Substring(0, slashPos);
 		}
 		if (Directory.Exists(targetPath))
 		{
 			return;
 		}
-		string[] array = targetPath.Split('/');
-		string text = string.Empty;
-		int num3 = array.Length;
-		for (int i = 0; i < num3; i++)
+		string[] segments = targetPath.Split('/');
+		string dirPath = string.Empty;
+		int segmentCount = segments.Length;
+		for (int i = 0; i < segmentCount; i++)
 		{
 			// Builds the path one segment at a time with a trailing "/"; a leading "/" yields "/"
 			// as the first segment, which keeps absolute paths absolute.
-			text = text + array[i] + "/";
-			if (!Directory.Exists(text))
+			dirPath = dirPath + segments[i] + "/";
+			if (!Directory.Exists(dirPath))
 			{
-				Directory.CreateDirectory(text);
+				Directory.CreateDirectory(dirPath);
 			}
 		}
 	}
@@ -583,12 +583,12 @@ public class Utils
 	{
 		if (!(GameManager.gameManager.SoundManager == null))
 		{
-			Tab_Sounds dataById = DataInstance<Tab_Sounds>.Instance.GetDataById(nSoundID);
-			if (dataById != null)
+			Tab_Sounds soundTab = DataInstance<Tab_Sounds>.Instance.GetDataById(nSoundID);
+			if (soundTab != null)
 			{
 				if (PlayerPreferenceData.SystemMusic == 1)
 				{
-					GameManager.gameManager.SoundManager.PlayBGMusic(nSoundID, dataById.FadeOutTime, dataById.FadeInTime);
+					GameManager.gameManager.SoundManager.PlayBGMusic(nSoundID, soundTab.FadeOutTime, soundTab.FadeInTime);
 				}
 				CEventManager.Instance.FireEvent(EEventType.Event_SceneSoundControl, true);
 			}
@@ -621,12 +621,12 @@ public class Utils
 		{
 			return -1;
 		}
-		int num = 0;
+		int digits = 0;
 		for (int i = 0; i < len; i++)
 		{
-			num += src / (int)Mathf.Pow(10f, start + i) % 10 * (int)Mathf.Pow(10f, i);
+			digits += src / (int)Mathf.Pow(10f, start + i) % 10 * (int)Mathf.Pow(10f, i);
 		}
-		return num;
+		return digits;
 	}
 
 	/// <summary>
@@ -1278,23 +1278,23 @@ public class Utils
 	public static string GetTimeStrBySec(int nSecs)
 	{
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		num3 = nSecs % 60;
-		num2 = nSecs / 60 % 60;
-		num = nSecs / 60 / 60;
-		if (num != 0)
+		int hours = 0;
+		int minutes = 0;
+		int seconds = 0;
+		seconds = nSecs % 60;
+		minutes = nSecs / 60 % 60;
+		hours = nSecs / 60 / 60;
+		if (hours != 0)
 		{
-			stringBuilder.Append(num).Append(Hour2);
+			stringBuilder.Append(hours).Append(Hour2);
 		}
-		if (num2 != 0 || nSecs == 0)
+		if (minutes != 0 || nSecs == 0)
 		{
-			stringBuilder.Append(num2).Append(Minute);
+			stringBuilder.Append(minutes).Append(Minute);
 		}
-		if (num3 != 0)
+		if (seconds != 0)
 		{
-			stringBuilder.Append(num3).Append(Second);
+			stringBuilder.Append(seconds).Append(Second);
 		}
 		string result = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
@@ -1307,42 +1307,42 @@ public class Utils
 	/// </summary>
 	public static string GetTimeStrByMilSec(long nMil)
 	{
-		long num = nMil / 1000;
-		if (num < 0)
+		long totalSecs = nMil / 1000;
+		if (totalSecs < 0)
 		{
-			num = 0L;
+			totalSecs = 0L;
 		}
-		long num2 = 0L;
-		long num3 = 0L;
-		long num4 = 0L;
-		num4 = num % 60;
-		num3 = num / 60 % 60;
-		num2 = num / 60 / 60;
+		long hours = 0L;
+		long minutes = 0L;
+		long seconds = 0L;
+		seconds = totalSecs % 60;
+		minutes = totalSecs / 60 % 60;
+		hours = totalSecs / 60 / 60;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		if (num2 != 0)
+		if (hours != 0)
 		{
-			string text = num2.ToString();
-			if (num2 < 10)
+			string hourText = hours.ToString();
+			if (hours < 10)
 			{
 				stringBuilder.Append("0");
 			}
-			stringBuilder.Append(text).Append(Hour2);
+			stringBuilder.Append(hourText).Append(Hour2);
 		}
-		if (num3 != 0)
+		if (minutes != 0)
 		{
-			string text2 = num3.ToString();
-			if (num3 < 10)
+			string minuteText = minutes.ToString();
+			if (minutes < 10)
 			{
 				stringBuilder.Append("0");
 			}
-			stringBuilder.Append(text2).Append(Minute);
+			stringBuilder.Append(minuteText).Append(Minute);
 		}
-		string text3 = num4.ToString();
-		if (num4 < 10)
+		string secondText = seconds.ToString();
+		if (seconds < 10)
 		{
 			stringBuilder.Append("0");
 		}
-		stringBuilder.Append(text3).Append(Second);
+		stringBuilder.Append(secondText).Append(Second);
 		string result = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
 		return result;
@@ -1482,9 +1482,9 @@ public class Utils
 		if (expString != null && expString.Contains("."))
 		{
 			char[] anyOf = new char[10] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9' };
-			int num = expString.IndexOf(".");
-			int num2 = expString.LastIndexOfAny(anyOf);
-			return expString.Remove(num, num2 - num + 1);
+			int dotPos = expString.IndexOf(".");
+			int lastDigitPos = expString.LastIndexOfAny(anyOf);
+			return expString.Remove(dotPos, lastDigitPos - dotPos + 1);
 		}
 		return expString;
 	}
@@ -1749,25 +1749,25 @@ public class Utils
 		{
 			return;
 		}
-		Dictionary<int, Tab_EquipStarEffect> dictionary = AnalyzeEquipStarEffect(nOld);
-		Dictionary<int, Tab_EquipStarEffect> dictionary2 = AnalyzeEquipStarEffect(nNew);
+		Dictionary<int, Tab_EquipStarEffect> oldEffects = AnalyzeEquipStarEffect(nOld);
+		Dictionary<int, Tab_EquipStarEffect> newEffects = AnalyzeEquipStarEffect(nNew);
 		// Menpai codes are 10, 20, 30 and 40, so nIdx is 0 to 3 and indexes the per-class effect
 		// lists; any other code would index out of range.
 		int nIdx = nMenPai / 10 - 1;
 		Transform transform = objGo.transform;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		foreach (int key in dictionary.Keys)
+		foreach (int key in oldEffects.Keys)
 		{
 			stringBuilder.Clear();
-			Tab_EquipStarEffect tab_EquipStarEffect = dictionary[key];
+			Tab_EquipStarEffect tab_EquipStarEffect = oldEffects[key];
 			stringBuilder.Append("Model");
 			stringBuilder.Append(tab_EquipStarEffect.MountPoint);
 			stringBuilder.Append("/");
 			stringBuilder.Append(tab_EquipStarEffect.EffectPathList[nIdx]);
-			Transform transform2 = transform.Find(stringBuilder.ToString());
-			if (null != transform2)
+			Transform effectTrans = transform.Find(stringBuilder.ToString());
+			if (null != effectTrans)
 			{
-				UnityEngine.Object.Destroy(transform2.gameObject);
+				UnityEngine.Object.Destroy(effectTrans.gameObject);
 			}
 		}
 		MyStrBuilder.Recycle(stringBuilder);
@@ -1778,9 +1778,9 @@ public class Utils
 			ResetMaterial(objGo, "Model/zuoqi_guadian_JK");
 			ResetMaterial(objGo, "Model/zuoqi_guadian_HL");
 		}
-		foreach (int key2 in dictionary2.Keys)
+		foreach (int newKey in newEffects.Keys)
 		{
-			AddEquipStarEffect(objGo, dictionary2[key2], nIdx);
+			AddEquipStarEffect(objGo, newEffects[newKey], nIdx);
 		}
 	}
 
@@ -1893,8 +1893,8 @@ public class Utils
 		{
 			return true;
 		}
-		Tab_SceneClass dataById = DataInstance<Tab_SceneClass>.Instance.GetDataById(sceneId);
-		if (dataById != null && dataById.Type == 6)
+		Tab_SceneClass sceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(sceneId);
+		if (sceneTab != null && sceneTab.Type == 6)
 		{
 			return true;
 		}
@@ -1999,66 +1999,66 @@ public class Utils
 			return;
 		}
 		GameObject instGO = vTask.InstGO;
-		GameObject obj = vTask.m_ParentObj;
+		GameObject parentObj = vTask.m_ParentObj;
 		if (null == instGO)
 		{
 			return;
 		}
 		int nIdx = (int)vTask.m_Data_param;
-		Transform transform = obj.transform.Find("Model" + vInfo.MountPoint);
-		if (null != transform)
+		Transform mountPointTrans = parentObj.transform.Find("Model" + vInfo.MountPoint);
+		if (null != mountPointTrans)
 		{
-			Transform transform2 = instGO.transform;
-			bool flag = false;
+			Transform effectTrans = instGO.transform;
+			bool bExists = false;
 			// If a child with the same effect name already exists under the mount point, the new
 			// copy is destroyed so that repeated loads do not stack.
-			for (int i = 0; i < transform.childCount; i++)
+			for (int i = 0; i < mountPointTrans.childCount; i++)
 			{
-				if (transform.GetChild(i).name.Equals(vInfo.EffectPathList[nIdx]))
+				if (mountPointTrans.GetChild(i).name.Equals(vInfo.EffectPathList[nIdx]))
 				{
-					flag = true;
+					bExists = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!bExists)
 			{
-				transform2.parent = transform;
-				transform2.localScale = Vector3.one;
-				transform2.localPosition = Vector3.zero;
-				transform2.localRotation = Quaternion.identity;
+				effectTrans.parent = mountPointTrans;
+				effectTrans.localScale = Vector3.one;
+				effectTrans.localPosition = Vector3.zero;
+				effectTrans.localRotation = Quaternion.identity;
 			}
 			else
 			{
 				UnityEngine.Object.Destroy(instGO);
 			}
 		}
-		Transform transform3 = obj.transform.Find("Model");
-		if (null == transform3)
+		Transform modelTrans = parentObj.transform.Find("Model");
+		if (null == modelTrans)
 		{
 			return;
 		}
-		Obj_OtherPlayer component = ObjFactory.Inst.GetComponent<Obj_OtherPlayer>(obj);
-		Obj_MainPlayer component2 = ObjFactory.Inst.GetComponent<Obj_MainPlayer>(obj);
+		Obj_OtherPlayer otherPlayer = ObjFactory.Inst.GetComponent<Obj_OtherPlayer>(parentObj);
+		Obj_MainPlayer mainPlayer = ObjFactory.Inst.GetComponent<Obj_MainPlayer>(parentObj);
 		// While riding, the tint goes on the mount's Model instead of the rider's.
-		if (component != null && component.IsOnMount())
+		if (otherPlayer != null && otherPlayer.IsOnMount())
 		{
-			Transform transform4 = component.MountObj.transform.Find("Model");
-			if (null != transform4)
+			Transform otherMountModel = otherPlayer.MountObj.transform.Find("Model");
+			if (null != otherMountModel)
 			{
-				transform3 = transform4;
+				modelTrans = otherMountModel;
 			}
 		}
-		if (component2 != null && component2.IsOnMount())
+		if (mainPlayer != null && mainPlayer.IsOnMount())
 		{
-			Transform transform5 = component2.MountObj.transform.Find("Model");
-			if (null != transform5)
+			Transform mainMountModel = mainPlayer.MountObj.transform.Find("Model");
+			if (null != mainMountModel)
 			{
-				transform3 = transform5;
+				modelTrans = mainMountModel;
 			}
 		}
-		if (null != transform3)
+		if (null != modelTrans)
 		{
-			Renderer[] componentsInChildren = transform3.GetComponentsInChildren<Renderer>(includeInactive: true);
+			Renderer[] componentsInChildren = modelTrans.GetComponentsInChildren<Renderer>(includeInactive: true);
 			for (int j = 0; j < componentsInChildren.Length; j++)
 			{
 				if (componentsInChildren[j].name.IndexOf("chibang") == -1)
@@ -2089,18 +2089,18 @@ public class Utils
 		{
 			return;
 		}
-		Tab_ActivityShowBase dataById = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nId);
-		if (dataById != null)
+		Tab_ActivityShowBase showTab = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nId);
+		if (showTab != null)
 		{
 			int menPai = GameManager.gameManager.OtherPlayerData.MenPai;
 			int sex = GameManager.gameManager.OtherPlayerData.Sex;
 			// Index into per-class and per-sex lists: (menpai/10 - 1)*2 + sex - 1, so menpai 20
 			// with sex 2 gives 3. Sex is taken as 1 or 2.
 			int index = (menPai / 10 - 1) * 2 + sex - 1;
-			Tab_Effect dataById2 = DataInstance<Tab_Effect>.Instance.GetDataById(dataById.EffectIDList[index]);
-			if (dataById2 != null)
+			Tab_Effect effectTab = DataInstance<Tab_Effect>.Instance.GetDataById(showTab.EffectIDList[index]);
+			if (effectTab != null)
 			{
-				AddActivityAvatarEffect(objGo, dataById2);
+				AddActivityAvatarEffect(objGo, effectTab);
 			}
 		}
 	}
@@ -2111,39 +2111,39 @@ public class Utils
 		{
 			return;
 		}
-		Tab_ActivityShowBase dataById = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nOld);
-		Tab_ActivityShowBase dataById2 = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nNew);
+		Tab_ActivityShowBase oldShowTab = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nOld);
+		Tab_ActivityShowBase newShowTab = DataInstance<Tab_ActivityShowBase>.Instance.GetDataById(nNew);
 		int changeJobId = GameManager.gameManager.PlayerDataPool.ChangeJobId;
 		int sex = GameManager.gameManager.PlayerDataPool.AttrData.Sex;
 		int index = (changeJobId / 10 - 1) * 2 + sex - 1;
-		if (dataById != null)
+		if (oldShowTab != null)
 		{
-			if (dataById2 == null)
+			if (newShowTab == null)
 			{
 				return;
 			}
 			// The current effects are cleared only when the old entry had a valid effect, before
 			// the new one is played.
-			if (DataInstance<Tab_Effect>.Instance.GetDataById(dataById.EffectIDList[index]) != null && ComponentFactory.Inst.GetComponent<ObjAnimModel>(objGo) is ObjAnimModel objAnimModel)
+			if (DataInstance<Tab_Effect>.Instance.GetDataById(oldShowTab.EffectIDList[index]) != null && ComponentFactory.Inst.GetComponent<ObjAnimModel>(objGo) is ObjAnimModel objAnimModel)
 			{
 				objAnimModel.m_EffectLogic.ClearEffect();
 			}
-			Tab_Effect dataById3 = DataInstance<Tab_Effect>.Instance.GetDataById(dataById2.EffectIDList[index]);
-			if (dataById3 != null)
+			Tab_Effect newEffectTab = DataInstance<Tab_Effect>.Instance.GetDataById(newShowTab.EffectIDList[index]);
+			if (newEffectTab != null)
 			{
-				AddActivityAvatarEffect(objGo, dataById3);
+				AddActivityAvatarEffect(objGo, newEffectTab);
 			}
 		}
 		else
 		{
-			if (dataById2 == null)
+			if (newShowTab == null)
 			{
 				return;
 			}
-			Tab_Effect dataById4 = DataInstance<Tab_Effect>.Instance.GetDataById(dataById2.EffectIDList[index]);
-			if (dataById4 != null)
+			Tab_Effect newEffectTab = DataInstance<Tab_Effect>.Instance.GetDataById(newShowTab.EffectIDList[index]);
+			if (newEffectTab != null)
 			{
-				AddActivityAvatarEffect(objGo, dataById4);
+				AddActivityAvatarEffect(objGo, newEffectTab);
 			}
 		}
 	}
@@ -2219,8 +2219,8 @@ public class Utils
 	public static bool IsInOtherWorld(bool showTips = true, int ActivityID = 0)
 	{
 		bool result = false;
-		Tab_SceneClass dataById = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.RunningScene);
-		if (dataById != null && (dataById.Type == 7 || GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.IsInOtherWorld))
+		Tab_SceneClass sceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.RunningScene);
+		if (sceneTab != null && (sceneTab.Type == 7 || GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.IsInOtherWorld))
 		{
 			if (showTips)
 			{
@@ -2235,7 +2235,7 @@ public class Utils
 						MessageTipManager.ShowTips(99115);
 					}
 				}
-				else if (dataById.Type == 9)
+				else if (sceneTab.Type == 9)
 				{
 					MessageTipManager.ShowTips(99244);
 				}
@@ -2320,14 +2320,14 @@ public class Utils
 
 	public static int GetBitNumOfItemShowTypeList(int nId)
 	{
-		int num = 0;
-		List<int> list = RejectDefaultOnList(DataInstance<Tab_CommonItemParamTypeList>.Instance.GetDataById(nId).ParamTypeList);
-		for (int i = 0; i < list.Count; i++)
+		int bitNum = 0;
+		List<int> paramTypes = RejectDefaultOnList(DataInstance<Tab_CommonItemParamTypeList>.Instance.GetDataById(nId).ParamTypeList);
+		for (int i = 0; i < paramTypes.Count; i++)
 		{
-			num += 1 << list[i];
+			bitNum += 1 << paramTypes[i];
 		}
-		RejectDefaultRecycleList(list);
-		return num;
+		RejectDefaultRecycleList(paramTypes);
+		return bitNum;
 	}
 
 	/// <summary>
@@ -2336,19 +2336,19 @@ public class Utils
 	/// </summary>
 	public static Vector3 GetAdapterScale()
 	{
-		Vector3 one = Vector3.one;
+		Vector3 scale = Vector3.one;
 		float f = (float)Screen.width / (float)Screen.height;
 		f = Mathf.Min(f, 2.3333333f);
-		float num = 1.7777778f;
-		if (f > num)
+		float baseAspect = 1.7777778f;
+		if (f > baseAspect)
 		{
-			one.x = f / num;
+			scale.x = f / baseAspect;
 		}
 		else
 		{
-			one.y = num / f;
+			scale.y = baseAspect / f;
 		}
-		return one;
+		return scale;
 	}
 
 	/// <summary>
@@ -2402,11 +2402,11 @@ public class Utils
 			return orgPosition;
 		}
 		int runningScene = GameManager.gameManager.RunningScene;
-		Tab_SceneClass dataById = DataInstance<Tab_SceneClass>.Instance.GetDataById(runningScene);
-		if (dataById != null)
+		Tab_SceneClass sceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(runningScene);
+		if (sceneTab != null)
 		{
 			RaycastHit hitInfo2;
-			if (Physics.Raycast(new Vector3(dataById.Entry_x, 100f, dataById.Entry_z), -Vector3.up, out hitInfo2, 500f, 512))
+			if (Physics.Raycast(new Vector3(sceneTab.Entry_x, 100f, sceneTab.Entry_z), -Vector3.up, out hitInfo2, 500f, 512))
 			{
 				position.y = hitInfo2.point.y;
 				position.y = GetNavSampleHeight(position);
@@ -2437,8 +2437,8 @@ public class Utils
 	{
 		leftActive = false;
 		rightActive = false;
-		Tab_ArtifactBase dataById = DataInstance<Tab_ArtifactBase>.Instance.GetDataById(nId);
-		if (dataById == null)
+		Tab_ArtifactBase artifactTab = DataInstance<Tab_ArtifactBase>.Instance.GetDataById(nId);
+		if (artifactTab == null)
 		{
 			return;
 		}
@@ -2446,13 +2446,13 @@ public class Utils
 		List<Tab_ArtifactBase> listData = DataInstance<Tab_ArtifactBase>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			if ((ladderBeginData == null || ladderBeginData.Class != listData[i].Class || listData[i].Index <= ladderBeginData.Index) && listData[i].Class == dataById.Class)
+			if ((ladderBeginData == null || ladderBeginData.Class != listData[i].Class || listData[i].Index <= ladderBeginData.Index) && listData[i].Class == artifactTab.Class)
 			{
-				if (listData[i].Id < dataById.Id)
+				if (listData[i].Id < artifactTab.Id)
 				{
 					leftActive = true;
 				}
-				else if (listData[i].Id > dataById.Id)
+				else if (listData[i].Id > artifactTab.Id)
 				{
 					rightActive = true;
 				}
@@ -2470,7 +2470,7 @@ public class Utils
 	/// </summary>
 	public static Tab_ArtifactBase GetLadderBeginData()
 	{
-		int num = 0;
+		int artifactId = 0;
 		int month = ServerTimeHelper.GetCurDateTime().Month;
 		List<Tab_Ladder> listData = DataInstance<Tab_Ladder>.Instance.ListData;
 		Tab_Ladder tab_Ladder = listData[0];
@@ -2479,8 +2479,8 @@ public class Utils
 			return null;
 		}
 		// Month runs from 1 to 12, so January takes the odd branch.
-		num = ((month % 2 != 1) ? tab_Ladder.SIdShenQi : tab_Ladder.DIdShenQi);
-		return DataInstance<Tab_ArtifactBase>.Instance.GetDataById(num);
+		artifactId = ((month % 2 != 1) ? tab_Ladder.SIdShenQi : tab_Ladder.DIdShenQi);
+		return DataInstance<Tab_ArtifactBase>.Instance.GetDataById(artifactId);
 	}
 
 	/// <summary>
@@ -2493,16 +2493,16 @@ public class Utils
 		{
 			return false;
 		}
-		bool flag = GameManager.gameManager.PlayerDataPool.AttrData.Level >= config.LevelLimit;
-		bool flag2 = GameManager.gameManager.PlayerDataPool.YuanShenData.YuanShenLevel >= config.YuanShenLevelLimit;
+		bool levelReached = GameManager.gameManager.PlayerDataPool.AttrData.Level >= config.LevelLimit;
+		bool yuanShenReached = GameManager.gameManager.PlayerDataPool.YuanShenData.YuanShenLevel >= config.YuanShenLevelLimit;
 		switch (config.ConditionType)
 		{
 		case 1:
-			return flag;
+			return levelReached;
 		case 2:
-			return flag2;
+			return yuanShenReached;
 		case 3:
-			return flag && flag2;
+			return levelReached && yuanShenReached;
 		default:
 			return false;
 		}
@@ -2791,25 +2791,25 @@ public class Utils
 	/// </summary>
 	public static void FillListInfo(int vCount, GameObject vGo, UIGrid vGrid, UIScrollView vSV)
 	{
-		GameObject gameObject = null;
-		Transform transform = vGrid.transform;
+		GameObject itemGo = null;
+		Transform gridTrans = vGrid.transform;
 		for (int i = 0; i < vCount; i++)
 		{
-			if (i < transform.childCount)
+			if (i < gridTrans.childCount)
 			{
-				gameObject = transform.GetChild(i).gameObject;
+				itemGo = gridTrans.GetChild(i).gameObject;
 			}
-			if (gameObject == null)
+			if (itemGo == null)
 			{
-				gameObject = UnityEngine.Object.Instantiate(vGo, transform);
+				itemGo = UnityEngine.Object.Instantiate(vGo, gridTrans);
 			}
-			gameObject.SetActive(value: true);
+			itemGo.SetActive(value: true);
 			// Resetting to null makes the next pass pick up its own child or create a new one.
-			gameObject = null;
+			itemGo = null;
 		}
-		for (int j = vCount; j < transform.childCount; j++)
+		for (int j = vCount; j < gridTrans.childCount; j++)
 		{
-			Transform child = transform.GetChild(j);
+			Transform child = gridTrans.GetChild(j);
 			child.gameObject.SetActive(value: false);
 			child.name = "-1";
 		}
@@ -3105,32 +3105,32 @@ public class Utils
 
 	public static Camera GetModelPlaneCamera()
 	{
-		Transform transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.parent.Find("ModelBg");
-		if (null == transform)
+		Transform modelBgTrans = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.parent.Find("ModelBg");
+		if (null == modelBgTrans)
 		{
 			return null;
 		}
-		Transform transform2 = transform.transform.Find("Camera");
-		if (null == transform2)
+		Transform cameraTrans = modelBgTrans.transform.Find("Camera");
+		if (null == cameraTrans)
 		{
 			return null;
 		}
-		UnityEngine.Camera component = transform2.gameObject.GetComponent<UnityEngine.Camera>();
-		if (component != null)
+		UnityEngine.Camera modelCamera = cameraTrans.gameObject.GetComponent<UnityEngine.Camera>();
+		if (modelCamera != null)
 		{
-			component.targetTexture = GameManager.gameManager.FakeTexture;
-			return component;
+			modelCamera.targetTexture = GameManager.gameManager.FakeTexture;
+			return modelCamera;
 		}
 		return null;
 	}
 
 	public static string GetAdvancedNameByChangeJob(int value)
 	{
-		int num = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 * 10 + value;
-		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num);
-		if (dataById != null)
+		int changeJobId = GameManager.gameManager.PlayerDataPool.AttrData.MenPai / 10 * 10 + value;
+		Tab_ChangeJobBase changeJobTab = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(changeJobId);
+		if (changeJobTab != null)
 		{
-			return dataById.AdvancedName;
+			return changeJobTab.AdvancedName;
 		}
 		return value.ToString();
 	}
