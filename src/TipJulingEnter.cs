@@ -281,7 +281,7 @@ class TipJulingEnter : ComponentBase
             return;
         }
 
-        int flag = 1;
+        int labelIndex = 1;
         // The id splits into stage = id / 10000 and level = id % 10000, e.g. 30001 is stage 3,
         // level 1. Level 1 adds the unlock note, and the name string id is 2003074 + stage.
         int stage = nextInfoId / 10000;
@@ -290,20 +290,20 @@ class TipJulingEnter : ComponentBase
             string datName = StrDictionary.GetClientDictionaryString(2003074 + stage);
             if (nextInfoId % 10000 == 1)
             {
-                m_LabStageDes[flag].text = StrDictionary.GetClientDictionaryString(1671009, datName);
-                m_LabStageDes[flag].enabled = true;
-                flag++;
+                m_LabStageDes[labelIndex].text = StrDictionary.GetClientDictionaryString(1671009, datName);
+                m_LabStageDes[labelIndex].enabled = true;
+                labelIndex++;
             }
 
             if (DataInstance<Tab_EquipFuLingLevelUp>.Instance.GetDataById(nextInfoId) != null)
             {
-                m_LabStageDes[flag].text = StrDictionary.GetClientDictionaryString(1671010, datName, nextInfoId % 10000);
-                m_LabStageDes[flag].enabled = true;
-                flag++;
+                m_LabStageDes[labelIndex].text = StrDictionary.GetClientDictionaryString(1671010, datName, nextInfoId % 10000);
+                m_LabStageDes[labelIndex].enabled = true;
+                labelIndex++;
             }
         }
         // Any label not filled above is hidden, so old text never stays visible.
-        for (int i = flag; i < m_LabStageDes.Length; i++)
+        for (int i = labelIndex; i < m_LabStageDes.Length; i++)
         {
             m_LabStageDes[i].enabled = false;
         }
