@@ -321,8 +321,8 @@ public class WorldBossData
 	{
 		for (int i = 0; i < m_DicWorldBossDataKeys.Count; i++)
 		{
-			Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(m_DicWorldBossDataKeys[i]);
-			if (dataById != null && dataById.SceneID == nSceneId && dataById.Id == nBossId)
+			Tab_WorldBoss bossTab = DataInstance<Tab_WorldBoss>.Instance.GetDataById(m_DicWorldBossDataKeys[i]);
+			if (bossTab != null && bossTab.SceneID == nSceneId && bossTab.Id == nBossId)
 			{
 				m_DicWorldBossDataValues[i].RespawnTime = -1L;
 			}
@@ -339,14 +339,14 @@ public class WorldBossData
 		for (int i = 0; i < vList.Count; i++)
 		{
 			WELTATROBossData vData = vList[i];
-			int num = -1;
+			int nIndex = -1;
 			if (m_DicWorldBossDataKeys.Contains(vData.BossId))
 			{
-				num = m_DicWorldBossDataKeys.IndexOf(vData.BossId);
+				nIndex = m_DicWorldBossDataKeys.IndexOf(vData.BossId);
 			}
-			if (num != -1)
+			if (nIndex != -1)
 			{
-				m_DicWorldBossDataValues[num] = vData;
+				m_DicWorldBossDataValues[nIndex] = vData;
 			}
 			else
 			{
@@ -362,10 +362,10 @@ public class WorldBossData
 			}
 			else
 			{
-				int num2 = m_WorldAttentionList.FindIndex((WELTATROBossData a) => a.BossId == vData.BossId);
-				if (num2 >= 0)
+				int nAttentionIndex = m_WorldAttentionList.FindIndex((WELTATROBossData a) => a.BossId == vData.BossId);
+				if (nAttentionIndex >= 0)
 				{
-					m_WorldAttentionList.RemoveAt(num2);
+					m_WorldAttentionList.RemoveAt(nAttentionIndex);
 				}
 			}
 		}
@@ -411,12 +411,12 @@ public class WorldBossData
 		// The comparator never returns 0, so equal damages get no consistent order. Only the top 5
 		// are kept, after the main player's damage has been looked up across the full list.
 		list.Sort((WorldBossDamageUnit vUnit1, WorldBossDamageUnit vUnit2) => (vUnit1.Damage > vUnit2.Damage) ? (-1) : 1);
-		long num = 0L;
+		long selfDamage = 0L;
 		for (int i = 0; i < list.Count; i++)
 		{
 			if (list[i].ObjId == Singleton<ObjManager>.Instance.MainPlayer.ServerID)
 			{
-				num = list[i].Damage;
+				selfDamage = list[i].Damage;
 				break;
 			}
 		}
@@ -432,7 +432,7 @@ public class WorldBossData
 		{
 			m_DicDamage.Add(nWorldBossId, list);
 		}
-		m_DicMainPlayerDamage[nWorldBossId] = num;
+		m_DicMainPlayerDamage[nWorldBossId] = selfDamage;
 	}
 
 	public void AttentionWorldBoss(int nBossId, bool bAdd)
@@ -462,10 +462,10 @@ public class WorldBossData
 		}
 		else
 		{
-			int num = m_WorldAttentionList.FindIndex((WELTATROBossData a) => a.BossId == nBossId);
-			if (num >= 0)
+			int nAttentionIndex = m_WorldAttentionList.FindIndex((WELTATROBossData a) => a.BossId == nBossId);
+			if (nAttentionIndex >= 0)
 			{
-				m_WorldAttentionList.RemoveAt(num);
+				m_WorldAttentionList.RemoveAt(nAttentionIndex);
 			}
 		}
 	}
@@ -474,13 +474,13 @@ public class WorldBossData
 	{
 		for (int i = 0; i < m_DicWorldBossDataKeys.Count; i++)
 		{
-			Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(m_DicWorldBossDataKeys[i]);
-			if (dataById != null && dataById.RefreshType == 3 && dataById.SceneID == nSceneId)
+			Tab_WorldBoss bossTab = DataInstance<Tab_WorldBoss>.Instance.GetDataById(m_DicWorldBossDataKeys[i]);
+			if (bossTab != null && bossTab.RefreshType == 3 && bossTab.SceneID == nSceneId)
 			{
 				// For refresh type 3, bosses in the list are shown as alive (-1). All others are
 				// shown as respawning one day (86400000 ms) from now.
-				long num = (list.Contains(m_DicWorldBossDataKeys[i]) ? (-1) : (ServerTimeHelper.CurServerTime + 86400000));
-				m_DicWorldBossDataValues[i].RespawnTime = num;
+				long respawnTime = (list.Contains(m_DicWorldBossDataKeys[i]) ? (-1) : (ServerTimeHelper.CurServerTime + 86400000));
+				m_DicWorldBossDataValues[i].RespawnTime = respawnTime;
 			}
 		}
 	}
@@ -933,18 +933,18 @@ public class WorldBossData
 
 	public int GetMainPlayerIndex(int nId)
 	{
-		int num = -1;
+		int nRank = -1;
 		int serverID = Singleton<ObjManager>.Instance.MainPlayer.ServerID;
 		if (m_DicDamage.TryGetValue(nId, out var value))
 		{
 			for (int i = 0; i < value.Count; i++)
 			{
-				// num runs in step with i, so the result is the player's 0-based position in the
+				// nRank runs in step with i, so the result is the player's 0-based position in the
 				// stored ranking, or -1 if the player is absent.
-				num++;
+				nRank++;
 				if (value[i].ObjId == serverID)
 				{
-					return num;
+					return nRank;
 				}
 			}
 		}
@@ -1287,25 +1287,25 @@ public class WorldBossData
 	public void GoToWanMoDao(int nBossId, bool isBoss = true)
 	{
 		int id = nBossId;
-		Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(id);
-		if (dataById == null)
+		Tab_WorldBoss bossTab = DataInstance<Tab_WorldBoss>.Instance.GetDataById(id);
+		if (bossTab == null)
 		{
 			return;
 		}
-		Tab_SceneClass dataById2 = DataInstance<Tab_SceneClass>.Instance.GetDataById(dataById.SceneID);
-		// dataById2 is null when the scene has no scene-class table row.
-		if (dataById2 != null && GameManager.gameManager.PlayerDataPool.AttrData.Level < dataById2.LevelLimit)
+		Tab_SceneClass bossSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(bossTab.SceneID);
+		// bossSceneTab is null when the scene has no scene-class table row.
+		if (bossSceneTab != null && GameManager.gameManager.PlayerDataPool.AttrData.Level < bossSceneTab.LevelLimit)
 		{
 			MessageTipManager.ShowTips(1135);
 			return;
 		}
 		if (Utils.IsInOtherWorld())
 		{
-			if (GameManager.gameManager.RunningScene == dataById.SceneID)
+			if (GameManager.gameManager.RunningScene == bossTab.SceneID)
 			{
-				if (dataById2 != null)
+				if (bossSceneTab != null)
 				{
-					MessageTipManager.ShowTips(1170077, dataById2.Name);
+					MessageTipManager.ShowTips(1170077, bossSceneTab.Name);
 				}
 			}
 			else
@@ -1317,16 +1317,16 @@ public class WorldBossData
 		{
 			int curSceneClassId = GameManager.gameManager.PlayerDataPool.CurSceneClassId;
 			// Leaving a type-2 scene to go to a different scene or an instance is refused.
-			if ((dataById.SceneID != curSceneClassId || GameManager.gameManager.PlayerDataPool.CurSceneInstId > 0) && DataInstance<Tab_SceneClass>.Instance.GetDataById(curSceneClassId).Type == 2)
+			if ((bossTab.SceneID != curSceneClassId || GameManager.gameManager.PlayerDataPool.CurSceneInstId > 0) && DataInstance<Tab_SceneClass>.Instance.GetDataById(curSceneClassId).Type == 2)
 			{
 				MessageTipManager.ShowTips(10204);
 				return;
 			}
 			int vipLvl = GameManager.gameManager.PlayerDataPool.VipLvl;
-			Tab_SceneClass dataById3 = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CurSceneClassId);
-			if (dataById3 != null && dataById3.ExitTextID > 0 && IsNeedNotick(dataById3.SceneID, vipLvl))
+			Tab_SceneClass curSceneTab = DataInstance<Tab_SceneClass>.Instance.GetDataById(GameManager.gameManager.PlayerDataPool.CurSceneClassId);
+			if (curSceneTab != null && curSceneTab.ExitTextID > 0 && IsNeedNotick(curSceneTab.SceneID, vipLvl))
 			{
-				MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(dataById3.ExitTextID), null, ExitSceneGotoWanMoDap, null, isBoss ? id : (-1 * id), null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1672020), StrDictionary.GetClientDictionaryString(1990002));
+				MessageBoxLogic.OpenOKCancelBox(StrDictionary.GetClientDictionaryString(curSceneTab.ExitTextID), null, ExitSceneGotoWanMoDap, null, isBoss ? id : (-1 * id), null, NGUIText.Alignment.Left, -1, -1, StrDictionary.GetClientDictionaryString(1672020), StrDictionary.GetClientDictionaryString(1990002));
 			}
 			else
 			{
@@ -1339,10 +1339,10 @@ public class WorldBossData
 
 	public static void ExitSceneGotoWanMoDap(object nId)
 	{
-		int num = (int)nId;
+		int signedBossId = (int)nId;
 		CG_GoToWanMoDao cG_GoToWanMoDao = new CG_GoToWanMoDao();
-		cG_GoToWanMoDao.BossId = Mathf.Abs(num);
-		cG_GoToWanMoDao.Type = ((num > 0) ? 1 : 0);
+		cG_GoToWanMoDao.BossId = Mathf.Abs(signedBossId);
+		cG_GoToWanMoDao.Type = ((signedBossId > 0) ? 1 : 0);
 		NetworkSystem.Instance.SendMessage(cG_GoToWanMoDao);
 		if (UIManager.GetUIByUIInfo(385) != null)
 		{
