@@ -98,7 +98,7 @@ internal class BossFirstKillPanel : ComponentBase
     this.FakeObjTexture = attrList.m_lstTexture[0];
     // The texture shows the render target of the fake-object camera, which is where the boss model
     // is drawn.
-    this.FakeObjTexture.mainTexture = (Texture) GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
+    this.FakeObjTexture.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
     EventDelegate.Add(attrList.m_lstUIButton[0].onClick, new EventDelegate.Callback(this.OnGotoBtnClick));
     EventDelegate.Add(attrList.m_lstUIButton[1].onClick, new EventDelegate.Callback(this.OnReceiveBtnClick));
     attrList.m_lstUIButton[2].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickHelp)));
@@ -284,12 +284,12 @@ internal class BossFirstKillPanel : ComponentBase
       if (listData[index].Class / 100 == 1 && listData[index].IsFirstKillShow)
       {
         DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(listData[index].Param);
-        GameObject gameObject = (GameObject) null;
+        GameObject gameObject = null;
         // Existing tab children are reused in order, and a new tab is instantiated only when the
         // grid has too few.
         if (num < this.m_bossTabGrid.transform.childCount)
           gameObject = this.m_bossTabGrid.transform.GetChild(num).gameObject;
-        if ((UnityEngine.Object) gameObject == (UnityEngine.Object) null)
+        if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_bossPref);
           gameObject.transform.parent = this.m_bossTabGrid.transform;
@@ -332,7 +332,7 @@ internal class BossFirstKillPanel : ComponentBase
     // A new FakeObject is built on each selection. AnimaLogic is cleared so that UpdateAnima picks
     // up the new model's animation once it exists.
     this.FakeObj = new FakeObject();
-    this.AnimaLogic = (Games.Animation_Modle.AnimationLogic) null;
+    this.AnimaLogic = null;
     this.FakeObj.initFakeObject(dataById1.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
   }
 
@@ -383,12 +383,12 @@ internal class BossFirstKillPanel : ComponentBase
     // tab 8.
     if (dataById.RealIndex == 1 || dataById.RealIndex == 2)
     {
-      if ((bool) (UnityEngine.Object) this.GetTabTransform(3))
+      if ((bool) this.GetTabTransform(3))
         this.CenterOnChild.CenterOn(this.GetTabTransform(3));
     }
     else if (dataById.RealIndex == this.m_bossTabGrid.transform.childCount || dataById.RealIndex == this.m_bossTabGrid.transform.childCount - 1)
     {
-      if ((bool) (UnityEngine.Object) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 2))
+      if ((bool) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 2))
         this.CenterOnChild.CenterOn(this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 2));
     }
     else
@@ -408,10 +408,10 @@ internal class BossFirstKillPanel : ComponentBase
     {
       if (dataById1.FirstKillItemIDList[index] != -1)
       {
-        GameObject gameObject = (GameObject) null;
+        GameObject gameObject = null;
         if (num1 < this.m_itemTopGrid.transform.childCount)
           gameObject = this.m_itemTopGrid.transform.GetChild(num1).gameObject;
-        if ((UnityEngine.Object) gameObject == (UnityEngine.Object) null)
+        if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_itemPref);
           gameObject.transform.parent = this.m_itemTopGrid.transform;
@@ -484,10 +484,10 @@ internal class BossFirstKillPanel : ComponentBase
     {
       if (dataById1.KillItemIDList[index] != -1)
       {
-        GameObject gameObject = (GameObject) null;
+        GameObject gameObject = null;
         if (num2 < this.m_itemBottomGrid.transform.childCount)
           gameObject = this.m_itemBottomGrid.transform.GetChild(num2).gameObject;
-        if ((UnityEngine.Object) gameObject == (UnityEngine.Object) null)
+        if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_itemPref);
           gameObject.transform.parent = this.m_itemBottomGrid.transform;
@@ -582,7 +582,7 @@ internal class BossFirstKillPanel : ComponentBase
 
   private Transform GetTabTransform(int realIndex)
   {
-    Transform tabTransform = (Transform) null;
+    Transform tabTransform = null;
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
       Transform child = this.m_bossTabGrid.transform.GetChild(index);
@@ -601,8 +601,8 @@ internal class BossFirstKillPanel : ComponentBase
   {
     // Waiting until the end of the frame lets the grid Reposition from InitUnitList take effect
     // before centering.
-    yield return (object) new WaitForEndOfFrame();
-    GameObject selectButton = (GameObject) null;
+    yield return new WaitForEndOfFrame();
+    GameObject selectButton = null;
     for (int j = 0; j < this.m_bossTabGrid.transform.childCount; ++j)
     {
       Transform child = this.m_bossTabGrid.transform.GetChild(j);
@@ -622,12 +622,12 @@ internal class BossFirstKillPanel : ComponentBase
           // childCount - 1.
           if (dataById.RealIndex == 1)
           {
-            if ((bool) (UnityEngine.Object) this.GetTabTransform(2))
+            if ((bool) this.GetTabTransform(2))
               this.CenterOnChild.CenterOn(this.GetTabTransform(2));
           }
           else if (dataById.RealIndex == this.m_bossTabGrid.transform.childCount)
           {
-            if ((bool) (UnityEngine.Object) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 1))
+            if ((bool) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 1))
               this.CenterOnChild.CenterOn(this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 1));
           }
           else
@@ -667,7 +667,7 @@ internal class BossFirstKillPanel : ComponentBase
     // Left and Right select the tab whose RealIndex differs by one. When no tab matches, the
     // selection stays as it is.
     int realIndex = dataById1.RealIndex - 1;
-    GameObject go = (GameObject) null;
+    GameObject go = null;
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
       go = this.m_bossTabGrid.transform.GetChild(index).gameObject;
@@ -682,7 +682,7 @@ internal class BossFirstKillPanel : ComponentBase
     if (dataById1 == null)
       return;
     int realIndex = dataById1.RealIndex + 1;
-    GameObject go = (GameObject) null;
+    GameObject go = null;
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
       go = this.m_bossTabGrid.transform.GetChild(index).gameObject;
