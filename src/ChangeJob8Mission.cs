@@ -60,7 +60,7 @@ public class ChangeJob8Mission : ComponentBase
         {
             // Reuses pooled children, so every row is re-initialised and no earlier state is kept.
             GameObject vItem = NGUITools.GetChild(m_MissionGrid.gameObject, itemRoot01, m_MissionItemObj);
-            ChangeJob8MissionItem vItemLogic = CheckAndAddComp<ChangeJob8MissionItem>(vItem) as ChangeJob8MissionItem;
+            ChangeJob8MissionItem vItemLogic = CheckAndAddComp<ChangeJob8MissionItem>(vItem);
             vItemLogic.InitItem(GetMissionDataById(vList[i].MissionId));
         }
 
@@ -97,8 +97,8 @@ public class ChangeJob8Mission : ComponentBase
     /// </summary>
     private int CustomCompare(Transform left, Transform right)
     {
-        ChangeJob8MissionItem m_MissionA = CheckAndAddComp<ChangeJob8MissionItem>(left.gameObject) as ChangeJob8MissionItem;
-        ChangeJob8MissionItem m_MissionB = CheckAndAddComp<ChangeJob8MissionItem>(right.gameObject) as ChangeJob8MissionItem;
+        ChangeJob8MissionItem m_MissionA = CheckAndAddComp<ChangeJob8MissionItem>(left.gameObject);
+        ChangeJob8MissionItem m_MissionB = CheckAndAddComp<ChangeJob8MissionItem>(right.gameObject);
 
         if (m_MissionA.m_SortId != m_MissionB.m_SortId)
         {

@@ -53,8 +53,8 @@ public class ChongJiGiftLogic : ComponentBase
     private void InitInspr()
     {
         AttributeList vList = GetAttrList();
-        m_LItem = (UIItemCtrl)CheckAndAddComp<UIItemCtrl>(vList.m_lstGameObj[0]);
-        m_RItem = (UIItemCtrl)CheckAndAddComp<UIItemCtrl>(vList.m_lstGameObj[1]);
+        m_LItem = CheckAndAddComp<UIItemCtrl>(vList.m_lstGameObj[0]);
+        m_RItem = CheckAndAddComp<UIItemCtrl>(vList.m_lstGameObj[1]);
         m_Scroll = vList.m_lstGameObj[2].GetComponent<UIScrollView>();
         m_Grid = vList.m_lstGameObj[3].GetComponent<UIGrid>();
         m_Item = vList.m_lstGameObj[4];
@@ -66,7 +66,7 @@ public class ChongJiGiftLogic : ComponentBase
         m_LSprite2 = vList.m_lstGameObj[10];
         m_zhuanZhiLabel = vList.m_lstGameObj[11].GetComponent<UILabel>();
         m_LevelLabel2 = vList.m_lstGameObj[12].GetComponent<UILabel>();
-        m_Model = (UIModel)CheckAndAddComp<UIModel>(vList.m_lstGameObj[13]);
+        m_Model = CheckAndAddComp<UIModel>(vList.m_lstGameObj[13]);
 
         m_CardShowObj = vList.m_lstGameObj[14];
         m_CardSprite = vList.m_lstGameObj[15].GetComponent<UISprite>();
@@ -149,7 +149,7 @@ public class ChongJiGiftLogic : ComponentBase
             if (vTab.ItemIdList[i] >= 0)
             {
                 GameObject tmpGo = NGUITools.GetChild(m_Grid.gameObject, itemRoot01, m_Item);
-                UIItemCtrl uiCtrl = (UIItemCtrl)CheckAndAddComp<UIItemCtrl>(tmpGo);
+                UIItemCtrl uiCtrl = CheckAndAddComp<UIItemCtrl>(tmpGo);
                 vItem = new CItem();
                 vItem.ItemId = vTab.ItemIdList[i];
                 vItem.ItemCount = vTab.ItemCountList[i];
