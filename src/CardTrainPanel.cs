@@ -265,7 +265,7 @@ public class CardTrainPanel : ComponentBase
             MyStrBuilder.Recycle(strTem);
         }
 
-        string pStr = m_cardGameData.GetCardNameAndQualityColor((int)vCardBase.InitQuality, cardName);
+        string pStr = m_cardGameData.GetCardNameAndQualityColor(vCardBase.InitQuality, cardName);
         m_nameLabel.text = pStr;
     }
 

@@ -107,7 +107,7 @@ public class ChapterTableItem : ComponentBase
 		transform.Find("NumLabel").GetComponent<UILabel>().text = sNumText;
 		
 		//---------------
-		m_progressBar.height = (int)(m_progressMaxHeight * lightenedNum /maxNum);
+		m_progressBar.height = m_progressMaxHeight * lightenedNum /maxNum;
 	}
 	
 	public bool IsUnLock
