@@ -680,7 +680,7 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		// Play-method lines are only sent out as an event here and are not stored in any chat
 		// container.
-		chatInfo.Init(DicInfo, false, (List<UrlData>)null);
+		chatInfo.Init(DicInfo, false, null);
 		CEventManager.Instance.FireEvent(EEventType.Event_AddPlayMethodChat, 0, -1, chatInfo);
 	}
 
@@ -815,7 +815,7 @@ public class ChatManager
 	public void AddSystemShoutCache(string message)
 	{
 		ChatInfo chatInfo = AllocChatInfo();
-		chatInfo.Init(message, false, (List<UrlData>)null);
+		chatInfo.Init(message, false, null);
 		m_SystemShoutBuffer.Enqueue(chatInfo);
 	}
 
@@ -832,7 +832,7 @@ public class ChatManager
 	public void AddSystemNoticeCache(string message)
 	{
 		ChatInfo chatInfo = AllocChatInfo();
-		chatInfo.Init(message, false, (List<UrlData>)null);
+		chatInfo.Init(message, false, null);
 		m_SystemNoticeBuffer.Enqueue(chatInfo);
 	}
 
