@@ -1304,7 +1304,7 @@ public class EquipTipsUILogic : ComponentBase {
     // entry for every component value.
     if (bIsFirstBag) {
       nStrengthenLvl =
-          GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl[(int)tabEquip.Component];
+          GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl[tabEquip.Component];
     }
 
     // With a strengthen level, the name keeps its existing colour and gets a green "+N" suffix,
@@ -1320,7 +1320,7 @@ public class EquipTipsUILogic : ComponentBase {
       m_NameLab.text = str;
     } else {
       var mStrBuilder = MyStrBuilder.Get();
-      mStrBuilder.Append(Utils.GetFellowNameColor((int)tabInfo.Quality));
+      mStrBuilder.Append(Utils.GetFellowNameColor(tabInfo.Quality));
       mStrBuilder.Append(m_NameLab.text);
       mStrBuilder.Append("[-]");
       var str = mStrBuilder.ToString();
