@@ -180,9 +180,9 @@ public class EventItem : ComponentBase
                     {
                         StringBuilder strBuilder = MyStrBuilder.Get();
                         strBuilder.Append("00:");
-                        strBuilder.Append(((int)vSpan.Minutes).ToString("00"));
+                        strBuilder.Append(vSpan.Minutes.ToString("00"));
                         strBuilder.Append(":");
-                        strBuilder.Append(((int)vSpan.Seconds).ToString("00"));
+                        strBuilder.Append(vSpan.Seconds.ToString("00"));
                         string str = strBuilder.ToString();
                         MyStrBuilder.Recycle(strBuilder);
                         m_NameLabel.text = str;

@@ -134,7 +134,7 @@ public class FestivalDropLogic : ComponentBase
         {
             return;
         }
-        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,(int)2);
+        UIManager.ShowUI(231, WorldBossUILogic.OnItemBtnClick,2);
     }
 
     public void SetLingQu()
