@@ -50,7 +50,7 @@ public class GC_ReconnectSyncDataHandler
 			// mount change is skipped.
 			if (!player.IsTeamLeader() || !player.IsInTeamShip())
 			{
-				player.RideOrUnMount((int)serverMsg.MountId);
+				player.RideOrUnMount(serverMsg.MountId);
 			}
 		}
 
