@@ -1280,13 +1280,13 @@ public class GameSettingManager
             Obj_Character Character = GetObjValue[i] as Obj_Character;
             if (Character != null)
             {
-                ( ( Obj_Character )Character).ShowNameBoard();
+                Character.ShowNameBoard();
             }
 
             Obj_GroupPoint GroupPoint = GetObjValue[i] as Obj_GroupPoint;
             if (GroupPoint != null)
             {
-                (( Obj_GroupPoint)GroupPoint).ShowNameBoard();
+                GroupPoint.ShowNameBoard();
             }
         }
     }
