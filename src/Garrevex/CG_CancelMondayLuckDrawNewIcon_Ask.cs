@@ -18,7 +18,7 @@ namespace Garrevex
         public int _RewardType;
         private bool ItemIDHasVal;
         public int _ItemID;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int RewardType
         {
             get { return _RewardType; }
@@ -32,7 +32,7 @@ namespace Garrevex
         /// This is true whenever RewardType was assigned, including zero.
         /// </summary>
         public bool RewardTypeSpecified => this.RewardType.ToString() != null && RewardTypeHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public int ItemID
         {
             get { return _ItemID; }

@@ -15,7 +15,7 @@ namespace Garrevex
         /// <summary>
         /// Marked required, so protobuf-net expects this field to be present when reading.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int Type
         {
             get { return _Type; }

@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool ChooseTypeHasVal;
         public int _ChooseType;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int ChooseType
         {
             get { return _ChooseType; }

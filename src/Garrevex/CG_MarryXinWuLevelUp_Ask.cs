@@ -14,7 +14,7 @@ namespace Garrevex
         public int _Itemid;
         private bool IsQuickHasVal;
         public bool _IsQuick;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int Itemid
         {
             get { return _Itemid; }
@@ -28,7 +28,7 @@ namespace Garrevex
         /// For an int, this reduces to ItemidHasVal.
         /// </summary>
         public bool ItemidSpecified => this.Itemid.ToString() != null && ItemidHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false)]
         public bool IsQuick
         {
             get { return _IsQuick; }

@@ -15,7 +15,7 @@ namespace Garrevex
         public int _Integral;
         private bool CategoryHasVal;
         public int _Category;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false)]
         public int Integral
         {
             get { return _Integral; }
@@ -29,7 +29,7 @@ namespace Garrevex
         /// This is true whenever the setter ran, including a stored value of zero.
         /// </summary>
         public bool IntegralSpecified => this.Integral.ToString() != null && IntegralHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = false)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false)]
         public int Category
         {
             get { return _Category; }
@@ -44,7 +44,7 @@ namespace Garrevex
         /// A repeated int field. It starts empty, so an update with no entries leaves it with Count
         /// zero.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)2)]
+        [global::ProtoBuf.ProtoMember(2)]
         public List<int> FunIntegralCount = new List<int>();
     }
 }

@@ -16,7 +16,7 @@ namespace Garrevex
         /// false.
         /// </summary>
         public long _CharGuid;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public long CharGuid
         {
             get { return _CharGuid; }

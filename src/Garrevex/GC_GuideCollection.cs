@@ -23,7 +23,7 @@ namespace Garrevex
         public int _LowGroupPointNum;
         private bool PointHasVal;
         public int _Point;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public int HighGroupPointNum
         {
             get { return _HighGroupPointNum; }
@@ -38,7 +38,7 @@ namespace Garrevex
         /// is never null.
         /// </summary>
         public bool HighGroupPointNumSpecified => this.HighGroupPointNum.ToString() != null && HighGroupPointNumHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)2, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true)]
         public int MiddGroupPointNum
         {
             get { return _MiddGroupPointNum; }
@@ -49,7 +49,7 @@ namespace Garrevex
             }
         }
         public bool MiddGroupPointNumSpecified => this.MiddGroupPointNum.ToString() != null && MiddGroupPointNumHasVal;
-        [global::ProtoBuf.ProtoMember((Int32)3, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true)]
         public int LowGroupPointNum
         {
             get { return _LowGroupPointNum; }
@@ -63,7 +63,7 @@ namespace Garrevex
         /// <summary>
         /// Point is field 4. The three group counts take fields 1 to 3.
         /// </summary>
-        [global::ProtoBuf.ProtoMember((Int32)4, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true)]
         public int Point
         {
             get { return _Point; }

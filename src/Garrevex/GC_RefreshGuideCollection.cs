@@ -12,7 +12,7 @@ namespace Garrevex
     {
         private bool NextTimeHasVal;
         public long _NextTime;
-        [global::ProtoBuf.ProtoMember((Int32)1, IsRequired = true)]
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true)]
         public long NextTime
         {
             get { return _NextTime; }
