@@ -185,8 +185,8 @@ public class LoadingWindow : ComponentBase
                         // weights of the keys below it.
                         k++;
                         tmpLoadTipsDic.Add(k, ts);
-                        tmpWeightDic.Add(k, (int)ts.Weight);
-                        m += (int)ts.Weight;
+                        tmpWeightDic.Add(k, ts.Weight);
+                        m += ts.Weight;
                     }
                 }
             }
