@@ -274,7 +274,7 @@ public class ManMoDaoUILogic : ComponentBase
         List<Garrevex.Tab_WorldBoss> listData = DataInstance<Garrevex.Tab_WorldBoss>.Instance.ListData;
         for (int i = 0; i < listData.Count; ++i)
         {
-            if (listData[i].Class / (int)100 != CurClassId) continue;
+            if (listData[i].Class / 100 != CurClassId) continue;
             if (nLevel < listData[i].LevelLimit) continue;
             GameObject go = null;
             if (nIndex < UnitList.transform.childCount)

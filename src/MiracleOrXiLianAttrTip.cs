@@ -420,11 +420,11 @@ public class MiracleOrXiLianAttrTip : ComponentBase
         // below 100.
         if (vEquipItem.GetQuality() == (int)EItemQuality.ITEM_QUALITY_FIVE_COLOR)
         {
-            nIndex = ((int)vEquipItem.GetQuality() * 10000) + (vEquipItem.GetEquipAttrTab.JieLvl * 100) + vEquipItem.GetEquipAttrTab.Component;
+            nIndex = (vEquipItem.GetQuality() * 10000) + (vEquipItem.GetEquipAttrTab.JieLvl * 100) + vEquipItem.GetEquipAttrTab.Component;
         }
         else
         {
-            nIndex = ((int)vEquipItem.GetQuality() * 100) + vEquipItem.GetEquipAttrTab.Component;
+            nIndex = (vEquipItem.GetQuality() * 100) + vEquipItem.GetEquipAttrTab.Component;
         }
         Tab_EquipTips rowData = DataInstance<Tab_EquipTips>.Instance.GetDataById(nIndex);
         if (rowData != null)
