@@ -1538,11 +1538,11 @@ public class NewMianUIControlLogic : ComponentBase
         CEventManager.Instance.RegisterEvent(EEventType.Event_ShowBossAttentionUI, ShowBossAttention);
         CEventManager.Instance.RegisterEvent(EEventType.Event_CloseBossAttentionUI, CloseBossAttention);
 
-        CEventManager.Instance.RegisterEvent(EEventType.Event_MoveSpecialForMainUI, (Action)MoveSpecialForMainUI);
-        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime, (Action<int>)MoveSpecialForMainUI);
-        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime_DestinyCopyScene, (Action<int>)MoveSpecialForMainUI_CopyScene);
-        CEventManager.Instance.RegisterEvent(EEventType.Event_ResetSpecialForMainUI, (Action)ResetSpecialForMainUI);
-        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ResetSpecialForMainUICanSetTime, (Action<int>)ResetSpecialForMainUI);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_MoveSpecialForMainUI, MoveSpecialForMainUI);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime, MoveSpecialForMainUI);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime_DestinyCopyScene, MoveSpecialForMainUI_CopyScene);
+        CEventManager.Instance.RegisterEvent(EEventType.Event_ResetSpecialForMainUI, ResetSpecialForMainUI);
+        CEventManager.Instance.RegisterEvent<int>(EEventType.Event_ResetSpecialForMainUICanSetTime, ResetSpecialForMainUI);
 
         CEventManager.Instance.RegisterEvent(EEventType.Event_ShowLadderMainUI, ShowLadderMainUI);
         CEventManager.Instance.RegisterEvent(EEventType.Event_CloseLadderMainUI, CloseLadderMainUI);
@@ -1811,17 +1811,17 @@ public class NewMianUIControlLogic : ComponentBase
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowBossAttentionUI, ShowBossAttention);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseBossAttentionUI, CloseBossAttention);
 
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_MoveSpecialForMainUI, (Action)MoveSpecialForMainUI);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime, (Action<int>)MoveSpecialForMainUI);
-        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ResetSpecialForMainUI, (Action)ResetSpecialForMainUI);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ResetSpecialForMainUICanSetTime, (Action<int>)ResetSpecialForMainUI);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_MoveSpecialForMainUI, MoveSpecialForMainUI);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime, MoveSpecialForMainUI);
+        CEventManager.Instance.UnRegisterEvent(EEventType.Event_ResetSpecialForMainUI, ResetSpecialForMainUI);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_ResetSpecialForMainUICanSetTime, ResetSpecialForMainUI);
 
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowLadderMainUI, ShowLadderMainUI);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_CloseLadderMainUI, CloseLadderMainUI);
 
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_OpenMarrySceneUI, UpdateMarryUI);
         CEventManager.Instance.UnRegisterEvent<bool>(EEventType.Event_SetProgressBarShowByDestinyCopyScene, DisposeProgressBarIsShow);
-        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime_DestinyCopyScene, (Action<int>)MoveSpecialForMainUI_CopyScene);
+        CEventManager.Instance.UnRegisterEvent<int>(EEventType.Event_MoveSpecialForMainUICanSetTime_DestinyCopyScene, MoveSpecialForMainUI_CopyScene);
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_MoveSpecialForMainUIEnd_DestinyCopyScene, OnDestinyCopySceneCollectEnd);
 
         CEventManager.Instance.UnRegisterEvent(EEventType.Event_ShowKuaFuActivityMainUI, ShowKuaFuActivityMainUI);
