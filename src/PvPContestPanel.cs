@@ -159,7 +159,7 @@ public class PvPContestPanel : ComponentBase
         m_myScoreLabel.text = d.Score.ToString();//拨乱值
         // The played total is capped at Rounds, so 7 wins and 5 losses with 10 Rounds shows
         // "7/10".
-        m_mySuccRateLabel.text = d.WinNum.ToString() + "/" + Math.Min(d.WinNum + d.LoseNum, (int)Single.Rounds).ToString();//战绩 参与最大局数 
+        m_mySuccRateLabel.text = d.WinNum.ToString() + "/" + Math.Min(d.WinNum + d.LoseNum, Single.Rounds).ToString();//战绩 参与最大局数 
         // The record and streak from the stored rank answer, for a panel opened again without one (the
         // reopen stack).
         FillRecordLabels(d);
@@ -200,7 +200,7 @@ public class PvPContestPanel : ComponentBase
 
         // Reward type 0 requests the first-win reward, matching Type 0 in SetPvpRewardState.
         CG_GetPvpReward p = new CG_GetPvpReward();
-        p.ClickRewardType = (Byte)0;
+        p.ClickRewardType = 0;
         NetworkSystem.Instance.SendMessage(p);
 
     }
@@ -212,7 +212,7 @@ public class PvPContestPanel : ComponentBase
 
        CG_GetPvpReward p = new CG_GetPvpReward();
        // Reward type 1 requests the five-win streak reward.
-       p.ClickRewardType = (Byte)1;
+       p.ClickRewardType = 1;
        NetworkSystem.Instance.SendMessage(p);
     }
 
@@ -493,7 +493,7 @@ public class PvPContestPanel : ComponentBase
 
     private void UpdatePanelByRequestMsg(GC_GetPvpRankData_Ret msg)
     {
-        m_seconds = (int)msg.Time;
+        m_seconds = msg.Time;
         m_isCanCountDown = true;
 
         m_allRewardTipsList = msg.PvpWinningStreak;
