@@ -133,20 +133,20 @@ public class ShiLiZhanMapPanel : ComponentBase
         AttributeList attrList = this.GetAttrList();
         // Slots 0 to 12 of the attribute list must follow this exact order in the prefab. A
         // shifted slot gives a bad cast or a null component.
-        m_heroArrow = (GameObject)attrList.m_lstGameObj[0];										// 主角箭头
-        m_zoneMapBg = (GameObject)attrList.m_lstGameObj[1];										// 小地图背景地图
-        m_prfbTruePathPoint = (GameObject)attrList.m_lstGameObj[2];								// 路径点
-		m_flagPointContainer = (GameObject)attrList.m_lstGameObj[3];							// 跑位点容器
-		m_transferPointContainer = (GameObject)attrList.m_lstGameObj[4];						// 传送点容器
-		m_shujingPointContainer = (GameObject)attrList.m_lstGameObj[5];							// 水晶点
-		m_pathPointContainer = (GameObject)attrList.m_lstGameObj[6];							// 移动路径容器
-		m_circle1 = (GameObject)attrList.m_lstGameObj[7];										// 转圈圈
-		m_circle2 = (GameObject)attrList.m_lstGameObj[8];										// 转圈圈
-		m_redCampNameLabel = ((GameObject)attrList.m_lstGameObj[9]).GetComponent<UILabel>();
-		m_blueCampNameLabel = ((GameObject)attrList.m_lstGameObj[10]).GetComponent<UILabel>();
-		m_miniMapBgTexture = ((GameObject)attrList.m_lstGameObj[11]).GetComponent<UITexture>();	// 当前地图大图
+        m_heroArrow = attrList.m_lstGameObj[0];										// 主角箭头
+        m_zoneMapBg = attrList.m_lstGameObj[1];										// 小地图背景地图
+        m_prfbTruePathPoint = attrList.m_lstGameObj[2];								// 路径点
+		m_flagPointContainer = attrList.m_lstGameObj[3];							// 跑位点容器
+		m_transferPointContainer = attrList.m_lstGameObj[4];						// 传送点容器
+		m_shujingPointContainer = attrList.m_lstGameObj[5];							// 水晶点
+		m_pathPointContainer = attrList.m_lstGameObj[6];							// 移动路径容器
+		m_circle1 = attrList.m_lstGameObj[7];										// 转圈圈
+		m_circle2 = attrList.m_lstGameObj[8];										// 转圈圈
+		m_redCampNameLabel = attrList.m_lstGameObj[9].GetComponent<UILabel>();
+		m_blueCampNameLabel = attrList.m_lstGameObj[10].GetComponent<UILabel>();
+		m_miniMapBgTexture = attrList.m_lstGameObj[11].GetComponent<UITexture>();	// 当前地图大图
 
-		m_title = CheckAndAddComp<UICommonTitle>((GameObject)attrList.m_lstGameObj[12], true);
+		m_title = CheckAndAddComp<UICommonTitle>(attrList.m_lstGameObj[12], true);
 		m_title.Init(306, true, false,
 					 MONEYTYPE.MONEYTYPE_BindMoney,
 					 MONEYTYPE.MONEYTYPE_BindYuanBao,
