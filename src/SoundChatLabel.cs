@@ -690,7 +690,7 @@ class SoundChatLabel : ComponentBase
         GameManager.gameManager.PlayerDataPool.ChatUrlPosition = pos;
 
         CG_ChatUserInfo_Ask vNetData = new CG_ChatUserInfo_Ask();
-        vNetData.Guid = (long)SendGuid;
+        vNetData.Guid = SendGuid;
         NetworkSystem.Instance.SendMessage(vNetData);
     }
     private bool m_IsFriendChat = false;        // 控制友人发的信息 的UI变化

@@ -176,7 +176,7 @@ internal class TipQingXuanSubmit : ComponentBase
 		Garrevex.Tab_CSQXuanSNpc tData = Garrevex.DataInstance<Garrevex.Tab_CSQXuanSNpc>.Instance.GetDataById(tNpcId);
 		if (tData != null)
 		{
-			AutoSearchPoint tPoint = new AutoSearchPoint((int)tData.SceneID, tData.PosX, tData.PosZ);
+			AutoSearchPoint tPoint = new AutoSearchPoint(tData.SceneID, tData.PosX, tData.PosZ);
 			// OnSelectNPC receives tNpcId as its first parameter once pathing completes.
 			tPoint.ChangeSenceType = 2;
 			GameManager.gameManager.AutoSearch.BuildPath(tPoint, false, false, 2.0f, OnSelectNPC, tNpcId);

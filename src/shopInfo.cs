@@ -38,7 +38,7 @@ public class shopInfo : ComponentBase
     {
         AttributeList l_attributeList = transform.GetComponent<AttributeList>();
         List<GameObject> l_Obj = l_attributeList.m_lstGameObj;
-        m_BuyBtn = l_Obj[(int) shopInfoEnum.buybtn]as GameObject;
+        m_BuyBtn = l_Obj[(int) shopInfoEnum.buybtn];
         m_noBuyBtn = l_Obj[(int) shopInfoEnum.noBuy].GetComponent<GrayUISprite>();
         m_ItemIcon = this.CheckAndAddComp<UIItemCtrl>(l_Obj[(int) shopInfoEnum.Icon01]);
         m_CostIcon = this.CheckAndAddComp<UIItemCtrl>(l_Obj[(int) shopInfoEnum.IconCost]);
