@@ -288,7 +288,7 @@ public class UIManager
         List<Tab_Atlas> dataList = Garrevex.DataInstance<Tab_Atlas>.Instance.ListData;
         // DataOpt.AtlasDict is indexed by the numeric atlas type. A type with no entry throws
         // KeyNotFoundException here.
-        List<Tab_Atlas> arrary = DataOpt.AtlasDict[(int)type];
+        List<Tab_Atlas> arrary = DataOpt.AtlasDict[type];
         for (int i = 0; i < arrary.Count; i++)
         {
             Tab_Atlas data = arrary[i];
