@@ -135,25 +135,25 @@ internal class BossFirstKillPanel : ComponentBase
   /// </summary>
   private int OnCustomCompare(Transform a, Transform b)
   {
-    int result1;
-    if (!int.TryParse(a.name, out result1))
+    int idA;
+    if (!int.TryParse(a.name, out idA))
       return -1;
-    int result2;
-    if (!int.TryParse(b.name, out result2))
+    int idB;
+    if (!int.TryParse(b.name, out idB))
       return -1;
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(result1);
-    if (dataById1 == null)
+    Tab_WorldBoss bossA = DataInstance<Tab_WorldBoss>.Instance.GetDataById(idA);
+    if (bossA == null)
       return -1;
-    Tab_WorldBoss dataById2 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(result2);
-    if (dataById2 == null)
+    Tab_WorldBoss bossB = DataInstance<Tab_WorldBoss>.Instance.GetDataById(idB);
+    if (bossB == null)
       return -1;
-    Tab_RoleBaseAttr dataById3 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(dataById1.Param);
-    if (dataById3 == null)
+    Tab_RoleBaseAttr attrA = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(bossA.Param);
+    if (attrA == null)
       return -1;
-    Tab_RoleBaseAttr dataById4 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(dataById2.Param);
-    if (dataById4 == null)
+    Tab_RoleBaseAttr attrB = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(bossB.Param);
+    if (attrB == null)
       return -1;
-    return dataById3.Level < dataById4.Level ? -1 : (dataById3.Level != dataById4.Level ? 1 : 0);
+    return attrA.Level < attrB.Level ? -1 : (attrA.Level != attrB.Level ? 1 : 0);
   }
 
   private void UpdateCountDownTime(object o)
@@ -187,8 +187,8 @@ internal class BossFirstKillPanel : ComponentBase
     // The server open date is cut to midnight, so the end is midnight plus Param whole days. For
     // example, an open time of 15:30 on day D with Param 7 gives an end at 00:00 on day D+7,
     // whatever the opening hour was.
-    DateTime dateTime = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
-    this.EndTime = dateTime.AddDays((double) this.vClientConfig.Param);
+    DateTime openDay = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
+    this.EndTime = openDay.AddDays((double) this.vClientConfig.Param);
     DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
     if (this.EndTime > curDateTime)
     {
@@ -222,7 +222,7 @@ internal class BossFirstKillPanel : ComponentBase
 
   private int GetSelectId()
   {
-    int num = -1;
+    int selectId = -1;
     List<Tab_WorldBoss> listData = DataInstance<Tab_WorldBoss>.Instance.ListData;
     for (int index = 0; index < listData.Count; ++index)
     {
@@ -231,11 +231,11 @@ internal class BossFirstKillPanel : ComponentBase
       // selected on open.
       if (listData[index].Class / 100 == 1 && listData[index].IsFirstKillShow && GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) listData[index].WorldBossKillMFid) && GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) listData[index].GetRewardMdId) <= 0)
       {
-        num = listData[index].Id;
+        selectId = listData[index].Id;
         break;
       }
     }
-    if (num == -1)
+    if (selectId == -1)
     {
       int level = GameManager.gameManager.PlayerDataPool.MainPlayerBaseAttr.Level;
       // The fallback picks the last shown boss whose level is not above the player's. The break at
@@ -249,15 +249,15 @@ internal class BossFirstKillPanel : ComponentBase
           {
             if (dataById.Level > level)
               break;
-            num = listData[index].Id;
+            selectId = listData[index].Id;
           }
         }
       }
     }
     // If nothing matched, boss id 1 is used by default.
-    if (num == -1)
-      num = 1;
-    return num;
+    if (selectId == -1)
+      selectId = 1;
+    return selectId;
   }
 
   private void UpdateInterface()
@@ -277,7 +277,7 @@ internal class BossFirstKillPanel : ComponentBase
 
   private void InitUnitList()
   {
-    int num = 0;
+    int tabCount = 0;
     List<Tab_WorldBoss> listData = DataInstance<Tab_WorldBoss>.Instance.ListData;
     for (int index = 0; index < listData.Count; ++index)
     {
@@ -287,8 +287,8 @@ internal class BossFirstKillPanel : ComponentBase
         GameObject gameObject = null;
         // Existing tab children are reused in order, and a new tab is instantiated only when the
         // grid has too few.
-        if (num < this.m_bossTabGrid.transform.childCount)
-          gameObject = this.m_bossTabGrid.transform.GetChild(num).gameObject;
+        if (tabCount < this.m_bossTabGrid.transform.childCount)
+          gameObject = this.m_bossTabGrid.transform.GetChild(tabCount).gameObject;
         if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_bossPref);
@@ -297,21 +297,21 @@ internal class BossFirstKillPanel : ComponentBase
           gameObject.transform.localRotation = Quaternion.identity;
           gameObject.transform.localScale = Vector3.one;
         }
-        BossFirstKillTab component = this.CheckAndAddComp<BossFirstKillTab>(gameObject);
-        component.Init(listData[index].Id);
-        component.RealIndex = listData[index].RealIndex;
+        BossFirstKillTab bossTab = this.CheckAndAddComp<BossFirstKillTab>(gameObject);
+        bossTab.Init(listData[index].Id);
+        bossTab.RealIndex = listData[index].RealIndex;
         gameObject.SetActive(true);
         UIEventListener.Get(gameObject).onClick = new UIEventListener.VoidDelegate(this.OnBossUnitBtnClick);
         // The tab's name carries the boss id. OnCustomCompare, OnBossUnitBtnClick, GetTabTransform
         // and JumpToButton all parse it back.
         gameObject.name = listData[index].Id.ToString();
-        component.SetButtonSelect(listData[index].Id == this.CurSelectId);
-        ++num;
+        bossTab.SetButtonSelect(listData[index].Id == this.CurSelectId);
+        ++tabCount;
       }
     }
     // Surplus tabs are hidden and renamed "-1". Parsing then gives a value that the click handler
     // rejects (< 0) and that GetTabTransform and JumpToButton skip (> 0).
-    for (int index = num; index < this.m_bossTabGrid.transform.childCount; ++index)
+    for (int index = tabCount; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
       Transform child = this.m_bossTabGrid.transform.GetChild(index);
       child.gameObject.SetActive(false);
@@ -322,18 +322,18 @@ internal class BossFirstKillPanel : ComponentBase
 
   private void InitModel()
   {
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-    if (dataById1 == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+    if (boss == null)
       return;
-    Tab_RoleBaseAttr dataById2 = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(dataById1.Param);
-    if (dataById2 == null)
+    Tab_RoleBaseAttr bossAttr = DataInstance<Tab_RoleBaseAttr>.Instance.GetDataById(boss.Param);
+    if (bossAttr == null)
       return;
-    UIManager.SetLabel(this.m_NameLabel, dataById2.Name);
+    UIManager.SetLabel(this.m_NameLabel, bossAttr.Name);
     // A new FakeObject is built on each selection. AnimaLogic is cleared so that UpdateAnima picks
     // up the new model's animation once it exists.
     this.FakeObj = new FakeObject();
     this.AnimaLogic = null;
-    this.FakeObj.initFakeObject(dataById1.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
+    this.FakeObj.initFakeObject(boss.BossFirstKillFakeObjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
   }
 
   private void UpdateAnima()
@@ -348,16 +348,16 @@ internal class BossFirstKillPanel : ComponentBase
       this.AnimaLogic = this.FakeObj.ObjAnim.AnimLogic;
     if (this.AnimaLogic != null)
     {
-      Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-      if (dataById1 != null)
+      Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+      if (boss != null)
       {
-        Tab_SkillEx dataById2 = DataInstance<Tab_SkillEx>.Instance.GetDataById(dataById1.ShowSkill);
-        if (dataById2 != null)
+        Tab_SkillEx showSkill = DataInstance<Tab_SkillEx>.Instance.GetDataById(boss.ShowSkill);
+        if (showSkill != null)
         {
           if ((UnityEngine.Object) this.AnimaLogic.Animation == (UnityEngine.Object) null)
             LogModule.ErrorLog("xxxxx");
           else
-            this.AnimaLogic.Play(dataById2.SatrtMotionId);
+            this.AnimaLogic.Play(showSkill.SatrtMotionId);
         }
       }
       this.AnimaTime = Time.time + 8f;
@@ -367,26 +367,26 @@ internal class BossFirstKillPanel : ComponentBase
   public void OnBossUnitBtnClick(GameObject go)
   {
     GameManager.gameManager.SoundManager.PlaySoundEffect(22021U);
-    int result;
-    if (!int.TryParse(go.name, out result) || result < 0)
+    int bossId;
+    if (!int.TryParse(go.name, out bossId) || bossId < 0)
       return;
-    Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(result);
-    if (dataById == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(bossId);
+    if (boss == null)
       return;
     this.ClearAllButton();
     this.CheckAndAddComp<BossFirstKillTab>(go).SetButtonSelect(true);
-    this.CurSelectId = result;
+    this.CurSelectId = bossId;
     this.InitRightPanel();
     this.InitModel();
     // Centering near the ends of the list targets an inner tab instead of the clicked one. For
     // example, with 10 tabs, RealIndex 1 or 2 centers on tab 3, and RealIndex 9 or 10 centers on
     // tab 8.
-    if (dataById.RealIndex == 1 || dataById.RealIndex == 2)
+    if (boss.RealIndex == 1 || boss.RealIndex == 2)
     {
       if ((bool) this.GetTabTransform(3))
         this.CenterOnChild.CenterOn(this.GetTabTransform(3));
     }
-    else if (dataById.RealIndex == this.m_bossTabGrid.transform.childCount || dataById.RealIndex == this.m_bossTabGrid.transform.childCount - 1)
+    else if (boss.RealIndex == this.m_bossTabGrid.transform.childCount || boss.RealIndex == this.m_bossTabGrid.transform.childCount - 1)
     {
       if ((bool) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 2))
         this.CenterOnChild.CenterOn(this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 2));
@@ -398,19 +398,19 @@ internal class BossFirstKillPanel : ComponentBase
 
   private void InitRightPanel()
   {
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-    if (dataById1 == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+    if (boss == null)
       return;
-    int num1 = 0;
+    int topCount = 0;
     // An item id of -1 marks an empty slot. FirstKillItemCountList is indexed in parallel with the
     // id list.
-    for (int index = 0; index < dataById1.FirstKillItemIDList.Count; ++index)
+    for (int index = 0; index < boss.FirstKillItemIDList.Count; ++index)
     {
-      if (dataById1.FirstKillItemIDList[index] != -1)
+      if (boss.FirstKillItemIDList[index] != -1)
       {
         GameObject gameObject = null;
-        if (num1 < this.m_itemTopGrid.transform.childCount)
-          gameObject = this.m_itemTopGrid.transform.GetChild(num1).gameObject;
+        if (topCount < this.m_itemTopGrid.transform.childCount)
+          gameObject = this.m_itemTopGrid.transform.GetChild(topCount).gameObject;
         if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_itemPref);
@@ -419,51 +419,51 @@ internal class BossFirstKillPanel : ComponentBase
           gameObject.transform.localRotation = Quaternion.identity;
           gameObject.transform.localScale = Vector3.one;
         }
-        UIItemCtrl component = this.CheckAndAddComp<UIItemCtrl>(gameObject.transform.Find("SquareItemBig").gameObject);
+        UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject.transform.Find("SquareItemBig").gameObject);
         CItem cItem = new CItem();
-        cItem.ItemId = dataById1.FirstKillItemIDList[index];
-        cItem.ItemCount = dataById1.FirstKillItemCountList[index];
-        component.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3403));
-        component.SetBtnOnClickNoneBtnAndNoneGetPath();
-        component.transform.Find("Bind").gameObject.SetActive(true);
+        cItem.ItemId = boss.FirstKillItemIDList[index];
+        cItem.ItemCount = boss.FirstKillItemCountList[index];
+        itemCtrl.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3403));
+        itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
+        itemCtrl.transform.Find("Bind").gameObject.SetActive(true);
         gameObject.SetActive(true);
-        ++num1;
+        ++topCount;
         WELTATROBossFirstKillInfo bossFirstKillInfo = this.BossData.GetBossFirstKillInfo(this.CurSelectId);
-        bool flag = false;
+        bool mainPlayerKilled = false;
         if (bossFirstKillInfo.KillUsers != null && bossFirstKillInfo.KillUsers.Count >= 1)
         {
           // KillTime is taken as milliseconds and multiplied by 10000 to get DateTime ticks of 100
           // ns, counted from DateTime's year-1 origin. For example, 1000 ms becomes 10,000,000
           // ticks, which is one second.
-          DateTime dateTime1 = new DateTime(bossFirstKillInfo.KillTime * 10000L);
-          this.m_FirstKillTimeLabel.text = StrDictionary.GetClientDictionaryString(30001103U, (object) dateTime1.ToString("yyyy/MM/dd HH:mm:ss"));
+          DateTime killTime = new DateTime(bossFirstKillInfo.KillTime * 10000L);
+          this.m_FirstKillTimeLabel.text = StrDictionary.GetClientDictionaryString(30001103U, (object) killTime.ToString("yyyy/MM/dd HH:mm:ss"));
           string str = "";
           this.m_NoFirstKill.SetActive(false);
           this.m_FirstKill.SetActive(true);
           // The link has the form "0_<guid>". PlayerBtnOnClick splits it on '_' and acts only on
           // prefix 0.
-          string text = str + "[url=0_" + bossFirstKillInfo.KillUsers[0].Guid.ToString() + "][u]" + bossFirstKillInfo.KillUsers[0].UserName + "[/u][/url]";
-          this.m_Url1 = text;
+          string killerLink = str + "[url=0_" + bossFirstKillInfo.KillUsers[0].Guid.ToString() + "][u]" + bossFirstKillInfo.KillUsers[0].UserName + "[/u][/url]";
+          this.m_Url1 = killerLink;
           // When the main player is the first killer, the check mark on top items follows the
           // claimed-reward counter.
           if (bossFirstKillInfo.KillUsers[0].Guid == Singleton<ObjManager>.Instance.MainPlayer.GUID)
-            flag = true;
-          this.m_PlayerListLabel.text = "[34BA45]" + text + "[-]";
+            mainPlayerKilled = true;
+          this.m_PlayerListLabel.text = "[34BA45]" + killerLink + "[-]";
           this.m_PlayerListLabel.gameObject.SetActive(true);
-          if (!flag)
+          if (!mainPlayerKilled)
           {
             // For other players, the check mark shows whether the first kill happened before the
             // event end set by config 8001.
-            DateTime dateTime2 = new DateTime(bossFirstKillInfo.KillTime * 10000L);
-            DateTime dateTime3 = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
-            Tab_ClientConfig dataById2 = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8001);
-            DateTime dateTime4 = dateTime3.AddDays((double) dataById2.Param);
-            gameObject.transform.Find("GetCheck").gameObject.SetActive(dateTime2 < dateTime4);
+            DateTime firstKillTime = new DateTime(bossFirstKillInfo.KillTime * 10000L);
+            DateTime openDay = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
+            Tab_ClientConfig endConfig = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8001);
+            DateTime eventEnd = openDay.AddDays((double) endConfig.Param);
+            gameObject.transform.Find("GetCheck").gameObject.SetActive(firstKillTime < eventEnd);
           }
           else
           {
-            bool flag2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) dataById1.GetRewardMdId) > 0;
-            gameObject.transform.Find("GetCheck").gameObject.SetActive(flag2);
+            bool rewardClaimed = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) boss.GetRewardMdId) > 0;
+            gameObject.transform.Find("GetCheck").gameObject.SetActive(rewardClaimed);
           }
         }
         else
@@ -476,17 +476,17 @@ internal class BossFirstKillPanel : ComponentBase
         }
       }
     }
-    for (int index = num1; index < this.m_itemTopGrid.transform.childCount; ++index)
+    for (int index = topCount; index < this.m_itemTopGrid.transform.childCount; ++index)
       this.m_itemTopGrid.transform.GetChild(index).gameObject.SetActive(false);
     this.m_itemTopGrid.Reposition();
-    int num2 = 0;
-    for (int index = 0; index < dataById1.KillItemIDList.Count; ++index)
+    int bottomCount = 0;
+    for (int index = 0; index < boss.KillItemIDList.Count; ++index)
     {
-      if (dataById1.KillItemIDList[index] != -1)
+      if (boss.KillItemIDList[index] != -1)
       {
         GameObject gameObject = null;
-        if (num2 < this.m_itemBottomGrid.transform.childCount)
-          gameObject = this.m_itemBottomGrid.transform.GetChild(num2).gameObject;
+        if (bottomCount < this.m_itemBottomGrid.transform.childCount)
+          gameObject = this.m_itemBottomGrid.transform.GetChild(bottomCount).gameObject;
         if (gameObject == null)
         {
           gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_itemPref);
@@ -495,27 +495,27 @@ internal class BossFirstKillPanel : ComponentBase
           gameObject.transform.localRotation = Quaternion.identity;
           gameObject.transform.localScale = Vector3.one;
         }
-        UIItemCtrl component = this.CheckAndAddComp<UIItemCtrl>(gameObject.transform.Find("SquareItemBig").gameObject);
+        UIItemCtrl itemCtrl = this.CheckAndAddComp<UIItemCtrl>(gameObject.transform.Find("SquareItemBig").gameObject);
         CItem cItem = new CItem();
-        cItem.ItemId = dataById1.KillItemIDList[index];
-        cItem.ItemCount = dataById1.KillItemCountList[index];
-        component.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3403));
-        component.SetBtnOnClickNoneBtnAndNoneGetPath();
-        component.transform.Find("Bind").gameObject.SetActive(true);
+        cItem.ItemId = boss.KillItemIDList[index];
+        cItem.ItemCount = boss.KillItemCountList[index];
+        itemCtrl.ChangeItem(cItem, Utils.GetBitNumOfItemShowTypeList(3403));
+        itemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
+        itemCtrl.transform.Find("Bind").gameObject.SetActive(true);
         gameObject.SetActive(true);
-        ++num2;
+        ++bottomCount;
         // Bottom items are marked only when the kill flag is set and the reward counter is above
         // zero.
-        if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) dataById1.WorldBossKillMFid))
+        if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) boss.WorldBossKillMFid))
         {
-          bool flag = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) dataById1.GetRewardMdId) > 0;
-          gameObject.transform.Find("GetCheck").gameObject.SetActive(flag);
+          bool rewardClaimed = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) boss.GetRewardMdId) > 0;
+          gameObject.transform.Find("GetCheck").gameObject.SetActive(rewardClaimed);
         }
         else
           gameObject.transform.Find("GetCheck").gameObject.SetActive(false);
       }
     }
-    for (int index = num2; index < this.m_itemBottomGrid.transform.childCount; ++index)
+    for (int index = bottomCount; index < this.m_itemBottomGrid.transform.childCount; ++index)
       this.m_itemBottomGrid.transform.GetChild(index).gameObject.SetActive(false);
     this.m_itemBottomGrid.Reposition();
     this.UpdateBtnState();
@@ -526,36 +526,36 @@ internal class BossFirstKillPanel : ComponentBase
     // Claiming is open only strictly between the open date plus config 8000 days and the open date
     // plus config 8002 days. Outside that window, the state is AlreadyGet or Missed.
     BossFirstKillPanel.EBtnState ebtnState = BossFirstKillPanel.EBtnState.CanNotGet;
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-    if (dataById1 == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+    if (boss == null)
       return;
-    DateTime dateTime1 = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
-    Tab_ClientConfig dataById2 = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8000);
-    DateTime dateTime2 = dateTime1.AddDays((double) dataById2.Param);
-    Tab_ClientConfig dataById3 = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8002);
-    DateTime dateTime3 = dateTime1.AddDays((double) dataById3.Param);
+    DateTime openDay = new DateTime(GameManager.gameManager.ServerCfg.ServerOpenDate.Year, GameManager.gameManager.ServerCfg.ServerOpenDate.Month, GameManager.gameManager.ServerCfg.ServerOpenDate.Day);
+    Tab_ClientConfig startConfig = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8000);
+    DateTime claimStart = openDay.AddDays((double) startConfig.Param);
+    Tab_ClientConfig closeConfig = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8002);
+    DateTime claimEnd = openDay.AddDays((double) closeConfig.Param);
     DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
-    if (dateTime3 > curDateTime && dateTime2 < curDateTime)
+    if (claimEnd > curDateTime && claimStart < curDateTime)
     {
-      if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) dataById1.WorldBossKillMFid))
+      if (GameManager.gameManager.MissionManager.Missions.GetMissionFlagById((EMissionFlagId) boss.WorldBossKillMFid))
       {
-        if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) dataById1.GetRewardMdId) > 0)
+        if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) boss.GetRewardMdId) > 0)
           ebtnState = BossFirstKillPanel.EBtnState.AlreadyGet;
         else
           ebtnState = BossFirstKillPanel.EBtnState.CanGet;
       }
       else
       {
-        Tab_ClientConfig dataById4 = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8001);
+        Tab_ClientConfig endConfig = DataInstance<Tab_ClientConfig>.Instance.GetDataById(8001);
         // Inside the window, an unkilled boss shows CanNotGet until the 8001 event end, and Missed
         // after it.
-        if (dateTime1.AddDays((double) dataById4.Param) > curDateTime)
+        if (openDay.AddDays((double) endConfig.Param) > curDateTime)
           ebtnState = BossFirstKillPanel.EBtnState.CanNotGet;
         else
           ebtnState = BossFirstKillPanel.EBtnState.Missed;
       }
     }
-    else if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) dataById1.GetRewardMdId) > 0)
+    else if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId) boss.GetRewardMdId) > 0)
       ebtnState = BossFirstKillPanel.EBtnState.AlreadyGet;
     else
       ebtnState = BossFirstKillPanel.EBtnState.Missed;
@@ -586,11 +586,11 @@ internal class BossFirstKillPanel : ComponentBase
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
       Transform child = this.m_bossTabGrid.transform.GetChild(index);
-      int result;
-      if (int.TryParse(child.gameObject.name, out result) && result > 0)
+      int bossId;
+      if (int.TryParse(child.gameObject.name, out bossId) && bossId > 0)
       {
-        Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(result);
-        if (dataById != null && dataById.RealIndex == realIndex)
+        Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(bossId);
+        if (boss != null && boss.RealIndex == realIndex)
           return child;
       }
     }
@@ -606,26 +606,26 @@ internal class BossFirstKillPanel : ComponentBase
     for (int j = 0; j < this.m_bossTabGrid.transform.childCount; ++j)
     {
       Transform child = this.m_bossTabGrid.transform.GetChild(j);
-      int result;
-      if (int.TryParse(child.gameObject.name, out result) && result > 0 && result == this.CurSelectId)
+      int bossId;
+      if (int.TryParse(child.gameObject.name, out bossId) && bossId > 0 && bossId == this.CurSelectId)
       {
         selectButton = child.gameObject;
-        Tab_WorldBoss dataById = DataInstance<Tab_WorldBoss>.Instance.GetDataById(result);
-        if (dataById != null)
+        Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(bossId);
+        if (boss != null)
         {
           this.ClearAllButton();
           this.CheckAndAddComp<BossFirstKillTab>(selectButton).SetButtonSelect(true);
-          this.CurSelectId = result;
+          this.CurSelectId = bossId;
           this.InitRightPanel();
           this.InitModel();
           // Here only the very first and very last RealIndex are shifted, to tab 2 and to
           // childCount - 1.
-          if (dataById.RealIndex == 1)
+          if (boss.RealIndex == 1)
           {
             if ((bool) this.GetTabTransform(2))
               this.CenterOnChild.CenterOn(this.GetTabTransform(2));
           }
-          else if (dataById.RealIndex == this.m_bossTabGrid.transform.childCount)
+          else if (boss.RealIndex == this.m_bossTabGrid.transform.childCount)
           {
             if ((bool) this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 1))
               this.CenterOnChild.CenterOn(this.GetTabTransform(this.m_bossTabGrid.transform.childCount - 1));
@@ -661,12 +661,12 @@ internal class BossFirstKillPanel : ComponentBase
 
   private void LeftBtnOnClick()
   {
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-    if (dataById1 == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+    if (boss == null)
       return;
     // Left and Right select the tab whose RealIndex differs by one. When no tab matches, the
     // selection stays as it is.
-    int realIndex = dataById1.RealIndex - 1;
+    int realIndex = boss.RealIndex - 1;
     GameObject go = null;
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
@@ -678,10 +678,10 @@ internal class BossFirstKillPanel : ComponentBase
 
   private void RightBtnOnClick()
   {
-    Tab_WorldBoss dataById1 = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
-    if (dataById1 == null)
+    Tab_WorldBoss boss = DataInstance<Tab_WorldBoss>.Instance.GetDataById(this.CurSelectId);
+    if (boss == null)
       return;
-    int realIndex = dataById1.RealIndex + 1;
+    int realIndex = boss.RealIndex + 1;
     GameObject go = null;
     for (int index = 0; index < this.m_bossTabGrid.transform.childCount; ++index)
     {
@@ -701,10 +701,10 @@ internal class BossFirstKillPanel : ComponentBase
     string[] strArray = urlAtPosition.Split('_');
     if (0 != int.Parse(strArray[0]))
       return;
-    long result = long.Parse(strArray[1]);
+    long playerGuid = long.Parse(strArray[1]);
     // Clicking the player's own name opens UI 861. For any other player, the server is asked for
     // their info.
-    if (Singleton<ObjManager>.Instance.MainPlayer.GUID == result)
+    if (Singleton<ObjManager>.Instance.MainPlayer.GUID == playerGuid)
     {
       UIManager.AddCacheUIInfoToUI(861);
       UIManager.ShowUI(861);
@@ -717,7 +717,7 @@ internal class BossFirstKillPanel : ComponentBase
       Position = UIRoot.list[0].transform.InverseTransformPoint(this.m_PlayerListLabel.cachedTransform.TransformPoint(Position));
       NetworkSystem.Instance.SendMessage(new CG_CheckOtherPlayerInfo()
       {
-        Guid = result,
+        Guid = playerGuid,
         isRight = false
       });
       GameManager.gameManager.PlayerDataPool.ChatUrlPosition = Position;
