@@ -194,19 +194,19 @@ public class ChatManager
 		// Paging counts back from the newest entry, 20 per step. With 45 entries, step 0 gives
 		// start 25 and length 20, step 1 gives start 5 and length 20, and step 2 gives start -15,
 		// so the length becomes 45 - 40 = 5 and the start is clamped to 0.
-		int num = count - (ChatStep + 1) * 20;
+		int start = count - (ChatStep + 1) * 20;
 		// On a partial last page the length is whatever is left below the pages already shown.
 		// Once the step has passed every entry, the length is 0 and the method returns null
 		// instead of an empty list.
-		int num2 = ((num >= 0) ? 20 : Mathf.Max(0, count - ChatStep * 20));
-		if (num2 <= 0)
+		int length = ((start >= 0) ? 20 : Mathf.Max(0, count - ChatStep * 20));
+		if (length <= 0)
 		{
 			return null;
 		}
 		// The start is clamped only after the length has been worked out, because the length on a
 		// partial page depends on the start having gone negative.
-		num = Mathf.Max(0, num);
-		return value.ChatInfoList.GetRange(num, num2);
+		start = Mathf.Max(0, start);
+		return value.ChatInfoList.GetRange(start, length);
 	}
 
 	public int GetChatInfoMaxCount(EChannalType type)
@@ -466,24 +466,24 @@ public class ChatManager
 		{
 		case ESystemMessageType.System_Item:
 		{
-			int num3 = (int)nParam1;
-			int num4 = (int)nParam2;
-			ItemTool.GetItemNameAndQuality(num3, out var itemColorTxt, out var nQuality2);
+			int nItemId = (int)nParam1;
+			int nItemCount = (int)nParam2;
+			ItemTool.GetItemNameAndQuality(nItemId, out var itemColorTxt, out var nQuality2);
 			string str = ChatTool.SetTextColor(ColorManager.ItemQualityColor[nQuality2], itemColorTxt);
-			Tab_CommonItem dataById = DataInstance<Tab_CommonItem>.Instance.GetDataById(num3);
+			Tab_CommonItem dataById = DataInstance<Tab_CommonItem>.Instance.GetDataById(nItemId);
 			if (dataById != null && dataById.ClassID == 17)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2244, num4, str);
+				empty = StrDictionary.GetClientDictionaryString(2244, nItemCount, str);
 			}
 			else
 			{
-				empty = StrDictionary.GetClientDictionaryString(2214, num4, str);
+				empty = StrDictionary.GetClientDictionaryString(2214, nItemCount, str);
 			}
 			break;
 		}
 		case ESystemMessageType.System_Exp:
 		{
-			long num11 = (long)nParam1;
+			long lExp = (long)nParam1;
 			int num12 = (int)nParam2;
 			long num13 = (long)nParam3;
 			string clientDictionaryString = StrDictionary.GetClientDictionaryString(1672003);
@@ -491,19 +491,19 @@ public class ChatManager
 			// below use the plain template, and each combination picks its own longer one.
 			if (num12 <= 0 && num13 <= 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2215, num11, clientDictionaryString);
+				empty = StrDictionary.GetClientDictionaryString(2215, lExp, clientDictionaryString);
 			}
 			else if (num12 > 0 && num13 <= 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2216, num11, clientDictionaryString, num12, clientDictionaryString);
+				empty = StrDictionary.GetClientDictionaryString(2216, lExp, clientDictionaryString, num12, clientDictionaryString);
 			}
 			else if (num12 <= 0 && num13 > 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2224, num11, clientDictionaryString, num13, clientDictionaryString);
+				empty = StrDictionary.GetClientDictionaryString(2224, lExp, clientDictionaryString, num13, clientDictionaryString);
 			}
 			else
 			{
-				empty = StrDictionary.GetClientDictionaryString(2225, num11, clientDictionaryString, num13, clientDictionaryString, num12, clientDictionaryString);
+				empty = StrDictionary.GetClientDictionaryString(2225, lExp, clientDictionaryString, num13, clientDictionaryString, num12, clientDictionaryString);
 			}
 			break;
 		}
@@ -517,8 +517,8 @@ public class ChatManager
 				MyListPool<UrlData>.Recycle(list);
 				return;
 			}
-			long num5 = Convert.ToInt64(nParam2);
-			empty = StrDictionary.GetClientDictionaryString(2215, num5, moneyName);
+			long lMoney = Convert.ToInt64(nParam2);
+			empty = StrDictionary.GetClientDictionaryString(2215, lMoney, moneyName);
 			break;
 		}
 		case ESystemMessageType.System_LevelUp:
@@ -536,38 +536,38 @@ public class ChatManager
 		case ESystemMessageType.System_Nirvana:
 		{
 			int num = Convert.ToInt32(nParam3);
-			string text2 = ServerTimeHelper.GetCurDateTime().ToString("HH:mm:ss");
-			string text3 = (string)nParam1;
-			long num2 = (long)nParam2;
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_NirvanaCount);
-			int num6 = 0;
-			string empty2 = "";
+			string strTime = ServerTimeHelper.GetCurDateTime().ToString("HH:mm:ss");
+			string killerName = (string)nParam1;
+			long killerGuid = (long)nParam2;
+			int nNirvanaCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_NirvanaCount);
+			int nPrice = 0;
+			string priceMoneyName = "";
 			// The first three revives use the free-revive text. After that the price is looked up
 			// by the count beyond 3.
-			if (missionDataById <= 3)
+			if (nNirvanaCount <= 3)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2230, text2, text3);
+				empty = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
 			}
 			else
 			{
-				Tab_RevivePrice dataById2 = DataInstance<Tab_RevivePrice>.Instance.GetDataById(2);
-				if (dataById2 != null)
+				Tab_RevivePrice revivePrice = DataInstance<Tab_RevivePrice>.Instance.GetDataById(2);
+				if (revivePrice != null)
 				{
-					for (int i = 0; i < dataById2.PriceRangeList.Count; i++)
+					for (int i = 0; i < revivePrice.PriceRangeList.Count; i++)
 					{
 						// A count beyond 3 that equals a range entry takes that price. A count
 						// strictly between entries i and i+1 takes entry i. A count beyond the last
 						// entry takes the last entry.
-						if (missionDataById - 3 == dataById2.PriceRangeList[i])
+						if (nNirvanaCount - 3 == revivePrice.PriceRangeList[i])
 						{
-							num6 = dataById2.PriceList[i];
-							empty2 = Utils.GetMoneyName((MONEYTYPE)dataById2.PriceTypeList[i]);
+							nPrice = revivePrice.PriceList[i];
+							priceMoneyName = Utils.GetMoneyName((MONEYTYPE)revivePrice.PriceTypeList[i]);
 							break;
 						}
-						if (missionDataById - 3 > dataById2.PriceRangeList[i] && (i + 1 >= dataById2.PriceRangeList.Count || missionDataById - 3 < dataById2.PriceRangeList[i + 1]))
+						if (nNirvanaCount - 3 > revivePrice.PriceRangeList[i] && (i + 1 >= revivePrice.PriceRangeList.Count || nNirvanaCount - 3 < revivePrice.PriceRangeList[i + 1]))
 						{
-							num6 = dataById2.PriceList[i];
-							empty2 = Utils.GetMoneyName((MONEYTYPE)dataById2.PriceTypeList[i]);
+							nPrice = revivePrice.PriceList[i];
+							priceMoneyName = Utils.GetMoneyName((MONEYTYPE)revivePrice.PriceTypeList[i]);
 							break;
 						}
 					}
@@ -577,24 +577,24 @@ public class ChatManager
 			// fixed dictionary text.
 			if (num == 1)
 			{
-				empty2 = StrDictionary.GetClientDictionaryString(1672004);
+				priceMoneyName = StrDictionary.GetClientDictionaryString(1672004);
 			}
 			else if (num == 21)
 			{
-				empty2 = StrDictionary.GetClientDictionaryString(1672005);
+				priceMoneyName = StrDictionary.GetClientDictionaryString(1672005);
 			}
-			empty = StrDictionary.GetClientDictionaryString(2229, text2, text3, num6.ToString(), empty2);
+			empty = StrDictionary.GetClientDictionaryString(2229, strTime, killerName, nPrice.ToString(), priceMoneyName);
 			// A price of 0, either because no range matched or because the table is missing, falls
 			// back to the free-revive text.
-			if (num6 == 0)
+			if (nPrice == 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2230, text2, text3);
+				empty = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
 			}
 			// -1 means there is no link target. Otherwise the killer's name in the text becomes a
 			// clickable link.
-			if (num2 != -1)
+			if (killerGuid != -1)
 			{
-				UrlData item = ChatTool.CreateUrlData(text3, empty.IndexOf(text3), EChatUrlType.Nirvana, num2.ToString());
+				UrlData item = ChatTool.CreateUrlData(killerName, empty.IndexOf(killerName), EChatUrlType.Nirvana, killerGuid.ToString());
 				list.Add(item);
 			}
 			break;
@@ -640,20 +640,20 @@ public class ChatManager
 		}
 		case ESystemMessageType.SystemShout_ExpGlobeType:
 		{
-			long num14 = (long)nParam1;
-			int num15 = (int)nParam2;
-			int num16 = -1;
-			if (num15 == 1)
+			long lExp = (long)nParam1;
+			int nGlobeType = (int)nParam2;
+			int nDictId = -1;
+			if (nGlobeType == 1)
 			{
-				num16 = 2009;
+				nDictId = 2009;
 			}
-			else if (num15 == 2)
+			else if (nGlobeType == 2)
 			{
-				num16 = 2010;
+				nDictId = 2010;
 			}
-			if (num16 > 0)
+			if (nDictId > 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(num16, num14);
+				empty = StrDictionary.GetClientDictionaryString(nDictId, lExp);
 			}
 			break;
 		}
@@ -1208,18 +1208,18 @@ public class ChatManager
 			break;
 		case EChatSendResult.Field_Time:
 		{
-			int num2 = (int)m_ChatLimitTime.GetLeftTime(Time.time, nChannal);
-			if (num2 >= 0)
+			int nLeftSeconds = (int)m_ChatLimitTime.GetLeftTime(Time.time, nChannal);
+			if (nLeftSeconds >= 0)
 			{
 				if (nChannal == EChannalType.WORLD && GameManager.gameManager.PlayerDataPool.VipLvl < dataById.VIPLevel)
 				{
 					// The remaining seconds are truncated, so 1 is added to avoid showing 0. For
 					// example, 2.7 seconds left becomes 2 and is shown as 3.
-					MessageTipManager.ShowTips(2232, num2 + 1);
+					MessageTipManager.ShowTips(2232, nLeftSeconds + 1);
 				}
 				else
 				{
-					MessageTipManager.ShowTips(2205, num2 + 1);
+					MessageTipManager.ShowTips(2205, nLeftSeconds + 1);
 				}
 			}
 			break;
@@ -1234,8 +1234,8 @@ public class ChatManager
 		{
 			// The silence time and the server time are in milliseconds. The remaining minutes are
 			// truncated and shown as at least 1.
-			int num = Mathf.Max((int)((GameManager.gameManager.PlayerDataPool.SilenceTime - ServerTimeHelper.CurServerTime) / 60000.0), 1);
-			MessageTipManager.ShowTips(2228, num);
+			int nLeftMinutes = Mathf.Max((int)((GameManager.gameManager.PlayerDataPool.SilenceTime - ServerTimeHelper.CurServerTime) / 60000.0), 1);
+			MessageTipManager.ShowTips(2228, nLeftMinutes);
 			break;
 		}
 		}
