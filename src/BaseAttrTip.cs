@@ -72,26 +72,26 @@ public class BaseAttrTip : ComponentBase
 		// The height starts at 40 for the header and grows by 25 for each visible row. With three
 		// rows the line sits at y = -(40 + 3*25) = -115.
 		BaseAttrHeight = 40;
-		int num = -1;
+		int nStrengthenLvl = -1;
 		// For the local player, the level comes from the slot the item is equipped in; an
 		// unequipped item counts as level 0. With bIsNextStrengthenLevel set it previews one level
 		// higher.
 		if (!GameManager.gameManager.OtherPlayerData.IsOtherTips)
 		{
 			int equipComponentByGuId = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipComponetByGuId(vEquipItem.ItemGuid);
-			num = ((equipComponentByGuId != -1) ? GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl[equipComponentByGuId] : 0);
+			nStrengthenLvl = ((equipComponentByGuId != -1) ? GameManager.gameManager.PlayerDataPool.EquipStrengthenLvl[equipComponentByGuId] : 0);
 			if (bIsNextStrengthenLevel)
 			{
-				num++;
+				nStrengthenLvl++;
 			}
 		}
 		else if (vShowEquip != null)
 		{
-			num = vShowEquip.EquipQHLevel;
+			nStrengthenLvl = vShowEquip.EquipQHLevel;
 		}
 		else
 		{
-			num = nOtherQHLvl;
+			nStrengthenLvl = nOtherQHLvl;
 		}
 		if (m_BaseAttrList != null && m_BaseAttrList.Count > 0)
 		{
@@ -99,36 +99,36 @@ public class BaseAttrTip : ComponentBase
 			// shown here.
 			for (int i = 0; i < m_BaseAttrList.Count; i++)
 			{
-				int num2 = -1;
+				int nAttrId = -1;
 				int nAttrValue = -1;
 				switch (i)
 				{
 				case 0:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute0ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute0ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute0Value;
 					break;
 				case 1:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute1ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute1ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute1Value;
 					break;
 				case 2:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute2ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute2ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute2Value;
 					break;
 				case 3:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute3ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute3ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute3Value;
 					break;
 				case 4:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute4ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute4ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute4Value;
 					break;
 				case 5:
-					num2 = vEquipItem.GetEquipAttrTab.Attribute5ID;
+					nAttrId = vEquipItem.GetEquipAttrTab.Attribute5ID;
 					nAttrValue = vEquipItem.GetEquipAttrTab.Attribute5Value;
 					break;
 				}
-				SetEquipBaseAttr(m_BaseAttrList[i], num2, nAttrValue, vEquipItem.GetEquipAttrTab.Component, num, i, bIsCompare, bIsOther);
+				SetEquipBaseAttr(m_BaseAttrList[i], nAttrId, nAttrValue, vEquipItem.GetEquipAttrTab.Component, nStrengthenLvl, i, bIsCompare, bIsOther);
 			}
 		}
 		m_Line.transform.localPosition = new Vector3(0f, -BaseAttrHeight, 0f);
@@ -147,27 +147,27 @@ public class BaseAttrTip : ComponentBase
 		{
 			for (int i = 0; i < m_BaseAttrList.Count; i++)
 			{
-				int num = -1;
+				int nAttrId = -1;
 				int nAttrValue = -1;
 				// Rows past index 2 keep an id of -1 and are hidden by SetEquipBaseAttr.
 				switch (i)
 				{
 				case 0:
-					num = dataById.AttrIdList[0];
+					nAttrId = dataById.AttrIdList[0];
 					nAttrValue = dataById.AttrValueList[0];
 					break;
 				case 1:
-					num = dataById.AttrIdList[1];
+					nAttrId = dataById.AttrIdList[1];
 					nAttrValue = dataById.AttrValueList[1];
 					break;
 				case 2:
-					num = dataById.AttrIdList[2];
+					nAttrId = dataById.AttrIdList[2];
 					nAttrValue = dataById.AttrValueList[2];
 					break;
 				}
 				// Component and level are passed as -1, so the enhancement column is always
 				// cleared for this item kind.
-				SetEquipBaseAttr(m_BaseAttrList[i], num, nAttrValue, -1, -1, i);
+				SetEquipBaseAttr(m_BaseAttrList[i], nAttrId, nAttrValue, -1, -1, i);
 			}
 		}
 		m_Line.transform.localPosition = new Vector3(0f, -BaseAttrHeight, 0f);
@@ -254,19 +254,19 @@ public class BaseAttrTip : ComponentBase
 		{
 			for (int i = 0; i < dataById.AttrIDList.Count; i++)
 			{
-				string text = dataById.AttrValueList[i].ToString();
-				int num = dataById.AttrIDList[i];
-				int num2 = i;
+				string strValue = dataById.AttrValueList[i].ToString();
+				int nStrengthenAttrId = dataById.AttrIDList[i];
+				int nValueIndex = i;
 				// An entry with id -1 that follows attribute 30 is read as attribute 2 with the
 				// previous entry's value. Otherwise it is skipped. Index 0 holding -1 would read
 				// index -1 and throw.
-				if (num == -1)
+				if (nStrengthenAttrId == -1)
 				{
 					if (dataById.AttrIDList[i - 1] == 30)
 					{
-						num = 2;
-						num2 = i - 1;
-						text = dataById.AttrValueList[num2].ToString();
+						nStrengthenAttrId = 2;
+						nValueIndex = i - 1;
+						strValue = dataById.AttrValueList[nValueIndex].ToString();
 					}
 					else
 					{
@@ -276,7 +276,7 @@ public class BaseAttrTip : ComponentBase
 				}
 				// Attribute 30 in the enhancement table applies to base attribute 1 or 2. For 1
 				// the match id becomes 1; for 2 the id is already equal.
-				if (num == 30)
+				if (nStrengthenAttrId == 30)
 				{
 					if (nAttrId == 2)
 					{
@@ -284,7 +284,7 @@ public class BaseAttrTip : ComponentBase
 					}
 					else if (nAttrId == 1)
 					{
-						num = 1;
+						nStrengthenAttrId = 1;
 					}
 				}
 				// Some base ids are remapped to the id the enhancement table uses. Because nAttrId
@@ -309,7 +309,7 @@ public class BaseAttrTip : ComponentBase
 					break;
 				}
 				// Only the first matching enhancement entry is shown and counted.
-				if (nAttrId == num)
+				if (nAttrId == nStrengthenAttrId)
 				{
 					StringBuilder stringBuilder = MyStrBuilder.Get();
 					stringBuilder.Append("[");
@@ -319,12 +319,12 @@ public class BaseAttrTip : ComponentBase
 					stringBuilder.Append(DataInstance<Tab_StrDictionary>.Instance.GetDataById(3737).StrDictionary.Substring(0, 6));
 					stringBuilder.Append("]");
 					stringBuilder.Append(StrDictionary.GetClientDictionaryString(1662179));
-					stringBuilder.Append(text);
+					stringBuilder.Append(strValue);
 					stringBuilder.Append(")");
-					string text2 = stringBuilder.ToString();
+					string strAttr = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					AddCombatPower += MyUtility.CalcCombatPowerByAdd(dataById.AttrValueList[num2], nAttrId);
-					UIManager.SetLabel(component3, text2);
+					AddCombatPower += MyUtility.CalcCombatPowerByAdd(dataById.AttrValueList[nValueIndex], nAttrId);
+					UIManager.SetLabel(component3, strAttr);
 					return;
 				}
 			}
@@ -443,18 +443,18 @@ public class BaseAttrTip : ComponentBase
 			// Only the first entry of the pet level-up row can add an enhancement value.
 			if (nAttrId == dataById.AttrIdList[0])
 			{
-				string text = dataById.AttrValueList[0].ToString();
+				string strValue = dataById.AttrValueList[0].ToString();
 				AddCombatPower += MyUtility.CalcCombatPowerByAdd(dataById.AttrValueList[0], nAttrId);
 				StringBuilder stringBuilder = MyStrBuilder.Get();
 				stringBuilder.Append("[");
 				stringBuilder.Append(DataInstance<Tab_StrDictionary>.Instance.GetDataById(3737).StrDictionary.Substring(0, 6));
 				stringBuilder.Append("]");
 				stringBuilder.Append(StrDictionary.GetClientDictionaryString(1662179));
-				stringBuilder.Append(text);
+				stringBuilder.Append(strValue);
 				stringBuilder.Append(")");
-				string text2 = stringBuilder.ToString();
+				string strAttr = stringBuilder.ToString();
 				MyStrBuilder.Recycle(stringBuilder);
-				UIManager.SetLabel(component3, text2);
+				UIManager.SetLabel(component3, strAttr);
 			}
 			else
 			{
@@ -574,9 +574,9 @@ public class BaseAttrTip : ComponentBase
 	private void SetGuShenBaseAttr(GameObject vBaseObj, int nIndex, Tab_OldGodItemBase vData, bool isEquip, long nGuid)
 	{
 		vBaseObj.SetActive(value: false);
-		int num = vData.BaseAttrIdList[nIndex];
-		int num2 = vData.BaseAttrValueList[nIndex];
-		if (num < 0)
+		int nAttrId = vData.BaseAttrIdList[nIndex];
+		int nAttrValue = vData.BaseAttrValueList[nIndex];
+		if (nAttrId < 0)
 		{
 			return;
 		}
@@ -586,34 +586,34 @@ public class BaseAttrTip : ComponentBase
 		UILabel component2 = vBaseObj.transform.Find("AttrValue").GetComponent<UILabel>();
 		UILabel component3 = vBaseObj.transform.Find("AddValue").GetComponent<UILabel>();
 		component3.text = string.Empty;
-		UIManager.SetLabel(component, StrDictionary.GetClientDictionaryString(num) + "：");
-		UIManager.SetLabel(component2, "+" + UIManager.GetAttrValueTxt(num2, (EPropertyType)num));
+		UIManager.SetLabel(component, StrDictionary.GetClientDictionaryString(nAttrId) + "：");
+		UIManager.SetLabel(component2, "+" + UIManager.GetAttrValueTxt(nAttrValue, (EPropertyType)nAttrId));
 		if (isEquip)
 		{
 			int levelUpIdByBaseConfig = GameManager.gameManager.PlayerDataPool.GuShenData.GetLevelUpIdByBaseConfig(vData);
 			Tab_OldGodItemLevelUp dataById = DataInstance<Tab_OldGodItemLevelUp>.Instance.GetDataById(levelUpIdByBaseConfig);
 			if (dataById != null)
 			{
-				int num3 = 0;
+				int nAddValue = 0;
 				// If the id appears more than once, the last match wins. The bonus is shown only
 				// when positive, but it is never added to AddCombatPower.
-				if (dataById.BaseAttrIdList.Contains(num))
+				if (dataById.BaseAttrIdList.Contains(nAttrId))
 				{
 					for (int i = 0; i < dataById.BaseAttrIdList.Count; i++)
 					{
-						if (dataById.BaseAttrIdList[i] == num)
+						if (dataById.BaseAttrIdList[i] == nAttrId)
 						{
-							num3 = dataById.BaseAttrValueList[i];
+							nAddValue = dataById.BaseAttrValueList[i];
 						}
 					}
 				}
-				if (num3 > 0)
+				if (nAddValue > 0)
 				{
-					string attrValueTxt = UIManager.GetAttrValueTxt(num3, (EPropertyType)num);
+					string attrValueTxt = UIManager.GetAttrValueTxt(nAddValue, (EPropertyType)nAttrId);
 					UIManager.SetLabel(component3, StrDictionary.GetClientDictionaryString(410043, attrValueTxt));
 				}
 			}
 		}
-		BaseCombatPower += MyUtility.CalcCombatPowerByAdd(num2, num);
+		BaseCombatPower += MyUtility.CalcCombatPowerByAdd(nAttrValue, nAttrId);
 	}
 }
