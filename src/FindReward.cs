@@ -257,18 +257,18 @@ public class FindReward : ComponentBase
             if (yuanShenShowExp != null &&
                 vBase.AddYuanShenExpIndex >= 0 && vBase.AddYuanShenExpIndex < yuanShenShowExp.ParamList.Count)
             {
-                long num = 0L;
+                long lYuanShenExp = 0L;
                 if (nStage == 1)
                 {
-                    num = (long)(vBase.HighRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
+                    lYuanShenExp = (long)(vBase.HighRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
                 }
                 else
                 {
-                    num = (long)(vBase.LowRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
+                    lYuanShenExp = (long)(vBase.LowRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
                 }
                 GameObject item2 = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
                 FindRewardItem findRewardItem2 = CheckAndAddComp<FindRewardItem>(item2);
-                findRewardItem2.Init_FindRewardItem(YuanShenExp, num);
+                findRewardItem2.Init_FindRewardItem(YuanShenExp, lYuanShenExp);
             }
         }
     }
@@ -280,10 +280,10 @@ public class FindReward : ComponentBase
     private void AddRiChangItem(Tab_FindRewardBase vBase)
     {
         // 从 MissionData 获取当前任务轮次
-        int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FindOperationRewardInfo) % 10000;
+        int nRoundLevelId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FindOperationRewardInfo) % 10000;
 
         // 查询任务轮次详情
-        Tab_MissionRoundLevel tab_MissionRoundLevel = DataInstance<Tab_MissionRoundLevel>.Instance.GetDataById(num);
+        Tab_MissionRoundLevel tab_MissionRoundLevel = DataInstance<Tab_MissionRoundLevel>.Instance.GetDataById(nRoundLevelId);
         if (tab_MissionRoundLevel == null)
             return;
 
@@ -292,20 +292,20 @@ public class FindReward : ComponentBase
         if (tab_MissionRoundBonus == null)
             return;
 
-        long num3 = tab_MissionRoundBonus.ExpRateList[0];       // 经验倍率
+        long lExpRate = tab_MissionRoundBonus.ExpRateList[0];       // 经验倍率
         // ExpRateList holds a rate in millionths. For example Exp 20000 at rate 1500000 is 20000 ×
         // 1.5, which gives 30000 after rounding up.
-        long num5 = (long)Math.Ceiling(tab_MissionRoundLevel.Exp * (num3 / 1000000f));
+        long lRoundExp = (long)Math.Ceiling(tab_MissionRoundLevel.Exp * (lExpRate / 1000000f));
 
         // 阶段倍率
-        float num6;
+        float fStageRatio;
         if (nStage == 1)
         {
-            num6 = vBase.HighRatio;
+            fStageRatio = vBase.HighRatio;
         }
         else
         {
-            num6 = vBase.LowRatio;
+            fStageRatio = vBase.LowRatio;
         }
 
         // 添加经验奖励
@@ -313,7 +313,7 @@ public class FindReward : ComponentBase
         FindRewardItem findRewardItem = CheckAndAddComp<FindRewardItem>(item);
         // The stage ratio is applied after rounding up, and this product is truncated. For example
         // 30000 × 0.8 gives 24000.
-        findRewardItem.Init_FindRewardItem(Exp, (long)(num6 * num5));
+        findRewardItem.Init_FindRewardItem(Exp, (long)(fStageRatio * lRoundExp));
 
         // 元神经验
         if (GameManager.gameManager.PlayerDataPool.YuanShenData.CheckShowHuaShenExp(-1))
@@ -325,10 +325,10 @@ public class FindReward : ComponentBase
             {
                 // The spirit exp rate is also in millionths and the product is truncated. It
                 // reuses the stage ratio from the experience line above.
-                long num8 = (long)(num6 * tab_MissionRoundLevel2.YuanShenExp * (tab_MissionRoundBonus.YuanShenExpRate / 1000000f));
+                long lYuanShenExp = (long)(fStageRatio * tab_MissionRoundLevel2.YuanShenExp * (tab_MissionRoundBonus.YuanShenExpRate / 1000000f));
                 GameObject item2 = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
                 FindRewardItem findRewardItem2 = CheckAndAddComp<FindRewardItem>(item2);
-                findRewardItem2.Init_FindRewardItem(YuanShenExp, num8);
+                findRewardItem2.Init_FindRewardItem(YuanShenExp, lYuanShenExp);
             }
         }
     }
@@ -354,18 +354,18 @@ public class FindReward : ComponentBase
                 if (yuanShenShowExp != null &&
                     vBase.AddYuanShenExpIndex >= 0 && vBase.AddYuanShenExpIndex < yuanShenShowExp.ParamList.Count)
                 {
-                    long num = 0L;
+                    long lYuanShenExp = 0L;
                     if (nStage == 1)
                     {
-                        num = (long)(vBase.HighRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
+                        lYuanShenExp = (long)(vBase.HighRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
                     }
                     else
                     {
-                        num = (long)(vBase.LowRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
+                        lYuanShenExp = (long)(vBase.LowRatio * yuanShenShowExp.ParamList[vBase.AddYuanShenExpIndex] * vBase.Ratio);
                     }
                     GameObject item = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
                     FindRewardItem findRewardItem = CheckAndAddComp<FindRewardItem>(item);
-                    findRewardItem.Init_FindRewardItem(YuanShenExp, num);
+                    findRewardItem.Init_FindRewardItem(YuanShenExp, lYuanShenExp);
                 }
             }
         }
@@ -375,34 +375,34 @@ public class FindReward : ComponentBase
         {
             if (tab_ActivityBonus != null && vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
             {
-                long num2 = 0L;
+                long lExp = 0L;
                 if (nStage == 1)
                 {
-                    num2 = (long)(vBase.HighRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
+                    lExp = (long)(vBase.HighRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
                 }
                 else
                 {
-                    num2 = (long)(vBase.LowRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
+                    lExp = (long)(vBase.LowRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
                 }
                 GameObject item2 = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
                 FindRewardItem findRewardItem2 = CheckAndAddComp<FindRewardItem>(item2);
-                findRewardItem2.Init_FindRewardItem(Exp, num2);
+                findRewardItem2.Init_FindRewardItem(Exp, lExp);
             }
         }
         else if (tab_ActivityBonus != null && vBase.ParamList[0] >= 0 && vBase.ParamList[0] < tab_ActivityBonus.ParamList.Count)
         {
-            long num3 = 0L;
+            long lMoney = 0L;
             if (nStage == 1)
             {
-                num3 = (long)(vBase.HighRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
+                lMoney = (long)(vBase.HighRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
             }
             else
             {
-                num3 = (long)(vBase.LowRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
+                lMoney = (long)(vBase.LowRatio * tab_ActivityBonus.ParamList[vBase.ParamList[0]] * vBase.Ratio);
             }
             GameObject item3 = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
             FindRewardItem findRewardItem3 = CheckAndAddComp<FindRewardItem>(item3);
-            findRewardItem3.Init_FindRewardItem(Money, num3);
+            findRewardItem3.Init_FindRewardItem(Money, lMoney);
         }
     }
 
@@ -412,53 +412,53 @@ public class FindReward : ComponentBase
     /// </summary>
     public int GetNextJuLingCSbaseId(EJuLingCsType vType)
     {
-        int num = -1;
+        int nBaseId = -1;
         if (vType == EJuLingCsType.Type_Attack)
         {
             // The stored ID is advanced by one to get the next stage. A stored 0 becomes 1, which
             // is mapped to the first attack ID, 101001.
-            num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_LingGongCSId) + 1;
-            if (num == 1)
+            nBaseId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_LingGongCSId) + 1;
+            if (nBaseId == 1)
             {
-                num = 101001;
+                nBaseId = 101001;
             }
             Tab_ClientConfig tab_ClientConfig = DataInstance<Tab_ClientConfig>.Instance.GetDataById(2400);
             if (tab_ClientConfig == null)
                 return -1;
             // The ID is capped at the configured maximum from client config 2400 (2401 for
             // defence). If that row is missing, the method returns -1.
-            if (num >= tab_ClientConfig.Param)
+            if (nBaseId >= tab_ClientConfig.Param)
             {
-                num = tab_ClientConfig.Param;
+                nBaseId = tab_ClientConfig.Param;
             }
             // The last three digits are a sub-stage that may only run 1 to 9. Past 9 the ID rolls
             // to the next thousand, so 101010 becomes 102001. This rollover is applied after the
             // cap, so the result can exceed the cap.
-            if (num % 1000 > 9)
+            if (nBaseId % 1000 > 9)
             {
-                num = (num / 1000 + 1) * 1000 + 1;
+                nBaseId = (nBaseId / 1000 + 1) * 1000 + 1;
             }
         }
         else if (vType == EJuLingCsType.Type_Defence)
         {
-            num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_LingYuCSId) + 1;
-            if (num == 1)
+            nBaseId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_LingYuCSId) + 1;
+            if (nBaseId == 1)
             {
-                num = 201001;
+                nBaseId = 201001;
             }
             Tab_ClientConfig tab_ClientConfig2 = DataInstance<Tab_ClientConfig>.Instance.GetDataById(2401);
             if (tab_ClientConfig2 == null)
                 return -1;
-            if (num >= tab_ClientConfig2.Param)
+            if (nBaseId >= tab_ClientConfig2.Param)
             {
-                num = tab_ClientConfig2.Param;
+                nBaseId = tab_ClientConfig2.Param;
             }
-            if (num % 1000 > 9)
+            if (nBaseId % 1000 > 9)
             {
-                num = (num / 1000 + 1) * 1000 + 1;
+                nBaseId = (nBaseId / 1000 + 1) * 1000 + 1;
             }
         }
-        return num;
+        return nBaseId;
     }
 
     /// <summary>
@@ -472,14 +472,14 @@ public class FindReward : ComponentBase
         if (dataById == null)
             return;
 
-        long num = 0L;
+        long lScore = 0L;
         if (nStage == 1)
         {
-            num = (long)(vFindBase.HighRatio * dataById.Totaljifen * vFindBase.Ratio);
+            lScore = (long)(vFindBase.HighRatio * dataById.Totaljifen * vFindBase.Ratio);
         }
         else
         {
-            num = (long)(vFindBase.LowRatio * dataById.Totaljifen * vFindBase.Ratio);
+            lScore = (long)(vFindBase.LowRatio * dataById.Totaljifen * vFindBase.Ratio);
         }
 
         // Type 2 shows points under one fixed item ID, and every other type under the other fixed
@@ -488,12 +488,12 @@ public class FindReward : ComponentBase
         {
             GameObject item = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
             FindRewardItem findRewardItem = CheckAndAddComp<FindRewardItem>(item);
-            findRewardItem.Init_FindRewardItem(150000022, num);
+            findRewardItem.Init_FindRewardItem(150000022, lScore);
             return;
         }
         GameObject item2 = NGUITools.GetChild(m_Gird.gameObject, itemRoot01, m_ItemTag);
         FindRewardItem findRewardItem2 = CheckAndAddComp<FindRewardItem>(item2);
-        findRewardItem2.Init_FindRewardItem(150000023, num);
+        findRewardItem2.Init_FindRewardItem(150000023, lScore);
     }
 
     /// <summary>
@@ -503,17 +503,17 @@ public class FindReward : ComponentBase
     private void AddCombatPetCSItem(Tab_FindRewardBase vFindBase)
     {
         WELTATROCombatPetSceneData combatPetUnits = GameManager.gameManager.PlayerDataPool.m_combatPetData.m_CombatPetUnits;
-        int num = 0;
+        int nPassCount = 0;
 
         // 累计所有战宠已通关的场景数
         for (int i = 0; i < combatPetUnits.CombatPetUnits.Count; i++)
         {
             // The scene row is keyed by the total number of cleared scenes across all combat pets,
             // not by a scene ID.
-            num += combatPetUnits.CombatPetUnits[i].PassListId.Count;
+            nPassCount += combatPetUnits.CombatPetUnits[i].PassListId.Count;
         }
 
-        Tab_CombatPetScene dataById = DataInstance<Tab_CombatPetScene>.Instance.GetDataById(num);
+        Tab_CombatPetScene dataById = DataInstance<Tab_CombatPetScene>.Instance.GetDataById(nPassCount);
         if (dataById == null)
             return;
 
