@@ -593,23 +593,23 @@ public class FriendManager
 	public void AddPrivateMsg(ChatInfo vChatInfo)
 	{
 		ChatContainer value = null;
-		long num = -1L;
-		num = ((!vChatInfo.IsMainPlayerSend) ? vChatInfo.Guid : vChatInfo.RecGuid);
-		if (m_ChatInfoDict.ContainsKey(num))
+		long otherGuid = -1L;
+		otherGuid = ((!vChatInfo.IsMainPlayerSend) ? vChatInfo.Guid : vChatInfo.RecGuid);
+		if (m_ChatInfoDict.ContainsKey(otherGuid))
 		{
-			value = m_ChatInfoDict[num];
+			value = m_ChatInfoDict[otherGuid];
 		}
 		else
 		{
 			value = new ChatContainer();
-			m_ChatInfoDict.Add(num, value);
+			m_ChatInfoDict.Add(otherGuid, value);
 		}
 
-		if (m_ChatTimeDict.TryGetValue(num, out var value2))
+		if (m_ChatTimeDict.TryGetValue(otherGuid, out var value2))
 		{
 			if (vChatInfo.SendTime - value2 >= 3000000000L)
 			{
-				m_ChatTimeDict[num] = vChatInfo.SendTime;
+				m_ChatTimeDict[otherGuid] = vChatInfo.SendTime;
 				ChatInfo newChatInfo = ChatTool.AllocChat();
 				newChatInfo.Init(vChatInfo, true);
 				value.AddChatInfo(newChatInfo);
@@ -617,15 +617,15 @@ public class FriendManager
 		}
 		else
 		{
-			m_ChatTimeDict.Add(num, vChatInfo.SendTime);
+			m_ChatTimeDict.Add(otherGuid, vChatInfo.SendTime);
 			ChatInfo newChatInfo2 = ChatTool.AllocChat();
 			newChatInfo2.Init(vChatInfo, true);
 			value.AddChatInfo(newChatInfo2);
 		}
 		value.AddChatInfo(vChatInfo);
 		SaveFriendChat();
-		OnMsgReceive(num, vChatInfo.IsMainPlayerSend);
-		AddRecent(num, vChatInfo.IsMainPlayerSend);
+		OnMsgReceive(otherGuid, vChatInfo.IsMainPlayerSend);
+		AddRecent(otherGuid, vChatInfo.IsMainPlayerSend);
 	}
 
 	public void DelPrivateMsg(long lGuid)
@@ -874,21 +874,21 @@ public class FriendManager
 	private void AddGoOfflineMsg(string[] splits, ChatInfo vChatInfo)
 	{
 		long.Parse(splits[1]);
-		string text = splits[2];
-		string text2 = string.Format("{0}go offline", text);
-		vChatInfo.Contents = text2;
+		string playerName = splits[2];
+		string tips = string.Format("{0}go offline", playerName);
+		vChatInfo.Contents = tips;
 		vChatInfo.Channal = EChannalType.SYSTEM;
-		MessageTipManager.ShowTips(text2);
+		MessageTipManager.ShowTips(tips);
 	}
 
 	private void AddGoOnlineMsg(string[] splits, ChatInfo vChatInfo)
 	{
 		long.Parse(splits[1]);
-		string text = splits[2];
-		string text2 = string.Format("{0}go online", text);
-		vChatInfo.Contents = text2;
+		string playerName = splits[2];
+		string tips = string.Format("{0}go online", playerName);
+		vChatInfo.Contents = tips;
 		vChatInfo.Channal = EChannalType.SYSTEM;
-		MessageTipManager.ShowTips(text2);
+		MessageTipManager.ShowTips(tips);
 	}
 
 	private void AddAddFriendMsg(string[] splits, ChatInfo vChatInfo)
