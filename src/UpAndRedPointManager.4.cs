@@ -308,21 +308,21 @@ public partial class UpAndRedPointManager
 		DateTime curDateTime = ServerTimeHelper.GetCurDateTime();
 		if (curDateTime >= serverCfg.LuckyRollStartTime && curDateTime < serverCfg.LuckyRollEndTime)
 		{
-			int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
-			int num2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_DailyVitatly);
+			int nRefreshStamp = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
+			int nVitality = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_DailyVitatly);
 			// EMD_DailyVitatly packs the refresh stamp in the thousands and today's vitality below
 			// them. If the stamp is 5 and the value is 5123, vitality is 123. A stamp from an
 			// earlier refresh period means vitality is 0.
-			if (num2 / 1000 == num)
+			if (nVitality / 1000 == nRefreshStamp)
 			{
-				num2 %= 1000;
+				nVitality %= 1000;
 			}
 			else
 			{
-				num2 = 0;
+				nVitality = 0;
 			}
 			// The free coin counts only while the record is not 1 and vitality has reached 150.
-			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FreeLuckyCoinRecord) == 1 || num2 < 150)
+			if (GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FreeLuckyCoinRecord) == 1 || nVitality < 150)
 			{
 				flag = false;
 			}
@@ -381,34 +381,34 @@ public partial class UpAndRedPointManager
 	{
 		bool result = false;
 		List<Tab_SYHCangBaoHuiAward> cutLayerGift = ActivityUtils.GetCutLayerGift();
-		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceLayer);
-		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceTotalPoint);
-		int num = -1;
+		int nLayer = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceLayer);
+		int nTotalPoint = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceTotalPoint);
+		int nGetState = -1;
 		// Only layers 0 to 3 have a state slot. Any other layer leaves the state at -1.
-		switch (missionDataById)
+		switch (nLayer)
 		{
 		case 0:
-			num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer1);
+			nGetState = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer1);
 			break;
 		case 1:
-			num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer2);
+			nGetState = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer2);
 			break;
 		case 2:
-			num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer3);
+			nGetState = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer3);
 			break;
 		case 3:
-			num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer4);
+			nGetState = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_TreasurePlaceGetState_Layer4);
 			break;
 		}
 		for (int i = 0; i < cutLayerGift.Count; i++)
 		{
 			Tab_SYHCangBaoHuiAward tab_SYHCangBaoHuiAward = cutLayerGift[i];
-			if (missionDataById2 >= tab_SYHCangBaoHuiAward.TargetPoint)
+			if (nTotalPoint >= tab_SYHCangBaoHuiAward.TargetPoint)
 			{
 				// A gift is claimable only when both its GetIndex bit and the bit above it are
 				// clear. Either bit set means the gift is excluded.
-				bool bitFlag = BitOperator.GetBitFlag(num, tab_SYHCangBaoHuiAward.GetIndex);
-				bool bitFlag2 = BitOperator.GetBitFlag(num, tab_SYHCangBaoHuiAward.GetIndex + 1);
+				bool bitFlag = BitOperator.GetBitFlag(nGetState, tab_SYHCangBaoHuiAward.GetIndex);
+				bool bitFlag2 = BitOperator.GetBitFlag(nGetState, tab_SYHCangBaoHuiAward.GetIndex + 1);
 				if (!bitFlag && !bitFlag2)
 				{
 					result = true;
@@ -703,17 +703,17 @@ public partial class UpAndRedPointManager
 	public bool Is4ChangeJob()
 	{
 		bool result = true;
-		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ChangeJob4Stage);
-		int num = 0;
+		int nStageBits = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_ChangeJob4Stage);
+		int nDoneStages = 0;
 		// All 12 stage bits set together with level 350 or more returns true at once.
 		for (int i = 0; i < 12; i++)
 		{
-			if (BitOperator.GetBitFlag(missionDataById, i))
+			if (BitOperator.GetBitFlag(nStageBits, i))
 			{
-				num++;
+				nDoneStages++;
 			}
 		}
-		if (num < 12)
+		if (nDoneStages < 12)
 		{
 			result = false;
 		}
@@ -813,11 +813,11 @@ public partial class UpAndRedPointManager
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_Galaxy_CuiYuan);
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_BloodMix);
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_BloodUp);
-		int num;
-		int num2 = DestinyUI_NatalChart.IsMeetCondition(out num);
+		int nChartKind;
+		int num2 = DestinyUI_NatalChart.IsMeetCondition(out nChartKind);
 		if (num2 >= 0)
 		{
-			switch (num)
+			switch (nChartKind)
 			{
 			case 1:
 				this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_Total);
@@ -833,12 +833,12 @@ public partial class UpAndRedPointManager
 				break;
 			}
 		}
-		int num3;
+		int nGalaxyKind;
 		// The galaxy group is checked only when the natal chart found nothing, so at most one of
 		// the two shows. The blood group below is checked on its own.
-		if (num2 < 0 && DestinyUI_Galaxy.IsMeetCondition(out num3) >= 0)
+		if (num2 < 0 && DestinyUI_Galaxy.IsMeetCondition(out nGalaxyKind) >= 0)
 		{
-			switch (num3)
+			switch (nGalaxyKind)
 			{
 			case 1:
 				this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_Galaxy_Total);
@@ -854,18 +854,18 @@ public partial class UpAndRedPointManager
 				break;
 			}
 		}
-		int num5;
-		num2 = DestinyUI_Blood.IsMeetCondition(out num5);
+		int nBloodKind;
+		num2 = DestinyUI_Blood.IsMeetCondition(out nBloodKind);
 		if (num2 >= 0)
 		{
-			int num4 = num5;
+			int nKind = nBloodKind;
 			// Kind 1 adds the mix badge and kind 2 the upgrade badge. Any other kind adds nothing.
-			if (num4 == 1)
+			if (nKind == 1)
 			{
 				this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_Destiny_BloodMix);
 				return;
 			}
-			if (num4 != 2)
+			if (nKind != 2)
 			{
 				return;
 			}
