@@ -340,7 +340,7 @@ public class BloodMixPanel : ComponentBase
         List<Tab_BloodMix> mixList = GetBloodMixList();
         if (mixList.Count > 0)
         {
-            int num = GameManager.gameManager.PlayerDataPool.BloodData.Level;
+            int bloodLevel = GameManager.gameManager.PlayerDataPool.BloodData.Level;
             for (int i = 0; i < mixList.Count; i++)
             {
                 int index = mixList[i].ID;
@@ -348,7 +348,7 @@ public class BloodMixPanel : ComponentBase
                 m_MixItemList[index - 1].SetIsActivity(isAct);
                 // A node is unlocked when the player level reaches its requirement. The glow shows
                 // only on nodes that are unlocked but not yet activated.
-                bool isLock = num >= mixList[i].LevelUpConditionValueList[0];
+                bool isLock = bloodLevel >= mixList[i].LevelUpConditionValueList[0];
                 m_MixItemList[index - 1].SetLock(!isLock);
                 m_MixItemList[index - 1].SetActEff(!isAct && isLock);
                 m_MixItemList[index - 1].SetSelect(index == SelectBloodIndex);
@@ -506,7 +506,7 @@ public class BloodMixPanel : ComponentBase
     {
         Tab_BloodMixLevel bLevel = DataInstance<Tab_BloodMixLevel>.Instance.GetDataById(SelectBloodIndex * 1000 + 1);
         BloodData data = GameManager.gameManager.PlayerDataPool.BloodData;
-        int num = 0;
+        int attrCount = 0;
         for (int i = 0; i < 4; i++)
         {
             m_MixAttrName[i].gameObject.SetActive(true);
@@ -524,7 +524,7 @@ public class BloodMixPanel : ComponentBase
                         // labels unfilled; the level label below is not updated either.
                         return;
                     }
-                    if (num < 4)
+                    if (attrCount < 4)
                     {
                         if (attri.StrDictionary.Length == 2)
                         {
@@ -538,15 +538,15 @@ public class BloodMixPanel : ComponentBase
                             string path = str.ToString();
                             MyStrBuilder.Recycle(str);
 
-                            m_MixAttrName[num].text = path;
+                            m_MixAttrName[attrCount].text = path;
                         }
                         else
                         {
-                            m_MixAttrName[num].text = attri.StrDictionary + "：";
+                            m_MixAttrName[attrCount].text = attri.StrDictionary + "：";
                         }
 
-                        m_MixAttrValue[num].text = "+" + UIManager.GetAttrValueTxt(bLevel.AttrValueList[i], (EPropertyType)bLevel.AttrIdList[i], EAttrValueType.Int);
-                        num++;
+                        m_MixAttrValue[attrCount].text = "+" + UIManager.GetAttrValueTxt(bLevel.AttrValueList[i], (EPropertyType)bLevel.AttrIdList[i], EAttrValueType.Int);
+                        attrCount++;
                     }
                 }
             }
@@ -555,7 +555,7 @@ public class BloodMixPanel : ComponentBase
 
         // Name labels past the last filled attribute are hidden. Value labels are left as they
         // are.
-        for (int i = num; i < 4; i++) 
+        for (int i = attrCount; i < 4; i++) 
         {
             m_MixAttrName[i].gameObject.SetActive(false);
         }
@@ -576,7 +576,7 @@ public class BloodMixPanel : ComponentBase
         // Existing entries are hidden and reused through GetChild, not destroyed.
         NGUITools.HideChildren(m_MixSkillGrid, itemRoot02);
         Tab_BloodMix mix = DataInstance<Tab_BloodMix>.Instance.GetDataById(SelectBloodIndex);
-        int num = 0;
+        int skillCount = 0;
         if (mix != null)
         {
             for (int i = 0; i < mix.PassiveSkillList.Count; i++) 
@@ -587,7 +587,7 @@ public class BloodMixPanel : ComponentBase
                     GameObject go = NGUITools.GetChild(m_MixSkillGrid.gameObject, itemRoot02, m_MixObj);
                     BloodSkillItem skillItem = CheckAndAddComp<BloodSkillItem>(go);
                     skillItem.InitSkillItem(mix.PassiveSkillList[i], !IsMix, SelectBloodIndex);
-                    num++;
+                    skillCount++;
                 }
             }
         }
