@@ -61,12 +61,12 @@ public class ShenShouHuangXiAttrInfo : ComponentBase
     }
     else
     {
-      Tab_ShouHuangXiLevelUp dataById1 = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId);
+      Tab_ShouHuangXiLevelUp curLevel = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId);
       // A missing current row returns early and leaves the previous visibility state untouched.
-      if (dataById1 == null)
+      if (curLevel == null)
         return;
-      Tab_ShouHuangXiLevelUp dataById2 = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId + 1);
-      if (dataById2 == null)
+      Tab_ShouHuangXiLevelUp nextLevel = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId + 1);
+      if (nextLevel == null)
       {
         this.m_AttrSprite.SetActive(false);
         this.m_NewAttr.gameObject.SetActive(false);
@@ -75,20 +75,20 @@ public class ShenShouHuangXiAttrInfo : ComponentBase
       else
       {
         // The index must be valid in the attribute lists of the current, next and previous rows.
-        int attrId1 = dataById2.AttrIdList[index];
-        int num = dataById2.AttrValueList[index] - dataById1.AttrValueList[index];
+        int nextAttrId = nextLevel.AttrIdList[index];
+        int nextGain = nextLevel.AttrValueList[index] - curLevel.AttrValueList[index];
         // With no positive gain the label keeps its old text, but it is hidden just below.
-        if (num > 0)
-          UIManager.SetLabel(this.m_NewAttr, "+" + UIManager.GetAttrValueTxt(num, (EPropertyType) attrId1, 0));
-        this.m_NewAttr.gameObject.SetActive(num > 0);
-        this.m_AttrSprite.SetActive(num > 0);
-        Tab_ShouHuangXiLevelUp dataById3 = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId - 1);
+        if (nextGain > 0)
+          UIManager.SetLabel(this.m_NewAttr, "+" + UIManager.GetAttrValueTxt(nextGain, (EPropertyType) nextAttrId, 0));
+        this.m_NewAttr.gameObject.SetActive(nextGain > 0);
+        this.m_AttrSprite.SetActive(nextGain > 0);
+        Tab_ShouHuangXiLevelUp prevLevel = DataInstance<Tab_ShouHuangXiLevelUp>.Instance.GetDataById(configId - 1);
         // The effect shows only if this attribute grew from the previous level; the first level
         // has no previous row and gets no effect.
-        if (dataById3 != null)
+        if (prevLevel != null)
         {
-          int num1 = dataById1.AttrValueList[index] - dataById3.AttrValueList[index];
-          this.m_Effect.SetActive(num1 > 0);
+          int lastGain = curLevel.AttrValueList[index] - prevLevel.AttrValueList[index];
+          this.m_Effect.SetActive(lastGain > 0);
         }
         else
           this.m_Effect.SetActive(false);
