@@ -59,23 +59,23 @@ public class LadderMissionItem : ComponentBase
 		{
 			return;
 		}
-		int num = 0;
+		int targetIndex = 0;
 		// Picks the index of the target matching this mission; with no match it stays 0, and the
 		// last match wins on duplicates. The same index selects the reward count and the title.
 		for (int i = 0; i < dataById.TargetList.Count; i++)
 		{
 			if (dataById.TargetList[i] == m_Data.MissionTarget)
 			{
-				num = i;
+				targetIndex = i;
 			}
 		}
 		Games.Item.CItem vItem = new Games.Item.CItem
 		{
 			ItemId = dataById.ShowId,
-			ItemCount = dataById.HonorList[num]
+			ItemCount = dataById.HonorList[targetIndex]
 		};
 		m_MssionCtrl.ChangeItem(vItem, m_bitNum);
-		switch (num)
+		switch (targetIndex)
 		{
 		case 0:
 			m_MissionType.text = StrDictionary.GetClientDictionaryString(1662283);
@@ -90,8 +90,8 @@ public class LadderMissionItem : ComponentBase
 		m_MissionLimit.text = StrDictionary.GetClientDictionaryString(dataById.IdStrDic, m_Data.MissionTarget);
 		// Progress as a fraction, e.g. 3 of 5 gives 0.6; a value of 1 or more makes the reward
 		// claimable.
-		float num2 = (float)m_Data.CurProgress / (float)m_Data.MissionTarget;
-		m_Bar.value = num2;
+		float progress = (float)m_Data.CurProgress / (float)m_Data.MissionTarget;
+		m_Bar.value = progress;
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append(m_Data.CurProgress);
 		stringBuilder.Append("/");
@@ -111,7 +111,7 @@ public class LadderMissionItem : ComponentBase
 		{
 			m_DoneBtn.SetActive(value: true);
 		}
-		else if (num2 >= 1f)
+		else if (progress >= 1f)
 		{
 			m_GetBtn.SetActive(value: true);
 		}

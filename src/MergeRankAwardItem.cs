@@ -86,25 +86,25 @@ internal class MergeRankAwardItem : ComponentBase
 		bool flag = this.m_Config == null;
 		if (!flag)
 		{
-			int num = 0;
+			int shownCount = 0;
 			for (int i = 0; i < this.m_Config.ItemIDList.Count; i++)
 			{
-				int index = this.m_Config.ItemIDList[i];
-				int num2 = this.m_Config.ItemNumList[i];
-				bool flag2 = index >= 0 && num2 > 0;
+				int itemId = this.m_Config.ItemIDList[i];
+				int itemNum = this.m_Config.ItemNumList[i];
+				bool flag2 = itemId >= 0 && itemNum > 0;
 				if (flag2)
 				{
-					GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_Grid.transform, this.m_Item, true);
+					GameObject orCreateGo = UITool.GetOrCreateGo(shownCount, this.m_Grid.transform, this.m_Item, true);
 					UIItemCtrl uiitemCtrl = orCreateGo.CheckAndAddComp<UIItemCtrl>(true, null);
 					CItem cItem = new CItem();
-					cItem.ItemId = index;
-					cItem.ItemCount = num2;
+					cItem.ItemId = itemId;
+					cItem.ItemCount = itemNum;
 					uiitemCtrl.ChangeItem(cItem);
 					uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-					num++;
+					shownCount++;
 				}
 			}
-			UITool.SetChildActiveFalse(num, this.m_Grid.transform);
+			UITool.SetChildActiveFalse(shownCount, this.m_Grid.transform);
 			this.m_Grid.Reposition();
 		}
 	}
