@@ -116,46 +116,46 @@ public class ArtifactWinPanel : CopyEndBasePanel
 		UIManager.SetLabel(this.m_LabGetArtifcact, StrDictionary.GetClientDictionaryString((dataById.Class == 2) ? 160061 : 160060, Array.Empty<object>()));
 		// The model is looked up by the name of its FakeobjID; if it is already in the scene it is
 		// only reactivated, not built again.
-		Transform transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
-		if (transform == null)
+		Transform modelTrans = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
+		if (modelTrans == null)
 		{
-			bool flag = this.FakeObj.initFakeObject(dataById.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
+			bool created = this.FakeObj.initFakeObject(dataById.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
 			GameManager.gameManager.ActiveScene.FakeObjCam.fieldOfView = 60f;
 			// Effects of the previous preview are cleared by group before any new one is added, so
 			// repeated opens do not stack them.
 			EffectManager.Instance.RemoveByGroupName("ArtifactWinPanelEffect");
-			if (dataById.Class == 2 && flag)
+			if (dataById.Class == 2 && created)
 			{
-				transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
-				if (transform != null)
+				modelTrans = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
+				if (modelTrans != null)
 				{
-					Transform transform2 = transform.Find("EffectPoint");
-					if (transform2 != null)
+					Transform effectPoint = modelTrans.Find("EffectPoint");
+					if (effectPoint != null)
 					{
 						StringBuilder stringBuilder = MyStrBuilder.Get();
 						stringBuilder.Append("WSScene/2_tianming_xinghun_qi_cz_0");
 						// The effect path ends with the last two digits of the id, e.g. Id 1203
 						// gives suffix 3.
 						stringBuilder.Append(dataById.Id % 100);
-						string text = stringBuilder.ToString();
+						string effectPath = stringBuilder.ToString();
 						MyStrBuilder.Recycle(stringBuilder);
-						EffectManager.Instance.CreateEffect(text, transform2.gameObject, 0, "ArtifactWinPanelEffect", -1, null, false);
+						EffectManager.Instance.CreateEffect(effectPath, effectPoint.gameObject, 0, "ArtifactWinPanelEffect", -1, null, false);
 					}
 				}
 			}
 		}
-		else if (!transform.gameObject.activeSelf)
+		else if (!modelTrans.gameObject.activeSelf)
 		{
-			transform.gameObject.SetActive(true);
+			modelTrans.gameObject.SetActive(true);
 		}
 		// Class 1 models stay still and tilt 30 degrees; any other class gets the position tween
 		// and no tilt. The tween is only touched when its state differs.
-		bool flag2 = dataById.Class == 1;
-		if (this.m_FakeTween != null && this.m_FakeTween.enabled == flag2)
+		bool tilted = dataById.Class == 1;
+		if (this.m_FakeTween != null && this.m_FakeTween.enabled == tilted)
 		{
-			this.m_FakeTween.enabled = !flag2;
+			this.m_FakeTween.enabled = !tilted;
 		}
-		if (!flag2)
+		if (!tilted)
 		{
 			this.FakeObjTexture.transform.localRotation = Quaternion.identity;
 		}
