@@ -671,8 +671,7 @@ public class ChatManager
 
 	private string SetSystemSprite(string strSpriteName)
 	{
-		string value = "　" + strSpriteName + "]";
-		return value;
+		return "　" + strSpriteName + "]";
 	}
 
 	public void AddPlayMethodSystemMessage(string DicInfo)
