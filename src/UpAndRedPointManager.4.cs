@@ -421,10 +421,10 @@ public partial class UpAndRedPointManager
 
 	public bool CheckLadderRedPoint()
 	{
-		bool flag = this.CheckLadderMissionRedPoint();
-		bool flag2 = this.CheckLadderHonorRedPoint();
+		bool missionRed = this.CheckLadderMissionRedPoint();
+		bool honorRed = this.CheckLadderHonorRedPoint();
 		// Menu entry 49 is always updated, to on or off, so a cleared state also reaches the menu.
-		if (flag || flag2)
+		if (missionRed || honorRed)
 		{
 			CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_CloseActivityMenuRedPoint, 49, true, null);
 		}
@@ -432,7 +432,7 @@ public partial class UpAndRedPointManager
 		{
 			CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_CloseActivityMenuRedPoint, 49, false, null);
 		}
-		return flag || flag2;
+		return missionRed || honorRed;
 	}
 
 	public bool CheckLadderMissionRedPoint()
@@ -511,14 +511,14 @@ public partial class UpAndRedPointManager
 			return false;
 		}
 		// Function 11 gates the badge. While it is closed the badge is neither added nor removed.
-		bool flag = GameManager.gameManager.PlayerDataPool.m_wingData.CheckWingBreakBtnHint();
-		if (flag)
+		bool hasRedPoint = GameManager.gameManager.PlayerDataPool.m_wingData.CheckWingBreakBtnHint();
+		if (hasRedPoint)
 		{
 			this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_WingLevelUp);
-			return flag;
+			return hasRedPoint;
 		}
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_WingLevelUp);
-		return flag;
+		return hasRedPoint;
 	}
 
 	public bool CheckZhanShouZhuZhan()
@@ -528,14 +528,14 @@ public partial class UpAndRedPointManager
 			return false;
 		}
 		// Function 163 gates both pet badges in the same way.
-		bool flag = GameManager.gameManager.PlayerDataPool.m_ShenShouData.CanShowShenShouUnitRedPoint();
-		if (flag)
+		bool hasRedPoint = GameManager.gameManager.PlayerDataPool.m_ShenShouData.CanShowShenShouUnitRedPoint();
+		if (hasRedPoint)
 		{
 			this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_ZhanShouZhuZhuan);
-			return flag;
+			return hasRedPoint;
 		}
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_ZhanShouZhuZhuan);
-		return flag;
+		return hasRedPoint;
 	}
 
 	public bool CheckZhanShouQiangHua()
@@ -544,14 +544,14 @@ public partial class UpAndRedPointManager
 		{
 			return false;
 		}
-		bool flag = GameManager.gameManager.PlayerDataPool.m_ShenShouData.CanShowStrengthenRedPoint();
-		if (flag)
+		bool hasRedPoint = GameManager.gameManager.PlayerDataPool.m_ShenShouData.CanShowStrengthenRedPoint();
+		if (hasRedPoint)
 		{
 			this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_ZhanShouQiangHua);
-			return flag;
+			return hasRedPoint;
 		}
 		this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_ZhanShouQiangHua);
-		return flag;
+		return hasRedPoint;
 	}
 
 	public bool CheckEquipGhostRedPoint()
@@ -560,11 +560,11 @@ public partial class UpAndRedPointManager
 		{
 			return false;
 		}
-		bool flag = this.CheckEquipGhostCanOpen();
-		bool flag2 = this.CheckFuLingLevelUp();
+		bool canOpen = this.CheckEquipGhostCanOpen();
+		bool canLevelUp = this.CheckFuLingLevelUp();
 		// One shared badge covers both opening and level-up. Function 173 must be open or the
 		// badge is left unchanged.
-		if (flag || flag2)
+		if (canOpen || canLevelUp)
 		{
 			this.AddUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_EquipGhost);
 		}
@@ -572,7 +572,7 @@ public partial class UpAndRedPointManager
 		{
 			this.DelUpAndRedPoint(Games.GlobeDefine.EUpAndRedPointType.Type_EquipGhost);
 		}
-		return flag || flag2;
+		return canOpen || canLevelUp;
 	}
 
 	private bool CheckEquipGhostCanOpen()
@@ -590,9 +590,9 @@ public partial class UpAndRedPointManager
 
 	private bool CheckFuLingLevelUp()
 	{
-		bool flag = EquipGhostData.CheckFuLingLevelUp_Gong();
-		bool flag2 = EquipGhostData.CheckFuLingLevelUp_Yu();
-		return flag || flag2;
+		bool gongLevelUp = EquipGhostData.CheckFuLingLevelUp_Gong();
+		bool yuLevelUp = EquipGhostData.CheckFuLingLevelUp_Yu();
+		return gongLevelUp || yuLevelUp;
 	}
 
 	public bool CheckHuLingLevelUp()
@@ -740,20 +740,20 @@ public partial class UpAndRedPointManager
 
 	public void CheckMemoryChallengeRedPoint()
 	{
-		bool flag = false;
-		bool flag2 = false;
+		bool joinRewardReady = false;
+		bool roundRewardReady = false;
 		if (!ActivityUtils.IsJoinRewareDone() && ActivityUtils.GetMemoryChallengeFindCount() >= 1)
 		{
-			flag = true;
+			joinRewardReady = true;
 		}
 		int doneRounCout = ActivityUtils.GetDoneRounCout();
 		// The round reward needs a round count above 3 and at least one completed round.
 		if (!ActivityUtils.IsRoundRewardDone() && ActivityUtils.GetMemoryChallengeRound() > 3 && doneRounCout > 0)
 		{
-			flag2 = true;
+			roundRewardReady = true;
 		}
 		// Menu entry 55 receives the combined result on every call, including false.
-		CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_CloseActivityMenuRedPoint, 55, flag || flag2, null);
+		CEventManager.Instance.FireEvent<int, bool>(EEventType.Event_CloseActivityMenuRedPoint, 55, joinRewardReady || roundRewardReady, null);
 	}
 
 	public void CheckBenYuanRedPoint()
