@@ -83,7 +83,7 @@ public class BuffPanelUILogic : ComponentBase
         }
 
         int i = 0;
-        int num = 0;
+        int activeRows = 0;
         int height = 0;
 
         for (int j = 0; j < ImpactInfo.Count; j++)
@@ -316,7 +316,7 @@ public class BuffPanelUILogic : ComponentBase
               // Every active row must have a "bg" child with a UISprite, or this throws.
               UISprite  bg = item.Find("bg").GetComponent<UISprite>();
               height += bg.height;
-              num++;
+              activeRows++;
             }           
         }  
         
@@ -330,7 +330,7 @@ public class BuffPanelUILogic : ComponentBase
         }
 
         // The background height is the sum of the row heights, plus 1 per row and 14 extra.
-        m_Bg.height = num + height+14;
+        m_Bg.height = activeRows + height+14;
     }
 
     void UpdateTime()

@@ -88,7 +88,7 @@ public class ZhanJiaHistroyPanel : ComponentBase
 		// of piling up on each call.
 		NGUITools.HideChildren(this.m_SeasonGrid, this.itemRoot01, 0);
 		int currSeasonId = this.ZhanJiaData.CurrSeasonId;
-		bool flag = false;
+		bool curIndexListed = false;
 		List<Tab_ShenWangZhanJiaBase> listData = DataInstance<Tab_ShenWangZhanJiaBase>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
@@ -102,13 +102,13 @@ public class ZhanJiaHistroyPanel : ComponentBase
 			zhanJiaSeasonItem.Init(listData[i].Id);
 			if (curIndex == listData[i].Id)
 			{
-				flag = true;
+				curIndexListed = true;
 			}
 		}
 		this.m_SeasonGrid.Reposition();
 		// Falls back to selecting the current season when curIndex is not among the listed
 		// seasons.
-		if (flag)
+		if (curIndexListed)
 		{
 			this.SetLeftTag(curIndex);
 			return;
