@@ -659,10 +659,10 @@ public class FriendManager
 			cG_SendItemToFriend.RecGuid = lGuid;
 			foreach (int key in vGiftDict.Keys)
 			{
-				int item = key;
-				int item2 = vGiftDict[key];
-				cG_SendItemToFriend.ItemIdList.Add(item);
-				cG_SendItemToFriend.ItemCountList.Add(item2);
+				int itemId = key;
+				int itemCount = vGiftDict[key];
+				cG_SendItemToFriend.ItemIdList.Add(itemId);
+				cG_SendItemToFriend.ItemCountList.Add(itemCount);
 			}
 			NetworkSystem.Instance.SendMessage(cG_SendItemToFriend);
 		}
@@ -677,10 +677,10 @@ public class FriendManager
 			cG_SendItemToFriend.RecGuid = lGuid;
 			foreach (int key in vGiftDict.Keys)
 			{
-				int item = key;
-				int item2 = vGiftDict[key];
-				cG_SendItemToFriend.ItemIdList.Add(item);
-				cG_SendItemToFriend.ItemCountList.Add(item2);
+				int itemId = key;
+				int itemCount = vGiftDict[key];
+				cG_SendItemToFriend.ItemIdList.Add(itemId);
+				cG_SendItemToFriend.ItemCountList.Add(itemCount);
 			}
 			cG_SendItemToFriend.Message = msg;
 			NetworkSystem.Instance.SendMessage(cG_SendItemToFriend);
@@ -1102,12 +1102,12 @@ public class FriendManager
 
 	private void OpFriendUI_SendMessage(bool bSync, object[] vParam)
 	{
-		long num = long.Parse(vParam[0].ToString());
+		long lGuid = long.Parse(vParam[0].ToString());
 		GameManager.gameManager.FriendManager.SetAllSelectFalse();
-		GameManager.gameManager.FriendManager.MoveFirstRecent(num);
-		GameManager.gameManager.FriendManager.SetSelectTure(num);
-		CacheSelectRecent = num;
-		CEventManager.Instance.FireEvent(EEventType.Event_DoSendMessageTroubleOperation, num);
+		GameManager.gameManager.FriendManager.MoveFirstRecent(lGuid);
+		GameManager.gameManager.FriendManager.SetSelectTure(lGuid);
+		CacheSelectRecent = lGuid;
+		CEventManager.Instance.FireEvent(EEventType.Event_DoSendMessageTroubleOperation, lGuid);
 	}
 
 	public void SaveRecent()
@@ -1237,14 +1237,14 @@ public class FriendManager
 		{
 			m_NoReadCountDict.Remove(lGuid);
 			JsonData jsonData = new JsonData();
-			int num = 0;
+			int nIndex = 0;
 			foreach (long key in m_NoReadCountDict.Keys)
 			{
 				JsonData jsonData2 = new JsonData();
 				jsonData2["Guid"] = key;
 				jsonData2["Count"] = m_NoReadCountDict[key];
-				jsonData[num.ToString()] = jsonData2;
-				num++;
+				jsonData[nIndex.ToString()] = jsonData2;
+				nIndex++;
 			}
 			PlayerPreferenceData.NoReadCountDict = jsonData.ToJson();
 		}
