@@ -1,7 +1,7 @@
 namespace Garrevex
 {
     /// <summary>
-    /// Wire ids of the messages in UDC_ActivityYaoQianShu_Event.cs, used as
+    /// Wire ids of the messages in JieYuanShengLingMessages.cs, used as
     /// [MessageAttribute(SDMessageID.X)] without a cast, hence ushort constants. They fill the free block
     /// 1064-1100 between GC_SendFlower_Ret (1063) and the NetMsg_Z1101-1200 range, in file order (the
     /// first one, the flower reply, follows the flower request pair).
