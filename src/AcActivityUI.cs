@@ -380,7 +380,7 @@ internal class AcDisShopUI : ComponentBase
 		// compare against the local clock each frame without querying server time. For example, 90
 		// seconds left at Time.time 500 gives 590.
 		m_fResidueTime = (m_EndTime - curDateTime).TotalSeconds;
-		m_fResidueTime += (double)Time.time;
+		m_fResidueTime += Time.time;
 		FormatTime();
 	}
 

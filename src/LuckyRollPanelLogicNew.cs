@@ -331,7 +331,7 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		// The slow spin ends at two full turns plus the slot offset. Example: curIndex 3 gives
 		// -720 - 135 = -855 degrees. The sign is negative, so the wheel turns the same way the
 		// slot order advances.
-		this.m_RollSlow.to = new Vector3(0f, 0f, (float)(-720 - curIndex * 45));
+		this.m_RollSlow.to = new Vector3(0f, 0f, -720 - curIndex * 45);
 		this.m_RollSlow.enabled = true;
 		this.m_RollSlow.ResetToBeginning();
 		this.m_RollSlow.PlayForward();
@@ -702,7 +702,7 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		int curIndex = this.GetCurIndex(this.m_OneRoll.RollId);
 		// Skipping the animation snaps straight to the end angle without the two full turns; -720
 		// and 0 are the same orientation modulo 360, so the final pose matches the animated one.
-		this.m_RollSlow.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, (float)(-curIndex * 45)));
+		this.m_RollSlow.transform.localRotation = Quaternion.Euler(new Vector3(0f, 0f, -curIndex * 45));
 		this.ClearSlowRoll();
 	}
 

@@ -225,7 +225,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 		}
 		// Offset is index times row height. Example: with cellHeight 100 and a match at index 8,
 		// the offset is 800.
-		int offsetY = (int)((float)targetIndex * this.m_RightGrid.cellHeight);
+		int offsetY = (int)(targetIndex * this.m_RightGrid.cellHeight);
 		// The cap keeps the last rows from scrolling past the view, allowing about four visible
 		// rows plus 48 px of padding. With 10 children and cellHeight 100, the cap is 648. With
 		// fewer than 4 children it is held at 0, so the list stays at the top.
@@ -235,7 +235,7 @@ public class MergeConsumeRankUILogic : ComponentBase
 		{
 			offsetY = maxOffsetY;
 		}
-		this.m_RightScrollView.transform.localPosition = new Vector2(0f, (float)offsetY);
+		this.m_RightScrollView.transform.localPosition = new Vector2(0f, offsetY);
 		// The clip offset moves opposite to the panel position, so the content stays put while the
 		// visible window slides.
 		this.m_RightScrollView.transform.GetComponent<UIPanel>().clipOffset = new Vector2(0f, (float)(-(float)offsetY));
