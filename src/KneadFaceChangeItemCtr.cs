@@ -84,17 +84,17 @@ public class KneadFaceChangeItemCtr : ComponentBase
 		// Maps the slider position 0..1 onto -15..15 and rounds half away from zero, so 0.75 gives
 		// 7.5, shown as 8, and 0.25 gives -8.
 		float percent = (m_ScrollBar.value - 0.5f) * 30;
-		int num = 0;
+		int faceValue = 0;
 		if (percent >= 0)
 		{
-			num = (int)(percent + 0.5f);
+			faceValue = (int)(percent + 0.5f);
 		}
 		else
 		{
-			num = (int)(percent - 0.5f);
+			faceValue = (int)(percent - 0.5f);
 		}
-		m_ValueLab.text = num.ToString ();
-		CEventManager.Instance.FireEvent(EEventType.Event_ChangeKneadFaceData, m_DataType, num);
+		m_ValueLab.text = faceValue.ToString ();
+		CEventManager.Instance.FireEvent(EEventType.Event_ChangeKneadFaceData, m_DataType, faceValue);
 	}
 
 	/// <summary>
