@@ -180,9 +180,9 @@ public class JLQiLingDecomposeLogic : ComponentBase
 		// The button is greyed whenever nothing is selected, matching the early return in
 		// OnDecomposeOKBtnClick.
 		m_DecomposeBtn.isEnabled = m_SelectList.Count != 0;
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
+		int wuQiMoney = 0;
+		int fangJuMoney = 0;
+		int shouShiMoney = 0;
 		for (int i = 0; i < m_SelectList.Count; i++)
 		{
 			// Items with no decompose row count for nothing; money types other than the three
@@ -197,20 +197,20 @@ public class JLQiLingDecomposeLogic : ComponentBase
 				case MONEYTYPE.MONEYTYPE_JiLingQiLingWuQi:
 					// Value per item times stack size, e.g. 30 per item with a stack of 5 adds
 					// 150. The sum is int, so a very large total can overflow.
-					num += moneyNum * itemCount;
+					wuQiMoney += moneyNum * itemCount;
 					break;
 				case MONEYTYPE.MONEYTYPE_JiLingQiLingFangJu:
-					num2 += moneyNum * itemCount;
+					fangJuMoney += moneyNum * itemCount;
 					break;
 				case MONEYTYPE.MONEYTYPE_JiLingQiLingShouShi:
-					num3 += moneyNum * itemCount;
+					shouShiMoney += moneyNum * itemCount;
 					break;
 				}
 			}
 		}
-		SetMoneyLabel(m_MoneyLabels[0], num);
-		SetMoneyLabel(m_MoneyLabels[1], num2);
-		SetMoneyLabel(m_MoneyLabels[2], num3);
+		SetMoneyLabel(m_MoneyLabels[0], wuQiMoney);
+		SetMoneyLabel(m_MoneyLabels[1], fangJuMoney);
+		SetMoneyLabel(m_MoneyLabels[2], shouShiMoney);
 	}
 
 	private void GetUnLockItemId()
@@ -236,36 +236,36 @@ public class JLQiLingDecomposeLogic : ComponentBase
 
 	private List<CItem> GetDecomposeItemList()
 	{
-		List<CItem> list = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
-		List<CItem> list2 = new List<CItem>();
-		List<CItem> list3 = new List<CItem>();
-		foreach (CItem item in list)
+		List<CItem> bagItems = GameManager.gameManager.PlayerDataPool.BackPack.GetList();
+		List<CItem> decomposeItems = new List<CItem>();
+		List<CItem> unlockItems = new List<CItem>();
+		foreach (CItem item in bagItems)
 		{
 			if (item.GetCommonItemTab.UseLogicId == 43)
 			{
-				list2.Add(item);
+				decomposeItems.Add(item);
 			}
 		}
-		// Walks backwards so removing from list2 does not skip the next element.
-		for (int num = list2.Count - 1; num >= 0; num--)
+		// Walks backwards so removing from decomposeItems does not skip the next element.
+		for (int index = decomposeItems.Count - 1; index >= 0; index--)
 		{
-			CItem cItem = list2[num];
+			CItem cItem = decomposeItems[index];
 			for (int i = 0; i < m_UnLockItemId.Count; i++)
 			{
 				if (cItem.ItemId == m_UnLockItemId[i])
 				{
-					list3.Add(cItem);
-					list2.Remove(cItem);
+					unlockItems.Add(cItem);
+					decomposeItems.Remove(cItem);
 				}
 			}
 		}
 		// Unlock-list items are sorted separately and appended last.
-		list2.Sort(mJiLingData.CompareTo);
-		list3.Sort(mJiLingData.CompareTo);
-		List<CItem> list4 = new List<CItem>();
-		list4.AddRange(list2);
-		list4.AddRange(list3);
-		return list4;
+		decomposeItems.Sort(mJiLingData.CompareTo);
+		unlockItems.Sort(mJiLingData.CompareTo);
+		List<CItem> orderedItems = new List<CItem>();
+		orderedItems.AddRange(decomposeItems);
+		orderedItems.AddRange(unlockItems);
+		return orderedItems;
 	}
 
 	private void SetMoneyLabel(UILabel nLabel, long nCount)
@@ -312,19 +312,19 @@ public class JLQiLingDecomposeLogic : ComponentBase
 		}
 		// Only item guids are sent; the server decides the yield, and the displayed totals are
 		// just a preview.
-		List<long> list = new List<long>();
+		List<long> guidList = new List<long>();
 		for (int i = 0; i < m_SelectList.Count; i++)
 		{
 			// Set on each pass but holds the same value; this delays the combat power refresh
 			// after the items leave.
 			GameManager.gameManager.PlayerDataPool.CombatPowerDelayTime = 0.5f;
-			list.Add(m_SelectList[i].Item.ItemGuid);
+			guidList.Add(m_SelectList[i].Item.ItemGuid);
 			EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_shenpu_07_tunshi", m_SelectList[i].gameObject, 0, "WS_UI_shenpu_07_tunshi", 1000, null);
 			GameManager.gameManager.SoundManager.PlaySoundEffect(23008);
 		}
 		CG_JiLingDecompose cG_JiLingDecompose = new CG_JiLingDecompose();
 		cG_JiLingDecompose.type = 1;
-		cG_JiLingDecompose.DecomposeList.AddRange(list);
+		cG_JiLingDecompose.DecomposeList.AddRange(guidList);
 		NetworkSystem.Instance.SendMessage(cG_JiLingDecompose);
 	}
 
@@ -344,12 +344,12 @@ public class JLQiLingDecomposeLogic : ComponentBase
 		}
 		// Fades the panel out over 1 second, then closes it. Without a TweenAlpha the screen stays
 		// open after success.
-		TweenAlpha component = gameObject.GetComponent<TweenAlpha>();
-		if (component != null)
+		TweenAlpha tweenAlpha = gameObject.GetComponent<TweenAlpha>();
+		if (tweenAlpha != null)
 		{
-			component.duration = 1f;
-			component.SetOnFinished(OnCloseBtnClick);
-			component.PlayReverse();
+			tweenAlpha.duration = 1f;
+			tweenAlpha.SetOnFinished(OnCloseBtnClick);
+			tweenAlpha.PlayReverse();
 		}
 	}
 
