@@ -84,19 +84,19 @@ public class DrawSelectItemLogic : ComponentBase
         citem.ItemCount = vItemTab.ItemRate;
         // Slots in m_itemRoot are laid out two per category; GetRootIndex gives the child index.
         Transform child = this.m_itemRoot.GetChild(index);
-        GameObject gameObject = (child != null) ? child.transform.Find("SquareItemBig").gameObject : null;
-        GameObject gameObject2 = (child != null) ? child.transform.Find("EmptyItem").gameObject : null;
-        if (gameObject)
+        GameObject squareItem = (child != null) ? child.transform.Find("SquareItemBig").gameObject : null;
+        GameObject emptyItem = (child != null) ? child.transform.Find("EmptyItem").gameObject : null;
+        if (squareItem)
         {
             // When SetEmpty is true the empty placeholder shows instead of the item icon; the item
             // data is still applied.
-            gameObject2.gameObject.SetActive(SetEmpty);
-            if (!gameObject.activeSelf)
+            emptyItem.gameObject.SetActive(SetEmpty);
+            if (!squareItem.activeSelf)
             {
-                gameObject.gameObject.SetActive(true);
+                squareItem.gameObject.SetActive(true);
             }
-            gameObject.gameObject.SetActive(!SetEmpty);
-            UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(gameObject, true, null);
+            squareItem.gameObject.SetActive(!SetEmpty);
+            UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(squareItem, true, null);
             uiitemCtrl.ChangeItem(citem, this.m_BitNum);
             uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
         }
@@ -110,8 +110,8 @@ public class DrawSelectItemLogic : ComponentBase
     {
         NGUITools.HideChildren(this.m_FirstItemRoot.gameObject, this.itemRoot01, 0);
         List<Tab_SYHJuBaoFuDaiItem> listData = DataInstance<Tab_SYHJuBaoFuDaiItem>.Instance.ListData;
-        int num = -1;
-        bool flag = false;
+        int slotIndex = -1;
+        bool isLimit = false;
         this.m_ItemState = default(ItemState);
         this.randomList.Clear();
         this.showList.Clear();
@@ -126,10 +126,10 @@ public class DrawSelectItemLogic : ComponentBase
         {
             // Draws six indices from 0 to Count-1; the call's range rules decide whether the upper
             // bound can be picked.
-            int[] array = RandomHelper.Instance.RandomArray(0, this.randomList.Count - 1, 6);
-            for (int j = 0; j < array.Length; j++)
+            int[] pickedIndexes = RandomHelper.Instance.RandomArray(0, this.randomList.Count - 1, 6);
+            for (int j = 0; j < pickedIndexes.Length; j++)
             {
-                this.showList.Add(this.randomList[array[j]]);
+                this.showList.Add(this.randomList[pickedIndexes[j]]);
             }
         }
         else
@@ -153,17 +153,17 @@ public class DrawSelectItemLogic : ComponentBase
                 // chosen item shows as chosen after a redraw.
                 if (this.showList[k].ID == itemState.ItemID1)
                 {
-                    num = 1;
+                    slotIndex = 1;
                 }
                 else if (this.showList[k].ID == itemState.ItemID2)
                 {
-                    num = 2;
+                    slotIndex = 2;
                 }
                 else
                 {
-                    num = 0;
+                    slotIndex = 0;
                 }
-                fuDaiDrawSelectItem.Init(this, citem, num, (int)this.m_curState, -1, flag, this.showList[k]);
+                fuDaiDrawSelectItem.Init(this, citem, slotIndex, (int)this.m_curState, -1, isLimit, this.showList[k]);
             }
         }
         this.m_FirstItemRoot.Reposition();
@@ -186,39 +186,39 @@ public class DrawSelectItemLogic : ComponentBase
 
     private void UpdateTitleLabel()
     {
-        int num = 0;
+        int pickCount = 0;
         // Starts the label at 0/2; the loop below overwrites it for the current category.
-        this.m_TitleLabel.text = StrDictionary.GetClientDictionaryString(60000006, Array.Empty<object>()) + "[34BA45](" + "[-][F93F4C]" + num.ToString() + "[-][34BA45]/2)[-]";
+        this.m_TitleLabel.text = StrDictionary.GetClientDictionaryString(60000006, Array.Empty<object>()) + "[34BA45](" + "[-][F93F4C]" + pickCount.ToString() + "[-][34BA45]/2)[-]";
         for (int i = 0; i < this.ItemStateArry.Length; i++)
         {
             if (this.ItemStateArry[i].CurState == this.m_curState)
             {
-                string str;
+                string colorTag;
                 // Green when both picks are made, red otherwise; e.g. one pick shows a red 1 over
                 // /2.
                 if (this.ItemStateArry[i].ItemID1 != -1 && this.ItemStateArry[i].ItemID2 != -1)
                 {
-                    num = 2;
-                    str = "[34BA45]";
+                    pickCount = 2;
+                    colorTag = "[34BA45]";
                 }
                 else if (this.ItemStateArry[i].ItemID1 != -1 || this.ItemStateArry[i].ItemID2 != -1)
                 {
-                    num = 1;
-                    str = "[F93F4C]";
+                    pickCount = 1;
+                    colorTag = "[F93F4C]";
                 }
                 else
                 {
-                    num = 0;
-                    str = "[F93F4C]";
+                    pickCount = 0;
+                    colorTag = "[F93F4C]";
                 }
-                this.m_TitleLabel.text = StrDictionary.GetClientDictionaryString(60000006, Array.Empty<object>()) + " [34BA45]([-]" + str + num.ToString() + "[-][34BA45]/2)[-]";
+                this.m_TitleLabel.text = StrDictionary.GetClientDictionaryString(60000006, Array.Empty<object>()) + " [34BA45]([-]" + colorTag + pickCount.ToString() + "[-][34BA45]/2)[-]";
             }
         }
     }
 
     /// <summary>
     /// Index 1 or 2 picks which of the category's two slots to fill or clear. Any other index
-    /// leaves index2 at -1, and GetChild(-1) would fail.
+    /// leaves rootIndex at -1, and GetChild(-1) would fail.
     /// </summary>
     public void SetRollItem(int index, Tab_SYHJuBaoFuDaiItem tab, bool SetEmpty = false)
     {
@@ -226,7 +226,7 @@ public class DrawSelectItemLogic : ComponentBase
         {
             return;
         }
-        int index2 = -1;
+        int rootIndex = -1;
         switch (index)
         {
         case 1:
@@ -238,7 +238,7 @@ public class DrawSelectItemLogic : ComponentBase
             {
                 this.m_ItemState.ItemID1 = -1;
             }
-            index2 = this.GetRootIndex(tab.Type, 0);
+            rootIndex = this.GetRootIndex(tab.Type, 0);
             break;
         case 2:
             if (!SetEmpty)
@@ -249,11 +249,11 @@ public class DrawSelectItemLogic : ComponentBase
             {
                 this.m_ItemState.ItemID2 = -1;
             }
-            index2 = this.GetRootIndex(tab.Type, 1);
+            rootIndex = this.GetRootIndex(tab.Type, 1);
             break;
         }
         int id = tab.ID;
-        this.UpdateSelectItems(tab, index2, SetEmpty);
+        this.UpdateSelectItems(tab, rootIndex, SetEmpty);
         this.UpdateTitleLabel();
         this.UpdateBtnState();
     }
@@ -261,9 +261,9 @@ public class DrawSelectItemLogic : ComponentBase
     /// <summary>
     /// Maps a category and slot to a child index: category 2, slot 1 gives 5.
     /// </summary>
-    private int GetRootIndex(int a, int b)
+    private int GetRootIndex(int category, int slot)
     {
-        return a * 2 + b;
+        return category * 2 + slot;
     }
 
     private void UpdateBtnState()
@@ -331,12 +331,12 @@ public class DrawSelectItemLogic : ComponentBase
 
     private void SetTabActive(Transform t, bool bActive)
     {
-        Transform transform = t.Find("ActivityBtn");
-        if (transform == null)
+        Transform activityBtn = t.Find("ActivityBtn");
+        if (activityBtn == null)
         {
             return;
         }
-        transform.gameObject.SetActive(bActive);
+        activityBtn.gameObject.SetActive(bActive);
     }
 
     private List<int> GetSelectItemList()
