@@ -53,8 +53,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 	{
 		// The preview model's camera also feeds other UI textures, so it is hidden here when the
 		// window is destroyed.
-		bool flag = this.m_FakeObj != null;
-		if (flag)
+		bool hasFakeObj = this.m_FakeObj != null;
+		if (hasFakeObj)
 		{
 			this.m_FakeObj.HideFakeObj(true);
 		}
@@ -110,8 +110,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 	{
 		this.MergeConsumeRankData.CurOpenBaseID = baseId;
 		WELTATROActivityTrigger activityDataByBaseId = this.MergeConsumeRankData.GetActivityDataByBaseId(baseId);
-		bool flag = activityDataByBaseId == null;
-		if (!flag)
+		bool noActivityData = activityDataByBaseId == null;
+		if (!noActivityData)
 		{
 			this.m_CurActivityID = activityDataByBaseId.ActivityId;
 			// Action 0 asks the server for the current rank data. Action 1 claims a rank reward
@@ -128,13 +128,13 @@ public class MergeConsumeRankUILogic : ComponentBase
 				Tab_MergeRankReward tab_MergeRankReward = listData[i];
 				// Only rows whose kind and group both match this activity belong to it. Note that
 				// the table field is spelled "tpye".
-				bool flag2 = tab_MergeRankReward.tpye != activityDataByBaseId.Kind || tab_MergeRankReward.group != activityDataByBaseId.Group;
-				if (!flag2)
+				bool otherActivityRow = tab_MergeRankReward.tpye != activityDataByBaseId.Kind || tab_MergeRankReward.group != activityDataByBaseId.Group;
+				if (!otherActivityRow)
 				{
 					// Rows with a nonzero acceptType are the daily reward. They go to the daily
 					// button, not the grid, and if several match, the last one wins.
-					bool flag3 = tab_MergeRankReward.acceptType != 0;
-					if (flag3)
+					bool isDailyRow = tab_MergeRankReward.acceptType != 0;
+					if (isDailyRow)
 					{
 						this.m_DailyConfigId = tab_MergeRankReward.ID;
 						this.UpdateDailyRedPoint();
@@ -146,16 +146,16 @@ public class MergeConsumeRankUILogic : ComponentBase
 						GameObject orCreateGo = UITool.GetOrCreateGo(rankRowCount, this.m_RightGrid.transform, this.m_RightItemInfo, true);
 						orCreateGo.CheckAndAddComp<MergeRankAwardItem>(true, null).OnInitData(tab_MergeRankReward, this.m_CurActivityID);
 						rankRowCount++;
-						bool flag4 = tab_MergeRankReward.showModelId > 0;
-						if (flag4)
+						bool hasModel = tab_MergeRankReward.showModelId > 0;
+						if (hasModel)
 						{
 							// Each row with a model calls this, so the last such row decides which
 							// model is shown.
 							this.CreateFakeModel(tab_MergeRankReward.showModelId);
 						}
 						// The row with index 0 fills the large showcase list at the top.
-						bool flag5 = tab_MergeRankReward.index == 0;
-						if (flag5)
+						bool isFirstRow = tab_MergeRankReward.index == 0;
+						if (isFirstRow)
 						{
 							this.InitFirstAwardList(tab_MergeRankReward);
 						}
@@ -188,8 +188,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 	{
 		this.m_CurKind = kind;
 		Tab_MergeRankShow dataById = DataInstance<Tab_MergeRankShow>.Instance.GetDataById(kind, "");
-		bool flag = dataById == null;
-		if (!flag)
+		bool noShowData = dataById == null;
+		if (!noShowData)
 		{
 			this.m_CosumeDesID = dataById.ConsumeDes;
 			this.m_Title.spriteName = dataById.Title;
@@ -210,8 +210,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 		for (int i = 0; i < this.m_RightGrid.transform.childCount; i++)
 		{
 			Transform child = this.m_RightGrid.transform.GetChild(i);
-			bool flag = !(child == null) && child.gameObject.activeSelf;
-			if (flag)
+			bool isVisible = !(child == null) && child.gameObject.activeSelf;
+			if (isVisible)
 			{
 				MergeRankAwardItem mergeRankAwardItem = child.gameObject.CheckAndAddComp<MergeRankAwardItem>(true, null);
 				bool flag2 = this.MergeConsumeRankData.GetRankAwardStateById(mergeRankAwardItem.ConfigID, this.m_CurActivityID) == 2;
@@ -230,8 +230,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 		// rows plus 48 px of padding. With 10 children and cellHeight 100, the cap is 648. With
 		// fewer than 4 children it is held at 0, so the list stays at the top.
 		int maxOffsetY = Mathf.Max(0, (int)this.m_RightGrid.cellHeight * (this.m_RightGrid.transform.childCount - 4) + 48);
-		bool flag3 = offsetY > maxOffsetY;
-		if (flag3)
+		bool beyondMax = offsetY > maxOffsetY;
+		if (beyondMax)
 		{
 			offsetY = maxOffsetY;
 		}
@@ -247,29 +247,29 @@ public class MergeConsumeRankUILogic : ComponentBase
 	/// </summary>
 	private void InitFirstAwardList(Tab_MergeRankReward vConfig)
 	{
-		bool flag = vConfig == null;
-		if (!flag)
+		bool noConfig = vConfig == null;
+		if (!noConfig)
 		{
-			int num = 0;
+			int slotCount = 0;
 			for (int i = 0; i < vConfig.ItemIDList.Count; i++)
 			{
-				int index = vConfig.ItemIDList[i];
-				int num2 = vConfig.ItemNumList[i];
-				bool flag2 = index >= 0 && num2 > 0;
-				if (flag2)
+				int itemId = vConfig.ItemIDList[i];
+				int itemNum = vConfig.ItemNumList[i];
+				bool isValid = itemId >= 0 && itemNum > 0;
+				if (isValid)
 				{
-					GameObject orCreateGo = UITool.GetOrCreateGo(num, this.m_ShowGrid.transform, this.m_ShowItem, true);
+					GameObject orCreateGo = UITool.GetOrCreateGo(slotCount, this.m_ShowGrid.transform, this.m_ShowItem, true);
 					UIItemCtrl uiitemCtrl = orCreateGo.CheckAndAddComp<UIItemCtrl>(true, null);
 					CItem citem = new CItem();
-					citem.ItemId = index;
-					citem.ItemCount = num2;
+					citem.ItemId = itemId;
+					citem.ItemCount = itemNum;
 					uiitemCtrl.ChangeItem(citem);
 					uiitemCtrl.SetBtnOnClickNoneBtnAndNoneGetPath();
-					num++;
+					slotCount++;
 				}
 			}
 			// Leftover slots from an earlier, longer list are hidden rather than destroyed.
-			UITool.SetChildActiveFalse(num, this.m_ShowGrid.transform);
+			UITool.SetChildActiveFalse(slotCount, this.m_ShowGrid.transform);
 			this.m_ShowGrid.Reposition();
 			this.m_ShowScrollView.ResetPosition();
 		}
@@ -279,8 +279,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 	{
 		// The model is rebuilt only when none exists or its ID changed. Otherwise the existing one
 		// is just shown again.
-		bool flag = this.m_FakeObj.FakeObjectById == null || this.m_FakeObj.FakeObjectById.Id != fakeobjID;
-		if (flag)
+		bool needRebuild = this.m_FakeObj.FakeObjectById == null || this.m_FakeObj.FakeObjectById.Id != fakeobjID;
+		if (needRebuild)
 		{
 			this.m_FakeObj.initFakeObject(fakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
 		}
@@ -311,8 +311,8 @@ public class MergeConsumeRankUILogic : ComponentBase
 	private void UpdateRankData()
 	{
 		WELTATRORankUnit myRankUnit = this.MergeConsumeRankData.GetMyRankUnit(this.m_CurActivityID);
-		bool flag = myRankUnit != null;
-		if (flag)
+		bool hasRankUnit = myRankUnit != null;
+		if (hasRankUnit)
 		{
 			UIManager.SetLabel(this.m_ConsumeValueLabel, StrDictionary.GetClientDictionaryString(this.m_CosumeDesID, new object[]
 			{
@@ -345,14 +345,12 @@ public class MergeConsumeRankUILogic : ComponentBase
 	/// </summary>
 	private void UpdateTabRedPoint()
 	{
-		bool flag = this.MergeConsumeRankData.CheckMergeRankRedPoint(this.MergeConsumeRankData.CurOpenBaseID);
-		this.m_ConsumeTabRedPoint.SetActive(flag);
+		this.m_ConsumeTabRedPoint.SetActive(this.MergeConsumeRankData.CheckMergeRankRedPoint(this.MergeConsumeRankData.CurOpenBaseID));
 	}
 
 	private void UpdateDailyRedPoint()
 	{
-		bool flag = this.MergeConsumeRankData.CanGetDailyAward(this.m_DailyConfigId);
-		this.m_DailyBtnRedPoint.SetActive(flag);
+		this.m_DailyBtnRedPoint.SetActive(this.MergeConsumeRankData.CanGetDailyAward(this.m_DailyConfigId));
 	}
 
 	/// <summary>
@@ -424,9 +422,9 @@ public class MergeConsumeRankUILogic : ComponentBase
 	private void OnHelpBtnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		string text = StrDictionary.GetClientDictionaryString(40003002, Array.Empty<object>()).Replace("\\n", "\n");
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(40003001, Array.Empty<object>());
-		HelpTipsUI.OpenWaitBox(text, clientDictionaryString, NGUIText.Alignment.Left, 0);
+		string helpText = StrDictionary.GetClientDictionaryString(40003002, Array.Empty<object>()).Replace("\\n", "\n");
+		string helpTitle = StrDictionary.GetClientDictionaryString(40003001, Array.Empty<object>());
+		HelpTipsUI.OpenWaitBox(helpText, helpTitle, NGUIText.Alignment.Left, 0);
 	}
 
 	private void OnCloseBtnClick()
