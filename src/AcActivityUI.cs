@@ -183,20 +183,20 @@ internal class AcDisShopItem : ComponentBase
 			return;
 		}
 		AncientShopItemData acHuntShopItem = GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.GetAcHuntShopItem(vCurTab.ID);
-		int num = ((acHuntShopItem != null) ? acHuntShopItem.Count : 0);
+		int boughtCount = ((acHuntShopItem != null) ? acHuntShopItem.Count : 0);
 		System.Text.StringBuilder stringBuilder = MyStrBuilder.Get();
 		// Remaining allowance is limit minus bought. It is coloured green while some remain and
 		// red once none do, and it can go negative if Count exceeds the limit.
-		if (num < vCurTab.LimitItemNum)
+		if (boughtCount < vCurTab.LimitItemNum)
 		{
 			stringBuilder.Append("[12a560]");
-			stringBuilder.Append(vCurTab.LimitItemNum - num);
+			stringBuilder.Append(vCurTab.LimitItemNum - boughtCount);
 			stringBuilder.Append("[-]");
 		}
 		else
 		{
 			stringBuilder.Append("[F93F4C]");
-			stringBuilder.Append(vCurTab.LimitItemNum - num);
+			stringBuilder.Append(vCurTab.LimitItemNum - boughtCount);
 			stringBuilder.Append("[-]");
 		}
 		string arg = stringBuilder.ToString();
@@ -599,19 +599,19 @@ internal class AcTreasUIHunt : ComponentBase
 		if ((m_AcTreasUIHuntItemCS == null || m_AcTreasUIHuntItemCS.Length < cellsNum) && m_AcTreasUIHuntItem != null)
 		{
 			m_AcTreasUIHuntItemCS = new AcTreasUIHuntItem[cellsNum];
-			int num = 0;
-			GameObject gameObject;
+			int childIndex = 0;
+			GameObject cellObj;
 			for (int i = 0; i < cellsNum; i++)
 			{
-				if (m_ButtonsContainerTran.childCount > num)
+				if (m_ButtonsContainerTran.childCount > childIndex)
 				{
-					gameObject = m_ButtonsContainerTran.GetChild(num).gameObject;
+					cellObj = m_ButtonsContainerTran.GetChild(childIndex).gameObject;
 				}
 				else
 				{
-					gameObject = NGUITools.AddChild(m_ButtonsContainer, m_AcTreasUIHuntItem, false);
+					cellObj = NGUITools.AddChild(m_ButtonsContainer, m_AcTreasUIHuntItem, false);
 				}
-				m_AcTreasUIHuntItemCS[i] = CheckAndAddComp<AcTreasUIHuntItem>(gameObject);
+				m_AcTreasUIHuntItemCS[i] = CheckAndAddComp<AcTreasUIHuntItem>(cellObj);
 				m_AcTreasUIHuntItemCS[i].Init(m_TreasId, huntDataById, i);
 				if (!m_AcTreasUIHuntItemCS[i].gameObject.activeSelf)
 				{
@@ -619,8 +619,8 @@ internal class AcTreasUIHunt : ComponentBase
 				}
 				// HuntPosXList and HuntPosYList must hold at least CellsNum entries each, since
 				// cell i is placed at entry i.
-				gameObject.transform.localPosition = new Vector3(dataById.HuntPosXList[i], dataById.HuntPosYList[i], 0f);
-				num++;
+				cellObj.transform.localPosition = new Vector3(dataById.HuntPosXList[i], dataById.HuntPosYList[i], 0f);
+				childIndex++;
 			}
 		}
 		else if (m_AcTreasUIHuntItemCS != null)
@@ -654,14 +654,14 @@ internal class AcTreasUIHunt : ComponentBase
 		{
 			return;
 		}
-		UIPanel component = m_ScrollView.GetComponent<UIPanel>();
-		if (component == null)
+		UIPanel scrollPanel = m_ScrollView.GetComponent<UIPanel>();
+		if (scrollPanel == null)
 		{
 			return;
 		}
 		// Reapplies the panel's current clip offset to the scroll view, but only when the board is
 		// opened as a reset.
-		UIManager.SetScrollViewOffset(m_ScrollView, component.clipOffset.y, false, component.clipOffset.x);
+		UIManager.SetScrollViewOffset(m_ScrollView, scrollPanel.clipOffset.y, false, scrollPanel.clipOffset.x);
 	}
 
 	private void SetSliderInfo()
@@ -676,8 +676,8 @@ internal class AcTreasUIHunt : ComponentBase
 	private void SetAwListInfo()
 	{
 		List<Tab_ActivityAncientSealProessReward> huntTabAwList = GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.GetHuntTabAwList(m_treasHuntId);
-		GameObject gameObject;
-		int num = 0;
+		GameObject awardObj;
+		int shownCount = 0;
 		for (int i = 0; i < huntTabAwList.Count; i++)
 		{
 			// Entries with BonusIndex -1 are skipped but keep their list index i, so child
@@ -686,27 +686,27 @@ internal class AcTreasUIHunt : ComponentBase
 			{
 				continue;
 			}
-			if (m_GridTr.childCount > num)
+			if (m_GridTr.childCount > shownCount)
 			{
-				gameObject = m_GridTr.GetChild(num).gameObject;
+				awardObj = m_GridTr.GetChild(shownCount).gameObject;
 			}
 			else
 			{
-				gameObject = NGUITools.AddChild(m_Grid.gameObject, m_AcTreasUIHuntAwUItem, false);
+				awardObj = NGUITools.AddChild(m_Grid.gameObject, m_AcTreasUIHuntAwUItem, false);
 			}
-			if (gameObject != null)
+			if (awardObj != null)
 			{
-				CheckAndAddComp<AcTreasUIHuntAwItem>(gameObject).Init(m_treasHuntId, huntTabAwList[i], i);
-				if (!gameObject.activeSelf)
+				CheckAndAddComp<AcTreasUIHuntAwItem>(awardObj).Init(m_treasHuntId, huntTabAwList[i], i);
+				if (!awardObj.activeSelf)
 				{
-					gameObject.SetActive(value: true);
+					awardObj.SetActive(value: true);
 				}
 			}
-			num++;
+			shownCount++;
 		}
-		if (num < m_GridTr.childCount)
+		if (shownCount < m_GridTr.childCount)
 		{
-			for (int j = num; j < m_GridTr.childCount; j++)
+			for (int j = shownCount; j < m_GridTr.childCount; j++)
 			{
 				Transform child = m_GridTr.GetChild(j);
 				if (child != null && child.gameObject.activeSelf)
@@ -798,11 +798,11 @@ internal class AcTreasUIHunt : ComponentBase
 		// only when progress data exists and no entry is -1.
 		if (m_treasHuntId / 1000 == 4)
 		{
-			bool flag = true;
+			bool canReset = true;
 			AcTreasureHuntData huntDataById = GameManager.gameManager.PlayerDataPool.AcTreasureHuntDataList.GetHuntDataById(m_treasHuntId, true);
 			if (huntDataById == null)
 			{
-				flag = false;
+				canReset = false;
 			}
 			else
 			{
@@ -810,14 +810,14 @@ internal class AcTreasUIHunt : ComponentBase
 				{
 					if (huntDataById.AcTreasProInfoList[i] == -1)
 					{
-						flag = false;
+						canReset = false;
 						break;
 					}
 				}
 			}
-			if (m_ResetBtn.gameObject.activeSelf != flag)
+			if (m_ResetBtn.gameObject.activeSelf != canReset)
 			{
-				m_ResetBtn.gameObject.SetActive(flag);
+				m_ResetBtn.gameObject.SetActive(canReset);
 			}
 		}
 	}
