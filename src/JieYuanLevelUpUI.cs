@@ -112,11 +112,11 @@ public class JieYuanLevelUpUI : ComponentBase
     {
         // The UI binding lists are read by fixed position, so each index here must match the order
         // of objects in the prefab.
-        var list = GetAttrList();
-        var goList = list.m_lstGameObj;
-        var labelList = list.m_lstLabel;
-        var spriteList = list.m_lstSprite;
-        var btnList = list.m_lstUIButton;
+        var attrList = GetAttrList();
+        var goList = attrList.m_lstGameObj;
+        var labelList = attrList.m_lstLabel;
+        var spriteList = attrList.m_lstSprite;
+        var btnList = attrList.m_lstUIButton;
         m_LevelUpBtn = btnList[0];
         m_AutoLevelUpBtn = btnList[1];
         btnList[0].onClick.Add(new EventDelegate(OnLevelUpBtnClick));
@@ -624,22 +624,22 @@ public class JieYuanLevelUpUI : ComponentBase
                 add_flag = false;
         }
         //旧的经验除以旧需求
-        float num = (float)m_OldExp / (float)m_OldNeedExp;
+        float expRatio = (float)m_OldExp / (float)m_OldNeedExp;
         // The ratio is clamped because the last step can overshoot the requirement.
-        num = Mathf.Clamp01(num);
-        m_ProgressBar.Set(num);
+        expRatio = Mathf.Clamp01(expRatio);
+        m_ProgressBar.Set(expRatio);
 
         StringBuilder strBuilder = MyStrBuilder.Get();
         strBuilder.Append(m_OldExp);
         strBuilder.Append("/");
         strBuilder.Append(m_NeedExp);
-        string str = strBuilder.ToString();
+        string expText = strBuilder.ToString();
         MyStrBuilder.Recycle(strBuilder);
-        UIManager.SetLabel(m_Exp, str);
+        UIManager.SetLabel(m_Exp, expText);
         // The tip effect sits between the sprite's minimum and full width. For example, with
         // minWidth 20, width 420 and a ratio of 0.5, it is placed at x = 220.
-        m_JieYuanExpEffect.transform.localPosition = new Vector3(m_JieYuanCurExp.minWidth + (m_JieYuanCurExp.width - m_JieYuanCurExp.minWidth) * num, 0, 0);
-        m_JieYuanExpEffect.SetActive(num > float.Epsilon);
+        m_JieYuanExpEffect.transform.localPosition = new Vector3(m_JieYuanCurExp.minWidth + (m_JieYuanCurExp.width - m_JieYuanCurExp.minWidth) * expRatio, 0, 0);
+        m_JieYuanExpEffect.SetActive(expRatio > float.Epsilon);
         // Once the animation reaches the new amount, real data is reloaded, which stops the
         // animation. In auto mode the next request is sent from here, so requests form a chain
         // that waits for each animation to finish.
@@ -661,8 +661,8 @@ public class JieYuanLevelUpUI : ComponentBase
         Tab_JieYuanBase itemData = DataInstance<Tab_JieYuanBase>.Instance.GetDataById(m_UnitList[nId].CurUnit.Id);
         if (itemData == null)
             return;
-        int index = GameManager.gameManager.PlayerDataPool.JieYuanData.GetJieYuanStrengthenLevel(itemData.Component);
-        Tab_JieYuanLevelUp nowJieYuanLevelUpData = DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(itemData.Component * 1000 + index);
+        int strengthenLevel = GameManager.gameManager.PlayerDataPool.JieYuanData.GetJieYuanStrengthenLevel(itemData.Component);
+        Tab_JieYuanLevelUp nowJieYuanLevelUpData = DataInstance<Tab_JieYuanLevelUp>.Instance.GetDataById(itemData.Component * 1000 + strengthenLevel);
         if (nowJieYuanLevelUpData == null)
             return;
         // The animation is switched off before the early return, so a maxed item does not keep
@@ -690,12 +690,12 @@ public class JieYuanLevelUpUI : ComponentBase
         // A zero requirement would divide by zero, so the bar and label are left as they were.
         if (m_NeedExp != 0)
         {
-            float num = (float)m_NowExp / (float)m_NeedExp;
-            m_ProgressBar.value = num;
+            float expRatio = (float)m_NowExp / (float)m_NeedExp;
+            m_ProgressBar.value = expRatio;
             m_Exp.text = m_NowExp.ToString() + "/" + m_NeedExp.ToString(); ;
             m_Speed = nowJieYuanLevelUpData.ExpNeed * 3f;
-            m_JieYuanExpEffect.transform.localPosition = new Vector3(m_JieYuanCurExp.minWidth + (m_JieYuanCurExp.width - m_JieYuanCurExp.minWidth) * num, 0, 0);
-            m_JieYuanExpEffect.SetActive(num > float.Epsilon);
+            m_JieYuanExpEffect.transform.localPosition = new Vector3(m_JieYuanCurExp.minWidth + (m_JieYuanCurExp.width - m_JieYuanCurExp.minWidth) * expRatio, 0, 0);
+            m_JieYuanExpEffect.SetActive(expRatio > float.Epsilon);
         }
     }
 
@@ -704,22 +704,22 @@ public class JieYuanLevelUpUI : ComponentBase
         //播放按钮特效
         if (!ShowSuccessEffect)
             EffectManager.Instance.CreateEffect("WSUIeffect/" + m_EffectName1, m_BtnEffectPoint, 0, m_EffectName1, 2000);
-        int index = OldLevelList[CurComponent - 1];
-        int index2 = NewLevelList[CurComponent - 1];
+        int shownLevel = OldLevelList[CurComponent - 1];
+        int serverLevel = NewLevelList[CurComponent - 1];
         // Level effects play only when the server level is above the last level shown. Copying it
         // across right away makes each level gain play its effects once.
-        if (index2 > index)
+        if (serverLevel > shownLevel)
         {
-            OldLevelList[CurComponent - 1] = index2;
+            OldLevelList[CurComponent - 1] = serverLevel;
 
             //播放主属性特效
             StringBuilder strBuilder = MyStrBuilder.Get();
             strBuilder.Append("WSUIeffect/");
             strBuilder.Append(m_EffectName2);
-            string str = strBuilder.ToString();
+            string effectPath = strBuilder.ToString();
             MyStrBuilder.Recycle(strBuilder);
 
-            EffectManager.Instance.CreateEffect(str, m_LevelEffectPoint, 0, m_EffectName2, 1000);
+            EffectManager.Instance.CreateEffect(effectPath, m_LevelEffectPoint, 0, m_EffectName2, 1000);
             //大于0才加属性，没加属性的那个属性等于-1
             Tab_JieYuanBase JieYuanBaseData = DataInstance<Tab_JieYuanBase>.Instance.GetDataById(CurItem.Id);
             if (JieYuanBaseData != null)
@@ -729,7 +729,7 @@ public class JieYuanLevelUpUI : ComponentBase
                     // Base attributes with a negative id or value get no effect. The bound check
                     // guards against fewer effect points than attributes.
                     if (JieYuanBaseData.BaseAttrIdList[i] >= 0 && JieYuanBaseData.BaseAttrValueList[i] >= 0 && i < m_AttrEffectPoints.Count)
-                        EffectManager.Instance.CreateEffect(str, m_AttrEffectPoints[i], 0, m_EffectName2, 1000);
+                        EffectManager.Instance.CreateEffect(effectPath, m_AttrEffectPoints[i], 0, m_EffectName2, 1000);
                 }
             }
 
@@ -737,9 +737,9 @@ public class JieYuanLevelUpUI : ComponentBase
             strBuilder = MyStrBuilder.Get();
             strBuilder.Append("WSUIeffect/");
             strBuilder.Append(m_EffectName3);
-            str = strBuilder.ToString();
+            effectPath = strBuilder.ToString();
             MyStrBuilder.Recycle(strBuilder);
-            EffectManager.Instance.CreateEffect(str, m_ItemIconEffectPoint, 0, m_EffectName3, 1000);
+            EffectManager.Instance.CreateEffect(effectPath, m_ItemIconEffectPoint, 0, m_EffectName3, 1000);
         }
     }
 
