@@ -198,24 +198,24 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	{
 		InitInspector();
 		m_BitNum = Utils.GetBitNumOfItemShowTypeList(2104);
-		int num = 0;
+		int equipPoint = 0;
 		// Equipment slots are looked up by casting the loop index to EEquipPoint, so the slots
 		// added in InitInspector must be exactly the enum values 0 through Count-1; a missing
 		// value in that range throws KeyNotFoundException here.
 		for (int i = 0; i < m_EquipDic.Count; i++)
 		{
 			EEquipPoint key = (EEquipPoint)i;
-			num = i;
+			equipPoint = i;
 			// Both ring slots (indices 8 and 9) share display type 8 for their empty placeholder,
 			// which leaves 9 free for the wing slot set up below.
 			if (i == 8 || i == 9)
 			{
-				num = 8;
+				equipPoint = 8;
 			}
 			m_EquipDic[key].SetRolaAtlas(m_RoleAtlas);
 			// Passing a null item clears the slot to its empty look before InitOtherEquip fills
 			// the slots the other player actually has equipped.
-			m_EquipDic[key].ChangeItem(null, m_BitNum, num);
+			m_EquipDic[key].ChangeItem(null, m_BitNum, equipPoint);
 			// Storing the slot on the control lets its click handler know which of the other
 			// player's slots was tapped.
 			m_EquipDic[key].OtherEquipPoint = key;
@@ -282,7 +282,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		// Model IDs are grouped by sect in blocks of 100, with sex choosing the entry. Example:
 		// MenPai 20, Sex 1 gives 20*100 + 1 + 1 - 1 = 2001; Sex 2 gives 2002.
 		int modelID = m_OtherPlayerData.MenPai * 100 + 1 + m_OtherPlayerData.Sex - 1;
-		int num = 0;
+		int totalStarCount = 0;
 
 		// The star counts of all shown gear are summed into one total that is passed to the
 		// preview in two argument positions.
@@ -291,10 +291,10 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 			// Empty slots in the shown gear list have a null Equip and add nothing to the total.
 			if (m_OtherPlayerData.ShowEquipList[i].Equip != null)
 			{
-				num += m_OtherPlayerData.ShowEquipList[i].Equip.StarCount;
+				totalStarCount += m_OtherPlayerData.ShowEquipList[i].Equip.StarCount;
 			}
 		}
-		m_FakeObject.initFakeObject(modelID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.OtherPlayer, -1, m_OtherPlayerData.WingId, m_OtherPlayerData.MenPai, num, num, -1, GameManager.gameManager.OtherPlayerData.ActivityAvatarID, EFakeObjActivityAvatarType.Type_OtherPlayer);
+		m_FakeObject.initFakeObject(modelID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.OtherPlayer, -1, m_OtherPlayerData.WingId, m_OtherPlayerData.MenPai, totalStarCount, totalStarCount, -1, GameManager.gameManager.OtherPlayerData.ActivityAvatarID, EFakeObjActivityAvatarType.Type_OtherPlayer);
 		// The preview camera draws into a render texture, and the UI texture shows that render
 		// texture rather than a static portrait.
 		m_OtherPlayerTex.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<Camera>().targetTexture;
@@ -380,23 +380,23 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	private void SetProperty()
 	{
 		List<Tab_PropertyIntro> listData = DataInstance<Tab_PropertyIntro>.Instance.ListData;
-		List<EPropertyType> list = new List<EPropertyType>();
+		List<EPropertyType> propertyTypes = new List<EPropertyType>();
 		for (int i = 0; i < listData.Count; i++)
 		{
 			// Only table rows of Type 1 appear in the advanced grid, in table order.
 			if (listData[i].Type == 1)
 			{
-				list.Add((EPropertyType)listData[i].ID);
+				propertyTypes.Add((EPropertyType)listData[i].ID);
 			}
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < propertyTypes.Count; j++)
 		{
-			GameObject gameObject = null;
+			GameObject rowObj = null;
 			// Existing grid children are reused by position and new rows are only added when there
 			// are too few, so opening the panel again does not stack duplicates.
-			gameObject = ((m_AdvanceAttrGrid.transform.childCount <= j) ? NGUITools.AddChild(m_AdvanceAttrGrid.gameObject, m_PropertyItem) : m_AdvanceAttrGrid.GetChild(j).gameObject);
+			rowObj = ((m_AdvanceAttrGrid.transform.childCount <= j) ? NGUITools.AddChild(m_AdvanceAttrGrid.gameObject, m_PropertyItem) : m_AdvanceAttrGrid.GetChild(j).gameObject);
 			// Odd rows get a background, so rows alternate for readability.
-			GetOtherPlayerValueTxt(list[j], gameObject, j % 2 == 1);
+			GetOtherPlayerValueTxt(propertyTypes[j], rowObj, j % 2 == 1);
 		}
 		xingMing.text = m_OtherPlayerData.Name;
 		jingJieSprite.spriteName = UITool.GetJingJieSprite(m_OtherPlayerData.BigLevel);
@@ -418,8 +418,8 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		m_HuaShenLevel.text = StrDictionary.GetClientDictionaryString(1672035, m_OtherPlayerData.HuaShenLevel);
 		// The job table is keyed by the job-change level plus the sect value, so every sect/level
 		// pair shown must have a row there.
-		int num = m_OtherPlayerData.ChangeJobLevel + m_OtherPlayerData.MenPai;
-		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(num);
+		int changeJobId = m_OtherPlayerData.ChangeJobLevel + m_OtherPlayerData.MenPai;
+		Tab_ChangeJobBase dataById = DataInstance<Tab_ChangeJobBase>.Instance.GetDataById(changeJobId);
 		zhiYe.text = dataById.MenPaiName;
 		// A player without a guild gets the same placeholder text for guild and position.
 		if (string.IsNullOrEmpty(m_OtherPlayerData.GuildName))
@@ -500,7 +500,7 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	/// Formats one attribute of the other player for a grid row and sets up that row's intro item.
 	/// Types not listed leave the row untouched and return an empty string.
 	/// </summary>
-	private string GetOtherPlayerValueTxt(EPropertyType ePropertyType, GameObject obj, bool bShowBg)
+	private string GetOtherPlayerValueTxt(EPropertyType ePropertyType, GameObject rowObj, bool bShowBg)
 	{
 		string sValue = string.Empty;
 		switch (ePropertyType)
@@ -515,217 +515,217 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 			if (m_OtherPlayerData.MenPai == 10 || m_OtherPlayerData.MenPai == 30)
 			{
 				sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.EProperty_PAttack);
-				SetPropertyIntroInfo(EPropertyType.EProperty_PAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+				SetPropertyIntroInfo(EPropertyType.EProperty_PAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			}
 			else
 			{
 				sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, EPropertyType.EProperty_MAttack);
-				SetPropertyIntroInfo(EPropertyType.EProperty_MAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+				SetPropertyIntroInfo(EPropertyType.EProperty_MAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			}
 			break;
 		}
 		case EPropertyType.EProperty_Hit:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Hit, EPropertyType.EProperty_Hit);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Hit, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Hit, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Miss:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Miss, EPropertyType.EProperty_Miss);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Miss, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Miss, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Critical:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Critical, EPropertyType.EProperty_Critical);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Critical, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Critical, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Penetrate:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Penetrate, EPropertyType.EProperty_Penetrate);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Penetrate, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Penetrate, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_Tenacity:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.Tenacity, EPropertyType.EProperty_Tenacity);
-			SetPropertyIntroInfo(EPropertyType.EProperty_Tenacity, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_Tenacity, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_CritDamInc:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamInc, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamInc, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamInc, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_NormalBattleHealing:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.NormalBattleHealing, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_NormalBattleHealing, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_NormalBattleHealing, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_CritDamDec:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.CritDamDec, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamDec, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_CritDamDec, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_MoveSpeed:
 			// Move speed is stored as a float and scaled by 20 before display. Example: 6.5 is
 			// shown as 130.
 			sValue = UIManager.GetAttrValueTxt((long)(m_OtherPlayerData.MoveSpeed * 20f), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_MoveSpeed, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_MoveSpeed, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetDamageIncPercent(), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDefence, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDefence, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDamageDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.GetPMDamageDecPercent(), ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_AttackSpeed:
 			// Attack speed is cut to a whole number, so any fractional part is not shown.
 			sValue = UIManager.GetAttrValueTxt((long)m_OtherPlayerData.AttackSpeed, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_AttackSpeed, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_AttackSpeed, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ElemAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ElemAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ElemAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ElemDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ElemDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ElemDefence, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ElemDefence, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_HuiXinHitRate:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.HuiXinHitRate, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinHitRate, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinHitRate, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_HuiXinDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.HXDamageIncPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_HuiXinDamageIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageDec:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageDec, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageDec, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageDec, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageInc:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageInc, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageInc, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageInc, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShanBiLv:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShanBiLv, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShanBiLv, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShanBiLv, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DamageIncPercent7:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DamageIncPercent7, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent7, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DamageIncPercent7, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PMDamageDecPercent6:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PMDamageDecPercent6, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent6, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PMDamageDecPercent6, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockIncPerent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_BlockDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.BlockDecPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_BlockDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_BlockDecPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PenetrationPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PenetrationPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PenetrationPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PenetrationPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_SkillDamageDelPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageDelPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageDelPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageDelPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_DeCritical:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.DeCritical, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_DeCritical, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_DeCritical, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_AttackRecoverHp:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.AttackRecoverHp, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_AttackRecoverHp, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_AttackRecoverHp, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_SkillDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.SkillDamageIncPercent, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_SkillDamageIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XuanMingAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XuanMingDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XuanMingDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingDefence, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XuanMingDefence, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ChunYangAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ChunYangDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ChunYangDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangDefence, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ChunYangDefence, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_WuJiAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiAttack, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_WuJiDefence:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.WuJiDefence, ePropertyType);
-			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiDefence, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_WuJiDefence, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVPDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVPDamageIncPercent, EPropertyType.EProperty_ShenTongPVPDamageIncPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVPDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVPDamageIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVEDamageIncPercent1:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent1, EPropertyType.EProperty_ShenTongPVEDamageIncPercent1);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent1, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent1, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_ShenTongPVEDamageIncPercent2:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.ShenTongPVEDamageIncPercent2, EPropertyType.EProperty_ShenTongPVEDamageIncPercent2);
-			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent2, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_ShenTongPVEDamageIncPercent2, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PVPDamageIncPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageIncPercent, EPropertyType.EProperty_PVPDamageIncPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageIncPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageIncPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_PVPDamageDecPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.PVPDamageDecPercent, EPropertyType.EProperty_PVPDamageDecPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageDecPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_PVPDamageDecPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_RealmSuppressPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmSuppressPercent, EPropertyType.EProperty_RealmSuppressPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_RealmSuppressPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_RealmSuppressPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_RealmResistPercent:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.RealmResistPercent, EPropertyType.EProperty_RealmResistPercent);
-			SetPropertyIntroInfo(EPropertyType.EProperty_RealmResistPercent, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_RealmResistPercent, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuoAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoAttack, EPropertyType.EProperty_XingHuoAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuoDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuoDefense, EPropertyType.EProperty_XingHuoDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoDefense, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuoDefense, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuiAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiAttack, EPropertyType.EProperty_XingHuiAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHuiDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHuiDefense, EPropertyType.EProperty_XingHuiDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiDefense, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHuiDefense, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHunAttack:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunAttack, EPropertyType.EProperty_XingHunAttack);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunAttack, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunAttack, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		case EPropertyType.EProperty_XingHunDefense:
 			sValue = UIManager.GetAttrValueTxt(m_OtherPlayerData.XingHunDefense, EPropertyType.EProperty_XingHunDefense);
-			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunDefense, obj, isOtherPlayer: true, sValue, bShowBg);
+			SetPropertyIntroInfo(EPropertyType.EProperty_XingHunDefense, rowObj, isOtherPlayer: true, sValue, bShowBg);
 			break;
 		}
 		return sValue;
@@ -735,12 +735,12 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	/// Used for the fixed labels: the intro item goes on the label's parent so the whole row can
 	/// show the intro. Nothing happens if the property has no table row.
 	/// </summary>
-	private void SetPropertyIntroInfo(EPropertyType id, Transform obj, bool isOtherPlayer = true)
+	private void SetPropertyIntroInfo(EPropertyType id, Transform rowTrans, bool isOtherPlayer = true)
 	{
 		Tab_PropertyIntro dataById = DataInstance<Tab_PropertyIntro>.Instance.GetDataById((int)id);
 		if (dataById != null)
 		{
-			PropertyIntroItem propertyIntroItem = CheckAndAddComp<PropertyIntroItem>(obj.gameObject);
+			PropertyIntroItem propertyIntroItem = CheckAndAddComp<PropertyIntroItem>(rowTrans.gameObject);
 			propertyIntroItem.Init(dataById, isOtherPlayer);
 		}
 	}
@@ -749,12 +749,12 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	/// Used for grid rows: the formatted value and the background flag are passed in, since these
 	/// rows have no label filled beforehand.
 	/// </summary>
-	private void SetPropertyIntroInfo(EPropertyType id, GameObject obj, bool isOtherPlayer, string sValue, bool bShowBg)
+	private void SetPropertyIntroInfo(EPropertyType id, GameObject rowObj, bool isOtherPlayer, string sValue, bool bShowBg)
 	{
 		Tab_PropertyIntro dataById = DataInstance<Tab_PropertyIntro>.Instance.GetDataById((int)id);
 		if (dataById != null)
 		{
-			PropertyIntroItem propertyIntroItem = CheckAndAddComp<PropertyIntroItem>(obj);
+			PropertyIntroItem propertyIntroItem = CheckAndAddComp<PropertyIntroItem>(rowObj);
 			propertyIntroItem.Init(dataById, isOtherPlayer, sValue, bShowBg);
 		}
 	}
@@ -809,15 +809,15 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	/// </summary>
 	private void SetTabActive(GameObject go, bool bActive)
 	{
-		Transform transform = go.transform.Find("ActivityBtn");
-		if (transform != null)
+		Transform childBtn = go.transform.Find("ActivityBtn");
+		if (childBtn != null)
 		{
-			transform.gameObject.SetActive(bActive);
+			childBtn.gameObject.SetActive(bActive);
 		}
-		transform = go.transform.Find("InactiveBtn");
-		if (transform != null)
+		childBtn = go.transform.Find("InactiveBtn");
+		if (childBtn != null)
 		{
-			transform.gameObject.SetActive(!bActive);
+			childBtn.gameObject.SetActive(!bActive);
 		}
 	}
 }
