@@ -460,8 +460,8 @@ public class ChatManager
 	/// </summary>
 	public void RealAddPersonMessage(ESystemMessageType nType, object nParam1 = null, object nParam2 = null, object nParam3 = null)
 	{
-		string empty = "";
-		List<UrlData> list = MyListPool<UrlData>.Get();
+		string content = "";
+		List<UrlData> urlList = MyListPool<UrlData>.Get();
 		switch (nType)
 		{
 		case ESystemMessageType.System_Item:
@@ -469,15 +469,15 @@ public class ChatManager
 			int nItemId = (int)nParam1;
 			int nItemCount = (int)nParam2;
 			ItemTool.GetItemNameAndQuality(nItemId, out var itemColorTxt, out var nQuality2);
-			string str = ChatTool.SetTextColor(ColorManager.ItemQualityColor[nQuality2], itemColorTxt);
+			string itemName = ChatTool.SetTextColor(ColorManager.ItemQualityColor[nQuality2], itemColorTxt);
 			Tab_CommonItem dataById = DataInstance<Tab_CommonItem>.Instance.GetDataById(nItemId);
 			if (dataById != null && dataById.ClassID == 17)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2244, nItemCount, str);
+				content = StrDictionary.GetClientDictionaryString(2244, nItemCount, itemName);
 			}
 			else
 			{
-				empty = StrDictionary.GetClientDictionaryString(2214, nItemCount, str);
+				content = StrDictionary.GetClientDictionaryString(2214, nItemCount, itemName);
 			}
 			break;
 		}
@@ -491,19 +491,19 @@ public class ChatManager
 			// below use the plain template, and each combination picks its own longer one.
 			if (num12 <= 0 && num13 <= 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2215, lExp, clientDictionaryString);
+				content = StrDictionary.GetClientDictionaryString(2215, lExp, clientDictionaryString);
 			}
 			else if (num12 > 0 && num13 <= 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2216, lExp, clientDictionaryString, num12, clientDictionaryString);
+				content = StrDictionary.GetClientDictionaryString(2216, lExp, clientDictionaryString, num12, clientDictionaryString);
 			}
 			else if (num12 <= 0 && num13 > 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2224, lExp, clientDictionaryString, num13, clientDictionaryString);
+				content = StrDictionary.GetClientDictionaryString(2224, lExp, clientDictionaryString, num13, clientDictionaryString);
 			}
 			else
 			{
-				empty = StrDictionary.GetClientDictionaryString(2225, lExp, clientDictionaryString, num13, clientDictionaryString, num12, clientDictionaryString);
+				content = StrDictionary.GetClientDictionaryString(2225, lExp, clientDictionaryString, num13, clientDictionaryString, num12, clientDictionaryString);
 			}
 			break;
 		}
@@ -514,28 +514,28 @@ public class ChatManager
 			{
 				// An unknown money type adds no line at all and returns before any ChatInfo is
 				// allocated. The UrlData list taken from the pool is returned to it first.
-				MyListPool<UrlData>.Recycle(list);
+				MyListPool<UrlData>.Recycle(urlList);
 				return;
 			}
 			long lMoney = Convert.ToInt64(nParam2);
-			empty = StrDictionary.GetClientDictionaryString(2215, lMoney, moneyName);
+			content = StrDictionary.GetClientDictionaryString(2215, lMoney, moneyName);
 			break;
 		}
 		case ESystemMessageType.System_LevelUp:
 		{
 			int nLvl2 = (int)nParam1;
-			empty = StrDictionary.GetClientDictionaryString(2217, Utils.GetLvlString(nLvl2, true));
+			content = StrDictionary.GetClientDictionaryString(2217, Utils.GetLvlString(nLvl2, true));
 			break;
 		}
 		case ESystemMessageType.System_Die:
 		{
-			string text = (string)nParam1;
-			empty = StrDictionary.GetClientDictionaryString(2218, text);
+			string killerName = (string)nParam1;
+			content = StrDictionary.GetClientDictionaryString(2218, killerName);
 			break;
 		}
 		case ESystemMessageType.System_Nirvana:
 		{
-			int num = Convert.ToInt32(nParam3);
+			int costType = Convert.ToInt32(nParam3);
 			string strTime = ServerTimeHelper.GetCurDateTime().ToString("HH:mm:ss");
 			string killerName = (string)nParam1;
 			long killerGuid = (long)nParam2;
@@ -546,7 +546,7 @@ public class ChatManager
 			// by the count beyond 3.
 			if (nNirvanaCount <= 3)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
+				content = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
 			}
 			else
 			{
@@ -575,67 +575,67 @@ public class ChatManager
 			}
 			// For these two values of the third parameter, the currency name is replaced with
 			// fixed dictionary text.
-			if (num == 1)
+			if (costType == 1)
 			{
 				priceMoneyName = StrDictionary.GetClientDictionaryString(1672004);
 			}
-			else if (num == 21)
+			else if (costType == 21)
 			{
 				priceMoneyName = StrDictionary.GetClientDictionaryString(1672005);
 			}
-			empty = StrDictionary.GetClientDictionaryString(2229, strTime, killerName, nPrice.ToString(), priceMoneyName);
+			content = StrDictionary.GetClientDictionaryString(2229, strTime, killerName, nPrice.ToString(), priceMoneyName);
 			// A price of 0, either because no range matched or because the table is missing, falls
 			// back to the free-revive text.
 			if (nPrice == 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
+				content = StrDictionary.GetClientDictionaryString(2230, strTime, killerName);
 			}
 			// -1 means there is no link target. Otherwise the killer's name in the text becomes a
 			// clickable link.
 			if (killerGuid != -1)
 			{
-				UrlData item = ChatTool.CreateUrlData(killerName, empty.IndexOf(killerName), EChatUrlType.Nirvana, killerGuid.ToString());
-				list.Add(item);
+				UrlData item = ChatTool.CreateUrlData(killerName, content.IndexOf(killerName), EChatUrlType.Nirvana, killerGuid.ToString());
+				urlList.Add(item);
 			}
 			break;
 		}
 		case ESystemMessageType.System_KillUser:
 		{
-			string text7 = (string)nParam1;
-			empty = StrDictionary.GetClientDictionaryString(12101, text7);
+			string victimName = (string)nParam1;
+			content = StrDictionary.GetClientDictionaryString(12101, victimName);
 			break;
 		}
 		case ESystemMessageType.System_PkValue:
 		{
 			int nPKValue = (int)nParam1;
-			empty = StrDictionary.GetClientDictionaryString(12102, nPKValue);
+			content = StrDictionary.GetClientDictionaryString(12102, nPKValue);
 			break;
 		}
 		case ESystemMessageType.SystemShout_Pvp:
-			empty = StrDictionary.GetClientDictionaryString((int)nParam1);
+			content = StrDictionary.GetClientDictionaryString((int)nParam1);
 			break;
 		case ESystemMessageType.SystemShout_MonetLimit:
-			empty = StrDictionary.GetClientDictionaryString(int.Parse(nParam1.ToString()));
+			content = StrDictionary.GetClientDictionaryString(int.Parse(nParam1.ToString()));
 			break;
 		case ESystemMessageType.System_BaGuaLu:
 		{
 			int id = (int)nParam1;
-			empty = StrDictionary.GetClientDictionaryString(11916, id);
+			content = StrDictionary.GetClientDictionaryString(11916, id);
 			break;
 		}
 		case ESystemMessageType.SystemShout_KaPai:
 		{
-			string text4 = nParam1.ToString();
-			int num10 = (int)nParam2;
-			empty = StrDictionary.GetClientDictionaryString(2245, num10, text4);
+			string cardName = nParam1.ToString();
+			int cardCount = (int)nParam2;
+			content = StrDictionary.GetClientDictionaryString(2245, cardCount, cardName);
 			break;
 		}
 		case ESystemMessageType.SystemShout_TunShi:
 		{
-			int num7 = (int)nParam1;
-			long num8 = (long)nParam2;
-			int num9 = (int)nParam3;
-			empty = StrDictionary.GetClientDictionaryString(1669505, num7, num8, num9);
+			int equipCount = (int)nParam1;
+			long tunShiExp = (long)nParam2;
+			int curLevel = (int)nParam3;
+			content = StrDictionary.GetClientDictionaryString(1669505, equipCount, tunShiExp, curLevel);
 			break;
 		}
 		case ESystemMessageType.SystemShout_ExpGlobeType:
@@ -653,7 +653,7 @@ public class ChatManager
 			}
 			if (nDictId > 0)
 			{
-				empty = StrDictionary.GetClientDictionaryString(nDictId, lExp);
+				content = StrDictionary.GetClientDictionaryString(nDictId, lExp);
 			}
 			break;
 		}
@@ -661,12 +661,12 @@ public class ChatManager
 		ChatInfo chatInfo = m_ChatInfoPool.Alloc();
 		// An empty URL list is passed as null, because the pooled list is recycled below and must
 		// not be kept by the ChatInfo.
-		chatInfo.Init(empty, true, ((list.Count != 0) ? list : null));
+		chatInfo.Init(content, true, ((urlList.Count != 0) ? urlList : null));
 		AddChatInfoToCache(chatInfo);
 		ChatInfo chatInfo2 = m_ChatInfoPool.Alloc();
 		chatInfo2.Init(chatInfo, false);
 		m_MainChatBuffer.AddChatInfo(chatInfo2);
-		MyListPool<UrlData>.Recycle(list);
+		MyListPool<UrlData>.Recycle(urlList);
 	}
 
 	private string SetSystemSprite(string strSpriteName)
@@ -963,40 +963,40 @@ public class ChatManager
 		// The loop runs backwards so RemoveAt does not skip entries. The sound that is playing is
 		// kept even if its channel is now off. Entries whose channel is not one of the four, or is
 		// unknown, are always dropped.
-		for (int num = m_AutoPlaySoundList.Count - 1; num >= 0; num--)
+		for (int index = m_AutoPlaySoundList.Count - 1; index >= 0; index--)
 		{
-			if (m_AutoPlaySoundList[num] == m_PlayingSoundGuid)
+			if (m_AutoPlaySoundList[index] == m_PlayingSoundGuid)
 			{
 				continue;
 			}
-			switch (m_ChatSoundContain.GetChatSoundDataChannal(m_AutoPlaySoundList[num]))
+			switch (m_ChatSoundContain.GetChatSoundDataChannal(m_AutoPlaySoundList[index]))
 			{
 			case EChannalType.WORLD:
 				if (!PlayerPreferenceData.ChatAPSoundWorld)
 				{
-					m_AutoPlaySoundList.RemoveAt(num);
+					m_AutoPlaySoundList.RemoveAt(index);
 				}
 				break;
 			case EChannalType.GUILD:
 				if (!PlayerPreferenceData.ChatAPSoundGuild)
 				{
-					m_AutoPlaySoundList.RemoveAt(num);
+					m_AutoPlaySoundList.RemoveAt(index);
 				}
 				break;
 			case EChannalType.CURRENT:
 				if (!PlayerPreferenceData.ChatAPSoundCurrent)
 				{
-					m_AutoPlaySoundList.RemoveAt(num);
+					m_AutoPlaySoundList.RemoveAt(index);
 				}
 				break;
 			case EChannalType.TEAM:
 				if (!PlayerPreferenceData.ChatAPSoundTeam)
 				{
-					m_AutoPlaySoundList.RemoveAt(num);
+					m_AutoPlaySoundList.RemoveAt(index);
 				}
 				break;
 			default:
-				m_AutoPlaySoundList.RemoveAt(num);
+				m_AutoPlaySoundList.RemoveAt(index);
 				break;
 			}
 		}
@@ -1177,13 +1177,13 @@ public class ChatManager
 	{
 		if (m_KingMessage.ContainsKey(lKingGuid))
 		{
-			List<WELTATROKingMsgUnit> list = m_KingMessage[lKingGuid];
-			list.Add(vMessage);
+			List<WELTATROKingMsgUnit> messageList = m_KingMessage[lKingGuid];
+			messageList.Add(vMessage);
 			// Each king's message list keeps at most the newest 20 entries. Guids never set up
 			// through InitKingMessage are ignored.
-			if (list.Count > 20)
+			if (messageList.Count > 20)
 			{
-				list.RemoveAt(0);
+				messageList.RemoveAt(0);
 			}
 		}
 	}
