@@ -703,81 +703,81 @@ public class FriendManager
 		if (vChatInfo.Contents != null && !string.Empty.Equals(vChatInfo.Contents))
 		{
 			m_IsGetSysMsg = true;
-			string[] array = vChatInfo.Contents.Split(',');
-			switch ((EFriendSysResult)int.Parse(array[0]))
+			string[] splits = vChatInfo.Contents.Split(',');
+			switch ((EFriendSysResult)int.Parse(splits[0]))
 			{
 			case EFriendSysResult.FriendSysResult_GoOffline:
                 {
-					long key = long.Parse(array[1]);
+					long key = long.Parse(splits[1]);
 					m_FriendContainer.SetFriendIsOutLine(key);
 					OnFriendListUpdate();
 					break;
 				}
 			case EFriendSysResult.FriendSysResult_GoOnline:
 				{
-					long key = long.Parse(array[1]);
+					long key = long.Parse(splits[1]);
 					m_FriendContainer.SetFriendIsOnLine(key);
 					OnFriendListUpdate();
 					break;
 				}
 			case EFriendSysResult.FriendSysResult_AddFriend:
-				AddAddFriendMsg(array, vChatInfo);
+				AddAddFriendMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_OtherAddFriend:
 				SaveNoRead(-1L);
-				AddOtherAddFriendMsg(array, vChatInfo);
+				AddOtherAddFriendMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_SendItem:
 				SaveNoRead(-1L);
-				AddSendItemMsg(array, vChatInfo);
+				AddSendItemMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_ReceiveItem:
 				SaveNoRead(-1L);
-				AddRecItemMsg(array, vChatInfo);
+				AddRecItemMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_ReceiveGift:
 				SaveNoRead(-1L);
-				AddRecGiftMsg(array, vChatInfo);
+				AddRecGiftMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_OfflineExp:
 				SaveNoRead(-1L);
-				AddOfflineExpMsg(array, vChatInfo);
+				AddOfflineExpMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriedngSysResult_OnlineExp:
 				SaveNoRead(-1L);
-				AddOnlineExpMsg(array, vChatInfo);
+				AddOnlineExpMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_AuctionManual:
 				SaveNoRead(-1L);
-				AddAuctionManualMsg(array, vChatInfo);
+				AddAuctionManualMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_AuctionCommonItem:
 				SaveNoRead(-1L);
-				AddAuctionCommonItemMsg(array, vChatInfo);
+				AddAuctionCommonItemMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_AuctionReviewItem:
 				SaveNoRead(-1L);
-				AddAuctionReviewItem(array, vChatInfo);
+				AddAuctionReviewItem(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_AuctionRareItem:
 				SaveNoRead(-1L);
-				AddAuctionRareItem(array, vChatInfo);
+				AddAuctionRareItem(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_AuctionSoldOut:
 				SaveNoRead(-1L);
-				AddAuctionSoldOutItem(array, vChatInfo);
+				AddAuctionSoldOutItem(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_ChangeName:
 				SaveNoRead(-1L);
-				AddFriendChangeNameMsg(array, vChatInfo);
+				AddFriendChangeNameMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_ChangeGuildTip:
 				SaveNoRead(-1L);
-				AddGuildTipChangeNameMsg(array, vChatInfo);
+				AddGuildTipChangeNameMsg(splits, vChatInfo);
 				break;
 			case EFriendSysResult.FriendSysResult_JoinBangPai:
 				SaveNoRead(-1L);
-				AddJoinBangPaiMsg(array, vChatInfo);
+				AddJoinBangPaiMsg(splits, vChatInfo);
 				break;
 			}
 		}
@@ -898,13 +898,13 @@ public class FriendManager
 
 	private void AddFriendChangeNameMsg(string[] splits, ChatInfo vChatInfo)
 	{
-		List<UrlData> list = new List<UrlData>();
+		List<UrlData> urlList = new List<UrlData>();
 		string text = splits[3];
 		UrlData item = ChatTool.CreateUrlData(splits[2], 11 + text.Length, EChatUrlType.LookOtherPlayer, splits[1]);
 		string clientDictionaryString = StrDictionary.GetClientDictionaryString(2715u, text, item.ShowStr);
 		vChatInfo.Contents = clientDictionaryString;
-		list.Add(item);
-		vChatInfo.UrlData = list;
+		urlList.Add(item);
+		vChatInfo.UrlData = urlList;
 		vChatInfo.Channal = EChannalType.FRIENDSYS;
 		vChatInfo.IsMainPlayerSend = false;
 		CheckFriendSysMsg(vChatInfo);
@@ -933,26 +933,26 @@ public class FriendManager
 
 	private void AddOtherAddFriendMsg(string[] splits, ChatInfo vChatInfo)
 	{
-		List<UrlData> list = new List<UrlData>();
-		string text;
+		List<UrlData> urlList = new List<UrlData>();
+		string nameAndLevel;
 		if (IsFriend(Convert.ToInt64(splits[1])))
 		{
-			UrlData item = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
-			vChatInfo.Contents = item.ShowStr;
+			UrlData playerUrl = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
+			vChatInfo.Contents = playerUrl.ShowStr;
 			vChatInfo.Contents += StrDictionary.GetClientDictionaryString(2702u, "");
-			list.Add(item);
-			vChatInfo.UrlData = list;
+			urlList.Add(playerUrl);
+			vChatInfo.UrlData = urlList;
 		}
 		else
 		{
-			UrlData item2 = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
-			vChatInfo.Contents = item2.ShowStr;
+			UrlData playerUrl = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
+			vChatInfo.Contents = playerUrl.ShowStr;
 			vChatInfo.Contents += StrDictionary.GetClientDictionaryString(2719u);
 			UrlData urlData = ChatTool.CreateUrlData(StrDictionary.GetClientDictionaryString(2003174u), vChatInfo.Contents.Length, EChatUrlType.AddByNotFriend, splits[1], splits[2], splits[3], splits[4], splits[5]);
 			vChatInfo.Contents += urlData.ShowStr;
-			list.Add(item2);
-			list.Add(urlData);
-			vChatInfo.UrlData = list;
+			urlList.Add(playerUrl);
+			urlList.Add(urlData);
+			vChatInfo.UrlData = urlList;
 		}
 		vChatInfo.Channal = EChannalType.FRIENDSYS;
 		vChatInfo.IsMainPlayerSend = false;
@@ -963,9 +963,9 @@ public class FriendManager
 		stringBuilder.Append(Utils.GetLvlString(int.Parse(splits[3]), true));
 		stringBuilder.Append(Utils.Ji);
 		stringBuilder.Append(")");
-		text = stringBuilder.ToString();
+		nameAndLevel = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		MessageTipManager.ShowTips(2702, text);
+		MessageTipManager.ShowTips(2702, nameAndLevel);
 		CEventManager.Instance.FireEvent(EEventType.Event_SetRedPointActive);
 	}
 	private void CheckFriendSysMsg(ChatInfo vChatInfo)
@@ -988,23 +988,23 @@ public class FriendManager
 	private void AddRecItemMsg(string[] splits, ChatInfo vChatInfo)
 	{
 		long.Parse(splits[1]);
-		string text = splits[2];
+		string senderName = splits[2];
 		int goodsId = int.Parse(splits[3]);
-		int num = int.Parse(splits[4]);
+		int itemCount = int.Parse(splits[4]);
 		_ = splits[5];
-		List<UrlData> list = new List<UrlData>();
-		UrlData item = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
-		vChatInfo.Contents = item.ShowStr;
-		vChatInfo.Contents += StrDictionary.GetClientDictionaryString(2708u, "", num, "");
-		UrlData item2 = ChatTool.CreateUrlData(DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name, vChatInfo.Contents.Length, EChatUrlType.ITEM, splits[3]);
-		vChatInfo.Contents += item2.ShowStr;
-		list.Add(item);
-		list.Add(item2);
-		vChatInfo.UrlData = list;
+		List<UrlData> urlList = new List<UrlData>();
+		UrlData senderUrl = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
+		vChatInfo.Contents = senderUrl.ShowStr;
+		vChatInfo.Contents += StrDictionary.GetClientDictionaryString(2708u, "", itemCount, "");
+		UrlData itemUrl = ChatTool.CreateUrlData(DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name, vChatInfo.Contents.Length, EChatUrlType.ITEM, splits[3]);
+		vChatInfo.Contents += itemUrl.ShowStr;
+		urlList.Add(senderUrl);
+		urlList.Add(itemUrl);
+		vChatInfo.UrlData = urlList;
 		vChatInfo.Channal = EChannalType.FRIENDSYS;
 		vChatInfo.IsMainPlayerSend = false;
 		CheckFriendSysMsg(vChatInfo);
-		MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2708u, text, num, DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name));
+		MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2708u, senderName, itemCount, DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name));
 	}
 
 	private void AddOfflineExpMsg(string[] splits, ChatInfo vChatInfo)
@@ -1042,33 +1042,33 @@ public class FriendManager
 	private void AddRecGiftMsg(string[] splits, ChatInfo vChatInfo)
 	{
 		long.Parse(splits[1]);
-		string p = splits[2];
+		string senderName = splits[2];
 		int goodsId = int.Parse(splits[3]);
-		int num = int.Parse(splits[4]);
-		string text = splits[5];
-		List<UrlData> list = new List<UrlData>();
-		UrlData item = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
+		int itemCount = int.Parse(splits[4]);
+		string giftWords = splits[5];
+		List<UrlData> urlList = new List<UrlData>();
+		UrlData senderUrl = ChatTool.CreateUrlData(splits[2], 0, EChatUrlType.LookOtherPlayer, splits[1]);
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		stringBuilder.Append(item.ShowStr);
-		stringBuilder.Append(StrDictionary.GetClientDictionaryString(2708u, "", num, ""));
-		UrlData item2 = ChatTool.CreateUrlData(DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name, stringBuilder.Length, EChatUrlType.ITEM, splits[3]);
-		stringBuilder.Append(item2.ShowStr);
-		if (!string.IsNullOrEmpty(text))
+		stringBuilder.Append(senderUrl.ShowStr);
+		stringBuilder.Append(StrDictionary.GetClientDictionaryString(2708u, "", itemCount, ""));
+		UrlData itemUrl = ChatTool.CreateUrlData(DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name, stringBuilder.Length, EChatUrlType.ITEM, splits[3]);
+		stringBuilder.Append(itemUrl.ShowStr);
+		if (!string.IsNullOrEmpty(giftWords))
 		{
 			stringBuilder.Append(StrDictionary.GetClientDictionaryString(2003175u));
 			stringBuilder.Append("\"");
-			stringBuilder.Append(text);
+			stringBuilder.Append(giftWords);
 			stringBuilder.Append("\"");
 		}
 		vChatInfo.Contents = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		list.Add(item);
-		list.Add(item2);
-		vChatInfo.UrlData = list;
+		urlList.Add(senderUrl);
+		urlList.Add(itemUrl);
+		vChatInfo.UrlData = urlList;
 		vChatInfo.Channal = EChannalType.FRIENDSYS;
 		vChatInfo.IsMainPlayerSend = false;
 		CheckFriendSysMsg(vChatInfo);
-		MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2708u, p, num, DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name));
+		MessageTipManager.ShowTips(StrDictionary.GetClientDictionaryString(2708u, senderName, itemCount, DataInstance<Tab_CommonItem>.Instance.GetDataById(goodsId).Name));
 		CEventManager.Instance.FireEvent(EEventType.Event_SetRedPointActive);
 	}
 
