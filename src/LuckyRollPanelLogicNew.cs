@@ -182,26 +182,26 @@ public class LuckyRollPanelLogicNew : ComponentBase
 
 	private void SetRollItemInfo(ELuckyRollType vType)
 	{
-		List<LuckyRollItem> list = new List<LuckyRollItem>();
+		List<LuckyRollItem> rollItems = new List<LuckyRollItem>();
 		if (vType == ELuckyRollType.Type_High)
 		{
-			list = GameManager.gameManager.PlayerDataPool.HighLuckyRollInfo;
+			rollItems = GameManager.gameManager.PlayerDataPool.HighLuckyRollInfo;
 		}
 		else if (vType == ELuckyRollType.Type_Low)
 		{
-			list = GameManager.gameManager.PlayerDataPool.LowLuckyRollInfo;
+			rollItems = GameManager.gameManager.PlayerDataPool.LowLuckyRollInfo;
 		}
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < rollItems.Count; i++)
 		{
 			// Only RollId values 0 to 7 map onto the eight wheel slots; entries outside that range
 			// are ignored.
-			if (list[i].RollId >= 0 && list[i].RollId < 8)
+			if (rollItems[i].RollId >= 0 && rollItems[i].RollId < 8)
 			{
-				this.m_RollItemList[list[i].RollId].ChangeItem(new CItem
+				this.m_RollItemList[rollItems[i].RollId].ChangeItem(new CItem
 				{
-					ItemId = list[i].ItemId
+					ItemId = rollItems[i].ItemId
 				}, this.m_BitNum);
-				this.m_RollItemList[list[i].RollId].SetBtnOnClickNoneBtnAndNoneGetPath();
+				this.m_RollItemList[rollItems[i].RollId].SetBtnOnClickNoneBtnAndNoneGetPath();
 			}
 		}
 		this.m_DrawMoreTimes = UITool.GetMoreDrawTimes();
@@ -249,13 +249,13 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		this.m_LowOneNum.text = itemCountByDataId.ToString() + "/1";
 		// When the bulk count from UITool is zero or less, 100 is shown and compared against as
 		// the requirement.
-		int num = (this.m_DrawMoreTimes > 0) ? this.m_DrawMoreTimes : 100;
+		int moreDrawNeed = (this.m_DrawMoreTimes > 0) ? this.m_DrawMoreTimes : 100;
 		this.m_LowFiftyNum.color = Utils.GetColorByString("1C2832", false);
-		if (itemCountByDataId < num)
+		if (itemCountByDataId < moreDrawNeed)
 		{
 			this.m_LowFiftyNum.color = Utils.GetColorByString("FF3E3E", false);
 		}
-		this.m_LowFiftyNum.text = itemCountByDataId.ToString() + "/" + num.ToString();
+		this.m_LowFiftyNum.text = itemCountByDataId.ToString() + "/" + moreDrawNeed.ToString();
 		this.CheckItemRedPoint();
 	}
 
@@ -374,33 +374,33 @@ public class LuckyRollPanelLogicNew : ComponentBase
 	/// <summary>
 	/// Finish handler for the slow spin. It picks the landed slot from the ten-roll list when
 	/// nCount is positive, otherwise from the single roll. It fires the fly effect, then moves the
-	/// highlight effect to that slot. num stays -1 when nothing applies, and no highlight is drawn.
+	/// highlight effect to that slot. rollId stays -1 when nothing applies, and no highlight is drawn.
 	/// </summary>
 	private void ClearSlowRoll()
 	{
-		int num = -1;
+		int rollId = -1;
 		if (this.nCount > 0)
 		{
 			// nCount must be a valid index into m_TenRoll; past the end, no item flies and no slot
 			// is highlighted.
 			if (this.m_TenRoll != null && this.nCount < this.m_TenRoll.Count)
 			{
-				CItem obj = new CItem
+				CItem flyItem = new CItem
 				{
 					ItemId = this.m_TenRoll[this.nCount].ItemId
 				};
-				num = this.m_TenRoll[this.nCount].RollId;
-				CEventManager.Instance.FireEvent<CItem>(EEventType.Event_CreateItemFlyEffect, obj, null);
+				rollId = this.m_TenRoll[this.nCount].RollId;
+				CEventManager.Instance.FireEvent<CItem>(EEventType.Event_CreateItemFlyEffect, flyItem, null);
 			}
 		}
 		else if (this.m_OneRoll != null)
 		{
-			CItem obj2 = new CItem
+			CItem flyItem = new CItem
 			{
 				ItemId = this.m_OneRoll.ItemId
 			};
-			num = this.m_OneRoll.RollId;
-			CEventManager.Instance.FireEvent<CItem>(EEventType.Event_CreateItemFlyEffect, obj2, null);
+			rollId = this.m_OneRoll.RollId;
+			CEventManager.Instance.FireEvent<CItem>(EEventType.Event_CreateItemFlyEffect, flyItem, null);
 		}
 		// Earlier highlight effects are cleared on all eight slots before the new one is created,
 		// so only one slot is highlighted at a time.
@@ -408,19 +408,19 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		{
 			ComponentTools.DestroyChildrenComponents(this.m_RollItemEffectList[i].transform, this);
 		}
-		if (num >= 0 && num < 8)
+		if (rollId >= 0 && rollId < 8)
 		{
-			switch (num)
+			switch (rollId)
 			{
 			// Odd slots use a different highlight effect than even slots.
 			case 1:
 			case 3:
 			case 5:
 			case 7:
-				EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_XYXP_02", this.m_RollItemEffectList[num], 0, "BG_UI_qiyuan_01", -1, null, false);
+				EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_XYXP_02", this.m_RollItemEffectList[rollId], 0, "BG_UI_qiyuan_01", -1, null, false);
 				break;
 			default:
-				EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_XYXP_01", this.m_RollItemEffectList[num], 0, "BG_UI_qiyuan_01", -1, null, false);
+				EffectManager.Instance.CreateEffect("WSUIEffect/WS_UI_XYXP_01", this.m_RollItemEffectList[rollId], 0, "BG_UI_qiyuan_01", -1, null, false);
 				break;
 			}
 		}
@@ -448,12 +448,12 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		}
 		this.m_LowBtn.SetActive(true);
 		this.m_LowHuiBtn.SetActive(false);
-		List<CItem> list = new List<CItem>();
-		list.Clear();
+		List<CItem> showItems = new List<CItem>();
+		showItems.Clear();
 		List<int> list2 = new List<int>();
 		for (int i = 0; i < this.m_TenRoll.Count; i++)
 		{
-			list.Add(new CItem
+			showItems.Add(new CItem
 			{
 				ItemId = this.m_TenRoll[i].ItemId
 			});
@@ -465,7 +465,7 @@ public class LuckyRollPanelLogicNew : ComponentBase
 		{
 			// The result panel gets a parallel list of zeros, one per item, plus the ticket item's
 			// UseParam times 10 as a total.
-			CEventManager.Instance.FireEvent<List<CItem>, List<int>, int, int, bool>(EEventType.Event_InitLuckyRollShowPanel, list, list2, dataById3.UseParam * 10, 0, false, null);
+			CEventManager.Instance.FireEvent<List<CItem>, List<int>, int, int, bool>(EEventType.Event_InitLuckyRollShowPanel, showItems, list2, dataById3.UseParam * 10, 0, false, null);
 		}
 	}
 
@@ -492,22 +492,22 @@ public class LuckyRollPanelLogicNew : ComponentBase
 
 	private void InitRightPanel()
 	{
-		int num = 0;
+		int rowCount = 0;
 		List<Tab_LuckyRollMission> listData = DataInstance<Tab_LuckyRollMission>.Instance.ListData;
-		Transform transform = this.m_RightGrid.transform;
+		Transform gridTrans = this.m_RightGrid.transform;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			Tab_LuckyRollMission nData = listData[i];
-			// num counts only rows actually created, so the reused child index stays dense even
-			// when creation fails for a row. Rows beyond num are hidden afterwards.
-			GameObject orCreateGo = UITool.GetOrCreateGo(num, transform, this.m_RightInfo);
+			// rowCount counts only rows actually created, so the reused child index stays dense even
+			// when creation fails for a row. Rows beyond rowCount are hidden afterwards.
+			GameObject orCreateGo = UITool.GetOrCreateGo(rowCount, gridTrans, this.m_RightInfo);
 			if (!(orCreateGo == null))
 			{
 				this.CheckAndAddComp<LuckyRollMissionItemNew>(orCreateGo, true, null).InitReward(nData);
-				num++;
+				rowCount++;
 			}
 		}
-		UITool.SetChildActiveFalse(num, transform);
+		UITool.SetChildActiveFalse(rowCount, gridTrans);
 		this.m_RightGrid.Reposition();
 		this.m_RightScrollView.ResetPosition();
 		this.UpdateRightCount();
