@@ -800,9 +800,9 @@ public class WorldBossData
 		// 100 is the stamp, value % 100 the count. For example, 1234502 is stamp 12345 with count
 		// 2. When the stamp is not the current 5 AM refresh period, the count is stale and reads
 		// as 0. Counts above 99 cannot be represented.
-		int num = missionDataById / 100;
-		int num2 = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.DailyAtFive);
-		if (num != num2)
+		int savedStamp = missionDataById / 100;
+		int currentStamp = TimeCheckHelp.CheckRefreshTime(savedStamp, ERefreshType.DailyAtFive);
+		if (savedStamp != currentStamp)
 		{
 			return 0;
 		}
@@ -812,12 +812,12 @@ public class WorldBossData
 	public int GetFreeBossCanJoinCount(EMissionDataId id)
 	{
 		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(id);
-		int num = missionDataById / 100;
-		int num2 = TimeCheckHelp.CheckRefreshTime(num, ERefreshType.DailyAtFive);
+		int savedStamp = missionDataById / 100;
+		int currentStamp = TimeCheckHelp.CheckRefreshTime(savedStamp, ERefreshType.DailyAtFive);
 		// This uses the same packing as GetCount, but a stale or never-written day means a fresh
 		// allowance of 3 rather than 0. The loop in CanShowFreePersonBossRedPoint and the gate in
 		// RequestGotoWorldBoss both depend on that default.
-		if (num != num2)
+		if (savedStamp != currentStamp)
 		{
 			return 3;
 		}
