@@ -340,11 +340,11 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 		Tab_XingHunUnitBase dataById = DataInstance<Tab_XingHunUnitBase>.Instance.GetDataById(xingHunSelectId);
 		if (dataById != null)
 		{
-			CItem equip2 = new CItem
+			CItem wingItem = new CItem
 			{
 				ItemId = dataById.ItemId
 			};
-			m_ItemCtrlWing.ChangeItem(equip2, m_BitNum, 9);
+			m_ItemCtrlWing.ChangeItem(wingItem, m_BitNum, 9);
 		}
 	}
 
@@ -354,17 +354,17 @@ public class OtherPlayerPropertyUILogic : ComponentBase
 	/// </summary>
 	private UIItemCtrl ChangeEquipCtrl(EEquipPoint point, CItem equip)
 	{
-		UIItemCtrl uIItemCtrl = null;
+		UIItemCtrl updatedCtrl = null;
 		if (m_EquipDic.ContainsKey(point))
 		{
-			UIItemCtrl uIItemCtrl2 = m_EquipDic[point];
-			if (uIItemCtrl2 != null)
+			UIItemCtrl slotCtrl = m_EquipDic[point];
+			if (slotCtrl != null)
 			{
-				uIItemCtrl2.ChangeItem(equip, m_BitNum);
-				uIItemCtrl = uIItemCtrl2;
+				slotCtrl.ChangeItem(equip, m_BitNum);
+				updatedCtrl = slotCtrl;
 			}
 		}
-		return uIItemCtrl;
+		return updatedCtrl;
 	}
 
 	private void SetPlayerEquipCItem(CItem equip, int equip_id)
