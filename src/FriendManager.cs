@@ -459,8 +459,8 @@ public class FriendManager
 		}
 		if (vWeltatroFriendUnitList.Count > 0)
 		{
-			FriendUnit friendUnit2 = new FriendUnit(vWeltatroFriendUnitList[0]);
-			m_FriendContainer.AddRecent(friendUnit2);
+			FriendUnit recentFriend = new FriendUnit(vWeltatroFriendUnitList[0]);
+			m_FriendContainer.AddRecent(recentFriend);
 			OnRecentListUpdate();
 		}
 	}
@@ -618,9 +618,9 @@ public class FriendManager
 		else
 		{
 			m_ChatTimeDict.Add(otherGuid, vChatInfo.SendTime);
-			ChatInfo newChatInfo2 = ChatTool.AllocChat();
-			newChatInfo2.Init(vChatInfo, true);
-			value.AddChatInfo(newChatInfo2);
+			ChatInfo newChatInfo = ChatTool.AllocChat();
+			newChatInfo.Init(vChatInfo, true);
+			value.AddChatInfo(newChatInfo);
 		}
 		value.AddChatInfo(vChatInfo);
 		SaveFriendChat();
@@ -1116,31 +1116,31 @@ public class FriendManager
 		for (int i = 0; i < RecentList.Count; i++)
 		{
 			FriendUnit friendUnit = RecentList[i];
-			JsonData jsonData2 = new JsonData();
-			jsonData2["Group"] = friendUnit.Group;
-			jsonData2["Type"] = friendUnit.Type;
-			jsonData2["FriendPoint"] = friendUnit.FriendPoint;
-			jsonData2["Guid"] = friendUnit.Guid;
-			jsonData2["Level"] = friendUnit.Level;
-			jsonData2["MenPai"] = friendUnit.Menpai;
-			jsonData2["Name"] = friendUnit.Name;
-			jsonData2["Portrait"] = friendUnit.Portrait;
-			jsonData2["GulidId"] = friendUnit.GulidId;
-			jsonData2["IsOnLine"] = friendUnit.IsOnline;
-			jsonData2["ObjId"] = friendUnit.ObjId;
-			jsonData2["IsVerrf"] = friendUnit.IsVerif;
-			jsonData2["GuildName"] = friendUnit.GuildName;
-			jsonData2["Vip"] = 0;
+			JsonData entryJson = new JsonData();
+			entryJson["Group"] = friendUnit.Group;
+			entryJson["Type"] = friendUnit.Type;
+			entryJson["FriendPoint"] = friendUnit.FriendPoint;
+			entryJson["Guid"] = friendUnit.Guid;
+			entryJson["Level"] = friendUnit.Level;
+			entryJson["MenPai"] = friendUnit.Menpai;
+			entryJson["Name"] = friendUnit.Name;
+			entryJson["Portrait"] = friendUnit.Portrait;
+			entryJson["GulidId"] = friendUnit.GulidId;
+			entryJson["IsOnLine"] = friendUnit.IsOnline;
+			entryJson["ObjId"] = friendUnit.ObjId;
+			entryJson["IsVerrf"] = friendUnit.IsVerif;
+			entryJson["GuildName"] = friendUnit.GuildName;
+			entryJson["Vip"] = 0;
 			if (friendUnit.RealmLvl == 0)
 			{
-				jsonData2["RealmLvl"] = 1;
+				entryJson["RealmLvl"] = 1;
 			}
 			else
 			{
-				jsonData2["RealmLvl"] = friendUnit.RealmLvl;
+				entryJson["RealmLvl"] = friendUnit.RealmLvl;
 			}
-			jsonData2["Sex"] = friendUnit.Sex;
-			jsonData[friendUnit.Guid.ToString()] = jsonData2;
+			entryJson["Sex"] = friendUnit.Sex;
+			jsonData[friendUnit.Guid.ToString()] = entryJson;
 		}
 		PlayerPreferenceData.FriendRecentList = jsonData.ToJson();
 	}
@@ -1240,10 +1240,10 @@ public class FriendManager
 			int nIndex = 0;
 			foreach (long key in m_NoReadCountDict.Keys)
 			{
-				JsonData jsonData2 = new JsonData();
-				jsonData2["Guid"] = key;
-				jsonData2["Count"] = m_NoReadCountDict[key];
-				jsonData[nIndex.ToString()] = jsonData2;
+				JsonData entryJson = new JsonData();
+				entryJson["Guid"] = key;
+				entryJson["Count"] = m_NoReadCountDict[key];
+				jsonData[nIndex.ToString()] = entryJson;
 				nIndex++;
 			}
 			PlayerPreferenceData.NoReadCountDict = jsonData.ToJson();
