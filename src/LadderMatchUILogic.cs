@@ -231,18 +231,18 @@ public class LadderMatchUILogic : ComponentBase
 		{
 			// Portrait id keeps the tens of the sect value and adds 1 for sex 2, e.g. MenPai 37
 			// with sex 2 gives zhuanzhi_31.
-			int num = mainPlayer.MenPai / 10 * 10;
+			int portraitId = mainPlayer.MenPai / 10 * 10;
 			if (GameManager.gameManager.PlayerDataPool.AttrData.Sex == 2)
 			{
-				num++;
+				portraitId++;
 			}
-			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + num, m_MyTexture));
+			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + portraitId, m_MyTexture));
 			m_MyName.text = mainPlayer.BaseAttr.RoleName;
 		}
 		// The server letter is picked at random each time, so it can differ between openings.
-		int num2 = RandomHelper.Instance.Range(0, serverArr.Length);
-		string text = serverArr[num2];
-		m_MyServerName.text = StrDictionary.GetClientDictionaryString(71308, text);
+		int serverIndex = RandomHelper.Instance.Range(0, serverArr.Length);
+		string serverLetter = serverArr[serverIndex];
+		m_MyServerName.text = StrDictionary.GetClientDictionaryString(71308, serverLetter);
 		// Above level 350 the label shows only the excess (level 362 shows "12") and the extra
 		// marker object is turned on.
 		if (350 < GameManager.gameManager.PlayerDataPool.AttrData.Level)
@@ -256,11 +256,11 @@ public class LadderMatchUILogic : ComponentBase
 			m_MyDianFenObj.SetActive(value: false);
 		}
 		m_TotalCount.text = LadderData.CombatCount.ToString();
-		int num3 = 0;
+		int winRate = 0;
 		// Win rate uses integer division and is truncated, e.g. 7 wins of 9 shows 77%; zero
 		// combats shows 0% rather than dividing by zero.
-		num3 = ((LadderData.CombatCount != 0) ? (LadderData.CombatWinCount * 100 / LadderData.CombatCount) : 0);
-		m_WinRate.text = num3 + "%";
+		winRate = ((LadderData.CombatCount != 0) ? (LadderData.CombatWinCount * 100 / LadderData.CombatCount) : 0);
+		m_WinRate.text = winRate + "%";
 		m_WinCount.text = LadderData.WinCount.ToString();
 		Tab_Ladder vNext = null;
 		Tab_Ladder curLadder = GetCurLadder(out vNext);
@@ -279,23 +279,23 @@ public class LadderMatchUILogic : ComponentBase
 		}
 		// Bar fill is progress between the current tier's threshold and the next one's, e.g.
 		// thresholds 100 and 200 with score 150 give 0.5.
-		float result = 0f;
+		float barFill = 0f;
 		if (curLadder.ID == 1)
 		{
 			// Tier 1 measures from zero instead of from its own threshold. Both branches read
 			// vNext, so they rely on GetCurLadder setting it.
-			result = (float)LadderData.Score / (float)vNext.JiFen;
+			barFill = (float)LadderData.Score / (float)vNext.JiFen;
 		}
 		else
 		{
-			result = (float)(LadderData.Score - curLadder.JiFen) / (float)(vNext.JiFen - curLadder.JiFen);
+			barFill = (float)(LadderData.Score - curLadder.JiFen) / (float)(vNext.JiFen - curLadder.JiFen);
 		}
 		// The fill is clamped to at least 0.11 so the bar never looks empty.
-		if (result < 0.11f)
+		if (barFill < 0.11f)
 		{
-			result = 0.11f;
+			barFill = 0.11f;
 		}
-		m_BarIcon.fillAmount = result;
+		m_BarIcon.fillAmount = barFill;
 	}
 
 	private Tab_Ladder GetCurLadder(out Tab_Ladder vNext)
@@ -303,18 +303,18 @@ public class LadderMatchUILogic : ComponentBase
 		vNext = null;
 		int score = LadderData.Score;
 		List<Tab_Ladder> listData = DataInstance<Tab_Ladder>.Instance.ListData;
-		Tab_Ladder tab_Ladder = null;
-		int num = 0;
+		Tab_Ladder lastRow = null;
+		int rowCount = 0;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			num++;
+			rowCount++;
 			if (listData[i].ID >= 31)
 			{
 				break;
 			}
-			Tab_Ladder tab_Ladder2 = (vNext = listData[i]);
-			tab_Ladder = tab_Ladder2;
-			if (tab_Ladder2.JiFen > score)
+			Tab_Ladder row = (vNext = listData[i]);
+			lastRow = row;
+			if (row.JiFen > score)
 			{
 				break;
 			}
@@ -322,11 +322,11 @@ public class LadderMatchUILogic : ComponentBase
 		// If the first row already exceeds the score, or every row was walked, the last row
 		// examined is returned directly; otherwise the tier is looked up by its count-based ID,
 		// which assumes table IDs run 1, 2, 3, ... matching the rows.
-		if (num == 1 || num == DataInstance<Tab_Ladder>.Instance.ListData.Count)
+		if (rowCount == 1 || rowCount == DataInstance<Tab_Ladder>.Instance.ListData.Count)
 		{
-			return tab_Ladder;
+			return lastRow;
 		}
-		return DataInstance<Tab_Ladder>.Instance.GetDataById(num - 1);
+		return DataInstance<Tab_Ladder>.Instance.GetDataById(rowCount - 1);
 	}
 
 	private void UpdateLadderTargetInfo()
@@ -341,24 +341,24 @@ public class LadderMatchUILogic : ComponentBase
 		{
 			m_TargetServerName.text = "";
 			RandomHelper.Instance.Range(0, serverArr.Length);
-			int num2 = ladderMatchData.TargetProfession / 10 * 10;
+			int portraitId = ladderMatchData.TargetProfession / 10 * 10;
 			if (ladderMatchData.TargetSex == 2)
 			{
-				num2++;
+				portraitId++;
 			}
-			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + num2, m_TargetTexture));
+			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + portraitId, m_TargetTexture));
 		}
 		else
 		{
-			int num3 = RandomHelper.Instance.Range(0, serverArr.Length);
-			string text = serverArr[num3];
-			m_TargetServerName.text = StrDictionary.GetClientDictionaryString(71308, text);
-			int num4 = ladderMatchData.TargetProfession / 10 * 10;
+			int serverIndex = RandomHelper.Instance.Range(0, serverArr.Length);
+			string serverLetter = serverArr[serverIndex];
+			m_TargetServerName.text = StrDictionary.GetClientDictionaryString(71308, serverLetter);
+			int portraitId = ladderMatchData.TargetProfession / 10 * 10;
 			if (ladderMatchData.TargetSex == 2)
 			{
-				num4++;
+				portraitId++;
 			}
-			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + num4, m_TargetTexture));
+			GameManager.gameManager.ABManager.AddLoadTask(new TexutrueLoadTask("Texture/ZhuanZhi/zhuanzhi_" + portraitId, m_TargetTexture));
 		}
 		m_TargetName.text = StrDictionary.GetClientDictionaryString(71005) + ladderMatchData.TargetName;
 		m_TargetLevel.gameObject.SetActive(value: false);
@@ -369,28 +369,28 @@ public class LadderMatchUILogic : ComponentBase
 		Tab_CopySceneLimit dataById = DataInstance<Tab_CopySceneLimit>.Instance.GetDataById(55);
 		// Each counter packs the refresh day and a count as day*100 + count; a count stored before
 		// today's 5:00 refresh is treated as 0.
-		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
-		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.BuyAttendTimesMDID);
-		int missionDataById3 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.UseItemAddCountID);
-		int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
-		int num2 = 0;
-		int num3 = 0;
-		int num4 = 0;
-		num3 = ((missionDataById / 100 != num) ? 0 : (missionDataById % 100));
-		num2 = ((missionDataById2 / 100 != num) ? 0 : (missionDataById2 % 100));
-		num4 = ((missionDataById3 / 100 != num) ? 0 : (missionDataById3 % 100));
+		int usedPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
+		int boughtPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.BuyAttendTimesMDID);
+		int itemAddPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.UseItemAddCountID);
+		int refreshDay = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
+		int boughtCount = 0;
+		int usedCount = 0;
+		int itemAddCount = 0;
+		usedCount = ((usedPacked / 100 != refreshDay) ? 0 : (usedPacked % 100));
+		boughtCount = ((boughtPacked / 100 != refreshDay) ? 0 : (boughtPacked % 100));
+		itemAddCount = ((itemAddPacked / 100 != refreshDay) ? 0 : (itemAddPacked % 100));
 		// Entries left are 10 free plus bought plus item-granted, minus used, e.g. 2 bought, 1
 		// from items, 5 used gives 8/13.
-		int num5 = 10 + num2 + num4 - num3;
-		if (num5 > 0)
+		int leftCount = 10 + boughtCount + itemAddCount - usedCount;
+		if (leftCount > 0)
 		{
-			m_JoinCountLimit.text = "[FCFFCEFF]" + num5 + "/" + (10 + num2 + num4);
+			m_JoinCountLimit.text = "[FCFFCEFF]" + leftCount + "/" + (10 + boughtCount + itemAddCount);
 		}
 		else
 		{
 			// When no entries remain the remaining count is colored red while the total keeps the
 			// normal color.
-			m_JoinCountLimit.text = "[ff0a0a]" + num5 + "[FCFFCEFF]/" + (10 + num2 + num4);
+			m_JoinCountLimit.text = "[ff0a0a]" + leftCount + "[FCFFCEFF]/" + (10 + boughtCount + itemAddCount);
 		}
 	}
 
@@ -398,16 +398,16 @@ public class LadderMatchUILogic : ComponentBase
 	{
 		// Indexes 0-5 show the next background and advance; index 6 shows the defend background
 		// and wraps back to 0, so the seven images repeat in order.
-		int num = m_nTextureIndex % 7;
-		if (num >= 0 && num <= 5)
+		int bgIndex = m_nTextureIndex % 7;
+		if (bgIndex >= 0 && bgIndex <= 5)
 		{
-			m_EffectTexture.spriteName = m_TextureBgNames[num];
+			m_EffectTexture.spriteName = m_TextureBgNames[bgIndex];
 			OnTextureLoad();
 			m_nTextureIndex++;
 		}
-		else if (num == 6)
+		else if (bgIndex == 6)
 		{
-			m_EffectTexture.spriteName = m_TextureBgNames[num];
+			m_EffectTexture.spriteName = m_TextureBgNames[bgIndex];
 			m_nTextureIndex = 0;
 			OnTextureLoad();
 		}
@@ -451,19 +451,19 @@ public class LadderMatchUILogic : ComponentBase
 		else
 		{
 			Tab_CopySceneLimit dataById = DataInstance<Tab_CopySceneLimit>.Instance.GetDataById(55);
-			int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
-			int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.BuyAttendTimesMDID);
-			int missionDataById3 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.UseItemAddCountID);
-			int num = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
-			int num2 = 0;
-			int num3 = 0;
-			int num4 = 0;
-			num3 = ((missionDataById / 100 != num) ? 0 : (missionDataById % 100));
-			num2 = ((missionDataById2 / 100 != num) ? 0 : (missionDataById2 % 100));
-			num4 = ((missionDataById3 / 100 != num) ? 0 : (missionDataById3 % 100));
+			int usedPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.MDId);
+			int boughtPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.BuyAttendTimesMDID);
+			int itemAddPacked = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)dataById.UseItemAddCountID);
+			int refreshDay = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
+			int boughtCount = 0;
+			int usedCount = 0;
+			int itemAddCount = 0;
+			usedCount = ((usedPacked / 100 != refreshDay) ? 0 : (usedPacked % 100));
+			boughtCount = ((boughtPacked / 100 != refreshDay) ? 0 : (boughtPacked % 100));
+			itemAddCount = ((itemAddPacked / 100 != refreshDay) ? 0 : (itemAddPacked % 100));
 			// Same entry formula as InitCount; matching starts only while at least one entry is
 			// left.
-			if (10 + num2 + num4 - num3 > 0)
+			if (10 + boughtCount + itemAddCount - usedCount > 0)
 			{
 				m_TargetTexture.gameObject.SetActive(value: false);
 				m_EffectRoot.SetActive(value: true);
@@ -484,7 +484,7 @@ public class LadderMatchUILogic : ComponentBase
 				return;
 			}
 			// With no entries left, 15 or more used picks a different tip from the lower case.
-			if (num3 >= 15)
+			if (usedCount >= 15)
 			{
 				MessageTipManager.ShowTips(1662279);
 				return;
