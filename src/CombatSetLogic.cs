@@ -286,17 +286,17 @@ public class CombatSetLogic : ComponentBase
 			// Mathf.RoundToInt rounds exact halves to the even neighbour, and the clamp then keeps
 			// the stored value in 1..99. A slider at 0.004 gives 0, which becomes 1; a slider at
 			// 0.996 gives 100, which becomes 99. So the stored threshold is never 0% or 100%.
-			int num = Mathf.RoundToInt(this.m_HpSlider.value * 100f);
-			if (num < 1)
+			int hpPercent = Mathf.RoundToInt(this.m_HpSlider.value * 100f);
+			if (hpPercent < 1)
 			{
-				num = 1;
+				hpPercent = 1;
 			}
-			if (num > 99)
+			if (hpPercent > 99)
 			{
-				num = 99;
+				hpPercent = 99;
 			}
-			this.m_HpPercent.text = num.ToString() + "%";
-			GameManager.gameManager.GameSettingManager.SetHupUsedPercent(num);
+			this.m_HpPercent.text = hpPercent.ToString() + "%";
+			GameManager.gameManager.GameSettingManager.SetHupUsedPercent(hpPercent);
 		}
 	}
 
@@ -571,8 +571,8 @@ public class CombatSetLogic : ComponentBase
 	{
 		// Visibility of the star soul slot follows whether the skill is learnt, independently of
 		// the icon logic.
-		bool flag = GameManager.gameManager.PlayerDataPool.XingHunData.IsStarSoulSkillLearn();
-		this.m_Skill_6.SetActive(flag);
+		bool skillLearnt = GameManager.gameManager.PlayerDataPool.XingHunData.IsStarSoulSkillLearn();
+		this.m_Skill_6.SetActive(skillLearnt);
 	}
 
 	/// <summary>
@@ -581,34 +581,34 @@ public class CombatSetLogic : ComponentBase
 	/// </summary>
 	private void SetSkillIcon(int nIndex, string vIcon)
 	{
-		UISprite uisprite = null;
+		UISprite iconSprite = null;
 		switch (nIndex)
 		{
 		case 1:
-			uisprite = this.m_Skill_1.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_1.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 2:
-			uisprite = this.m_Skill_2.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_2.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 3:
-			uisprite = this.m_Skill_3.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_3.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 4:
-			uisprite = this.m_Skill_4.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_4.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 5:
-			uisprite = this.m_Skill_5.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_5.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 6:
-			uisprite = this.m_Skill_6.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_6.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		case 7:
-			uisprite = this.m_Skill_7.transform.Find("SkillIcon").GetComponent<UISprite>();
+			iconSprite = this.m_Skill_7.transform.Find("SkillIcon").GetComponent<UISprite>();
 			break;
 		}
-		if (uisprite != null)
+		if (iconSprite != null)
 		{
-			UIManager.SetSkillIcon(uisprite, vIcon, 0);
+			UIManager.SetSkillIcon(iconSprite, vIcon, 0);
 		}
 	}
 
@@ -622,20 +622,20 @@ public class CombatSetLogic : ComponentBase
 		// relies on running once per instance.
 		for (int i = 0; i < 6; i++)
 		{
-			int num = GameManager.gameManager.PlayerDataPool.MenPaiSkills[i];
-			bool flag = true;
+			int baseSkillId = GameManager.gameManager.PlayerDataPool.MenPaiSkills[i];
+			bool noVariantOwned = true;
 			List<int> shenTongList = GameManager.gameManager.PlayerDataPool.GetShenTongList();
 			for (int j = 0; j < shenTongList.Count; j++)
 			{
-				if (shenTongList[j] / 100 == num / 100)
+				if (shenTongList[j] / 100 == baseSkillId / 100)
 				{
 					this.m_OwnUsedSkills.Add(shenTongList[j]);
-					flag = false;
+					noVariantOwned = false;
 				}
 			}
-			if (flag)
+			if (noVariantOwned)
 			{
-				this.m_OwnUsedSkills.Add(num);
+				this.m_OwnUsedSkills.Add(baseSkillId);
 			}
 		}
 		List<int> menPaiSkills = GameManager.gameManager.PlayerDataPool.MenPaiSkills;
@@ -643,21 +643,21 @@ public class CombatSetLogic : ComponentBase
 		// above 7.
 		for (int k = 1; k < menPaiSkills.Count; k++)
 		{
-			Tab_SkillEx dataById = DataInstance<Tab_SkillEx>.Instance.GetDataById(menPaiSkills[k]);
-			if (dataById == null)
+			Tab_SkillEx skillExTab = DataInstance<Tab_SkillEx>.Instance.GetDataById(menPaiSkills[k]);
+			if (skillExTab == null)
 			{
 				LogModule.ErrorLog("Tab_SkillEx表中不存在id:" + menPaiSkills[k].ToString(), Array.Empty<object>());
 			}
 			else
 			{
-				Tab_SkillBase dataById2 = DataInstance<Tab_SkillBase>.Instance.GetDataById(dataById.BaseId);
-				if (dataById2 == null)
+				Tab_SkillBase skillBaseTab = DataInstance<Tab_SkillBase>.Instance.GetDataById(skillExTab.BaseId);
+				if (skillBaseTab == null)
 				{
-					LogModule.ErrorLog("Tab_SkillBase表中不存在id:" + dataById.BaseId.ToString(), Array.Empty<object>());
+					LogModule.ErrorLog("Tab_SkillBase表中不存在id:" + skillExTab.BaseId.ToString(), Array.Empty<object>());
 				}
 				else if (this.m_OwnUsedSkills.Contains(menPaiSkills[k]))
 				{
-					this.SetSkillIcon(k, dataById2.Icon);
+					this.SetSkillIcon(k, skillBaseTab.Icon);
 				}
 				else
 				{
@@ -675,23 +675,23 @@ public class CombatSetLogic : ComponentBase
 		if (this.WarPetData.SelectId > 0L)
 		{
 			List<WELTATROWarPetSkillData> warPetSkillData = this.WarPetData.GetWarPetSkillData(this.WarPetData.SelectId);
-			WELTATROWarPetSkillData smdwarPetSkillData = null;
+			WELTATROWarPetSkillData warPetSkill = null;
 			// Keeps the last entry with Component 0, not the first.
 			for (int i = 0; i < warPetSkillData.Count; i++)
 			{
 				if (warPetSkillData[i].Component == 0)
 				{
-					smdwarPetSkillData = warPetSkillData[i];
+					warPetSkill = warPetSkillData[i];
 				}
 			}
-			if (smdwarPetSkillData != null)
+			if (warPetSkill != null)
 			{
 				this.m_Skill_7.SetActive(true);
-				Transform transform = this.m_Skill_7.transform.Find("SkillIcon");
-				if (transform != null)
+				Transform iconTrans = this.m_Skill_7.transform.Find("SkillIcon");
+				if (iconTrans != null)
 				{
-					Tab_WarPetSkill dataById = DataInstance<Tab_WarPetSkill>.Instance.GetDataById(smdwarPetSkillData.SkillTabId);
-					UIManager.SetSkillIcon(transform.GetComponent<UISprite>(), dataById.Icon, 0);
+					Tab_WarPetSkill warPetSkillTab = DataInstance<Tab_WarPetSkill>.Instance.GetDataById(warPetSkill.SkillTabId);
+					UIManager.SetSkillIcon(iconTrans.GetComponent<UISprite>(), warPetSkillTab.Icon, 0);
 				}
 			}
 		}
@@ -706,35 +706,35 @@ public class CombatSetLogic : ComponentBase
 			return;
 		}
 		int menPai = GameManager.gameManager.PlayerDataPool.AttrData.MenPai;
-		Tab_OccupationBase dataById = DataInstance<Tab_OccupationBase>.Instance.GetDataById(menPai);
-		if (dataById == null)
+		Tab_OccupationBase occupationTab = DataInstance<Tab_OccupationBase>.Instance.GetDataById(menPai);
+		if (occupationTab == null)
 		{
 			return;
 		}
-		int starSoulSkillId = dataById.StarSoulSkillId;
-		Tab_SkillEx dataById2 = DataInstance<Tab_SkillEx>.Instance.GetDataById(starSoulSkillId);
-		if (dataById2 == null)
+		int starSoulSkillId = occupationTab.StarSoulSkillId;
+		Tab_SkillEx skillExTab = DataInstance<Tab_SkillEx>.Instance.GetDataById(starSoulSkillId);
+		if (skillExTab == null)
 		{
 			return;
 		}
 		List<WELTATROZhuanJingUnitData> zhuanJingList = GameManager.gameManager.PlayerDataPool.XingHunData.ZhuanJingList;
-		bool flag = false;
+		bool entryFound = false;
 		if (zhuanJingList != null)
 		{
 			for (int i = 0; i < zhuanJingList.Count; i++)
 			{
-				WELTATROZhuanJingUnitData smdzhuanJingUnitData = zhuanJingList[i];
+				WELTATROZhuanJingUnitData zhuanJingUnit = zhuanJingList[i];
 				// The star soul entry id is derived from the class: menPai / 10 * 100 + 1. For
 				// example, menPai 23 gives 201.
-				if (smdzhuanJingUnitData != null && smdzhuanJingUnitData.Id == menPai / 10 * 100 + 1)
+				if (zhuanJingUnit != null && zhuanJingUnit.Id == menPai / 10 * 100 + 1)
 				{
-					flag = true;
+					entryFound = true;
 					break;
 				}
 			}
-			if (flag)
+			if (entryFound)
 			{
-				this.SetSkillIcon(6, dataById2.Icon);
+				this.SetSkillIcon(6, skillExTab.Icon);
 			}
 		}
 	}
@@ -746,68 +746,68 @@ public class CombatSetLogic : ComponentBase
 	/// </summary>
 	private int GetByteOfSkillSymbol(int i)
 	{
-		int num;
+		int digit;
 		switch (i)
 		{
 		case 0:
-			num = this.SkillUsedSymbolNum % 10;
+			digit = this.SkillUsedSymbolNum % 10;
 			break;
 		case 1:
-			num = this.SkillUsedSymbolNum % 100 / 10;
+			digit = this.SkillUsedSymbolNum % 100 / 10;
 			break;
 		case 2:
-			num = this.SkillUsedSymbolNum % 1000 / 100;
+			digit = this.SkillUsedSymbolNum % 1000 / 100;
 			break;
 		case 3:
-			num = this.SkillUsedSymbolNum % 10000 / 1000;
+			digit = this.SkillUsedSymbolNum % 10000 / 1000;
 			break;
 		case 4:
-			num = this.SkillUsedSymbolNum % 100000 / 10000;
+			digit = this.SkillUsedSymbolNum % 100000 / 10000;
 			break;
 		case 5:
-			num = this.SkillUsedSymbolNum / 100000;
+			digit = this.SkillUsedSymbolNum / 100000;
 			break;
 		default:
-			num = 1;
+			digit = 1;
 			break;
 		}
-		return num;
+		return digit;
 	}
 
 	private int GetUsedSkillValueSymbolByMenPai()
 	{
-		int num = 0;
+		int symbolValue = 0;
 		// Only role slots 0–3 have a stored value. Any other slot yields 0.
 		switch (GameManager.gameManager.SelectRoleNum)
 		{
 		case 0:
-			num = PlayerPreferenceData.UsedSkillValueSymbolJL;
+			symbolValue = PlayerPreferenceData.UsedSkillValueSymbolJL;
 			break;
 		case 1:
-			num = PlayerPreferenceData.UsedSkillValueSymbolLX;
+			symbolValue = PlayerPreferenceData.UsedSkillValueSymbolLX;
 			break;
 		case 2:
-			num = PlayerPreferenceData.UsedSkillValueSymbolQM;
+			symbolValue = PlayerPreferenceData.UsedSkillValueSymbolQM;
 			break;
 		case 3:
-			num = PlayerPreferenceData.UsedSkillValueSymbolQL;
+			symbolValue = PlayerPreferenceData.UsedSkillValueSymbolQL;
 			break;
 		}
-		return num;
+		return symbolValue;
 	}
 
 	private string GetUsedSTIconName(int skillId)
 	{
-		string result = null;
+		string iconName = null;
 		for (int i = 0; i < this.m_OwnUsedSkills.Count; i++)
 		{
 			if (this.m_OwnUsedSkills[i] / 100 == skillId / 100)
 			{
-				result = DataInstance<Tab_SkillEx>.Instance.GetDataById(this.m_OwnUsedSkills[i]).Icon;
+				iconName = DataInstance<Tab_SkillEx>.Instance.GetDataById(this.m_OwnUsedSkills[i]).Icon;
 				break;
 			}
 		}
-		return result;
+		return iconName;
 	}
 
 	/// <summary>
@@ -815,19 +815,19 @@ public class CombatSetLogic : ComponentBase
 	/// </summary>
 	private void SetSelectFalse(GameObject vObj)
 	{
-		GameObject gameObject = vObj.transform.GetChild(0).gameObject;
-		if (gameObject.activeSelf)
+		GameObject selectMark = vObj.transform.GetChild(0).gameObject;
+		if (selectMark.activeSelf)
 		{
-			gameObject.SetActive(false);
+			selectMark.SetActive(false);
 		}
 	}
 
 	private void SetSelectTrue(GameObject vObj)
 	{
-		GameObject gameObject = vObj.transform.GetChild(0).gameObject;
-		if (!gameObject.activeSelf)
+		GameObject selectMark = vObj.transform.GetChild(0).gameObject;
+		if (!selectMark.activeSelf)
 		{
-			gameObject.SetActive(true);
+			selectMark.SetActive(true);
 		}
 	}
 
@@ -872,16 +872,16 @@ public class CombatSetLogic : ComponentBase
 
 	private void InitAutoDropItem()
 	{
-		bool gjsParam = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_WhileEquip);
-		this.UpdateDropBtn(this.m_WhileBtn, gjsParam);
-		bool gjsParam2 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_BlueAndMoreEquip);
-		this.UpdateDropBtn(this.m_BlueBtn, gjsParam2);
-		bool gjsParam3 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Diamond);
-		this.UpdateDropBtn(this.m_DiamondBtn, gjsParam3);
-		bool gjsParam4 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Medicine);
-		this.UpdateDropBtn(this.m_YaoBtn, gjsParam4);
-		bool gjsParam5 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Other);
-		this.UpdateDropBtn(this.m_OtherBtn, gjsParam5);
+		bool whiteEquipOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_WhileEquip);
+		this.UpdateDropBtn(this.m_WhileBtn, whiteEquipOpen);
+		bool blueEquipOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_BlueAndMoreEquip);
+		this.UpdateDropBtn(this.m_BlueBtn, blueEquipOpen);
+		bool diamondOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Diamond);
+		this.UpdateDropBtn(this.m_DiamondBtn, diamondOpen);
+		bool medicineOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Medicine);
+		this.UpdateDropBtn(this.m_YaoBtn, medicineOpen);
+		bool otherOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Other);
+		this.UpdateDropBtn(this.m_OtherBtn, otherOpen);
 	}
 
 	private void UpdateDropBtn(GameObject vBtn, bool bSet)
@@ -903,40 +903,40 @@ public class CombatSetLogic : ComponentBase
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
 		if (vObj == this.m_WhileBtn)
 		{
-			bool flag = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_WhileEquip);
-			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_WhileEquip, !flag);
+			bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_WhileEquip);
+			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_WhileEquip, !isOpen);
 			return;
 		}
 		if (vObj == this.m_BlueBtn)
 		{
-			bool flag2 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_BlueAndMoreEquip);
-			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_BlueAndMoreEquip, !flag2);
+			bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_BlueAndMoreEquip);
+			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_BlueAndMoreEquip, !isOpen);
 			return;
 		}
 		if (vObj == this.m_DiamondBtn)
 		{
-			bool flag3 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Diamond);
-			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Diamond, !flag3);
+			bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Diamond);
+			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Diamond, !isOpen);
 			return;
 		}
 		if (vObj == this.m_YaoBtn)
 		{
-			bool flag4 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Medicine);
-			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Medicine, !flag4);
+			bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Medicine);
+			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Medicine, !isOpen);
 			return;
 		}
 		if (vObj == this.m_OtherBtn)
 		{
-			bool flag5 = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Other);
-			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Other, !flag5);
+			bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_Other);
+			GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_Other, !isOpen);
 		}
 	}
 
 	public void DropItemSwitchBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		bool flag = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoDropItem);
-		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoDropItem, !flag);
+		bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoDropItem);
+		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoDropItem, !isOpen);
 	}
 
 	private void InitAutoBuy()
@@ -963,8 +963,8 @@ public class CombatSetLogic : ComponentBase
 	public void AutoSaleBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		bool flag = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoSale);
-		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoSale, !flag);
+		bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoSale);
+		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoSale, !isOpen);
 	}
 
 	private void InitAutoTunShi()
@@ -988,8 +988,8 @@ public class CombatSetLogic : ComponentBase
 			MessageTipManager.ShowTips(1662263, Array.Empty<object>());
 			return;
 		}
-		bool flag = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoTunShi);
-		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoTunShi, !flag);
+		bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoTunShi);
+		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoTunShi, !isOpen);
 	}
 
 	private void InitAutoRelive()
@@ -1001,8 +1001,8 @@ public class CombatSetLogic : ComponentBase
 	public void ReliveBtnOnClick()
 	{
 		GameManager.gameManager.SoundManager.PlaySoundEffect(22021, 1f);
-		bool flag = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoReLive);
-		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoReLive, !flag);
+		bool isOpen = GameManager.gameManager.IsGuaJiOpen(EGuaJiGameSetType.Type_AutoReLive);
+		GameManager.gameManager.GameSettingManager.SetGuaJiParam(EGuaJiGameSetType.Type_AutoReLive, !isOpen);
 	}
 
 	private void InitGuaJiTime()
@@ -1011,35 +1011,35 @@ public class CombatSetLogic : ComponentBase
 		// gives "02" + Hour + "05" + Minute. Below one hour, the minutes are shown without
 		// padding, so 45 gives "45" + Minute. Hour counts of 100 or more are printed in full.
 		int oCMinutes = GameManager.gameManager.PlayerDataPool.OCMinutes;
-		int num = oCMinutes / 60;
-		int num2 = oCMinutes % 60;
-		if (num == 0)
+		int hours = oCMinutes / 60;
+		int minutes = oCMinutes % 60;
+		if (hours == 0)
 		{
 			StringBuilder stringBuilder = MyStrBuilder.Get();
 			stringBuilder.Append(oCMinutes);
 			stringBuilder.Append(Utils.Minute);
-			string text = stringBuilder.ToString();
+			string minutesText = stringBuilder.ToString();
 			// The builder text is copied to a string before the builder goes back to the pool.
 			MyStrBuilder.Recycle(stringBuilder);
-			this.m_TimeLabel.text = text;
+			this.m_TimeLabel.text = minutesText;
 			return;
 		}
-		StringBuilder stringBuilder2 = MyStrBuilder.Get();
-		if (num < 10)
+		StringBuilder timeBuilder = MyStrBuilder.Get();
+		if (hours < 10)
 		{
-			stringBuilder2.Append("0");
+			timeBuilder.Append("0");
 		}
-		stringBuilder2.Append(num);
-		stringBuilder2.Append(Utils.Hour);
-		if (num2 < 10)
+		timeBuilder.Append(hours);
+		timeBuilder.Append(Utils.Hour);
+		if (minutes < 10)
 		{
-			stringBuilder2.Append("0");
+			timeBuilder.Append("0");
 		}
-		stringBuilder2.Append(num2);
-		stringBuilder2.Append(Utils.Minute);
-		string text2 = stringBuilder2.ToString();
-		MyStrBuilder.Recycle(stringBuilder2);
-		this.m_TimeLabel.text = text2;
+		timeBuilder.Append(minutes);
+		timeBuilder.Append(Utils.Minute);
+		string timeText = timeBuilder.ToString();
+		MyStrBuilder.Recycle(timeBuilder);
+		this.m_TimeLabel.text = timeText;
 	}
 
 	private void InitAutoCombatWhenAFK()
