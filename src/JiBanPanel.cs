@@ -134,7 +134,7 @@ public class JiBanPanel : ComponentBase
     /// </summary>
     private int InitShowListCount()
     {
-        int result = 0;
+        int matchCount = 0;
         List<Tab_JiBanBase> listData = DataInstance<Tab_JiBanBase>.Instance.ListData;
         // selectType 0 means no quality filter, so every bond is counted.
         if (this.selectType == 0)
@@ -143,14 +143,14 @@ public class JiBanPanel : ComponentBase
             {
                 if (this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    result++;
+                    matchCount++;
                 }
             }
             for (int i = 0; i < listData.Count; i++)
             {
                 if (!this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    result++;
+                    matchCount++;
                 }
             }
         }
@@ -160,18 +160,18 @@ public class JiBanPanel : ComponentBase
             {
                 if (listData[i].InitQuality == this.selectType && this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    result++;
+                    matchCount++;
                 }
             }
             for (int i = 0; i < listData.Count; i++)
             {
                 if (listData[i].InitQuality == this.selectType && !this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    result++;
+                    matchCount++;
                 }
             }
         }
-        return result;
+        return matchCount;
     }
 
     /// <summary>
@@ -180,7 +180,7 @@ public class JiBanPanel : ComponentBase
     /// </summary>
     private int InitShowList()
     {
-        int num = 0;
+        int filledCount = 0;
         List<Tab_JiBanBase> listData = DataInstance<Tab_JiBanBase>.Instance.ListData;
         if (this.selectType == 0)
         {
@@ -188,31 +188,31 @@ public class JiBanPanel : ComponentBase
             {
                 if (this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    this.m_ShowList[num] = listData[i].ID;
-                    num++;
+                    this.m_ShowList[filledCount] = listData[i].ID;
+                    filledCount++;
                 }
             }
             for (int i = 0; i < listData.Count; i++)
             {
                 if (!this.IsJiBanCanLevelUp(listData[i].ID))
                 {
-                    this.m_ShowList[num] = listData[i].ID;
-                    num++;
+                    this.m_ShowList[filledCount] = listData[i].ID;
+                    filledCount++;
                 }
             }
         }
         else
         {
             // The jump-in bond is placed on top; the later loops skip its ID so it is not written
-            // twice and num never exceeds MaxCount.
+            // twice and filledCount never exceeds MaxCount.
             if (JiBanPanel.JumpInSelectId != -1)
             {
                 for (int i = 0; i < listData.Count; i++)
                 {
                     if (listData[i].InitQuality == this.selectType && listData[i].ID == JiBanPanel.JumpInSelectId)
                     {
-                        this.m_ShowList[num] = listData[i].ID;
-                        num++;
+                        this.m_ShowList[filledCount] = listData[i].ID;
+                        filledCount++;
                     }
                 }
             }
@@ -220,8 +220,8 @@ public class JiBanPanel : ComponentBase
             {
                 if (listData[i].InitQuality == this.selectType && this.IsJiBanCanLevelUp(listData[i].ID) && listData[i].ID != JiBanPanel.JumpInSelectId)
                 {
-                    this.m_ShowList[num] = listData[i].ID;
-                    num++;
+                    this.m_ShowList[filledCount] = listData[i].ID;
+                    filledCount++;
                 }
             }
 
@@ -229,13 +229,13 @@ public class JiBanPanel : ComponentBase
             {
                 if (listData[i].InitQuality == this.selectType && !this.IsJiBanCanLevelUp(listData[i].ID) && listData[i].ID != JiBanPanel.JumpInSelectId)
                 {
-                    this.m_ShowList[num] = listData[i].ID;
-                    num++;
+                    this.m_ShowList[filledCount] = listData[i].ID;
+                    filledCount++;
                 }
             }
 
         }
-        return num;
+        return filledCount;
     }
 
     /// <summary>
@@ -244,44 +244,44 @@ public class JiBanPanel : ComponentBase
     /// </summary>
     private void CreateItemObj(int nCount)
     {
-        int num = this.InitShowList();
+        int shownCount = this.InitShowList();
         for (int i = 0; i < nCount; i++)
         {
-            if (i < num)
+            if (i < shownCount)
             {
-                GameObject gameObject;
+                GameObject itemObj;
                 if (i < this.m_gridTr.childCount)
                 {
-                    gameObject = this.m_gridTr.GetChild(i).gameObject;
+                    itemObj = this.m_gridTr.GetChild(i).gameObject;
                 }
                 else
                 {
-                    gameObject = NGUITools.AddChild(this.m_grid.gameObject, this.m_jiBanTableItemPref, false);
+                    itemObj = NGUITools.AddChild(this.m_grid.gameObject, this.m_jiBanTableItemPref, false);
                 }
-                base.CheckAndAddComp<JiBanTableItem>(gameObject, true, null).Init(this.m_ShowList[i]);
-                gameObject.name = this.m_ShowList[i].ToString();
-                gameObject.SetActive(true);
+                base.CheckAndAddComp<JiBanTableItem>(itemObj, true, null).Init(this.m_ShowList[i]);
+                itemObj.name = this.m_ShowList[i].ToString();
+                itemObj.SetActive(true);
             }
             else if (i < this.m_gridTr.childCount)
             {
-                GameObject gameObject2 = this.m_gridTr.GetChild(i).gameObject;
-                if (gameObject2)
+                GameObject surplusObj = this.m_gridTr.GetChild(i).gameObject;
+                if (surplusObj)
                 {
-                    gameObject2.SetActive(false);
+                    surplusObj.SetActive(false);
                 }
             }
             else
             {
                 // Beyond the existing children, index i % 4 maps onto one of the 4 recycled rows;
                 // for i = 5 that is child 1.
-                GameObject gameObject3 = null;
+                GameObject recycledObj = null;
                 if (this.m_gridTr.childCount >= 4)
                 {
-                    gameObject3 = this.m_gridTr.GetChild(i % 4).gameObject;
+                    recycledObj = this.m_gridTr.GetChild(i % 4).gameObject;
                 }
-                if (gameObject3)
+                if (recycledObj)
                 {
-                    gameObject3.SetActive(false);
+                    recycledObj.SetActive(false);
                 }
             }
         }
@@ -332,16 +332,16 @@ public class JiBanPanel : ComponentBase
     private void UpdateCombatLabel()
     {
         this.SaveAttrData();
-        int num = 0;
+        int combatPower = 0;
         for (int i = 0; i < this.m_AllAtt.Count; i++)
         {
-            Tab_AttrPowerBase dataById = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(this.m_AllAtt[i]);
-            if (dataById != null)
+            Tab_AttrPowerBase powerTab = DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(this.m_AllAtt[i]);
+            if (powerTab != null)
             {
-                num += (int)((float)this.m_AllAttNum[i] * dataById.Ratio);
+                combatPower += (int)((float)this.m_AllAttNum[i] * powerTab.Ratio);
             }
         }
-        this.m_combatPowerLabel.text = num.ToString();
+        this.m_combatPowerLabel.text = combatPower.ToString();
     }
 
     /// <summary>
@@ -352,43 +352,43 @@ public class JiBanPanel : ComponentBase
     {
         this.m_AllAtt = new List<int>();
         this.m_AllAttNum = new List<long>();
-        int num = 0;
+        int jiBanLevel = 0;
         int id = 0;
         List<Tab_JiBanBase> listData = DataInstance<Tab_JiBanBase>.Instance.ListData;
         for (int i = 0; i < listData.Count; i++)
         {
-            num = this.m_cardGameData.GetJiBanLevel(listData[i].ID);
-            if (num > 0)
+            jiBanLevel = this.m_cardGameData.GetJiBanLevel(listData[i].ID);
+            if (jiBanLevel > 0)
             {
                 // Level-up rows are keyed ID*100 + (level-1); bond 12 at level 3 reads row 1202.
                 // This assumes fewer than 100 levels per bond.
-                id = listData[i].ID * 100 + (num - 1);
-                Tab_JiBanAttrLevelUp dataById = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
-                if (dataById == null)
+                id = listData[i].ID * 100 + (jiBanLevel - 1);
+                Tab_JiBanAttrLevelUp levelUpTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(id);
+                if (levelUpTab == null)
                 {
                     LogModule.ErrorLog("JiBanAttrLevelUp表漏配，id: " + id.ToString(), Array.Empty<object>());
                 }
                 else
                 {
-                    for (int j = 0; j < dataById.AttrTypeList.Count; j++)
+                    for (int j = 0; j < levelUpTab.AttrTypeList.Count; j++)
                     {
-                        if (this.m_AllAtt.Contains(dataById.AttrTypeList[j]))
+                        if (this.m_AllAtt.Contains(levelUpTab.AttrTypeList[j]))
                         {
                             for (int k = 0; k < this.m_AllAtt.Count; k++)
                             {
-                                if (this.m_AllAtt[k] == dataById.AttrTypeList[j])
+                                if (this.m_AllAtt[k] == levelUpTab.AttrTypeList[j])
                                 {
                                     // An attribute type that appears again adds to the existing
                                     // total instead of creating a second entry.
-                                    this.m_AllAttNum[k] += (long)dataById.AttrValueList[j];
+                                    this.m_AllAttNum[k] += (long)levelUpTab.AttrValueList[j];
                                     break;
                                 }
                             }
                         }
                         else
                         {
-                            this.m_AllAtt.Add(dataById.AttrTypeList[j]);
-                            this.m_AllAttNum.Add((long)dataById.AttrValueList[j]);
+                            this.m_AllAtt.Add(levelUpTab.AttrTypeList[j]);
+                            this.m_AllAttNum.Add((long)levelUpTab.AttrValueList[j]);
                         }
                     }
                 }
@@ -408,23 +408,23 @@ public class JiBanPanel : ComponentBase
             int jiBanLevel = this.m_cardGameData.GetJiBanLevel(listData[i].ID);
             // The current row is ID*100 for an inactive bond and ID*100+level-1 for an active one,
             // so level 0 and level 1 both map to row ID*100.
-            int num = listData[i].ID * 100 + jiBanLevel;
+            int curRowId = listData[i].ID * 100 + jiBanLevel;
             if (jiBanLevel > 0)
             {
-                num--;
+                curRowId--;
             }
-            Tab_JiBanAttrLevelUp dataById = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num);
-            if (dataById != null)
+            Tab_JiBanAttrLevelUp curLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curRowId);
+            if (curLevelTab != null)
             {
-                Tab_JiBanAttrLevelUp dataById2 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num + 1);
-                if (dataById2 != null && dataById2.JiBanID == dataById.JiBanID)
+                Tab_JiBanAttrLevelUp nextLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curRowId + 1);
+                if (nextLevelTab != null && nextLevelTab.JiBanID == curLevelTab.JiBanID)
                 {
-                    int num2 = dataById2.Quality;
+                    int needCardQuality = nextLevelTab.Quality;
                     if (jiBanLevel == 0)
                     {
                         // Activation (level 0) only needs every card owned, meaning card level at
                         // least 1, so the required quality drops to 0.
-                        num2 = 0;
+                        needCardQuality = 0;
                     }
                     if (listData[i].CardIDList.Count == 0)
                     {
@@ -438,7 +438,7 @@ public class JiBanPanel : ComponentBase
                         {
                             // A card meets the requirement when card level - 1 is at least the
                             // quality; a required quality of 2 needs card level 3.
-                            if (this.m_cardGameData.GetCardLevel(listData[i].CardIDList[j]) - 1 < num2)
+                            if (this.m_cardGameData.GetCardLevel(listData[i].CardIDList[j]) - 1 < needCardQuality)
                             {
                                 break;
                             }
@@ -465,41 +465,41 @@ public class JiBanPanel : ComponentBase
     /// </summary>
     public bool IsJiBanCanLevelUp(int jiBanId)
     {
-        Tab_JiBanBase dataById = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
-        if (dataById == null)
+        Tab_JiBanBase jiBanBase = DataInstance<Tab_JiBanBase>.Instance.GetDataById(jiBanId);
+        if (jiBanBase == null)
         {
             return false;
         }
-        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(dataById.ID);
-        int num = dataById.ID * 100 + jiBanLevel;
+        int jiBanLevel = this.m_cardGameData.GetJiBanLevel(jiBanBase.ID);
+        int curRowId = jiBanBase.ID * 100 + jiBanLevel;
         if (jiBanLevel > 0)
         {
-            num--;
+            curRowId--;
         }
-        Tab_JiBanAttrLevelUp dataById2 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num);
-        if (dataById2 == null)
+        Tab_JiBanAttrLevelUp curLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curRowId);
+        if (curLevelTab == null)
         {
             return false;
         }
-        Tab_JiBanAttrLevelUp dataById3 = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(num + 1);
-        if (dataById3 == null)
+        Tab_JiBanAttrLevelUp nextLevelTab = DataInstance<Tab_JiBanAttrLevelUp>.Instance.GetDataById(curRowId + 1);
+        if (nextLevelTab == null)
         {
             return false;
         }
-        // Row num+1 can belong to a different bond when numbering runs on; that case counts as max
+        // Row curRowId+1 can belong to a different bond when numbering runs on; that case counts as max
         // level.
-        if (dataById3.JiBanID != dataById2.JiBanID)
+        if (nextLevelTab.JiBanID != curLevelTab.JiBanID)
         {
             return false;
         }
-        int num2 = dataById3.Quality;
+        int needCardQuality = nextLevelTab.Quality;
         if (jiBanLevel == 0)
         {
-            num2 = 0;
+            needCardQuality = 0;
         }
-        for (int i = 0; i < dataById.CardIDList.Count; i++)
+        for (int i = 0; i < jiBanBase.CardIDList.Count; i++)
         {
-            if (dataById.CardIDList[i] > 0 && this.m_cardGameData.GetCardLevel(dataById.CardIDList[i]) - 1 < num2)
+            if (jiBanBase.CardIDList[i] > 0 && this.m_cardGameData.GetCardLevel(jiBanBase.CardIDList[i]) - 1 < needCardQuality)
             {
                 return false;
             }
