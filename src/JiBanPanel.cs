@@ -124,8 +124,8 @@ public class JiBanPanel : ComponentBase
         this.m_ShowList = new int[this.MaxCount];
         // Item cell size is 1152 by 245, with 4 live row objects recycled across MaxCount logical
         // rows.
-        this.WrapSVContent.Init(1152, this.MaxCount, 4, new ItemWrapScrollViewContent.OnItemPosChange(this.OnGotoBack), new ItemWrapScrollViewContent.OnItemPosChange(this.OnGotoBack), 245, false, 0);
-        this.CreateItemObj(4);
+        this.WrapSVContent.Init(JiBanPanel.ItemSizeX, this.MaxCount, JiBanPanel.InitCount, new ItemWrapScrollViewContent.OnItemPosChange(this.OnGotoBack), new ItemWrapScrollViewContent.OnItemPosChange(this.OnGotoBack), JiBanPanel.ItemSizeY, false, 0);
+        this.CreateItemObj(JiBanPanel.InitCount);
     }
 
     /// <summary>
