@@ -11,13 +11,13 @@ internal class MondayLuckDrawPanel : ComponentBase
 	public override void Awake()
 	{
 		// The pooling roots are created here only if they were not already assigned.
-		bool flag = this.itemRoot01 == null;
-		if (flag)
+		bool missingRoot01 = this.itemRoot01 == null;
+		if (missingRoot01)
 		{
 			this.itemRoot01 = UIManager.CreateEmptyNode(base.gameObject);
 		}
-		bool flag2 = this.itemRoot02 == null;
-		if (flag2)
+		bool missingRoot02 = this.itemRoot02 == null;
+		if (missingRoot02)
 		{
 			this.itemRoot02 = UIManager.CreateEmptyNode(base.gameObject);
 		}
@@ -30,13 +30,13 @@ internal class MondayLuckDrawPanel : ComponentBase
 		TweenRotation[] components = attrList.m_lstGameObj[4].GetComponents<TweenRotation>();
 		for (int i = 0; i < components.Length; i++)
 		{
-			bool flag3 = components[i].tweenGroup == 1;
-			if (flag3)
+			bool isGroup1 = components[i].tweenGroup == 1;
+			if (isGroup1)
 			{
 				this.m_tweenRotate = components[i];
 			}
-			bool flag4 = components[i].tweenGroup == 2;
-			if (flag4)
+			bool isGroup2 = components[i].tweenGroup == 2;
+			if (isGroup2)
 			{
 				this.m_tweenRotate2 = components[i];
 			}
@@ -62,13 +62,13 @@ internal class MondayLuckDrawPanel : ComponentBase
 		this.m_newIcon = attrList.m_lstGameObj[19];
 		this.m_leftTicketLabel = attrList.m_lstLabel[0];
 		this.m_baseCountLabel = attrList.m_lstLabel[1];
-		List<UIButton> m_lstUIButton = attrList.m_lstUIButton;
-		UIEventListener.Get(m_lstUIButton[0].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
-		UIEventListener.Get(m_lstUIButton[1].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickSelectReward);
-		UIEventListener.Get(m_lstUIButton[2].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickDraw);
-		UIEventListener.Get(m_lstUIButton[3].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnGlobalTabClick);
-		UIEventListener.Get(m_lstUIButton[4].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPersonalTabClick);
-		m_lstUIButton[5].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickMask)));
+		List<UIButton> lstUIButton = attrList.m_lstUIButton;
+		UIEventListener.Get(lstUIButton[0].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickClose);
+		UIEventListener.Get(lstUIButton[1].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickSelectReward);
+		UIEventListener.Get(lstUIButton[2].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnClickDraw);
+		UIEventListener.Get(lstUIButton[3].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnGlobalTabClick);
+		UIEventListener.Get(lstUIButton[4].gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPersonalTabClick);
+		lstUIButton[5].onClick.Add(new EventDelegate(new EventDelegate.Callback(this.OnClickMask)));
 		UIEventListener.Get(this.m_checkBox).onClick = new UIEventListener.VoidDelegate(this.OnClickCheckBox);
 		// Awake runs the enable setup itself so the panel is filled on first show.
 		this.OnEnable();
@@ -118,27 +118,27 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A1E9 RID: 41449 RVA: 0x0042A7B0 File Offset: 0x004289B0
 	private void OnUpdateNewIcon()
 	{
-		bool flag = false;
+		bool showNewIcon = false;
 		List<Tab_MondayLuckDrawItem> listData = DataInstance<Tab_MondayLuckDrawItem>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
 			// The new-item icon is shown if any unlocked row in this id range still has zero
 			// mission data.
-			bool flag2 = listData[i].ShowNewMDId >= 1965 && listData[i].ShowNewMDId <= 1982;
-			if (flag2)
+			bool inNewIdRange = listData[i].ShowNewMDId >= 1965 && listData[i].ShowNewMDId <= 1982;
+			if (inNewIdRange)
 			{
-				bool flag3 = GameManager.gameManager.PlayerDataPool.AttrData.Level >= listData[i].UnlockLevel;
-				if (flag3)
+				bool levelReached = GameManager.gameManager.PlayerDataPool.AttrData.Level >= listData[i].UnlockLevel;
+				if (levelReached)
 				{
-					bool flag4 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)listData[i].ShowNewMDId) == 0;
-					if (flag4)
+					bool notSeenYet = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)listData[i].ShowNewMDId) == 0;
+					if (notSeenYet)
 					{
-						flag = true;
+						showNewIcon = true;
 					}
 				}
 			}
 		}
-		this.m_newIcon.SetActive(flag);
+		this.m_newIcon.SetActive(showNewIcon);
 	}
 
 	// Token: 0x0600A1EA RID: 41450 RVA: 0x0042A880 File Offset: 0x00428A80
@@ -158,16 +158,16 @@ internal class MondayLuckDrawPanel : ComponentBase
 	{
 		// The request type follows the current tab, so SingleTweenOver and RealAllTweenOver
 		// refresh the tab currently in view.
-		bool flag = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.GlobalNotice;
-		if (flag)
+		bool isGlobal = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.GlobalNotice;
+		if (isGlobal)
 		{
 			CG_MondayLuckDrawNotice_Ask message = new CG_MondayLuckDrawNotice_Ask();
 			NetworkSystem.Instance.SendMessage(message);
 		}
 		else
 		{
-			CG_PersonMondayLuckDrawNotice_Ask message2 = new CG_PersonMondayLuckDrawNotice_Ask();
-			NetworkSystem.Instance.SendMessage(message2);
+			CG_PersonMondayLuckDrawNotice_Ask message = new CG_PersonMondayLuckDrawNotice_Ask();
+			NetworkSystem.Instance.SendMessage(message);
 		}
 	}
 
@@ -176,62 +176,62 @@ internal class MondayLuckDrawPanel : ComponentBase
 	{
 		// Rows are hidden and then reused by GetChild, so old records do not stay visible.
 		NGUITools.HideChildren(this.m_NoticeGrid, this.itemRoot01, 0);
-		int num = 0;
-		bool flag = vList == null || (vList != null && vList.Count == 0);
-		if (flag)
+		int scrollOffset = 0;
+		bool noRecord = vList == null || (vList != null && vList.Count == 0);
+		if (noRecord)
 		{
 			this.m_NoRecord.SetActive(true);
 		}
 		else
 		{
 			this.m_NoRecord.SetActive(false);
-			bool flag2 = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.PersonalNotice;
-			if (flag2)
+			bool isPersonalTab = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.PersonalNotice;
+			if (isPersonalTab)
 			{
 				for (int i = 0; i < vList.Count; i++)
 				{
 					// The personal tab only shows records whose user is the main player.
-					bool flag3 = Singleton<ObjManager>.Instance.MainPlayer.GUID == vList[i].UserGuid;
-					if (flag3)
+					bool isOwnRecord = Singleton<ObjManager>.Instance.MainPlayer.GUID == vList[i].UserGuid;
+					if (isOwnRecord)
 					{
 						GameObject vSource = NGUITools.GetChild(this.m_NoticeGrid.gameObject, this.itemRoot01, this.m_NocticItemObj);
 						this.CheckAndAddComp<MondayLuckDrawNoticeItem>(vSource, true, null).InitNotice(vList[i]);
 						// Each row adds 55 to the scroll offset.
-						num += 55;
+						scrollOffset += 55;
 					}
 				}
 			}
-			bool flag4 = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.GlobalNotice;
-			if (flag4)
+			bool isGlobalTab = this.m_curNoticeType == MondayLuckDrawPanel.NoticeType.GlobalNotice;
+			if (isGlobalTab)
 			{
 				for (int j = 0; j < vList.Count; j++)
 				{
 					// The global tab only shows records with RewardType 1 or lower.
-					bool flag5 = vList[j].RewardType <= 1;
-					if (flag5)
+					bool isGlobalRecord = vList[j].RewardType <= 1;
+					if (isGlobalRecord)
 					{
-						GameObject vSource2 = NGUITools.GetChild(this.m_NoticeGrid.gameObject, this.itemRoot01, this.m_NocticItemObj);
-						this.CheckAndAddComp<MondayLuckDrawNoticeItem>(vSource2, true, null).InitNotice(vList[j]);
-						num += 55;
+						GameObject vSource = NGUITools.GetChild(this.m_NoticeGrid.gameObject, this.itemRoot01, this.m_NocticItemObj);
+						this.CheckAndAddComp<MondayLuckDrawNoticeItem>(vSource, true, null).InitNotice(vList[j]);
+						scrollOffset += 55;
 					}
 				}
 			}
 			// Up to 9 rows fit, so the view is just reset. With more rows, the view is moved by
 			// the total row height, and the clip offset is moved the opposite way so the visible
 			// area stays in place.
-			bool flag6 = this.m_NoticeGrid.transform.childCount <= 9;
-			if (flag6)
+			bool fitsInView = this.m_NoticeGrid.transform.childCount <= 9;
+			if (fitsInView)
 			{
 				this.m_NoticeGrid.Reposition();
 				this.m_NoticeScrollView.ResetPosition();
 			}
 			else
 			{
-				bool flag7 = num >= 0;
-				if (flag7)
+				bool hasOffset = scrollOffset >= 0;
+				if (hasOffset)
 				{
-					this.m_NoticeScrollView.transform.localPosition = new Vector3(0f, (float)num, 0f);
-					this.m_NoticeScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, (float)(-(float)num));
+					this.m_NoticeScrollView.transform.localPosition = new Vector3(0f, (float)scrollOffset, 0f);
+					this.m_NoticeScrollView.GetComponent<UIPanel>().clipOffset = new Vector2(0f, (float)(-(float)scrollOffset));
 					this.m_NoticeGrid.Reposition();
 				}
 			}
@@ -241,95 +241,95 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A1ED RID: 41453 RVA: 0x0042AB38 File Offset: 0x00428D38
 	private void UpdateItems()
 	{
-		Tab_MondayLuckDrawBase dataById = DataInstance<Tab_MondayLuckDrawBase>.Instance.GetDataById(1);
-		bool flag = dataById == null;
-		if (!flag)
+		Tab_MondayLuckDrawBase baseTab = DataInstance<Tab_MondayLuckDrawBase>.Instance.GetDataById(1);
+		bool noBaseTab = baseTab == null;
+		if (!noBaseTab)
 		{
-			Games.Item.CItem citem = new Games.Item.CItem();
+			Games.Item.CItem slot1Item = new Games.Item.CItem();
 			// The first three slots show the item stored in their position data if it is non-zero,
 			// and fall back to the base row's list if it is zero.
-			bool flag2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition1) == 0;
-			if (flag2)
+			bool pos1Empty = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition1) == 0;
+			if (pos1Empty)
 			{
-				citem.ItemId = dataById.ItemList[0];
+				slot1Item.ItemId = baseTab.ItemList[0];
 			}
 			else
 			{
-				citem.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition1);
+				slot1Item.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition1);
 			}
-			Tab_MondayLuckDrawItem dataById2 = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(citem.ItemId);
-			bool flag3 = dataById2 == null;
-			if (!flag3)
+			Tab_MondayLuckDrawItem itemTab = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(slot1Item.ItemId);
+			bool noItemTab1 = itemTab == null;
+			if (!noItemTab1)
 			{
-				citem.ItemCount = dataById2.ItemCount;
-				GameObject gameObject = this.m_itemRoot.GetChild(0).gameObject;
-				bool flag4 = gameObject != null;
-				if (flag4)
+				slot1Item.ItemCount = itemTab.ItemCount;
+				GameObject slot1Obj = this.m_itemRoot.GetChild(0).gameObject;
+				bool hasSlot1 = slot1Obj != null;
+				if (hasSlot1)
 				{
-					this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null).ChangeItem(citem, this.m_BitNum);
-					this.CheckAndAddComp<UIItemCtrl>(gameObject, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
+					this.CheckAndAddComp<UIItemCtrl>(slot1Obj, true, null).ChangeItem(slot1Item, this.m_BitNum);
+					this.CheckAndAddComp<UIItemCtrl>(slot1Obj, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
 				}
-				Games.Item.CItem citem2 = new Games.Item.CItem();
-				bool flag5 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition2) == 0;
-				if (flag5)
+				Games.Item.CItem slot2Item = new Games.Item.CItem();
+				bool pos2Empty = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition2) == 0;
+				if (pos2Empty)
 				{
-					citem2.ItemId = dataById.ItemList[1];
+					slot2Item.ItemId = baseTab.ItemList[1];
 				}
 				else
 				{
-					citem2.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition2);
+					slot2Item.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition2);
 				}
-				dataById2 = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(citem2.ItemId);
-				bool flag6 = dataById2 == null;
-				if (!flag6)
+				itemTab = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(slot2Item.ItemId);
+				bool noItemTab2 = itemTab == null;
+				if (!noItemTab2)
 				{
-					citem2.ItemCount = dataById2.ItemCount;
-					GameObject gameObject2 = this.m_itemRoot.GetChild(1).gameObject;
-					bool flag7 = gameObject2 != null;
-					if (flag7)
+					slot2Item.ItemCount = itemTab.ItemCount;
+					GameObject slot2Obj = this.m_itemRoot.GetChild(1).gameObject;
+					bool hasSlot2 = slot2Obj != null;
+					if (hasSlot2)
 					{
-						this.CheckAndAddComp<UIItemCtrl>(gameObject2, true, null).ChangeItem(citem2, this.m_BitNum);
-						this.CheckAndAddComp<UIItemCtrl>(gameObject2, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
+						this.CheckAndAddComp<UIItemCtrl>(slot2Obj, true, null).ChangeItem(slot2Item, this.m_BitNum);
+						this.CheckAndAddComp<UIItemCtrl>(slot2Obj, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
 					}
-					Games.Item.CItem citem3 = new Games.Item.CItem();
-					bool flag8 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition3) == 0;
-					if (flag8)
+					Games.Item.CItem slot3Item = new Games.Item.CItem();
+					bool pos3Empty = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition3) == 0;
+					if (pos3Empty)
 					{
-						citem3.ItemId = dataById.ItemList[2];
+						slot3Item.ItemId = baseTab.ItemList[2];
 					}
 					else
 					{
-						citem3.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition3);
+						slot3Item.ItemId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawPosition3);
 					}
-					dataById2 = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(citem3.ItemId);
-					bool flag9 = dataById2 == null;
-					if (!flag9)
+					itemTab = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(slot3Item.ItemId);
+					bool noItemTab3 = itemTab == null;
+					if (!noItemTab3)
 					{
-						citem3.ItemCount = dataById2.ItemCount;
-						GameObject gameObject3 = this.m_itemRoot.GetChild(2).gameObject;
-						bool flag10 = gameObject3 != null;
-						if (flag10)
+						slot3Item.ItemCount = itemTab.ItemCount;
+						GameObject slot3Obj = this.m_itemRoot.GetChild(2).gameObject;
+						bool hasSlot3 = slot3Obj != null;
+						if (hasSlot3)
 						{
-							this.CheckAndAddComp<UIItemCtrl>(gameObject3, true, null).ChangeItem(citem3, this.m_BitNum);
-							this.CheckAndAddComp<UIItemCtrl>(gameObject3, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
+							this.CheckAndAddComp<UIItemCtrl>(slot3Obj, true, null).ChangeItem(slot3Item, this.m_BitNum);
+							this.CheckAndAddComp<UIItemCtrl>(slot3Obj, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
 						}
 						// The remaining slots come straight from the base row's list by child
 						// index. The first missing item table entry stops the update, which also
 						// skips the draw button effect below.
 						for (int i = 3; i < this.m_itemRoot.childCount; i++)
 						{
-							Games.Item.CItem citem4 = new Games.Item.CItem();
-							citem4.ItemId = dataById.ItemList[i];
-							dataById2 = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(citem4.ItemId);
-							bool flag11 = dataById2 == null;
-							if (flag11)
+							Games.Item.CItem slotItem = new Games.Item.CItem();
+							slotItem.ItemId = baseTab.ItemList[i];
+							itemTab = DataInstance<Tab_MondayLuckDrawItem>.Instance.GetDataById(slotItem.ItemId);
+							bool noItemTab = itemTab == null;
+							if (noItemTab)
 							{
 								// Returning here leaves the draw button effect as it was.
 								return;
 							}
-							citem4.ItemCount = dataById2.ItemCount;
+							slotItem.ItemCount = itemTab.ItemCount;
 							GameObject vSource = this.m_itemRoot.GetChild(i).gameObject;
-							this.CheckAndAddComp<UIItemCtrl>(vSource, true, null).ChangeItem(citem4, this.m_BitNum);
+							this.CheckAndAddComp<UIItemCtrl>(vSource, true, null).ChangeItem(slotItem, this.m_BitNum);
 							this.CheckAndAddComp<UIItemCtrl>(vSource, true, null).SetBtnOnClickNoneBtnAndNoneGetPath();
 						}
 						// The draw button glows only when tickets remain and the window is open.
@@ -352,11 +352,11 @@ internal class MondayLuckDrawPanel : ComponentBase
 		for (int i = 0; i < 3; i++)
 		{
 			Tab_MondayLuckDrawMissions curTab = listData[i];
-			bool flag = curTab != null;
-			if (flag)
+			bool hasTab = curTab != null;
+			if (hasTab)
 			{
-				bool flag2 = this.GetStage(curTab) == 1;
-				if (flag2)
+				bool isClaimable = this.GetStage(curTab) == 1;
+				if (isClaimable)
 				{
 					GameObject vSource = NGUITools.GetChild(this.m_missionsGrid.gameObject, this.itemRoot02, this.m_MissionTag);
 					this.CheckAndAddComp<MondayLuckDrawMissionTag>(vSource, true, null).Init(curTab, 1);
@@ -365,29 +365,29 @@ internal class MondayLuckDrawPanel : ComponentBase
 		}
 		for (int j = 0; j < 3; j++)
 		{
-			Tab_MondayLuckDrawMissions curTab2 = listData[j];
-			bool flag3 = curTab2 != null;
-			if (flag3)
+			Tab_MondayLuckDrawMissions curTab = listData[j];
+			bool hasTab = curTab != null;
+			if (hasTab)
 			{
-				bool flag4 = this.GetStage(curTab2) == 2;
-				if (flag4)
+				bool isUnreached = this.GetStage(curTab) == 2;
+				if (isUnreached)
 				{
-					GameObject vSource2 = NGUITools.GetChild(this.m_missionsGrid.gameObject, this.itemRoot02, this.m_MissionTag);
-					this.CheckAndAddComp<MondayLuckDrawMissionTag>(vSource2, true, null).Init(curTab2, 2);
+					GameObject vSource = NGUITools.GetChild(this.m_missionsGrid.gameObject, this.itemRoot02, this.m_MissionTag);
+					this.CheckAndAddComp<MondayLuckDrawMissionTag>(vSource, true, null).Init(curTab, 2);
 				}
 			}
 		}
 		for (int k = 0; k < 3; k++)
 		{
-			Tab_MondayLuckDrawMissions curTab3 = listData[k];
-			bool flag5 = curTab3 != null;
-			if (flag5)
+			Tab_MondayLuckDrawMissions curTab = listData[k];
+			bool hasTab = curTab != null;
+			if (hasTab)
 			{
-				bool flag6 = this.GetStage(curTab3) == 0;
-				if (flag6)
+				bool isClaimed = this.GetStage(curTab) == 0;
+				if (isClaimed)
 				{
-					GameObject vSource3 = NGUITools.GetChild(this.m_missionsGrid.gameObject, this.itemRoot02, this.m_MissionTag);
-					this.CheckAndAddComp<MondayLuckDrawMissionTag>(vSource3, true, null).Init(curTab3, 0);
+					GameObject vSource = NGUITools.GetChild(this.m_missionsGrid.gameObject, this.itemRoot02, this.m_MissionTag);
+					this.CheckAndAddComp<MondayLuckDrawMissionTag>(vSource, true, null).Init(curTab, 0);
 				}
 			}
 		}
@@ -517,15 +517,15 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A1F2 RID: 41458 RVA: 0x0042B230 File Offset: 0x00429430
 	private void UpdateLabel()
 	{
-		int missionDataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawTicketCount);
+		int ticketCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawTicketCount);
 		this.m_leftTicketLabel.text = StrDictionary.GetClientDictionaryString(2011907, new object[]
 		{
-			missionDataById
+			ticketCount
 		});
-		int missionDataById2 = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawBaseCount);
+		int baseCount = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawBaseCount);
 		// A base count of 9 shows its own message. Otherwise the label shows 10 minus the count,
 		// for example 3 gives 7.
-		bool flag = missionDataById2 == 9;
+		bool flag = baseCount == 9;
 		if (flag)
 		{
 			this.m_baseCountLabel.text = StrDictionary.GetClientDictionaryString(2011908, new object[0]);
@@ -534,7 +534,7 @@ internal class MondayLuckDrawPanel : ComponentBase
 		{
 			this.m_baseCountLabel.text = StrDictionary.GetClientDictionaryString(2011909, new object[]
 			{
-				10 - missionDataById2
+				10 - baseCount
 			});
 		}
 	}
@@ -551,8 +551,8 @@ internal class MondayLuckDrawPanel : ComponentBase
 		// Both lists are cleared together so item i and star i always belong to the same reward.
 		this.m_showStarList.Clear();
 		this.m_showItemList.Clear();
-		bool flag = itemList != null;
-		if (flag)
+		bool hasItems = itemList != null;
+		if (hasItems)
 		{
 			for (int i = 0; i < itemList.Count; i++)
 			{
@@ -564,18 +564,18 @@ internal class MondayLuckDrawPanel : ComponentBase
 		}
 		// Seat values of 100 or more mean an all-at-once draw, with the real seat offset by 100.
 		// For example, 103 means an all-draw that ends on seat 3.
-		bool flag2 = nSeat < 100;
-		if (flag2)
+		bool isSingleDraw = nSeat < 100;
+		if (isSingleDraw)
 		{
 			this.nEndSeat = nSeat;
 			this.m_SingleDrawEffect.SetActive(true);
 			this.m_tweenRotate.animationCurve = this.m_ac;
 			// Seat 0 is treated as 8, so it lands on the same slot as a full turn rather than not
 			// moving. The wheel has 8 slots of 45 degrees each.
-			int num = nSeat == 0 ? 8 : nSeat;
+			int seat = nSeat == 0 ? 8 : nSeat;
 			// Two full backward turns, then 45 degrees per seat. For example, seat 3 gives -720 -
 			// 135 = -855, and seat 0 (as 8) gives -1080.
-			this.m_tweenRotate.to.z = (float)(-720 - 45 * num);
+			this.m_tweenRotate.to.z = (float)(-720 - 45 * seat);
 			this.m_tweenRotate.SetOnFinished(new EventDelegate.Callback(this.SingleTweenOver));
 		}
 		else
@@ -622,12 +622,12 @@ internal class MondayLuckDrawPanel : ComponentBase
 		string name = this.nEndSeat.ToString();
 		// Effect children are named by seat number. Turning one off and on again restarts its
 		// effect.
-		GameObject gameObject = this.m_EffectListTr.Find(name).gameObject;
-		bool flag = null != gameObject;
-		if (flag)
+		GameObject seatEffect = this.m_EffectListTr.Find(name).gameObject;
+		bool hasEffect = null != seatEffect;
+		if (hasEffect)
 		{
-			gameObject.SetActive(false);
-			gameObject.SetActive(true);
+			seatEffect.SetActive(false);
+			seatEffect.SetActive(true);
 		}
 		bool active = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_MondayLuckDrawTicketCount) > 0 && this.IsOpenTime();
 		this.m_DrawBtnEffect.SetActive(active);
@@ -672,13 +672,13 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A1F8 RID: 41464 RVA: 0x0042B7B4 File Offset: 0x004299B4
 	public void OnClickMask()
 	{
-		bool flag = this.isPlaying;
-		if (flag)
+		bool playing = this.isPlaying;
+		if (playing)
 		{
 			// A single reward is finished like a single draw. Anything else is treated as an
 			// all-draw, including an empty list.
-			bool flag2 = this.m_showItemList.Count == 1;
-			if (flag2)
+			bool isSingleReward = this.m_showItemList.Count == 1;
+			if (isSingleReward)
 			{
 				this.m_tweenRotate.enabled = false;
 				// This snaps straight to the final angle so skipping ends the spin on the drawn
@@ -722,8 +722,8 @@ internal class MondayLuckDrawPanel : ComponentBase
 			// checked.
 			for (int j = this.m_showItemList.Count - 1; j > i; j--)
 			{
-				bool flag = this.m_showItemList[i].ItemId == this.m_showItemList[j].ItemId;
-				if (flag)
+				bool sameItem = this.m_showItemList[i].ItemId == this.m_showItemList[j].ItemId;
+				if (sameItem)
 				{
 					this.m_showItemList[i].ItemCount += this.m_showItemList[j].ItemCount;
 					this.m_showItemList.RemoveAt(j);
@@ -864,8 +864,8 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A201 RID: 41473 RVA: 0x00005ACF File Offset: 0x00003CCF
 	private void SetSelectActive(bool bActive)
 	{
-		bool flag = this.m_checkBoxSprite != null;
-		if (flag)
+		bool hasSprite = this.m_checkBoxSprite != null;
+		if (hasSprite)
 		{
 			this.m_checkBoxSprite.SetActive(bActive);
 		}
@@ -909,11 +909,11 @@ internal class MondayLuckDrawPanel : ComponentBase
 	// Token: 0x0600A205 RID: 41477 RVA: 0x0042BC2C File Offset: 0x00429E2C
 	private void SetTabActive(Transform t, bool bActive)
 	{
-		Transform transform = t.Find("ActivityBtn");
-		bool flag = transform == null;
-		if (!flag)
+		Transform activityBtn = t.Find("ActivityBtn");
+		bool noBtn = activityBtn == null;
+		if (!noBtn)
 		{
-			transform.gameObject.SetActive(bActive);
+			activityBtn.gameObject.SetActive(bActive);
 		}
 	}
 
