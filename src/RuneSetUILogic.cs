@@ -220,16 +220,16 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	public void OnRuneUnitBtnOneClick(GameObject go)
 	{
-		int num = -1;
-		if (!int.TryParse(go.name, out num))
+		int runeIndex = -1;
+		if (!int.TryParse(go.name, out runeIndex))
 		{
 			return;
 		}
-		if (this.RuneData.IsEquipedRuneLock(num))
+		if (this.RuneData.IsEquipedRuneLock(runeIndex))
 		{
 			return;
 		}
-		this.CurSelectIndex = num;
+		this.CurSelectIndex = runeIndex;
 		this.m_SpecialType = 0;
 		this.ShowTip(go);
 		this.InitRightPanel();
@@ -242,18 +242,18 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void OnEquipRuneUnitDoubleClick(GameObject go)
 	{
-		int num = -1;
-		if (!int.TryParse(go.name, out num))
+		int runeIndex = -1;
+		if (!int.TryParse(go.name, out runeIndex))
 		{
 			return;
 		}
-		if (this.RuneData.IsEquipedRuneLock(num))
+		if (this.RuneData.IsEquipedRuneLock(runeIndex))
 		{
 			return;
 		}
 		this.SetAllRuneSelectFalse();
 		this.SetRuneSelect(go.transform, true, false);
-		this.CurSelectIndex = num;
+		this.CurSelectIndex = runeIndex;
 		this.OnRuneDemount();
 	}
 
@@ -302,21 +302,21 @@ internal class RuneSetUILogic : ComponentBase
 	{
 		// Find("Active") is not null-checked; a special slot without an "Active" child would throw
 		// on the next line.
-		Transform transform = go.transform.Find("Active");
-		transform = transform.Find("SquareItemBig");
-		if (transform != null && transform.gameObject.activeSelf)
+		Transform itemTrans = go.transform.Find("Active");
+		itemTrans = itemTrans.Find("SquareItemBig");
+		if (itemTrans != null && itemTrans.gameObject.activeSelf)
 		{
-			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform.gameObject, true, null);
+			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(itemTrans.gameObject, true, null);
 			if (uiitemCtrl != null && uiitemCtrl.Item != null)
 			{
-				Tab_RuneAttr dataById = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(uiitemCtrl.Item.ItemId);
-				if (dataById == null)
+				Tab_RuneAttr runeAttrTab = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(uiitemCtrl.Item.ItemId);
+				if (runeAttrTab == null)
 				{
 					return;
 				}
 				CG_DemountSpecialRune_Ask cg_DemountSpecialRune_Ask = new CG_DemountSpecialRune_Ask
 				{
-					Type = dataById.RuneType
+					Type = runeAttrTab.RuneType
 				};
 				NetworkSystem.Instance.SendMessage(cg_DemountSpecialRune_Ask);
 			}
@@ -368,11 +368,11 @@ internal class RuneSetUILogic : ComponentBase
 	{
 		this.SetAllRuneSelectFalse();
 		this.SetRuneSelect(go.transform, true, false);
-		Transform transform = go.transform.Find("Active");
-		transform = transform.Find("SquareItemBig");
-		if (transform != null && transform.gameObject.activeSelf)
+		Transform itemTrans = go.transform.Find("Active");
+		itemTrans = itemTrans.Find("SquareItemBig");
+		if (itemTrans != null && itemTrans.gameObject.activeSelf)
 		{
-			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform.gameObject, true, null);
+			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(itemTrans.gameObject, true, null);
 			if (uiitemCtrl != null && uiitemCtrl.Item != null)
 			{
 				bool isLeft = true;
@@ -403,22 +403,22 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	public void OnBagRuneUnitBtnClick(GameObject go)
 	{
-		long num = -1L;
-		if (!long.TryParse(go.name, out num))
+		long runeGuid = -1L;
+		if (!long.TryParse(go.name, out runeGuid))
 		{
 			return;
 		}
-		if (num < 0L)
+		if (runeGuid < 0L)
 		{
 			return;
 		}
-		if (!this.RuneData.CanEquip(num, this.CurSelectIndex))
+		if (!this.RuneData.CanEquip(runeGuid, this.CurSelectIndex))
 		{
 			MessageTipManager.ShowTips(4903, new object[0]);
 			return;
 		}
 		CG_EquipRune_Ask cg_EquipRune_Ask = new CG_EquipRune_Ask();
-		cg_EquipRune_Ask.Guid = num;
+		cg_EquipRune_Ask.Guid = runeGuid;
 		cg_EquipRune_Ask.Pos = this.CurSelectIndex;
 		NetworkSystem.Instance.SendMessage(cg_EquipRune_Ask);
 		this.OnCloseRuneBagBtnClick(this.gameObject);
@@ -447,14 +447,14 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	public void OnLevelUpBtnCLick(GameObject go)
 	{
-		int num = -1;
+		int runeIndex = -1;
 		if (this.m_SpecialType == 0)
 		{
-			num = this.CurSelectIndex;
+			runeIndex = this.CurSelectIndex;
 		}
 		else if (this.m_SpecialType == 1)
 		{
-			num = 8;
+			runeIndex = 8;
 		}
 		else
 		{
@@ -462,16 +462,16 @@ internal class RuneSetUILogic : ComponentBase
 			{
 				return;
 			}
-			num = 9;
+			runeIndex = 9;
 		}
 		// The client-side CanLevelUp check only avoids useless requests; the level change itself
 		// is applied when Event_RuneLevelUp comes back.
-		if (!this.RuneData.CanLevelUp(num))
+		if (!this.RuneData.CanLevelUp(runeIndex))
 		{
 			return;
 		}
 		CG_LevelUpRune_Ask cg_LevelUpRune_Ask = new CG_LevelUpRune_Ask();
-		cg_LevelUpRune_Ask.Index = num;
+		cg_LevelUpRune_Ask.Index = runeIndex;
 		NetworkSystem.Instance.SendMessage(cg_LevelUpRune_Ask);
 	}
 
@@ -480,14 +480,14 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	public void OnJieUpBtnClick(GameObject go)
 	{
-		int num = -1;
+		int runeIndex = -1;
 		if (this.m_SpecialType == 0)
 		{
-			num = this.CurSelectIndex;
+			runeIndex = this.CurSelectIndex;
 		}
 		else if (this.m_SpecialType == 1)
 		{
-			num = 8;
+			runeIndex = 8;
 		}
 		else
 		{
@@ -495,14 +495,14 @@ internal class RuneSetUILogic : ComponentBase
 			{
 				return;
 			}
-			num = 9;
+			runeIndex = 9;
 		}
-		if (!this.RuneData.CanJieUp(num))
+		if (!this.RuneData.CanJieUp(runeIndex))
 		{
 			return;
 		}
 		CG_JieUpRune_Ask cg_JieUpRune_Ask = new CG_JieUpRune_Ask();
-		cg_JieUpRune_Ask.Index = num;
+		cg_JieUpRune_Ask.Index = runeIndex;
 		NetworkSystem.Instance.SendMessage(cg_JieUpRune_Ask);
 	}
 
@@ -526,13 +526,13 @@ internal class RuneSetUILogic : ComponentBase
 		}
 		for (int i = 0; i < this.RuneAllList.transform.childCount; i++)
 		{
-			Transform transform = this.RuneAllList.transform.GetChild(i).Find("List");
-			if (transform != null)
+			Transform listTrans = this.RuneAllList.transform.GetChild(i).Find("List");
+			if (listTrans != null)
 			{
-				UIGrid component = transform.GetComponent<UIGrid>();
-				if (component != null)
+				UIGrid listGrid = listTrans.GetComponent<UIGrid>();
+				if (listGrid != null)
 				{
-					component.Reposition();
+					listGrid.Reposition();
 				}
 			}
 		}
@@ -676,27 +676,27 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void SetRuneEquip(Transform trans, int nIndex)
 	{
-		bool flag = !this.RuneData.IsEquipedRuneLock(nIndex);
+		bool unlocked = !this.RuneData.IsEquipedRuneLock(nIndex);
 		WELTATRORuneDataUnit equipedRuneUnitByIndex = this.RuneData.GetEquipedRuneUnitByIndex(nIndex);
-		bool flag2 = equipedRuneUnitByIndex == null;
-		Transform transform = trans.Find("Lock");
-		if (transform != null)
+		bool isEmpty = equipedRuneUnitByIndex == null;
+		Transform partTrans = trans.Find("Lock");
+		if (partTrans != null)
 		{
-			transform.gameObject.SetActive(!flag);
+			partTrans.gameObject.SetActive(!unlocked);
 		}
-		transform = trans.Find("Active");
-		if (transform != null)
+		partTrans = trans.Find("Active");
+		if (partTrans != null)
 		{
-			transform.gameObject.SetActive(flag);
-			if (flag)
+			partTrans.gameObject.SetActive(unlocked);
+			if (unlocked)
 			{
-				Transform transform2 = transform.Find("SquareItemBig");
-				if (transform2 != null)
+				Transform slotTrans = partTrans.Find("SquareItemBig");
+				if (slotTrans != null)
 				{
-					transform2.gameObject.SetActive(!flag2);
-					if (!flag2)
+					slotTrans.gameObject.SetActive(!isEmpty);
+					if (!isEmpty)
 					{
-						UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform2.gameObject, true, null);
+						UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(slotTrans.gameObject, true, null);
 						if (uiitemCtrl != null)
 						{
 							// The slot's existing CItem is reused and cleaned before new ids are
@@ -711,84 +711,84 @@ internal class RuneSetUILogic : ComponentBase
 							citem.ItemGuid = equipedRuneUnitByIndex.Guid;
 							uiitemCtrl.ChangeItem(citem, 0);
 						}
-						Transform transform3 = transform2.Find("Level");
-						if (transform3 != null)
+						Transform labelTrans = slotTrans.Find("Level");
+						if (labelTrans != null)
 						{
-							UILabel component = transform3.GetComponent<UILabel>();
-							UIManager.SetLabel(component, "Lv." + equipedRuneUnitByIndex.Level.ToString());
-							Transform transform4 = transform3.Find("Name");
-							if (transform4 != null)
+							UILabel label = labelTrans.GetComponent<UILabel>();
+							UIManager.SetLabel(label, "Lv." + equipedRuneUnitByIndex.Level.ToString());
+							Transform nameTrans = labelTrans.Find("Name");
+							if (nameTrans != null)
 							{
-								component = transform4.GetComponent<UILabel>();
-								Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(equipedRuneUnitByIndex.Id);
-								if (dataById != null)
+								label = nameTrans.GetComponent<UILabel>();
+								Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(equipedRuneUnitByIndex.Id);
+								if (itemTab != null)
 								{
-									UIManager.SetLabel(component, dataById.Name);
-									UIManager.SetLabelColorByQuality(component, dataById.Quality);
+									UIManager.SetLabel(label, itemTab.Name);
+									UIManager.SetLabelColorByQuality(label, itemTab.Quality);
 								}
 								else
 								{
-									UIManager.SetLabel(component, "");
+									UIManager.SetLabel(label, "");
 								}
 							}
 						}
-						transform3 = transform2.Find("Jie");
-						if (transform3 != null)
+						labelTrans = slotTrans.Find("Jie");
+						if (labelTrans != null)
 						{
-							UILabel component2 = transform3.GetComponent<UILabel>();
+							UILabel jieLabel = labelTrans.GetComponent<UILabel>();
 							// The rank label is shown only for Jie above 0, so a rune at rank 0
 							// shows just its level.
 							if (equipedRuneUnitByIndex.Jie > 0)
 							{
-								component2.gameObject.SetActive(true);
-								UIManager.SetLabel(component2, StrDictionary.GetClientDictionaryString(2003046, new object[]
+								jieLabel.gameObject.SetActive(true);
+								UIManager.SetLabel(jieLabel, StrDictionary.GetClientDictionaryString(2003046, new object[]
 								{
 									equipedRuneUnitByIndex.Jie
 								}));
 							}
 							else
 							{
-								component2.gameObject.SetActive(false);
+								jieLabel.gameObject.SetActive(false);
 							}
 						}
 					}
 				}
-				transform2 = transform.Find("Empty");
-				if (transform2 != null)
+				slotTrans = partTrans.Find("Empty");
+				if (slotTrans != null)
 				{
-					transform2.gameObject.SetActive(flag2);
-					UIButton component3 = transform2.GetComponent<UIButton>();
-					if (component3 != null)
+					slotTrans.gameObject.SetActive(isEmpty);
+					UIButton emptyBtn = slotTrans.GetComponent<UIButton>();
+					if (emptyBtn != null)
 					{
 						// This method runs again after each level-up, equip and demount; a
 						// callback already in the list is not added again, so the Empty button
 						// keeps a single RuneEmputyOnClick callback.
-						EventDelegate.Add(component3.onClick, new EventDelegate.Callback(this.RuneEmputyOnClick));
+						EventDelegate.Add(emptyBtn.onClick, new EventDelegate.Callback(this.RuneEmputyOnClick));
 					}
 				}
 			}
 		}
 		// Passes the lock state as bLock, but SetRuneSelect only turns the frame off when "Empty"
 		// is showing.
-		this.SetRuneSelect(trans, nIndex == this.CurSelectIndex, !flag);
-		Transform transform5 = trans.Find("RedPoint");
-		if (transform5 != null)
+		this.SetRuneSelect(trans, nIndex == this.CurSelectIndex, !unlocked);
+		Transform redPoint = trans.Find("RedPoint");
+		if (redPoint != null)
 		{
 			// A locked slot hides its red dot here, but the branches below run anyway and can turn
 			// it back on.
-			if (!flag)
+			if (!unlocked)
 			{
-				transform5.gameObject.SetActive(false);
+				redPoint.gameObject.SetActive(false);
 			}
 			// A slot with a rune shows its red dot when it can level up; an empty slot shows it
 			// when something can be equipped there. The early return keeps the empty-slot branch
 			// from running.
-			if (!flag2)
+			if (!isEmpty)
 			{
-				transform5.gameObject.SetActive(this.RuneData.CanLevelUp(nIndex));
+				redPoint.gameObject.SetActive(this.RuneData.CanLevelUp(nIndex));
 				return;
 			}
-			transform5.gameObject.SetActive(this.RuneData.CanEquip(nIndex));
+			redPoint.gameObject.SetActive(this.RuneData.CanEquip(nIndex));
 		}
 	}
 
@@ -798,18 +798,18 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void SetSpecialRune(Transform trans, WELTATRORuneDataUnit vUnit, int nRuneType)
 	{
-		bool flag = vUnit == null;
-		Transform transform = trans.Find("Lock");
-		transform = trans.Find("Active");
-		if (transform != null)
+		bool isEmpty = vUnit == null;
+		Transform partTrans = trans.Find("Lock");
+		partTrans = trans.Find("Active");
+		if (partTrans != null)
 		{
-			Transform transform2 = transform.Find("SquareItemBig");
-			if (transform2 != null)
+			Transform slotTrans = partTrans.Find("SquareItemBig");
+			if (slotTrans != null)
 			{
-				transform2.gameObject.SetActive(!flag);
-				if (!flag)
+				slotTrans.gameObject.SetActive(!isEmpty);
+				if (!isEmpty)
 				{
-					UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform2.gameObject, true, null);
+					UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(slotTrans.gameObject, true, null);
 					if (uiitemCtrl != null)
 					{
 						CItem citem = uiitemCtrl.Item;
@@ -822,56 +822,56 @@ internal class RuneSetUILogic : ComponentBase
 						citem.ItemGuid = vUnit.Guid;
 						uiitemCtrl.ChangeItem(citem, 0);
 					}
-					Transform transform3 = transform2.Find("Level");
-					if (transform3 != null)
+					Transform labelTrans = slotTrans.Find("Level");
+					if (labelTrans != null)
 					{
-						UILabel component = transform3.GetComponent<UILabel>();
-						UIManager.SetLabel(component, "Lv." + vUnit.Level.ToString());
-						Transform transform4 = transform3.Find("Name");
-						if (transform4 != null)
+						UILabel label = labelTrans.GetComponent<UILabel>();
+						UIManager.SetLabel(label, "Lv." + vUnit.Level.ToString());
+						Transform nameTrans = labelTrans.Find("Name");
+						if (nameTrans != null)
 						{
-							component = transform4.GetComponent<UILabel>();
-							Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
-							if (dataById != null)
+							label = nameTrans.GetComponent<UILabel>();
+							Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
+							if (itemTab != null)
 							{
-								UIManager.SetLabel(component, dataById.Name);
-								UIManager.SetLabelColorByQuality(component, dataById.Quality);
+								UIManager.SetLabel(label, itemTab.Name);
+								UIManager.SetLabelColorByQuality(label, itemTab.Quality);
 							}
 							else
 							{
-								UIManager.SetLabel(component, "");
+								UIManager.SetLabel(label, "");
 							}
 						}
 					}
-					transform3 = transform2.Find("Jie");
-					if (transform3 != null)
+					labelTrans = slotTrans.Find("Jie");
+					if (labelTrans != null)
 					{
-						UILabel component2 = transform3.GetComponent<UILabel>();
+						UILabel jieLabel = labelTrans.GetComponent<UILabel>();
 						if (vUnit.Jie > 0)
 						{
-							component2.gameObject.SetActive(true);
-							UIManager.SetLabel(component2, StrDictionary.GetClientDictionaryString(2003046, new object[]
+							jieLabel.gameObject.SetActive(true);
+							UIManager.SetLabel(jieLabel, StrDictionary.GetClientDictionaryString(2003046, new object[]
 							{
 								vUnit.Jie
 							}));
 						}
 						else
 						{
-							component2.gameObject.SetActive(false);
+							jieLabel.gameObject.SetActive(false);
 						}
 					}
 				}
 			}
-			transform2 = transform.Find("panel/Empty");
-			if (transform2 != null)
+			slotTrans = partTrans.Find("panel/Empty");
+			if (slotTrans != null)
 			{
-				transform2.gameObject.SetActive(flag);
-				UIButton component3 = transform2.GetComponent<UIButton>();
-				if (component3 != null)
+				slotTrans.gameObject.SetActive(isEmpty);
+				UIButton emptyBtn = slotTrans.GetComponent<UIButton>();
+				if (emptyBtn != null)
 				{
 					// As with normal slots, the empty button keeps a single click delegate
 					// however often the slot is redrawn.
-					EventDelegate.Add(component3.onClick, new EventDelegate.Callback(this.SpecialRuneEmputyOnClick));
+					EventDelegate.Add(emptyBtn.onClick, new EventDelegate.Callback(this.SpecialRuneEmputyOnClick));
 				}
 			}
 			// The red dot is refreshed here because level-up and equip replies redraw a special
@@ -932,19 +932,19 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void SetRuneSelect(Transform t, bool bSelect, bool bLock = false)
 	{
-		Transform transform = t.Find("Active");
-		if (transform != null)
+		Transform partTrans = t.Find("Active");
+		if (partTrans != null)
 		{
-			Transform transform2 = transform.Find("Empty");
-			if (transform2 != null && transform2.gameObject.activeSelf)
+			Transform emptyTrans = partTrans.Find("Empty");
+			if (emptyTrans != null && emptyTrans.gameObject.activeSelf)
 			{
 				bSelect = false;
 			}
 		}
-		transform = t.Find("Select");
-		if (transform != null)
+		partTrans = t.Find("Select");
+		if (partTrans != null)
 		{
-			transform.gameObject.SetActive(bSelect);
+			partTrans.gameObject.SetActive(bSelect);
 		}
 	}
 
@@ -989,20 +989,20 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void ResetRuneItem(Transform trans, WELTATRORuneDataUnit vUnit)
 	{
-		Tab_RuneAttr dataById = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit._Id);
-		if (dataById == null)
+		Tab_RuneAttr runeAttrTab = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit._Id);
+		if (runeAttrTab == null)
 		{
 			return;
 		}
-		Tab_CommonItem dataById2 = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit._Id);
-		if (dataById2 == null)
+		Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit._Id);
+		if (itemTab == null)
 		{
 			return;
 		}
-		Transform transform = trans.Find("SquareItemBig");
-		if (transform != null)
+		Transform partTrans = trans.Find("SquareItemBig");
+		if (partTrans != null)
 		{
-			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform.gameObject, true, null);
+			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(partTrans.gameObject, true, null);
 			if (uiitemCtrl != null)
 			{
 				CItem citem = uiitemCtrl.Item;
@@ -1016,49 +1016,49 @@ internal class RuneSetUILogic : ComponentBase
 				uiitemCtrl.SetBtnOnClickNoneBtn();
 			}
 		}
-		transform = trans.Find("Name");
-		if (transform != null)
+		partTrans = trans.Find("Name");
+		if (partTrans != null)
 		{
-			UILabel component = transform.GetComponent<UILabel>();
-			UIManager.SetLabel(component, dataById2.Name);
-			UIManager.SetLabelColorByQuality(component, dataById2.Quality);
+			UILabel nameLabel = partTrans.GetComponent<UILabel>();
+			UIManager.SetLabel(nameLabel, itemTab.Name);
+			UIManager.SetLabelColorByQuality(nameLabel, itemTab.Quality);
 		}
-		transform = trans.Find("Level");
-		if (transform != null)
+		partTrans = trans.Find("Level");
+		if (partTrans != null)
 		{
 			// Runes with RuneType 3 have no level label.
-			if (dataById.RuneType == 3)
+			if (runeAttrTab.RuneType == 3)
 			{
-				transform.gameObject.SetActive(false);
+				partTrans.gameObject.SetActive(false);
 			}
 			else
 			{
-				transform.gameObject.SetActive(true);
-				UIManager.SetLabel(transform.GetComponent<UILabel>(), " LV." + vUnit._Level.ToString());
+				partTrans.gameObject.SetActive(true);
+				UIManager.SetLabel(partTrans.GetComponent<UILabel>(), " LV." + vUnit._Level.ToString());
 			}
 		}
-		for (int i = 0; i < dataById.AttrIDList.Count; i++)
+		for (int i = 0; i < runeAttrTab.AttrIDList.Count; i++)
 		{
-			transform = trans.Find("Attr" + i.ToString());
-			if (transform != null)
+			partTrans = trans.Find("Attr" + i.ToString());
+			if (partTrans != null)
 			{
-				bool flag = dataById.AttrIDList[i] >= 0;
-				transform.gameObject.SetActive(flag);
-				if (flag)
+				bool hasAttr = runeAttrTab.AttrIDList[i] >= 0;
+				partTrans.gameObject.SetActive(hasAttr);
+				if (hasAttr)
 				{
-					string text = StrDictionary.GetClientDictionaryString(dataById.AttrIDList[i], new object[0]);
+					string attrText = StrDictionary.GetClientDictionaryString(runeAttrTab.AttrIDList[i], new object[0]);
 					// Value at a level = base + per-level increase × (Level - 1). For example,
 					// base 100, increase 20, level 5 gives 100 + 20 × 4 = 180. Rank bonuses are
 					// not included here.
-					text += UIManager.GetAttrValueStringIncOrDel(dataById.AttrValueList[i] + dataById.AttrValueIncList[i] * (vUnit.Level - 1), (EPropertyType)dataById.AttrIDList[i]);
-					UIManager.SetLabel(transform.GetComponent<UILabel>(), text);
+					attrText += UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[i] + runeAttrTab.AttrValueIncList[i] * (vUnit.Level - 1), (EPropertyType)runeAttrTab.AttrIDList[i]);
+					UIManager.SetLabel(partTrans.GetComponent<UILabel>(), attrText);
 				}
 			}
 		}
-		transform = trans.Find("Contain");
-		if (transform != null)
+		partTrans = trans.Find("Contain");
+		if (partTrans != null)
 		{
-			transform.gameObject.SetActive(this.RuneData.EquipedRuneContainAttr(vUnit.Id, this.CurSelectIndex));
+			partTrans.gameObject.SetActive(this.RuneData.EquipedRuneContainAttr(vUnit.Id, this.CurSelectIndex));
 		}
 	}
 
@@ -1069,67 +1069,67 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void InitRuneAllPanel()
 	{
-		int num = -1;
-		Transform transform = null;
-		bool flag = true;
+		int towerId = -1;
+		Transform groupTrans = null;
+		bool isNewGroup = true;
 		List<Tab_RuneAttr> listData = Garrevex.DataInstance<Tab_RuneAttr>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(listData[i].ID);
-			if (dataById != null)
+			Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(listData[i].ID);
+			if (itemTab != null)
 			{
 				if (listData[i].LevelupType >= 0)
 				{
-					if ((dataById.Quality >= 2 && dataById.Quality <= 5) || dataById.Id == 161000505 || dataById.Id == 161000515)
+					if ((itemTab.Quality >= 2 && itemTab.Quality <= 5) || itemTab.Id == 161000505 || itemTab.Id == 161000515)
 					{
-						if (listData[i].UnlockTowID >= 0 || dataById.Id == 161000505 || dataById.Id == 161000515)
+						if (listData[i].UnlockTowID >= 0 || itemTab.Id == 161000505 || itemTab.Id == 161000515)
 						{
-							if (dataById.Id != 161000505 && dataById.Id != 161000515)
+							if (itemTab.Id != 161000505 && itemTab.Id != 161000515)
 							{
-								num = listData[i].UnlockTowID;
+								towerId = listData[i].UnlockTowID;
 							}
 							else
 							{
-								num = 0;
+								towerId = 0;
 							}
-							flag = false;
+							isNewGroup = false;
 							// Groups are found by name, so the child name must stay equal to the
 							// tower id.
-							transform = this.RuneAllList.transform.Find(num.ToString());
-							if (transform == null)
+							groupTrans = this.RuneAllList.transform.Find(towerId.ToString());
+							if (groupTrans == null)
 							{
-								transform = UnityEngine.Object.Instantiate<GameObject>(this.RuneAllItemPrefab, this.RuneAllList.transform).transform;
-								transform.name = num.ToString();
-								Tab_CopySceneTower dataById2 = Garrevex.DataInstance<Tab_CopySceneTower>.Instance.GetDataById(num);
+								groupTrans = UnityEngine.Object.Instantiate<GameObject>(this.RuneAllItemPrefab, this.RuneAllList.transform).transform;
+								groupTrans.name = towerId.ToString();
+								Tab_CopySceneTower towerTab = Garrevex.DataInstance<Tab_CopySceneTower>.Instance.GetDataById(towerId);
 								// Tower groups get the tower name as their title, except the first
 								// tower in the table. Group 0 gets a fixed dictionary title only
 								// when it is created by one of the two fixed ids.
-								if (dataById2 != null && num != global::System.Linq.Enumerable.First<Tab_CopySceneTower>(Garrevex.DataInstance<Tab_CopySceneTower>.Instance.ListData).Id)
+								if (towerTab != null && towerId != global::System.Linq.Enumerable.First<Tab_CopySceneTower>(Garrevex.DataInstance<Tab_CopySceneTower>.Instance.ListData).Id)
 								{
-									Transform transform2 = transform.Find("Title");
-									if (transform2 != null)
+									Transform titleTrans = groupTrans.Find("Title");
+									if (titleTrans != null)
 									{
-										transform2.gameObject.SetActive(true);
-										UIManager.SetLabel(transform2.GetComponent<UILabel>(), dataById2.TowerName);
+										titleTrans.gameObject.SetActive(true);
+										UIManager.SetLabel(titleTrans.GetComponent<UILabel>(), towerTab.TowerName);
 									}
 								}
-								else if (dataById.Id == 161000505 || dataById.Id == 161000515)
+								else if (itemTab.Id == 161000505 || itemTab.Id == 161000515)
 								{
-									Transform transform3 = transform.Find("Title");
-									if (transform3 != null)
+									Transform titleTrans = groupTrans.Find("Title");
+									if (titleTrans != null)
 									{
-										transform3.gameObject.SetActive(true);
-										UIManager.SetLabel(transform3.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(2030151, new object[0]));
+										titleTrans.gameObject.SetActive(true);
+										UIManager.SetLabel(titleTrans.GetComponent<UILabel>(), StrDictionary.GetClientDictionaryString(2030151, new object[0]));
 									}
 								}
-								// flag is true only for a newly created group, so its first rune
+								// isNewGroup is true only for a newly created group, so its first rune
 								// reuses the template child of "List" instead of cloning it.
-								flag = true;
+								isNewGroup = true;
 							}
-							Transform transform4 = transform.Find("List");
-							if (transform4 != null)
+							Transform listTrans = groupTrans.Find("List");
+							if (listTrans != null)
 							{
-								this.AddRuneAllItem(transform4, listData[i].ID, flag);
+								this.AddRuneAllItem(listTrans, listData[i].ID, isNewGroup);
 							}
 						}
 					}
@@ -1146,25 +1146,25 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void AddRuneAllItem(Transform trans, int nId, bool bIsNew)
 	{
-		Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(nId);
-		if (dataById == null)
+		Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(nId);
+		if (itemTab == null)
 		{
 			return;
 		}
-		Transform transform;
+		Transform itemTrans;
 		if (bIsNew)
 		{
-			transform = trans.GetChild(0);
+			itemTrans = trans.GetChild(0);
 		}
 		else
 		{
-			transform = UnityEngine.Object.Instantiate<GameObject>(trans.GetChild(0).gameObject, trans).transform;
+			itemTrans = UnityEngine.Object.Instantiate<GameObject>(trans.GetChild(0).gameObject, trans).transform;
 		}
-		transform.name = nId.ToString();
-		Transform transform2 = transform.Find("SquareItemBig");
-		if (transform2 != null)
+		itemTrans.name = nId.ToString();
+		Transform partTrans = itemTrans.Find("SquareItemBig");
+		if (partTrans != null)
 		{
-			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(transform2.gameObject, true, null);
+			UIItemCtrl uiitemCtrl = base.CheckAndAddComp<UIItemCtrl>(partTrans.gameObject, true, null);
 			if (uiitemCtrl != null)
 			{
 				CItem citem = uiitemCtrl.Item;
@@ -1179,35 +1179,35 @@ internal class RuneSetUILogic : ComponentBase
 			}
 			// The icon depends on the player's sex (1 uses MenIcon) when the sex table has a row;
 			// otherwise the common item icon is used.
-			Tab_CommonItemDataAboutSex dataById2 = Garrevex.DataInstance<Tab_CommonItemDataAboutSex>.Instance.GetDataById(nId);
-			if (dataById2 != null)
+			Tab_CommonItemDataAboutSex sexIconTab = Garrevex.DataInstance<Tab_CommonItemDataAboutSex>.Instance.GetDataById(nId);
+			if (sexIconTab != null)
 			{
 				if (GameManager.Instance.PlayerDataPool.AttrData.Sex == 1)
 				{
-					UIManager.SetSprite(transform2.GetComponent<UISprite>(), dataById2.MenIcon);
+					UIManager.SetSprite(partTrans.GetComponent<UISprite>(), sexIconTab.MenIcon);
 				}
 				else
 				{
-					UIManager.SetSprite(transform2.GetComponent<UISprite>(), dataById2.WomenIcon);
+					UIManager.SetSprite(partTrans.GetComponent<UISprite>(), sexIconTab.WomenIcon);
 				}
 			}
 			else
 			{
-				UIManager.SetSprite(transform2.GetComponent<UISprite>(), dataById.Icon);
+				UIManager.SetSprite(partTrans.GetComponent<UISprite>(), itemTab.Icon);
 			}
 		}
-		transform2 = transform.Find("Name");
-		if (transform2 != null)
+		partTrans = itemTrans.Find("Name");
+		if (partTrans != null)
 		{
-			UILabel component = transform2.GetComponent<UILabel>();
-			UIManager.SetLabel(component, dataById.Name);
-			UIManager.SetLabelColorByQuality(component, dataById.Quality);
+			UILabel nameLabel = partTrans.GetComponent<UILabel>();
+			UIManager.SetLabel(nameLabel, itemTab.Name);
+			UIManager.SetLabelColorByQuality(nameLabel, itemTab.Quality);
 		}
-		transform2 = transform.Find("Label");
-		if (transform2 != null)
+		partTrans = itemTrans.Find("Label");
+		if (partTrans != null)
 		{
 			// This list always shows level 1, not the player's own rune level.
-			UIManager.SetLabel(transform2.GetComponent<UILabel>(), " LV.1");
+			UIManager.SetLabel(partTrans.GetComponent<UILabel>(), " LV.1");
 		}
 	}
 
@@ -1224,31 +1224,31 @@ internal class RuneSetUILogic : ComponentBase
 			return;
 		}
 		this.UnLockDesc.gameObject.SetActive(true);
-		int num = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_CurTowerId);
+		int curTowerId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_CurTowerId);
 		// With no tower progress, the first tower id in the table is used, so the search starts
 		// after that tower. This relies on ListData being ordered by id.
-		if (num <= 0)
+		if (curTowerId <= 0)
 		{
-			num = global::System.Linq.Enumerable.First<Tab_CopySceneTower>(Garrevex.DataInstance<Tab_CopySceneTower>.Instance.ListData).Id;
+			curTowerId = global::System.Linq.Enumerable.First<Tab_CopySceneTower>(Garrevex.DataInstance<Tab_CopySceneTower>.Instance.ListData).Id;
 		}
-		Tab_CopySceneTower tab_CopySceneTower = null;
+		Tab_CopySceneTower unlockTower = null;
 		List<Tab_CopySceneTower> listData = Garrevex.DataInstance<Tab_CopySceneTower>.Instance.ListData;
 		for (int i = 0; i < listData.Count; i++)
 		{
-			if (listData[i].Id > num && listData[i].IsUnlockRune)
+			if (listData[i].Id > curTowerId && listData[i].IsUnlockRune)
 			{
-				tab_CopySceneTower = listData[i];
+				unlockTower = listData[i];
 				break;
 			}
 		}
-		if (tab_CopySceneTower == null)
+		if (unlockTower == null)
 		{
 			this.UnLockDesc.gameObject.SetActive(false);
 			return;
 		}
 		UIManager.SetLabel(this.UnLockDesc, StrDictionary.GetClientDictionaryString(4901, new object[]
 		{
-			tab_CopySceneTower.TowerName + tab_CopySceneTower.Name
+			unlockTower.TowerName + unlockTower.Name
 		}));
 	}
 
@@ -1270,27 +1270,27 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void CheckRedPoint(WELTATRORuneDataUnit vUnit, Transform nRoot, int nIndex, bool active)
 	{
-		bool flag = vUnit == null;
-		Transform transform = nRoot.Find("RedPoint");
-		if (transform != null)
+		bool isEmpty = vUnit == null;
+		Transform redPoint = nRoot.Find("RedPoint");
+		if (redPoint != null)
 		{
 			if (!active)
 			{
-				transform.gameObject.SetActive(false);
+				redPoint.gameObject.SetActive(false);
 			}
-			if (!flag)
+			if (!isEmpty)
 			{
 				if (this.RuneData.CanJieUp(nIndex))
 				{
-					transform.gameObject.SetActive(true);
+					redPoint.gameObject.SetActive(true);
 					return;
 				}
-				transform.gameObject.SetActive(this.RuneData.CanLevelUp(nIndex));
+				redPoint.gameObject.SetActive(this.RuneData.CanLevelUp(nIndex));
 				return;
 			}
 			else
 			{
-				transform.gameObject.SetActive(this.RuneData.CanEquip(nIndex));
+				redPoint.gameObject.SetActive(this.RuneData.CanEquip(nIndex));
 			}
 		}
 	}
