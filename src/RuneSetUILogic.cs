@@ -1302,8 +1302,8 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void CheckSpecialRune(int nRuneType, Transform nRoot)
 	{
-		Transform transform = nRoot.Find("RedPoint");
-		if (transform == null)
+		Transform redPoint = nRoot.Find("RedPoint");
+		if (redPoint == null)
 		{
 			return;
 		}
@@ -1313,10 +1313,10 @@ internal class RuneSetUILogic : ComponentBase
 			{
 				if (this.RuneData.CanJieUp(8))
 				{
-					transform.gameObject.SetActive(true);
+					redPoint.gameObject.SetActive(true);
 					return;
 				}
-				transform.gameObject.SetActive(this.RuneData.CanLevelUp(8));
+				redPoint.gameObject.SetActive(this.RuneData.CanLevelUp(8));
 				return;
 			}
 			else
@@ -1327,11 +1327,11 @@ internal class RuneSetUILogic : ComponentBase
 					tab_RuneAttr = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(this.RuneData.RuneDataBag[i].Id);
 					if (tab_RuneAttr != null && tab_RuneAttr.RuneType == 1)
 					{
-						transform.gameObject.SetActive(true);
+						redPoint.gameObject.SetActive(true);
 						return;
 					}
 				}
-				transform.gameObject.SetActive(false);
+				redPoint.gameObject.SetActive(false);
 				return;
 			}
 		}
@@ -1341,10 +1341,10 @@ internal class RuneSetUILogic : ComponentBase
 			{
 				if (this.RuneData.CanJieUp(9))
 				{
-					transform.gameObject.SetActive(true);
+					redPoint.gameObject.SetActive(true);
 					return;
 				}
-				transform.gameObject.SetActive(this.RuneData.CanLevelUp(9));
+				redPoint.gameObject.SetActive(this.RuneData.CanLevelUp(9));
 				return;
 			}
 			else
@@ -1355,11 +1355,11 @@ internal class RuneSetUILogic : ComponentBase
 					tab_RuneAttr2 = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(this.RuneData.RuneDataBag[j].Id);
 					if (tab_RuneAttr2 != null && tab_RuneAttr2.RuneType == 2)
 					{
-						transform.gameObject.SetActive(true);
+						redPoint.gameObject.SetActive(true);
 						return;
 					}
 				}
-				transform.gameObject.SetActive(false);
+				redPoint.gameObject.SetActive(false);
 			}
 		}
 	}
@@ -1448,13 +1448,13 @@ internal class RuneSetUILogic : ComponentBase
 		}
 		this.LevelUpPanel.SetActive(true);
 		this.MaxLevelPanel.SetActive(false);
-		Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
-		if (dataById == null)
+		Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
+		if (itemTab == null)
 		{
 			return;
 		}
-		Tab_RuneAttr dataById2 = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit.Id);
-		if (dataById2 == null)
+		Tab_RuneAttr runeAttrTab = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit.Id);
+		if (runeAttrTab == null)
 		{
 			return;
 		}
@@ -1466,26 +1466,26 @@ internal class RuneSetUILogic : ComponentBase
 		citem.CleanUp();
 		citem.ItemId = vUnit.Id;
 		this.RuneItemCtrl.ChangeItem(citem, this.m_JieUpOrLevelBitNum);
-		Tab_PassiveSkillBase dataById3 = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(dataById2.PassiveSkillID);
+		Tab_PassiveSkillBase skillTab = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(runeAttrTab.PassiveSkillID);
 		StringBuilder stringBuilder = MyStrBuilder.Get();
-		if (dataById3 == null)
+		if (skillTab == null)
 		{
-			stringBuilder.Append(dataById.Name);
+			stringBuilder.Append(itemTab.Name);
 			stringBuilder.Append(" LV.");
 			stringBuilder.Append(vUnit.Level);
 		}
 		else
 		{
-			stringBuilder.Append(dataById3.Name);
+			stringBuilder.Append(skillTab.Name);
 			stringBuilder.Append(" LV.");
 			stringBuilder.Append(vUnit.Level);
 		}
-		string text = stringBuilder.ToString();
+		string labelText = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		UIManager.SetLabel(this.RuneName, text);
-		UIManager.SetLabelColorByQuality(this.RuneName, dataById.Quality);
-		Tab_RuneLevelExp dataById4 = Garrevex.DataInstance<Tab_RuneLevelExp>.Instance.GetDataById(vUnit.Level);
-		if (dataById4 == null)
+		UIManager.SetLabel(this.RuneName, labelText);
+		UIManager.SetLabelColorByQuality(this.RuneName, itemTab.Quality);
+		Tab_RuneLevelExp levelExpTab = Garrevex.DataInstance<Tab_RuneLevelExp>.Instance.GetDataById(vUnit.Level);
+		if (levelExpTab == null)
 		{
 			this.LevelUpPanel.SetActive(false);
 			this.MaxLevelPanel.SetActive(true);
@@ -1493,26 +1493,26 @@ internal class RuneSetUILogic : ComponentBase
 			{
 				// Runes with no passive skill show up to two stats. Runes with a passive skill
 				// show only the skill value in row 0 and hide row 1.
-				if (dataById3 == null)
+				if (skillTab == null)
 				{
-					bool flag = i < dataById2.AttrIDList.Count && dataById2.AttrIDList[i] >= 0;
-					this.RuneMaxLevel[i].gameObject.SetActive(flag);
-					if (flag)
+					bool hasAttr = i < runeAttrTab.AttrIDList.Count && runeAttrTab.AttrIDList[i] >= 0;
+					this.RuneMaxLevel[i].gameObject.SetActive(hasAttr);
+					if (hasAttr)
 					{
-						string text2 = StrDictionary.GetClientDictionaryString(dataById2.AttrIDList[i], new object[0]);
+						string attrText = StrDictionary.GetClientDictionaryString(runeAttrTab.AttrIDList[i], new object[0]);
 						// Stat at level and rank = base + per-level increase × (Level - 1) +
 						// per-rank increase × Jie. For example, 100 + 20 × (5 - 1) + 50 × 2 = 280
 						// at level 5, rank 2.
-						string text3 = UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[i] + dataById2.AttrValueIncList[i] * (vUnit.Level - 1) + dataById2.AttrValueJieIncList[i] * vUnit.Jie, (EPropertyType)dataById2.AttrIDList[i]);
-						Transform transform = this.RuneMaxLevel[i].Find("Attr");
-						if (transform != null)
+						string valueText = UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[i] + runeAttrTab.AttrValueIncList[i] * (vUnit.Level - 1) + runeAttrTab.AttrValueJieIncList[i] * vUnit.Jie, (EPropertyType)runeAttrTab.AttrIDList[i]);
+						Transform rowTrans = this.RuneMaxLevel[i].Find("Attr");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform.GetComponent<UILabel>(), text2);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
-						transform = this.RuneMaxLevel[i].Find("Value");
-						if (transform != null)
+						rowTrans = this.RuneMaxLevel[i].Find("Value");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform.GetComponent<UILabel>(), text3);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), valueText);
 						}
 					}
 				}
@@ -1522,19 +1522,19 @@ internal class RuneSetUILogic : ComponentBase
 				}
 				else
 				{
-					string text4 = dataById3.Name;
+					string skillName = skillTab.Name;
 					// Skill values are stored in ten-thousandths: 1500 / 10000 = 0.15 is shown as
 					// "0.15%".
-					float num = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * (vUnit.Level - 1) + dataById2.RuneSkillJieValue * vUnit.Jie) / 10000f;
-					Transform transform2 = this.RuneMaxLevel[i].Find("Attr");
-					if (transform2 != null)
+					float skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (vUnit.Level - 1) + runeAttrTab.RuneSkillJieValue * vUnit.Jie) / 10000f;
+					Transform rowTrans = this.RuneMaxLevel[i].Find("Attr");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform2.GetComponent<UILabel>(), text4);
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillName);
 					}
-					transform2 = this.RuneMaxLevel[i].Find("Value");
-					if (transform2 != null)
+					rowTrans = this.RuneMaxLevel[i].Find("Value");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform2.GetComponent<UILabel>(), num.ToString() + "%");
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillValue.ToString() + "%");
 					}
 				}
 			}
@@ -1543,31 +1543,31 @@ internal class RuneSetUILogic : ComponentBase
 		{
 			for (int j = 0; j < this.RuneLevelUp.Length; j++)
 			{
-				if (dataById3 == null)
+				if (skillTab == null)
 				{
-					bool flag2 = j < dataById2.AttrIDList.Count && dataById2.AttrIDList[j] >= 0;
-					this.RuneLevelUp[j].gameObject.SetActive(flag2);
-					if (flag2)
+					bool hasAttr = j < runeAttrTab.AttrIDList.Count && runeAttrTab.AttrIDList[j] >= 0;
+					this.RuneLevelUp[j].gameObject.SetActive(hasAttr);
+					if (hasAttr)
 					{
-						string text5 = StrDictionary.GetClientDictionaryString(dataById2.AttrIDList[j], new object[0]);
-						string text6 = UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[j] + dataById2.AttrValueIncList[j] * (vUnit.Level - 1) + dataById2.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)dataById2.AttrIDList[j]);
-						Transform transform3 = this.RuneLevelUp[j].Find("Attr");
-						if (transform3 != null)
+						string attrText = StrDictionary.GetClientDictionaryString(runeAttrTab.AttrIDList[j], new object[0]);
+						string valueText = UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * (vUnit.Level - 1) + runeAttrTab.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)runeAttrTab.AttrIDList[j]);
+						Transform rowTrans = this.RuneLevelUp[j].Find("Attr");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text5);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
-						transform3 = this.RuneLevelUp[j].Find("Value");
-						if (transform3 != null)
+						rowTrans = this.RuneLevelUp[j].Find("Value");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text6);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), valueText);
 						}
-						transform3 = this.RuneLevelUp[j].Find("Next");
-						if (transform3 != null)
+						rowTrans = this.RuneLevelUp[j].Find("Next");
+						if (rowTrans != null)
 						{
 							// The next-level preview uses Level instead of Level - 1, so it is
 							// exactly one per-level increase higher than the current value.
-							text5 = UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[j] + dataById2.AttrValueIncList[j] * vUnit.Level + dataById2.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)dataById2.AttrIDList[j]);
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text5);
+							attrText = UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * vUnit.Level + runeAttrTab.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)runeAttrTab.AttrIDList[j]);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
 					}
 				}
@@ -1577,53 +1577,53 @@ internal class RuneSetUILogic : ComponentBase
 				}
 				else
 				{
-					string text7 = dataById3.Name;
-					float num2 = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * (vUnit.Level - 1) + dataById2.RuneSkillJieValue * vUnit.Jie) / 10000f;
-					Transform transform4 = this.RuneLevelUp[j].Find("Attr");
-					if (transform4 != null)
+					string skillName = skillTab.Name;
+					float skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (vUnit.Level - 1) + runeAttrTab.RuneSkillJieValue * vUnit.Jie) / 10000f;
+					Transform rowTrans = this.RuneLevelUp[j].Find("Attr");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), text7);
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillName);
 					}
 					stringBuilder = MyStrBuilder.Get();
-					stringBuilder.Append(num2);
+					stringBuilder.Append(skillValue);
 					stringBuilder.Append("%");
-					text = stringBuilder.ToString();
+					labelText = stringBuilder.ToString();
 					MyStrBuilder.Recycle(stringBuilder);
-					transform4 = this.RuneLevelUp[j].Find("Value");
-					if (transform4 != null)
+					rowTrans = this.RuneLevelUp[j].Find("Value");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), text);
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), labelText);
 					}
-					transform4 = this.RuneLevelUp[j].Find("Next");
-					if (transform4 != null)
+					rowTrans = this.RuneLevelUp[j].Find("Next");
+					if (rowTrans != null)
 					{
-						num2 = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * vUnit.Level + dataById2.RuneSkillJieValue * vUnit.Jie) / 10000f;
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), num2.ToString() + "%");
+						skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * vUnit.Level + runeAttrTab.RuneSkillJieValue * vUnit.Jie) / 10000f;
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillValue.ToString() + "%");
 					}
 				}
 			}
 			// The experience cost comes from the level row's QualityList at LevelupType - 1, so
 			// LevelupType must be 1 or higher here. If it is 0, the index is -1 and this throws.
-			int num3 = dataById4.QualityList[dataById2.LevelupType - 1];
+			int needExp = levelExpTab.QualityList[runeAttrTab.LevelupType - 1];
 			int money_RuneExp = GameManager.gameManager.PlayerDataPool.Money.GetMoney_RuneExp();
-			string text8 = null;
+			string ownedExpText = null;
 			// When the player's rune experience is below the cost, only the owned amount gets a
 			// different color. The whole "owned/cost" text is then wrapped in the quality-2 color.
-			if (money_RuneExp < num3)
+			if (money_RuneExp < needExp)
 			{
-				text8 = ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], money_RuneExp.ToString());
+				ownedExpText = ChatTool.SetTextColor(ColorManager.ItemQualityColor[5], money_RuneExp.ToString());
 			}
 			else
 			{
-				text8 = money_RuneExp.ToString();
+				ownedExpText = money_RuneExp.ToString();
 			}
 			stringBuilder = MyStrBuilder.Get();
-			stringBuilder.Append(text8);
+			stringBuilder.Append(ownedExpText);
 			stringBuilder.Append("/");
-			stringBuilder.Append(num3);
-			text = stringBuilder.ToString();
+			stringBuilder.Append(needExp);
+			labelText = stringBuilder.ToString();
 			MyStrBuilder.Recycle(stringBuilder);
-			UIManager.SetLabel(this.NeedExp, ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], text));
+			UIManager.SetLabel(this.NeedExp, ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], labelText));
 			if (this.m_SpecialType == 0)
 			{
 				this.LevelUpBtn.isEnabled = this.RuneData.CanLevelUp(this.CurSelectIndex);
@@ -1660,17 +1660,17 @@ internal class RuneSetUILogic : ComponentBase
 		}
 		this.JieUpPanel.SetActive(true);
 		this.MaxJiePanel.SetActive(false);
-		Tab_CommonItem dataById = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
-		if (dataById == null)
+		Tab_CommonItem itemTab = Garrevex.DataInstance<Tab_CommonItem>.Instance.GetDataById(vUnit.Id);
+		if (itemTab == null)
 		{
 			return;
 		}
-		Tab_RuneAttr dataById2 = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit.Id);
-		if (dataById2 == null)
+		Tab_RuneAttr runeAttrTab = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(vUnit.Id);
+		if (runeAttrTab == null)
 		{
 			return;
 		}
-		Tab_RuneJieExp dataById3 = Garrevex.DataInstance<Tab_RuneJieExp>.Instance.GetDataById(vUnit.Jie);
+		Tab_RuneJieExp jieExpTab = Garrevex.DataInstance<Tab_RuneJieExp>.Instance.GetDataById(vUnit.Jie);
 		CItem citem = this.RuneItemCtrl2.Item;
 		if (citem == null)
 		{
@@ -1679,45 +1679,45 @@ internal class RuneSetUILogic : ComponentBase
 		citem.CleanUp();
 		citem.ItemId = vUnit.Id;
 		this.RuneItemCtrl2.ChangeItem(citem, this.m_JieUpOrLevelBitNum);
-		Tab_PassiveSkillBase dataById4 = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(dataById2.PassiveSkillID);
-		if (dataById4 == null)
+		Tab_PassiveSkillBase skillTab = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(runeAttrTab.PassiveSkillID);
+		if (skillTab == null)
 		{
 			UIManager.SetLabel(this.RuneName2, StrDictionary.GetClientDictionaryString(2003046, new object[]
 			{
-				dataById.Name + vUnit.Jie.ToString()
+				itemTab.Name + vUnit.Jie.ToString()
 			}));
 		}
 		else
 		{
 			UIManager.SetLabel(this.RuneName2, StrDictionary.GetClientDictionaryString(2003046, new object[]
 			{
-				dataById4.Name + vUnit.Jie.ToString()
+				skillTab.Name + vUnit.Jie.ToString()
 			}));
 		}
-		UIManager.SetLabelColorByQuality(this.RuneName2, dataById.Quality);
-		if (dataById3 == null)
+		UIManager.SetLabelColorByQuality(this.RuneName2, itemTab.Quality);
+		if (jieExpTab == null)
 		{
 			this.JieUpPanel.SetActive(false);
 			this.MaxJiePanel.SetActive(true);
 			for (int i = 0; i < this.RuneMaxJie.Length; i++)
 			{
-				if (dataById4 == null)
+				if (skillTab == null)
 				{
-					bool flag = i < dataById2.AttrIDList.Count && dataById2.AttrIDList[i] >= 0;
-					this.RuneMaxJie[i].gameObject.SetActive(flag);
-					if (flag)
+					bool hasAttr = i < runeAttrTab.AttrIDList.Count && runeAttrTab.AttrIDList[i] >= 0;
+					this.RuneMaxJie[i].gameObject.SetActive(hasAttr);
+					if (hasAttr)
 					{
-						string text = ChatTool.SetTextColor(ColorManager.UITextColor[3], StrDictionary.GetClientDictionaryString(dataById2.AttrIDList[i], new object[0]));
-						string text2 = ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[i] + dataById2.AttrValueIncList[i] * (vUnit.Level - 1) + dataById2.AttrValueJieIncList[i] * vUnit.Jie, (EPropertyType)dataById2.AttrIDList[i]));
-						Transform transform = this.RuneMaxJie[i].Find("Attr");
-						if (transform != null)
+						string attrText = ChatTool.SetTextColor(ColorManager.UITextColor[3], StrDictionary.GetClientDictionaryString(runeAttrTab.AttrIDList[i], new object[0]));
+						string valueText = ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[i] + runeAttrTab.AttrValueIncList[i] * (vUnit.Level - 1) + runeAttrTab.AttrValueJieIncList[i] * vUnit.Jie, (EPropertyType)runeAttrTab.AttrIDList[i]));
+						Transform rowTrans = this.RuneMaxJie[i].Find("Attr");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform.GetComponent<UILabel>(), text);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
-						transform = this.RuneMaxJie[i].Find("Value");
-						if (transform != null)
+						rowTrans = this.RuneMaxJie[i].Find("Value");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform.GetComponent<UILabel>(), text2);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), valueText);
 						}
 					}
 				}
@@ -1727,17 +1727,17 @@ internal class RuneSetUILogic : ComponentBase
 				}
 				else
 				{
-					string text3 = ChatTool.SetTextColor(ColorManager.UITextColor[3], dataById4.Name);
-					float num = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * (vUnit.Level - 1) + dataById2.RuneSkillJieValue * vUnit.Jie) / 10000f;
-					Transform transform2 = this.RuneMaxJie[i].Find("Attr");
-					if (transform2 != null)
+					string skillName = ChatTool.SetTextColor(ColorManager.UITextColor[3], skillTab.Name);
+					float skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (vUnit.Level - 1) + runeAttrTab.RuneSkillJieValue * vUnit.Jie) / 10000f;
+					Transform rowTrans = this.RuneMaxJie[i].Find("Attr");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform2.GetComponent<UILabel>(), text3);
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillName);
 					}
-					transform2 = this.RuneMaxJie[i].Find("Value");
-					if (transform2 != null)
+					rowTrans = this.RuneMaxJie[i].Find("Value");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform2.GetComponent<UILabel>(), num.ToString() + "%");
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillValue.ToString() + "%");
 					}
 				}
 			}
@@ -1746,31 +1746,31 @@ internal class RuneSetUILogic : ComponentBase
 		{
 			for (int j = 0; j < this.RuneJieUp.Length; j++)
 			{
-				if (dataById4 == null)
+				if (skillTab == null)
 				{
-					bool flag2 = j < dataById2.AttrIDList.Count && dataById2.AttrIDList[j] >= 0;
-					this.RuneJieUp[j].gameObject.SetActive(flag2);
-					if (flag2)
+					bool hasAttr = j < runeAttrTab.AttrIDList.Count && runeAttrTab.AttrIDList[j] >= 0;
+					this.RuneJieUp[j].gameObject.SetActive(hasAttr);
+					if (hasAttr)
 					{
-						string text4 = ChatTool.SetTextColor(ColorManager.UITextColor[3], StrDictionary.GetClientDictionaryString(dataById2.AttrIDList[j], new object[0]));
-						string text5 = ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[j] + dataById2.AttrValueIncList[j] * (vUnit.Level - 1) + dataById2.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)dataById2.AttrIDList[j]));
-						Transform transform3 = this.RuneJieUp[j].Find("Attr");
-						if (transform3 != null)
+						string attrText = ChatTool.SetTextColor(ColorManager.UITextColor[3], StrDictionary.GetClientDictionaryString(runeAttrTab.AttrIDList[j], new object[0]));
+						string valueText = ChatTool.SetTextColor(ColorManager.ItemQualityColor[2], UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * (vUnit.Level - 1) + runeAttrTab.AttrValueJieIncList[j] * vUnit.Jie, (EPropertyType)runeAttrTab.AttrIDList[j]));
+						Transform rowTrans = this.RuneJieUp[j].Find("Attr");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text4);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
-						transform3 = this.RuneJieUp[j].Find("Value");
-						if (transform3 != null)
+						rowTrans = this.RuneJieUp[j].Find("Value");
+						if (rowTrans != null)
 						{
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text5);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), valueText);
 						}
-						transform3 = this.RuneJieUp[j].Find("Next");
-						if (transform3 != null)
+						rowTrans = this.RuneJieUp[j].Find("Next");
+						if (rowTrans != null)
 						{
 							// The next-rank preview is the current value plus exactly one per-rank
 							// increase.
-							text4 = UIManager.GetAttrValueStringIncOrDel(dataById2.AttrValueList[j] + dataById2.AttrValueIncList[j] * (vUnit.Level - 1) + dataById2.AttrValueJieIncList[j] * (vUnit.Jie + 1), (EPropertyType)dataById2.AttrIDList[j]);
-							UIManager.SetLabel(transform3.GetComponent<UILabel>(), text4);
+							attrText = UIManager.GetAttrValueStringIncOrDel(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * (vUnit.Level - 1) + runeAttrTab.AttrValueJieIncList[j] * (vUnit.Jie + 1), (EPropertyType)runeAttrTab.AttrIDList[j]);
+							UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), attrText);
 						}
 					}
 				}
@@ -1780,30 +1780,30 @@ internal class RuneSetUILogic : ComponentBase
 				}
 				else
 				{
-					string text6 = ChatTool.SetTextColor(ColorManager.UITextColor[3], dataById4.Name);
-					float num2 = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * (vUnit.Level - 1) + dataById2.RuneSkillJieValue * vUnit.Jie) / 10000f;
-					Transform transform4 = this.RuneJieUp[j].Find("Attr");
-					if (transform4 != null)
+					string skillName = ChatTool.SetTextColor(ColorManager.UITextColor[3], skillTab.Name);
+					float skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (vUnit.Level - 1) + runeAttrTab.RuneSkillJieValue * vUnit.Jie) / 10000f;
+					Transform rowTrans = this.RuneJieUp[j].Find("Attr");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), text6);
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillName);
 					}
-					transform4 = this.RuneJieUp[j].Find("Value");
-					if (transform4 != null)
+					rowTrans = this.RuneJieUp[j].Find("Value");
+					if (rowTrans != null)
 					{
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), num2.ToString() + "%");
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillValue.ToString() + "%");
 					}
-					transform4 = this.RuneJieUp[j].Find("Next");
-					if (transform4 != null)
+					rowTrans = this.RuneJieUp[j].Find("Next");
+					if (rowTrans != null)
 					{
-						num2 = (dataById2.RuneSkillBaseValue + dataById2.RuneSkillLevelValue * (vUnit.Level - 1) + dataById2.RuneSkillJieValue * (vUnit.Jie + 1)) / 10000f;
-						UIManager.SetLabel(transform4.GetComponent<UILabel>(), num2.ToString() + "%");
+						skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (vUnit.Level - 1) + runeAttrTab.RuneSkillJieValue * (vUnit.Jie + 1)) / 10000f;
+						UIManager.SetLabel(rowTrans.GetComponent<UILabel>(), skillValue.ToString() + "%");
 					}
 				}
 			}
 			// The owned count shown is the number of matching runes in the bag; the needed count
 			// comes from the rank row's ItemNum.
 			citem.ItemCount = this.RuneData.GetJieUpRuneListByBag(vUnit.Id);
-			this.m_JieUpItemCtrl.SetNeedCount(dataById3.ItemNum, true, false);
+			this.m_JieUpItemCtrl.SetNeedCount(jieExpTab.ItemNum, true, false);
 			this.m_JieUpItemCtrl.ChangeItem(citem, this.m_RuneJieUpBitNum);
 			this.m_JieUpItemCtrl.SetBtnOnClickNoneBtn();
 			if (this.m_SpecialType == 0)
