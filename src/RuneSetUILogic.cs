@@ -376,18 +376,18 @@ internal class RuneSetUILogic : ComponentBase
 			if (uiitemCtrl != null && uiitemCtrl.Item != null)
 			{
 				bool isLeft = true;
-				Vector3 vector = UIRoot.list[0].transform.InverseTransformPoint(uiitemCtrl.transform.position);
-				if (vector.x > 0f)
+				Vector3 tipPos = UIRoot.list[0].transform.InverseTransformPoint(uiitemCtrl.transform.position);
+				if (tipPos.x > 0f)
 				{
-					vector.x -= 40f;
+					tipPos.x -= 40f;
 					isLeft = false;
 				}
 				else
 				{
-					vector.x += 40f;
+					tipPos.x += 40f;
 				}
-				vector.y += 40f;
-				Singleton<TipsManager>.Instance.ShowCommonItemTips(uiitemCtrl.Item, isLeft, vector, true, null);
+				tipPos.y += 40f;
+				Singleton<TipsManager>.Instance.ShowCommonItemTips(uiitemCtrl.Item, isLeft, tipPos, true, null);
 			}
 		}
 	}
@@ -553,9 +553,9 @@ internal class RuneSetUILogic : ComponentBase
 
 	public void OnHelpBtnClick(GameObject go)
 	{
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(4909, new object[0]);
-		string clientDictionaryString2 = StrDictionary.GetClientDictionaryString(4910, new object[0]);
-		HelpTipsUI.OpenWaitBox(clientDictionaryString, clientDictionaryString2, NGUIText.Alignment.Left, 0);
+		string helpText = StrDictionary.GetClientDictionaryString(4909, new object[0]);
+		string helpTitle = StrDictionary.GetClientDictionaryString(4910, new object[0]);
+		HelpTipsUI.OpenWaitBox(helpText, helpTitle, NGUIText.Alignment.Left, 0);
 	}
 
 	/// <summary>
@@ -1850,53 +1850,53 @@ internal class RuneSetUILogic : ComponentBase
 	/// </summary>
 	private void AttrPanelBtnOnClick(GameObject go)
 	{
-		List<WELTATRORuneDataUnit> list = new List<WELTATRORuneDataUnit>();
-		list.AddRange(this.RuneData.GetAllEquipRune());
-		List<string> list2 = new List<string>();
-		List<string> list3 = new List<string>();
-		for (int i = 0; i < list.Count; i++)
+		List<WELTATRORuneDataUnit> equipRunes = new List<WELTATRORuneDataUnit>();
+		equipRunes.AddRange(this.RuneData.GetAllEquipRune());
+		List<string> attrNames = new List<string>();
+		List<string> attrValues = new List<string>();
+		for (int i = 0; i < equipRunes.Count; i++)
 		{
-			if (list[i] != null)
+			if (equipRunes[i] != null)
 			{
-				Tab_RuneAttr dataById = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(list[i].Id);
-				Tab_RuneLevelExp dataById2 = Garrevex.DataInstance<Tab_RuneLevelExp>.Instance.GetDataById(list[i].Level);
-				if (dataById != null)
+				Tab_RuneAttr runeAttrTab = Garrevex.DataInstance<Tab_RuneAttr>.Instance.GetDataById(equipRunes[i].Id);
+				Tab_RuneLevelExp levelExpTab = Garrevex.DataInstance<Tab_RuneLevelExp>.Instance.GetDataById(equipRunes[i].Level);
+				if (runeAttrTab != null)
 				{
-					Tab_PassiveSkillBase dataById3 = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(dataById.PassiveSkillID);
-					if (dataById3 == null)
+					Tab_PassiveSkillBase skillTab = Garrevex.DataInstance<Tab_PassiveSkillBase>.Instance.GetDataById(runeAttrTab.PassiveSkillID);
+					if (skillTab == null)
 					{
 						for (int j = 0; j < 2; j++)
 						{
-							if (dataById.AttrIDList[j] >= 0)
+							if (runeAttrTab.AttrIDList[j] >= 0)
 							{
 								// Assumes every attribute id has a Tab_StrDictionary row; if it is
 								// missing, .StrDictionary throws.
-								list2.Add(Garrevex.DataInstance<Tab_StrDictionary>.Instance.GetDataById(dataById.AttrIDList[j]).StrDictionary);
-								if (dataById.AttrIDList[j] == 55)
+								attrNames.Add(Garrevex.DataInstance<Tab_StrDictionary>.Instance.GetDataById(runeAttrTab.AttrIDList[j]).StrDictionary);
+								if (runeAttrTab.AttrIDList[j] == 55)
 								{
-									list3.Add("-" + UIManager.GetAttrValueTxt(dataById.AttrValueList[j] + dataById.AttrValueIncList[j] * (list[i].Level - 1) + dataById.AttrValueJieIncList[j] * list[i].Jie, (EPropertyType)dataById.AttrIDList[j], 0));
+									attrValues.Add("-" + UIManager.GetAttrValueTxt(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * (equipRunes[i].Level - 1) + runeAttrTab.AttrValueJieIncList[j] * equipRunes[i].Jie, (EPropertyType)runeAttrTab.AttrIDList[j], 0));
 								}
 								else
 								{
-									list3.Add("+" + UIManager.GetAttrValueTxt(dataById.AttrValueList[j] + dataById.AttrValueIncList[j] * (list[i].Level - 1) + dataById.AttrValueJieIncList[j] * list[i].Jie, (EPropertyType)dataById.AttrIDList[j], 0));
+									attrValues.Add("+" + UIManager.GetAttrValueTxt(runeAttrTab.AttrValueList[j] + runeAttrTab.AttrValueIncList[j] * (equipRunes[i].Level - 1) + runeAttrTab.AttrValueJieIncList[j] * equipRunes[i].Jie, (EPropertyType)runeAttrTab.AttrIDList[j], 0));
 								}
 							}
 						}
 					}
 					else
 					{
-						list2.Add(dataById3.Name);
-						float num = (dataById.RuneSkillBaseValue + dataById.RuneSkillLevelValue * (list[i].Level - 1) + dataById.RuneSkillJieValue * list[i].Jie) / 10000f;
-						list3.Add(num.ToString() + "%");
+						attrNames.Add(skillTab.Name);
+						float skillValue = (runeAttrTab.RuneSkillBaseValue + runeAttrTab.RuneSkillLevelValue * (equipRunes[i].Level - 1) + runeAttrTab.RuneSkillJieValue * equipRunes[i].Jie) / 10000f;
+						attrValues.Add(skillValue.ToString() + "%");
 					}
 				}
 			}
 		}
 		// The tip opens only when at least one stat was collected; otherwise a message tip is
 		// shown.
-		if (list2.Count > 0)
+		if (attrNames.Count > 0)
 		{
-			Singleton<TipsManager>.Instance.ShowAttrTips(new Vector3(-345f, -130f, 0f), list2, list3, StrDictionary.GetClientDictionaryString(2030154, new object[0]));
+			Singleton<TipsManager>.Instance.ShowAttrTips(new Vector3(-345f, -130f, 0f), attrNames, attrValues, StrDictionary.GetClientDictionaryString(2030154, new object[0]));
 			return;
 		}
 		MessageTipManager.ShowTips(2030155, new object[0]);
