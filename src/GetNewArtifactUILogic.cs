@@ -195,9 +195,9 @@ internal class GetNewArtifactUILogic : ComponentBase
 		// The colour tag sets the description colour for NGUI.
 		stringBuilder.Append("[FBFFFFFF]");
 		stringBuilder.Append(clientDictionaryString);
-		string text = stringBuilder.ToString();
+		string desc = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		UIManager.SetLabel(this.ArtifactDesc, text);
+		UIManager.SetLabel(this.ArtifactDesc, desc);
 		this.m_FakeObjRoot.localPosition = new Vector3(9f, 0f, 0f);
 		this.vTweenPos.transform.localScale = new Vector3(0.95f, 0.95f, 1.5f);
 		if (GameManager.gameManager.ActiveScene == null)
@@ -225,22 +225,22 @@ internal class GetNewArtifactUILogic : ComponentBase
 			Transform transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
 			if (transform == null)
 			{
-				bool flag2 = this.FakeObj.initFakeObject(dataById.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
+				bool fakeObjCreated = this.FakeObj.initFakeObject(dataById.FakeobjID, GameManager.gameManager.ActiveScene.FakeObjTrans, GameDefine_Globe.EFakeObjType.MainPlayer, -1, -1, -1, -1, -1, -1, -1, EFakeObjActivityAvatarType.Type_UIShow, null, null, -1, -1, MODEL_BG_TYPE.NONE, RENDER_MODE.RDTEX, ROTATE_TYPE.NONE);
 				EffectManager.Instance.RemoveByGroupName("GetNewArtifactUIEffect");
-				if (dataById.Class == 2 && flag2)
+				if (dataById.Class == 2 && fakeObjCreated)
 				{
 					transform = GameManager.gameManager.ActiveScene.FakeObjTrans.transform.Find(dataById.FakeobjID.ToString());
 					if (transform != null)
 					{
-						Transform transform2 = transform.Find("EffectPoint");
-						if (transform2 != null)
+						Transform effectPoint = transform.Find("EffectPoint");
+						if (effectPoint != null)
 						{
-							StringBuilder stringBuilder2 = MyStrBuilder.Get();
-							stringBuilder2.Append("WSScene/2_tianming_xinghun_qi_cz_0");
-							stringBuilder2.Append(dataById.Id % 100);
-							string path = stringBuilder2.ToString();
-							MyStrBuilder.Recycle(stringBuilder2);
-							EffectManager.Instance.CreateEffect(path, transform2.gameObject, 0, "GetNewArtifactUIEffect", -1, null, false);
+							StringBuilder pathBuilder = MyStrBuilder.Get();
+							pathBuilder.Append("WSScene/2_tianming_xinghun_qi_cz_0");
+							pathBuilder.Append(dataById.Id % 100);
+							string path = pathBuilder.ToString();
+							MyStrBuilder.Recycle(pathBuilder);
+							EffectManager.Instance.CreateEffect(path, effectPoint.gameObject, 0, "GetNewArtifactUIEffect", -1, null, false);
 						}
 					}
 				}
@@ -286,64 +286,64 @@ internal class GetNewArtifactUILogic : ComponentBase
 			}
 			if (isArtifact)
 			{
-				List<Tab_BottomRightMenu> list = new List<Tab_BottomRightMenu>();
+				List<Tab_BottomRightMenu> allMenus = new List<Tab_BottomRightMenu>();
 				List<Tab_BottomRightMenu> listData = DataInstance<Tab_BottomRightMenu>.Instance.ListData;
 				for (int i = 0; i < listData.Count; i++)
 				{
-					list.Add(listData[i]);
+					allMenus.Add(listData[i]);
 				}
 				// Entries are ordered by SortId and filtered to open functions (or -1, always
 				// shown); the index of the target in that list selects the matching child under
 				// MovePath.
-				list.Sort((Tab_BottomRightMenu left, Tab_BottomRightMenu right) => left.SortId - right.SortId);
-				List<Tab_BottomRightMenu> list2 = new List<Tab_BottomRightMenu>();
-				for (int j = 0; j < list.Count; j++)
+				allMenus.Sort((Tab_BottomRightMenu left, Tab_BottomRightMenu right) => left.SortId - right.SortId);
+				List<Tab_BottomRightMenu> openMenus = new List<Tab_BottomRightMenu>();
+				for (int j = 0; j < allMenus.Count; j++)
 				{
-					Tab_BottomRightMenu tab_BottomRightMenu = list[j];
+					Tab_BottomRightMenu tab_BottomRightMenu = allMenus[j];
 					if (BitOperator.GetBitFlag(GameManager.gameManager.PlayerDataPool.FunctionOpen, tab_BottomRightMenu.FunctionBaseID) || tab_BottomRightMenu.FunctionBaseID == -1)
 					{
-						list2.Add(tab_BottomRightMenu);
+						openMenus.Add(tab_BottomRightMenu);
 					}
 				}
-				int num = 0;
+				int nIndex = 0;
 				// If the function is not found the index stays 0, so the icon flies to the first
 				// entry.
-				for (int k = 0; k < list2.Count; k++)
+				for (int k = 0; k < openMenus.Count; k++)
 				{
-					if (list2[k].FunctionBaseID == vData.ID)
+					if (openMenus[k].FunctionBaseID == vData.ID)
 					{
-						num = k;
+						nIndex = k;
 						break;
 					}
 				}
-				if (num < transform.childCount)
+				if (nIndex < transform.childCount)
 				{
-					GameObject gameObject = transform.GetChild(num).gameObject;
-					if (gameObject != null)
+					GameObject entryObj = transform.GetChild(nIndex).gameObject;
+					if (entryObj != null)
 					{
 						// The icon's local offset is carried into the target's space and back into
 						// the tween's parent space to get the end point.
-						Vector3 position = gameObject.transform.TransformPoint(this.vTweenPosTran.localPosition);
-						Vector3 vector = this.vTweenPosTran.InverseTransformPoint(position);
-						this.vTweenPos.to = vector;
+						Vector3 position = entryObj.transform.TransformPoint(this.vTweenPosTran.localPosition);
+						Vector3 endPos = this.vTweenPosTran.InverseTransformPoint(position);
+						this.vTweenPos.to = endPos;
 						return;
 					}
-					LogModule.ErrorLog(string.Format("Tab_FunctionBase MovePath is Error  ID:{0},MovePath:{1},nIndex:{2}", vData.ID, vData.MovePath, num), Array.Empty<object>());
+					LogModule.ErrorLog(string.Format("Tab_FunctionBase MovePath is Error  ID:{0},MovePath:{1},nIndex:{2}", vData.ID, vData.MovePath, nIndex), Array.Empty<object>());
 					return;
 				}
 				else
 				{
-					LogModule.ErrorLog(string.Format("Tab_FunctionBase MovePath is Error  ID:{0},MovePath:{1},nIndex:{2}", vData.ID, vData.MovePath, num), Array.Empty<object>());
+					LogModule.ErrorLog(string.Format("Tab_FunctionBase MovePath is Error  ID:{0},MovePath:{1},nIndex:{2}", vData.ID, vData.MovePath, nIndex), Array.Empty<object>());
 				}
 			}
 			else
 			{
-				GameObject gameObject2 = transform.gameObject;
-				if (gameObject2 != null)
+				GameObject targetObj = transform.gameObject;
+				if (targetObj != null)
 				{
-					Vector3 position2 = gameObject2.transform.TransformPoint(this.vTweenPosTran.localPosition);
-					Vector3 vector2 = this.vTweenPosTran.InverseTransformPoint(position2);
-					this.vTweenPos.to = vector2;
+					Vector3 position = targetObj.transform.TransformPoint(this.vTweenPosTran.localPosition);
+					Vector3 endPos = this.vTweenPosTran.InverseTransformPoint(position);
+					this.vTweenPos.to = endPos;
 					return;
 				}
 				LogModule.ErrorLog(string.Format("Tab_FunctionBase MovePath is Error  ID:{0},MovePath:{1}", vData.ID, vData.MovePath), Array.Empty<object>());
