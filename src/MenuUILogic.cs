@@ -112,10 +112,10 @@ public class MenuUILogic : ComponentBase
     /// </summary>
     private void TransformObjAddClick(Transform obj, EventDelegate clickEvent)
     {
-        UIButton component = obj.GetComponent<UIButton>();
-        if (component != null)
+        UIButton button = obj.GetComponent<UIButton>();
+        if (button != null)
         {
-            component.onClick.Add(clickEvent);
+            button.onClick.Add(clickEvent);
         }
     }
 
@@ -137,9 +137,9 @@ public class MenuUILogic : ComponentBase
     /// </summary>
     private void ShowRoleRedPoint(bool isShow)
     {
-        bool flag = !GameManager.gameManager.PlayerDataPool.HonorData.IsNoMoreAchvReward();
-        bool flag2 = GameManager.gameManager.PlayerDataPool.HonorData.IsHasNewTitle();
-        if (flag || flag2)
+        bool hasAchvReward = !GameManager.gameManager.PlayerDataPool.HonorData.IsNoMoreAchvReward();
+        bool hasNewTitle = GameManager.gameManager.PlayerDataPool.HonorData.IsHasNewTitle();
+        if (hasAchvReward || hasNewTitle)
         {
             this.m_RoleRedPoint.SetActive(true);
         }
@@ -376,77 +376,77 @@ public class MenuUILogic : ComponentBase
     /// </summary>
     public void CloseUIBtnOnClick()
     {
-        List<TweenAlpha> list = new List<TweenAlpha>();
-        List<TweenPosition> list2 = new List<TweenPosition>();
-        List<TweenScale> list3 = new List<TweenScale>();
-        TweenAlpha component = null;
+        List<TweenAlpha> alphaTweens = new List<TweenAlpha>();
+        List<TweenPosition> positionTweens = new List<TweenPosition>();
+        List<TweenScale> scaleTweens = new List<TweenScale>();
+        TweenAlpha alpha = null;
         TweenPosition position = null;
         TweenScale scale = null;
-        component = this.m_LeftRoot.GetComponent<TweenAlpha>();
-        if (component != null)
+        alpha = this.m_LeftRoot.GetComponent<TweenAlpha>();
+        if (alpha != null)
         {
-            list.Add(component);
+            alphaTweens.Add(alpha);
         }
         position = this.m_LeftRoot.GetComponent<TweenPosition>();
         if (position != null)
         {
-            list2.Add(position);
+            positionTweens.Add(position);
         }
-        component = this.m_RightRoot.GetComponent<TweenAlpha>();
-        if (component != null)
+        alpha = this.m_RightRoot.GetComponent<TweenAlpha>();
+        if (alpha != null)
         {
-            list.Add(component);
+            alphaTweens.Add(alpha);
         }
         position = this.m_RightRoot.GetComponent<TweenPosition>();
         if (position != null)
         {
-            list2.Add(position);
+            positionTweens.Add(position);
         }
-        component = this.m_BottomRoot.GetComponent<TweenAlpha>();
-        if (component != null)
+        alpha = this.m_BottomRoot.GetComponent<TweenAlpha>();
+        if (alpha != null)
         {
-            list.Add(component);
+            alphaTweens.Add(alpha);
         }
         position = this.m_BottomRoot.GetComponent<TweenPosition>();
         if (position != null)
         {
-            list2.Add(position);
+            positionTweens.Add(position);
         }
-        component = this.m_TopRightRoot.GetComponent<TweenAlpha>();
-        if (component != null)
+        alpha = this.m_TopRightRoot.GetComponent<TweenAlpha>();
+        if (alpha != null)
         {
-            list.Add(component);
+            alphaTweens.Add(alpha);
         }
         position = this.m_TopRightRoot.GetComponent<TweenPosition>();
         if (position != null)
         {
-            list2.Add(position);
+            positionTweens.Add(position);
         }
         scale = this.m_TopRightRoot.GetComponent<TweenScale>();
         if (scale != null)
         {
-            list3.Add(scale);
+            scaleTweens.Add(scale);
         }
 
-        for (int i = 0; i < list.Count; i++)
+        for (int i = 0; i < alphaTweens.Count; i++)
         {
-            list[i].ResetToBeginning();
+            alphaTweens[i].ResetToBeginning();
             // Setting enabled is needed because a tween that has finished is left disabled and
             // would not run again on PlayForward alone.
-            list[i].enabled = true;
-            list[i].PlayForward();
+            alphaTweens[i].enabled = true;
+            alphaTweens[i].PlayForward();
         }
-        for (int i = 0; i < list2.Count; i++)
+        for (int i = 0; i < positionTweens.Count; i++)
         {
-            list2[i].ResetToBeginning();
-            list2[i].enabled = true;
-            list2[i].PlayForward();
+            positionTweens[i].ResetToBeginning();
+            positionTweens[i].enabled = true;
+            positionTweens[i].PlayForward();
         }
-        for (int i = 0; i < list3.Count; i++)
+        for (int i = 0; i < scaleTweens.Count; i++)
         {
-            list3[i].ResetToBeginning();
-            list3[i].enabled = true;
-            list3[i].PlayForward();
+            scaleTweens[i].ResetToBeginning();
+            scaleTweens[i].enabled = true;
+            scaleTweens[i].PlayForward();
         }
 
         // The close happens on a coroutine so that the tweens can start before the panel is torn
@@ -476,17 +476,17 @@ public class MenuUILogic : ComponentBase
             byte[] functionOpen = GameManager.gameManager.PlayerDataPool.FunctionOpen;
             for (int i = 0; i < this.m_LockObjList.Count; i++)
             {
-                int iD;
+                int functionId;
                 GameObject go = this.m_LockObjList[i];
                 // Each lock object's name is parsed as "<text>_<id>": the part after the first
                 // underscore is the function ID. A name with no underscore throws
                 // IndexOutOfRangeException, and a non-numeric suffix throws FormatException, so
                 // renaming a Lock_ node in the prefab breaks this loop.
-                iD = Convert.ToInt32(go.name.Split(new char[] { '_' })[1]);
-                Tab_FunctionBase dataById = Tab_FunctionBase.Instance.GetDataById(iD);
+                functionId = Convert.ToInt32(go.name.Split(new char[] { '_' })[1]);
+                Tab_FunctionBase dataById = Tab_FunctionBase.Instance.GetDataById(functionId);
                 if (dataById == null)
                 {
-                    LogModule.ErrorLog("表 FunctionBase ID 為 " + iD.ToString() + "的數據不存在");
+                    LogModule.ErrorLog("表 FunctionBase ID 為 " + functionId.ToString() + "的數據不存在");
                     // A missing table row aborts the whole check, not just this entry, so every
                     // lock object after it in the list keeps whatever active state the prefab gave
                     // it.
@@ -512,7 +512,7 @@ public class MenuUILogic : ComponentBase
                     // Only ID 0x23 (the Lock_35 object under GangBtn) re-shows child 0 when
                     // unlocked. For every other button, unlocking leaves child 0 in whatever state
                     // the prefab gave it.
-                    if (iD == 0x23)
+                    if (functionId == 0x23)
                     {
                         go.transform.parent.GetChild(0).gameObject.SetActive(true);
                     }
@@ -527,11 +527,11 @@ public class MenuUILogic : ComponentBase
     /// </summary>
     public void LockBtnOnClick(GameObject vObj)
     {
-        int iD = Convert.ToInt32(vObj.name.Split(new char[] { '_' })[1]);
-        Tab_FunctionBase dataById = Tab_FunctionBase.Instance.GetDataById(iD);
+        int functionId = Convert.ToInt32(vObj.name.Split(new char[] { '_' })[1]);
+        Tab_FunctionBase dataById = Tab_FunctionBase.Instance.GetDataById(functionId);
         if (dataById == null)
         {
-            LogModule.ErrorLog("表 FunctionBase ID 為 " + iD.ToString() + "的數據不存在");
+            LogModule.ErrorLog("表 FunctionBase ID 為 " + functionId.ToString() + "的數據不存在");
         }
         else
         {
@@ -550,10 +550,10 @@ public class MenuUILogic : ComponentBase
     /// </summary>
     private void OnShowHeChengPanel(bool bSucc, object[] param)
     {
-        GameObject uIByUIInfo = UIManager.GetUIByUIInfo(0xd3);
-        if (uIByUIInfo != null)
+        GameObject compoundUI = UIManager.GetUIByUIInfo(0xd3);
+        if (compoundUI != null)
         {
-            this.CheckAndAddComp<DiamondCompoundPanel>(uIByUIInfo, true, null).SetNormalOnStartDelegate(new DiamondCompoundPanel.OnStartDelegate(this.SetNormalCompoundParams));
+            this.CheckAndAddComp<DiamondCompoundPanel>(compoundUI, true, null).SetNormalOnStartDelegate(new DiamondCompoundPanel.OnStartDelegate(this.SetNormalCompoundParams));
         }
     }
 
