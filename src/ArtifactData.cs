@@ -157,20 +157,20 @@ public class ArtifactData
 				return false;
 			}
 			Tab_CommonItem dataById = DataInstance<Tab_CommonItem>.Instance.GetDataById(equipedItemByComponent.ItemId);
-			Tab_EquipAttr dataById2 = DataInstance<Tab_EquipAttr>.Instance.GetDataById(equipedItemByComponent.ItemId);
-			if (dataById == null || dataById2 == null)
+			Tab_EquipAttr equipAttr = DataInstance<Tab_EquipAttr>.Instance.GetDataById(equipedItemByComponent.ItemId);
+			if (dataById == null || equipAttr == null)
 			{
 				return false;
 			}
 			// Either at least one star with quality 3 and rank 5 or above, or at least one star
 			// with quality 4 and rank 4 or above; higher quality lowers the rank needed by one.
-			return (equipedItemByComponent.StartCount >= 1 && dataById.Quality >= 3 && dataById2.JieLvl >= 5) || (equipedItemByComponent.StartCount >= 1 && dataById.Quality >= 4 && dataById2.JieLvl >= 4);
+			return (equipedItemByComponent.StartCount >= 1 && dataById.Quality >= 3 && equipAttr.JieLvl >= 5) || (equipedItemByComponent.StartCount >= 1 && dataById.Quality >= 4 && equipAttr.JieLvl >= 4);
 		}
 		case 3:
 			return GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount() >= num;
 		case 4:
 		{
-			int num3 = 0;
+			int stoneLevelSum = 0;
 			for (int i = 0; i < 10; i++)
 			{
 				List<EquipSetStone> equipSuitStone = GameManager.gameManager.PlayerDataPool.GetEquipSuitStone(i);
@@ -178,12 +178,12 @@ public class ArtifactData
 				{
 					if (equipSuitStone[j].Id == param)
 					{
-						num3 += equipSuitStone[j].Level;
+						stoneLevelSum += equipSuitStone[j].Level;
 					}
 				}
 				// The total is checked after each of the 10 slots, so the method returns as soon
 				// as the running sum of matching stone levels reaches the target.
-				if (num3 >= num)
+				if (stoneLevelSum >= num)
 				{
 					return true;
 				}
@@ -271,8 +271,8 @@ public class ArtifactData
 	/// </summary>
 	public static string CheckArtifactConditionCountLabel(bool complete, int type, int num, int param = -1)
 	{
-		long num2 = num;
-		int num3 = num;
+		long current = num;
+		int target = num;
 		// For yes/no condition types a completed condition shows as (1/1); other completed types
 		// show (num/num).
 		if (complete)
@@ -284,8 +284,8 @@ public class ArtifactData
 			case 7:
 			case 8:
 			case 10:
-				num2 = 1L;
-				num3 = 1;
+				current = 1L;
+				target = 1;
 				break;
 			}
 		}
@@ -293,17 +293,17 @@ public class ArtifactData
 		{
 			// An incomplete condition starts at (0/1); types with a measurable amount replace both
 			// parts with the player's value and num.
-			num2 = 0L;
-			num3 = 1;
+			current = 0L;
+			target = 1;
 			switch (type)
 			{
 			case 1:
-				num2 = GameManager.gameManager.PlayerDataPool.AttrData.CombatValue;
-				num3 = num;
+				current = GameManager.gameManager.PlayerDataPool.AttrData.CombatValue;
+				target = num;
 				break;
 			case 3:
-				num2 = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount();
-				num3 = num;
+				current = GameManager.gameManager.PlayerDataPool.EquipPack.GetEquipStarCount();
+				target = num;
 				break;
 			case 4:
 			{
@@ -314,39 +314,39 @@ public class ArtifactData
 					{
 						if (equipSuitStone[k].Id == param)
 						{
-							num2 += equipSuitStone[k].Level;
+							current += equipSuitStone[k].Level;
 						}
 					}
 				}
-				num3 = num;
+				target = num;
 				break;
 			}
 			case 5:
-				num2 = GameManager.gameManager.PlayerDataPool.AttrData.Level;
-				num3 = num;
+				current = GameManager.gameManager.PlayerDataPool.AttrData.Level;
+				target = num;
 				break;
 			case 9:
-				num2 = GameManager.gameManager.PlayerDataPool.VipLvl;
-				num3 = num;
+				current = GameManager.gameManager.PlayerDataPool.VipLvl;
+				target = num;
 				break;
 			}
 		}
 		// Caps the displayed current value at the target, so a combat value of 12000 against 10000
 		// shows (10000/10000).
-		if (num2 > num3)
+		if (current > target)
 		{
-			num2 = num3;
+			current = target;
 		}
 		StringBuilder stringBuilder = MyStrBuilder.Get();
 		stringBuilder.Append("(");
-		stringBuilder.Append(Utils.GetShenQiRenZhuTagString(num2));
+		stringBuilder.Append(Utils.GetShenQiRenZhuTagString(current));
 		stringBuilder.Append("/");
-		stringBuilder.Append(Utils.GetShenQiRenZhuTagString(num3));
+		stringBuilder.Append(Utils.GetShenQiRenZhuTagString(target));
 		stringBuilder.Append(")");
 		// The text is copied out before the builder is returned to its pool.
 		string text = stringBuilder.ToString();
 		MyStrBuilder.Recycle(stringBuilder);
-		return ((num2 < num3) ? "[F93F4C]" : "[34BA45]") + text;
+		return ((current < target) ? "[F93F4C]" : "[34BA45]") + text;
 	}
 
 	public bool CanShowMainUIArtifactRedPoint()
@@ -468,16 +468,16 @@ public class ArtifactData
 
 	private int GetArtifactCountByClass(int nClass)
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < ArtifactList.Count; i++)
 		{
 			Tab_ArtifactBase dataById = DataInstance<Tab_ArtifactBase>.Instance.GetDataById(ArtifactList[i].Id);
 			if (dataById != null && dataById.Class == nClass)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public bool CanLevelUp(WELTATROArtifactUnit vUnit)
@@ -494,8 +494,8 @@ public class ArtifactData
 		// Level rows are keyed as id * 1000 + level; for example artifact 105 at level 7 is
 		// 105007.
 		int key = vUnit.Id * 1000 + vUnit.Level;
-		Tab_ArtifactBaseLevelUp dataById2 = DataInstance<Tab_ArtifactBaseLevelUp>.Instance.GetDataById(key);
-		if (dataById2 == null)
+		Tab_ArtifactBaseLevelUp levelUpTab = DataInstance<Tab_ArtifactBaseLevelUp>.Instance.GetDataById(key);
+		if (levelUpTab == null)
 		{
 			return false;
 		}
@@ -505,7 +505,7 @@ public class ArtifactData
 		{
 			return false;
 		}
-		if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(dataById2.CostItemId) < dataById2.CostItemCount)
+		if (GameManager.gameManager.PlayerDataPool.BackPack.GetItemCountByDataId(levelUpTab.CostItemId) < levelUpTab.CostItemCount)
 		{
 			return false;
 		}
@@ -524,16 +524,16 @@ public class ArtifactData
 		{
 			return false;
 		}
-		int num = GameManager.Instance.PlayerDataPool.GodEngineryLvl[dataById.Order];
+		int level = GameManager.Instance.PlayerDataPool.GodEngineryLvl[dataById.Order];
 		// Weapon level rows are keyed as id * 10000 + level; for example weapon 301 at level 4 is
 		// 3010004.
-		Tab_GodWeaponLevel dataById2 = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000 + num);
-		if (dataById2 == null)
+		Tab_GodWeaponLevel levelTab = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000 + level);
+		if (levelTab == null)
 		{
 			return false;
 		}
 		// An Exp of -1 marks the last level, where no further upgrade is possible.
-		if (dataById2.Exp == -1)
+		if (levelTab.Exp == -1)
 		{
 			return false;
 		}
@@ -545,10 +545,10 @@ public class ArtifactData
 				return true;
 			}
 		}
-		Tab_GodWeaponLevel dataById3 = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000);
+		Tab_GodWeaponLevel levelZeroTab = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000);
 		// At level 0 the marker also shows once the stored experience reaches the level-0
 		// requirement; the integer percent reaches 100 only when exp is at least the requirement.
-		if (dataById3 != null && GameManager.gameManager.PlayerDataPool.GodEngineryLvl[dataById.Order] == 0 && GameManager.gameManager.PlayerDataPool.GodEngineryExp[dataById.Order] * 100 / dataById3.Exp >= 100)
+		if (levelZeroTab != null && GameManager.gameManager.PlayerDataPool.GodEngineryLvl[dataById.Order] == 0 && GameManager.gameManager.PlayerDataPool.GodEngineryExp[dataById.Order] * 100 / levelZeroTab.Exp >= 100)
 		{
 			return true;
 		}
@@ -584,8 +584,8 @@ public class ArtifactData
 					// scan carries on with the next entry.
 					try
 					{
-						int key = playerDataPool.m_GodEngineryLvl[tab_GodWeaponBase.Order];
-						Tab_GodWeaponLevel dataById = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(tab_GodWeaponBase.ID * 10000 + key);
+						int level = playerDataPool.m_GodEngineryLvl[tab_GodWeaponBase.Order];
+						Tab_GodWeaponLevel dataById = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(tab_GodWeaponBase.ID * 10000 + level);
 						if (dataById == null)
 						{
 							continue;
@@ -647,18 +647,18 @@ public class ArtifactData
 		{
 			return 0;
 		}
-		float num = 0f;
+		float power = 0f;
 		for (int i = 0; i < dataById.AttrIdList.Count; i++)
 		{
-			int key = dataById.AttrIdList[i];
+			int attrId = dataById.AttrIdList[i];
 			// Negative attribute ids are skipped as empty slots; the power is the sum of value
 			// times ratio, truncated to an int.
-			if (key >= 0)
+			if (attrId >= 0)
 			{
-				num += (float)dataById.AttrValueList[i] * DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(key).Ratio;
+				power += (float)dataById.AttrValueList[i] * DataInstance<Tab_AttrPowerBase>.Instance.GetDataById(attrId).Ratio;
 			}
 		}
-		return (int)num;
+		return (int)power;
 	}
 
 	public bool ZhuShenCanLevelUp(int nId)
@@ -673,13 +673,13 @@ public class ArtifactData
 		{
 			return false;
 		}
-		int num = GameManager.Instance.PlayerDataPool.GodEngineryLvl[dataById.Order];
-		Tab_GodWeaponLevel dataById2 = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000 + num);
-		if (dataById2 == null)
+		int level = GameManager.Instance.PlayerDataPool.GodEngineryLvl[dataById.Order];
+		Tab_GodWeaponLevel levelTab = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000 + level);
+		if (levelTab == null)
 		{
 			return false;
 		}
-		if (dataById2.Exp == -1)
+		if (levelTab.Exp == -1)
 		{
 			return false;
 		}
@@ -690,8 +690,8 @@ public class ArtifactData
 				return true;
 			}
 		}
-		Tab_GodWeaponLevel dataById3 = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000);
-		if (dataById3 != null && GameManager.gameManager.PlayerDataPool.GodEngineryLvl[dataById.Order] == 0 && GameManager.gameManager.PlayerDataPool.GodEngineryExp[dataById.Order] * 100 / dataById3.Exp >= 100)
+		Tab_GodWeaponLevel levelZeroTab = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(nId * 10000);
+		if (levelZeroTab != null && GameManager.gameManager.PlayerDataPool.GodEngineryLvl[dataById.Order] == 0 && GameManager.gameManager.PlayerDataPool.GodEngineryExp[dataById.Order] * 100 / levelZeroTab.Exp >= 100)
 		{
 			return true;
 		}
@@ -725,8 +725,8 @@ public class ArtifactData
 				{
 					try
 					{
-						int key = playerDataPool.m_GodEngineryLvl[tab_GodWeaponBase.Order];
-						Tab_GodWeaponLevel dataById = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(tab_GodWeaponBase.ID * 10000 + key);
+						int level = playerDataPool.m_GodEngineryLvl[tab_GodWeaponBase.Order];
+						Tab_GodWeaponLevel dataById = DataInstance<Tab_GodWeaponLevel>.Instance.GetDataById(tab_GodWeaponBase.ID * 10000 + level);
 						if (dataById == null)
 						{
 							continue;
