@@ -68,82 +68,82 @@ namespace Games.LogicObj
             Singleton<DropItemManager>.Instance.StopPick();
             AdaptDelegate();
             CEventManager.Instance.FireEvent(EEventType.Event_AutoCombatStatus);
-            var datald = DataInstance<Tab_OccupationBase>.Instance.GetDataById(MenPai);
-            if (datald == null)
+            var occupation = DataInstance<Tab_OccupationBase>.Instance.GetDataById(MenPai);
+            if (occupation == null)
             {
                 return;
             }
 
-            List<int> list = null;
+            List<int> skillIds = null;
             if (BloodAwakenId > 0)
             {
-                var datald2 = DataInstance<Tab_BloodPossessed>.Instance.GetDataById(BloodAwakenId);
-                if (datald2 != null)
+                var bloodPossessed = DataInstance<Tab_BloodPossessed>.Instance.GetDataById(BloodAwakenId);
+                if (bloodPossessed != null)
                 {
                     // The model table keeps one skill list per MenPai group, picked with MenPai /
                     // 10 - 1. For example, MenPai 21 reads index 1.
-                    var databyId = DataInstance<Tab_BloodPossessedModel>.Instance.GetDataById(datald2.JobModelIDList[MenPai / 10 - 1]);
-                    if (databyId != null)
+                    var bloodModel = DataInstance<Tab_BloodPossessedModel>.Instance.GetDataById(bloodPossessed.JobModelIDList[MenPai / 10 - 1]);
+                    if (bloodModel != null)
                     {
-                        list = databyId.SkillIDList;
+                        skillIds = bloodModel.SkillIDList;
                     }
                 }
             }
             else
             {
-                list = GameManager.gameManager.PlayerDataPool.MenPaiSkills;
+                skillIds = GameManager.gameManager.PlayerDataPool.MenPaiSkills;
             }
-            if (list == null)
+            if (skillIds == null)
             {
                 return;
             }
             // The list is added to in place, so the Contains check keeps repeated calls from
             // adding the star soul skill twice.
-            if (GameManager.gameManager.PlayerDataPool.XingHunData.IsStarSoulSkillLearn() && !list.Contains(datald.StarSoulSkillId))
+            if (GameManager.gameManager.PlayerDataPool.XingHunData.IsStarSoulSkillLearn() && !skillIds.Contains(occupation.StarSoulSkillId))
             {
-                list.Add(datald.StarSoulSkillId);
+                skillIds.Add(occupation.StarSoulSkillId);
             }
-            var array = OwnSkillInfo;
+            var ownSkills = OwnSkillInfo;
             var playerDataPool = GameManager.gameManager.PlayerDataPool;
             var shenTongList = playerDataPool.GetShenTongList();
-            for (var i = 0; i < array.Length; i++)
+            for (var i = 0; i < ownSkills.Length; i++)
             {
-                var ownSkillData = array[i];
-                var num = ownSkillData.m_nSkillId;
-                if (num < 0)
+                var ownSkillData = ownSkills[i];
+                var skillId = ownSkillData.m_nSkillId;
+                if (skillId < 0)
                 {
                     continue;
                 }
                 // Priority is reset on each call, so a skill only stays eligible if some slot in
                 // the current list turns it on again.
                 ownSkillData.PriorityAutoCombat = 0;
-                for (var j = 0; j < list.Count; j++)
+                for (var j = 0; j < skillIds.Count; j++)
                 {
-                    var num2 = 0;
-                    var num3 = -1;
+                    var shenTongIndex = 0;
+                    var slotSkillId = -1;
                     // Without a blood awakening every slot is looked at; with one, only the slot
                     // whose id equals this skill counts. A skill gets priority 1 only when its
                     // slot bit in m_nSkillUseDrug is set, so bit j of that value turns on slot j.
-                    if (m_nBloodAwakenId < 0 || list[j] == num)
+                    if (m_nBloodAwakenId < 0 || skillIds[j] == skillId)
                     {
                         if (m_nBloodAwakenId < 0)
                         {
                             // A learned ShenTong entry in the same hundred as the slot id replaces
                             // it, and the last match wins. For example, slot id 10501 with
                             // ShenTong 10503 means the owned skill 10503 is what is matched.
-                            for (num2 = 0; num2 < shenTongList.Count; num2++)
+                            for (shenTongIndex = 0; shenTongIndex < shenTongList.Count; shenTongIndex++)
                             {
-                                if (list[j] / 100 == shenTongList[num2] / 100)
+                                if (skillIds[j] / 100 == shenTongList[shenTongIndex] / 100)
                                 {
-                                    num3 = shenTongList[num2];
+                                    slotSkillId = shenTongList[shenTongIndex];
                                 }
                             }
                         }
-                        if (num3 == -1)
+                        if (slotSkillId == -1)
                         {
-                            num3 = list[j];
+                            slotSkillId = skillIds[j];
                         }
-                        if (num3 == num && BitOperator.GetBitFlag(m_nSkillUseDrug, j))
+                        if (slotSkillId == skillId && BitOperator.GetBitFlag(m_nSkillUseDrug, j))
                         {
                             ownSkillData.PriorityAutoCombat = 1;
                             // Slots 1 to 6 also need their own function-open bit, or the learned
@@ -151,30 +151,30 @@ namespace Games.LogicObj
                             // back to 0. Blood awakening skips this gate.
                             if (j >= 1 && j <= 6 && BloodAwakenId < 0)
                             {
-                                var flag = false;
+                                var slotOpen = false;
                                 switch (j)
                                 {
                                     case 1:
-                                        flag = BitOperator.GetBitFlag(funOpenData, 140);
+                                        slotOpen = BitOperator.GetBitFlag(funOpenData, 140);
                                         break;
                                     case 2:
-                                        flag = BitOperator.GetBitFlag(funOpenData, 42);
+                                        slotOpen = BitOperator.GetBitFlag(funOpenData, 42);
                                         break;
                                     case 3:
-                                        flag = BitOperator.GetBitFlag(funOpenData, 43);
+                                        slotOpen = BitOperator.GetBitFlag(funOpenData, 43);
                                         break;
                                     case 4:
-                                        flag = BitOperator.GetBitFlag(funOpenData, 64);
+                                        slotOpen = BitOperator.GetBitFlag(funOpenData, 64);
                                         break;
                                     case 5:
-                                        flag = BitOperator.GetBitFlag(funOpenData, 44);
+                                        slotOpen = BitOperator.GetBitFlag(funOpenData, 44);
                                         break;
                                     case 6:
-                                        flag = playerDataPool.XingHunData.IsStarSoulSkillLearn();
+                                        slotOpen = playerDataPool.XingHunData.IsStarSoulSkillLearn();
                                         break;
                                 }
 
-                                if (!flag)
+                                if (!slotOpen)
                                 {
                                     ownSkillData.PriorityAutoCombat = 0;
                                 }
@@ -218,7 +218,7 @@ namespace Games.LogicObj
 
         public bool UpdatePickUp()
         {
-            var flag = false;
+            var isPicking = false;
             if (Singleton<DropItemManager>.Instance.IsPicking)
             {
                 // A pick-up counts as running only while the player moves. When movement stops,
@@ -229,7 +229,7 @@ namespace Games.LogicObj
                 }
                 else
                 {
-                    flag = true;
+                    isPicking = true;
                 }
             }
             else
@@ -256,10 +256,10 @@ namespace Games.LogicObj
                 {
                     m_fStartPickDropCheckTime = 0f;
                     m_bStartPickCounter = false;
-                    flag = Singleton<DropItemManager>.Instance.BeginPickDropItem();
+                    isPicking = Singleton<DropItemManager>.Instance.BeginPickDropItem();
                 }
             }
-            return flag;
+            return isPicking;
         }
 
         public void UpdateAutoCombat()
@@ -478,22 +478,22 @@ namespace Games.LogicObj
 
         public int SelectSkill()
         {
-            var num = -1;
+            var selectedSkillId = -1;
             // A queued skill beats every priority. Once it is older than one second it is still
             // returned this time and then dropped, so it is tried at least once. An id of 0 counts
             // as nothing queued.
             if (m_nNextSkill > 0)
             {
-                num = m_nNextSkill;
+                selectedSkillId = m_nNextSkill;
                 if (Time.time - m_fNextSkillSetTime > 1f)
                 {
                     m_nNextSkill = -1;
                 }
 
-                return num;
+                return selectedSkillId;
             }
-            var flag = IsInTeamShip();
-            var num2 = -1;
+            var inTeamShip = IsInTeamShip();
+            var bestPriority = -1;
             // Scanning from the last slot down and replacing on >= means that on equal Priority
             // the lowest slot index wins. Returns -1 when no skill is off cooldown, enabled and
             // usable.
@@ -507,18 +507,18 @@ namespace Games.LogicObj
                 }
 
                 var dataById = DataInstance<Tab_SkillEx>.Instance.GetDataById(nSkillId);
-                if (dataById == null || !CheckBeforUseSkill(nSkillId, dataById, flag))
+                if (dataById == null || !CheckBeforUseSkill(nSkillId, dataById, inTeamShip))
                 {
                     continue;
                 }
                 var priority = dataById.Priority;
-                if (priority >= num2)
+                if (priority >= bestPriority)
                 {
-                    num = nSkillId;
-                    num2 = priority;
+                    selectedSkillId = nSkillId;
+                    bestPriority = priority;
                 }
             }
-            return num;
+            return selectedSkillId;
         }
 
         private Obj_Character GetCanAttackTarInBrawlCS()
@@ -541,10 +541,10 @@ namespace Games.LogicObj
                 {
                     continue;
                 }
-                var num = UnityEngine.Vector3.Distance(m_AutoCombatStarPos, obj_Character.Position);
-                if (num < maxValue)
+                var distance = UnityEngine.Vector3.Distance(m_AutoCombatStarPos, obj_Character.Position);
+                if (distance < maxValue)
                 {
-                    maxValue = num;
+                    maxValue = distance;
                     result = obj_Character;
                 }
             }
@@ -574,10 +574,10 @@ namespace Games.LogicObj
                 {
                     continue;
                 }
-                var num = UnityEngine.Vector3.Distance(m_AutoCombatStarPos, obj_Character.Position);
-                if (num < maxValue)
+                var distance = UnityEngine.Vector3.Distance(m_AutoCombatStarPos, obj_Character.Position);
+                if (distance < maxValue)
                 {
-                    maxValue = num;
+                    maxValue = distance;
                     result = obj_Character;
                 }
             }
@@ -764,14 +764,14 @@ namespace Games.LogicObj
                 }
 
                 UIManager.CloseAllTipUI();
-                var dataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
+                var loginDay = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
                 var curDateTime = ServerTimeHelper.GetCurDateTime();
                 // The date is packed as YYMMDD, so 24 * 10000 + 3 * 100 + 7 gives 240307. It is
                 // written only when it changes.
-                var num = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
-                if (dataById != num)
+                var today = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
+                if (loginDay != today)
                 {
-                    GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, num);
+                    GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, today);
                 }
                 if (GameManager.IsShowMain)
                 {
@@ -820,12 +820,12 @@ namespace Games.LogicObj
             UIManager.ShowUI(75);
             UIManager.CloseAllTipUI();
             GameManager.gameManager.LoadGroundOnCLick(gameObject);
-            var dataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
+            var loginDay = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
             var curDateTime = ServerTimeHelper.GetCurDateTime();
-            var num = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
-            if (dataById != num)
+            var today = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
+            if (loginDay != today)
             {
-                GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, num);
+                GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, today);
             }
         }
 
@@ -906,12 +906,12 @@ namespace Games.LogicObj
                 CEventManager.Instance.FireEvent(EEventType.Event_CloseOfflineCompetitionMainUI);
             }
             GameManager.gameManager.LoadGroundOnCLick(gameObject);
-            var dataById = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
+            var loginDay = GameManager.gameManager.MissionManager.Missions.GetMissionDataById(EMissionDataId.EMD_FirstLoginToDay);
             var curDateTime = ServerTimeHelper.GetCurDateTime();
-            var num = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
-            if (dataById != num)
+            var today = (curDateTime.Year % 100 * 10000 + curDateTime.Month * 100 + curDateTime.Day) % 1000000;
+            if (loginDay != today)
             {
-                GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, num);
+                GameManager.gameManager.MissionManager.Missions.SetMissionDataById(EMissionDataId.EMD_FirstLoginToDay, today);
             }
         }
 
