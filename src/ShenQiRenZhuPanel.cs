@@ -96,8 +96,8 @@ internal class ShenQiRenZhuPanel : ComponentBase
         // The cached UI value is written by ShenQiRenZhuTag.OnClickGoTo as goal ID * 10 + 1, so
         // dividing by 10 recovers the goal ID; e.g. 10203 * 10 + 1 = 102031, and 102031 / 10 =
         // 10203. Zero or below means no goal to return to.
-        int i = UIManager.GetCacheUIInfo() / 10;
-        InitPanel(i);
+        int tagId = UIManager.GetCacheUIInfo() / 10;
+        InitPanel(tagId);
         // Awake calls OnEnable itself, so event handlers and scroll reset run on first creation as
         // well.
         this.OnEnable();
@@ -141,14 +141,14 @@ internal class ShenQiRenZhuPanel : ComponentBase
             bool hint = false;
             if (ArtifactData.IsArtifactTabDataAvailable(tab))
             {
-                int num = 0;
-                int num2 = 0;
+                int goalCount = 0;
+                int claimedCount = 0;
                 for (int j = 0; j < tab.TypeIdList.Count; j++)
                 {
                     Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(tab.TypeIdList[j]);
                     if (dataById != null)
                     {
-                        num++;
+                        goalCount++;
                         int tagStage = GetTagStage(dataById);
                         if (tagStage == 2)
                         {
@@ -157,13 +157,13 @@ internal class ShenQiRenZhuPanel : ComponentBase
                         }
                         else if (tagStage == 1)
                         {
-                            num2++;
+                            claimedCount++;
                         }
                     }
                 }
                 // Also true when no goal type resolved (0 == 0), so an available group with no
                 // valid goals shows a red point until its artifact is activated.
-                if (num2 == num)
+                if (claimedCount == goalCount)
                 {
                     hint = !ArtifactData.IsArtifactActivated(tab.RewardId);
                 }
@@ -243,14 +243,14 @@ internal class ShenQiRenZhuPanel : ComponentBase
         bool hint = false;
         if (ArtifactData.IsArtifactTabDataAvailable(tab_ShenQiRenZhuClass))
         {
-            int num = 0;
-            int num2 = 0;
+            int goalCount = 0;
+            int claimedCount = 0;
             for (int j = 0; j < tab_ShenQiRenZhuClass.TypeIdList.Count; j++)
             {
                 Tab_ShenQiRenZhuType dataById = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(tab_ShenQiRenZhuClass.TypeIdList[j]);
                 if (dataById != null)
                 {
-                    num++;
+                    goalCount++;
                     int tagStage = GetTagStage(dataById);
                     if (tagStage == 2)
                     {
@@ -259,11 +259,11 @@ internal class ShenQiRenZhuPanel : ComponentBase
                     }
                     else if (tagStage == 1)
                     {
-                        num2++;
+                        claimedCount++;
                     }
                 }
             }
-            if (num2 == num)
+            if (claimedCount == goalCount)
             {
                 hint = !ArtifactData.IsArtifactActivated(tab_ShenQiRenZhuClass.RewardId);
             }
@@ -279,7 +279,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
     {
         nOpenNum = 0;
         nAllNum = 0;
-        int num = 0;
+        int rowIndex = 0;
         Tab_ShenQiRenZhuClass dataById = DataInstance<Tab_ShenQiRenZhuClass>.Instance.GetDataById(nID);
         if (dataById == null)
         {
@@ -302,21 +302,21 @@ internal class ShenQiRenZhuPanel : ComponentBase
             // -1 marks an empty slot in TypeIdList.
             if (id != -1)
             {
-                Tab_ShenQiRenZhuType dataById2 = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
-                if (dataById2 != null)
+                Tab_ShenQiRenZhuType goalTab = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
+                if (goalTab != null)
                 {
-                    int tagStage = GetTagStage(dataById2);
+                    int tagStage = GetTagStage(goalTab);
                     if (tagStage == 2)
                     {
-                        GameObject oneItemObj = GetOneItemObj(num);
-                        num++;
+                        GameObject oneItemObj = GetOneItemObj(rowIndex);
+                        rowIndex++;
                         ShenQiRenZhuTag shenQiRenZhuTag = CheckAndAddComp<ShenQiRenZhuTag>(oneItemObj);
 
                         // Goal ID layout: the last digit is the bit in the group's mission flags,
                         // ID / 100 is the group. The mission ID is 998 + group - 1; e.g. goal
                         // 10203 gives bit 3 and mission 998 + 102 - 1 = 1099.
-                        int bitNum = dataById2.ID % 10;
-                        int missionid = 998 + dataById2.ID / 100 - 1;
+                        int bitNum = goalTab.ID % 10;
+                        int missionid = 998 + goalTab.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         // nOpenNum counts only the mission bit, not artifact activation, unlike
@@ -326,7 +326,7 @@ internal class ShenQiRenZhuPanel : ComponentBase
                             nOpenNum++;
                         }
                         nAllNum++;
-                        shenQiRenZhuTag.Init(dataById2, tagStage);
+                        shenQiRenZhuTag.Init(goalTab, tagStage);
 
                         oneItemObj.SetActive(true);
                     }
@@ -339,19 +339,19 @@ internal class ShenQiRenZhuPanel : ComponentBase
             int id = dataById.TypeIdList[i];
             if (id != -1)
             {
-                Tab_ShenQiRenZhuType dataById3 = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
-                if (dataById3 != null)
+                Tab_ShenQiRenZhuType goalTab = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
+                if (goalTab != null)
                 {
-                    int tagStage2 = GetTagStage(dataById3);
-                    if (tagStage2 == 3)
+                    int tagStage = GetTagStage(goalTab);
+                    if (tagStage == 3)
                     {
-                        GameObject oneItemObj2 = GetOneItemObj(num);
-                        num++;
-                        ShenQiRenZhuTag shenQiRenZhuTag2 = CheckAndAddComp<ShenQiRenZhuTag>(oneItemObj2);
+                        GameObject oneItemObj = GetOneItemObj(rowIndex);
+                        rowIndex++;
+                        ShenQiRenZhuTag shenQiRenZhuTag = CheckAndAddComp<ShenQiRenZhuTag>(oneItemObj);
 
-                        int bitNum = dataById3.ID % 10;
+                        int bitNum = goalTab.ID % 10;
                         int missionid;
-                        missionid = 998 + dataById3.ID / 100 - 1;
+                        missionid = 998 + goalTab.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
@@ -359,9 +359,9 @@ internal class ShenQiRenZhuPanel : ComponentBase
                             nOpenNum++;
                         }
                         nAllNum++;
-                        shenQiRenZhuTag2.Init(dataById3, tagStage2);
+                        shenQiRenZhuTag.Init(goalTab, tagStage);
 
-                        oneItemObj2.SetActive(true);
+                        oneItemObj.SetActive(true);
                     }
                 }
             }
@@ -372,19 +372,19 @@ internal class ShenQiRenZhuPanel : ComponentBase
             int id = dataById.TypeIdList[i];
             if (id != -1)
             {
-                Tab_ShenQiRenZhuType dataById4 = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
-                if (dataById4 != null)
+                Tab_ShenQiRenZhuType goalTab = DataInstance<Tab_ShenQiRenZhuType>.Instance.GetDataById(id);
+                if (goalTab != null)
                 {
-                    int tagStage3 = GetTagStage(dataById4);
-                    if (tagStage3 == 1)
+                    int tagStage = GetTagStage(goalTab);
+                    if (tagStage == 1)
                     {
-                        GameObject oneItemObj3 = GetOneItemObj(num);
-                        num++;
-                        ShenQiRenZhuTag shenQiRenZhuTag3 = CheckAndAddComp<ShenQiRenZhuTag>(oneItemObj3);
+                        GameObject oneItemObj = GetOneItemObj(rowIndex);
+                        rowIndex++;
+                        ShenQiRenZhuTag shenQiRenZhuTag = CheckAndAddComp<ShenQiRenZhuTag>(oneItemObj);
 
-                        int bitNum = dataById4.ID % 10;
+                        int bitNum = goalTab.ID % 10;
                         int missionid;
-                        missionid = 998 + dataById4.ID / 100 - 1;
+                        missionid = 998 + goalTab.ID / 100 - 1;
                         int vMission = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)missionid);
 
                         if (BitOperator.GetBitFlag(vMission, bitNum))
@@ -392,9 +392,9 @@ internal class ShenQiRenZhuPanel : ComponentBase
                             nOpenNum++;
                         }
                         nAllNum++;
-                        shenQiRenZhuTag3.Init(dataById4, tagStage3);
+                        shenQiRenZhuTag.Init(goalTab, tagStage);
 
-                        oneItemObj3.SetActive(true);
+                        oneItemObj.SetActive(true);
                     }
                 }
             }
@@ -435,9 +435,9 @@ internal class ShenQiRenZhuPanel : ComponentBase
         // throws on RewardId.
         int missionGroupId = vTab.ID / 100;
         Tab_ShenQiRenZhuClass dataById = DataInstance<Tab_ShenQiRenZhuClass>.Instance.GetDataById(missionGroupId);
-        bool flag = BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(998 + vTab.ID / 100 - 1)), vTab.ID % 10) || ArtifactData.IsArtifactActivated(dataById.RewardId);
+        bool claimed = BitOperator.GetBitFlag(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)(998 + vTab.ID / 100 - 1)), vTab.ID % 10) || ArtifactData.IsArtifactActivated(dataById.RewardId);
         int result;
-        if (flag)
+        if (claimed)
         {
             result = 1;
         }
