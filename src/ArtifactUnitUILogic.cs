@@ -1235,7 +1235,7 @@ public class ArtifactUnitUILogic : ComponentBase
         bool bVipEnough = GameManager.gameManager.PlayerDataPool.VipLvl >= (int)ArtifactVipLimitConstant.MinVipLvl;
 
         UIManager.SetLabel(BGLLevel, nLevel.ToString());
-        Tab_ArtifactBaseLevelUpSpecial nextBaseLevelUpSpecialTable1 = null;
+        Tab_ArtifactBaseLevelUpSpecial nextLevelUpSpecialTable = null;
         // Special level rows are keyed as artifact id times 10000 plus level. For example, id 12
         // at level 3 reads row 120003. The next level is row Id+1, and a missing next row means
         // the artifact is at max level.
@@ -1244,9 +1244,9 @@ public class ArtifactUnitUILogic : ComponentBase
         {
             return;
         }
-        nextBaseLevelUpSpecialTable1 = DataInstance<Tab_ArtifactBaseLevelUpSpecial>.Instance.GetDataById(curLevelUpSpecialTable.Id + 1);
+        nextLevelUpSpecialTable = DataInstance<Tab_ArtifactBaseLevelUpSpecial>.Instance.GetDataById(curLevelUpSpecialTable.Id + 1);
 
-        bool isFull = (nextBaseLevelUpSpecialTable1 == null);
+        bool isFull = (nextLevelUpSpecialTable == null);
         // Experience fill is the current exp over this level's requirement. For example, 250/1000
         // gives 0.25 on the bar.
         float fillVal = (float)nExp / (float)curLevelUpSpecialTable.Exp;
@@ -1276,13 +1276,13 @@ public class ArtifactUnitUILogic : ComponentBase
         BGLNextAttrValue.gameObject.SetActive(!isFull);
         if (!isFull)
         {
-            StringBuilder stringBuilder1 = MyStrBuilder.Get();
-            stringBuilder1.Append("+");
+            StringBuilder gainBuilder = MyStrBuilder.Get();
+            gainBuilder.Append("+");
             // Shows the gain to the next level as a difference. For example, with the current
             // value 300 and the next 340, it shows +40.
-            stringBuilder1.Append(nextBaseLevelUpSpecialTable1.AttrValueList[0] - curLevelUpSpecialTable.AttrValueList[0]);
-            str = stringBuilder1.ToString();
-            MyStrBuilder.Recycle(stringBuilder1); 
+            gainBuilder.Append(nextLevelUpSpecialTable.AttrValueList[0] - curLevelUpSpecialTable.AttrValueList[0]);
+            str = gainBuilder.ToString();
+            MyStrBuilder.Recycle(gainBuilder); 
             UIManager.SetLabel(BGLNextAttrValue, str);
         }
         UIManager.SetLabel(BGLDesc, StrDictionary.GetClientDictionaryString(11914));
@@ -1338,16 +1338,16 @@ public class ArtifactUnitUILogic : ComponentBase
         bool bVipEnough = GameManager.gameManager.PlayerDataPool.VipLvl >= (int)ArtifactVipLimitConstant.MinVipLvl;
 
         UIManager.SetLabel(m_renZhuBGLLevel, nLevel.ToString());
-        Tab_ArtifactBaseLevelUpSpecial nextBaseLevelUpSpecialTable1 = null;
+        Tab_ArtifactBaseLevelUpSpecial nextLevelUpSpecialTable = null;
         // Same keying as the normal panel: id times 10000 plus level, and Id+1 for the next level.
         Tab_ArtifactBaseLevelUpSpecial curLevelUpSpecialTable = DataInstance<Tab_ArtifactBaseLevelUpSpecial>.Instance.GetDataById(CurId * 10000 + nLevel);
         if (curLevelUpSpecialTable == null)
         {
             return;
         }
-        nextBaseLevelUpSpecialTable1 = DataInstance<Tab_ArtifactBaseLevelUpSpecial>.Instance.GetDataById(curLevelUpSpecialTable.Id + 1);
+        nextLevelUpSpecialTable = DataInstance<Tab_ArtifactBaseLevelUpSpecial>.Instance.GetDataById(curLevelUpSpecialTable.Id + 1);
 
-        bool isFull = (nextBaseLevelUpSpecialTable1 == null);
+        bool isFull = (nextLevelUpSpecialTable == null);
         float fillVal = (float)nExp / (float)curLevelUpSpecialTable.Exp;
         m_renZhuBGLExp.Set(fillVal);
         if (isFull)
@@ -1372,11 +1372,11 @@ public class ArtifactUnitUILogic : ComponentBase
         m_renZhuBGLNextAttrValue.gameObject.SetActive(!isFull);
         if (!isFull)
         {
-            StringBuilder stringBuilder1 = MyStrBuilder.Get();
-            stringBuilder1.Append("+");
-            stringBuilder1.Append(nextBaseLevelUpSpecialTable1.AttrValueList[0] - curLevelUpSpecialTable.AttrValueList[0]);
-            str = stringBuilder1.ToString();
-            MyStrBuilder.Recycle(stringBuilder1);
+            StringBuilder gainBuilder = MyStrBuilder.Get();
+            gainBuilder.Append("+");
+            gainBuilder.Append(nextLevelUpSpecialTable.AttrValueList[0] - curLevelUpSpecialTable.AttrValueList[0]);
+            str = gainBuilder.ToString();
+            MyStrBuilder.Recycle(gainBuilder);
             UIManager.SetLabel(m_renZhuBGLNextAttrValue, str);
         }
 
