@@ -159,8 +159,7 @@ internal class GetNewArtifactUILogic : ComponentBase
 		UIManager.SetLabel(this.ArtifactName, dataById.Name);
 		this.m_iconBg.SetActive(true);
 		this.m_effectRoot.SetActive(false);
-		string clientDictionaryString = StrDictionary.GetClientDictionaryString(dataById.StrDescId, Array.Empty<object>());
-		UIManager.SetLabel(this.ArtifactDesc, clientDictionaryString);
+		UIManager.SetLabel(this.ArtifactDesc, StrDictionary.GetClientDictionaryString(dataById.StrDescId, Array.Empty<object>()));
 		this.m_FakeObjRoot.localPosition = Vector3.zero;
 		this.vTweenPos.transform.localScale = new Vector3(1f, 1f, 1f);
 		this.ArtifactIcon.mainTexture = GameManager.gameManager.ActiveScene.FakeObjRoot.GetComponent<UnityEngine.Camera>().targetTexture;
