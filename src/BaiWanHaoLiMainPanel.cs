@@ -144,6 +144,9 @@ public class BaiWanHaoLiMainPanel : PopUIControl
         // Caches the index so that reopening the popup lands on the same tab through Start.
         UIManager.AddCacheUIInfo(tabIndex);
         m_rightTabs.SwitchTab(tabIndex);
+        // Stored as tab index plus one so it equals the table type the sub panel filters on (1
+        // level, 2 day); this has to be set before a sub panel runs InitLeft.
+        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
         switch (tabIndex)
         {
             case (int)TabType.Level:
@@ -155,9 +158,6 @@ public class BaiWanHaoLiMainPanel : PopUIControl
                 SetPanelActiveOfCommond((int)TabType.Day);
                 break;
         }
-        // Stored as tab index plus one so it equals the table type the sub panel filters on (1
-        // level, 2 day); this has to be set before a sub panel runs InitLeft.
-        GameManager.gameManager.PlayerDataPool.BaiWanHaoLiTabID = tabIndex + 1;
     }
     /// <summary>
     /// Both tabs reuse BaiWanHaoLiPanel; which packets each one shows depends only on
