@@ -731,8 +731,8 @@ public class TopRightActivityData
 
         DateTime nowTime = ServerTimeHelper.GetCurDateTime();
         ServerConfig cfgServer = GameManager.gameManager.ServerCfg;
-        DateTime beginTime = cfgServer.LuckyRollStartTime;
-        DateTime endTime = cfgServer.LuckyRollEndTime;
+        DateTime beginTime = cfgServer.TreasureHuntStartTime;
+        DateTime endTime = cfgServer.TreasureHuntEndTime;
         if (nowTime >= beginTime && nowTime < endTime)
         {
             return true;
