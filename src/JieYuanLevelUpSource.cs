@@ -148,7 +148,7 @@ public class JieYuanLevelUpSource : ComponentBase
                             string newname = DataInstance<Tab_StrDictionary>.Instance.GetDataById(data.AttrIDList[i]).StrDictionary;
                             // 10000L widens the packed number to long, so a large value cannot
                             // overflow int here.
-                            string newval = UIManager.GetAttrValueTxtByAttrAndValue(data.AttrValueList[i] * 10000L + OldData.AttrIDList[i]);//属性值
+                            string newval = UIManager.GetAttrValueTxtByAttrAndValue(data.AttrValueList[i] * 10000L + data.AttrIDList[i]);//属性值
 
                             m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = oldname + "+" + oldval;
                             m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = newname + "+" + newval;
