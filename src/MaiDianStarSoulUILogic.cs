@@ -558,11 +558,11 @@ public class MaiDianStarSoulUILogic : ComponentBase
                     //显示名字
                     Tab_CommonItem commonItemTab = DataInstance<Tab_CommonItem>.Instance.GetDataById(tab_MaiDian_Part_Before.PayItemID);
                     string nameStr = string.Empty;
-                    if (commonItemTab != null)
+                    if (commonItemTab != null && isUnLock)
                     {
                         nameStr= commonItemTab.Name;
                     }
-                    else 
+                    else if (commonItemTab != null)
                     {
                         nameStr = commonItemTab.Name + "(" + backPackContainer.GetItemCountByDataId(tab_MaiDian_Part_Before.PayItemID).ToString() + "/" + (tab_MaiDian_Part_Before.PayItem).ToString() +")";
                     }
