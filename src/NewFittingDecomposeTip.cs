@@ -76,6 +76,7 @@ public class NewFittingDecomposeTip : ComponentBase
     {
         AttributeList attr = base.GetAttrList();
         List<GameObject> goList = attr.m_lstGameObj;
+        DecomposePanel = gameObject;
         DecomposeScrollView = goList[0].GetComponent<UIScrollView>();
         DecomposeList = goList[1].GetComponent<UIGrid>();
         DecomposeListTr = DecomposeList.transform;

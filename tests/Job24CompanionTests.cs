@@ -488,6 +488,29 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The decompose tip (1200, as the level-up tip's decompose button opens it) lists the Wing Look chosen; a choice undone
+    // there is chosen again when another window's decompose button (FittingManager.ShowGoToFittindDecomposeUI) opens the
+    // wardrobe and asks for its decompose panel; the tip's decompose button then decomposes the look.
+    [Fact]
+    public void TheDecomposeTipListsItsOutfitsAgainWhenTheDecomposePanelIsAskedFor()
+    {
+        Game.EnterScene();
+        Games.Item.CItemContainer bag = GameManager.gameManager.PlayerDataPool.BackPack;
+        Game.ChatLine("outfit", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(108000001) == 1, 300), "the chat line brought no outfit");
+        UIManager.ShowUI(UIInfo.AvatarDecomposeTip);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.AvatarDecomposeTip), 100), "the decompose tip did not open");
+        AttributeList tip = UIManager.GetUIByUIInfo(UIInfo.AvatarDecomposeTip).GetComponent<AttributeList>();
+        Game.Click(tip.m_lstGameObj[1].transform.GetChild(0).gameObject);
+        Assert.Equal("+0", tip.m_lstLabel[1].text);
+        Singleton<FittingManager>.Instance.ShowGoToFittindDecomposeUI();
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FittingUI), 100), "the wardrobe did not open");
+        Assert.Equal("+10", tip.m_lstLabel[1].text);
+        Game.Click(tip.m_lstUIButton[1].gameObject);
+        Assert.True(Game.FramesUntil(() => bag.GetItemCountByDataId(108000001) == 0, 300), "the outfit is still in the bag");
+        UIManager.CloseUI(UIInfo.FittingUI);
+    }
+
     // The function menu's pet entry opens the pet window; its side tab (0 train, 2 mount) shows that page.
     private static GameObject OpenPetWindowOnTab(int tab)
     {
