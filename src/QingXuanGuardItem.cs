@@ -49,11 +49,11 @@ class QingXuanGuardItem : ComponentBase
             m_RoleBaseId = data.RoleBaseId;
             //是否被攻击致死
             bool bDied = ((Garrevex.WELTATROBattlefieldCampRoleStatus.WELTATRODiedStateConst)data.Status == Garrevex.WELTATROBattlefieldCampRoleStatus.WELTATRODiedStateConst.WELTATRO_DIED_STATE_DIED);
-            // m_Died is active while the guard is alive. It is toggled only when its current state
+            // m_Died is active while the guard is dead. It is toggled only when its current state
             // disagrees, so calling again with the same status leaves it unchanged.
-            if(m_Died != null && m_Died.activeSelf == bDied)
+            if(m_Died != null && m_Died.activeSelf != bDied)
             {
-                m_Died.SetActive(!bDied);
+                m_Died.SetActive(bDied);
             }
             Garrevex.Tab_RoleBaseAttr tabRoleBase = Garrevex.DataInstance<Garrevex.Tab_RoleBaseAttr>.Instance.GetDataById(data.RoleBaseId);
             if (tabRoleBase != null)

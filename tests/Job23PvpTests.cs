@@ -223,6 +223,27 @@ public class Job23PvpTests
         CloseActivityWindow();
     }
 
+    // The qing xuan camp's submit window (607; no id in the code opens it, so as UIManager opens it) lists the camp's guards
+    // of the camp data (GC_BattlefieldCampData, as the game's handler applies it): the dead first guard's row shows its death
+    // marker, the living second guard's row hides it.
+    [Fact]
+    public void TheCampSubmitWindowMarksTheDeadGuardDeadAndTheLivingOneNot()
+    {
+        Game.EnterScene();
+        WELTATROBattlefieldCampData camp = new WELTATROBattlefieldCampData();
+        camp.BattlefieldCampRoleDataList.Add(new WELTATROBattlefieldCampRoleData { RoleBaseId = 1, Status = (int)WELTATROBattlefieldCampRoleStatus.WELTATRODiedStateConst.WELTATRO_DIED_STATE_DIED });
+        camp.BattlefieldCampRoleDataList.Add(new WELTATROBattlefieldCampRoleData { RoleBaseId = 2 });
+        GC_BattlefieldCampDataHandler.Execute(new GC_BattlefieldCampData { BattlefieldCampData = camp });
+        UIManager.ShowUI(CampSubmitUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(CampSubmitUI), 100), "the camp submit window did not open");
+        Transform guards = UIManager.GetUIByUIInfo(CampSubmitUI).GetComponent<AttributeList>().m_lstGameObj[2].transform;
+        Assert.True(guards.GetChild(0).GetComponent<AttributeList>().m_lstGameObj[0].activeSelf, "the dead guard shows no death marker");
+        Assert.False(guards.GetChild(1).GetComponent<AttributeList>().m_lstGameObj[0].activeSelf, "the living guard shows the death marker");
+        UIManager.CloseUI(CampSubmitUI);
+    }
+
+    private const int CampSubmitUI = 607;
+
     private const int LadderMissionTipUI = 353;
 
     // The ladder window's match page.
