@@ -488,9 +488,9 @@ public class Job24CompanionTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
-    // The decompose tip (1200, as the level-up tip's decompose button opens it) lists the Wing Look chosen; a choice undone
-    // there is chosen again when another window's decompose button (FittingManager.ShowGoToFittindDecomposeUI) opens the
-    // wardrobe and asks for its decompose panel; the tip's decompose button then decomposes the look.
+    // The decompose tip (1200; only the level-up tip's decompose button opens it, and nothing opens that) lists the outfits
+    // that can be broken down, chosen. A choice undone there is chosen again when another window asks for the decompose panel
+    // (FittingManager.ShowGoToFittindDecomposeUI, which also opens the wardrobe); the tip's decompose button breaks it down.
     [Fact]
     public void TheDecomposeTipListsItsOutfitsAgainWhenTheDecomposePanelIsAskedFor()
     {
