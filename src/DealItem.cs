@@ -45,8 +45,8 @@ public class DealItem : ComponentBase
         EItemClass eClass = ItemTool.GetItemClass(itemID);
         if (eClass == EItemClass.EItem_BenYuan)
         {
-            // The BenYuan row lookup is unused, so a missing row still builds the unit, with level
-            // fixed at 0.
+            // A missing BenYuan row still builds the unit, with level fixed at 0, and leaves the
+            // name unchanged.
             Tab_BenYuanItemBase tab_BenYuanItem = DataInstance<Tab_BenYuanItemBase>.Instance.GetDataById(itemID);
             WELTATROBenYuanItemUnit weltatroBenYuanUnit = new WELTATROBenYuanItemUnit();
             weltatroBenYuanUnit.Id = itemID;
@@ -54,6 +54,10 @@ public class DealItem : ComponentBase
             weltatroBenYuanUnit.StarCount = nData.StartCount;
             m_ItemCtrl_BenYuan.gameObject.SetActive(true);
             m_ItemCtrl_BenYuan.ChangeItem(weltatroBenYuanUnit);
+            if (tab_BenYuanItem != null)
+            {
+                m_ItemName.text = string.Format("{0}{1}[-]", Utils.GetFellowNameColor(tab_BenYuanItem.Quality), tab_BenYuanItem.Name);
+            }
 
         }
         else if (eClass == EItemClass.EItem_JieYuan)

@@ -28,4 +28,37 @@ public class Job17DealRecordTests
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DealRecordPanel), 100), "the deal record window did not close");
         Job17AuctionTests.CloseByTitle();
     }
+
+    /// <summary>
+    /// A BenYuan record (the deal answer after the chat line "dealbenyuan": the Origin Blade) showed no name: DealItem set
+    /// the name label for every kind of item but BenYuan.
+    /// </summary>
+    [Fact]
+    public void ABenYuanRecordShowsItsName()
+    {
+        Game.EnterScene();
+        Game.ChatLine("dealbenyuan");
+        Assert.Equal("Origin Blade", NGUIText.StripSymbols(OpenedDealRowName()));
+        Game.ChatLine("dealdone");
+    }
+
+    /// <summary>Opens the deal record window by the auction sell page's deal button, closes it and the auction, and gives its row's name.</summary>
+    private static string OpenedDealRowName()
+    {
+        Job17AuctionTests.OpenByMiniMap();
+        Assert.True(Game.FramesUntil(() => Job17AuctionTests.BuyPage() != null, 200), "the auction window did not open");
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
+        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
+        NewWantSaleLogic sale = null;
+        Assert.True(Game.FramesUntil(() => (sale = Job17AuctionTests.Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
+        Game.Click(sale.GetAttrList().m_lstGameObj[9]);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DealRecordPanel), 300), "the deal record window did not open");
+        GameObject window = UIManager.GetUIByUIInfo(UIInfo.DealRecordPanel);
+        DealItem row = ComponentFactory.Inst.GetComponentsInChildren<DealItem>(window).Find(d => d.gameObject.activeInHierarchy);
+        string name = row.GetAttrList().m_lstGameObj[3].GetComponent<UILabel>().text;
+        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DealRecordPanel), 100), "the deal record window did not close");
+        Job17AuctionTests.CloseByTitle();
+        return name;
+    }
 }
