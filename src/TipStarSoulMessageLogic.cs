@@ -33,9 +33,8 @@ public class TipStarSoulMessageLogic : ComponentBase
     }
     public override void OnDisable()
     {
-        // This registers rather than unregisters, so the listener stays attached after the panel
-        // is disabled.
-        CEventManager.Instance.RegisterEvent<EventUnit>(EEventType.Event_InitStarSoulMessage, InitStarSoulMessage);
+        // The listener is removed so a disabled or closed panel no longer handles the event.
+        CEventManager.Instance.UnRegisterEvent<EventUnit>(EEventType.Event_InitStarSoulMessage, InitStarSoulMessage);
     }
 
     public override void OnDestroy()

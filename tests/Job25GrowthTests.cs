@@ -861,6 +861,25 @@ public class Job25GrowthTests
     }
 
     /// <summary>
+    /// The idle-farming swallow result panel (TipStarSoulMessage, UI 245; nothing in this client opens it or fires
+    /// its event, so UIManager.ShowUI and the event by hand) shows the swallowed equipment count of
+    /// Event_InitStarSoulMessage; once closed, the event reaches no handler of the closed panel.
+    /// </summary>
+    [Fact]
+    public void TheStarSoulResultPanelNoLongerHandlesItsEventOnceClosed()
+    {
+        Game.EnterScene();
+        Assert.True(UIManager.ShowUI(245));
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(245), 100), "the star soul result panel did not open");
+        EventUnit unit = new EventUnit { GuaJiTunShiData = new GC_EquipTunSHiByGuaJi_Ret { EquipCount = 3 } };
+        Assert.True(CEventManager.Instance.FireEvent(EEventType.Event_InitStarSoulMessage, unit));
+        Assert.Equal("3", UIManager.GetUIByUIInfo(245).GetComponent<AttributeList>().m_lstGameObj[0].GetComponent<UILabel>().text);
+        UIManager.CloseUI(245);
+        Assert.True(Game.FramesUntil(() => !Game.IsOpen(245), 100), "the star soul result panel did not close");
+        Assert.False(CEventManager.Instance.FireEvent(EEventType.Event_InitStarSoulMessage, unit), "the closed panel still handled the event");
+    }
+
+    /// <summary>
     /// The star soul window's attribute page's button 0 opens its star slot panel (StarSoulStoneUIlogic, type 2),
     /// which lists star slot 2 (PetSoulStone 2, unlocked by unit 1) at level 0 of 10, its Star Slot Stone (a chat
     /// line `starstone`) held against its cost of one; its use button (CG_AddPetSoulStone_Ask) is answered with
