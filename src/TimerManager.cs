@@ -71,6 +71,7 @@ public class TimerManager
         // The interval is cached so it can be restored after every firing.
         timer.cachedelayTimeOrFrame = delayOnceTime;
         timer.loopCount = loopCount;
+        timer.curCount = 0;
         if (isFrame)
             timer.timerType = timerType.FRAME;
         else
@@ -277,8 +278,8 @@ public class Timer
         this.delayTimeOrFrame = this.cachedelayTimeOrFrame;
     }
     /// <summary>
-    /// Clears the id and callbacks so a recycled timer holds no references. Its counters stay set
-    /// until it is filled again by CreateTimer.
+    /// Clears the id and callbacks so a recycled timer holds no references. Its counters are set
+    /// again by CreateTimer when it is reused.
     /// </summary>
     public void Clear()
     {

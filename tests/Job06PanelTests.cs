@@ -128,4 +128,24 @@ public class Job06PanelTests
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(uiId), 100), "window " + uiId + " did not close");
         }
     }
+
+    /// <summary>
+    /// A finite timer (as UIManager's pop check after a panel opens: loopCount 1) taken from the timer pool
+    /// after one-shot timers went back to it fires loopCount + 1 times, as a new one does (here a frame
+    /// timer with loopCount 2: three firings).
+    /// </summary>
+    [Fact]
+    public void AFiniteTimerFromThePoolRunsItsFullCount()
+    {
+        Game.EnterScene();
+        for (int i = 0; i < 12; i++)
+        {
+            TimerManager.Inst.CreateTimer(0, 0, 0, true);
+        }
+        Program.RunFrames(1);
+        int fired = 0;
+        TimerManager.Inst.CreateTimer(0, 1, 2, true, o => fired++);
+        Program.RunFrames(10);
+        Assert.Equal(3, fired);
+    }
 }
