@@ -258,8 +258,9 @@ public class ComponentBase
         if (null != obj)
             this.gameObject = obj;
 
-        // Each init takes a fresh pooled list; ProcessDispose returns it to the pool.
-        this.allChildCompoent = MyListPool<ComponentBase>.Get();
+        // An init takes a pooled list unless the behaviour still holds one (a forced re-init keeps
+        // its children); ProcessDispose returns it to the pool.
+        this.allChildCompoent = this.allChildCompoent ?? MyListPool<ComponentBase>.Get();
 
         if (null != this.gameObject)
         {

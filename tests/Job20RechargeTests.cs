@@ -337,6 +337,25 @@ public class Job20RechargeTests
         Assert.False(Game.IsOpen(EUI.FunctionSetUI));
     }
 
+    /// <summary>
+    /// The month card page shown a second time (its tab clicked again after the VIP tab; each show re-inits it by
+    /// ForceInit) still holds its rows' behaviours as its children, so closing the window disposes them.
+    /// </summary>
+    [Fact]
+    public void TheMonthCardPageShownTwiceHasItsRowsDisposedWithTheWindow()
+    {
+        VIPMainPanel window = OpenVipWindow();
+        const string row = "PopUIRoot/VIPMainPanel/PanelContainer/YueKaPanel(Clone)/GameObj4/GameObj6";
+        Game.Click(window.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
+        Assert.True(Game.FramesUntil(() => Game.Find(row) != null, 100), "the month card page shows no row");
+        Game.Click(window.RightTabBtns.transform.Find("VipTag/InactiveBtn").gameObject);
+        Game.Click(window.RightTabBtns.transform.Find("YueKaTag/InactiveBtn").gameObject);
+        GameObject rowObj = Game.Find(row);
+        Assert.NotNull(ComponentFactory.Inst.GetComponent<YueKaTag>(rowObj));
+        Game.Click(window.m_CloseBtn);
+        Assert.Null(ComponentFactory.Inst.GetComponent<YueKaTag>(rowObj));
+    }
+
     private static RechargePanel FindRechargePage(VIPMainPanel window)
     {
         Transform pages = window.transform.Find("PanelContainer");
