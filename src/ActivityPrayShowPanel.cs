@@ -158,6 +158,7 @@ public class ActivityPrayShowPanel : ComponentBase
         
         if(m_OptionEnable)
         {
+            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else

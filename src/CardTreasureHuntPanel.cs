@@ -1149,6 +1149,10 @@ public class CardTreasureHuntPanel : ComponentBase
                 // With the option on, all results appear at once without the staggered animation.
                 if (m_OptionEnable)
                 {
+                    if (showResultCoroutine != null)
+                    {
+                        StartCoroutineManager.inst.StopCor(showResultCoroutine);
+                    }
                     UpdateAwardList(idList, countList);
                 }
                 else

@@ -178,6 +178,7 @@ public class JianBaoGeTip : ComponentBase
         // per tick.
         if (m_OptionEnable)
         {
+            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else

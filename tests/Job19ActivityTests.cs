@@ -332,6 +332,41 @@ public class Job19ActivityTests
         UIManager.CloseUI(ActivityPrayUI);
     }
 
+    /// <summary>
+    /// The prayer's result panel: its skip option, turned on while the ten draw's items are still being revealed, shows the
+    /// next ten draw's items at once, and only those ten (the running reveal went on adding slots from the new list).
+    /// </summary>
+    [Fact]
+    public void ThePrayerResultsSkipOptionDuringARevealShowsTheNextTenOnce()
+    {
+        Game.EnterScene();
+        Assert.True(Game.FramesUntil(() => Game.Find(PrayItem) != null, 300), "the activity menu showed no prayer item");
+        Game.Click(PrayItem);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not open");
+        Game.Click(UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        if (Game.Find("MessageUIRoot/MessageBox/OKButton") != null)
+        {
+            Game.Click("MessageUIRoot/MessageBox/OKButton");
+        }
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
+        AttributeList panel = UIManager.GetUIByUIInfo(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>();
+        Transform grid = panel.m_lstGameObj[0].transform;
+        Func<int> shown = () => Enumerable.Range(0, grid.childCount).Count(i => grid.GetChild(i).gameObject.activeSelf);
+        Game.Click(panel.m_lstUIButton[5].gameObject);
+        Assert.True(shown() < 10, "the first ten were all shown before the skip option was on");
+        int answers = ServerLog.Printed("send GC_ActivityPray_Ret");
+        Game.Click(panel.m_lstUIButton[1].gameObject);
+        if (Game.Find("MessageUIRoot/MessageBox/OKButton") != null)
+        {
+            Game.Click("MessageUIRoot/MessageBox/OKButton");
+        }
+        Assert.True(Game.FramesUntil(() => ServerLog.Printed("send GC_ActivityPray_Ret") > answers, 100), "the ten draw again was not answered");
+        Assert.False(Game.FramesUntil(() => shown() > 10, 90), "the old reveal went on adding items after the skipped result");
+        Assert.Equal(10, shown());
+        UIManager.CloseUI(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
+        UIManager.CloseUI(ActivityPrayUI);
+    }
+
     private const int ActivityPrayShopUI = 808;
     private const int ActivityPrayUI = 806;
     private const string PrayItem = "BaseUIRoot/NewMainUI/GameObj1/MiniMapRoot/GameObj8/Top/ActivityMenuRoot/GameObj0/PrayBtn";
