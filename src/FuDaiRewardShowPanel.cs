@@ -101,14 +101,14 @@ public class FuDaiRewardShowPanel : ComponentBase
             var cItem = new CItem();
             cItem.ItemId = ItemList[i];
 
-            // Items with no table row are still shown, but get no rate entry; vStrNum then falls
-            // shorter than vItemList and ShowItem's index into it can run out of range.
+            // Items with no table row are still shown, with a rate entry of 0, so vStrNum stays as
+            // long as vItemList for ShowItem's index into it.
             var row = DataInstance<Tab_SYHJuBaoFuDaiItem>.Instance.GetDataById(ItemList[i]);
             if (row != null)
             {
                 cItem.ItemCount = row.ItemRate;
-                vStrNum.Add(cItem.ItemCount);
             }
+            vStrNum.Add(cItem.ItemCount);
 
             vItemList.Add(cItem);
         }

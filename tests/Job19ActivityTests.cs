@@ -532,6 +532,22 @@ public class Job19ActivityTests
     }
 
     /// <summary>
+    /// A lucky bag draw's answer (a chat line "fudai") opens the draw's result panel (1093), which reveals its prize, Spirit
+    /// Stone, though the prize has no lucky-bag item row (its reveal ran past the shorter rate list and stopped).
+    /// </summary>
+    [Fact]
+    public void TheLuckyBagResultPanelRevealsAPrizeWithNoLuckyBagItemRow()
+    {
+        Game.EnterScene();
+        Game.ChatLine("fudai", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.FuDaiShowPanel), 100), "the draw's answer opened no result panel");
+        GameObject panel = UIManager.GetUIByUIInfo(UIInfo.FuDaiShowPanel);
+        Func<TreasureShowItem> prize = () => ComponentFactory.Inst.GetComponentInChildren<TreasureShowItem>(panel);
+        Assert.True(Game.FramesUntil(() => prize() != null && ComponentFactory.Inst.GetComponent<UIItemCtrl>(prize().gameObject)?.Item?.ItemId == 20001, 100), "the result panel did not reveal the prize");
+        UIManager.CloseUI(UIInfo.FuDaiShowPanel);
+    }
+
+    /// <summary>
     /// The activity window's treasure tab (EternalTreasureUILogic) lists its goals (Public/EternalTreasure.txt), each row
     /// (TargetItemLogic) with its name and progress; the refine row's go button opens the equipment window (1257) on its
     /// refine page.
