@@ -12,21 +12,7 @@ public class Job17DealRecordTests
     public void TheDealButtonOpensTheDealRecordWindowWithARowPerRecord()
     {
         Game.EnterScene();
-        Job17AuctionTests.OpenByMiniMap();
-        Assert.True(Game.FramesUntil(() => Job17AuctionTests.BuyPage() != null, 200), "the auction window did not open");
-        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponent<UICommonRightDiamondTabs>(UIManager.GetUIByUIInfo(UIInfo.NewAuctionUI).GetComponent<AttributeList>().m_lstGameObj[1]);
-        Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
-        NewWantSaleLogic sale = null;
-        Assert.True(Game.FramesUntil(() => (sale = Job17AuctionTests.Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
-
-        Game.Click(sale.GetAttrList().m_lstGameObj[9]);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DealRecordPanel), 300), "the deal record window did not open");
-
-        GameObject window = UIManager.GetUIByUIInfo(UIInfo.DealRecordPanel);
-        Assert.Single(window.GetComponentsInChildren<Transform>(true), t => ComponentFactory.Inst.GetComponent<DealItem>(t.gameObject) != null);
-        Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
-        Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DealRecordPanel), 100), "the deal record window did not close");
-        Job17AuctionTests.CloseByTitle();
+        InDealRecordWindow(window => Assert.Single(window.GetComponentsInChildren<Transform>(true), t => ComponentFactory.Inst.GetComponent<DealItem>(t.gameObject) != null));
     }
 
     /// <summary>
@@ -38,12 +24,14 @@ public class Job17DealRecordTests
     {
         Game.EnterScene();
         Game.ChatLine("dealbenyuan");
-        Assert.Equal("Origin Blade", NGUIText.StripSymbols(OpenedDealRowName()));
+        string name = null;
+        InDealRecordWindow(window => name = ComponentFactory.Inst.GetComponentsInChildren<DealItem>(window).Find(d => d.gameObject.activeInHierarchy).GetAttrList().m_lstGameObj[3].GetComponent<UILabel>().text);
+        Assert.Equal("Origin Blade", NGUIText.StripSymbols(name));
         Game.ChatLine("dealdone");
     }
 
-    /// <summary>Opens the deal record window by the auction sell page's deal button, closes it and the auction, and gives its row's name.</summary>
-    private static string OpenedDealRowName()
+    /// <summary>Opens the deal record window by the auction sell page's deal button, runs the check on it, then closes it and the auction.</summary>
+    private static void InDealRecordWindow(System.Action<GameObject> check)
     {
         Job17AuctionTests.OpenByMiniMap();
         Assert.True(Game.FramesUntil(() => Job17AuctionTests.BuyPage() != null, 200), "the auction window did not open");
@@ -51,14 +39,14 @@ public class Job17DealRecordTests
         Game.Click(tabs.GetAttrList().m_lstGameObj[1].transform.GetChild(1).gameObject);
         NewWantSaleLogic sale = null;
         Assert.True(Game.FramesUntil(() => (sale = Job17AuctionTests.Page<NewWantSaleLogic>(UIInfo.NewAuctionUI)) != null, 100), "the sell page did not open");
+
         Game.Click(sale.GetAttrList().m_lstGameObj[9]);
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.DealRecordPanel), 300), "the deal record window did not open");
+
         GameObject window = UIManager.GetUIByUIInfo(UIInfo.DealRecordPanel);
-        DealItem row = ComponentFactory.Inst.GetComponentsInChildren<DealItem>(window).Find(d => d.gameObject.activeInHierarchy);
-        string name = row.GetAttrList().m_lstGameObj[3].GetComponent<UILabel>().text;
+        check(window);
         Game.Click(window.GetComponent<AttributeList>().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.DealRecordPanel), 100), "the deal record window did not close");
         Job17AuctionTests.CloseByTitle();
-        return name;
     }
 }
