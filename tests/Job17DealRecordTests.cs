@@ -23,11 +23,11 @@ public class Job17DealRecordTests
     public void ABenYuanRecordShowsItsName()
     {
         Game.EnterScene();
-        Game.ChatLine("dealbenyuan");
+        Game.ChatLine("dealbenyuan", Game.WorldChannel);
         string name = null;
         InDealRecordWindow(window => name = ComponentFactory.Inst.GetComponentsInChildren<DealItem>(window).Find(d => d.gameObject.activeInHierarchy).GetAttrList().m_lstGameObj[3].GetComponent<UILabel>().text);
         Assert.Equal("Origin Blade", NGUIText.StripSymbols(name));
-        Game.ChatLine("dealdone");
+        Game.ChatLine("dealdone", Game.WorldChannel);
     }
 
     /// <summary>Opens the deal record window by the auction sell page's deal button, runs the check on it, then closes it and the auction.</summary>
