@@ -156,16 +156,15 @@ public class ActivityPrayShowPanel : ComponentBase
 
         ResetScrollView();
         
+        // Any running reveal timer is stopped first, so it neither advances nIndex beside a new
+        // one nor adds slots after the skip option has shown them all.
+        RemoveTimer(m_TimerNum);
         if(m_OptionEnable)
         {
-            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else
         {
-            // Any running reveal timer is stopped first so two timers never advance nIndex
-            // together.
-            RemoveTimer(m_TimerNum);
             // Large results reveal faster: 30 or more items at 0.1 s each, fewer at 0.2 s.
             if (Item.Count >= 30)
             {

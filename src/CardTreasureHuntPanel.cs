@@ -1146,23 +1146,19 @@ public class CardTreasureHuntPanel : ComponentBase
                 OnceResultRoot.SetActive(false);
                 TenResultSV.SetActive(true);
 
+                // A new batch stops the previous staggered reveal so two coroutines never fill
+                // the same slots.
+                if (showResultCoroutine != null)
+                {
+                    StartCoroutineManager.inst.StopCor(showResultCoroutine);
+                }
                 // With the option on, all results appear at once without the staggered animation.
                 if (m_OptionEnable)
                 {
-                    if (showResultCoroutine != null)
-                    {
-                        StartCoroutineManager.inst.StopCor(showResultCoroutine);
-                    }
                     UpdateAwardList(idList, countList);
                 }
                 else
                 {
-                    // A new batch stops the previous staggered reveal so two coroutines never fill
-                    // the same slots.
-                    if (showResultCoroutine != null)
-                    {
-                        StartCoroutineManager.inst.StopCor(showResultCoroutine);
-                    }
                     showResultCoroutine = StartCoroutineManager.inst.ProcessFun(DelayShowResult(idList, countList));
                 }
 

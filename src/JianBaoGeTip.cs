@@ -176,15 +176,14 @@ public class JianBaoGeTip : ComponentBase
         m_Panel.clipOffset = Vector2.zero;
         // With the option on, every item appears at once; otherwise a repeating timer reveals one
         // per tick.
+        // Stops any earlier reveal so two timers never add cells to the same grid.
+        RemoveTimer(m_TimerNum);
         if (m_OptionEnable)
         {
-            RemoveTimer(m_TimerNum);
             UpdateAwardList();
         }
         else
         {
-            // Stops any earlier reveal so two timers never add cells to the same grid.
-            RemoveTimer(m_TimerNum);
             // Large draws reveal faster: 30 items at 0.1 s take about 3 s instead of 6 s.
             if (m_JianBaoNum >= 30)
             {
