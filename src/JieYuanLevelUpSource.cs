@@ -10,6 +10,10 @@ public class JieYuanLevelUpSource : ComponentBase
 {
     private GameObject m_OldAttrInfo;
     private GameObject m_NewAttrInfo;
+    // The prefab's places of the real-level and tip labels, which one tier branch moves and the
+    // others put back.
+    private Vector3 m_RealLabelPos;
+    private Vector3 m_TipLabelPos;
     private JieYuanData JieYuanData
     {
         get { return GameManager.gameManager.PlayerDataPool.JieYuanData; }
@@ -30,6 +34,8 @@ public class JieYuanLevelUpSource : ComponentBase
         List<UIButton> m_lstBtn = attrList.m_lstUIButton;
         m_OldAttrInfo = m_lstGameObject[0];
         m_NewAttrInfo = m_lstGameObject[1];
+        m_RealLabelPos = m_OldAttrInfo.transform.Find("RealLabel").localPosition;
+        m_TipLabelPos = m_NewAttrInfo.transform.Find("TipLabel").localPosition;
         m_lstBtn[0].onClick.Add(new EventDelegate(CloseUI));
     }
     public override void OnDestroy()
@@ -97,6 +103,7 @@ public class JieYuanLevelUpSource : ComponentBase
                         string val = UIManager.GetAttrValueTxtByAttrAndValue(data.AttrValueList[i] * 10000 + data.AttrIDList[i]);//属性值
                         string name = DataInstance<Tab_StrDictionary>.Instance.GetDataById(data.AttrIDList[i]).StrDictionary;
                         m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = name + "+" + val;
+                        m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                         m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(false);
                     }
                 }
@@ -105,6 +112,8 @@ public class JieYuanLevelUpSource : ComponentBase
                 m_NewAttrInfo.SetActive(true);
                 m_NewAttrInfo.transform.localPosition = new Vector3(-458, -210, 0);
                 m_NewAttrInfo.transform.Find("TipLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25726);
+                m_NewAttrInfo.transform.Find("TipLabel").localPosition = m_TipLabelPos;
+                m_NewAttrInfo.transform.Find("TopLabel").gameObject.SetActive(true);
                 m_NewAttrInfo.transform.Find("TopLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25727, data.MinLevel);
             }
             else
@@ -123,10 +132,12 @@ public class JieYuanLevelUpSource : ComponentBase
                             string val = UIManager.GetAttrValueTxtByAttrAndValue(OldData.AttrValueList[i] * 10000 + OldData.AttrIDList[i]);//属性值
                             string name = DataInstance<Tab_StrDictionary>.Instance.GetDataById(OldData.AttrIDList[i]).StrDictionary;
                             m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = name + "+" + val;
+                            m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                             m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(false);
                         }
                     }
                     m_OldAttrInfo.transform.Find("RealLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25724, nLevel.ToString());
+                    m_OldAttrInfo.transform.Find("RealLabel").localPosition = m_RealLabelPos;
                     m_NewAttrInfo.transform.Find("TipLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25728);
                     m_NewAttrInfo.transform.Find("TipLabel").localPosition = new Vector3(0, 9, 0);
                     m_NewAttrInfo.transform.localPosition = new Vector3(-458, -130, 0);
@@ -152,12 +163,17 @@ public class JieYuanLevelUpSource : ComponentBase
 
                             m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = oldname + "+" + oldval;
                             m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).GetComponent<UILabel>().text = newname + "+" + newval;
+                            m_OldAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
+                            m_NewAttrInfo.transform.Find("Attr" + (i + 1).ToString()).gameObject.SetActive(true);
                         }
                     }
                     m_OldAttrInfo.transform.Find("RealLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25724, nLevel.ToString());//显示真实等级
+                    m_OldAttrInfo.transform.Find("RealLabel").localPosition = m_RealLabelPos;
                     m_NewAttrInfo.SetActive(true);
                     m_NewAttrInfo.transform.localPosition = new Vector3(-458, -280, 0);
                     m_NewAttrInfo.transform.Find("TipLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25726);
+                    m_NewAttrInfo.transform.Find("TipLabel").localPosition = m_TipLabelPos;
+                    m_NewAttrInfo.transform.Find("TopLabel").gameObject.SetActive(true);
                     m_NewAttrInfo.transform.Find("TopLabel").GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(25727, data.MinLevel);
                 }
 
