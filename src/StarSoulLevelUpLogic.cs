@@ -393,7 +393,7 @@ public class StarSoulLevelUpLogic : ComponentBase
         m_ActivityNameLabel = m_attrlist.m_lstLabel[6];
         m_ActivityTimeLimit = m_attrlist.m_lstLabel[7];
 
-        m_ActivityIcon = m_attrlist.m_lstSprite[0];
+        m_ActivityIcon = m_attrlist.m_lstSprite[1];
         #region 注册点击事件
         m_DescBtn = m_attrlist.m_lstUIButton[0];
         m_DescBtn.onClick.Add(new EventDelegate(OnShowDescPanelBtnClick));
