@@ -699,6 +699,7 @@ public class GCSyncCoinHandler
 		}
 		if (gc_Sync_Coin.ZaldaRaMoneySpecified)
 		{
+			money.SetMoney(Garrevex.MONEYTYPE.MONEYTYPE_ZaldaRaMoney, gc_Sync_Coin.ZaldaRaMoney);
 			CEventManager.Instance.FireEvent(EEventType.Event_UpdateZaldaRa, null);
 			CEventManager.Instance.FireEvent(EEventType.Event_CheckAllRedPoint, null);
 		}

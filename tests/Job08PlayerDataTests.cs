@@ -18,6 +18,9 @@ public class Job08PlayerDataTests
         Assert.Equal(1500, data.Money.GetMoney_Money());
         Assert.Equal(2500, data.Money.GetMoney_BindMoney());
         Assert.Equal(30, data.Money.GetMoney_YuanBao());
+        // A sync that carries the ZaldaRa balance stores it, as it does the others.
+        GCSyncCoinHandler.Execute(new GC_Sync_Coin { ZaldaRaMoney = 88, m_IsNoTip = true });
+        Assert.Equal(88, data.Money.GetMoney_ZaldaRa());
     }
 
     /// <summary>
