@@ -826,7 +826,9 @@ public class GameSettingManager
     }
 
     /// <summary>
-    /// A stored value of 1 overrides the tier and forces case 0, which is SetRoleNum_Low.
+    /// A low player count that the player picked (SelectRoleNumLow, as the basic preset sets it)
+    /// overrides the tier and forces case 0, which is SetRoleNum_Low. A low count that a tier
+    /// applied does not stick: a higher tier raises it again.
     /// </summary>
     void InitRoleNum()
     {
@@ -840,7 +842,7 @@ public class GameSettingManager
             nRoleNum = m_GameFrameData.OptionList[ 2 ];
         }
 
-        if ( PlayerPreferenceData.RoleNumSet == 1 )
+        if ( PlayerPreferenceData.SelectRoleNumLow )
         {
             nRoleNum = 0;
         }
