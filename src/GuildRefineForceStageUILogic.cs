@@ -156,8 +156,8 @@ internal class GuildRefineForceStageUILogic : ComponentBase
 
     /// <summary>
     /// Divides the tick value by 10000 to compare it with CurServerTime, so both are in
-    /// milliseconds. Only minutes within the hour and seconds are written, with no separator; for
-    /// example, 125000 ms gives "25".
+    /// milliseconds. Only minutes within the hour and seconds are written, two digits each with a
+    /// colon between; for example, 125000 ms gives "02:05".
     /// </summary>
     private string GetLeftTimeBySec(long lTime)
     {
@@ -173,14 +173,15 @@ internal class GuildRefineForceStageUILogic : ComponentBase
         StringBuilder stringBuilder = MyStrBuilder.Get();
         leftMs %= 3600000;
         int minutes = leftMs / 60000;
-        if (minutes < 0)
+        if (minutes < 10)
         {
             stringBuilder.Append("0");
         }
         stringBuilder.Append(minutes);
+        stringBuilder.Append(":");
         leftMs %= 60000;
         int seconds = leftMs / 1000;
-        if (seconds < 0)
+        if (seconds < 10)
         {
             stringBuilder.Append("0");
         }

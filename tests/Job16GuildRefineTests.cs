@@ -25,15 +25,15 @@ public class Job16GuildRefineTests
         Assert.Equal("2/5", shown[1]);
         Assert.Equal("1/2", shown[2]);
         Assert.Equal("40", shown[3]);
-        // The time to the next round (minutes, then seconds, as the page writes them): with no next time sent, a 45 s round
+        // The time to the next round (minutes and seconds, two digits each, "mm:ss"): with no next time sent, a 45 s round
         // counted from the activity's open time (ActivityBase 31); it counts down.
         UILabel timeLeft = stage.GetAttrList().m_lstLabel[4];
         int first = 0;
-        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, @"^0\d+$") && (first = int.Parse(timeLeft.text)) >= 3, 200), "no time left: '" + timeLeft.text + "'");
-        Assert.True(Game.FramesUntil(() => int.Parse(timeLeft.text) < first, 90), "the time left did not count down from " + first);
-        // The server's next round time, 2 min 30 s ahead, is the one shown then.
-        GC_RefreshGuideCollectionHandler.Execute(new GC_RefreshGuideCollection { NextTime = (ServerTimeHelper.CurServerTime + 150500) * 10000 });
-        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, "^22[89]$|^230$"), 60), "the next round's time is not shown: '" + timeLeft.text + "'");
+        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, @"^00:\d\d$") && (first = int.Parse(timeLeft.text.Substring(3))) >= 3, 200), "no time left: '" + timeLeft.text + "'");
+        Assert.True(Game.FramesUntil(() => int.Parse(timeLeft.text.Substring(3)) < first, 90), "the time left did not count down from " + first);
+        // The server's next round time, 2 min 5 s ahead, is the one shown then.
+        GC_RefreshGuideCollectionHandler.Execute(new GC_RefreshGuideCollection { NextTime = (ServerTimeHelper.CurServerTime + 125500) * 10000 });
+        Assert.True(Game.FramesUntil(() => Regex.IsMatch(timeLeft.text, "^02:0[345]$"), 60), "the next round's time is not shown: '" + timeLeft.text + "'");
     }
 
     [Fact]
