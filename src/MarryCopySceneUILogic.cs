@@ -196,7 +196,7 @@ public class MarryCopySceneUILogic : ComponentBase
                 // A leader whose team targets another platform gets the panel through
                 // SetTargetPlatformAndShout; otherwise the panel opens with Shout. Both paths end
                 // in the same shout event.
-                if (GameManager.gameManager.TeamManager.GetTeamPlatformId() != m_PlatformId)
+                if (GameManager.gameManager.TeamManager.AutoMatchTargetId != m_PlatformId)
                 {
                     UIManager.ShowUI((int)EUIType.UIPartnerTeamUIPanel, SetTargetPlatformAndShout);
                 }
@@ -234,6 +234,11 @@ public class MarryCopySceneUILogic : ComponentBase
 
     public void SetTargetPlatformAndShout(bool bSuccess, params object[] param)
     {
+        // The team's target becomes this copy scene's platform, here at once for the shout and on
+        // the server for the team.
+        TeamManager teamManager = GameManager.gameManager.TeamManager;
+        teamManager.AutoMatchTargetId = m_PlatformId;
+        teamManager.RequestChangeTeamTarget(m_PlatformId, teamManager.MinLimit, teamManager.MaxLimit, teamManager.AutoMatch);
         Shout(bSuccess, param);
     }
 

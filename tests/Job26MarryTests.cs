@@ -319,6 +319,34 @@ public class Job26MarryTests
     }
 
     /// <summary>
+    /// The leader of a team built through the team window (no target) presses the couple copy page's shout button: the
+    /// team's target becomes the couple copy scene (TeamPlatform 5, CG_ChangeTeamTarget_Ask) and the shout goes out for it.
+    /// </summary>
+    [Fact]
+    public void TheCopyPagesShoutSetsALeadersTeamToTheCoupleCopyScene()
+    {
+        Game.EnterScene();
+        TeamManager team = GameManager.gameManager.TeamManager;
+        Job15TeamTests.OpenTheTeamWindow();
+        Transform root = UIManager.GetUIByUIInfo(UIInfo.TeamRootUI).transform;
+        Game.Click(ComponentFactory.Inst.GetComponent<MyTeamUILogic>(root.Find("MyTeam").gameObject).GetAttrList().m_lstUIButton[7].gameObject);
+        Assert.True(Game.FramesUntil(() => team.TeamId == 1 && team.AutoMatchTargetId == 0, 300), "no team after the build button");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        int shouts = ServerLog.Count("CG_QuickShoutFormTeam");
+        AttributeList window = OpenMarryWindow();
+        Game.Click(window.m_lstUIButton[1].gameObject);
+        Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
+        Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_QuickShoutFormTeam") > shouts, 300), "the shout did not go out");
+        Assert.True(Game.FramesUntil(() => team.AutoMatchTargetId == 5, 300), "the team's target is not the couple copy scene");
+        team.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
+    /// <summary>
     /// The couple rank page's and the love gift page's own close buttons hide the page; its tab, clicked again, shows it again.
     /// </summary>
     [Fact]
