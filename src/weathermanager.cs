@@ -325,9 +325,9 @@ public class WeatherManager
 		Shader.SetGlobalColor("_AmbientPBRDay", FittingTool.ConvetIntToColor(nShaderData.PBRAmbientColorDay));
 		Shader.SetGlobalColor("_LightColDay", FittingTool.ConvetIntToColor(nShaderData.PBRLightColorDay));
 		Shader.SetGlobalColor("_LightCol2Day", FittingTool.ConvetIntToColor(nShaderData.PBRBackLightColorDay));
-		Shader.SetGlobalColor("_AmbientPBRNight", FittingTool.ConvetIntToColor(nShaderData.PBRAmbientColorDay));
-		Shader.SetGlobalColor("_LightColNight", FittingTool.ConvetIntToColor(nShaderData.PBRLightColorDay));
-		Shader.SetGlobalColor("_LightCol2Night", FittingTool.ConvetIntToColor(nShaderData.PBRBackLightColorDay));
+		Shader.SetGlobalColor("_AmbientPBRNight", FittingTool.ConvetIntToColor(nShaderData.PBRAmbientColorNight));
+		Shader.SetGlobalColor("_LightColNight", FittingTool.ConvetIntToColor(nShaderData.PBRLightColorNight));
+		Shader.SetGlobalColor("_LightCol2Night", FittingTool.ConvetIntToColor(nShaderData.PBRBackLightColorNight));
 	}
 
 	private void ShutWeatherMgr()
