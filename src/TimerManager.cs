@@ -131,11 +131,12 @@ public class TimerManager
         for (int i = 0; i < allTimers.Count; i++)
         {
             Timer timer = allTimers[i];
-            // The start delay is consumed first. In the frame where it runs out, the same
-            // deltaTime also counts against the interval.
+            // The start delay is consumed first, in seconds or, for a frame timer, in frames. In
+            // the frame where it runs out, the same deltaTime (or frame) also counts against the
+            // interval.
             if (timer.delayStartTimeOrFrame > 0)
             {
-                timer.delayStartTimeOrFrame -= delataTime;
+                timer.delayStartTimeOrFrame -= timer.timerType == timerType.FRAME ? 1 : delataTime;
                 if (timer.delayStartTimeOrFrame > 0)
                     continue;
             }

@@ -132,7 +132,8 @@ public class Job06PanelTests
     /// <summary>
     /// A finite timer (as UIManager's pop check after a panel opens: loopCount 1) taken from the timer pool
     /// after one-shot timers went back to it fires loopCount + 1 times, as a new one does (here a frame
-    /// timer with loopCount 2: three firings).
+    /// timer with loopCount 2: three firings). A frame timer's start delay counts frames: 3 frames, then
+    /// its 1-frame interval, fires it within 5 frames.
     /// </summary>
     [Fact]
     public void AFiniteTimerFromThePoolRunsItsFullCount()
@@ -147,5 +148,8 @@ public class Job06PanelTests
         TimerManager.Inst.CreateTimer(0, 1, 2, true, o => fired++);
         Program.RunFrames(10);
         Assert.Equal(3, fired);
+        TimerManager.Inst.CreateTimer(3, 1, 0, true, o => fired++);
+        Program.RunFrames(5);
+        Assert.Equal(4, fired);
     }
 }
