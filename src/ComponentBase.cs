@@ -295,7 +295,7 @@ public class ComponentBase
 
     public ComponentBase GetComponent<T>(T tclass) where T : ComponentBase
     {
-        return this.gameObject.GetComponent<T>();
+        return ComponentFactory.Inst.GetComponent<T>(this.gameObject);
     }
 
     /// <summary>The engine component T on this object's GameObject (null when it has none).</summary>

@@ -1343,9 +1343,9 @@ public class KuaFuChiJiMapPanel : ComponentBase
 		{
 			m_isCanClick = false;
 			AddAndProcessCoroutine(RestoreClickState());
-			if (!(go == null) && CheckAndAddComp<SceneEnterBtn>(go) != null && GameManager.gameManager.PlayerDataPool.MiniMapData.CheckChangeSceneCondition(go.GetComponent<SceneEnterBtn>().m_sc, true))
+			if (!(go == null) && CheckAndAddComp<SceneEnterBtn>(go) != null && GameManager.gameManager.PlayerDataPool.MiniMapData.CheckChangeSceneCondition(ComponentFactory.Inst.GetComponent<SceneEnterBtn>(go).m_sc, true))
 			{
-				ChangeScene(go.GetComponent<SceneEnterBtn>().m_sc);
+				ChangeScene(ComponentFactory.Inst.GetComponent<SceneEnterBtn>(go).m_sc);
 			}
 		}
 	}

@@ -9,7 +9,10 @@ public class Job06PanelTests
         Game.EnterScene();
         Assert.True(UIManager.ShowUI(UIID.UI_PLAYER_ATTR));
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not open");
-        Assert.NotNull(ComponentFactory.Inst.GetComponent<PlayerAttrUILogic>(UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR)));
+        PlayerAttrUILogic logic = ComponentFactory.Inst.GetComponent<PlayerAttrUILogic>(UIManager.GetUIByUIInfo(UIID.UI_PLAYER_ATTR));
+        Assert.NotNull(logic);
+        // A behaviour finds a behaviour on its own object by its type.
+        Assert.Same(logic, logic.GetComponent(logic));
 
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not close");
