@@ -23,6 +23,8 @@ public class ComponentBase
     /// stops a second dispose before children are touched.
     /// </summary>
     private bool compIsHide = true;
+    /// <summary>Set while ShowOrHide keeps the component hidden (compIsHide is ProcessDispose's).</summary>
+    private bool compShowOrHideHidden;
     private bool isInit;
     private int compName = -1;
     private string rootCompName = "";
@@ -511,15 +513,15 @@ public class ComponentBase
     public void ShowOrHide(bool isShow)
     {
         //如果外部要求隐藏，而当前组件还没有被隐藏，就隐藏
-        if (isShow && !this.compIsHide)
+        if (!isShow && !this.compShowOrHideHidden)
         {
-            this.compIsHide = true;
+            this.compShowOrHideHidden = true;
 
             this.SetRootObjActive(false);
             return;
         }
         //否则重新走一遍逻辑
-        this.compIsHide = false;
+        this.compShowOrHideHidden = false;
         this.ProcessInit();
     }
 

@@ -13,6 +13,13 @@ public class Job06PanelTests
         Assert.NotNull(logic);
         // A behaviour finds a behaviour on its own object by its type.
         Assert.Same(logic, logic.GetComponent(logic));
+        // Show requests leave the shown panel shown; a hide request hides it.
+        logic.ShowOrHide(true);
+        logic.ShowOrHide(true);
+        Assert.True(Game.IsOpen(UIID.UI_PLAYER_ATTR), "a show request hid the attribute panel");
+        logic.ShowOrHide(false);
+        Assert.False(Game.IsOpen(UIID.UI_PLAYER_ATTR), "a hide request left the attribute panel shown");
+        logic.SetRootObjActive(true);
 
         UIManager.CloseUI(UIID.UI_PLAYER_ATTR);
         Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIID.UI_PLAYER_ATTR), 100), "the attribute panel did not close");
