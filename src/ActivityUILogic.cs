@@ -1011,7 +1011,7 @@ public class ActivityUILogic : ComponentBase
                     UIItemCtrl uiItemCtrl = CheckAndAddComp<UIItemCtrl>(tran.gameObject);
                     if (uiItemCtrl.IsInited)
                     {
-                        uiItemCtrl.ChangeItem(vTemCItem);
+                        uiItemCtrl.ChangeItem(vTemCItem, m_activityItemCtrlBitNum);
                     }
                     uiItemCtrl.ClearQualityEffect();
                     UIEventListener.Get(tran.gameObject).onClick = GiftItemBtnOnClick;

@@ -96,7 +96,7 @@ public class Job19ActivityTests
 
     /// <summary>
     /// The activity page shows the entering points (90, bracket 0) and its five gifts (ActivityPoint rows 1-5, 20-100
-    /// points); a reached gift's click claims it once and marks it, still marked on reopening; an unreached gift's sends nothing.
+    /// points, their items drawn by show type 1801); a reached gift's click claims it once and marks it, still marked on reopening; an unreached gift's sends nothing.
     /// </summary>
     [Fact]
     public void TheActivityPagesReachedGiftClaimsOnceAndStaysMarked()
@@ -107,6 +107,8 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.Find(page + "/GameObj8/Gift_5") != null, 100), "the page showed no five gifts");
         Assert.Equal("90", Game.Find(page + "/Label0").GetComponent<UILabel>().text);
         Assert.Equal("20 points", Game.Find(page + "/GameObj8/Gift_1/Label").GetComponent<UILabel>().text);
+        // A gift's item shows only the parts of its show type (1801, none of them): no name under the icon.
+        Assert.False(Game.Find(page + "/GameObj8/Gift_1").transform.Find("ItemName").gameObject.activeSelf, "the gift's item shows its name against its show type");
         Assert.NotNull(Game.Find(page + "/GameObj4/GameObj5#3"));
         Func<int, bool> marked = n => Game.Find(page + "/GameObj8/Gift_" + n).transform.Find("Mark").gameObject.activeSelf;
         int claims = ServerLog.Count("CG_CheckActivityNum");
