@@ -305,11 +305,12 @@ public class BossGBMainLogic : PopUIControl
 
 
     /// <summary>
-    /// The page is activated before BOSSGaoBaoID is stored. A newly built page reads that id in
-    /// InitTab, so the order here, relative to when the page is built, decides which row it shows.
+    /// BOSSGaoBaoID is stored before the page is activated: a newly built page reads that id in
+    /// InitTab, so it shows its own tab's row.
     /// </summary>
     void SwitchTab(int tabIndex)
     {
+        GameManager.gameManager.PlayerDataPool.BOSSGaoBaoID = tabIndex;
         m_rightTabs.SwitchTab(tabIndex);
         switch ((TabType)tabIndex)
         {
@@ -328,8 +329,6 @@ public class BossGBMainLogic : PopUIControl
         }
 
         SetBgTexture(tabIndex);
-
-        GameManager.gameManager.PlayerDataPool.BOSSGaoBaoID = tabIndex;
     }
 
     /// <summary>
