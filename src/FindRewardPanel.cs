@@ -330,8 +330,8 @@ public class FindRewardPanel : ComponentBase
     void UpdateFindRewardPanel()
     {
         bool activity = false;
-        // Unlike UpdateFindReward, this refresh checks only the 751–780 range and ignores the
-        // experience ball. It also leaves nStage and the tab toggles unchanged.
+        // Like UpdateFindReward, this refresh checks the 751–780 and 161–190 ranges and the
+        // experience ball. Unlike it, it leaves nStage and the tab toggles unchanged.
         for (int i = 751; i <= 780; i++)
         {
             if(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
@@ -340,7 +340,15 @@ public class FindRewardPanel : ComponentBase
             }
         }
 
-        if (!activity)
+        for (int i = 161; i <= 190; i++)
+        {
+            if(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
+            {
+                activity = true;
+            }
+        }
+
+        if (!activity && !GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false))
         {
             m_NoActivitySprite.SetActive(true);
             m_ActivitySprite.SetActive(false);
