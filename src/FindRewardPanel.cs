@@ -355,6 +355,8 @@ public class FindRewardPanel : ComponentBase
             return;
         }
 
+        m_NoActivitySprite.SetActive(false);
+        m_ActivitySprite.SetActive(true);
         InitFindReward();
     }
 

@@ -159,14 +159,16 @@ public class Job19ActivityTests
 
     /// <summary>
     /// The find tab's World Boss row's find leaves only its VIP time (mission data 161): the tab, refreshed by the find's
-    /// success, still shows the list with the row, not its nothing-to-find view.
+    /// success, still shows the list with the row, not its nothing-to-find view. With nothing left the tab shows that view; a
+    /// refresh with the World Boss time back shows the list again.
     /// </summary>
     [Fact]
     public void TheFindTabStillListsARowWithOnlyItsVipTimeLeftAfterAFind()
     {
         Game.EnterScene();
         GameObject window = Game.OpenActivityWindow();
-        Game.Click(ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window).m_diamonTabs[1].gameObject);
+        UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
         FindRewardPanel find = null;
         Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
         AttributeList view = find.GetAttrList();
@@ -174,9 +176,15 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)161) == 2001, 300), "the find was not answered");
         Assert.False(Game.FramesUntil(() => view.m_lstGameObj[2].activeSelf, 30), "the tab shows nothing to find while the VIP time is left");
         Assert.True(view.m_lstGameObj[3].activeSelf && Game.Find("PopUIRoot/NewActivityUI/FindRewardPanel(Clone)/GameObj0/0") != null, "the row left the list");
-        Game.CloseActivityWindow();
+        Game.ChatLine("findnone", Game.WorldChannel);
+        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)161) == 0, 300), "the VIP time stayed");
+        Game.Click(tabs.m_diamonTabs[0].gameObject);
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        Assert.True(Game.FramesUntil(() => view.m_lstGameObj[2].activeSelf && !view.m_lstGameObj[3].activeSelf, 100), "the tab with nothing to find shows no such view");
         Game.ChatLine("findboss", Game.WorldChannel);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)751) == 2001, 300), "the entering state did not come back");
+        Assert.True(Game.FramesUntil(() => view.m_lstGameObj[3].activeSelf && !view.m_lstGameObj[2].activeSelf, 30), "the refreshed list stays hidden behind the nothing-to-find view");
+        Game.CloseActivityWindow();
     }
 
     private const string MessageText = "MessageUIRoot/MessageBox/Content/Text";
