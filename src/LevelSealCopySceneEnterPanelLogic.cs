@@ -181,6 +181,8 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         // If the stored cycle is not the current daily cycle (refresh at five), no entries count
         // as used yet, so the label shows the full AttendTimes.
         int day = TimeCheckHelp.CheckRefreshTime(CopySceneTimes, ERefreshType.DailyAtFive);
+        // The button below counts the same way: a stored cycle other than today's has used none.
+        int usedTimes = CopySceneTimes == day ? CopySceneMdId % 100 : 0;
         //刚进秘境   只显示三次限制
         if (CopySceneTimes != day)
         {
@@ -207,7 +209,7 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
 
         // Three remaining entries means the first entry of the cycle, so the button shows no cost.
         // Any other value shows the cost for the next entry.
-        if (m_CopySceneData.AttendTimes -CopySceneMdId%100 == 3)
+        if (m_CopySceneData.AttendTimes - usedTimes == 3)
         {
             arrow.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(16536);
             m_Btn3.transform.Find("Cost").localScale = Vector3.zero;
@@ -227,8 +229,8 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
 
 
         // This runs after the cost branch and overrides its label, colour and cost visibility once
-        // three entries have been used.
-        if (CopySceneMdId%100 == 3)
+        // all AttendTimes entries of the current cycle (or more) have been used.
+        if (usedTimes >= m_CopySceneData.AttendTimes)
         {
             arrow.GetComponent<UILabel>().text = StrDictionary.GetClientDictionaryString(16538);
             m_CountLimit.GetComponent<UILabel>().color = Utils.GetColorByString("F93F4C");

@@ -243,6 +243,40 @@ public class Job21CopySceneTests
         Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
     }
 
+    [Fact]
+    public void TheSealTrialsEnterWindowCountsOnlyTodaysEntries()
+    {
+        Game.EnterScene();
+        // The seal trial (CopySceneLimit 1700: 3 entries a day from level 70) keeps its entries in mission data 1700 as the
+        // daily cycle's stamp (refresh at five) times 100 plus the entries used in it: all 3 were used yesterday.
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        var missions = GameManager.gameManager.MissionManager.Missions;
+        int attended = missions.GetMissionDataById((EMissionDataId)1700);
+        System.DateTime yesterday = ServerTimeHelper.GetCurDateTime().AddHours(-5).AddDays(-1);
+        try
+        {
+            missions.SetMissionDataById((EMissionDataId)1700, (yesterday.Year % 100 * 10000 + yesterday.Month * 100 + yesterday.Day) * 100 + 3);
+            // The seal in force (chat line "seal"), the role board's level seal button and its Join open the enter window (424).
+            Game.ChatLine("seal", Game.WorldChannel);
+            Assert.True(Game.FramesUntil(() => pool.Seal, 300), "the seal did not come");
+            Game.Click("BaseUIRoot/NewMainUI/GameObj2/PlayerInfoBoard/Button2");
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealUI), 100), "the level seal window did not open");
+            Game.Click(UIManager.GetUIByUIInfo(UIInfo.LevelSealUI).GetComponent<AttributeList>().m_lstUIButton[1].gameObject);
+            Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "Join did not open the seal trial's enter window");
+            AttributeList parts = UIManager.GetUIByUIInfo(UIInfo.LevelSealCopySceneEnterPanel).GetComponent<AttributeList>();
+            // Today none is used: 3 of 3 left, and the button is the free Challenge, with no cost shown.
+            Assert.Equal("3/3", parts.m_lstGameObj[2].GetComponent<UILabel>().text);
+            Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
+            Assert.Equal(Vector3.zero, parts.m_lstGameObj[19].transform.Find("Cost").localScale);
+            Game.Click(parts.m_lstUIButton[0].gameObject);
+            Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
+        }
+        finally
+        {
+            missions.SetMissionDataById((EMissionDataId)1700, attended);
+        }
+    }
+
     // The team window stays open in the enter window's place: the activity window the enter window was opened from does not
     // come back over it.
     private static void TheTeamWindowStaysInFront()
