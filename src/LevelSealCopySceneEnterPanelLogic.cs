@@ -440,9 +440,10 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
         GameManager.gameManager.SoundManager.PlaySoundEffect(SoundConfig.Button_Ok);
 
         int attendMdId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
-        int residue = m_CopySceneData.AttendTimes - attendMdId % 100;
-        // Only exactly zero blocks entry; a negative residue still counts as enough.
-        if (residue == 0)
+        // Only a count stored in the current daily cycle (refresh at five) uses entries; a residue
+        // of zero or below blocks entry.
+        int residue = m_CopySceneData.AttendTimes - (attendMdId / 100 == TimeCheckHelp.CheckRefreshTime(attendMdId / 100, ERefreshType.DailyAtFive) ? attendMdId % 100 : 0);
+        if (residue <= 0)
         {
             m_bIsEnougth = false;
         }

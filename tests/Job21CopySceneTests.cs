@@ -248,13 +248,17 @@ public class Job21CopySceneTests
     {
         Game.EnterScene();
         // The seal trial (CopySceneLimit 1700: 3 entries a day from level 70) keeps its entries in mission data 1700 as the
-        // daily cycle's stamp (refresh at five) times 100 plus the entries used in it: all 3 were used yesterday.
+        // daily cycle's stamp (refresh at five) times 100 plus the entries used in it: all 3 were used yesterday. The player
+        // is at level 70 for this test.
         PlayerData pool = GameManager.gameManager.PlayerDataPool;
         var missions = GameManager.gameManager.MissionManager.Missions;
+        int level = pool.AttrData.Level;
         int attended = missions.GetMissionDataById((EMissionDataId)1700);
         System.DateTime yesterday = ServerTimeHelper.GetCurDateTime().AddHours(-5).AddDays(-1);
+        int today = TimeCheckHelp.CheckRefreshTime(0, ERefreshType.DailyAtFive);
         try
         {
+            pool.AttrData.Level = 70;
             missions.SetMissionDataById((EMissionDataId)1700, (yesterday.Year % 100 * 10000 + yesterday.Month * 100 + yesterday.Day) * 100 + 3);
             // The seal in force (chat line "seal"), the role board's level seal button and its Join open the enter window (424).
             Game.ChatLine("seal", Game.WorldChannel);
@@ -268,11 +272,21 @@ public class Job21CopySceneTests
             Assert.Equal("3/3", parts.m_lstGameObj[2].GetComponent<UILabel>().text);
             Assert.Equal("Challenge", parts.m_lstGameObj[19].transform.GetChild(0).GetComponent<UILabel>().text);
             Assert.Equal(Vector3.zero, parts.m_lstGameObj[19].transform.Find("Cost").localScale);
+            // Its Challenge asks for the trial's copy scene.
+            int asks = ServerLog.Count("CG_RequestGoToCopyScene");
+            Game.Click(parts.m_lstUIButton[4].gameObject);
+            Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_RequestGoToCopyScene") == asks + 1, 100), "yesterday's entries kept today's Challenge from asking");
+            // Four entries used today, one over the limit: the Challenge asks nothing.
+            missions.SetMissionDataById((EMissionDataId)1700, today * 100 + 4);
+            Game.Click(parts.m_lstUIButton[4].gameObject);
+            Game.FramesUntil(() => ServerLog.Count("CG_RequestGoToCopyScene") > asks + 1, 30);
+            Assert.Equal(asks + 1, ServerLog.Count("CG_RequestGoToCopyScene"));
             Game.Click(parts.m_lstUIButton[0].gameObject);
             Assert.True(Game.FramesUntil(() => !Game.IsOpen(UIInfo.LevelSealCopySceneEnterPanel), 100), "the seal trial's enter window did not close");
         }
         finally
         {
+            pool.AttrData.Level = level;
             missions.SetMissionDataById((EMissionDataId)1700, attended);
         }
     }
