@@ -79,8 +79,10 @@ public class XiLianFuBenLosePanel:CopyEndBasePanel
             BoxItem.SetActive(true);
 
             BoxItem.name = i.ToString();
-            // Slots only get a UIItemCtrl; no item data is assigned to them here.
-            this.CheckAndAddComp<UIItemCtrl>(BoxItem);
+            // Each slot shows its reward item, here the experience item.
+            CItem vItem = new CItem();
+            vItem.ItemId = vItemList[i];
+            this.CheckAndAddComp<UIItemCtrl>(BoxItem).ChangeItem(vItem);
         }
 
         if (m_parent != null)

@@ -9,7 +9,8 @@ using Xunit;
 // In between, the offline competition's end window (1062) shows its scene's end and closes.
 // The activity window's Exp item opens the copy-scene enter window (UI 314) on its Exp page, whose
 // solo enter moves the player into copy scene 702 (scene 702): the copy-scene tab shows the Exp stage
-// panel with the synced stage, kills and exp; the Exp window's end page's quit leads back.
+// panel with the synced stage, kills and exp (a lost trial's end shows its loss panel meanwhile); the Exp window's end
+// page's quit leads back.
 public class Job21CopySceneTests
 {
     private const int MoDuoPanel = 301;
@@ -92,6 +93,9 @@ public class Job21CopySceneTests
         Game.EnterScene();
         Game.Click(ExpSoloEnterButton());
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.RunningScene == ExpCopyScene && !LoadingWindow.IsLoading, 600), "the Exp copy scene did not load");
+        // A lost trial's end (GC_XiLianFuBenEnd; nothing in the client enters that trial, so it comes as the server's news
+        // to its handler) shows, before the Exp copy scene's own end, the end window's trial loss panel.
+        GC_XiLianFuBenEndHandler.Execute(new GC_XiLianFuBenEnd { IsWin = false, Time = 90, lExp = 8100 });
         // GC_ExpCSUI type 1 turns on the copy-scene tab's Exp stage panel, filled from GC_SyncExpCSData.
         ExpCopySceneStageUILogic stage = null;
         Assert.True(Game.FramesUntil(() => (stage = ComponentFactory.Inst.GetComponentInChildren<ExpCopySceneStageUILogic>(UIManager.GetUIByUIInfo(UIInfo.SceneUI), false)) != null, 300), "the Exp stage panel did not show");
@@ -104,6 +108,9 @@ public class Job21CopySceneTests
         Assert.Equal("Team up for more exp", stage.ExpCSTeam.text);
         // The skill bar shows its Exp copy scene hint (SkillBarLogic.UpdateExpCSHint) there.
         Assert.True(Game.Find("BaseUIRoot/NewMainUI/GameObj5/SkillRoot/SkillPanel/SkillPanel/ExpHint").activeSelf, "the skill bar's Exp hint did not show");
+        // The trial loss panel's one reward slot shows the experience item.
+        Transform slots = ShownEndPanel<XiLianFuBenLosePanel>().m_lstGameObj[0].transform;
+        Assert.Equal("Experience", ComponentFactory.Inst.GetComponent<UIItemCtrl>(slots.GetChild(0).gameObject).Item?.GetCommonItemTab?.Name);
         // Its end (GC_ExpCSUI type 0) shows the Exp window's (241) end page with the run's kills; its quit leaves.
         AttributeList end = null;
         Assert.True(Game.FramesUntil(() => Game.IsOpen(ExpWindow) && (end = UIManager.GetUIByUIInfo(ExpWindow).GetComponent<AttributeList>()).m_lstGameObj[2].activeSelf, 600), "the Exp end page did not show");
