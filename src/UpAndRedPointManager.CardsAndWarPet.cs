@@ -277,9 +277,10 @@ public partial class UpAndRedPointManager
             return false;
 
         int md = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)mTabCopySceneLimit.MDId);
-        // The low two decimal digits of the mission value are the entries used. The dot shows only
-        // when exactly 3 entries remain, which is treated as not yet entered.
-        if (mTabCopySceneLimit.AttendTimes - md % 100 == 3)
+        // The low two decimal digits of the mission value are the entries used, in the daily cycle
+        // (refresh at five) of the rest; another cycle's count means none used today. The dot shows
+        // only when exactly 3 entries remain, which is treated as not yet entered.
+        if (mTabCopySceneLimit.AttendTimes - (md / 100 == TimeCheckHelp.CheckRefreshTime(md / 100, ERefreshType.DailyAtFive) ? md % 100 : 0) == 3)
             return true;
 
         return false;
