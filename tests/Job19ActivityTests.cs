@@ -55,9 +55,7 @@ public class Job19ActivityTests
         string[] captions = { "Activity", "Find Rewards", "Eternal Treasure", "Resources" };
         for (int i = 0; i < 4; i++)
             Assert.EndsWith("]" + captions[i], Game.Find("PopUIRoot/NewActivityUI/GameObj4/GameObj1/GameObj0(Clone)" + (i == 0 ? "" : "#" + (i + 1)) + "/GameObj2").GetComponent<UILabel>().text);
-        Game.Click(tabs.m_diamonTabs[1].gameObject);
-        FindRewardPanel find = null;
-        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        FindRewardPanel find = ShowTheFindTab(window, tabs);
         // It lists the missed World Boss (FindRewardClass/Base row 1, mission data 751: one time to find).
         Assert.Equal("World Boss", Game.Find("PopUIRoot/NewActivityUI/FindRewardPanel(Clone)/GameObj0/0/Label2").GetComponent<UILabel>().text);
         // The treasure tab's page shows the treasure score with its unit, not the unit's dictionary id.
@@ -136,9 +134,7 @@ public class Job19ActivityTests
         Game.EnterScene();
         GameObject window = Game.OpenActivityWindow();
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
-        Game.Click(tabs.m_diamonTabs[1].gameObject);
-        FindRewardPanel find = null;
-        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        FindRewardPanel find = ShowTheFindTab(window, tabs);
         Game.Click(find.GetAttrList().m_lstUIButton[3].gameObject);
         Assert.Equal("Find all rewards for 20 yuan bao?", Game.Find(MessageText).GetComponent<UILabel>().text);
         Game.Click("MessageUIRoot/MessageBox/CancelButton");
@@ -168,9 +164,7 @@ public class Job19ActivityTests
         Game.EnterScene();
         GameObject window = Game.OpenActivityWindow();
         UICommonRightDiamondTabs tabs = ComponentFactory.Inst.GetComponentInChildren<UICommonRightDiamondTabs>(window);
-        Game.Click(tabs.m_diamonTabs[1].gameObject);
-        FindRewardPanel find = null;
-        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        FindRewardPanel find = ShowTheFindTab(window, tabs);
         AttributeList view = find.GetAttrList();
         Game.Click(ComponentFactory.Inst.GetComponentInChildren<FindReward>(find.gameObject).GetAttrList().m_lstUIButton[0].gameObject);
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)161) == 2001, 300), "the find was not answered");
@@ -185,6 +179,15 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)751) == 2001, 300), "the entering state did not come back");
         Assert.True(Game.FramesUntil(() => view.m_lstGameObj[3].activeSelf && !view.m_lstGameObj[2].activeSelf, 30), "the refreshed list stays hidden behind the nothing-to-find view");
         Game.CloseActivityWindow();
+    }
+
+    // The activity window's find tab (its second), clicked, shows its page.
+    private static FindRewardPanel ShowTheFindTab(GameObject window, UICommonRightDiamondTabs tabs)
+    {
+        Game.Click(tabs.m_diamonTabs[1].gameObject);
+        FindRewardPanel find = null;
+        Assert.True(Game.FramesUntil(() => (find = ComponentFactory.Inst.GetComponentInChildren<FindRewardPanel>(window)) != null && find.gameObject.activeSelf, 100), "the find tab showed no page");
+        return find;
     }
 
     private const string MessageText = "MessageUIRoot/MessageBox/Content/Text";

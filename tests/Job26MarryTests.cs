@@ -292,12 +292,7 @@ public class Job26MarryTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(UIInfo.TeamRootUI), 100), "the team window did not open");
         Assert.True(Game.FramesUntil(() => team.MemberCount == 2, 300), "the invited partner did not join");
         Assert.Equal(asks + 1, ServerLog.Count("CG_InviteJoinTeam_Ask"));
-        team.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
-        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
-        UIManager.CloseUI(EUIID.EUID_Marry);
-        Job28FunctionOpenTests.CloseMenu();
+        LeaveTheTeamAndCloseTheMarriageWindow(team);
         // Online again (the team window's friend sync dropped him), he is listed in the friend window (the chat bar's mail
         // button, then its friend tab), whose delete button for him is refused with a tip.
         Game.ChatLine("partner", Game.WorldChannel);
@@ -338,12 +333,7 @@ public class Job26MarryTests
         Game.Click(window.m_lstGameObj[1].GetComponent<AttributeList>().m_lstUIButton[3].gameObject);
         Assert.True(Game.FramesUntil(() => ServerLog.Count("CG_QuickShoutFormTeam") > shouts, 300), "the shout did not go out");
         Assert.True(Game.FramesUntil(() => team.AutoMatchTargetId == 5, 300), "the team's target is not the couple copy scene");
-        team.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
-        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
-        UIManager.CloseUI(UIInfo.TeamRootUI);
-        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
-        UIManager.CloseUI(EUIID.EUID_Marry);
-        Job28FunctionOpenTests.CloseMenu();
+        LeaveTheTeamAndCloseTheMarriageWindow(team);
     }
 
     /// <summary>
@@ -381,6 +371,17 @@ public class Job26MarryTests
     }
 
     // The marriage entry of the function menu (as the mini map's menu button opens it), clicked.
+    // The team left, the team window closed: the marriage window is back, and closes with its menu.
+    private static void LeaveTheTeamAndCloseTheMarriageWindow(TeamManager team)
+    {
+        team.RequestQuitTeam(ObjManager.Instance.MainPlayer.GUID);
+        Assert.True(Game.FramesUntil(() => !ObjManager.Instance.MainPlayer.IsInTeam(), 300), "the team was not left");
+        UIManager.CloseUI(UIInfo.TeamRootUI);
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.EUID_Marry), 100), "the marriage window did not come back");
+        UIManager.CloseUI(EUIID.EUID_Marry);
+        Job28FunctionOpenTests.CloseMenu();
+    }
+
     private static AttributeList OpenMarryWindow()
     {
         PlayerData player = GameManager.gameManager.PlayerDataPool;
