@@ -170,15 +170,29 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)161) == 2001, 300), "the find was not answered");
         Assert.False(Game.FramesUntil(() => view.m_lstGameObj[2].activeSelf, 30), "the tab shows nothing to find while the VIP time is left");
         Assert.True(view.m_lstGameObj[3].activeSelf && Game.Find("PopUIRoot/NewActivityUI/FindRewardPanel(Clone)/GameObj0/0") != null, "the row left the list");
-        Game.ChatLine("findnone", Game.WorldChannel);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)161) == 0, 300), "the VIP time stayed");
-        Game.Click(tabs.m_diamonTabs[0].gameObject);
-        Game.Click(tabs.m_diamonTabs[1].gameObject);
-        Assert.True(Game.FramesUntil(() => view.m_lstGameObj[2].activeSelf && !view.m_lstGameObj[3].activeSelf, 100), "the tab with nothing to find shows no such view");
-        Game.ChatLine("findboss", Game.WorldChannel);
-        Assert.True(Game.FramesUntil(() => GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)751) == 2001, 300), "the entering state did not come back");
-        Assert.True(Game.FramesUntil(() => view.m_lstGameObj[3].activeSelf && !view.m_lstGameObj[2].activeSelf, 30), "the refreshed list stays hidden behind the nothing-to-find view");
-        Game.CloseActivityWindow();
+        // The rest of the find ranges (161-190, 751-780) hold other tests' mission data (the XiLian tests' 178): cleared
+        // while the tab has nothing to find, then put back.
+        var missions = GameManager.gameManager.MissionManager.Missions;
+        var others = Enumerable.Range(162, 29).Concat(Enumerable.Range(752, 29)).ToDictionary(i => i, i => missions.GetMissionDataById((EMissionDataId)i));
+        try
+        {
+            foreach (int i in others.Keys)
+                missions.SetMissionDataById((EMissionDataId)i, 0);
+            Game.ChatLine("findnone", Game.WorldChannel);
+            Assert.True(Game.FramesUntil(() => missions.GetMissionDataById((EMissionDataId)161) == 0, 300), "the VIP time stayed");
+            Game.Click(tabs.m_diamonTabs[0].gameObject);
+            Game.Click(tabs.m_diamonTabs[1].gameObject);
+            Assert.True(Game.FramesUntil(() => view.m_lstGameObj[2].activeSelf && !view.m_lstGameObj[3].activeSelf, 100), "the tab with nothing to find shows no such view");
+            Game.ChatLine("findboss", Game.WorldChannel);
+            Assert.True(Game.FramesUntil(() => missions.GetMissionDataById((EMissionDataId)751) == 2001, 300), "the entering state did not come back");
+            Assert.True(Game.FramesUntil(() => view.m_lstGameObj[3].activeSelf && !view.m_lstGameObj[2].activeSelf, 30), "the refreshed list stays hidden behind the nothing-to-find view");
+        }
+        finally
+        {
+            foreach (var kept in others)
+                missions.SetMissionDataById((EMissionDataId)kept.Key, kept.Value);
+            Game.CloseActivityWindow();
+        }
     }
 
     // The activity window's find tab (its second), clicked, shows its page.
