@@ -97,29 +97,7 @@ public class FindRewardPanel : ComponentBase
     void UpdateFindReward()
     {
         nStage = 1;
-        bool activity = false;
-        // Mission data IDs 751–780 and 161–190 are scanned. Any non-zero value means something can
-        // be recovered.
-        for (int i = 751; i <= 780; i++)
-        {            
-            if(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
-            {
-                activity = true;
-            }
-        }
-
-        for (int i = 161; i <= 190; i++)
-        {
-            if(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
-            {
-                activity = true;
-            }
-        }
-
-        // The experience ball alone can keep the panel active even when no activity data is set.
-        bool bFindExp = GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false);
-
-        if (!activity && !bFindExp)
+        if (!HasSomethingToFind())
         {
             m_NoActivitySprite.SetActive(true);
             m_ActivitySprite.SetActive(false);
@@ -327,11 +305,14 @@ public class FindRewardPanel : ComponentBase
         }
     }
 
-    void UpdateFindRewardPanel()
+    /// <summary>
+    /// Mission data IDs 751–780 and 161–190 are scanned. Any non-zero value means something can
+    /// be recovered; the experience ball alone can keep the panel active even when no activity
+    /// data is set.
+    /// </summary>
+    bool HasSomethingToFind()
     {
         bool activity = false;
-        // Like UpdateFindReward, this refresh checks the 751–780 and 161–190 ranges and the
-        // experience ball. Unlike it, it leaves nStage and the tab toggles unchanged.
         for (int i = 751; i <= 780; i++)
         {
             if(GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)i) != 0)
@@ -348,7 +329,14 @@ public class FindRewardPanel : ComponentBase
             }
         }
 
-        if (!activity && !GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false))
+        return activity || GameManager.gameManager.PlayerDataPool.FindExpBallData.CheckFindExpBall(false);
+    }
+
+    void UpdateFindRewardPanel()
+    {
+        // Like UpdateFindReward, this refresh asks HasSomethingToFind; unlike it, it leaves nStage
+        // and the tab toggles unchanged.
+        if (!HasSomethingToFind())
         {
             m_NoActivitySprite.SetActive(true);
             m_ActivitySprite.SetActive(false);

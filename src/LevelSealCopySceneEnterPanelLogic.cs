@@ -435,14 +435,24 @@ public class LevelSealCopySceneEnterPanelLogic : ComponentBase
     #region 按钮相应
 
 
+    /// <summary>
+    /// The entries used in the current daily cycle (refresh at five). The mission value is the
+    /// cycle's stamp times 100 plus the entries used in it; another cycle's value has used none.
+    /// </summary>
+    public static int UsedTimesToday(int missionValue)
+    {
+        int stamp = missionValue / 100;
+        return stamp == TimeCheckHelp.CheckRefreshTime(stamp, ERefreshType.DailyAtFive) ? missionValue % 100 : 0;
+    }
+
     public void Btn3OnClick()
     {
         GameManager.gameManager.SoundManager.PlaySoundEffect(SoundConfig.Button_Ok);
 
         int attendMdId = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)m_CopySceneData.MDId);
-        // Only a count stored in the current daily cycle (refresh at five) uses entries; a residue
-        // of zero or below blocks entry.
-        int residue = m_CopySceneData.AttendTimes - (attendMdId / 100 == TimeCheckHelp.CheckRefreshTime(attendMdId / 100, ERefreshType.DailyAtFive) ? attendMdId % 100 : 0);
+        // Only a count stored in the current daily cycle uses entries; a residue of zero or below
+        // blocks entry.
+        int residue = m_CopySceneData.AttendTimes - UsedTimesToday(attendMdId);
         if (residue <= 0)
         {
             m_bIsEnougth = false;

@@ -277,10 +277,9 @@ public partial class UpAndRedPointManager
             return false;
 
         int md = GameManager.gameManager.MissionManager.Missions.GetMissionDataById((EMissionDataId)mTabCopySceneLimit.MDId);
-        // The low two decimal digits of the mission value are the entries used, in the daily cycle
-        // (refresh at five) of the rest; another cycle's count means none used today. The dot shows
-        // only when exactly 3 entries remain, which is treated as not yet entered.
-        if (mTabCopySceneLimit.AttendTimes - (md / 100 == TimeCheckHelp.CheckRefreshTime(md / 100, ERefreshType.DailyAtFive) ? md % 100 : 0) == 3)
+        // The entries used today, as the trial's enter window counts them. The dot shows only when
+        // exactly 3 entries remain, which is treated as not yet entered.
+        if (mTabCopySceneLimit.AttendTimes - LevelSealCopySceneEnterPanelLogic.UsedTimesToday(md) == 3)
             return true;
 
         return false;
