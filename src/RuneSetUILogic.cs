@@ -1602,9 +1602,9 @@ internal class RuneSetUILogic : ComponentBase
 					}
 				}
 			}
-			// The experience cost comes from the level row's QualityList at LevelupType - 1, so
-			// LevelupType must be 1 or higher here. If it is 0, the index is -1 and this throws.
-			int needExp = levelExpTab.QualityList[runeAttrTab.LevelupType - 1];
+			// The experience cost comes from the level row's QualityList at LevelupType - 1. A rune
+			// of type 0 cannot level up (CanLevelUp), so it shows a cost of 0.
+			int needExp = runeAttrTab.LevelupType >= 1 ? levelExpTab.QualityList[runeAttrTab.LevelupType - 1] : 0;
 			int money_RuneExp = GameManager.gameManager.PlayerDataPool.Money.GetMoney_RuneExp();
 			string ownedExpText = null;
 			// When the player's rune experience is below the cost, only the owned amount gets a
