@@ -445,8 +445,8 @@ public class PvPContestPanel : ComponentBase
     }
 
     /// <summary>
-    /// Picks the two prize item ids for the contest type. An unknown type gets ids of 0 and is
-    /// logged only in development or editor builds.
+    /// Shows the contest type's two prize items on the first-win and five-battle item controls. An
+    /// unknown type gets ids of 0 and is logged only in development or editor builds.
     /// </summary>
     private void SetPrizeIcon(EPvpType pvpType)
     {
@@ -485,6 +485,8 @@ public class PvPContestPanel : ComponentBase
                     break;
                 }
         }
+        m_firstItemCtrl.ChangeItem(item0, m_BitNum);
+        m_fiveItemCtrl.ChangeItem(item1, m_BitNum);
 
         // Set only for a known type, so UpdatePanelByRequestMsg keeps retrying SetPrizeIcon until
         // a message brings a real type.
@@ -903,8 +905,7 @@ public class PvPContestPanel : ComponentBase
     int m_timerID;//计时器ID
 
     /// <summary>
-    /// These indexes must match the order of the attribute lists on the prefab. Game object index 6
-    /// is not read here.
+    /// These indexes must match the order of the attribute lists on the prefab.
     /// </summary>
     void SetAttributes()
     {
@@ -917,6 +918,7 @@ public class PvPContestPanel : ComponentBase
         m_rewardTipsWrapContent = attriList.m_lstGameObj[3].GetComponent<UICustomWrapContent>();
         m_toggleBtn = attriList.m_lstGameObj[4].GetComponent<UIToggle>();
         m_firstItemCtrl = this.CheckAndAddComp<UIItemCtrl>(attriList.m_lstGameObj[5], true, null);
+        m_fiveItemCtrl = this.CheckAndAddComp<UIItemCtrl>(attriList.m_lstGameObj[6], true, null);
         m_battalInfoContainer = attriList.m_lstGameObj[7];
 
         m_EnableBtn = attriList.m_lstGameObj[8];

@@ -135,6 +135,9 @@ public class Job23PvpTests
         Assert.Equal("Tester", widgets.m_lstLabel[1].text);
         Assert.Equal("95", widgets.m_lstLabel[3].text);
         Assert.Equal("2", widgets.m_lstLabel[7].text);
+        // The answer's contest type (1, one-on-one) puts its first-win and five-battle prizes on their item slots.
+        Assert.Equal(107000071, ComponentFactory.Inst.GetComponent<UIItemCtrl>(widgets.m_lstGameObj[5])?.Item?.ItemId);
+        Assert.Equal(107000072, ComponentFactory.Inst.GetComponent<UIItemCtrl>(widgets.m_lstGameObj[6])?.Item?.ItemId);
         // The player's rank (5) is below the one-row list: the rank label says so.
         Assert.Equal("Not ranked", widgets.m_lstLabel[0].text);
         // Its time (ActivityBase row 8), level and description (CopySceneLimit row 50) lines.
