@@ -728,9 +728,8 @@ class ChatTool
                     {
                         index = nextIndex;
                     }
-                    // Dictionary.Add throws ArgumentException on a repeated key, so the matched
-                    // strParam entries must be distinct.
-                    indexDictionary.Add(strParam[startOffset], index);
+                    // A repeated parameter text keeps the position of its first placeholder.
+                    indexDictionary.TryAdd(strParam[startOffset], index);
                     shift += strParam[startOffset].Length - (endIndex - nextIndex + 1);
                     startOffset += 1;
                 }

@@ -209,13 +209,16 @@ public class Job13ChatTests
     /// <summary>
     /// A drop broadcast (the server's answer to the line "dropnews": SystemType 14, DicId 2101, which the client shows with
     /// its text 25701) threw in ChatTool.SetUrlStartPosition while that text row was missing, and nothing showed. It shows
-    /// under the chat window's system tab: the finder Liu with his name link, and the coloured Sword.
+    /// under the chat window's system tab: the finder Liu with his name link, and the coloured Sword. A broadcast whose
+    /// parameters repeat a text (the answer to "samename": text 12001, "{0} beat {1} (streak {2})", Liu beating another
+    /// Liu) threw there too, as its position map took the name twice; it shows, the link on the first Liu.
     /// </summary>
     [Fact]
     public void ADropBroadcastShowsUnderTheSystemTabWithTheFindersNameLink()
     {
         Game.EnterScene();
         Game.ChatLine("dropnews", Game.WorldChannel);
+        Game.ChatLine("samename", Game.WorldChannel);
         Game.Click(Game.Find(ChatBar).GetComponent<AttributeList>().m_lstUIButton[2].gameObject);
         AttributeList room = Game.Find(ChatRoom).GetComponent<AttributeList>();
         Game.Click(room.m_lstUIButton[8].gameObject);
@@ -224,6 +227,8 @@ public class Job13ChatTests
         Assert.True(Game.FramesUntil(() => (line = system.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("picked up"))) != null, 300), "the system tab does not show the drop broadcast");
         Assert.Contains("Congratulations! [url=" + (int)EChatUrlType.LookOtherPlayer + "_20001]", line.text);
         Assert.Contains("[Sword]", NGUIText.StripSymbols(line.text));
+        Assert.True(Game.FramesUntil(() => (line = system.GetComponentsInChildren<UILabel>().FirstOrDefault(l => l.text.Contains("(streak 3)"))) != null, 300), "the system tab does not show the broadcast naming Liu twice");
+        Assert.Contains("[url=" + (int)EChatUrlType.LookOtherPlayer + "_20001][u][FFFFFF]Liu[-][/u][/url] beat Liu", line.text);
         Game.Click(room.m_lstUIButton[Game.WorldChannel].gameObject);
         Game.Click(room.m_lstUIButton[0].gameObject);
         ChatWindow window = ComponentFactory.Inst.GetComponent<ChatWindow>(room.gameObject);
