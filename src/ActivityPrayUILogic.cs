@@ -343,9 +343,9 @@ public class ActivityPrayUILogic : ComponentBase
                 // Every entry gets a 0 flag, one per rolled item.
                 hotList.Add(0);
             }
-            // The score uses m_TenTimes even when the result came from the larger draw, since both
-            // send the same draw message.
-            int score = m_CurPrayConfig.PrayScore * m_TenTimes;
+            // The score counts the rolled items, so the larger draw (same draw message) scores its
+            // own count, as the handler does with screen 807 open.
+            int score = m_CurPrayConfig.PrayScore * nRoll.Count;
             CEventManager.Instance.FireEvent(EEventType.Event_InitActivityPrayShowPanel, nRoll, hotList, score, false);
         });
     }

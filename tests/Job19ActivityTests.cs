@@ -352,6 +352,16 @@ public class Job19ActivityTests
         Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the result panel did not open");
         Assert.Equal("Pray 10 times", UIManager.GetUIByUIInfo(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>().m_lstLabel[2].text);
         UIManager.CloseUI(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
+        // At VIP 1 the larger draw opens the result panel with the score of its 50 items (PrayScore 1 each), not of ten.
+        PlayerData pool = GameManager.gameManager.PlayerDataPool;
+        int vip = pool.VipLvl;
+        pool.VipLvl = 1;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(ActivityPrayUI), 100), "the prayer window did not come back");
+        Game.Click(UIManager.GetUIByUIInfo(ActivityPrayUI).GetComponent<AttributeList>().m_lstUIButton[6].gameObject);
+        pool.VipLvl = vip;
+        Assert.True(Game.FramesUntil(() => Game.IsOpen(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW), 100), "the larger draw's result panel did not open");
+        Assert.Equal("50", UIManager.GetUIByUIInfo(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW).GetComponent<AttributeList>().m_lstLabel[0].text);
+        UIManager.CloseUI(EUIID.UI_WINDOW_ACTIVITY_PRAY_SHOW);
         UIManager.CloseUI(ActivityPrayUI);
     }
 
