@@ -9,7 +9,8 @@ using Xunit;
 /// The page lists the rune recipes (ItemCompoundBase type 3xx) under their type (ItemCompoundType 301); a chosen recipe shows
 /// its rune and its material (an Attack Rune, which the chat line "rune" brings into the rune bag with one open rune slot),
 /// and its compose turns the material into a Might Rune; its compose button, then off for want of the Attack Rune, sends nothing. Back on the set page, the decompose view's Might Rune opens its tip,
-/// whose equip button puts it into the open slot, which then shows it worn, and the decompose view no longer lists it.
+/// whose equip button puts it into the open slot, which then shows it worn, and the decompose view no longer lists it;
+/// a tap on that slot selects it (its frame, the side panel with the rune, its tip), a tap on the empty special slot selects that one.
 /// </summary>
 public class Job25RuneTests
 {
@@ -87,6 +88,19 @@ public class Job25RuneTests
         Assert.True(worn.gameObject.activeSelf);
         Assert.Equal("Might Rune", worn.Find("Level/Name").GetComponent<UILabel>().text);
         Assert.False(bagRune.gameObject.activeSelf);
+
+        // A tap on the worn rune's slot selects it: its frame shows, the side panel shows the rune, its tip opens;
+        // a tap on the empty special slot selects that one instead and hides the side panel.
+        UIManager.CloseAllTipUI();
+        AttributeList slots = setPage.m_lstGameObj[0].GetComponent<AttributeList>();
+        Game.Click(slots.m_lstUIButton[0].gameObject);
+        Assert.True(Game.FramesUntil(() => slots.m_lstGameObj[5].activeSelf, 100), "the tap on the worn rune's slot selected nothing");
+        Assert.True(slots.m_lstGameObj[30].transform.Find("Select").gameObject.activeSelf);
+        Assert.Equal("Might Rune LV.1", slots.m_lstGameObj[7].GetComponent<UILabel>().text);
+        Assert.True(Game.IsOpen(UIInfo.CommonItemTipPanel));
+        Game.Click(slots.m_lstUIButton[21].gameObject);
+        Assert.True(Game.FramesUntil(() => !slots.m_lstGameObj[5].activeSelf, 100), "the tap on the special slot kept the worn rune selected");
+        Assert.False(slots.m_lstGameObj[30].transform.Find("Select").gameObject.activeSelf);
 
         UIManager.CloseAllTipUI();
         Game.Click(window.m_lstUIButton[2].gameObject);
