@@ -370,7 +370,6 @@ public class Job26MarryTests
         return icon;
     }
 
-    // The marriage entry of the function menu (as the mini map's menu button opens it), clicked.
     // The team left, the team window closed: the marriage window is back, and closes with its menu.
     private static void LeaveTheTeamAndCloseTheMarriageWindow(TeamManager team)
     {
@@ -382,6 +381,7 @@ public class Job26MarryTests
         Job28FunctionOpenTests.CloseMenu();
     }
 
+    // The marriage entry of the function menu (as the mini map's menu button opens it), clicked.
     private static AttributeList OpenMarryWindow()
     {
         PlayerData player = GameManager.gameManager.PlayerDataPool;
